@@ -15,18 +15,18 @@ namespace Elrevia.SCI.Impl.Delphi
 			ProgramCompountStatement pcs;
 			if ((pcs = thiss as ProgramCompountStatement) != null) {
 				if (pcs.attributes != null) {
-					if (pcs.attributes.kind != Node.Kind.NodeList) {
+					if (pcs.attributes.kind != Node.Kind.List) {
 						return pcs.attributes.startLoc;
 					}
 					foreach (Node n in (NodeList)pcs.attributes) {
 						if (n == null)
 							continue;
-						if (n.kind != Node.Kind.Assemble)
+						if (n.kind != Node.Kind.AsmCompound)
 							continue;
 						Node an = ((BinaryOp)n).right;
 						// Attribute targets are nested on the right; skip them to reach the
 						// attribute itself.
-						while (an.kind == Node.Kind.AttributeTarget) {
+						while (an.kind == Node.Kind.Attribute) {
 							an = ((BinaryOp)(an)).right;
 						}
 						if ((an.kind == Node.Kind.Attribute) && (((Elrevia.Delphi.Attribute)(an)).target != AttributeKind.Assembly)) {

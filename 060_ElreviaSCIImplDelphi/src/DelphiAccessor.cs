@@ -30,14 +30,14 @@ namespace Elrevia.SCI.Impl.Delphi
                 // throw.
                 PropertyNode prop = (PropertyNode)NewParserHelper.Convert(u.Get(Owner));
                 Node dest,del;
-                if (Kind == SciElementKind.sekClrPropertyAccessor)
+                if (Kind == SciElementKind.Property_Get)
                 {
-                    dest = AlgUtil.Find<Node>(prop.specifiers.keywords, delegate(Node n) { return n.kind == Node.Kind.Read; });
+                    dest = AlgUtil.Find<Node>(prop.specifiers.keywords, delegate(Node n) { return n.kind == Node.Kind.KeywordRead; });
                     del = prop.specifiers.readIdent;
                 }
-                else if (Kind == SciElementKind.sekClrPropertyMutator)
+                else if (Kind == SciElementKind.Property_Set)
                 {
-                    dest = AlgUtil.Find<Node>(prop.specifiers.keywords, delegate(Node n) { return n.kind == Node.Kind.Write; });
+                    dest = AlgUtil.Find<Node>(prop.specifiers.keywords, delegate(Node n) { return n.kind == Node.Kind.KeywordWrite; });
                     del = prop.specifiers.writeIdent;
                 }
                 else
@@ -60,7 +60,7 @@ namespace Elrevia.SCI.Impl.Delphi
                 // the first part alone.
                 switch (n.kind)
                 {
-                    case Node.Kind.Binding:
+                    case Node.Kind.Unresolved:
                         return Node.NameOf(n);
                     case Node.Kind.Dot:
                         return Node.NameOf(((BinaryOp)n).left);
@@ -129,9 +129,9 @@ namespace Elrevia.SCI.Impl.Delphi
             string text = Owner as DelphiProperty==null ? string.Empty : ((DelphiProperty)Owner).GetParametersSignature();
             switch(this.Kind)
             {
-                case SciElementKind.sekClrPropertyAccessor:
+                case SciElementKind.Property_Get:
                     return "("+text+")";
-                case SciElementKind.sekClrPropertyMutator:
+                case SciElementKind.Property_Set:
                     // Example: with index parameter text "Integer" and type text "string" the
                     // writer signature is "(Integer,string)", and with no index parameters it is
                     // "(string)".
@@ -158,10 +158,10 @@ namespace Elrevia.SCI.Impl.Delphi
         {
             if (name.Length==0) return null;
             foreach(SciMember member in cls.Members)
-                if (member.Kind==SciElementKind.sekClrField && string.Compare(member.Name,name,true)==0)
+                if (member.Kind==SciElementKind.Field && string.Compare(member.Name,name,true)==0)
                     return member as SourceField;
-                else if ((member.Kind==SciElementKind.sekClrProperty ||
-                    member.Kind==SciElementKind.sekClrProcedure) && string.Compare(member.Signature,signature,true)==0)
+                else if ((member.Kind==SciElementKind.Property ||
+                    member.Kind==SciElementKind.Method) && string.Compare(member.Signature,signature,true)==0)
                     return member as SourceMethod;
             return null;
         }

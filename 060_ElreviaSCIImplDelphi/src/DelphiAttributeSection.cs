@@ -33,7 +33,7 @@ namespace Elrevia.SCI.Impl.Delphi
 
             cashed_attributes = new ArrayList();
             if (node == null) return cashed_attributes;
-            if (node.kind != Node.Kind.AttrList) return cashed_attributes;
+            if (node.kind != Node.Kind.List) return cashed_attributes;
             // Only a list node with an empty left side and a filled right side yields attributes;
             // every other shape yields an empty list.
             if (((BinaryOp)node).left != null) return cashed_attributes;
@@ -45,15 +45,15 @@ namespace Elrevia.SCI.Impl.Delphi
             // first.
             for (; n != null; n = ((BinaryOp)n).left)
             {
-                if (n.kind != Node.Kind.AttrSeq) break;               
-                if (((BinaryOp)n).right != null && ((BinaryOp)n).right.kind != Node.Kind.Empty)
+                if (n.kind != Node.Kind.Comma) break;               
+                if (((BinaryOp)n).right != null && ((BinaryOp)n).right.kind != Node.Kind.Unknown)
                     cashed_attributes.Add(new DelphiAttribute(((BinaryOp)n).right, file, Owner));
             }
             // The loop ends on the first node that is not a sequence; that node is the leftmost
             // attribute and is added last.
             if (n != null)
             {
-                if (n.kind != Node.Kind.Empty) cashed_attributes.Add(new DelphiAttribute(n, file, Owner));
+                if (n.kind != Node.Kind.Unknown) cashed_attributes.Add(new DelphiAttribute(n, file, Owner));
             }
             return cashed_attributes;
         }

@@ -43,22 +43,22 @@ namespace Elrevia.SCI.Impl.Delphi
             if (isImplements)
             {
                 // Implements lists take only interfaces, and only on classes or records.
-                if (refClass!=null && refClass.Kind!=SciElementKind.sekClrInterface)
+                if (refClass!=null && refClass.Kind!=SciElementKind.Interface)
                     return false;
-                if (this.Kind != SciElementKind.sekClrClass && this.Kind != SciElementKind.sekClrRecord)
+                if (this.Kind != SciElementKind.Class && this.Kind != SciElementKind.Struct)
                     return false;
 
                 // win32:
-                if (!((DelphiProject)project).IsDelphiDotNet && this.Kind==SciElementKind.sekClrRecord)
+                if (!((DelphiProject)project).IsDelphiDotNet && this.Kind==SciElementKind.Struct)
                     return false;
             }
             else
             {
                 switch(this.Kind)
                 {
-                    case SciElementKind.sekClrClass :
+                    case SciElementKind.Class :
 
-                        if (refClass!=null && refClass.Kind!=SciElementKind.sekClrClass)
+                        if (refClass!=null && refClass.Kind!=SciElementKind.Class)
                             return false;
                         // System.Object is never pasted into an extends list.
                         if (refClass!=null && refClass.QualifiedName.Equals("System.Object"))
@@ -84,8 +84,8 @@ namespace Elrevia.SCI.Impl.Delphi
                             }
                         }
                         break;
-                    case SciElementKind.sekClrInterface :
-                        if (refClass!=null && refClass.Kind!=SciElementKind.sekClrInterface)
+                    case SciElementKind.Interface :
+                        if (refClass!=null && refClass.Kind!=SciElementKind.Interface)
                             return false;
                         // win32:
                         if (!((DelphiProject)project).IsDelphiDotNet && AlgUtil.Count(this.ExtendsList.Inheritences)>0)
@@ -97,7 +97,7 @@ namespace Elrevia.SCI.Impl.Delphi
             }
             // A generic type can inherit only from a generic, and a non-generic only from a
             // non-generic.
-            if (refClass!=null && refClass.SciProperties[SciProperty.sppGeneric] != ((SciElement)this).SciProperties[SciProperty.sppGeneric]) return false;
+            if (refClass!=null && refClass.SciProperties[SciProperty.Generic] != ((SciElement)this).SciProperties[SciProperty.Generic]) return false;
 
             // the extended element must not be me or contain me:
             List<SciClass> safe_classes = new List<SciClass>();
@@ -146,7 +146,7 @@ namespace Elrevia.SCI.Impl.Delphi
             SciInheritance sourcesi = (SciInheritance)obj;
             // if we paste the object while "extends" is empty and record we don't delete current inheritance
             // instead we change its name. This way we avoid "Can not inherit from itself" error
-            if ( !isImplements && Kind == SciElementKind.sekClrClass)
+            if ( !isImplements && Kind == SciElementKind.Class)
             {
                 SciInheritance inh = (SciInheritance)AlgUtil.Nth(((SciClass)this).ExtendsList.Inheritences, 0);
                 if (inh != null)

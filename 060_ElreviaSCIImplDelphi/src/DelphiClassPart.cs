@@ -375,7 +375,7 @@ namespace Elrevia.SCI.Impl.Delphi
       base.Visit(visitor, inDelarationsOnly);
 
       // The class link is only visited for forwardable or forward class parts.
-      if (HaveProperty(modifiers, SciProperty.Forwardable)
+      if (HaveProperty(modifiers, SciProperty.Forward)
         || HaveProperty(modifiers, SciProperty.Forward))
       {
         visitor(ClassLink);
@@ -518,13 +518,13 @@ namespace Elrevia.SCI.Impl.Delphi
     protected override bool CanPaste(SciElement/*!*/ pe)
     {
       bool retv = base.CanPaste(pe);
-      if (pe.Kind == SciElementKind.Package)
+      if (pe.Kind == SciElementKind.Namespace)
         return false;
       // A forward declaration has no body, so nothing may be pasted into it. A forwardable part
       // only rejects nested classes and typedefs.
       if (HaveProperty(modifiers, SciProperty.Forward))
         return false; // a class forward can't have a member pasted in!
-      if (HaveProperty(modifiers, SciProperty.Forwardable))
+      if (HaveProperty(modifiers, SciProperty.Forward))
       {
         if (pe is SciClass || pe is SciTypeDef)
           return false;
@@ -606,7 +606,7 @@ namespace Elrevia.SCI.Impl.Delphi
               // With no anchor, position 0 is passed. Otherwise the anchor's start or end offset
               // is used, depending on before.
               int anchorp = anchor == null ? 0 : before ? anchor.Positions.StartOffset : anchor.Positions.EndOffset;
-              if (kind != SciElementKind.Type)
+              if (kind != SciElementKind.TypeDef)
               {
                   int p = nh.InsertMember(text, node, vis, fu, null, before, anchorp);
                   childs.InsertAtPos(p, toPaste);
@@ -636,8 +636,12 @@ namespace Elrevia.SCI.Impl.Delphi
           switch (toPaste.Kind)
           {
             case SciElementKind.Method:
-            case SciElementKind.ScriptMethod:
-            case SciElementKind.EventMethod:
+#if SCI_OTHER_VERSION_NAMES
+            case SciElementKind.Method:
+#endif
+#if SCI_OTHER_VERSION_NAMES
+            case SciElementKind.Method:
+#endif
               ((DelphiMethod)toPaste).PasteImplementation((DelphiMethod)copy);
               break;
             case SciElementKind.Property:
@@ -667,7 +671,7 @@ namespace Elrevia.SCI.Impl.Delphi
           br.AggregateNode node = ph.Convert(fu.Get(this)) as br.AggregateNode;
             SciProperty vis = DelphiStrings.ExtractVisibilityPrefix(ref text);
             int anchorp = anchor == null ? 0 : before ? anchor.Positions.StartOffset : anchor.Positions.EndOffset;
-          if (kind != SciElementKind.Type)
+          if (kind != SciElementKind.TypeDef)
           {
             int p = nh.InsertMember(text, node, vis, fu, null, before, anchorp);
               childs.InsertAtPos(p, toPaste);
@@ -734,9 +738,9 @@ namespace Elrevia.SCI.Impl.Delphi
               }
             
 
-          if (((SourceElement)member).Kind == SciElementKind.Var)
+          if (((SourceElement)member).Kind == SciElementKind.Field)
               text = "\nvar " + text;
-        if (kind != SciElementKind.Type)
+        if (kind != SciElementKind.TypeDef)
         {
           //append changes to the formatting
           br.ClassSectionNode last = (br.ClassSectionNode)AlgUtil.Last(node.members);
@@ -787,11 +791,11 @@ namespace Elrevia.SCI.Impl.Delphi
                   break;
               }
 
-          if (((SourceElement)member).Kind == SciElementKind.Var
+          if (((SourceElement)member).Kind == SciElementKind.Field
               && ! (anchor is SourceField))
               text = "\nvar " + text;
 
-          if (kind != SciElementKind.Type)
+          if (kind != SciElementKind.TypeDef)
           {
               //append changes to the formatting
               br.ClassSectionNode section = AggregateNode_Helper.GetClassSection(node, agg);
@@ -829,8 +833,8 @@ namespace Elrevia.SCI.Impl.Delphi
         (1L << (int) SciProperty.Public) |
         (1L << (int) SciProperty.Protected) |
         (1L << (int) SciProperty.GlobalPrefixable) |
-        (1L << (int) SciProperty.Localprefix) |
-        (1L << (int) SciProperty.Forwardable) |
+        (1L << (int) SciProperty.LocalPrefix) |
+        (1L << (int) SciProperty.Forward) |
         (1L << (int) SciProperty.Forward)
         );
     }
@@ -842,7 +846,7 @@ namespace Elrevia.SCI.Impl.Delphi
     {
       return (SciPropertiesAsFlags) (
         (1L << (int) SciProperty.GlobalPrefixable) |
-        (1L << (int) SciProperty.Localprefix)
+        (1L << (int) SciProperty.LocalPrefix)
         );
     }
     #endregion
@@ -853,8 +857,8 @@ namespace Elrevia.SCI.Impl.Delphi
     {
       // for now we don't support both Local and Global, which doesn't 
       // make any sense at all!
-      if ((p == SciProperty.Localprefix && HaveProperty(modifiers, SciProperty.GlobalPrefixable))
-        || (p == SciProperty.GlobalPrefixable && HaveProperty(modifiers, SciProperty.Localprefix)))
+      if ((p == SciProperty.LocalPrefix && HaveProperty(modifiers, SciProperty.GlobalPrefixable))
+        || (p == SciProperty.GlobalPrefixable && HaveProperty(modifiers, SciProperty.LocalPrefix)))
         return false;
       return true;
     }
@@ -879,7 +883,7 @@ namespace Elrevia.SCI.Impl.Delphi
                 switch (p)
                 {
                     case SciProperty.GlobalPrefixable:
-                    case SciProperty.Localprefix:
+                    case SciProperty.LocalPrefix:
                         nh.InsertProperty((br.NamedNode)node, p, file.project.Helper, fu);
                         break;
                 }
@@ -897,7 +901,7 @@ namespace Elrevia.SCI.Impl.Delphi
                 switch (p)
                 {
                     case SciProperty.GlobalPrefixable:
-                    case SciProperty.Localprefix:
+                    case SciProperty.LocalPrefix:
                         nh.ClearProperty((br.NamedNode)node, p, fu);
                         break;
                 }

@@ -368,21 +368,21 @@ namespace Elrevia.SCI.Impl.Delphi
 
 		private bool LineSeparatedAttrubutes(AttributableNode n)
 		{
-		  return n.kind==Node.Kind.ClassType
-		      || n.kind==Node.Kind.ClassuRec
+		  return n.kind==Node.Kind.Class
+		      || n.kind==Node.Kind.Class
 		      || n.kind==Node.Kind.Ident
-		      || n.kind==Node.Kind.InterfaceType
-		      || n.kind==Node.Kind.InterfaceuIID
-		      || n.kind==Node.Kind.MethodProc
-		      || n.kind==Node.Kind.RecordType
-		      || n.kind==Node.Kind.MethodFunc
-		      || n.kind==Node.Kind.MethodCtor
-		      || n.kind==Node.Kind.FieldDecl
-		      || n.kind==Node.Kind.ObjectType
-		      || n.kind==Node.Kind.PropertyDecl
-		      || n.kind==Node.Kind.PropertyIndexed
-		      || n.kind==Node.Kind.EnumTerm
-		      || n.kind==Node.Kind.IdToken;
+		      || n.kind==Node.Kind.Interface
+		      || n.kind==Node.Kind.Interface
+		      || n.kind==Node.Kind.Method
+		      || n.kind==Node.Kind.Record
+		      || n.kind==Node.Kind.Method
+		      || n.kind==Node.Kind.Ctor
+		      || n.kind==Node.Kind.Field
+		      || n.kind==Node.Kind.Class
+		      || n.kind==Node.Kind.Property
+		      || n.kind==Node.Kind.Property
+		      || n.kind==Node.Kind.EnumValue
+		      || n.kind==Node.Kind.Unresolved;
 		}
 
 		/// <summary>
@@ -392,44 +392,58 @@ namespace Elrevia.SCI.Impl.Delphi
 		/// </summary>
 		private int emptyLinesBefore(Node n, Node sibl)
 		{
-		  if (sibl!=null && (sibl.kind==Node.Kind.VarDecl || sibl.kind==Node.Kind.CommaList || sibl.kind==Node.Kind.ConstDecl))
+		  if (sibl!=null && (sibl.kind==Node.Kind.Var || sibl.kind==Node.Kind.Comma || sibl.kind==Node.Kind.Const))
 		    sibl = null;
 		  switch(n.kind)
 		  {
-		  case Node.Kind.ClassType:
-		  case Node.Kind.ClassuRec:
+		  case Node.Kind.Class:
+#if SCI_OTHER_VERSION_NAMES
+		  case Node.Kind.Class:
+#endif
 		  case Node.Kind.Ident:
-		  case Node.Kind.InterfaceType:
-		  case Node.Kind.MethodDecl:
-		  case Node.Kind.ObjectType:
-		  case Node.Kind.RecordType:
-		  case Node.Kind.TypeDecl:
+		  case Node.Kind.Interface:
+		  case Node.Kind.Method:
+#if SCI_OTHER_VERSION_NAMES
+		  case Node.Kind.Class:
+#endif
+		  case Node.Kind.Record:
+		  case Node.Kind.Type:
 		    return sibl==null ? 0 : 1;
 		  case Node.Kind.ClassSection:
 		  case Node.Kind.Block:
 		    return -1;
-		  case Node.Kind.MethodProc:
-		  case Node.Kind.MethodFunc:
-		  case Node.Kind.MethodCtor:
+#if SCI_OTHER_VERSION_NAMES
+		  case Node.Kind.Method:
+#endif
+#if SCI_OTHER_VERSION_NAMES
+		  case Node.Kind.Method:
+#endif
+		  case Node.Kind.Ctor:
 		      // Methods and properties get no blank line when they open a section or stand outside
 		      // one. A method directly after another method also gets none.
 		      return   sibl==null && GetNodeType(((MethodNode)n).sectionNode)==NodeType.Section
 		          || ((MethodNode)n).sectionNode==null
 					|| sibl!=null && sibl is MethodNode ? 0 : 1;
-		  case Node.Kind.PropertyDecl:
+		  case Node.Kind.Property:
 		      return   sibl==null && GetNodeType(((PropertyNode)n).sectionNode)==NodeType.Section
 		          || ((PropertyNode)n).sectionNode==null ? 0 : 1;
-		  case Node.Kind.ConstSign:
-		  case Node.Kind.TypelibResource:
+		  case Node.Kind.Const:
+		  case Node.Kind.ResourceNode:
 		  case Node.Kind.RecordCaseSection:
 		    return 1;
-		  case Node.Kind.RecordVariantSection:
+#if SCI_OTHER_VERSION_NAMES
+		  case Node.Kind.RecordCaseSection:
+#endif
 		  case Node.Kind.UsesClause:
-		  case Node.Kind.InterfaceuIID:
-		  case Node.Kind.PropertyIndexed:
-		  case Node.Kind.FieldDecl:
-		  case Node.Kind.EnumTerm:
-		  case Node.Kind.IdToken:
+#if SCI_OTHER_VERSION_NAMES
+		  case Node.Kind.Interface:
+#endif
+#if SCI_OTHER_VERSION_NAMES
+		  case Node.Kind.Property:
+#endif
+		  case Node.Kind.Field:
+		  case Node.Kind.EnumValue:
+		  case Node.Kind.Unresolved:
 		    return 0;
 		  default:
 		    return -1;
@@ -453,9 +467,9 @@ namespace Elrevia.SCI.Impl.Delphi
 		  if (((BinaryOp)n).left==null)
 		  {
 		    Node t = ((BinaryOp)n).right;
-		    while(t.kind==Node.Kind.CommaList && ((BinaryOp)t).right.kind==Node.Kind.AttrList)
+		    while(t.kind==Node.Kind.Comma && ((BinaryOp)t).right.kind==Node.Kind.List)
 		        t = ((BinaryOp)t).left;
-		    return t.kind == Node.Kind.AttrList;
+		    return t.kind == Node.Kind.List;
 		  }
 		  return false;
 		}
@@ -466,10 +480,12 @@ namespace Elrevia.SCI.Impl.Delphi
 		    return NodeType.None;
 		  switch(n.kind)
 		  {
-		  case Node.Kind.ClassType:
-		  case Node.Kind.ClassuRec:
-		  case Node.Kind.InterfaceType:
-		  case Node.Kind.RecordType:
+		  case Node.Kind.Class:
+#if SCI_OTHER_VERSION_NAMES
+		  case Node.Kind.Class:
+#endif
+		  case Node.Kind.Interface:
+		  case Node.Kind.Record:
 		    // Only aggregates that have members and a valid paste position for the closing line
 		    // are treated as blocks with an end line. Others are formatted as single lines.
 		    if (((AggregateNode)n).members!=null && AggregateNode_Helper.EndClassPastePosition((AggregateNode)n)>0)
@@ -483,37 +499,49 @@ namespace Elrevia.SCI.Impl.Delphi
 		      return s[0].startLoc > s.startLoc ? NodeType.Section : NodeType.None;
 		    return s.startLoc < s.endLoc ? NodeType.Section : NodeType.None;
 		  case Node.Kind.Ident:
-		  case Node.Kind.ObjectType:
-		  case Node.Kind.MethodDecl:
-		  case Node.Kind.InterfaceuIID:
-		  case Node.Kind.PropertyIndexed:
-		  case Node.Kind.PropertyDecl:
-		  case Node.Kind.MethodProc:
-		  case Node.Kind.MethodFunc:
-		  case Node.Kind.MethodCtor:
-		  case Node.Kind.FieldDecl:
-		  case Node.Kind.EnumTerm:
-		  case Node.Kind.IdToken:
-		  case Node.Kind.TypelibResource:
-		  case Node.Kind.ConstSign:
+#if SCI_OTHER_VERSION_NAMES
+		  case Node.Kind.Class:
+#endif
+		  case Node.Kind.Method:
+#if SCI_OTHER_VERSION_NAMES
+		  case Node.Kind.Interface:
+#endif
+		  case Node.Kind.Property:
+#if SCI_OTHER_VERSION_NAMES
+		  case Node.Kind.Property:
+#endif
+#if SCI_OTHER_VERSION_NAMES
+		  case Node.Kind.Method:
+#endif
+#if SCI_OTHER_VERSION_NAMES
+		  case Node.Kind.Method:
+#endif
+		  case Node.Kind.Ctor:
+		  case Node.Kind.Field:
+		  case Node.Kind.EnumValue:
+		  case Node.Kind.Unresolved:
+		  case Node.Kind.ResourceNode:
+		  case Node.Kind.Const:
 		  case Node.Kind.UsesClause:
-		  case Node.Kind.TypeDecl:
+		  case Node.Kind.Type:
 		    return NodeType.Line;
 		  case Node.Kind.VarSection:
 		  case Node.Kind.ConstSection:
 		  case Node.Kind.TypeSection:
-		  case Node.Kind.ResStringDecl:
-		  case Node.Kind.SetVarDecl:
-		  case Node.Kind.ParamDecl:
+		  case Node.Kind.ResourceString:
+		  case Node.Kind.Var:
+		  case Node.Kind.FormalParam:
 		  case Node.Kind.ConstExpr:
-		  case Node.Kind.Blank:
+		  case Node.Kind.EmptyStatement:
 		  case Node.Kind.LabelSection:
-		  case Node.Kind.RecordVariantSection:
 		  case Node.Kind.RecordCaseSection:
+#if SCI_OTHER_VERSION_NAMES
+		  case Node.Kind.RecordCaseSection:
+#endif
 		    return NodeType.Section;
-		  case Node.Kind.CaseSelectorsD2009:
+		  case Node.Kind.CaseSelector:
 		    return NodeType.Section;
-		  case Node.Kind.ListExpr:
+		  case Node.Kind.Comma:
 		    if (isAttributeNode(n))
 		      return NodeType.Attribute;
 		    break;
@@ -533,15 +561,19 @@ namespace Elrevia.SCI.Impl.Delphi
 		    foreach(Node child in (NodeList)n)
 		      fields.Add(child);
 		    return fields;
-		  case Node.Kind.ClassType:
-		  case Node.Kind.ClassuRec:
-		  case Node.Kind.InterfaceType:
+		  case Node.Kind.Class:
+#if SCI_OTHER_VERSION_NAMES
+		  case Node.Kind.Class:
+#endif
+		  case Node.Kind.Interface:
 		    return ((AggregateNode)n).members==null ? (IEnumerable)Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance : ((AggregateNode)n).members;
-		  case Node.Kind.RecordType:
+		  case Node.Kind.Record:
 		    return new CompositEnumerable(new object[]{((AggregateNode)n).members, ((RecordNode)n).variantSection});
 		  case Node.Kind.RecordCaseSection:
 		    return ((RecordCaseSection)n).caseOf==null ? (IEnumerable)Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance : ((RecordCaseSection)n).caseOf;
-		  case Node.Kind.RecordVariantSection:
+#if SCI_OTHER_VERSION_NAMES
+		  case Node.Kind.RecordCaseSection:
+#endif
 		    return ((RecordVariantSection)n).fieldList==null ? (IEnumerable)Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance : ((RecordVariantSection)n).fieldList;
 		  case Node.Kind.Block:
 		    return new object[]{((Block)n).declSections, ((Block)n).statements};
@@ -551,11 +583,11 @@ namespace Elrevia.SCI.Impl.Delphi
 		  case Node.Kind.VarSection:
 		  case Node.Kind.ConstSection:
 		  case Node.Kind.TypeSection:
-		  case Node.Kind.ResStringDecl:
-		  case Node.Kind.SetVarDecl:
-		  case Node.Kind.ParamDecl:
-		  case Node.Kind.Blank:
-		  case Node.Kind.ConstDecl:
+		  case Node.Kind.ResourceString:
+		  case Node.Kind.Var:
+		  case Node.Kind.FormalParam:
+		  case Node.Kind.EmptyStatement:
+		  case Node.Kind.Const:
 		    return n;
 		  }
 		  return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
@@ -608,7 +640,7 @@ namespace Elrevia.SCI.Impl.Delphi
 		{
 		  if (n.kind==Node.Kind.ConstSection || n.kind==Node.Kind.VarSection)
 		    return false;
-		  if (n is AggregateNode && n.kind!=Node.Kind.ClassType)
+		  if (n is AggregateNode && n.kind!=Node.Kind.Class)
 		    return false;
 		  return true;
 		}
@@ -828,7 +860,7 @@ namespace Elrevia.SCI.Impl.Delphi
 		      NewParserHelper.Parse(delphiProject, "fake file", text, new string[]{});
 
 		    Node new_node = NewParserHelper.Convert(res_parse.RootNode);
-		    if (new_node == null || new_node.kind == Node.Kind.ErrorContext
+		    if (new_node == null || new_node.kind == Node.Kind.Error
 		      || res_parse.Errors.Count > 0 || changed_areas.Count==0)
 		    {
 		      return text;

@@ -139,11 +139,11 @@ namespace Elrevia.SCI.Impl.Delphi
         public override void resolveColision(SciScope container) 
         {
             base.resolveColision(container);
-            if(container is SciElement && ((SciElement)container).Kind == SciElementKind.StructureElement)
-                if(HaveProperty(modifiers, SciProperty.VISIBILITY_Protected)) {
-                    doClearProperty(SciProperty.VISIBILITY_Protected);
-                } else if(HaveProperty(modifiers, SciProperty.VISIBILITY_ProtectedInternal)) {
-                    doSetProperty(SciProperty.VISIBILITY_Internal);
+            if(container is SciElement && ((SciElement)container).Kind == SciElementKind.Struct)
+                if(HaveProperty(modifiers, SciProperty.Protected)) {
+                    doClearProperty(SciProperty.Protected);
+                } else if(HaveProperty(modifiers, SciProperty.Protected_Internal)) {
+                    doSetProperty(SciProperty.Internal);
                 }                
         }
 
@@ -152,11 +152,11 @@ namespace Elrevia.SCI.Impl.Delphi
         /// or ignore every request.
         /// </summary>
         protected override SciPropertiesAsFlags GetReadible() {
-            return SciPropertiesAsFlags.NONE;
+            return SciPropertiesAsFlags.None;
         }
 
         protected override SciPropertiesAsFlags GetWritable() {
-            return SciPropertiesAsFlags.NONE;
+            return SciPropertiesAsFlags.None;
         }
 
         protected override Boolean doCanSetProperty(SciProperty p) {
@@ -208,7 +208,7 @@ namespace Elrevia.SCI.Impl.Delphi
         /// </summary>
         void SetParameterList(String text, IFileUpdater fu) {
             MethodNode node = (MethodNode)((FakeNode)NewParserHelper.Convert(fu.Get(this))).innerNode;
-            if(node.parms != null && node.parms.kind != Node.Kind.SEQIDENTS)
+            if(node.parms != null && node.parms.kind != Node.Kind.Comma)
                 fu.Replace(node.parms.startLoc, node.parms.endLoc, text);
         }
 

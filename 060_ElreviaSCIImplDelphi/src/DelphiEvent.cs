@@ -34,7 +34,7 @@ namespace Elrevia.SCI.Impl.Delphi {
         protected override SciPropertiesAsFlags GetReadible() {
             return SciPropertiesAsFlags.VISIBILITY_ALL
                 | SciPropertiesAsFlags.OPERATION_KIND_VIRTUAL_ALLFLAGS
-                | SciPropertiesAsFlags.TYPE_ASSIGNED;
+                | SciPropertiesAsFlags.None;
         }
 
         protected override SciPropertiesAsFlags GetWritable() 
@@ -48,7 +48,7 @@ namespace Elrevia.SCI.Impl.Delphi {
         /// every other property is allowed.
         /// </summary>
         protected override Boolean doCanSetProperty(SciProperty p) {
-            if(GetContainingClass().Kind == SciElementKind.InterfaceElement
+            if(GetContainingClass().Kind == SciElementKind.Interface
                 && SourceProperties.isVisibilityProperty(p)) 
             {
                 return false;
@@ -57,7 +57,7 @@ namespace Elrevia.SCI.Impl.Delphi {
         }
 
         protected override Boolean doCanClearProperty(SciProperty p) {
-            if(GetContainingClass().Kind == SciElementKind.InterfaceElement
+            if(GetContainingClass().Kind == SciElementKind.Interface
                && SourceProperties.isVisibilityProperty(p)) {
                 return false;
             }
@@ -74,7 +74,7 @@ namespace Elrevia.SCI.Impl.Delphi {
             SciClass parent = member.ContainingClass;
             if(parent != null)
             foreach (SciMember mem in parent.Members) {
-                if (mem.Kind == SciElementKind.PropertyElement) {
+                if (mem.Kind == SciElementKind.Property) {
                     DelphiProperty prop = (DelphiProperty)mem;
                     foreach (DelphiAccessor accessor in prop.accessors) {
                         if (accessor.GetReferencedMember() == member) {
@@ -108,10 +108,10 @@ namespace Elrevia.SCI.Impl.Delphi {
         /// </summary>
         protected override void SetProperty(SciProperty p, Boolean value) {
             base.SetProperty(p, value);
-            if (p == SciProperty.METHOD_VIRTUAL) {
+            if (p == SciProperty.Virtual) {
                 foreach (DelphiAccessor accessor in accessors) {
                     SciMember m = accessor.GetReferencedMember();
-                    m.SciProperties[SciProperty.METHOD_VIRTUAL_OVERRIDE] = m.SciProperties[p] = value;
+                    m.SciProperties[SciProperty.Override] = m.SciProperties[p] = value;
                 }
             }
         }
@@ -122,16 +122,18 @@ namespace Elrevia.SCI.Impl.Delphi {
                 switch (p) 
                 {
                     // ProtectedAndPrivate is written as public.
-                    case SciProperty.VISIBILITY_ProtectedAndPrivate: NewNodeHelper.SetMemberVisibility(this, SciProperty.VISIBILITY_Public); break;
-                    case SciProperty.VISIBILITY_Public:
-                    case SciProperty.VISIBILITY_Private:
-                    case SciProperty.VISIBILITY_Protected:
-                    case SciProperty.VISIBILITY_Internal:
-                    case SciProperty.VISIBILITY_ProtectedInternal:
-                    case SciProperty.VISIBILITY_Published:
-                    case SciProperty.VISIBILITY_Assembly: NewNodeHelper.SetMemberVisibility(this, p); break;
+                    case SciProperty.PrivateProtected: NewNodeHelper.SetMemberVisibility(this, SciProperty.Public); break;
+                    case SciProperty.Public:
+                    case SciProperty.Private:
+                    case SciProperty.Protected:
+                    case SciProperty.Internal:
+                    case SciProperty.Protected_Internal:
+                    case SciProperty.Published:
+#if SCI_OTHER_VERSION_NAMES
+                    case SciProperty.Internal: NewNodeHelper.SetMemberVisibility(this, p); break;
+#endif
                     // Virtual is written as a directive into the event's own declaration text.
-                    case SciProperty.METHOD_VIRTUAL: NewNodeHelper.InsertProperty((NamedNode)n, p, file.project.Helper, fu); break;
+                    case SciProperty.Virtual: NewNodeHelper.InsertProperty((NamedNode)n, p, file.project.Helper, fu); break;
                 }
             }
         }
@@ -140,14 +142,14 @@ namespace Elrevia.SCI.Impl.Delphi {
             using(IFileUpdater fu = file.GetUpdater()) {
                 INode n = fu.Get(this);
                 switch(p) {
-                    case SciProperty.VISIBILITY_Public:
-                    case SciProperty.VISIBILITY_Private:
-                    case SciProperty.VISIBILITY_Protected:
-                    case SciProperty.VISIBILITY_Internal:
-                    case SciProperty.VISIBILITY_ProtectedInternal:
+                    case SciProperty.Public:
+                    case SciProperty.Private:
+                    case SciProperty.Protected:
+                    case SciProperty.Internal:
+                    case SciProperty.Protected_Internal:
                     // Clearing any visibility falls back to public.
-                    case SciProperty.VISIBILITY_Published: NewNodeHelper.SetMemberVisibility(this, SciProperty.VISIBILITY_Public); break;
-                    case SciProperty.METHOD_VIRTUAL: NewNodeHelper.ClearProperty((NamedNode)n, p, fu); break;
+                    case SciProperty.Published: NewNodeHelper.SetMemberVisibility(this, SciProperty.Public); break;
+                    case SciProperty.Virtual: NewNodeHelper.ClearProperty((NamedNode)n, p, fu); break;
                 }
             }
         }

@@ -28,7 +28,7 @@ namespace Elrevia.SCI.Impl.Delphi {
         private SciMember NewMember(SciElementKind kind) {
             // A property needs its accessor methods to resolve, so a whole unit with class,
             // accessors and bodies is parsed and the property is taken back out of it.
-            if(SciElementKind.PropertyElement == kind) {
+            if(SciElementKind.Property == kind) {
                 String text = "unit Untitled;\r\ninterface\r\n"
                     + "    type Class1 = class\r\n"
                     + "        procedure SetProperty1(val: Integer);\r\n"
@@ -57,30 +57,30 @@ namespace Elrevia.SCI.Impl.Delphi {
             // unlisted kind returns null.
             String memberText = null;
             switch(kind) {
-                case SciElementKind.ConstructorElement:
+                case SciElementKind.Constructor:
                     memberText = "constructor Create;\n";
                     break;
-                case SciElementKind.DestructorElement:
+                case SciElementKind.Destructor:
                     memberText = "destructor Destroy; override;\n";
                     break;
-                case SciElementKind.MethodElement:
+                case SciElementKind.Method:
                     memberText = "procedure Proc1;\n";
                     break;
-                case SciElementKind.FieldElement:
+                case SciElementKind.Field:
                     memberText = "var Field1:integer;\n";
                     break;
-                case SciElementKind.UnitElement:
-                case SciElementKind.EventElement:
+                case SciElementKind.UnitClass:
+                case SciElementKind.Event:
                     break;
                 default: return null;
             }
             SciMember member = NewMember(memberText);
             // Constructor and destructor templates get a body that calls the inherited one.
             switch(kind) {
-                case SciElementKind.ConstructorElement:
+                case SciElementKind.Constructor:
                     ((SciRoutine)member).Body = GenericFactory.NewCodeBlock("begin\n\tinherited Create;\nend;\n");
                     break;
-                case SciElementKind.DestructorElement:
+                case SciElementKind.Destructor:
                     ((SciRoutine)member).Body = GenericFactory.NewCodeBlock("begin\n\tinherited Destroy;\nend;\n");
                     break;
             }
@@ -106,11 +106,11 @@ namespace Elrevia.SCI.Impl.Delphi {
         }
 
         SciMethod SciFactory.NewMethod(Boolean isProcedure) {
-            return isProcedure? (SciMethod)NewMember(SciElementKind.MethodElement): (SciMethod)NewMember("function Func: integer;");
+            return isProcedure? (SciMethod)NewMember(SciElementKind.Method): (SciMethod)NewMember("function Func: integer;");
         }
 
         SciMethod SciFactory.NewMethod() {
-            return (SciMethod)NewMember(SciElementKind.MethodElement);
+            return (SciMethod)NewMember(SciElementKind.Method);
         }
 
         SciTag SciFactory.NewTag() {
@@ -140,7 +140,7 @@ namespace Elrevia.SCI.Impl.Delphi {
         /// Unit is refused here before the member path is reached.
         /// </summary>
         SciCompoundMember SciFactory.NewCompoundMember(SciElementKind kind) {
-            if(SciElementKind.UnitElement == kind) return null;
+            if(SciElementKind.UnitClass == kind) return null;
 
             return (SciCompoundMember)NewMember(kind);
         }
@@ -151,7 +151,7 @@ namespace Elrevia.SCI.Impl.Delphi {
         }
 
         SciField SciFactory.NewField() {
-            return (SciField)NewMember(SciElementKind.FieldElement);
+            return (SciField)NewMember(SciElementKind.Field);
         }
 
         /// <summary>
@@ -160,11 +160,11 @@ namespace Elrevia.SCI.Impl.Delphi {
         SciClass SciFactory.NewClass(SciElementKind kind) {
             String text;
             switch(kind) {
-                case SciElementKind.ClassElement: text = "Class1 = class\nend;\n"; break;
-                case SciElementKind.DelegateElement: text = "Delegate1 = procedure of object;\n";break;
-                case SciElementKind.EnumerationElement: text = "Enum1 = (Field1);\n";break;
-                case SciElementKind.InterfaceElement: text = "Interface1 = interface\nend;\n";break;
-                case SciElementKind.StructureElement: text = "Struct1 = record\nend;\n";break;
+                case SciElementKind.Class: text = "Class1 = class\nend;\n"; break;
+                case SciElementKind.Delegate: text = "Delegate1 = procedure of object;\n";break;
+                case SciElementKind.Enum: text = "Enum1 = (Field1);\n";break;
+                case SciElementKind.Interface: text = "Interface1 = interface\nend;\n";break;
+                case SciElementKind.Struct: text = "Struct1 = record\nend;\n";break;
                 default: return null; 
             }
             return (SciClass) GenericFactory.NewClass("type\n" + text);

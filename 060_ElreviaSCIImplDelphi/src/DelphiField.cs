@@ -62,7 +62,7 @@ namespace Elrevia.SCI.Impl.Delphi
       if (field == null)
         return null;
       FakeFieldNode ffnode = (FakeFieldNode) field;
-      return ((ffnode.name.kind == Node.Kind.Assignment) ? 
+      return ((ffnode.name.kind == Node.Kind.Assign) ? 
         ((BinaryOp) ffnode.name).left : ffnode.name)
         as Unresolved;
     }
@@ -91,7 +91,7 @@ namespace Elrevia.SCI.Impl.Delphi
           if (parserNode.field != null ) {
             // Constants and resource strings are deleted through their whole declaration, not just
             // the name, and nothing else is done after that.
-            if (parserNode.field.kind == Node.Kind.Constant || parserNode.field.kind == Node.Kind.ResourceString) {
+            if (parserNode.field.kind == Node.Kind.Const || parserNode.field.kind == Node.Kind.ResourceString) {
               // "deep" deletion
               NewNodeHelper.DeleteNode(parserNode.field, fu);
               return;
@@ -130,7 +130,7 @@ namespace Elrevia.SCI.Impl.Delphi
         // Initialised names and enum values go through the base text; other fields are rebuilt as
         // their own name plus the declaration tail after the first declared name, so "a, b:
         // Integer;" pasted from b gives "b: Integer;".
-        if (field.name.kind == ParserNode.Kind.Assignment || (field.name.kind == ParserNode.Kind.Property && field.field.kind == ParserNode.Kind.Enum))
+        if (field.name.kind == ParserNode.Kind.Assign || (field.name.kind == ParserNode.Kind.Property && field.field.kind == ParserNode.Kind.Enum))
           return base.GetTextToPaste(destContainerkind);
         string source = String.Empty;
         ParserNode n = field.name;
@@ -358,7 +358,7 @@ namespace Elrevia.SCI.Impl.Delphi
           // Returns null when the name node is missing or the declaration kind has no initial
           // value.
           if (name != null && fieldNode.field != null)
-            if (fieldNode.field.kind == ParserNode.Kind.Constant)
+            if (fieldNode.field.kind == ParserNode.Kind.Const)
             {
               return ElementFactory.CreateExpression(((ConstNode)fieldNode.field).value, file, this);
             }
@@ -366,7 +366,7 @@ namespace Elrevia.SCI.Impl.Delphi
             {
               return ElementFactory.CreateExpression(((FieldNode)fieldNode.field).initializer, file, this);
             } 
-            else if (fieldNode.field.kind == ParserNode.Kind.Variable || fieldNode.field.kind == ParserNode.Kind.StructField)
+            else if (fieldNode.field.kind == ParserNode.Kind.Var || fieldNode.field.kind == ParserNode.Kind.Field)
             {
               return ElementFactory.CreateExpression(((VariableNode)fieldNode.field).initializer, file, this);
             }
@@ -379,7 +379,7 @@ namespace Elrevia.SCI.Impl.Delphi
         {
           // An enum value has an initial value only when written as "name = expr"; the right-hand
           // side is the expression.
-          if ((node.kind == ParserNode.Kind.EnumValue) && ((EnumValueNode)node).child.kind == ParserNode.Kind.Assignment)
+          if ((node.kind == ParserNode.Kind.EnumValue) && ((EnumValueNode)node).child.kind == ParserNode.Kind.Assign)
             return ElementFactory.CreateExpression(((BinaryOp)((EnumValueNode)node).child).right, file, this);
         }
         return null;
@@ -422,7 +422,7 @@ namespace Elrevia.SCI.Impl.Delphi
         {
           FakeFieldNode fieldNode = (FakeFieldNode)node;
           Unresolved name = GetFieldNameNode(fieldNode);
-          if (fieldNode.field.kind == ParserNode.Kind.Constant)
+          if (fieldNode.field.kind == ParserNode.Kind.Const)
           {
             
             ConstNode con = (ConstNode) fieldNode.field;
@@ -458,7 +458,7 @@ namespace Elrevia.SCI.Impl.Delphi
                 fu.Replace(field.typeName.endLoc, field.typeName.endLoc, "=" + value);
             }
           }
-          else if (fieldNode.field.kind == ParserNode.Kind.Variable)
+          else if (fieldNode.field.kind == ParserNode.Kind.Var)
           {
             VariableNode field=(VariableNode) fieldNode.field;
             if (((NamedNode)field).name != name)
@@ -487,7 +487,7 @@ namespace Elrevia.SCI.Impl.Delphi
         else if (node is EnumValueNode)
         {
           ParserNode child = ((EnumValueNode) node).child;
-          if (child.kind == ParserNode.Kind.Assignment)
+          if (child.kind == ParserNode.Kind.Assign)
           {
             // An empty value removes "= expr" and leaves the bare enum name.
             if (value.Length == 0)

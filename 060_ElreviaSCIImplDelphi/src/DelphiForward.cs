@@ -82,11 +82,11 @@ namespace Elrevia.SCI.Impl.Delphi
       {
         ParserNode node = ForwardNode;
 
-        if (node.kind == ParserNode.Kind.Procedure)
+        if (node.kind == ParserNode.Kind.Method)
         {
           return NodeUtil.GetSignature(NewParserHelper.Convert(node), this.Scope, file.project.Helper);
         }
-        else if (node.kind == ParserNode.Kind.ClassDecl || node.kind == ParserNode.Kind.Interface || node.kind == ParserNode.Kind.Record || node.kind == ParserNode.Kind.ClassHelper)
+        else if (node.kind == ParserNode.Kind.Class || node.kind == ParserNode.Kind.Interface || node.kind == ParserNode.Kind.Record || node.kind == ParserNode.Kind.ClassHelper)
         {
           // Type forwards are matched by name alone.
           return ParserNode.NameOf(((NamedNode)(AggregateNode)node).name);

@@ -44,7 +44,7 @@ namespace Elrevia.SCI.Impl.Delphi
 			if (obj2 is SourceClassPart)
 			  return CreateClass(obj2 as SourceClassPart);
 			else if(obj2 is SciClass)
-			  if(((SciElement)obj2).Kind != SciElementKind.None)
+			  if(((SciElement)obj2).Kind != SciElementKind.Other)
 				return (SciClass)obj2;
 		  }
 		}
@@ -65,7 +65,7 @@ namespace Elrevia.SCI.Impl.Delphi
 			if (obj2 is SourceClassPart)
 			  yield return CreateClass(obj2 as SourceClassPart);
 			else if(obj2 is SciClass)
-			  if(((SciElement)obj2).Kind != SciElementKind.None)
+			  if(((SciElement)obj2).Kind != SciElementKind.Other)
 				yield return obj2;
 		  }
 		}

@@ -159,7 +159,7 @@ namespace Elrevia.SCI.Impl.Delphi
 			{
 				switch (param.kind)
 				{
-					case Elrevia.Delphi.Node.Kind.nFormalParam:
+					case Elrevia.Delphi.Node.Kind.FormalParam:
 						{
 							FormalParamNode current = (FormalParamNode)param;
 							if (current != null && current.name != null)
@@ -183,12 +183,12 @@ namespace Elrevia.SCI.Impl.Delphi
 			SourceAbstractType srcType = (SourceAbstractType)type;
 			switch (srcType.Kind)
 			{
-				case SourceTypeKind.sciProcedural:
+				case SourceTypeKind.InlineDelegate:
 					return new DelphiInlineDelegate(srcType.file, type);
-				case SourceTypeKind.sciEnum:
-					return new DelphiInlineClass( SciElementKind.sciEnum, srcType.file, type);
-				case SourceTypeKind.sciRecord:
-					return new DelphiInlineClass( SciElementKind.sciClassType, srcType.file, type);
+				case SourceTypeKind.InlineEnum:
+					return new DelphiInlineClass( SciElementKind.Enum, srcType.file, type);
+				case SourceTypeKind.InlineRecord:
+					return new DelphiInlineClass( SciElementKind.Class, srcType.file, type);
 				default:
 					return null;
 			}
@@ -278,21 +278,23 @@ namespace Elrevia.SCI.Impl.Delphi
 				
 				switch (node.kind)
 				{
-					case Elrevia.Delphi.Node.Kind.nClass:
-					case Elrevia.Delphi.Node.Kind.nRecord:
-					case Elrevia.Delphi.Node.Kind.nObject:
+					case Elrevia.Delphi.Node.Kind.Class:
+					case Elrevia.Delphi.Node.Kind.Record:
+#if SCI_OTHER_VERSION_NAMES
+					case Elrevia.Delphi.Node.Kind.Class:
+#endif
 					{
 						AggregateNode aggNode = (AggregateNode)node;
 						// Members are read only when the member list parsed as a node list. A
 						// malformed body yields no members.
-						if (aggNode.members != null && aggNode.members.kind == Elrevia.Delphi.Node.Kind.nNodeList)
+						if (aggNode.members != null && aggNode.members.kind == Elrevia.Delphi.Node.Kind.List)
 							NewNodeHelper.CollectClassTypeBody(childs, aggNode.members);
-                        if (node.kind == Elrevia.Delphi.Node.Kind.nRecord)
+                        if (node.kind == Elrevia.Delphi.Node.Kind.Record)
                         {
                             RecordNode recordNode = (RecordNode)node;
                             // Fields in a record's variant (case) part are listed after the
                             // ordinary members.
-                            if (recordNode.variantSection != null && recordNode.variantSection.kind == Elrevia.Delphi.Node.Kind.nNodeList)
+                            if (recordNode.variantSection != null && recordNode.variantSection.kind == Elrevia.Delphi.Node.Kind.List)
                             {
                                 foreach (RecordCaseSection recordCaseSection in recordNode.variantSection)
                                     NewNodeHelper.CollectRecordCaseSection(childs, recordCaseSection);
@@ -301,25 +303,25 @@ namespace Elrevia.SCI.Impl.Delphi
                         break;
 					}
 				   
-					case Elrevia.Delphi.Node.Kind.nEnum:
+					case Elrevia.Delphi.Node.Kind.Enum:
 						NewNodeHelper.CollectCommaSeparatedNames_(childs, ((EnumNode)node).enums);
 						break;
                
-					case Elrevia.Delphi.Node.Kind.nUnitClass:
+					case Elrevia.Delphi.Node.Kind.UnitClass:
 						childs = ((UnitClassFakeNode)node).GetChilds();
 						break;
 
-					case Elrevia.Delphi.Node.Kind.nInterface:
+					case Elrevia.Delphi.Node.Kind.Interface:
 						InterfaceNode iface = (InterfaceNode)node;
 						// An interface exposes only method and property headers. Any other member
 						// node is ignored.
 						if (iface.members != null
-							&& iface.members.kind == Elrevia.Delphi.Node.Kind.nNodeList)
+							&& iface.members.kind == Elrevia.Delphi.Node.Kind.List)
 						{
 							foreach (Elrevia.Delphi.Node method in (NodeList)iface.members)
 							{
-								if (method.kind == Elrevia.Delphi.Node.Kind.nMethodHeader 
-									|| method.kind == Elrevia.Delphi.Node.Kind.nPropertyHeader)
+								if (method.kind == Elrevia.Delphi.Node.Kind.Method 
+									|| method.kind == Elrevia.Delphi.Node.Kind.Property)
 									childs.Add(method);
 							}
 						}
@@ -338,9 +340,9 @@ namespace Elrevia.SCI.Impl.Delphi
 
 				switch (node.kind)
 				{
-					case Elrevia.Delphi.Node.Kind.nUnit:
-					case Elrevia.Delphi.Node.Kind.nProgram:
-					case Elrevia.Delphi.Node.Kind.nLibrary:
+					case Elrevia.Delphi.Node.Kind.Unit:
+					case Elrevia.Delphi.Node.Kind.Program:
+					case Elrevia.Delphi.Node.Kind.Library:
 						{
 							// A unit, program or library is wrapped in a namespace node. When it
 							// emits to root, its children are listed directly without the wrapper.
@@ -352,7 +354,7 @@ namespace Elrevia.SCI.Impl.Delphi
 							break;
 						}
 
-					case Elrevia.Delphi.Node.Kind.nNamespace:
+					case Elrevia.Delphi.Node.Kind.Namespace:
 						result = ((NamespaceFakeNode)node).GetChilds();
 						break;
 				}
@@ -374,35 +376,35 @@ namespace Elrevia.SCI.Impl.Delphi
 				
 				switch (node.kind)
 				{
-					case Elrevia.Delphi.Node.Kind.nProgram:
+					case Elrevia.Delphi.Node.Kind.Program:
 						{
 							// The checks on kind stop a block that failed to parse, or has no uses
 							// clause, from being read as a uses list.
-							if (((ProgramNode)node).block.kind == Kind.nBlock
+							if (((ProgramNode)node).block.kind == Kind.Block
 								&& (((ProgramNode)node).block.uses != null)
-								&& (((ProgramNode)node).block.uses.kind == Kind.nUsesClause))
+								&& (((ProgramNode)node).block.uses.kind == Kind.UsesClause))
 							cf_uses = ((ProgramNode)node).block.uses.usesList;
 							break;
 						}
-					case Elrevia.Delphi.Node.Kind.nLibrary:
+					case Elrevia.Delphi.Node.Kind.Library:
 						{
-							if (((LibraryNode)node).block.kind == Kind.nBlock 
+							if (((LibraryNode)node).block.kind == Kind.Block 
 								&& ((LibraryNode)node).block.uses != null
-								&& ((LibraryNode)node).block.uses.kind == Kind.nUsesClause)
+								&& ((LibraryNode)node).block.uses.kind == Kind.UsesClause)
 							cf_uses = ((LibraryNode)node).block.uses.usesList;
 							break;
 						}
-					case Elrevia.Delphi.Node.Kind.nUnit:
+					case Elrevia.Delphi.Node.Kind.Unit:
 						{	
 							UnitNode current = (UnitNode)node;
-							if (current.interfaceSection.kind == Kind.nInterfaceSection &&
+							if (current.interfaceSection.kind == Kind.InterfaceSection &&
 								current.interfaceSection.usesClause != null &&
-								current.interfaceSection.usesClause.kind == Kind.nUsesClause)
+								current.interfaceSection.usesClause.kind == Kind.UsesClause)
 							cf_uses = current.interfaceSection.usesClause.usesList;
 							if (current.implementationSection != null &&
-								current.implementationSection.kind == Kind.nImplementationSection &&
+								current.implementationSection.kind == Kind.ImplementationSection &&
 								current.implementationSection.usesClause != null &&
-								current.implementationSection.usesClause.kind == Kind.nUsesClause)
+								current.implementationSection.usesClause.kind == Kind.UsesClause)
 							i_uses = current.implementationSection.usesClause.usesList;
 
 						    // When the interface section has no uses, the implementation list
@@ -421,13 +423,13 @@ namespace Elrevia.SCI.Impl.Delphi
 				// right and invalid entries are skipped.
 				for (int counter = 0; counter < 2 && cf_uses != null; cf_uses = i_uses, counter++)
 				{
-					while (cf_uses.kind == Kind.nCommaOp)
+					while (cf_uses.kind == Kind.Comma)
 					{
-						if (((BinaryOp)cf_uses).right.kind != (Kind.nInvalid))
+						if (((BinaryOp)cf_uses).right.kind != (Kind.Unknown))
 							childs.Add(((BinaryOp)cf_uses).right);
 						cf_uses = ((BinaryOp)cf_uses).left;
 					}
-					if (cf_uses.kind != (Kind.nInvalid))
+					if (cf_uses.kind != (Kind.Unknown))
 						childs.Add(cf_uses);
 				}
 				// The walk collects items last to first, so reversing restores source order. For
@@ -473,7 +475,7 @@ namespace Elrevia.SCI.Impl.Delphi
 				// When the property has no valid specifier list, both accessors return null.
 				if (property != null && 
 					property.specifiers != null &&
-					property.specifiers.kind != Kind.nInvalid)
+					property.specifiers.kind != Kind.Unknown)
 					return NewParserHelper.Convert(property.specifiers.writeIdent);
 				return null;
 			}
@@ -483,7 +485,7 @@ namespace Elrevia.SCI.Impl.Delphi
 				PropertyNode property = (PropertyNode)NewParserHelper.Convert(o);
 				if (property != null && 
 					property.specifiers != null &&
-					property.specifiers.kind != Kind.nInvalid)
+					property.specifiers.kind != Kind.Unknown)
 					return NewParserHelper.Convert(property.specifiers.readIdent);
 				return null;
 			}
@@ -496,20 +498,24 @@ namespace Elrevia.SCI.Impl.Delphi
 					return ret;
 				switch (node.kind)
 				{
-					case Elrevia.Delphi.Node.Kind.nPropertyHeader:
+					case Elrevia.Delphi.Node.Kind.Property:
 						node = ((PropertyNode)node).arrayParameters;
 						break;
-					case Elrevia.Delphi.Node.Kind.nMethodHeader:
-					case Elrevia.Delphi.Node.Kind.nFunctionHeader:
-					case Elrevia.Delphi.Node.Kind.nProcedureHeader:
+					case Elrevia.Delphi.Node.Kind.Method:
+#if SCI_OTHER_VERSION_NAMES
+					case Elrevia.Delphi.Node.Kind.Method:
+#endif
+#if SCI_OTHER_VERSION_NAMES
+					case Elrevia.Delphi.Node.Kind.Method:
+#endif
 						node = ((MethodNode)node).parms;
 						break;
 					// A possible property access expression wraps a property or a method. Its
 					// parameters come from whichever node it wraps.
-					case Elrevia.Delphi.Node.Kind.nPossiblePropertyAccessExpression:
+					case Elrevia.Delphi.Node.Kind.Dot:
 						node = ((FakeNode) node).innerNode;
 						//delegate
-						node = node.kind == Elrevia.Delphi.Node.Kind.nPropertyHeader
+						node = node.kind == Elrevia.Delphi.Node.Kind.Property
 							? ((PropertyNode)node).arrayParameters 
 							: ((MethodNode)node).parms;
 						break;
@@ -524,7 +530,7 @@ namespace Elrevia.SCI.Impl.Delphi
 					{
 						switch (param.kind)
 						{
-							case Elrevia.Delphi.Node.Kind.nFormalParam:
+							case Elrevia.Delphi.Node.Kind.FormalParam:
 								{
 									FormalParamNode current = (FormalParamNode)param;
 									if (current != null && current.name != null)
@@ -552,24 +558,26 @@ namespace Elrevia.SCI.Impl.Delphi
 				
 				switch (n.kind)
 				{
-					case Elrevia.Delphi.Node.Kind.nClass:
-					case Elrevia.Delphi.Node.Kind.nRecord:
-					case Elrevia.Delphi.Node.Kind.nInterface:
-					case Elrevia.Delphi.Node.Kind.nObject:
+					case Elrevia.Delphi.Node.Kind.Class:
+					case Elrevia.Delphi.Node.Kind.Record:
+					case Elrevia.Delphi.Node.Kind.Interface:
+#if SCI_OTHER_VERSION_NAMES
+					case Elrevia.Delphi.Node.Kind.Class:
+#endif
 					{
 						AggregateNode aggNode = (AggregateNode)n;
 						// The type list is a left-nested comma chain, like the uses list. It is
 						// walked right to left and reversed at the end.
 						BinaryOp binaryOp = aggNode.typeList as BinaryOp;
-						if (binaryOp != null && binaryOp.kind == Elrevia.Delphi.Node.Kind.nTypeList)
+						if (binaryOp != null && binaryOp.kind == Elrevia.Delphi.Node.Kind.Comma)
 						{
 							Elrevia.Delphi.Node node = binaryOp.left;
-							while (node != null && node.kind == Elrevia.Delphi.Node.Kind.nCommaOp)
+							while (node != null && node.kind == Elrevia.Delphi.Node.Kind.Comma)
 							{
 								if (((BinaryOp)node).right != null)
 								{
-									if (((BinaryOp)node).right.kind == Elrevia.Delphi.Node.Kind.nTypeIdentifier
-										|| ((BinaryOp)node).right.kind == Elrevia.Delphi.Node.Kind.nObjectTypeExpression)
+									if (((BinaryOp)node).right.kind == Elrevia.Delphi.Node.Kind.Unresolved
+										|| ((BinaryOp)node).right.kind == Elrevia.Delphi.Node.Kind.Unresolved)
 									{
 										childs.Add(((BinaryOp)node).right);
 									}
@@ -578,8 +586,8 @@ namespace Elrevia.SCI.Impl.Delphi
 							}
 							if (node != null)
 							{
-								if (node.kind == Elrevia.Delphi.Node.Kind.nTypeIdentifier
-									|| node.kind == Elrevia.Delphi.Node.Kind.nObjectTypeExpression)
+								if (node.kind == Elrevia.Delphi.Node.Kind.Unresolved
+									|| node.kind == Elrevia.Delphi.Node.Kind.Unresolved)
 									childs.Add(node);
 							}
 						}
@@ -625,72 +633,84 @@ namespace Elrevia.SCI.Impl.Delphi
 				Elrevia.Delphi.Node node = NewParserHelper.Convert(o);
 				switch (node.kind)
 				{
-					case Elrevia.Delphi.Node.Kind.nNamespace:
-						return SciElementKind.sciNamespace;
+					case Elrevia.Delphi.Node.Kind.Namespace:
+						return SciElementKind.Namespace;
 				
-					case Elrevia.Delphi.Node.Kind.nUnitClass:
-						return SciElementKind.sciFile;
+					case Elrevia.Delphi.Node.Kind.UnitClass:
+						return SciElementKind.File;
 
-					case Elrevia.Delphi.Node.Kind.nClass:
-					case Elrevia.Delphi.Node.Kind.nObject:
-					case Elrevia.Delphi.Node.Kind.nDispInterface:
-						return SciElementKind.sciClass;
+					case Elrevia.Delphi.Node.Kind.Class:
+#if SCI_OTHER_VERSION_NAMES
+					case Elrevia.Delphi.Node.Kind.Class:
+#endif
+					case Elrevia.Delphi.Node.Kind.DispInterface:
+						return SciElementKind.Class;
 
-					case Elrevia.Delphi.Node.Kind.nInterface:
-						return SciElementKind.sciInterface;
+					case Elrevia.Delphi.Node.Kind.Interface:
+						return SciElementKind.Interface;
 				
-					case Elrevia.Delphi.Node.Kind.nMethodHeader:
-						return SciElementKind.sciMethod;
+					case Elrevia.Delphi.Node.Kind.Method:
+						return SciElementKind.Method;
 
-					case Elrevia.Delphi.Node.Kind.nPossiblePropertyAccessExpression:
-						return SciElementKind.sciDelegate;
+					case Elrevia.Delphi.Node.Kind.Dot:
+						return SciElementKind.Delegate;
 
-					case Elrevia.Delphi.Node.Kind.nFunctionHeader:
-						return SciElementKind.sciFunction;
+#if SCI_OTHER_VERSION_NAMES
+					case Elrevia.Delphi.Node.Kind.Method:
+#endif
+						return SciElementKind.Method;
 
-					case Elrevia.Delphi.Node.Kind.nProcedureHeader:
-						return SciElementKind.sciProcedure;
+#if SCI_OTHER_VERSION_NAMES
+					case Elrevia.Delphi.Node.Kind.Method:
+#endif
+						return SciElementKind.Method;
 				
-					case Elrevia.Delphi.Node.Kind.nPropertyHeader:
+					case Elrevia.Delphi.Node.Kind.Property:
 						PropertyNode prop = (PropertyNode)node;
 						// A property that declares add or remove specifiers is reported as an
 						// event, not as a property.
 						if (prop.specifiers.addIdent != null
 							|| prop.specifiers.removeIdent != null)
-							return SciElementKind.sciEvent;
-						return SciElementKind.sciProperty;
+							return SciElementKind.Event;
+						return SciElementKind.Property;
 
-					case Elrevia.Delphi.Node.Kind.nEnumValue:
-						return SciElementKind.sciField;
+					case Elrevia.Delphi.Node.Kind.EnumValue:
+						return SciElementKind.Field;
 					
-					case Elrevia.Delphi.Node.Kind.nVarDecl:
-					case Elrevia.Delphi.Node.Kind.nVarDeclEx:
-					case Elrevia.Delphi.Node.Kind.nVarRecordField:
-					case Elrevia.Delphi.Node.Kind.nThreadVarDecl:
-					case Elrevia.Delphi.Node.Kind.nVarObjectField:
+					case Elrevia.Delphi.Node.Kind.Var:
+#if SCI_OTHER_VERSION_NAMES
+					case Elrevia.Delphi.Node.Kind.Var:
+#endif
+					case Elrevia.Delphi.Node.Kind.Field:
+					case Elrevia.Delphi.Node.Kind.ThreadVar:
+#if SCI_OTHER_VERSION_NAMES
+					case Elrevia.Delphi.Node.Kind.Field:
+#endif
 					// A record case section is listed as a field because its variant fields are
 					// exposed as members of the record.
-					case Elrevia.Delphi.Node.Kind.nRecordCaseSection:
-					case Elrevia.Delphi.Node.Kind.nLabel:
-						return SciElementKind.sciField;
+					case Elrevia.Delphi.Node.Kind.RecordCaseSection:
+					case Elrevia.Delphi.Node.Kind.Label:
+						return SciElementKind.Field;
 
-					case Elrevia.Delphi.Node.Kind.nFormalParam:
-						return SciElementKind.sciParameter;
+					case Elrevia.Delphi.Node.Kind.FormalParam:
+						return SciElementKind.Parameter;
 					
-					case Elrevia.Delphi.Node.Kind.nNamedTypeExpression:
-						return SciElementKind.sciField;
+#if SCI_OTHER_VERSION_NAMES
+					case Elrevia.Delphi.Node.Kind.Dot:
+#endif
+						return SciElementKind.Field;
 						
-					case Elrevia.Delphi.Node.Kind.nEnum:
-						return SciElementKind.sciEnum;
+					case Elrevia.Delphi.Node.Kind.Enum:
+						return SciElementKind.Enum;
 
-					case Elrevia.Delphi.Node.Kind.nRecord:
-						return SciElementKind.sciClassType;
+					case Elrevia.Delphi.Node.Kind.Record:
+						return SciElementKind.Class;
 
-					case Elrevia.Delphi.Node.Kind.nBasicType:
-						return SciElementKind.sciTypedef;
+					case Elrevia.Delphi.Node.Kind.BasicType:
+						return SciElementKind.TypeDef;
 
 					default:
-						return SciElementKind.sciNoneElement;
+						return SciElementKind.Other;
 				}
 			}
 
@@ -702,14 +722,16 @@ namespace Elrevia.SCI.Impl.Delphi
 			{
 				switch (NewParserHelper.Convert(o).kind)
 				{
-					case Elrevia.Delphi.Node.Kind.nClass:
-					case Elrevia.Delphi.Node.Kind.nObject:
-					case Elrevia.Delphi.Node.Kind.nDispInterface:
-					case Elrevia.Delphi.Node.Kind.nRecord:
-					case Elrevia.Delphi.Node.Kind.nInterface:
-					case Elrevia.Delphi.Node.Kind.nEnum:
-					case Elrevia.Delphi.Node.Kind.nUnitClass:
-					case Elrevia.Delphi.Node.Kind.nPossiblePropertyAccessExpression:
+					case Elrevia.Delphi.Node.Kind.Class:
+#if SCI_OTHER_VERSION_NAMES
+					case Elrevia.Delphi.Node.Kind.Class:
+#endif
+					case Elrevia.Delphi.Node.Kind.DispInterface:
+					case Elrevia.Delphi.Node.Kind.Record:
+					case Elrevia.Delphi.Node.Kind.Interface:
+					case Elrevia.Delphi.Node.Kind.Enum:
+					case Elrevia.Delphi.Node.Kind.UnitClass:
+					case Elrevia.Delphi.Node.Kind.Dot:
 						return true;
 					default:
 						return false;
@@ -719,11 +741,11 @@ namespace Elrevia.SCI.Impl.Delphi
 			{
 				switch (NewParserHelper.Convert(o).kind)
 				{
-					case Elrevia.Delphi.Node.Kind.nUnit:
-					case Elrevia.Delphi.Node.Kind.nProgram:
-					case Elrevia.Delphi.Node.Kind.nLibrary:
-					case Elrevia.Delphi.Node.Kind.nModule:
-					case Elrevia.Delphi.Node.Kind.nNamespace:
+					case Elrevia.Delphi.Node.Kind.Unit:
+					case Elrevia.Delphi.Node.Kind.Program:
+					case Elrevia.Delphi.Node.Kind.Library:
+					case Elrevia.Delphi.Node.Kind.Package:
+					case Elrevia.Delphi.Node.Kind.Namespace:
 						return true;
 					default:
 						return false;
@@ -734,21 +756,29 @@ namespace Elrevia.SCI.Impl.Delphi
 			{
 				switch (NewParserHelper.Convert(o).kind)
 				{
-					case Elrevia.Delphi.Node.Kind.nObjectTypeExpression:
-					case Elrevia.Delphi.Node.Kind.nNamedTypeExpression:
+					case Elrevia.Delphi.Node.Kind.Unresolved:
+					case Elrevia.Delphi.Node.Kind.Dot:
 						return false;
-					case Elrevia.Delphi.Node.Kind.nPropertyHeader:
-					case Elrevia.Delphi.Node.Kind.nMethodHeader:
-					case Elrevia.Delphi.Node.Kind.nFunctionHeader:
-					case Elrevia.Delphi.Node.Kind.nProcedureHeader:
+					case Elrevia.Delphi.Node.Kind.Property:
+					case Elrevia.Delphi.Node.Kind.Method:
+#if SCI_OTHER_VERSION_NAMES
+					case Elrevia.Delphi.Node.Kind.Method:
+#endif
+#if SCI_OTHER_VERSION_NAMES
+					case Elrevia.Delphi.Node.Kind.Method:
+#endif
 						return true;
-					case Elrevia.Delphi.Node.Kind.nEnumValue:
-					case Elrevia.Delphi.Node.Kind.nVarDecl:
-					case Elrevia.Delphi.Node.Kind.nVarDeclEx:
-					case Elrevia.Delphi.Node.Kind.nVarRecordField:
-					case Elrevia.Delphi.Node.Kind.nThreadVarDecl:
-					case Elrevia.Delphi.Node.Kind.nVarObjectField:
-					case Elrevia.Delphi.Node.Kind.nRecordCaseSection:
+					case Elrevia.Delphi.Node.Kind.EnumValue:
+					case Elrevia.Delphi.Node.Kind.Var:
+#if SCI_OTHER_VERSION_NAMES
+					case Elrevia.Delphi.Node.Kind.Var:
+#endif
+					case Elrevia.Delphi.Node.Kind.Field:
+					case Elrevia.Delphi.Node.Kind.ThreadVar:
+#if SCI_OTHER_VERSION_NAMES
+					case Elrevia.Delphi.Node.Kind.Field:
+#endif
+					case Elrevia.Delphi.Node.Kind.RecordCaseSection:
 						return true;
 					default:
 						return false;
@@ -761,7 +791,7 @@ namespace Elrevia.SCI.Impl.Delphi
 			/// </summary>
 			bool Elrevia.SCI.Impl.Common.Identification.isExtends(SourceInheritance inh, SciElementKind kind)
 			{				
-				if (kind == SciElementKind.sciInterface)
+				if (kind == SciElementKind.Interface)
 					return true;
 				else if (((ChildBase)((SourceClassPart)inh.Owner).inheritances).Find(inh) == 0)
 					return true;
@@ -795,7 +825,7 @@ namespace Elrevia.SCI.Impl.Delphi
 				{
 					MethodNode method = (MethodNode)node;
 					if (method.parms != null
-						&& method.parms.kind != Kind.nInvalid)
+						&& method.parms.kind != Kind.Unknown)
 					{
 						// When the list has content, the returned range excludes the enclosing
 						// brackets. For example, start 10 and end 20 give 11 to 19. A list of two
@@ -812,7 +842,7 @@ namespace Elrevia.SCI.Impl.Delphi
 				{
 					PropertyNode prop = (PropertyNode)node;
 					if (prop.arrayParameters != null
-						&& prop.arrayParameters.kind != Kind.nInvalid)
+						&& prop.arrayParameters.kind != Kind.Unknown)
 					{
 						if ((prop.arrayParameters).startLoc + 1 < (prop.arrayParameters as Elrevia.Delphi.Node).endLoc)
 							return new SciTextPositions((prop.arrayParameters).startLoc + 1, 
@@ -854,12 +884,12 @@ namespace Elrevia.SCI.Impl.Delphi
 				CommentNode first = node.comment;
 				// In "a: T"-style nodes the comment is attached to the name on the left, not to
 				// the whole expression.
-				if (first == null && node.kind == Kind.nNamedTypeExpression)
+				if (first == null && node.kind == Kind.Dot)
 					first = ((BinaryOp)node).left.comment;
                 // A comment that starts at or after the node cannot document it.
                 if (first == null || first.startLoc >= node.startLoc)
                     return new Tuples.T<int, int>(node.startLoc, node.startLoc);
-				while (first != null && first.style != CommentStyle.csCurly)
+				while (first != null && first.style != CommentStyle.Squiggly)
 					first = first.next;
 
 				string s = fu.FileText;
@@ -869,7 +899,7 @@ namespace Elrevia.SCI.Impl.Delphi
 				// at the end is the one closest to the node.
 				while (last != null && last.next != null)
 				{
-					if (last.style != CommentStyle.csCurly)
+					if (last.style != CommentStyle.Squiggly)
 					{
 						first = null;
 						last = last.next;
@@ -886,7 +916,7 @@ namespace Elrevia.SCI.Impl.Delphi
 				}
 				if (first == null)
 					first = last;
-				if (last == null || last.style != CommentStyle.csCurly)
+				if (last == null || last.style != CommentStyle.Squiggly)
 					return new Tuples.T<int, int>(node.startLoc, node.startLoc);
 
 				// A comment is attached only when nothing but whitespace lies between it and the
@@ -923,93 +953,105 @@ namespace Elrevia.SCI.Impl.Delphi
 				//!!! enum & basictype names can be implicit (random, equal to expression from node.name.startLoc to node.name.endLoc)
 				switch (realNode.kind)
 				{
-					case Kind.nEnum:
+					case Kind.Enum:
 						if (((EnumNode) realNode).name is Unresolved)
 							return ((Unresolved)((EnumNode) realNode).name).name;
 						// An anonymous enum gets a random placeholder name. Two calls on the same
 						// node can therefore give different names.
 						return "__noname_enum_" + new System.Random().Next();
 
-					case Elrevia.Delphi.Node.Kind.nBasicType:
+					case Elrevia.Delphi.Node.Kind.BasicType:
 						if (((BasicTypeNode)realNode).name is Unresolved)
 							return ((Unresolved)((BasicTypeNode)realNode).name).name;
 						break;
 
-					case Elrevia.Delphi.Node.Kind.nUnitClass:
+					case Elrevia.Delphi.Node.Kind.UnitClass:
 						return ((UnitClassFakeNode)realNode).name;
 
-					case Kind.nClass:
-					case Kind.nObject:
-					case Kind.nDispInterface:
-					case Kind.nRecord:
-					case Kind.nInterface:
+					case Kind.Class:
+#if SCI_OTHER_VERSION_NAMES
+					case Kind.Class:
+#endif
+					case Kind.DispInterface:
+					case Kind.Record:
+					case Kind.Interface:
 						if (((NamedNode)realNode).name is Unresolved)
 							return ((Unresolved)((NamedNode)realNode).name).name;
 						return "__noname_" + new System.Random().Next();
 					
-					case Elrevia.Delphi.Node.Kind.nPossiblePropertyAccessExpression:
+					case Elrevia.Delphi.Node.Kind.Dot:
 						realNode = ((FakeNode)realNode).innerNode;
 						if (((NamedNode)realNode).name is Unresolved)
 							return ((Unresolved)((NamedNode)realNode).name).name;
 						return "__noname_" + new System.Random().Next();
 
-					case Kind.nMethodHeader:
+					case Kind.Method:
 						if (((MethodNode)realNode).name is Unresolved)
 						{
 							// Operator methods get an "operator " prefix so they do not clash with
 							// ordinary methods of the same name.
-							if (((MethodNode)realNode).ContainsDirective(Modifiers.opOperator))
+							if (((MethodNode)realNode).ContainsDirective(Modifiers.ClassOperator))
 								return "operator " + ((Unresolved)((MethodNode)realNode).name).name;
 							return ((Unresolved)((MethodNode)realNode).name).name;
 						}
 						break;
 				
-					case Kind.nPropertyHeader:
-					case Kind.nFunctionHeader:
-					case Kind.nProcedureHeader:
+					case Kind.Property:
+#if SCI_OTHER_VERSION_NAMES
+					case Kind.Method:
+#endif
+#if SCI_OTHER_VERSION_NAMES
+					case Kind.Method:
+#endif
 						if (((NamedNode)realNode).name is Unresolved)
 							return ((Unresolved)((NamedNode)realNode).name).name;
 						break;
 					
-					case Kind.nNamedTypeExpression:
+#if SCI_OTHER_VERSION_NAMES
+					case Kind.Dot:
+#endif
 						if (((BinaryOp) realNode).left is Unresolved)
 							return ((Unresolved)((BinaryOp)realNode).left).name;
 						break;
 
-					case Elrevia.Delphi.Node.Kind.nEnumValue:
+					case Elrevia.Delphi.Node.Kind.EnumValue:
 						Elrevia.Delphi.Node child = ((EnumValueNode)realNode).child;
 						// An enum value written with a type or value suffix takes its name from
 						// the left side.
-						if (child.kind == Elrevia.Delphi.Node.Kind.nNamedTypeExpression)
+						if (child.kind == Elrevia.Delphi.Node.Kind.Dot)
 							return Elrevia.Delphi.Node.NameOf(((BinaryOp)child).left);
 						else
 							return Elrevia.Delphi.Node.NameOf(child);
 					
-					case Kind.nVarDecl:
-					case Kind.nVarDeclEx:
-					case Kind.nVarRecordField:
-					case Kind.nVarObjectField:
-					case Elrevia.Delphi.Node.Kind.nFormalParam:
-					case Elrevia.Delphi.Node.Kind.nRecordCaseSection:
-					case Elrevia.Delphi.Node.Kind.nLabel:
+					case Kind.Var:
+#if SCI_OTHER_VERSION_NAMES
+					case Kind.Var:
+#endif
+					case Kind.Field:
+#if SCI_OTHER_VERSION_NAMES
+					case Kind.Field:
+#endif
+					case Elrevia.Delphi.Node.Kind.FormalParam:
+					case Elrevia.Delphi.Node.Kind.RecordCaseSection:
+					case Elrevia.Delphi.Node.Kind.Label:
                         return Elrevia.Delphi.Node.NameOf(((FakeFieldNode)realNode).name);
 
-					case Elrevia.Delphi.Node.Kind.nNamespace:
+					case Elrevia.Delphi.Node.Kind.Namespace:
 						return ((NamespaceFakeNode)realNode).GetName();
 
-					case Elrevia.Delphi.Node.Kind.nProgram:
+					case Elrevia.Delphi.Node.Kind.Program:
 						// A program without a title line has no name, so this returns null.
 						ProgramTitleNode title = ((ProgramNode)realNode).titleNode;
 						if (title != null)
 							return Elrevia.Delphi.Node.NameOf(title.title);
 						else
 							return null;
-					case Elrevia.Delphi.Node.Kind.nUnit:
-					case Elrevia.Delphi.Node.Kind.nLibrary:
-					case Elrevia.Delphi.Node.Kind.nModule:
+					case Elrevia.Delphi.Node.Kind.Unit:
+					case Elrevia.Delphi.Node.Kind.Library:
+					case Elrevia.Delphi.Node.Kind.Package:
 						return Elrevia.Delphi.Node.NameOf(((NamedNode) realNode).name);
 
-					case Elrevia.Delphi.Node.Kind.nTypeParameterItem:
+					case Elrevia.Delphi.Node.Kind.TypeParam:
 						return Elrevia.Delphi.Node.NameOf(((TypeParameterItemNode)realNode).name);
 				}
 				
@@ -1023,7 +1065,7 @@ namespace Elrevia.SCI.Impl.Delphi
 			/// </summary>
 			SciPropertiesAsFlags Elrevia.SCI.Impl.Common.Characteristics.GetProperties(INode oo)
 			{	
-				SciPropertiesAsFlags ret = SciPropertiesAsFlags.sciNone;
+				SciPropertiesAsFlags ret = SciPropertiesAsFlags.None;
 				Elrevia.Delphi.Node node = NewParserHelper.Convert(oo);
 				
 				if (node is FakeFieldNode)
@@ -1042,38 +1084,38 @@ namespace Elrevia.SCI.Impl.Delphi
 					// flags.
 					switch (fpNode.modifier)
 					{
-					case ParamModifier.var:
-						ret |= SciPropertiesAsFlags.sciByRef;
+					case ParamModifier.Var:
+						ret |= SciPropertiesAsFlags.Parameter_ByRef;
                         break;
-					case ParamModifier.out_:
-						ret |= SciPropertiesAsFlags.sciOut;
+					case ParamModifier.Out:
+						ret |= SciPropertiesAsFlags.Parameter_Out;
                         break;
-					case ParamModifier.const_:
-						ret |= SciPropertiesAsFlags.sciAsConst;
+					case ParamModifier.Const:
+						ret |= SciPropertiesAsFlags.Parameter_Const;
                         break;
-					case ParamModifier.constref:
-						ret |= SciPropertiesAsFlags.sciAsConstRef;
+					case ParamModifier.ConstRef:
+						ret |= SciPropertiesAsFlags.Parameter_Const;
                         break;
-                    case ParamModifier.none:
+                    case ParamModifier.None:
                         break;
                     }
 				}
 				else if (node is UnitClassFakeNode)
 				{
-					ret |= SciPropertiesAsFlags.sciPublic;
-					ret |= SciPropertiesAsFlags.sciStored;
+					ret |= SciPropertiesAsFlags.Clr_Public;
+					ret |= SciPropertiesAsFlags.Clr_Static;
 				}
 				else
 				{
 					if (node is VariableNode)
 					{
-						ret |= SciPropertiesAsFlags.sciField;
-						if (node.kind == Elrevia.Delphi.Node.Kind.nThreadVarDecl)
-							ret |= SciPropertiesAsFlags.sciThreadStatic;
+						ret |= SciPropertiesAsFlags.Fixed;
+						if (node.kind == Elrevia.Delphi.Node.Kind.ThreadVar)
+							ret |= SciPropertiesAsFlags.ThreadVar;
 					}
 					else if (node is ConstNode)
 					{
-						ret |= SciPropertiesAsFlags.sciConst | SciPropertiesAsFlags.sciField;
+						ret |= SciPropertiesAsFlags.Const | SciPropertiesAsFlags.Fixed;
 					}
 					else if (node is ScopedNode)
 					{
@@ -1090,19 +1132,19 @@ namespace Elrevia.SCI.Impl.Delphi
 						
 							if (node is FieldNode)
 							{
-								if (current.sectionType == SectionType.var)
-									ret |= SciPropertiesAsFlags.sciField;
-								else if (current.sectionType == SectionType.const_)
-									ret |= SciPropertiesAsFlags.sciConst;
-								else if (current.sectionType == SectionType.threadvar)
-									ret |= SciPropertiesAsFlags.sciThreadStatic;
-								else if (current.sectionType == SectionType.resourcestring)
-									ret |= SciPropertiesAsFlags.sciInitialized;
+								if (current.sectionType == SectionType.Var)
+									ret |= SciPropertiesAsFlags.Fixed;
+								else if (current.sectionType == SectionType.Const)
+									ret |= SciPropertiesAsFlags.Const;
+								else if (current.sectionType == SectionType.ThreadVar)
+									ret |= SciPropertiesAsFlags.ThreadVar;
+								else if (current.sectionType == SectionType.ResString)
+									ret |= SciPropertiesAsFlags.ResString;
 							}
 						
 							else if (node is PropertyNode && ((PropertyNode) node).isDefault)
 							{
-								ret |= SciPropertiesAsFlags.sciDefault;
+								ret |= SciPropertiesAsFlags.Property_Default;
 							}
 						}
 						else if (node is SectionNode)
@@ -1110,39 +1152,39 @@ namespace Elrevia.SCI.Impl.Delphi
 							if (node is MethodNode)
 							{
 								MethodNode method = (MethodNode) node;
-								if (method.kind == Elrevia.Delphi.Node.Kind.nMethodHeader)
-									ret |= SciPropertiesAsFlags.sciField;
+								if (method.kind == Elrevia.Delphi.Node.Kind.Method)
+									ret |= SciPropertiesAsFlags.Fixed;
 							}
 						}
 						else if(node is AggregateNode)
 						{
 							AggregateNode classNode = (AggregateNode) node;
-							if (classNode.kind == Kind.nObject)
+							if (classNode.kind == Kind.Class)
 							{
 	                            //!!! STRUCT
-								ret |= SciPropertiesAsFlags.sciTypeIsStruct;
+								ret |= SciPropertiesAsFlags.None;
 							}
-							else if (classNode.kind == Kind.nDispInterface)
+							else if (classNode.kind == Kind.DispInterface)
 							{
-								ret |= SciPropertiesAsFlags.sciInterface;
+								ret |= SciPropertiesAsFlags.None;
 							}
 
 							// Implicit visibility is treated as public. Any other visibility adds
 							// no visibility flag.
 							switch (classNode.type.Symbol.Visibility)
 							{
-								case SymbolVisibility.PUBLIC:
-									ret |= SciPropertiesAsFlags.sciPublic;
+								case SymbolVisibility.SV_PUBLIC:
+									ret |= SciPropertiesAsFlags.Clr_Public;
 									break;
-								case SymbolVisibility.IMPLICIT:
-									ret |= SciPropertiesAsFlags.sciPublic;
+								case SymbolVisibility.SV_PUBLISHED:
+									ret |= SciPropertiesAsFlags.Clr_Public;
 									break;							
 							}
 						}
 					}
 					else if (node is ResourceStringNode )
 					{
-						ret |= SciPropertiesAsFlags.sciConst | SciPropertiesAsFlags.sciInitialized | SciPropertiesAsFlags.sciField;
+						ret |= SciPropertiesAsFlags.Const | SciPropertiesAsFlags.ResString | SciPropertiesAsFlags.Fixed;
 					}
 				
 					if (node is NamedNode)
@@ -1161,7 +1203,7 @@ namespace Elrevia.SCI.Impl.Delphi
 			    // whichever branch matched above.
 			    if ((node is MethodNode) && MethodNode_Helper.isProcedure((MethodNode) node))
 			    {
-			        ret |= (SciPropertiesAsFlags.sciRoutine);
+			        ret |= (SciPropertiesAsFlags.Procedure);
 			    }
 
 				return ret;
@@ -1232,7 +1274,7 @@ namespace Elrevia.SCI.Impl.Delphi
 				Elrevia.Delphi.Node defNode = NewParserHelper.Convert(node);
 				// The left side of a type identifier is its qualifier, for example the unit part
 				// of "Unit.Type".
-				if (defNode.kind == Elrevia.Delphi.Node.Kind.nTypeIdentifier)
+				if (defNode.kind == Elrevia.Delphi.Node.Kind.Unresolved)
 					return NewParserHelper.Convert(((BinaryOp)defNode).left);
 				return null;
 			}
@@ -1255,24 +1297,24 @@ namespace Elrevia.SCI.Impl.Delphi
 			SciProperty Elrevia.SCI.Impl.Common.Characteristics.GetDefaultVisibility(SourceElement sourceElement)
 			{
 				if (sourceElement is SourceMember)
-					return SciProperty.sciPublic;
+					return SciProperty.Public;
 
 				if (sourceElement is SourceAccessor)
 				{
 					SciProperties props = ((SciElement) ((SourceAccessor) sourceElement).Owner).SciProperties;
 
-					if (props[SciProperty.sciPublic])
-						return SciProperty.sciPublic;
-					if (props[SciProperty.sciProtected])
-						return SciProperty.sciProtected;
-					if (props[SciProperty.sciPrivate])
-						return SciProperty.sciPrivate;
-					if (props[SciProperty.sciInternal])
-						return SciProperty.sciInternal;
-					if (props[SciProperty.sciProtectedInternal])
-						return SciProperty.sciProtectedInternal;
+					if (props[SciProperty.Public])
+						return SciProperty.Public;
+					if (props[SciProperty.Protected])
+						return SciProperty.Protected;
+					if (props[SciProperty.Private])
+						return SciProperty.Private;
+					if (props[SciProperty.Internal])
+						return SciProperty.Internal;
+					if (props[SciProperty.Protected_Internal])
+						return SciProperty.Protected_Internal;
 
-					return SciProperty.sciProtected;
+					return SciProperty.Protected;
 				}
 
 				if (sourceElement is SourceDelegate)
@@ -1280,15 +1322,15 @@ namespace Elrevia.SCI.Impl.Delphi
 					// A procedural type declared inside a class defaults to protected. At unit
 					// level it defaults to internal.
 					if (((SourceDelegate)sourceElement).Owner is SourceClassPart)
-						return SciProperty.sciProtected;
+						return SciProperty.Protected;
 
-					return SciProperty.sciInternal; 
+					return SciProperty.Internal; 
 				}
 
 				if (sourceElement is DelphiUnitClass)
-					return SciProperty.sciProtected;
+					return SciProperty.Protected;
                 
-				return SciProperty.sciPublic; //Like in C#: internals always can be seen for current project
+				return SciProperty.Public; //Like in C#: internals always can be seen for current project
 			}
 		}
 		
@@ -1312,7 +1354,7 @@ namespace Elrevia.SCI.Impl.Delphi
 				{
 					// A routine has no result type, so setting a type turns the procedure into a
 					// function instead of editing text.
-					if (typedElement.SciProperties[SciProperty.sciRoutine])
+					if (typedElement.SciProperties[SciProperty.Procedure])
 					{
 						if (typedElement is IProcFuncTransformable)
 							((IProcFuncTransformable)typedElement).TransformToFunction(newName);
@@ -1360,7 +1402,7 @@ namespace Elrevia.SCI.Impl.Delphi
 			
 				switch (((Elrevia.Delphi.Node)annode).kind)
 				{
-					case Kind.nUnit:
+					case Kind.Unit:
 						if(isNotOnly)
 						{
 							uses = ((UnitNode)annode).interfaceSection.usesClause;
@@ -1373,12 +1415,12 @@ namespace Elrevia.SCI.Impl.Delphi
 						}
 						break;
 
-					case Kind.nProgram:
+					case Kind.Program:
 						uses = ((ProgramNode)annode).block.uses;
 						pos = ((ProgramNode)annode).block.pastePosition;
 						break;
 						
-					case Kind.nLibrary:
+					case Kind.Library:
 						uses = ((LibraryNode)annode).block.uses;
 						pos = ((LibraryNode)annode).block.pastePosition;
 						break;
@@ -1470,7 +1512,7 @@ namespace Elrevia.SCI.Impl.Delphi
 				FakeFieldNode absNode = obj as FakeFieldNode;
 				// A field declared as "name: Type" has its name on the left of the expression, so
 				// only that part is replaced.
-				if (absNode != null && absNode.name.kind == Kind.nNamedTypeExpression && ((BinaryOp)absNode.name).left.kind == Kind.nObjectTypeExpression)
+				if (absNode != null && absNode.name.kind == Kind.Dot && ((BinaryOp)absNode.name).left.kind == Kind.Unresolved)
 				{
 					Unresolved baseUn = (Unresolved)((BinaryOp)absNode.name).left;
 					fu.Replace(baseUn.startLoc, baseUn.endLoc, newName);
@@ -1488,7 +1530,7 @@ namespace Elrevia.SCI.Impl.Delphi
 				else if (obj is EnumValueNode)
 				{
 					Elrevia.Delphi.Node child = ((EnumValueNode)obj).child;
-					if (child.kind == Kind.nNamedTypeExpression)
+					if (child.kind == Kind.Dot)
 						child = ((BinaryOp)child).left;
 					fu.Replace(child.startLoc, child.endLoc, newName);
 				}
@@ -1517,7 +1559,7 @@ namespace Elrevia.SCI.Impl.Delphi
 				// because the first entry is read as the base class.
 				if (inheritorNode.typeList == null)
 				{
-					if (isImplement && (inheritorNode.kind == Kind.nClass || inheritorNode.kind == Kind.nObject) )
+					if (isImplement && (inheritorNode.kind == Kind.Class || inheritorNode.kind == Kind.Class) )
 						referenceText = DelphiStrings.GetRootObjectName((DelphiProject) sourceProject) + ", " + referenceText;
 					fu.Replace(AggregateNode_Helper.inheritance_position(inheritorNode), AggregateNode_Helper.inheritance_position(inheritorNode), "(" + referenceText + ")"); 
 					return;
@@ -1585,15 +1627,21 @@ namespace Elrevia.SCI.Impl.Delphi
 				Elrevia.Delphi.Node node = NewParserHelper.Convert(o);
 				switch (node.kind)
 				{
-					case Elrevia.Delphi.Node.Kind.nClass:
-					case Elrevia.Delphi.Node.Kind.nObject:
-					case Elrevia.Delphi.Node.Kind.nRecord:
-					case Elrevia.Delphi.Node.Kind.nInterface:
+					case Elrevia.Delphi.Node.Kind.Class:
+#if SCI_OTHER_VERSION_NAMES
+					case Elrevia.Delphi.Node.Kind.Class:
+#endif
+					case Elrevia.Delphi.Node.Kind.Record:
+					case Elrevia.Delphi.Node.Kind.Interface:
 						return new DelphiForward(file, owner);
 
-					case Elrevia.Delphi.Node.Kind.nMethodHeader:
-					case Elrevia.Delphi.Node.Kind.nFunctionHeader:
-					case Elrevia.Delphi.Node.Kind.nProcedureHeader:
+					case Elrevia.Delphi.Node.Kind.Method:
+#if SCI_OTHER_VERSION_NAMES
+					case Elrevia.Delphi.Node.Kind.Method:
+#endif
+#if SCI_OTHER_VERSION_NAMES
+					case Elrevia.Delphi.Node.Kind.Method:
+#endif
 						 MethodNode mh = (MethodNode)node;
 						// A method header that is neither forward nor an implementation falls
 						// through to the exception below.
@@ -1603,9 +1651,11 @@ namespace Elrevia.SCI.Impl.Delphi
 							return new DelphiMethodDefinition(file, owner);
 						break;
 
-					case Elrevia.Delphi.Node.Kind.nObjectTypeExpression:   
-					case Elrevia.Delphi.Node.Kind.nInOp:  
-					case Elrevia.Delphi.Node.Kind.nTypeIdentifier:   		   
+					case Elrevia.Delphi.Node.Kind.Unresolved:   
+					case Elrevia.Delphi.Node.Kind.In:  
+#if SCI_OTHER_VERSION_NAMES
+					case Elrevia.Delphi.Node.Kind.Unresolved:   		   
+#endif
 						return new DelphiUsesDirective(node, file, owner);	
 				}
 				

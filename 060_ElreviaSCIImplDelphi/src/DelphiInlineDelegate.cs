@@ -65,7 +65,7 @@ namespace Elrevia.SCI.Impl.Delphi {
         public override void AdjustNode(INode n) {
             String oldName = GetName();
             base.AdjustNode(NewParserHelper.Convert(
-                new FakeNode(Node.Kind.RANGETYPE, NewParserHelper.Convert(n))));
+                new FakeNode(Node.Kind.SubRange, NewParserHelper.Convert(n))));
             if(oldName != null) {
                 AdjustName(oldName);
             }

@@ -22,7 +22,7 @@ namespace Elrevia.SCI.Impl.Delphi {
 		/// The node passed here must be a MethodNode, because ParameterList and Body both cast
 		/// varnode to that type.
 		/// </summary>
-		internal DelphiInnerFunction (Elrevia.Delphi.Node varnode, SourceFile file, SourceObjectBase owner) : base (SciElementKind.FUNCTION, varnode, file, owner)
+		internal DelphiInnerFunction (Elrevia.Delphi.Node varnode, SourceFile file, SourceObjectBase owner) : base (SciElementKind.Method, varnode, file, owner)
 		{
 		}
 
@@ -115,7 +115,7 @@ namespace Elrevia.SCI.Impl.Delphi {
 
 					FormalParameters fs = ((MethodNode)varnode).parms;
 					// A FAKE or empty parameter section gives an empty text and no parameters.
-					if (fs != null && fs.kind != Node.Kind.FAKE && fs.Count > 0)
+					if (fs != null && fs.kind != Node.Kind.Unknown && fs.Count > 0)
 					{
 						int start = fs[0].startLoc;
 						// The text runs from the start of the first parameter to the end of the

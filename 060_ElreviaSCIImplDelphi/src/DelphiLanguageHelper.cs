@@ -83,7 +83,7 @@ namespace Elrevia.SCI.Impl.Delphi
                             Node n = NewParserHelper.Convert(u.Get(sciObj));
                             // Enum elements cannot carry attribute sections, so the text is left
                             // unchanged for them.
-                            if (n != null && n.kind == Node.Kind.ntFakeField && ((FakeFieldNode)n).field != null && ((FakeFieldNode)n).field.kind == Node.Kind.ntEnumElement)
+                            if (n != null && n.kind == Node.Kind.VariantRecordField && ((FakeFieldNode)n).field != null && ((FakeFieldNode)n).field.kind == Node.Kind.EnumValue)
                             {
                                 return;
                             }
@@ -389,7 +389,7 @@ namespace Elrevia.SCI.Impl.Delphi
             SciDelphiHelper delphiHelper = dest.Project.GetLanguageHelper() as SciDelphiHelper;
             SciMember member = null;
 
-            if (kind == SciElementKind.ekProperty && options != null)
+            if (kind == SciElementKind.Property && options != null)
             {
                 // Only the presence of a key matters; a key mapped to any non-null value, even
                 // false, turns the accessor on.
@@ -469,7 +469,7 @@ namespace Elrevia.SCI.Impl.Delphi
             {
                 switch(kind)
                 {
-                    case SciElementKind.ekProperty:
+                    case SciElementKind.Property:
                     {   
                         if(pasted != null && delphiHelper != null)
                         {
@@ -498,10 +498,10 @@ namespace Elrevia.SCI.Impl.Delphi
                                             {
                                                 switch(acc.Kind)
                                                 {
-                                                    case SciElementKind.ekPropertyReader:
+                                                    case SciElementKind.Property_Get:
                                                         accmember.Body = dest.Project.GetGenericFactory().NewCodeBlock("begin\n\tresult := "+field.Name+";\nend;");
                                                         break;
-                                                    case SciElementKind.ekPropertyWriter:
+                                                    case SciElementKind.Property_Set:
                                                         // The setter assigns its last parameter. If there is
                                                         // no parameter it falls back to the name "value".
                                                         SciParameter p = AlgUtil.Last(accmember.ParameterList.Parameters) as SciParameter;
@@ -534,7 +534,7 @@ namespace Elrevia.SCI.Impl.Delphi
             SciClass classToPaste = null;
             SciProject proj = ((SciElement)dest).Project;
 
-            if (kind == SciElementKind.ekEnumeration)
+            if (kind == SciElementKind.Enum)
             {
                 classToPaste = proj.GetGenericFactory().NewClass("type\nEnum1 = ();\n");
             }
@@ -545,7 +545,7 @@ namespace Elrevia.SCI.Impl.Delphi
 
             SciClass pastedClass = dest.Paste(classToPaste, null, false) as SciClass;
 
-            if (kind == SciElementKind.ekEnumeration)
+            if (kind == SciElementKind.Enum)
             {
                 SciField field = proj.GetFactory().NewField();                
                 // Assumes the paste returned a class. A failed paste makes pastedClass null and
@@ -583,7 +583,7 @@ namespace Elrevia.SCI.Impl.Delphi
             }
             else
             {
-                return DelphiFileKind.dfkProject;
+                return DelphiFileKind.Program;
             }
         }
 
@@ -611,7 +611,7 @@ namespace Elrevia.SCI.Impl.Delphi
             foreach (SciFile file in project.ProjectFiles)
             {
                 DelphiFileKind kind = GetFileKind(file);
-                if (kind != DelphiFileKind.dfkUnit)
+                if (kind != DelphiFileKind.Unit)
                 {
                     return file;
                 }
@@ -787,11 +787,11 @@ namespace Elrevia.SCI.Impl.Delphi
         int SciDelphiHelper.GetVarPastePosition(SciCodeBlock blk)
         {
             MethodBodyBlock mb = blk as MethodBodyBlock;
-            if (mb != null && mb.block != null && mb.block.declSections != null && mb.block.declSections.kind != Node.Kind.ntAnonymous)
+            if (mb != null && mb.block != null && mb.block.declSections != null && mb.block.declSections.kind != Node.Kind.Unknown)
             {
                 foreach (Node n in mb.block.declSections)
                 {
-                    if (n.kind == Node.Kind.ntVarDeclSection)
+                    if (n.kind == Node.Kind.VarSection)
                     {
                         // A section starting at offset 100 gives 103.
                         return n.startLoc + 3; // len of "var"

@@ -291,7 +291,7 @@ namespace Elrevia.SCI.Impl.Delphi
 		/// <summary>
 		/// The element kind is fixed to delegate. varnode is expected to be a MethodNode.
 		/// </summary>
-		internal DelphiLocalDelegate(Node varnode, SourceFile file, SourceObjectBase owner) : base(SciElementKind.ElementType_Delegate, varnode, file, owner)
+		internal DelphiLocalDelegate(Node varnode, SourceFile file, SourceObjectBase owner) : base(SciElementKind.Delegate, varnode, file, owner)
 		{
 		}
 
@@ -351,7 +351,7 @@ namespace Elrevia.SCI.Impl.Delphi
 					// A missing, empty-kind or zero-count parameter node still yields a list, with
 					// empty text and no parameters. That list is cached too, so the node is not
 					// checked again.
-					if (pars != null && pars.kind != Node.Kind.empty && pars.Count > 0)
+					if (pars != null && pars.kind != Node.Kind.Unknown && pars.Count > 0)
 					{
 						int startLoc = pars[0].startLoc;
 						// The span runs from the start of the first parameter to the end of the
@@ -502,7 +502,7 @@ namespace Elrevia.SCI.Impl.Delphi
 		/// <summary>
 		/// The element kind is fixed to enum. varnode is expected to be an EnumNode.
 		/// </summary>
-		internal DelphiLocalEnum(Node varnode, SourceFile file, SourceObjectBase owner) : base(SciElementKind.ElementType_Enum, varnode, file, owner)
+		internal DelphiLocalEnum(Node varnode, SourceFile file, SourceObjectBase owner) : base(SciElementKind.Enum, varnode, file, owner)
 		{
 		}
 
@@ -533,7 +533,7 @@ namespace Elrevia.SCI.Impl.Delphi
 	/// </summary>
 	internal class DelphiLocalEnumField : DelphiLocalElement, SciField, com.elrevia.tg.sci.SciMember, com.elrevia.tg.sci.SciVariable
 	{
-		internal DelphiLocalEnumField(Node varnode, SourceFile file, SourceObjectBase owner ) : base(SciElementKind.ElementType_EnumField, varnode, file, owner)
+		internal DelphiLocalEnumField(Node varnode, SourceFile file, SourceObjectBase owner ) : base(SciElementKind.Field, varnode, file, owner)
 		{
 		}
 
@@ -659,7 +659,7 @@ namespace Elrevia.SCI.Impl.Delphi
 		/// <summary>
 		/// A variable created by this constructor is always of the field kind.
 		/// </summary>
-		internal DelphiLocalVar(Node varnode, SourceFile file, SourceObjectBase owner, bool fake ) : base(SciElementKind.ElementType_Field, varnode, file, owner)
+		internal DelphiLocalVar(Node varnode, SourceFile file, SourceObjectBase owner, bool fake ) : base(SciElementKind.Field, varnode, file, owner)
 		{
 			this.fake = fake;
 		}
@@ -708,7 +708,7 @@ namespace Elrevia.SCI.Impl.Delphi
 
 			// Only the four visibility flags are exposed. The rest of the stored flags are masked
 			// out.
-			return new ReadOnlyProperties( properties, SciPropertiesAsFlags.Private| SciPropertiesAsFlags.Protected |	SciPropertiesAsFlags.Public |	SciPropertiesAsFlags.Published );
+			return new ReadOnlyProperties( properties, SciPropertiesAsFlags.Clr_Private| SciPropertiesAsFlags.Clr_Family |	SciPropertiesAsFlags.Clr_Public |	SciPropertiesAsFlags.Published );
 		}
 
 		bool SciVariable.CanSetInitialValue(SciExpression expression)
@@ -729,14 +729,14 @@ namespace Elrevia.SCI.Impl.Delphi
 				// every read.
 				Node id = ((FakeFieldNode)this.varnode).name;
 				Node ini = ((FakeFieldNode)this.varnode).field;
-				if (id.kind == Node.Kind.id && ini != null)
+				if (id.kind == Node.Kind.Unresolved && ini != null)
 				{
-					if (ini.kind == Node.Kind.constant)
+					if (ini.kind == Node.Kind.Const)
 					{
 						ConstNode cini = (ConstNode)ini;
 						return ElementFactory.CreateExpression(cini.value, file, this);
 					}
-					if (ini.kind == Node.Kind.paramType)
+					if (ini.kind == Node.Kind.FormalParam)
 					{
 						FormalParamNode paramini = (FormalParamNode)ini;
 						return ElementFactory.CreateExpression(paramini.initializer, file, this);
@@ -810,7 +810,7 @@ namespace Elrevia.SCI.Impl.Delphi
 		/// A parameter is a local variable with the parameter kind. Its owner is the delegate that
 		/// built it.
 		/// </summary>
-		internal DelphiLocalParameter(Node varnode, SourceFile file, SourceObjectBase owner ) : base(SciElementKind.ElementType_Parameter, varnode, file, owner)
+		internal DelphiLocalParameter(Node varnode, SourceFile file, SourceObjectBase owner ) : base(SciElementKind.Parameter, varnode, file, owner)
 		{
 		}
 		SciObject SciParameter.Owner

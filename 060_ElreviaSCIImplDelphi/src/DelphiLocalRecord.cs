@@ -44,7 +44,7 @@ namespace Elrevia.SCI.Impl.Delphi {
 
         public virtual SciObject ObjectAtPosition(int offset)
         {
-		    return ObjectAtPosition(SciObjectAtPositionLevel.BLOCK_LEVEL, offset);
+		    return ObjectAtPosition(SciObjectAtPositionLevel.SCI_OBJECT_AT_POS_LEVEL_STATEMENT, offset);
         }
     }
 }

@@ -88,7 +88,7 @@ using Elrevia.Delphi;
 
     public override SciObject ObjectAtPosition(SciObjectAtPositionLevel level, int offset) {
 
-      if (SciObjectAtPositionLevel.OperatorLevel == level) {
+      if (SciObjectAtPositionLevel.SCI_OBJECT_AT_POS_LEVEL_STATEMENT == level) {
         SourceCodeBlock body = (SourceCodeBlock) GetBody();
         if (body != null) {
           SciTextPositions pos = body.Positions;
@@ -100,7 +100,7 @@ using Elrevia.Delphi;
     }
 
     internal SciObject ObjectAtPosition(int offset) {
-      return ObjectAtPosition(SciObjectAtPositionLevel.OperatorLevel, offset);
+      return ObjectAtPosition(SciObjectAtPositionLevel.SCI_OBJECT_AT_POS_LEVEL_STATEMENT, offset);
     }
 
     protected override SourceElement CopyElement() {
@@ -122,10 +122,10 @@ using Elrevia.Delphi;
         // Every same-named sibling gets the same Overload value, so all members of an overload set
         // stay in step.
         if (obj is SciFunction && obj != this && string.Compare(((SciFunction)obj).Name, name, true) == 0)
-          ((SciFunction)obj).SciProperties[SciProperty.Overload] = overload;
+          ((SciFunction)obj).SciProperties[SciProperty.MethOverload] = overload;
       }
       if (added)
-        SciProperties[SciProperty.Overload] = overload;
+        SciProperties[SciProperty.MethOverload] = overload;
     }
 
     protected override void doDelete() {
@@ -261,19 +261,19 @@ using Elrevia.Delphi;
     }
 
     protected override SciPropertiesAsFlags GetReadible() {
-      return SciPropertiesAsFlags.AbstractC | SciPropertiesAsFlags.ClassC | SciPropertiesAsFlags.DynamicC |
-        SciPropertiesAsFlags.OperatorC | SciPropertiesAsFlags.StaticC |
-        SciPropertiesAsFlags.InlineDelphi | SciPropertiesAsFlags.VirtualC | SciPropertiesAsFlags.OverloadC | SciPropertiesAsFlags.OverrideC | SciPropertiesAsFlags.OverrideDelphi | 
-        SciPropertiesAsFlags.PrivateC | SciPropertiesAsFlags.ProtectedC | SciPropertiesAsFlags.PublicC | SciPropertiesAsFlags.PublishedC | SciPropertiesAsFlags.StrictPrivateDelphi | 
-        SciPropertiesAsFlags.StrictProtectedDelphi;
+      return SciPropertiesAsFlags.Clr_Abstract | SciPropertiesAsFlags.DelphiStatic | SciPropertiesAsFlags.Dynamic |
+        SciPropertiesAsFlags.Operator | SciPropertiesAsFlags.Clr_Static |
+        SciPropertiesAsFlags.Procedure | SciPropertiesAsFlags.Clr_Virtual | SciPropertiesAsFlags.MethOverload | SciPropertiesAsFlags.Clr_Override | SciPropertiesAsFlags.Clr_Override | 
+        SciPropertiesAsFlags.Clr_Private | SciPropertiesAsFlags.Clr_Family | SciPropertiesAsFlags.Clr_Public | SciPropertiesAsFlags.Published | SciPropertiesAsFlags.Clr_Private | 
+        SciPropertiesAsFlags.Clr_Family;
     }
 
     protected override SciPropertiesAsFlags GetWritable() {
-      return SciPropertiesAsFlags.AbstractC | SciPropertiesAsFlags.ClassC | SciPropertiesAsFlags.DynamicC |
-          SciPropertiesAsFlags.ExportC | SciPropertiesAsFlags.StaticC |
-          SciPropertiesAsFlags.InlineDelphi | SciPropertiesAsFlags.VirtualC | SciPropertiesAsFlags.OverloadC | SciPropertiesAsFlags.OverrideC | SciPropertiesAsFlags.OverrideDelphi |
-          SciPropertiesAsFlags.PrivateC | SciPropertiesAsFlags.ProtectedC | SciPropertiesAsFlags.PublicC | SciPropertiesAsFlags.PublishedC | SciPropertiesAsFlags.StrictPrivateDelphi |
-          SciPropertiesAsFlags.StrictProtectedDelphi;
+      return SciPropertiesAsFlags.Clr_Abstract | SciPropertiesAsFlags.DelphiStatic | SciPropertiesAsFlags.Dynamic |
+          SciPropertiesAsFlags.Extern | SciPropertiesAsFlags.Clr_Static |
+          SciPropertiesAsFlags.Procedure | SciPropertiesAsFlags.Clr_Virtual | SciPropertiesAsFlags.MethOverload | SciPropertiesAsFlags.Clr_Override | SciPropertiesAsFlags.Clr_Override |
+          SciPropertiesAsFlags.Clr_Private | SciPropertiesAsFlags.Clr_Family | SciPropertiesAsFlags.Clr_Public | SciPropertiesAsFlags.Published | SciPropertiesAsFlags.Clr_Private |
+          SciPropertiesAsFlags.Clr_Family;
     }
 
     protected override bool doCanSetProperty(SciProperty p) {
@@ -330,7 +330,7 @@ using Elrevia.Delphi;
           case SciProperty.Automated:
             NewNodeHelper.SetMemberVisibility(this, p);
             break;
-          case SciProperty.Class:
+          case SciProperty.DelphiStatic:
             // The class modifier must appear on both the declaration and the separate
             // implementation, or the two headings would no longer match.
             NewNodeHelper.InsertProperty((NamedNode) nd, p, file.project.Helper, upd);
@@ -343,7 +343,7 @@ using Elrevia.Delphi;
           case SciProperty.Virtual:
           case SciProperty.Static:
           case SciProperty.Dynamic:
-          case SciProperty.Overload:
+          case SciProperty.MethOverload:
           case SciProperty.Override:
           case SciProperty.Message:
             NewNodeHelper.InsertProperty((NamedNode)nd, p, file.project.Helper, upd);
@@ -354,12 +354,14 @@ using Elrevia.Delphi;
             // Abstract and external methods have no body, so the implementation is removed.
             RemoveImplementation();
             break;
-          case SciProperty.Foward:
+          case SciProperty.Forward:
           case SciProperty.Stdcall:
           case SciProperty.Pascal:
           case SciProperty.Cdecl:
           case SciProperty.Safecall:
-          case SciProperty.ExportIf:
+#if SCI_OTHER_VERSION_NAMES
+          case SciProperty.Export:
+#endif
           case SciProperty.Varargs:
           case SciProperty.Far:
           case SciProperty.Operator:
@@ -391,7 +393,7 @@ using Elrevia.Delphi;
             // Clearing any visibility falls back to public.
             NewNodeHelper.SetMemberVisibility(this, SciProperty.Public);
             break;
-          case SciProperty.Class:
+          case SciProperty.DelphiStatic:
             NewNodeHelper.ClearProperty((NamedNode)nd, p, upd);
             //Functions implemented outside unit class-declaration
             MethodNode implOutClassDecl = GetImplementation();
@@ -402,7 +404,7 @@ using Elrevia.Delphi;
           case SciProperty.Virtual:
           case SciProperty.Static:
           case SciProperty.Dynamic:
-          case SciProperty.Overload:
+          case SciProperty.MethOverload:
           case SciProperty.Override:
           case SciProperty.Message:
             NewNodeHelper.ClearProperty((NamedNode) nd, p, upd);
@@ -416,7 +418,7 @@ using Elrevia.Delphi;
             break;
           case SciProperty.Export:
             break;
-          case SciProperty.Foward:
+          case SciProperty.Forward:
             break;
           case SciProperty.Stdcall:
             break;
@@ -426,7 +428,9 @@ using Elrevia.Delphi;
             break;
           case SciProperty.Safecall:
             break;
-          case SciProperty.ExportIf:
+#if SCI_OTHER_VERSION_NAMES
+          case SciProperty.Export:
+#endif
             break;
           case SciProperty.Varargs:
             break;
@@ -494,7 +498,7 @@ using Elrevia.Delphi;
         if (def != null) {
           MethodNode nd = def.DefinitionNode;
           string nameOfNode = MethodNode_Helper.MethodeImplName(nd);
-          if (nd.ContainsDirective(Modifiers.Operator))
+          if (nd.ContainsDirective(Modifiers.ClassOperator))
             nameOfNode = "operator " + nameOfNode;
           // Both name and signature compare case-insensitively; the first match is returned.
           if (string.Compare(nameOfNode, impl_name, true) == 0) {
@@ -511,7 +515,7 @@ using Elrevia.Delphi;
       string signature = '(' + NodeUtil.parametersSignature(NewParserHelper.Convert(mn), ContainingScope, file.project.Helper) + ')';
       // A class constructor gets "static" appended so its signature differs from an instance
       // constructor with the same parameters.
-      if (kind == SciElementKind.Constructor && SourceElement.HaveProperty(modifiers, SciProperty.Class)) 
+      if (kind == SciElementKind.Constructor && SourceElement.HaveProperty(modifiers, SciProperty.DelphiStatic)) 
         signature += "static";
       return signature;
     }
@@ -544,7 +548,7 @@ using Elrevia.Delphi;
       }
 
       // Class methods are written as "class procedure ...", "class function ..." and so on.
-      if (SourceElement.HaveProperty(modifiers, SciProperty.Class))
+      if (SourceElement.HaveProperty(modifiers, SciProperty.DelphiStatic))
         name = "class " + name;
       return name;
     }
@@ -683,7 +687,7 @@ using Elrevia.Delphi;
       MethodNode impl = GetImplementation();
       // The implementation is changed only when the declaration already has a parameter list; a
       // declaration without one is left as it is.
-      if (mn.parms != null && mn.parms.kind != Node.Kind.None) {
+      if (mn.parms != null && mn.parms.kind != Node.Kind.Unknown) {
         fu.Replace(mn.parms.startLoc, mn.parms.endLoc, text);
         if (impl != null && impl != mn && impl.parms != null) {
           fu.Replace(impl.parms.startLoc, impl.parms.endLoc, text);
@@ -1007,9 +1011,9 @@ using Elrevia.Delphi;
           if (impl != null) {
             // A method whose declaration is also its implementation, or whose implementation has
             // no parameter list, gets no separate paste here.
-            if (impl.parms == null || impl == nd || impl.parms.kind == Node.Kind.None) //Inner function vs empty params.
+            if (impl.parms == null || impl == nd || impl.parms.kind == Node.Kind.Unknown) //Inner function vs empty params.
               return;
-            string src = obj.GetTextToPaste(SciElementKind.None);
+            string src = obj.GetTextToPaste(SciElementKind.Other);
             INode destinationNode = upd.Get(Owner);
             INode anchor = null;
             if (pos >= 0) {

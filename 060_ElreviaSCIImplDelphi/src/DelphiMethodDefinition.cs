@@ -97,7 +97,7 @@ namespace Elrevia.SCI.Impl.Delphi
 
 		public override SciObject ObjectAtPosition(SciObjectAtPositionLevel level, int offset)
 		{
-			if (level == SciObjectAtPositionLevel.SAP_DirectChildren)
+			if (level == SciObjectAtPositionLevel.Member)
 			{
 				return this;
 			}
@@ -174,9 +174,9 @@ namespace Elrevia.SCI.Impl.Delphi
                     String short_name = name.Substring(dot_pos + 1) + "(" + NodeUtil.parametersSignature(NewParserHelper.Convert((Node)found_body), (SciScope)class_part, (((Elrevia.SCI.SciObject)nsdecl).Project as SourceProject).Helper) + ")";
                     // Static class methods carry a "static" suffix in their declared signature, so
                     // the suffix is added here to match it.
-                    if (((Elrevia.Delphi.Node)found_body).kind == Elrevia.Delphi.Node.Kind.class_method
+                    if (((Elrevia.Delphi.Node)found_body).kind == Elrevia.Delphi.Node.Kind.Method
                         && ((Elrevia.Delphi.NamedNode)found_body).directives != null
-                        && ((Elrevia.Delphi.NamedNode)found_body).directives.Contains(Elrevia.Delphi.Modifiers.@static))
+                        && ((Elrevia.Delphi.NamedNode)found_body).directives.Contains(Elrevia.Delphi.Modifiers.Static))
                         short_name += "static";
 
                     foreach (SciObject obj in class_part.Objects)
@@ -195,7 +195,7 @@ namespace Elrevia.SCI.Impl.Delphi
                 SciClass item = null;
                 foreach (SciClass c in nsdecl.Classes)
                 {
-                    if (((Elrevia.SCI.SciElement)c).Kind == Elrevia.SCI.SciElementKind.SEK_UnitClass)
+                    if (((Elrevia.SCI.SciElement)c).Kind == Elrevia.SCI.SciElementKind.UnitClass)
                     {
                         item = c;
                         break;

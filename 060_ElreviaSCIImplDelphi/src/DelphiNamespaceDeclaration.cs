@@ -45,7 +45,7 @@ namespace Elrevia.SCI.Impl.Delphi
         public override SciObject ObjectAtPosition(SciObjectAtPositionLevel level, int offset)
         {
             SciClass unitclass = (SciClass)AlgUtil.Find(this.childs, o =>
-                ((SciElement)o).Kind == SciElementKind.SEK_UnitClass);
+                ((SciElement)o).Kind == SciElementKind.UnitClass);
             foreach (SourceObject obj in ((SciContainer)unitclass).Objects)
             {
                 SciTextPositions pos = obj.GetPositions();
@@ -80,7 +80,7 @@ namespace Elrevia.SCI.Impl.Delphi
                 ((SciProject)this.file.project).GetLanguageHelper() as DelphiLanguageHelper;
 
             if (helper == null)
-                return DelphiFileKind.DFK_Other;
+                return DelphiFileKind.Unkn;
 
             return helper.GetFileKind(this.file);
         }
@@ -91,7 +91,7 @@ namespace Elrevia.SCI.Impl.Delphi
 
             // Only declarations in plain unit files can be deleted; programs, libraries and others
             // cannot.
-            return kind == DelphiFileKind.DFK_File;
+            return kind == DelphiFileKind.Unit;
         }
 
         protected override void AfterSetName(String newName, int pos)
@@ -145,7 +145,7 @@ namespace Elrevia.SCI.Impl.Delphi
                 {
                     SciObject unitClass = (SciObject)AlgUtil.Find(this.childs, o =>
                         o is SciElement
-                        && ((SciElement)o).Kind == SciElementKind.SEK_UnitClass);
+                        && ((SciElement)o).Kind == SciElementKind.UnitClass);
                     if (unitClass != null)
                         updater.AddToAdjustList(unitClass);
                 }
@@ -191,10 +191,10 @@ namespace Elrevia.SCI.Impl.Delphi
                     (ModuleNamespaceFakeNode)NewParserHelper.Convert(updater.Get(this));
                 // Pasting is refused when the file has not been parsed or holds only a unit stub.
                 if (old_node == null || old_node.compiledNode == null
-                    || old_node.compiledNode.kind == Node.Kind.unit_stub)
+                    || old_node.compiledNode.kind == Node.Kind.Unit)
                     return null;
 
-                String text = obj.GetTextToPaste(Elrevia.SCI.SciElementKind.SEK_Unknown);
+                String text = obj.GetTextToPaste(Elrevia.SCI.SciElementKind.Other);
                 result = obj.CloneTo(this.file, this);
                 CompiledNode n = old_node.compiledNode;
 
@@ -203,15 +203,15 @@ namespace Elrevia.SCI.Impl.Delphi
 
                 switch (n.kind)
                 {
-                    case Node.Kind.unit:
+                    case Node.Kind.Unit:
                         pastePos = UsesSectionNode_Helper.InsertPosition(((UnitNode)n).interfaceSection);
                         declSections = ((UnitNode)n).interfaceSection.section;
                         break;
-                    case Node.Kind.program:
+                    case Node.Kind.Program:
                         pastePos = ((ProgramNode)n).block.pastePosition;
                         declSections = ((ProgramNode)n).block.block.declSections;
                         break;
-                    case Node.Kind.library:
+                    case Node.Kind.Library:
                         pastePos = ((LibraryNode)n).block.pastePosition;
                         declSections = ((LibraryNode)n).block.block.declSections;
                         break;
@@ -226,7 +226,7 @@ namespace Elrevia.SCI.Impl.Delphi
                     {
                         foreach (Node node in declSections)
                         {
-                            if (node.kind == Node.Kind.type_section)
+                            if (node.kind == Node.Kind.TypeSection)
                             {
                                 pastePos = SectionNode_Helper.NewTypePastePosition((SectionNode)node);
                                 // dont paste type section keyword
@@ -251,8 +251,8 @@ namespace Elrevia.SCI.Impl.Delphi
                 DelphiClassPart dcp = (DelphiClassPart)result;
                 switch (dcp.kind)
                 {
-                    case SciElementKind.SEK_Class:
-                    case SciElementKind.SEK_Interface:
+                    case SciElementKind.Class:
+                    case SciElementKind.Interface:
                         dcp.PasteImplementations((DelphiClassPart)obj);
                         break;
                 }

@@ -31,7 +31,7 @@ namespace Elrevia.SCI.Impl.Delphi
 			using (IFileUpdater updater = file.GetUpdater())
 			{
 				FakeFieldNode node = (FakeFieldNode)NewParserHelper.Convert(updater.Get(this));
-				if (node.field != null && node.field.kind == Node.Kind.formal_param)
+				if (node.field != null && node.field.kind == Node.Kind.FormalParam)
 				{
 					FormalParamNode fpn = (FormalParamNode)node.field;
 					if (fpn.initializer != null)
@@ -110,13 +110,13 @@ namespace Elrevia.SCI.Impl.Delphi
 		protected override SciPropertiesAsFlags GetReadible()
 		{
 			return
-				SciPropertiesAsFlags.SPA_Const |
-				SciPropertiesAsFlags.SPA_Var |
-				SciPropertiesAsFlags.SPA_Out;
+				SciPropertiesAsFlags.Parameter_Const |
+				SciPropertiesAsFlags.Parameter_ByRef |
+				SciPropertiesAsFlags.Parameter_Out;
 		}
 		protected override SciPropertiesAsFlags GetWritable()
 		{
-			return SciPropertiesAsFlags.SPA_None;
+			return SciPropertiesAsFlags.None;
 		}
 		protected override bool doCanSetProperty(SciProperty p)
 		{
@@ -185,7 +185,7 @@ namespace Elrevia.SCI.Impl.Delphi
 		{
 			using (IFileUpdater updater = up.GetUpdater())
 			{
-				if (element.SciProperties[SciProperty.SP_ProcVar])
+				if (element.SciProperties[SciProperty.Procedure])
 				{
 					IProcFuncTransformable to = element as IProcFuncTransformable;
 					if (to != null)
@@ -223,7 +223,7 @@ namespace Elrevia.SCI.Impl.Delphi
 						foreach (DelphiAccessor acc in property.accessors)
 						{
 							SciMember refMember = acc.GetReferencedMember();
-							if (refMember != null && refMember.Kind == SciElementKind.SEK_Method)
+							if (refMember != null && refMember.Kind == SciElementKind.Method)
 							{
 								SciMethod m = (SciMethod)acc;
 								ParametersHolder ph = (ParametersHolder)Owner;
@@ -231,7 +231,7 @@ namespace Elrevia.SCI.Impl.Delphi
 								// For setter accessors the first parameter is skipped, so an index
 								// of 0 maps to accessor parameter 1; function accessors use the
 								// same index.
-								SciParameter par = acc.Kind == SciElementKind.SEK_Function ?
+								SciParameter par = acc.Kind == SciElementKind.Method ?
 									(SciParameter)AlgUtil.Nth(m.ParameterList.Parameters, par_pos) :
 									(SciParameter)AlgUtil.Nth(m.ParameterList.Parameters, par_pos + 1);
 

@@ -31,7 +31,7 @@ namespace Elrevia.SCI.Impl.Delphi
         internal bool accessorsPasted = true;
 
         public DelphiProperty(SourceFile file, SourceObject owner)
-            : base(SciElementKind.PROPERTY, file, owner)
+            : base(SciElementKind.Property, file, owner)
         {
         }
 
@@ -164,11 +164,11 @@ namespace Elrevia.SCI.Impl.Delphi
                 param = string.Empty;
             switch (acc.Kind)
             {
-                case SciElementKind.GETTER:
+                case SciElementKind.Property_Get:
                     if (param.Length > 0)
                         param = "(" + param + ")";
                     return ("function " + name + param + " : " + typeText + ";");
-                case SciElementKind.SETTER:
+                case SciElementKind.Property_Set:
                     if (param.Length > 0)
                         param += "; ";
                     return ("procedure " + name + "(" + param + "val : " + typeText + ");");
@@ -209,7 +209,7 @@ namespace Elrevia.SCI.Impl.Delphi
                     else
                     {
                         string memberText = GetNewMemberText(srcAcc);
-                        if ((srcAcc.Kind == SciElementKind.GETTER && src.skipGetter) || (srcAcc.Kind == SciElementKind.SETTER && src.skipSetter))
+                        if ((srcAcc.Kind == SciElementKind.Property_Get && src.skipGetter) || (srcAcc.Kind == SciElementKind.Property_Set && src.skipSetter))
                             memberText = null;
                         else if (!src.forcePaste)
                         {
@@ -235,7 +235,7 @@ namespace Elrevia.SCI.Impl.Delphi
                         {
                             // Pasted accessor methods are renamed to Get/Set plus the property
                             // name, ignoring case, when that name is allowed.
-                            string name = (srcAcc.Kind == SciElementKind.GETTER ? "Get" : "Set")+GetName();
+                            string name = (srcAcc.Kind == SciElementKind.Property_Get ? "Get" : "Set")+GetName();
                             if ((string.Compare(name, pasted.Name, true) != 0) && pasted.CanSetName(name))
                                 pasted.Name = name;
                         }
@@ -265,7 +265,7 @@ namespace Elrevia.SCI.Impl.Delphi
                     SciMember accessorRef = accessor.GetReferencedMember();
                     if (accessorRef is SciMethod)
                     {
-                        string accName = (accessor.Kind == SciElementKind.GETTER ? "Get" : "Set") + name;
+                        string accName = (accessor.Kind == SciElementKind.Property_Get ? "Get" : "Set") + name;
                         if ((String.Compare(accName, accessorRef.Name, true) != 0) && accessorRef.CanSetName(accName))
                         {
                             accessorRef.Name = accName;
@@ -308,14 +308,14 @@ namespace Elrevia.SCI.Impl.Delphi
 
         protected override bool doCanSetProperty(SciProperty p)
         {
-            if(GetContainingClass().Kind == SciElementKind.INTERFACE && SourceProperties.isVisibilityProperty(p))
+            if(GetContainingClass().Kind == SciElementKind.Interface && SourceProperties.isVisibilityProperty(p))
                 return false;
             return true;
         }
 
         protected override bool doCanClearProperty(SciProperty p)
         {
-            if (GetContainingClass().Kind == SciElementKind.INTERFACE && SourceProperties.isVisibilityProperty(p))
+            if (GetContainingClass().Kind == SciElementKind.Interface && SourceProperties.isVisibilityProperty(p))
                 return false;
             return true;
         }
@@ -332,7 +332,7 @@ namespace Elrevia.SCI.Impl.Delphi
             {
                 foreach (SciMember m in container.Members)
                 {
-                    if (m.Kind == SciElementKind.PROPERTY)
+                    if (m.Kind == SciElementKind.Property)
                     {
                         DelphiProperty p = (DelphiProperty)m;
                         foreach (SciAccessor accessor in p.accessors)
@@ -372,13 +372,13 @@ namespace Elrevia.SCI.Impl.Delphi
         protected override void SetProperty(SciProperty p, bool value)
         {
             base.SetProperty(p, value);
-            if (p == SciProperty.GENERATED)
+            if (p == SciProperty.Generated)
             {
                 foreach (SciAccessor accessor in accessors)
                 {
                     SciMember accessorRef = accessor.GetReferencedMember();
                     if (accessorRef != null)
-                        accessorRef.SciProperties[SciProperty.GENERATED_NOT_SYNCRONISED] = accessorRef.SciProperties[p] = value;
+                        accessorRef.SciProperties[SciProperty.Generated] = accessorRef.SciProperties[p] = value;
                 }
             }
         }
@@ -392,7 +392,7 @@ namespace Elrevia.SCI.Impl.Delphi
                 switch (cmd)
                 {
                     // Making the property a class field sets its visibility to private.
-                    case SciProperty.CLASS_FIELD:
+                    case SciProperty.DelphiStatic:
                         {
                             NewNodeHelper.SetMemberVisibility(this, SciProperty.PRIVATE);
                         }
@@ -402,14 +402,14 @@ namespace Elrevia.SCI.Impl.Delphi
                     case SciProperty.PROTECTED:
                     case SciProperty.PUBLIC:
                     case SciProperty.STATIC:
-                    case SciProperty.STRICT:
-                    case SciProperty.PUBLISHED:
-                    case SciProperty.OVERLOAD:
+                    case SciProperty.Strict:
+                    case SciProperty.Published:
+                    case SciProperty.MethOverload:
                         {
                             NewNodeHelper.SetMemberVisibility(this, p);
                         }
                         break;
-                    case SciProperty.GENERATED:
+                    case SciProperty.Generated:
                         {
                             NewNodeHelper.InsertProperty((NamedNode)node, p, file.project.Helper, fu);
                         }
@@ -433,13 +433,13 @@ namespace Elrevia.SCI.Impl.Delphi
                     case SciProperty.PROTECTED:
                     case SciProperty.PUBLIC:
                     case SciProperty.STATIC:
-                    case SciProperty.STRICT:
-                    case SciProperty.PUBLISHED:
+                    case SciProperty.Strict:
+                    case SciProperty.Published:
                         {
                             NewNodeHelper.SetMemberVisibility(this, SciProperty.PRIVATE);
                         }
                         break;
-                    case SciProperty.GENERATED:
+                    case SciProperty.Generated:
                         {
                             NewNodeHelper.ClearProperty((NamedNode)node, p, fu);
                         }
@@ -463,7 +463,7 @@ namespace Elrevia.SCI.Impl.Delphi
             using(IFileUpdater fu = file.GetUpdater())
             {
                 PropertyNode propertyNode = (PropertyNode)NewParserHelper.Convert(fu.Get(this));
-                if ((propertyNode.arrayParameters != null) && (propertyNode.arrayParameters.kind != Node.Kind.TOKEN))
+                if ((propertyNode.arrayParameters != null) && (propertyNode.arrayParameters.kind != Node.Kind.Unknown))
                 {
                     if (propertyNode.arrayParameters.startLoc < propertyNode.arrayParameters.endLoc - 1)
                     {
@@ -485,7 +485,7 @@ namespace Elrevia.SCI.Impl.Delphi
             PropertyNode propertyNode = (PropertyNode)NewParserHelper.Convert(fu.Get(this));
             if (propertyNode.arrayParameters != null)
             {
-                if (propertyNode.arrayParameters.kind != Node.Kind.TOKEN)
+                if (propertyNode.arrayParameters.kind != Node.Kind.Unknown)
                 {
                     fu.Replace(propertyNode.arrayParameters.startLoc, propertyNode.arrayParameters.endLoc, text != null? "[" + text + "]" : string.Empty); 
                 }
@@ -520,7 +520,7 @@ namespace Elrevia.SCI.Impl.Delphi
             foreach (SourceMember member in binding.Keys)
             {
                 DelphiAccessor acc = (DelphiAccessor)binding[member];
-                bool set = acc.Kind == SciElementKind.SETTER;
+                bool set = acc.Kind == SciElementKind.Property_Set;
                 string pText;
                 if (set)
                 {
@@ -568,7 +568,7 @@ namespace Elrevia.SCI.Impl.Delphi
             foreach (SourceMember member in binding.Keys)
             {
                 DelphiAccessor acc = (DelphiAccessor)binding[member];
-                bool set = acc.Kind == SciElementKind.SETTER;
+                bool set = acc.Kind == SciElementKind.Property_Set;
                 AdjustParametersAndType(member, tText, set);
             }
         }
@@ -648,15 +648,15 @@ namespace Elrevia.SCI.Impl.Delphi
                 SourceMember member = acc.GetReferencedMember();
                 if (member == null)
                     continue;
-                if (member.Kind == SciElementKind.FIELD)
+                if (member.Kind == SciElementKind.Field)
                     yield return ((SciField)member).Type;
                 else
                     switch (acc.Kind)
                     {
-                        case SciElementKind.GETTER:
+                        case SciElementKind.Property_Get:
                             yield return ((SciMethod)member).ReturnType;
                             break;
-                        case SciElementKind.SETTER:
+                        case SciElementKind.Property_Set:
                             yield return ((SciParameter)AlgUtil.Last(((SciMethod)member).ParameterList.Parameters)).Type;
                             break;
                     }

@@ -12,7 +12,7 @@ namespace Elrevia.SCI.Impl.Delphi
     /// </summary>
     internal class DelphiSourceFile: SourceFile
 	{
-        private DelphiFileKind fileKind = DelphiFileKind.UNKNOWN;
+        private DelphiFileKind fileKind = DelphiFileKind.Unkn;
         private string moduleName = String.Empty;
                 
         public DelphiSourceFile(VFS.PlatformFile pf, Impl.Common.Source.SourceProject p) : base(pf,p){}
@@ -27,20 +27,20 @@ namespace Elrevia.SCI.Impl.Delphi
             {
                 switch(node.kind)
                 {
-                    case Node.Kind.UNIT:
-                        fileKind = DelphiFileKind.UNIT;
+                    case Node.Kind.Unit:
+                        fileKind = DelphiFileKind.Unit;
                         break;
-                    case Node.Kind.PROGRAM:
-                        fileKind = DelphiFileKind.PROGRAM;
+                    case Node.Kind.Program:
+                        fileKind = DelphiFileKind.Program;
                         break;
-                    case Node.Kind.LIBRARY:
-                        fileKind = DelphiFileKind.LIBRARY;
+                    case Node.Kind.Library:
+                        fileKind = DelphiFileKind.Library;
                         break;
-                    case Node.Kind.PACKAGE:
-                        fileKind = DelphiFileKind.PACKAGE;
+                    case Node.Kind.Package:
+                        fileKind = DelphiFileKind.Package;
                         break;
-                    case Node.Kind.TOKEN:
-                        fileKind = DelphiFileKind.UNKNOWN;
+                    case Node.Kind.Unknown:
+                        fileKind = DelphiFileKind.Unkn;
                         break;
                 }
                 this.moduleName = this.project.Helper.Characteristics.GetName(NewParserHelper.Convert(node));

@@ -68,7 +68,7 @@ namespace Elrevia.SCI.Impl.Delphi
 		{
 			switch(p)
 			{
-				case SciProperty.VarStatic:
+				case SciProperty.ImplisitVisibility:
 					return string.Empty; 
 				case SciProperty.External:
 					return string.Empty;
@@ -76,9 +76,9 @@ namespace Elrevia.SCI.Impl.Delphi
 					return "private";
 				case SciProperty.Protected:
 					return "protected";
-				case SciProperty.StrictProtected:
+				case SciProperty.Strict_Protected:
 					return "strict protected";
-				case SciProperty.StrictPrivate:
+				case SciProperty.Strict_Private:
 					return "strict private";
 				case SciProperty.Public:
 					return "public";
@@ -92,17 +92,19 @@ namespace Elrevia.SCI.Impl.Delphi
 					return "override";
 				case SciProperty.Abstract:
 					return "abstract";
-				case SciProperty.ClassStatic:
+				case SciProperty.Static:
 					return "static";
 				case SciProperty.New:
 					return "reintroduce";
-				case SciProperty.Overload:
+				case SciProperty.MethOverload:
 					return "overload";
 				case SciProperty.Final:
 					// The same property prints as "final" on a member and as "sealed" on a type.
 					if (is_member) return "final";
 					return "sealed";
+#if SCI_OTHER_VERSION_NAMES
 				case SciProperty.Static:
+#endif
 					// Static is a class-level field inside a class var section, and otherwise the
 					// "class" prefix of a method or property.
 					if (is_field) return "class var";
@@ -119,13 +121,13 @@ namespace Elrevia.SCI.Impl.Delphi
 		/// before their plain forms, and VarStatic is checked last.
 		/// </summary>
 		private static SciProperty[] visibility_props = new SciProperty[] { 
-			SciProperty.StrictProtected, 
+			SciProperty.Strict_Protected, 
 			SciProperty.Protected, 
-			SciProperty.StrictPrivate,
+			SciProperty.Strict_Private,
 			SciProperty.Private,
 			SciProperty.Public,
 			SciProperty.Published,
-			SciProperty.VarStatic	// Indicates annonymous visibility - second section of type or str
+			SciProperty.ImplisitVisibility	// Indicates annonymous visibility - second section of type or str
 		};
 
 		private static SciProperty PropertiesToVisibility(SciProperties prop)
@@ -163,12 +165,12 @@ namespace Elrevia.SCI.Impl.Delphi
 			else if(text.StartsWith(StrictProtectedSection))
 			{
 				text = text.Substring(StrictProtectedSection.Length);
-				return SciProperty.StrictProtected;
+				return SciProperty.Strict_Protected;
 			}
 			else if(text.StartsWith(StrictPrivateSection))
 			{
 				text = text.Substring(StrictPrivateSection.Length);
-				return SciProperty.StrictPrivate;
+				return SciProperty.Strict_Private;
 			}
 			else if(text.StartsWith(PublicSection))
 			{
@@ -183,7 +185,7 @@ namespace Elrevia.SCI.Impl.Delphi
 			else if(text.StartsWith(ImplicitVisibilitySection))
 			{
 				text = text.Substring(ImplicitVisibilitySection.Length);
-				return SciProperty.VarStatic;
+				return SciProperty.ImplisitVisibility;
 			}
 			// Assume that the consumer has detemined this was meant to be a visibility
 			//  type, but in the absence of anything else, assume public.
@@ -221,7 +223,7 @@ namespace Elrevia.SCI.Impl.Delphi
 			}
 			// No prefix is removed here, matching SectionToString, which writes an anonymous
 			// section as empty text.
-			return Elrevia.Delphi.SectionType.Annonymous;
+			return Elrevia.Delphi.SectionType.Normal;
 		}
 
 		internal static string SectionToString(Elrevia.Delphi.SectionType s)
@@ -230,7 +232,7 @@ namespace Elrevia.SCI.Impl.Delphi
 			{
 				case Elrevia.Delphi.SectionType.ClassVar : return ClassVarSection;
 				case Elrevia.Delphi.SectionType.Const : return ConstSection;
-				case Elrevia.Delphi.SectionType.Annonymous : return string.Empty;
+				case Elrevia.Delphi.SectionType.Normal : return string.Empty;
 				case Elrevia.Delphi.SectionType.ThreadVar : return ThreadVarSection;
 				case Elrevia.Delphi.SectionType.ResString : return ResStringSection;
 				case Elrevia.Delphi.SectionType.Var : return VarSection;
@@ -342,7 +344,7 @@ namespace Elrevia.SCI.Impl.Delphi
 
 			protected override SciTemplateConstraintItemKind GetKind()
 			{
-				if (this.node.kind == Node.Kind.KIND_CONSTRAINT_CONSTRUCTOR)
+				if (this.node.kind == Node.Kind.Ctor)
 					return SciTemplateConstraintItemKind.Ctor;
 				return SciTemplateConstraintItemKind.TypeName;
 			}
@@ -356,7 +358,7 @@ namespace Elrevia.SCI.Impl.Delphi
 			{
 				// A constructor constraint names no type, so there is nothing to resolve.
 				if (this.node.kind ==
-					Node.Kind.KIND_CONSTRAINT_CONSTRUCTOR)
+					Node.Kind.Ctor)
 					return null;
 				return NewResolver.Resolve(file.project, node, this);
 			}
@@ -496,10 +498,10 @@ namespace Elrevia.SCI.Impl.Delphi
 		{
 			switch (this.transformableMember.Kind)
 			{
-				case SciElementKind.Instance:
+				case SciElementKind.Member:
 				case SciElementKind.Event:
-				case SciElementKind.Getter:
-				case SciElementKind.Setter:
+				case SciElementKind.Property_Get:
+				case SciElementKind.Property_Set:
 					// Final and override have no base method to apply to in the new class, so they
 					// are dropped.
 					RemoveModifier(SciProperty.Final);
@@ -527,16 +529,16 @@ namespace Elrevia.SCI.Impl.Delphi
 						this.transformableMember));
 					break;
 
-				case SciElementKind.EnumComponent:
+				case SciElementKind.Field:
 					// Enum components placed in a class flagged Class become static.
-					if (dstClassContainer.SciProperties[SciProperty.Class])
+					if (dstClassContainer.SciProperties[SciProperty.DelphiStatic])
 					{
 						((SciElement)this.transformableMember).
 							SciProperties[SciProperty.Static] = true;
 					}
 					break;
-				case SciElementKind.ClassData:
-				case SciElementKind.StructData:
+				case SciElementKind.Class:
+				case SciElementKind.Struct:
 					break;
 				default:
 					throw new Exception
@@ -549,31 +551,31 @@ namespace Elrevia.SCI.Impl.Delphi
 		{
 			// A struct (record in Delphi) can't: 
 			//  protected, abstract, virtual, overriden, final, override
-			this.RemoveModifier(SciProperty.StrictProtected);
+			this.RemoveModifier(SciProperty.Strict_Protected);
 			if (((SciElement)this.transformableMember).
 				SciProperties[SciProperty.Protected])
 			{
 				((SciElement)this.transformableMember).
-					SciProperties[SciProperty.StrictProtected] = true;
+					SciProperties[SciProperty.Strict_Protected] = true;
 			}
 
 			this.RemoveModifier(SciProperty.Virtual);
 			this.RemoveModifier(SciProperty.Final);
 			switch (this.transformableMember.Kind)
 			{
-				case SciElementKind.Instance:
+				case SciElementKind.Member:
 				case SciElementKind.Event:
-				case SciElementKind.Getter:
-				case SciElementKind.Setter:
+				case SciElementKind.Property_Get:
+				case SciElementKind.Property_Set:
 					RemoveModifier(SciProperty.Override);
 					this.TransformMemberToNonAbstract(
 						GetDefaultReturnStatementText(
 						this.transformableMember));
 					break;
 
-				case SciElementKind.EnumComponent:
-				case SciElementKind.ClassData:
-				case SciElementKind.StructData:
+				case SciElementKind.Field:
+				case SciElementKind.Class:
+				case SciElementKind.Struct:
 					break;
 				default:
 					throw new Exception
@@ -590,7 +592,7 @@ namespace Elrevia.SCI.Impl.Delphi
 				this.transformableMember).ContainingClass).Kind;
 			if ((containter_kind == SciElementKind.Enum ||
 				containter_kind == SciElementKind.Class) &&
-				this.transformableMember.Kind == SciElementKind.EnumComponent)
+				this.transformableMember.Kind == SciElementKind.Field)
 				return;
 			throw new Exception("Member with kind " +
 				this.transformableMember.Kind +
@@ -610,16 +612,16 @@ namespace Elrevia.SCI.Impl.Delphi
 			this.RemoveModifiersForInterface();
 			switch (this.transformableMember.Kind)
 			{
-				case SciElementKind.Setter:
+				case SciElementKind.Property_Set:
 					ReplaceAccessorsBodyToSemicolon();
 					break;
 				case SciElementKind.Event:
 					ReplaceEventAccessorsToSemicolon();
 					break;
-				case SciElementKind.Getter:
+				case SciElementKind.Property_Get:
 					ReplaceAccessorsBodyToSemicolon();
 					break;
-				case SciElementKind.Instance:
+				case SciElementKind.Member:
 					RemoveImplementation((DelphiMethod)
 						this.transformableMember);
 					break;
@@ -633,9 +635,9 @@ namespace Elrevia.SCI.Impl.Delphi
 		{
 			this.RemoveModifier(SciProperty.Abstract);
 			this.RemoveModifier(SciProperty.Private);
-			this.RemoveModifier(SciProperty.StrictPrivate);
+			this.RemoveModifier(SciProperty.Strict_Private);
 			this.RemoveModifier(SciProperty.Protected);
-			this.RemoveModifier(SciProperty.StrictProtected);
+			this.RemoveModifier(SciProperty.Strict_Protected);
 			this.RemoveModifier(SciProperty.Public);
 			this.RemoveModifier(SciProperty.Virtual);
 			this.RemoveModifier(SciProperty.Override);
@@ -680,8 +682,8 @@ namespace Elrevia.SCI.Impl.Delphi
 		{
 			switch (this.transformableMember.Kind)
 			{
-				case SciElementKind.Setter:
-				case SciElementKind.Getter:
+				case SciElementKind.Property_Set:
+				case SciElementKind.Property_Get:
 					TransformPropertyOrIndexerToNonAbstract(
 						defaultReturnStatementText);
 					break;
@@ -689,7 +691,7 @@ namespace Elrevia.SCI.Impl.Delphi
 					this.TransformEventToNonAbstract(
 						defaultReturnStatementText);
 					break;
-				case SciElementKind.Instance:
+				case SciElementKind.Member:
 					this.TransformMethodToNonAbstract(
 						defaultReturnStatementText);
 					break;

@@ -22,7 +22,7 @@ namespace Elrevia.SCI.Impl.Delphi
 			[return: MarshalAs(UnmanagedType.U4)]
 			get
 			{
-				return SciTypeKind.stkPointer;
+				return SciTypeKind.Pointer;
 			}
 		}
 
@@ -59,7 +59,7 @@ namespace Elrevia.SCI.Impl.Delphi
 			[return: MarshalAs(UnmanagedType.U4)]
 			get
 			{
-				return SciTypeKind.stkFile;
+				return SciTypeKind.Normal;
 			}
 		}
 
@@ -67,7 +67,7 @@ namespace Elrevia.SCI.Impl.Delphi
 		{
 			Node type = Type;
 			// A bare or qualified name is shown as written, without expanding what it refers to.
-			if (type.kind == Node.Kind.K_identifier || type.kind == Node.Kind.K_qualid)
+			if (type.kind == Node.Kind.Unresolved || type.kind == Node.Kind.Dot)
 			{
 				return Node.NameOf(type);
 			}
@@ -160,7 +160,7 @@ namespace Elrevia.SCI.Impl.Delphi
 			[return: MarshalAs(UnmanagedType.U4)]
 			get
 			{
-				return SciTypeKind.stkVariant;
+				return SciTypeKind.Primitive;
 			}
 		}
 
@@ -207,7 +207,7 @@ namespace Elrevia.SCI.Impl.Delphi
 			[return: MarshalAs(UnmanagedType.U4)]
 			get
 			{
-				return SciTypeKind.stkArray;
+				return SciTypeKind.Array;
 			}
 		}
 
@@ -237,11 +237,11 @@ namespace Elrevia.SCI.Impl.Delphi
 				// instead of returning here.
 				switch ((type as ArrayNode).arrayNodeType)
 				{
-				case ArrayNodeType.GENERAL:
+				case ArrayNodeType.Index:
 					return "array of " + ((DelphiType)base.BaseType).GetQualifiedText(replace_element);
-				case ArrayNodeType.CONST:
+				case ArrayNodeType.Const:
 					return "array of const";
-				case ArrayNodeType.FORMAL:
+				case ArrayNodeType.Open:
 					type = (type as ArrayNode).arrayType;
 					break;
 				}
@@ -268,11 +268,11 @@ namespace Elrevia.SCI.Impl.Delphi
 			ArrayNode arrayNode = Type as ArrayNode;
 			if (arrayNode != null)
 			{
-				if (arrayNode.arrayNodeType == ArrayNodeType.GENERAL)
+				if (arrayNode.arrayNodeType == ArrayNodeType.Index)
 				{
 					return base.BaseType.GetCanonicalText() + "[]";
 				}
-				if (arrayNode.arrayNodeType == ArrayNodeType.CONST)
+				if (arrayNode.arrayNodeType == ArrayNodeType.Const)
 				{
 					return "const[]";
 				}
@@ -289,10 +289,10 @@ namespace Elrevia.SCI.Impl.Delphi
 				{
 				// For array of const the base node is the arrayType child as for general arrays,
 				// though the qualified text ignores it.
-				case ArrayNodeType.GENERAL:
-				case ArrayNodeType.CONST:
+				case ArrayNodeType.Index:
+				case ArrayNodeType.Const:
 					return (n as ArrayNode).arrayType;
-				case ArrayNodeType.FORMAL:
+				case ArrayNodeType.Open:
 					// Unwrap the formal array so the range check below reads the inner node.
 					n = (n as ArrayNode).arrayType;
 					break;
@@ -312,7 +312,7 @@ namespace Elrevia.SCI.Impl.Delphi
 				Node type = Type;
 				// Same unwrapping as GetBaseNode: the dimension lives on the range node inside a
 				// formal array.
-				if (type is ArrayNode && (type as ArrayNode).arrayNodeType == ArrayNodeType.FORMAL)
+				if (type is ArrayNode && (type as ArrayNode).arrayNodeType == ArrayNodeType.Open)
 				{
 					type = (type as ArrayNode).arrayType;
 				}
@@ -363,7 +363,7 @@ namespace Elrevia.SCI.Impl.Delphi
 			[return: MarshalAs(UnmanagedType.U4)]
 			get
 			{
-				return SciTypeKind.stkVariant;
+				return SciTypeKind.Primitive;
 			}
 		}
 
@@ -436,7 +436,7 @@ namespace Elrevia.SCI.Impl.Delphi
 
 		protected override SciElement CreateClass()
 		{
-			return new DelphiInlineClass(SciElementKind.sekEnum, base.file, this);
+			return new DelphiInlineClass(SciElementKind.Enum, base.file, this);
 		}
 	}
 
@@ -474,7 +474,7 @@ namespace Elrevia.SCI.Impl.Delphi
 
 		protected override SciElement CreateClass()
 		{
-			return new DelphiInlineClass(SciElementKind.sekRecord, base.file, this);
+			return new DelphiInlineClass(SciElementKind.Struct, base.file, this);
 		}
 	}
 
@@ -489,7 +489,7 @@ namespace Elrevia.SCI.Impl.Delphi
 			[return: MarshalAs(UnmanagedType.U4)]
 			get
 			{
-				return SciTypeKind.stkVariant;
+				return SciTypeKind.Primitive;
 			}
 		}
 
@@ -522,7 +522,7 @@ namespace Elrevia.SCI.Impl.Delphi
 			[return: MarshalAs(UnmanagedType.U4)]
 			get
 			{
-				return SciTypeKind.stkRange;
+				return SciTypeKind.RangeReference;
 			}
 		}
 
@@ -619,7 +619,7 @@ namespace Elrevia.SCI.Impl.Delphi
 			get
 			{
 				Node type = Type;
-				if (type is ArrayNode && (type as ArrayNode).arrayNodeType == ArrayNodeType.STRING_LENGTH)
+				if (type is ArrayNode && (type as ArrayNode).arrayNodeType == ArrayNodeType.String)
 				{
 					return ElementFactory.CreateExpression((type as ArrayNode).arrayType, base.file, this);
 				}

@@ -43,7 +43,7 @@ namespace Elrevia.SCI.Impl.Delphi
 		internal Node Type {
 			get {
 				Node type = RawType;
-				while ( type != null && type.kind == Node.Kind.CONST_EXPR )
+				while ( type != null && type.kind == Node.Kind.ConstExpr )
 					type = ((ConstExprNode)type).node;
 				return type;
 			}
@@ -329,7 +329,7 @@ namespace Elrevia.SCI.Impl.Delphi
 		public DelphiVoidType( SourceFile file,SourceObjectBase owner ) : base(file,owner ) {
 		}
 
-		public override SciTypeKind Kind { get { return SciTypeKind.inline; } }
+		public override SciTypeKind Kind { get { return SciTypeKind.Compound; } }
 		public override bool isVoid() {
 			return true;
 		}
@@ -411,7 +411,7 @@ namespace Elrevia.SCI.Impl.Delphi
 			this.typeName = typeName;
 		}
 
-		public override SciTypeKind Kind { get { return SciTypeKind.reference; } }
+		public override SciTypeKind Kind { get { return SciTypeKind.Normal; } }
 
 		public override String GetQualifiedText( String replace_element ) {
 			if ( null != replace_element ) return replace_element;
@@ -478,8 +478,8 @@ namespace Elrevia.SCI.Impl.Delphi
 				// A node with one or more generic parameters is reported as generic. Null and an
 				// empty list are both treated as no generic parameters.
 				if ( null != node.GenericParms && 0 != node.GenericParms.Count )
-					return SciTypeKind.generics;
-				return SciTypeKind.reference;
+					return SciTypeKind.Parametrized;
+				return SciTypeKind.Normal;
 			}
 		}
 
@@ -494,7 +494,7 @@ namespace Elrevia.SCI.Impl.Delphi
 				return re.QualifiedName;
 			StringBuilder sb = new StringBuilder();
 			sb.Append( Node.NameOf( node ) );
-			if ( Kind == SciTypeKind.generics ) {
+			if ( Kind == SciTypeKind.Parametrized ) {
 				// The flag starts false, so no comma is written before the first parameter. Gives
 				// Name<A,B>.
 				bool first = false;
@@ -555,7 +555,7 @@ namespace Elrevia.SCI.Impl.Delphi
 			this.referenced = referenced;
 		}
 
-		public override SciTypeKind Kind { get { return SciTypeKind.reference; } }
+		public override SciTypeKind Kind { get { return SciTypeKind.Normal; } }
 		
 		
 		public override String GetQualifiedText( String replace_element ) {

@@ -18,7 +18,7 @@ namespace Elrevia.SCI.Impl.Delphi
 	{
 		private string unitname;
 
-		internal DelphiUnitClass(SourceFile file, SourceObject owner) : base(SciElementKind.sekUnit, file, owner)
+		internal DelphiUnitClass(SourceFile file, SourceObject owner) : base(SciElementKind.UnitClass, file, owner)
 		{
 		}
 
@@ -154,8 +154,8 @@ namespace Elrevia.SCI.Impl.Delphi
 		{
 			switch ((obj as SciElement).Kind)
 			{
-			case SciElementKind.sekField:
-			case SciElementKind.sekMethod:
+			case SciElementKind.Field:
+			case SciElementKind.Method:
 				return true;
 			default:
 				return false;
@@ -168,11 +168,11 @@ namespace Elrevia.SCI.Impl.Delphi
 			// synchronized at the end.
 			SourceElement sourceElement = obj.Copy() as SourceElement;
 			sourceElement.resolveColision(this);
-			string text = sourceElement.GetTextToPaste(SciElementKind.sekUnit);
+			string text = sourceElement.GetTextToPaste(SciElementKind.UnitClass);
 			SourceElement sourceElement2 = null;
 			using (IFileUpdater updater = file.GetUpdater())
 			{
-				if (sourceElement.Kind == SciElementKind.sekMethod)
+				if (sourceElement.Kind == SciElementKind.Method)
 				{
 					SciCodeBlock body = (sourceElement as SciMethod).Body;
 					// A method without a body gets an empty begin/end block so the inserted
@@ -181,11 +181,11 @@ namespace Elrevia.SCI.Impl.Delphi
 				}
 				sourceElement2 = sourceElement.CloneTo(file, this);
 				int num = 0;
-				if (sourceElement.Kind == SciElementKind.sekMethod)
+				if (sourceElement.Kind == SciElementKind.Method)
 				{
 					num = NewNodeHelper.GetPositionForNewImpl(NewParserHelper.Convert(updater.CompilationUnitNode));
 				}
-				else if (sourceElement.Kind == SciElementKind.sekField)
+				else if (sourceElement.Kind == SciElementKind.Field)
 				{
 					// The helper may rewrite the text, for instance to fit it into a var section.
 					num = NewNodeHelper.GetPositionForNewGlobalVar(NewParserHelper.Convert(updater.CompilationUnitNode), ref text);
@@ -217,12 +217,12 @@ namespace Elrevia.SCI.Impl.Delphi
 
 		protected override SciPropertiesAsFlags GetReadible()
 		{
-			return SciPropertiesAsFlags.spfviscopesLTGC | SciPropertiesAsFlags.spfNameCategory;
+			return SciPropertiesAsFlags.None | SciPropertiesAsFlags.None;
 		}
 
 		protected override SciPropertiesAsFlags GetWritable()
 		{
-			return SciPropertiesAsFlags.spfNone;
+			return SciPropertiesAsFlags.None;
 		}
 
 		protected override bool doCanSetProperty(SciProperty p)

@@ -26,11 +26,13 @@ namespace Elrevia.SCI.Impl.Delphi
 			// right the file name.
 			switch (node.kind)
 			{
-			case Node.Kind.K_identifier:
-			case Node.Kind.K_using_element:
+			case Node.Kind.Unresolved:
+#if SCI_OTHER_VERSION_NAMES
+			case Node.Kind.Unresolved:
+#endif
 				this.referenceText = Node.NameOf(node);
 				break;
-			case Node.Kind.K_in:
+			case Node.Kind.In:
 				this.referenceText = Node.NameOf(((BinaryOp)node).left);
 				this.fileName = Node.NameOf(((BinaryOp)node).right);
 				break;
@@ -148,7 +150,7 @@ namespace Elrevia.SCI.Impl.Delphi
 			SciDelphiHelper sciDelphiHelper = p.GetLanguageHelper() as SciDelphiHelper;
 			foreach (SciFile sciFile in (p as DelphiProject).Units)
 			{
-				if (sciDelphiHelper.GetFileKind(sciFile) == DelphiFileKind.sfkUnit && string.Compare(sciDelphiHelper.GetUnitName(sciFile), name, true) == 0)
+				if (sciDelphiHelper.GetFileKind(sciFile) == DelphiFileKind.Unit && string.Compare(sciDelphiHelper.GetUnitName(sciFile), name, true) == 0)
 				{
 					return sciFile;
 				}
@@ -250,7 +252,7 @@ namespace Elrevia.SCI.Impl.Delphi
 					// unchanged.
 					this.referenceText = value;
 					Node node = this.DirectiveNode;
-					if (node.kind == Node.Kind.K_in)
+					if (node.kind == Node.Kind.In)
 					{
 						node = ((BinaryOp)node).left;
 					}

@@ -412,7 +412,7 @@ namespace Elrevia.SCI.Impl.Delphi
     DelphiType cashed_type=null;
 
     internal DelphiLocalTypedef(Elrevia.Delphi.Node varnode, SourceFile file, SourceObjectBase owner)
-    : base(Elrevia.SCI.SciElementKind.SciTypeDefElement,varnode,file,owner)
+    : base(Elrevia.SCI.SciElementKind.TypeDef,varnode,file,owner)
     {
     }
 

@@ -27,7 +27,7 @@ namespace Elrevia.SCI.Impl.Delphi
             SCI.SciElementKind k = helper.Identification.GetKind(node);
             switch (k)
             {
-                case SCI.SciElementKind.NamespaceDeclaration:
+                case SCI.SciElementKind.Namespace:
                 {
                     result = new Elrevia.SCI.Impl.Delphi.DelphiNamespaceDeclaration(file, owner);
                     break;
@@ -42,13 +42,13 @@ namespace Elrevia.SCI.Impl.Delphi
                   result = new DelphiClassPart(k, file, owner);
                   break;
                 }
-                case SCI.SciElementKind.Unit:
+                case SCI.SciElementKind.UnitClass:
                 {
                     result = new DelphiUnitClass(file, owner);
                     break;
                 }
                 case SCI.SciElementKind.Constructor:
-                case SCI.SciElementKind.Function:
+                case SCI.SciElementKind.Method:
                 case SCI.SciElementKind.Procedure:
                 {
                     result = new DelphiMethod(k, file, owner);
@@ -69,7 +69,7 @@ namespace Elrevia.SCI.Impl.Delphi
                     result = new DelphiEvent(file, owner);
                     break;
                 }
-                case SCI.SciElementKind.Typedef:
+                case SCI.SciElementKind.TypeDef:
                 {
                     result = new DelphiTypedef(file, owner);
                     break;
@@ -154,7 +154,7 @@ namespace Elrevia.SCI.Impl.Delphi
             SCI.SciExpression result = null;
             if(node == null || node.kind == Node.Kind.Unknown)
                 return result;
-            if (node.kind == Node.Kind.Expression || node.kind == Node.Kind.VariableTypeName)
+            if (node.kind == Node.Kind.Unresolved || node.kind == Node.Kind.Unresolved)
             {
                 // A deep node is used when the project can supply one; otherwise the fallback
                 // below may build a plain text expression.

@@ -259,7 +259,7 @@ namespace Elrevia.SCI.Impl.Delphi
 
             SciDelphiHelper delphiHelper = used.Project.GetLanguageHelper() as SciDelphiHelper;
             // Only source units get a uses entry here; other file kinds are skipped.
-            if (delphiHelper != null && delphiHelper.GetFileKind(used.ContainingFile) != DelphiFileKind.Source)
+            if (delphiHelper != null && delphiHelper.GetFileKind(used.ContainingFile) != DelphiFileKind.Unit)
                 return;
 
             SciUsesDirective ud2 = in_file.Project.GetFactory().NewDirective(SciDirectiveKind.Uses) as SciUsesDirective;
@@ -338,7 +338,7 @@ namespace Elrevia.SCI.Impl.Delphi
                     case SciElementKind.Interface:
                         fwd = used.Name + " = interface;\n";
                         break;
-                    case SciElementKind.Record:
+                    case SciElementKind.Struct:
                         fwd = used.Name + " = record;\n";
                         break;
                     default:

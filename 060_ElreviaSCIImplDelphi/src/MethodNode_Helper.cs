@@ -46,7 +46,7 @@ namespace Elrevia.SCI.Impl.Delphi
 		{
 			Node impl = (mn.name);
 			Node generic = null;
-			if (impl.kind == Node.Kind.Qualified) {
+			if (impl.kind == Node.Kind.Dot) {
 				generic = ((BinaryOp)impl).left;
 				impl = ((BinaryOp)impl).right;
 			}
@@ -55,7 +55,7 @@ namespace Elrevia.SCI.Impl.Delphi
 			// before.
 			while (generic != null) {
 				Node aktHead = generic;
-				if (generic.kind == Node.Kind.Qualified) {
+				if (generic.kind == Node.Kind.Dot) {
 					generic = ((BinaryOp)aktHead).left;
 					aktHead = ((BinaryOp)aktHead).right;
 				} else {

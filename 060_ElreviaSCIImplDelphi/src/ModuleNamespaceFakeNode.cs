@@ -47,7 +47,7 @@ namespace Elrevia.SCI.Impl.Delphi {
                 n = (this.compiledNode as NamedNode).name;
             for (;n != null; )
             {
-                if (n.kind == Node.Kind.BinaryOp)
+                if (n.kind == Node.Kind.Dot)
                 {
                     result.Add((n as BinaryOp).right);
                     n = (n as BinaryOp).left;
@@ -135,7 +135,7 @@ namespace Elrevia.SCI.Impl.Delphi {
 			string result = "";
 			// Kinds other than CompileUnit, Program and Package give an empty name.
 			switch(this.compiledNode.kind) {
-                case Node.Kind.CompileUnit:
+                case Node.Kind.Unit:
                 case Node.Kind.Program:
                     if (DelphiStrings.IsDottedName(unitname))
                         result = unitname;

@@ -76,13 +76,13 @@ namespace Elrevia.SCI.Impl.Delphi {
             switch(compiled.kind){
             case Kind.Program:
                 ProgramNode pn = (ProgramNode)compiled;
-                if(pn.block != null && pn.block.kind == Kind.Block && pn.block.block != null && pn.block.block.kind == Kind.CompoundStatement){                    
+                if(pn.block != null && pn.block.kind == Kind.Block && pn.block.block != null && pn.block.block.kind == Kind.Compound){                    
                     impl = pn.block.block.declSections;
                 }
                 break;
             case Kind.Library:
                 LibraryNode ln = (LibraryNode)compiled;
-                if(ln.block != null && ln.block.kind == Kind.Block && ln.block.block != null && ln.block.block.kind == Kind.CompoundStatement)
+                if(ln.block != null && ln.block.kind == Kind.Block && ln.block.block != null && ln.block.block.kind == Kind.Compound)
                     impl = ln.block.block.declSections;
                 break;
 
@@ -111,12 +111,12 @@ namespace Elrevia.SCI.Impl.Delphi {
             foreach(Node node in impl)
                 switch (node.kind){
                 case Kind.Method :
-                case Kind.Constructor :
-                case Kind.Destructor :
+                case Kind.Ctor :
+                case Kind.Dtor :
                     MethodNode function = ((MethodNode)node);
                     if(genid != null){
                         string name = NamedNode.NameOf(function.name);
-                        if(function.ContainsDirective(Modifiers.Operator))
+                        if(function.ContainsDirective(Modifiers.ClassOperator))
                             name = "operator " + name;
                         if(String.Compare(name, genid, true) == 0)
 						    list.Add(function);
@@ -176,7 +176,7 @@ namespace Elrevia.SCI.Impl.Delphi {
 			else
 			if(o is BasicTypeNode){
 				BasicTypeNode bt = (BasicTypeNode)o;
-				if(bt.typeDecl != null && bt.typeDecl.kind != Kind.NullNode)
+				if(bt.typeDecl != null && bt.typeDecl.kind != Kind.Unknown)
 					return bt.typeDecl;
 			}
 
@@ -193,9 +193,9 @@ namespace Elrevia.SCI.Impl.Delphi {
 			if(n is ArrayNode){
 				ArrayNode anode = (ArrayNode)n;
 				switch(anode.arrayNodeType){
-				case ArrayNodeType.Simple:
-				case ArrayNodeType.Dynamic:		return anode.arrayType;
-				case ArrayNodeType.Enumerate:	n = anode.arrayType; break;
+				case ArrayNodeType.Index:
+				case ArrayNodeType.Open:		return anode.arrayType;
+				case ArrayNodeType.Const:	n = anode.arrayType; break;
 				}
 			}
 
@@ -212,37 +212,41 @@ namespace Elrevia.SCI.Impl.Delphi {
         /// </summary>
         internal static SourceTypeKind GetTypeKind(Node n) {
             if(n == null)
-                return SourceTypeKind.NonType;
-            if(n.kind == Kind.NullNode)
-                return SourceTypeKind.Simple;
+                return SourceTypeKind.NotSpecified;
+            if(n.kind == Kind.Unknown)
+                return SourceTypeKind.Ordinary;
             if(n.kind == Kind.ConstExpr)
                 return GetTypeKind(((ConstExprNode)n).node);
 
             switch(n.kind){
 			case Kind.Unresolved:
-            case Kind.Id:
+#if SCI_OTHER_VERSION_NAMES
+            case Kind.Unresolved:
+#endif
 				// An unresolved name with type arguments is treated as a generic type before any
 				// check by name.
 				if (n.kind == Kind.Unresolved && ((BDL.Unresolved)n).GenericParms != null && ((BDL.Unresolved)n).GenericParms.Count > 0)
-					return SourceTypeKind.GenericType;
+					return SourceTypeKind.ParametrizedType;
 				string s = NamedNode.NameOf(n).ToLower();
 				// The name "text" is matched without regard to case and reported as a text file.
 				// Any other plain name is treated as simple.
 				if(String.Compare(s, "text", true) == 0)
-					return SourceTypeKind.TextFile;
-                return SourceTypeKind.Simple;
-			case Kind.StringType:					 return SourceTypeKind.TextFile;
-			case Kind.OrdinalsTypeRange:			 return SourceTypeKind.Simple;
-			case Kind.FileType:				        return SourceTypeKind.TextFile;
+					return SourceTypeKind.Ordinary;
+                return SourceTypeKind.Ordinary;
+			case Kind.FileType:					 return SourceTypeKind.Ordinary;
+			case Kind.SubRange:			 return SourceTypeKind.Ordinary;
+#if SCI_OTHER_VERSION_NAMES
+			case Kind.FileType:				        return SourceTypeKind.Ordinary;
+#endif
 			case Kind.PointerType:			        return SourceTypeKind.Pointer;
-			case Kind.ClassRefType:			        return SourceTypeKind.Pointer;
-			case Kind.ArrayType:			        return SourceTypeKind.Array;
-			case Kind.SetOfType:			        return SourceTypeKind.Set;
-			case Kind.Record:			            return SourceTypeKind.Record;
-			case Kind.Interface:		            return SourceTypeKind.Interface;
+			case Kind.ClassOf:			        return SourceTypeKind.Pointer;
+			case Kind.Array:			        return SourceTypeKind.Array;
+			case Kind.Set:			        return SourceTypeKind.Ordinary;
+			case Kind.Record:			            return SourceTypeKind.InlineRecord;
+			case Kind.Interface:		            return SourceTypeKind.Ordinary;
 			case Kind.Method:
-			case Kind.MethodType:	                return SourceTypeKind.Method;
-			default:                                return SourceTypeKind.Simple;
+			case Kind.ProceduralTypeDecl:	                return SourceTypeKind.InlineDelegate;
+			default:                                return SourceTypeKind.Ordinary;
 			}
         }
 
@@ -258,11 +262,11 @@ namespace Elrevia.SCI.Impl.Delphi {
             case Modifiers.Dynamic:
             case Modifiers.Override:
             case Modifiers.Virtual:         return 3;
-            case Modifiers.Cdecl:
+            case Modifiers.CDecl:
             case Modifiers.Pascal:
             case Modifiers.Register:
-            case Modifiers.Safecall:
-            case Modifiers.Stdcall:         return 4;
+            case Modifiers.SafeCall:
+            case Modifiers.StdCall:         return 4;
             case Modifiers.Abstract:        return 5;
             case Modifiers.Final:           return 6;
             case Modifiers.Deprecated:
@@ -275,13 +279,13 @@ namespace Elrevia.SCI.Impl.Delphi {
 
         private static Modifiers SciPropertyToModifiers(SciProperty p){
             switch(p){
-            case SciProperty.kReintroduce:  return Modifiers.Reintroduce;
-            case SciProperty.kOverload:     return Modifiers.Overload;
-            case SciProperty.kOverride:     return Modifiers.Override;
-            case SciProperty.kVirtual:      return Modifiers.Virtual;
-            case SciProperty.kDynamic:      return Modifiers.Dynamic;
-            case SciProperty.kAbstract:     return Modifiers.Abstract;
-            case SciProperty.kSealed:       return Modifiers.Final;
+            case SciProperty.Reintroduce:  return Modifiers.Reintroduce;
+            case SciProperty.MethOverload:     return Modifiers.Overload;
+            case SciProperty.Override:     return Modifiers.Override;
+            case SciProperty.Virtual:      return Modifiers.Virtual;
+            case SciProperty.Dynamic:      return Modifiers.Dynamic;
+            case SciProperty.Abstract:     return Modifiers.Abstract;
+            case SciProperty.Sealed:       return Modifiers.Final;
             default:                        return Modifiers.None;
             }
         }
@@ -325,7 +329,7 @@ namespace Elrevia.SCI.Impl.Delphi {
                 // In a unit, public or published visibility means the interface part, so the
                 // fallback is the start of the implementation section. Anything else goes before
                 // the initialization section.
-                bool is_iface = (v == SciProperty.kVisibilityPublic || v == SciProperty.kVisibilityPublished);
+                bool is_iface = (v == SciProperty.Public || v == SciProperty.Published);
                 switch(compiled.kind){
                 case Kind.Program : {
                         ProgramNode pn = (ProgramNode)compiled;
@@ -354,15 +358,15 @@ namespace Elrevia.SCI.Impl.Delphi {
                     } break;
                 }
 
-                Kind section_kind = Kind.VAR_Section;
+                Kind section_kind = Kind.VarSection;
 
 				switch(section_type){
-				case SectionType.Const :      section_kind = Kind.CONST_Section; break;
+				case SectionType.Const :      section_kind = Kind.ConstSection; break;
 				// Class var and class const are mapped to threadvar and resourcestring sections
 				// for global declarations.
-				case SectionType.ClassVar :   section_kind = Kind.THREADVAR_Section; break;
-				case SectionType.ClassConst : section_kind = Kind.RESOURCESTRING_SECTION; break;
-				default:				      section_type = SectionType.GlobalVar;  break;
+				case SectionType.ClassVar :   section_kind = Kind.ThreadVarSection; break;
+				case SectionType.ResString : section_kind = Kind.ResourceStrSection; break;
+				default:				      section_type = SectionType.Var;  break;
 				}
 
 
@@ -390,12 +394,12 @@ namespace Elrevia.SCI.Impl.Delphi {
 			switch(compiled.kind){
 			case Kind.Program : {
 				ProgramNode pn = (ProgramNode)compiled;
-				if(pn.block != null && pn.block.kind == Kind.Block && pn.block.block != null && pn.block.block.kind == Kind.CompoundStatement)
+				if(pn.block != null && pn.block.kind == Kind.Block && pn.block.block != null && pn.block.block.kind == Kind.Compound)
 					return CompoundStatement_Helper.PasteBeforeLocation(pn.block.block.statements);
 				} break;
 			case Kind.Library : {
 				LibraryNode ln = (LibraryNode)compiled;
-				if(ln.block != null && ln.block.kind == Kind.Block && ln.block.block != null && ln.block.block.kind == Kind.CompoundStatement)
+				if(ln.block != null && ln.block.kind == Kind.Block && ln.block.block != null && ln.block.block.kind == Kind.Compound)
 					return CompoundStatement_Helper.PasteBeforeLocation(ln.block.block.statements);
 				} break;
 			case Kind.Unit : {
@@ -415,7 +419,7 @@ namespace Elrevia.SCI.Impl.Delphi {
         /// </summary>
         private static int PropertyPastePosition(NamedNode node, SciProperty p, ref string text){
             if(node is MethodNode){
-                if(p == SciProperty.kStatic){
+                if(p == SciProperty.DelphiStatic){
                     text += " ";
                     return ((AttributableNode)node).nonAttrStart;
                 }
@@ -443,7 +447,7 @@ namespace Elrevia.SCI.Impl.Delphi {
 				return ((ClassNode)node).modifiersPlace;
 			}			
 			
-			if(node is PropertyNode && p == SciProperty.kStatic){
+			if(node is PropertyNode && p == SciProperty.DelphiStatic){
                 text += " ";
                 return ((AttributableNode)node).nonAttrStart;
 			}
@@ -467,12 +471,12 @@ namespace Elrevia.SCI.Impl.Delphi {
 			SciPropertiesAsFlags change_togeteher = 0;
 
 			if(nn is ClassNode)
-				change_togeteher = SciPropertiesAsFlags.kAbstract | SciPropertiesAsFlags.kSealed;
+				change_togeteher = SciPropertiesAsFlags.Clr_Abstract | SciPropertiesAsFlags.Clr_Sealed;
 			else
 			if(nn is MethodNode){
 				switch(p){
-				case SciProperty.kDynamic :
-				case SciProperty.kVirtual : change_togeteher = SciPropertiesAsFlags.kDynamic | SciPropertiesAsFlags.kVirtual; break;
+				case SciProperty.Dynamic :
+				case SciProperty.Virtual : change_togeteher = SciPropertiesAsFlags.Dynamic | SciPropertiesAsFlags.Clr_Virtual; break;
 				default : return null;
 				}
 			} else
@@ -506,8 +510,8 @@ namespace Elrevia.SCI.Impl.Delphi {
 
                     // Removing "dynamic" writes "virtual" in its place, because dynamic also sets
                     // the virtual flag (see NodeModifierToProperty), and the method stays virtual.
-                    if(p == SciProperty.kDynamic)
-                        fu.Replace(m.startLoc, end, DelphiStrings.GetPropertyText(SciProperty.kVirtual, true, false) + " ");
+                    if(p == SciProperty.Dynamic)
+                        fu.Replace(m.startLoc, end, DelphiStrings.GetPropertyText(SciProperty.Virtual, true, false) + " ");
                     else
                         fu.Replace(m.startLoc, end, String.Empty);
                 }
@@ -525,7 +529,7 @@ namespace Elrevia.SCI.Impl.Delphi {
                     return;
             }
 
-            string t = DelphiStrings.GetPropertyText(p, h.Identification.isMember(NewParserHelper.Convert(nn)), nn.kind == Kind.FieldList);
+            string t = DelphiStrings.GetPropertyText(p, h.Identification.isMember(NewParserHelper.Convert(nn)), nn.kind == Kind.Field);
             Modifier mo = modifier_to_replace(nn, p);
             if(mo != null)
                 fu.Replace(mo.startLoc, mo.endLoc, t);
@@ -538,18 +542,18 @@ namespace Elrevia.SCI.Impl.Delphi {
         internal static SciPropertiesAsFlags NodeModifierToProperty(Modifier m) {
             SciPropertiesAsFlags prop_kind = 0;
             switch (m.modifier) {
-                case Modifiers.Reintroduce: prop_kind |= SciPropertiesAsFlags.kReintroduce; break;
-                case Modifiers.Overload: prop_kind |= SciPropertiesAsFlags.kOverload; break;
-                case Modifiers.Class: prop_kind |= SciPropertiesAsFlags.kStatic; break;
-                case Modifiers.Static: prop_kind |= SciPropertiesAsFlags.kClassStatic; break;
-                case Modifiers.Virtual: prop_kind |= SciPropertiesAsFlags.kVirtual; break;
+                case Modifiers.Reintroduce: prop_kind |= SciPropertiesAsFlags.Shadows; break;
+                case Modifiers.Overload: prop_kind |= SciPropertiesAsFlags.MethOverload; break;
+                case Modifiers.Class: prop_kind |= SciPropertiesAsFlags.DelphiStatic; break;
+                case Modifiers.Static: prop_kind |= SciPropertiesAsFlags.Clr_Static; break;
+                case Modifiers.Virtual: prop_kind |= SciPropertiesAsFlags.Clr_Virtual; break;
                 // Dynamic reports both flags, so a dynamic method counts as virtual too.
-                case Modifiers.Dynamic: prop_kind |= SciPropertiesAsFlags.kVirtual; prop_kind |= SciPropertiesAsFlags.kDynamic; break;
-                case Modifiers.Operator: prop_kind |= SciPropertiesAsFlags.kOperator; break;
-                case Modifiers.Override: prop_kind |= SciPropertiesAsFlags.kOverride; break;
-                case Modifiers.Abstract: prop_kind |= SciPropertiesAsFlags.kAbstract; break;
+                case Modifiers.Dynamic: prop_kind |= SciPropertiesAsFlags.Clr_Virtual; prop_kind |= SciPropertiesAsFlags.Dynamic; break;
+                case Modifiers.ClassOperator: prop_kind |= SciPropertiesAsFlags.Operator; break;
+                case Modifiers.Override: prop_kind |= SciPropertiesAsFlags.Clr_Override; break;
+                case Modifiers.Abstract: prop_kind |= SciPropertiesAsFlags.Clr_Abstract; break;
                 case Modifiers.Final:
-                case Modifiers.Sealed: prop_kind |= SciPropertiesAsFlags.kSealed; break;
+                case Modifiers.Sealed: prop_kind |= SciPropertiesAsFlags.Clr_Sealed; break;
             }
             return prop_kind;
         }
@@ -575,15 +579,15 @@ namespace Elrevia.SCI.Impl.Delphi {
 		/// </summary>
 		internal static SciProperty Visibility2Property(Visibility v){
 			switch(v){
-			case Visibility.visStrictPrivate	: return  SciProperty.kVisibilityPrivate;
-			case Visibility.visPrivate		: return  SciProperty.kVisibilityInternal;
-			case Visibility.visStrictProtected	: return  SciProperty.kVisibilityProtected;
-			case Visibility.visProtected	: return  SciProperty.kVisibilityProtectedInternal;
-			case Visibility.visPublished	: return  SciProperty.kVisibilityPublished;
-			case Visibility.visPublic		: 
-			case Visibility.visAutomated	: return SciProperty.kVisibilityPublic;
-			case Visibility.visDefault		: return SciProperty.kPackage;
-			default:						  return SciProperty.kVisibilityUnknown;
+			case Visibility.StrictPrivate	: return  SciProperty.Private;
+			case Visibility.Private		: return  SciProperty.Internal;
+			case Visibility.StrictProtected	: return  SciProperty.Protected;
+			case Visibility.Protected	: return  SciProperty.Protected_Internal;
+			case Visibility.Published	: return  SciProperty.Published;
+			case Visibility.Public		: 
+			case Visibility.Automated	: return SciProperty.Public;
+			case Visibility.None		: return SciProperty.PackageLocal;
+			default:						  return SciProperty.ImplisitVisibility;
 			}
 		}   
      
@@ -609,7 +613,7 @@ namespace Elrevia.SCI.Impl.Delphi {
 			// A section holding only one entry is left unchanged unless that entry is a field with
 			// a resolved name.
 			if(sect.Count == 1)
-				if(sect[0].kind != Kind.FieldList || ((FieldNode)sect[0]).name.kind == Kind.Unresolved)
+				if(sect[0].kind != Kind.Field || ((FieldNode)sect[0]).name.kind == Kind.Unresolved)
 					return;
 			
 			string text = member.GetTextToPaste(member.ContainingClass.Kind);
@@ -650,7 +654,7 @@ namespace Elrevia.SCI.Impl.Delphi {
 			if(text.StartsWith("type\n")){
 				res = AggregateNode_Helper.start_body_position(into);
 				foreach(Node n in into.members)
-					if(n.kind == Kind.TYPE_Section){
+					if(n.kind == Kind.TypeSection){
 						SectionNode sn = (SectionNode)n;
 						res = SectionNode_Helper.NewTypePastePosition(sn);
 						text = text.Substring("type\n".Length);
@@ -662,7 +666,7 @@ namespace Elrevia.SCI.Impl.Delphi {
 
 			if(before){
 				res = AggregateNode_Helper.start_body_position(into);
-				if(into.members.Count >= 2 && into.members[0].kind == Kind.ClassSection && into.members[1].kind == Kind.TYPE_Section && into.members[0].startLoc == into.members[0].endLoc)
+				if(into.members.Count >= 2 && into.members[0].kind == Kind.ClassSection && into.members[1].kind == Kind.TypeSection && into.members[0].startLoc == into.members[0].endLoc)
 					res = into.members[1].endLoc;
 			}
 
@@ -671,7 +675,7 @@ namespace Elrevia.SCI.Impl.Delphi {
             SectionType section_type = DelphiStrings.ExtractSectionPrefix(ref body);
 			
 
-			if(section_type == SectionType.ClassVar || section_type == SectionType.ClassConst){
+			if(section_type == SectionType.ClassVar || section_type == SectionType.ResString){
 				// On other platforms, class var and class const have no section of their own. They
 				// are written with an inline "class var" or "const" prefix and handled as var or
 				// const sections.
@@ -692,7 +696,7 @@ namespace Elrevia.SCI.Impl.Delphi {
 						if(n is ClassSectionNode){
 							ClassSectionNode cs = (ClassSectionNode)n;
 							if(Visibility2Property(cs.visibility) == new_visibility){
-								if(cs.sectionType == SectionType.None && best == null)
+								if(cs.sectionType == SectionType.Normal && best == null)
 									best = cs;
 								if(cs.sectionType == section_type){
 									best_section = cs;
@@ -711,10 +715,10 @@ namespace Elrevia.SCI.Impl.Delphi {
 
 				if(best != null){
 					switch(section_type){
-					case SectionType.None : 
+					case SectionType.Normal : 
 					case SectionType.Var : 
 					case SectionType.Const : {
-						if(best.Count > 0 && best[0] != null && best[0].kind == Kind.FieldList)
+						if(best.Count > 0 && best[0] != null && best[0].kind == Kind.Field)
 							res = best.endLoc;
 						else
 							res = best.endLoc;
@@ -733,7 +737,7 @@ namespace Elrevia.SCI.Impl.Delphi {
 				// follow keep their visibility.
 				foreach(Node n in into.members)
 					if(n.kind == Kind.ClassSection){
-						if(((ClassSectionNode)n).visibility != Visibility.visDefault)		break;
+						if(((ClassSectionNode)n).visibility != Visibility.None)		break;
 						if(((ClassSectionNode)n).Count > 0 && res <= n.startLoc){
 							text += "\npublic";
 							break;
@@ -776,7 +780,7 @@ namespace Elrevia.SCI.Impl.Delphi {
 				} else {
 					string text = (DelphiStrings.GetPropertyText(new_visibility, true, false) + " ");
 					Node insert_beore = node;
-					if(member.Kind == SciElementKind.ClassField){
+					if(member.Kind == SciElementKind.Field){
 						// A field written with its own "var" keyword gets the visibility keyword
 						// in front of "var" instead of in front of its name.
 						Node var_kw = GetFieldVarKeyword(node, sect);
@@ -814,7 +818,7 @@ namespace Elrevia.SCI.Impl.Delphi {
 				
 				SciElement prev, next;
 				AlgUtil.FindSibling<SciElement>(((Impl.SourceObjectBase)member).ContainingScope.DeclaredElements, member, out next, out prev);
-				if(prev != null && prev.Kind == SciElementKind.ClassField){
+				if(prev != null && prev.Kind == SciElementKind.Field){
                     Node prevNode = NewParserHelper.Convert(fu.Get(prev));
 					ClassSectionNode prevSect = AggregateNode_Helper.GetClassSection(prevNode, cl);
 					if(sect == prevSect){
@@ -860,7 +864,7 @@ namespace Elrevia.SCI.Impl.Delphi {
                     fu.Replace(field.startLoc, field.endLoc, "var\n");
                 else{                
                     foreach(Node n in sect.keywords)
-                        if(n.kind == Kind.ClassKeyword){
+                        if(n.kind == Kind.KeywordClass){
                             fu.Replace(n.startLoc, n.endLoc, String.Empty);
                             break;
                         }
@@ -868,7 +872,7 @@ namespace Elrevia.SCI.Impl.Delphi {
 
 				SciElement prev, next;
 				AlgUtil.FindSibling<SciElement>(((Impl.SourceObjectBase)member).ContainingScope.DeclaredElements, member, out next, out prev);
-				if(prev != null && prev.Kind == SciElementKind.ClassField){
+				if(prev != null && prev.Kind == SciElementKind.Field){
                     Node prevNode = NewParserHelper.Convert(fu.Get(prev));
 					ClassSectionNode prevSect = AggregateNode_Helper.GetClassSection(prevNode, cl);
 					if(sect == prevSect){
@@ -922,23 +926,23 @@ namespace Elrevia.SCI.Impl.Delphi {
         /// each variant's fields, and nested variant parts, recursively.
         /// </summary>
         internal static void CollectRecordCaseSection(System.Collections.ArrayList list, RecordCaseSection sect){
-            if(sect == null || sect.kind != Kind.VariantSection)
+            if(sect == null || sect.kind != Kind.RecordCaseSection)
                 return ;
 
             if(sect.caseTypeDecl != null && sect.caseTypeDecl.kind == Kind.BasicType){
                 BasicTypeNode meb = (BasicTypeNode)sect.caseTypeDecl;
                 if(meb.name != null && meb.name.kind == Kind.Unresolved)
-                    list.Add(new FakeFieldNode(Kind.VariantCaseSelector, meb, meb.name));
+                    list.Add(new FakeFieldNode(Kind.CaseSelector, meb, meb.name));
             }
 
             if(sect.caseOf != null)
                 foreach(RecordVariantSection r in sect.caseOf)
-                    if(r != null && r.fieldList != null && r.fieldList.kind == Kind.DeclList){
+                    if(r != null && r.fieldList != null && r.fieldList.kind == Kind.List){
                         foreach(Node n in r.fieldList) 
                             if(n != null){
                         switch(n.kind){
                         case Kind.BasicType: CollectFieldsNames(list, n, ((BasicTypeNode)n).name, true); break;
-                        case Kind.VariantSection : CollectRecordCaseSection(list, (RecordCaseSection)n); break;
+                        case Kind.RecordCaseSection : CollectRecordCaseSection(list, (RecordCaseSection)n); break;
                         }
                     }
                 }
@@ -993,12 +997,12 @@ namespace Elrevia.SCI.Impl.Delphi {
         /// </summary>
         internal static void CollectFieldsNames(System.Collections.ArrayList target, Node field, Node names, bool fromVariantRecord){
             System.Collections.ArrayList reverse = new ArrayList();
-            for( ;names != null && names.kind == Kind.CommaSeparatedList; names = ((BinaryOp)names).left)
-                if(((BinaryOp)names).right != null && ((BinaryOp)names).right.kind != Kind.NullNode)
+            for( ;names != null && names.kind == Kind.Comma; names = ((BinaryOp)names).left)
+                if(((BinaryOp)names).right != null && ((BinaryOp)names).right.kind != Kind.Unknown)
                     reverse.Add(new FakeFieldNode(field, (Unresolved)((BinaryOp)names).right));
 
-            if(names != null && names.kind != Kind.NullNode)
-                reverse.Add(fromVariantRecord ? new FakeFieldNode(Kind.FakeFieldFromVarRecord, field, (Unresolved)names) : new FakeFieldNode(field, (Unresolved)names));
+            if(names != null && names.kind != Kind.Unknown)
+                reverse.Add(fromVariantRecord ? new FakeFieldNode(Kind.VariantRecordField, field, (Unresolved)names) : new FakeFieldNode(field, (Unresolved)names));
                 
             reverse.Reverse();
             target.AddRange(reverse);
@@ -1006,11 +1010,11 @@ namespace Elrevia.SCI.Impl.Delphi {
 
         internal static void CollectCommaSeparatedNames_(System.Collections.ArrayList target, Node names){
             System.Collections.ArrayList reverse = new ArrayList();
-            for( ;names != null && names.kind == Kind.CommaSeparatedList; names = ((BinaryOp)names).left)
-                if(((BinaryOp)names).right != null && ((BinaryOp)names).right.kind != Kind.NullNode)
+            for( ;names != null && names.kind == Kind.Comma; names = ((BinaryOp)names).left)
+                if(((BinaryOp)names).right != null && ((BinaryOp)names).right.kind != Kind.Unknown)
                     reverse.Add(((BinaryOp)names).right);
 
-            if(names != null && names.kind != Kind.NullNode)
+            if(names != null && names.kind != Kind.Unknown)
                 reverse.Add(names);
                 
             reverse.Reverse();
@@ -1027,14 +1031,14 @@ namespace Elrevia.SCI.Impl.Delphi {
                       switch(n.kind){
                           case Kind.Property :
                           case Kind.Method :
-                          case Kind.Constructor :
-                          case Kind.Destructor : 
+                          case Kind.Ctor :
+                          case Kind.Dtor : 
                               list.Add(n); break;
-                          case Kind.FieldList : {
+                          case Kind.Field : {
                                 FieldNode fld = (FieldNode)n;
                                 CollectFieldsNames(list, fld, fld.name, false);
                             } break;
-                          case Kind.TYPE_Section : CollectTypeSectionElements(list, (SectionNode)n); break;  
+                          case Kind.TypeSection : CollectTypeSectionElements(list, (SectionNode)n); break;  
                       }
               }                  
           }
@@ -1047,20 +1051,22 @@ namespace Elrevia.SCI.Impl.Delphi {
 				case Kind.DispInterface :
 				case Kind.ClassHelper :
 				case Kind.Interface :
-				case Kind.ObjCClassOpen : 
+#if SCI_OTHER_VERSION_NAMES
+				case Kind.ClassHelper : 
+#endif
 					// Forward class declarations are skipped, so only complete type definitions
 					// are listed.
 					if(!AggregateNode_Helper.forvard((AggregateNode)n))
 						list.Add(n);
 					break;
 				case Kind.Method :
-					list.Add(new FakeNode(Kind.MethodType, n));
+					list.Add(new FakeNode(Kind.ProceduralTypeDecl, n));
 					break;
 				case Kind.Record :
 					list.Add(n);
 					break;
 				case Kind.BasicType :
-					if(((BasicTypeNode)n).typeDecl != null && ((BasicTypeNode)n).typeDecl.kind != Kind.NullNode)
+					if(((BasicTypeNode)n).typeDecl != null && ((BasicTypeNode)n).typeDecl.kind != Kind.Unknown)
 						list.Add(n);
 					break;
 				}
@@ -1086,18 +1092,20 @@ namespace Elrevia.SCI.Impl.Delphi {
                         }
 					}
 					break;
-				case Kind.VAR_Section :
-				case Kind.THREADVAR_Section :
-				case Kind.CONST_Section :
-				case Kind.RESOURCESTRING_SECTION :
+				case Kind.VarSection :
+				case Kind.ThreadVarSection :
+				case Kind.ConstSection :
+				case Kind.ResourceStrSection :
 						foreach(Node n in ((SectionNode)st))
 							switch(n.kind){
-							case Kind.ConstDecl :
-							case Kind.ResourceStringDecl :
+							case Kind.Const :
+							case Kind.ResourceString :
 								list.Add(new FakeFieldNode(n, ((NamedNode)n).name));
 								break;
-							case Kind.VAR_Decl :
-							case Kind.VAR_TYPED_Decl :
+							case Kind.Var :
+#if SCI_OTHER_VERSION_NAMES
+							case Kind.Var :
+#endif
 								CollectFieldsNames(list, n, ((VariableNode)n).name, false);
 								break;
 							}
@@ -1112,13 +1120,13 @@ namespace Elrevia.SCI.Impl.Delphi {
         /// declarations.
         /// </summary>
         internal static void CollectTypeSectionObjects(SectionNode sect, ArrayList list){
-            if(sect.kind == Kind.TYPE_Section && sect.nodes != null && sect.nodes.kind == Kind.DeclList){
+            if(sect.kind == Kind.TypeSection && sect.nodes != null && sect.nodes.kind == Kind.List){
                 foreach(Node n in sect.nodes)
                     switch(n.kind){
                         case Kind.Class : 
                         case Kind.DispInterface : 
                         case Kind.Interface :
-                        case Kind.ObjCClassOpen : 
+                        case Kind.ClassHelper : 
                             if(AggregateNode_Helper.forvard((AggregateNode)n))
                                 list.Add(n);
                             break;
@@ -1132,7 +1140,7 @@ namespace Elrevia.SCI.Impl.Delphi {
 
 
         internal static void CollectUnitObjects(NodeList decls, ArrayList list){
-			if(decls != null && decls.kind == Kind.DeclList)
+			if(decls != null && decls.kind == Kind.List)
 				foreach(Node n in decls) 
 					switch(n.kind){
 					case Kind.Method: {
@@ -1144,19 +1152,19 @@ namespace Elrevia.SCI.Impl.Delphi {
         }
 
         internal static void CollectGlobalObjects(NodeList decls, ArrayList list){
-			if(decls != null && decls.kind == Kind.DeclList)
+			if(decls != null && decls.kind == Kind.List)
 				foreach(Node n in decls) 
 					switch(n.kind){
-					case Kind.TYPE_Section : CollectTypeSectionObjects((SectionNode)n, list); break;
+					case Kind.TypeSection : CollectTypeSectionObjects((SectionNode)n, list); break;
 					}
         }
         
         
         internal static void CollectClassObjects(AggregateNode cl, ArrayList list){
-			if(cl.members != null && cl.members.kind == Kind.DeclList)
+			if(cl.members != null && cl.members.kind == Kind.List)
 				foreach(Node n in cl.members) 
 					switch(n.kind){
-					case Kind.TYPE_Section : CollectTypeSectionObjects((SectionNode)n, list); break;
+					case Kind.TypeSection : CollectTypeSectionObjects((SectionNode)n, list); break;
 					}
         }
 
@@ -1167,12 +1175,12 @@ namespace Elrevia.SCI.Impl.Delphi {
 
         
         internal static void CollectImplementations(NodeList decls, ArrayList list){
-			if(decls != null && decls.kind == Kind.DeclList)
+			if(decls != null && decls.kind == Kind.List)
 				foreach(Node n in decls) 
 					switch(n.kind){
 					case Kind.Method : 
-					case Kind.Constructor : 
-					case Kind.Destructor : {
+					case Kind.Ctor : 
+					case Kind.Dtor : {
 											MethodNode m = ((MethodNode)n);
 											if(MethodNode_Helper.IsImplementation(m))
 												list.Add(m);
@@ -1182,13 +1190,13 @@ namespace Elrevia.SCI.Impl.Delphi {
 
 
         private static void CollectLocalVarsAndVarlines(ArrayList list, ArrayList var_lines, SectionNode sect){
-			if(sect.nodes != null && sect.nodes.kind == Kind.DeclList){
+			if(sect.nodes != null && sect.nodes.kind == Kind.List){
 				foreach(Node n in sect.nodes){
 					switch(n.kind){
 					// Each name gets its own FakeFieldNode, and the whole declaration is kept as a
 					// line. The names are later grouped back by their field.
-					case Kind.VAR_Decl : CollectFieldsNames(list, n, ((VarNode)n).name, false); var_lines.Add(n); break;
-					case Kind.ConstDecl  : list.Add(((ConstNode)n).name); var_lines.Add(n); break;
+					case Kind.Var : CollectFieldsNames(list, n, ((VarNode)n).name, false); var_lines.Add(n); break;
+					case Kind.Const  : list.Add(((ConstNode)n).name); var_lines.Add(n); break;
 					}
 				}				
 			}
@@ -1207,14 +1215,14 @@ namespace Elrevia.SCI.Impl.Delphi {
 			ArrayList var_nodes = new ArrayList(16);
 			ArrayList var_lines = new ArrayList(16);
 			int var_section_count = 0;
-			if (block.declSections != null && block.declSections.kind != Kind.NullNode) { 
+			if (block.declSections != null && block.declSections.kind != Kind.Unknown) { 
                 foreach(Node decl_section in block.declSections)
 					switch(decl_section.kind){
-					case Kind.VAR_Section :
-					case Kind.CONST_Section :
+					case Kind.VarSection :
+					case Kind.ConstSection :
 						// Only var sections are counted, because keep_first_varsect applies to the
 						// first var section and not to const sections.
-						if (decl_section.kind == Kind.VAR_Section) var_section_count++;
+						if (decl_section.kind == Kind.VarSection) var_section_count++;
 							CollectLocalVarsAndVarlines(var_nodes, var_lines, (SectionNode)decl_section);
 						bool nested = true;
 						foreach(FakeFieldNode ff in var_nodes)
@@ -1227,7 +1235,7 @@ namespace Elrevia.SCI.Impl.Delphi {
 							foreach(Node var_line in var_lines){
 								// A listed const declaration is removed as a whole line, because
 								// it declares a single name.
-								if(var_line.kind == Kind.ConstDecl &&  nodes.IndexOf(var_line) != -1){
+								if(var_line.kind == Kind.Const &&  nodes.IndexOf(var_line) != -1){
 			                        result.Add(new SciTextPositions(var_line.startLoc, var_line.endLoc));
 			                        continue;
 								}
@@ -1298,7 +1306,7 @@ namespace Elrevia.SCI.Impl.Delphi {
 							// When asked to keep the first var section, only its body is deleted.
 							// The first three characters, the length of "var", stay in place so
 							// the section header survives for later inserts.
-							if(keep_first_varsect && decl_section.kind == Kind.VAR_Section && var_section_count == 1)
+							if(keep_first_varsect && decl_section.kind == Kind.VarSection && var_section_count == 1)
 								result.Add(new SciTextPositions(decl_section.startLoc + 3, decl_section.endLoc));
 							else
 								result.Add(new SciTextPositions(decl_section.startLoc, decl_section.endLoc));

@@ -78,7 +78,7 @@ namespace Elrevia.SCI.Impl.Delphi
             // null; other node kinds pass through unchecked.
             if (fp == null || fp.name == null)
               return null;
-            if (fp.typeName.kind == Node.Kind.Empty)
+            if (fp.typeName.kind == Node.Kind.Unknown)
               return null;
             break;
         }

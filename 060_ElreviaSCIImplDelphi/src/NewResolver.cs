@@ -53,7 +53,7 @@ namespace Elrevia.SCI.Impl.Delphi
 
             // Unresolved nodes and bare namespace symbols have no model element to map to, so null
             // is returned.
-            if (n.symbol == null || n.symbol.Kind == SymKind.skNamespace)
+            if (n.symbol == null || n.symbol.Kind == SymKind.SY_NAMESPACE)
                 return null;
 
             SciElement ret = ResolveRec(proj, n.symbol, t);
@@ -87,11 +87,11 @@ namespace Elrevia.SCI.Impl.Delphi
                 return null;
             // Symbols flagged visHide never map to a model element, even when a matching name
             // exists.
-            if ((sym.Flags & SymFlags.visHide) != 0) return null;
+            if ((sym.Flags & SymFlags.SF_COMPILER) != 0) return null;
 
             // Symbols that live directly in a namespace, that is unit-level declarations, are
             // looked up by the namespace's qualified name across all reachable projects.
-            if (sym.Container != null && sym.Container.Kind == SymKind.skNamespace)
+            if (sym.Container != null && sym.Container.Kind == SymKind.SY_NAMESPACE)
             {
                 String name = GetNamespaceQN(sym.Container);
                 // Types from the built-in system unit are mapped through NodesHelper.type_hash to
@@ -122,7 +122,7 @@ namespace Elrevia.SCI.Impl.Delphi
 
                 switch (sym.Kind)
                 {
-                    case SymKind.skClass:
+                    case SymKind.SY_TYPE:
                         // Captured into a local so that the anonymous method below can refer to
                         // it.
                         string namespaseName = sym.Name;
@@ -133,13 +133,21 @@ namespace Elrevia.SCI.Impl.Delphi
 
                             return ret;
                         });
-                    case SymKind.skProcedure:
-                    case SymKind.skClassProcedure:
-                    case SymKind.skClassFunction:
-                    case SymKind.skOperator:
-                    case SymKind.skFunction:
-                    case SymKind.skConstructor:
-                    case SymKind.skDestructor:
+                    case SymKind.SY_METHOD:
+#if SCI_OTHER_VERSION_NAMES
+                    case SymKind.SY_METHOD:
+#endif
+#if SCI_OTHER_VERSION_NAMES
+                    case SymKind.SY_METHOD:
+#endif
+#if SCI_OTHER_VERSION_NAMES
+                    case SymKind.SY_METHOD:
+#endif
+#if SCI_OTHER_VERSION_NAMES
+                    case SymKind.SY_METHOD:
+#endif
+                    case SymKind.SY_CONSTRUCTOR:
+                    case SymKind.SY_DESTRUCTOR:
                         {
                             // Unit-level routines are matched by name plus parameter signature, so
                             // overloads with different parameters resolve to different elements.
@@ -152,7 +160,7 @@ namespace Elrevia.SCI.Impl.Delphi
                                     // is returned even when it is null.
                                     foreach (SciClass cl in namespas.Classes)
                                     {
-                                        if (cl.Kind == SciElementKind.SceProgram)
+                                        if (cl.Kind == SciElementKind.UnitClass)
                                         {
                                             SciElement ret = FindN(cl, sig);
                                             return ret;
@@ -162,10 +170,12 @@ namespace Elrevia.SCI.Impl.Delphi
                                 }
                             );
                         }
-                    case SymKind.skVariable:
-                    case SymKind.skEnumeration:
-                    case SymKind.skConst:
-                    case SymKind.skLabel:
+                    case SymKind.SY_VAR:
+#if SCI_OTHER_VERSION_NAMES
+                    case SymKind.SY_TYPE:
+#endif
+                    case SymKind.SY_CONST:
+                    case SymKind.SY_LABEL:
                         {
                             // Variables, constants, enumerations and labels at unit level are
                             // matched by name alone.
@@ -175,7 +185,7 @@ namespace Elrevia.SCI.Impl.Delphi
                                 {
                                     foreach (SciClass cl in namespas.Classes)
                                     {
-                                        if (cl.Kind == SciElementKind.SceProgram)
+                                        if (cl.Kind == SciElementKind.UnitClass)
                                         {
                                             SciElement ret = FindN(cl, sig);
                                             return ret;
@@ -185,7 +195,7 @@ namespace Elrevia.SCI.Impl.Delphi
                                 }
                             );
                         }
-                    case SymKind.skProperty:
+                    case SymKind.SY_PROPERTY:
                         {
                             string sig = (sym.Name);
                             return FindInNamespaces(n,
@@ -193,7 +203,7 @@ namespace Elrevia.SCI.Impl.Delphi
                                 {
                                     foreach (SciClass cl in namespas.Classes)
                                     {
-                                        if (cl.Kind == SciElementKind.SceProgram)
+                                        if (cl.Kind == SciElementKind.UnitClass)
                                         {
                                             SciElement ret = FindN(cl, sig);
                                             return ret;
@@ -210,19 +220,21 @@ namespace Elrevia.SCI.Impl.Delphi
             else
                 switch (sym.Kind)
                 {
-                    case SymKind.skClass:
-                    case SymKind.skRecord:
+                    case SymKind.SY_TYPE:
+#if SCI_OTHER_VERSION_NAMES
+                    case SymKind.SY_TYPE:
+#endif
                         // An anonymous record or class type, whose name starts with "$", is
                         // resolved through the variable, field or constant declared with that type
                         // in the same container. The result is the element referenced by that
                         // declaration's type.
                         if (sym.SymType != null)
-                            if (sym.SymType.Form == TypeForm.tfUnit || sym.SymType.Form == TypeForm.tfLibrary)
+                            if (sym.SymType.Form == TypeForm.TF_RECORD || sym.SymType.Form == TypeForm.TF_INSTANCE)
                                 if (sym.Name.StartsWith("$") && sym.Container != null && sym.Container.SymType != null && sym.Container.SymType is AggregateType)
                                 {
                                     AggregateType ag = (AggregateType)sym.Container.SymType;
                                     foreach (Symbol childS in ag.childSymbols.Values)
-                                        if (childS.Kind == SymKind.skConst || childS.Kind == SymKind.skVariable || childS.Kind == SymKind.skResult || childS.Kind == SymKind.skThreadVar || childS.Kind == SymKind.skField)
+                                        if (childS.Kind == SymKind.SY_CONST || childS.Kind == SymKind.SY_VAR || childS.Kind == SymKind.SY_RESPTR || childS.Kind == SymKind.SY_THREADVAR || childS.Kind == SymKind.SY_FIELD)
                                             if (childS.SymType == sym.SymType && childS.Container == sym.Container)
                                             {
                                                 // The cast assumes the sibling declaration resolves
@@ -234,7 +246,7 @@ namespace Elrevia.SCI.Impl.Delphi
 
                         // A type whose form is tfConst has no model element.
                         if (sym.SymType != null)
-                            if (sym.SymType.Form == TypeForm.tfConst)
+                            if (sym.SymType.Form == TypeForm.TF_VOID)
                                 return null;
 
                         // A class declared inside a function or constructor is a local
@@ -243,8 +255,8 @@ namespace Elrevia.SCI.Impl.Delphi
                         // container.
                         switch (sym.Container.Kind)
                         {
-                            case SymKind.skFunction:
-                            case SymKind.skConstructor:
+                            case SymKind.SY_METHOD:
+                            case SymKind.SY_CONSTRUCTOR:
                                 {
                                     SciElement methodElement = ResolveRec(proj, sym.Container, t);
                                     SciCodeBlock methodBody = GetCorrespondingBody(t, methodElement);
@@ -265,7 +277,7 @@ namespace Elrevia.SCI.Impl.Delphi
                                     return FindN((SciClass)c, sym.Name);
                                 }
                         }
-                    case SymKind.skProcedure:
+                    case SymKind.SY_METHOD:
                         {
                             // A nested procedure is matched by its full signature among the locals
                             // of the enclosing body. A procedure inside a class is matched as a
@@ -273,9 +285,11 @@ namespace Elrevia.SCI.Impl.Delphi
                             SciElement c = ResolveRec(proj, sym.Container, t);
                             switch (sym.Container.Kind)
                             {
-                                case SymKind.skProcedure:
-                                case SymKind.skFunction:
-                                case SymKind.skConstructor:
+                                case SymKind.SY_METHOD:
+#if SCI_OTHER_VERSION_NAMES
+                                case SymKind.SY_METHOD:
+#endif
+                                case SymKind.SY_CONSTRUCTOR:
                                     {
                                         string sig = (sym.Name + getParametersSignature(sym, false, proj));
                                         SciCodeBlock methBody = GetCorrespondingBody(t, c);
@@ -289,7 +303,7 @@ namespace Elrevia.SCI.Impl.Delphi
                                                 return false;
                                             });
                                     }
-                                case SymKind.skClass:
+                                case SymKind.SY_TYPE:
                                     // No null check is made on c here, unlike the constructor and
                                     // variable branches.
                                     return FindN((SciClass)c, sym.Name + getParametersSignature(sym, false, proj));
@@ -297,17 +311,25 @@ namespace Elrevia.SCI.Impl.Delphi
                                     return null;
                             }
                         }
-                    case SymKind.skClassProcedure:
-                    case SymKind.skClassFunction:
-                    case SymKind.skOperator:
-                    case SymKind.skFunction:
-                    case SymKind.skDestructor:
+#if SCI_OTHER_VERSION_NAMES
+                    case SymKind.SY_METHOD:
+#endif
+#if SCI_OTHER_VERSION_NAMES
+                    case SymKind.SY_METHOD:
+#endif
+#if SCI_OTHER_VERSION_NAMES
+                    case SymKind.SY_METHOD:
+#endif
+#if SCI_OTHER_VERSION_NAMES
+                    case SymKind.SY_METHOD:
+#endif
+                    case SymKind.SY_DESTRUCTOR:
                         {
                             SciElement c = ResolveRec(proj, sym.Container, t);
 
                             return FindN((SciClass)c, sym.Name + getParametersSignature(sym, false, proj));
                         }
-                    case SymKind.skConstructor:
+                    case SymKind.SY_CONSTRUCTOR:
                         {
                             SciElement c = ResolveRec(proj, sym.Container, t);
                             if (c == null) return null;
@@ -319,7 +341,7 @@ namespace Elrevia.SCI.Impl.Delphi
                             return (SciElement)Elrevia.SCI.Impl.Common.AlgUtil.Find(((SciScope)c).DeclaredElements, delegate(object o)
                             {
                                 SciElement constr = (SciElement)o;
-                                if (constr.Kind == SciElementKind.SceConstructor)
+                                if (constr.Kind == SciElementKind.Constructor)
                                 {
                                     String constrSignature = ((SciMember)o).Signature;
                                     String paramsPart = constrSignature.Substring(constr.Name.Length);
@@ -329,17 +351,19 @@ namespace Elrevia.SCI.Impl.Delphi
                                 return false;
                             });
                         }
-                    case SymKind.skField:
+                    case SymKind.SY_FIELD:
                         {
                             SciElement c = ResolveRec(proj, sym.Container, t);
                             return FindN((SciClass)c, sym.Name);
                         }
-                    case SymKind.skEnumeration:
+#if SCI_OTHER_VERSION_NAMES
+                    case SymKind.SY_TYPE:
+#endif
                         {
                             SciElement e = ResolveRec(proj, sym.Container, t);
                             return FindN((SciClass)e, sym.Name);
                         }
-                    case SymKind.skProperty:
+                    case SymKind.SY_PROPERTY:
                         {
                             SciClass c = (SciClass)ResolveRec(proj, sym.Container, t);
                             // Properties are matched by name plus an indexed parameter list in
@@ -347,7 +371,7 @@ namespace Elrevia.SCI.Impl.Delphi
                             // name alone.
                             return FindN(c, sym.Name + getParametersSignature(sym, true, proj));
                         }
-                    case SymKind.skResult:
+                    case SymKind.SY_RESPTR:
                         {
                             // A function's implicit result is found as a local named "result",
                             // compared case-insensitively.
@@ -365,9 +389,9 @@ namespace Elrevia.SCI.Impl.Delphi
                                                               StringComparison.
                                                                   InvariantCultureIgnoreCase)) { return true; } else { return false; } });
                         }
-                    case SymKind.skParam:
-                    case SymKind.skParam_Var:
-                    case SymKind.skParam_Const:
+                    case SymKind.SY_PAR:
+                    case SymKind.SY_VARPAR:
+                    case SymKind.SY_CONSTPAR:
                         {
                             // Parameters are matched by name within the parameter list of the
                             // resolved method.
@@ -383,8 +407,8 @@ namespace Elrevia.SCI.Impl.Delphi
                                     return false;
                                 });
                         }
-                    case SymKind.skVariable:
-                    case SymKind.skConst:
+                    case SymKind.SY_VAR:
+                    case SymKind.SY_CONST:
                         {
                             // A variable with no container cannot be placed, so it resolves to
                             // null.
@@ -396,9 +420,11 @@ namespace Elrevia.SCI.Impl.Delphi
                             // null.
                             switch (sym.Container.Kind)
                             {
-                                case SymKind.skProcedure:
-                                case SymKind.skFunction:
-                                case SymKind.skConstructor:
+                                case SymKind.SY_METHOD:
+#if SCI_OTHER_VERSION_NAMES
+                                case SymKind.SY_METHOD:
+#endif
+                                case SymKind.SY_CONSTRUCTOR:
                                     SciCodeBlock mBody = GetCorrespondingBody(t, m);
                                     return (SciElement)Elrevia.SCI.Impl.Common.AlgUtil.Find(mBody.DeclaredElements,
                                                                   delegate(object o)
@@ -413,7 +439,7 @@ namespace Elrevia.SCI.Impl.Delphi
                                                                           return false;
 
                                                                       });
-                                case SymKind.skClass:
+                                case SymKind.SY_TYPE:
                                     return FindN((SciClass)m, sym.Name);
                                 default:
                                     return null;
@@ -530,11 +556,11 @@ namespace Elrevia.SCI.Impl.Delphi
 
                         switch (m.Kind)
                         {
-                            case SciElementKind.SceProperty:
+                            case SciElementKind.Property:
                                 if (!dest.EndsWith("]"))
                                     dest += "[]";
                                 break;
-                            case SciElementKind.SceConstructor:
+                            case SciElementKind.Constructor:
                                 // For example, "Create(Integer)" becomes "#ctor(Integer)". This
                                 // assumes every constructor signature contains "(".
                                 dest = "#ctor" + dest.Substring(dest.IndexOf('('));
@@ -652,9 +678,9 @@ namespace Elrevia.SCI.Impl.Delphi
             if (sym.Container != null)
                 switch (sym.Container.Kind)
                 {
-                    case SymKind.skFunction:
-                    case SymKind.skConstructor:
-                    case SymKind.skDestructor:
+                    case SymKind.SY_METHOD:
+                    case SymKind.SY_CONSTRUCTOR:
+                    case SymKind.SY_DESTRUCTOR:
                         return new T<string, string>(GetElementSymbolFullName(sym.Container), sym.Name);
                 }
 
@@ -674,12 +700,14 @@ namespace Elrevia.SCI.Impl.Delphi
             {
                 switch (sym.Kind)
                 {
-                    case SymKind.skType:
+                    case SymKind.SY_TYPE:
                         return convertType(sym.SymType) + ret;
-                    case SymKind.skClass:
+#if SCI_OTHER_VERSION_NAMES
+                    case SymKind.SY_TYPE:
+#endif
                         if (sym.SymType != null)
                         {
-                            if (sym.SymType.Form == TypeForm.tfUnit || sym.SymType.Form == TypeForm.tfLibrary)
+                            if (sym.SymType.Form == TypeForm.TF_RECORD || sym.SymType.Form == TypeForm.TF_INSTANCE)
                             {
                                 // An anonymous "$" type is named after the declaration that
                                 // carries it, the same way ResolveRec handles it.
@@ -687,7 +715,7 @@ namespace Elrevia.SCI.Impl.Delphi
                                 {
                                     AggregateType ag = (AggregateType)sym.Container.SymType;
                                     foreach (Symbol childS in ag.childSymbols.Values)
-                                        if (childS.Kind == SymKind.skConst || childS.Kind == SymKind.skVariable || childS.Kind == SymKind.skResult || childS.Kind == SymKind.skThreadVar || childS.Kind == SymKind.skField)
+                                        if (childS.Kind == SymKind.SY_CONST || childS.Kind == SymKind.SY_VAR || childS.Kind == SymKind.SY_RESPTR || childS.Kind == SymKind.SY_THREADVAR || childS.Kind == SymKind.SY_FIELD)
                                             if (childS.SymType == sym.SymType && childS.Container == sym.Container)
                                             {
                                                 return GetElementSymbolFullName(childS) + ret;
@@ -699,24 +727,34 @@ namespace Elrevia.SCI.Impl.Delphi
                             return convertThroughHash(GetElementSymbolFullName(sym.Container) + "." + sym.Name) + ret;
                         else
                             return convertThroughHash(sym.Name) + ret;
-                    case SymKind.skProcedure:
-                    case SymKind.skClassProcedure:
-                    case SymKind.skClassFunction:
-                    case SymKind.skFunction:
-                    case SymKind.skDestructor:
+                    case SymKind.SY_METHOD:
+#if SCI_OTHER_VERSION_NAMES
+                    case SymKind.SY_METHOD:
+#endif
+#if SCI_OTHER_VERSION_NAMES
+                    case SymKind.SY_METHOD:
+#endif
+#if SCI_OTHER_VERSION_NAMES
+                    case SymKind.SY_METHOD:
+#endif
+                    case SymKind.SY_DESTRUCTOR:
                         ret = "." + sym.Name + getSignature(sym, false) + ret;
                         continue;
-                    case SymKind.skOperator:
+#if SCI_OTHER_VERSION_NAMES
+                    case SymKind.SY_METHOD:
+#endif
                         ret = "." + sym.Name + getSignature(sym, false) + ret;
                         continue;
-                    case SymKind.skConstructor:
+                    case SymKind.SY_CONSTRUCTOR:
                         ret = ".#ctor" + getSignature(sym, false) + ret;
                         continue;
-                    case SymKind.skEnumeration:
+#if SCI_OTHER_VERSION_NAMES
+                    case SymKind.SY_TYPE:
+#endif
                         // Enumerations return their bare name with nothing appended, so members
                         // collected so far are dropped.
                         return sym.Name;
-                    case SymKind.skProperty:
+                    case SymKind.SY_PROPERTY:
                         ret = "." + sym.Name + getSignature(sym, true) + ret;
                         continue;
                 }
@@ -749,9 +787,9 @@ namespace Elrevia.SCI.Impl.Delphi
         {
             switch (type.Form)
             {
-                case TypeForm.tfConst:
+                case TypeForm.TF_VOID:
                     return "const";
-                case TypeForm.tfOpenArray:
+                case TypeForm.TF_ARRAY:
                     ArrayType at = (ArrayType)type;
                     if (at.Name.StartsWith("$"))
                         return convertType(at.ElementType, proj) + "[]";
@@ -772,16 +810,16 @@ namespace Elrevia.SCI.Impl.Delphi
         {
             switch (type.Form)
             {
-                case TypeForm.tfConst:
+                case TypeForm.TF_VOID:
                     return "const";
-                case TypeForm.tfOpenArray:
+                case TypeForm.TF_ARRAY:
                     ArrayType at = (ArrayType)type;
                     if (at.Name.StartsWith("$"))
                         return convertType(at.ElementType) + "[]";
                     else
                         return type.Symbol.FullName;
                 default:
-                    if (type.Symbol != null && type.Symbol.Container != null && type.Symbol.Container.Kind == SymKind.skNamespace)
+                    if (type.Symbol != null && type.Symbol.Container != null && type.Symbol.Container.Kind == SymKind.SY_NAMESPACE)
                     {
                         if (type.Symbol.Container.SymType is SystemUnit)
                         {
@@ -818,7 +856,7 @@ namespace Elrevia.SCI.Impl.Delphi
             Elrevia.Delphi.ProcedureType pt = s.SymType as Elrevia.Delphi.ProcedureType;
             if (property)
             {
-                if (pt == null || !s.ContainsFlag(SymFlags.property))
+                if (pt == null || !s.ContainsFlag(SymFlags.SF_PROPACCESSOR))
                     return String.Empty;
             }
 
@@ -834,9 +872,9 @@ namespace Elrevia.SCI.Impl.Delphi
                 // By-reference parameters are marked with "ref@" and out parameters with "out@",
                 // so that overloads differing only in passing mode stay distinct. Const parameters
                 // get no prefix.
-                if (param.Kind == SymKind.skParam_Var)
+                if (param.Kind == SymKind.SY_VARPAR)
                     sb.Append("ref@");
-                else if (param.Kind == SymKind.skParam_Out)
+                else if (param.Kind == SymKind.SY_OUTPAR)
                     sb.Append("out@");
 
                 sb.Append(convertType(param.SymType, proj));
@@ -857,7 +895,7 @@ namespace Elrevia.SCI.Impl.Delphi
 
             if (property)
             {
-                if (pt != null && s.ContainsFlag(SymFlags.property))
+                if (pt != null && s.ContainsFlag(SymFlags.SF_PROPACCESSOR))
                     sb.Append("[");
                 else
                     return sb.ToString();
@@ -869,7 +907,7 @@ namespace Elrevia.SCI.Impl.Delphi
 
             if (pt != null && pt.ParamCount > 0)
             {
-                if (!property || s.ContainsFlag(SymFlags.property))
+                if (!property || s.ContainsFlag(SymFlags.SF_PROPACCESSOR))
                 {
                     for (int i = 0; i < pt.ParamCount; i++)
                     {
@@ -877,9 +915,9 @@ namespace Elrevia.SCI.Impl.Delphi
                         if (i > 0)
                             sb.Append(",");
 
-                        if (param.Kind == SymKind.skParam_Var)
+                        if (param.Kind == SymKind.SY_VARPAR)
                             sb.Append("ref@");
-                        else if (param.Kind == SymKind.skParam_Out)
+                        else if (param.Kind == SymKind.SY_OUTPAR)
                             sb.Append("out@");
 
                         sb.Append(convertType(param.SymType));

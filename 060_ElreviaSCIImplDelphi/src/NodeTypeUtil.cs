@@ -11,13 +11,15 @@ namespace Elrevia.SCI.Impl.Delphi
 			if (n == null)
 				return null;
 			switch(n.kind) {
-			case Node.Kind.Qualified:
+			case Node.Kind.Dot:
 				return GetSimpleName(((BinaryOp)(n)).right);
 			case Node.Kind.Unresolved:
 				return ((Unresolved)(n)).name;
 			case Node.Kind.Error:
 				return "<error>";
-			case Node.Kind.Symbol:
+#if SCI_OTHER_VERSION_NAMES
+			case Node.Kind.Unresolved:
+#endif
 				return n.symbol.Name;
 			default:
 				return string.Empty;

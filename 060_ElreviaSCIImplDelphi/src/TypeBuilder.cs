@@ -38,23 +38,23 @@ namespace Elrevia.SCI.Impl.Delphi
 				return TypeKind.Void;
 			}
 			
-			if ( n.kind == Node.Kind._NAMED_TYPE ) {
+			if ( n.kind == Node.Kind.Type ) {
 				return TypeKind.Wrong;
 			}
 			
 			// Constant-expression wrappers are peeled off recursively, so a wrapped name
 			// classifies the same as the bare name.
-			if ( n.kind == Node.Kind.CONST_EXPR ) {
+			if ( n.kind == Node.Kind.ConstExpr ) {
 				return GetTypeKind( ((ConstExprNode)n).node );
 			}
 			string typename;
 			switch( n.kind ) {
-				case Node.Kind.QUALIFIED_TERM:
-				case Node.Kind.TERM:
+				case Node.Kind.Dot:
+				case Node.Kind.Unresolved:
 						{
 							// For a qualified name only the rightmost part is checked, so any
 							// qualifier ending in Variant or Text is treated as the built-in type.
-							if ( n.kind == Node.Kind.QUALIFIED_TERM )
+							if ( n.kind == Node.Kind.Dot )
 								n = ((BinaryOp)n).right;
 							typename = Node.NameOf( n ).ToLower();
 							if ( 0 == String.Compare( typename,"variant",true ) )
@@ -65,47 +65,49 @@ namespace Elrevia.SCI.Impl.Delphi
 								return TypeKind.Compound;
 							return TypeKind.Reference;
 						}
-					case Node.Kind.TYPEREF:
+					case Node.Kind.Type:
 						{
 							TypeRef tr = (TypeRef)n;
 							return TypeKind.Reference;
 						}
-					case Node.Kind.RECORD:
+					case Node.Kind.Record:
 						{
 							return TypeKind.Compound;
 						}
-					case Node.Kind.CLASS:
+					case Node.Kind.Class:
 						{
 							return TypeKind.Compound;
 						}
-					case Node.Kind.ARRAY:
+					case Node.Kind.Array:
 						{
 							ArrayNode arrayNode = (ArrayNode)n;
 							// A string with a length dimension is parsed as an array node but is
 							// classified as a string reference, not as an array.
-							return arrayNode.arrayNodeType == ArrayNodeType.StringDimension ? TypeKind.StringReference : TypeKind.Array;
+							return arrayNode.arrayNodeType == ArrayNodeType.String ? TypeKind.StringReference : TypeKind.Array;
 						}
-					case Node.Kind.FILE:
+					case Node.Kind.FileType:
 						{
 							return TypeKind.Array;
 						}
-					case Node.Kind._POINTER:
+					case Node.Kind.PointerType:
 						{
 							return TypeKind.Pointer;
 						}
-					case Node.Kind.RANGE:
+					case Node.Kind.SubRange:
 						{
 							return TypeKind.RangeReference;
 						}
-					case Node.Kind.ENUM:
+					case Node.Kind.Enum:
 						{
 							return TypeKind.InlineEnum;
 						}
-					case Node.Kind.RECORD_DEFINITION:
+#if SCI_OTHER_VERSION_NAMES
+					case Node.Kind.Record:
+#endif
 						{
 							return TypeKind.InlineRecord;
 						}
-					case Node.Kind.DELEGATE_DECLARATION:
+					case Node.Kind.Delegate:
 						{
 							return TypeKind.InlineDelegate;
 						}
@@ -281,7 +283,7 @@ namespace Elrevia.SCI.Impl.Delphi
 			// A nested type takes its node from the enclosing type's base node; a top-level type
 			// takes it from the declaration's type node.
 			Node n = cashed_type.Owner is DelphiType ? ((DelphiType)cashed_type.Owner).GetBaseNode( owner_node ) : NewNodeHelper.GetTypeNode( owner_node );
-			while ( null != n && n.kind == Node.Kind.CONST_EXPR )
+			while ( null != n && n.kind == Node.Kind.ConstExpr )
 				n = ((ConstExprNode)n).node;
 			
 			if ( null != n ) {

@@ -16,7 +16,7 @@ namespace Elrevia.SCI.Impl.Delphi {
 		internal string name;
 
 		internal UnitClassFakeNode(Elrevia.Delphi.CompiledNode compiled, string name)
-			: base(Elrevia.Delphi.Node.Kind.Virtual) {
+			: base(Elrevia.Delphi.Node.Kind.UnitClass) {
 			this.startLoc = compiled.startLoc;
 			this.endLoc = compiled.endLoc;
 			this.markLoc = compiled.markLoc;

@@ -121,7 +121,13 @@ namespace Elrevia.SCI
     /// <summary>
     /// A parameter's passing: by reference (a var label) or by value; names of the C# model (002).
     /// </summary>
-    VarLabel = Parameter_ByRef, Value = Parameter_ByValue
+    VarLabel = Parameter_ByRef, Value = Parameter_ByValue,
+    // what the Pascal plug-in (060) and the Pascal model (037) name and no other value holds:
+    // strict visibility, the automated section, routine directives and calling conventions
+    Reintroduce = 76, Forward = 77, Strict = 78, Strict_Private = 79, Strict_Protected = 80, Generated = 81,
+    Generic = 82, Indexed = 83, Propertied = 84, GlobalPrefixable = 85, LocalPrefix = 86, Automated = 87,
+    Message = 88, External = 89, Local = 90, Export = 91, Stdcall = 92, Cdecl = 93, Pascal = 94, Safecall = 95,
+    Varargs = 96, Far = 97,
 
 	};
 	

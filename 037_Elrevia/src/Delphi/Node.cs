@@ -11,7 +11,8 @@ namespace Elrevia.Delphi
 	    Var       = 0x01,
 		Out = 0x02,
 		Const      = 0x03,
-		Params    = 0x04
+		Params    = 0x04,
+		ConstRef  = 0x05 // [Ref] const, which the Pascal plug-in (060) reads as const
 	}
 	public enum Visibility
 	{

@@ -75,7 +75,7 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
 
             case DelphiSymbolKind.dskFunction:
             case DelphiSymbolKind.dskFunctionDecl:
-              lst.Add(new DcuMethod(SciElementKind.sekMethod, file, this, s, kind, type));
+              lst.Add(new DcuMethod(SciElementKind.Method, file, this, s, kind, type));
               continue;
               
             // Properties at unit level are skipped, so DcuProperty never appears among unit

@@ -234,12 +234,12 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver {
 					el_name = memb.Signature;
 
 				    switch (memb.Kind) {
-						case SciElementKind.SCI_ELEMENT_PROPERTY:
+						case SciElementKind.Property:
 							if (!el_name.EndsWith("]"))
 								el_name += "[]";
 							break;
 							
-						case SciElementKind.SCI_ELEMENT_CONSTRUCTOR:
+						case SciElementKind.Constructor:
 							el_name = "#ctor" + el_name.Substring(el_name.IndexOf('('));
 							break;
 					}
@@ -386,7 +386,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver {
 					int param_num = (null == call_expr) ? 0 : AlgUtil.Count(call_expr.ParameterList.Expressions);
 
 					foreach (SciMember sciMember in ((DelphiProject)sciProj).SystemClass.Methods) {
-						if (sciMember.Kind == SciElementKind.SCI_ELEMENT_PROP_GETTER &&
+						if (sciMember.Kind == SciElementKind.Property_Get &&
 							String.Compare(qualifiedName, sciMember.Name, true) == 0
 						) {
 							// we can't be agree with Owner here!! The reason is following Delphi code:
@@ -614,7 +614,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver {
 				SciType resultType; 
 				// A constructor reference has the type of the class that declares it, not a return
 				// type.
-				if ( SciElementKind.SCI_ELEMENT_CONSTRUCTOR == refElement.Kind ) {
+				if ( SciElementKind.Constructor == refElement.Kind ) {
 					SciClass owner = (refElement as SciMethod).ContainingClass;
 					return DelphiDeepTypeFactory.Instance.CreateTypeFromReferencedElement(context, owner);
 				}
@@ -700,7 +700,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver {
 			// against prev stops a typedef that refers to itself from looping forever.
 			while (res != null && refEl != null && refEl is SciTypeDef) {
 				res = ((SciTypeDef)refEl).OriginalType;
-				if (res.Kind == SciTypeKind.SCI_TYPE_SCIELEMENT) {
+				if (res.Kind == SciTypeKind.Normal) {
 					SciElement prev = ((SciReference)res).ReferencedElement;
 					if (prev == refEl)
 						break;
@@ -718,7 +718,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver {
 			if (t == null)
 				return null;
 			SciTypeKind kind = t.Kind;
-			if (SciTypeKind.SCI_TYPE_POINTER != kind)
+			if (SciTypeKind.Pointer != kind)
 				return t;
 			t = t.BaseType;
 			return t;
@@ -758,7 +758,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver {
 					return sm;
 
 				foreach (SciMember m in c.Members) {
-					if (SciElementKind.SCI_ELEMENT_PROPERTY == m.Kind &&
+					if (SciElementKind.Property == m.Kind &&
 						m.SciProperties[SciProperty.Indexed] && m is SciFunction
 						) {
 						int pars = ImplUtils.CountEnumerable(((m as SciFunction).ParameterList.Parameters));
@@ -814,7 +814,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver {
 
 
 			SciType t = arrayType;
-			if (SciTypeKind.SCI_TYPE_SCIELEMENT == t.Kind) {
+			if (SciTypeKind.Normal == t.Kind) {
 				SciElement el = ((SciReference)t).ReferencedElement;
 				if (el == null)
 					return null;
@@ -828,14 +828,14 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver {
 				t = DerefTypedef(t);
 				if (t == null)
 					return null;
-				if (SciTypeKind.SCI_TYPE_POINTER == t.Kind)
+				if (SciTypeKind.Pointer == t.Kind)
 					t = DerefPointerType(t);
 			}
 
 			// A non-array type after typedef and pointer resolution is treated as a class with a
 			// default indexed property; the property's type is returned as is, whatever the
 			// remaining level.
-			if (SciTypeKind.SCI_TYPE_ARRAY != t.Kind) {
+			if (SciTypeKind.Array != t.Kind) {
 				// Default indexed property
 				SciElement el = ((SciReference)t).ReferencedElement;
 				if (el == null)
@@ -856,9 +856,9 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver {
 			if (exp == null) return null;
 
 			switch (exp.Kind) {
-				case SciExpressionKind.SCI_EXPR_ARRAY_INIT: {
+				case SciExpressionKind.ArrayInitializer: {
 					SciExpression owner = exp.Owner as SciExpression;
-					if ((owner != null) && (SciExpressionKind.SCI_EXPR_ASSIGN == owner.Kind)) {
+					if ((owner != null) && (SciExpressionKind.Assign == owner.Kind)) {
 						SciExpression left = ImplUtils.GetNthExpression(owner.Operands, 0);
 						if (left == null)
 							return null;
@@ -870,12 +870,12 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver {
 						return null; // cannot handle, recursion
 					}
 				}
-				case SciExpressionKind.SCI_EXPR_QUAL_ACCESS: {
+				case SciExpressionKind.Access: {
 					SciExpression left = ImplUtils.GetNthExpression(exp.Operands, 0);
-					if (SciExpressionKind.SCI_EXPR_VARIABLE_REF != left.Kind)
+					if (SciExpressionKind.Reference != left.Kind)
 						break;
 					SciExpression exp2 = ImplUtils.GetNthExpression(left.Operands, 0);
-					if (SciExpressionKind.SCI_EXPR_REF != exp2.Kind)
+					if (SciExpressionKind.Reference != exp2.Kind)
 						break;
 					SciElement el = (exp2 as SciReference).ReferencedElement;
 					if (el == null)
@@ -887,9 +887,9 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver {
 						break;
 					return DelphiDeepTypeFactory.Instance.CreateTypeFromReferencedElement(new DelphiDeepTypeCreationContext(exp), fieldClass);
 				}
-				case SciExpressionKind.SCI_EXPR_VARIABLE_REF: {
+				case SciExpressionKind.Reference: {
 					SciExpression exp1 = ImplUtils.GetNthExpression(exp.Operands, 0);
-					if (SciExpressionKind.SCI_EXPR_REF != exp1.Kind)
+					if (SciExpressionKind.Reference != exp1.Kind)
 						break;
 					SciElement el = (exp1 as SciReference).ReferencedElement;
 					if (el == null)
@@ -898,7 +898,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver {
 						break;
 					return DelphiDeepTypeFactory.Instance.CreateTypeFromType(new DelphiDeepTypeCreationContext(exp), (el as SciVariable).Type);
 				}
-				case SciExpressionKind.SCI_EXPR_ARRAY_ACCESS: {
+				case SciExpressionKind.ArrayAccess: {
 					SciExpression left = ImplUtils.GetNthExpression(exp.Operands, 0);
 					if (left == null)
 						return null;
@@ -918,34 +918,34 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver {
 					SciType t = DerefArrayType(new DelphiDeepTypeCreationContext(exp), leftType, dims - 1);
 					return t;
 				}
-				case SciExpressionKind.SCI_EXPR_CAST:
-				case SciExpressionKind.SCI_EXPR_FORCECAST: {
+				case SciExpressionKind.TypeCast:
+				case SciExpressionKind.ReinterpretCast: {
 					SciTypeCastExpression texp = (SciTypeCastExpression)exp;
 					SciTypeExpression typExp = texp.CastTo;
 					if (typExp == null)
 						return null;
 					return typExp.Type;
 				}
-				case SciExpressionKind.SCI_EXPR_SET_CONSTRUCTOR:
-				case SciExpressionKind.SCI_EXPR_ASSIGN:
-				case SciExpressionKind.SCI_EXPR_ADD_ASSIGN:
-				case SciExpressionKind.SCI_EXPR_SUB_ASSIGN:
-				case SciExpressionKind.SCI_EXPR_MUL_ASSIGN:
-				case SciExpressionKind.SCI_EXPR_DIV_ASSIGN:
-				case SciExpressionKind.SCI_EXPR_AND_ASSIGN:
-				case SciExpressionKind.SCI_EXPR_OR_ASSIGN:
-				case SciExpressionKind.SCI_EXPR_XOR_ASSIGN:
-				case SciExpressionKind.SCI_EXPR_SHL_ASSIGN:
-				case SciExpressionKind.SCI_EXPR_SHR_ASSIGN:
-				case SciExpressionKind.SCI_EXPR_UNARY_PLUS:
-				case SciExpressionKind.SCI_EXPR_UNARY_MINUS:
-				case SciExpressionKind.SCI_EXPR_NOT: {
+				case SciExpressionKind.SetOrArrayExpression:
+				case SciExpressionKind.Assign:
+				case SciExpressionKind.AssignPlus:
+				case SciExpressionKind.AssignMinus:
+				case SciExpressionKind.AssignMultiply:
+				case SciExpressionKind.AssignDivide:
+				case SciExpressionKind.AssignBitAnd:
+				case SciExpressionKind.AssignBitOr:
+				case SciExpressionKind.AssignBitXor:
+				case SciExpressionKind.AssignShiftL:
+				case SciExpressionKind.AssignShiftR:
+				case SciExpressionKind.SignPlus:
+				case SciExpressionKind.SignMinus:
+				case SciExpressionKind.LogicalNot: {
 					SciExpression node = ImplUtils.GetNthExpression(exp.Operands, 0);
 					if (node == null)
 						return null;
 					return node.Type;
 				}
-				case SciExpressionKind.SCI_EXPR_DEREF: {
+				case SciExpressionKind.Indirection: {
 					SciExpression exp1 = ImplUtils.GetNthExpression(exp.Operands, 0);
 					if (exp1 == null)
 						return null; // cannot continue
@@ -957,16 +957,16 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver {
 					SciType pt = DerefPointerType(bt1);
 					return pt;
 				}
-				case SciExpressionKind.SCI_EXPR_ADDROF: {
+				case SciExpressionKind.AddressOf: {
 					SciExpression node = ImplUtils.GetNthExpression(exp.Operands, 0);
 					if (node == null)
 						return null; // cannot continue
 
 					return MakePointerType(new DelphiDeepTypeCreationContext(exp), node.Type);
 				}
-				case SciExpressionKind.SCI_EXPR_ADD:
-				case SciExpressionKind.SCI_EXPR_SUB:
-				case SciExpressionKind.SCI_EXPR_MUL: {
+				case SciExpressionKind.Plus:
+				case SciExpressionKind.Minus:
+				case SciExpressionKind.Multiply: {
 					SciExpression exp1 = ImplUtils.GetNthExpression(exp.Operands, 0);
 					if (exp1 == null)
 						return null; // cannot continue
@@ -986,27 +986,27 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver {
 					// in case of integer - just return the first parameter's type
 					return exp1.Type;
 				}
-				case SciExpressionKind.SCI_EXPR_QUESTIONDOT:
-				case SciExpressionKind.SCI_EXPR_UNARY_CHECK_NIL:
+				case SciExpressionKind.PointerAccess:
+				case SciExpressionKind.SizeOf:
 					return DelphiDeepTypeFactory.Instance.CreateIntType(new DelphiDeepTypeCreationContext(exp));
-				case SciExpressionKind.SCI_EXPR_DIV:
+				case SciExpressionKind.Divide:
 					return DelphiDeepTypeFactory.Instance.CreateExtendedType(new DelphiDeepTypeCreationContext(exp));
 				
-				case SciExpressionKind.SCI_EXPR_ASSIGNED:
-				case SciExpressionKind.SCI_EXPR_LOGICAL_AND:
-				case SciExpressionKind.SCI_EXPR_LOGICAL_OR:
-				case SciExpressionKind.SCI_EXPR_IS:
-				case SciExpressionKind.SCI_EXPR_LT:
-				case SciExpressionKind.SCI_EXPR_LE:
-				case SciExpressionKind.SCI_EXPR_GT:
-				case SciExpressionKind.SCI_EXPR_GE:
-				case SciExpressionKind.SCI_EXPR_EQ:
-				case SciExpressionKind.SCI_EXPR_NE:
-				case SciExpressionKind.SCI_EXPR_IN:
-				case SciExpressionKind.SCI_EXPR_AS:
+				case SciExpressionKind.IsNot:
+				case SciExpressionKind.LogicalAnd:
+				case SciExpressionKind.LogicalOr:
+				case SciExpressionKind.RelIs:
+				case SciExpressionKind.RelLt:
+				case SciExpressionKind.RelLe:
+				case SciExpressionKind.RelGt:
+				case SciExpressionKind.RelGe:
+				case SciExpressionKind.RelEqual:
+				case SciExpressionKind.RelNotEqual:
+				case SciExpressionKind.In:
+				case SciExpressionKind.DynamicCast:
 					return DelphiDeepTypeFactory.Instance.CreateBooleanType(new DelphiDeepTypeCreationContext(exp));
 
-				case SciExpressionKind.SCI_EXPR_FUNC_CALL: {
+				case SciExpressionKind.FunctionCall: {
 					SciFunctionCallExpression matchedFuncCall = exp.Owner as SciFunctionCallExpression;
 					if ((null != matchedFuncCall) && (matchedFuncCall.Function is SciReference)) {
 						int paramNum = 0;
