@@ -70,7 +70,7 @@ namespace Elrevia.SCI.Impl.Delphi
                         {
                             // An existing ancestor may be replaced only when it resolves to
                             // System.Object or System.TInterfacedObject.
-                            SciInheritance impl = (SciInheritance) AlgUtil.Nth(this.ExtendsList.Inheritences,0);
+                            SciInheritance impl = (SciInheritance) AlgUtil.Nth(((SciClass)this).ExtendsList.Inheritences,0);
                             if (impl != null)
                             {
                                 if (impl.ReferencedElement!=null)
@@ -88,7 +88,7 @@ namespace Elrevia.SCI.Impl.Delphi
                         if (refClass!=null && refClass.Kind!=SciElementKind.Interface)
                             return false;
                         // win32:
-                        if (!((DelphiProject)project).IsDelphiDotNet && AlgUtil.Count(this.ExtendsList.Inheritences)>0)
+                        if (!((DelphiProject)project).IsDelphiDotNet && AlgUtil.Count(((SciClass)this).ExtendsList.Inheritences)>0)
                             return false;
                         break;
                     default:
@@ -133,7 +133,7 @@ namespace Elrevia.SCI.Impl.Delphi
             if (!si.IsImplementation() && ((SciClass)this).ImplementsList.Inheritences.GetEnumerator().MoveNext())
             {
                 string rootName = DelphiStrings.GetRootObjectName((DelphiProject)project);
-                si.ReferenceText = rootName;
+                ((SciReference)si).ReferenceText = rootName;
             }
             else
             {

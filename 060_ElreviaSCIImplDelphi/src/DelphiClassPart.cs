@@ -153,7 +153,7 @@ namespace Elrevia.SCI.Impl.Delphi
         // Remove possibly existing forwards
         if (!removeSection)
           ForwardHelper.RemoveForwards(GetCorrespondingClass(), fu);
-        fu.AddToAdjustList(ContainingScope); 
+        fu.AddToAdjustList((SciObject)ContainingScope); 
         fu.AddToAdjustList(file);
       }
 
@@ -204,7 +204,7 @@ namespace Elrevia.SCI.Impl.Delphi
     {
       #region Constructor SourceClassLinkReference
 
-      public ClassLinkReference(DelphiClassPart referencing)
+      public ClassLinkReference(DelphiClassPart referencing) : base(referencing.file, referencing)
       {
         cl = referencing;
       }
@@ -486,7 +486,7 @@ namespace Elrevia.SCI.Impl.Delphi
           if (obj is DelphiForward && DelphiProject.GetNameComparer()(clauseoldname, ((DelphiForward)obj).Signature))
           {
             ((DelphiForward)obj).ProcessRename(new_name);
-            fu.AddToAdjustList(ContainingScope);
+            fu.AddToAdjustList((SciObject)ContainingScope);
             break;
           }
         }
@@ -562,7 +562,7 @@ namespace Elrevia.SCI.Impl.Delphi
           // Members coming from another enum keep their own paste text. Members from other kinds
           // contribute only their name as a constant.
           string text = ((SciMember)obj).ContainingClass.Kind == SciElementKind.Enum ?
-            ((SourceObjectBase)copy).GetTextToPaste(kind) : copy.Name;
+            ((SourceObjectBase)copy).GetTextToPaste(kind) : ((SciElement)copy).Name;
 
           // When constants already exist, a separator comma is prepended. The text is appended at
           // the end of the member list.
@@ -929,7 +929,7 @@ namespace Elrevia.SCI.Impl.Delphi
               // In Delphi the first class in the class list is the root class instead 
               // Example: class (tobject, iinterface)
               // we add the root to the class, tricky :-) 
-              SciInheritance parentInherit = file.project.GetFactory().NewInheritance();
+              SciInheritance parentInherit = ((SciProject)file.project).GetFactory().NewInheritance();
               parentInherit.ReferenceText = DelphiStrings.GetRootObjectName((DelphiProject)file.project);
               ((SciClass)GetCorrespondingClass()).ExtendsList.Paste(parentInherit, null, false);
           }

@@ -35,7 +35,7 @@ namespace Elrevia.SCI.Impl.Delphi
     {
       if (prop[PropKey.ThreadVar])			  
         return "threadvar\n";
-      if (prop[PropKey.ResourceString])		  
+      if (prop[PropKey.ResString])		  
         return "resourcestring\n";
       if (prop[PropKey.Const])				      
         return "const\n";
@@ -157,7 +157,7 @@ namespace Elrevia.SCI.Impl.Delphi
     {
       string classPath = "";
       SciClass container;
-      for (container = ((SciClass) ContainingClass); container != null
+      for (container = ((SciClass) GetContainingClass()); container != null
            && !(container is DelphiUnitClass);
            container = container.ContainingClass as SciClass)
       {
@@ -295,8 +295,12 @@ namespace Elrevia.SCI.Impl.Delphi
           case PropKey.Protected:
           case PropKey.Published:
           case PropKey.Strict:
+#if SCI_OTHER_VERSION_NAMES
           case PropKey.StrictVisibility:
+#endif
+#if SCI_OTHER_VERSION_NAMES
           case PropKey.Public_Published:
+#endif
           case PropKey.Default:
             NewNodeHelper.SetMemberVisibility(this, p);
             break;
@@ -309,7 +313,7 @@ namespace Elrevia.SCI.Impl.Delphi
             break;
           // These properties do not apply to fields and are ignored.
           case PropKey.Default_Constructor:
-          case PropKey.Default_Destructor:
+          case PropKey.Destructor:
             break;
           default:
             break;
@@ -327,7 +331,9 @@ namespace Elrevia.SCI.Impl.Delphi
           case PropKey.Protected:
           case PropKey.Published:
           case PropKey.Strict:
+#if SCI_OTHER_VERSION_NAMES
           case PropKey.StrictVisibility:
+#endif
           case PropKey.Default:
             NewNodeHelper.SetMemberVisibility(this, PropKey.Default);
             break;
@@ -400,7 +406,7 @@ namespace Elrevia.SCI.Impl.Delphi
           if (name!=null && fieldNode.field != null) {
             // For named declarations, only constants and resource strings take a new value here,
             // and never an empty one, since they need one; all others are refused.
-            if ((this.SciProperties[PropKey.Const]) || fieldNode.field.kind == ParserNode.Kind.ResourceString)
+            if ((((SciElement)this).SciProperties[PropKey.Const]) || fieldNode.field.kind == ParserNode.Kind.ResourceString)
             {
               if (newInit.Length==0)
                 return false;

@@ -274,7 +274,7 @@ namespace Elrevia.SCI.Impl.Delphi
 			public IList  Class(INode o)
 			{
 				Elrevia.Delphi.Node node = NewParserHelper.Convert(o);
-				IList childs = new ArrayList(); 
+				ArrayList childs = new ArrayList(); 
 				
 				switch (node.kind)
 				{

@@ -12,7 +12,9 @@ namespace Elrevia.SCI.Impl.Delphi {
     using IFileUpdater = Common.IFileUpdater;
     using AlgUtil = Common.AlgUtil;
     using Node = Elrevia.Delphi.Node;
+#if SCI_OTHER_VERSION_NAMES
     using NewParserHelper = NewParserHelper;
+#endif
     /// <summary>
     /// Procedural type written inline inside another declaration; it has no name or owner of its
     /// own and reads its text from the containing type's node.

@@ -347,7 +347,7 @@ namespace Elrevia.SCI.Impl.Delphi
             {
                 return (argument as DelphiExpressionBase).ParameterPassingMode;
             }
-            return SciParameterPassingMode.pmUnKnown;
+            return SciParameterPassingMode.Other;
         }
 
         public SciAttributeSection AddAttributeSection(SciObject anchor, bool before)
@@ -652,7 +652,7 @@ namespace Elrevia.SCI.Impl.Delphi
             }
             // Walks outward from where. The member is accessible only if its own scope is among
             // these enclosing scopes.
-            for (SciScope s = where; s != null; s = s.ContainingScope)
+            for (SciScope s = where; s != null; s = ((SciObject)s).ContainingScope)
             {
                 if (s == what.ContainingScope)
                 {

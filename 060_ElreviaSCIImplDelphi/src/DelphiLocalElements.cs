@@ -708,7 +708,7 @@ namespace Elrevia.SCI.Impl.Delphi
 
 			// Only the four visibility flags are exposed. The rest of the stored flags are masked
 			// out.
-			return new ReadOnlyProperties( properties, SciPropertiesAsFlags.Clr_Private| SciPropertiesAsFlags.Clr_Family |	SciPropertiesAsFlags.Clr_Public |	SciPropertiesAsFlags.Published );
+			return new DCU.ReadOnlyProperties( properties, SciPropertiesAsFlags.Clr_Private| SciPropertiesAsFlags.Clr_Family |	SciPropertiesAsFlags.Clr_Public |	SciPropertiesAsFlags.Published );
 		}
 
 		bool SciVariable.CanSetInitialValue(SciExpression expression)

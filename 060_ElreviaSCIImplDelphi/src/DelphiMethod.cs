@@ -91,7 +91,7 @@ using Elrevia.Delphi;
       if (SciObjectAtPositionLevel.SCI_OBJECT_AT_POS_LEVEL_STATEMENT == level) {
         SourceCodeBlock body = (SourceCodeBlock) GetBody();
         if (body != null) {
-          SciTextPositions pos = body.Positions;
+          SciTextPositions pos = ((SciObject)body).Positions;
           if (pos.StartOffset <= offset && pos.EndOffset >= offset)
             return body.ObjectAtPosition(offset);
         }
@@ -125,7 +125,7 @@ using Elrevia.Delphi;
           ((SciFunction)obj).SciProperties[SciProperty.MethOverload] = overload;
       }
       if (added)
-        SciProperties[SciProperty.MethOverload] = overload;
+        ((SciElement)this).SciProperties[SciProperty.MethOverload] = overload;
     }
 
     protected override void doDelete() {
@@ -190,7 +190,7 @@ using Elrevia.Delphi;
     bool sendRenameNotification(string newName, string oldName) {
 
       string prefix = "";
-      SciClass currentClass = ContainingClass;
+      SciClass currentClass = GetContainingClass();
       while (currentClass != null && !(currentClass is DelphiUnitClass)) {
         if (prefix.Length > 0)
           prefix = currentClass.Name + "." +  prefix;
@@ -201,7 +201,7 @@ using Elrevia.Delphi;
 
       SciScope currentScope = ContainingScope;
       while (currentScope != null && !(currentScope is SciNamespaceDeclaration)) 
-        currentScope = currentScope.ContainingScope;
+        currentScope = ((SciObject)currentScope).ContainingScope;
 
       string unitName;
 
@@ -450,7 +450,7 @@ using Elrevia.Delphi;
         if (IsOperator)
           res = res.Substring("operator ".Length);
         //Self-class
-        for (SciClass cl = ContainingClass ; cl != null; cl = cl.ContainingClass) {
+        for (SciClass cl = GetContainingClass() ; cl != null; cl = cl.ContainingClass) {
           StringBuilder template = new StringBuilder();
           template.Append(cl.Name);
           if (InstantiationUtil.IsRealyTemplate(cl)) {
@@ -524,8 +524,8 @@ using Elrevia.Delphi;
       string name = ImplementationName;
       if (ParameterList.Count > 0)
         name = name + '(' +  ((SciParameterList)ParameterList).Text + ')';
-      SciType sci_type = ReturnType;
-      bool is_procedure = SciProperties[SciProperty.Procedure];
+      SciType sci_type = ((SciFunction)this).ReturnType;
+      bool is_procedure = ((SciElement)this).SciProperties[SciProperty.Procedure];
       string res_kind = "procedure ";
       // A method is a function only if it is not marked Procedure and has a usable return type;
       // constructors, destructors and operators override the keyword.
@@ -557,10 +557,10 @@ using Elrevia.Delphi;
       // No implementation is created for unit-class methods, abstract methods or interface
       // members.
       if (InUnitClass || SourceElement.HaveProperty(modifiers, SciProperty.Abstract) ||
-          ((SciClass)this.ContainingClass).Kind == SciElementKind.Interface)
+          ((SciClass)this.GetContainingClass()).Kind == SciElementKind.Interface)
         return;
       using (IFileUpdater upd = file.GetUpdater()) {
-        SciCodeBlock orBody = original.Body;
+        SciCodeBlock orBody = ((SciRoutine)original).Body;
         // With no body to copy an empty begin/end block is used.
         string body = orBody != null ? orBody.GetText() + "\n" : "begin\nend;\n";
         int pos = NewNodeHelper.GetPositionForNewImpl((CompiledNode)NewParserHelper.Convert(upd.CompilationUnitNode));

@@ -119,7 +119,7 @@ namespace Elrevia.SCI.Impl.Delphi
 
                 // Name without its last dotted part, written back into every other project file's
                 // uses clause that refers to this file.
-                string oldName = this.file.Name.Substring(0, this.file.Name.LastIndexOf('.'));
+                string oldName = ((SciFile)this.file).Name.Substring(0, ((SciFile)this.file).Name.LastIndexOf('.'));
                 
                 foreach (SourceFile f in ((DelphiProject)this.file.project).ProjectFiles)
                 {

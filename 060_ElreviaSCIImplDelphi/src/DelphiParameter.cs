@@ -51,7 +51,7 @@ namespace Elrevia.SCI.Impl.Delphi
 
 		public override String GetQualifiedName()
 		{
-			return Owner.QualifiedName + '.' + this.GetName();
+			return ((SciElement)Owner).QualifiedName + '.' + this.GetName();
 		}
 
 		#region Protected methods
@@ -102,7 +102,7 @@ namespace Elrevia.SCI.Impl.Delphi
 				!newName.Equals(this.GetName()))
 				return true;        
 
-			if (SourceUtil.IsContainerContainsName(newName, ((SciMethod)this.Owner).ParameterList, DelphiProject.GetNameComparer()))
+			if (!SourceUtil.IsSafeName(newName, ((SciMethod)this.Owner).ParameterList, DelphiProject.GetNameComparer()))
 				return false;
 
 			return base.CanSetName(newName);

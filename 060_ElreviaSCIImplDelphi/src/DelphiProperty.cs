@@ -115,7 +115,7 @@ namespace Elrevia.SCI.Impl.Delphi
             {
                 foreach (DelphiAccessor accessor in accessors)
                 {
-                    SciMember accessorRef = accessor.GetReferencedMember();
+                    SciMember accessorRef = ((DelphiAccessor)accessor).GetReferencedMember();
                     if (accessorRef != null)
                     {
                         refs.Add(accessorRef);
@@ -154,7 +154,7 @@ namespace Elrevia.SCI.Impl.Delphi
         /// </summary>
         private string GetNewMemberText(DelphiAccessor acc)
         {
-            SciDelphiHelper helper = ((SciDelphiHelper)file.project.GetLanguageHelper());
+            SciDelphiHelper helper = ((SciDelphiHelper)((SciProject)file.project).GetLanguageHelper());
             string name = acc.ReferenceText;
             string typeText = helper.GetQualifiedTypeText((SciType)type, null);
             if (name.Length == 0 || typeText == null || typeText.Length == 0)
@@ -190,7 +190,7 @@ namespace Elrevia.SCI.Impl.Delphi
             IEnumerator destIter = accessors.GetEnumerator();
             bool destOk = destIter.MoveNext();
             Hashtable memberBind = new Hashtable();
-            SciClass destClass = ContainingClass;
+            SciClass destClass = GetContainingClass();
             foreach (DelphiAccessor srcAcc in src.accessors)
             {
                 SciMember srcM = srcAcc.GetReferencedMember();
@@ -262,7 +262,7 @@ namespace Elrevia.SCI.Impl.Delphi
             {
                 foreach (DelphiAccessor accessor in accessors)
                 {
-                    SciMember accessorRef = accessor.GetReferencedMember();
+                    SciMember accessorRef = ((DelphiAccessor)accessor).GetReferencedMember();
                     if (accessorRef is SciMethod)
                     {
                         string accName = (accessor.Kind == SciElementKind.Property_Get ? "Get" : "Set") + name;
@@ -337,7 +337,7 @@ namespace Elrevia.SCI.Impl.Delphi
                         DelphiProperty p = (DelphiProperty)m;
                         foreach (SciAccessor accessor in p.accessors)
                         {
-                            if (accessor.GetReferencedMember() == member)
+                            if (((DelphiAccessor)accessor).GetReferencedMember() == member)
                             {
                                 pos = Math.Min(pos, m.Positions.StartOffset);
                             }
@@ -355,7 +355,7 @@ namespace Elrevia.SCI.Impl.Delphi
             int pos = 0;
             foreach (SciAccessor accessor in accessors)
             {
-                SciMember accessorRef = accessor.GetReferencedMember();
+                SciMember accessorRef = ((DelphiAccessor)accessor).GetReferencedMember();
                 if (accessorRef != null)
                 {
                     // Largest end offset among referenced accessor members; 0 when none resolve.
@@ -376,7 +376,7 @@ namespace Elrevia.SCI.Impl.Delphi
             {
                 foreach (SciAccessor accessor in accessors)
                 {
-                    SciMember accessorRef = accessor.GetReferencedMember();
+                    SciMember accessorRef = ((DelphiAccessor)accessor).GetReferencedMember();
                     if (accessorRef != null)
                         accessorRef.SciProperties[SciProperty.Generated] = accessorRef.SciProperties[p] = value;
                 }

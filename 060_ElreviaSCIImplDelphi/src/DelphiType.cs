@@ -368,7 +368,7 @@ namespace Elrevia.SCI.Impl.Delphi
 				scopeShifted = Resolver.ResolveType( text,ContainingScope );
 				
 				if (scopeShifted == null)
-					scopeShifted = Project.FindClass (text,true);
+					scopeShifted = ((SciObject)this).Project.FindClass (text,true);
 				
 				if ( scopeShifted != null  ) {
 					if (scopeShifted is SciClass && realOwner != null)

@@ -179,16 +179,16 @@ namespace Elrevia.SCI.Impl.Delphi
 					// implementation still parses.
 					text = text + "\n" + ((body != null) ? body.GetText() : "begin\nend;\n");
 				}
-				sourceElement2 = sourceElement.CloneTo(file, this);
+				sourceElement2 = (SourceElement)sourceElement.CloneTo(file, this);
 				int num = 0;
 				if (sourceElement.Kind == SciElementKind.Method)
 				{
-					num = NewNodeHelper.GetPositionForNewImpl(NewParserHelper.Convert(updater.CompilationUnitNode));
+					num = NewNodeHelper.GetPositionForNewImpl((CompiledNode)NewParserHelper.Convert(updater.CompilationUnitNode));
 				}
 				else if (sourceElement.Kind == SciElementKind.Field)
 				{
 					// The helper may rewrite the text, for instance to fit it into a var section.
-					num = NewNodeHelper.GetPositionForNewGlobalVar(NewParserHelper.Convert(updater.CompilationUnitNode), ref text);
+					num = NewNodeHelper.GetPositionForNewGlobalVar((CompiledNode)NewParserHelper.Convert(updater.CompilationUnitNode), ref text);
 				}
 				// Position 0 means no place was found: nothing is inserted and null is returned.
 				if (num != 0)

@@ -266,7 +266,7 @@ namespace Elrevia.SCI.Impl.Delphi
 			[return: MarshalAs(UnmanagedType.U4)]
 			get
 			{
-				return SciDirectiveKind.sdkUses;
+				return SciDirectiveKind.Uses;
 			}
 		}
 

@@ -193,7 +193,7 @@ namespace Elrevia.SCI.Impl.Delphi
       
       // Filtering is done by wrapping the visitor, so this overload always visits everything, not
       // only the declarations.
-      Visit((Elrevia.SCI.SciReferenceVisitor)new Common.FilteredVisitor(visitor, referencedElement), false);
+      Visit((Elrevia.SCI.SciReferenceVisitor)new Common.Source.FilteredVisitor(visitor, referencedElement), false);
     }
     void Elrevia.SCI.SciElement.VisitReferences(Elrevia.SCI.SciReferenceVisitor visitor)
     {

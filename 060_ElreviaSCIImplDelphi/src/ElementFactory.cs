@@ -115,8 +115,8 @@ namespace Elrevia.SCI.Impl.Delphi
             SCI.Impl.Common.Source.SourceNamespaceDeclaration nd = new Elrevia.SCI.Impl.Delphi.DelphiNamespaceDeclaration(name, file, owner);
             // Every namespace declaration gets a unit class as its first child, so a new namespace
             // is never empty.
-            SCI.Impl.Common.Source.SourceClass c = new Elrevia.SCI.Impl.Delphi.DelphiUnitClass(file, nd);
-            nd.AddToChilds(c);
+            SCI.Impl.Common.Source.DelphiClassB c = new Elrevia.SCI.Impl.Delphi.DelphiUnitClass(file, nd);
+            nd.childs.Add(c);
             // Both the unit class and the namespace are queued for adjustment under one updater,
             // and disposing the updater ends that update scope.
             using (SCI.Impl.Common.IFileUpdater u = file.GetUpdater())

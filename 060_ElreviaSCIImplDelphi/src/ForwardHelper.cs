@@ -65,14 +65,14 @@ namespace Elrevia.SCI.Impl.Delphi
                 // be added.
                 if (usedClass is DCU.DcuClass)
                 {
-                    ForwardHelper.EnsureImport(userCl.ContainingFile, usedClass);
+                    ForwardHelper.EnsureImport(((SciObject)userCl).ContainingFile, usedClass);
                     return;
                 }
                 else
                 {
                     foreach (SourceClassPart clPart in ForwardHelper.GetOutermostClass(
                         usedClass.Parts[0]).GetCorrespondingClass().Parts)
-                        if (clPart.file == userCl.ContainingFile)
+                        if (clPart.file == ((SciObject)userCl).ContainingFile)
                         {
                             usedCl = clPart;
                             break;
@@ -83,7 +83,7 @@ namespace Elrevia.SCI.Impl.Delphi
                     return;
 
                 // Two parts of the same class need no reordering.
-                if (userCl.CorrespondingClass == usedCl.CorrespondingClass)
+                if (userCl.GetCorrespondingClass() == usedCl.GetCorrespondingClass())
                     return;
 
                 DelphiNamespaceDeclaration nsDecl;
@@ -94,7 +94,7 @@ namespace Elrevia.SCI.Impl.Delphi
 
                 // Only a user declared before the used class needs moving; if it already comes
                 // later, the order is fine.
-                if (userCl.Positions.StartOffset < usedCl.Positions.StartOffset)
+                if (((SciObject)userCl).Positions.StartOffset < ((SciObject)usedCl).Positions.StartOffset)
                 {
                     #region Take all objects between user is and used cl and then put them after user
 
@@ -113,7 +113,7 @@ namespace Elrevia.SCI.Impl.Delphi
                         // left alone.
                         if (usedNode.typeSection == null || userNode.typeSection != usedNode.typeSection)
                             return;
-                        foreach (SciObject obj in nsDecl.Objects)
+                        foreach (SciObject obj in ((SciContainer)nsDecl).Objects)
                             if (!(obj is SciMemberDefinition))
                             {
                                 Elrevia.Delphi.AggregateNode objNode = NewParserHelper.Convert(fu.Get(obj)) as Elrevia.Delphi.AggregateNode;
@@ -136,7 +136,7 @@ namespace Elrevia.SCI.Impl.Delphi
 				    // inherits from a class already queued, or holds a nested class that does,
 				    // must also move so it still follows its ancestor.
 				    var stk = new Stack<SciClass>();
-				    stk.Push(userCl.CorrespondingClass);
+				    stk.Push(userCl.GetCorrespondingClass());
 				    while (stk.Count > 0)  {
 					    SciClass curr = stk.Pop();
 					    for (int i = 0; i < objects_between.Count; i++) {
@@ -162,11 +162,11 @@ namespace Elrevia.SCI.Impl.Delphi
 				    }
 
                     bool bMoved = nsDecl.MoveClassOrFwdDeclToPosition(userCl,
-                        usedCl.Positions.EndOffset);
+                        ((SciObject)usedCl).Positions.EndOffset);
 
                     if (bMoved && dependants.Count > 0) 
                     {
-                      int boundary = userCl.Positions.EndOffset;
+                      int boundary = ((SciObject)userCl).Positions.EndOffset;
                       SciObject wasMoved = userCl;
                       // Dependants are moved in source order, each placed right after the previous
                       // one, so their relative order is kept.

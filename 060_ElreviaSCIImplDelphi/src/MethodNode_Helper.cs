@@ -30,7 +30,7 @@ namespace Elrevia.SCI.Impl.Delphi
 		public static bool isProcedure(MethodNode thiss)
 		{
 			// True only when the Functional flag is clear, so the method returns no value.
-			return (((ProcedureType)thiss.type).Flags & ProcedureType.Flag.Functional) == (ProcedureType.Flag)0;
+			return !((ProcedureType)thiss.type).ContainsFlag(ProcFlags.PF_FUNC);
 		}
 
         public static bool IsGlobal( MethodNode thiss )

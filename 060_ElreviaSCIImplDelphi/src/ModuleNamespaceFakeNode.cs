@@ -49,7 +49,7 @@ namespace Elrevia.SCI.Impl.Delphi {
             {
                 if (n.kind == Node.Kind.Dot)
                 {
-                    result.Add((n as BinaryOp).right);
+                    result.Add((Unresolved)(n as BinaryOp).right);
                     n = (n as BinaryOp).left;
                 }
                 else 

@@ -616,7 +616,7 @@ namespace Elrevia.SCI.Impl.Delphi {
 				if(sect[0].kind != Kind.Field || ((FieldNode)sect[0]).name.kind == Kind.Unresolved)
 					return;
 			
-			string text = member.GetTextToPaste(member.ContainingClass.Kind);
+			string text = member.GetTextToPaste(member.GetContainingClass().Kind);
 
 			SciProperty visibility = DelphiStrings.ExtractVisibilityPrefix(ref text);
 			DelphiStrings.ExtractSectionPrefix(ref text);
@@ -625,7 +625,7 @@ namespace Elrevia.SCI.Impl.Delphi {
 			member.TextualDelete();
 
 
-			Node cl = NewParserHelper.Convert(fu.Get(member.ContainingClass));
+			Node cl = NewParserHelper.Convert(fu.Get(member.GetContainingClass()));
             int newPos = InsertMember(text, cl as AggregateNode, visibility, fu, sect, before, anchor_pos);
 
 			childs.MoveToPos(newPos, member);

@@ -19,9 +19,24 @@ namespace Elrevia.SCI.Impl.Delphi
     {
       // The defines argument is not passed on; the compile-unit node comes from the project's
       // parse manager.
-      var ret = new PR {rootNode = Convert((Elrevia.Delphi.Node)dp.DeepNodeGate.ParseManager.GetCompileUnitNode(filename, text))};
+      System.Collections.IList directives;
+      var ret = new PR {rootNode = Convert((Elrevia.Delphi.Node)dp.DeepNodeGate.ParseManager.GetCompileUnitNode(filename, text, out directives)), directives = directives};
       return ret;
     }
+    /// <summary>
+    /// An error of a parse (the parser's Elrevia.Studio.Languages.Error): the line it stands on
+    /// and its text.
+    /// </summary>
+    internal static int GetErrorStart(object o)
+    {
+      return ((Elrevia.Studio.Languages.Error)o).Start.Line;
+    }
+
+    internal static string GetErrorText(object o)
+    {
+      return ((Elrevia.Studio.Languages.Error)o).Text;
+    }
+
     internal static Elrevia.Delphi.Node Convert(Common.INode o)
     {
       if (o == null)
@@ -40,12 +55,12 @@ namespace Elrevia.SCI.Impl.Delphi
 
     internal static System.Collections.IList ConvertAll(System.Collections.IEnumerable list)
     {
-      return AlgUtil.Map(list, new AlgUtil.To(delegate (Object obj) { return Convert((Elrevia.Delphi.Node)obj); }));
+      return (System.Collections.IList)AlgUtil.Map(list, new AlgUtil.To(delegate (Object obj) { return Convert((Elrevia.Delphi.Node)obj); }));
     }
 
     internal static System.Collections.IEnumerable ConvertBack(System.Collections.IEnumerable list)
     {
-      return AlgUtil.Map(list, new AlgUtil.To(delegate (Object obj) { return Convert((INode)obj); }));
+      return (System.Collections.IList)AlgUtil.Map(list, new AlgUtil.To(delegate (Object obj) { return Convert((INode)obj); }));
     }
     #endregion
 
@@ -121,6 +136,7 @@ namespace Elrevia.SCI.Impl.Delphi
     private class PR : IParseResult
     {
       public INode rootNode;
+      public System.Collections.IList directives;
 
       Common.INode IParseResult.RootNode
       {
@@ -140,7 +156,7 @@ namespace Elrevia.SCI.Impl.Delphi
 
       System.Collections.IList IParseResult.Directives
       {
-        get { throw new Exception("The method or operation is not implemented."); }
+        get { return directives; }
       }    
     }
     #endregion

@@ -27,7 +27,7 @@ namespace Elrevia.SCI.Impl.Delphi
             using (IFileUpdater updater = type.file.GetUpdater())
             {
                 Elrevia.Delphi.Node n = NewParserHelper.Convert(updater.Get(type));
-                return Resolve(type.Project, n, type);
+                return Resolve(((SciObject)type).Project, n, type);
             }
         }
 
@@ -40,7 +40,7 @@ namespace Elrevia.SCI.Impl.Delphi
             using (IFileUpdater updater = inheritance.file.GetUpdater())
             {
                 Elrevia.Delphi.Node n = NewParserHelper.Convert(updater.Get(inheritance));
-                return (SciClass)Resolve(inheritance.Project, n, inheritance);
+                return (SciClass)Resolve(((SciObject)inheritance).Project, n, inheritance);
             }
         }
 

@@ -300,7 +300,7 @@ namespace Elrevia.SCI.Impl.Delphi
 					if ( cashed_type is DelphiInlineReferenceType && ((DelphiInlineReferenceType)cashed_type).cashed_class != null ) {
 						SciElement cl = ((DelphiInlineReferenceType)cashed_type).cashed_class;
 						if ( cl is SourceClass ) {
-							new SourceUpdater().update( (DelphiClassB)cl,nn,cashed_type.file );
+							new SourceUpdater().update( cashed_type.file );
 						} else if ( cl is SourceDelegate ) {
 							((SourceDelegate)cl).AdjustNode( nn );
 						}
@@ -340,7 +340,7 @@ namespace Elrevia.SCI.Impl.Delphi
 			internal readonly Node n;
 			
 			internal SpecTypeNode( Node n )
-				: base( Node.Kind.NONE ) {
+				: base( Elrevia.Delphi.Node.Kind.Unknown ) {
 				this.n = n;
 			}
 			

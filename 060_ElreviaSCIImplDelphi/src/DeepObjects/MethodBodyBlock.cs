@@ -119,27 +119,27 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects {
 
         internal void CollectLocalTypes(ArrayList list, SectionNode sect)
 		{
-			if ( sect.nodes != null && sect.nodes.kind == Node.Kind.LIST)
+			if ( sect.nodes != null && sect.nodes.kind == Elrevia.Delphi.Node.Kind.List)
 			{
 				foreach ( Node node in sect.nodes)
 				{
 					switch ( node.kind)
 					{
-						case Node.Kind.CLASS:
+						case Elrevia.Delphi.Node.Kind.BasicType:
 							// Class entries without a real type declaration are skipped. Kinds not
 							// listed are ignored.
-							if ( ((BasicTypeNode)node).typeDecl != null && ( ((BasicTypeNode)node).typeDecl).kind != Node.Kind.FAKE)
+							if ( ((BasicTypeNode)node).typeDecl != null && ( ((BasicTypeNode)node).typeDecl).kind != Elrevia.Delphi.Node.Kind.Unknown)
 							{
 								list.Add (new DelphiLocalTypedef(node, file, this));
 							}
 							break;
-						case Node.Kind.RECORD:
+						case Elrevia.Delphi.Node.Kind.Record:
 							list.Add (new DelphiLocalRecord (SciElementKind.Other, node, file, this));
 							break;
-						case Node.Kind.ENUM:
+						case Elrevia.Delphi.Node.Kind.Enum:
 							list.Add (new DelphiLocalEnum (node, file, this));
 							break;
-						case Node.Kind.REFERENCE:
+						case Elrevia.Delphi.Node.Kind.Delegate:
 							list.Add (new DelphiLocalDelegate (node, file, this));
 							break;
 					}
@@ -150,17 +150,17 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects {
 
 		internal void CollectLocalVars(ArrayList list, SectionNode sect)
 		{
-			if ( sect.nodes != null && sect.nodes.kind == Node.Kind.LIST)
+			if ( sect.nodes != null && sect.nodes.kind == Elrevia.Delphi.Node.Kind.List)
 			{
 				foreach ( Node node in sect.nodes)
 				{
 					switch ( node.kind)
 					{
-						case Node.Kind.CONST:
+						case Elrevia.Delphi.Node.Kind.Const:
 							// Each constant becomes one non-fake local variable.
 							list.Add (new DelphiLocalVar(new FakeFieldNode(node, ((ConstNode)node).name), file, this, false));
 							break;
-						case Node.Kind.VAR:
+						case Elrevia.Delphi.Node.Kind.Var:
 							ArrayList fieldsList = new ArrayList ();
 							// A var declaration expands to one variable per name. For example, "a,
 							// b: Integer" gives two.
@@ -191,7 +191,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects {
                 				
 				ArrayList lst = new ArrayList ();
 								
-				if (mnode.returnType != null && mnode.returnType.kind != Node.Kind.FAKE) {
+				if (mnode.returnType != null && mnode.returnType.kind != Elrevia.Delphi.Node.Kind.Unknown) {
 
 					// add "result" variable to declaration section
 					if (mnode.returnType.returnType != null) {
@@ -208,24 +208,24 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects {
 						lst.Add (new DelphiLocalVar (ffn, file, this, true));
 					}
 				}
-				if (block.declSections != null && block.declSections.kind != Node.Kind.FAKE)
+				if (block.declSections != null && block.declSections.kind != Elrevia.Delphi.Node.Kind.Unknown)
 				{
 					foreach ( Node node in block.declSections)
 					{
 						switch (node.kind)
 						{
-							case Node.Kind.TYPE_SECTION:
+							case Elrevia.Delphi.Node.Kind.TypeSection:
 								CollectLocalTypes(lst, (SectionNode) node);
 								break;
-							case Node.Kind.VAR_SECTION:
-							case Node.Kind.CONST_SECTION:
+							case Elrevia.Delphi.Node.Kind.VarSection:
+							case Elrevia.Delphi.Node.Kind.ConstSection:
 								CollectLocalVars(lst, (SectionNode)node);
 								break;
-							case Node.Kind.PROC:
+							case Elrevia.Delphi.Node.Kind.Method:
 								lst.Add (new DelphiInnerFunction(node, file, this));
 								break;
 							// Label sections and unknown kinds contribute no elements.
-							case Node.Kind.LABEL_SECTION:
+							case Elrevia.Delphi.Node.Kind.LabelSection:
 							default:
 								break;
 						}

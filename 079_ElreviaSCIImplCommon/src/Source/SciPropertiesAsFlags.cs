@@ -73,7 +73,14 @@ namespace Elrevia.SCI.Impl.Common.Source {
 		Parameter_ByRef = 4398046511104,
 		Parameter_Optional = 17592186044416,
 		Parameter_Params = 35184372088832,
-		Parameter_Const = 70368744177664
+		Parameter_Const = 70368744177664,
+
+		/// <summary>
+		/// The groups the Pascal plug-in (060) reads and writes together: every visibility, every
+		/// kind of virtual routine.
+		/// </summary>
+		VISIBILITY_ALL = Clr_Public | Clr_Private | Clr_Family | Clr_Assembly | Clr_FamilyOrAssembly | Published,
+		OPERATION_KIND_VIRTUAL_ALLFLAGS = Clr_Virtual | Clr_Override | Clr_Abstract | Clr_Sealed | Dynamic
 		
 	}
 }

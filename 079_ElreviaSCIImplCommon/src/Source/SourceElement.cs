@@ -15,7 +15,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 		/// two readings to tell whether the element changed in between.
 		/// </summary>
 		long timeStamp;
-		Elrevia.SCI.SciElementKind kind;
+		protected internal Elrevia.SCI.SciElementKind kind;
 		
 		string name;
 		/// <summary>

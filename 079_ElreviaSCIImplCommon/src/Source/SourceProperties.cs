@@ -17,6 +17,13 @@ namespace Elrevia.SCI.Impl.Common.Source
 			this.element = element;
 		}
 
+		/// <summary>
+		/// What a property (060's) tells of, and what of it can be changed: its visibility, its
+		/// default and static marks; whether it is write only is read from its accessors.
+		/// </summary>
+		public const SciPropertiesAsFlags READONLY_PROPERTIES = SciPropertiesAsFlags.VISIBILITY_ALL | SciPropertiesAsFlags.Property_Default | SciPropertiesAsFlags.DelphiStatic | SciPropertiesAsFlags.WriteOnly;
+		public const SciPropertiesAsFlags WRITABLE_PROPERTIES = SciPropertiesAsFlags.VISIBILITY_ALL | SciPropertiesAsFlags.Property_Default | SciPropertiesAsFlags.DelphiStatic;
+
 		public static bool isVisibilityProperty(SciProperty property)
 		{
 			switch (property)

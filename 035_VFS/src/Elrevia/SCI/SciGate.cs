@@ -39,7 +39,7 @@ namespace Elrevia.SCI
 
 			// Register the Delphi and MSIL project types.
 #if DELPHI_PLUGIN_060
-			Delphi.Init();
+			Elrevia.SCI.Impl.Delphi.Delphi.Init();
 #endif
 			MSIL.Init();
 		}

@@ -357,7 +357,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver {
 			}
 			delphi_proj.DCU.EnsureUnits();
 
-			return Find(qualifiedName, delphi_proj.DCU.RootNamespace, deep_context);
+			return Find(qualifiedName, ((SciProject)delphi_proj.DCU).RootNamespace, deep_context);
 		}
 
 		#endregion
@@ -459,7 +459,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver {
 					// declarations of the expression's body block, parameters in the containing
 					// function's list.
 					if (null == result) {
-						string lastId = NodeHelper.GetLastId(qualifiedName);
+						string lastId = NewNodeHelper.GetLastId(qualifiedName);
 						if (DelphiSymbolKind.SYMBOLKIND_VARIABLE == delSymbType) {
 							SciScope codeScope = 
 								(sciObjectOwner is DelphiExpressionBase)
@@ -510,7 +510,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver {
 			if (null == typeOwner)
 				return null;
 
-			SciProject proj = typeOwner.Project;
+			SciProject proj = ((SciObject)typeOwner).Project;
 			SciElement el = FindInProject(qn, proj, null);
 			SciType typ = DelphiDeepTypeFactory.Instance.CreateTypeFromReferencedElement(
                 new DelphiDeepTypeCreationContext(typeOwner), el);
@@ -525,7 +525,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver {
 			if (null == qn)
 				return null;
 
-			SciProject proj = typeOwner.Project;
+			SciProject proj = ((SciObject)typeOwner).Project;
 			SciElement el = FindInProject(qn, proj, null);
 			SciType typ = DelphiDeepTypeFactory.Instance.CreateTypeFromReferencedElement(
                 new DelphiDeepTypeOnVarDeclContext(typeOwner, node, nodeHelper), el);
@@ -583,14 +583,14 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver {
 					context.Owner is SciReferenceExpression) {
 
 					SciReferenceExpression ownerExpression = (SciReferenceExpression) context.Owner;
-					if (ownerExpression.Owner is SciFunctionCallExpression) {
+					if (((SciExpression)ownerExpression).Owner is SciFunctionCallExpression) {
 						// this is a workaround that explains delphi behaviour for 
 						// some simple function calls: for example Abs,Inc,Dec
 						// Such function returns "void" so we could'nt find completion for them
 						// but in delphi such functions sometimeas do return value using first 
 						// parameter in params list
 						string funcName = refElement.Name;
-						SciFunctionCallExpression funcCall = (SciFunctionCallExpression) ownerExpression.Owner;
+						SciFunctionCallExpression funcCall = (SciFunctionCallExpression) ((SciExpression)ownerExpression).Owner;
 						SciExpression first_param = AlgUtil.Nth(funcCall.ParameterList.Expressions, 0) as SciExpression;
 						// High and Low on an array yield an integer type; on any other argument
 						// they yield the argument's own type.

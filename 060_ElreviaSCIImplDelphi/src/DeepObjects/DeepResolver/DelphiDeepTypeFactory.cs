@@ -192,7 +192,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver
 					SCI.SciElement refElement = AsSciReference.ReferencedElement;
 					if (refElement == null)
 						return "";
-					return Resolver.DelphiLanguage.TransformQN2Canonical(refElement.QualifiedName, refElement);
+					return resolver.DelphiLanguage.TransformQN2Canonical(refElement.QualifiedName, refElement);
 				}
 				if (isPointer)
 					 return type.GetCanonicalText() + "*";

@@ -152,7 +152,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 						// The statements between repeat and until are not one statement node, so
 						// they are wrapped in a source code block and modeled as a compound
 						// statement.
-						SourceCodeBlock sourceBlock = new SourceCodeBlock(this.context.ContainingFile, context.ScopeFromOwner(), repeatStatements,
+						SourceCodeBlock sourceBlock = new SourceCodeBlock((SourceFile)this.context.ContainingFile, context.ScopeFromOwner(), repeatStatements,
 							this, context.BodyBlock, null, true);
 						sciStatementBody = new DelphiStatementCompound(sourceBlock, 
 							new StatementCreationContext(this));
