@@ -637,7 +637,7 @@ namespace Elrevia.SCI.Impl.Delphi
 						return SciElementKind.Namespace;
 				
 					case Elrevia.Delphi.Node.Kind.UnitClass:
-						return SciElementKind.File;
+						return SciElementKind.UnitClass;
 
 					case Elrevia.Delphi.Node.Kind.Class:
 #if SCI_OTHER_VERSION_NAMES
@@ -650,6 +650,12 @@ namespace Elrevia.SCI.Impl.Delphi
 						return SciElementKind.Interface;
 				
 					case Elrevia.Delphi.Node.Kind.Method:
+						return SciElementKind.Method;
+
+					// 037's parser makes constructors and destructors nodes of their own kinds
+					case Elrevia.Delphi.Node.Kind.Ctor:
+						return SciElementKind.Constructor;
+					case Elrevia.Delphi.Node.Kind.Dtor:
 						return SciElementKind.Method;
 
 					case Elrevia.Delphi.Node.Kind.Dot:
@@ -1171,7 +1177,8 @@ namespace Elrevia.SCI.Impl.Delphi
 
 							// Implicit visibility is treated as public. Any other visibility adds
 							// no visibility flag.
-							switch (classNode.type.Symbol.Visibility)
+							// (a class's symbol is the native compiler's, not here: without it, implicit)
+							switch (classNode.type == null ? SymbolVisibility.SV_PUBLISHED : classNode.type.Symbol.Visibility)
 							{
 								case SymbolVisibility.SV_PUBLIC:
 									ret |= SciPropertiesAsFlags.Clr_Public;
@@ -1274,7 +1281,7 @@ namespace Elrevia.SCI.Impl.Delphi
 				Elrevia.Delphi.Node defNode = NewParserHelper.Convert(node);
 				// The left side of a type identifier is its qualifier, for example the unit part
 				// of "Unit.Type".
-				if (defNode.kind == Elrevia.Delphi.Node.Kind.Unresolved)
+				if (defNode.kind == Elrevia.Delphi.Node.Kind.Dot)
 					return NewParserHelper.Convert(((BinaryOp)defNode).left);
 				return null;
 			}
@@ -1642,6 +1649,8 @@ namespace Elrevia.SCI.Impl.Delphi
 #if SCI_OTHER_VERSION_NAMES
 					case Elrevia.Delphi.Node.Kind.Method:
 #endif
+					case Elrevia.Delphi.Node.Kind.Ctor: // 037's parser makes constructors and destructors nodes of their own kinds
+					case Elrevia.Delphi.Node.Kind.Dtor:
 						 MethodNode mh = (MethodNode)node;
 						// A method header that is neither forward nor an implementation falls
 						// through to the exception below.

@@ -30,7 +30,8 @@ namespace Elrevia.SCI.Impl.Delphi
 		public static bool isProcedure(MethodNode thiss)
 		{
 			// True only when the Functional flag is clear, so the method returns no value.
-			return !((ProcedureType)thiss.type).ContainsFlag(ProcFlags.PF_FUNC);
+			// without the compiler's type (the native compiler is not here), the parse's return type
+			return thiss.type != null ? !((ProcedureType)thiss.type).ContainsFlag(ProcFlags.PF_FUNC) : thiss.returnType == null;
 		}
 
         public static bool IsGlobal( MethodNode thiss )

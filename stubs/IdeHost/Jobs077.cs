@@ -120,7 +120,10 @@ namespace IdeHost
                     continue;
                 }
                 bool csharp = Directory.GetFiles(path, "*.cs").Length > 0;
-                IOTAProject project = Jobs030.OpenProject(path, csharp ? OTAIDEPersonalities.sCSharpPersonality : OTAIDEPersonalities.sDelphiPersonality);
+                IOTAProject project = Jobs030.OpenProject(path, csharp ? OTAIDEPersonalities.sCSharpPersonality : OTAIDEPersonalities.sDelphiPersonality, false);
+                // a Pascal project gets its symbol manager, the parse manager of 060's plug-in, from 037's module handler
+                if (!csharp)
+                    ((FileModuleServices)ElreviaIDE.ModuleServices).Announce(project);
                 ((OTAService)ElreviaIDE.OTAService).Notify(project.FileName, OTAFileNotification.ofnFileOpened);
                 string language = csharp ? SciLanguage.CSharp : SciLanguage.Delphi;
                 if (!SciModelAccess.Model.IsLanguageSupported(language))

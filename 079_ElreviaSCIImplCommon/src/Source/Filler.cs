@@ -21,8 +21,13 @@ namespace Elrevia.SCI.Impl.Common.Source
 		void Fill(Childs childs, INode node, SourceFile file, SourceObject owner)
 		{
 			Helper helper = file.Helper;
+			// the children the factory gave a new namespace declaration (060's unit class) stand
+			// for its first elements, as the file's updater finds an element by its place
+			int made = childs.AsCollection.Count;
 			foreach (INode child in helper.ChildPerformer.FileOrNamespaceElements(node))
 			{
+				if (made-- > 0)
+					continue;
 				if (helper.Identification.isFileOrNamespace(child))
 				{
 					SourceNamespaceDeclaration declaration = helper.IElementFactory.CreateNamespaceDeclaration(helper.Characteristics.GetName(child), file, owner);
