@@ -35,7 +35,7 @@ namespace Elrevia.SCI.Impl.Delphi
     {
       if (prop[PropKey.ThreadVar])			  
         return "threadvar\n";
-      if (prop[PropKey.ResourceString])		  
+      if (prop[PropKey.ResString])		  
         return "resourcestring\n";
       if (prop[PropKey.Const])				      
         return "const\n";
@@ -62,7 +62,7 @@ namespace Elrevia.SCI.Impl.Delphi
       if (field == null)
         return null;
       FakeFieldNode ffnode = (FakeFieldNode) field;
-      return ((ffnode.name.kind == Node.Kind.Assignment) ? 
+      return ((ffnode.name.kind == Node.Kind.Assign) ? 
         ((BinaryOp) ffnode.name).left : ffnode.name)
         as Unresolved;
     }
@@ -91,7 +91,7 @@ namespace Elrevia.SCI.Impl.Delphi
           if (parserNode.field != null ) {
             // Constants and resource strings are deleted through their whole declaration, not just
             // the name, and nothing else is done after that.
-            if (parserNode.field.kind == Node.Kind.Constant || parserNode.field.kind == Node.Kind.ResourceString) {
+            if (parserNode.field.kind == Node.Kind.Const || parserNode.field.kind == Node.Kind.ResourceString) {
               // "deep" deletion
               NewNodeHelper.DeleteNode(parserNode.field, fu);
               return;
@@ -130,7 +130,7 @@ namespace Elrevia.SCI.Impl.Delphi
         // Initialised names and enum values go through the base text; other fields are rebuilt as
         // their own name plus the declaration tail after the first declared name, so "a, b:
         // Integer;" pasted from b gives "b: Integer;".
-        if (field.name.kind == ParserNode.Kind.Assignment || (field.name.kind == ParserNode.Kind.Property && field.field.kind == ParserNode.Kind.Enum))
+        if (field.name.kind == ParserNode.Kind.Assign || (field.name.kind == ParserNode.Kind.Property && field.field.kind == ParserNode.Kind.Enum))
           return base.GetTextToPaste(destContainerkind);
         string source = String.Empty;
         ParserNode n = field.name;
@@ -157,7 +157,7 @@ namespace Elrevia.SCI.Impl.Delphi
     {
       string classPath = "";
       SciClass container;
-      for (container = ((SciClass) ContainingClass); container != null
+      for (container = ((SciClass) GetContainingClass()); container != null
            && !(container is DelphiUnitClass);
            container = container.ContainingClass as SciClass)
       {
@@ -295,8 +295,12 @@ namespace Elrevia.SCI.Impl.Delphi
           case PropKey.Protected:
           case PropKey.Published:
           case PropKey.Strict:
+#if SCI_OTHER_VERSION_NAMES
           case PropKey.StrictVisibility:
+#endif
+#if SCI_OTHER_VERSION_NAMES
           case PropKey.Public_Published:
+#endif
           case PropKey.Default:
             NewNodeHelper.SetMemberVisibility(this, p);
             break;
@@ -309,7 +313,7 @@ namespace Elrevia.SCI.Impl.Delphi
             break;
           // These properties do not apply to fields and are ignored.
           case PropKey.Default_Constructor:
-          case PropKey.Default_Destructor:
+          case PropKey.Destructor:
             break;
           default:
             break;
@@ -327,7 +331,9 @@ namespace Elrevia.SCI.Impl.Delphi
           case PropKey.Protected:
           case PropKey.Published:
           case PropKey.Strict:
+#if SCI_OTHER_VERSION_NAMES
           case PropKey.StrictVisibility:
+#endif
           case PropKey.Default:
             NewNodeHelper.SetMemberVisibility(this, PropKey.Default);
             break;
@@ -358,7 +364,7 @@ namespace Elrevia.SCI.Impl.Delphi
           // Returns null when the name node is missing or the declaration kind has no initial
           // value.
           if (name != null && fieldNode.field != null)
-            if (fieldNode.field.kind == ParserNode.Kind.Constant)
+            if (fieldNode.field.kind == ParserNode.Kind.Const)
             {
               return ElementFactory.CreateExpression(((ConstNode)fieldNode.field).value, file, this);
             }
@@ -366,7 +372,7 @@ namespace Elrevia.SCI.Impl.Delphi
             {
               return ElementFactory.CreateExpression(((FieldNode)fieldNode.field).initializer, file, this);
             } 
-            else if (fieldNode.field.kind == ParserNode.Kind.Variable || fieldNode.field.kind == ParserNode.Kind.StructField)
+            else if (fieldNode.field.kind == ParserNode.Kind.Var || fieldNode.field.kind == ParserNode.Kind.Field)
             {
               return ElementFactory.CreateExpression(((VariableNode)fieldNode.field).initializer, file, this);
             }
@@ -379,7 +385,7 @@ namespace Elrevia.SCI.Impl.Delphi
         {
           // An enum value has an initial value only when written as "name = expr"; the right-hand
           // side is the expression.
-          if ((node.kind == ParserNode.Kind.EnumValue) && ((EnumValueNode)node).child.kind == ParserNode.Kind.Assignment)
+          if ((node.kind == ParserNode.Kind.EnumValue) && ((EnumValueNode)node).child.kind == ParserNode.Kind.Assign)
             return ElementFactory.CreateExpression(((BinaryOp)((EnumValueNode)node).child).right, file, this);
         }
         return null;
@@ -400,7 +406,7 @@ namespace Elrevia.SCI.Impl.Delphi
           if (name!=null && fieldNode.field != null) {
             // For named declarations, only constants and resource strings take a new value here,
             // and never an empty one, since they need one; all others are refused.
-            if ((this.SciProperties[PropKey.Const]) || fieldNode.field.kind == ParserNode.Kind.ResourceString)
+            if ((((SciElement)this).SciProperties[PropKey.Const]) || fieldNode.field.kind == ParserNode.Kind.ResourceString)
             {
               if (newInit.Length==0)
                 return false;
@@ -422,7 +428,7 @@ namespace Elrevia.SCI.Impl.Delphi
         {
           FakeFieldNode fieldNode = (FakeFieldNode)node;
           Unresolved name = GetFieldNameNode(fieldNode);
-          if (fieldNode.field.kind == ParserNode.Kind.Constant)
+          if (fieldNode.field.kind == ParserNode.Kind.Const)
           {
             
             ConstNode con = (ConstNode) fieldNode.field;
@@ -458,7 +464,7 @@ namespace Elrevia.SCI.Impl.Delphi
                 fu.Replace(field.typeName.endLoc, field.typeName.endLoc, "=" + value);
             }
           }
-          else if (fieldNode.field.kind == ParserNode.Kind.Variable)
+          else if (fieldNode.field.kind == ParserNode.Kind.Var)
           {
             VariableNode field=(VariableNode) fieldNode.field;
             if (((NamedNode)field).name != name)
@@ -487,7 +493,7 @@ namespace Elrevia.SCI.Impl.Delphi
         else if (node is EnumValueNode)
         {
           ParserNode child = ((EnumValueNode) node).child;
-          if (child.kind == ParserNode.Kind.Assignment)
+          if (child.kind == ParserNode.Kind.Assign)
           {
             // An empty value removes "= expr" and leaves the bare enum name.
             if (value.Length == 0)

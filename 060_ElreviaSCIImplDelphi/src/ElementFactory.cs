@@ -27,7 +27,7 @@ namespace Elrevia.SCI.Impl.Delphi
             SCI.SciElementKind k = helper.Identification.GetKind(node);
             switch (k)
             {
-                case SCI.SciElementKind.NamespaceDeclaration:
+                case SCI.SciElementKind.Namespace:
                 {
                     result = new Elrevia.SCI.Impl.Delphi.DelphiNamespaceDeclaration(file, owner);
                     break;
@@ -42,13 +42,13 @@ namespace Elrevia.SCI.Impl.Delphi
                   result = new DelphiClassPart(k, file, owner);
                   break;
                 }
-                case SCI.SciElementKind.Unit:
+                case SCI.SciElementKind.UnitClass:
                 {
                     result = new DelphiUnitClass(file, owner);
                     break;
                 }
                 case SCI.SciElementKind.Constructor:
-                case SCI.SciElementKind.Function:
+                case SCI.SciElementKind.Method:
                 case SCI.SciElementKind.Procedure:
                 {
                     result = new DelphiMethod(k, file, owner);
@@ -69,7 +69,7 @@ namespace Elrevia.SCI.Impl.Delphi
                     result = new DelphiEvent(file, owner);
                     break;
                 }
-                case SCI.SciElementKind.Typedef:
+                case SCI.SciElementKind.TypeDef:
                 {
                     result = new DelphiTypedef(file, owner);
                     break;
@@ -115,8 +115,8 @@ namespace Elrevia.SCI.Impl.Delphi
             SCI.Impl.Common.Source.SourceNamespaceDeclaration nd = new Elrevia.SCI.Impl.Delphi.DelphiNamespaceDeclaration(name, file, owner);
             // Every namespace declaration gets a unit class as its first child, so a new namespace
             // is never empty.
-            SCI.Impl.Common.Source.SourceClass c = new Elrevia.SCI.Impl.Delphi.DelphiUnitClass(file, nd);
-            nd.AddToChilds(c);
+            SCI.Impl.Common.Source.DelphiClassB c = new Elrevia.SCI.Impl.Delphi.DelphiUnitClass(file, nd);
+            nd.childs.Add(c);
             // Both the unit class and the namespace are queued for adjustment under one updater,
             // and disposing the updater ends that update scope.
             using (SCI.Impl.Common.IFileUpdater u = file.GetUpdater())
@@ -154,7 +154,7 @@ namespace Elrevia.SCI.Impl.Delphi
             SCI.SciExpression result = null;
             if(node == null || node.kind == Node.Kind.Unknown)
                 return result;
-            if (node.kind == Node.Kind.Expression || node.kind == Node.Kind.VariableTypeName)
+            if (node.kind == Node.Kind.Unresolved || node.kind == Node.Kind.Unresolved)
             {
                 // A deep node is used when the project can supply one; otherwise the fallback
                 // below may build a plain text expression.

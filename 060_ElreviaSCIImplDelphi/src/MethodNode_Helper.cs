@@ -30,7 +30,8 @@ namespace Elrevia.SCI.Impl.Delphi
 		public static bool isProcedure(MethodNode thiss)
 		{
 			// True only when the Functional flag is clear, so the method returns no value.
-			return (((ProcedureType)thiss.type).Flags & ProcedureType.Flag.Functional) == (ProcedureType.Flag)0;
+			// without the compiler's type (the native compiler is not here), the parse's return type
+			return thiss.type != null ? !((ProcedureType)thiss.type).ContainsFlag(ProcFlags.PF_FUNC) : thiss.returnType == null;
 		}
 
         public static bool IsGlobal( MethodNode thiss )
@@ -46,7 +47,7 @@ namespace Elrevia.SCI.Impl.Delphi
 		{
 			Node impl = (mn.name);
 			Node generic = null;
-			if (impl.kind == Node.Kind.Qualified) {
+			if (impl.kind == Node.Kind.Dot) {
 				generic = ((BinaryOp)impl).left;
 				impl = ((BinaryOp)impl).right;
 			}
@@ -55,7 +56,7 @@ namespace Elrevia.SCI.Impl.Delphi
 			// before.
 			while (generic != null) {
 				Node aktHead = generic;
-				if (generic.kind == Node.Kind.Qualified) {
+				if (generic.kind == Node.Kind.Dot) {
 					generic = ((BinaryOp)aktHead).left;
 					aktHead = ((BinaryOp)aktHead).right;
 				} else {
