@@ -107,6 +107,41 @@ namespace Elrevia.Tests.P057
         }
 
         [Fact]
+        public void TheOtherVersionsSaverWritesADiagramItsLoaderReadsBack()
+        {
+            IDSModel model = DesignModelAccess.Model;
+            string folder = OpenSolution();
+            try
+            {
+                IDSPackage package = model.CreatePackage(null, "P057Data", "P057Data", "P057Data", true);
+                IDSDiagram diagram = model.CreateDiagram(package, Guid.NewGuid().ToString("N"), "Data.txvcls", "ClassDiagram");
+                diagram.CreateReference(diagram, Guid.NewGuid().ToString("N"), "Circle", "Class").setProperty("Left", "20");
+                IDSDiagramElement link = diagram.CreateLink(diagram, Guid.NewGuid().ToString("N"));
+                link.setSource("Circle");
+                link.setDestination("Square");
+                string file = Path.Combine(folder, "Data.xml");
+                new DiagramDataSaver(diagram, file).SaveDiagram();
+
+                diagram.Clear();
+                Assert.Empty(diagram.GetChildElements());
+                // a file of another diagram is not read into this one
+                Assert.Null(new DiagramDataLoader(model.CreateDiagram(package, "other", "Other.txvcls", "ClassDiagram"), file).DSDiagram);
+                new DiagramDataLoader(diagram, file).Load();
+                IDSDiagramElement reference = null, loadedLink = null;
+                foreach (IDSDiagramElement element in diagram.GetChildElements())
+                    if (element.IsReference) reference = element; else loadedLink = element;
+                Assert.Equal("Circle", reference.OriginUid);
+                Assert.Equal("20", reference.getProperty("Left"));
+                Assert.Equal("Circle", loadedLink.getSource());
+                Assert.Equal("Square", loadedLink.getDestination());
+            }
+            finally
+            {
+                CloseSolution();
+            }
+        }
+
+        [Fact]
         public void AChangeEventCarriesWhatWasCreatedSinceTheLastOne()
         {
             IDSModel model = DesignModelAccess.Model;

@@ -55,7 +55,7 @@ namespace Elrevia.Together.DesignModel.DSModel
 			{
 				// FQName here is the value read from the file's Description node. A diagram whose
 				// name differs is dropped, and Load then does nothing.
-				if(value != null && value.FQName.Equals(FQName))
+				if(value != null && value.Uid.Equals(FQName))
 				{
 					m_objDSDiagram = value;
 				}
@@ -122,11 +122,13 @@ namespace Elrevia.Together.DesignModel.DSModel
 			string sIsShortcut = GetAttrValueByName(objNode, "IsShortcut");
 			if (sFQName != null)
 			{
-				IDSDiagramElement objDSDiagramElement = DSDiagram.CreateElement(objParentElement, sFQName);
 				// Boolean.Parse throws when IsReference is missing or not "True"/"False", and that
 				// exception leaves this method. IsShortcut instead falls back to false, so files
-				// written without that attribute still load.
-				objDSDiagramElement.IsReference = Boolean.Parse(sIsReference);
+				// written without that attribute still load. A reference's FQName is its origin.
+				IDSElement objParent = objParentElement != null ? (IDSElement) objParentElement : DSDiagram;
+				IDSDiagramElement objDSDiagramElement = Boolean.Parse(sIsReference)
+					? DSDiagram.CreateReference(objParent, null, sFQName, null)
+					: DSDiagram.CreateLink(objParent, sFQName);
 				try
 				{
 					objDSDiagramElement.IsShortcut = Boolean.Parse(sIsShortcut);
@@ -156,7 +158,10 @@ namespace Elrevia.Together.DesignModel.DSModel
 				{
 					// Each child element's name is the role and its text is the participant's
 					// FQName. Children without leading text are skipped.
-					objParentElement.getParticipants().Add(objSubnode.ParentNode.Name, objSubnode.Value);
+					if(objSubnode.ParentNode.Name.Equals("Client"))
+						objParentElement.setSource(objSubnode.Value);
+					else
+						objParentElement.setDestination(objSubnode.Value);
 				}
 			}
 		}
@@ -171,7 +176,7 @@ namespace Elrevia.Together.DesignModel.DSModel
 				{
 					// Only children whose first child is text become properties; empty elements
 					// and nested structures are skipped.
-					objDSElement.setProperty(objSubnode.ParentNode.Name, objSubnode.Value);
+					objDSElement.setProperty(XmlConvert.DecodeName(objSubnode.ParentNode.Name), objSubnode.Value);
 				}
 			}
 		}

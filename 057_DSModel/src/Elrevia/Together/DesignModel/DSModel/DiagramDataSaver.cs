@@ -67,7 +67,7 @@ namespace Elrevia.Together.DesignModel.DSModel
             XMLDocument.DocumentElement.AppendChild(objDescNode);
 
             {
-                AppendChildNodeWithText(objDescNode, "FQName", DSDiagram.FQName);
+                AppendChildNodeWithText(objDescNode, "FQName", DSDiagram.Uid);
                 // The presentation name is always written as this fixed text, whatever the
                 // diagram's own PresentationName is.
                 AppendChildNodeWithText(objDescNode, "PresentationName", "Class Diagram");
@@ -90,9 +90,8 @@ namespace Elrevia.Together.DesignModel.DSModel
             XmlNode objDiagramsNode = XMLDocument.CreateElement("DiagramNodes");
             XMLDocument.DocumentElement.AppendChild(objDiagramsNode);
 
-            for(int i = 0; i < DSDiagram.RootElementsCount; i++)
+            foreach(IDSDiagramElement objDSDiagramElement in DSDiagram.GetChildElements())
             {
-                IDSDiagramElement objDSDiagramElement = DSDiagram.getRootElementAt(i);
                 SaveNode_DiagramNode(objDiagramsNode, objDSDiagramElement);
             }
         } // end SaveNodes_DiagramNodes
@@ -105,7 +104,7 @@ namespace Elrevia.Together.DesignModel.DSModel
             XmlNode objDiagramNode = AppendChildNodeWithText(objParentNode, "DiagramNode", null);
 
             XmlAttribute xmlFQName = XMLDocument.CreateAttribute("FQName");
-            xmlFQName.Value = objDSDiagramElement.FQName;
+            xmlFQName.Value = objDSDiagramElement.IsReference ? objDSDiagramElement.OriginUid : objDSDiagramElement.Uid;
             objDiagramNode.Attributes.Append(xmlFQName);
 
             XmlAttribute xmlIsReference = XMLDocument.CreateAttribute("IsReference");
@@ -122,26 +121,24 @@ namespace Elrevia.Together.DesignModel.DSModel
             //Properties
             setProperties(objDiagramNode, objDSDiagramElement);
 
-            for(int i = 0; i < objDSDiagramElement.ChildElementsCount; i++)
+            foreach(IDSDiagramElement childNode in objDSDiagramElement.GetChildElements())
             {
-                IDSDiagramElement childNode = objDSDiagramElement.getChildElementAt(i);
                 SaveNode_DiagramNode(objDiagramNode, childNode);
             }
         } // end SaveNode_DiagramNode
 
         private void saveNode_Participants(XmlNode objParentNode, IDSDiagramElement objDSDiagramElement)
         {
-            ArrayList objParticipants = objDSDiagramElement.getParticipants().getParticipants();
-            int nParticipantsCount = objParticipants.Count;
-            if(nParticipantsCount > 0)
+            // A link's ends, under the roles the unified saver gives them.
+            string[] objParticipants = { objDSDiagramElement.getSource(), objDSDiagramElement.getDestination() };
+            string[] roles = { "Client", "Supplier" };
+            if(objParticipants[0] != null || objParticipants[1] != null)
             {
                 XmlNode objParticipantsNode = AppendChildNodeWithText(objParentNode, "Participants", null);
-                for(int i = 0; i < nParticipantsCount; i++)
+                for(int i = 0; i < objParticipants.Length; i++)
                 {
-                    IDSParticipant objParticipant = objParticipants[i] as IDSParticipant;
-                    // A participant's role becomes the element name, so the role must be a valid
-                    // XML name or CreateNode throws.
-                    AppendChildNodeWithText(objParticipantsNode, objParticipant.Role, objParticipant.FQName);
+                    if(objParticipants[i] != null)
+                        AppendChildNodeWithText(objParticipantsNode, roles[i], objParticipants[i]);
                 }
             }
         }
@@ -162,8 +159,8 @@ namespace Elrevia.Together.DesignModel.DSModel
         private XmlNode AppendChildNodeWithText(XmlNode objParentNode, String sChildNodeName, String sInternalText)
         {
             // The element is created with an empty namespace, so the file has no namespace
-            // declarations.
-            XmlNode objChildNode = XMLDocument.CreateNode(XmlNodeType.Element, sChildNodeName, "");
+            // declarations; a name that is no XML name (a property's "$name") is encoded.
+            XmlNode objChildNode = XMLDocument.CreateNode(XmlNodeType.Element, XmlConvert.EncodeLocalName(sChildNodeName), "");
             if(sInternalText != null)
             {
                 objChildNode.InnerText = sInternalText;
