@@ -54,6 +54,7 @@ namespace IdeHost
                 addPerformer("Create", "Attribute", "Class", null, null, null, new CreateAttributePerformer());
                 addPerformer("Create", "Operation", "Class", null, null, null, new CreateOperationPerformer());
                 addPerformer("CProperty", "$name", "Class", new Elrevia.Together.ModelPerformers.Properties.ClassPropertyPerformer());
+                addPerformer("CProperty", "$typeName", "Attribute", new Elrevia.Together.ModelPerformers.Properties.AttributePropertyPerformer());
                 addPerformer("Delete", "Class", "Project", null, new SciDeletePerformer());
                 addPerformer("Delete", "Class", "Package", null, new SciDeletePerformer());
                 addPerformer("Delete", "Attribute", "Class", null, new SciDeletePerformer());
@@ -187,7 +188,13 @@ namespace IdeHost
             PrintClass(args[0], createdName);
             Entity attribute = Run("add attribute", () => created.createChildEntity("Attribute", null));
             Console.WriteLine("attribute: " + (attribute == null ? "none" : attribute.getUniqueName().getName() + " in " + createdName));
-            if (attribute != null) PrintClass(args[0], attribute.getUniqueName().getName());
+            if (attribute != null)
+            {
+                PrintClass(args[0], attribute.getUniqueName().getName());
+                Run("attribute type", () => { attribute.setPropertyValue("$typeName", "string", null); return attribute; });
+                Console.WriteLine("attribute type: {0} is {1}", attribute.getUniqueName().getName(), attribute.getPropertyValue("$typeName"));
+                PrintClass(args[0], attribute.getUniqueName().getName());
+            }
             Entity operation = Run("add operation", () => created.createChildEntity("Operation", null));
             Console.WriteLine("operation: " + (operation == null ? "none" : operation.getUniqueName().getName() + " in " + createdName));
             if (operation != null) PrintClass(args[0], operation.getUniqueName().getName());

@@ -4,24 +4,18 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 
 using Elrevia.SCI;
-using Elrevia.SCI.CSharp;
 
 using Elrevia.Together.OpenAPI3.Model.Extension.Cache;
-using Elrevia.Together.OpenAPI3.Model.DiagramModels;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Extension;
 using Elrevia.Together.OpenAPI3.Model.Utils.Enums;
 using Elrevia.Together.OpenAPI3.Model.Utils.Properties;
 using static Elrevia.Together.OpenAPI3.SCI.SciHelperAccess;
-using Elrevia.Together.PropertyPerformerAPI;
 using Elrevia.Together.InternalAPI.Diagnostics;
-using Elrevia.Together.InternalAPI.Model;
-using Elrevia.Together.InternalAPI.Model.SCI;
 using Elrevia.Together.InternalAPI.Util;
 
 using Elrevia.Together.ModelPerformers.Basics;
-using Elrevia.Together.ModelPerformers.Generics;
 
 using Elrevia.Together.ModelPerformers.Properties.Adapters;
 
@@ -85,7 +79,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
 						break;
 
 					case "$ReadOnlyModifier":
-						result = field.SciProperties[SciProperty.ReadOnlyModifier].ToString();
+						result = field.SciProperties[SciProperty.ReadOnly].ToString();
 						break;
 							
 					case "$typeName":
@@ -154,7 +148,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
 						break;
 
 					case "$ReadOnlyModifier":
-						ok = SciUtils.CanSetSciProperty(field, classifier, SciProperty.ReadOnlyModifier, bool.TrueString.Equals(propValue));
+						ok = SciUtils.CanSetSciProperty(field, classifier, SciProperty.ReadOnly, bool.TrueString.Equals(propValue));
 						break;							
 
 					case "$InitialValue":
@@ -230,7 +224,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
 						break;
 
 					case "$ReadOnlyModifier":
-						success = SciUtils.SetSciProperty(field, SciProperty.ReadOnlyModifier, bool.TrueString.Equals(valueToBeReturned));
+						success = SciUtils.SetSciProperty(field, SciProperty.ReadOnly, bool.TrueString.Equals(valueToBeReturned));
 						break;							
 
 					case "$InitialValue":
@@ -361,7 +355,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
 			{
 				SciClass searchedClass = ownerElement.Project.FindKnownClass(newType);
 				if ((searchedClass != null) && SciUtils.Generics.isTemplateClass(searchedClass))
-					ti = SciUtils.Generics.getActualTemplateParams((SciTemplate)searchedClass, ownerElement, null);
+					ti = SciUtils.Generics.InstantiateTemplateClass((SciTemplate)searchedClass, ownerElement, null);
 			}
 			return ti;
 		}
