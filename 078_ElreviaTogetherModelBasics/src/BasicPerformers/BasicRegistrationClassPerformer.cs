@@ -32,11 +32,13 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
 			switch (nAction)
 			{
 				case PerformerAction.GetRegistrationClassForElement:
+				case PerformerAction.GET_REGISTRATION_CLASS:
 					// Only data[0] is read here, and a non-Element argument reaches the
 					// implementation as null.
 					ret = GetRegistrationClassForElement(data[0] as Element);
 					break;
 				case PerformerAction.GetRegistrationClassForMetaclass:
+				case PerformerAction.GET_REGISTRATION_CLASS_DERIVED:
 					// Expects three arguments in the order metaclass name, template, parent; a
 					// missing slot throws, while a wrong type becomes null through the "as" casts.
 					ret = GetRegistrationClassForMetaclass(data[0] as string,data[1] as Element,data[2] as Entity);

@@ -25,6 +25,12 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers
 			return result;
 		}
 
+		/// <summary>A design property's flag ("True"/"true", as BooleanPropertyPerformer keeps it) is set.</summary>
+		public static bool IsTrueValue(string value)
+		{
+			return string.Equals(value, bool.TrueString, System.StringComparison.OrdinalIgnoreCase);
+		}
+
 		/// <summary>A model entity made of a design element takes its id onto that element, so
 		/// FindDSElement finds it by id from then on.</summary>
 		public static void BindWithModel(Entity entity)

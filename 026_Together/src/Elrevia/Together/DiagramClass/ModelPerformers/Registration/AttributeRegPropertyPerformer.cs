@@ -45,25 +45,25 @@ namespace Elrevia.Together.DiagramClass.ModelPerformers.Registration
 						switch (sciElement.Kind)
 						{
 							// Consts, statics and unlisted kinds get no class here.
-							case SciElementKind.ENTITY_CONST:
-							case SciElementKind.ENTITY_STATIC:
+							case SciElementKind.Other:
+							case SciElementKind.Variable:
 								break;
-							case SciElementKind.ENTITY_EVENT:
+							case SciElementKind.Event:
 								realClass = "rc:Event";
 								break;
-							case SciElementKind.ENTITY_PROPERTY:
+							case SciElementKind.Property:
 								realClass = "rc:Property";
 								break;
-							case SciElementKind.ENTITY_FIELD:
+							case SciElementKind.Field:
 								Entity parent = entity.getParent();
 								SciElement parentSciElement = SciHelperAccess.SciHelper.FindSciElement(parent);
 								// An enum parent outranks the pure flag. The parent's code element
 								// is looked up from the entity's parent.
-								if (parentSciElement.Kind == SciElementKind.ENTITY_ENUM)
+								if (parentSciElement.Kind == SciElementKind.Enum)
 								{
 									realClass = "rc:EnumValue";
 								}
-								else if (sciElement.SciProperties[SciProperty.IS_PURE])
+								else if (sciElement.SciProperties[SciProperty.Pure])
 								{
 									realClass = "rc:pure:Attribute";
 								}
@@ -72,7 +72,7 @@ namespace Elrevia.Together.DiagramClass.ModelPerformers.Registration
 									realClass = "rc:Attribute";
 								}
 								break;
-							case SciElementKind.ENTITY_INDEXER:
+							case SciElementKind.Indexer:
 								realClass = "rc:Indexer";
 								break;
 						}

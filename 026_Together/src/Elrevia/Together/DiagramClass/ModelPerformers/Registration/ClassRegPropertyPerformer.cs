@@ -44,17 +44,17 @@ namespace Elrevia.Together.DiagramClass.ModelPerformers.Registration
 					switch (sciElement.Kind)
 					{
 						// Interfaces and entry spots, like unlisted kinds, get no class here.
-						case SciElementKind.ENTITY_INTERFACE:
-						case SciElementKind.ENTITY_ENTRY_SPOT:
+						case SciElementKind.Interface:
+						case SciElementKind.Other:
 							break;
-						case SciElementKind.ENTITY_CLASS_TEMPLATE:
+						case SciElementKind.Class:
 							// The class helper flag is tested before class-of, so an element with
 							// both flags becomes rc:ClassHelper.
-							if (sciElement.SciProperties[SciProperty.IS_CLASS_HELPER]) 
+							if (sciElement.SciProperties[SciProperty.ClassHelper]) 
 							{
 								regclass = "rc:ClassHelper";
 							}
-							else if (sciElement.SciProperties[SciProperty.IS_CLASS_OF])
+							else if (sciElement.SciProperties[SciProperty.ClassOf])
 							{
 								regclass = "rc:ClassOf";
 							}
@@ -63,23 +63,23 @@ namespace Elrevia.Together.DiagramClass.ModelPerformers.Registration
 								regclass = "rc:Class";
 							}
 							break;
-						case SciElementKind.ENTITY_STRUCT:
+						case SciElementKind.Struct:
 							regclass = "rc:Struct";
 							break;
-						case SciElementKind.ENTITY_ENUM:
+						case SciElementKind.Enum:
 							regclass = "rc:Enum";
 							break;
-						case SciElementKind.ENTITY_UNION:
+						case SciElementKind.Union:
 							regclass = "rc:Union";
 							break;
-						case SciElementKind.ENTITY_TYPEDEF:
+						case SciElementKind.TypeDef:
 							regclass = "rc:Typedef";
 							break;
-						case SciElementKind.ENTITY_DELEGATE:
+						case SciElementKind.Delegate:
 							regclass = "rc:Delegate";
 							break;
-						case SciElementKind.ENTITY_NAMESPACE:
-						case SciElementKind.ENTITY_JAVA_PACKAGE:
+						case SciElementKind.Module:
+						case SciElementKind.UnitClass:
 							regclass = "rc:Module";
 							break;
 					}

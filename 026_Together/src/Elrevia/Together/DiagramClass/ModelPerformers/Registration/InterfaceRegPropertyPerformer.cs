@@ -30,7 +30,7 @@ namespace Elrevia.Together.DiagramClass.ModelPerformers.Registration {
 				if (sciType != null) {
 					SciElementKind sciKind = sciType.Kind;
 
-					if (sciKind == SciElementKind.SCI_INTERFACE) {
+					if (sciKind == SciElementKind.Interface) {
 						re = "rc:Interface";
 					}
 				}

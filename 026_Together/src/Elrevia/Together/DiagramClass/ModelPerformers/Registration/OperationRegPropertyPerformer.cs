@@ -44,31 +44,31 @@ namespace Elrevia.Together.DiagramClass.ModelPerformers.Registration {
 					if (sciOperation != null) {
 						// Kinds not listed below leave the result null.
 						switch (sciOperation.Kind) {
-							case SciElementKind.SCI_CONSTRUCTOR:
+							case SciElementKind.Constructor:
 								re = "rc:Constructor";
 								break;
 
-							case SciElementKind.SCI_DESTRUCTOR:
+							case SciElementKind.Destructor:
 								re = "rc:Destructor";
 								break;
 
-							case SciElementKind.SCI_ROUTINE:
+							case SciElementKind.Method:
 
-							case SciElementKind.SCI_ROUTINE_NO_RETURN:
+							case SciElementKind.Procedure:
 
-							case SciElementKind.SCI_ROUTINE_WITH_RETURN:
+							case SciElementKind.Property_Get:
 
-							case SciElementKind.SCI_ROUTINE_WITH_RETURN_BY_PARM:
+							case SciElementKind.Property_Set:
 
-							case SciElementKind.SCI_FUNCTION:
+							case SciElementKind.OPERATOR_METHOD:
 
-							case SciElementKind.SCI_PROCEDURE:
+							case SciElementKind.Property_Let:
 								// The accessor test comes before operator style, so an accessor
 								// with operator style is still registered as an accessor.
 								if (sciOperation is SciAccessor) {
 									re = "rc:Accessor";
 								}
-								else if (sciOperation.SciProperties[SciProperty.SCI_OPERATOR_STYLE]) {
+								else if (sciOperation.SciProperties[SciProperty.Operator]) {
 									re = "rc:Operator";
 								}
 								else {

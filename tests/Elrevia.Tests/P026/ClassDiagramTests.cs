@@ -1,0 +1,36 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using Xunit;
+
+namespace Elrevia.Tests.P026
+{
+    /// <summary>together-classdiagram, run as the host runs it (its own process): with the class
+    /// diagram's model providers loaded, classes, an attribute and an operation created in a C#
+    /// project take the registration classes that 026's registration performers give them (through
+    /// 078's BasicRegistrationClassPerformer, asked as 085's launcher asks), the attribute and
+    /// operation are created by the performers keyed by those classes' metadata, and the rename
+    /// reaches the source.</summary>
+    public class ClassDiagramTests
+    {
+        [Fact]
+        public void ClassesMembersAndARenameGoThroughTheClassDiagramsRegistrationClasses()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "p026-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "Code.cs"), "namespace Demo {\n    public class Circle { }\n}\n");
+            string host = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+                "../../../../../stubs/IdeHost/bin/Debug/net48/IdeHost.exe"));
+            Process job = Process.Start(new ProcessStartInfo("mono", "\"" + host + "\" together-classdiagram \"" + folder + "\"")
+                { UseShellExecute = false, RedirectStandardOutput = true });
+            string output = job.StandardOutput.ReadToEnd();
+            job.WaitForExit();
+            Assert.True(job.ExitCode == 0, output);
+
+            Assert.Contains("class: Class Class1 (rc:Class)", output);
+            Assert.Contains("attribute: Attribute Field1 (rc:Attribute)", output);
+            Assert.Contains("operation: Operation Method1 (rc:Operation)", output);
+            Assert.Contains("Class1.cs: public class Class1Renamed {", output);
+        }
+    }
+}
