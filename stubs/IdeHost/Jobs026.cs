@@ -55,7 +55,7 @@ namespace IdeHost
         }
 
         /// <summary>folder: the folder opened as a C# project with model support and the class
-        /// diagram's model providers loaded; two classes created in the project, an attribute and
+        /// diagram's model providers loaded; the project's code elements listed; two classes created in the project, an attribute and
         /// an operation added to the first and the first renamed through its name property; prints
         /// each element's registration class, as the class diagram's registration performers give
         /// it, and the source lines.</summary>
@@ -84,6 +84,7 @@ namespace IdeHost
                 return 1;
             }
             Console.WriteLine("project: {0} ({1})", name, project.getPropertyValue("$profile"));
+            List(project, "  ");
             Entity first = Print("class", project.createChildEntity("Class", null));
             Entity second = Print("class", project.createChildEntity("Class", null));
             if (first == null || second == null)
@@ -98,6 +99,18 @@ namespace IdeHost
                     if (line.Contains(newName) || line.Contains(second.getUniqueName().getName()))
                         Console.WriteLine("  {0}: {1}", System.IO.Path.GetFileName(file), line.Trim());
             return 0;
+        }
+
+        /// <summary>The code elements under an entity, each with its registration class.</summary>
+        static void List(Entity parent, string indent)
+        {
+            for (EntityEnumeration children = parent.childEntities(); children.hasMoreElements(); )
+            {
+                Entity child = children.next();
+                Console.WriteLine("{0}{1} {2} ({3})", indent, child.getUniqueName().getMetaclass(), child.getUniqueName().getName(),
+                    child.getPropertyValue("$registrationClass"));
+                List(child, indent + "  ");
+            }
         }
 
         static Entity Print(string what, Entity entity)

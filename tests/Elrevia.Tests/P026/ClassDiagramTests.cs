@@ -6,7 +6,8 @@ using Xunit;
 namespace Elrevia.Tests.P026
 {
     /// <summary>together-classdiagram, run as the host runs it (its own process): with the class
-    /// diagram's model providers loaded, classes, an attribute and an operation created in a C#
+    /// diagram's model providers loaded, the project's code elements (a namespace, a class, its
+    /// constructor and property, an enum, an interface) and new classes, an attribute and an operation created in a C#
     /// project take the registration classes that 026's registration performers give them (through
     /// 078's BasicRegistrationClassPerformer, asked as 085's launcher asks), the attribute and
     /// operation are created by the performers keyed by those classes' metadata, and the rename
@@ -18,7 +19,8 @@ namespace Elrevia.Tests.P026
         {
             string folder = Path.Combine(Path.GetTempPath(), "p026-" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Directory.CreateDirectory(folder);
-            File.WriteAllText(Path.Combine(folder, "Code.cs"), "namespace Demo {\n    public class Circle { }\n}\n");
+            File.WriteAllText(Path.Combine(folder, "Code.cs"), "namespace Demo {\n    public class Circle {\n        public Circle() { }\n        public int Radius { get { return 1; } }\n    }\n"
+                + "    public enum Color { Red }\n    public interface IDrawer { }\n}\n");
             string host = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
                 "../../../../../stubs/IdeHost/bin/Debug/net48/IdeHost.exe"));
             Process job = Process.Start(new ProcessStartInfo("mono", "\"" + host + "\" together-classdiagram \"" + folder + "\"")
@@ -27,6 +29,11 @@ namespace Elrevia.Tests.P026
             job.WaitForExit();
             Assert.True(job.ExitCode == 0, output);
 
+            Assert.Contains("Class Circle (rc:Class)", output);
+            Assert.Contains("Operation Circle (rc:Constructor)", output);
+            Assert.Contains("Attribute Radius (rc:Property)", output);
+            Assert.Contains("Class Color (rc:Enum)", output);
+            Assert.Contains("Interface IDrawer (rc:Interface)", output);
             Assert.Contains("class: Class Class1 (rc:Class)", output);
             Assert.Contains("attribute: Attribute Field1 (rc:Attribute)", output);
             Assert.Contains("operation: Operation Method1 (rc:Operation)", output);

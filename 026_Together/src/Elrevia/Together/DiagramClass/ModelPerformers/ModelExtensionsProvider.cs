@@ -15,6 +15,7 @@ namespace Elrevia.Together.DiagramClass.ModelPerformers {
       addPerformer ("GetRegistrationClass", "Interface", new InterfaceRegPropertyPerformer ());
       addPerformer ("GetRegistrationClass", "Attribute", new AttributeRegPropertyPerformer ());
       addPerformer ("GetRegistrationClass", "Operation", new OperationRegPropertyPerformer ());
+      addPerformer ("GetRegistrationClass", "Package", new Elrevia.Together.ModelPerformers.Properties.NamespaceRegPerformer ());
       addPerformer ("GetRegistrationClass", "Class Diagram", new ClassDiagramRegPropertyPerformer ());
       addPerformer ("GetRegistrationClass", "Association Link", new AssociationRegPropertyPerformer ());
       addPerformer ("GetRegistrationClass", "AssociationEnd", new AssociatonEndRegPropertyPerformer ());

@@ -25,55 +25,55 @@ namespace Elrevia.Together.DiagramClass.ModelPerformers.Properties
 				switch (sciElement.Kind)
 				{		
 					// Class templates get no stereotype.
-					case SciElementKind.ENTITY_CLASS_TEMPLATE:
+					case SciElementKind.Class:
 						break;
-					case SciElementKind.ENTITY_STRUCT:
+					case SciElementKind.Struct:
 						stereotype = "struct";
 						break;
-					case SciElementKind.ENTITY_UNION:
+					case SciElementKind.Union:
 						stereotype = "union";
 						break;
-					case SciElementKind.ENTITY_TYPEDEF:
+					case SciElementKind.TypeDef:
 						stereotype = "type";
 						break;
-					case SciElementKind.ENTITY_ENUM:
+					case SciElementKind.Enum:
 						stereotype = "enumeration";
 						break;
-					case SciElementKind.ENTITY_DELEGATE:
+					case SciElementKind.Delegate:
 						stereotype = "delegate";
 						break;
-					case SciElementKind.ENTITY_NAMESPACE:
+					case SciElementKind.Module:
 						stereotype = "module";
 						break;
-					case SciElementKind.ENTITY_EVENT:
+					case SciElementKind.Event:
 						stereotype = "event";
 						break;
-					case SciElementKind.ENTITY_PROPERTY:
+					case SciElementKind.Property:
 						stereotype = "property";
 						break;
-					case SciElementKind.ENTITY_FIELD:
+					case SciElementKind.Field:
 						// A field gets a stereotype only when its parent's code element is an
 						// enum. Other fields get none.
 						Entity parent = entity.getParent();
 						SciElement parentSciElement = SciHelperAccess.SciHelper.FindSciElement(parent);
-						if (parentSciElement.Kind == SciElementKind.ENTITY_ENUM)
+						if (parentSciElement.Kind == SciElementKind.Enum)
 						{
 							stereotype = "enum_value";
 						}
 						break;
-					case SciElementKind.ENTITY_INDEXER:
+					case SciElementKind.Indexer:
 						stereotype = "indexer";
 						break;
-					case SciElementKind.ENTITY_CONSTRUCTOR:
+					case SciElementKind.Constructor:
 						stereotype = "constructor";
 						break;
-					case SciElementKind.ENTITY_DESTRUCTOR:
+					case SciElementKind.Destructor:
 						stereotype = "destructor";
 						break;
-					case SciElementKind.ENTITY_METHOD:
+					case SciElementKind.Method:
 						// Accessors are excluded before the operator flag is read. Non-operator
 						// methods get no stereotype.
-						if(!(sciElement is SciAccessor) && sciElement.SciProperties[SciProperty.IS_OPERATOR])
+						if(!(sciElement is SciAccessor) && sciElement.SciProperties[SciProperty.Operator])
 						{
 							stereotype = "operator";
 						}
