@@ -4,3 +4,4 @@ using Elrevia.Together.OpenAPI3.ServiceProvider;
 
 [assembly: TogetherPlugin(typeof(Elrevia.Together.UMLDiagrams1x.DiagramUseCase.DiagramModule))]
 [assembly: TogetherPlugin(typeof(Elrevia.Together.UMLDiagrams1x.DiagramStateChart.DiagramModule))]
+[assembly: TogetherPlugin(typeof(Elrevia.Together.UMLDiagrams1x.DiagramActivity.DiagramModule))]

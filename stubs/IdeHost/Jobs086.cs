@@ -68,6 +68,10 @@ namespace IdeHost
                     addPerformer("Create", node, new DMCreateNodePerformer());
                 addPerformer("Create", "Transition", new DMCreateLinkPerformer());
                 addPerformer("Link", "Transition", new DMLinkPerformer());
+                foreach (string node in new string[] { "Activity", "Decision", "Swimlane", "Object" })
+                    addPerformer("Create", node, new DMCreateNodePerformer());
+                addPerformer("Create", "Object Flow", new DMCreateLinkPerformer());
+                addPerformer("Link", "Object Flow", new DMLinkPerformer());
             }
         }
 
@@ -194,6 +198,63 @@ namespace IdeHost
                             child.getProperty("$event_name") == null ? "" : " on " + child.getProperty("$event_name"));
                     else
                         Console.WriteLine("  {0} {1}", child.getProperty("$metaclass"), child.getProperty("$name"));
+            }
+            return 0;
+        }
+
+        /// <summary>[name name]: the plug-in start loads the activity diagram module (086); a
+        /// design package with an activity diagram, a swimlane holding a start state, two
+        /// activities (default the module's names), a decision and an object, transitions start to
+        /// first, first to decision, decision to second, and an object flow from the second to the
+        /// object are made through the model as the diagram's create actions make them (the actions
+        /// stay behind the licence check); an empty name is refused by the module's name performer;
+        /// the design storage is listed.</summary>
+        public static int Activity(string[] args)
+        {
+            StartDesign("Activities", "Activity Diagram", "Module.Diagram.Activity");
+            Entity package = ModelAccess.getInstance().createChildEntity("Project", null);
+            Console.WriteLine("design package: {0}", package.getUniqueName().getName());
+            IDSPackage dsPackage = (IDSPackage)DMPerformerUtil.FindDSElement(package);
+            foreach (IDSDiagram diagram in DesignModelAccess.Model.GetAllDiagrams())
+                if (diagram.getProperty("$name") == DesignPackages.Name)
+                    Console.WriteLine("diagram: {0} {1}", diagram.getProperty("$metaclass"), diagram.getProperty("$name"));
+            Entity lane = package.createChildEntity("Swimlane", null);
+            Entity start = lane.createChildEntity("Start State", null);
+            Entity first = lane.createChildEntity("Activity", null);
+            Entity decision = lane.createChildEntity("Decision", null);
+            Entity second = lane.createChildEntity("Activity", null);
+            Entity data = lane.createChildEntity("Object", null);
+            if (args.Length > 1)
+            {
+                first.setPropertyValue("$name", args[0], null);
+                second.setPropertyValue("$name", args[1], null);
+            }
+            Console.WriteLine("swimlane {0}: {1}, {2}, {3}, {4}, {5}", lane.getUniqueName().getName(), start.getUniqueName().getName(),
+                first.getUniqueName().getName(), decision.getUniqueName().getName(), second.getUniqueName().getName(), data.getUniqueName().getName());
+            // The inspector asks before it sets a value, as InspectorProperty does.
+            Console.WriteLine("empty name: {0}", first.canSetPropertyValue("$name", " ", null) ? "allowed" : "refused");
+
+            foreach (object[] link in new object[][] { new object[] { start, first, "Transition" }, new object[] { first, decision, "Transition" },
+                new object[] { decision, second, "Transition" }, new object[] { second, data, "Object Flow" } })
+            {
+                Entity template = null;
+                TemplateHelper.CreateTemplateForLink(ref template, (Entity)link[0], (Entity)link[1]);
+                Entity made = ((Entity)link[0]).createChildEntity((string)link[2], template);
+                Console.WriteLine("{0}: {1}", link[2], made == null ? "none" : made.getUniqueName().getMetaclass());
+            }
+
+            foreach (IDSElement node in dsPackage.GetChildElements())
+            {
+                Console.WriteLine("node: {0} {1}", node.getProperty("$metaclass"), node.getProperty("$name"));
+                foreach (IDSElement child in node.GetChildElements())
+                {
+                    Console.WriteLine("  {0} {1}", child.getProperty("$metaclass"), child.getProperty("$name"));
+                    foreach (IDSElement link in child.GetChildElements())
+                        if (link is IDSDiagramElement && ((IDSDiagramElement)link).getSource() != null)
+                            Console.WriteLine("    {0}: {1} -> {2}", link.getProperty("$metaclass"),
+                                DesignModelAccess.Model.FindByUid(((IDSDiagramElement)link).getSource()).getProperty("$name"),
+                                DesignModelAccess.Model.FindByUid(((IDSDiagramElement)link).getDestination()).getProperty("$name"));
+                }
             }
             return 0;
         }

@@ -263,9 +263,8 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramActivity.Actions
       AddActionInfo(new ActionInfo("$create_hfork", "Swimlane"));
       AddActionInfo(new ActionInfo("$create_vfork", "Swimlane"));
 
-      // The null source is cast to string so that the three-argument overload taking a single
-      // string is chosen. The element list stays empty and only the diagram is set.
-      AddActionInfo(new ActionInfo("$create_note", (string)null, "Activity Diagram"));
+      // The element list stays empty and only the diagram is set.
+      AddActionInfo(new ActionInfo("$create_note", null, new string[] { "Activity Diagram" }));
       // The sources are the five node kinds, and the diagram list is only "Activity Diagram".
       // Object flows cannot be the source of a note link.
       AddActionInfo(new ActionInfo("$create_note_link", allActivityDiagramAndCompositeElements, new string[] { "Activity Diagram" }));
@@ -297,32 +296,32 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramActivity.Actions
       // Each descriptor places a toolbox action in the activity diagram's popup menu at an
       // ordering value. They run 18, 20, 22, 24, 26, then 55, 60, 70. The gaps leave room for the
       // activity-specific toolbox items, which sit at 10, 12, 14, 16, 65 and 75 in "$create".
-      IUIDescriptorInfo descriptor = new UIDescriptorInfo(DescriptorInfoType.AfterThisProperty, ActionUseArea.PopUpMenu, "Activity Diagram", 18);
+      IUIDescriptorInfo descriptor = new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "Activity Diagram", 18);
       AddActionInfo(new ActionInfo("$create_state_toolbox", descriptor));
 
-      descriptor = new UIDescriptorInfo(DescriptorInfoType.AfterThisProperty, ActionUseArea.PopUpMenu, "Activity Diagram", 20);
+      descriptor = new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "Activity Diagram", 20);
       AddActionInfo(new ActionInfo("$create_start_toolbox", descriptor));
 
-      descriptor = new UIDescriptorInfo(DescriptorInfoType.AfterThisProperty, ActionUseArea.PopUpMenu, "Activity Diagram", 22);
+      descriptor = new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "Activity Diagram", 22);
       AddActionInfo(new ActionInfo("$create_end_toolbox", descriptor));
 
-      descriptor = new UIDescriptorInfo(DescriptorInfoType.AfterThisProperty, ActionUseArea.PopUpMenu, "Activity Diagram", 24);
+      descriptor = new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "Activity Diagram", 24);
       // "$create_history" appears only here, as a popup placement. It gets no plain registration
       // for the diagram as the other create actions above do.
       AddActionInfo(new ActionInfo("$create_history", descriptor));
 
-      descriptor = new UIDescriptorInfo(DescriptorInfoType.AfterThisProperty, ActionUseArea.PopUpMenu, "Activity Diagram", 26);
+      descriptor = new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "Activity Diagram", 26);
       // "$create_object" is already registered for the diagram and for "Swimlane" further up. This
       // call only adds its popup menu position.
       AddActionInfo(new ActionInfo("$create_object", descriptor));
       
-      descriptor = new UIDescriptorInfo(DescriptorInfoType.AfterThisProperty, ActionUseArea.PopUpMenu, "Activity Diagram", 55);
+      descriptor = new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "Activity Diagram", 55);
       AddActionInfo(new ActionInfo("$create_hfork_toolbox", descriptor));
       
-      descriptor = new UIDescriptorInfo(DescriptorInfoType.AfterThisProperty, ActionUseArea.PopUpMenu, "Activity Diagram", 60);
+      descriptor = new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "Activity Diagram", 60);
       AddActionInfo(new ActionInfo("$create_vfork_toolbox", descriptor));
       
-      descriptor = new UIDescriptorInfo(DescriptorInfoType.AfterThisProperty, ActionUseArea.PopUpMenu, "Activity Diagram", 70);
+      descriptor = new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "Activity Diagram", 70);
       AddActionInfo(new ActionInfo("$create_transition_link", descriptor));
       
       // align & distibute
@@ -346,15 +345,15 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramActivity.Actions
       // The ordering values 910, 915, 920, 925 and 975 are shared with the "OnDiagram" variants,
       // which keeps both menus in the same order.
       ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.basic.create_new", 910);
-      descriptor.SetUIResourceText(ActionUIResource.MenuText, "text_create_activity", ResProvider);
-      descriptor.SetUIResourceImage(ActionUIResource.ToolBarIconProxy, "tb_activity16", ResProvider);
-      descriptor.SetUIResourceImage(ActionUIResource.ButtonIconProxy, "tb_activity16", ResProvider);
+      descriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_activity", ResProvider);
+      descriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_activity16", ResProvider);
+      descriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_activity16", ResProvider);
       descriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_activity", ResProvider);
 
       AbstractAction.ActionInitializer initializer =
-        new AbstractAction.ActionInitializer("$create_activity", ActionKind.CreateElementAction, descriptor);
-      initializer.UseAreas.Add(ActionUseArea.Diagram);
-      initializer.UseAreas.Add(ActionUseArea.MainMenu);
+        new AbstractAction.ActionInitializer("$create_activity", ActionKind.NodeOriented, descriptor);
+      initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+      initializer.UseAreas.Add(ActionUseArea.InMainMenu);
       initializer.Diagrams.Add("Activity Diagram");
       initializer.Subjects.Add("Activity Diagram");
       initializer.Subjects.Add("State");
@@ -371,15 +370,15 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramActivity.Actions
     private IAction CreateCreateActivityDiagram()
     {
       ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.basic.create_other_diagram", 55);
-      descriptor.SetUIResourceImage(ActionUIResource.ButtonIconProxy, "activity_diagram16", ResProvider);
-      descriptor.SetUIResourceImage(ActionUIResource.Icon, "activity_diagram32", ResProvider);
+      descriptor.SetUIResourceImage(ActionUIResource.SmallImage, "activity_diagram16", ResProvider);
+      descriptor.SetUIResourceImage(ActionUIResource.LargeImage, "activity_diagram32", ResProvider);
       descriptor.SetUIResourceText(ActionUIResource.ButtonText, "label_create_activity_diagram", ResProvider);
       descriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_activity_diagram", ResProvider);
 
       AbstractAction.ActionInitializer initializer =
         new AbstractAction.ActionInitializer("$create_activity_diagram", //NON-NLS
-          ActionKind.CreateElementAction, descriptor);
-      initializer.UseAreas.Add(ActionUseArea.ModelTree);
+          ActionKind.NodeOriented, descriptor);
+      initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
       initializer.Subjects.Add("rc:Namespace");
       initializer.Subjects.Add("rc:design:Namespace"); //NON-NLS
       initializer.Subjects.Add("Project");
@@ -396,13 +395,13 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramActivity.Actions
     {
       // Order 10 in "$create" sits before the shared popup entries, which start at 18.
       ActionUIDescriptor descriptor = new ActionUIDescriptor("$create", 10);
-      descriptor.SetUIResourceText(ActionUIResource.ToolBarLabelProxy, "tb_text_create_activity", ResProvider);
-      descriptor.SetUIResourceImage(ActionUIResource.ButtonIconProxy, "tb_activity16", ResProvider);
+      descriptor.SetUIResourceText(ActionUIResource.ButtonText, "tb_text_create_activity", ResProvider);
+      descriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_activity16", ResProvider);
       descriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_activity", ResProvider);
 
       AbstractAction.ActionInitializer initializer =
-        new AbstractAction.ActionInitializer("$create_activity_toolbox", ActionKind.CreateElementAction, descriptor);
-      initializer.UseAreas.Add(ActionUseArea.PopUpMenu);
+        new AbstractAction.ActionInitializer("$create_activity_toolbox", ActionKind.NodeOriented, descriptor);
+      initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
       initializer.Diagrams.Add("Activity Diagram");
       initializer.Subjects.Add("Activity Diagram");
       initializer.Subjects.Add("State");
@@ -420,15 +419,15 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramActivity.Actions
     private IAction CreateCreateActionActionOnDiagram()
     {
       ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.activity.elements", 910);
-      descriptor.SetUIResourceText(ActionUIResource.MenuText, "text_create_activity", ResProvider); //NON-NLS
-      descriptor.SetUIResourceImage(ActionUIResource.ToolBarIconProxy, "tb_activity16", ResProvider); //NON-NLS
-      descriptor.SetUIResourceImage(ActionUIResource.ButtonIconProxy, "tb_activity16", ResProvider); //NON-NLS
+      descriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_activity", ResProvider); //NON-NLS
+      descriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_activity16", ResProvider); //NON-NLS
+      descriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_activity16", ResProvider); //NON-NLS
       descriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_activity", ResProvider);                //NON-NLS
 
       AbstractAction.ActionInitializer initializer =
-        new AbstractAction.ActionInitializer("$create_activity_in_package", ActionKind.CreateElementAction, descriptor);
-      initializer.UseAreas.Add(ActionUseArea.Diagram);
-      initializer.UseAreas.Add(ActionUseArea.MainMenu);
+        new AbstractAction.ActionInitializer("$create_activity_in_package", ActionKind.NodeOriented, descriptor);
+      initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+      initializer.UseAreas.Add(ActionUseArea.InMainMenu);
       initializer.Subjects.Add("rc:design:Namespace");
       initializer.Subjects.Add("rc:Namespace");
       initializer.Subjects.Add("Project");
@@ -442,15 +441,15 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramActivity.Actions
     private IAction CreateCreateDecisionAction()
     {
       ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.basic.create_new", 915);
-      descriptor.SetUIResourceText(ActionUIResource.MenuText, "text_create_decision", ResProvider); //NON-NLS
-      descriptor.SetUIResourceImage(ActionUIResource.ToolBarIconProxy, "tb_decision16", ResProvider); //NON-NLS
-      descriptor.SetUIResourceImage(ActionUIResource.ButtonIconProxy, "tb_decision16", ResProvider); //NON-NLS
+      descriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_decision", ResProvider); //NON-NLS
+      descriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_decision16", ResProvider); //NON-NLS
+      descriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_decision16", ResProvider); //NON-NLS
       descriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_decision", ResProvider);               //NON-NLS
 
       AbstractAction.ActionInitializer initializer =
-        new AbstractAction.ActionInitializer("$create_decision", ActionKind.CreateElementAction, descriptor);
-      initializer.UseAreas.Add(ActionUseArea.Diagram);
-      initializer.UseAreas.Add(ActionUseArea.MainMenu);
+        new AbstractAction.ActionInitializer("$create_decision", ActionKind.NodeOriented, descriptor);
+      initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+      initializer.UseAreas.Add(ActionUseArea.InMainMenu);
       initializer.Diagrams.Add("Activity Diagram");
       initializer.Subjects.Add("Activity Diagram");
       initializer.Subjects.Add("State");
@@ -465,13 +464,13 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramActivity.Actions
     private IAction CreateCreateDecisionActionToolbox()
     {
       ActionUIDescriptor descriptor = new ActionUIDescriptor("$create", 12);
-      descriptor.SetUIResourceText(ActionUIResource.ToolBarLabelProxy, "tb_text_create_decision", ResProvider); //NON-NLS
-      descriptor.SetUIResourceImage(ActionUIResource.ButtonIconProxy, "tb_decision16", ResProvider); //NON-NLS
+      descriptor.SetUIResourceText(ActionUIResource.ButtonText, "tb_text_create_decision", ResProvider); //NON-NLS
+      descriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_decision16", ResProvider); //NON-NLS
       descriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_decision", ResProvider);                  //NON-NLS
 
       AbstractAction.ActionInitializer initializer =
-        new AbstractAction.ActionInitializer("$create_decision_toolbox", ActionKind.CreateElementAction, descriptor);
-      initializer.UseAreas.Add(ActionUseArea.PopUpMenu);
+        new AbstractAction.ActionInitializer("$create_decision_toolbox", ActionKind.NodeOriented, descriptor);
+      initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
       initializer.Diagrams.Add("Activity Diagram");
       initializer.Subjects.Add("Activity Diagram");
       initializer.Subjects.Add("State");
@@ -484,15 +483,15 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramActivity.Actions
     private IAction CreateCreateDecisionActionOnDiagram()
     {
       ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.activity.elements", 915);
-      descriptor.SetUIResourceText(ActionUIResource.MenuText, "text_create_decision", ResProvider);  //NON-NLS
-      descriptor.SetUIResourceImage(ActionUIResource.ToolBarIconProxy, "tb_decision16", ResProvider);//NON-NLS
-      descriptor.SetUIResourceImage(ActionUIResource.ButtonIconProxy, "tb_decision16", ResProvider); //NON-NLS
+      descriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_decision", ResProvider);  //NON-NLS
+      descriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_decision16", ResProvider);//NON-NLS
+      descriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_decision16", ResProvider); //NON-NLS
       descriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_decision", ResProvider);                //NON-NLS
 
       AbstractAction.ActionInitializer initializer =
-        new AbstractAction.ActionInitializer("$create_decision_in_package", ActionKind.CreateElementAction, descriptor);
-      initializer.UseAreas.Add(ActionUseArea.Diagram);
-      initializer.UseAreas.Add(ActionUseArea.MainMenu);
+        new AbstractAction.ActionInitializer("$create_decision_in_package", ActionKind.NodeOriented, descriptor);
+      initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+      initializer.UseAreas.Add(ActionUseArea.InMainMenu);
       initializer.Subjects.Add("rc:design:Namespace");
       initializer.Subjects.Add("rc:Namespace");
       initializer.Subjects.Add("Project");
@@ -505,15 +504,15 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramActivity.Actions
     private IAction CreateCreateReceiveAction()
     {
       ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.basic.create_new", 920);
-      descriptor.SetUIResourceText(ActionUIResource.MenuText, "text_create_signal_receipt", ResProvider); //NON-NLS
-      descriptor.SetUIResourceImage(ActionUIResource.ToolBarIconProxy, "tb_signalreceipt16", ResProvider); //NON-NLS
-      descriptor.SetUIResourceImage(ActionUIResource.ButtonIconProxy, "tb_signalreceipt16", ResProvider); //NON-NLS
+      descriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_signal_receipt", ResProvider); //NON-NLS
+      descriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_signalreceipt16", ResProvider); //NON-NLS
+      descriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_signalreceipt16", ResProvider); //NON-NLS
       descriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_signal_receipt", ResProvider);            //NON-NLS
 
       AbstractAction.ActionInitializer initializer =
-        new AbstractAction.ActionInitializer("$create_signal_receipt", ActionKind.CreateElementAction, descriptor);
-      initializer.UseAreas.Add(ActionUseArea.Diagram);
-      initializer.UseAreas.Add(ActionUseArea.MainMenu);
+        new AbstractAction.ActionInitializer("$create_signal_receipt", ActionKind.NodeOriented, descriptor);
+      initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+      initializer.UseAreas.Add(ActionUseArea.InMainMenu);
       initializer.Diagrams.Add("Activity Diagram");
       initializer.Subjects.Add("Activity Diagram");
       initializer.Subjects.Add("State");
@@ -524,13 +523,13 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramActivity.Actions
     private IAction CreateCreateReceiveActionToolbox()
     {
       ActionUIDescriptor descriptor = new ActionUIDescriptor("$create", 14);
-      descriptor.SetUIResourceText(ActionUIResource.ToolBarLabelProxy, "tb_text_create_signal_receipt", ResProvider); //NON-NLS
-      descriptor.SetUIResourceImage(ActionUIResource.ButtonIconProxy, "tb_signalreceipt16", ResProvider); //NON-NLS
+      descriptor.SetUIResourceText(ActionUIResource.ButtonText, "tb_text_create_signal_receipt", ResProvider); //NON-NLS
+      descriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_signalreceipt16", ResProvider); //NON-NLS
       descriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_signal_receipt", ResProvider);            //NON-NLS
 
       AbstractAction.ActionInitializer initializer =
-        new AbstractAction.ActionInitializer("$create_signal_receipt_toolbox", ActionKind.CreateElementAction, descriptor);
-      initializer.UseAreas.Add(ActionUseArea.PopUpMenu);
+        new AbstractAction.ActionInitializer("$create_signal_receipt_toolbox", ActionKind.NodeOriented, descriptor);
+      initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
       initializer.Diagrams.Add("Activity Diagram");
       initializer.Subjects.Add("Activity Diagram");
       initializer.Subjects.Add("State");
@@ -543,15 +542,15 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramActivity.Actions
     private IAction CreateCreateReceiveActionOnDiagram()
     {
       ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.activity.elements", 920);
-      descriptor.SetUIResourceText(ActionUIResource.MenuText, "text_create_signal_receipt", ResProvider); //NON-NLS
-      descriptor.SetUIResourceImage(ActionUIResource.ToolBarIconProxy, "tb_signalreceipt16", ResProvider); //NON-NLS
-      descriptor.SetUIResourceImage(ActionUIResource.ButtonIconProxy, "tb_signalreceipt16", ResProvider); //NON-NLS
+      descriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_signal_receipt", ResProvider); //NON-NLS
+      descriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_signalreceipt16", ResProvider); //NON-NLS
+      descriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_signalreceipt16", ResProvider); //NON-NLS
       descriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_signal_receipt", ResProvider);            //NON-NLS
 
       AbstractAction.ActionInitializer initializer =
-        new AbstractAction.ActionInitializer("$create_signal_receipt_in_package", ActionKind.CreateElementAction, descriptor);
-      initializer.UseAreas.Add(ActionUseArea.Diagram);
-      initializer.UseAreas.Add(ActionUseArea.MainMenu);
+        new AbstractAction.ActionInitializer("$create_signal_receipt_in_package", ActionKind.NodeOriented, descriptor);
+      initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+      initializer.UseAreas.Add(ActionUseArea.InMainMenu);
       initializer.Subjects.Add("rc:design:Namespace");
       initializer.Subjects.Add("rc:Namespace");
       initializer.Subjects.Add("Project");
@@ -565,15 +564,15 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramActivity.Actions
     private IAction CreateCreateSendSignalAction()
     {
       ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.basic.create_new", 925);
-      descriptor.SetUIResourceText(ActionUIResource.MenuText, "text_create_signal_send", ResProvider); //NON-NLS
-      descriptor.SetUIResourceImage(ActionUIResource.ToolBarIconProxy, "tb_signalsend16", ResProvider); //NON-NLS
-      descriptor.SetUIResourceImage(ActionUIResource.ButtonIconProxy, "tb_signalsend16", ResProvider); //NON-NLS
+      descriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_signal_send", ResProvider); //NON-NLS
+      descriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_signalsend16", ResProvider); //NON-NLS
+      descriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_signalsend16", ResProvider); //NON-NLS
       descriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_signal_send", ResProvider);               //NON-NLS
 
       AbstractAction.ActionInitializer initializer =
-        new AbstractAction.ActionInitializer("$create_signal_send", ActionKind.CreateElementAction, descriptor);
-      initializer.UseAreas.Add(ActionUseArea.Diagram);
-      initializer.UseAreas.Add(ActionUseArea.MainMenu);
+        new AbstractAction.ActionInitializer("$create_signal_send", ActionKind.NodeOriented, descriptor);
+      initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+      initializer.UseAreas.Add(ActionUseArea.InMainMenu);
       initializer.Diagrams.Add("Activity Diagram");
       initializer.Subjects.Add("Activity Diagram");
       initializer.Subjects.Add("State");
@@ -584,13 +583,13 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramActivity.Actions
     private IAction CreateCreateSendSignalActionToolbox()
     {
       ActionUIDescriptor descriptor = new ActionUIDescriptor("$create", 16);
-      descriptor.SetUIResourceText(ActionUIResource.ToolBarLabelProxy, "tb_text_create_signal_send", ResProvider); //NON-NLS
-      descriptor.SetUIResourceImage(ActionUIResource.ButtonIconProxy, "tb_signalsend16", ResProvider); //NON-NLS
+      descriptor.SetUIResourceText(ActionUIResource.ButtonText, "tb_text_create_signal_send", ResProvider); //NON-NLS
+      descriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_signalsend16", ResProvider); //NON-NLS
       descriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_signal_send", ResProvider);               //NON-NLS
 
       AbstractAction.ActionInitializer initializer =
-        new AbstractAction.ActionInitializer("$create_signal_send_toolbox", ActionKind.CreateElementAction, descriptor);
-      initializer.UseAreas.Add(ActionUseArea.PopUpMenu);
+        new AbstractAction.ActionInitializer("$create_signal_send_toolbox", ActionKind.NodeOriented, descriptor);
+      initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
       initializer.Diagrams.Add("Activity Diagram");
       initializer.Subjects.Add("Activity Diagram");
       initializer.Subjects.Add("State");
@@ -603,15 +602,15 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramActivity.Actions
     private IAction CreateCreateSendSignalActionOnDiagram()
     {
       ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.activity.elements", 925);
-      descriptor.SetUIResourceText(ActionUIResource.MenuText, "text_create_signal_send", ResProvider); //NON-NLS
-      descriptor.SetUIResourceImage(ActionUIResource.ToolBarIconProxy, "tb_signalsend16", ResProvider); //NON-NLS
-      descriptor.SetUIResourceImage(ActionUIResource.ButtonIconProxy, "tb_signalsend16", ResProvider); //NON-NLS
+      descriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_signal_send", ResProvider); //NON-NLS
+      descriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_signalsend16", ResProvider); //NON-NLS
+      descriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_signalsend16", ResProvider); //NON-NLS
       descriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_signal_send", ResProvider);               //NON-NLS
 
       AbstractAction.ActionInitializer initializer =
-        new AbstractAction.ActionInitializer("$create_signal_send_in_package", ActionKind.CreateElementAction, descriptor);
-      initializer.UseAreas.Add(ActionUseArea.Diagram);
-      initializer.UseAreas.Add(ActionUseArea.MainMenu);
+        new AbstractAction.ActionInitializer("$create_signal_send_in_package", ActionKind.NodeOriented, descriptor);
+      initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+      initializer.UseAreas.Add(ActionUseArea.InMainMenu);
       initializer.Subjects.Add("rc:design:Namespace");
       initializer.Subjects.Add("rc:Namespace");
       initializer.Subjects.Add("Project");
@@ -627,15 +626,15 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramActivity.Actions
       ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.basic.create_new", 975);
       // Resource keys are spelled "swimline" and must match the resource names exactly, whatever
       // the type name says.
-      descriptor.SetUIResourceText(ActionUIResource.MenuText, "text_create_swimline", ResProvider); //NON-NLS
-      descriptor.SetUIResourceImage(ActionUIResource.ToolBarIconProxy, "tb_swimlane16", ResProvider); //NON-NLS
-      descriptor.SetUIResourceImage(ActionUIResource.ButtonIconProxy, "tb_swimlane16", ResProvider); //NON-NLS
+      descriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_swimline", ResProvider); //NON-NLS
+      descriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_swimlane16", ResProvider); //NON-NLS
+      descriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_swimlane16", ResProvider); //NON-NLS
       descriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_swimline", ResProvider);                //NON-NLS
 
       AbstractAction.ActionInitializer initializer =
-        new AbstractAction.ActionInitializer("$create_swimline", ActionKind.CreateElementAction, descriptor);
-      initializer.UseAreas.Add(ActionUseArea.Diagram);
-      initializer.UseAreas.Add(ActionUseArea.MainMenu);
+        new AbstractAction.ActionInitializer("$create_swimline", ActionKind.NodeOriented, descriptor);
+      initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+      initializer.UseAreas.Add(ActionUseArea.InMainMenu);
       initializer.Diagrams.Add("Activity Diagram");
       initializer.Subjects.Add("Activity Diagram");
       // Swimlanes created from the menu or toolbox get a fill of RGB 200,200,200. The second
@@ -650,13 +649,13 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramActivity.Actions
     private IAction CreateCreateSwimlaneActionToolbox()
     {
       ActionUIDescriptor descriptor = new ActionUIDescriptor("$create", 65);
-      descriptor.SetUIResourceText(ActionUIResource.ToolBarLabelProxy, "tb_text_create_swimline", ResProvider); //NON-NLS
-      descriptor.SetUIResourceImage(ActionUIResource.ButtonIconProxy, "tb_swimlane16", ResProvider); //NON-NLS
+      descriptor.SetUIResourceText(ActionUIResource.ButtonText, "tb_text_create_swimline", ResProvider); //NON-NLS
+      descriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_swimlane16", ResProvider); //NON-NLS
       descriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_swimline", ResProvider);                //NON-NLS
 
       AbstractAction.ActionInitializer initializer =
-        new AbstractAction.ActionInitializer("$create_swimline_toolbox", ActionKind.CreateElementAction, descriptor);
-      initializer.UseAreas.Add(ActionUseArea.PopUpMenu);
+        new AbstractAction.ActionInitializer("$create_swimline_toolbox", ActionKind.NodeOriented, descriptor);
+      initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
       initializer.Diagrams.Add("Activity Diagram");
       initializer.Subjects.Add("Activity Diagram");
       initializer.Subjects.Add("rc:design:Namespace");
@@ -667,15 +666,15 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramActivity.Actions
     private IAction CreateCreateSwimlaneOnDiagram()
     {
       ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.activity.elements", 975);
-      descriptor.SetUIResourceText(ActionUIResource.MenuText, "text_create_swimline", ResProvider); //NON-NLS
-      descriptor.SetUIResourceImage(ActionUIResource.ToolBarIconProxy, "tb_swimlane16", ResProvider); //NON-NLS
-      descriptor.SetUIResourceImage(ActionUIResource.ButtonIconProxy, "tb_swimlane16", ResProvider); //NON-NLS
+      descriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_swimline", ResProvider); //NON-NLS
+      descriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_swimlane16", ResProvider); //NON-NLS
+      descriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_swimlane16", ResProvider); //NON-NLS
       descriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_swimline", ResProvider);                //NON-NLS
 
       AbstractAction.ActionInitializer initializer =
-        new AbstractAction.ActionInitializer("$create_swimline_in_package", ActionKind.CreateElementAction, descriptor);
-      initializer.UseAreas.Add(ActionUseArea.Diagram);
-      initializer.UseAreas.Add(ActionUseArea.MainMenu);
+        new AbstractAction.ActionInitializer("$create_swimline_in_package", ActionKind.NodeOriented, descriptor);
+      initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+      initializer.UseAreas.Add(ActionUseArea.InMainMenu);
       initializer.Subjects.Add("rc:design:Namespace");
       initializer.Subjects.Add("rc:Namespace");
       initializer.Subjects.Add("Project");
@@ -691,13 +690,13 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramActivity.Actions
     private IAction CreateCreateObjectFlow()
     {
       ActionUIDescriptor descriptor = new ActionUIDescriptor("$create", 75);
-      descriptor.SetUIResourceText(ActionUIResource.ToolBarLabelProxy, "tb_text_create_objectflow_link", ResProvider); //NON-NLS
-      descriptor.SetUIResourceImage(ActionUIResource.ButtonIconProxy, "tb_objectflow_link16", ResProvider); //NON-NLS
+      descriptor.SetUIResourceText(ActionUIResource.ButtonText, "tb_text_create_objectflow_link", ResProvider); //NON-NLS
+      descriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_objectflow_link16", ResProvider); //NON-NLS
       descriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_objectflow_link", ResProvider); //NON-NLS
 
       AbstractAction.ActionInitializer initializer =
-        new AbstractAction.ActionInitializer("$create_objectflow_link", ActionKind.CreateLinkAction, descriptor);
-      initializer.UseAreas.Add(ActionUseArea.PopUpMenu);
+        new AbstractAction.ActionInitializer("$create_objectflow_link", ActionKind.LinkOriented, descriptor);
+      initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
       initializer.Diagrams.Add("Activity Diagram");
       // "Object Flow" must equal the entry in the subject arrays that include links, so that
       // delete, hide and arrange apply to the created links.

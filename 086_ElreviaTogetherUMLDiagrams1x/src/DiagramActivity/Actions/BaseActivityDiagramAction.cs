@@ -3,7 +3,6 @@ using System.Drawing;
 namespace Elrevia.Together.UMLDiagrams1x.DiagramActivity.Actions
 {
     using Elrevia.Together.Diagram.Basics.Actions;
-    using Elrevia.Together.Diagram.Basics.Actions.Utils;
     using Elrevia.Together.OpenAPI3.Actions.Utils;
     using Elrevia.Together.OpenAPI3.Actions;
     using Elrevia.Together.OpenAPI3.Model.Elements;

@@ -3,16 +3,12 @@ using System.Resources;
 
 using Elrevia.Together.UMLDiagrams1x.Common.Properties;
 
-using Elrevia.Together.OpenAPI3.Ide;
-using Elrevia.Together.OpenAPI3.Complexity;
 using Elrevia.Together.OpenAPI3.Model;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Diagram;
-using Elrevia.Together.OpenAPI3.Diagram.Stereotype;
 using Elrevia.Together.OpenAPI3.Resources;
 using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
 using Elrevia.Together.OpenAPI3.Inspector.Basics;
-using Elrevia.Together.OpenAPI3.Inspector.Basics.StandardProperty;
 
 namespace Elrevia.Together.UMLDiagrams1x.DiagramActivity.Properties
 {

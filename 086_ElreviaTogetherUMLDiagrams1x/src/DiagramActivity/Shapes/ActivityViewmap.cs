@@ -3,13 +3,8 @@ using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.Diagram.Basics.Diagram;
 using Elrevia.Together.Diagram.Basics.Diagram.Viewmap;
 using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
-using Elrevia.Together.OpenAPI3.Model.Semantics;
-using Elrevia.Together.Diagram.Basics.UserInteraction;
 using System.Windows.Forms;
-using Elrevia.Together.OpenAPI3.ModelPerformers;
-using Elrevia.Together.OpenAPI3.Model.Elements.Repository;
 using Elrevia.Together.OpenAPI3.Resources;
-using Elrevia.Together.OpenAPI3.Ide;
 using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
 using Elrevia.Together.OpenAPI3.Diagram;
 
@@ -89,7 +84,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramActivity.Shapes
         protected override string resolveNameLabelText()
         {
             // Label shows the raw name property without stereotype decoration.
-            return this.ElementEntity.getPropertyValue(PropertyNames.NAME);
+            return this.ElementEntity.getPropertyValue(CoreProperty.NAME);
         }  
     }        
 }

@@ -2,10 +2,6 @@ using System.Collections.Generic;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.Diagram.Basics.Diagram;
 using Elrevia.Together.Diagram.Basics.Diagram.Viewmap;
-using Elrevia.Together.OpenAPI3.Model.Semantics;
-using Elrevia.Together.OpenAPI3.Model.Semantics.ActionSemantics;
-using Elrevia.Together.OpenAPI3.ModelPerformers;
-using Elrevia.Together.OpenAPI3.Model.Elements.Repository;
 using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
 using Elrevia.Together.DrawingSurface;
 
@@ -30,8 +26,8 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramActivity.Shapes
                 m_satelliteViewmapDescriptors = new System.Collections.ArrayList();
                 // The label sits at the source end; the stereotype uses the label slot and its
                 // text comes from the stereotype provider.
-                m_satelliteViewmapDescriptors.Add(new LinkViewmap.LinkSatelliteViewmapDescriptor("@label", null, DrawingSurface.Shapes.StandardSatelliteType.SOURCE_ROLE));
-                m_satelliteViewmapDescriptors.Add(new LinkViewmap.LinkSatelliteViewmapDescriptor("@stereotype", DiagramLinkShape.StereotypeSatellitePropertyProvider.Instance, DrawingSurface.Shapes.StandardSatelliteType.LABEL));
+                m_satelliteViewmapDescriptors.Add(new LinkViewmap.LinkSatelliteViewmapDescriptor("@label", null, ContainmentLocation.NORTHWEST));
+                m_satelliteViewmapDescriptors.Add(new LinkViewmap.LinkSatelliteViewmapDescriptor("@stereotype", DiagramLinkShape.StereotypeSatellitePropertyProvider.Instance, ContainmentLocation.NORTH));
             }
             return m_satelliteViewmapDescriptors;
         }            

@@ -5,7 +5,8 @@ using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
 using System.Drawing;
 using Elrevia.Together.DrawingSurface.Shapes.Node;
 using Elrevia.Together.DrawingSurface;
-using Elrevia.Together.DrawingSurface.ShapeLayout.StackLayout;
+using Elrevia.Together.DrawingSurface.ShapeLayout;
+using static Elrevia.Together.DrawingSurface.ShapeLayout.StackLayout;
 
 namespace Elrevia.Together.UMLDiagrams1x.DiagramActivity.Shapes
 {
@@ -59,7 +60,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramActivity.Shapes
          this.DefaultContainer.add(this.NameLabelShape);
          // The content area takes any extra space, so resizing the lane grows the area holding
          // children rather than the labels.
-         this.DefaultContainer.add(this.ContentShape, new Constraints(Constraints.USEEXTRASPACE));         
+         this.DefaultContainer.add(this.ContentShape, new Constraints(StackLayout.Constraints.USEEXTRASPACE));         
       }      
    }
 }
