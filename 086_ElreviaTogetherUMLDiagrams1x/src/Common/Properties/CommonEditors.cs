@@ -1,5 +1,4 @@
 using System;
-using Elrevia.Together.OpenAPI3.Model.Extensions.PropertyEditor;
 
 namespace Elrevia.Together.UMLDiagrams1x.Common.Properties {
 

@@ -32,7 +32,7 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Diagram.Shapes
 		{
 			bool showCircle = Destination.ElementReference.hasProperty("$circleView");
 			Style.LineStyle = showCircle ? DashStyle.Solid : DashStyle.Dot;
-			setEndDecoration(showCircle ? PointerNone.REGISTRATION_NAME : PointerTriangle.REGISTRATION_NAME);
+			setEndDecoration(showCircle ? DrawingSurface.Shapes.Link.LinkShapeStyle.POINTER_NONE : DrawingSurface.Shapes.Link.LinkShapeStyle.POINTER_TRIANGLE);
 			// Fixes the line state under "linkStyle" once the line style and end arrow have been
 			// set.
 			Style.fixState("linkStyle");

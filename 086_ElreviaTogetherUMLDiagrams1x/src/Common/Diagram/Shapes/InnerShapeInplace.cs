@@ -2,7 +2,6 @@ using Elrevia.Together.Diagram.Basics.Diagram;
 using Elrevia.Together.Diagram.Basics.Diagram.ShapeInplace;
 using Elrevia.Together.DrawingSurface;
 using Elrevia.Together.DrawingSurface.Shapes.Node;
-using Elrevia.Together.InternalAPI.Server;
 using Elrevia.Together.InternalAPI.Util.Undo;
 using Elrevia.Together.OpenAPI3.Commands;
 using Elrevia.Together.OpenAPI3.Model.Elements;

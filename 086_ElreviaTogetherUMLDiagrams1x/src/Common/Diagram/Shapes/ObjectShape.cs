@@ -8,12 +8,11 @@ using Elrevia.Together.Diagram.Basics.Diagram;
 using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Inspector;
-using Elrevia.Together.OpenAPI3.Inspector.Editors;
-using Elrevia.Together.OpenAPI3.Inspector.Properties;
 using Elrevia.Together.Diagram.Basics.Diagram.ShapeInplace;
 using System.Collections.Specialized;
 using System.Collections;
 using System.Text;
+using IShapeInplace = Elrevia.Together.Diagram.Basics.Diagram.IShapeInplace;
 
 namespace Elrevia.Together.UMLDiagrams1x.Common.Diagram.Shapes
 {

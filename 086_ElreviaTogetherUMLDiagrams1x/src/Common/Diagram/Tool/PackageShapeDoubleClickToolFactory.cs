@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.Diagram.Basics.Diagram;
-using Elrevia.Together.Diagram.Basics.DrawingManager;
 using Elrevia.Together.Diagram.Basics.Diagram.ShapeInplace;
 using Elrevia.Together.Diagram.Basics.Diagram.Util;
 using Elrevia.Together.DrawingSurface;

@@ -1,14 +1,14 @@
 using System.Windows.Forms;
 using Elrevia.Together.OpenAPI3.Inspector;
 using Elrevia.Together.OpenAPI3.Inspector.Basics;
-using Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
+using static Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
 
 namespace Elrevia.Together.UMLDiagrams1x.Common.Properties.Editors
 {
 	internal class FileChooserEditor : PropertyEditor, IExternalPropertyEditor
 	{
 		public FileChooserEditor()
-			: base( "$property.common.namespace_file_chooser", PropertyEditorType.EXTERNAL )
+			: base( "$property.common.namespace_file_chooser", PropertyEditorType.Modal )
 		{
 		}
 

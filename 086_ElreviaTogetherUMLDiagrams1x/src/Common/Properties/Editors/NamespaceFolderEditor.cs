@@ -4,7 +4,7 @@ using Elrevia.Together.OpenAPI3.Inspector;
 using Elrevia.Together.OpenAPI3.Inspector.Basics;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Utils;
-using Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
+using static Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
 
 namespace Elrevia.Together.UMLDiagrams1x.Common.Properties.Editors
 {
@@ -16,12 +16,12 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Properties.Editors
 		private Entity m_entity;
 
 		public NamespaceFolderEditor()
-			: base( "$property.common.namespace_folder_editor", PropertyEditorType.EXTERNAL )
+			: base( "$property.common.namespace_folder_editor", PropertyEditorType.Modal )
 		{
 		}
 
 		public NamespaceFolderEditor( Element element )
-			: base( "$property.common.namespace_folder_editor", PropertyEditorType.EXTERNAL )
+			: base( "$property.common.namespace_folder_editor", PropertyEditorType.Modal )
 		{
 			m_entity = ModelSearchHelper.GetEntity( element );
 		}

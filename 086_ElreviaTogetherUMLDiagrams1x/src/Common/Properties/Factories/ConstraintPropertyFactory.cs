@@ -5,7 +5,6 @@ using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.OpenAPI3.Resources;
 using Elrevia.Together.OpenAPI3.Inspector.Basics;
-using Elrevia.Together.OpenAPI3.Inspector.Editors;
 
 
 namespace Elrevia.Together.UMLDiagrams1x.Common.Properties.Factories {

@@ -3,7 +3,6 @@ using Elrevia.Together.OpenAPI3.Inspector;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Resources;
 using Elrevia.Together.OpenAPI3.Inspector.Basics;
-using Elrevia.Together.OpenAPI3.Inspector.Editors;
 using Elrevia.Together.InternalAPI.Diagnostics;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 
