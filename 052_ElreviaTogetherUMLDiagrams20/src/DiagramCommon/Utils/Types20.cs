@@ -78,6 +78,20 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCommon.Utils {
     internal static string[] GENERALIZATION20 = PHYSICAL_TYPES;
     /// <summary>Targets of an association from a use case diagram's classifier: the classifiers shown on diagrams.</summary>
     internal static string[] ASSOCIATION20 = PHYSICAL_TYPES;
+    /// <summary>Classifiers a classifier may extend (its generalization's targets).</summary>
+    internal static string[] ExtendsableClassifier = GENERALIZATION20;
+    /// <summary>Behaviors a classifier's behavior may be: those kept as owned behavior.</summary>
+    internal static string[] ClassifierBehavior = VISUALIZE_OWNEDBEHAVIOR;
+    /// <summary>Behaviors and actions a state's or transition's activity may be.</summary>
+    internal static string[] BehaviorOrAction = new string[] {
+      "Activity20",
+      "SD20_Interaction",
+      "StateMachine",
+      "Action20",
+      "AcceptEventAction20",
+      "AcceptTimeEventAction20",
+      "SendSignalAction20"
+    };
     /// <summary>Types supported in Class 2.0 diagram.</summary>
     internal static string[] CLASS_DIAGRAM_TYPES = new string[] {
       "rc:design:AssociationClass20",
