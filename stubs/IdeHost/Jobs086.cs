@@ -208,7 +208,8 @@ namespace IdeHost
         /// first, first to decision, decision to second, and an object flow from the second to the
         /// object are made through the model as the diagram's create actions make them (the actions
         /// stay behind the licence check); an empty name is refused by the module's name performer;
-        /// the design storage is listed.</summary>
+        /// the second activity's action expression is set through the property browser's inspectable
+        /// object; the design storage is listed.</summary>
         public static int Activity(string[] args)
         {
             StartDesign("Activities", "Activity Diagram", "Module.Diagram.Activity");
@@ -242,6 +243,22 @@ namespace IdeHost
                 Entity made = ((Entity)link[0]).createChildEntity((string)link[2], template);
                 Console.WriteLine("{0}: {1}", link[2], made == null ? "none" : made.getUniqueName().getMetaclass());
             }
+
+            // The property browser's view of the second activity, through the core's property
+            // manager and the property providers the modules registered; its action expression set
+            // through the inspector's property, as the browser sets a value.
+            Elrevia.Together.OpenAPI3.Inspector.IInspectableObject inspected =
+                Elrevia.Together.OpenAPI3.Inspector.PropertyManagerAccess.PropertyManager.GetInspectableObject(second.getUniqueName().getID());
+            ArrayList shown = new ArrayList();
+            foreach (Elrevia.Together.OpenAPI3.Inspector.IProperty property in inspected.GetProperties())
+            {
+                string name = ((Elrevia.Together.OpenAPI3.Inspector.Basics.InspectorProperty)property).PropertyName;
+                shown.Add(name);
+                if (name == "$name")
+                    property.Value = second.getPropertyValue("$name") + "Order";
+            }
+            Console.WriteLine("inspector: {0}", string.Join(", ", (string[])shown.ToArray(typeof(string))));
+            Console.WriteLine("action expression: {0}", second.getPropertyValue("$name"));
 
             foreach (IDSElement node in dsPackage.GetChildElements())
             {

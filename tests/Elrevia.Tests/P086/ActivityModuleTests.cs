@@ -7,8 +7,9 @@ namespace Elrevia.Tests.P086
 {
     /// <summary>together-activity, run as the host runs it (its own process, as
     /// together-usecase): the plug-in start loads the activity diagram module; its name performer
-    /// refuses an empty name, and its elements are joined by transitions and an object flow in the
-    /// design storage.</summary>
+    /// refuses an empty name, its elements are joined by transitions and an object flow in the
+    /// design storage, and an activity's action expression is set through the property browser's
+    /// inspectable object from the module's property provider.</summary>
     public class ActivityModuleTests
     {
         [Fact]
@@ -26,8 +27,10 @@ namespace Elrevia.Tests.P086
             Assert.Contains("diagram: Activity Diagram Activities", output);
             Assert.Contains("empty name: refused", output);
             Assert.Contains("Transition: Order -> Decision1", output);
-            Assert.Contains("Transition: Decision1 -> Ship", output);
-            Assert.Contains("Object Flow: Ship -> Object1", output);
+            Assert.Contains("Transition: Decision1 -> ShipOrder", output);
+            Assert.Contains("Object Flow: ShipOrder -> Object1", output);
+            Assert.Contains("inspector: $name", output);
+            Assert.Contains("action expression: ShipOrder", output);
         }
     }
 }
