@@ -111,7 +111,7 @@ namespace IdeHost
         }
 
         /// <summary>Prints the last pane of the type docked (its title and tree); false when none is.</summary>
-        static bool Print(Guid type)
+        internal static bool Print(Guid type)
         {
             int count = MessagePaneManager.Instance.GetSize(new PaneType(type));
             IMessagePane pane = count > 0 ? MessagePaneManager.Instance.GetPane(new PaneType(type), count - 1) : null;

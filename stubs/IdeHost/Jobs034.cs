@@ -158,7 +158,8 @@ namespace IdeHost
         /// <summary>
         /// qualified-name path ...: the hierarchy view's trees for a class: the inheritance
         /// searcher that the refactoring module installed (034's) for the selection, as the
-        /// hierarchy viewer (029) asks it, its descendants tree and its ancestors tree.
+        /// hierarchy viewer (029) asks it, its descendants tree and its ancestors tree; then the
+        /// viewer's pane as the hierarchy action shows it.
         /// </summary>
         public static int Hierarchy(string[] args)
         {
@@ -175,6 +176,13 @@ namespace IdeHost
                 PrintTree(searcher.getDescendantsTree(target), "  ");
                 Console.WriteLine("ancestors:");
                 PrintTree(searcher.getAncestorsTree(target), "  ");
+                // The hierarchy action's viewer (029's HierarchyViewer, internal): its pane added to
+                // the message panes, the descendants tree it shows.
+                Jobs029.Dock();
+                object viewer = Activator.CreateInstance(typeof(Elrevia.Together.Refactoring.Manager.Sfu.SfuAction).Assembly.GetType("Elrevia.Together.Refactoring.Manager.Hierarchy.HierarchyViewer"), context);
+                viewer.GetType().GetMethod("show").Invoke(viewer, null);
+                if (!Jobs029.Print(new Guid("E5A62A4F-E99F-4971-BB9E-2204351D0FD6")))
+                    return 1;
             }
             catch (com.elrevia.refactoring.service.RefactoringException e)
             {

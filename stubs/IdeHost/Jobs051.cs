@@ -45,6 +45,22 @@ namespace IdeHost
             };
             Application.Idle += idle;
             Console.WriteLine("ignored: {0}", Elrevia.Together.Refactoring.Plugins.UI.Util.ProblemDialog.ShowProblems(problems, null));
+            // 029's exception dialog (internal) shows an exception with its inner one, then closes.
+            Type exceptionDialog = typeof(Elrevia.Together.Refactoring.Manager.Sfu.SfuDialog).Assembly.GetType("Elrevia.Together.Refactoring.Manager.Diagnostic.ExceptionDialog");
+            idle = delegate
+            {
+                Form shown = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType() == exceptionDialog);
+                if (shown == null)
+                    return;
+                Application.Idle -= idle;
+                Console.WriteLine("ExceptionDialog \"{0}\": open", shown.Text);
+                foreach (Control control in shown.Controls)
+                    Print(control, "  ");
+                shown.Close();
+            };
+            Application.Idle += idle;
+            exceptionDialog.GetMethod("Show", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(Exception) }, null)
+                .Invoke(null, new object[] { new InvalidOperationException("The refactoring failed", new ArgumentException("No such member")) });
             return 0;
         }
 

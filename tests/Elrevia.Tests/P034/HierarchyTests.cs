@@ -5,7 +5,8 @@ using Xunit;
 namespace Elrevia.Tests.P034
 {
     // The hierarchy view's trees come from the inheritance searcher the refactoring module installs
-    // (034's), over 002's C# classes: a class's descendants nest under it, its ancestors under it.
+    // (034's), over 002's C# classes: a class's descendants nest under it, its ancestors under it;
+    // 029's viewer shows the descendants in its pane.
     [Collection("TogetherCore")]
     public class HierarchyTests
     {
@@ -33,6 +34,7 @@ namespace Elrevia.Tests.P034
             string nl = Environment.NewLine;
             Assert.Contains("descendants:" + nl + "  Demo.Circle" + nl + "    Demo.Disc" + nl + "ancestors:", output.ToString());
             Assert.Contains("ancestors:" + nl + "  Demo.Circle" + nl + "    Demo.Shape" + nl, output.ToString());
+            Assert.Contains("pane: Hierarchy for Circle" + nl + "  Circle" + nl + "    Disc" + nl, output.ToString());
         }
     }
 }

@@ -6,7 +6,7 @@ namespace Elrevia.Tests.P051
 {
     // The refactoring dialogs (and 029's find-usages dialog) open under Xvfb with the layout and
     // texts of their resx; the problem dialog lists a fatal problem with its image, and Cancel
-    // does not go on.
+    // does not go on; 029's exception dialog shows an exception with its inner one.
     public class DialogsTests
     {
         [Fact]
@@ -32,6 +32,8 @@ namespace Elrevia.Tests.P051
             Assert.Contains("ProblemDialog \"Problems\": open", text);
             Assert.Contains("problem \"The name is taken\" image 2 of 3", text);
             Assert.Contains("ignored: False", text);
+            Assert.Contains("ExceptionDialog \"Exception\": open", text);
+            Assert.Contains("No such member", text);
             Assert.DoesNotContain(": closed", text);
         }
     }
