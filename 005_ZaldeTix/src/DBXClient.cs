@@ -1,6 +1,7 @@
 namespace ZaldeTix
 {
     using Elrevia.Delphi;
+    using Delphi = Elrevia.Delphi;
     using System;
     using System.Reflection;
     using System.Resources;

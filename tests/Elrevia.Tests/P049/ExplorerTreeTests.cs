@@ -61,7 +61,9 @@ namespace Elrevia.Tests.P049
         public void TheTableDesignerQuotesNamesThroughTheMetadataLoader()
         {
             IdeHost.Jobs049.Explorer(new string[] { "elrevia-design", "DSN=elrevia;UID=elrevia;PWD=elrevia", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "P049", "dbx") });
-            Assert.Contains("`select` (MySQL)", RunHost("table-designer MySQLConnection select", 1));
+            Assert.Contains("`select` (MySQL)", RunHost("table-designer MySQLConnection select"));
+            // The grid is filled from the loader's data types and the table's columns.
+            Assert.Contains("name | varchar | 40 | 0 | False | False", RunHost("table-designer MySQLConnection customers"));
         }
 
         // As the IDE runs the explorer: the table's context menu, run through the IDE's menu
