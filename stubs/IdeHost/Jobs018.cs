@@ -224,7 +224,7 @@ namespace IdeHost
                 var Popup = new Elrevia.Vcl.ActnPopup.TPopupActionBar(Form);
                 Popup.Items.Add(Root);
                 Popup.Popup(10, 10);
-            } catch (EntryPointNotFoundException e) {
+            } catch (Exception e) when (e is EntryPointNotFoundException || e is DllNotFoundException) {
                 Console.WriteLine("a TPopupActionBar stops at {0} (Win32)", e.Message.Split(' ')[0]);
             }
             return 0;

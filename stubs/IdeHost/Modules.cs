@@ -75,8 +75,10 @@ namespace IdeHost
         public IOTAProjectGroup MainProjectGroup { get { return ProjectGroup; } }
         public IOTAProject ActiveProject { get { return ProjectGroup == null ? null : ProjectGroup.ActiveProject; } }
         public IOTAProject FindProjectFromFileNameEntry(string filename) { return null; }
-        public int AddFileSystem(IOTAFileSystem fileSystem) { throw new NotSupportedException(); }
-        public void RemoveFileSystem(int index) { throw new NotSupportedException(); }
+        /// <summary>The file systems the packages added, by the index AddFileSystem gave (null once removed).</summary>
+        public readonly ArrayList FileSystems = new ArrayList();
+        public int AddFileSystem(IOTAFileSystem fileSystem) { return FileSystems.Add(fileSystem); }
+        public void RemoveFileSystem(int index) { FileSystems[index] = null; }
         public void GetNewModuleAndClassName(string Prefix, ref string unitIdent, ref string className, ref string fileName) { throw new NotSupportedException(); }
     }
 
@@ -101,7 +103,8 @@ namespace IdeHost
 
         public string FileName { get { return fileName; } set { fileName = value; } }
         public string FileSystem { get { return ""; } set { } }
-        public bool Close(bool forceClosed) { return true; }
+        /// <summary>Closing the module tells its followers (Closed).</summary>
+        public bool Close(bool forceClosed) { if (Closed != null) Closed(this, EventArgs.Empty); return true; }
         public bool Save(bool changeName, bool forceSave) { return true; }
         // A unit with a form file beside it has the form's editor as its second file.
         private FormEditor form;

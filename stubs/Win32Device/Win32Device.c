@@ -367,6 +367,17 @@ BOOL DestroyWindow(HANDLE window)
   return 1;
 }
 BOOL IsWindow(HANDLE window) { return find_window(window) >= 0; }
+/* Enabling a window sets or clears its WS_DISABLED style; the answer is whether it was disabled. */
+BOOL EnableWindow(HANDLE window, BOOL enable)
+{
+  int i = find_window(window);
+  BOOL was_disabled;
+  if (i < 0) return 0;
+  was_disabled = (windows[i].style & 0x08000000) != 0;
+  if (enable) windows[i].style &= ~0x08000000u; else windows[i].style |= 0x08000000u;
+  return was_disabled;
+}
+BOOL IsWindowEnabled(HANDLE window) { int i = find_window(window); return i >= 0 && !(windows[i].style & 0x08000000); }
 static intptr_t *window_long(HANDLE window, int32_t index)
 {
   int i = find_window(window);
@@ -465,6 +476,55 @@ int32_t RemoveProp(HANDLE window, int32_t atom)
   return 0;
 }
 int32_t DefWindowProc(HANDLE window, uint32_t message, int32_t wparam, int32_t lparam) { return 0; }
+/* A window's scroll bars (SB_HORZ, SB_VERT, SB_CTL) are records too: range, page and position,
+   set and read by the mask's SIF_RANGE 1, SIF_PAGE 2, SIF_POS 4 (nothing is drawn). */
+typedef struct { uint32_t size, mask; int32_t min, max; uint32_t page; int32_t pos, track_pos; } SCROLLINFO;
+static struct { HANDLE window; SCROLLINFO bars[3]; } scrolls[256];
+static int scroll_count;
+static SCROLLINFO *scroll_bar(HANDLE window, int32_t bar)
+{
+  int i;
+  if (!IsWindow(window) || bar < 0 || bar > 2) return 0;
+  for (i = 0; i < scroll_count && scrolls[i].window != window; i++)
+    ;
+  if (i == scroll_count) {
+    if (scroll_count == 256) return 0;
+    memset(&scrolls[scroll_count], 0, sizeof scrolls[0]);
+    scrolls[scroll_count++].window = window;
+  }
+  return &scrolls[i].bars[bar];
+}
+int32_t SetScrollInfo(HANDLE window, int32_t bar, const SCROLLINFO *info, BOOL redraw)
+{
+  SCROLLINFO *kept = scroll_bar(window, bar);
+  if (!kept) return 0;
+  if (info->mask & 1) { kept->min = info->min; kept->max = info->max; }
+  if (info->mask & 2) kept->page = info->page;
+  if (info->mask & 4) kept->pos = info->pos;
+  return kept->pos;
+}
+BOOL GetScrollInfo(HANDLE window, int32_t bar, SCROLLINFO *info)
+{
+  SCROLLINFO *kept = scroll_bar(window, bar);
+  if (!kept) return 0;
+  if (info->mask & 1) { info->min = kept->min; info->max = kept->max; }
+  if (info->mask & 2) info->page = kept->page;
+  if (info->mask & 4) info->pos = kept->pos;
+  if (info->mask & 16) info->track_pos = kept->pos;  /* SIF_TRACKPOS: no drag here */
+  return 1;
+}
+int32_t GetScrollPos(HANDLE window, int32_t bar) { SCROLLINFO *kept = scroll_bar(window, bar); return kept ? kept->pos : 0; }
+int32_t SetScrollPos(HANDLE window, int32_t bar, int32_t pos, BOOL redraw)
+{
+  SCROLLINFO *kept = scroll_bar(window, bar);
+  int32_t previous;
+  if (!kept) return 0;
+  previous = kept->pos;
+  kept->pos = pos;
+  return previous;
+}
+/* No timer is set here (SetTimer, the message queue's, stays unmapped): KillTimer finds none. */
+BOOL KillTimer(HANDLE window, uint32_t id) { return 0; }
 HANDLE FindWindow(const char *class_name, const char *title) { return 0; }
 
 /* A window's parent (SetParent, which the modeling feature's IDE service calls on windows that

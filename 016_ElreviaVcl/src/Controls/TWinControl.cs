@@ -232,7 +232,7 @@ namespace Elrevia.Vcl.Controls
         }
 
         /// <summary>
-        /// Makes the window from CreateParams. A child window needs its parent's window.
+        /// Makes the window from CreateParams, its class registered first. A child window needs its parent's window.
         /// </summary>
         protected internal virtual void CreateWnd()
         {
@@ -240,6 +240,16 @@ namespace Elrevia.Vcl.Controls
             CreateParams(ref Params);
             if (Params.WndParent == 0 && (Params.Style & 0x40000000u) != 0)
                 throw EInvalidOperation.CreateFmt(new EInvalidOperationClass(), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SParentRequired"), TComponentHelper.get_Name(this));
+            // The window's class is registered the first time a window of it is made.
+            Elrevia.Vcl.Windows.TWndClassInfo TempClass;
+            if ((int)Elrevia.Vcl.Windows.Unit.GetClassInfo(0, Params.WinClassName, out TempClass) == 0)
+            {
+                Elrevia.Vcl.Windows.tagWNDCLASS WindowClass = new Elrevia.Vcl.Windows.tagWNDCLASS();
+                WindowClass.style = Params.WindowClass.style;
+                WindowClass.lpszClassName = Params.WinClassName;
+                if (Elrevia.Vcl.Windows.Unit.RegisterClass(ref WindowClass) == 0)
+                    Elrevia.Vcl.Units.SysUtils.RaiseLastOSError();
+            }
             Unit.CreationControl = this;
             CreateWindowHandle(Params);
         }

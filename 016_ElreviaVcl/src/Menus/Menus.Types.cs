@@ -198,6 +198,12 @@ namespace Elrevia.Vcl.Menus
 		{
 			public static hs cms;
 		}
+
+		/// <summary>TMenu's class reference (hs) under the name 084's menu editor registers with.</summary>
+		public static class MenuClassInfo
+		{
+			public static hs Instance => hs.cms;
+		}
 	}
 
 	partial class TPopupMenu
@@ -225,6 +231,12 @@ namespace Elrevia.Vcl.Menus
 		partial class hy
 		{
 			public static hy MainMenuClass;
+		}
+
+		/// <summary>TMainMenu's class reference (hy) under the name 084's menu editor registers with.</summary>
+		public static class MainMenuClassInfo
+		{
+			public static hy Instance => hy.MainMenuClass;
 		}
 	}
 

@@ -332,12 +332,12 @@ namespace Elrevia.Vcl.Classes
 			// Marks this component and all of its descendants as destroying before any partner is
 			// told.
 			Destroying(Self);
-			// Each partner's Notification(opRemove) calls RemoveFreeNotification, which takes the
-			// partner out of this list. That shrinking is what ends the loop. The list is re-read
-			// every pass because it is set to null once empty.
+			// Each partner's Notification(opRemove) (its own where it implements it) calls
+			// RemoveFreeNotification, which takes the partner out of this list. That shrinking is
+			// what ends the loop. The list is re-read every pass because it is set to null once empty.
 			if (FFreeNotifies(Self) != null)
 				while (FFreeNotifies(Self) != null && FFreeNotifies(Self).Count > 0)
-					(Elrevia.Delphi.Units.System.GetHelperInterface(FFreeNotifies(Self).Last() as Component, typeof(TComponentHelper)) as IVclComponent).Notification(Self, TOperation.opRemove);
+					((FFreeNotifies(Self).Last() as IVclComponent) ?? Elrevia.Delphi.Units.System.GetHelperInterface(FFreeNotifies(Self).Last() as Component, typeof(TComponentHelper)) as IVclComponent).Notification(Self, TOperation.opRemove);
 			// Children go before the component leaves its own owner.
 			DestroyComponents(Self);
 			if (get_Owner(Self) != null)
