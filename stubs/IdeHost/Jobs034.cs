@@ -84,12 +84,19 @@ namespace IdeHost
             return 0;
         }
 
-        /// <summary>Prints the worker's problems; true when one of them is an error, which stops the refactoring.</summary>
+        /// <summary>
+        /// Prints the worker's problems, as the dialog's OK shows them in the problem dialog; true
+        /// when there is one: the job's user does not go on past it (a warning too, such as a
+        /// member's new name that another member of the class has), and nothing is applied.
+        /// </summary>
         static bool Problems(com.elrevia.refactoring.service.ProblemList problems)
         {
             for (int i = 0; i < problems.size(); i++)
                 Console.WriteLine("problem ({0}): {1}", problems.get(i).getSeverity(), problems.get(i).getText());
-            return !problems.isEmpty() && problems.getMaxSeverity() != com.elrevia.refactoring.service.Problem.Severity.WARNING;
+            if (problems.isEmpty())
+                return false;
+            Console.WriteLine("not applied");
+            return true;
         }
 
         /// <summary>

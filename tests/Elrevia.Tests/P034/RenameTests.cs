@@ -100,6 +100,20 @@ namespace Elrevia.Tests.P034
         }
 
         [Fact]
+        public void AMethodsNewNameThatAnotherMethodHasIsReportedAsAProblemAndNotApplied()
+        {
+            IdeHost.IdeCore.Start();
+            string folder = Project("P034Signature");
+            string code = "namespace Demo { public class Circle { public double Area() { return 1; } public double Size() { return 2; } } }";
+            File.WriteAllText(Path.Combine(folder, "Code.cs"), code);
+            string output;
+            Assert.Equal(1, Run(new[] { "Demo.Circle.Area()", "Size", folder }, out output));
+            Assert.Contains("problem (warning): ", output);
+            Assert.Contains("not applied", output);
+            Assert.Equal(code, File.ReadAllText(Path.Combine(folder, "Code.cs")));
+        }
+
+        [Fact]
         public void ANameThatIsNoIdentifierIsRefusedAndNothingChanges()
         {
             IdeHost.IdeCore.Start();
