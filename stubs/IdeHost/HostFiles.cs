@@ -247,7 +247,10 @@ namespace IdeHost
         public string Status = "";
         public int Errors;
 
-        public void AddRootRefactoringNode(IRefactoringNode node, IRefactoring refactoring) { roots.Add(node); }
+        /// <summary>The refactoring of each root, which the view's Refactor runs (DoRefactoring).</summary>
+        public ArrayList Refactorings = new ArrayList();
+
+        public void AddRootRefactoringNode(IRefactoringNode node, IRefactoring refactoring) { roots.Add(node); Refactorings.Add(refactoring); }
         public void AddChild(IRefactoringNode parent, IRefactoringNode child)
         {
             if (child.Icon == RefactoringIcon.ErrorMsg)

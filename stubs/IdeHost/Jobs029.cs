@@ -41,8 +41,8 @@ namespace IdeHost
         /// its dialog from the dialog factory), the job in the dialog types the new name, checks
         /// Preview and presses OK; the worker prepares and the preview pane (029's PreviewPaneImpl)
         /// is added to the message panes, which hand a refactoring's pane to the IDE's refactoring
-        /// view (041). The job prints the view; the files stay as they were until the preview's
-        /// refactor.
+        /// view (041). The job prints the view; the files stay as they were until the view's
+        /// Refactor, which the job then presses (the pane's refactoring clicks its refactor button).
         /// </summary>
         public static int Preview(string[] args)
         {
@@ -93,6 +93,10 @@ namespace IdeHost
             }
             Console.Write(preview.Substring(shown.Length));
             Console.WriteLine("{0}: {1}", System.IO.Path.GetFileName(file), System.IO.File.ReadAllText(file) == before ? "unchanged" : "changed");
+            // The user presses Refactor in the IDE's view: the pane's refactoring (041's) labels the
+            // files in the file history and clicks the preview's refactor button.
+            ((Elrevia.Studio.Refactoring.IRefactoring)view.Refactorings[view.Refactorings.Count - 1]).DoRefactoring();
+            Console.WriteLine("refactor: {0}: {1}", System.IO.Path.GetFileName(file), System.IO.File.ReadAllText(file) == before ? "unchanged" : "changed");
             return 0;
         }
 

@@ -6,7 +6,7 @@ namespace Elrevia.Tests.P029
 {
     // A rename with Preview checked in its dialog: the worker prepares, the preview pane (029's
     // PreviewPaneImpl) goes through the message panes to the IDE's refactoring view, which lists
-    // the usages and declarations under their file; nothing is written yet.
+    // the usages and declarations under their file; nothing is written until the view's Refactor.
     [Collection("TogetherCore")]
     public class PreviewTests
     {
@@ -35,8 +35,8 @@ namespace Elrevia.Tests.P029
             string output = writer.ToString();
             Assert.True(result == 0, output);
             Assert.Contains("  " + Path.Combine(folder, "Code.cs") + Environment.NewLine + "    Area" + Environment.NewLine, output);
-            Assert.Contains("Code.cs: unchanged", output);
-            Assert.Equal(code, File.ReadAllText(Path.Combine(folder, "Code.cs")));
+            Assert.Contains("Code.cs: unchanged" + Environment.NewLine + "refactor: Code.cs: changed", output);
+            Assert.Equal(code.Replace("Area()", "Size()"), File.ReadAllText(Path.Combine(folder, "Code.cs")));
         }
     }
 }
