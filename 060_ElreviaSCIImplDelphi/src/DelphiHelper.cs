@@ -508,6 +508,8 @@ namespace Elrevia.SCI.Impl.Delphi
 #if SCI_OTHER_VERSION_NAMES
 					case Elrevia.Delphi.Node.Kind.Method:
 #endif
+					case Elrevia.Delphi.Node.Kind.Ctor:
+					case Elrevia.Delphi.Node.Kind.Dtor:
 						node = ((MethodNode)node).parms;
 						break;
 					// A possible property access expression wraps a property or a method. Its
@@ -569,15 +571,16 @@ namespace Elrevia.SCI.Impl.Delphi
 						// The type list is a left-nested comma chain, like the uses list. It is
 						// walked right to left and reversed at the end.
 						BinaryOp binaryOp = aggNode.typeList as BinaryOp;
-						if (binaryOp != null && binaryOp.kind == Elrevia.Delphi.Node.Kind.Comma)
+						// (037's parser keeps the names themselves, no node around the chain)
+						if (aggNode.typeList != null)
 						{
-							Elrevia.Delphi.Node node = binaryOp.left;
+							Elrevia.Delphi.Node node = aggNode.typeList;
 							while (node != null && node.kind == Elrevia.Delphi.Node.Kind.Comma)
 							{
 								if (((BinaryOp)node).right != null)
 								{
 									if (((BinaryOp)node).right.kind == Elrevia.Delphi.Node.Kind.Unresolved
-										|| ((BinaryOp)node).right.kind == Elrevia.Delphi.Node.Kind.Unresolved)
+										|| ((BinaryOp)node).right.kind == Elrevia.Delphi.Node.Kind.Dot)
 									{
 										childs.Add(((BinaryOp)node).right);
 									}
@@ -587,7 +590,7 @@ namespace Elrevia.SCI.Impl.Delphi
 							if (node != null)
 							{
 								if (node.kind == Elrevia.Delphi.Node.Kind.Unresolved
-									|| node.kind == Elrevia.Delphi.Node.Kind.Unresolved)
+									|| node.kind == Elrevia.Delphi.Node.Kind.Dot)
 									childs.Add(node);
 							}
 						}
@@ -1003,6 +1006,8 @@ namespace Elrevia.SCI.Impl.Delphi
 						break;
 				
 					case Kind.Property:
+					case Kind.Ctor:
+					case Kind.Dtor:
 #if SCI_OTHER_VERSION_NAMES
 					case Kind.Method:
 #endif

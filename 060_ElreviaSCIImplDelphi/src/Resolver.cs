@@ -9,8 +9,8 @@ namespace Elrevia.SCI.Impl.Delphi
 {
 	/// <summary>
 	/// Resolves a type's name as written in a scope, as Pascal sees it: what the scope and the
-	/// scopes around it declare, then the project's class of that qualified name, then a class of
-	/// that name in any unit of the project (a used unit's). Names compare without case.
+	/// scopes around it declare, then a class of that name (or qualified name) in any unit of the
+	/// project (a used unit's), then the project's dependencies. Names compare without case.
 	/// </summary>
 	internal static class Resolver
 	{
@@ -39,10 +39,11 @@ namespace Elrevia.SCI.Impl.Delphi
 			SciProject project = ((SciObject)scope).Project;
 			if (project == null)
 				return null;
-			SciClass found = project.FindClass(name, true);
+			SciElement found = FindByName(project.RootNamespace, name);
 			if (found != null)
 				return found;
-			return FindByName(project.RootNamespace, name.Substring(name.LastIndexOf('.') + 1));
+			// the project's dependencies (the compiled units, read through the native compiler)
+			return project.FindClass(name, true);
 		}
 
 		/// <summary>
@@ -53,12 +54,15 @@ namespace Elrevia.SCI.Impl.Delphi
 			return ResolveType(name, scope, position) as SciClass;
 		}
 
+		/// <summary>
+		/// A class of the project's units: by its qualified name, else by its name in any unit.
+		/// </summary>
 		private static SciElement FindByName(SciNamespace ns, string name)
 		{
 			if (ns == null)
 				return null;
 			foreach (SciClass c in ns.Classes)
-				if (string.Compare(((SciElement)c).Name, name, true) == 0)
+				if (string.Compare(((SciElement)c).Name, name, true) == 0 || string.Compare(((SciElement)c).QualifiedName, name, true) == 0)
 					return c;
 			foreach (SciNamespace inner in ns.Namespaces)
 			{

@@ -6,17 +6,18 @@ type
   TShape = class
   private
     FName: string;
+    FParent: TShape;
   public
-    constructor Create(const AName: string);
+    constructor Create(AParent: TShape);
     function Area: Double; virtual;
     property Name: string read FName;
   end;
 
 implementation
 
-constructor TShape.Create(const AName: string);
+constructor TShape.Create(AParent: TShape);
 begin
-  FName := AName;
+  FParent := AParent;
 end;
 
 function TShape.Area: Double;

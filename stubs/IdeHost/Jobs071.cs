@@ -31,12 +31,23 @@ namespace IdeHost
         {
             Console.Write("{0}{1} {2}", indent, c.Kind, c.QualifiedName);
             foreach (SciInheritance inheritance in c.Inheritances)
-                Console.Write(" {0} {1}", inheritance.Implementation ? "implements" : "extends", inheritance.ReferenceText);
+                // a class's inheritance over its parts (079's) has no text of its own: what it refers to
+                Console.Write(" {0} {1}", inheritance.Implementation ? "implements" : "extends",
+                    inheritance.ReferenceText.Length > 0 || inheritance.ReferencedElement == null ? inheritance.ReferenceText : inheritance.ReferencedElement.QualifiedName);
             Console.WriteLine();
-            foreach (SciMember m in c.Members)
+            try
             {
-                SciType type = m is SciFunction ? ((SciFunction)m).ReturnType : m is SciVariable ? ((SciVariable)m).Type : ((SciCompoundMember)m).Type;
-                Console.WriteLine("{0}  {1} {2} : {3}", indent, m.Kind, m.Signature, type == null ? "" : type.ReferenceText);
+                foreach (SciMember m in c.Members)
+                {
+                    SciType type = m is SciFunction ? ((SciFunction)m).ReturnType : m is SciVariable ? ((SciVariable)m).Type : ((SciCompoundMember)m).Type;
+                    Console.WriteLine("{0}  {1} {2} : {3}", indent, m.Kind, m.Signature, type == null ? "" : type.ReferenceText);
+                }
+            }
+            catch (DllNotFoundException e)
+            {
+                // a Pascal signature naming a type of the compiled units (System's string, Integer
+                // ...) is resolved through the native compiler, which is not here
+                Console.WriteLine("{0}  stops at the native compiler: {1}", indent, e.Message);
             }
             foreach (SciClass inner in c.Classes)
                 Print(inner, indent + "  ");

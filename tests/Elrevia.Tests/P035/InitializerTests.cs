@@ -16,7 +16,7 @@ namespace Elrevia.Tests.P035
             Assert.Contains(IdeHost.IdeCore.PackageEntries, e => e.Method.DeclaringType == typeof(Initializer));
             Initializer.IDERegister();
             Assert.Same(SciModelImpl.Instance, SciModelAccess.Model);
-            Assert.Equal(new object[] { SciLanguage.CSharp, SciLanguage.MSIL }, SciModelAccess.Model.Languages().Cast<object>());
+            Assert.Equal(new object[] { SciLanguage.CSharp, SciLanguage.Delphi, SciLanguage.MSIL }, SciModelAccess.Model.Languages().Cast<object>());
 
             string path = typeof(VFS.PlatformProject).Assembly.Location;
             var assembly = new VFS.PlatformProjectMSILImpl("066_VFS", path);
