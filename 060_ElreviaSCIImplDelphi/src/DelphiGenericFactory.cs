@@ -44,7 +44,7 @@ namespace Elrevia.SCI.Impl.Delphi
 			if (obj2 is SourceClassPart)
 			  return CreateClass(obj2 as SourceClassPart);
 			else if(obj2 is SciClass)
-			  if(((SciElement)obj2).Kind != SciElementKind.Other)
+			  if(((SciElement)obj2).Kind != SciElementKind.UnitClass) // the unit class every namespace declaration holds first
 				return (SciClass)obj2;
 		  }
 		}

@@ -42,8 +42,17 @@ namespace Elrevia.SCI.Impl.Delphi
 			SciElement found = FindByName(project.RootNamespace, name);
 			if (found != null)
 				return found;
-			// the project's dependencies (the compiled units, read through the native compiler)
-			return project.FindClass(name, true);
+			// the project's dependencies: the compiled units (System's string, Integer ...), read
+			// through the native compiler; where its library can't be loaded the name stays
+			// unresolved, written as it stands
+			try
+			{
+				return project.FindClass(name, true);
+			}
+			catch (DllNotFoundException)
+			{
+				return null;
+			}
 		}
 
 		/// <summary>

@@ -35,19 +35,10 @@ namespace IdeHost
                 Console.Write(" {0} {1}", inheritance.Implementation ? "implements" : "extends",
                     inheritance.ReferenceText.Length > 0 || inheritance.ReferencedElement == null ? inheritance.ReferenceText : inheritance.ReferencedElement.QualifiedName);
             Console.WriteLine();
-            try
+            foreach (SciMember m in c.Members)
             {
-                foreach (SciMember m in c.Members)
-                {
-                    SciType type = m is SciFunction ? ((SciFunction)m).ReturnType : m is SciVariable ? ((SciVariable)m).Type : ((SciCompoundMember)m).Type;
-                    Console.WriteLine("{0}  {1} {2} : {3}", indent, m.Kind, m.Signature, type == null ? "" : type.ReferenceText);
-                }
-            }
-            catch (DllNotFoundException e)
-            {
-                // a Pascal signature naming a type of the compiled units (System's string, Integer
-                // ...) is resolved through the native compiler, which is not here
-                Console.WriteLine("{0}  stops at the native compiler: {1}", indent, e.Message);
+                SciType type = m is SciFunction ? ((SciFunction)m).ReturnType : m is SciVariable ? ((SciVariable)m).Type : ((SciCompoundMember)m).Type;
+                Console.WriteLine("{0}  {1} {2} : {3}", indent, m.Kind, m.Signature, type == null ? "" : type.ReferenceText);
             }
             foreach (SciClass inner in c.Classes)
                 Print(inner, indent + "  ");

@@ -48,5 +48,21 @@ namespace Elrevia.Tests.P060
             Assert.Contains("Class Circles.TCircle extends Shapes.TShape\n  Field FRadius : Double\n  Method Area() : Double\n", output);
             Assert.Contains("UnitClass Shapes.@unitclass\n", output);
         }
+    
+
+        [Fact]
+        public void SciRenameOfAPascalClassRewritesItsDeclarationAndTheOtherUnitsReferences()
+        {
+            string folder = Folder();
+
+            string output = Run(IdeHost.Jobs077.SciRename, "Shapes.TShape", "TFigure", folder);
+
+            Assert.StartsWith("renamed to Shapes.TFigure\n", output);
+            string shapes = File.ReadAllText(Path.Combine(folder, "Shapes.pas")).Replace("\r", "");
+            Assert.Contains("  TFigure = class\n", shapes);
+            Assert.Contains("constructor TFigure.Create(AParent: TFigure);", shapes);
+            Assert.DoesNotContain("TShape", shapes);
+            Assert.Contains("TCircle = class(TFigure)", File.ReadAllText(Path.Combine(folder, "Circles.pas")));
+        }
     }
 }
