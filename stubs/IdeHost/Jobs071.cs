@@ -31,7 +31,9 @@ namespace IdeHost
         {
             Console.Write("{0}{1} {2}", indent, c.Kind, c.QualifiedName);
             foreach (SciInheritance inheritance in c.Inheritances)
-                Console.Write(" {0} {1}", inheritance.Implementation ? "implements" : "extends", inheritance.ReferenceText);
+                // a class's inheritance over its parts (079's) has no text of its own: what it refers to
+                Console.Write(" {0} {1}", inheritance.Implementation ? "implements" : "extends",
+                    inheritance.ReferenceText.Length > 0 || inheritance.ReferencedElement == null ? inheritance.ReferenceText : inheritance.ReferencedElement.QualifiedName);
             Console.WriteLine();
             foreach (SciMember m in c.Members)
             {
