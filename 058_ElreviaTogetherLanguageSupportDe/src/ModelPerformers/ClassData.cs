@@ -1,6 +1,5 @@
 namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers
 {
-	using Elrevia.Together.OpenAPI3.Model.Facilities;
 	using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
 	
    /// <summary>

@@ -2,7 +2,6 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers
 {
 	using System;
 	
-	using Elrevia.Together.OpenAPI3.Model.Facilities;
 	using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
 	
 	/// <summary>

@@ -1,4 +1,3 @@
-using Elrevia.Together.OpenAPI3.Model.Facilities;
 using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
 
 namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers

@@ -180,6 +180,15 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers
         }
 
         /// <summary>
+        /// A unit's possible parents: a project or a namespace (the model's package).
+        /// </summary>
+        public static bool IsProjectOrNamespace(Entity entity)
+        {
+            string metaclass = entity.getUniqueName().getMetaclass();
+            return metaclass == "Project" || metaclass == "Package";
+        }
+
+        /// <summary>
         /// A value can be cut only if its parent holds at least one other child, so the last value
         /// of an enum is kept; null gives false.
         /// </summary>

@@ -1,5 +1,4 @@
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Model.Facilities;
 using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
 
 namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers

@@ -25,12 +25,12 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Children
 			// properties are filtered out.
 			switch(kind)
 			{
-				case SciElementKind.PACKAGE:
-				case SciElementKind.CLASS:
-				case SciElementKind.INTERFACE:
-				case SciElementKind.ENUM:
-				case SciElementKind.UNIT:
-				case SciElementKind.DELEGATE:
+				case SciElementKind.Namespace:
+				case SciElementKind.Class:
+				case SciElementKind.Interface:
+				case SciElementKind.Enum:
+				case SciElementKind.Module:
+				case SciElementKind.Delegate:
 					return true;
 				default:
 					return false;

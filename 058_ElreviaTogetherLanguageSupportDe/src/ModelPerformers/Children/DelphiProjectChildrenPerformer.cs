@@ -21,12 +21,12 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Children
 			// directly in the project root.
 			switch(kind)
 			{
-				case SciElementKind.PACKAGE:
-				case SciElementKind.CLASS:
-				case SciElementKind.INTERFACE:
-				case SciElementKind.ENUM:
-				case SciElementKind.UNIT:
-				case SciElementKind.DELEGATE:
+				case SciElementKind.Namespace:
+				case SciElementKind.Class:
+				case SciElementKind.Interface:
+				case SciElementKind.Enum:
+				case SciElementKind.Module:
+				case SciElementKind.Delegate:
 					return true;
 				default:
 					return false;

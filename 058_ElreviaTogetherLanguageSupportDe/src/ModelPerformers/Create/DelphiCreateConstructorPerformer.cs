@@ -27,7 +27,7 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Create
 				// the new element.
 				SciLanguageHelper helper = sciClass.Project.GetLanguageHelper ();
 				
-				SciElement sciElement = helper.PasteNewMember(SciElementKind.CONSTRUCTOR, sciClass, null);
+				SciElement sciElement = helper.PasteNewMember(SciElementKind.Constructor, sciClass, null);
 				// If the parent is not a class, or nothing was inserted, the descriptor stays
 				// null.
 				if (sciElement != null)

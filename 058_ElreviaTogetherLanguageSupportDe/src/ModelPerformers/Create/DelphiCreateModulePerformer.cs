@@ -34,7 +34,7 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Create
 		override protected SciElementKind GetElementKind()
 		{
 			// A module in the model is backed by a unit element.
-			return SciElementKind.UNIT;
+			return SciElementKind.Module;
 		}
 	}
 }

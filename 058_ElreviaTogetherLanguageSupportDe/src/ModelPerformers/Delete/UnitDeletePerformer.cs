@@ -1,5 +1,6 @@
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.ModelPerformers.Delete;
+using Elrevia.Together.ModelPerformers.Basics;
 
 namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Delete
 {

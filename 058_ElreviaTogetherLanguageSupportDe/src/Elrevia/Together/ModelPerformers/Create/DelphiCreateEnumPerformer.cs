@@ -26,7 +26,7 @@ namespace Elrevia.Together.ModelPerformers.Create
 			// The parent must be a container; if the cast fails, null is passed on as the
 			// container.
 			SciLanguageHelper helper = parentElement.Project.GetLanguageHelper();
-			SciElement sciElement = helper.PasteNewClass(SciElementKind.ENUM, parentElement as SciContainer, null);
+			SciElement sciElement = helper.PasteNewClass(SciElementKind.Enum, parentElement as SciContainer, null);
 			
 			if (sciElement != null)
 			{
