@@ -1,6 +1,6 @@
 using Elrevia.Together.ModelBasics.BasicPerformers;
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.SCI.SciHelperAccess;
+using static Elrevia.Together.OpenAPI3.SCI.SciHelperAccess;
 using Elrevia.SCI;
 using Elrevia.Together.ModelPerformers.Basics;
 

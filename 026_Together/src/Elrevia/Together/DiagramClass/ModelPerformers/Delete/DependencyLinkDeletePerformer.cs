@@ -1,14 +1,9 @@
 using Elrevia.Together.DesignModel.DSModel;
-using Elrevia.Together.DesignModel.UMLExtensions;
-using Elrevia.Together.DesignModel.Sizes;
 using Elrevia.Together.ModelBasics.DesignPerformers;
 using Elrevia.Together.DiagramClass.Properties;
 using Elrevia.Together.DiagramClass.Util;
 using Elrevia.Together.ModelPerformers.Basics;
 using Elrevia.Together.Model;
-using Elrevia.Together.Model.Exceptions;
-using Elrevia.Together.Model.UMLExtensions;
-using Elrevia.Together.OpenAPI3.Model.UMLExtensions;
 using Elrevia.SCI;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.ModelPerformers.Delete;

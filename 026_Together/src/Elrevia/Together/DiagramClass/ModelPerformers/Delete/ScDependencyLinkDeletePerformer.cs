@@ -1,12 +1,10 @@
 using Elrevia.SCI;
-using Elrevia.Together.DesignModel.UMLExtensions;
 using Elrevia.Together.DiagramClass.ModelPerformers;
 using Elrevia.Together.ModelPerformers.Basics;
 using Elrevia.Together.Model;
 using Elrevia.Together.ModelPerformers.Delete;
 using Elrevia.Together.OpenAPI3.Model;
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Model.UMLExtensions;
 
 namespace Elrevia.Together.DiagramClass.ModelPerformers.Delete {
 
