@@ -43,6 +43,7 @@ namespace IdeHost
                 addPerformer("Create", "mt:Operation", "mt:Class", null, null, null, new CreateOperationPerformer());
                 addPerformer("CProperty", "$name", "mt:Class", new Elrevia.Together.ModelPerformers.Properties.ClassPropertyPerformer());
                 addPerformer("CProperty", "$profile", "Project", this);
+                addPerformer("CProperty", "$isSourceCode", "mf:Classifier", new Elrevia.Together.ModelPerformers.Properties.IsSourcePropertyPerformer());
                 addPerformer("FindElement", "project", new Elrevia.Together.ModelPerformers.FindSciProjectPerformer());
                 addPerformer("FindElement", "source", new Elrevia.Together.ModelPerformers.FindSciElementPerformer());
             }
@@ -56,9 +57,10 @@ namespace IdeHost
 
         /// <summary>folder: the folder opened as a C# project with model support and the class
         /// diagram's model providers loaded; the project's code elements listed; two classes created in the project, an attribute and
-        /// an operation added to the first and the first renamed through its name property; prints
-        /// each element's registration class, as the class diagram's registration performers give
-        /// it, and the source lines.</summary>
+        /// an operation added to the first, the first renamed through its name property and an
+        /// association drawn from it to the second (070's CreateAssociationLinkPerformer adds the
+        /// field that holds it); prints each element's registration class, as the class diagram's
+        /// registration performers give it, and the source lines.</summary>
         public static int ClassDiagram(string[] args)
         {
             // the class diagram's metadata first, as the module's preload loads it ahead of the performers
@@ -94,9 +96,12 @@ namespace IdeHost
             string newName = first.getUniqueName().getName() + "Renamed";
             first.setPropertyValue("$name", newName, null);
             Console.WriteLine("renamed: {0}", first.getUniqueName().getName());
+            Entity template = null;
+            TemplateHelper.CreateTemplateForLink(ref template, first, second);
+            Print("association", first.createChildEntity("Association Link", template));
             foreach (string file in System.IO.Directory.GetFiles(args[0], "*.cs"))
                 foreach (string line in System.IO.File.ReadAllLines(file))
-                    if (line.Contains(newName) || line.Contains(second.getUniqueName().getName()))
+                    if (line.Contains(newName) || line.Contains(second.getUniqueName().getName()) || line.Contains("Field"))
                         Console.WriteLine("  {0}: {1}", System.IO.Path.GetFileName(file), line.Trim());
             return 0;
         }

@@ -3510,7 +3510,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
             public static bool isTemplateClass(SciElement ssalc)
             {
                 // A class counts as a template only if its parameter list has at least one entry.
-                return ssalc != null
+                return ssalc is SciTemplate
                     && ((SciTemplate)ssalc).TemplateParameterList.Parameters.GetEnumerator().MoveNext();
             }
 

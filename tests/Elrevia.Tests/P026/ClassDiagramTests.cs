@@ -10,12 +10,12 @@ namespace Elrevia.Tests.P026
     /// constructor and property, an enum, an interface) and new classes, an attribute and an operation created in a C#
     /// project take the registration classes that 026's registration performers give them (through
     /// 078's BasicRegistrationClassPerformer, asked as 085's launcher asks), the attribute and
-    /// operation are created by the performers keyed by those classes' metadata, and the rename
-    /// reaches the source.</summary>
+    /// operation are created by the performers keyed by those classes' metadata, the rename
+    /// reaches the source and an association drawn between two classes adds its end's field.</summary>
     public class ClassDiagramTests
     {
         [Fact]
-        public void ClassesMembersAndARenameGoThroughTheClassDiagramsRegistrationClasses()
+        public void ClassesMembersARenameAndAnAssociationGoThroughTheClassDiagramsRegistrationClasses()
         {
             string folder = Path.Combine(Path.GetTempPath(), "p026-" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Directory.CreateDirectory(folder);
@@ -38,6 +38,9 @@ namespace Elrevia.Tests.P026
             Assert.Contains("attribute: Attribute Field1 (rc:Attribute)", output);
             Assert.Contains("operation: Operation Method1 (rc:Operation)", output);
             Assert.Contains("Class1.cs: public class Class1Renamed {", output);
+            // the association's end: a field added to the first class (source code association, 070's create performer)
+            Assert.Contains("association: rc:sc:AssociationLink Field2 (rc:sc:AssociationLink)", output);
+            Assert.Contains("Class1.cs: int Field2;", output);
         }
     }
 }

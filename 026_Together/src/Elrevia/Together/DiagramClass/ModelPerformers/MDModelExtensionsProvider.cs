@@ -28,6 +28,7 @@ namespace Elrevia.Together.DiagramClass.ModelPerformers {
       addMetaData (new AssociationClassLinkAspectData ());
       addMetaData (new AssociationClassConnectorLinkData ());
       addMetaData (new AssociationEndLinkData ());
+      addMetaData (new AssociationLinkData ());
       addMetaData (new ConstraintData ());
       addMetaData (new ObjectData ());
       // Diagram metadata after the elements it names as children.

@@ -26,7 +26,7 @@ namespace Elrevia.Together.DiagramClass.ModelPerformers {
 
       // An association drawn from a class adds a field of the other class's type, as a unit's
       // (058's DelphiModule) does.
-      addPerformer ("Create", "Association Link", "mt:Class", new Elrevia.Together.ModelPerformers.Create.CreateAssociationLinkPerformer ());
+      addPerformer ("Create", "mt:sc:AssociationLink", "mt:Class", new Elrevia.Together.ModelPerformers.Create.CreateAssociationLinkPerformer ());
       addPerformer ("Link", "rc:design:DependencyLink", new DesignDependencyLinkPerformer ());
       addPerformer ("Delete", "rc:design:DependencyLink", new DesignDependencyLinkDeletePerformer ());
       addPerformer ("Delete", "mt:DefaultClassDiagram", new DeleteDefaultDiagramPerformer ());
