@@ -9,7 +9,6 @@ using Elrevia.Together.InternalAPI.Diagnostics;
 using Elrevia.SCI;
 using Elrevia.SCI.Ext;
 
-using Elrevia.Together.OpenAPI3.Exceptions;
 
 namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Create
 {
@@ -92,7 +91,7 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Create
                 
                 SciLanguageHelper helper = sciClass.Project.GetLanguageHelper();           
 				// A member that is not a compound member becomes null through the cast.
-				member = helper.PasteNewMember(SciElementKind.PROPERTY, sciClass, optionHashTable) as SciCompoundMember;
+				member = helper.PasteNewMember(SciElementKind.Property, sciClass, optionHashTable) as SciCompoundMember;
 			}
 			catch(System.Exception e)
 			{

@@ -4,7 +4,6 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Create
 	
 	using Elrevia.Together.ModelPerformers.Basics;
 	using Elrevia.Together.ModelPerformers.Create;
-	using Elrevia.Together.OpenAPI3.Exceptions;
 	using Elrevia.Together.OpenAPI3.Model.Elements;
 	
 	/// <summary>

@@ -7,14 +7,12 @@ using Elrevia.Together.OpenAPI3.Model.Utils;
 
 using Elrevia.Together.ModelBasics.BasicPerformers;
 
-using Elrevia.Together.InternalAPI.Util.Iterators;
 
 using Elrevia.Together.ModelPerformers.Basics;
 
 using Elrevia.SCI;
 
 using Elrevia.Together.InternalAPI.Util;
-using Elrevia.Together.InternalAPI.Assemblies.Types;
 
 namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Paste
 {

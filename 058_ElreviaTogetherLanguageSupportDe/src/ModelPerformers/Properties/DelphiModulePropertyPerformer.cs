@@ -7,9 +7,6 @@ using Elrevia.Together.OpenAPI3.Model.Utils;
 
 using Elrevia.SCI;
 
-using Elrevia.Together.OpenAPI3.Model.Predefined;
-using Elrevia.Together.OpenAPI3.Tool.Diagram;
-using Elrevia.Together.OpenAPI3.Config.Module;
 
 using Elrevia.Together.ModelPerformers.Basics;
 using Elrevia.Together.ModelPerformers.Properties;

@@ -1,7 +1,6 @@
 using System;
 
 using Elrevia.Together.ModelPerformers.Properties;
-using Elrevia.Together.OpenAPI3.IDECore.Elements;
 using Elrevia.Together.OpenAPI3.IDECore.Project;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.InternalAPI.Diagnostics;
