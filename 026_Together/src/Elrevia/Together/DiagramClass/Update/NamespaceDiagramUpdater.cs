@@ -1,6 +1,5 @@
 using System.Collections;
 
-using Elrevia.Together.OpenAPI3.Util;
 using Elrevia.Together.OpenAPI3.Diagram;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Utils;
