@@ -55,6 +55,7 @@ namespace IdeHost
                 addPerformer("Create", "Operation", "Class", null, null, null, new CreateOperationPerformer());
                 addPerformer("CProperty", "$name", "Class", new Elrevia.Together.ModelPerformers.Properties.ClassPropertyPerformer());
                 addPerformer("CProperty", "$typeName", "Attribute", new Elrevia.Together.ModelPerformers.Properties.AttributePropertyPerformer());
+                addPerformer("CProperty", "$name", "Operation", new Elrevia.Together.ModelPerformers.Properties.OperationPropertyPerformer());
                 addPerformer("Delete", "Class", "Project", null, new SciDeletePerformer());
                 addPerformer("Delete", "Class", "Package", null, new SciDeletePerformer());
                 addPerformer("Delete", "Attribute", "Class", null, new SciDeletePerformer());
@@ -197,7 +198,14 @@ namespace IdeHost
             }
             Entity operation = Run("add operation", () => created.createChildEntity("Operation", null));
             Console.WriteLine("operation: " + (operation == null ? "none" : operation.getUniqueName().getName() + " in " + createdName));
-            if (operation != null) PrintClass(args[0], operation.getUniqueName().getName());
+            if (operation != null)
+            {
+                PrintClass(args[0], operation.getUniqueName().getName());
+                string operationName = operation.getUniqueName().getName() + "Renamed";
+                Run("rename operation", () => { operation.setPropertyValue("$name", operationName, null); return operation; });
+                Console.WriteLine("operation renamed: {0}", operation.getUniqueName().getName());
+                PrintClass(args[0], operationName);
+            }
             string newName = createdName + "Renamed";
             Run("rename class", () => { created.setPropertyValue("$name", newName, null); return created; });
             Console.WriteLine("renamed: {0} -> {1}", createdName, created.getUniqueName().getName());

@@ -7,7 +7,6 @@ using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Utils.Properties;
 using Elrevia.Together.OpenAPI3.Model.Utils.Enums;
 using Elrevia.SCI;
-using Elrevia.SCI.JavaModel;
 using Elrevia.Together.OpenAPI3.Model;
 using Elrevia.Together.OpenAPI3.SCI;
 using System.Text;
@@ -184,7 +183,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
 							}
 							
 							SciTemplateInstantiation tmpl = null;
-							tmpl = SciUtils.Generics.getInstanceFromSpecialization(
+							tmpl = SciUtils.Generics.InstantiateTemplateClass(
 							sciTemplateInstantiation.InstantiatedTemplate,
 							sciField.ContainingClass as SciTemplate,
 							paramValues);

@@ -7,7 +7,6 @@ using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Utils.Properties;
 using Elrevia.Together.OpenAPI3.Model.Utils.Enums;
 using Elrevia.SCI;
-using Elrevia.SCI.JavaModel;
 using Elrevia.Together.OpenAPI3.Model;
 using System.Text;
 using Elrevia.Together.OpenAPI3.SCI;
@@ -286,7 +285,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
 							}
 							
 							SciTemplateInstantiation tmpl = null;
-							tmpl = SciUtils.Generics.getInstanceFromSpecialization(sciTemplateInstantiation.InstantiatedTemplate, sciField.ContainingClass as SciTemplate, paramValues);
+							tmpl = SciUtils.Generics.InstantiateTemplateClass(sciTemplateInstantiation.InstantiatedTemplate, sciField.ContainingClass as SciTemplate, paramValues);
 							
 							// Even after retargeting, isOk is still false, so this branch returns
 							// null.

@@ -95,7 +95,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
 				{
 					case "$constructorInitializer":
 						// Only real constructors that are not read-only accept an initializer.
-						ret = (method.Kind == SciElementKind.ELKIND_CONSTRUCTOR) && !method.ReadOnly;
+						ret = (method.Kind == SciElementKind.Constructor) && !method.ReadOnly;
 						break;
 
 					case "$Params":
@@ -117,7 +117,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
 							MetaInfo info = ModelAccess.getInstance().getMetaInfo(entity.getParent().getPropertyValue("$registrationClass"));
 							// Extern constructors and constructors inside modules cannot have
 							// their parameters changed.
-							ret = (!method.SciProperties[SciProperty.ES_Extern]
+							ret = (!method.SciProperties[SciProperty.Extern]
 										 && info.TheMetaType != "mt:Module");
 
 						}

@@ -102,7 +102,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
 							if (count != newCount)
 								return null;
 							SciTemplateInstantiation history = null;
-							history = SciUtils.Generics.InstantiateTemplate(instantiation.InstantiatedTemplate, (SciTemplate)inh.Inheritor,texts);
+							history = SciUtils.Generics.InstantiateTemplateClass(instantiation.InstantiatedTemplate, (SciTemplate)inh.Inheritor,texts);
 							// The link is redirected only when the new instantiation was created.
 							if (history != null)
 								((SciReference)inh).ReferencedElement = history;

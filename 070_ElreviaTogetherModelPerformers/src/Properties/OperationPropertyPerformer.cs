@@ -119,12 +119,12 @@ namespace Elrevia.Together.ModelPerformers.Properties
 					case "$issubroutine":
 						// Only a true flag gives a value; a false one yields null, not the string
 						// "False".
-						ret = method.SciProperties[SciProperty.ES_Subroutine] ? bool.TrueString : null;
+						ret = method.SciProperties[SciProperty.Procedure] ? bool.TrueString : null;
 						break;
 					case "$isoperator":
 						// The empty string marks an operator, and null marks the absence of one,
 						// so callers must test for null and not for truth.
-						ret = method.SciProperties[SciProperty.ES_Operator] ? "" : null;
+						ret = method.SciProperties[SciProperty.Operator] ? "" : null;
 						break;
 					case "$nullable":
 						SciElement type = ((SciFunction)method).ReturnType.ReferencedElement;
@@ -359,7 +359,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
 				//fill attribute section properties
 				if (propName == null || propName == "$attributesection")
 				{
-					StringCollection attrSections = SciUtils.GetAttributeSections(method);
+					StringCollection attrSections = SciUtils.GetAttributes(method);
 					if (attrSections != null)
 					{
 						foreach (string str in attrSections)

@@ -89,7 +89,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
                 case "$libraryImport":
                     // Empty string means true and null means false, the flag convention used
                     // across these performers.
-                    value = (sciNamespace.Project.Kind == SciProjectKind.P_LIBRARY) ? "" : null;
+                    value = (sciNamespace.Project.Kind == SciProjectKind.Library) ? "" : null;
                     break;
                 case "$profile":
                     {

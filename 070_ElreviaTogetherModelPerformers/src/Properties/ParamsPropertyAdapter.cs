@@ -121,10 +121,10 @@ namespace Elrevia.Together.ModelPerformers.Properties
 
                 // Each flag is "" when set and null when not, so hasProperty reports whether it is
                 // set.
-                _map.Add("param_in", new Elrevia.Together.OpenAPI3.Model.Utils.Properties.PropertyAdapter("param_in", parameter.SciProperties[SciProperty.P_IN] ? "" : null, null));
-                _map.Add("param_out", new Elrevia.Together.OpenAPI3.Model.Utils.Properties.PropertyAdapter("param_out", parameter.SciProperties[SciProperty.P_OUT] ? "" : null, null));
-                _map.Add("param_ref", new Elrevia.Together.OpenAPI3.Model.Utils.Properties.PropertyAdapter("param_ref", parameter.SciProperties[SciProperty.P_REF] ? "" : null, null));
-                _map.Add("param_byval", new Elrevia.Together.OpenAPI3.Model.Utils.Properties.PropertyAdapter("param_byval", parameter.SciProperties[SciProperty.P_BYVAL] ? "" : null, null));
+                _map.Add("param_in", new Elrevia.Together.OpenAPI3.Model.Utils.Properties.PropertyAdapter("param_in", parameter.SciProperties[SciProperty.Parameter_In] ? "" : null, null));
+                _map.Add("param_out", new Elrevia.Together.OpenAPI3.Model.Utils.Properties.PropertyAdapter("param_out", parameter.SciProperties[SciProperty.Parameter_Out] ? "" : null, null));
+                _map.Add("param_ref", new Elrevia.Together.OpenAPI3.Model.Utils.Properties.PropertyAdapter("param_ref", parameter.SciProperties[SciProperty.Parameter_ByRef] ? "" : null, null));
+                _map.Add("param_byval", new Elrevia.Together.OpenAPI3.Model.Utils.Properties.PropertyAdapter("param_byval", parameter.SciProperties[SciProperty.Parameter_ByValue] ? "" : null, null));
             }
 
             #region PropertyMap implementation

@@ -53,7 +53,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
                 case "$libraryImport":
                     if (sciProject != null)
                     {
-                        value = (sciProject.Kind == SciProjectKind.P_LIBRARY) ? "" : null;
+                        value = (sciProject.Kind == SciProjectKind.Library) ? "" : null;
                     }
                     break;
                 case "$Path":
@@ -72,7 +72,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
                     {
                         // Library projects are read-only and report bool.TrueString; other kinds
                         // report bool.FalseString.
-                        value = (sciProject.Kind == SciProjectKind.P_LIBRARY) ? bool.TrueString : bool.FalseString;
+                        value = (sciProject.Kind == SciProjectKind.Library) ? bool.TrueString : bool.FalseString;
                     }
                     break;
                     

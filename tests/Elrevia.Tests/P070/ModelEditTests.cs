@@ -33,6 +33,7 @@ namespace Elrevia.Tests.P070
             Assert.Contains("Class1.cs: int Field1;", output);
             Assert.Contains("Class1.cs: string Field1;", output);
             Assert.Contains("Class1.cs: int Method1() {", output);
+            Assert.Contains("Class1.cs: int Method1Renamed() {", output);
             Assert.Contains("renamed: Class1 -> Class1Renamed", output);
             Assert.Contains("Class1.cs: public class Class1Renamed {", output);
             Assert.Contains("deleted: Square (gone from the model)", output);
