@@ -1188,6 +1188,23 @@ namespace Elrevia.Together.DesignModel.DSModel
 				}
 			}
 
+			/// <summary> A namespace's folder moved on disk and in its project, the storage's listener
+			/// off meanwhile, as for the other folder changes (070's FolderSupport.MoveFolder). </summary>
+			public static void MoveFolder(string newPath, string oldPath, ProjType.IIdeProject ideProject, Elrevia.SCI.SciNamespace ns)
+			{
+				try
+				{
+					DesignModelAccess.Model.disableNotificationListener();
+					Directory.Move(oldPath, newPath);
+					ideProject.ExcludeFolder(oldPath);
+					ideProject.IncludeFolder(newPath);
+				}
+				finally
+				{
+					DesignModelAccess.Model.enableNotificationListener();
+				}
+			}
+
 			public static void DeleteFolderFromProject(ProjType.IIdeProject ideProject, string folder)
 			{
 				try
