@@ -1,6 +1,5 @@
 using System;
 using Elrevia.SCI;
-using Elrevia.Together.InternalAPI.SCI;
 using Elrevia.Together.ModelBasics.BasicPerformers;
 using Elrevia.Together.ModelPerformers.Basics;
 using Elrevia.Together.OpenAPI3;
@@ -74,7 +73,7 @@ namespace Elrevia.Together.ModelPerformers.Link {
 
                     if (isSupportUINProperty(link))
                     {
-                        String associates = SciHelperAccess.SciHelper.GetElementFQN(newDest);
+                        String associates = newSciDest == null ? null : newSciDest.QualifiedName;
                         retval = ((PropertyMap)(((Elrevia.Together.OpenAPI3.Model.Elements.Link)link).Source)).canSetPropertyValue("@Associates", associates);
                     }
                     else
@@ -125,7 +124,7 @@ namespace Elrevia.Together.ModelPerformers.Link {
             // from the model is ignored.
             if (isSupportUINProperty(link)) {
                 try {
-                    ((PropertyMap)((Elrevia.Together.OpenAPI3.Model.Elements.Link)link).Source).setPropertyValue("@Associates", SciHelperAccess.SciHelper.GetElementFQN(newDest));
+                    ((PropertyMap)((Elrevia.Together.OpenAPI3.Model.Elements.Link)link).Source).setPropertyValue("@Associates", sciDest.QualifiedName);
                 } catch (Elrevia.Together.OpenAPI3.Model.Elements.VetoException)
                 {
                 }
