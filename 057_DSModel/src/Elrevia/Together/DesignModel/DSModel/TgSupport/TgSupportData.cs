@@ -38,15 +38,15 @@ namespace Elrevia.Together.DesignModel.DSModel.TgSupport
 		public string getModelPathByProjectName(string sPrjName)
 		{
 			string modelPath = null;
-			IIdeProject project = IdeCoreAccess.ProjectGroup.FindProject(sPrjName);
+			IIdeProject project = IdeCoreAccess.ProjectManager.IdeGroup.GetProject(sPrjName);
 			if (project != null)
-				modelPath = project.ModelSupportFolder;
+				modelPath = IdeCoreAccess.ProjectManager.GetSupportFolderPath(sPrjName);
 			return modelPath;
 		}
 
 		public string ProjectPathToModelPath(string sPrjPath)
 		{
-			return DSUtils.ProjectPathToModelPath(sPrjPath);
+			return DSUtils.PathConversion.relativeSolutionPathToAbsoluteModelPath(sPrjPath);
 		}
 	}
 
