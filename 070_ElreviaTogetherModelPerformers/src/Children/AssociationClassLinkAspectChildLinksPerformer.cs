@@ -5,7 +5,6 @@ namespace Elrevia.Together.ModelPerformers.Children
 	using Elrevia.Together.InternalAPI.Diagnostics;
 	using Elrevia.Together.InternalAPI.Util;
 	using Elrevia.Together.OpenAPI3.Model.Elements;
-	using Elrevia.Together.OpenAPI3.Util;
 	using Elrevia.Together.OpenAPI3.SCI;
 	using Elrevia.Together.ModelBasics.BasicPerformers;
 	using Elrevia.Together.ModelBasics.DesignPerformers;

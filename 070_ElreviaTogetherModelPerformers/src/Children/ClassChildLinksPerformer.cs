@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Elrevia.Together.OpenAPI3.Util;
 using Elrevia.Together.OpenAPI3.SCI;
 using Elrevia.Together.InternalAPI.Util;
 using Elrevia.Together.InternalAPI.Diagnostics;
@@ -226,12 +225,12 @@ namespace Elrevia.Together.ModelPerformers.Children
 		/// </summary>
 		protected virtual bool isSkipRequiredForAssociationLink_NoResolve(SciElement parent, SciElement element, bool onlyNew)
 		{
-			if (element.Kind != SciElementKind.uckPROPERTY && element.Kind != SciElementKind.uckFIELD) return true;
+			if (element.Kind != SciElementKind.Property && element.Kind != SciElementKind.Field) return true;
 			if	(
-				CheckConfigOptions() && element.Kind == SciElementKind.uckPROPERTY &&
+				CheckConfigOptions() && element.Kind == SciElementKind.Property &&
 				!GetOptionValue(parent.Project.Name, "SourceCode.PropertyAssociations")
 				) return true;
-			if (element.Kind == SciElementKind.uckEVENT && element.Language == "msil")
+			if (element.Kind == SciElementKind.Event && element.Language == "msil")
 			{
 				return true;
 			}

@@ -2,7 +2,6 @@ using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.SCI;
 using Elrevia.Together.ModelPerformers.Basics;
 using Elrevia.SCI;
-using Elrevia.Together.OpenAPI3.Constants;
 
 namespace Elrevia.Together.ModelPerformers.Create
 {
@@ -18,7 +17,7 @@ namespace Elrevia.Together.ModelPerformers.Create
 			UniqueNameDescriptor result = null;
 			SciElement aspect = this.getAttachedSciElement(template);
 			if (aspect != null)
-				result = SciUinDescriptorAdapter.CreateLinkAspectUNDescriptor(aspect, parent.getUniqueName().getUin());
+				result = SciUinDescriptorAdapter.CreateAssociationClassLinkAspectUNDescriptor(aspect, parent.getUniqueName().getUin());
 			return result;
 		}
 
