@@ -59,6 +59,9 @@ namespace Elrevia.Vcl.Design
 		/// </summary>
 		public interface ICallback
 		{
+			int ID { get; set; }
+			TCallbackMessage MessageType { get; }
+			ISiteDesigner Designer { get; set; }
 			void Invoke(object LParam, object WParam);
 		}
 
@@ -90,6 +93,7 @@ namespace Elrevia.Vcl.Design
 
 		public interface ICallbackList
 		{
+			ICallback this[int Index] { get; }
 			void Add(ICallback Item);
 			void Insert(int Index, ICallback Item);
 			void Delete(int Index);
@@ -100,6 +104,10 @@ namespace Elrevia.Vcl.Design
 
 		public interface IDesignerItem : ISize
 		{
+			string Caption { get; set; }
+			TDesignerState State { get; set; }
+			IMenuDesigner Designer { get; set; }
+			IMenuDesigner SubMenuDesigner { get; set; }
 			void ShowSubMenuDesigner();
 
 			void HideSubMenuDesigner();
@@ -109,6 +117,8 @@ namespace Elrevia.Vcl.Design
 
 		public interface IDesignerItemList
 		{
+			IDesignerItem this[int Index] { get; }
+			IMenuDesigner Designer { get; set; }
 			void Add(IDesignerItem Item);
 			void Insert(int Index, IDesignerItem Item);
 			/// <summary>
@@ -135,7 +145,8 @@ namespace Elrevia.Vcl.Design
 			isDropPoint = 8,
 			isSeparator = 16,
 			isEmpty = 32,
-			isUpdate = 64
+			isUpdate = 64,
+			isHover = 128
 		}
 
 		/// <summary>
@@ -160,6 +171,14 @@ namespace Elrevia.Vcl.Design
 
 		public interface IMenuDesigner : ISize
 		{
+			bool Visible { get; set; }
+			bool Active { get; set; }
+			IDesignerItem Parent { get; set; }
+			IDesignerItemList Items { get; }
+			IDesignerItem SelectedItem { get; set; }
+			IDesignerItem EditedItem { get; set; }
+			IDesignerItem DragItem { get; set; }
+			IMenuManager Manager { get; set; }
 			void Activate(IMenuDesigner Designer, bool Active);
 			void Redraw();
 			/// <summary>
@@ -179,6 +198,8 @@ namespace Elrevia.Vcl.Design
 
 		public interface IMenuManager
 		{
+			IContainerControl Control { get; }
+			IFramework Framework { get; }
 			IDesignerItem CreateDesignerItem(IMenuDesigner Designer);
 			IDesignerItemList CreateDesignerItemList(IMenuDesigner Designer);
 			ISiteDesigner CreateSiteDesigner();
@@ -204,6 +225,8 @@ namespace Elrevia.Vcl.Design
 
 		public interface ISiteDesigner : IMenuDesigner, ISize
 		{
+			IMenuDesigner ActiveDesigner { get; }
+			IContainerControl Control { get; set; }
 			void Select(IDesignerItem Item);
 			void HideAll();
 			void ForEachSubMenuDesigner(TDesignerEvent Event);
@@ -312,6 +335,10 @@ namespace Elrevia.Vcl.Design
 
 		public interface ISize
 		{
+			int Left { get; set; }
+			int Top { get; set; }
+			int Width { get; set; }
+			int Height { get; set; }
 			void Assign(ISize Size);
 		}
 

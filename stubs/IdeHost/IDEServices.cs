@@ -93,8 +93,7 @@ namespace IdeHost
 
     /// <summary>
     /// The IDE's environment options by name, with the IDE's defaults (the form designer embedded
-    /// in the editor window; menus in the floating menu designer, as 084's embedded one is not
-    /// built); a value set stays for the run.
+    /// in the editor window; menus in the floating menu designer); a value set stays for the run.
     /// </summary>
     public class EnvironmentOptions : IOTAEnvironmentOptions, IOTAOptions
     {

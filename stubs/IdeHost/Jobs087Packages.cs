@@ -21,6 +21,15 @@ namespace IdeHost
             return new[] { typeof(Elrevia.Vcl.Design.SysReg.Unit).Assembly.Location, typeof(Elrevia.Vcl.Design.Win31Reg.Unit).Assembly.Location, typeof(Elrevia.Vcl.Design.MnuBuild.Unit).Assembly.Location };
         }
 
+        /// <summary>[embedded|floating]: the environment option EmbeddedMenuDesigner set (on when not named), 087's and 084's packages loaded and registered as above: the menu designer the option picks.</summary>
+        public static int MenuDesigner(string[] args)
+        {
+            bool Embedded = args.Length == 0 || args[0] != "floating";
+            OTAService.Options.SetOptionValue("EmbeddedMenuDesigner", Embedded);
+            Console.WriteLine("EmbeddedMenuDesigner {0}", Embedded);
+            return DesignRegistrations(new[] { typeof(Elrevia.Vcl.Design.SysReg.Unit).Assembly.Location, typeof(Elrevia.Vcl.Design.MnuBuild.Unit).Assembly.Location });
+        }
+
         /// <summary>[package.dll ...]: each package loaded and registered; its components and their package editors listed.</summary>
         public static int DesignRegistrations(string[] args)
         {

@@ -283,7 +283,7 @@ namespace Elrevia.Vcl.Menus
 		{
 			if (value == null)
 			{
-				adj.Free();
+				if (adj != null) adj.Free();
 				adj = null;
 			}
 			else

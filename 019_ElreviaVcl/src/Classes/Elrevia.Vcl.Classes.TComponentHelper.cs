@@ -655,13 +655,13 @@ namespace Elrevia.Vcl.Classes
 			SetOwnerVar(AComponent, true);
 			if ((get_ComponentState(Self) & TComponentState.csDesigning) != 0)
 				SetDesigning(AComponent, true, true);
-			(Elrevia.Delphi.Units.System.GetHelperInterface(Self, typeof(TComponentHelper)) as IVclComponent).Notification(AComponent, TOperation.opInsert);
+			((Self as IVclComponent) ?? Elrevia.Delphi.Units.System.GetHelperInterface(Self, typeof(TComponentHelper)) as IVclComponent).Notification(AComponent, TOperation.opInsert);
 		}
 		
 		public static void RemoveComponent(Component Self, Component AComponent)
 		{
 			(Elrevia.Delphi.Units.System.GetHelperInterface(Self, typeof(TComponentHelper)) as IVclComponent).ValidateRename(AComponent, get_Name(AComponent), "");
-			(Elrevia.Delphi.Units.System.GetHelperInterface(Self, typeof(TComponentHelper)) as IVclComponent).Notification(AComponent, TOperation.opRemove);
+			((Self as IVclComponent) ?? Elrevia.Delphi.Units.System.GetHelperInterface(Self, typeof(TComponentHelper)) as IVclComponent).Notification(AComponent, TOperation.opRemove);
 			SetOwnerVar(AComponent, false);
 			InternalRemoveComponent(Self, AComponent);
 		}

@@ -1282,7 +1282,7 @@ namespace Elrevia.Vcl.Classes {
             }
             TComponentHelper.SetComponentState(context.Result, TComponentHelper.get_ComponentState(context.Result) | TComponentState.csReading);
             SetSubComponentState(ref context, TComponentState.csReading, true);
-            (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)context.Result, typeof(TComponentHelper)) as bn).ReadState(this);
+            ((context.Result as bn) ?? DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)context.Result, typeof(TComponentHelper)) as bn).ReadState(this);
             TComponentHelper.SetComponentState(context.Result, TComponentHelper.get_ComponentState(context.Result) & ~TComponentState.csReading);
             SetSubComponentState(ref context, TComponentState.csReading, false);
             if ((context.Flags & TFilerFlags.ffChildPos) != 0) {
@@ -1551,7 +1551,7 @@ namespace Elrevia.Vcl.Classes {
               state |= TComponentState.csLoading;
               state |= TComponentState.csReading;
               TComponentHelper.SetComponentState(this.sa, state);
-              (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)this.sa, typeof(TComponentHelper)) as bn).ReadState(this);
+              ((this.sa as bn) ?? DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)this.sa, typeof(TComponentHelper)) as bn).ReadState(this);
               state = TComponentHelper.get_ComponentState(this.sa);
               state = state & ~TComponentState.csReading;
               TComponentHelper.SetComponentState(this.sa, state);
@@ -1940,7 +1940,7 @@ namespace Elrevia.Vcl.Classes {
     private static void SetCompName([In]TReader reader, [In]ref bw context)
     {
       try {
-        (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)context.Result, typeof(TComponentHelper)) as bn).SetParentComponent(reader.Parent);
+        ((context.Result as bn) ?? DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)context.Result, typeof(TComponentHelper)) as bn).SetParentComponent(reader.Parent);
         reader.SetName(context.Result, ref context.CompName);
         // In design mode, a component whose name is already the global component of that name is
         // marked csInline.

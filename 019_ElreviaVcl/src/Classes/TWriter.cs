@@ -181,10 +181,10 @@ namespace Elrevia.Vcl.Classes {
 		/// </summary>
 		public void WriteData(System.ComponentModel.Component Instance) {
 			WriteStr(Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.TObjectHelper.ClassType(Instance)));
-			WriteStr(TComponentHelper.get_Name(Instance));
+			WriteStr(TComponentHelper.get_Name(Instance) ?? "");
 			WriteProperties(Instance);
 			WriteListEnd();
-			TComponentHelper.GetChildren(Instance, WriteComponent, sa);
+			((Instance as IVclComponent) ?? (IVclComponent)Elrevia.Delphi.Units.System.GetHelperInterface(Instance, typeof(TComponentHelper))).GetChildren(WriteComponent, sa);
 			WriteListEnd();
 		}
 

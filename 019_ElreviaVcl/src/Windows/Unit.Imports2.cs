@@ -100,6 +100,9 @@ namespace Elrevia.Vcl.Windows
         public const uint SPI_GETTOOLTIPFADE = 0x1018;
         public const uint SPI_GETWHEELSCROLLLINES = 0x0068;
         public const int SUBLANG_ENGLISH_US = 0x01;
+        public const int SW_HIDE = 0;
+        public const int SW_SHOW = 5;
+        public const int SW_SHOWNA = 8;
         public const int SWP_FRAMECHANGED = 0x0020;
         public const int SWP_NOACTIVATE = 0x0010;
         public const int SWP_NOMOVE = 0x0002;

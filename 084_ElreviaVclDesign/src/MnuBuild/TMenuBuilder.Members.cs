@@ -17,9 +17,19 @@ namespace Elrevia.Vcl.Design.MnuBuild
 
 		private void CreateTemplateManager()
 		{
-			cn = new TMenuTemplateManager(this);
-			if (System.IO.File.Exists(MenuTmpl.Unit.GetTemplateFilePath()))
-				MenuTmpl.Unit.LoadMenuTemplateManagerFromDisk(cn);
+			cn = CreateTemplateManager(this);
+		}
+
+		/// <summary>The template file read when there is one; else the first template saved makes it (StreamTemplatesOut writes to the file named).</summary>
+		public static TMenuTemplateManager CreateTemplateManager(System.ComponentModel.Component AOwner)
+		{
+			TMenuTemplateManager Result = new TMenuTemplateManager(AOwner);
+			string LPath = MenuTmpl.Unit.GetTemplateFilePath();
+			if (System.IO.File.Exists(LPath))
+				MenuTmpl.Unit.LoadMenuTemplateManagerFromDisk(Result);
+			else
+				MenuTmpl.Unit.TemplateFilePath = LPath;
+			return Result;
 		}
 
 		/// <summary>The scroll ranges reach the visible menu windows' far edges (a range the client area holds shows no bar).</summary>

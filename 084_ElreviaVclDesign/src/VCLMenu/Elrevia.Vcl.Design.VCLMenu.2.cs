@@ -11,7 +11,6 @@ namespace Elrevia.Vcl.Design.VCLMenu {
     using Elrevia.Vcl.Windows;
     using System.Drawing;
     using Elrevia.Vcl.Design.DesignIntf;
-    using Elrevia.Vcl.Design.ToolsAPI;
     using Elrevia.Vcl.Controls;
     using Elrevia.Vcl.Design.VCLMenuDesigner;
     using Elrevia.Vcl.Forms;
@@ -22,22 +21,19 @@ namespace Elrevia.Vcl.Design.VCLMenu {
     using Elrevia.Vcl.ShlObj;
     using Elrevia.Vcl.StdCtrls;
     using Elrevia.Vcl.ActnList;
-    using Elrevia.Vcl.Dsgnintf;
     using Elrevia.Studio.ToolsAPI;
     using Elrevia.Vcl.Design.DesignInterfaces;
-    using Elrevia.Vcl.OleCtnrs;
-    using Elrevia.Vcl.OleCtrls;
     using Elrevia.Vcl.Design.VCLMenuEditor;
     
     
     /// <summary>
-    /// Site designer for a form's main menu: it owns a TMainMenuEditor window and forwards
+    /// Site designer for a form's main menu: it owns a Elrevia.Vcl.Design.VCLMenuDesigner.TSiteEditor window and forwards
     /// visibility, activation and editing state to it, while most other members just pass through
     /// to TSiteDesigner.
     /// </summary>
     public class TVCLSiteDesigner : Elrevia.Vcl.Design.VCLMenuDesigner.TSiteDesigner, IVCLWin32MenuDesigner, IVCLWin32Menu, Elrevia.Vcl.Design.DesignInterfaces.IWindowsSurface, Elrevia.Vcl.Design.VCLMenuDesigner.ISize, Elrevia.Vcl.Design.VCLMenuDesigner.IMenuDesigner {
         
-        internal TMainMenuEditor MenuEditor;
+        internal Elrevia.Vcl.Design.VCLMenuDesigner.TSiteEditor MenuEditor;
         
         internal TMenu currentMenu;
         
@@ -62,9 +58,9 @@ namespace Elrevia.Vcl.Design.VCLMenu {
             if (supported) {
                 // The editor is parented to the surface's parent window rather than the surface
                 // itself, so it shows alongside the designed control instead of inside it.
-                parentHandle = ((int)(Elrevia.Vcl.Windows.Unit.GetParent(((uint)(surface.GetHandle())))));
+                parentHandle = ((int)(Elrevia.Vcl.Windows.Unit.GetParent(((uint)(surface.Handle)))));
                 if ((parentHandle != 0)) {
-                    this.MenuEditor = new TMainMenuEditor();
+                    this.MenuEditor = new Elrevia.Vcl.Design.VCLMenuDesigner.TSiteEditor();
                     Elrevia.Vcl.Windows.Unit.SetParent(this.MenuEditor.Handle, ((uint)(parentHandle)));
                 }
             }
@@ -74,7 +70,7 @@ namespace Elrevia.Vcl.Design.VCLMenu {
             this.MenuEditor.Designer = ((Elrevia.Vcl.Design.VCLMenuDesigner.IMenuDesigner)(this));
             // Losing focus in the editor goes through DoKillFocus, which decides whether the whole
             // menu designer should hide.
-            this.MenuEditor.OnKillFocus = new Elrevia.Vcl.Design.VCLMenuDesigner.TKillFocusEvent(this.DoKillFocus);
+            this.MenuEditor.set_OnKillFocus(new Elrevia.Vcl.Design.VCLMenuDesigner.TKillFocusEvent(this.DoKillFocus));
             // The editor is built in code rather than streamed, so the loading flag is cleared so
             // that it behaves as a fully loaded component.
             this.MenuEditor.ComponentState = (this.MenuEditor.ComponentState & ~Elrevia.Vcl.Classes.TComponentState.csLoading);
@@ -117,7 +113,7 @@ namespace Elrevia.Vcl.Design.VCLMenu {
             object surfaceObject;
             supported = Elrevia.Vcl.Units.SysUtils.Supports(designerObject, typeof(Elrevia.Vcl.Design.DesignInterfaces.IWindowsSurface).TypeHandle, out surfaceObject);
             surface = ((Elrevia.Vcl.Design.DesignInterfaces.IWindowsSurface)(surfaceObject));
-            if ((supported && (this.focusHandle == surface.GetHandle()))) {
+            if ((supported && (this.focusHandle == surface.Handle))) {
                 this.focusInSubMenu = true;
             }
         }
@@ -269,7 +265,7 @@ namespace Elrevia.Vcl.Design.VCLMenu {
         [Browsable(false)]
         public int Handle {
             get {
-                return this.GetHandle();
+                return this.Handle;
             }
         }
         
@@ -431,12 +427,12 @@ namespace Elrevia.Vcl.Design.VCLMenu {
     }
     
     /// <summary>
-    /// Drop-down submenu designer backed by a TPopupMenuEditor window, with the same creation and
+    /// Drop-down submenu designer backed by a Elrevia.Vcl.Design.VCLMenuDesigner.TMenuEditor window, with the same creation and
     /// kill-focus rules as TVCLSiteDesigner.
     /// </summary>
     public class TPopupMenuDesigner : Elrevia.Vcl.Design.VCLMenuDesigner.TMenuDesigner, IVCLWin32MenuDesigner, Elrevia.Vcl.Design.DesignInterfaces.IWindowsSurface, Elrevia.Vcl.Design.VCLMenuDesigner.ISize, Elrevia.Vcl.Design.VCLMenuDesigner.IMenuDesigner {
         
-        internal TPopupMenuEditor PopupEditor;
+        internal Elrevia.Vcl.Design.VCLMenuDesigner.TMenuEditor PopupEditor;
         
         internal int popupFocusHandle;
         
@@ -454,15 +450,15 @@ namespace Elrevia.Vcl.Design.VCLMenu {
             // As with the site designer, PopupEditor stays null unless the control is a windows
             // surface that has a parent window.
             if (supported) {
-                parentHandle = ((int)(Elrevia.Vcl.Windows.Unit.GetParent(((uint)(surface.GetHandle())))));
+                parentHandle = ((int)(Elrevia.Vcl.Windows.Unit.GetParent(((uint)(surface.Handle)))));
                 if ((parentHandle != 0)) {
-                    this.PopupEditor = new TPopupMenuEditor();
+                    this.PopupEditor = new Elrevia.Vcl.Design.VCLMenuDesigner.TMenuEditor();
                     Elrevia.Vcl.Windows.Unit.SetParent(this.PopupEditor.Handle, ((uint)(parentHandle)));
                 }
             }
             this.PopupEditor.BringToFront();
             this.PopupEditor.Designer = ((Elrevia.Vcl.Design.VCLMenuDesigner.IMenuDesigner)(this));
-            this.PopupEditor.OnKillFocus = new Elrevia.Vcl.Design.VCLMenuDesigner.TKillFocusEvent(this.DoKillFocus);
+            this.PopupEditor.set_OnKillFocus(new Elrevia.Vcl.Design.VCLMenuDesigner.TKillFocusEvent(this.DoKillFocus));
             this.PopupEditor.ComponentState = (this.PopupEditor.ComponentState & ~Elrevia.Vcl.Classes.TComponentState.csLoading);
         }
         
@@ -481,7 +477,7 @@ namespace Elrevia.Vcl.Design.VCLMenu {
             object surfaceObject;
             supported = Elrevia.Vcl.Units.SysUtils.Supports(designerObject, typeof(Elrevia.Vcl.Design.DesignInterfaces.IWindowsSurface).TypeHandle, out surfaceObject);
             surface = ((Elrevia.Vcl.Design.DesignInterfaces.IWindowsSurface)(surfaceObject));
-            if ((supported && (this.popupFocusHandle == surface.GetHandle()))) {
+            if ((supported && (this.popupFocusHandle == surface.Handle))) {
                 this.popupFocusInSubMenu = true;
             }
         }
@@ -614,7 +610,7 @@ namespace Elrevia.Vcl.Design.VCLMenu {
         [Browsable(false)]
         public int Handle {
             get {
-                return this.GetHandle();
+                return this.Handle;
             }
         }
         

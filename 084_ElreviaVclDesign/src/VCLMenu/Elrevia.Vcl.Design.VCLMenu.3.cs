@@ -42,7 +42,7 @@ namespace Elrevia.Vcl.Design.VCLMenu
             int last = parent.Count - 1;
             for (int i = 0; i <= last; i++)
             {
-                Elrevia.Vcl.Menus.TMenuItem child = parent.get_Items(i);
+                Elrevia.Vcl.Menus.TMenuItem child = parent[i];
                 if (object.Equals(child, target))
                 {
                     result = true;

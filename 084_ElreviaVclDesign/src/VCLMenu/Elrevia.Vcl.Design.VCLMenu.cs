@@ -93,7 +93,7 @@ namespace Elrevia.Vcl.Design.VCLMenu
             b = Elrevia.Vcl.Units.SysUtils.Supports(DesignerItem, typeof(IVCLWin32MenuItem).TypeHandle, out d);
             c = d as IVCLWin32MenuItem;
             if (b)
-                c.MenuItem = RootMenuItem.get_Items( i);
+                c.MenuItem = RootMenuItem[i];
             i +=  1;
         } while ( i != iMax);
         }

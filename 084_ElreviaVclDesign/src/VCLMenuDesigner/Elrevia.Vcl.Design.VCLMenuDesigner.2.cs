@@ -119,7 +119,7 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
         if (  EditingItem != null ) 
         {
           EditingItem.HideSubMenuDesigner();
-          EditingItem.State &= ~ ( TDesignerState.isCursor ) ;
+          EditingItem.State &= ~ ( TDesignerState.isEditing ) ;
         }
         if (  Value != null ) 
         {
@@ -301,8 +301,8 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
           case TKey.kDown:
           case TKey.kLeft:
           case TKey.kRight:
-          case TKey.kFirst:
-          case TKey.kLast:
+          case TKey.kHome:
+          case TKey.kEnd:
           {
             // Up and Down end editing; Left, Right, First and Last keep it.
             if (  Key == TKey.kUp || Key == TKey.kDown ) if (  EditedItem != null  ) EditedItem = null;

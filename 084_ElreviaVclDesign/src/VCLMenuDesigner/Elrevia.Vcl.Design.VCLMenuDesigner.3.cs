@@ -491,8 +491,8 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
                                     "Compare ",
                                     Elrevia.Vcl.Units.SysUtils.IntToStr(search.Handle),
                                     " to ",
-                                    Elrevia.Vcl.Units.SysUtils.IntToStr(surface.GetHandle())));
-                    if (search.Handle == surface.GetHandle())
+                                    Elrevia.Vcl.Units.SysUtils.IntToStr(surface.Handle)));
+                    if (search.Handle == surface.Handle)
                     {
                         search.Found = true;
                         return;

@@ -5,7 +5,6 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
 	using System.ComponentModel;
 	using System.ComponentModel.Design;
 	using Elrevia.Delphi;
-	using Elrevia.Delphi.Runtime;
 	using Elrevia.Vcl;
 	using Elrevia.Vcl.Forms;
 	using Elrevia.Vcl.Classes;
@@ -463,7 +462,7 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
 			Designer.SelectedItem.Caption = "-";
 		}
 		
-		[Elrevia.Delphi.MessageMethodAttribute(Elrevia.Vcl.Messages.Unit.WM_ACTIVATE)]
+		[Elrevia.Delphi.MessageMethodAttribute((int)Elrevia.Vcl.Messages.Unit.WM_ACTIVATE)]
 		public virtual  void WMActivate(ref Elrevia.Vcl.Messages.TWMActivate Message)
 		{
 			// Bit 1 of ComponentState is set by the constructor, so activation tracking stays off
@@ -487,7 +486,7 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
 			}
 		}
 		
-		[Elrevia.Delphi.MessageMethodAttribute(Elrevia.Vcl.Messages.Unit.WM_KILLFOCUS)]
+		[Elrevia.Delphi.MessageMethodAttribute((int)Elrevia.Vcl.Messages.Unit.WM_KILLFOCUS)]
 		public virtual  void WMKillFocus(ref Elrevia.Vcl.Messages.TWMKillFocus Message)
 		{
 		}
@@ -733,7 +732,7 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
 		{
 			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.VCLMenuDesigner.Unit).TypeHandle);
 		}
-		public TMenuEditor(Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue((Elrevia.Vcl.Forms.FormCreateFlags) 0)] Elrevia.Vcl.Forms.FormCreateFlags d) : base(AOwner, Dummy, d){
+		public TMenuEditor(Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue((Elrevia.Vcl.Forms.va) 0)] Elrevia.Vcl.Forms.va d) : base(AOwner, Dummy, d){
 		}
 		
 		public override void Destroy()

@@ -4,7 +4,6 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
 	using System.ComponentModel;
 	using System.ComponentModel.Design;
 	using Elrevia.Delphi;
-	using Elrevia.Delphi.Runtime;
 	using Elrevia.Vcl;
 	using Elrevia.Vcl.Forms;
 	using Elrevia.Vcl.Classes;
@@ -31,7 +30,7 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
 		{
 			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.VCLMenuDesigner.Unit).TypeHandle);
 		}
-		public TSiteEditor(Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue((Elrevia.Vcl.Forms.FormCreateFlags) 0)] Elrevia.Vcl.Forms.FormCreateFlags d) : base(AOwner, Dummy, d){
+		public TSiteEditor(Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue((Elrevia.Vcl.Forms.va) 0)] Elrevia.Vcl.Forms.va d) : base(AOwner, Dummy, d){
 		}
 	}
 	

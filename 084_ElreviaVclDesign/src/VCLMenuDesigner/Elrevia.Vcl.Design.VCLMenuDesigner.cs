@@ -5,8 +5,6 @@ using Elrevia.Delphi;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Controls;
-using Elrevia.Vcl.Design.IDEMessages;
-using Elrevia.Vcl.Design.Messages;
 using Elrevia.Vcl.SysUtils;
 namespace Elrevia.Vcl.Design.VCLMenuDesigner {
 public abstract partial class TCallback : ICallback {

@@ -43,8 +43,8 @@ namespace Elrevia.Vcl.Design.VCLMenuEditor
                 // The Items property editor is attached to TMenuItem properties on TMenu. The
                 // component editor covers TMainMenu, and the selection editor applies to every
                 // Component.
-                Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Menus.TMenuItem), (ClassReference)Elrevia.Vcl.Menus.TMenu.MenuClassInfo.Instance, "Items", TVCLWin32MenuItemProperty.Win32MenuItemPropertyFactory.Instance);
-                Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor((ClassReference)Elrevia.Vcl.Menus.TMainMenu.MainMenuClassInfo.Instance, TVCLWin32MenuEditor.Win32MenuEditorFactory.Instance);
+                Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Menus.TMenuItem), Elrevia.Vcl.Menus.TMenu.hs.cms, "Items", TVCLWin32MenuItemProperty.Win32MenuItemPropertyFactory.Instance);
+                Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.Menus.TMainMenu.hy.MainMenuClass, TVCLWin32MenuEditor.Win32MenuEditorFactory.Instance);
                 Elrevia.Vcl.Design.DesignIntf.Unit.RegisterSelectionEditor(Elrevia.Delphi.Units.System.GetClassReference(typeof(System.ComponentModel.Component).TypeHandle), TVCLWin32SelectionEditor.Win32SelectionEditorFactory.Instance);
             }
         }

@@ -10,7 +10,6 @@ namespace Elrevia.Vcl.Design.VCLMenuEditor {
     using Elrevia.Vcl.Types;
     using Elrevia.Vcl.Windows;
     using Elrevia.Vcl.Design.DesignIntf;
-    using Elrevia.Vcl.Design.ToolsAPI;
     using Elrevia.Vcl.Controls;
     using Elrevia.Vcl.Design.VCLMenuDesigner;
     using Elrevia.Vcl.Forms;
@@ -21,11 +20,8 @@ namespace Elrevia.Vcl.Design.VCLMenuEditor {
     using Elrevia.Vcl.ShlObj;
     using Elrevia.Vcl.StdCtrls;
     using Elrevia.Vcl.ActnList;
-    using Elrevia.Vcl.Dsgnintf;
     using Elrevia.Studio.ToolsAPI;
     using Elrevia.Vcl.Design.DesignInterfaces;
-    using Elrevia.Vcl.OleCtnrs;
-    using Elrevia.Vcl.OleCtrls;
     using Elrevia.Vcl.Design.VCLMenu;
     
     
@@ -33,7 +29,7 @@ namespace Elrevia.Vcl.Design.VCLMenuEditor {
     /// Property editor for menu items that returns a fixed display text and whose Edit only shows a
     /// message.
     /// </summary>
-    public class TVCLWin32MenuItemProperty : Elrevia.Vcl.Design.DesignEditors.TPropertyEditor {
+    public partial class TVCLWin32MenuItemProperty : Elrevia.Vcl.Design.DesignEditors.TPropertyEditor {
         
         public override string GetValue() {
             return "foo";

@@ -22,7 +22,7 @@ namespace Elrevia.Vcl.Design.VCLMenuEditor
     /// Component editor for a main menu. Edit opens the shared menu designer, and the item methods
     /// move menu items through the designer selection, the clipboard and the designer's item lists.
     /// </summary>
-    public class TVCLWin32MenuEditor : TComponentEditor, IFramework, IVCLWin32Framework, IDisposable
+    public partial class TVCLWin32MenuEditor : TComponentEditor, IFramework, IVCLWin32Framework, IDisposable
     {
         
         /// <summary>
@@ -261,7 +261,7 @@ namespace Elrevia.Vcl.Design.VCLMenuEditor
                             {
                                 // Setting Root lets the writer store component references relative
                                 // to the form being designed.
-                                Writer.Root = LRoot.GetRoot();
+                                Writer.Root = LRoot.Root;
                                 Writer.WriteSignature();
                                 Writer.WriteComponent(LMenuItem.MenuItem);
                                 Writer.WriteListEnd();
@@ -337,12 +337,12 @@ namespace Elrevia.Vcl.Design.VCLMenuEditor
                             Reader = new TReader(LStream, 1024);
                             try
                             {
-                                Reader.OnSetName = new TSetNameEvent(this.GenerateName);
+                                Reader.set_OnSetName(new TSetNameEvent(this.GenerateName));
                                 // LClone is only a temporary parent for ReadComponents. Item 0 is
                                 // detached before LClone is freed, so the pasted item outlives it.
-                                LClone = new TMenuItem(LRoot.GetRoot());
-                                Reader.ReadComponents(LRoot.GetRoot(), LClone, new TReadComponentsProc(this.FreeNonMenuComponent));
-                                TMenuItem LMenuClone = LClone.get_Items(0);
+                                LClone = new TMenuItem(LRoot.Root);
+                                Reader.ReadComponents(LRoot.Root, LClone, new TReadComponentsProc(this.FreeNonMenuComponent));
+                                TMenuItem LMenuClone = LClone[0];
                                 LClone.Delete(0);
                                 LMenuItem.MenuItem = LMenuClone;
                                 // The wrapper gets its menu item before it is inserted and
@@ -425,7 +425,7 @@ namespace Elrevia.Vcl.Design.VCLMenuEditor
         /// </summary>
         public TMenuItem CreateMenuItem()
         {
-            TMenuItem Result = new TMenuItem(((IDesigner60)this.Designer).GetRoot());
+            TMenuItem Result = new TMenuItem(((IDesigner60)this.Designer).Root);
             Result.Caption = "";
             Result.Name = this.CreateName(Result.Caption);
             return Result;
@@ -463,9 +463,9 @@ namespace Elrevia.Vcl.Design.VCLMenuEditor
         public void SelectionChanged([In] IDesigner ADesigner, [In] IDesignerSelections ASelection)
         {
             System.MarshalByRefObject LItem;
-            if (ASelection.GetCount() == 1)
+            if (ASelection.Count == 1)
             {
-                LItem = ASelection.Get(0);
+                LItem = ASelection[0];
                 if (LItem is TMenu)
                 {
                     ISiteDesigner LMenuSact;

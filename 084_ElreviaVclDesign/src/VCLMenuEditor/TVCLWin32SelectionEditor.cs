@@ -16,7 +16,7 @@ namespace Elrevia.Vcl.Design.VCLMenuEditor
     /// Selection editor with one verb. It also forwards window messages to the open menu designer's
     /// control.
     /// </summary>
-    public class TVCLWin32SelectionEditor : TSelectionEditor, ISelectionMessage
+    public partial class TVCLWin32SelectionEditor : TSelectionEditor, ISelectionMessage
     {
         
         /// <summary>
