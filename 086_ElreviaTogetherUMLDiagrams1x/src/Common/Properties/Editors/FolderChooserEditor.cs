@@ -7,7 +7,7 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Properties.Editors
 	internal class FolderChooserEditor : PropertyEditor, IExternalPropertyEditor
 	{
 		public FolderChooserEditor()
-			: base( "$property.common.folder_chooser", PropertyEditorType.EXTERNAL )
+			: base( "$property.common.folder_chooser", PropertyEditorType.Modal )
 		{
 		}
 
