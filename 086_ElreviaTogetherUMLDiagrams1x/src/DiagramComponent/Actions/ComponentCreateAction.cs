@@ -4,35 +4,15 @@ using Elrevia.Together.DrawingSurface;
 using Elrevia.Together.OpenAPI3;
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Actions.Utils;
-using Elrevia.Together.OpenAPI3.Commands.Base;
-using Elrevia.Together.OpenAPI3.DesignModel;
 using Elrevia.Together.OpenAPI3.Diagram;
-using Elrevia.Together.OpenAPI3.Engine;
-using Elrevia.Together.OpenAPI3.Events;
-using Elrevia.Together.OpenAPI3.Events.EventTypes;
-using Elrevia.Together.OpenAPI3.Events.EventTypes.DdMdbEvents;
-using Elrevia.Together.OpenAPI3.Graph.GraphAPI;
 using Elrevia.Together.OpenAPI3.Model;
-using Elrevia.Together.OpenAPI3.Model.Core;
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Model.Logic;
-using Elrevia.Together.OpenAPI3.Model.Logic.View;
-using Elrevia.Together.OpenAPI3.Model.PrimitiveTypes;
-using Elrevia.Together.OpenAPI3.Model.Types;
-using Elrevia.Together.OpenAPI3.Model.ValueTypes;
-using Elrevia.Together.OpenAPI3.Reflection;
-using Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
 using Elrevia.Together.OpenAPI3.Utils;
-using Elrevia.Together.UMLDiagrams1x.Common.Controllers;
 using Elrevia.Together.UMLDiagrams1x.Common.Utils;
-using Elrevia.Together.UMLDiagrams1x.DiagramComponent.Helpers;
-using EnvironmentConfiguration = Elrevia.Together.Engine.UML.EnvironmentConfiguration;
 
 using Border = System.Drawing.Rectangle;
 using System;
-using Elrevia.Together.OpenAPI3.Model.ValueTypes.MultiplicityTypes;
 using Elrevia.Together.UMLDiagrams1x.Common.Actions;
-using Elrevia.Together.UMLDiagrams1x.DiagramClass.Controllers;
 
 namespace Elrevia.Together.UMLDiagrams1x.DiagramComponent.Actions
 {

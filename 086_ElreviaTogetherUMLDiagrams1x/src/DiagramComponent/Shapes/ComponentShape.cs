@@ -12,7 +12,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramComponent.Shapes
     using Elrevia.Together.DrawingSurface.Shapes.Node;
     using Elrevia.Together.OpenAPI3.Model.Elements;
     using Elrevia.Together.UMLDiagrams1x.Common.Diagram.Figure;
-    using Elrevia.Together.DrawingSurface.ShapeLayout.StackLayout;
+    using static Elrevia.Together.DrawingSurface.ShapeLayout.StackLayout;
 
 
     /// <summary>
@@ -96,7 +96,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramComponent.Shapes
             this.DefaultContainer.add(StereotypeShape);
             this.DefaultContainer.add(NameLabelShape);
             this.DefaultContainer.add(explanationShape);
-            this.DefaultContainer.add(ContentShape, new Constraints(Constraints.USEEXTRASPACE));
+            this.DefaultContainer.add(ContentShape, new Constraints(DrawingSurface.ShapeLayout.StackLayout.Constraints.USEEXTRASPACE));
 
             NameInplace = new ComponentInplace(this, NameLabelShape);
             explanationEditor = new PropertyShapeInplace(this, explanationShape, "TextArea", "$explanation");
@@ -238,7 +238,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramComponent.Shapes
             }
             if (preferredSize)
             {
-                changed(NOTIFICATION_CODE.GEOMETRY);
+                changed(DrawingSurface.EventCategory.SELF_GEOMETRY);
             }
         }
     }

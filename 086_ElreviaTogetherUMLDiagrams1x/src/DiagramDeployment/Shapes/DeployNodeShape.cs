@@ -3,29 +3,23 @@ using System.Text;
 using System.Collections.Specialized;
 using System.Drawing;
 using Elrevia.Together.OpenAPI3;
-using Elrevia.Together.OpenAPI3.ComponentManager;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Utils;
-using Elrevia.Together.OpenAPI3.ModuleManager.Model;
 using Elrevia.Together.OpenAPI3.Resources;
 using Elrevia.Together.OpenAPI3.Model;
-using Elrevia.Together.OpenAPI3.Services;
-using Elrevia.Together.OpenAPI3.Model.Service;
 
 using Elrevia.Together.DrawingSurface.Shapes;
 using Elrevia.Together.DrawingSurface.Shapes.Node;
 using Elrevia.Together.DrawingSurface.Shapes.Figure;
-using Elrevia.Together.DrawingSurface.ShapeLayout.StackLayout;
+using static Elrevia.Together.DrawingSurface.ShapeLayout.StackLayout;
 using Elrevia.Together.Diagram.Basics.Diagram;
 using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
 using Elrevia.Together.Diagram.Basics.Diagram.Viewmap;
-using Elrevia.Together.Diagram.Basics.Diagram.Shapes.Figures;
 using Elrevia.Together.Diagram.Basics.Diagram.ShapeInplace;
 using PropertyShapeInplace = Elrevia.Together.Diagram.Basics.Diagram.ShapeInplace.PropertyShapeInplace;
-using NamedElementModelPerformerInplaceContext = Elrevia.Together.OpenAPI3.ModuleManager.Model.NamedElementModelPerformerInplaceContext;
+using IShapeInplace = Elrevia.Together.Diagram.Basics.Diagram.IShapeInplace;
 using Elrevia.Together.UMLDiagrams1x.Common.Diagram.Shapes;
 using Elrevia.Together.DrawingSurface;
-using Elrevia.Together.DrawingSurface.ShapeContainers;
 using Elrevia.Together.UMLDiagrams1x.DiagramDeployment.Shapes;
 
 namespace Elrevia.Together.UMLDiagrams1x.DiagramDeployment.Shapes
@@ -81,7 +75,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramDeployment.Shapes
 			DefaultContainer.add(StereotypeShape);
 			DefaultContainer.add(NameLabelShape);
 			DefaultContainer.add(explanationShape);
-			DefaultContainer.add(ContentShape, new Constraints(Constraints.USEEXTRASPACE));
+			DefaultContainer.add(ContentShape, new Constraints(DrawingSurface.ShapeLayout.StackLayout.Constraints.USEEXTRASPACE));
 
 			NameInplace = new NodeInplace(this, NameLabelShape);
 			explanationInplace = new PropertyShapeInplace(this, explanationShape, "TextArea", "$explanation");

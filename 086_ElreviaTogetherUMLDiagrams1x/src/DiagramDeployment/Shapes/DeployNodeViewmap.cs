@@ -1,5 +1,4 @@
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Services;
 
 using Elrevia.Together.DrawingSurface.Shapes.Node;
 using Elrevia.Together.Diagram.Basics.Diagram;
