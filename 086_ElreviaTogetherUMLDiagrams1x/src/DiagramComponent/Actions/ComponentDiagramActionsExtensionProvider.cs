@@ -92,7 +92,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramComponent.Actions
           new ActionInfo ("$paste_shortcut", "Component Diagram"));
 
       AddActionInfo (
-          new ActionInfo ("$create_note", "Component Diagram", "Component Diagram"));
+          new ActionInfo ("$create_note", new string[] { "Component Diagram" }, new string[] { "Component Diagram" }));
 
       // The note-link action is registered for the Subsystem and Component subjects and limited to
       // component diagrams.
@@ -147,8 +147,8 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramComponent.Actions
       // The toolbox dependency link sits at position 40. That is after the supports link at 35 and
       // the subsystem, component and interface tools at 10, 15 and 20.
       IUIDescriptorInfo info = new UIDescriptorInfo (
-          DescriptorInfoType.Toolbar,
-          ActionUseArea.MainToolBox,
+          DescriptorInfoType.PriorityOnly,
+          ActionUseArea.InDiagramToolBar,
           "Component Diagram",
           40);
 
@@ -161,8 +161,8 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramComponent.Actions
       foreach (var subject in RelatedLinks)
       {
           info = new UIDescriptorInfo (
-            DescriptorInfoType.Menu,
-            ActionUseArea.LinkPopup,
+            DescriptorInfoType.PriorityOnly,
+            ActionUseArea.InDiagramContextMenu,
             subject,
             0);
 
@@ -190,18 +190,18 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramComponent.Actions
          // entries. They live in different groups, so the two sets do not collide.
          ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 310);
                   
-         uiDescriptor.SetUIResourceText(ActionUIResource.Menu, "text_create_subsystem", ResProvider);
-         uiDescriptor.SetUIResourceImage(ActionUIResource.ToolbarImageOnly, "tb_subsystem16", ResProvider);
-         uiDescriptor.SetUIResourceImage(ActionUIResource.MenuItemImage, "tb_subsystem16", ResProvider);
+         uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_subsystem", ResProvider);
+         uiDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_subsystem16", ResProvider);
+         uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_subsystem16", ResProvider);
                   
-         uiDescriptor.SetUIResourceText(ActionUIResource.StatusBar, "action_description_create_subsystem", ResProvider);
+         uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_subsystem", ResProvider);
      
-         AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_subsystem", ActionKind.Create, uiDescriptor);
+         AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_subsystem", ActionKind.NodeOriented, uiDescriptor);
      
          // Diagram and popup use areas put this entry both in the diagram menu and in the context
          // menu on the canvas.
-         initializer.UseAreas.Add(ActionUseArea.Diagram); 
-         initializer.UseAreas.Add(ActionUseArea.Popup); 
+         initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu); 
+         initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu); 
      
          initializer.Diagrams.Add("Component Diagram");
          // The subjects allow creation on the diagram background and inside a subsystem.
@@ -216,16 +216,16 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramComponent.Actions
         // The supports link follows at 35.
         ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$create", 10);
 
-        uiDescriptor.SetUIResourceText(ActionUIResource.ToolbarText, "tb_text_create_subsystem", ResProvider);
-        uiDescriptor.SetUIResourceImage(ActionUIResource.MenuItemImage, "tb_subsystem16", ResProvider);
+        uiDescriptor.SetUIResourceText(ActionUIResource.ButtonText, "tb_text_create_subsystem", ResProvider);
+        uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_subsystem16", ResProvider);
 
-        uiDescriptor.SetUIResourceText(ActionUIResource.StatusBar, "action_description_create_subsystem", ResProvider);
+        uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_subsystem", ResProvider);
         
         // The toolbox variant needs an action id distinct from the menu variant, because both are
         // registered on the same provider.
-        AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_subsystem_toolbox", ActionKind.Create, uiDescriptor);
+        AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_subsystem_toolbox", ActionKind.NodeOriented, uiDescriptor);
         
-        initializer.UseAreas.Add(ActionUseArea.MainToolBox); 
+        initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar); 
         
         initializer.Diagrams.Add("Component Diagram");
         initializer.Subjects.Add("Component Diagram"); 
@@ -245,16 +245,16 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramComponent.Actions
     private IAction CreateUmlNodeAction_SubsystemInPackage() {
         ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.component.elements", 310);
 
-        uiDescriptor.SetUIResourceText(ActionUIResource.Menu, "text_create_subsystem", ResProvider);
-        uiDescriptor.SetUIResourceImage(ActionUIResource.ToolbarImageOnly, "tb_subsystem16", ResProvider);
-        uiDescriptor.SetUIResourceImage(ActionUIResource.MenuItemImage, "tb_subsystem16", ResProvider);
+        uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_subsystem", ResProvider);
+        uiDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_subsystem16", ResProvider);
+        uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_subsystem16", ResProvider);
 
-        uiDescriptor.SetUIResourceText(ActionUIResource.StatusBar, "action_description_create_subsystem", ResProvider);
+        uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_subsystem", ResProvider);
 
-        AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_subsystem_in_package", ActionKind.Create, uiDescriptor);
+        AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_subsystem_in_package", ActionKind.NodeOriented, uiDescriptor);
 
-        initializer.UseAreas.Add(ActionUseArea.Diagram);
-        initializer.UseAreas.Add(ActionUseArea.Popup);
+        initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+        initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 
         initializer.Subjects.Add("rc:design:Namespace");
         initializer.Subjects.Add("rc:Namespace");
@@ -268,16 +268,16 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramComponent.Actions
     private IAction CreateUmlNodeAction_Component() {
          ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 320);
                   
-         uiDescriptor.SetUIResourceText(ActionUIResource.Menu, "text_create_component", ResProvider);
-         uiDescriptor.SetUIResourceImage(ActionUIResource.ToolbarImageOnly, "tb_component16", ResProvider);
-         uiDescriptor.SetUIResourceImage(ActionUIResource.MenuItemImage, "tb_component16", ResProvider);
+         uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_component", ResProvider);
+         uiDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_component16", ResProvider);
+         uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_component16", ResProvider);
                   
-         uiDescriptor.SetUIResourceText(ActionUIResource.StatusBar, "action_description_create_component", ResProvider);
+         uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_component", ResProvider);
      
-         AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_component", ActionKind.Create, uiDescriptor);
+         AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_component", ActionKind.NodeOriented, uiDescriptor);
      
-         initializer.UseAreas.Add(ActionUseArea.Diagram); 
-         initializer.UseAreas.Add(ActionUseArea.Popup); 
+         initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu); 
+         initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu); 
      
          initializer.Diagrams.Add("Component Diagram");
          initializer.Subjects.Add("Component Diagram"); 
@@ -294,14 +294,14 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramComponent.Actions
     private IAction CreateComponentMenu() {
         ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$create", 15);
 
-        uiDescriptor.SetUIResourceText(ActionUIResource.ToolbarText, "tb_text_create_component", ResProvider);
-        uiDescriptor.SetUIResourceImage(ActionUIResource.MenuItemImage, "tb_component16", ResProvider);
+        uiDescriptor.SetUIResourceText(ActionUIResource.ButtonText, "tb_text_create_component", ResProvider);
+        uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_component16", ResProvider);
 
-        uiDescriptor.SetUIResourceText(ActionUIResource.StatusBar, "action_description_create_component", ResProvider);
+        uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_component", ResProvider);
         
-        AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_component_toolbox", ActionKind.Create, uiDescriptor);
+        AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_component_toolbox", ActionKind.NodeOriented, uiDescriptor);
         
-        initializer.UseAreas.Add(ActionUseArea.MainToolBox); 
+        initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar); 
         
         initializer.Diagrams.Add("Component Diagram");
         initializer.Subjects.Add("Component Diagram"); 
@@ -316,16 +316,16 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramComponent.Actions
     private IAction CreateUmlNodeAction_ComponentInPackage() {
         ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.component.elements", 320);
 
-        uiDescriptor.SetUIResourceText(ActionUIResource.Menu, "text_create_component", ResProvider);
-        uiDescriptor.SetUIResourceImage(ActionUIResource.ToolbarImageOnly, "tb_component16", ResProvider);
-        uiDescriptor.SetUIResourceImage(ActionUIResource.MenuItemImage, "tb_component16", ResProvider);
+        uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_component", ResProvider);
+        uiDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_component16", ResProvider);
+        uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_component16", ResProvider);
 
-        uiDescriptor.SetUIResourceText(ActionUIResource.StatusBar, "action_description_create_component", ResProvider);
+        uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_component", ResProvider);
 
-        AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_component_in_package", ActionKind.Create, uiDescriptor);
+        AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_component_in_package", ActionKind.NodeOriented, uiDescriptor);
 
-        initializer.UseAreas.Add(ActionUseArea.Diagram);
-        initializer.UseAreas.Add(ActionUseArea.Popup);
+        initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+        initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 
         initializer.Subjects.Add("rc:design:Namespace");
         initializer.Subjects.Add("rc:Namespace");
@@ -339,16 +339,16 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramComponent.Actions
     private IAction CreateUmlNodeAction_InterfaceInDiagramMenu() {
          ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 325);
                   
-         uiDescriptor.SetUIResourceText(ActionUIResource.Menu, "text_create_interface", ResProvider);
-         uiDescriptor.SetUIResourceImage(ActionUIResource.ToolbarImageOnly, "tb_component_interface16", ResProvider);
-         uiDescriptor.SetUIResourceImage(ActionUIResource.MenuItemImage, "tb_component_interface16", ResProvider);
+         uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_interface", ResProvider);
+         uiDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_component_interface16", ResProvider);
+         uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_component_interface16", ResProvider);
                   
-         uiDescriptor.SetUIResourceText(ActionUIResource.StatusBar, "action_description_create_interface", ResProvider);
+         uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_interface", ResProvider);
      
-         AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_component_interface", ActionKind.Create, uiDescriptor);
+         AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_component_interface", ActionKind.NodeOriented, uiDescriptor);
      
-         initializer.UseAreas.Add(ActionUseArea.Diagram); 
-         initializer.UseAreas.Add(ActionUseArea.Popup); 
+         initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu); 
+         initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu); 
      
          initializer.Diagrams.Add("Component Diagram");
          initializer.Subjects.Add("Component Diagram"); 
@@ -363,14 +363,14 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramComponent.Actions
     private IAction CreateUmlNodeAction_InterfaceToolBox() {
         ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$create", 20);
 
-        uiDescriptor.SetUIResourceText(ActionUIResource.ToolbarText, "tb_text_create_interface", ResProvider);
-        uiDescriptor.SetUIResourceImage(ActionUIResource.MenuItemImage, "tb_component_interface16", ResProvider);
+        uiDescriptor.SetUIResourceText(ActionUIResource.ButtonText, "tb_text_create_interface", ResProvider);
+        uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_component_interface16", ResProvider);
 
-        uiDescriptor.SetUIResourceText(ActionUIResource.StatusBar, "action_description_create_interface", ResProvider);
+        uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_interface", ResProvider);
         
-        AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_component_interface_toolbox", ActionKind.Create, uiDescriptor);
+        AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_component_interface_toolbox", ActionKind.NodeOriented, uiDescriptor);
         
-        initializer.UseAreas.Add(ActionUseArea.MainToolBox); 
+        initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar); 
         
         initializer.Diagrams.Add("Component Diagram");
         initializer.Subjects.Add("Component Diagram"); 
@@ -387,16 +387,16 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramComponent.Actions
     private IAction CreateUmlNodeAction_InterfaceMenu() {
         ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.component.elements", 325);
 
-        uiDescriptor.SetUIResourceText(ActionUIResource.Menu, "text_create_interface", ResProvider);
-        uiDescriptor.SetUIResourceImage(ActionUIResource.ToolbarImageOnly, "tb_component_interface16", ResProvider);
-        uiDescriptor.SetUIResourceImage(ActionUIResource.MenuItemImage, "tb_component_interface16", ResProvider);
+        uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_interface", ResProvider);
+        uiDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_component_interface16", ResProvider);
+        uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_component_interface16", ResProvider);
 
-        uiDescriptor.SetUIResourceText(ActionUIResource.StatusBar, "action_description_create_interface", ResProvider);
+        uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_interface", ResProvider);
 
-        AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_component_interface_in_package", ActionKind.Create, uiDescriptor);
+        AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_component_interface_in_package", ActionKind.NodeOriented, uiDescriptor);
 
-        initializer.UseAreas.Add(ActionUseArea.Diagram);
-        initializer.UseAreas.Add(ActionUseArea.Popup);
+        initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+        initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 
         initializer.Subjects.Add("rc:design:Namespace");
         initializer.Subjects.Add("rc:Namespace");
@@ -412,16 +412,16 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramComponent.Actions
     private IAction CreateDiagramAction() {
         ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.create_other_diagram", 56);
 
-        uiDescriptor.SetUIResourceImage(ActionUIResource.MenuItemImage, "component_diagram16", ResProvider);
-        uiDescriptor.SetUIResourceImage(ActionUIResource.MenuItemImageBig, "component_diagram32", ResProvider);
+        uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "component_diagram16", ResProvider);
+        uiDescriptor.SetUIResourceImage(ActionUIResource.LargeImage, "component_diagram32", ResProvider);
         uiDescriptor.SetUIResourceText(ActionUIResource.Label, "label_create_component_diagram", ResProvider);
 
-        uiDescriptor.SetUIResourceText(ActionUIResource.StatusBar, "action_description_create_component_diagram", ResProvider);
+        uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_component_diagram", ResProvider);
 
         // This initializer is built without an ActionKind, unlike the create actions above.
         AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_component_diagram",uiDescriptor);
 
-        initializer.UseAreas.Add(ActionUseArea.MainMenu);
+        initializer.UseAreas.Add(ActionUseArea.InMainMenu);
 
         initializer.Subjects.Add("rc:Namespace");
         initializer.Subjects.Add("rc:design:Namespace");
@@ -440,13 +440,13 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramComponent.Actions
     private IAction CreateLink() {
         
         ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$create", 35);
-        uiDescriptor.SetUIResourceText(ActionUIResource.ToolbarText, "tb_text_create_supports_links", ResProvider);
-        uiDescriptor.SetUIResourceImage(ActionUIResource.MenuItemImage, "tb_supports_link16", ResProvider);
+        uiDescriptor.SetUIResourceText(ActionUIResource.ButtonText, "tb_text_create_supports_links", ResProvider);
+        uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_supports_link16", ResProvider);
 
-        uiDescriptor.SetUIResourceText(ActionUIResource.StatusBar, "action_description_create_supports_links", ResProvider);
-        // DiagramCreateLink marks this as a link tool rather than a node create.
-        AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_supports_link", ActionKind.DiagramCreateLink, uiDescriptor);
-        initializer.UseAreas.Add(ActionUseArea.MainToolBox);
+        uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_supports_links", ResProvider);
+        // LinkOriented marks this as a link tool rather than a node create.
+        AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_supports_link", ActionKind.LinkOriented, uiDescriptor);
+        initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
         initializer.Diagrams.Add("Component Diagram");
         return new CreateSupportsLinkAction(initializer);
     }

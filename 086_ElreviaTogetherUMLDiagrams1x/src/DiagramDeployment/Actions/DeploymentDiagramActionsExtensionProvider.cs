@@ -86,13 +86,13 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramDeployment.Actions{
 
    AddActionInfo(new ActionInfo(
     "$create_note",
-    "Deployment Diagram",
-    "Deployment Diagram"
+    new string[] { "Deployment Diagram" },
+    new string[] { "Deployment Diagram" }
    ));
 
    // The null first argument leaves the subject side unset and ties note links only to the
    // diagram.
-   AddActionInfo(new ActionInfo("$create_note_link", null, "Deployment Diagram"));
+   AddActionInfo(new ActionInfo("$create_note_link", null, new string[] { "Deployment Diagram" }));
 
    AddActionInfo(new ActionInfo("$create_object", "Deployment Diagram"));
 
@@ -137,8 +137,8 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramDeployment.Actions{
    // association 40, aggregates 45 (set in CreateAggregatesLink), object 50, dependency 55. Pick a
    // free value when adding a tool, to keep it in order.
    IUIDescriptorInfo uiDescriptorInfo = new UIDescriptorInfo(
-    DescriptorInfoType.CONCRETE_INFO,
-    ActionUseArea.TOOLBAR,
+    DescriptorInfoType.PriorityOnly,
+    ActionUseArea.InDiagramToolBar,
     "Deployment Diagram",
     15
    );
@@ -149,8 +149,8 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramDeployment.Actions{
    AddActionInfo(actionInfo);
 
    uiDescriptorInfo = new UIDescriptorInfo(
-    DescriptorInfoType.CONCRETE_INFO,
-    ActionUseArea.TOOLBAR,
+    DescriptorInfoType.PriorityOnly,
+    ActionUseArea.InDiagramToolBar,
     "Deployment Diagram",
     20
    );
@@ -159,32 +159,32 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramDeployment.Actions{
    AddActionInfo(actionInfo);
 
    uiDescriptorInfo = new UIDescriptorInfo(
-    DescriptorInfoType.CONCRETE_INFO,
-    ActionUseArea.TOOLBAR,
+    DescriptorInfoType.PriorityOnly,
+    ActionUseArea.InDiagramToolBar,
     "Deployment Diagram",
     50
    );
    AddActionInfo(new ActionInfo("$create_object", uiDescriptorInfo));
 
    uiDescriptorInfo = new UIDescriptorInfo(
-     DescriptorInfoType.CONCRETE_INFO,
-     ActionUseArea.TOOLBAR,
+     DescriptorInfoType.PriorityOnly,
+     ActionUseArea.InDiagramToolBar,
      "Deployment Diagram",
      55
     );
    AddActionInfo(new ActionInfo("$create_dependency_link", uiDescriptorInfo));
 
    uiDescriptorInfo = new UIDescriptorInfo(
-     DescriptorInfoType.CONCRETE_INFO,
-     ActionUseArea.TOOLBAR,
+     DescriptorInfoType.PriorityOnly,
+     ActionUseArea.InDiagramToolBar,
      "Deployment Diagram",
      40
     );
    AddActionInfo(new ActionInfo("$create_association_link", uiDescriptorInfo));
 
    uiDescriptorInfo = new UIDescriptorInfo(
-     DescriptorInfoType.CONCRETE_INFO,
-     ActionUseArea.TOOLBAR,
+     DescriptorInfoType.PriorityOnly,
+     ActionUseArea.InDiagramToolBar,
      "Deployment Diagram",
      35
     );
@@ -276,13 +276,13 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramDeployment.Actions{
    // The "$create" group and rank 45 place this tool between association (40) and object (50) on
    // the toolbar.
    IActionUIDescriptorEx descriptor = new ActionUIDescriptor("$create", 45);
-   descriptor.SetUIResourceText(ActionUIResource.TOOLBAR_TEXT, "tb_text_create_aggregates_link", ResProvider);
-   descriptor.SetUIResourceImage(ActionUIResource.TOOLBAR_IMAGE, "tb_aggregates_link16", ResProvider);
-   descriptor.SetUIResourceText(ActionUIResource.DESCRIPTION, "action_description_create_aggregates_link", ResProvider);
+   descriptor.SetUIResourceText(ActionUIResource.ButtonText, "tb_text_create_aggregates_link", ResProvider);
+   descriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_aggregates_link16", ResProvider);
+   descriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_aggregates_link", ResProvider);
 
-   // This is DYNAMIC, unlike the node and diagram actions, which are STATIC.
-   AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_aggregates_link", ActionKind.DYNAMIC, descriptor);
-   initializer.UseAreas.Add(ActionUseArea.TOOLBAR);
+   // This is link oriented, unlike the node and diagram actions, which are node oriented.
+   AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_aggregates_link", ActionKind.LinkOriented, descriptor);
+   initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
    initializer.Diagrams.Add("Deployment Diagram");
 
    return new CreateAggregatesLinkAction(initializer);
@@ -294,13 +294,13 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramDeployment.Actions{
   private IAction CreateDeploymentDiagramAction(){
    // Rank 57 places the entry within the shared "create other diagram" menu group.
    IActionUIDescriptorEx descriptor = new ActionUIDescriptor("$diagram.basic.create_other_diagram", 57);
-   descriptor.SetUIResourceImage(ActionUIResource.TOOLBAR_IMAGE, "deployment_diagram16", ResProvider);
-   descriptor.SetUIResourceImage(ActionUIResource.LARGE_IMAGE, "deployment_diagram32", ResProvider);
-   descriptor.SetUIResourceText(ActionUIResource.TEXT, "label_create_deployment_diagram", ResProvider);
-   descriptor.SetUIResourceText(ActionUIResource.DESCRIPTION, "action_description_create_deployment_diagram", ResProvider);
+   descriptor.SetUIResourceImage(ActionUIResource.SmallImage, "deployment_diagram16", ResProvider);
+   descriptor.SetUIResourceImage(ActionUIResource.LargeImage, "deployment_diagram32", ResProvider);
+   descriptor.SetUIResourceText(ActionUIResource.MenuCaption, "label_create_deployment_diagram", ResProvider);
+   descriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_deployment_diagram", ResProvider);
 
-   AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_deployment_diagram", ActionKind.STATIC, descriptor);
-   initializer.UseAreas.Add(ActionUseArea.FILE_MENU);
+   AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_deployment_diagram", ActionKind.NodeOriented, descriptor);
+   initializer.UseAreas.Add(ActionUseArea.InMainMenu);
    // The diagram can be created from a namespace, a design namespace or the project root.
    initializer.Subjects.Add("rc:Namespace");
    initializer.Subjects.Add("rc:design:Namespace");
@@ -316,14 +316,14 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramDeployment.Actions{
    // The TITLE text is used because this item is listed inside the shared "create new" menu, not
    // on the toolbar.
    IActionUIDescriptorEx descriptor = new ActionUIDescriptor("$diagram.basic.create_new", 315);
-   descriptor.SetUIResourceText(ActionUIResource.TITLE, "text_create_node", ResProvider);
-   descriptor.SetUIResourceImage(ActionUIResource.SMALL_IMAGE, "tb_node16", ResProvider);
-   descriptor.SetUIResourceImage(ActionUIResource.TOOLBAR_IMAGE, "tb_node16", ResProvider);
-   descriptor.SetUIResourceText(ActionUIResource.DESCRIPTION, "action_description_create_node", ResProvider);
+   descriptor.SetUIResourceText(ActionUIResource.Label, "text_create_node", ResProvider);
+   descriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_node16", ResProvider);
+   descriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_node16", ResProvider);
+   descriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_node", ResProvider);
 
-   AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_node", ActionKind.STATIC, descriptor);
-   initializer.UseAreas.Add(ActionUseArea.MAIN_MENU);
-   initializer.UseAreas.Add(ActionUseArea.POPUP_MENU);
+   AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_node", ActionKind.NodeOriented, descriptor);
+   initializer.UseAreas.Add(ActionUseArea.InMainMenu);
+   initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
    initializer.Diagrams.Add("Deployment Diagram");
    initializer.Subjects.Add("Deployment Diagram");
    initializer.Subjects.Add("Node");
@@ -335,12 +335,12 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramDeployment.Actions{
   {
    // Rank 10 puts Node first among the deployment toolbar tools.
    IActionUIDescriptorEx descriptor = new ActionUIDescriptor("$create", 10);
-   descriptor.SetUIResourceText(ActionUIResource.TOOLBAR_TEXT, "tb_text_create_node", ResProvider);
-   descriptor.SetUIResourceImage(ActionUIResource.TOOLBAR_IMAGE, "tb_node16", ResProvider);
-   descriptor.SetUIResourceText(ActionUIResource.DESCRIPTION, "action_description_create_node", ResProvider);
+   descriptor.SetUIResourceText(ActionUIResource.ButtonText, "tb_text_create_node", ResProvider);
+   descriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_node16", ResProvider);
+   descriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_node", ResProvider);
 
-   AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_node_toolbox", ActionKind.STATIC, descriptor);
-   initializer.UseAreas.Add(ActionUseArea.TOOLBAR);
+   AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_node_toolbox", ActionKind.NodeOriented, descriptor);
+   initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
    initializer.Diagrams.Add("Deployment Diagram");
    initializer.Subjects.Add("Deployment Diagram");
    initializer.Subjects.Add("Node");
@@ -357,14 +357,14 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramDeployment.Actions{
    // This is the entry under the licence check; it lists no diagram, so it appears only for
    // namespace and project subjects.
    IActionUIDescriptorEx descriptor = new ActionUIDescriptor("$diagram.deployment.elements", 315);
-   descriptor.SetUIResourceText(ActionUIResource.TITLE, "text_create_node", ResProvider);
-   descriptor.SetUIResourceImage(ActionUIResource.SMALL_IMAGE, "tb_node16", ResProvider);
-   descriptor.SetUIResourceImage(ActionUIResource.TOOLBAR_IMAGE, "tb_node16", ResProvider);
-   descriptor.SetUIResourceText(ActionUIResource.DESCRIPTION, "action_description_create_node", ResProvider);
+   descriptor.SetUIResourceText(ActionUIResource.Label, "text_create_node", ResProvider);
+   descriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_node16", ResProvider);
+   descriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_node16", ResProvider);
+   descriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_node", ResProvider);
 
-   AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_node_in_package", ActionKind.STATIC, descriptor);
-   initializer.UseAreas.Add(ActionUseArea.MAIN_MENU);
-   initializer.UseAreas.Add(ActionUseArea.POPUP_MENU);
+   AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_node_in_package", ActionKind.NodeOriented, descriptor);
+   initializer.UseAreas.Add(ActionUseArea.InMainMenu);
+   initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
    initializer.Subjects.Add("rc:design:Namespace");
    initializer.Subjects.Add("rc:Namespace");
    initializer.Subjects.Add("Project");
