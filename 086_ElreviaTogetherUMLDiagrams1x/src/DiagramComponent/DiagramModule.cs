@@ -3,11 +3,7 @@ using System.Reflection;
 using Elrevia.Together.OpenAPI3.ModuleManager;
 using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
 using Elrevia.Together.OpenAPI3.Extensibility;
-using Elrevia.Together.OpenAPI3.ModuleManager.ModelManager.Design;
 
-using Elrevia.Together.OpenAPI3.ModuleManager.Basics.DiagramProperties;
-using Elrevia.Together.OpenAPI3.ModuleManager.Basics.ViewProperties;
-using Elrevia.Together.OpenAPI3.ModuleManager.Basics.DMProperties;
 
 using Elrevia.Together.ModelBasics.DesignPerformers;
 using Elrevia.Together.ModelBasics.DesignPerformers.PropertyReference;

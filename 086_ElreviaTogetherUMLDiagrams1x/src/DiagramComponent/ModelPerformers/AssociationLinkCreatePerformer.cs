@@ -94,7 +94,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramComponent.ModelPerformers {
         /// <summary>
         /// A repeated client replaces its earlier supplier list.
         /// </summary>
-        protected void AddAggregationLinkInfo(string client, string[] suppliers){
+        protected void AddAggregationLinkInfo(string client, params string[] suppliers){
             aggregation_links[client] = suppliers;
         }
 
