@@ -55,8 +55,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramUseCase.Actions
 		{
 			// A null first kind with "UseCaseDiagram20" as third argument enables these link
 			// commands on this diagram type without naming element kinds.
-			base.AddActionInfo(new ActionInfo("$create_association_link_20", (string)null, "UseCaseDiagram20"));
-			base.AddActionInfo(new ActionInfo("$create_generalization_link_20", (string)null, "UseCaseDiagram20"));
+			base.AddActionInfo(new ActionInfo("$create_association_link_20", null, new string[] { "UseCaseDiagram20" }));
+			base.AddActionInfo(new ActionInfo("$create_generalization_link_20", null, new string[] { "UseCaseDiagram20" }));
 			base.AddActionInfo(new ActionInfo("$cut", ALL_ELEMENT_KINDS, null));
 			base.AddActionInfo(new ActionInfo("$copy", ALL_ELEMENT_KINDS, null));
 			base.AddActionInfo(new ActionInfo("$paste", PASTE_ELEMENT_KINDS, null));
@@ -68,8 +68,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramUseCase.Actions
 
 			// Commands given only one kind apply to that kind alone; here the diagram node.
 			base.AddActionInfo(new ActionInfo("$paste_shortcut", "UseCaseDiagram20"));
-			base.AddActionInfo(new ActionInfo("$create_note", "UseCaseDiagram20", "UseCaseDiagram20"));
-			base.AddActionInfo(new ActionInfo("$create_note_link", (string)null, "UseCaseDiagram20"));
+			base.AddActionInfo(new ActionInfo("$create_note", new string[] { "UseCaseDiagram20" }, new string[] { "UseCaseDiagram20" }));
+			base.AddActionInfo(new ActionInfo("$create_note_link", null, new string[] { "UseCaseDiagram20" }));
 			// Notes can be created on a diagram and also inside a subject, so the subject kind is
 			// registered separately.
 			base.AddActionInfo(new ActionInfo("$create_note", "UseCaseClassifier20"));
@@ -103,10 +103,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramUseCase.Actions
 
 			// Palette positions: generalization at 40 and association at 165, placed among the
 			// create actions' orders (10, 15, 20, 150, 160).
-			UIDescriptorInfo descriptorInfo = new UIDescriptorInfo(DescriptorInfoType.Palette_Diagram, ActionUseArea.DiagramPalette, "UseCaseDiagram20", 40);
+			UIDescriptorInfo descriptorInfo = new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "UseCaseDiagram20", 40);
 			base.AddActionInfo(new ActionInfo("$create_generalization_link_20", descriptorInfo));
 
-			descriptorInfo = new UIDescriptorInfo(DescriptorInfoType.Palette_Diagram, ActionUseArea.DiagramPalette, "UseCaseDiagram20", 165);
+			descriptorInfo = new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "UseCaseDiagram20", 165);
 			base.AddActionInfo(new ActionInfo("$create_association_link_20", descriptorInfo));
 
 			// Alignment, partial layout and inner layout cover the node kinds only; links and
@@ -127,9 +127,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramUseCase.Actions
 		private IAction GetCreateUsecaseClassifierAction()
 		{
 			ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.basic.create_new", 15);
-			ActionInitializer initializer = new ActionInitializer("$create_subject_20", ActionKind.Create, descriptor);
-			initializer.UseAreas.Add(ActionUseArea.MainMenu);
-			initializer.UseAreas.Add(ActionUseArea.MainToolbar);
+			ActionInitializer initializer = new ActionInitializer("$create_subject_20", ActionKind.NodeOriented, descriptor);
+			initializer.UseAreas.Add(ActionUseArea.InMainMenu);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 			initializer.Diagrams.Add("UseCaseDiagram20");
 			initializer.Subjects.Add("UseCaseDiagram20");
 			// Subjects are drawn with a light grey fill of (200, 200, 200); the second color is
@@ -143,8 +143,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramUseCase.Actions
 		private IAction GetCreateSubjectActionPalette()
 		{
 			ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.basic.create_new", 15);
-			ActionInitializer initializer = new ActionInitializer("$create_subject_20_toolbox", ActionKind.Create, descriptor);
-			initializer.UseAreas.Add(ActionUseArea.DiagramPalette);
+			ActionInitializer initializer = new ActionInitializer("$create_subject_20_toolbox", ActionKind.NodeOriented, descriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 			initializer.Diagrams.Add("UseCaseDiagram20");
 			initializer.Subjects.Add("UseCaseDiagram20");
 			initializer.Subjects.Add("rc:design:Namespace20");
@@ -158,9 +158,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramUseCase.Actions
 		private IAction GetCreateSubjectActionIn()
 		{
 			ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.usecase20.elements", 15);
-			ActionInitializer initializer = new ActionInitializer("$create_subject_20_in_package", ActionKind.Create, descriptor);
-			initializer.UseAreas.Add(ActionUseArea.MainMenu);
-			initializer.UseAreas.Add(ActionUseArea.MainToolbar);
+			ActionInitializer initializer = new ActionInitializer("$create_subject_20_in_package", ActionKind.NodeOriented, descriptor);
+			initializer.UseAreas.Add(ActionUseArea.InMainMenu);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 			initializer.Subjects.Add("rc:design:Namespace20");
 			initializer.Subjects.Add("Project");
 			return new CreateUmlNodeAction(initializer, "UseCaseClassifier20", "uml20");
@@ -169,9 +169,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramUseCase.Actions
 		private IAction GetCreateActorActionIn()
 		{
 			ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.usecase20.elements", 10);
-			ActionInitializer initializer = new ActionInitializer("$create_actor_20_in_package", ActionKind.Create, descriptor);
-			initializer.UseAreas.Add(ActionUseArea.MainMenu);
-			initializer.UseAreas.Add(ActionUseArea.MainToolbar);
+			ActionInitializer initializer = new ActionInitializer("$create_actor_20_in_package", ActionKind.NodeOriented, descriptor);
+			initializer.UseAreas.Add(ActionUseArea.InMainMenu);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 			initializer.Subjects.Add("rc:design:Namespace20");
 			initializer.Subjects.Add("Project");
 			return new CreateUmlNodeAction(initializer, "Actor20", "uml20");
@@ -180,9 +180,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramUseCase.Actions
 		private IAction GetCreateActorActionOut()
 		{
 			ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.basic.create_new", 10);
-			ActionInitializer initializer = new ActionInitializer("$create_actor_20", ActionKind.Create, descriptor);
-			initializer.UseAreas.Add(ActionUseArea.MainMenu);
-			initializer.UseAreas.Add(ActionUseArea.MainToolbar);
+			ActionInitializer initializer = new ActionInitializer("$create_actor_20", ActionKind.NodeOriented, descriptor);
+			initializer.UseAreas.Add(ActionUseArea.InMainMenu);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 			initializer.Diagrams.Add("UseCaseDiagram20");
 			initializer.Subjects.Add("UseCaseDiagram20");
 			// Actors created from a diagram use the basic node action, while the package variant
@@ -193,8 +193,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramUseCase.Actions
 		private IAction GetCreateActorActionPalette()
 		{
 			ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.basic.create_new", 10);
-			ActionInitializer initializer = new ActionInitializer("$create_actor_20_toolbox", ActionKind.Create, descriptor);
-			initializer.UseAreas.Add(ActionUseArea.DiagramPalette);
+			ActionInitializer initializer = new ActionInitializer("$create_actor_20_toolbox", ActionKind.NodeOriented, descriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 			initializer.Diagrams.Add("UseCaseDiagram20");
 			initializer.Subjects.Add("UseCaseDiagram20");
 			initializer.Subjects.Add("rc:design:Namespace20");
@@ -207,8 +207,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramUseCase.Actions
 		private IAction GetCreateUseCaseActionPalette()
 		{
 			ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.basic.create_new", 20);
-			ActionInitializer initializer = new ActionInitializer("$create_usecase_20_toolbox", ActionKind.Create, descriptor);
-			initializer.UseAreas.Add(ActionUseArea.DiagramPalette);
+			ActionInitializer initializer = new ActionInitializer("$create_usecase_20_toolbox", ActionKind.NodeOriented, descriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 			initializer.Diagrams.Add("UseCaseDiagram20");
 			initializer.Subjects.Add("UseCaseDiagram20");
 			initializer.Subjects.Add("UseCaseClassifier20");
@@ -221,9 +221,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramUseCase.Actions
 		private IAction GetCreateUseCaseActionOut()
 		{
 			ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.basic.create_new", 20);
-			ActionInitializer initializer = new ActionInitializer("$create_usecase_20", ActionKind.Create, descriptor);
-			initializer.UseAreas.Add(ActionUseArea.MainMenu);
-			initializer.UseAreas.Add(ActionUseArea.MainToolbar);
+			ActionInitializer initializer = new ActionInitializer("$create_usecase_20", ActionKind.NodeOriented, descriptor);
+			initializer.UseAreas.Add(ActionUseArea.InMainMenu);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 			initializer.Diagrams.Add("UseCaseDiagram20");
 			initializer.Subjects.Add("UseCaseDiagram20");
 			initializer.Subjects.Add("UseCaseClassifier20");
@@ -233,9 +233,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramUseCase.Actions
 		private IAction GetCreateUseCaseActionIn()
 		{
 			ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.usecase20.elements", 20);
-			ActionInitializer initializer = new ActionInitializer("$create_usecase_20_in_package", ActionKind.Create, descriptor);
-			initializer.UseAreas.Add(ActionUseArea.MainMenu);
-			initializer.UseAreas.Add(ActionUseArea.MainToolbar);
+			ActionInitializer initializer = new ActionInitializer("$create_usecase_20_in_package", ActionKind.NodeOriented, descriptor);
+			initializer.UseAreas.Add(ActionUseArea.InMainMenu);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 			initializer.Subjects.Add("rc:design:Namespace20");
 			initializer.Subjects.Add("Project");
 			return new CreateUsecaseAction(initializer);
@@ -247,9 +247,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramUseCase.Actions
 		private IAction GetCreateExtensionPointAction()
 		{
 			ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.basic.create_new", 30);
-			ActionInitializer initializer = new ActionInitializer("$create_extension_point_20", ActionKind.Create, descriptor);
-			initializer.UseAreas.Add(ActionUseArea.MainMenu);
-			initializer.UseAreas.Add(ActionUseArea.MainToolbar);
+			ActionInitializer initializer = new ActionInitializer("$create_extension_point_20", ActionKind.NodeOriented, descriptor);
+			initializer.UseAreas.Add(ActionUseArea.InMainMenu);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 			initializer.Subjects.Add("UseCase20");
 			return new BaseCreateNodeAction(initializer, "ExtensionPoint20");
 		}
@@ -259,8 +259,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramUseCase.Actions
 			ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.basic.create_new", 150);
 			// Extend and include are child links, shown only on the diagram palette at orders 150
 			// and 160.
-			ActionInitializer initializer = new ActionInitializer("$create_extends_link_20", ActionKind.CreateChildLink, descriptor);
-			initializer.UseAreas.Add(ActionUseArea.DiagramPalette);
+			ActionInitializer initializer = new ActionInitializer("$create_extends_link_20", ActionKind.LinkOriented, descriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 			initializer.Diagrams.Add("UseCaseDiagram20");
 			return new BaseCreateLinkAction(initializer, "Extend20");
 		}
@@ -268,8 +268,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramUseCase.Actions
 		private IAction GetCreateIncludeAction()
 		{
 			ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.basic.create_new", 160);
-			ActionInitializer initializer = new ActionInitializer("$create_includes_link_20", ActionKind.CreateChildLink, descriptor);
-			initializer.UseAreas.Add(ActionUseArea.DiagramPalette);
+			ActionInitializer initializer = new ActionInitializer("$create_includes_link_20", ActionKind.LinkOriented, descriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 			initializer.Diagrams.Add("UseCaseDiagram20");
 			return new BaseCreateLinkAction(initializer, "Include20");
 		}
@@ -277,8 +277,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramUseCase.Actions
 		private IAction GetCreateDiagramAction()
 		{
 			ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.basic.create_other_diagram", 105);
-			ActionInitializer initializer = new ActionInitializer("$create_usecase_diagram_20", ActionKind.Create, descriptor);
-			initializer.UseAreas.Add(ActionUseArea.PopUpNewDiagram);
+			ActionInitializer initializer = new ActionInitializer("$create_usecase_diagram_20", ActionKind.NodeOriented, descriptor);
+			initializer.UseAreas.Add(ActionUseArea.InNewDiagramDialog);
 			initializer.Subjects.Add("rc:design:Namespace20");
 			initializer.Subjects.Add("Project");
 			// Offered in the new-diagram popup at order 105 for namespaces and projects.
