@@ -1,19 +1,11 @@
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.UMLDiagrams1x.Common.Properties.Editors;
 using Elrevia.Together.OpenAPI3.Actions;
-using Elrevia.Together.OpenAPI3.Inquisitive;
 using Elrevia.Together.OpenAPI3.Resources;
 using System.Windows.Forms;
 using Elrevia.Together.OpenAPI3.Model;
-using Elrevia.Together.OpenAPI3.Model.Inquisitive;
 using Elrevia.Together.InternalAPI.Util;
-using Elrevia.Together.UMLDiagrams20.DiagramCommon.ViewmapPerformers;
-using Elrevia.Together.OpenAPI3.HelpViewer;
-using Elrevia.Together.OpenAPI3.Model.Modifiable;
 using Elrevia.Together.DrawingSurface;
-using Elrevia.Together.OpenAPI3.Exceptions;
-using Elrevia.Together.OpenAPI3.Exceptions.TogetherActionExceptions;
-using Elrevia.Together.OpenAPI3.Model.Modifiable.Views;
 using Elrevia.Together.DesignModel;
 using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
 
