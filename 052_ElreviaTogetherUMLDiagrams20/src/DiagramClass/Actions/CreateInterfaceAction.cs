@@ -1,6 +1,4 @@
-using Elrevia.Together.OpenAPI3.Actions.Basics;
 using Elrevia.Together.OpenAPI3.Actions.Utils;
-using Elrevia.Together.OpenAPI3.Model.ModelTools;
 using Elrevia.Together.UMLDiagrams1x.Common.Actions;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions

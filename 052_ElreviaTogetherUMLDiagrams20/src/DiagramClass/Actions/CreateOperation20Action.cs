@@ -1,4 +1,3 @@
-using Elrevia.Together.OpenAPI3.Actions.Basics;
 using Elrevia.Together.OpenAPI3.Actions.Utils;
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Model.Elements;

@@ -1,10 +1,7 @@
 using Elrevia.Together.Diagram;
 using Elrevia.Together.Model;
-using Elrevia.Together.Shared;
 using Elrevia.Together.ModelBasics;
 using Elrevia.Together.UMLDiagrams20.DiagramUseCase.Properties;
-using Elrevia.Together.PropertyEditors;
-using Elrevia.Together.OpenAPI;
 using System.Windows.Forms;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramCommon.Properties {

@@ -2,10 +2,8 @@ using System.Windows.Forms;
 
 using Elrevia.Together.Diagram;
 using Elrevia.Together.Model;
-using Elrevia.Together.Shared;
 using Elrevia.Together.ModelBasics;
 using Elrevia.Together.UMLDiagrams20.DiagramCommon.Properties;
-using Elrevia.Together.PropertyEditors;
 using Elrevia.Together.UMLDiagrams1x.DiagramUseCase.Properties ;
 
 

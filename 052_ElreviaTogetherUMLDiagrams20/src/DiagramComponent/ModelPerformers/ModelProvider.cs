@@ -4,7 +4,6 @@ using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.ModelBasics.DesignPerformers;
 using Elrevia.Together.ModelBasics.DesignPerformers.PropertyReference;
 using Elrevia.Together.OpenAPI3.Resources;
-using Elrevia.Together.OpenAPI3.Resources.Basics;
 
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramComponent.ModelPerformers

@@ -1,8 +1,6 @@
 using Elrevia.Together.Diagram;
 using Elrevia.Together.Model;
-using Elrevia.Together.Shared;
 using Elrevia.Together.ModelBasics;
-using Elrevia.Together.PropertyEditors;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramCompositeStructure.Properties {
   /// <summary>

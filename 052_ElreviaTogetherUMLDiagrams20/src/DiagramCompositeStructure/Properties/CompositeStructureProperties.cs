@@ -2,9 +2,7 @@ using System.Windows.Forms;
 
 using Elrevia.Together.Diagram;
 using Elrevia.Together.Model;
-using Elrevia.Together.Shared;
 using Elrevia.Together.ModelBasics;
-using Elrevia.Together.PropertyEditors;
 using Elrevia.Together.UMLDiagrams20.DiagramCommon.Properties;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramCompositeStructure.Properties {

@@ -6,7 +6,6 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramDeployment.Shapes
 	using Elrevia.Together.DrawingSurface;
 	using Elrevia.Together.DrawingSurface.Shapes;
 	using Elrevia.Together.Diagram.Basics.Diagram;
-	using Elrevia.Together.Diagram.Basics.Diagram.Viewmap.ViewmapUI;
 	using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
 
 

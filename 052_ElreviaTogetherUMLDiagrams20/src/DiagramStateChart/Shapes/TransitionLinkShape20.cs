@@ -1,7 +1,6 @@
 using Elrevia.Together.Diagram.Basics.Diagram;
 using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
 using Elrevia.Together.Diagram.Basics.Diagram.ShapeInplace;
-using Elrevia.Together.Diagram.Basics.Diagram.Shapes.DnD;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart.Shapes

@@ -1,10 +1,5 @@
 using Elrevia.Together.ModelBasics.DesignPerformers;
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Model.CTransactions;
-using Elrevia.Together.OpenAPI3.Model.DomainPerformers;
-using Elrevia.Together.OpenAPI3.ModelState;
-using Elrevia.Together.OpenAPI3.ModelState.Designer;
-using Elrevia.Together.OpenAPI3.ModelState.Strategies;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramUseCase.ModelPerformers {
     //*

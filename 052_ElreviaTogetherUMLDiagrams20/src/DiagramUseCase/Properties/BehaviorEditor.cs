@@ -1,10 +1,7 @@
 using System.Collections.Generic;
-using Elrevia.Together.InternalAPI.Model.EntityWrappers;
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.UMLDiagrams20.DiagramCommon.Properties.Dialogs;
 using Elrevia.Together.UMLDiagrams1x.Common.Properties.Editors;
 using Elrevia.Together.UMLDiagrams20.DiagramCommon.Utils;
-using Elrevia.Together.InternalAPI.Model.EntityWrappers.Project;
 using Elrevia.Together.InternalAPI.Util;
 using Elrevia.Together.UMLDiagrams20.DiagramCommon.Properties;
 

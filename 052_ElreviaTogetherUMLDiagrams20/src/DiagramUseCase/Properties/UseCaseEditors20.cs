@@ -1,7 +1,5 @@
 using Elrevia.Together.Diagram;
 using Elrevia.Together.Model;
-using Elrevia.Together.PropertyEditors;
-using Elrevia.Together.Shared;
 using Elrevia.Together.ModelBasics;
 using System.Windows.Forms;
 
