@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Elrevia.Together.OpenAPI3.Model;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Utils;
-using Elrevia.Together.OpenAPI3.Toolset.Persistence;
 using Elrevia.Together.UMLDiagrams1x.Common.Diagram.Shapes;
 using Elrevia.Together.Diagram.Basics.Diagram.Util;
 using D=Elrevia.Together.DrawingSurface;

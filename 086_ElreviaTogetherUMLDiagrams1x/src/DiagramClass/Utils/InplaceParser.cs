@@ -1,8 +1,7 @@
 using System.Collections;
 using System.Text;
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Model.ValueTypes;
-using Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
+using static Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
 using Elrevia.Together.UMLDiagrams1x.Common.Utils;
 
 namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Utils
