@@ -1,6 +1,6 @@
 using Elrevia.Together.Diagram.Basics.Properties;
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
+using static Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Properties.Factories
 {
