@@ -286,8 +286,11 @@ HANDLE LoadLibrary(const char *name)
   size_t length = strlen(base);
   if (length > 4 && strcasecmp(base + length - 4, ".dll") == 0) length -= 4;
   snprintf(file, sizeof file, "lib%.*s.so", (int)length, base);
-  void *module = module_count < 16 ? dlopen(file, RTLD_NOW) : 0;
+  void *module = dlopen(file, RTLD_NOW);
   if (!module) return 0;
+  /* A library loaded again keeps its handle, as Windows counts its loads. */
+  for (HANDLE i = 0; i < module_count; i++) if (modules[i] == module) return i + 1;
+  if (module_count == 16) return 0;
   modules[module_count++] = module;
   return module_count;
 }
