@@ -453,6 +453,9 @@ namespace Elrevia.Delphi
 			UsesNode uses = UsesClause(unit);
 			NodeList section = new NodeList();
 			DeclarationSections(section, false);
+			// an empty section stands where the part's end is, where new routines are written
+			if (section.Count == 0)
+				section.startLoc = section.endLoc = Scanner.CurrentOffset;
 			unit.implementationSection = At(new UsesSectionNode(uses, section, Node.Kind.ImplementationSection, insert), start);
 			LinkImplementations(unit);
 			int initStart = Scanner.CurrentOffset;
@@ -748,7 +751,13 @@ namespace Elrevia.Delphi
 				Node node = declaration(section);
 				if (node != null)
 					section.Add(node);
-				if (!Accept(';'))
+				if (Accept(';'))
+				{
+					// a type declaration's extent takes its ';', as the copy, cut and delete of a type do
+					if (node != null && kind == Node.Kind.TypeSection)
+						node.endLoc = Scanner.LastMark;
+				}
+				else
 				{
 					if (kind == Node.Kind.TypeSection || Tok != (int)Token.Eof)
 						Expected(';');

@@ -64,5 +64,23 @@ namespace Elrevia.Tests.P060
             Assert.DoesNotContain("TShape", shapes);
             Assert.Contains("TCircle = class(TFigure)", File.ReadAllText(Path.Combine(folder, "Circles.pas")));
         }
+
+        // sci-move's copy of a Pascal class: its text, to the ';' of its declaration, parses in the
+        // generic factory's scratch unit, and its routines go into the unit's empty implementation.
+        [Fact]
+        public void SciMovesCopyOfAPascalClassParsesWithItsImplementations()
+        {
+            string folder = Folder();
+            Run(IdeHost.Jobs077.SciList, folder);
+            SciClass shape = null;
+            foreach (SciProject p in SciModelAccess.Model.Projects())
+                shape = shape ?? p.FindClass("Shapes.TShape");
+
+            SciClass copy = (SciClass)((SciObject)shape).Copy();
+
+            string text = ((SciObject)copy.Parts[0]).ContainingFile.GetText().Replace("\r", "");
+            Assert.StartsWith("unit Untitled;", text);
+            Assert.Contains("  end;\n\nimplementation\nconstructor TShape.Create(AParent: TShape);", text);
+        }
     }
 }
