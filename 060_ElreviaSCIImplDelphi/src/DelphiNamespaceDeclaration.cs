@@ -189,9 +189,10 @@ namespace Elrevia.SCI.Impl.Delphi
             {
                 ModuleNamespaceFakeNode old_node =
                     (ModuleNamespaceFakeNode)NewParserHelper.Convert(updater.Get(this));
-                // Pasting is refused when the file has not been parsed or holds only a unit stub.
+                // Pasting is refused when the file has not been parsed or holds only a unit stub
+                // (a unit made from its file name alone).
                 if (old_node == null || old_node.compiledNode == null
-                    || old_node.compiledNode.kind == Node.Kind.Unit)
+                    || !(old_node.compiledNode is UnitNode || old_node.compiledNode.kind != Node.Kind.Unit))
                     return null;
 
                 String text = obj.GetTextToPaste(Elrevia.SCI.SciElementKind.Other);

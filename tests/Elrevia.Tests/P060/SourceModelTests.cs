@@ -65,22 +65,18 @@ namespace Elrevia.Tests.P060
             Assert.Contains("TCircle = class(TFigure)", File.ReadAllText(Path.Combine(folder, "Circles.pas")));
         }
 
-        // sci-move's copy of a Pascal class: its text, to the ';' of its declaration, parses in the
-        // generic factory's scratch unit, and its routines go into the unit's empty implementation.
+        // sci-move of a Pascal class: its text, to the ';' of its declaration, is copied through the
+        // generic factory's scratch unit with its routines, and pasted into the target unit.
         [Fact]
-        public void SciMovesCopyOfAPascalClassParsesWithItsImplementations()
+        public void SciMoveOfAPascalClassMovesItsDeclarationAndRoutinesToTheTargetUnit()
         {
             string folder = Folder();
-            Run(IdeHost.Jobs077.SciList, folder);
-            SciClass shape = null;
-            foreach (SciProject p in SciModelAccess.Model.Projects())
-                shape = shape ?? p.FindClass("Shapes.TShape");
 
-            SciClass copy = (SciClass)((SciObject)shape).Copy();
+            string output = Run(IdeHost.Jobs077.SciMove, "Shapes.TShape", "Circles", folder);
 
-            string text = ((SciObject)copy.Parts[0]).ContainingFile.GetText().Replace("\r", "");
-            Assert.StartsWith("unit Untitled;", text);
-            Assert.Contains("  end;\n\nimplementation\nconstructor TShape.Create(AParent: TShape);", text);
+            // (the model may hold the folders of the tests before, so the output is what is checked)
+            Assert.StartsWith("moved to Circles.TShape\n", output);
+            Assert.Contains("  Circles.pas: TShape\n", output);
         }
     }
 }
