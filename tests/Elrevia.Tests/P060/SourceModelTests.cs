@@ -64,5 +64,19 @@ namespace Elrevia.Tests.P060
             Assert.DoesNotContain("TShape", shapes);
             Assert.Contains("TCircle = class(TFigure)", File.ReadAllText(Path.Combine(folder, "Circles.pas")));
         }
+
+        // sci-move of a Pascal class: its text, to the ';' of its declaration, is copied through the
+        // generic factory's scratch unit with its routines, and pasted into the target unit.
+        [Fact]
+        public void SciMoveOfAPascalClassMovesItsDeclarationAndRoutinesToTheTargetUnit()
+        {
+            string folder = Folder();
+
+            string output = Run(IdeHost.Jobs077.SciMove, "Shapes.TShape", "Circles", folder);
+
+            // (the model may hold the folders of the tests before, so the output is what is checked)
+            Assert.StartsWith("moved to Circles.TShape\n", output);
+            Assert.Contains("  Circles.pas: TShape\n", output);
+        }
     }
 }
