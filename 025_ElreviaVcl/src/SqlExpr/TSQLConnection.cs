@@ -12,7 +12,7 @@ namespace Elrevia.Vcl.SqlExpr
     /// connection registry file, the driver it names, its Params, and Connected, which opens a
     /// DBX connection (005) on those params through the DBX connection factory.
     /// </summary>
-    public class TSQLConnection : Component
+    public partial class TSQLConnection : Component
     {
         internal string FConnectionName = "";
         internal string FDriverName = "";
@@ -98,6 +98,92 @@ namespace Elrevia.Vcl.SqlExpr
             if (FDriverName != "") Properties["DriverName"] = FDriverName;
             if (FConnectionName != "") Properties["ConnectionName"] = FConnectionName;
             FDBXConnection = TDBXConnectionFactory.GetConnectionFactory().GetConnection(Properties);
+        }
+
+        /// <summary>
+        /// Runs a metadata command (Dbx.MetaData: GetTables, GetColumns table ...) on the open
+        /// connection and adds the Column of each row that Keep takes (every row when null).
+        /// </summary>
+        internal void ReadMetaData(string Text, string Column, TStrings List, System.Predicate<TDBXReader> Keep)
+        {
+            Open();
+            TDBXCommand Command = FDBXConnection.CreateCommand();
+            try
+            {
+                Command.CommandType = TDBXCommandTypes.DbxMetaData;
+                Command.Text = Text;
+                TDBXReader Rows = Command.ExecuteQuery();
+                try
+                {
+                    while (Rows.Next())
+                        if (Keep == null || Keep(Rows))
+                            List.Add(Rows[Column].AsString);
+                }
+                finally
+                {
+                    Rows.Dispose();
+                }
+            }
+            finally
+            {
+                Command.Dispose();
+            }
+        }
+
+        /// <summary>The tables (and views) of the schema (any when empty), system tables when asked.</summary>
+        public void GetTableNames(TStrings List, string SchemaName, bool SystemTables)
+        {
+            List.Clear();
+            ReadMetaData("GetTables", "TableName", List, Row =>
+                (SchemaName == "" || string.Equals(Row["SchemaName"].AsString, SchemaName, System.StringComparison.OrdinalIgnoreCase))
+                && (SystemTables || !Row["TableType"].AsString.StartsWith("SYSTEM", System.StringComparison.OrdinalIgnoreCase)));
+        }
+
+        public void GetFieldNames(string TableName, TStrings List)
+        {
+            List.Clear();
+            ReadMetaData("GetColumns " + TableName, "ColumnName", List, null);
+        }
+
+        public void GetIndexNames(string TableName, string SchemaName, TStrings List)
+        {
+            List.Clear();
+            ReadMetaData("GetIndexes " + TableName, "IndexName", List, null);
+        }
+
+        public void GetProcedureNames(string PackageName, string SchemaName, TStrings List)
+        {
+            List.Clear();
+            ReadMetaData("GetProcedures", "ProcedureName", List, Row => SchemaName == "" || string.Equals(Row["SchemaName"].AsString, SchemaName, System.StringComparison.OrdinalIgnoreCase));
+        }
+
+        public void GetPackageNames(TStrings List)
+        {
+            List.Clear();
+            ReadMetaData("GetPackages", "PackageName", List, null);
+        }
+
+        /// <summary>A table's indexes, each with its fields in order, into IndexDefs.</summary>
+        internal void ReadIndexDefs(string TableName, Db.TIndexDefs IndexDefs)
+        {
+            TStringList Names = new TStringList();
+            TStringList Fields = new TStringList();
+            ReadMetaData("GetIndexColumns " + TableName, "IndexName", Names, null);
+            ReadMetaData("GetIndexColumns " + TableName, "ColumnName", Fields, null);
+            for (int I = 0; I < Names.Count; I++)
+            {
+                Db.TIndexDef Def = null;
+                for (int J = 0; J < IndexDefs.Count; J++)
+                    if (IndexDefs.get_Items(J).Name == Names[I]) Def = IndexDefs.get_Items(J);
+                if (Def == null)
+                {
+                    Def = (Db.TIndexDef)IndexDefs.Add();
+                    Def.Name = Names[I];
+                    Def.Fields = Fields[I];
+                }
+                else
+                    Def.Fields += ";" + Fields[I];
+            }
         }
 
         public void Close()

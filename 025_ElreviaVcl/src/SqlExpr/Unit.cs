@@ -15,6 +15,18 @@ namespace Elrevia.Vcl.SqlExpr
             return Factory == null ? "" : Factory.DriversFile;
         }
 
+        /// <summary>The drivers of the driver registry file.</summary>
+        public static void GetDriverNames(Elrevia.Vcl.Classes.TStrings List, bool DesignMode)
+        {
+            Elrevia.Vcl.DBConnAdmin.Unit.GetConnectionAdmin().GetDriverNames(List);
+        }
+
+        /// <summary>The connections of the connection registry file on DriverName (every one when empty).</summary>
+        public static void GetConnectionNames(Elrevia.Vcl.Classes.TStrings List, string DriverName, bool DesignMode)
+        {
+            Elrevia.Vcl.DBConnAdmin.Unit.GetConnectionAdmin().GetConnectionNames(List, DriverName);
+        }
+
         public static string GetConnectionRegistryFile(bool DesignMode)
         {
             TDBXIniFileConnectionFactory Factory = TDBXConnectionFactory.GetConnectionFactory() as TDBXIniFileConnectionFactory;

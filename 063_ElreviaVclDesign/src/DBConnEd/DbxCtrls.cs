@@ -46,6 +46,7 @@ namespace Elrevia.Vcl.Design.DsnDb {
 
 namespace Elrevia.Vcl.Design.DbxCtrlsReg {
   using System;
+  using Elrevia.Delphi;
   using Elrevia.Delphi.System;
   using Elrevia.Vcl.Classes;
   using Elrevia.Vcl.Db;
@@ -108,7 +109,7 @@ namespace Elrevia.Vcl.Design.DbxCtrlsReg {
       Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.SqlExpr.TSQLConnection.__n283b035ca0895abfb752d3f5.__nb235c1e93c71e7796b98d39c, "DriverName", TSQLDriversProperty.n.bb);
       Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.SqlExpr.TSQLConnection.__n283b035ca0895abfb752d3f5.__nb235c1e93c71e7796b98d39c, "ConnectionName", TSQLConnectionsProperty.o.bc);
       // Params is a string list, so it is edited as name and value pairs rather than as free text.
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Classes.TStrings), Elrevia.Vcl.SqlExpr.TSQLConnection.__n283b035ca0895abfb752d3f5.__nb235c1e93c71e7796b98d39c, "Params", Elrevia.Vcl.Design.StrEdit.TValueListProperty.__ncf4fd1467a855778f5f5d15a.__nb235c1e93c71e7796b98d39c);
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Classes.TStrings), Elrevia.Vcl.SqlExpr.TSQLConnection.__n283b035ca0895abfb752d3f5.__nb235c1e93c71e7796b98d39c, "Params", Elrevia.Vcl.Design.StrEdit.TValueListProperty.al.fs);
       // A null class and an empty property name bind this editor to every TParams property on any
       // component, not just the SQL datasets.
       Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Db.TParams), null, "", TQueryParamsProperty.ab.bp);

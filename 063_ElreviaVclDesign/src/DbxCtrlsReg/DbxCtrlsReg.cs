@@ -1,3 +1,5 @@
+namespace Elrevia.Vcl.Design.DbxCtrlsReg
+{
 using System;
 using SysUtils = Elrevia.Vcl.Units.SysUtils;
 using Classes = Elrevia.Vcl.Classes.Unit;
@@ -19,27 +21,20 @@ using DesignEditors = Elrevia.Vcl.Design.DesignEditors.Unit;
 
 using Elrevia.Vcl;
 using Elrevia.Delphi;
-using Elrevia.Vcl.Design.CompEditors;
 using Elrevia.Vcl.Design.DesignEditors;
 using Elrevia.Vcl.Design.FldProp;
-using Elrevia.Vcl.Design.ClassesEditors;
-using Elrevia.Vcl.Design.PropertyInspector;
-using Elrevia.Vcl.Design.EditIntf;
 using System.ComponentModel;
 using Elrevia.Vcl.Db;
 using Elrevia.Vcl.SqlExpr;
 using Elrevia.Vcl.DBCommon;
 using Elrevia.Vcl.Design.SqlEdit;
 using Elrevia.Vcl.Design.FldEdit;
-using Elrevia.Vcl.Design.SelectSQL;
 
-namespace Elrevia.Vcl.Design.DbxCtrlsReg
-{
   /// <summary>
   /// Base property editor for dbExpress names. Subclasses set FPropType in Activate, and that value
   /// controls which attributes are reported and which names are listed.
   /// </summary>
-  public class TSQLStringProperty : Elrevia.Vcl.Design.FldProp.TDBStringProperty
+  public partial class TSQLStringProperty : Elrevia.Vcl.Design.FldProp.TDBStringProperty
   {
     internal TPropertyType FPropType;
     internal Elrevia.Vcl.SqlExpr.TSQLConnection FConnection;
@@ -170,7 +165,7 @@ namespace Elrevia.Vcl.Design.DbxCtrlsReg
   }
 }
 
-public class TSQLEditProperty : TSQLStringProperty
+public partial class TSQLEditProperty : TSQLStringProperty
 {
     internal System.String FTableName;
 
@@ -243,7 +238,7 @@ public class TSQLEditProperty : TSQLStringProperty
                   SetStrValue(sq);
               }
               else
-                Database.DatabaseError(((SysUtils.LoadResString("Elrevia.Vcl.SqlConst:STableNameNotFound"))), null);
+                Database.DatabaseError(((Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.SqlConst.Unit), "Elrevia.Vcl.SqlConst:STableNameNotFound"))), null);
               break;
             default :
               // A table name is extracted only from non-empty SQL; otherwise the editor starts
@@ -276,7 +271,7 @@ public class TSQLEditProperty : TSQLStringProperty
 /// <summary>
 /// AutoFill returns false, so names are listed only when the drop-down is opened.
 /// </summary>
-public class TSQLTableNameProperty : TSQLStringProperty
+public partial class TSQLTableNameProperty : TSQLStringProperty
 {
   public override void Activate () {
     FPropType = TPropertyType.typeTableName;
@@ -294,7 +289,7 @@ public class TSQLTableNameProperty : TSQLStringProperty
   }
 }
 
-public class TSQLIndexNameProperty : TSQLStringProperty
+public partial class TSQLIndexNameProperty : TSQLStringProperty
 {
   public override void Activate () {
     FPropType = TPropertyType.typeIndexName;
@@ -308,7 +303,7 @@ public class TSQLIndexNameProperty : TSQLStringProperty
   }
 }
 
-public class TIdxColNamesProperty : TSQLStringProperty
+public partial class TIdxColNamesProperty : TSQLStringProperty
 {
   public override void Activate () {
     FPropType = TPropertyType.typeKeyNames;
@@ -322,7 +317,7 @@ public class TIdxColNamesProperty : TSQLStringProperty
   }
 }
 
-public class TSQLDriversProperty : TSQLStringProperty
+public partial class TSQLDriversProperty : TSQLStringProperty
 {
   public override void Activate () {
     FPropType = TPropertyType.typeDriverName;
@@ -336,7 +331,7 @@ public class TSQLDriversProperty : TSQLStringProperty
   }
 }
 
-public class TSQLConnectionsProperty : TSQLStringProperty
+public partial class TSQLConnectionsProperty : TSQLStringProperty
 {
   public override void Activate () {
     FPropType = TPropertyType.typeConnectionName;
@@ -350,7 +345,7 @@ public class TSQLConnectionsProperty : TSQLStringProperty
   }
 }
 
-public class TSQLStoredProcNameProperty : TSQLStringProperty
+public partial class TSQLStoredProcNameProperty : TSQLStringProperty
 {
   public override void Activate () {
     FPropType = TPropertyType.typeProcedureName;
@@ -368,7 +363,7 @@ public class TSQLStoredProcNameProperty : TSQLStringProperty
   }
 }
 
-public class TSQLPackageNameProperty : TSQLStringProperty
+public partial class TSQLPackageNameProperty : TSQLStringProperty
 {
   public override void Activate () {
     FPropType = TPropertyType.typePackageName;
@@ -386,7 +381,7 @@ public class TSQLPackageNameProperty : TSQLStringProperty
   }
 }
 
-public class TSQLMonitorFileNameProperty : Elrevia.Vcl.Design.DesignEditors.TStringProperty
+public partial class TSQLMonitorFileNameProperty : Elrevia.Vcl.Design.DesignEditors.TStringProperty
 {
   public override void Edit () {
     Elrevia.Vcl.Dialogs.TOpenDialog d;
@@ -394,8 +389,8 @@ public class TSQLMonitorFileNameProperty : Elrevia.Vcl.Design.DesignEditors.TStr
     d = new Elrevia.Vcl.Dialogs.TOpenDialog(Forms.Application);
     try {
       d.FileName = GetValue();
-      d.Title = SysUtils.LoadResString("Elrevia.Vcl.Design.DbxCtrlsReg:TSQLMonitorFileNameProperty.Edit:SDlgOpenCaption");
-      d.Filter = SysUtils.LoadResString("Elrevia.Vcl.SqlConst:SDlgFilterTxt");
+      d.Title = Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.DbxCtrlsReg:TSQLMonitorFileNameProperty.Edit:SDlgOpenCaption");
+      d.Filter = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.SqlConst.Unit), "Elrevia.Vcl.SqlConst:SDlgFilterTxt");
       // Only existing paths are accepted. The chosen name is stored in fully expanded form.
       d.Options = d.Options | Elrevia.Vcl.Dialogs.TOpenOptions.ofPathMustExist;
       if (d.Execute())
@@ -422,7 +417,7 @@ public class TSQLMonitorFileNameProperty : Elrevia.Vcl.Design.DesignEditors.TStr
 /// Sort fields always edit through the field dialog. Activate overrides the command-text setup done
 /// in the base class.
 /// </summary>
-public class TSQLSortFieldsNameProperty : TSQLEditProperty
+public partial class TSQLSortFieldsNameProperty : TSQLEditProperty
 {
   public override void Activate () {
     FPropType = TPropertyType.typeSortFields;

@@ -10,7 +10,7 @@ namespace Elrevia.Vcl.Design.DbxCtrlsReg
     /// <summary>
     /// Selection editor 'TCustomSQLDataSetSelectionEditor'
     /// </summary>
-    public class TCustomSQLDataSetSelectionEditor : TSelectionEditor
+    public partial class TCustomSQLDataSetSelectionEditor : TSelectionEditor
     {
         static TCustomSQLDataSetSelectionEditor()
         {

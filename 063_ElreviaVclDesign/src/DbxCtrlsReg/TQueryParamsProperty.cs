@@ -11,7 +11,7 @@ namespace Elrevia.Vcl.Design.DbxCtrlsReg
     /// <summary>
     /// Property editor 'TQueryParamsProperty'
     /// </summary>
-    internal class TQueryParamsProperty : TCollectionProperty
+    internal partial class TQueryParamsProperty : TCollectionProperty
     {
         static TQueryParamsProperty()
         {

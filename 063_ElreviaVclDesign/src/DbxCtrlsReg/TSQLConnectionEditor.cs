@@ -11,7 +11,7 @@ namespace Elrevia.Vcl.Design.DbxCtrlsReg
     /// <summary>
     /// Component editor 'TSQLConnectionEditor'
     /// </summary>
-    public class TSQLConnectionEditor : TComponentEditor
+    public partial class TSQLConnectionEditor : TComponentEditor
     {
         static TSQLConnectionEditor()
         {

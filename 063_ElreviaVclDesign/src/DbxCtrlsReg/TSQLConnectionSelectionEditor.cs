@@ -10,7 +10,7 @@ namespace Elrevia.Vcl.Design.DbxCtrlsReg
     /// <summary>
     /// Selection editor 'TSQLConnectionSelectionEditor'
     /// </summary>
-    public class TSQLConnectionSelectionEditor : TSelectionEditor
+    public partial class TSQLConnectionSelectionEditor : TSelectionEditor
     {
         static TSQLConnectionSelectionEditor()
         {

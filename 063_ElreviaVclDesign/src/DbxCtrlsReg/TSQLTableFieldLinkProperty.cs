@@ -12,7 +12,7 @@ namespace Elrevia.Vcl.Design.DbxCtrlsReg
     /// <summary>
     /// Property editor 'TSQLTableFieldLinkProperty'
     /// </summary>
-    public class TSQLTableFieldLinkProperty : TFieldLinkProperty
+    public partial class TSQLTableFieldLinkProperty : TFieldLinkProperty
     {
         /// <summary>
         /// Set by Edit before the inherited editor runs; the accessor overrides below read it and

@@ -14,7 +14,7 @@ namespace Elrevia.Vcl.Design.DbxCtrlsReg
     /// <summary>
     /// Component editor 'TSqlDataSetEditor'
     /// </summary>
-    public class TSqlDataSetEditor : TDataSetEditor
+    public partial class TSqlDataSetEditor : TDataSetEditor
     {
         static TSqlDataSetEditor()
         {

@@ -14,7 +14,7 @@ namespace Elrevia.Vcl.Design.DbxCtrlsReg
     /// <summary>
     /// Component editor 'TSqlQueryEditor'
     /// </summary>
-    public class TSqlQueryEditor : TDataSetEditor
+    public partial class TSqlQueryEditor : TDataSetEditor
     {
         static TSqlQueryEditor()
         {

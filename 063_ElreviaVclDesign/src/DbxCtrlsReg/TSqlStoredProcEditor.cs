@@ -13,7 +13,7 @@ namespace Elrevia.Vcl.Design.DbxCtrlsReg
     /// <summary>
     /// Component editor 'TSqlStoredProcEditor'
     /// </summary>
-    public class TSqlStoredProcEditor : TDataSetEditor
+    public partial class TSqlStoredProcEditor : TDataSetEditor
     {
         static TSqlStoredProcEditor()
         {
