@@ -82,5 +82,74 @@ namespace IdeHost
             Directory.Delete(Dir, true);
             return 0;
         }
+
+        /// <summary>
+        /// sql-property-editors folder [connection [table]]: the SQL package registered through the
+        /// component registry (as design-registrations), a connection, a table and a data set on
+        /// it, and, as the Object Inspector does for a selected property, each name editor
+        /// activated and its value list read through the data framework (MariaDB); then the data
+        /// set's component editor verbs, its Execute run, and the SQL and sort field dialogs opened.
+        /// </summary>
+        public static int PropertyEditors(string[] args)
+        {
+            string Name = args.Length > 1 ? args[1] : "MySQLConnection";
+            string TableName = args.Length > 2 ? args[2] : "customers";
+            Jobs091.StartMySqlUnits();
+            var Factory = new ZaldeTix.TDBXIniFileConnectionFactory();
+            Factory.DriversFile = Path.Combine(args[0], "dbxdrivers.ini");
+            Factory.ConnectionsFile = Path.Combine(args[0], "dbxconnections.ini");
+            Factory.Open();
+            ZaldeTix.TDBXConnectionFactory.SetConnectionFactory(Factory);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.ComponentReg.Unit).TypeHandle);
+            var Install = Elrevia.Studio.ToolsAPI.ElreviaIDE.GetService(typeof(Elrevia.Studio.ToolsAPI.IOTAPackageInstallService)) as Elrevia.Studio.ToolsAPI.IOTAPackageInstallService;
+            Console.WriteLine("package {0}", Install.GetPackageInformation(typeof(Elrevia.Vcl.Design.DbxCtrlsReg.Unit).Assembly.Location).DisplayName);
+
+            var Connection = new TSQLConnection(null);
+            Connection.ConnectionName = Name;
+            var Table = new TSQLTable(null);
+            Table.SQLConnection = Connection;
+            Table.TableName = TableName;
+            var DataSet = new TSQLDataSet(null);
+            DataSet.SQLConnection = Connection;
+            DataSet.CommandText = "UPDATE " + TableName + " SET name = name";
+            foreach (var Pair in new[] { Tuple.Create((System.ComponentModel.Component)Connection, new[] { "DriverName", "ConnectionName" }),
+                Tuple.Create((System.ComponentModel.Component)Table, new[] { "TableName", "IndexName", "IndexFieldNames" }) })
+            {
+                var Props = Jobs036.Properties(Pair.Item1);
+                foreach (string Property in Pair.Item2)
+                {
+                    Elrevia.Vcl.Design.DesignIntf.IProperty Editor = Props[Property];
+                    Editor.Activate();
+                    var Values = new System.Collections.Generic.List<string>();
+                    Editor.GetValues(S => Values.Add(S));
+                    Console.WriteLine("{0}.{1} [{2}]  {3}", Pair.Item1.GetType().Name, Property, Editor.GetType().Name, string.Join(",", Values));
+                }
+            }
+
+            var Verbs = Elrevia.Vcl.Design.DesignEditors.Unit.GetComponentEditor(DataSet, null);
+            for (int I = 0; I < Verbs.GetVerbCount(); I++)
+                Console.WriteLine("{0} verb {1}  {2}", DataSet.GetType().Name, I, Verbs.GetVerb(I));
+            Verbs.ExecuteVerb(Verbs.GetVerbCount() - 1);
+            Console.WriteLine("executed  {0}", DataSet.CommandText);
+
+            DataSet.CommandText = "SELECT * FROM " + TableName;
+            var DataSetProps = Jobs036.Properties(DataSet);
+            foreach (string Property in new[] { "CommandText", "SortFieldNames" })
+            {
+                Elrevia.Vcl.Design.DesignIntf.IProperty Editor = DataSetProps[Property];
+                Editor.Activate();
+                try
+                {
+                    Editor.Edit();
+                    Console.WriteLine("{0} dialog closed", Property);
+                }
+                catch (Exception E)
+                {
+                    Console.WriteLine("{0} [{1}] dialog stops  {2} in {3}", Property, Editor.GetType().Name, E.GetType().Name, E.TargetSite.Name);
+                }
+            }
+            Connection.Connected = false;
+            return 0;
+        }
     }
 }

@@ -1,5 +1,5 @@
 // Stands in for the native IDE core: the design packages' registrations (087's standard and system
-// pages, 072's Win31 page, 084's menu designer). The core loads each package through the component registry's package
+// pages, 072's Win31 page, 084's menu designer, 063's SQL page). The core loads each package through the component registry's package
 // install service (036's TComponentManager: the package mark checked, every unit's Register() run),
 // then, as the form designer does for a component dropped on a form, makes each registered
 // component and asks the design-time core for its component editor and for its properties, each
@@ -18,7 +18,7 @@ namespace IdeHost
         /// <summary>The design packages the IDE installs, in load order.</summary>
         public static string[] DefaultPackages()
         {
-            return new[] { typeof(Elrevia.Vcl.Design.SysReg.Unit).Assembly.Location, typeof(Elrevia.Vcl.Design.Win31Reg.Unit).Assembly.Location, typeof(Elrevia.Vcl.Design.MnuBuild.Unit).Assembly.Location };
+            return new[] { typeof(Elrevia.Vcl.Design.SysReg.Unit).Assembly.Location, typeof(Elrevia.Vcl.Design.Win31Reg.Unit).Assembly.Location, typeof(Elrevia.Vcl.Design.MnuBuild.Unit).Assembly.Location, typeof(Elrevia.Vcl.Design.DbxCtrlsReg.Unit).Assembly.Location };
         }
 
         /// <summary>[embedded|floating]: the environment option EmbeddedMenuDesigner set (on when not named), 087's and 084's packages loaded and registered as above: the menu designer the option picks.</summary>
