@@ -133,10 +133,12 @@ namespace IdeHost
             Console.WriteLine("executed  {0}", DataSet.CommandText);
 
             DataSet.CommandText = "SELECT * FROM " + TableName;
-            var DataSetProps = Jobs036.Properties(DataSet);
-            foreach (string Property in new[] { "CommandText", "SortFieldNames" })
+            var Monitor = new TSQLMonitor(null);
+            foreach (var Pair in new[] { Tuple.Create((System.ComponentModel.Component)DataSet, "CommandText"), Tuple.Create((System.ComponentModel.Component)DataSet, "SortFieldNames"),
+                Tuple.Create((System.ComponentModel.Component)DataSet, "Params"), Tuple.Create((System.ComponentModel.Component)Monitor, "FileName") })
             {
-                Elrevia.Vcl.Design.DesignIntf.IProperty Editor = DataSetProps[Property];
+                string Property = Pair.Item2;
+                Elrevia.Vcl.Design.DesignIntf.IProperty Editor = Jobs036.Properties(Pair.Item1)[Property];
                 Editor.Activate();
                 try
                 {
@@ -145,7 +147,7 @@ namespace IdeHost
                 }
                 catch (Exception E)
                 {
-                    Console.WriteLine("{0} [{1}] dialog stops  {2} in {3}", Property, Editor.GetType().Name, E.GetType().Name, E.TargetSite.Name);
+                    Console.WriteLine("{0} [{1}] dialog stops  {2} in {3}", Property, Editor.GetType().Name, E.GetType().Name, E.TargetSite == null ? E.Message : E.TargetSite.Name);
                 }
             }
             Connection.Connected = false;
