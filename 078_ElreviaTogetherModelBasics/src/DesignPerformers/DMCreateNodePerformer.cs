@@ -3,6 +3,7 @@ using Elrevia.Together.DesignModel.DSModel;
 using Elrevia.Together.ModelBasics.BasicPerformers;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
+using Elrevia.Together.OpenAPI3.Model.Utils;
 
 namespace Elrevia.Together.ModelBasics.DesignPerformers
 {
@@ -96,7 +97,25 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers
 				return false;
 			if (newSource != null && DMPerformerUtil.FindDSElement(newSource) == null)
 				return false;
-			return newDest == null || DMPerformerUtil.FindDSElement(newDest) != null;
+			if (newDest != null && DMPerformerUtil.FindDSElement(newDest) == null)
+				return false;
+			// The link between the new ends must be one that its source could create: its create
+			// performers judge it on the template (GetTemplate) filled with the ends.
+			Link ends = link as Link;
+			Entity source = newSource ?? (ends == null ? null : ends.Source as Entity);
+			Entity destination = newDest ?? (ends == null ? null : ends.Destination as Entity);
+			if (!(source is Container))
+				return true;
+			Entity template = GetTemplate(link);
+			TemplateHelper.CreateTemplateForLink(ref template, source, destination);
+			return ((Container)source).canCreateChildEntity(link.getUniqueName().getMetaclass(), template);
+		}
+
+		/// <summary>The template a link between new ends is checked with; null (a plain link of
+		/// its metaclass) unless a subclass keeps the link's kind.</summary>
+		protected virtual Entity GetTemplate(Entity link)
+		{
+			return null;
 		}
 
 		/// <summary>Which end setParticipant sets.</summary>

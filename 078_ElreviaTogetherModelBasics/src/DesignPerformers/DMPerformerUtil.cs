@@ -1,6 +1,7 @@
 using System.Collections;
 using Elrevia.Together.DesignModel.DSModel;
 using Elrevia.Together.OpenAPI3.Model.Elements;
+using Elrevia.Together.OpenAPI3.Model.Utils;
 
 namespace Elrevia.Together.ModelBasics.DesignPerformers
 {
@@ -103,6 +104,40 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers
 				}
 				ResetDependencyParticipants(child, oldUid, newUid);
 			}
+		}
+
+		/// <summary>A link template carrying one element property (as 044's create actions give
+		/// them in "ElementProperties"), which the link create performers read.</summary>
+		private static Entity GetLinkTemplate(string propName, string propValue)
+		{
+			Entity template = ModelAccess.getInstance().createEntityTemplate();
+			Hashtable properties = new Hashtable();
+			if (propValue != null)
+				properties[propName] = propValue;
+			template.setObjectPropertyValue("ElementProperties", properties);
+			return template;
+		}
+
+		/// <summary>The template of a dependency link of that stereotype (null for a plain dependency).</summary>
+		public static Entity GetTemplateForStereotype(string stereotype)
+		{
+			return GetLinkTemplate("@stereotype", stereotype);
+		}
+
+		/// <summary>The template of an association link of the kind ("@link": association,
+		/// aggregation ...) that the link (or the link a reference shows) has.</summary>
+		public static Entity GetAssociationLinkTemplate(Element link)
+		{
+			Entity entity = ModelSearchHelper.GetEntity(link);
+			return GetLinkTemplate("@link", entity == null ? null : entity.getPropertyValue("@link"));
+		}
+
+		/// <summary>The template of a dependency link of the stereotype that the link (or the
+		/// link a reference shows) has.</summary>
+		public static Entity GetDependencyLinkTemplate(Element link)
+		{
+			Entity entity = ModelSearchHelper.GetEntity(link);
+			return GetTemplateForStereotype(entity == null ? null : entity.getPropertyValue("@stereotype"));
 		}
 
 		/// <summary>Moves a model element into a container (an entity, or a diagram's reference
