@@ -5,3 +5,5 @@ using Elrevia.Together.OpenAPI3.ServiceProvider;
 [assembly: TogetherPlugin(typeof(Elrevia.Together.UMLDiagrams1x.DiagramUseCase.DiagramModule))]
 [assembly: TogetherPlugin(typeof(Elrevia.Together.UMLDiagrams1x.DiagramStateChart.DiagramModule))]
 [assembly: TogetherPlugin(typeof(Elrevia.Together.UMLDiagrams1x.DiagramActivity.DiagramModule))]
+[assembly: TogetherPlugin(typeof(Elrevia.Together.UMLDiagrams1x.DiagramComponent.DiagramModule))]
+[assembly: TogetherPlugin(typeof(Elrevia.Together.UMLDiagrams1x.DiagramDeployment.DiagramModule))]

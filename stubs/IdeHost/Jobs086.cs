@@ -4,6 +4,7 @@
 // and link performers is in no part, so this file's provider registers them as it would.
 using System;
 using System.Collections;
+using System.Linq;
 using Elrevia.Together.DesignModel.DSModel;
 using Elrevia.Together.ModelBasics.DesignPerformers;
 using Elrevia.Together.OpenAPI3.Extensibility;
@@ -33,10 +34,10 @@ namespace IdeHost
                     case PerformerAction.LINK:
                         return true;
                     case PerformerAction.FIND_UIN_ENTRY:
-                        IDSPackage package = DesignModelAccess.Model.CreatePackage(null, Name, Name, Name, true);
+                        IDSPackage package = DesignModelAccess.Model.CreatePackage(null, Name, Name, Name, Diagram != null);
                         package.setProperty("$name", Name);
-                        IDSDiagram diagram = DesignModelAccess.Model.CreateDiagram(package, null, Name, Diagram);
-                        diagram.setProperty("$name", Name);
+                        if (Diagram != null)
+                            DesignModelAccess.Model.CreateDiagram(package, null, Name, Diagram).setProperty("$name", Name);
                         return new PackageName(package);
                     case PerformerAction.GET_PROPERTY:
                         IDSElement element = DMPerformerUtil.FindDSElement((Element)data[0]);
@@ -72,11 +73,18 @@ namespace IdeHost
                     addPerformer("Create", node, new DMCreateNodePerformer());
                 addPerformer("Create", "Object Flow", new DMCreateLinkPerformer());
                 addPerformer("Link", "Object Flow", new DMLinkPerformer());
+                // The design links' metadata (the class diagram's, whose module does not load) and
+                // the deployment diagram's nodes, which its module leaves to the base module.
+                addMetaData(new Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.AssociationLinkData());
+                addMetaData(new Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.DependencyLinkData());
+                addPerformer("Create", "Node", new DMCreateNodePerformer());
+                addPerformer("Create", "Component", "Node", new Elrevia.Together.UMLDiagrams1x.DiagramComponent.ModelPerformers.ComponentCreatePerformer());
+                addPerformer("Delete", new DMDeletePerformer());
             }
         }
 
         /// <summary>The plug-in start with the design storage, as both jobs begin.</summary>
-        static void StartDesign(string name, string diagram, string module)
+        static void StartDesign(string name, string diagram, params string[] module)
         {
             DesignPackages.Name = name;
             DesignPackages.Diagram = diagram;
@@ -90,7 +98,7 @@ namespace IdeHost
                 new Elrevia.Together.DesignModel.DSModel.Impl.virtualfile.UndoProvider();
             }
             for (IEnumerator modules = ModuleManagerAccess.Manager.GetLoadedModules(null); modules.MoveNext(); )
-                if (((IModule)modules.Current).Name == module)
+                if (Array.IndexOf(module, ((IModule)modules.Current).Name) >= 0)
                     Console.WriteLine("module: {0} ({1})", ((IModule)modules.Current).Name, string.Join(", ", ((IModule)modules.Current).ProviderTypes));
         }
 
@@ -198,6 +206,192 @@ namespace IdeHost
                             child.getProperty("$event_name") == null ? "" : " on " + child.getProperty("$event_name"));
                     else
                         Console.WriteLine("  {0} {1}", child.getProperty("$metaclass"), child.getProperty("$name"));
+            }
+            return 0;
+        }
+
+        /// <summary>A link made as 044's create-link action makes it: a template with its ends and
+        /// the action's element properties (name, value ...); null when its source refuses it.</summary>
+        static Entity CreateLink(Entity source, Entity destination, string metaclass, params string[] properties)
+        {
+            Entity template = ModelAccess.getInstance().createEntityTemplate();
+            Hashtable values = new Hashtable();
+            for (int i = 0; i + 1 < properties.Length; i += 2)
+                values[properties[i]] = properties[i + 1];
+            template.setObjectPropertyValue("ElementProperties", values);
+            TemplateHelper.CreateTemplateForLink(ref template, source, destination);
+            try
+            {
+                Entity link = source.createChildEntity(metaclass, template);
+                // The template's element properties, set through the link's property performers
+                // (078's create performer sets them on BeforeCommit, which 085 does not send).
+                if (link != null)
+                    foreach (DictionaryEntry value in values)
+                        link.setPropertyValue((string)value.Key, (string)value.Value);
+                return link;
+            }
+            catch (VetoException) { return null; }
+        }
+
+        static string Name(Element element)
+        {
+            return element == null ? "refused" : element.getPropertyValue("$name") ?? element.getUniqueName().getName();
+        }
+
+        static string Name(IDSElement element)
+        {
+            return element == null ? "none" : element.getProperty("$name");
+        }
+
+        /// <summary>The design storage's nodes of the package, their children and links.</summary>
+        static void List(IDSElement element, string indent)
+        {
+            foreach (IDSElement child in element.GetChildElements())
+            {
+                IDSDiagramElement link = child as IDSDiagramElement;
+                if (link != null && link.getSource() != null)
+                    Console.WriteLine("{0}{1}: {2} -> {3}{4}", indent, child.getProperty("$metaclass"),
+                        DesignModelAccess.Model.FindByUid(link.getSource()).getProperty("$name"),
+                        DesignModelAccess.Model.FindByUid(link.getDestination()).getProperty("$name"),
+                        child.getProperty("@link") != null ? " " + child.getProperty("@link") : child.getProperty("@stereotype") != null ? " " + child.getProperty("@stereotype") : "");
+                else
+                {
+                    Console.WriteLine("{0}{1} {2}{3}", indent, child.getProperty("$metaclass"), child.getProperty("$name"),
+                        child.getProperty("@stereotype") == null ? "" : " <<" + child.getProperty("@stereotype") + ">>");
+                    List(child, indent + "  ");
+                }
+            }
+        }
+
+        /// <summary>[name name]: the plug-in start loads the component and deployment diagram modules
+        /// (086); a design package with a component diagram, two components (default the module's
+        /// names, the first holding a component) and a third made an interface through the module's
+        /// stereotype performer (which then holds no component); a supports link from the first to the interface
+        /// and an aggregation from the first to the second through the module's create performers
+        /// (an aggregation of the interface refused); the aggregation's end moved to the interface
+        /// (refused: the link keeps its kind) and a plain association's moved (allowed); the
+        /// supports link's stereotype edited through its property performer; the held component
+        /// deleted; the design storage listed.</summary>
+        public static int Component(string[] args)
+        {
+            StartDesign("Components", "Component Diagram", "Module.Diagram.Component", "Module.Diagram.Deployment");
+            Entity package = ModelAccess.getInstance().createChildEntity("Project", null);
+            Console.WriteLine("design package: {0}", package.getUniqueName().getName());
+            IDSPackage dsPackage = (IDSPackage)DMPerformerUtil.FindDSElement(package);
+            Entity first = package.createChildEntity("Component", null);
+            Entity second = package.createChildEntity("Component", null);
+            Entity third = package.createChildEntity("Component", null);
+            if (args.Length > 1)
+            {
+                first.setPropertyValue("$name", args[0], null);
+                second.setPropertyValue("$name", args[1], null);
+            }
+            Entity held = first.createChildEntity("Component", null);
+            Console.WriteLine("components: {0}, {1}, {2}; in {0}: {3}", Name(first), Name(second), Name(third), Name(held));
+            Console.WriteLine("interface stereotype on {0}: {1}", Name(third),
+                third.canSetPropertyValue("@stereotype", "interface", null) && third.setPropertyValue("@stereotype", "interface", null) != null ? "set" : "refused");
+            Console.WriteLine("component in {0}: {1}", Name(third), third.canCreateChildEntity("Component", null) ? "allowed" : "refused");
+
+            Entity supports = CreateLink(first, third, "rc:design:DependencyLink", "@stereotype", "supports");
+            Console.WriteLine("supports link {0} -> {1}: {2}", Name(first), Name(third), supports == null ? "refused" : supports.getPropertyValue("@stereotype"));
+            Entity aggregation = CreateLink(first, second, "rc:design:AssociationLink", "@link", "aggregation");
+            Console.WriteLine("aggregation {0} -> {1}: {2}", Name(first), Name(second), aggregation == null ? "refused" : aggregation.getPropertyValue("@link"));
+            Console.WriteLine("aggregation {0} -> {1}: {2}", Name(first), Name(third), CreateLink(first, third, "rc:design:AssociationLink", "@link", "aggregation") == null ? "refused" : "made");
+            Entity association = CreateLink(first, second, "rc:design:AssociationLink");
+            foreach (Entity link in new Entity[] { aggregation, association })
+                if (link != null)
+                    Console.WriteLine("{0} end moved to {1}: {2}", link.getPropertyValue("@link") ?? "association", Name(third),
+                        link.canSetParticipants(null, third) && link.setParticipants(null, third) ? "moved" : "refused");
+            if (supports != null)
+                Console.WriteLine("supports link made a plain dependency: {0}", supports.canSetPropertyValue("@stereotype", "", null) ? "allowed" : "refused");
+            held.delete();
+            Console.WriteLine("deleted {0}: {1}", "the held component", held.isDeleted() ? "yes" : "no");
+            List(dsPackage, "");
+            return 0;
+        }
+
+        /// <summary>folder: the plug-in start loads the diagram modules (086); the folder opened as a
+        /// C# project with model support, whose design package (in the project's model support
+        /// folder) gets a diagram of each type that loads, with its typical nodes and links made
+        /// through the model and the modules' performers as the diagrams' create actions make them
+        /// (the node in the package, its reference on the diagram, as the action's post-apply puts
+        /// it there); each diagram saved to its file (057), unloaded, read back and listed.</summary>
+        public static int Diagrams(string[] args)
+        {
+            if (args.Length < 1)
+            {
+                Console.WriteLine("usage: together-diagrams project-folder");
+                return 1;
+            }
+            DesignPackages.Diagram = null;
+            JobsModeling.StartCore(new DesignProvider());
+            if (!(DesignModelAccess.Model is Elrevia.Together.DesignModel.DSModel.Impl.DSModelImpl))
+            {
+                DSModelInitializer.Init();
+                new Elrevia.Together.DesignModel.DSModel.Impl.virtualfile.UndoProvider();
+            }
+            Elrevia.Studio.ToolsAPI.IOTAProject project = Jobs030.OpenProject(args[0], Elrevia.Studio.ToolsAPI.OTAIDEPersonalities.sCSharpPersonality);
+            ((OTAService)Elrevia.Studio.ToolsAPI.ElreviaIDE.OTAService).Notify(project.FileName, Elrevia.Studio.ToolsAPI.OTAFileNotification.ofnFileOpened);
+            var projects = Elrevia.Together.OpenAPI3.IDECore.Project.ProjectManagerAccess.Instance;
+            string name = DesignPackages.Name = System.IO.Path.GetFileNameWithoutExtension(project.FileName);
+            projects.AddProjectSupport(projects.IdeGroup.GetProject(name));
+            Entity package = ModelAccess.getInstance().createChildEntity("Project", null);
+            IDSPackage dsPackage = package == null ? null : DMPerformerUtil.FindDSElement(package) as IDSPackage;
+            if (dsPackage == null)
+            {
+                Console.WriteLine("{0}: no model support (the folder needs a {0}.dproj)", name);
+                return 1;
+            }
+            Console.WriteLine("design package: {0} in {1}", package.getUniqueName().getName(), dsPackage.Path);
+
+            // Each loaded module's diagram: its file extension, nodes (metaclass, parent index) and
+            // links (metaclass, source, destination, element property and value).
+            object[][] kinds = {
+                new object[] { "Module.Diagram.UseCase", "Use Case Diagram", "txvuse", new object[] { "Use Case", -1, "Use Case", -1 }, new object[] { "Includes Link", 0, 1 } },
+                new object[] { "Module.Diagram.StateChart", "State Diagram", "txvstc", new object[] { "Start State", -1, "State", -1 }, new object[] { "Transition", 0, 1 } },
+                new object[] { "Module.Diagram.Activity", "Activity Diagram", "txvact", new object[] { "Swimlane", -1, "Activity", 0, "Decision", 0 }, new object[] { "Transition", 1, 2 } },
+                new object[] { "Module.Diagram.Component", "Component Diagram", "txvcmp", new object[] { "Component", -1, "Component", -1 }, new object[] { "rc:design:DependencyLink", 0, 1 } },
+                new object[] { "Module.Diagram.Deployment", "Deployment Diagram", "txvdpl", new object[] { "Node", -1, "Node", -1, "Component", 0 }, new object[] { "rc:design:AssociationLink", 0, 1, "@link", "aggregation" } },
+            };
+            ArrayList loaded = new ArrayList();
+            for (IEnumerator modules = ModuleManagerAccess.Manager.GetLoadedModules(null); modules.MoveNext(); )
+                loaded.Add(((IModule)modules.Current).Name);
+            foreach (object[] kind in kinds)
+            {
+                if (!loaded.Contains(kind[0]))
+                    continue;
+                IDSDiagram diagram = DesignModelAccess.Model.CreateDiagram(dsPackage, null, name, (string)kind[1]);
+                diagram.setProperty("$name", (string)kind[1]);
+                object[] nodes = (object[])kind[3];
+                ArrayList made = new ArrayList();
+                for (int i = 0; i < nodes.Length; i += 2)
+                {
+                    int parent = (int)nodes[i + 1];
+                    made.Add((parent < 0 ? package : (Entity)made[parent]).createChildEntity((string)nodes[i], null));
+                }
+                object[] link = (object[])kind[4];
+                made.Add(CreateLink((Entity)made[(int)link[1]], (Entity)made[(int)link[2]], (string)link[0], Array.ConvertAll(link, o => o.ToString()).Skip(3).ToArray()));
+                ArrayList shown = new ArrayList();
+                foreach (Entity element in made)
+                {
+                    IDSElement node = element == null ? null : DMPerformerUtil.FindDSElement(element);
+                    if (node == null)
+                        continue;
+                    diagram.CreateReference(diagram, Guid.NewGuid().ToString("N"), node.Uid, node.getProperty("$metaclass"));
+                    shown.Add(node.getProperty("$metaclass") + " " + (node.getProperty("$name") ??
+                        Name(DesignModelAccess.Model.FindByUid(((IDSDiagramElement)node).getSource())) + " -> " + Name(DesignModelAccess.Model.FindByUid(((IDSDiagramElement)node).getDestination()))));
+                }
+                DesignModelAccess.Model.SaveStorageFile(dsPackage);
+                DesignModelAccess.Model.SaveStorageFile(diagram);
+                string file = diagram.GetDataFile();
+                DesignModelAccess.Model.UnloadDiagram(diagram);
+                // Read back from the file as the diagram's children are asked for again.
+                int read = 0;
+                foreach (IDSDiagramElement reference in new ArrayList(diagram.GetChildElements()))
+                    if (reference.IsReference && DesignModelAccess.Model.FindByUid(reference.OriginUid) != null)
+                        read++;
+                Console.WriteLine("{0}: {1} ({2} bytes): {3}; read back {4} of {5}", kind[1], System.IO.Path.GetFileName(file),
+                    System.IO.File.Exists(file) ? new System.IO.FileInfo(file).Length : -1, string.Join(", ", (string[])shown.ToArray(typeof(string))), read, shown.Count);
             }
             return 0;
         }

@@ -2,7 +2,6 @@ using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Utils.Enums;
 using Elrevia.Together.ModelBasics.BasicUpdaters;
-using Elrevia.Together.DrawingSurface.DrawingModels.VisualModels.Diagram;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 
 namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Update

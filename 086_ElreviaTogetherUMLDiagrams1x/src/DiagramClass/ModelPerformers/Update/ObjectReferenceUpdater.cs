@@ -3,7 +3,6 @@ using Elrevia.Together.OpenAPI3.Model.Enums;
 using System.Collections;
 using Elrevia.Together.OpenAPI3.Model.Utils.Enums;
 using Elrevia.Together.ModelBasics.BasicUpdaters;
-using Elrevia.Together.DrawingSurface.DrawingModels.VisualModels.Diagram;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 
 namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Update
