@@ -1,4 +1,3 @@
-using ClassEntity = Elrevia.Together.OpenAPI3.Model.Elements.Class;
 using Element  = Elrevia.Together.OpenAPI3.Model.Elements.Element;
 using Entity = Elrevia.Together.OpenAPI3.Model.Elements.Entity;
 

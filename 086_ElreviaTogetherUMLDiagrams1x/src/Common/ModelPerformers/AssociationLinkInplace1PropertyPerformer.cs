@@ -1,7 +1,5 @@
 using Element = Elrevia.Together.OpenAPI3.Model.Elements.Element;
 using Entity = Elrevia.Together.OpenAPI3.Model.Elements.Entity;
-using AssociationLink = Elrevia.Together.OpenAPI3.Model.Elements.AssociationLink;
-using AssociationEnd = Elrevia.Together.OpenAPI3.Model.Elements.AssociationEnd;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 
 using Elrevia.Together.ModelBasics.BasicPerformers;
