@@ -1,7 +1,6 @@
 namespace Elrevia.Together.ModelBasics.BasicPerformers
 {
  using Elrevia.Together.OpenAPI3.Model.Extension.Performers;
- using Elrevia.Together.OpenAPI3.Model.Extension.PerformerImpl;
  using Elrevia.Together.OpenAPI3.Model.Elements;
  using Elrevia.Together.OpenAPI3.Model.Extension.ModelClipboard;
  using Elrevia.Together.OpenAPI3.Model.Utils;

@@ -9,7 +9,7 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers
 	/// design storage (057's DSModelImpl): written from their callers, as BasicPerformer and
 	/// 044's diagram actions look an element up.
 	/// </summary>
-	public sealed class DMPerformerUtil
+	public sealed partial class DMPerformerUtil
 	{
 		private DMPerformerUtil() { }
 
