@@ -33,7 +33,7 @@ namespace IdeHost
             public CSharpExtension() : base("Module.IdeHost.CSharpClassDiagram")
             {
                 addMetaData(new ModelData());
-                addPerformer("ChildEntities", "Model", null, projects);
+                addPerformer("ChildEntities", "Model", null, new Elrevia.Together.ModelPerformers.Children.ModelChildNodesPerformer());
                 addPerformer("ChildEntities", "Project", null, new Elrevia.Together.ModelPerformers.Children.ProjectChildNodesPerformer());
                 addPerformer("ChildEntities", "mt:Namespace", null, new Elrevia.Together.ModelPerformers.Children.NamespaceChildEntitiesPerformer());
                 addPerformer("ChildEntities", "mt:Class", null, new Elrevia.Together.ModelPerformers.Children.ClassChildNodesPerformer());

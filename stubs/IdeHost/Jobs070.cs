@@ -29,7 +29,7 @@ namespace IdeHost
 
         /// <summary>The C# model extension: the code model's projects as the model's children
         /// (070's project descriptors), and a class created in a project by 070's CreateClassPerformer.</summary>
-        public class CSharpExtension : ModelExtensionProvider, IPerformer
+        public class CSharpExtension : ModelExtensionProvider
         {
             public CSharpExtension() : base("Module.IdeHost.CSharp")
             {
@@ -39,16 +39,22 @@ namespace IdeHost
                 addMetaData(new Meta("Model", "Project"));
                 addMetaData(new Meta("Project", "Package", "Class", "Interface"));
                 addMetaData(new Meta("Package", "Package", "Class", "Interface"));
-                addMetaData(new Meta("Class", "Class", "Interface", "Attribute", "Operation"));
-                addMetaData(new Meta("Interface", "Attribute", "Operation"));
+                addMetaData(new Meta("Class", "Class", "Interface", "Attribute", "Operation", "Generalization Link", "Implementation Link", "Association Link"));
+                addMetaData(new Meta("Interface", "Attribute", "Operation", "Generalization Link", "Association Link"));
                 addMetaData(new Meta("Attribute"));
                 addMetaData(new Meta("Operation"));
-                addPerformer("ChildEntities", "Model", null, this);
-                // what the code model holds: a project's and a namespace's namespaces and types, a type's members
+                addMetaData(new Meta("Generalization Link"));
+                addMetaData(new Meta("Implementation Link"));
+                addMetaData(new Meta("Association Link"));
+                // what the code model holds: its projects, a project's and a namespace's namespaces and types, a type's
+                // members and links (its inheritances and the associations of its fields and properties)
+                addPerformer("ChildEntities", "Model", null, new Elrevia.Together.ModelPerformers.Children.ModelChildNodesPerformer());
                 addPerformer("ChildEntities", "Project", null, new Elrevia.Together.ModelPerformers.Children.ProjectChildNodesPerformer());
                 addPerformer("ChildEntities", "Package", null, new Elrevia.Together.ModelPerformers.Children.NamespaceChildEntitiesPerformer());
                 addPerformer("ChildEntities", "Class", null, new Elrevia.Together.ModelPerformers.Children.ClassChildNodesPerformer());
-                addPerformer("ChildEntities", "Interface", null, new Elrevia.Together.ModelPerformers.Children.ClassChildNodesPerformer());
+                addPerformer("ChildEntities", "Class", null, new Elrevia.Together.ModelPerformers.Children.ClassChildLinksPerformer());
+                addPerformer("ChildEntities", "Interface", null, new Elrevia.Together.ModelPerformers.Children.InterfaceChildNodesPerformer());
+                addPerformer("ChildEntities", "Interface", null, new Elrevia.Together.ModelPerformers.Children.InterfaceChildLinksPerformer());
                 addPerformer("Create", "Class", "Project", null, null, null, new CreateClassPerformer());
                 addPerformer("Create", "Class", "Package", null, null, null, new CreateClassPerformer());
                 addPerformer("Create", "Attribute", "Class", null, null, null, new CreateAttributePerformer());
@@ -61,20 +67,14 @@ namespace IdeHost
                 addPerformer("Delete", "Attribute", "Class", null, new SciDeletePerformer());
                 addPerformer("PasteElement", "Class", "Package", null, new Elrevia.Together.ModelPerformers.CopyPaste.SciPasteNodePerformer());
                 addPerformer("PasteElement", "Class", "Project", null, new Elrevia.Together.ModelPerformers.CopyPaste.SciPasteNodePerformer());
+                // a link's ends: an association's are the field's class and the class of its type, an inheritance's the inheritor and its base
+                addPerformer("Link", "Association Link", new Elrevia.Together.ModelPerformers.Link.AssociationLinkPerformer());
+                addPerformer("Link", "Generalization Link", new Elrevia.Together.ModelPerformers.Link.GeneralizationLinkPerformer());
+                addPerformer("Link", "Implementation Link", new Elrevia.Together.ModelPerformers.Link.ImplementationLinkPerformer());
                 addPerformer("PostMove", "Class", null, new Elrevia.Together.ModelPerformers.CopyPaste.SciPostMovePerformer());
                 // the model finds the elements of the code model's uins: a project's ("project:src:name") and a source element's ("source:...")
                 addPerformer("FindElement", "project", new Elrevia.Together.ModelPerformers.FindSciProjectPerformer());
                 addPerformer("FindElement", "source", new Elrevia.Together.ModelPerformers.FindSciElementPerformer());
-            }
-
-            public object Perform(PerformerAction action, params object[] data)
-            {
-                if (action != PerformerAction.GET_CHILDREN_PROPERTY)
-                    return null;
-                ArrayList projects = new ArrayList();
-                foreach (SciProject project in SciModelAccess.Model.Projects())
-                    projects.Add(SciUinDescriptorAdapter.CreateProjectUNDescriptor(project));
-                return new UniqueNameDescriptorEnumerator(projects);
             }
         }
 
@@ -107,7 +107,9 @@ namespace IdeHost
             {
                 Entity child = children.next();
                 count++;
-                Console.WriteLine("{0}{1} {2}", indent, child.getUniqueName().getMetaclass(), child.getUniqueName().getName());
+                Element destination = child is Link ? ((Link)child).Destination : null;
+                Console.WriteLine("{0}{1} {2}{3}", indent, child.getUniqueName().getMetaclass(), child.getUniqueName().getName(),
+                    destination == null ? "" : " -> " + destination.getUniqueName().getName());
                 count += List(child.childEntities(), indent + "  ");
             }
             return count;

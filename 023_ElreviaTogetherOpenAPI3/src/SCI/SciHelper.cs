@@ -31,6 +31,9 @@ namespace Elrevia.Together.OpenAPI3.SCI
         /// <summary>The model element that stands for this code-model object, or null.</summary>
         public abstract Element FindModelNode(SciObject sciObject);
 
+        /// <summary>The model link that stands for this code element (see getLinkUin), or null.</summary>
+        public abstract Element FindModelLink(SciElement sciElement);
+
         /// <summary>The code-model element of this model element, or null.</summary>
         public abstract SciElement FindSciElement(Element element);
 

@@ -2357,6 +2357,12 @@ namespace Elrevia.Together.ModelPerformers.Basics
             return false;
         }
 
+        /// <summary>Whether the element is the link's container itself (a class named as its own base).</summary>
+        internal static bool sameContainer(Element container, Element element)
+        {
+            return container == element;
+        }
+
         /// <summary>Whether the destination's code stands in the source's project.</summary>
         internal static bool TargetResidesInProject(Entity source, Entity destination)
         {

@@ -35,7 +35,7 @@ namespace Elrevia.Together.ModelPerformers.Children {
           IEnumerator deps=curModel.GetDependencies(curProject).GetEnumerator();
           while(deps.MoveNext()) {
             SciProject dep=(SciProject)deps.Current;
-            if (dep!=null && dep.Kind==SciProjectKind.SCI_SOURCE) {
+            if (dep!=null && dep.Kind==SciProjectKind.Project) {
               Entity prjNode=tryFindProjectNode(dep);
               // A dependency is shown as a separate package only when it has no node of its own or
               // its node is a library import.

@@ -77,16 +77,16 @@ public class GeneralizationLinkPerformer : BasicLinkPerformer
 			return false;
 		}
 		// Only a class or interface may become the new base, and never an abstract one.
-		if (sciClass.Kind != SciElementKind.CLASS && sciClass.Kind != SciElementKind.INTERFACE)
+		if (sciClass.Kind != SciElementKind.Class && sciClass.Kind != SciElementKind.Interface)
 		{
 			return false;
 		}
-		if (sciClass.SciProperties[SciProperty.ABSTRACT])
+		if (sciClass.SciProperties[SciProperty.Abstract])
 		{
 			return false;
 		}
 		// An interface may only inherit from another interface.
-		if (inheritor.Kind == SciElementKind.INTERFACE && sciClass.Kind != SciElementKind.INTERFACE)
+		if (inheritor.Kind == SciElementKind.Interface && sciClass.Kind != SciElementKind.Interface)
 		{
 			return false;
 		}
@@ -100,7 +100,7 @@ public class GeneralizationLinkPerformer : BasicLinkPerformer
 		{
 			if (SciUtils.sameContainer(((Element)link).getParent(), newDest))
 			{
-				return SciUtils.inCommonContainer(((Element)link).getParent(), newDest);
+				return SciUtils.TargetResidesInProject(((Element)link).getParent(), newDest);
 			}
 			return false;
 		}
@@ -149,11 +149,11 @@ public class GeneralizationLinkPerformer : BasicLinkPerformer
 			SciObject newContainer = null;
 			// Same kinds go to the extends list, class-to-interface to the implements list; any
 			// other pair leaves newContainer null and fails.
-			if ((oldInheritor.Kind == SciElementKind.INTERFACE && newDestSci.Kind == SciElementKind.INTERFACE) || (oldInheritor.Kind == SciElementKind.CLASS && newDestSci.Kind == SciElementKind.CLASS))
+			if ((oldInheritor.Kind == SciElementKind.Interface && newDestSci.Kind == SciElementKind.Interface) || (oldInheritor.Kind == SciElementKind.Class && newDestSci.Kind == SciElementKind.Class))
 			{
 				newContainer = ((SciContainer)oldInheritor.ExtendsList).Paste((SciObject)newInheritance, null, false);
 			}
-			else if (oldInheritor.Kind == SciElementKind.CLASS && newDestSci.Kind == SciElementKind.INTERFACE)
+			else if (oldInheritor.Kind == SciElementKind.Class && newDestSci.Kind == SciElementKind.Interface)
 			{
 				newContainer = ((SciContainer)oldInheritor.ImplementsList).Paste((SciObject)newInheritance, null, false);
 			}

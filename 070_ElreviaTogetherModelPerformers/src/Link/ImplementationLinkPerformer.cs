@@ -74,7 +74,7 @@ public class ImplementationLinkPerformer : BasicLinkPerformer
 		{
 			return false;
 		}
-		if (((SciElement)newDestSci).Kind != SciElementKind.CLASS && ((SciElement)newDestSci).Kind != SciElementKind.INTERFACE)
+		if (((SciElement)newDestSci).Kind != SciElementKind.Class && ((SciElement)newDestSci).Kind != SciElementKind.Interface)
 		{
 			return false;
 		}
@@ -94,7 +94,7 @@ public class ImplementationLinkPerformer : BasicLinkPerformer
 		{
 			return false;
 		}
-		return SciUtils.inCommonContainer(((Element)link).getParent(), newDest);
+		return SciUtils.TargetResidesInProject(((Element)link).getParent(), newDest);
 	}
 
 	/// <summary>
@@ -130,7 +130,7 @@ public class ImplementationLinkPerformer : BasicLinkPerformer
 		((SciReference)val).ReferencedElement = (SciElement)sciClass;
 		// Class to class turns the link into an extends entry; the new source's existing
 		// generalization links are dropped only after the paste succeeds.
-		if (((SciElement)sciClass2).Kind == SciElementKind.CLASS && ((SciElement)sciClass).Kind == SciElementKind.CLASS)
+		if (((SciElement)sciClass2).Kind == SciElementKind.Class && ((SciElement)sciClass).Kind == SciElementKind.Class)
 		{
 			ArrayList sisterInheritances = null;
 			// Generalization children are collected before pasting so that links added by the
@@ -165,9 +165,9 @@ public class ImplementationLinkPerformer : BasicLinkPerformer
 		}
 		// A class or struct may implement an interface; every other pair of kinds returns false
 		// after the old inheritance is already deleted.
-		if (((SciElement)sciClass2).Kind == SciElementKind.CLASS || ((SciElement)sciClass2).Kind == SciElementKind.STRUCT)
+		if (((SciElement)sciClass2).Kind == SciElementKind.Class || ((SciElement)sciClass2).Kind == SciElementKind.Struct)
 		{
-			if (((SciElement)sciClass).Kind == SciElementKind.INTERFACE)
+			if (((SciElement)sciClass).Kind == SciElementKind.Interface)
 			{
 				SciObject testVal = ((SciContainer)sciClass2.ImplementsList).Paste((SciObject)val, (SciObject)null, false);
 				if (testVal == null)

@@ -3,7 +3,6 @@ using Elrevia.Together.InternalAPI.Diagnostics;
 using Elrevia.Together.InternalAPI.Util;
 using Elrevia.Together.ModelBasics.BasicPerformers;
 using Elrevia.Together.ModelPerformers.Basics;
-using Elrevia.Together.ModelPerformers.Mappers;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Utils;
@@ -68,7 +67,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
                     if (propName == "$Namespace")
                         theProp = cElem.Namespace;
                     else if (propName == "$ExtendsText")
-                        theProp = SciUtils.GetInheritancesString(cElem.ExtendsList.Inheritences);
+                        theProp = SciUtils.ParseInheritenceList(cElem.ExtendsList.Inheritences);
                     else if (propName == "$Package")
                         theProp = cElem.ContainingNamespace.QualifiedName;
                     else if (propName == "$Extends")
@@ -237,7 +236,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
                 }
                 if (propName == null || propName=="$attributesection")
                 {
-                    System.Collections.Specialized.StringCollection sc = SciUtils.GetSteretypeAttributesSection(cElem);
+                    System.Collections.Specialized.StringCollection sc = SciUtils.GetAttributes(cElem);
                     if (sc != null)
                     {
                         foreach (String s in sc)
@@ -272,10 +271,10 @@ namespace Elrevia.Together.ModelPerformers.Properties
             Entity entity = SciHelperAccess.SciHelper.FindModelNode(theSci) as Entity;
             if (entity == null)
                 return false;
-            // An empty or blank value gives a null array, which hands SaveContainer no names at
+            // An empty or blank value gives a null array, which hands UpdateMembers no names at
             // all. Names are split on commas without trimming here.
             String[] extArray = propValue != null && propValue.Trim().Length > 0 ? propValue.Split(',') : null;
-            ok = SciUtils.SaveContainer(entity, extArray, "Generalization Link");
+            ok = SciUtils.UpdateMembers(entity, extArray, "Generalization Link");
             return ok;
         }
 
@@ -309,7 +308,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
                                 ok = false;
                                 break;
                             }
-                            ok = SciUtils.CanSetInheritance(theSci, newInheritance);
+                            ok = SciUtils.IsInterfaceGeneralizee(theSci, newInheritance);
                             if (!ok)
                             {
                                 break;

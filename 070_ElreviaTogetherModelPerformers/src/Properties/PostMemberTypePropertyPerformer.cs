@@ -26,7 +26,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
                     {
                         try
                         {
-                            ((Link)linkRep).setParticipants(newTypeRef, link);
+                            ((global::Elrevia.Together.OpenAPI3.Model.Elements.Link)linkRep).setParticipants(newTypeRef, link);
                         }
                         catch (Elrevia.Together.OpenAPI3.Model.Elements.VetoException)
                         {

@@ -38,7 +38,8 @@ namespace Elrevia.Tests.P070
             for (EntityEnumeration children = entity.childEntities(); children.hasMoreElements(); )
             {
                 Entity child = children.next();
-                lines.Add(indent + child.getUniqueName().getMetaclass() + " " + child.getUniqueName().getName());
+                Element destination = child is Link ? ((Link)child).Destination : null;
+                lines.Add(indent + child.getUniqueName().getMetaclass() + " " + child.getUniqueName().getName() + (destination == null ? "" : " -> " + destination.getUniqueName().getName()));
                 List(child, indent + " ", lines);
             }
         }
@@ -48,7 +49,7 @@ namespace Elrevia.Tests.P070
         {
             string folder = Path.Combine(Path.GetTempPath(), "P070-" + System.Guid.NewGuid().ToString("N"), "P070List");
             Directory.CreateDirectory(folder);
-            File.WriteAllText(Path.Combine(folder, "Code.cs"), "namespace Demo { public class Circle { int radius; public void Draw() { } } interface IShape { } }");
+            File.WriteAllText(Path.Combine(folder, "Code.cs"), "namespace Demo { public class Circle { int radius; public void Draw() { } } class Disc : Circle { Circle inner; } interface IShape { } }");
             // the code model's start, as the core's package entry runs it (a test before may have replaced its listeners)
             Elrevia.SCI.Initializer.IDERegister();
             IOTAProject otaProject = IdeHost.Jobs030.OpenProject(folder, OTAIDEPersonalities.sCSharpPersonality);
@@ -65,6 +66,9 @@ namespace Elrevia.Tests.P070
             Assert.Contains("   Attribute radius", lines);
             Assert.Contains("   Operation Draw", lines);
             Assert.Contains("  Interface IShape", lines);
+            // its links, as 070's link child performers give them, their ends through its link performers
+            Assert.Contains("   Generalization Link Circle -> Circle", lines);
+            Assert.Contains("   Association Link inner -> Circle", lines);
         }
     }
 }

@@ -75,6 +75,11 @@ namespace Elrevia.Together.Model3.scihelper
 			return modelElement;
 		}
 
+		public override Element FindModelLink(SciElement sciElement)
+		{
+			return sciElement == null ? null : ModelAccess.getInstance().findElement(getLinkUin(sciElement));
+		}
+
 		public override SciElement FindSciElement(Element element)
 		{
 			Object sciObject = GetSciObject( element );
