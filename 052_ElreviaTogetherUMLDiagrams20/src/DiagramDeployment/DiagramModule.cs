@@ -1,6 +1,5 @@
 using Elrevia.Together.UMLDiagrams20.DiagramDeployment.Resources; //ResourceProvider
 using Elrevia.Together.OpenAPI3.Extensibility;
-using Elrevia.Together.OpenAPI3.Resources.ExtensibilityResourcesHolder;
 using Elrevia.Together.OpenAPI3.Resources;
 using Elrevia.Together.OpenAPI3.ModuleManager;
 

@@ -3,11 +3,8 @@ using Elrevia.Together.Diagram.Basics.Actions;
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Actions.Utils;
 using Elrevia.Together.UMLDiagrams1x.Common.Actions;
-using Elrevia.Together.UMLDiagrams1x.Common.Constants;
 using Elrevia.Together.UMLDiagrams20.DiagramCommon;
 using Elrevia.Together.UMLDiagrams20.DiagramCommon.Actions;
-using Elrevia.Together.UMLDiagrams20.DiagramCommon.Constants;
-using Elrevia.Together.UMLDiagrams20.DiagramComponent.Constants;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramComponent.Actions
 {

@@ -22,16 +22,16 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramComponent.ModelPerformers
 
       addOutgoing("Note Link", new string[] { "Note" });
       addOutgoing("Dependency20", new string[] { "Component20", "rc:design:Interface20" });
-      addOutgoing("KernelAssociation20", Types20.ASSOCIATION_TARGETS);
-      addOutgoing("classifierBehavior", Types20.BEHAVIOR_TARGETS);
+      addOutgoing("KernelAssociation20", Types20.ASSOCIATION20);
+      addOutgoing("classifierBehavior", Types20.ClassifierBehavior);
       addOutgoing("ProvidedInterface20", new string[] { "rc:design:Interface20" });
       addOutgoing("RequiredInterface20", new string[] { "rc:design:Interface20" });
       // Delegation connectors from a component may end on any of these five types.
       addOutgoing("rc:delegationConnector20", new string[] { "Component20", "InstanceSpecification20",
         "rc:design:Interface20", "rc:design:Class20", "Port20" });
       addOutgoing("Implementation20", new string[] { "rc:design:Interface20" });
-      addOutgoing("Generalization20", Types20.GENERALIZATION_TARGETS);
-      addOutgoing("Realization20", Types20.GENERALIZATION_TARGETS);
+      addOutgoing("Generalization20", Types20.GENERALIZATION20);
+      addOutgoing("Realization20", Types20.GENERALIZATION20);
 
       // Only associations may link a component to itself.
       addSelfLink("KernelAssociation20");

@@ -40,7 +40,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramComponent.Properties
                                          csResourceProvider));
       // Kind is read-only here; it is fixed at creation time by the create performer.
       AddPropertyFactory(new PropertyFactory("$property.component20.connectorKind", "@kind",
-                                             "$property.connector20.kind_editor", PropertyAttributes.READ_ONLY_EDITOR, "$property.category.general",
+                                             "$property.connector20.kind_editor", PropertyAttributes.ReadOnly, "$property.category.general",
                                              "Property.ConnectorKind.DisplayName", "Property.ConnectorKind.Description",
                                              csResourceProvider));
       // Opens the ancestor chooser, which is built by type from this editor class.

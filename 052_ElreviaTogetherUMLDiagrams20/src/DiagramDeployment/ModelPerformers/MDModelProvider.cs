@@ -1,12 +1,8 @@
 using Elrevia.Together.OpenAPI3.ModuleManager;
-using Elrevia.Together.OpenAPI3.Model.Modifiable;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.ModelBasics.DesignPerformers;
 using Elrevia.Together.UMLDiagrams1x.Common.ModelPerformers;
-using Elrevia.Together.UMLDiagrams20.DiagramCommon.ViewmapPerformers;
 using Elrevia.Together.OpenAPI3.Extensibility;
-using Elrevia.Together.OpenAPI3.Metadata;
-using Elrevia.Together.OpenAPI3.Model.Inquisitive;
 using Elrevia.Together.OpenAPI3.Model;
 using Elrevia.Together.ModelBasics.DesignPerformers.PropertyReference;
 using Elrevia.Together.OpenAPI3.ModuleManager.Basics;

@@ -5,9 +5,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramDeployment.Shapes
 	using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
 	using Elrevia.Together.UMLDiagrams1x.Common;
 	using Elrevia.Together.UMLDiagrams1x.Common.Diagram.Shapes;
-	using Elrevia.Together.UMLDiagrams1x.Property.Core;
 	using Elrevia.Together.UMLDiagrams20.DiagramCommon.Shapes;
-	using Elrevia.Together.UMLDiagrams20.DiagramCommon.Specifications;
 	using Elrevia.Together.UMLDiagrams1x.DiagramDeployment.Shapes;
 	#endregion
 

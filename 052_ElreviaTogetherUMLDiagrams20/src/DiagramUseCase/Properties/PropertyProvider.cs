@@ -1,12 +1,10 @@
 using Elrevia.Together.ModelBasics.DesignPerformers.PropertyReference;
 using Elrevia.Together.OpenAPI3.Inspector;
 using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
-using Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
+using Elrevia.Together.OpenAPI3.Resources;
 using Elrevia.Together.UMLDiagrams1x.Common.Properties;
 using Elrevia.Together.UMLDiagrams1x.Common.Properties.Factories;
-using Elrevia.Together.UMLDiagrams1x.Common.Properties.Providers;
 using Elrevia.Together.UMLDiagrams20.DiagramCommon.Utils;
-using Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Create;
 using Elrevia.Together.UMLDiagrams20.DiagramCommon.Properties;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramUseCase.Properties
