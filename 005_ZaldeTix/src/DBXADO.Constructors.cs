@@ -49,4 +49,12 @@ namespace ZaldeTix
 			CreateValues();
 		}
 	}
+
+	public partial class TDBXDataTableTable
+	{
+		/// <summary>The base tables' form (TDBXADOTable's), which the table's class reference makes.</summary>
+		public TDBXDataTableTable(TDBXContext DbxContext, TDBXRow Row) : base(DbxContext, Row)
+		{
+		}
+	}
 }

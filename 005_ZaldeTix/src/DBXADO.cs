@@ -11,7 +11,7 @@ namespace ZaldeTix
     using Elrevia.Delphi;
     using ZaldeTix.Units;
 	[TUnitNameAttribute("ZaldeTix.DBXADOReaders")]
-	public class TDBXDataRowRow : TDBXRow
+	public partial class TDBXDataRowRow : TDBXRow
 	{
 		internal DataRow FRow;
 		internal DataRowVersion FVersion;
@@ -177,7 +177,7 @@ namespace ZaldeTix
 	}
 
 	[TUnitNameAttribute("ZaldeTix.DBXADOReaders")]
-	public class TDataReaderRow : TDBXRow
+	public partial class TDataReaderRow : TDBXRow
 	{
 		internal IDataReader FDataReader;
 		// Is the column at Ordinal a CHAR type, indexed by Ordinal

@@ -8,7 +8,7 @@ namespace ZaldeTix
     /// Table with a single current row.
     /// </summary>
 	[Elrevia.Delphi.TUnitName("ZaldeTix.DBXCommonTable")]
-    public abstract class TDBXRowTable: TDBXTable
+    public abstract partial class TDBXRowTable: TDBXTable
     {
         /// <summary>
         /// Row holding the data being worked on

@@ -11,7 +11,7 @@ namespace ZaldeTix
 	/// trimmed string value change a few of them). Written from its callers: no file held it.
 	/// </summary>
 	[TUnitName("ZaldeTix.DBXCommon")]
-	public class TDBXDelegateWritableValue : TDBXWritableValue
+	public partial class TDBXDelegateWritableValue : TDBXWritableValue
 	{
 		protected internal TDBXWritableValue FDelegate;
 

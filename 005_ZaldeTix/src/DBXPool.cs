@@ -273,7 +273,7 @@ namespace ZaldeTix
 		}
 	}
 	[TUnitName("ZaldeTix.DBXPool")]
-	public class TDBXPoolCommand : TDBXCommand
+	public partial class TDBXPoolCommand : TDBXCommand
 	{
 		internal TDBXPool FPool;
 		
@@ -400,7 +400,7 @@ namespace ZaldeTix
 		}
 	}
 	[TUnitName("ZaldeTix.DBXPool")]
-	public class TDBXPoolReader : TDBXReader
+	public partial class TDBXPoolReader : TDBXReader
 	{
 		internal TDBXReaderByteReader FByteReader;
 		
@@ -464,7 +464,7 @@ namespace ZaldeTix
 		}
 	}
 	[TUnitName("ZaldeTix.DBXPool")]
-	public class TDBXPoolRow : TDBXRow
+	public partial class TDBXPoolRow : TDBXRow
 	{
 		internal Elrevia.Vcl.Classes.TList FPoolList;
 		internal int FRow;

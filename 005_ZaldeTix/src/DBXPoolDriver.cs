@@ -157,7 +157,7 @@ namespace ZaldeTix
     /// to the pool instead of freeing it).
     /// </summary>
     [TUnitName("ZaldeTix.DBXDelegate")]
-    public class TDBXDelegateConnection : TDBXConnection
+    public partial class TDBXDelegateConnection : TDBXConnection
     {
         protected internal TDBXConnection FConnection;
 

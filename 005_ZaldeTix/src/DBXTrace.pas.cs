@@ -9,7 +9,7 @@ namespace ZaldeTix
     /// Base class for outputs that write formatted trace lines
     /// </summary>
 	[Elrevia.Delphi.TUnitName("ZaldeTix.DBXTrace")]
-    public abstract class TDBXTraceOutput: IDisposable
+    public abstract partial class TDBXTraceOutput: IDisposable
     {
         public TDBXTraceOutput()
         {

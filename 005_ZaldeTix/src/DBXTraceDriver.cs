@@ -146,7 +146,7 @@ namespace ZaldeTix
 
     /// <summary>A reader that hands every row and value to another reader, which it owns.</summary>
     [TUnitName("ZaldeTix.DBXDelegate")]
-    public class TDBXDelegateReader : TDBXReader
+    public partial class TDBXDelegateReader : TDBXReader
     {
         protected internal TDBXReader FReader;
 
@@ -180,7 +180,7 @@ namespace ZaldeTix
 
     /// <summary>A parameter whose type and value are another parameter's, which it owns.</summary>
     [TUnitName("ZaldeTix.DBXDelegate")]
-    public class TDBXDelegateParameter : TDBXParameter
+    public partial class TDBXDelegateParameter : TDBXParameter
     {
         protected internal TDBXParameter FParameter;
 
@@ -224,7 +224,7 @@ namespace ZaldeTix
 
     /// <summary>A command's parameter whose type and value settings are traced (PARAMETER).</summary>
     [TUnitName("ZaldeTix.DBXTrace")]
-    public class TDBXTraceParameter : TDBXDelegateParameter
+    public partial class TDBXTraceParameter : TDBXDelegateParameter
     {
         internal TDBXTraceFormatter FFormatter;
         internal string FValueName;
@@ -285,7 +285,7 @@ namespace ZaldeTix
 
     /// <summary>A parameter's value whose settings are traced (PARAMETER) before they are handed on.</summary>
     [TUnitName("ZaldeTix.DBXTrace")]
-    public class TDBXTraceWritableValue : TDBXDelegateWritableValue
+    public partial class TDBXTraceWritableValue : TDBXDelegateWritableValue
     {
         internal TDBXContext FDBXContext;
         internal TDBXTraceFormatter FFormatter;

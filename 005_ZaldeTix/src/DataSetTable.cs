@@ -6,7 +6,7 @@ namespace ZaldeTix {
     
     
     [Elrevia.Delphi.TUnitNameAttribute("ZaldeTix.DBXADOReaders")]
-    public abstract class TDBXADOTable : TDBXRowTable {
+    public abstract partial class TDBXADOTable : TDBXRowTable {
         
         internal static System.Collections.Hashtable FTypeMap;
         

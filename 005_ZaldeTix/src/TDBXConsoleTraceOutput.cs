@@ -12,7 +12,7 @@ using ZaldeTix.Units;
 	/// Trace output that writes each line to standard output.
 	/// </summary>
 	[TUnitName("ZaldeTix.DBXTrace")]
-	public class TDBXConsoleTraceOutput : TDBXTraceOutput {
+	public partial class TDBXConsoleTraceOutput : TDBXTraceOutput {
 		/// <summary>
 		/// Console needs no opening, so this is empty.
 		/// </summary>

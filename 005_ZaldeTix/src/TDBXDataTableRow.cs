@@ -16,7 +16,7 @@ using Elrevia.Delphi;
 using global::ZaldeTix.Units;
 
 [TUnitName("ZaldeTix.DBXADOReaders")]
-public class TDBXDataTableRow : TDBXRow
+public partial class TDBXDataTableRow : TDBXRow
 {
     /// <include file="ZaldeTix.DBXADOReaders.xml" path="doc/member[@name='F:TDBXDataTableRow.FRow']/*" />
     internal System.Data.DataRow FRow = null;
@@ -268,7 +268,7 @@ public class TDBXDataTableRow : TDBXRow
 
 // TDBXDataTableRow
 [TUnitName("ZaldeTix.DBXADOReaders")]
-public class TDBXDataTableTable : TDBXADOTable
+public partial class TDBXDataTableTable : TDBXADOTable
 {
     /// <include file="ZaldeTix.DBXADOReaders.xml" path="doc/member[@name='F:TDBXDataTableTable.FDBXTableName']/*" />
     internal string FDBXTableName = null;
@@ -593,7 +593,7 @@ public class TDBXDataTableTable : TDBXADOTable
 
 // TDBXDataTableTable
 [TUnitName("ZaldeTix.DBXADOReaders")]
-public class TDBXDataViewTable : TDBXADOTable
+public partial class TDBXDataViewTable : TDBXADOTable
 {
     /// <include file="ZaldeTix.DBXADOReaders.xml" path="doc/member[@name='F:TDBXDataViewTable.FTable']/*" />
     internal TDBXDataTableTable FTable = null;
@@ -721,7 +721,7 @@ public class TDBXDataViewTable : TDBXADOTable
 
 // TDBXDataViewTable
 [TUnitName("ZaldeTix.DBXADOReaders")]
-public class TDBXDataViewRow : TDBXRow
+public partial class TDBXDataViewRow : TDBXRow
 {
     /// <include file="ZaldeTix.DBXADOReaders.xml" path="doc/member[@name='F:TDBXDataViewRow.FRow']/*" />
     internal System.Data.DataRowView FRow;

@@ -10,7 +10,7 @@ namespace ZaldeTix
 /// Wraps an inner parameter list and passes every operation on to it.
 /// </summary>
 [TUnitName(@"ZaldeTix.DBXDelegate")]
-public class TDBXDelegateParameterList : TDBXParameterList
+public partial class TDBXDelegateParameterList : TDBXParameterList
 {
 	/// <summary>
 	/// Unlike the command wrapper, Dispose does not free this list, so its lifetime stays with

@@ -12,7 +12,7 @@ using ZaldeTix.Units;
 	/// Trace output that writes lines to the file named by Name.
 	/// </summary>
 	[TUnitName("ZaldeTix.DBXTrace")]
-	public class TDBXFileTraceOutput : TDBXTraceOutput {
+	public partial class TDBXFileTraceOutput : TDBXTraceOutput {
 		
 		internal Text FTraceFile;
 		

@@ -30,7 +30,7 @@ using ZaldeTix.Units;
 	/// Delegating connection that returns its wrapped connection to the pool when disposed.
 	/// </summary>
 	[TUnitName("ZaldeTix.DBXPool")]
-	public class TDBXPoolConnection : TDBXDelegateConnection {
+	public partial class TDBXPoolConnection : TDBXDelegateConnection {
 		
 		internal TDBXPoolDriver FPoolDriver;
 		

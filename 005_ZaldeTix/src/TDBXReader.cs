@@ -13,7 +13,7 @@ namespace ZaldeTix
   /// closed, otherwise the column count.
   /// </summary>
   [TUnitNameAttribute("ZaldeTix.DBXCommon")]
-  public abstract class TDBXReader : TDBXValueList
+  public abstract partial class TDBXReader : TDBXValueList
   {
     internal TDBXByteReader FByteReader;
     internal TDBXCommand FCommand;

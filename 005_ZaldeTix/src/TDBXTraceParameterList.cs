@@ -13,7 +13,7 @@ using ZaldeTix.Units;
 	/// the delegate base, keeping the list's behaviour unchanged.
 	/// </summary>
 	[TUnitName("ZaldeTix.DBXTrace")]
-	public class TDBXTraceParameterList : TDBXDelegateParameterList {
+	public partial class TDBXTraceParameterList : TDBXDelegateParameterList {
 		protected TDBXTraceFormatter FFormatter;
 		protected string FParametersName;
 		/// <summary>

@@ -13,7 +13,7 @@ using ZaldeTix.Units;
 	/// Wraps a reader to count rows and log the close once, under trace flag 1024.
 	/// </summary>
 	[TUnitName("ZaldeTix.DBXTrace")]
-	public class TDBXTraceReader : TDBXDelegateReader {
+	public partial class TDBXTraceReader : TDBXDelegateReader {
 		
 		internal TDBXTraceFormatter FFormatter;
 		

@@ -87,7 +87,7 @@ using ZaldeTix.Units;
 	/// Writer that prints each trace message to standard output.
 	/// </summary>
 	[TUnitName("ZaldeTix.DBXTrace")]
-	public class TDBXConsoleTraceWriter : TDBXTraceWriter {
+	public partial class TDBXConsoleTraceWriter : TDBXTraceWriter {
 		public override bool IsSingleton() {
 			bool Result = default(bool);
 			// Always true: one console writer serves all callers.

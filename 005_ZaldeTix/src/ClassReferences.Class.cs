@@ -1,0 +1,177 @@
+// The class references named Class, which the pool and trace drivers', the ADO tables' and the
+// dynalink loader's class-reference halves (TDBXPoolDriver.cs, TDBXTraceReader.2.cs, API.cs,
+// TDBXDynalinkDriverLoader.cs ...) derive from and set: each holds the type it stands
+// for, and its shared instance __DBX_CLASS__ is the one its static constructor makes, as the halves
+// do. The driver's and the loader's Create on a definition are overridden by their subclasses' halves.
+using Elrevia.Delphi;
+
+namespace ZaldeTix
+{
+    partial class TDBXDriver
+    {
+        public partial class Class : ClassReference
+        {
+            public static ClassReference __DBX_CLASS__;
+            public Class() { FInstanceTypeHandle = typeof(TDBXDriver).TypeHandle; }
+            static Class() { __DBX_CLASS__ = new Class(); }
+            /// <summary>The driver is abstract: its subclasses make the instance.</summary>
+            public virtual object Create(TDBXDriverDef DriverDef) { return null; }
+        }
+    }
+
+    partial class TDBXDriverLoader
+    {
+        public partial class Class : ClassReference
+        {
+            public static ClassReference __DBX_CLASS__;
+            public Class() { FInstanceTypeHandle = typeof(TDBXDriverLoader).TypeHandle; }
+            static Class() { __DBX_CLASS__ = new Class(); }
+            /// <summary>The loader is abstract: its subclasses make the instance.</summary>
+            public virtual object Create() { return null; }
+        }
+    }
+
+    partial class TDBXCommand
+    {
+        public partial class Class : ClassReference
+        {
+            public static ClassReference __DBX_CLASS__;
+            public Class() { FInstanceTypeHandle = typeof(TDBXCommand).TypeHandle; }
+            static Class() { __DBX_CLASS__ = new Class(); }
+        }
+    }
+
+    partial class TDBXDelegateConnection
+    {
+        public partial class Class : ClassReference
+        {
+            public static ClassReference __DBX_CLASS__;
+            public Class() { FInstanceTypeHandle = typeof(TDBXDelegateConnection).TypeHandle; }
+            static Class() { __DBX_CLASS__ = new Class(); }
+        }
+    }
+
+    partial class TDBXReader
+    {
+        public partial class Class : ClassReference
+        {
+            public static ClassReference __DBX_CLASS__;
+            public Class() { FInstanceTypeHandle = typeof(TDBXReader).TypeHandle; }
+            static Class() { __DBX_CLASS__ = new Class(); }
+        }
+    }
+
+    partial class TDBXDelegateReader
+    {
+        public partial class Class : TDBXReader.Class
+        {
+            public static new ClassReference __DBX_CLASS__;
+            public Class() { FInstanceTypeHandle = typeof(TDBXDelegateReader).TypeHandle; FClassParent = TDBXReader.Class.__DBX_CLASS__; }
+            static Class() { __DBX_CLASS__ = new Class(); }
+        }
+    }
+
+    partial class TDBXRow
+    {
+        public partial class Class : ClassReference
+        {
+            public static ClassReference __DBX_CLASS__;
+            public Class() { FInstanceTypeHandle = typeof(TDBXRow).TypeHandle; }
+            static Class() { __DBX_CLASS__ = new Class(); }
+        }
+    }
+
+    partial class TDBXTraceOutput
+    {
+        public partial class Class : ClassReference
+        {
+            public static ClassReference __DBX_CLASS__;
+            public Class() { FInstanceTypeHandle = typeof(TDBXTraceOutput).TypeHandle; }
+            static Class() { __DBX_CLASS__ = new Class(); }
+        }
+    }
+
+    partial class TDBXDelegateParameterList
+    {
+        public partial class Class : ClassReference
+        {
+            public static ClassReference __DBX_CLASS__;
+            public Class() { FInstanceTypeHandle = typeof(TDBXDelegateParameterList).TypeHandle; }
+            static Class() { __DBX_CLASS__ = new Class(); }
+        }
+    }
+
+    partial class TDBXDelegateParameter
+    {
+        public partial class Class : ClassReference
+        {
+            public static ClassReference __DBX_CLASS__;
+            public Class() { FInstanceTypeHandle = typeof(TDBXDelegateParameter).TypeHandle; }
+            static Class() { __DBX_CLASS__ = new Class(); }
+        }
+    }
+
+    partial class TDBXDelegateWritableValue
+    {
+        public partial class Class : ClassReference
+        {
+            public static ClassReference __DBX_CLASS__;
+            public Class() { FInstanceTypeHandle = typeof(TDBXDelegateWritableValue).TypeHandle; }
+            static Class() { __DBX_CLASS__ = new Class(); }
+        }
+    }
+
+    partial class TDBXDynalinkDriverCommonLoader
+    {
+        public partial class Class : TDBXDriverLoader.Class
+        {
+            public static new ClassReference __DBX_CLASS__;
+            public Class() { FInstanceTypeHandle = typeof(TDBXDynalinkDriverCommonLoader).TypeHandle; FClassParent = TDBXDriverLoader.Class.__DBX_CLASS__; }
+            static Class() { __DBX_CLASS__ = new Class(); }
+        }
+    }
+
+    partial class TDBXRowTable
+    {
+        public partial class Class : ClassReference
+        {
+            public static ClassReference __DBX_CLASS__;
+            public Class() { FInstanceTypeHandle = typeof(TDBXRowTable).TypeHandle; }
+            static Class() { __DBX_CLASS__ = new Class(); }
+        }
+    }
+
+    // The shared instances of the halves' own class references.
+    partial class TDBXPool { partial class Class { public static ClassReference __DBX_CLASS__; } }
+    partial class TDBXPoolPropertyNames { partial class Class { public static ClassReference __DBX_CLASS__; } }
+    partial class TDBXPoolCommands { partial class Class { public static ClassReference __DBX_CLASS__; } }
+    partial class TDBXPoolsTable { partial class Class { public static ClassReference __DBX_CLASS__; } }
+    partial class TDBXTracePropertyNames { partial class Class { public static ClassReference __DBX_CLASS__; } }
+    partial class TDBXTraceFlagNames { partial class Class { public static ClassReference __DBX_CLASS__; } }
+    partial class TDBXTraceWriter { partial class Class { public static ClassReference __DBX_CLASS__; } }
+    partial class TDBXConsoleTraceWriter { partial class Class { public static new ClassReference __DBX_CLASS__; } }
+    partial class TDBXPoolCommand { partial class Class { public static new ClassReference __DBX_CLASS__; } }
+    partial class TDBXPoolConnection { partial class Class { public static new ClassReference __DBX_CLASS__; } }
+    partial class TDBXPoolDriver { partial class Class { public static new ClassReference __DBX_CLASS__; } }
+    partial class TDBXPoolDriverLoader { partial class Class { public static new ClassReference __DBX_CLASS__; } }
+    partial class TDBXPoolReader { partial class Class { public static new ClassReference __DBX_CLASS__; } }
+    partial class TDBXPoolRow { partial class Class { public static new ClassReference __DBX_CLASS__; } }
+    partial class TDBXConsoleTraceOutput { partial class Class { public static new ClassReference __DBX_CLASS__; } }
+    partial class TDBXFileTraceOutput { partial class Class { public static new ClassReference __DBX_CLASS__; } }
+    partial class TDBXTraceDriverLoader { partial class Class { public static new ClassReference __DBX_CLASS__; } }
+    partial class TDBXTraceReader { partial class Class { public static new ClassReference __DBX_CLASS__; } }
+    partial class TDBXTraceParameterList { partial class Class { public static new ClassReference __DBX_CLASS__; } }
+    partial class TDBXTraceParameter { partial class Class { public static new ClassReference __DBX_CLASS__; } }
+    partial class TDBXTraceWritableValue { partial class Class { public static new ClassReference __DBX_CLASS__; } }
+    partial class TDBXDynalinkDriverLoader { partial class Class { public static new ClassReference __DBX_CLASS__; } }
+    partial class TDBXTableFactory { partial class Class { public static ClassReference __DBX_CLASS__; } }
+    partial class TDBXADOTable { partial class Class { public static new ClassReference __DBX_CLASS__; } }
+    partial class TDBXDataRowTable { partial class Class { public static new ClassReference __DBX_CLASS__; } }
+    partial class TDBXDataRowRow { partial class Class { public static new ClassReference __DBX_CLASS__; } }
+    partial class TDataReaderRow { partial class Class { public static new ClassReference __DBX_CLASS__; } }
+    partial class TDBXDataReaderTable { partial class Class { public static new ClassReference __DBX_CLASS__; } }
+    partial class TDBXDataTableRow { partial class Class { public static new ClassReference __DBX_CLASS__; } }
+    partial class TDBXDataTableTable { partial class Class { public static new ClassReference __DBX_CLASS__; } }
+    partial class TDBXDataViewTable { partial class Class { public static new ClassReference __DBX_CLASS__; } }
+    partial class TDBXDataViewRow { partial class Class { public static new ClassReference __DBX_CLASS__; } }
+}
