@@ -175,3 +175,41 @@ namespace ZaldeTix
     partial class TDBXDataViewTable { partial class Class { public static new ClassReference __DBX_CLASS__; } }
     partial class TDBXDataViewRow { partial class Class { public static new ClassReference __DBX_CLASS__; } }
 }
+
+namespace ZaldeTix
+{
+    // The bases and shared instances of 006's class-reference halves of the dynalink classes
+    // (ZaldeTix.DBXDynalinkReader.pas.cs, ZaldeTix.DBXDynalinkManaged.pas.cs), under their names.
+    partial class TDBXReader
+    {
+        public class __n02f988cf236b1859800e965c : ClassReference
+        {
+            public static readonly __n02f988cf236b1859800e965c __nb235c1e93c71e7796b98d39c = new __n02f988cf236b1859800e965c();
+            public __n02f988cf236b1859800e965c() { FInstanceTypeHandle = typeof(TDBXReader).TypeHandle; }
+        }
+    }
+
+    partial class TDBXDynalinkDriver
+    {
+        public class d : ClassReference
+        {
+            public static readonly d aa = new d();
+            public d() { FInstanceTypeHandle = typeof(TDBXDynalinkDriver).TypeHandle; }
+        }
+    }
+
+    partial class TDBXDynalinkDriverCommonLoader
+    {
+        public class b : ClassReference
+        {
+            public static readonly b y = new b();
+            public b() { FInstanceTypeHandle = typeof(TDBXDynalinkDriverCommonLoader).TypeHandle; }
+        }
+    }
+
+    partial class TDBXMethodTable { partial class TDBXMethodTableClass { public static TDBXMethodTableClass z; } }
+    partial class TDBXDynalinkReader { partial class TDBXDynalinkReaderClass { public static TDBXDynalinkReaderClass ag; } }
+    partial class TManagedMethodTable { partial class TManagedMethodTableClass { public static TManagedMethodTableClass ai; } }
+    partial class TDBXDynalinkDriverManaged { partial class TDBXDynalinkDriverManagedClass { public static TDBXDynalinkDriverManagedClass ah; } }
+    partial class TDBXDynalinkDriverLoader { partial class TDBXDynalinkDriverLoaderClass { public static TDBXDynalinkDriverLoaderClass x; } }
+}

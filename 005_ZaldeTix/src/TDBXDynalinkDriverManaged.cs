@@ -4,7 +4,7 @@ using System;
 namespace ZaldeTix
 {
 	[TUnitName("ZaldeTix.DBXDynalinkManaged")]
-	public class TDBXDynalinkDriverManaged : TDBXDynalinkDriver
+	public partial class TDBXDynalinkDriverManaged : TDBXDynalinkDriver
 	{
 		public TDBXDynalinkDriverManaged(TDBXDriver Driver,  System.IntPtr DriverHandle, TDBXMethodTable MethodTable) : base(Driver, DriverHandle,  MethodTable)
 		{

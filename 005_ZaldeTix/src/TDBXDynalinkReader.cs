@@ -5,7 +5,7 @@ using TDBXNativeBoolean = Elrevia.Delphi.LongBool;
 namespace ZaldeTix
 {
 	[TUnitName("ZaldeTix.DBXDynalink")]
-	public class TDBXDynalinkReader : TDBXReader
+	public partial class TDBXDynalinkReader : TDBXReader
 	{
 		protected internal System.IntPtr FReaderHandle;
 		protected internal TDBXMethodTable FMethodTable;

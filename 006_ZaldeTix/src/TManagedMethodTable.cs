@@ -2,7 +2,7 @@ namespace ZaldeTix
 {
 	/// <summary>Delphi ClassName: TManagedMethodTable</summary>
 	[global::Elrevia.Delphi.TUnitNameAttribute("ZaldeTix.DBXDynalinkManaged")]
-	public class TManagedMethodTable : global::ZaldeTix.TDBXMethodTable, System.IDisposable
+	public partial class TManagedMethodTable : global::ZaldeTix.TDBXMethodTable, System.IDisposable
 	{
 		/// <summary>
 		/// Handle of the loaded native library. It is passed to GetProcAddress for every native

@@ -12,7 +12,7 @@ namespace ZaldeTix
 			// returns null, so this override supplies the real instance.
 			FClassParent = TDBXMethodTable.TDBXMethodTableClass.z;
 		}
-	public virtual object __n44d8890f883820620ec58307([Elrevia.Vcl.THandle] nint LibraryHandle)
+	public virtual object __n44d8890f883820620ec58307([Elrevia.Vcl.Windows.THandle] nint LibraryHandle)
 		{
 			object @__result;
 			// Every call creates a separate table bound to the loaded library handle; the table is
