@@ -6,7 +6,7 @@ namespace ZaldeTix
     using System.Data;
 
     [Elrevia.Delphi.TUnitNameAttribute("ZaldeTix.ADOTypedTableStorage")]
-    public  class TSynonymsTable : System.Data.DataTable
+    public  partial class TSynonymsTable : System.Data.DataTable
     {
         internal System.Data.DataColumn FColumnCatalogName;
         internal System.Data.DataColumn FColumnSchemaName;
@@ -263,7 +263,7 @@ namespace ZaldeTix
     /// column fields, so it depends on that table's fields being bound to its current columns.
     /// </summary>
     [Elrevia.Delphi.TUnitNameAttribute("ZaldeTix.ADOTypedTableStorage")]
-    public  class TSynonymsRow : System.Data.DataRow
+    public  partial class TSynonymsRow : System.Data.DataRow
     {
         internal TSynonymsTable FTableSynonyms;
 

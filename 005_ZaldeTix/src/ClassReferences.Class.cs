@@ -213,3 +213,25 @@ namespace ZaldeTix
     partial class TDBXDynalinkDriverManaged { partial class TDBXDynalinkDriverManagedClass { public static TDBXDynalinkDriverManagedClass ah; } }
     partial class TDBXDynalinkDriverLoader { partial class TDBXDynalinkDriverLoaderClass { public static TDBXDynalinkDriverLoaderClass x; } }
 }
+
+namespace ZaldeTix
+{
+    // The shared instances of 007's class-reference halves of the ADO.NET typed tables and rows
+    // (CatalogsTable.cs, DataTypesTable.cs ... ViewsTable.cs) and of the dialect configuration
+    // section (DialectConfigurationSection.cs), compiled here.
+    partial class TCatalogsTable { partial class MetaClass { public static MetaClass jd; } }
+    partial class TCatalogsRow { partial class MetaClass { public static MetaClass je; } }
+    partial class TDataTypesTable { partial class MetaClass { public static MetaClass jb; } }
+    partial class TDataTypesRow { partial class MetaClass { public static MetaClass jc; } }
+    partial class TSchemasTable { partial class MetaClass { public static MetaClass jf; } }
+    partial class TSchemasRow { partial class MetaClass { public static MetaClass jg; } }
+    partial class TTablesTable { partial class MetaClass { public static MetaClass jh; } }
+    partial class TTablesRow { partial class MetaClass { public static MetaClass ji; } }
+    partial class TViewsTable { partial class MetaClass { public static MetaClass jj; } }
+    partial class TViewsRow { partial class MetaClass { public static MetaClass jk; } }
+    partial class TSynonymsTable { partial class MetaClass { public static MetaClass jl; } }
+    partial class TSynonymsRow { partial class MetaClass { public static MetaClass jm; } }
+    partial class TMetaDataDialectElement { partial class MetaClass { public static MetaClass ix; } }
+    partial class TMetaDataDialectCollection { partial class MetaClass { public static MetaClass iy; } }
+    partial class TDialectConfigurationSection { partial class MetaClass { public static MetaClass iz; } }
+}

@@ -8,7 +8,7 @@ using System.Collections;
 
 [Elrevia.Delphi.TUnitName("ZaldeTix.ADOTypedTableStorage")]
 
-public class TTablesTable : DataTable
+public partial class TTablesTable : DataTable
 {
     internal DataColumn FColumnCatalogName;
     internal DataColumn FColumnSchemaName;
@@ -206,7 +206,7 @@ public class TTablesTable : DataTable
 
 [Elrevia.Delphi.TUnitName("ZaldeTix.ADOTypedTableStorage")]
 
-public class TTablesRow : System.Data.DataRow
+public partial class TTablesRow : System.Data.DataRow
 {
     internal TTablesTable FTableTables;
 
@@ -748,7 +748,7 @@ public class TOdbcTablesRow : System.Data.DataRow
 
 [Elrevia.Delphi.TUnitName("ZaldeTix.ADOTypedTableStorage")]
 
-public class TViewsTable : DataTable
+public partial class TViewsTable : DataTable
 {
     internal DataColumn FColumnCatalogName;
     internal DataColumn FColumnSchemaName;
@@ -927,7 +927,7 @@ public class TViewsTable : DataTable
 
 [Elrevia.Delphi.TUnitName("ZaldeTix.ADOTypedTableStorage")]
 
-public class TViewsRow : System.Data.DataRow
+public partial class TViewsRow : System.Data.DataRow
 {
     internal TViewsTable FTableViews;
 

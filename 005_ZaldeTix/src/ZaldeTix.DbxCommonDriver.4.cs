@@ -9,7 +9,7 @@ namespace ZaldeTix
 	/// The unit name attribute ties this class to the ADOTypedTableStorage unit named here.
 	/// </summary>
 	[Elrevia.Delphi.TUnitNameAttribute("ZaldeTix.ADOTypedTableStorage")]
-	public class TDataTypesTable : System.Data.DataTable
+	public partial class TDataTypesTable : System.Data.DataTable
 	{
 		internal System.Data.DataColumn FColumnTypeName;
 		internal System.Data.DataColumn FColumnDbxDataType;

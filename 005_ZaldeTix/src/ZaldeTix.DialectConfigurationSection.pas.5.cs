@@ -7,7 +7,7 @@ namespace ZaldeTix
     /// <summary>
     /// One dialect entry; ProductName and DialectType are required, ConnectionType is optional.
     /// </summary>
-    public  sealed class TMetaDataDialectElement : ConfigurationElement
+    public  sealed partial class TMetaDataDialectElement : ConfigurationElement
     {
         
         internal const string ProductNameKey = "ProductName";
@@ -101,7 +101,7 @@ namespace ZaldeTix
         }
     }
 
-    public  sealed class TMetaDataDialectCollection : ConfigurationElementCollection
+    public  sealed partial class TMetaDataDialectCollection : ConfigurationElementCollection
     {
         
         internal const string MetaDataDialectKey = "Dialect";
@@ -201,7 +201,7 @@ namespace ZaldeTix
         }
     }
 
-    public  class TDialectConfigurationSection : ConfigurationSection
+    public  partial class TDialectConfigurationSection : ConfigurationSection
     {
         
         public const string SectionName = "DialectConfigurationSection";

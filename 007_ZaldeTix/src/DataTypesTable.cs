@@ -10,7 +10,7 @@ namespace ZaldeTix
 public partial class TDataTypesTable : DataTable {
   [ComVisibleAttribute(false)]
   [CLSCompliantAttribute(false)]
-  public partial class MetaClass : Elrevia.Delphi.Class { 
+  public partial class MetaClass : Elrevia.Delphi.ClassReference { 
     /// <summary>
     /// Each metaclass records the instance type handle so the runtime can map this class reference
     /// back to the .NET type it creates.
@@ -43,7 +43,7 @@ public partial class TDataTypesRow : DataRow
 {
   [ComVisibleAttribute(false)]
   [CLSCompliantAttribute(false)]
-  public partial class MetaClass : Elrevia.Delphi.Class { 
+  public partial class MetaClass : Elrevia.Delphi.ClassReference { 
     /// <summary>
     /// Row metaclasses mirror the table metaclass but build rows, which need a DataRowBuilder from
     /// the owning table.

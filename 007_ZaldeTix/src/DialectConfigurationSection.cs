@@ -9,7 +9,7 @@ namespace ZaldeTix
   {
     [ComVisibleAttribute(false)]
     [CLSCompliantAttribute(false)]
-    public partial class MetaClass : Elrevia.Delphi.Class { 
+    public partial class MetaClass : Elrevia.Delphi.ClassReference { 
       /// <summary>
       /// Records the type handle so the runtime can create dialect elements through this class
       /// reference, as the configuration system needs parameterless construction.
@@ -43,7 +43,7 @@ namespace ZaldeTix
   {
     [ComVisibleAttribute(false)]
     [CLSCompliantAttribute(false)]
-    public partial class MetaClass : Elrevia.Delphi.Class { 
+    public partial class MetaClass : Elrevia.Delphi.ClassReference { 
       /// <summary>
       /// Records the type handle that ties this class reference to the dialect collection type.
       /// </summary>
@@ -75,7 +75,7 @@ namespace ZaldeTix
   {
     [ComVisibleAttribute(false)]
     [CLSCompliantAttribute(false)]
-    public partial class MetaClass : Elrevia.Delphi.Class { 
+    public partial class MetaClass : Elrevia.Delphi.ClassReference { 
       /// <summary>
       /// Records the type handle that ties this class reference to the configuration section type.
       /// </summary>

@@ -10,7 +10,7 @@ namespace ZaldeTix
 public partial class TSchemasTable : DataTable {
   [ComVisibleAttribute(false)]
   [CLSCompliantAttribute(false)]
-  public partial class MetaClass : Elrevia.Delphi.Class { 
+  public partial class MetaClass : Elrevia.Delphi.ClassReference { 
     /// <summary>
     /// Records the type handle that ties this class reference to the schemas table type.
     /// </summary>
@@ -42,7 +42,7 @@ public partial class TSchemasRow : DataRow
 {
   [ComVisibleAttribute(false)]
   [CLSCompliantAttribute(false)]
-  public partial class MetaClass : Elrevia.Delphi.Class { 
+  public partial class MetaClass : Elrevia.Delphi.ClassReference { 
     /// <summary>
     /// Records the type handle that ties this class reference to the schemas row type.
     /// </summary>

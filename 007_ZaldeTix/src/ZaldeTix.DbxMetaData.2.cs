@@ -14,7 +14,7 @@ namespace ZaldeTix
 {
  
 [TUnitNameAttribute("ZaldeTix.ADOTypedTableStorage")]
-public class TDataTypesRow : DataRow
+public partial class TDataTypesRow : DataRow
 {
 
     internal TDataTypesTable FTableDataTypes;
@@ -1129,7 +1129,7 @@ namespace ZaldeTix
 /// constructor, and Clone later rebinds them to the copy by name.
 /// </summary>
 [TUnitNameAttribute("ZaldeTix.ADOTypedTableStorage")]
-public class TCatalogsTable : DataTable
+public partial class TCatalogsTable : DataTable
 {
 
     internal DataColumn FColumnCatalogName;
@@ -1337,7 +1337,7 @@ namespace ZaldeTix
 /// cached by the table.
 /// </summary>
 [TUnitNameAttribute("ZaldeTix.ADOTypedTableStorage")]
-public class TCatalogsRow : DataRow
+public partial class TCatalogsRow : DataRow
 {
 
     internal TCatalogsTable FTableCatalogs;
@@ -1418,7 +1418,7 @@ namespace ZaldeTix
 /// rule, so duplicate pairs are allowed.
 /// </summary>
 [TUnitNameAttribute("ZaldeTix.ADOTypedTableStorage")]
-public class TSchemasTable : DataTable
+public partial class TSchemasTable : DataTable
 {
 
     internal DataColumn FColumnCatalogName;
@@ -1616,7 +1616,7 @@ namespace ZaldeTix
 /// table.
 /// </summary>
 [TUnitNameAttribute("ZaldeTix.ADOTypedTableStorage")]
-public class TSchemasRow : DataRow
+public partial class TSchemasRow : DataRow
 {
 
     internal TSchemasTable FTableSchemas;
