@@ -235,3 +235,38 @@ namespace ZaldeTix
     partial class TMetaDataDialectCollection { partial class MetaClass { public static MetaClass iy; } }
     partial class TDialectConfigurationSection { partial class MetaClass { public static MetaClass iz; } }
 }
+
+namespace ZaldeTix
+{
+    // The base and shared instances of 007's class-reference halves of the metadata provider and
+    // its tables, keys, indexes and columns (DBXMetaDataProvider.2.cs, TAdoMetaDataProvider.cs),
+    // compiled here: the column's class reference under the name the columns' halves derive from.
+    partial class TDBXMetaDataColumn
+    {
+        public class az : ClassReference
+        {
+            public static readonly az hm = new az();
+            public az() { FInstanceTypeHandle = typeof(TDBXMetaDataColumn).TypeHandle; }
+        }
+    }
+
+    partial class TDBXMetaDataProvider { partial class MetaClass { public static MetaClass ic; } }
+    partial class TDBXMetaDataTable { partial class MetaClass { public static MetaClass ie; } }
+    partial class TDBXMetaDataForeignKey { partial class MetaClass { public static MetaClass ia; } }
+    partial class TDBXMetaDataIndex { partial class MetaClass { public static MetaClass ib; } }
+    partial class TDBXSqlExecution { partial class MetaClass { public static MetaClass id; } }
+    partial class TDBXSingleColumn { partial class MetaClass { public static MetaClass ih; } }
+    partial class TDBXUInt64Column { partial class MetaClass { public static MetaClass im; } }
+    partial class TDBXUInt8Column { partial class MetaClass { public static MetaClass io; } }
+    partial class TDBXObjectColumn { partial class MetaClass { public static MetaClass ig; } }
+    partial class TDBXUnicodeCharColumn { partial class MetaClass { public static MetaClass ip; } }
+    partial class TDBXUnicodeVarCharColumn { partial class MetaClass { public static MetaClass ir; } }
+    partial class TDBXVarBinaryColumn { partial class MetaClass { public static MetaClass it; } }
+    partial class TDBXWideVarCharColumn { partial class MetaClass { public static MetaClass iu; } }
+    partial class TDBXUnicodeLongColumn { partial class MetaClass { public static MetaClass iq; } }
+    partial class TDBXTimeColumn { partial class MetaClass { public static MetaClass ii; } }
+    partial class TDBXTimestampColumn { partial class MetaClass { public static MetaClass ij; } }
+    partial class TDBXUInt16Column { partial class MetaClass { public static MetaClass ik; } }
+    partial class TDBXUInt32Column { partial class MetaClass { public static MetaClass il; } }
+    partial class TAdoMetaDataProvider { partial class MetaClass { public static MetaClass ja; } }
+}

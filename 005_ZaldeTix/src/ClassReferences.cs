@@ -500,54 +500,6 @@ namespace ZaldeTix
 
 namespace ZaldeTix
 {
-    // ZaldeTix.TDBXSqlExecution MetaClass DBXMetaDataProvider.cs
-    partial class TDBXSqlExecution
-    {
-        public partial class MetaClass : ClassReference
-        {
-            public MetaClass()
-            {
-                FInstanceTypeHandle = typeof(TDBXSqlExecution).TypeHandle;
-            }
-        }
-    }
-
-    // ZaldeTix.TDBXMetaDataTable MetaClass DBXMetaDataProvider.cs
-    partial class TDBXMetaDataTable
-    {
-        public partial class MetaClass : ClassReference
-        {
-            public MetaClass()
-            {
-                FInstanceTypeHandle = typeof(TDBXMetaDataTable).TypeHandle;
-            }
-        }
-    }
-
-    // ZaldeTix.TDBXMetaDataProvider MetaClass 007's ZaldeTix.DbxMetaData.cs
-    partial class TDBXMetaDataProvider
-    {
-        public partial class MetaClass : ClassReference
-        {
-            public MetaClass()
-            {
-                FInstanceTypeHandle = typeof(TDBXMetaDataProvider).TypeHandle;
-            }
-        }
-    }
-
-    // ZaldeTix.TDBXMetaDataIndex MetaClass 007's ZaldeTix.DbxMetaData.cs
-    partial class TDBXMetaDataIndex
-    {
-        public partial class MetaClass : ClassReference
-        {
-            public MetaClass()
-            {
-                FInstanceTypeHandle = typeof(TDBXMetaDataIndex).TypeHandle;
-            }
-        }
-    }
-
     // ZaldeTix.TDBXProductNames MetaClass DBXMetaDataProvider.cs
     partial class TDBXProductNames
     {

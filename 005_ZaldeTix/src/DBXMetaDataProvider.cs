@@ -314,7 +314,7 @@ namespace ZaldeTix
   /// caller.
   /// </summary>
   [TUnitName("ZaldeTix.DBXMetaDataProvider")]
-    public class TDBXObjectColumn: TDBXMetaDataColumn
+    public partial class TDBXObjectColumn: TDBXMetaDataColumn
   {
       public TDBXObjectColumn(string InName)
       {
@@ -369,7 +369,7 @@ namespace ZaldeTix
       }
   }
   [TUnitName("ZaldeTix.DBXMetaDataProvider")]
-    public class TDBXSingleColumn: TDBXMetaDataColumn
+    public partial class TDBXSingleColumn: TDBXMetaDataColumn
   {
       public TDBXSingleColumn(string InName)
       {
@@ -382,7 +382,7 @@ namespace ZaldeTix
       }
   }
   [TUnitName("ZaldeTix.DBXMetaDataProvider")]
-    public class TDBXTimeColumn: TDBXMetaDataColumn
+    public partial class TDBXTimeColumn: TDBXMetaDataColumn
   {
       public TDBXTimeColumn(string InName)
       {
@@ -395,7 +395,7 @@ namespace ZaldeTix
       }
   }
   [TUnitName("ZaldeTix.DBXMetaDataProvider")]
-    public class TDBXTimestampColumn: TDBXMetaDataColumn
+    public partial class TDBXTimestampColumn: TDBXMetaDataColumn
   {
       public TDBXTimestampColumn(string InName)
       {
@@ -412,7 +412,7 @@ namespace ZaldeTix
   /// one of the two gives a column description that does not match itself.
   /// </summary>
   [TUnitName("ZaldeTix.DBXMetaDataProvider")]
-    public class TDBXUInt16Column: TDBXMetaDataColumn
+    public partial class TDBXUInt16Column: TDBXMetaDataColumn
   {
       public TDBXUInt16Column(string InName)
       {
@@ -426,7 +426,7 @@ namespace ZaldeTix
       }
   }
   [TUnitName("ZaldeTix.DBXMetaDataProvider")]
-    public class TDBXUInt32Column: TDBXMetaDataColumn
+    public partial class TDBXUInt32Column: TDBXMetaDataColumn
   {
       public TDBXUInt32Column(string InName)
       {
@@ -440,7 +440,7 @@ namespace ZaldeTix
       }
   }
   [TUnitName("ZaldeTix.DBXMetaDataProvider")]
-    public class TDBXUInt64Column: TDBXMetaDataColumn
+    public partial class TDBXUInt64Column: TDBXMetaDataColumn
   {
       public TDBXUInt64Column(string InName)
       {
@@ -454,7 +454,7 @@ namespace ZaldeTix
       }
   }
   [TUnitName("ZaldeTix.DBXMetaDataProvider")]
-    public class TDBXUInt8Column: TDBXMetaDataColumn
+    public partial class TDBXUInt8Column: TDBXMetaDataColumn
   {
       public TDBXUInt8Column(string InName)
       {
@@ -472,7 +472,7 @@ namespace ZaldeTix
   /// long Unicode kinds, and FixedLength and Long are what tell them apart.
   /// </summary>
   [TUnitName("ZaldeTix.DBXMetaDataProvider")]
-    public class TDBXUnicodeCharColumn: TDBXMetaDataColumn
+    public partial class TDBXUnicodeCharColumn: TDBXMetaDataColumn
   {
       public TDBXUnicodeCharColumn(string Name, int InPrecision)
       {
@@ -492,7 +492,7 @@ namespace ZaldeTix
   /// Long Unicode column with a fixed precision of 80000. FixedLength is not set here.
   /// </summary>
   [TUnitName("ZaldeTix.DBXMetaDataProvider")]
-    public class TDBXUnicodeLongColumn: TDBXMetaDataColumn
+    public partial class TDBXUnicodeLongColumn: TDBXMetaDataColumn
   {
       public TDBXUnicodeLongColumn(string Name)
       {
@@ -508,7 +508,7 @@ namespace ZaldeTix
       }
   }
   [TUnitName("ZaldeTix.DBXMetaDataProvider")]
-    public class TDBXUnicodeVarCharColumn: TDBXMetaDataColumn
+    public partial class TDBXUnicodeVarCharColumn: TDBXMetaDataColumn
   {
       public TDBXUnicodeVarCharColumn(string InName, int InPrecision)
       {
@@ -525,7 +525,7 @@ namespace ZaldeTix
       }
   }
   [TUnitName("ZaldeTix.DBXMetaDataProvider")]
-    public class TDBXVarBinaryColumn: TDBXMetaDataColumn
+    public partial class TDBXVarBinaryColumn: TDBXMetaDataColumn
   {
       public TDBXVarBinaryColumn(string InName, int InPrecision)
       {
@@ -543,7 +543,7 @@ namespace ZaldeTix
   /// code is the same.
   /// </summary>
   [TUnitName("ZaldeTix.DBXMetaDataProvider")]
-    public class TDBXWideVarCharColumn: TDBXMetaDataColumn
+    public partial class TDBXWideVarCharColumn: TDBXMetaDataColumn
   {
       public TDBXWideVarCharColumn(string Name, int InPrecision)
       {

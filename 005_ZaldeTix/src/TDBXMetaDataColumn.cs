@@ -9,7 +9,7 @@ using Elrevia.Vcl.Units;
 namespace ZaldeTix
 {
 	[TUnitName("ZaldeTix.DBXMetaDataProvider")]
-	public class TDBXMetaDataColumn
+	public partial class TDBXMetaDataColumn
 	{
 		internal String FColumnName;
 		internal String FDefaultValue;
@@ -398,7 +398,7 @@ namespace ZaldeTix
 	/// them in Dispose.
 	/// </summary>
 	[TUnitName("ZaldeTix.DBXMetaDataProvider")]
-	public class TDBXMetaDataForeignKey : IDisposable
+	public partial class TDBXMetaDataForeignKey : IDisposable
 	{
 		protected internal bool Disposed_;
 		internal TDBXForeignKeysTableStorage FForeignkey;

@@ -1,8 +1,6 @@
 using System;
 using System.Data.Common;
 using System.Runtime.InteropServices;
-using ZaldeTix.Common;
-using ZaldeTix.Helper;
 
 namespace ZaldeTix
 {
@@ -10,7 +8,7 @@ namespace ZaldeTix
   public partial class TDBXMetaDataProvider : IDisposable {
     [ComVisibleAttribute(false)]
     [CLSCompliantAttribute(false)]
-    public partial class MetaClass : Elrevia.Delphi.Class { 
+    public partial class MetaClass : Elrevia.Delphi.ClassReference { 
       /// <summary>
       /// Root metaclass of the provider family; the ADO provider metaclass uses the instance stored
       /// below as its parent.
@@ -42,7 +40,7 @@ namespace ZaldeTix
   public partial class TDBXMetaDataTable : IDisposable {
     [ComVisibleAttribute(false)]
     [CLSCompliantAttribute(false)]
-    public partial class MetaClass : Elrevia.Delphi.Class { 
+    public partial class MetaClass : Elrevia.Delphi.ClassReference { 
       /// <summary>
       /// Records the type handle that ties this class reference to the metadata table description
       /// type.
@@ -74,7 +72,7 @@ namespace ZaldeTix
   public partial class TDBXMetaDataForeignKey : IDisposable {
     [ComVisibleAttribute(false)]
     [CLSCompliantAttribute(false)]
-    public partial class MetaClass : Elrevia.Delphi.Class { 
+    public partial class MetaClass : Elrevia.Delphi.ClassReference { 
       /// <summary>
       /// Records the type handle that ties this class reference to the foreign key description
       /// type.
@@ -120,7 +118,7 @@ namespace ZaldeTix
   public partial class TDBXMetaDataIndex : IDisposable {
     [ComVisibleAttribute(false)]
     [CLSCompliantAttribute(false)]
-    public partial class MetaClass : Elrevia.Delphi.Class { 
+    public partial class MetaClass : Elrevia.Delphi.ClassReference { 
       /// <summary>
       /// Records the type handle that ties this class reference to the index description type.
       /// </summary>
@@ -165,7 +163,7 @@ namespace ZaldeTix
   {
     [ComVisibleAttribute(false)]
     [CLSCompliantAttribute(false)]
-    public partial class MetaClass : Elrevia.Delphi.Class { 
+    public partial class MetaClass : Elrevia.Delphi.ClassReference { 
       /// <summary>
       /// Records the type handle that ties this class reference to the SQL execution type.
       /// </summary>

@@ -1,9 +1,7 @@
 using System;
 using System.Data.Common;
 using System.Runtime.InteropServices;
-using ZaldeTix.Common;
 using ZaldeTix;
-using ZaldeTix.Helper;
 
 namespace ZaldeTix
 {

@@ -8,7 +8,7 @@ namespace ZaldeTix
     using System.Threading;
 
     [Elrevia.Delphi.TUnitNameAttribute("ZaldeTix.AdoMetaDataProvider")]
-	public class TAdoMetaDataProvider : TDBXMetaDataProvider
+	public partial class TAdoMetaDataProvider : TDBXMetaDataProvider
 	{
         internal DbConnection FConnection;
         internal string FDatabaseProductName;
