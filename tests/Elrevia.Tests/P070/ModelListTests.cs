@@ -49,7 +49,7 @@ namespace Elrevia.Tests.P070
         {
             string folder = Path.Combine(Path.GetTempPath(), "P070-" + System.Guid.NewGuid().ToString("N"), "P070List");
             Directory.CreateDirectory(folder);
-            File.WriteAllText(Path.Combine(folder, "Code.cs"), "namespace Demo { public class Circle { int radius; public void Draw() { } } class Disc : Circle { Circle inner; } interface IShape { } }");
+            File.WriteAllText(Path.Combine(folder, "Code.cs"), "namespace Demo { public class Circle : IShape { int radius; public void Draw() { } } class Disc : Circle { Circle inner; } interface IShape { } interface ISolid : IShape { } }");
             // the code model's start, as the core's package entry runs it (a test before may have replaced its listeners)
             Elrevia.SCI.Initializer.IDERegister();
             IOTAProject otaProject = IdeHost.Jobs030.OpenProject(folder, OTAIDEPersonalities.sCSharpPersonality);
@@ -69,6 +69,9 @@ namespace Elrevia.Tests.P070
             // its links, as 070's link child performers give them, their ends through its link performers
             Assert.Contains("   Generalization Link Circle -> Circle", lines);
             Assert.Contains("   Association Link inner -> Circle", lines);
+            Assert.Contains("   Implementation Link IShape -> IShape", lines);
+            Assert.Contains("  Interface ISolid", lines);
+            Assert.Equal("   Generalization Link IShape -> IShape", lines[lines.IndexOf("  Interface ISolid") + 1]);
         }
     }
 }
