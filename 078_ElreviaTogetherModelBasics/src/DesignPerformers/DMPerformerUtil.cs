@@ -123,15 +123,50 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers
 	{
 		private IDSElement dsElement;
 
+		private string parentUin;
+		private int autoSourceId = -1;
+
 		public DesignUniqueNameDescriptorAdapter(IDSElement dsElement)
 			: base(dsElement.getProperty("$metaclass"), dsElement.getProperty("$name"))
 		{
 			this.dsElement = dsElement;
 		}
 
+		/// <summary>A design element (a package, a project's package) under the metaclass the
+		/// model gives it, with the element's name.</summary>
+		public DesignUniqueNameDescriptorAdapter(IDSElement dsElement, string metaclass)
+			: this(dsElement, metaclass, dsElement.getProperty("$name"), null)
+		{
+		}
+
+		/// <summary>A design element under a metaclass and name of the caller's, in the model
+		/// element of the parent uin (null: where the performer puts it).</summary>
+		public DesignUniqueNameDescriptorAdapter(IDSElement dsElement, string metaclass, string name, string parentUin)
+			: base(metaclass, name)
+		{
+			this.dsElement = dsElement;
+			this.parentUin = parentUin;
+		}
+
 		public override string getUin()
 		{
 			return DSUtils.UinHelper.getUin(dsElement);
+		}
+
+		public override string getParentUin()
+		{
+			return parentUin;
+		}
+
+		/// <summary>The model id of the entity a default diagram belongs to.</summary>
+		public void setAutoSourceId(int id)
+		{
+			autoSourceId = id;
+		}
+
+		public override int getAutoSourceId()
+		{
+			return autoSourceId;
 		}
 	}
 }

@@ -185,7 +185,7 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers
 			if ( package != null )
 			{
 				// Only packages get folder watching; other entities are just bound to the model.
-				Package.FolderWatcher.Singleton.addPackageEntity( package.Path, newEntity );
+				Package.FolderWatcher.Watcher.Add( package.Path, newEntity );
 			}
 		}
 

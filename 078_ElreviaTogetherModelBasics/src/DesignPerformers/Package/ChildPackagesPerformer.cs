@@ -75,7 +75,7 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers.Package
         {
           string projName = childSciNamespace.Project.Name;
           string name = childSciNamespace.QualifiedName;
-          bool isLibrary = childSciNamespace.Project.Kind == SciProjectKind.DLL_LIBRARY;
+          bool isLibrary = childSciNamespace.Project.Kind == SciProjectKind.Library;
           // The folder type is part of the package UIN, so a library namespace and a source
           // namespace with the same name get distinct UINs.
           string projFolderType = isLibrary ? "lib" : "src";

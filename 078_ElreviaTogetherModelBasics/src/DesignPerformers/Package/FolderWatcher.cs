@@ -66,11 +66,11 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers.Package
     {
       switch (change)
       {
-        case FileChangeKind.CHANGE_DELETED:
+        case FileChangeKind.Deleted:
           folders.Remove(projDir);
           break;
 
-        case FileChangeKind.CHANGE_ADDED:
+        case FileChangeKind.Added:
 
           // Only folders created for a design package are tracked; other additions are ignored.
           IDSPackage package = info.getData("delm") as IDSPackage; //is the folder is created due to a dsPackage
@@ -224,14 +224,14 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers.Package
       {
         case EVENT_CATEGORY.EVTCTG_Model:
           MODEL_EVENTS me = (MODEL_EVENTS) Args.Message;
-          if( me == MODEL_EVENTS.MODEL_UNLOADED ) //model closed
+          if( me == MODEL_EVENTS.PersistenceDisposed ) //model closed
             RemoveUnder( null );
           break;
 
         case EVENT_CATEGORY.EVTCTG_Support:
           SupportEventInfo info = Args.Info as SupportEventInfo;
           SUPPORT_EVENTS se = (SUPPORT_EVENTS) Args.Message;
-          if( se == SUPPORT_EVENTS.PROJECT_GROUP_CLOSE ) //project document removed
+          if( se == SUPPORT_EVENTS.AfterProjectRemoved ) //project document removed
             RemoveUnder( info.Project.Folder );
           break;
       }

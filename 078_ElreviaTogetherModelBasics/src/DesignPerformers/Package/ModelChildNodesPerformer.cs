@@ -47,7 +47,7 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers.Package
       }
 
       //2. read the project list off MXML and add if it does not already exist
-      IDSPackage[] projects = DesignModelAccess.Model.GetRoots();
+      IEnumerable projects = DesignModelAccess.Model.GetRoots();
       foreach (IDSPackage proj in projects)
       {
         if (!projIdSet.Contains(proj.Uid))
