@@ -7,6 +7,7 @@ using System.Collections;
 using System.Linq;
 using Elrevia.Together.DesignModel.DSModel;
 using Elrevia.Together.ModelBasics.DesignPerformers;
+using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Extensibility;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
@@ -393,6 +394,154 @@ namespace IdeHost
                 Console.WriteLine("{0}: {1} ({2} bytes): {3}; read back {4} of {5}", kind[1], System.IO.Path.GetFileName(file),
                     System.IO.File.Exists(file) ? new System.IO.FileInfo(file).Length : -1, string.Join(", ", (string[])shown.ToArray(typeof(string))), read, shown.Count);
             }
+            return 0;
+        }
+
+        /// <summary>The diagram actions a plug-in gives its diagram and elements, as 086's modules
+        /// give theirs: 044's zoom, layout ... on the diagram, delete on a package.</summary>
+        class DiagramActions : Elrevia.Together.Diagram.Basics.Actions.BaseActionExtensionProvider
+        {
+            public DiagramActions() : base("Diagram", "Module.IdeHost.Actions")
+            {
+                AddActionInfo(new Elrevia.Together.OpenAPI3.Actions.Utils.ActionInfo("$delete", new[] { "Package" }));
+            }
+        }
+
+        /// <summary>A package of the diagram's store deleted from the model: it leaves the store,
+        /// as the plug-in's delete performer would remove it.</summary>
+        class PackageDelete : Elrevia.Together.ModelBasics.BasicPerformers.BasicDeletePerformer
+        {
+            protected override bool Delete(Entity entity)
+            {
+                foreach (UniqueNameDescriptor element in JobsDiagram.Store.Elements)
+                    if (element.getUin() == entity.getUniqueName().getUin())
+                    {
+                        JobsDiagram.Store.Elements.Remove(element);
+                        return true;
+                    }
+                return false;
+            }
+        }
+
+        /// <summary>An action of the diagram's context menu run as the menu runs it: a context of the
+        /// area on the subject (the selection when null) with the diagram, run by 038's ActionsUtil.</summary>
+        static string RunOnDiagram(string actionId, ReferenceCollection diagram, Element subject)
+        {
+            IAction action = ActionsAccess.ActionRegistry.GetAction(actionId);
+            if (action == null) return "not registered";
+            IActionContext context = subject == null ? ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InDiagramContextMenu)
+                : ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InDiagramContextMenu, subject);
+            ActionsAccess.ContextCreator.AddContextParameters(context, new Hashtable { { "$diagram", diagram } });
+            if (!action.IsApplicable(context)) return "not applicable";
+            if (!action.CanApply(context)) return "can't apply";
+            // As the menu runs it: an undoable command of the command processor (in a model transaction).
+            try { Elrevia.Together.InternalAPI.Util.ActionsUtil.ExecuteUndoableAction(action, context); }
+            catch (Exception e) { return e.GetType().Name + ": " + e.Message; }
+            return "applied";
+        }
+
+        /// <summary>[name ...]: a project's diagram of packages (default Shapes Circle Square), the
+        /// first depending on the others, opened by the diagram manager as diagram-layout opens it
+        /// and made the active diagram; 044's actions run on it through the action registry as its
+        /// menus run them: find (the second name, then a name on no shape), zoom in and out (the
+        /// active view's zoom factor), and delete on the last package's shape, selected, with its
+        /// confirmation (answered yes as the user does, when it shows) and without; the diagram's
+        /// shapes and references after.</summary>
+        public static int DiagramEdit(string[] args)
+        {
+            string[] names = args.Length > 0 ? args : new[] { "Shapes", "Circle", "Square" };
+            foreach (string name in names)
+                JobsDiagram.Store.Names.Enqueue(name);
+            var diagrams = new DiagramExtensionProvider("Module.IdeHost");
+            diagrams.addViewmap("Package", "Diagram", null, new JobsDiagram.PackageViewmap());
+            diagrams.addViewmap("Dependency", "Diagram", null, new JobsDiagram.DependencyViewmap());
+            var deletes = new ModelExtensionProvider("Module.IdeHost.Delete");
+            deletes.addPerformer("Delete", "Package", new PackageDelete());
+            JobsModeling.StartCore(new JobsDiagram.ModelProvider(), deletes, diagrams, new DiagramActions());
+            // The layout engine's services, as diagram-layout starts them (068's layout places the shapes).
+            if (com.tormera.modules.nlayout.LayoutAccess.getServiceManager() == null)
+                com.tormera.modules.nlayout.LayoutAccess.setServiceManager(new Elrevia.Together.Diagram.Layout.stub.LServiceManagerWW());
+            Model model = ModelAccess.getInstance();
+            var packages = new ArrayList();
+            foreach (string name in names)
+                packages.Add(model.createChildEntity("Package", null));
+            for (int i = 1; i < packages.Count; i++)
+            {
+                JobsDiagram.Store.Names.Enqueue("uses");
+                model.createChildEntity("Dependency", null).setParticipants((Entity)packages[0], (Entity)packages[i]);
+            }
+            JobsDiagram.Store.Names.Enqueue("IdeHost");
+            System.IO.Directory.CreateDirectory(JobsDiagram.Store.Folder);
+            ((FileModuleServices)Elrevia.Studio.ToolsAPI.ElreviaIDE.ModuleServices).ProjectGroup = new FileProjectGroup(System.IO.Path.Combine(JobsDiagram.Store.Folder, "IdeHost.groupproj"));
+            ReferenceCollection refColl = model.createChildEntity("Project", null).createChildReferenceCollection("Diagram", null);
+            var manager = Elrevia.Together.Diagram.Basics.Diagram.DiagramDrawingManagerAccess.Manager;
+            refColl.references();
+            var diagram = manager.openDiagram(refColl);
+            // The diagram's window gets the focus, as 041's interop reports it: the active diagram.
+            Elrevia.Together.InternalAPI.IDEInterop.IdeClientService.Instance.WindowFocusGot(refColl.getPropertyValue("$file"));
+            Console.WriteLine("diagram: {0}, {1} shapes, active {2}", refColl.getPropertyValue("$file"), diagram.Elements.Count, manager.ActiveDiagram == diagram);
+
+            foreach (string text in new[] { names[Math.Min(1, names.Length - 1)], "Nowhere" })
+            {
+                var find = new Elrevia.Together.Diagram.Basics.Diagram.Find.FindState();
+                find.setDiagram(diagram);
+                IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InDiagramToolBar, refColl);
+                ActionsAccess.ContextCreator.AddContextParameters(context, new Hashtable { { "$findstate", find }, { "$findoptions", 0 }, { "$texttofind", text } });
+                ActionsAccess.ActionRegistry.GetAction("$find").Apply(context);
+                var selected = new ArrayList();
+                foreach (Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement element in diagram.DiagramSelection.SelectedDiagramElements)
+                    selected.Add(Name(element.ElementReference.getEntity()));
+                Console.WriteLine("find {0}: {1}, selected {2}", text, find.getLastFindResult() == 1 ? "found" : find.getLastFindResult() == 4 ? "end of search" : "result " + find.getLastFindResult(),
+                    string.Join(", ", (string[])selected.ToArray(typeof(string))));
+            }
+
+            var view = manager.ActiveDiagramView;
+            foreach (string zoom in new[] { "$zoom_in", "$zoom_out", "$zoom_out" })
+            {
+                string result = RunOnDiagram(zoom, refColl, refColl);
+                Console.WriteLine("{0}: {1}, zoom factor {2}", zoom, result, view == null ? "no view" : view.ZoomFactor.ToString());
+            }
+
+            var config = Elrevia.Together.OpenAPI3.Config.TogetherConfigManagerAccess.Instance.GetDefaultConfig();
+            if (config.Items["General.DeleteConfirmation"] == null)
+                config.CreateItem("General.DeleteConfirmation", typeof(bool), true);
+            Entity last = (Entity)packages[packages.Count - 1];
+            var shape = refColl.FindReferenceForOrigin(last);
+            string answered = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
+                {
+                    if (form.GetType().Name != "DeleteConfirmationDlg" || !form.Visible) continue;
+                    timer.Stop();
+                    answered = form.Text;
+                    form.DialogResult = System.Windows.Forms.DialogResult.Yes;
+                    return;
+                }
+            };
+            timer.Start();
+            foreach (bool confirm in new[] { true, false })
+            {
+                // The second time without the confirmation, as its "don't ask again" box leaves the option.
+                config.Items["General.DeleteConfirmation"].Value = confirm;
+                // The shape selected, as the user right-clicks it.
+                diagram.DiagramSelection.setSelection(shape.getUniqueName().getID());
+                string deleted = RunOnDiagram("$delete", refColl, null);
+                Console.WriteLine("$delete on {0} (confirmation {1}): {2}, {3}; deleted {4}", Name(last), confirm ? "on" : "off", deleted,
+                    answered == null ? "not asked" : "answered yes", last.isDeleted());
+                if (last.isDeleted())
+                    break;
+            }
+            timer.Stop();
+            var left = new ArrayList();
+            foreach (Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement element in diagram.Elements)
+                left.Add(Name(element.ElementReference.getEntity()));
+            Console.WriteLine("shapes: {0}", string.Join(", ", (string[])left.ToArray(typeof(string))));
+            left.Clear();
+            for (ReferenceEnumeration references = refColl.references(); references.hasMoreElements(); )
+                left.Add(Name(references.next().getEntity()));
+            Console.WriteLine("references: {0}", string.Join(", ", (string[])left.ToArray(typeof(string))));
             return 0;
         }
 
