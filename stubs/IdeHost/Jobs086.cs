@@ -305,6 +305,21 @@ namespace IdeHost
                         link.canSetParticipants(null, third) && link.setParticipants(null, third) ? "moved" : "refused");
             if (supports != null)
                 Console.WriteLine("supports link made a plain dependency: {0}", supports.canSetPropertyValue("@stereotype", "", null) ? "allowed" : "refused");
+            // The property browser's view of the first component, through the core's property
+            // manager and the modules' property providers; its stereotype set through the inspector.
+            Elrevia.Together.OpenAPI3.Inspector.IInspectableObject inspected =
+                Elrevia.Together.OpenAPI3.Inspector.PropertyManagerAccess.PropertyManager.GetInspectableObject(first.getUniqueName().getID());
+            ArrayList shown = new ArrayList();
+            foreach (Elrevia.Together.OpenAPI3.Inspector.IProperty property in inspected.GetProperties())
+            {
+                string name = ((Elrevia.Together.OpenAPI3.Inspector.Basics.InspectorProperty)property).PropertyName;
+                shown.Add(name);
+                if (name == "@stereotype")
+                    property.Value = "library";
+            }
+            shown.Sort();
+            Console.WriteLine("inspector on {0}: {1}; @stereotype set to library: {2}", Name(first), string.Join(", ", (string[])shown.ToArray(typeof(string))),
+                first.getPropertyValue("@stereotype") ?? "(none)");
             held.delete();
             Console.WriteLine("deleted {0}: {1}", "the held component", held.isDeleted() ? "yes" : "no");
             List(dsPackage, "");

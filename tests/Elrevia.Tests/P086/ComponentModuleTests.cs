@@ -30,6 +30,7 @@ namespace Elrevia.Tests.P086
             Assert.Contains("aggregation Order -> Component3: refused", output);
             Assert.Contains("aggregation end moved to Component3: refused", output);
             Assert.Contains("association end moved to Component3: moved", output);
+            Assert.Contains("inspector on Order: $type, @stereotype", output);
         }
     }
 }
