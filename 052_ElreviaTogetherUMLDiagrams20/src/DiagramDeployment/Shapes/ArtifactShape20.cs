@@ -3,7 +3,7 @@ using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
 using Elrevia.Together.DrawingSurface;
 using Elrevia.Together.DrawingSurface.Shapes;
 using Elrevia.Together.DrawingSurface.Shapes.Node;
-using Elrevia.Together.DrawingSurface.ShapeLayout.StackLayout;
+using static Elrevia.Together.DrawingSurface.ShapeLayout.StackLayout;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Resources;
 namespace Elrevia.Together.UMLDiagrams20.DiagramDeployment.Shapes {
@@ -30,7 +30,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramDeployment.Shapes {
       (this.DefaultContainer).@add((Shape) NameLabelShape);
       (this.DefaultContainer).@add((Shape) shape);
       (this.DefaultContainer).@add((Shape) new LineSeparatorShape());
-      (this.DefaultContainer).@add((Shape) ContentShape, (object) new Constraints(Constraints.USEEXTRASPACE));
+      (this.DefaultContainer).@add((Shape) ContentShape, (object) new Constraints(DrawingSurface.ShapeLayout.StackLayout.Constraints.USEEXTRASPACE));
       // Both attributes and operations go into the one Attribute compartment.
       registerCompartment(shape, "rc:design:Attribute20");
       registerCompartment(shape, "rc:design:Operation20");

@@ -4,7 +4,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramDeployment.Shapes
 	using Elrevia.Together.DrawingSurface;
 	using Elrevia.Together.DrawingSurface.Shapes;
 	using Elrevia.Together.DrawingSurface.Shapes.Node;
-	using Elrevia.Together.DrawingSurface.ShapeLayout.StackLayout;
+	using Elrevia.Together.DrawingSurface.ShapeLayout;
 
 	using Elrevia.Together.OpenAPI3.Model.Elements;
 

@@ -7,11 +7,10 @@ using Elrevia.Together.DrawingSurface;
 using Elrevia.Together.DrawingSurface.Shapes;
 using Elrevia.Together.DrawingSurface.Shapes.Node;
 using Elrevia.Together.DrawingSurface.Shapes.Figure;
-using Elrevia.Together.DrawingSurface.ShapeLayout.StackLayout;
+using static Elrevia.Together.DrawingSurface.ShapeLayout.StackLayout;
 using Elrevia.Together.DrawingSurface.Util;
 
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Util;
 using Elrevia.Together.OpenAPI3.Model;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart.Shapes{
@@ -71,7 +70,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart.Shapes{
       this.DefaultContainer.add(separatorShape);
       // USEEXTRASPACE lets the region stack take the leftover height, for example whatever remains
       // of the preferred 150 after the name and separator.
-      this.DefaultContainer.add(regionContainer, new Constraints(Constraints.USEEXTRASPACE));
+      this.DefaultContainer.add(regionContainer, new Constraints(DrawingSurface.ShapeLayout.StackLayout.Constraints.USEEXTRASPACE));
     }
 
     protected override AbstractFigure createFigure() {
@@ -108,7 +107,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart.Shapes{
 
       switch (metaclassName) {
         case "Region20":
-          regionContainer.DefaultContainer.add(diagel, new Constraints(Constraints.USEEXTRASPACE));
+          regionContainer.DefaultContainer.add(diagel, new Constraints(DrawingSurface.ShapeLayout.StackLayout.Constraints.USEEXTRASPACE));
           added = true;
           break;
         case "PseudoState20":
