@@ -47,6 +47,7 @@ namespace IdeHost
             new object[] { "together-selection", "id|name ...: a view's selection through the core's selection manager, shown in the property browser (081, 041, 085)", (Job)JobsModeling.Selection },
             new object[] { "together-registrator", "metaclass language: the best match of a priority registrator (038)", (Job)JobsModeling.Registrator },
             new object[] { "ocl-check", "\"context T inv: expression\" [self] [--class Name attribute:Type ...]: analyse a constraint, list its errors, model links and value; with model classes, store it on a constraint element and read it back (064)", (Job)Jobs064.OclCheck },
+            new object[] { "together-ocl", "\"inv name: expression\" Class attribute:Type ...: a design package holds the class and an OCL constraint note linked to it; the note's body set through the OCL plug-in's performer is analysed, linked to the model elements it names and stored; an attribute renamed, the body read back with the new name (047, 064, 078, 057)", (Job)Jobs047.Ocl },
             new object[] { "together-uin", "metaclass name: an element's unique name and a reference's (023)", (Job)JobsModeling.UniqueName },
             new object[] { "unittest-frameworks", "[framework description host]: list the unit-test frameworks and runners; add a runner and save (048)", (Job)Jobs048.Frameworks },
             new object[] { "unittest-generate", "file.cs [framework]: write a test skeleton for a source file's classes (048)", (Job)Jobs048.Generate },

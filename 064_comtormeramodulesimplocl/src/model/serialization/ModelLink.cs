@@ -18,35 +18,34 @@ namespace com.tormera.modules.impl.ocl.model.serialization {
         ModelLink.Type getReferenceType();
         
         /// <summary>
-        /// The fields here are static and are not assigned in these lines, so they read null until
-        /// set.
+        /// The reference kinds, their strings ModelLinkType's.
         /// </summary>
         [JavaFlags(41)]
         public class Constants {
             
-            public static System.String BY_NAME_VALUE;
+            public static System.String BY_NAME_VALUE = ModelLinkType.BY_NAME_VALUE;
             
-            public static ModelLink.Type BY_NAME;
+            public static ModelLink.Type BY_NAME = new ModelLink.Type(BY_NAME_VALUE);
             
-            public static System.String BY_FQ_NAME_VALUE;
+            public static System.String BY_FQ_NAME_VALUE = ModelLinkType.BY_FQ_NAME_VALUE;
             
-            public static ModelLink.Type BY_FQ_NAME;
+            public static ModelLink.Type BY_FQ_NAME = new ModelLink.Type(BY_FQ_NAME_VALUE);
             
-            public static System.String BY_LINK_SUPPLIER_ROLE_VALUE;
+            public static System.String BY_LINK_SUPPLIER_ROLE_VALUE = ModelLinkType.BY_LINK_SUPPLIER_ROLE_VALUE;
             
-            public static ModelLink.Type BY_LINK_SUPPLIER_ROLE;
+            public static ModelLink.Type BY_LINK_SUPPLIER_ROLE = new ModelLink.Type(BY_LINK_SUPPLIER_ROLE_VALUE);
             
-            public static System.String BY_LINK_CLIENT_ROLE_VALUE;
+            public static System.String BY_LINK_CLIENT_ROLE_VALUE = ModelLinkType.BY_LINK_CLIENT_ROLE_VALUE;
             
-            public static ModelLink.Type BY_LINK_CLIENT_ROLE;
+            public static ModelLink.Type BY_LINK_CLIENT_ROLE = new ModelLink.Type(BY_LINK_CLIENT_ROLE_VALUE);
             
-            public static System.String BY_ASSOCIATION_END_ROLE_VALUE;
+            public static System.String BY_ASSOCIATION_END_ROLE_VALUE = ModelLinkType.BY_ASSOCIATION_END_ROLE_VALUE;
             
-            public static ModelLink.Type BY_ASSOCIATION_END_ROLE;
+            public static ModelLink.Type BY_ASSOCIATION_END_ROLE = new ModelLink.Type(BY_ASSOCIATION_END_ROLE_VALUE);
             
-            public static System.String BY_PARAMETER_VALUE;
+            public static System.String BY_PARAMETER_VALUE = ModelLinkType.BY_PARAMETER_VALUE;
             
-            public static ModelLink.Type BY_PARAMETER;
+            public static ModelLink.Type BY_PARAMETER = new ModelLink.Type(BY_PARAMETER_VALUE);
         }
         
         /// <summary>
