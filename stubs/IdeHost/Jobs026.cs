@@ -1,9 +1,10 @@
-// Stands in for the native IDE core: the class diagram's job (026 on 070's code-model performers).
-// The class diagram module (026's DiagramModule) waits for its action and property providers, so
-// the job loads the model providers that its OnPreload and OnLoad load, beside the host's C#
-// extension, which stands in for the C# language module as Jobs070's does, keyed by the class
-// diagram's metadata (mt:Class ...) as 058's DelphiModule keys a language's performers.
+// Stands in for the native IDE core: the class diagram's jobs (026 on 070's code-model performers).
+// The start runs the class diagram module (026's DiagramModule) with the listed plug-ins; the host's C# extension,
+// which stands in for the C# language module as Jobs070's does, is keyed by the class diagram's
+// metadata (mt:Class ...) as 058's DelphiModule keys a language's performers.
 using System;
+using System.Collections;
+using Elrevia.Together.OpenAPI3.ModuleManager;
 using Elrevia.Together.ModelPerformers.Basics;
 using Elrevia.Together.ModelPerformers.Create;
 using Elrevia.Together.OpenAPI3.Model.Extension.Performers;
@@ -41,7 +42,9 @@ namespace IdeHost
                 addPerformer("Create", "mt:Class", "mt:Namespace", null, null, null, new CreateClassPerformer());
                 addPerformer("Create", "mt:Attribute", "mt:Class", null, null, null, new CreateAttributePerformer());
                 addPerformer("Create", "mt:Operation", "mt:Class", null, null, null, new CreateOperationPerformer());
-                addPerformer("CProperty", "$name", "mt:Class", new Elrevia.Together.ModelPerformers.Properties.ClassPropertyPerformer());
+                var classProperties = new Elrevia.Together.ModelPerformers.Properties.ClassPropertyPerformer();
+                foreach (string property in new string[] { "$name", "@visibility", "$abstract", "$attributesectionText", "$generic_parameters_text" })
+                    addPerformer("CProperty", property, "mt:Class", classProperties);
                 addPerformer("CProperty", "$profile", "Project", this);
                 addPerformer("CProperty", "$isSourceCode", "mf:Classifier", new Elrevia.Together.ModelPerformers.Properties.IsSourcePropertyPerformer());
                 addPerformer("FindElement", "project", new Elrevia.Together.ModelPerformers.FindSciProjectPerformer());
@@ -55,37 +58,65 @@ namespace IdeHost
             }
         }
 
+        /// <summary>The C# language module's property list of a class, on the class diagram's
+        /// property factories, as 058's Pascal module lists a Pascal class's.</summary>
+        public class CSharpProperties : PropertyExtensionProvider
+        {
+            public CSharpProperties() : base("Module.IdeHost.CSharpClassDiagram")
+            {
+                AddPropertyInfo(new string[] { "$property.visibility", "$property.abstract", "$property.attributes", "$property.class.generic_parameters" }, "rc:Class");
+            }
+        }
+
+        /// <summary>folder [name=value ...]: a class created in the folder's C# project; its
+        /// properties in the property browser's inspectable object (081's property manager over the
+        /// class diagram's property provider), each name=value (default $abstract=True) set through
+        /// its inspector property as the browser sets a value; prints the properties with their
+        /// values and the class's source line.</summary>
+        public static int ClassProperties(string[] args)
+        {
+            Entity project = OpenProject(args[0]);
+            Entity type = project == null ? null : Print("class", project.createChildEntity("Class", null));
+            if (type == null)
+                return 1;
+            var edits = new System.Collections.Generic.Dictionary<string, string>();
+            foreach (string arg in args.Length > 1 ? args : new string[] { args[0], "$abstract=True" })
+                if (arg.Contains("="))
+                    edits[arg.Substring(0, arg.IndexOf('='))] = arg.Substring(arg.IndexOf('=') + 1);
+            Elrevia.Together.OpenAPI3.Inspector.IInspectableObject inspected =
+                Elrevia.Together.OpenAPI3.Inspector.PropertyManagerAccess.PropertyManager.GetInspectableObject(type.getUniqueName().getID());
+            foreach (Elrevia.Together.OpenAPI3.Inspector.IProperty property in inspected.GetProperties())
+            {
+                string name = ((Elrevia.Together.OpenAPI3.Inspector.Basics.InspectorProperty)property).PropertyName;
+                string value;
+                // a refused value would stop in the inspector's message box: asked first, as Jobs086's activity asks
+                if (edits.TryGetValue(name, out value))
+                    try
+                    {
+                        if (((PropertyMap)type).canSetPropertyValue(name, value))
+                            property.Value = value;
+                    }
+                    catch (VetoException) { Console.WriteLine("{0}={1}: refused", name, value); }
+                Console.WriteLine("property {0}: {1}", name, type.getPropertyValue(name));
+            }
+            foreach (string file in System.IO.Directory.GetFiles(args[0], "*.cs"))
+                foreach (string line in System.IO.File.ReadAllLines(file))
+                    if (line.Contains("class " + type.getUniqueName().getName()))
+                        Console.WriteLine("  {0}: {1}", System.IO.Path.GetFileName(file), line.Trim());
+            return 0;
+        }
+
         /// <summary>folder: the folder opened as a C# project with model support and the class
-        /// diagram's model providers loaded; the project's code elements listed; two classes created in the project, an attribute and
+        /// diagram module loaded in the start; the project's code elements listed; two classes created in the project, an attribute and
         /// an operation added to the first, the first renamed through its name property and an
         /// association drawn from it to the second (070's CreateAssociationLinkPerformer adds the
         /// field that holds it); prints each element's registration class, as the class diagram's
         /// registration performers give it, and the source lines.</summary>
         public static int ClassDiagram(string[] args)
         {
-            // the class diagram's metadata first, as the module's preload loads it ahead of the performers
-            JobsModeling.StartCore(new MDModelExtensionsProvider("Module.Diagram.Class"),
-                new CSharpExtension(), new ModelExtensionsProvider("Module.Diagram.Class"));
-            Elrevia.Studio.ToolsAPI.IOTAProject ota = Jobs030.OpenProject(args[0], Elrevia.Studio.ToolsAPI.OTAIDEPersonalities.sCSharpPersonality);
-            ((OTAService)Elrevia.Studio.ToolsAPI.ElreviaIDE.OTAService).Notify(ota.FileName, Elrevia.Studio.ToolsAPI.OTAFileNotification.ofnFileOpened);
-            var projects = Elrevia.Together.OpenAPI3.IDECore.Project.ProjectManagerAccess.Instance;
-            string name = System.IO.Path.GetFileNameWithoutExtension(ota.FileName);
-            projects.AddProjectSupport(projects.IdeGroup.GetProject(name));
-            Model model = ModelAccess.getInstance();
-            model.updateElement(model);
-            Entity project = null;
-            for (EntityEnumeration children = model.childEntities(); children.hasMoreElements(); )
-            {
-                Entity child = children.next();
-                if (child.getUniqueName().getMetaclass() == "Project" && child.getUniqueName().getName() == name)
-                    project = child;
-            }
+            Entity project = OpenProject(args[0]);
             if (project == null)
-            {
-                Console.WriteLine("no project {0} in the model", name);
                 return 1;
-            }
-            Console.WriteLine("project: {0} ({1})", name, project.getPropertyValue("$profile"));
             List(project, "  ");
             Entity first = Print("class", project.createChildEntity("Class", null));
             Entity second = Print("class", project.createChildEntity("Class", null));
@@ -104,6 +135,52 @@ namespace IdeHost
                     if (line.Contains(newName) || line.Contains(second.getUniqueName().getName()) || line.Contains("Field"))
                         Console.WriteLine("  {0}: {1}", System.IO.Path.GetFileName(file), line.Trim());
             return 0;
+        }
+
+        /// <summary>The modeling feature's start as JobsModeling.StartCore makes it (041's entry,
+        /// then its plug-in start), with the class diagram module's preload and load run ahead of
+        /// the listed plug-ins, as the plug-in start runs a listed one's: Config/Plugins.config does
+        /// not list 026 yet (README, "The UML diagram plug-ins"). The host's C# extension and its
+        /// property list are loaded first, as the start's preload (the property manager reads the
+        /// providers once the plug-ins loaded). Prints the module and its provider types.</summary>
+        static void Start()
+        {
+            Elrevia.Studio.Together.Register.IDERegister();
+            ExtensionManagerAccess.Manager.Load(new CSharpExtension(), new CSharpProperties());
+            var module = new Elrevia.Together.DiagramClass.DiagramModule();
+            module.OnPreload();
+            module.OnLoad();
+            typeof(Elrevia.Studio.Together.Register).GetMethod("go", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
+            Elrevia.Together.OpenAPI3.Notify.NotificationDispatcher.Instance.SendNotification(new Elrevia.Together.OpenAPI3.Notify.NotificationEventArgs(
+                Elrevia.Together.OpenAPI3.Notify.EVENT_CATEGORY.EVTCTG_Support, Elrevia.Together.OpenAPI3.Notify.SUPPORT_EVENTS.STARTUP_COMPLETE, null));
+            for (IEnumerator modules = ModuleManagerAccess.Manager.GetLoadedModules(null); modules.MoveNext(); )
+                if (((IModule)modules.Current).Name == "Module.Diagram.Class")
+                    Console.WriteLine("module: {0} ({1})", ((IModule)modules.Current).Name, string.Join(", ", ((IModule)modules.Current).ProviderTypes));
+        }
+
+        /// <summary>The start (above), then the folder opened as a C# project with model support;
+        /// prints the project and its profile and gives its model entity (null if the model has none).</summary>
+        static Entity OpenProject(string folder)
+        {
+            Start();
+            Elrevia.Studio.ToolsAPI.IOTAProject ota = Jobs030.OpenProject(folder, Elrevia.Studio.ToolsAPI.OTAIDEPersonalities.sCSharpPersonality);
+            ((OTAService)Elrevia.Studio.ToolsAPI.ElreviaIDE.OTAService).Notify(ota.FileName, Elrevia.Studio.ToolsAPI.OTAFileNotification.ofnFileOpened);
+            var projects = Elrevia.Together.OpenAPI3.IDECore.Project.ProjectManagerAccess.Instance;
+            string name = System.IO.Path.GetFileNameWithoutExtension(ota.FileName);
+            projects.AddProjectSupport(projects.IdeGroup.GetProject(name));
+            Model model = ModelAccess.getInstance();
+            model.updateElement(model);
+            for (EntityEnumeration children = model.childEntities(); children.hasMoreElements(); )
+            {
+                Entity child = children.next();
+                if (child.getUniqueName().getMetaclass() == "Project" && child.getUniqueName().getName() == name)
+                {
+                    Console.WriteLine("project: {0} ({1})", name, child.getPropertyValue("$profile"));
+                    return child;
+                }
+            }
+            Console.WriteLine("no project {0} in the model", name);
+            return null;
         }
 
         /// <summary>The code elements under an entity, each with its registration class.</summary>

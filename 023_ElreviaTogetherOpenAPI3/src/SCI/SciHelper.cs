@@ -36,5 +36,18 @@ namespace Elrevia.Together.OpenAPI3.SCI
 
         /// <summary>The class with this full name, looked up from the project of anchor.</summary>
         public abstract Entity FindClassByFQName(string fqName, Element anchor);
+
+        /// <summary>The full name of an element's code element (FindClassByFQName finds it by it), or null.</summary>
+        public virtual string GetElementFQN(Element element)
+        {
+            SciElement sciElement = FindSciElement(element);
+            return sciElement == null ? null : sciElement.QualifiedName;
+        }
+
+        /// <summary>The model link that a code element holds (a field's association), by its link uin, or null.</summary>
+        public virtual Element FindModelLink(SciElement sciElement)
+        {
+            return sciElement == null ? null : ModelAccess.getInstance().findElement(getLinkUin(sciElement));
+        }
     }
 }

@@ -6,7 +6,7 @@ using Xunit;
 namespace Elrevia.Tests.P026
 {
     /// <summary>together-classdiagram, run as the host runs it (its own process): with the class
-    /// diagram's model providers loaded, the project's code elements (a namespace, a class, its
+    /// diagram module loaded in the start, the project's code elements (a namespace, a class, its
     /// constructor and property, an enum, an interface) and new classes, an attribute and an operation created in a C#
     /// project take the registration classes that 026's registration performers give them (through
     /// 078's BasicRegistrationClassPerformer, asked as 085's launcher asks), the attribute and
@@ -29,6 +29,8 @@ namespace Elrevia.Tests.P026
             job.WaitForExit();
             Assert.True(job.ExitCode == 0, output);
 
+            // the start loads the class diagram module with all its providers
+            Assert.Contains("module: Module.Diagram.Class (Module.ExtType.Diagram, Module.ExtType.Property, Module.ExtType.Action, Module.ExtType.Resource, Module.ExtType.Model)", output);
             Assert.Contains("Class Circle (rc:Class)", output);
             Assert.Contains("Operation Circle (rc:Constructor)", output);
             Assert.Contains("Attribute Radius (rc:Property)", output);

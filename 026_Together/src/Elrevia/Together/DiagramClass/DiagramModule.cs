@@ -5,13 +5,10 @@ using Elrevia.Together.OpenAPI3.ModuleManager;
 using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
 using Elrevia.Together.OpenAPI3.Model;
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Model.UMLExtensions;
 using Elrevia.Together.OpenAPI3.Diagram;
-using Elrevia.Together.OpenAPI3.TransferObjects;
 using Elrevia.Together.DiagramClass.Diagram;
 using Elrevia.Together.DiagramClass.Actions;
 using Elrevia.Together.Diagram.Basics;
-using Elrevia.Together.Diagram.Basics.FileIO;
 using Elrevia.Together.UMLDiagrams1x;
 using Elrevia.Together.DiagramClass.Resources;
 using Elrevia.Together.DiagramClass.ModelPerformers;
@@ -20,9 +17,7 @@ using Elrevia.SCI;
 using Elrevia.SCI2;
 using Elrevia.Together.ModelBasics;
 using Elrevia.Together.ModelPerformers;
-using Elrevia.Together.ModelPerformers.scihelper;
-using Elrevia.Together.Model.Exceptions;
-using Elrevia.Together.Diagram.Basics.Diagram.TransferObjects;
+using Elrevia.Together.Model3.scihelper;
 using Elrevia.Together.Model;
 
 namespace Elrevia.Together.DiagramClass {

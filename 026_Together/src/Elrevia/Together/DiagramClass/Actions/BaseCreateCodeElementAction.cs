@@ -9,7 +9,7 @@ namespace Elrevia.Together.DiagramClass.Actions
 	using Elrevia.Together.OpenAPI3.Actions.Utils;
 	using Elrevia.Together.OpenAPI3.Model.Elements;
 	using Elrevia.Together.OpenAPI3.ModelView;
-	using Elrevia.Together.OpenAPI3.SCI.SciHelperAccess;
+	using static Elrevia.Together.OpenAPI3.SCI.SciHelperAccess;
 	using Elrevia.Together.OpenAPI3.ServiceProvider;
 
 	/// <summary>

@@ -119,17 +119,17 @@ namespace Elrevia.Together.DiagramClass.Actions {
 			AddActionInfo(new ActionInfo("$create_object", "rc:Namespace"));
 			// The second argument is the subject and the third is the diagram. Here both are the
 			// same diagram name.
-			AddActionInfo(new ActionInfo("$create_note", "Class Diagram", "Class Diagram"));
-			AddActionInfo(new ActionInfo("$create_note", "Package Diagram", "Package Diagram"));
+			AddActionInfo(new ActionInfo("$create_note", new string[] { "Class Diagram" }, new string[] { "Class Diagram" }));
+			AddActionInfo(new ActionInfo("$create_note", new string[] { "Package Diagram" }, new string[] { "Package Diagram" }));
 			AddActionInfo(new ActionInfo("$create_note", "rc:Namespace"));
 			// The subject is null and only the diagram is given, so the note link is bound to the
 			// diagram rather than to any element kind.
-			AddActionInfo(new ActionInfo("$create_note_link", null, "Class Diagram"));
-			AddActionInfo(new ActionInfo("$create_note_link", null, "Package Diagram"));
-			AddActionInfo(new ActionInfo("$create_constraint", "Class Diagram", "Class Diagram"));
-			AddActionInfo(new ActionInfo("$create_constraint_link", null, "Class Diagram"));
-			AddActionInfo(new ActionInfo("$create_constraint", "Package Diagram", "Package Diagram"));
-			AddActionInfo(new ActionInfo("$create_constraint_link", null, "Package Diagram"));
+			AddActionInfo(new ActionInfo("$create_note_link", null, new string[] { "Class Diagram" }));
+			AddActionInfo(new ActionInfo("$create_note_link", null, new string[] { "Package Diagram" }));
+			AddActionInfo(new ActionInfo("$create_constraint", new string[] { "Class Diagram" }, new string[] { "Class Diagram" }));
+			AddActionInfo(new ActionInfo("$create_constraint_link", null, new string[] { "Class Diagram" }));
+			AddActionInfo(new ActionInfo("$create_constraint", new string[] { "Package Diagram" }, new string[] { "Package Diagram" }));
+			AddActionInfo(new ActionInfo("$create_constraint_link", null, new string[] { "Package Diagram" }));
 			AddActionInfo(new ActionInfo("$create_constraint", "rc:Namespace"));
 			AddActionInfo(new ActionInfo("$add_as_shortcut", aggregationLinkCol, null));
 			AddActionInfo(new ActionInfo("$navigate_to_element", aggregationLinkCol, null));
@@ -162,23 +162,23 @@ namespace Elrevia.Together.DiagramClass.Actions {
 			// This is a second "$create_object" entry, separate from the plain ones above. It
 			// places the command on the palette of each diagram type with FindOrCreate.
 			AddActionInfo(new ActionInfo("$create_object",
-				new UIDescriptorInfo(DescriptorInfoType.FindOrCreate, ActionUseArea.Palette, "Class Diagram", 50)));
+				new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "Class Diagram", 50)));
 			AddActionInfo(new ActionInfo("$create_object",
-				new UIDescriptorInfo(DescriptorInfoType.FindOrCreate, ActionUseArea.Palette, "Package Diagram", 50)));
+				new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "Package Diagram", 50)));
 			// The palette values 35, 40, 45 and 50 set generalization, association, dependency and
 			// object apart from each other and from the "$create" palette entries.
 			AddActionInfo(new ActionInfo("$create_generalization_link",
-				new UIDescriptorInfo(DescriptorInfoType.FindOrCreate, ActionUseArea.Palette, "Class Diagram", 35)));
+				new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "Class Diagram", 35)));
 			AddActionInfo(new ActionInfo("$create_generalization_link",
-				new UIDescriptorInfo(DescriptorInfoType.FindOrCreate, ActionUseArea.Palette, "Package Diagram", 35)));
+				new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "Package Diagram", 35)));
 			AddActionInfo(new ActionInfo("$create_association_link",
-				new UIDescriptorInfo(DescriptorInfoType.FindOrCreate, ActionUseArea.Palette, "Class Diagram", 40)));
+				new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "Class Diagram", 40)));
 			AddActionInfo(new ActionInfo("$create_association_link",
-				new UIDescriptorInfo(DescriptorInfoType.FindOrCreate, ActionUseArea.Palette, "Package Diagram", 40)));
+				new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "Package Diagram", 40)));
 			AddActionInfo(new ActionInfo("$create_dependency_link",
-				new UIDescriptorInfo(DescriptorInfoType.FindOrCreate, ActionUseArea.Palette, "Class Diagram", 45)));
+				new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "Class Diagram", 45)));
 			AddActionInfo(new ActionInfo("$create_dependency_link",
-				new UIDescriptorInfo(DescriptorInfoType.FindOrCreate, ActionUseArea.Palette, "Package Diagram", 45)));
+				new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "Package Diagram", 45)));
 			AddActionInfo(new ActionInfo("$delete_link_point", deleteSelectedLinkPointSubjects));
 		}
 
@@ -194,21 +194,21 @@ namespace Elrevia.Together.DiagramClass.Actions {
 		private IAction Create_Namespace_Action() {
 			// Ctrl+E is the shortcut for creating a package.
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 165, (int)(Keys.Control | Keys.E));
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_create_package", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "tb_package16", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_package", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_package", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_package16", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_package", ResProvider);
 			ActionUIDescriptor uiDescriptor1 = new ActionUIDescriptor("$create", 10);
-			uiDescriptor1.SetUIResourceText(ActionUIResource.MenuUnselectableString, "tb_text_create_package", ResProvider);
-			uiDescriptor1.SetUIResourceImage(ActionUIResource.MenuSelectableImage, "tb_package16", ResProvider);
-			uiDescriptor1.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_package", ResProvider);		   
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_package",  ActionKind.Add, uiDescriptor);
+			uiDescriptor1.SetUIResourceText(ActionUIResource.ButtonText, "tb_text_create_package", ResProvider);
+			uiDescriptor1.SetUIResourceImage(ActionUIResource.SmallImage, "tb_package16", ResProvider);
+			uiDescriptor1.SetUIResourceText(ActionUIResource.Description, "action_description_create_package", ResProvider);		   
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_package",  ActionKind.NodeOriented, uiDescriptor);
 			// The palette uses uiDescriptor1. Menu and toolbar keep the descriptor passed to the
 			// initializer.
-			initializer.SetUIDescriptor(ActionUseArea.Palette, uiDescriptor1);
+			initializer.SetUIDescriptor(ActionUseArea.InDiagramToolBar, uiDescriptor1);
 
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
-			initializer.UseAreas.Add(ActionUseArea.Palette);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 			initializer.Diagrams.Add("Class Diagram");
 			initializer.Diagrams.Add("Package Diagram");
 			// A package can be created inside an existing package or directly on either diagram
@@ -225,12 +225,12 @@ namespace Elrevia.Together.DiagramClass.Actions {
 		/// </summary>
 		private IAction Create_ClassAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 135, (int)(Keys.Control | Keys.L));
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_create_class", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "tb_class16", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_class", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_class", ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_class", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_class16", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_class", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_class", ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			initializer.Diagrams.Add("Class Diagram");
 			initializer.Diagrams.Add("Package Diagram");
 			initializer.Subjects.Add("rc:Namespace");
@@ -251,11 +251,11 @@ namespace Elrevia.Together.DiagramClass.Actions {
 		/// </summary>
 		private IAction Create_ClassToolBoxAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$create", 15);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuSelectableImage, "tb_class16", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.MenuUnselectableString, "tb_text_create_class", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_class", ResProvider);		   
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_class_toolbox",  ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Palette);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_class16", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.ButtonText, "tb_text_create_class", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_class", ResProvider);		   
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_class_toolbox",  ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 			initializer.Diagrams.Add("Class Diagram");
 			initializer.Diagrams.Add("Package Diagram");
 			initializer.Subjects.Add("rc:Namespace");
@@ -274,12 +274,12 @@ namespace Elrevia.Together.DiagramClass.Actions {
 		/// </summary>
 		private IAction Create_Class_In_Package_Action() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.class.elements", 135, (int)(Keys.Control | Keys.L));
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_create_class", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "tb_class16", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_class", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_class_in_package", ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_class", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_class16", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_class", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_class_in_package", ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			initializer.Subjects.Add("rc:Namespace");
 			return new BaseCreateCodeElementAction(initializer, "rc:Class");
 		}
@@ -289,12 +289,12 @@ namespace Elrevia.Together.DiagramClass.Actions {
 		/// </summary>
 		private IAction Create_InterfaceAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 140, (int)(Keys.Control | Keys.Shift | Keys.L));
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_create_interface", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "t_interface", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_interface", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_interface", ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_interface", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "t_interface", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_interface", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_interface", ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			initializer.Subjects.Add("rc:Namespace");
 			initializer.Subjects.Add("rc:Class");
 			initializer.Subjects.Add("rc:AssociationClass");
@@ -308,11 +308,11 @@ namespace Elrevia.Together.DiagramClass.Actions {
 
 		private IAction Create_InterfaceToolBoxAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$create", 20);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuSelectableImage, "t_interface", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.MenuUnselectableString, "tb_text_create_interface", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_interface", ResProvider);		   
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_interface_toolbox",  ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Palette);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "t_interface", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.ButtonText, "tb_text_create_interface", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_interface", ResProvider);		   
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_interface_toolbox",  ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 			initializer.Diagrams.Add("Class Diagram");
 			initializer.Diagrams.Add("Package Diagram");
 			initializer.Subjects.Add("rc:Namespace");
@@ -329,12 +329,12 @@ namespace Elrevia.Together.DiagramClass.Actions {
 		/// </summary>
 		private IAction Create_Interface_In_Package_Action() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.class.elements", 140, (int)(Keys.Control | Keys.Shift | Keys.L));
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_create_interface", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "t_interface", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_interface", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_interface_in_package", ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_interface", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "t_interface", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_interface", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_interface_in_package", ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			initializer.Subjects.Add("rc:Namespace");
 			return new BaseCreateCodeElementAction(initializer, "rc:Interface");		   
 		}
@@ -345,9 +345,9 @@ namespace Elrevia.Together.DiagramClass.Actions {
 		/// </summary>
 		private IAction Create_AssociationClassAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 142);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_sc_association_class", ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_sc_association_class", ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			initializer.Diagrams.Add("Class Diagram");
 			initializer.Diagrams.Add("Package Diagram");
 			initializer.Subjects.Add("rc:Namespace");
@@ -361,12 +361,12 @@ namespace Elrevia.Together.DiagramClass.Actions {
 
 		private IAction Create_AssociationClassToolBoxAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$create", 25);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuSelectableImage, "tb_association_class", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_association_class", ResProvider);
 			// The text key here is "RegistrationClass.ASSOCIATION_CLASS", not a "tb_text_" key
 			// like the other palette entries.
-			uiDescriptor.SetUIResourceText(ActionUIResource.MenuUnselectableString, "RegistrationClass.ASSOCIATION_CLASS", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_sc_association_class_toolbox",  ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Palette);
+			uiDescriptor.SetUIResourceText(ActionUIResource.ButtonText, "RegistrationClass.ASSOCIATION_CLASS", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_sc_association_class_toolbox",  ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 			initializer.Diagrams.Add("Class Diagram");
 			initializer.Diagrams.Add("Package Diagram");
 			initializer.Subjects.Add("rc:Namespace");
@@ -380,9 +380,9 @@ namespace Elrevia.Together.DiagramClass.Actions {
 
 		private IAction Create_AssociationClass_In_Package_Action() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.class.elements", 142);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_sc_association_class_in_package", ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_sc_association_class_in_package", ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			initializer.Subjects.Add("rc:Namespace");
 			return new CreateAssociationClassAction(initializer);		   
 		}
@@ -394,8 +394,8 @@ namespace Elrevia.Together.DiagramClass.Actions {
 		/// </summary>
 		private IAction Create_AssociationEndLinkAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$create", 42);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_sc_association_end_link",  ActionKind.AddRelationship,  uiDescriptor );
-			initializer.UseAreas.Add(ActionUseArea.Palette);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_sc_association_end_link",  ActionKind.LinkOriented,  uiDescriptor );
+			initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 			initializer.Diagrams.Add("Class Diagram");
 			initializer.Diagrams.Add("Package Diagram");
 			return new BaseCreateLinkAction(initializer, "rc:association_end");
@@ -403,14 +403,14 @@ namespace Elrevia.Together.DiagramClass.Actions {
 
 		private IAction Create_StructAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 145);
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_create_struct", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "t_structure", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_struct", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_struct", ActionKind.Add, uiDescriptor);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_struct", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "t_structure", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_struct", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_struct", ActionKind.NodeOriented, uiDescriptor);
 			// The fully qualified names refer to the same ActionUseArea used elsewhere in this
 			// file.
-			initializer.UseAreas.Add(Elrevia.Together.OpenAPI3.Actions.ActionUseArea.Menu);
-			initializer.UseAreas.Add(Elrevia.Together.OpenAPI3.Actions.ActionUseArea.CoolToolBar);
+			initializer.UseAreas.Add(Elrevia.Together.OpenAPI3.Actions.ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(Elrevia.Together.OpenAPI3.Actions.ActionUseArea.InModelViewContextMenu);
 			initializer.Subjects.Add("rc:Namespace");
 			initializer.Subjects.Add("rc:Class");
 			initializer.Subjects.Add("rc:AssociationClass");
@@ -424,11 +424,11 @@ namespace Elrevia.Together.DiagramClass.Actions {
 
 		private IAction Create_StructToolBoxAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$create", 21);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuSelectableImage, "t_structure", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.MenuUnselectableString, "tb_text_create_struct", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_struct", ResProvider);		   
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_struct_toolbox",  ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Palette);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "t_structure", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.ButtonText, "tb_text_create_struct", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_struct", ResProvider);		   
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_struct_toolbox",  ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 			initializer.Subjects.Add("rc:Namespace");
 			initializer.Subjects.Add("rc:Class");
 			initializer.Subjects.Add("rc:AssociationClass");
@@ -442,24 +442,24 @@ namespace Elrevia.Together.DiagramClass.Actions {
 
 		private IAction Create_Struct_In_Package_Action() {
 		    ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.class.elements", 145);
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_create_struct", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "t_structure", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_struct", ResProvider);
-		    AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_struct_in_package", ActionKind.Add, uiDescriptor);
-		    initializer.UseAreas.Add(ActionUseArea.Menu);
-		    initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_struct", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "t_structure", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_struct", ResProvider);
+		    AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_struct_in_package", ActionKind.NodeOriented, uiDescriptor);
+		    initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+		    initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 		    initializer.Subjects.Add("rc:Namespace");
 			return new CreateStructAction(initializer);		   
 		}
 
 		private IAction Create_EnumAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 150);
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_create_enum", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "t_enum", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_enum", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_enum", ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_enum", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "t_enum", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_enum", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_enum", ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			initializer.Subjects.Add("rc:Namespace");
 			initializer.Subjects.Add("rc:Class");
 			initializer.Subjects.Add("rc:AssociationClass");
@@ -475,11 +475,11 @@ namespace Elrevia.Together.DiagramClass.Actions {
 
 		private IAction Create_EnumToolBoxAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$create", 22);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuSelectableImage, "t_enum", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.MenuUnselectableString, "tb_text_create_enum", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_enum", ResProvider);		   
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_enum_toolbox",  ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Palette);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "t_enum", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.ButtonText, "tb_text_create_enum", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_enum", ResProvider);		   
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_enum_toolbox",  ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 			initializer.Subjects.Add("rc:Namespace");
 			initializer.Subjects.Add("rc:Class");
 			initializer.Subjects.Add("rc:AssociationClass");
@@ -493,12 +493,12 @@ namespace Elrevia.Together.DiagramClass.Actions {
 
 		private IAction Create_Enum_In_Package_Action() {
 		    ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.class.elements", 150);
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_create_enum", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "t_enum", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_enum", ResProvider);
-		    AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_enum_in_package", ActionKind.Add, uiDescriptor);
-		    initializer.UseAreas.Add(ActionUseArea.Menu);
-		    initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_enum", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "t_enum", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_enum", ResProvider);
+		    AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_enum_in_package", ActionKind.NodeOriented, uiDescriptor);
+		    initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+		    initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 		    initializer.Subjects.Add("rc:Namespace");
 			return new CreateEnumAction(initializer, "rc:Enum", "rc:EnumValue");
 		}
@@ -508,23 +508,23 @@ namespace Elrevia.Together.DiagramClass.Actions {
 		/// </summary>
 		private IAction Create_FunctionDelegateAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 161);
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_create_delegate_as_function", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "t_delegate", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_delegate_as_function", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_delegate_as_function", ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_delegate_as_function", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "t_delegate", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_delegate_as_function", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_delegate_as_function", ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			return new CreateFunctionDelegateAction(initializer);
 		}
 
 		private IAction Create_DelegateAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 160);
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_create_delegate", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "t_delegate", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_delegate", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_delegate", ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_delegate", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "t_delegate", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_delegate", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_delegate", ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			initializer.Subjects.Add("rc:Namespace");
 			initializer.Subjects.Add("rc:Class");
 			initializer.Subjects.Add("rc:AssociationClass");
@@ -539,11 +539,11 @@ namespace Elrevia.Together.DiagramClass.Actions {
 
 		private IAction Create_DelegateToolBoxAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$create", 23);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuSelectableImage, "t_delegate", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.MenuUnselectableString, "tb_text_create_delegate", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_delegate", ResProvider);		   
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_delegate_toolbox",  ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Palette);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "t_delegate", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.ButtonText, "tb_text_create_delegate", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_delegate", ResProvider);		   
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_delegate_toolbox",  ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 			initializer.Subjects.Add("rc:Namespace");
 			initializer.Subjects.Add("rc:Class");
 			initializer.Subjects.Add("rc:AssociationClass");
@@ -557,12 +557,12 @@ namespace Elrevia.Together.DiagramClass.Actions {
 
 		private IAction Create_Delegate_In_Package_Action() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.class.elements", 160);
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_create_delegate", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "t_delegate", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_delegate", ResProvider);
-		    AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_delegate_in_package", ActionKind.Add, uiDescriptor);
-		    initializer.UseAreas.Add(ActionUseArea.Menu);
-		    initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_delegate", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "t_delegate", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_delegate", ResProvider);
+		    AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_delegate_in_package", ActionKind.NodeOriented, uiDescriptor);
+		    initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+		    initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 		    initializer.Subjects.Add("rc:Namespace");
 			return new CreateDelegateAction(initializer);		   
 		}
@@ -573,12 +573,12 @@ namespace Elrevia.Together.DiagramClass.Actions {
 		/// </summary>
 		private IAction Create_FunctionDelegate_In_Package_Action() {
 		    ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.class.elements", 161);
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_create_delegate_as_function", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "t_delegate", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_delegate_as_function", ResProvider);
-		    AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_delegate_as_function_in_package", ActionKind.Add, uiDescriptor);
-		    initializer.UseAreas.Add(ActionUseArea.Menu);
-		    initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_delegate_as_function", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "t_delegate", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_delegate_as_function", ResProvider);
+		    AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_delegate_as_function_in_package", ActionKind.NodeOriented, uiDescriptor);
+		    initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+		    initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			return new CreateFunctionDelegateAction(initializer);		   
 		}
 
@@ -588,12 +588,12 @@ namespace Elrevia.Together.DiagramClass.Actions {
 		/// </summary>
 		private IAction Create_PropertyAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 120, (int)(Keys.Control | Keys.R));
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_create_property", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "tb_property16", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_property", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_property", ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_property", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_property16", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_property", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_property", ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			initializer.Subjects.Add("rc:Class");
 			initializer.Subjects.Add("rc:AssociationClass");
 			initializer.Subjects.Add("rc:Interface");
@@ -603,12 +603,12 @@ namespace Elrevia.Together.DiagramClass.Actions {
 
 		private IAction Create_IndexerAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 125);
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_create_indexer", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "tb_indexer16", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_indexer", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_indexer", ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_indexer", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_indexer16", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_indexer", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_indexer", ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			initializer.Subjects.Add("rc:Class");
 			initializer.Subjects.Add("rc:AssociationClass");
 			initializer.Subjects.Add("rc:Interface");
@@ -619,12 +619,12 @@ namespace Elrevia.Together.DiagramClass.Actions {
 
 		private IAction Create_EventAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 130);
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_create_event", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "t_event", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_event", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_event", ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_event", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "t_event", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_event", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_event", ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			initializer.Subjects.Add("rc:Class");
 			initializer.Subjects.Add("rc:AssociationClass");
 			initializer.Subjects.Add("rc:Interface");
@@ -635,12 +635,12 @@ namespace Elrevia.Together.DiagramClass.Actions {
 
 		private IAction Create_OperationAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 115, (int)(Keys.Control | Keys.M));
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_create_operation", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "tb_operation16", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_operation", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_operation", ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_operation", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_operation16", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_operation", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_operation", ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			initializer.Subjects.Add("rc:Class");
 			initializer.Subjects.Add("rc:AssociationClass");
 			initializer.Subjects.Add("rc:Interface");
@@ -654,12 +654,12 @@ namespace Elrevia.Together.DiagramClass.Actions {
 		/// </summary>
 		private IAction Create_ConstructorAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 117);
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_create_constructor", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "tb_operation16", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_constructor", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_constructor", ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_constructor", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_operation16", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_constructor", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_constructor", ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			initializer.Subjects.Add("rc:Class");
 			initializer.Subjects.Add("rc:AssociationClass");
 			initializer.Subjects.Add("rc:Struct");
@@ -672,23 +672,23 @@ namespace Elrevia.Together.DiagramClass.Actions {
 		/// </summary>
 		private IAction Create_StaticConstructorAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 117);
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_create_constructor", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "tb_operation16", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_constructor", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_static_constructor", ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_constructor", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_operation16", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_constructor", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_static_constructor", ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			return new AddStaticConstructorAction(initializer);
 		}
 
 		private IAction Create_DestructorAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 118);
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_create_destructor", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "tb_operation16", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_destructor", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_destructor", ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_destructor", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_operation16", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_destructor", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_destructor", ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			return new AddDestructorAction(initializer);
 		}
 
@@ -698,12 +698,12 @@ namespace Elrevia.Together.DiagramClass.Actions {
 		private IAction Create_AttributeAction() {
 			// Ctrl+W is shared with the insert-attribute command.
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 110, (int)(Keys.Control | Keys.W));
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_create_attribute", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "tb_attribute16", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_attribute", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_attribute", ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_attribute", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_attribute16", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_attribute", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_attribute", ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			initializer.Subjects.Add("rc:Class");
 			initializer.Subjects.Add("rc:AssociationClass");
 			initializer.Subjects.Add("rc:Struct");
@@ -716,12 +716,12 @@ namespace Elrevia.Together.DiagramClass.Actions {
 		/// </summary>
 		private IAction Create_EnumValueAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 111);
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_create_enumvalue", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "t_enumitem", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_enumvalue", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_enumvalue", ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_enumvalue", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "t_enumitem", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_enumvalue", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_enumvalue", ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			initializer.Subjects.Add("rc:Enum");
 			return new BaseCreateNodeAction(initializer, "rc:EnumValue");
 		}
@@ -736,16 +736,16 @@ namespace Elrevia.Together.DiagramClass.Actions {
 		/// </summary>
 		private IAction Create_ClassDiagramAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.create_other_diagram", 50);
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_add_class_diagram", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "class_diagram16", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuSelectableImage, "class_diagram16", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.GalleryImage, "class_diagram32", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.GalleryString, "label_create_class_diagram", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_add_class_diagram", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_class_diagram", ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Gallery);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_add_class_diagram", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "class_diagram16", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "class_diagram16", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.LargeImage, "class_diagram32", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Label, "label_create_class_diagram", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_add_class_diagram", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_class_diagram", ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InNewDiagramDialog);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			initializer.Subjects.Add("rc:Namespace");
 			initializer.Subjects.Add("Package Diagram");
 			initializer.Subjects.Add("Project");
@@ -759,11 +759,11 @@ namespace Elrevia.Together.DiagramClass.Actions {
 		/// </summary>
 		private IAction Create_GotoDeclarationAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$source_navigation", 2);
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_goto_declaration", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "t_goto_declaration", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_goto_declaration", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "t_goto_declaration", ResProvider);
 			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$open_source", uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			initializer.Subjects.Add("rc:Enum");
 			initializer.Subjects.Add("rc:Delegate");
 			initializer.Subjects.Add("rc:Indexer");
@@ -780,11 +780,11 @@ namespace Elrevia.Together.DiagramClass.Actions {
 
 		private IAction Create_GotoDefinitionAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$source_navigation", 2);
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_goto_definition", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "t_goto_definition", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_goto_definition", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "t_goto_definition", ResProvider);
 			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$goto_definition", uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			initializer.Subjects.Add("rc:Enum");
 			initializer.Subjects.Add("rc:Delegate");
 			initializer.Subjects.Add("rc:Indexer");
@@ -805,11 +805,11 @@ namespace Elrevia.Together.DiagramClass.Actions {
 		/// </summary>
 		private IAction Create_GotoDeclarationMultiAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$go_to_declaration", 2);
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_goto_declaration", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "t_goto_declaration", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_goto_declaration", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "t_goto_declaration", ResProvider);
 			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$goto_declaration", uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			initializer.Subjects.Add("rc:Class");
 			initializer.Subjects.Add("rc:AssociationClass");
 			initializer.Subjects.Add("rc:Interface");
@@ -824,7 +824,7 @@ namespace Elrevia.Together.DiagramClass.Actions {
 		private IAction Create_GotoDefinitionDefaultAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$source_navigation", 2);
 			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$goto_definition_default", uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.DefaultAction);
+			initializer.UseAreas.Add(ActionUseArea.Invisible);
 			initializer.Subjects.Add("rc:Class");
 			initializer.Subjects.Add("rc:AssociationClass");
 			initializer.Subjects.Add("rc:Interface");
@@ -848,10 +848,10 @@ namespace Elrevia.Together.DiagramClass.Actions {
 		/// </summary>
 		private IAction Create_SelectInModelViewAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.object", 12);
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_select_class_in_model_view", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_select_class_in_model_view", ResProvider);
 			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$diagram.class.select_class_in_model_view", uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			initializer.Subjects.Add("Object");
 			return new SelectInModelViewAction(initializer);
 		}
@@ -864,12 +864,12 @@ namespace Elrevia.Together.DiagramClass.Actions {
 			// Ctrl+M matches the create-operation shortcut; the selected subject decides which
 			// command applies.
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.insert", 10, (int)(Keys.Control | Keys.M));
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_add_operation", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "tb_operation16", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_operation", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$diagram.class.add_operation", ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_add_operation", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_operation16", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_operation", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$diagram.class.add_operation", ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			initializer.Subjects.Add("rc:Operation");
 			initializer.Subjects.Add("rc:Attribute");
 			initializer.Subjects.Add("rc:Operator");
@@ -886,12 +886,12 @@ namespace Elrevia.Together.DiagramClass.Actions {
 			// value). Their subject lists do not overlap, so the selected member decides which one
 			// fires.
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.insert", 16, (int)Keys.Insert);
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_add_constructor", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "tb_operation16", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_constructor", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$diagram.class.add_constructor", ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_add_constructor", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_operation16", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_constructor", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$diagram.class.add_constructor", ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			initializer.Subjects.Add("rc:Constructor");
 			// Subject and created kind are both "rc:Constructor", so this applies only when a
 			// constructor is selected.
@@ -900,48 +900,48 @@ namespace Elrevia.Together.DiagramClass.Actions {
 
 		private IAction Create_InsertEventAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.insert", 17, (int)Keys.Insert);
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_add_event", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "t_event", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_event", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$diagram.class.add_event", ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_add_event", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "t_event", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_event", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$diagram.class.add_event", ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			initializer.Subjects.Add("rc:Event");
 			return new CreateMemberAction(initializer, "rc:Event");
 		}
 
 		private IAction Create_InsertIndexerAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.insert", 18, (int)Keys.Insert);
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_add_indexer", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "tb_indexer16", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_indexer", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$diagram.class.add_indexer", ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_add_indexer", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_indexer16", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_indexer", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$diagram.class.add_indexer", ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			initializer.Subjects.Add("rc:Indexer");
 			return new CreateMemberAction(initializer, "rc:Indexer");
 		}
 
 		private IAction Create_InsertEnumValueAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.insert", 19, (int)Keys.Insert);
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_add_enum_value", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "t_enumitem", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_add_enum_value", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$diagram.class.add_enum_value", ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_add_enum_value", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "t_enumitem", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_add_enum_value", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$diagram.class.add_enum_value", ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			initializer.Subjects.Add("rc:EnumValue");
 			return new CreateMemberAction(initializer, "rc:EnumValue");
 		}
 
 		private IAction Create_InsertAttributeAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.insert", 15, (int)(Keys.Control | Keys.W));
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_add_attribute", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "tb_attribute16", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_attribute", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$diagram.class.add_attribute", ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_add_attribute", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_attribute16", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_attribute", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$diagram.class.add_attribute", ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			initializer.Subjects.Add("rc:Attribute");
 			initializer.Subjects.Add("rc:Operation");
 			initializer.Subjects.Add("rc:Operator");
@@ -957,12 +957,12 @@ namespace Elrevia.Together.DiagramClass.Actions {
 
 		private IAction Create_InsertPropertyAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.insert", 12, (int)(Keys.Control | Keys.R));
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_add_property", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "tb_property16", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_property", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$diagram.class.add_property", ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_add_property", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_property16", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_property", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$diagram.class.add_property", ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			initializer.Subjects.Add("rc:Property");
 			initializer.Subjects.Add("rc:Attribute");
 			initializer.Subjects.Add("rc:Operation");
@@ -980,9 +980,9 @@ namespace Elrevia.Together.DiagramClass.Actions {
 		/// </summary>
 		private IAction Create_InsertClassAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.insert", 20, (int)(Keys.Control | Keys.L));
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$diagram.class.add_class", ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$diagram.class.add_class", ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			initializer.Subjects.Add("rc:Attribute");
 			initializer.Subjects.Add("rc:Operation");
 			initializer.Subjects.Add("rc:Operator");
@@ -1000,9 +1000,9 @@ namespace Elrevia.Together.DiagramClass.Actions {
 		/// </summary>
 		private IAction Create_InsertInterfaceAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.insert", 21, (int)(Keys.Control | Keys.Shift | Keys.L));
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$diagram.class.add_interface", ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$diagram.class.add_interface", ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			initializer.Subjects.Add("rc:Attribute");
 			initializer.Subjects.Add("rc:Operation");
 			initializer.Subjects.Add("rc:Operator");
@@ -1023,12 +1023,12 @@ namespace Elrevia.Together.DiagramClass.Actions {
 		/// </summary>
 		private IAction Create_ModuleAction() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 155);
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_create_module", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "tb_module16", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_module", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_module", ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_module", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_module16", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_module", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_module", ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			return new CreateModuleAction(initializer);
 		}
 
@@ -1038,23 +1038,23 @@ namespace Elrevia.Together.DiagramClass.Actions {
 		/// </summary>
 		private IAction Create_ModuleAction2() {
 			ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.class.elements", 155);
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_create_module", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "tb_module16", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_module", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_module_in_package", ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_module", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_module16", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_module", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_module_in_package", ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			return new CreateModuleAction(initializer);
 		}
 
 		private IAction Create_ProcAction() {
 		    ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 116);
-			uiDescriptor.SetUIResourceText(ActionUIResource.DescriptionString, "text_create_procedure", ResProvider);
-			uiDescriptor.SetUIResourceImage(ActionUIResource.ToolBarImage, "tb_operation16", ResProvider);
-			uiDescriptor.SetUIResourceText(ActionUIResource.StatusString, "action_description_create_procedure", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_subroutine", ActionKind.Add, uiDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.Menu);
-			initializer.UseAreas.Add(ActionUseArea.CoolToolBar);
+			uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_procedure", ResProvider);
+			uiDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_operation16", ResProvider);
+			uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_procedure", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_subroutine", ActionKind.NodeOriented, uiDescriptor);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			return new CreateProcAction(initializer);
 		}
 

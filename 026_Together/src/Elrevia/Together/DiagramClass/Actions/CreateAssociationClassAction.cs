@@ -1,14 +1,9 @@
 using System.Drawing;
 using Elrevia.SCI;
-using Elrevia.Together.Diagram.Exceptions;
-using Elrevia.Together.Diagram.Factories;
-using Elrevia.Together.Diagram.LinkReferenceParticipants;
 using Elrevia.Together.InternalAPI.Util;
 using Elrevia.Together.Diagram.Basics.Actions;
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Actions.Utils;
-using Elrevia.Together.OpenAPI3.Applicative;
-using Elrevia.Together.OpenAPI3.Logging;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.OpenAPI3.SCI;

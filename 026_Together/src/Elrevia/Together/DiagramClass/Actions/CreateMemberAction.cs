@@ -1,6 +1,6 @@
 using Elrevia.Together.Diagram.Basics.Actions;
 using Elrevia.Together.OpenAPI3.Actions;
-using Elrevia.Together.OpenAPI3.Applicative;
+using Elrevia.Together.OpenAPI3.Actions.Utils;
 
 
 namespace Elrevia.Together.DiagramClass.Actions

@@ -4,7 +4,7 @@ namespace Elrevia.Together.DiagramClass.Actions
 	using Elrevia.Together.OpenAPI3.Actions.Utils;
 	using Elrevia.Together.OpenAPI3.Model.Elements;
 	using Elrevia.Together.OpenAPI3.Resources;
-	using Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
+	using static Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
 
 	public class CreateOperationAction : BaseCreateCodeElementAction
 	{
@@ -34,11 +34,11 @@ namespace Elrevia.Together.DiagramClass.Actions
 					// function"; other languages read "create method".
 					if ("vbnet".Equals(s) || "delphi".Equals(s)) 
 					{
-						((ActionUIDescriptor)desc).SetUIResourceText(ActionUIResource.MENU_TEXT, "text_create_function", prv);
+						((ActionUIDescriptor)desc).SetUIResourceText(ActionUIResource.MenuCaption, "text_create_function", prv);
 					} 
 					else 
 					{
-						((ActionUIDescriptor)desc).SetUIResourceText(ActionUIResource.MENU_TEXT, "text_create_method", prv);
+						((ActionUIDescriptor)desc).SetUIResourceText(ActionUIResource.MenuCaption, "text_create_method", prv);
 					}
 				}
 			}

@@ -2,7 +2,6 @@ using Elrevia.Together.InternalAPI.Util;
 using Elrevia.Together.Diagram.Basics.Actions;
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Actions.Utils;
-using Elrevia.Together.OpenAPI3.Applicative;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Resources;
 
@@ -44,7 +43,7 @@ namespace Elrevia.Together.DiagramClass.Actions
                     // label.
                     if ("delphi" == lang)
                     {
-                        def.SetUIResourceText(ActionUIResource.Text, "text_create_procedure", ResourcesAccess.ResManager.CallerResourceProvider());
+                        def.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_procedure", ResourcesAccess.ResManager.CallerResourceProvider());
                     }
                 }
             }

@@ -5,7 +5,6 @@ using Elrevia.Together.InternalAPI.Util;
 using Elrevia.Together.Diagram.Basics.Actions;
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Actions.Utils;
-using Elrevia.Together.OpenAPI3.Logging;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.OpenAPI3.SCI;
@@ -142,13 +141,13 @@ namespace Elrevia.Together.DiagramClass.Actions
 
         private IAction CreateGotoDeclAction(SciClassPart part)
         {
-            var uiDescriptor = new ActionUIDescriptor("$go_to_declaration", (int)ActionUITypeFlag.MenuItem);
+            var uiDescriptor = new ActionUIDescriptor("$go_to_declaration", _count);
             // Each item is labelled with the file name of its part so the user can tell the parts
             // apart.
-            uiDescriptor.SetUIResourceText(ActionUIResource.Text, part.ContainingFile.Name, null);
+            uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, part.ContainingFile.Name, null);
             var initializer = new AbstractAction.ActionInitializer("$goto_declaration" + (_count++), uiDescriptor);
-            initializer.UseAreas.Add(ActionUseArea.ModelTree);
-            initializer.UseAreas.Add(ActionUseArea.DiagramTree);
+            initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+            initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
             // The generated items accept the same subject metaclasses as this action.
             var enums = GetSubjectMetaclasses();
             while (enums.MoveNext())

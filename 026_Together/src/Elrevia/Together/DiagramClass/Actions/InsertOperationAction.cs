@@ -1,10 +1,8 @@
 using System;
 using Elrevia.Together.InternalAPI.Util;
-using Elrevia.Together.Diagram.Actions;
 using Elrevia.Together.Diagram.Basics.Actions;
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Actions.Utils;
-using Elrevia.Together.OpenAPI3.Applicative;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Resources;
 
@@ -54,16 +52,16 @@ namespace Elrevia.Together.DiagramClass.Actions
                         // method".
                         if (bool.TrueString.Equals(subjectEntity.getPropertyValue("$issubroutine")))
                         {
-                            def.SetUIResourceText(ActionUIResource.Text, "text_add_procedure", resProvider);
+                            def.SetUIResourceText(ActionUIResource.MenuCaption, "text_add_procedure", resProvider);
                         }
                         else
                         {
-                            def.SetUIResourceText(ActionUIResource.Text, "text_add_function", resProvider);
+                            def.SetUIResourceText(ActionUIResource.MenuCaption, "text_add_function", resProvider);
                         }
                     }
                     else
                     {
-                        def.SetUIResourceText(ActionUIResource.Text, "text_add_method", resProvider);
+                        def.SetUIResourceText(ActionUIResource.MenuCaption, "text_add_method", resProvider);
                     }
                 }
             }

@@ -25,7 +25,7 @@ namespace Elrevia.Together.DiagramClass.Properties
 		//members
 		private Element _element;
 
-		public AssociatesEditor( Element element ) : base( "$editor.associates", PropertyEditorType.EXTERNAL )
+		public AssociatesEditor( Element element ) : base( "$editor.associates", PropertyEditorType.Modal )
 		{
 			_element = element;
 		}

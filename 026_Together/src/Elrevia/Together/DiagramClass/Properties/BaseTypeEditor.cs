@@ -6,7 +6,7 @@ using Elrevia.Together.InternalAPI.UI.Choosers;
 using Elrevia.Together.OpenAPI3.Inspector;
 using Elrevia.Together.OpenAPI3.Inspector.Basics;
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
+using static Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
 using Elrevia.Together.OpenAPI3.SCI;
 
 namespace Elrevia.Together.DiagramClass.Properties {
@@ -20,7 +20,7 @@ namespace Elrevia.Together.DiagramClass.Properties {
 		private string _helpKeyword;
 		private string _propName;
 		public BaseTypeEditor(string editorId, Element element, string propName, string dialogTitleKey, String helpKeyword)
-			: base(editorId, PropertyEditorType.EDITOR_EXTERNAL) {
+			: base(editorId, PropertyEditorType.Modal) {
 			_element = element;
 			_helpKeyword = helpKeyword;
 			_propName = propName;

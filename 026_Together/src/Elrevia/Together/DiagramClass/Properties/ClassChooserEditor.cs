@@ -22,7 +22,7 @@ namespace Elrevia.Together.DiagramClass.Properties
 		{
 		}
 
-		public ClassChooserEditor(Element element) : base( "$editor.class.chooser", PropertyEditorType.EXTERNAL )
+		public ClassChooserEditor(Element element) : base( "$editor.class.chooser", PropertyEditorType.Modal )
 		{
 			_element = element;
 		}

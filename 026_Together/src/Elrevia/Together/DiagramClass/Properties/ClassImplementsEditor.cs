@@ -31,7 +31,7 @@ namespace Elrevia.Together.DiagramClass.Properties
 		private string _propertyName;
 
 		public AbstractImplementsEditor(string editorId, Element element, string sTitleKey, string helpKeyWord, string propertyName)
-			: base(editorId, PropertyEditorType.EXTERNAL)
+			: base(editorId, PropertyEditorType.Modal)
 		{
 			_titleKey = sTitleKey;
 			_helpKeyWord = helpKeyWord;

@@ -48,7 +48,7 @@ namespace Elrevia.Together.DiagramClass.Properties
 			string editorId,
 			string categoryId, string displayName, string description,
 			IResProvider resProvider )
-			: base( id, propertyName, editorId, PropertyAttributes.NONE,
+			: base( id, propertyName, editorId, (PropertyAttributes) 0,
 			categoryId, displayName, description, resProvider,
 			null, null )
 		{
@@ -57,7 +57,7 @@ namespace Elrevia.Together.DiagramClass.Properties
 		public ClassPropertyFactory( string id, string propertyName,
 			string categoryId, string displayName, string description,
 			IResProvider resProvider )
-			: base( id, propertyName, null, PropertyAttributes.NONE,
+			: base( id, propertyName, null, (PropertyAttributes) 0,
 			categoryId, displayName, description, resProvider,
 			null, null )
 		{
@@ -77,7 +77,7 @@ namespace Elrevia.Together.DiagramClass.Properties
 		public ClassDotNetPropertyFactory( string id, string propertyName,
 			string categoryId, string displayName, string description,
 			IResProvider resProvider )
-			: base( id, propertyName, null, PropertyAttributes.NONE,
+			: base( id, propertyName, null, (PropertyAttributes) 0,
 			categoryId, displayName, description, resProvider,
 			null, null )
 		{
@@ -97,7 +97,7 @@ namespace Elrevia.Together.DiagramClass.Properties
 		public GenericPropertyFactory( string id, string propertyName,
 			string categoryId, string displayName, string description,
 			IResProvider resProvider )
-			: base( id, propertyName, null, PropertyAttributes.NONE,
+			: base( id, propertyName, null, (PropertyAttributes) 0,
 			categoryId, displayName, description, resProvider,
 			null, null )
 		{

@@ -1,5 +1,5 @@
 using Elrevia.Together.OpenAPI3.Inspector.Basics;
-using Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
+using static Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
 
 namespace Elrevia.Together.DiagramClass.Properties {
 	#region RWAccessEditor Class

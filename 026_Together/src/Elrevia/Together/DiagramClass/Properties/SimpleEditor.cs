@@ -29,7 +29,7 @@ namespace Elrevia.Together.DiagramClass.Properties {
 		//by this editor
 
 		public SimpleEditor(string id)
-			: base(id, PropertyEditorType.EDITOR_STATIC) {
+			: base(id, PropertyEditorType.Simple) {
 		}
 
 		private void Initialize(string[,] values, IResProvider resPr) {

@@ -1,0 +1,20 @@
+using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
+using Elrevia.Together.UMLDiagrams1x.Common.Diagram.Shapes;
+
+namespace Elrevia.Together.DiagramClass.Diagram
+{
+	/// <summary>
+	/// The class diagram module's viewmaps, loaded at load (DiagramModule.OnLoad). Written from its
+	/// caller: the class and package diagrams (the registration classes 026's
+	/// ClassDiagramRegPropertyPerformer gives) show as 086's diagram viewmap, as the use case module's
+	/// diagram does. The classifier and member viewmaps (Diagram/Shapes) wait (026_Together.csproj).
+	/// </summary>
+	public class DiagramExtensionsProvider : DiagramExtensionProvider
+	{
+		public DiagramExtensionsProvider(string group) : base(group)
+		{
+			addViewmap("rc:Design Class Diagram", new DiagramViewmap());
+			addViewmap("rc:Design Package Diagram", new DiagramViewmap());
+		}
+	}
+}
