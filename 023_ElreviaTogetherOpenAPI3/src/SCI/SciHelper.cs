@@ -47,10 +47,5 @@ namespace Elrevia.Together.OpenAPI3.SCI
             return sciElement == null ? null : sciElement.QualifiedName;
         }
 
-        /// <summary>The model link that a code element holds (a field's association), by its link uin, or null.</summary>
-        public virtual Element FindModelLink(SciElement sciElement)
-        {
-            return sciElement == null ? null : ModelAccess.getInstance().findElement(getLinkUin(sciElement));
-        }
     }
 }
