@@ -877,6 +877,20 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Utils {
         }
 
         /// <summary>
+        /// The registration classes recognised as classifiers, the targets of a type link (written
+        /// from the class diagram's attribute, operation, constructor and parameter data).
+        /// </summary>
+        public static string[] Classifier
+        {
+            get
+            {
+                string[] classifiers = new string[m_classifiers.Count];
+                m_classifiers.CopyTo(classifiers, 0);
+                return classifiers;
+            }
+        }
+
+        /// <summary>
         /// Returns copy of unique element classes
         /// </summary>
         public static Elrevia.Together.InternalAPI.Util.Hashset UniqueElements
