@@ -23,7 +23,7 @@ namespace Elrevia.Tests.P086
             Assert.Contains("find Circle: found, selected Circle", output);
             Assert.Contains("find Nowhere: end of search", output);
             Assert.Contains("$zoom_in: applied, zoom factor 1.1", output);
-            Assert.Contains("(confirmation off): applied, not asked; deleted True", output);
+            Assert.Contains("(confirmation on): applied, answered yes; deleted True", output);
             Assert.Contains("references: Shapes, Circle, uses", output);
         }
     }
