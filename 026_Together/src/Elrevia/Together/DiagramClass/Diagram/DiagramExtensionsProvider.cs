@@ -1,4 +1,5 @@
 using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
+using Elrevia.Together.DiagramClass.Diagram.Shapes;
 using Elrevia.Together.UMLDiagrams1x.Common.Diagram.Shapes;
 
 namespace Elrevia.Together.DiagramClass.Diagram
@@ -7,7 +8,8 @@ namespace Elrevia.Together.DiagramClass.Diagram
 	/// The class diagram module's viewmaps, loaded at load (DiagramModule.OnLoad). Written from its
 	/// caller: the class and package diagrams (the registration classes 026's
 	/// ClassDiagramRegPropertyPerformer gives) show as 086's diagram viewmap, as the use case module's
-	/// diagram does. The classifier and member viewmaps (Diagram/Shapes) wait (026_Together.csproj).
+	/// diagram does; the members by their registration classes as the viewmaps of Diagram/Shapes that
+	/// build (the classifier, attribute and constructor viewmaps wait: 026_Together.csproj).
 	/// </summary>
 	public class DiagramExtensionsProvider : DiagramExtensionProvider
 	{
@@ -15,6 +17,11 @@ namespace Elrevia.Together.DiagramClass.Diagram
 		{
 			addViewmap("rc:Design Class Diagram", new DiagramViewmap());
 			addViewmap("rc:Design Package Diagram", new DiagramViewmap());
+			addViewmap("rc:Operation", new OperationViewmap());
+			addViewmap("rc:Operator", new OperatorViewmap());
+			addViewmap("rc:Event", new EventViewmap());
+			addViewmap("rc:Indexer", new IndexerViewmap());
+			addViewmap("rc:EnumValue", new EnumValueViewmap());
 		}
 	}
 }

@@ -16,10 +16,10 @@ using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.OpenAPI3.Model.Metamodel;
 
 namespace Elrevia.Together.DiagramClass.Diagram.Shapes {
-  public class AttributeShape : InnerMemberWithInplaceAsNameShape
+  public class AttributeShape : InnerMemberShape
   {
 	public AttributeShape(Reference reference, IDiagramElement parent) : 
-		base(reference, parent) {
+		base(reference, parent, true) {
 	}
 
 	protected override void doSpecificUpdate() {

@@ -19,9 +19,9 @@ namespace Elrevia.Together.DiagramClass.Diagram.Shapes {
   /// Underlines static constructors and sets the STATIC style state in the same way as
   /// AttributeShape.
   /// </summary>
-  public class ConstructorShape : InnerMemberWithInplaceAsNameShape {
+  public class ConstructorShape : InnerMemberShape {
 	public ConstructorShape(Reference reference, IDiagramElement parent) : 
-		base(reference, parent) {
+		base(reference, parent, true) {
 	}
 
 	protected override void doSpecificUpdate() {

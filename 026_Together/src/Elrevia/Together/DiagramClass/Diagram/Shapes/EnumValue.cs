@@ -26,10 +26,10 @@ namespace Elrevia.Together.DiagramClass.Diagram.Shapes
 	/// <summary>
 	/// Enum value member shape; label editing and text come entirely from the base class.
 	/// </summary>
-	public class EnumValueShape : InnerMemberWithInplaceAsNameShape
+	public class EnumValueShape : Elrevia.Together.Diagram.Basics.Diagram.Shapes.InnerMemberShape
 	{
 		public EnumValueShape(Reference reference, IDiagramElement parent)
-			: base(reference, parent)
+			: base(reference, parent, true)
 		{
 		}
 	}

@@ -19,10 +19,10 @@ namespace Elrevia.Together.DiagramClass.Diagram.Shapes
 		}
 	}
 
-	public class EventShape : InnerMemberWithInplaceAsNameShape
+	public class EventShape : InnerMemberShape
 	{
 		public EventShape(Reference reference, IDiagramElement parent)
-			: base(reference, parent)
+			: base(reference, parent, true)
 		{
 		}
 

@@ -19,10 +19,10 @@ namespace Elrevia.Together.DiagramClass.Diagram.Shapes
 		}
 	}
 
-	public class IndexerShape : InnerMemberWithInplaceAsNameShape
+	public class IndexerShape : InnerMemberShape
 	{
 		public IndexerShape(Reference reference, IDiagramElement parent)
-			: base(reference, parent)
+			: base(reference, parent, true)
 		{
 		}
 

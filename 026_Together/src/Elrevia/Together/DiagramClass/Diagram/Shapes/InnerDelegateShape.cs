@@ -8,10 +8,10 @@ namespace Elrevia.Together.DiagramClass.Diagram.Shapes
 	/// <summary>
 	/// Nested delegate member shape; it relies fully on the base class for its label and styling.
 	/// </summary>
-	public class InnerDelegateShape : InnerMemberWithInplaceAsNameShape
+	public class InnerDelegateShape : Elrevia.Together.Diagram.Basics.Diagram.Shapes.InnerMemberShape
 	{
 		public InnerDelegateShape(Reference reference, IDiagramElement parent)
-			: base(reference, parent)
+			: base(reference, parent, true)
 		{
 		}
 	}

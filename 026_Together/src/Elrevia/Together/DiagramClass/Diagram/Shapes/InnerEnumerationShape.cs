@@ -11,9 +11,9 @@ namespace Elrevia.Together.DiagramClass.Diagram.Shapes {
   /// <summary>
   /// Nested enum rows add nothing to the base member shape and carry no static underline.
   /// </summary>
-  public class InnerEnumerationShape : InnerMemberWithInplaceAsNameShape {
+  public class InnerEnumerationShape : InnerMemberShape {
 	public InnerEnumerationShape(Reference reference, IDiagramElement parent) : 
-		base(reference, parent) {
+		base(reference, parent, true) {
 	}
   }
 }

@@ -5,10 +5,10 @@ using Elrevia.Together.UMLDiagrams1x.Common.Diagram.Shapes;
 
 namespace Elrevia.Together.DiagramClass.Diagram.Shapes
 {
-	public class InnerInterfaceShape : InnerMemberWithInplaceAsNameShape
+	public class InnerInterfaceShape : Elrevia.Together.Diagram.Basics.Diagram.Shapes.InnerMemberShape
 	{
 		public InnerInterfaceShape(Reference reference, IDiagramElement parent)
-			: base(reference, parent)
+			: base(reference, parent, true)
 		{
 		}
 

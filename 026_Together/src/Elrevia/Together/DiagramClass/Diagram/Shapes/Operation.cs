@@ -27,10 +27,10 @@ namespace Elrevia.Together.DiagramClass.Diagram.Shapes
 		}
 	}
 
-	public class OperationShape : InnerMemberWithInplaceAsNameShape
+	public class OperationShape : InnerMemberShape
 	{
 		public OperationShape(Reference reference, IDiagramElement parent)
-			: base(reference, parent)
+			: base(reference, parent, true)
 		{
 		}
 

@@ -30,8 +30,8 @@ namespace Elrevia.Together.DiagramClass.Diagram.Shapes {
   /// Draws a property in italics when abstract and underlined when static, and keeps the matching
   /// style states in step with the fonts.
   /// </summary>
-  public class PropertyShape : InnerMemberWithInplaceAsNameShape {
-    public PropertyShape (Reference reference, IDiagramElement parent) : base (reference, parent) {
+  public class PropertyShape : InnerMemberShape {
+    public PropertyShape (Reference reference, IDiagramElement parent) : base (reference, parent, true) {
     }
     protected override void doSpecificUpdate () {
       // Every property of an interface counts as abstract whatever its own "$abstract" value says;
