@@ -142,7 +142,8 @@ namespace IdeHost
         /// the listed plug-ins, as the plug-in start runs a listed one's: Config/Plugins.config does
         /// not list 026 yet (README, "The UML diagram plug-ins"). The host's C# extension and its
         /// property list are loaded first, as the start's preload (the property manager reads the
-        /// providers once the plug-ins loaded). Prints the module and its provider types.</summary>
+        /// providers once the plug-ins loaded). Prints the module and its provider types and whether
+        /// its create actions are registered.</summary>
         static void Start()
         {
             Elrevia.Studio.Together.Register.IDERegister();
@@ -156,6 +157,9 @@ namespace IdeHost
             for (IEnumerator modules = ModuleManagerAccess.Manager.GetLoadedModules(null); modules.MoveNext(); )
                 if (((IModule)modules.Current).Name == "Module.Diagram.Class")
                     Console.WriteLine("module: {0} ({1})", ((IModule)modules.Current).Name, string.Join(", ", ((IModule)modules.Current).ProviderTypes));
+            // the create actions of its action provider, as the diagram's menus and tool bar find them
+            foreach (string action in new string[] { "$create_class", "$create_attribute", "$create_operation", "$create_sc_association_end_link" })
+                Console.WriteLine("action {0}: {1}", action, Elrevia.Together.OpenAPI3.Actions.ActionsAccess.ActionRegistry.IsExists(action) ? "registered" : "none");
         }
 
         /// <summary>The start (above), then the folder opened as a C# project with model support;

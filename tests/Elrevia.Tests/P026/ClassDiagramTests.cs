@@ -31,6 +31,8 @@ namespace Elrevia.Tests.P026
 
             // the start loads the class diagram module with all its providers
             Assert.Contains("module: Module.Diagram.Class (Module.ExtType.Diagram, Module.ExtType.Property, Module.ExtType.Action, Module.ExtType.Resource, Module.ExtType.Model)", output);
+            Assert.Contains("action $create_operation: registered", output);
+            Assert.Contains("action $create_sc_association_end_link: registered", output);
             Assert.Contains("Class Circle (rc:Class)", output);
             Assert.Contains("Operation Circle (rc:Constructor)", output);
             Assert.Contains("Attribute Radius (rc:Property)", output);
