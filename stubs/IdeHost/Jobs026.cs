@@ -111,7 +111,8 @@ namespace IdeHost
         /// an operation added to the first, the first renamed through its name property and an
         /// association drawn from it to the second (070's CreateAssociationLinkPerformer adds the
         /// field that holds it); prints each element's registration class, as the class diagram's
-        /// registration performers give it, and the source lines.</summary>
+        /// registration performers give it, and the source lines; then the module's $create_class run
+        /// on the first namespace from the model view's context menu, and the namespace listed.</summary>
         public static int ClassDiagram(string[] args)
         {
             Entity project = OpenProject(args[0]);
@@ -134,6 +135,17 @@ namespace IdeHost
                 foreach (string line in System.IO.File.ReadAllLines(file))
                     if (line.Contains(newName) || line.Contains(second.getUniqueName().getName()) || line.Contains("Field"))
                         Console.WriteLine("  {0}: {1}", System.IO.Path.GetFileName(file), line.Trim());
+            for (EntityEnumeration children = project.childEntities(); children.hasMoreElements(); )
+            {
+                Entity package = children.next();
+                if (package.getPropertyValue("$registrationClass") != "rc:Namespace")
+                    continue;
+                // the module's create action on a namespace, from the model view's context menu
+                Console.WriteLine("$create_class on {0}: {1}", package.getUniqueName().getName(),
+                    Jobs045.RunAction("$create_class", Elrevia.Together.OpenAPI3.Actions.ActionUseArea.InModelViewContextMenu, package));
+                List(package, "  ");
+                break;
+            }
             return 0;
         }
 
