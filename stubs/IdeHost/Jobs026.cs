@@ -111,7 +111,8 @@ namespace IdeHost
         /// an operation added to the first, the first renamed through its name property and an
         /// association drawn from it to the second (070's CreateAssociationLinkPerformer adds the
         /// field that holds it); prints each element's registration class, as the class diagram's
-        /// registration performers give it, and the source lines.</summary>
+        /// registration performers give it, and the source lines; then the module's $create_class run
+        /// on the first namespace from the model view's context menu, and the namespace listed.</summary>
         public static int ClassDiagram(string[] args)
         {
             Entity project = OpenProject(args[0]);
@@ -134,6 +135,17 @@ namespace IdeHost
                 foreach (string line in System.IO.File.ReadAllLines(file))
                     if (line.Contains(newName) || line.Contains(second.getUniqueName().getName()) || line.Contains("Field"))
                         Console.WriteLine("  {0}: {1}", System.IO.Path.GetFileName(file), line.Trim());
+            for (EntityEnumeration children = project.childEntities(); children.hasMoreElements(); )
+            {
+                Entity package = children.next();
+                if (package.getPropertyValue("$registrationClass") != "rc:Namespace")
+                    continue;
+                // the module's create action on a namespace, from the model view's context menu
+                Console.WriteLine("$create_class on {0}: {1}", package.getUniqueName().getName(),
+                    Jobs045.RunAction("$create_class", Elrevia.Together.OpenAPI3.Actions.ActionUseArea.InModelViewContextMenu, package));
+                List(package, "  ");
+                break;
+            }
             return 0;
         }
 
@@ -142,7 +154,8 @@ namespace IdeHost
         /// the listed plug-ins, as the plug-in start runs a listed one's: Config/Plugins.config does
         /// not list 026 yet (README, "The UML diagram plug-ins"). The host's C# extension and its
         /// property list are loaded first, as the start's preload (the property manager reads the
-        /// providers once the plug-ins loaded). Prints the module and its provider types.</summary>
+        /// providers once the plug-ins loaded). Prints the module and its provider types and whether
+        /// its create actions are registered.</summary>
         static void Start()
         {
             Elrevia.Studio.Together.Register.IDERegister();
@@ -156,6 +169,9 @@ namespace IdeHost
             for (IEnumerator modules = ModuleManagerAccess.Manager.GetLoadedModules(null); modules.MoveNext(); )
                 if (((IModule)modules.Current).Name == "Module.Diagram.Class")
                     Console.WriteLine("module: {0} ({1})", ((IModule)modules.Current).Name, string.Join(", ", ((IModule)modules.Current).ProviderTypes));
+            // the create actions of its action provider, as the diagram's menus and tool bar find them
+            foreach (string action in new string[] { "$create_class", "$create_attribute", "$create_operation", "$create_sc_association_end_link" })
+                Console.WriteLine("action {0}: {1}", action, Elrevia.Together.OpenAPI3.Actions.ActionsAccess.ActionRegistry.IsExists(action) ? "registered" : "none");
         }
 
         /// <summary>The start (above), then the folder opened as a C# project with model support;

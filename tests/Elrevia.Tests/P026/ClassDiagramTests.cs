@@ -31,6 +31,8 @@ namespace Elrevia.Tests.P026
 
             // the start loads the class diagram module with all its providers
             Assert.Contains("module: Module.Diagram.Class (Module.ExtType.Diagram, Module.ExtType.Property, Module.ExtType.Action, Module.ExtType.Resource, Module.ExtType.Model)", output);
+            Assert.Contains("action $create_operation: registered", output);
+            Assert.Contains("action $create_sc_association_end_link: registered", output);
             Assert.Contains("Class Circle (rc:Class)", output);
             Assert.Contains("Operation Circle (rc:Constructor)", output);
             Assert.Contains("Attribute Radius (rc:Property)", output);
@@ -43,6 +45,8 @@ namespace Elrevia.Tests.P026
             // the association's end: a field added to the first class (source code association, 070's create performer)
             Assert.Contains("association: rc:sc:AssociationLink Field2 (rc:sc:AssociationLink)", output);
             Assert.Contains("Class1.cs: int Field2;", output);
+            // the module's create action, run on the namespace from the model view's context menu
+            Assert.Contains("$create_class on Demo: applied", output);
         }
     }
 }
