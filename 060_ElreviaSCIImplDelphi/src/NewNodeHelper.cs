@@ -403,9 +403,11 @@ namespace Elrevia.SCI.Impl.Delphi {
 					return CompoundStatement_Helper.PasteBeforeLocation(ln.block.block.statements);
 				} break;
 			case Kind.Unit : {
-				UnitNode un = (UnitNode)compiled;
-				return un.implementationSection.section.endLoc;
-				}
+				// a unit stub (a unit made from its file name alone) has no sections
+				UnitNode un = compiled as UnitNode;
+				if (un != null)
+					return un.implementationSection.section.endLoc;
+				} break;
 			}		
 			
 			return compiled.endLoc;

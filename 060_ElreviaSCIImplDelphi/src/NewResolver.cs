@@ -470,9 +470,18 @@ namespace Elrevia.SCI.Impl.Delphi
             {
                 DelphiProject dproj = proj as DelphiProject;
                 // The compiled units are loaded on demand, only when this point of the enumeration
-                // is reached.
-                dproj.DCU.EnsureUnits();
-                SciNamespace daNamespace = ((SciProject)dproj.DCU).FindNamespace(namespaseQN);
+                // is reached; they are read through the native compiler, and where its library
+                // can't be loaded the name stays unresolved, as Resolver leaves it.
+                bool loaded = true;
+                try
+                {
+                    dproj.DCU.EnsureUnits();
+                }
+                catch (DllNotFoundException)
+                {
+                    loaded = false;
+                }
+                SciNamespace daNamespace = loaded ? ((SciProject)dproj.DCU).FindNamespace(namespaseQN) : null;
                 if (daNamespace != null)
                     yield return daNamespace;
             }

@@ -1,10 +1,14 @@
-// Stands in for the native IDE core: the jobs of the base refactorings (030). The language
-// packages that derive from them resolve symbols through their compilers, which are not here;
-// the refactorings below stand in for them and take every whole-word match as a reference.
+// Stands in for the native IDE core: the jobs of the base refactorings (030), run through the
+// Pascal language's own refactorings (037) as its editor menu ran them: the cursor on the name,
+// the menu's item, its dialog answered as the user would. A project whose units use units of
+// the compiled libraries (e.g. Forms) can't be parsed without the native compiler, so there the
+// rename stands in for it (TextRename below), taking every whole-word match as a reference.
 using System;
 using System.Collections;
 using System.IO;
 using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using Elrevia.Delphi;
 using Elrevia.Studio.Interop;
 using Elrevia.Studio.Refactoring;
 using Elrevia.Studio.ToolsAPI;
@@ -14,20 +18,164 @@ namespace IdeHost
     public static class Jobs030
     {
         /// <summary>
-        /// rename folder old new: renames an identifier in the files of the folder's project.
+        /// rename folder old new: renames an identifier in the files of the folder's project,
+        /// through 037's rename on its declaration.
         /// </summary>
         public static int Rename(string[] args)
         {
-            return Run(delegate { new TextRename(OpenProject(args[0]), args[1], args[2]); });
+            IOTAModule module;
+            IRefactoringItem item = Item(args[0], args[1], RefactoringKinds.RenameRefactoringKind, out module);
+            if (module == null)
+                return Run(delegate { new TextRename(OpenProject(args[0]), args[1], args[2]); });
+            return Run(delegate
+            {
+                if (item == null)
+                    throw new RefactoringException(args[1] + " is declared by no unit of the project");
+                Answer(delegate(Form form)
+                {
+                    Set(form, "textBoxNewName", args[2]);
+                    ((CheckBox)form.Controls.Find("checkBoxViewRefs", true)[0]).Checked = false;
+                    ((Button)form.Controls.Find("buttonOk", true)[0]).PerformClick();
+                });
+                item.Invoke();
+            });
         }
 
         /// <summary>
         /// changeparams folder method "old parameters" "new parameters": changes the parameter
-        /// list of a method where it is declared with the old one.
+        /// list of a method through 037's change of parameters on its declaration: the dialog's
+        /// list keeps the parameters the new list names, in its order, and drops the others.
         /// </summary>
         public static int ChangeParams(string[] args)
         {
-            return Run(delegate { new TextChangeParams(OpenProject(args[0]), args[1], args[2], args[3]); });
+            IOTAModule module;
+            IRefactoringItem item = Item(args[0], args[1], RefactoringKinds.ChangeParamsKind, out module);
+            return Run(delegate
+            {
+                if (item == null || !item.Enabled)
+                    throw new RefactoringException(args[1] + " is no method the project declares");
+                ArrayList names = new ArrayList();
+                foreach (string group in args[3].Split(';'))
+                    if (group.Trim() != "")
+                        foreach (string name in group.Split(':')[0].Trim().Split(','))
+                            names.Add(name.Trim().Split(' ')[name.Trim().Split(' ').Length - 1]);
+                Answer(delegate(Form form)
+                {
+                    ListView list = (ListView)form.Controls.Find("listViewParams", true)[0];
+                    ArrayList kept = new ArrayList();
+                    foreach (string name in names)
+                        foreach (ListViewItem parameter in list.Items)
+                            if (string.Equals(parameter.SubItems[1].Text, name, StringComparison.OrdinalIgnoreCase))
+                                kept.Add(parameter);
+                    if (kept.Count != names.Count)
+                        throw new RefactoringException("a new parameter's type is chosen from the compiled units' types, which the native compiler lists (not here)");
+                    list.Items.Clear();
+                    foreach (ListViewItem parameter in kept)
+                        list.Items.Add(parameter);
+                    ((Button)form.Controls.Find("buttonOk", true)[0]).PerformClick();
+                });
+                RefactoringView view = (RefactoringView)ElreviaIDE.GetService(typeof(IRefactoringUserInterface));
+                int shown = view.Refactorings.Count;
+                item.Invoke();
+                // the user's Refactor in the view, once the refactoring's setup has listed its
+                // references there and enabled it
+                if (view.Refactorings.Count == shown)
+                    return;
+                IRefactoring refactoring = (IRefactoring)view.Refactorings[view.Refactorings.Count - 1];
+                for (DateTime end = DateTime.Now.AddSeconds(30); !refactoring.CanRefactor && DateTime.Now < end; )
+                    Application.DoEvents();
+                if (refactoring.CanRefactor)
+                    refactoring.DoRefactoring();
+            });
+        }
+
+        /// <summary>
+        /// The folder opened as a Pascal project with 037's symbol managers, the cursor on the
+        /// first declaration of the name in its units, and the editor's refactoring item of that
+        /// kind, updated there; no module when a unit's parse fails.
+        /// </summary>
+        static IRefactoringItem Item(string folder, string name, string kind, out IOTAModule module)
+        {
+            IOTAProject project = OpenProject(folder, OTAIDEPersonalities.sDelphiPersonality, false);
+            FileModuleServices modules = (FileModuleServices)ElreviaIDE.ModuleServices;
+            modules.Announce(project);
+            for (int i = 0; i < project.ModuleCount; i++)
+            {
+                module = modules.OpenModule(project.GetModuleFileName(i));
+                Elrevia.Studio.Delphi.DelphiFileSymbolManager manager = (Elrevia.Studio.Delphi.DelphiFileSymbolManager)module.GetService(typeof(Elrevia.Studio.Delphi.DelphiFileSymbolManager));
+                if (manager.CompiledNode == null)
+                {
+                    module = null;
+                    return null;
+                }
+            }
+            for (int i = 0; i < project.ModuleCount; i++)
+            {
+                module = modules.OpenModule(project.GetModuleFileName(i));
+                Elrevia.Studio.Delphi.DelphiFileSymbolManager manager = (Elrevia.Studio.Delphi.DelphiFileSymbolManager)module.GetService(typeof(Elrevia.Studio.Delphi.DelphiFileSymbolManager));
+                Node declaration = Declaration(manager.CompiledNode, name);
+                if (declaration == null)
+                    continue;
+                string text = File.ReadAllText(manager.FileName);
+                int lineStart = declaration.startLoc == 0 ? 0 : text.LastIndexOf('\n', declaration.startLoc - 1) + 1;
+                int line = text.Substring(0, lineStart).Split('\n').Length;
+                ((IOTASourceEditor)module.CurrentEditor).GetEditView(0).CursorPos = new OTAEditPos((short)(declaration.startLoc - lineStart + 1), line);
+                IRefactoringItem item = ((IRefactorable)module.GetService(typeof(IRefactorable))).GetRefactoring(kind);
+                item.Update();
+                return item;
+            }
+            module = modules.OpenModule(project.GetModuleFileName(0));
+            return null;
+        }
+
+        /// <summary>The name node of the name's declaration in the tree (its symbol's own).</summary>
+        static Node Declaration(Node node, string name)
+        {
+            Unresolved id = node as Unresolved;
+            if (id != null && id.symbol != null && id.symbol.Data == id && string.Equals(id.name, name, StringComparison.OrdinalIgnoreCase))
+                return id;
+            foreach (Node child in node)
+            {
+                Node found = child == null ? null : Declaration(child, name);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        static bool refused;
+        static EventHandler answer;
+
+        /// <summary>The user in the refactoring's dialog, once it shows.</summary>
+        static void Answer(Action<Form> user)
+        {
+            answer = delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (!form.Modal)
+                        continue;
+                    Application.Idle -= answer;
+                    answer = null;
+                    try
+                    {
+                        user(form);
+                    }
+                    catch (RefactoringException e)
+                    {
+                        Console.WriteLine("error: {0}", e.Message);
+                        refused = true;
+                        form.DialogResult = DialogResult.Cancel;
+                    }
+                    return;
+                }
+            };
+            Application.Idle += answer;
+        }
+
+        static void Set(Form form, string control, string text)
+        {
+            form.Controls.Find(control, true)[0].Text = text;
         }
 
         /// <summary>
@@ -69,9 +217,23 @@ namespace IdeHost
         {
             RefactoringView view = (RefactoringView)ElreviaIDE.GetService(typeof(IRefactoringUserInterface));
             int errors = view.Errors;
-            refactoring();
+            refused = false;
+            try
+            {
+                refactoring();
+            }
+            catch (RefactoringException e)
+            {
+                Console.WriteLine("error: {0}", e.Message);
+                return 1;
+            }
+            finally
+            {
+                Application.Idle -= answer;
+                answer = null;
+            }
             Console.Write(view);
-            return view.Errors == errors ? 0 : 1;
+            return view.Errors == errors && !refused ? 0 : 1;
         }
 
         public delegate void Found(string file, string lineText, int line, int col, Group hit);
@@ -155,44 +317,6 @@ namespace IdeHost
             for (int i = 0; i < this.project.ModuleCount; i++)
                 if (Regex.IsMatch(File.ReadAllText(this.project.GetModuleFileName(i)), @"\b(procedure|function)\s+(\w+\.)?" + Regex.Escape(oldName) + @"\b", RegexOptions.IgnoreCase))
                     symbolKind = "SY_METHOD";
-            project = this.project.FileName;
-            outputName = this.project.ProjectOptions.TargetName;
-            personality = this.project.Personality;
-        }
-    }
-
-    public class TextChangeParams : BaseChangeParamsRefactoring
-    {
-        private IOTAProject project;
-        private string methodName;
-        private string oldParams;
-
-        public TextChangeParams(IOTAProject project, string methodName, string oldParams, string newParams) : base(true)
-        {
-            this.project = project;
-            this.methodName = methodName;
-            this.oldParams = oldParams;
-            newSignature = newParams;
-            SetupChangeParams(methodName, oldParams, "", Path.GetFileName(project.FileName), "");
-        }
-
-        protected override void DoFindReferences()
-        {
-            Jobs030.Find(project, methodName, @"\b" + Regex.Escape(methodName) + @"\s*\((" + Regex.Escape(oldParams) + @")\)",
-                delegate(string file, string lineText, int line, int col, Group hit)
-                {
-                    AddChangeParamsReference(lineText, file, line, col, hit.Index, hit.Length, col - 1, col - 1 + hit.Length, newSignature);
-                });
-        }
-
-        protected override void GetSymbolInformation(out string namespaceName, out string oldParamSig, out string newParamSig,
-            out string symbolKind, out string returnSig, out string containingUnit, out string project, out string outputName,
-            out string personality)
-        {
-            namespaceName = returnSig = containingUnit = "";
-            oldParamSig = oldParams;
-            newParamSig = newSignature;
-            symbolKind = "method";
             project = this.project.FileName;
             outputName = this.project.ProjectOptions.TargetName;
             personality = this.project.Personality;

@@ -286,7 +286,16 @@ namespace IdeHost
             else
                 editPos = new OTAEditPos((short)(charPos.CharIndex + 1), charPos.Line);
         }
-        public void GetAttributeAtPos(OTAEditPos edPos, bool includeMargin, out int element, out int lineFlag) { throw new NotSupportedException(); }
+        /// <summary>The syntax colour at a position: an identifier's where a name's character stands.</summary>
+        public void GetAttributeAtPos(OTAEditPos edPos, bool includeMargin, out int element, out int lineFlag)
+        {
+            OTACharPos charPos = new OTACharPos();
+            ConvertPos(true, ref edPos, ref charPos);
+            string text = File.ReadAllText(module.FileName);
+            int pos = CharPosToPos(charPos);
+            lineFlag = 0;
+            element = (int)(pos < text.Length && (char.IsLetterOrDigit(text[pos]) || text[pos] == '_') ? OTASyntaxAttributes.atIdentifier : OTASyntaxAttributes.atWhiteSpace);
+        }
         public bool SameView(IOTAEditView editView) { return editView == this; }
         public bool BookmarkGoto(int bookmarkID) { return false; }
         public bool BookmarkRecord(int bookmarkID) { return false; }

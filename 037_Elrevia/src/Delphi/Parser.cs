@@ -80,16 +80,14 @@ namespace Elrevia.Delphi
 					UnitNode unit = UnitHeading();
 					InterfacePart(unit);
 					ImplementationPart(unit);
+					SourceSymbols.Resolve(unit);
 					return unit;
 				}
-				case Token.Program:
-				case Token.Library:
-					return ProgramGoal();
 			}
-			if (IsWord("package"))
-				return PackageGoal();
-			// a program without a heading
-			return ProgramGoal();
+			// a program, library or package, or a program without a heading
+			CompiledNode node = IsWord("package") ? PackageGoal() : ProgramGoal();
+			SourceSymbols.Resolve(node);
+			return node;
 		}
 
 		internal static Node InterfaceGoal(IProjectInformation info)
@@ -101,6 +99,7 @@ namespace Elrevia.Delphi
 				return Goal2();
 			UnitNode unit = UnitHeading();
 			InterfacePart(unit);
+			SourceSymbols.Declare(unit);
 			unit.stateSaver = new ParseStateSaver();
 			return unit;
 		}
@@ -108,11 +107,9 @@ namespace Elrevia.Delphi
 		/// <summary>A file that is no unit is read whole, as Goal reads it.</summary>
 		private static Node Goal2()
 		{
-			if (Scanner.CurrentToken == (int)Token.Program || Scanner.CurrentToken == (int)Token.Library)
-				return ProgramGoal();
-			if (IsWord("package"))
-				return PackageGoal();
-			return ProgramGoal();
+			CompiledNode node = IsWord("package") ? PackageGoal() : ProgramGoal();
+			SourceSymbols.Resolve(node);
+			return node;
 		}
 
 		internal static Node ImplementationGoal(UnitNode unit)
@@ -120,6 +117,7 @@ namespace Elrevia.Delphi
 			hasError = false;
 			Scanner.Next();
 			ImplementationPart(unit);
+			SourceSymbols.Resolve(unit);
 			return unit;
 		}
 

@@ -33,15 +33,30 @@ namespace Elrevia.Tests.P030
             Assert.Equal("program Main;\nuses Shapes;\nvar Shape: TFigure;\nbegin\n  Shape := TFigure.Create;\nend.\n", File.ReadAllText(Path.Combine(folder, "Main.pas")));
         }
 
+        private const string Pair = "unit Shapes;\ninterface\ntype\n  TShape = class\n    function Area(Scale, Offset: Integer): Integer;\n  end;\nimplementation\nfunction TShape.Area(Scale, Offset: Integer): Integer;\nbegin\n  Result := Scale + Offset;\nend;\nend.\n";
+
         [Fact]
-        public void ChangeParamsRewritesTheParameterListsOfTheMethod()
+        public void ChangeParamsReordersTheParametersOfTheDeclarationsAndTheCalls()
         {
             string folder = Project();
+            File.WriteAllText(Path.Combine(folder, "Shapes.pas"), Pair);
+            File.WriteAllText(Path.Combine(folder, "Main.pas"), "program Main;\nuses Shapes;\nvar Shape: TShape;\nbegin\n  Shape.Area(2, 3);\nend.\n");
 
-            Assert.Equal(0, IdeHost.Jobs030.ChangeParams(new string[] { folder, "Area", "Scale: Integer", "Scale, Offset: Integer" }));
+            Assert.Equal(0, IdeHost.Jobs030.ChangeParams(new string[] { folder, "Area", "Scale, Offset: Integer", "Offset, Scale: Integer" }));
 
-            Assert.Equal(Shapes.Replace("(Scale: Integer)", "(Scale, Offset: Integer)"), File.ReadAllText(Path.Combine(folder, "Shapes.pas")));
-            Assert.Equal(Main, File.ReadAllText(Path.Combine(folder, "Main.pas")));
+            Assert.Equal(Pair.Replace("(Scale, Offset: Integer)", "(Offset, Scale: Integer)"), File.ReadAllText(Path.Combine(folder, "Shapes.pas")));
+            Assert.Contains("  Shape.Area(3, 2);\n", File.ReadAllText(Path.Combine(folder, "Main.pas")));
+        }
+
+        [Fact]
+        public void ANewParameterWhoseTypeTheCompilerListsIsRefused()
+        {
+            string folder = Project();
+            File.WriteAllText(Path.Combine(folder, "Shapes.pas"), Pair);
+
+            Assert.Equal(1, IdeHost.Jobs030.ChangeParams(new string[] { folder, "Area", "Scale, Offset: Integer", "Scale, Offset, Angle: Integer" }));
+
+            Assert.Equal(Pair, File.ReadAllText(Path.Combine(folder, "Shapes.pas")));
         }
 
         [Fact]

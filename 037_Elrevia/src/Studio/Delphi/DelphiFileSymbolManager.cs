@@ -255,7 +255,7 @@ namespace Elrevia.Studio.Delphi
 				try {
 					cursorPos = view.CursorPos;
 				} finally	{
-					if (view != null) Marshal.ReleaseComObject(view); 
+					if (view != null && Marshal.IsComObject(view)) Marshal.ReleaseComObject(view); 
 					view = null;
 				}
 
@@ -657,7 +657,7 @@ namespace Elrevia.Studio.Delphi
 				try {
 					editOffset = OffsetFromEditPos(view.CursorPos, editor);
 				} finally {
-					if (view != null) Marshal.ReleaseComObject(view); 
+					if (view != null && Marshal.IsComObject(view)) Marshal.ReleaseComObject(view); 
 					view = null;
 				}
 			} else return -1;
@@ -674,7 +674,7 @@ namespace Elrevia.Studio.Delphi
 				try {
 					result = EditPosIsOverSymbol(view.CursorPos, editor);
 				} finally {
-					if (view != null) Marshal.ReleaseComObject(view); 
+					if (view != null && Marshal.IsComObject(view)) Marshal.ReleaseComObject(view); 
 					view = null;
 				}
 			} else return false;
@@ -702,11 +702,11 @@ namespace Elrevia.Studio.Delphi
 					return true; // selection block exists; 
 						
 					} finally {
-						if (block != null) Marshal.ReleaseComObject(block); 
+						if (block != null && Marshal.IsComObject(block)) Marshal.ReleaseComObject(block); 
 						block = null;
 					}
 				} finally {
-					if (view != null) Marshal.ReleaseComObject(view); 
+					if (view != null && Marshal.IsComObject(view)) Marshal.ReleaseComObject(view); 
 					view = null;
 				}
 			}
@@ -723,7 +723,7 @@ namespace Elrevia.Studio.Delphi
 					view.ConvertPos(true, ref edPos, ref charPos);
 					editOffset = view.CharPosToPos(charPos);
 				} finally {
-					if (view != null) Marshal.ReleaseComObject(view); 
+					if (view != null && Marshal.IsComObject(view)) Marshal.ReleaseComObject(view); 
 					view = null;
 				}
 			} else return -1;

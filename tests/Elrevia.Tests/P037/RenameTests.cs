@@ -1,0 +1,28 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace Elrevia.Tests.P037
+{
+    [Collection("SciModel")] // the rename opens a project, whose refactoring manager the IDE holds as one service
+    public class RenameTests
+    {
+        [Fact]
+        public void RenameChangesOnlyTheNamesThatResolveToTheDeclaration()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "p037-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string file = Path.Combine(folder, "Shapes.pas");
+            File.WriteAllText(file, "unit Shapes;\n\ninterface\n\ntype\n  TShape = class\n    function Area: Integer;\n  end;\n  TBox = class\n    function Area: Integer;\n  end;\n\nimplementation\n\nfunction TShape.Area: Integer;\nbegin\n  Result := 1;\nend;\n\nfunction TBox.Area: Integer;\nbegin\n  Result := 2;\nend;\n\nend.\n");
+            IdeHost.IdeCore.Start();
+
+            Assert.Equal(0, IdeHost.Jobs030.Rename(new string[] { folder, "Area", "Size" }));
+
+            string text = File.ReadAllText(file);
+            Assert.Contains("TShape = class\n    function Size: Integer;", text);
+            Assert.Contains("TBox = class\n    function Area: Integer;", text);
+            Assert.Contains("function TShape.Size: Integer;", text);
+            Assert.Contains("function TBox.Area: Integer;", text);
+        }
+    }
+}
