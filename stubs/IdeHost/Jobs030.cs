@@ -1,12 +1,9 @@
 // Stands in for the native IDE core: the jobs of the base refactorings (030), run through the
 // Pascal language's own refactorings (037) as its editor menu ran them: the cursor on the name,
-// the menu's item, its dialog answered as the user would. A project whose units use units of
-// the compiled libraries (e.g. Forms) can't be parsed without the native compiler, so there the
-// rename stands in for it (TextRename below), taking every whole-word match as a reference.
+// the menu's item, its dialog answered as the user would.
 using System;
 using System.Collections;
 using System.IO;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Elrevia.Delphi;
 using Elrevia.Studio.Interop;
@@ -25,8 +22,6 @@ namespace IdeHost
         {
             IOTAModule module;
             IRefactoringItem item = Item(args[0], args[1], RefactoringKinds.RenameRefactoringKind, out module);
-            if (module == null)
-                return Run(delegate { new TextRename(OpenProject(args[0]), args[1], args[2]); });
             return Run(delegate
             {
                 if (item == null)
@@ -92,7 +87,7 @@ namespace IdeHost
         /// <summary>
         /// The folder opened as a Pascal project with 037's symbol managers, the cursor on the
         /// first declaration of the name in its units, and the editor's refactoring item of that
-        /// kind, updated there; no module when a unit's parse fails.
+        /// kind, updated there.
         /// </summary>
         static IRefactoringItem Item(string folder, string name, string kind, out IOTAModule module)
         {
@@ -103,17 +98,7 @@ namespace IdeHost
             {
                 module = modules.OpenModule(project.GetModuleFileName(i));
                 Elrevia.Studio.Delphi.DelphiFileSymbolManager manager = (Elrevia.Studio.Delphi.DelphiFileSymbolManager)module.GetService(typeof(Elrevia.Studio.Delphi.DelphiFileSymbolManager));
-                if (manager.CompiledNode == null)
-                {
-                    module = null;
-                    return null;
-                }
-            }
-            for (int i = 0; i < project.ModuleCount; i++)
-            {
-                module = modules.OpenModule(project.GetModuleFileName(i));
-                Elrevia.Studio.Delphi.DelphiFileSymbolManager manager = (Elrevia.Studio.Delphi.DelphiFileSymbolManager)module.GetService(typeof(Elrevia.Studio.Delphi.DelphiFileSymbolManager));
-                Node declaration = Declaration(manager.CompiledNode, name);
+                Node declaration = manager.CompiledNode == null ? null : Declaration(manager.CompiledNode, name);
                 if (declaration == null)
                     continue;
                 string text = File.ReadAllText(manager.FileName);
@@ -235,34 +220,6 @@ namespace IdeHost
             Console.Write(view);
             return view.Errors == errors && !refused ? 0 : 1;
         }
-
-        public delegate void Found(string file, string lineText, int line, int col, Group hit);
-
-        /// <summary>
-        /// The matches of the pattern in the candidate files for the word that the project
-        /// group's projects name from their identifier caches; the pattern's last group is the
-        /// text to replace.
-        /// </summary>
-        public static void Find(IOTAProject project, string word, string pattern, Found found)
-        {
-            ProjectGroupRefactoringManager manager = (ProjectGroupRefactoringManager)ElreviaIDE.ModuleServices.MainProjectGroup.GetService(typeof(ProjectGroupRefactoringManager));
-            foreach (ProjectCandidates candidates in manager.FindCandidateFiles(project, word))
-            {
-                foreach (string file in candidates.candidates)
-                {
-                    string text = File.ReadAllText(file);
-                    foreach (Match match in Regex.Matches(text, pattern))
-                    {
-                        Group hit = match.Groups[match.Groups.Count - 1];
-                        int lineStart = hit.Index == 0 ? 0 : text.LastIndexOf('\n', hit.Index - 1) + 1;
-                        int lineEnd = text.IndexOf('\n', hit.Index);
-                        string lineText = text.Substring(lineStart, (lineEnd < 0 ? text.Length : lineEnd) - lineStart).TrimEnd('\r');
-                        int line = text.Substring(0, lineStart).Split('\n').Length;
-                        found(file, lineText, line, hit.Index - lineStart + 1, hit);
-                    }
-                }
-            }
-        }
     }
 
     /// <summary>
@@ -280,46 +237,6 @@ namespace IdeHost
             for (int i = 0; i < Project.ModuleCount; i++)
                 files.Add(Project.GetModuleFileName(i));
             return files;
-        }
-    }
-
-    public class TextRename : BaseRenameRefactoring
-    {
-        private IOTAProject project;
-        private string oldName;
-
-        public TextRename(IOTAProject project, string oldName, string newName) : base(newName, true)
-        {
-            this.project = project;
-            this.oldName = oldName;
-            SetupRename("identifier", oldName, "", Path.GetFileName(project.FileName), "");
-        }
-
-        protected override void DoFindRenameReferences()
-        {
-            Jobs030.Find(project, oldName, @"\b" + Regex.Escape(oldName) + @"\b",
-                delegate(string file, string lineText, int line, int col, Group hit)
-                {
-                    AddRenameReference(lineText, file, line, col, hit.Index, hit.Length, col - 1, col - 1 + hit.Length);
-                });
-        }
-
-        protected override void GetSymbolInformation(out string namespaceName, out string oldName, out string newName,
-            out string symbolKind, out string typeName, out string parentClass, out string paramSig, out string returnSig,
-            out string project, out string outputName, out string personality)
-        {
-            namespaceName = typeName = parentClass = paramSig = returnSig = "";
-            oldName = this.oldName;
-            newName = this.newName;
-            // A name a file declares as a procedure or function is a method (the designer's
-            // handler then renames the form events naming it).
-            symbolKind = "identifier";
-            for (int i = 0; i < this.project.ModuleCount; i++)
-                if (Regex.IsMatch(File.ReadAllText(this.project.GetModuleFileName(i)), @"\b(procedure|function)\s+(\w+\.)?" + Regex.Escape(oldName) + @"\b", RegexOptions.IgnoreCase))
-                    symbolKind = "SY_METHOD";
-            project = this.project.FileName;
-            outputName = this.project.ProjectOptions.TargetName;
-            personality = this.project.Personality;
         }
     }
 }

@@ -4019,7 +4019,16 @@ namespace Elrevia.Studio.Delphi
         Unit IProjectInformation.UseUnit(CompiledNode user, string unitName)
         {
             if (Compiler.MainThreadRequest()) throw new ParseStopException();
-            return InternalFindUnit(user, unitName, true);
+            // a compiled unit is read through the native compiler; where its library can't be
+            // loaded the unit stays unresolved and the parse goes on
+            try
+            {
+                return InternalFindUnit(user, unitName, true);
+            }
+            catch (DllNotFoundException)
+            {
+                return null;
+            }
         }
         
 
