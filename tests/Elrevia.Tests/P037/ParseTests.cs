@@ -63,6 +63,18 @@ namespace Elrevia.Tests.P037
         }
 
         [Fact]
+        public void AUnitOfTheCompiledLibrariesStaysUnresolvedAndTheParseGoesOn()
+        {
+            string file = Unit("Unit1.pas", "unit Unit1;\n\ninterface\n\nuses Forms;\n\ntype\n  TForm1 = class(TForm)\n  end;\n\nimplementation\n\nend.\n");
+
+            int result;
+            string output = Run(IdeHost.Jobs037.PasParse, file, out result);
+
+            Assert.Equal(0, result);
+            Assert.Contains("  Class TForm1  [line 8]\n", output);
+        }
+
+        [Fact]
         public void ASyntaxErrorIsReportedWhereItStands()
         {
             string file = Unit("Bad.pas", "unit Bad;\n\ninterface\n\ntype\n  TFoo = class\n    procedure Run(;\n  end;\n\nimplementation\n\nend.\n");
