@@ -195,7 +195,7 @@ namespace Elrevia.Vcl.StdCtrls {
     public override void Dispose() {
       if (Disposed_ == false) {
         FItems.Free();
-        FSaveItems.Free();
+        if (FSaveItems != null) FSaveItems.Free();
         base.Dispose();
       }
       Disposed_ = true;

@@ -77,10 +77,16 @@ namespace IdeHost
             }
             catch (Exception E)
             {
-                Console.WriteLine("editor stops  {0} in {1}", E.GetType().Name, E.TargetSite.Name);
+                Console.WriteLine("editor stops  {0} in {1}", E.GetType().Name, StopSite(E));
             }
             Directory.Delete(Dir, true);
             return 0;
+        }
+
+        /// <summary>Where a dialog stopped: the method that raised, or the Win32 entry the device does not map.</summary>
+        static string StopSite(Exception E)
+        {
+            return E.TargetSite == null ? E.Message.Split(' ')[0] : E.TargetSite.Name;
         }
 
         /// <summary>
@@ -147,7 +153,7 @@ namespace IdeHost
                 }
                 catch (Exception E)
                 {
-                    Console.WriteLine("{0} [{1}] dialog stops  {2} in {3}", Property, Editor.GetType().Name, E.GetType().Name, E.TargetSite == null ? E.Message : E.TargetSite.Name);
+                    Console.WriteLine("{0} [{1}] dialog stops  {2} in {3}", Property, Editor.GetType().Name, E.GetType().Name, StopSite(E));
                 }
             }
             Connection.Connected = false;

@@ -116,7 +116,7 @@ namespace Elrevia.Vcl.Buttons
       }
       // The list goes back to the shared cache and the reference is cleared. CreateButtonGlyph
       // fetches a fresh list the next time it draws.
-      Elrevia.Vcl.Buttons.Unit.GlyphCache.ReturnList(byf);
+      if (byf != null) Elrevia.Vcl.Buttons.Unit.GlyphCache.ReturnList(byf);
       byf = null;
     }
 

@@ -534,7 +534,7 @@ namespace Elrevia.Vcl.ExtCtrls
         {
             if (!Disposed_)
             {
-                this.brush.Free();
+                if (brush != null) brush.Free();
                 base.Dispose();
                 Disposed_ = true;
             }

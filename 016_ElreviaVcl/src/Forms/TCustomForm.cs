@@ -111,8 +111,10 @@ namespace Elrevia.Vcl.Forms
 
     public partial class TForm : TCustomForm
     {
+        /// <summary>Create: a form of a derived class reads its form image (and its ancestors'), where its assembly holds one.</summary>
         public TForm(Component AOwner) : base(AOwner)
         {
+            Elrevia.Vcl.Classes.Unit.InitInheritedComponent(this, gn.cln);
         }
 
         [CLSCompliant(false), ComVisible(false)]

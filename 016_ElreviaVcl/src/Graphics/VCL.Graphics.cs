@@ -277,7 +277,7 @@ namespace Elrevia.Vcl.Graphics
             // Repeat calls do nothing. The owned graphic is freed once.
             if ( Disposed_ == true ) 
                 return;
-            this.xn.Free();
+            if (this.xn != null) this.xn.Free();
             Disposed_ = true;
         }
         #endregion

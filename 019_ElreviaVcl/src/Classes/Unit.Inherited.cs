@@ -12,7 +12,7 @@ namespace Elrevia.Vcl.Classes {
 	public partial class Unit {
 		/// <summary>
 		/// The form images of an assembly: a .resources entry per class name holding that class's
-		/// form file image (as 010's ITEDotNetIDEUtils lists an assembly's forms).
+		/// form file image, binary or text (as 010's ITEDotNetIDEUtils lists an assembly's forms).
 		/// </summary>
 		public const string VCLFormsResourceName = "_VCLForms.resources";
 
@@ -37,16 +37,21 @@ namespace Elrevia.Vcl.Classes {
 
 		/// <summary>Reads the form image named after AClass (from AClass's assembly) into Instance, if there is one.</summary>
 		static bool ReadComponentRes(Type AClass, Component Instance) {
+			// A class made at run time (the form designer's proxies) has no assembly resources.
+			if (AClass.Assembly.IsDynamic)
+				return false;
 			Stream Resources = AClass.Assembly.GetManifestResourceStream(VCLFormsResourceName);
 			if (Resources == null)
 				return false;
 			using (ResourceReader Reader = new ResourceReader(Resources)) {
 				IDictionaryEnumerator Entry = Reader.GetEnumerator();
 				while (Entry.MoveNext()) {
-					if (string.Equals(Entry.Key as string, AClass.Name, StringComparison.OrdinalIgnoreCase) && Entry.Value is byte[]) {
-						TCLRStreamWrapper Image = new TCLRStreamWrapper(new MemoryStream((byte[])Entry.Value));
+					if (string.Equals(Entry.Key as string, AClass.Name, StringComparison.OrdinalIgnoreCase) && (Entry.Value is byte[] || Entry.Value is string)) {
+						TStream Image = Entry.Value is byte[] ? (TStream) new TCLRStreamWrapper(new MemoryStream((byte[])Entry.Value)) : new TMemoryStream();
+						// A form file kept as text is converted to its binary image as it is read.
+						if (Entry.Value is string) { ObjectTextToBinary(new TStringStream((string)Entry.Value), Image); Image.Position = 0; }
 						try { Image.ReadComponent(Instance); }
-						finally { Image.Dispose(); }
+						finally { Image.Free(); }
 						return true;
 					}
 				}

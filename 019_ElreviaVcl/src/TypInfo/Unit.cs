@@ -105,8 +105,10 @@ namespace Elrevia.Vcl.TypInfo
 			MemberInfo Result = null;
 			foreach (MemberInfo P in GetProperties(T))
 				if (string.Equals(P.Name, PropName, StringComparison.OrdinalIgnoreCase)) Result = P;
-			if (Result == null)
-				Result = T.GetEvent(PropName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.IgnoreCase);
+			// An event declared below the property's class hides it (a splitter's OnCanResize hides the control's).
+			EventInfo E = T.GetEvent(PropName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.IgnoreCase);
+			if (E != null && (Result == null || Result.DeclaringType != E.DeclaringType && Result.DeclaringType.IsAssignableFrom(E.DeclaringType)))
+				Result = E;
 			if (Result != null && AKinds != 0 && ((uint) AKinds & (1u << (int) TPropInfoHelper.TypeKind(Result))) == 0)
 				Result = null;
 			return Result;

@@ -197,7 +197,8 @@ namespace Elrevia.Vcl.Design.SqlEdit
         
         public void FormDestroy(object Sender) 
         { 
-            FCanvas.Free() ; 
+            // The canvas is made when the form shows; a form freed unshown has none.
+            if (FCanvas != null) FCanvas.Free() ; 
         }
         
         /// <summary>

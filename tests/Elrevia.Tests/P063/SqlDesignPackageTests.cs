@@ -42,6 +42,8 @@ namespace Elrevia.Tests.P063
             Assert.Contains("TSQLTable.IndexName [TSQLIndexNameProperty]  IX_NAME,PRIMARY", output);
             Assert.Contains("TSQLTable.IndexFieldNames [TIdxColNamesProperty]  id\n", output);
             Assert.Contains("executed  UPDATE customers SET name = name", output);
+            // the SQL editor reads its form file and runs up to its memo's window (Win32)
+            Assert.Contains("CommandText [TSQLEditProperty] dialog stops  EntryPointNotFoundException in SendMessage", output);
         }
 
         [Fact]
