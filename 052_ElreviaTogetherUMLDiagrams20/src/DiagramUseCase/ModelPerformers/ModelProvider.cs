@@ -5,7 +5,7 @@ using Elrevia.Together.ModelBasics.DesignPerformers.PropertyReference;
 using Elrevia.Together.UMLDiagrams1x.Common.ModelPerformers;
 using Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Create;
 using Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Update;
-using Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
+using static Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
 using Elrevia.Together.UMLDiagrams20.DiagramCommon.Utils;
 using System.Drawing;
 

@@ -1,6 +1,7 @@
 using Elrevia.Together.Diagram.Basics.Diagram.Viewmap;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.Diagram.Basics.Diagram;
+using Elrevia.Together.UMLDiagrams1x.DiagramUseCase.Shapes;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramUseCase.Shapes {
     /// <summary>
@@ -15,7 +16,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramUseCase.Shapes {
         /// reference and parent.
         /// </summary>
         override protected IDiagramElement createTopShape(Reference reference, IDiagramElement parent) {
-            return new ActorShape20(reference, parent);
+            return new ActorShape(reference, parent);
         }
 
     }
