@@ -22,6 +22,8 @@ namespace Elrevia.Tests.P047
             Assert.True(job.ExitCode == 0, output);
 
             Assert.Contains("module: Module.Ocl (Module.ExtType.Model, Module.ExtType.Diagram)", output);
+            // 052's use case 2.0 module, listed in Config/Plugins.config beside 086's.
+            Assert.Contains("module: Module.Diagram.UseCase20", output);
             Assert.Contains("provider Module.ExtType.Model: Elrevia.Together.Ocl.Model.ModelPerformers.ModelProvider", output);
             Assert.Contains("provider Module.ExtType.Diagram: Elrevia.Together.Ocl.Model.Shapes.DiagramProvider", output);
         }
