@@ -771,6 +771,19 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Utils {
 
         #endregion
 
+        #region Type metatypes
+
+        /// <summary>
+        /// The metaclasses of the type classes: what a type chooser offers and lets select.
+        /// </summary>
+        internal static string[] PREDEFINED_TYPE_METATYPES = new string[] { 
+                                                          "mt:design:Interface", 
+                                                          "mt:design:Class", 
+                                                          "mt:design:AssociationClass"  
+                                                        };
+
+        #endregion
+
         #region Unique elements
 
         internal static string[] UNIQUE_ELEMENT_CLASSES = new string[] { 
