@@ -2,6 +2,7 @@ using System.Drawing;
 using Elrevia.Together.ModelBasics.DesignPerformers;
 using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
 using Elrevia.Together.UMLDiagrams1x.Common.ModelPerformers.Create;
+using Elrevia.Together.UMLDiagrams1x.Common.ModelPerformers.Paste;
 using Elrevia.Together.ModelBasics.DesignPerformers.PropertyReference;
 
 namespace Elrevia.Together.UMLDiagrams1x.Common.ModelPerformers

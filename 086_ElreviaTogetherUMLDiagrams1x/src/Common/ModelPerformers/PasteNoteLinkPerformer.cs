@@ -51,7 +51,7 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.ModelPerformers
 					// The element is moved only after the ends are re-attached; a refused
 					// re-attach returns null and leaves the link where it was.
 					if (link.setParticipants(source, destination))
-						result = DMPerformerUtil.MoveElement(element, container, template);
+						result = base.Move(element, ref container, template);
 				}
 				return result;
 			}

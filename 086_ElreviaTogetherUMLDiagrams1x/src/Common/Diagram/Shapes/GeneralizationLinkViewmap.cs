@@ -4,6 +4,7 @@ using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
 using Elrevia.Together.Diagram.Basics.Diagram.Viewmap;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using System.Collections;
+using Elrevia.Together.DrawingSurface.Shapes.Link;
 
 namespace Elrevia.Together.UMLDiagrams1x.Common.Diagram.Shapes
 {
@@ -34,11 +35,11 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Diagram.Shapes
 				satVMDescriptors = new ArrayList();
 				// Label at the middle end, stereotype at the middle, client role at the left end
 				// and supplier role at the right end.
-				satVMDescriptors.Add(new LinkSatelliteViewmapDescriptor("@label", null, (int)LinkLabelPosition.MIDDLE_END));
+				satVMDescriptors.Add(new LinkSatelliteViewmapDescriptor("@label", null, LinkLabelPosition.CB_POSITION));
                 satVMDescriptors.Add(new LinkSatelliteViewmapDescriptor("@stereotype", DiagramLinkShape.StereotypeSatellitePropertyProvider.Instance,
-				  (int)LinkLabelPosition.MIDDLE));
-                satVMDescriptors.Add(new LinkSatelliteViewmapDescriptor("@clientRole", null, (int)LinkLabelPosition.LEFT_END));
-				satVMDescriptors.Add(new LinkSatelliteViewmapDescriptor("@supplierRole", null, (int)LinkLabelPosition.RIGHT_END));
+				  LinkLabelPosition.CT_POSITION));
+                satVMDescriptors.Add(new LinkSatelliteViewmapDescriptor("@clientRole", null, LinkLabelPosition.ST_POSITION));
+				satVMDescriptors.Add(new LinkSatelliteViewmapDescriptor("@supplierRole", null, LinkLabelPosition.ET_POSITION));
 			}
 			return satVMDescriptors;
 		

@@ -4,6 +4,7 @@ using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
 using Elrevia.Together.Diagram.Basics.Diagram.Viewmap;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using System.Collections;
+using Elrevia.Together.DrawingSurface.Shapes.Link;
 
 namespace Elrevia.Together.UMLDiagrams1x.Common.Diagram.Shapes
 {
@@ -32,11 +33,11 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Diagram.Shapes
 			if (satVMDescriptors == null)
 			{
 				satVMDescriptors = new ArrayList();
-				satVMDescriptors.Add(new LinkSatelliteViewmapDescriptor("@label", (int)LinkLabelPosition.MIDDLE_END));
+				satVMDescriptors.Add(new LinkSatelliteViewmapDescriptor("@label", LinkLabelPosition.CB_POSITION));
                 satVMDescriptors.Add(new LinkSatelliteViewmapDescriptor("@stereotype", DiagramLinkShape.StereotypeSatellitePropertyProvider.Instance,
-				  (int)LinkLabelPosition.MIDDLE));
-				satVMDescriptors.Add(new LinkSatelliteViewmapDescriptor("@clientRole", (int)LinkLabelPosition.LEFT_END));
-				satVMDescriptors.Add(new LinkSatelliteViewmapDescriptor("@supplierRole", (int)LinkLabelPosition.RIGHT_END));
+				  LinkLabelPosition.CT_POSITION));
+				satVMDescriptors.Add(new LinkSatelliteViewmapDescriptor("@clientRole", LinkLabelPosition.ST_POSITION));
+				satVMDescriptors.Add(new LinkSatelliteViewmapDescriptor("@supplierRole", LinkLabelPosition.ET_POSITION));
             }
 			return satVMDescriptors;
 		}
