@@ -2,6 +2,7 @@
 // Config/Plugins.config lists this assembly as a <Plugin>.
 using Elrevia.Together.OpenAPI3.ServiceProvider;
 
+[assembly: TogetherPlugin(typeof(Elrevia.Together.UMLDiagrams1x.Common.DiagramModule))]
 [assembly: TogetherPlugin(typeof(Elrevia.Together.UMLDiagrams1x.DiagramUseCase.DiagramModule))]
 [assembly: TogetherPlugin(typeof(Elrevia.Together.UMLDiagrams1x.DiagramStateChart.DiagramModule))]
 [assembly: TogetherPlugin(typeof(Elrevia.Together.UMLDiagrams1x.DiagramActivity.DiagramModule))]

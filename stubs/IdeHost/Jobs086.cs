@@ -303,6 +303,13 @@ namespace IdeHost
                 if (link != null)
                     Console.WriteLine("{0} end moved to {1}: {2}", link.getPropertyValue("@link") ?? "association", Name(third),
                         link.canSetParticipants(null, third) && link.setParticipants(null, third) ? "moved" : "refused");
+            // The association's ends through the common module's performers.
+            if (association != null)
+                Console.WriteLine("association ends: supplier {0}; client visibility open: {1}, private: {2}",
+                    association.getPropertyValue("@supplierNavigability"),
+                    association.canSetPropertyValue("@clientVisibility", "open", null) ? "allowed" : "refused",
+                    association.canSetPropertyValue("@clientVisibility", "private", null) && association.setPropertyValue("@clientVisibility", "private", null) != null
+                        ? association.getPropertyValue("@clientVisibility") : "refused");
             if (supports != null)
                 Console.WriteLine("supports link made a plain dependency: {0}", supports.canSetPropertyValue("@stereotype", "", null) ? "allowed" : "refused");
             // The property browser's view of the first component, through the core's property
@@ -615,6 +622,7 @@ namespace IdeHost
                 if (name == "$name")
                     property.Value = second.getPropertyValue("$name") + "Order";
             }
+            shown.Sort();
             Console.WriteLine("inspector: {0}", string.Join(", ", (string[])shown.ToArray(typeof(string))));
             Console.WriteLine("action expression: {0}", second.getPropertyValue("$name"));
 

@@ -29,7 +29,7 @@ namespace Elrevia.Tests.P086
             Assert.Contains("Transition: Order -> Decision1", output);
             Assert.Contains("Transition: Decision1 -> ShipOrder", output);
             Assert.Contains("Object Flow: ShipOrder -> Object1", output);
-            Assert.Contains("inspector: $name", output);
+            Assert.Contains("inspector: , $description, $name, @stereotype", output);
             Assert.Contains("action expression: ShipOrder", output);
         }
     }

@@ -30,7 +30,8 @@ namespace Elrevia.Tests.P086
             Assert.Contains("aggregation Order -> Component3: refused", output);
             Assert.Contains("aggregation end moved to Component3: refused", output);
             Assert.Contains("association end moved to Component3: moved", output);
-            Assert.Contains("inspector on Order: $type, @stereotype", output);
+            Assert.Contains("association ends: supplier $supplierNavigable; client visibility open: refused, private: private", output);
+            Assert.Contains("inspector on Order: , $description, $explanation, $name, $type, @stereotype, @visibility", output);
         }
     }
 }

@@ -79,11 +79,11 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Actions
             // Placed in the "$edit" group; 50 and 113 are passed through as the descriptor's
             // ordering values.
             ActionUIDescriptor actionUIDescriptorEx = new ActionUIDescriptor("$edit", 50, 113);
-            actionUIDescriptorEx.SetUIResourceText(ActionUIResource.MENU_TEXT, "rename_note.rename", ResProvider);
-            actionUIDescriptorEx.SetUIResourceText(ActionUIResource.DESCRIPTION_TEXT, "action_description.rename", ResProvider);
+            actionUIDescriptorEx.SetUIResourceText(ActionUIResource.MenuCaption, "rename_note.rename", ResProvider);
+            actionUIDescriptorEx.SetUIResourceText(ActionUIResource.Description, "action_description.rename", ResProvider);
             AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$rename_note", actionUIDescriptorEx);
-            actionInitializer.UseAreas.Add(ActionUseArea.CONTEXT_MENU_DIAGRAM);
-            actionInitializer.UseAreas.Add(ActionUseArea.CONTEXT_MENU_MODEL);
+            actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            actionInitializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
             // Shown only when a Note is the subject, from either the diagram or the model context
             // menu.
             actionInitializer.Subjects.Add("Note");
@@ -95,20 +95,20 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Actions
             // The menu descriptor, position 1010 in the create-new group; the toolbar gets its own
             // descriptor below.
             ActionUIDescriptor actionUIDescriptorEx = new ActionUIDescriptor("$diagram.basic.create_new", 1010);
-            actionUIDescriptorEx.SetUIResourceText(ActionUIResource.MENU_TEXT, "menu_text_create_note", ResProvider);
-            actionUIDescriptorEx.SetUIResourceImage(ActionUIResource.COLLAPSABLE_BUTTON_IMAGE, "tb_note16", ResProvider);
-            actionUIDescriptorEx.SetUIResourceText(ActionUIResource.DESCRIPTION_TEXT, "action_description_text_create_note", ResProvider);
+            actionUIDescriptorEx.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_create_note", ResProvider);
+            actionUIDescriptorEx.SetUIResourceImage(ActionUIResource.MenuImage, "tb_note16", ResProvider);
+            actionUIDescriptorEx.SetUIResourceText(ActionUIResource.Description, "action_description_text_create_note", ResProvider);
             ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.note", 10);
-            uiDescriptor.SetUIResourceText(ActionUIResource.BUTTON_TEXT, "tb_text_create_note", ResProvider);
-            uiDescriptor.SetUIResourceImage(ActionUIResource.BUTTON_IMAGE, "tb_note16", ResProvider);
-            uiDescriptor.SetUIResourceText(ActionUIResource.DESCRIPTION_TEXT, "action_description_text_create_note", ResProvider);
-            AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_note", ActionKind.TOOL_ACTION, actionUIDescriptorEx);
+            uiDescriptor.SetUIResourceText(ActionUIResource.ButtonText, "tb_text_create_note", ResProvider);
+            uiDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_note16", ResProvider);
+            uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_text_create_note", ResProvider);
+            AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_note", ActionKind.NodeOriented, actionUIDescriptorEx);
             // The toolbar uses the note-group descriptor, while menus keep the create-new one
             // passed to the initializer.
-            actionInitializer.SetUIDescriptor(ActionUseArea.TOOLBAR, uiDescriptor);
-            actionInitializer.UseAreas.Add(ActionUseArea.TOOLBAR);
-            actionInitializer.UseAreas.Add(ActionUseArea.CONTEXT_MENU_MODEL);
-            actionInitializer.UseAreas.Add(ActionUseArea.CONTEXT_MENU_DIAGRAM);
+            actionInitializer.SetUIDescriptor(ActionUseArea.InDiagramToolBar, uiDescriptor);
+            actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
+            actionInitializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+            actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
             // With "Project" as subject, a note can be created from the project node in the model
             // context menu.
             actionInitializer.Subjects.Add("Project");
@@ -124,14 +124,14 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Actions
         {
             // Position 15 places it after the note button (10) in the same toolbar group.
             ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.note", 15);
-            uiDescriptor.SetUIResourceText(ActionUIResource.BUTTON_TEXT, "tb_text_create_note_link", ResProvider);
-            uiDescriptor.SetUIResourceImage(ActionUIResource.BUTTON_IMAGE, "tb_note_link16", ResProvider);
-            uiDescriptor.SetUIResourceText(ActionUIResource.DESCRIPTION_TEXT, "action_description_create_note_link", ResProvider);
+            uiDescriptor.SetUIResourceText(ActionUIResource.ButtonText, "tb_text_create_note_link", ResProvider);
+            uiDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_note_link16", ResProvider);
+            uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_note_link", ResProvider);
             // LINK_CREATION_ACTION: the user drags a link between elements instead of placing a
             // node.
-            AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_note_link", ActionKind.LINK_CREATION_ACTION, uiDescriptor);
+            AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_note_link", ActionKind.LinkOriented, uiDescriptor);
             // Toolbar only; no context-menu area is added for note links.
-            actionInitializer.UseAreas.Add(ActionUseArea.TOOLBAR);
+            actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
             actionInitializer.Diagrams.Add("Eco Class Diagram");
             actionInitializer.Subjects.Add("Eco State Diagram");
             actionInitializer.Diagrams.Add("Eco State Diagram");
@@ -142,19 +142,19 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Actions
         {
             // Object sits at 960 in the create-new menu and at 960 in the "$create" toolbar group.
             ActionUIDescriptor actionUIDescriptorEx = new ActionUIDescriptor("$diagram.basic.create_new", 960);
-			actionUIDescriptorEx.SetUIResourceText(ActionUIResource.MENU_TEXT, "menu_text_create_object", ResProvider);
-            actionUIDescriptorEx.SetUIResourceImage(ActionUIResource.COLLAPSABLE_BUTTON_IMAGE, "tb_object16", ResProvider);
-            actionUIDescriptorEx.SetUIResourceText(ActionUIResource.DESCRIPTION_TEXT, "action_description_text_create_object", ResProvider);
+			actionUIDescriptorEx.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_create_object", ResProvider);
+            actionUIDescriptorEx.SetUIResourceImage(ActionUIResource.MenuImage, "tb_object16", ResProvider);
+            actionUIDescriptorEx.SetUIResourceText(ActionUIResource.Description, "action_description_text_create_object", ResProvider);
             ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$create", 960);
-            uiDescriptor.SetUIResourceImage(ActionUIResource.BUTTON_IMAGE, "tb_object16", ResProvider);
-            uiDescriptor.SetUIResourceText(ActionUIResource.BUTTON_TEXT, "tb_text_create_object", ResProvider);
-            uiDescriptor.SetUIResourceText(ActionUIResource.DESCRIPTION_TEXT, "action_description_text_create_object", ResProvider);
-            AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_object", ActionKind.TOOL_ACTION, actionUIDescriptorEx);
+            uiDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_object16", ResProvider);
+            uiDescriptor.SetUIResourceText(ActionUIResource.ButtonText, "tb_text_create_object", ResProvider);
+            uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_text_create_object", ResProvider);
+            AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_object", ActionKind.NodeOriented, actionUIDescriptorEx);
             // The toolbar descriptor replaces the menu descriptor for the toolbar use area only.
-            actionInitializer.SetUIDescriptor(ActionUseArea.TOOLBAR, uiDescriptor);
-            actionInitializer.UseAreas.Add(ActionUseArea.CONTEXT_MENU_MODEL);
-            actionInitializer.UseAreas.Add(ActionUseArea.CONTEXT_MENU_DIAGRAM);
-            actionInitializer.UseAreas.Add(ActionUseArea.TOOLBAR);
+            actionInitializer.SetUIDescriptor(ActionUseArea.InDiagramToolBar, uiDescriptor);
+            actionInitializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+            actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
             actionInitializer.Subjects.Add("Project");
             // Only offered in projects whose "$profile" is "uml15"; this constructor skips the
             // design-type check.
@@ -170,12 +170,12 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Actions
             // Link buttons sit in the "$create" group at 500, 510 and 520, so generalization comes
             // first, then association, then dependency.
             ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$create", 500);
-            uiDescriptor.SetUIResourceText(ActionUIResource.BUTTON_TEXT, "tb_text_create_generalization_link", ResProvider);
+            uiDescriptor.SetUIResourceText(ActionUIResource.ButtonText, "tb_text_create_generalization_link", ResProvider);
 
-            uiDescriptor.SetUIResourceImage(ActionUIResource.BUTTON_IMAGE, "tb_generalization_link16", ResProvider);
-            uiDescriptor.SetUIResourceText(ActionUIResource.DESCRIPTION_TEXT, "action_description_create_generalization_link", ResProvider);
-            AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_generalization_link", ActionKind.LINK_CREATION_ACTION, uiDescriptor);
-            actionInitializer.UseAreas.Add(ActionUseArea.TOOLBAR);
+            uiDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_generalization_link16", ResProvider);
+            uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_generalization_link", ResProvider);
+            AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_generalization_link", ActionKind.LinkOriented, uiDescriptor);
+            actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
             // Limited to class and package diagrams; other diagram types don't show this button.
             actionInitializer.Diagrams.Add("Class Diagram");
             actionInitializer.Diagrams.Add("Package Diagram");
@@ -192,12 +192,12 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Actions
         private IAction GetCreateAssociationLinkAction()
         {
             ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$create", 510);
-            uiDescriptor.SetUIResourceText(ActionUIResource.BUTTON_TEXT, "tb_text_create_association_link", ResProvider);
+            uiDescriptor.SetUIResourceText(ActionUIResource.ButtonText, "tb_text_create_association_link", ResProvider);
 
-            uiDescriptor.SetUIResourceImage(ActionUIResource.BUTTON_IMAGE, "tb_association_link16", ResProvider);
-            uiDescriptor.SetUIResourceText(ActionUIResource.DESCRIPTION_TEXT, "action_description_create_association_link", ResProvider);
-            AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_association_link", ActionKind.LINK_CREATION_ACTION, uiDescriptor);
-            actionInitializer.UseAreas.Add(ActionUseArea.TOOLBAR);
+            uiDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_association_link16", ResProvider);
+            uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_association_link", ResProvider);
+            AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_association_link", ActionKind.LinkOriented, uiDescriptor);
+            actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
             actionInitializer.Diagrams.Add("Class Diagram");
             actionInitializer.Diagrams.Add("Package Diagram");
             // Association links made here are the subjects of the three link-type actions below.
@@ -211,12 +211,12 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Actions
         private IAction GetCreateDependencyLinkAction()
         {
             ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$create", 520);
-            uiDescriptor.SetUIResourceText(ActionUIResource.BUTTON_TEXT, "tb_text_create_dependency_link", ResProvider);
+            uiDescriptor.SetUIResourceText(ActionUIResource.ButtonText, "tb_text_create_dependency_link", ResProvider);
 
-            uiDescriptor.SetUIResourceImage(ActionUIResource.BUTTON_IMAGE, "tb_dependency_link16", ResProvider);
-            uiDescriptor.SetUIResourceText(ActionUIResource.DESCRIPTION_TEXT, "action_description_create_dependency_link", ResProvider);
-            AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_dependency_link", ActionKind.LINK_CREATION_ACTION, uiDescriptor);
-            actionInitializer.UseAreas.Add(ActionUseArea.TOOLBAR);
+            uiDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_dependency_link16", ResProvider);
+            uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_dependency_link", ResProvider);
+            AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_dependency_link", ActionKind.LinkOriented, uiDescriptor);
+            actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
             actionInitializer.Diagrams.Add("Class Diagram");
             actionInitializer.Diagrams.Add("Package Diagram");
             return new Elrevia.Together.Diagram.Basics.Actions.BaseCreateLinkAction(actionInitializer, "rc:design:DependencyLink");
@@ -230,11 +230,11 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Actions
         {
             // Items 1, 2 and 3 in the link-type submenu: aggregation, composition, association.
             ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.link_type", 1);
-            uiDescriptor.SetUIResourceText(ActionUIResource.MENU_TEXT, "menu_text_aggregation", ResProvider);
-            uiDescriptor.SetUIResourceText(ActionUIResource.DESCRIPTION_TEXT, "action_description_text_aggregation", ResProvider);
+            uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_aggregation", ResProvider);
+            uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_text_aggregation", ResProvider);
             AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$link_type.aggregation", uiDescriptor);
-            actionInitializer.UseAreas.Add(ActionUseArea.CONTEXT_MENU_DIAGRAM);
-            actionInitializer.UseAreas.Add(ActionUseArea.CONTEXT_MENU_MODEL);
+            actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            actionInitializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
             // Applies only when an "rc:design:AssociationLink" is selected.
             actionInitializer.Subjects.Add("rc:design:AssociationLink");
             return new SetLinkTypeAction(actionInitializer,"aggregation");
@@ -247,11 +247,11 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Actions
         private IAction GetLinkCompositionAction()
         {
             ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.link_type", 2);
-            uiDescriptor.SetUIResourceText(ActionUIResource.MENU_TEXT, "menu_text_composition", ResProvider);
-            uiDescriptor.SetUIResourceText(ActionUIResource.DESCRIPTION_TEXT, "action_description_text_composition", ResProvider);
+            uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_composition", ResProvider);
+            uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_text_composition", ResProvider);
             AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$link_type.composition", uiDescriptor);
-            actionInitializer.UseAreas.Add(ActionUseArea.CONTEXT_MENU_DIAGRAM);
-            actionInitializer.UseAreas.Add(ActionUseArea.CONTEXT_MENU_MODEL);
+            actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            actionInitializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
             actionInitializer.Subjects.Add("rc:design:AssociationLink");
             // Composition is stored as the value "aggregationByValue", not "composition".
             return new SetLinkTypeAction(actionInitializer, "aggregationByValue");
@@ -264,11 +264,11 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Actions
         private IAction GetLinkAssociationAction()
         {
             ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.link_type", 3);
-            uiDescriptor.SetUIResourceText(ActionUIResource.MENU_TEXT, "menu_text_association", ResProvider);
-            uiDescriptor.SetUIResourceText(ActionUIResource.DESCRIPTION_TEXT, "action_description_text_association", ResProvider);
+            uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_association", ResProvider);
+            uiDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_text_association", ResProvider);
             AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$link_type.association", uiDescriptor);
-            actionInitializer.UseAreas.Add(ActionUseArea.CONTEXT_MENU_DIAGRAM);
-            actionInitializer.UseAreas.Add(ActionUseArea.CONTEXT_MENU_MODEL);
+            actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            actionInitializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
             actionInitializer.Subjects.Add("rc:design:AssociationLink");
             // "association" is the value that sets the link back to a plain association.
             return new SetLinkTypeAction(actionInitializer, "association");
@@ -278,11 +278,11 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Actions
         {
             // First item in the properties group of both context menus.
             ActionUIDescriptor uiDescriptor = new ActionUIDescriptor("$diagram.basic.properties", 1);
-            uiDescriptor.SetUIResourceText(ActionUIResource.MENU_TEXT, "text_edit_custom_properties", ResProvider);
-            uiDescriptor.SetUIResourceText(ActionUIResource.DESCRIPTION_TEXT, "description_text_edit_custom_properties", ResProvider);
+            uiDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_edit_custom_properties", ResProvider);
+            uiDescriptor.SetUIResourceText(ActionUIResource.Description, "description_text_edit_custom_properties", ResProvider);
             AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$edit_custom_properties", uiDescriptor);
-            actionInitializer.UseAreas.Add(ActionUseArea.CONTEXT_MENU_DIAGRAM);
-            actionInitializer.UseAreas.Add(ActionUseArea.CONTEXT_MENU_MODEL);
+            actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            actionInitializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
             return new EditCustomPropertiesAction(actionInitializer);
         }
     }

@@ -454,16 +454,16 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Actions
 			{
 				IResProvider res_provider = ResourcesAccess.ResManager.CallerResourceProvider(); 
 
-				// In the Window use area a note's action is labelled as editing its text, and
+				// On the diagram a note's action is labelled as editing its text, and
 				// everywhere else as a rename.
-				if (context.UseArea == ActionUseArea.Window)
+				if (context.UseArea == ActionUseArea.InDiagramContextMenu)
 				{
-					result.SetUIResourceText(ActionUIResource.Text, NOTE_EDIT_TEXT_TEXT, res_provider);
+					result.SetUIResourceText(ActionUIResource.MenuCaption, NOTE_EDIT_TEXT_TEXT, res_provider);
 					result.SetUIResourceText(ActionUIResource.Description, NOTE_EDIT_TEXT_DESCRIPTION, res_provider);
 				}
 				else
 				{
-					result.SetUIResourceText(ActionUIResource.Text, NOTE_RENAME_TEXT, res_provider);
+					result.SetUIResourceText(ActionUIResource.MenuCaption, NOTE_RENAME_TEXT, res_provider);
 					result.SetUIResourceText(ActionUIResource.Description, NOTE_RENAME_DESCRIPTION, res_provider);
 				}
 			}

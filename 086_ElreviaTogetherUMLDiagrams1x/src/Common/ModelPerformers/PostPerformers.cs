@@ -43,6 +43,8 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.ModelPerformers
 	{
 		protected override void PostUniqueNameChanged(Entity element, string newPuin, string oldPuin)
 		{
+			if (DesignModelAccess.Model == null)
+				return;
 			// The matches are collected first and changed afterwards, as their origin is the key.
 			ArrayList diagramElements = new ArrayList();
 			foreach (string uid in DesignModelAccess.Model.FindReferencesByOrigin(oldPuin))
@@ -58,6 +60,8 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.ModelPerformers
 
 		protected override void PostOriginUniqueNameChanged(Reference reference, string newOriginEntityUin)
 		{
+			if (DesignModelAccess.Model == null)
+				return;
 			IDSElement dsElement = DesignModelAccess.Model.FindById(reference.getUniqueName().getID());
 			if (dsElement != null)
 				dsElement.OriginUid = DSUtils.UinHelper.getUid(newOriginEntityUin);
