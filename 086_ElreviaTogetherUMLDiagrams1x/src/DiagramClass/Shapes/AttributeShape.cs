@@ -7,9 +7,9 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Shapes {
    /// <summary>
    /// Attribute entry whose name is edited in place; static attributes are drawn underlined.
    /// </summary>
-   public class AttributeShape: ExtendedInnerMemberWithInplaceAsNameShape {
+   public class AttributeShape: ExtendedInnerMemberShape {
       private AttributeShape(Reference reference, IDiagramElement parent, bool showStereotype)
-         :base(reference, parent, showStereotype)
+         :base(reference, parent, null, true, showStereotype)
       {}
 
       public AttributeShape(Reference reference, IDiagramElement parent)

@@ -188,7 +188,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Shapes	{
 				Size = myRectSize;
 			}
             
-            this.changed(D.ChangeInfo.UPDATE);
+            this.changed(D.EventCategory.SELF);
 		}
 
 		protected override void doSpecificUpdate() {

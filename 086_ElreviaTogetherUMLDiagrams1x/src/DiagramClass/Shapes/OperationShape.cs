@@ -12,9 +12,9 @@ using DSN=Elrevia.Together.DrawingSurface.Shapes.Node;
 using Elrevia.Together.Diagram.Basics.Diagram;
 
 namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Shapes	{
-	public class OperationShape : ExtendedInnerMemberWithInplaceAsNameShape {
+	public class OperationShape : ExtendedInnerMemberShape {
 		
-		private OperationShape(Reference reference, Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement parent, bool showStereotype) : base(reference, parent, showStereotype) {
+		private OperationShape(Reference reference, Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement parent, bool showStereotype) : base(reference, parent, null, true, showStereotype) {
 		}
 		public OperationShape(Reference reference, Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement parent) : this(reference, parent, true){
 			NameInplace = new InnerShapeInplace(this, NameLabelShape);

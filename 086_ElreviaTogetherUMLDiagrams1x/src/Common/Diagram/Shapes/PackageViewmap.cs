@@ -3,6 +3,7 @@ using System.Drawing.Printing;
 
 using Elrevia.Together.UMLDiagrams1x.Common.Diagram.Shapes;
 using Elrevia.Together.OpenAPI3.Model.Elements;
+using Elrevia.Together.UMLDiagrams1x.DiagramClass.Shapes;
 using Elrevia.Together.Diagram.Basics.Diagram.Viewmap;
 using D=Elrevia.Together.DrawingSurface;
 using DSF=Elrevia.Together.DrawingSurface.Shapes.Figure;
