@@ -2,7 +2,8 @@
 // performers and 057's storage). The component module waits for its action and diagram providers,
 // so its metadata and model providers are loaded as its preload and load would load them; the base
 // design module that gave the design packages and the generic node and link performers is in no
-// part, so this file's provider registers them as it would.
+// part, so this file's providers register them as it would. The use case 2.0 module loads through
+// the plug-in start (Config/Plugins.config).
 using System;
 using System.Collections;
 using Elrevia.Together.DesignModel.DSModel;
@@ -16,6 +17,7 @@ using Elrevia.Together.OpenAPI3.Model.Utils.UniqueName;
 using Elrevia.Together.OpenAPI3.ModuleManager;
 using Elrevia.Together.OpenAPI3.Notify;
 using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
+using Elrevia.Together.OpenAPI3.Actions;
 
 namespace IdeHost
 {
@@ -115,6 +117,197 @@ namespace IdeHost
                         Console.WriteLine("  {0}: {1} -> {2}", child.getProperty("$metaclass"),
                             DesignModelAccess.Model.FindByUid(((IDSDiagramElement)child).getSource()).getProperty("$name"),
                             DesignModelAccess.Model.FindByUid(((IDSDiagramElement)child).getDestination()).getProperty("$name"));
+            }
+            return 0;
+        }
+
+        /// <summary>The base design module's part for a UML 2.0 design project: its design package
+        /// under the model (a design project of the "uml20" profile, in the project's model support
+        /// folder), the use case diagram made in it, and the generic node and link performers.</summary>
+        class UseCaseDesign : ModelExtensionProvider, IPerformer
+        {
+            public static string Name;
+            static IDSPackage package;
+            public UseCaseDesign() : base("Module.IdeHost.UseCase20")
+            {
+                addPerformer("Create", "Project", "Model", null, null, null, this);
+                foreach (string property in new[] { "$name", "$profile" })
+                    addPerformer("CProperty", property, "Project", this);
+                addPerformer("CreateReferenceCollection", "UseCaseDiagram20", "Project", null, this);
+                foreach (string node in new[] { "Actor20", "UseCase20", "Behavior" })
+                    addPerformer("Create", node, new DMCreateNodePerformer());
+                foreach (string link in new[] { "Include20", "Extend20", "classifierBehavior" })
+                {
+                    addPerformer("Create", link, new DMCreateLinkPerformer());
+                    addPerformer("Link", link, new DMLinkPerformer());
+                }
+            }
+
+            public object Perform(PerformerAction action, params object[] data)
+            {
+                switch (action)
+                {
+                    case PerformerAction.LINK:
+                        return true;
+                    case PerformerAction.GET_PROPERTY:
+                        IDSElement element = DMPerformerUtil.FindDSElement((Element)data[0]);
+                        return element == null ? null : element.getProperty((string)data[1]);
+                    case PerformerAction.FIND_UIN_ENTRY:
+                        if (data.Length > 1 && (data[1] as string) == "UseCaseDiagram20")
+                        {
+                            IDSDiagram diagram = DesignModelAccess.Model.CreateDiagram(package, null, Name, "UseCaseDiagram20");
+                            diagram.setProperty("$name", Name);
+                            return new DesignName("UseCaseDiagram20", diagram);
+                        }
+                        package = DesignModelAccess.Model.CreatePackage(null, Name, Name, Name, false);
+                        package.setProperty("$name", Name);
+                        package.setProperty("$profile", "uml20");
+                        return new DesignName("Project", package);
+                }
+                return null;
+            }
+        }
+
+        class DesignName : UniqueNameDescriptorAdapter
+        {
+            readonly IDSElement element;
+            public DesignName(string metaclass, IDSElement element) : base(metaclass, element.getProperty("$name")) { this.element = element; }
+            public override string getUin() { return DSUtils.UinHelper.getUin(element); }
+            // A design project's language, which its elements take as theirs.
+            public override string getLanguage() { return element is IDSPackage ? "design" : null; }
+        }
+
+        /// <summary>A create action of the registry run as its menu or palette runs it: checked
+        /// (IsApplicable, CanApply), applied and post-applied in a context of the area on the subject.</summary>
+        static Entity RunCreate(string id, ActionUseArea area, Element subject)
+        {
+            IAction action = ActionsAccess.ActionRegistry.GetAction(id);
+            IActionContext context = ActionsAccess.ContextCreator.CreateContext(area, subject);
+            string result = action == null ? "not registered" : !action.IsApplicable(context) ? "not applicable" : !action.CanApply(context) ? "can't apply" : null;
+            Entity created = null;
+            if (result == null)
+            {
+                action.Apply(context);
+                action.PostApply(context);
+                created = ((Elrevia.Together.Diagram.Basics.Actions.BaseCreateNodeAction)action).CreatedEntity;
+            }
+            Console.WriteLine("{0}: {1}", id, result ?? (created == null ? "none" : created.getUniqueName().getMetaclass() + " " + created.getPropertyValue("$name")));
+            return created;
+        }
+
+        /// <summary>A link create action of the diagram's palette: its source and destination
+        /// accepted by the action as the palette's link tool asks it, then the link made as the
+        /// action's Apply makes it (a template with its ends under the source).</summary>
+        static Entity RunCreateLink(string id, ReferenceCollection diagram, Entity source, Entity destination)
+        {
+            var action = (Elrevia.Together.Diagram.Basics.Actions.BaseCreateLinkAction)ActionsAccess.ActionRegistry.GetAction(id);
+            IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InDiagramToolBar, diagram);
+            ActionsAccess.ContextCreator.AddContextParameters(context, new Hashtable { { "Source", source } });
+            Entity link = null;
+            if (action.CanAcceptSource(context, source) && action.CanAcceptDestination(context, destination))
+            {
+                Entity template = context.Template;
+                TemplateHelper.CreateTemplateForLink(ref template, source, destination);
+                link = source.createChildEntity(action.ElementRegistrationClass, template);
+            }
+            Console.WriteLine("{0}: {1}", id, link == null ? "refused" : link.getUniqueName().getMetaclass() + " " + source.getPropertyValue("$name") + " -> " + destination.getPropertyValue("$name"));
+            return link;
+        }
+
+        /// <summary>folder [name name]: the plug-in start loads the use case 2.0 module; the folder
+        /// opened as a C# project with model support and a UML 2.0 design package made in its model
+        /// support folder; the module's create diagram action asked on it from the new diagram
+        /// dialog (the licence check refuses it), then what it runs behind the check (Apply); an
+        /// actor and two use cases made by the module's create actions (a use case with its
+        /// behavior), an include and an extend link by its link actions; the nodes put on the
+        /// diagram, which is saved (057), unloaded, read back and listed.</summary>
+        public static int UseCase20(string[] args)
+        {
+            if (args.Length < 1)
+            {
+                Console.WriteLine("usage: together-usecase20 project-folder [name name]");
+                return 1;
+            }
+            JobsModeling.StartCore(new UseCaseDesign());
+            if (!(DesignModelAccess.Model is Elrevia.Together.DesignModel.DSModel.Impl.DSModelImpl))
+            {
+                DSModelInitializer.Init();
+                new Elrevia.Together.DesignModel.DSModel.Impl.virtualfile.UndoProvider();
+            }
+            for (IEnumerator modules = ModuleManagerAccess.Manager.GetLoadedModules(null); modules.MoveNext(); )
+                if (((IModule)modules.Current).Name == "Module.Diagram.UseCase20")
+                    Console.WriteLine("module: {0} ({1})", ((IModule)modules.Current).Name, string.Join(", ", ((IModule)modules.Current).ProviderTypes));
+            Elrevia.Studio.ToolsAPI.IOTAProject project = Jobs030.OpenProject(args[0], Elrevia.Studio.ToolsAPI.OTAIDEPersonalities.sCSharpPersonality);
+            ((OTAService)Elrevia.Studio.ToolsAPI.ElreviaIDE.OTAService).Notify(project.FileName, Elrevia.Studio.ToolsAPI.OTAFileNotification.ofnFileOpened);
+            var projects = Elrevia.Together.OpenAPI3.IDECore.Project.ProjectManagerAccess.Instance;
+            string name = UseCaseDesign.Name = System.IO.Path.GetFileNameWithoutExtension(project.FileName);
+            projects.AddProjectSupport(projects.IdeGroup.GetProject(name));
+            Entity package = ModelAccess.getInstance().createChildEntity("Project", null);
+            IDSPackage dsPackage = package == null ? null : DMPerformerUtil.FindDSElement(package) as IDSPackage;
+            if (dsPackage == null)
+            {
+                Console.WriteLine("{0}: no model support (the folder needs a {0}.dproj)", name);
+                return 1;
+            }
+            Console.WriteLine("design package: {0} ({1}) in {2}", package.getUniqueName().getName(), package.getPropertyValue("$profile"), dsPackage.Path);
+
+            // The new diagram dialog's create action: the licence check refuses it; then behind it.
+            IAction create = ActionsAccess.ActionRegistry.GetAction("$create_usecase_diagram_20");
+            IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InNewDiagramDialog, package);
+            Console.WriteLine("$create_usecase_diagram_20: applicable {0}, can apply {1} (licence of UseCaseDiagram20: {2})", create.IsApplicable(context), create.CanApply(context),
+                Elrevia.Together.InternalAPI.License.LicenseManagerAccess.LicenseManager.IsDiagramAllowed("UseCaseDiagram20") ? "allowed" : "refused");
+            create.Apply(context);
+            ReferenceCollection collection = context.GetParameter("$result") as ReferenceCollection;
+            IDSDiagram diagram = collection == null ? null : DMPerformerUtil.FindDSElement(collection) as IDSDiagram;
+            if (diagram == null)
+            {
+                Console.WriteLine("diagram: none");
+                return 1;
+            }
+            Console.WriteLine("diagram: {0} {1}", diagram.getProperty("$metaclass"), diagram.getProperty("$name"));
+
+            Entity actor = RunCreate("$create_actor_20_in_package", ActionUseArea.InMainMenu, package);
+            Entity first = RunCreate("$create_usecase_20_in_package", ActionUseArea.InMainMenu, package);
+            Entity second = RunCreate("$create_usecase_20_in_package", ActionUseArea.InMainMenu, package);
+            if (first == null || second == null)
+                return 1;
+            if (args.Length > 2)
+            {
+                first.setPropertyValue("$name", args[1], null);
+                second.setPropertyValue("$name", args[2], null);
+            }
+            Console.WriteLine("empty name: {0}", first.setPropertyValue("$name", " ", null) == null ? "refused" : "set");
+            RunCreateLink("$create_includes_link_20", collection, first, second);
+            RunCreateLink("$create_extends_link_20", collection, second, first);
+
+            // The nodes on the diagram, as the palette's actions put them there; saved and read back.
+            int shown = 0;
+            foreach (IDSElement node in dsPackage.GetChildElements())
+                if (!(node is IDSDiagram))
+                {
+                    diagram.CreateReference(diagram, Guid.NewGuid().ToString("N"), node.Uid, node.getProperty("$metaclass"));
+                    shown++;
+                }
+            DesignModelAccess.Model.SaveStorageFile(dsPackage);
+            DesignModelAccess.Model.SaveStorageFile(diagram);
+            string file = diagram.GetDataFile();
+            DesignModelAccess.Model.UnloadDiagram(diagram);
+            int read = 0;
+            foreach (IDSDiagramElement reference in new ArrayList(diagram.GetChildElements()))
+                if (reference.IsReference && DesignModelAccess.Model.FindByUid(reference.OriginUid) != null)
+                    read++;
+            Console.WriteLine("saved: {0} ({1} bytes); read back {2} of {3}", System.IO.Path.GetFileName(file),
+                System.IO.File.Exists(file) ? new System.IO.FileInfo(file).Length : -1, read, shown);
+            foreach (IDSElement node in dsPackage.GetChildElements())
+            {
+                Console.WriteLine("node: {0} {1}", node.getProperty("$metaclass"), node.getProperty("$name"));
+                foreach (IDSElement child in node.GetChildElements())
+                    if (child is IDSDiagramElement && ((IDSDiagramElement)child).getSource() != null)
+                        Console.WriteLine("  {0}: {1} -> {2}", child.getProperty("$metaclass"),
+                            DesignModelAccess.Model.FindByUid(((IDSDiagramElement)child).getSource()).getProperty("$name"),
+                            DesignModelAccess.Model.FindByUid(((IDSDiagramElement)child).getDestination()).getProperty("$name"));
+                    else if (!(node is IDSDiagram))
+                        Console.WriteLine("  {0} {1}", child.getProperty("$metaclass"), child.getProperty("$name"));
             }
             return 0;
         }
