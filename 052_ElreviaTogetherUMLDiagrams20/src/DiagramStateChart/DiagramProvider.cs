@@ -6,6 +6,9 @@ using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
 using Elrevia.Together.Diagram.Basics.Diagram.Tools;
 using Elrevia.Together.UMLDiagrams20.DiagramStateChart.Shapes;
 using Elrevia.Together.UMLDiagrams1x.DiagramStateChart.Shapes;
+using StateViewmap = Elrevia.Together.UMLDiagrams20.DiagramStateChart.Shapes.StateViewmap;
+using TransitionLinkViewmap = Elrevia.Together.UMLDiagrams20.DiagramStateChart.Shapes.TransitionLinkViewmap;
+using InternalTransitionViewmap = Elrevia.Together.UMLDiagrams20.DiagramStateChart.Shapes.InternalTransitionViewmap;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart {
   /// <summary>

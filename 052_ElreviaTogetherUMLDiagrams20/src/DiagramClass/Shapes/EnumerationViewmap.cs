@@ -94,12 +94,12 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Shapes
 	/// <summary>
 	/// Represents an enumeration located in a compartment shape of a classifier.
 	/// </summary>
-	public class InnerEnumerationShape : InnerMemberWithInplaceAsNameShape
+	public class InnerEnumerationShape : InnerMemberShape
 	{
 			/// <summary>
 			/// Nested enumerations are shown as one line with the name edited in place.
 			/// </summary>
-			public InnerEnumerationShape(OpenAPIElements.Reference reference, IDiagramElement parent): base(reference, parent)
+			public InnerEnumerationShape(OpenAPIElements.Reference reference, IDiagramElement parent): base(reference, parent, true)
 			{
 			}
 

@@ -5,7 +5,6 @@ using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
 using Elrevia.Together.Diagram.Basics.Diagram.Viewmap;
 using Elrevia.Together.DrawingSurface;
 using Elrevia.Together.DrawingSurface.Shapes;
-using Elrevia.Together.InternalAPI.Shapes;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramCommon.Shapes {
@@ -30,17 +29,17 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCommon.Shapes {
         // at end 2.
         satVMDescriptors.Add(new LinkSatelliteViewmapDescriptor(
           "@label",
-          DiagramLinkShape.LinkNames.SPOT_LABEL));
+          3));
         satVMDescriptors.Add(new LinkSatelliteViewmapDescriptor(
           "@stereotype",
           DiagramLinkShape.StereotypeSatellitePropertyProvider.Instance,
-          DiagramLinkShape.LinkNames.SPOT_STEREOTYPE));
+          2));
         satVMDescriptors.Add(new LinkSatelliteViewmapDescriptor(
           "@clientRole",
-          DiagramLinkShape.LinkNames.SPOT_END1_NAME));
+          1));
         satVMDescriptors.Add(new LinkSatelliteViewmapDescriptor(
           "@supplierRole",
-          DiagramLinkShape.LinkNames.SPOT_END2_NAME));
+          5));
       }
       return satVMDescriptors;
     }

@@ -4,11 +4,9 @@ using System.Text;
 
 using Elrevia.Together.Diagram.Basics.Diagram;
 using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
-using Elrevia.Together.Diagram.Basics.Diagram.Style;
 using Elrevia.Together.Diagram.Basics.Diagram.Viewmap;
 using Elrevia.Together.DrawingSurface;
 using Elrevia.Together.DrawingSurface.Shapes.Node;
-using Elrevia.Together.InternalAPI.UMLNotation.Shapes;
 using Elrevia.Together.UMLDiagrams1x.Common.Diagram.Shapes;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using ResourcesAccess = Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;

@@ -6,7 +6,6 @@ using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
 using Elrevia.Together.Diagram.Basics.Diagram.Viewmap;
 using Elrevia.Together.DrawingSurface;
 using Elrevia.Together.DrawingSurface.Shapes;
-using Elrevia.Together.InternalAPI.Shapes;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramCommon.Shapes {
@@ -30,11 +29,11 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCommon.Shapes {
         satVMDescriptors.Add(new LinkSatelliteViewmapDescriptor(
           "@label",
           null,
-          DiagramLinkShape.LinkNames.SPOT_LABEL));
+          3));
         satVMDescriptors.Add(new LinkSatelliteViewmapDescriptor(
           "@stereotype",
           DiagramLinkShape.StereotypeSatellitePropertyProvider.Instance,
-          DiagramLinkShape.LinkNames.SPOT_STEREOTYPE));
+          2));
       }
       return satVMDescriptors;
     }

@@ -12,7 +12,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCommon.Shapes {
     /// Each slot is drawn as an inner member whose in-place edit acts on the name.
     /// </summary>
     protected override IDiagramElement createInnerDiagramElement(Reference reference, IDiagramElement parent){
-        return new InnerMemberWithInplaceAsNameShape(reference, parent);
+        return new Elrevia.Together.Diagram.Basics.Diagram.Shapes.InnerMemberShape(reference, parent, true);
     }
 	}
 }

@@ -9,6 +9,7 @@ using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Resources;
 using Elrevia.Together.UMLDiagrams1x.Common.Diagram.Figure;
 using Elrevia.Together.DrawingSurface.ShapeLayout;
+using IShapeInplace = Elrevia.Together.Diagram.Basics.Diagram.IShapeInplace;
 
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramComponent.Shapes

@@ -28,7 +28,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart.Shapes
     /// <summary>
     /// Diagram element implementation for inner nodes of the InternalTransition type
     /// </summary>
-    public class InternalTransitionShape20 : ExtendedInnerMemberWithInplaceAsNameShape
+    public class InternalTransitionShape20 : ExtendedInnerMemberShape
     {
         public InternalTransitionShape20(Reference reference, IDiagramElement parent)
             : base(reference, parent, true)
