@@ -9,7 +9,7 @@ namespace Elrevia.Together.DiagramClass.Diagram
 	/// caller: the class and package diagrams (the registration classes 026's
 	/// ClassDiagramRegPropertyPerformer gives) show as 086's diagram viewmap, as the use case module's
 	/// diagram does; the members by their registration classes as the viewmaps of Diagram/Shapes that
-	/// build (the classifier, attribute and constructor viewmaps wait: 026_Together.csproj).
+	/// build (the class, interface, struct and property viewmaps wait: 026_Together.csproj).
 	/// </summary>
 	public class DiagramExtensionsProvider : DiagramExtensionProvider
 	{
@@ -22,6 +22,11 @@ namespace Elrevia.Together.DiagramClass.Diagram
 			addViewmap("rc:Event", new EventViewmap());
 			addViewmap("rc:Indexer", new IndexerViewmap());
 			addViewmap("rc:EnumValue", new EnumValueViewmap());
+			addViewmap("rc:Attribute", new AttributeViewmap());
+			addViewmap("rc:Constructor", new ConstructorViewmap());
+			addViewmap("rc:Destructor", new DestructorViewmap());
+			addViewmap("rc:Enum", new EnumerationViewmap());
+			addViewmap("rc:Delegate", new DelegateViewmap());
 		}
 	}
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using Elrevia.SCI;
 using Elrevia.Together.InternalAPI.Diagnostics;
-using Elrevia.Together.InternalAPI.Diagram.Files.Nodes;
 using Elrevia.Together.Diagram.Basics.Diagram;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.SCI;

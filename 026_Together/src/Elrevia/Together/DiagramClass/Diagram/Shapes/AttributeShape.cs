@@ -5,15 +5,11 @@ using Elrevia.Together.DrawingSurface.Shapes;
 using Elrevia.Together.Diagram.Basics.Diagram;
 using Elrevia.Together.DrawingSurface.Shapes.Node;
 using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
-using Elrevia.Together.DrawingSurface.Shapes.Edge;
-using Elrevia.Together.OpenAPI3.Model.Notation;
 using Elrevia.Together.Diagram.Basics.Diagram.ShapeInplace;
 using Elrevia.Together.UMLDiagrams1x.Common.Diagram.Shapes;
-using Elrevia.Together.OpenAPI3.Diagram.ShapeLayout;
 using Elrevia.Together.DrawingSurface;
 using Elrevia.Together.DrawingSurface.ShapeLayout;
 using Elrevia.Together.OpenAPI3.Model.Utils;
-using Elrevia.Together.OpenAPI3.Model.Metamodel;
 
 namespace Elrevia.Together.DiagramClass.Diagram.Shapes {
   public class AttributeShape : InnerMemberShape

@@ -1,11 +1,9 @@
-using Elrevia.Together.OpenAPI3.Model.Notation;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Utils;
 using Elrevia.Together.OpenAPI3.Commands;
 using Elrevia.Together.DrawingSurface.ShapeLayout;
 using Elrevia.Together.DrawingSurface;
 using Elrevia.Together.DrawingSurface.Shapes.Node;
-using Elrevia.Together.DrawingSurface.Shapes.Edge;
 using Elrevia.Together.Diagram.Basics.Diagram;
 using Elrevia.Together.Diagram.Basics.Diagram.ShapeInplace;
 using Elrevia.Together.Diagram.Basics.Diagram.Shapes;

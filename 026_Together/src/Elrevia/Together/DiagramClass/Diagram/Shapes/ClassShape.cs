@@ -5,22 +5,19 @@ using Elrevia.Together.OpenAPI3.Commands;
 using Elrevia.Together.OpenAPI3.Diagram;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model;
-using Elrevia.Together.OpenAPI3.Model.Notation;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.OpenAPI3.Resources;
 using Elrevia.Together.OpenAPI3.Utils;
-using Elrevia.Together.OpenAPI3.Diagram.ShapeLayout;
 
 using Elrevia.Together.Diagram.Basics.Diagram;
+using IShapeInplace = Elrevia.Together.Diagram.Basics.Diagram.IShapeInplace;
 using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
 using Elrevia.Together.Diagram.Basics.Diagram.ShapeInplace;
 
 using Elrevia.Together.DrawingSurface;
 using Elrevia.Together.DrawingSurface.Shapes;
 using Elrevia.Together.DrawingSurface.Shapes.Node;
-using Elrevia.Together.DrawingSurface.Shapes.Edge;
 using Elrevia.Together.DrawingSurface.ShapeLayout;
-using Elrevia.Together.OpenAPI3.Model.Metamodel;
 using Elrevia.Together.UMLDiagrams1x.Common.Diagram.Shapes;
 
 namespace Elrevia.Together.DiagramClass.Diagram.Shapes {
@@ -152,7 +149,7 @@ namespace Elrevia.Together.DiagramClass.Diagram.Shapes {
       this.tparameters_editbox = new PropertyShapeInplace(this, tParameters, "TextField", "$generic_parameters_text");
 
       addExternalShape(tParameters);
-      topcell.add(this.tParameters, new PerimeterConstraints(16, 10, 10, -10));
+      topcell.add(this.tParameters, new PerimeterConstraints(16, 10, 10, -10, null, null));
     }
     /// <summary>
     /// The blank spacer takes its height from tParameters, which is created at field

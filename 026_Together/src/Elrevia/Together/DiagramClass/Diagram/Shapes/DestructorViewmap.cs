@@ -13,7 +13,7 @@ namespace Elrevia.Together.DiagramClass.Diagram.Shapes {
     }
 
     protected override IDiagramElement createInnerDiagramElement(Reference reference, IDiagramElement parent) {
-      return new InnerMemberWithInplaceAsNameShape(reference, parent);
+      return new Elrevia.Together.Diagram.Basics.Diagram.Shapes.InnerMemberShape(reference, parent, true);
     }
   }
 }

@@ -3,7 +3,6 @@ using Elrevia.Together.OpenAPI3.Commands;
 using Elrevia.Together.OpenAPI3.Diagram;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model;
-using Elrevia.Together.OpenAPI3.Model.Notation;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.OpenAPI3.Resources;
 
@@ -14,10 +13,8 @@ using Elrevia.Together.Diagram.Basics.Diagram.ShapeInplace;
 using Elrevia.Together.DrawingSurface;
 using Elrevia.Together.DrawingSurface.Shapes;
 using Elrevia.Together.DrawingSurface.Shapes.Node;
-using Elrevia.Together.DrawingSurface.Shapes.Edge;
 
 using Elrevia.Together.UMLDiagrams1x.Common.Diagram.Shapes;
-using Elrevia.Together.OpenAPI3.Diagram.ShapeLayout;
 
 namespace Elrevia.Together.DiagramClass.Diagram.Shapes {
   public class EnumerationShape : CompartmentContainerTopShape {
