@@ -2,7 +2,6 @@ using System;
 using	Elrevia.Together.OpenAPI3.Resources;
 using Elrevia.Together.OpenAPI3.Inspector;
 using Elrevia.Together.OpenAPI3.Inspector.Basics;
-using Elrevia.Together.OpenAPI3.Model.Elements.Concepts;
 using Elrevia.Together.DiagramClass.Properties;
 
 
@@ -70,7 +69,7 @@ namespace Elrevia.Together.LanguageSupport.Delphi.Properties.Editors
 
 			// The browse row always comes last, after the sorted types.
 			ret[VNTYPES.Length,0] = VOID;
-			ret[VNTYPES.Length,1] = Elrevia.Together.OpenAPI3.Resources.ResourcesAccess.ResManager.AssemblyResourceProvider(typeof(Elrevia.Together.UMLDiagrams1x.DiagramClass.DiagramModule).Assembly).GetString("type_editor.browse_model");
+			ret[VNTYPES.Length,1] = Elrevia.Together.OpenAPI3.Resources.ResourcesAccess.ResManager.AssemblyResourceProvider(typeof(Elrevia.Together.UMLDiagrams1x.DiagramClass.Shapes.ClassShape).Assembly).GetString("type_editor.browse_model");
 
 			return ret;
 		}

@@ -7,9 +7,9 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Shapes {
    /// <summary>
    /// Nested class entry; abstract classes are drawn in italics, as in the top-level ClassShape.
    /// </summary>
-   public class InnerClassShape : InnerMemberWithInplaceAsNameShape {
+   public class InnerClassShape : Elrevia.Together.Diagram.Basics.Diagram.Shapes.InnerMemberShape {
       public InnerClassShape(Reference reference, IDiagramElement parent)
-         :base(reference, parent){ }
+         :base(reference, parent, true){ }
 
       protected override void doSpecificUpdate() {
          bool isAbstract = ViewmapUtil.convertFromString(((PropertyMap)(ElementEntity)).getPropertyValue("$abstract"));
