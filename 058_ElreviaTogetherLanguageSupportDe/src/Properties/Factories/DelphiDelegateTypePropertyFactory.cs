@@ -1,10 +1,8 @@
 using Elrevia.Together.OpenAPI3.Inspector;
-using Elrevia.Together.OpenAPI3.Model.Concepts.Utils;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.OpenAPI3.Resources;
 using Elrevia.Together.DiagramClass.Properties;
-using Elrevia.Together.OpenAPI3.Model.Elements.Concepts;
 
 namespace Elrevia.Together.LanguageSupport.Delphi.Properties.Factories
 {
