@@ -62,6 +62,12 @@ namespace IdeHost
                 addPerformer("CProperty", "$name", "Class", new Elrevia.Together.ModelPerformers.Properties.ClassPropertyPerformer());
                 addPerformer("CProperty", "$typeName", "Attribute", new Elrevia.Together.ModelPerformers.Properties.AttributePropertyPerformer());
                 addPerformer("CProperty", "$name", "Operation", new Elrevia.Together.ModelPerformers.Properties.OperationPropertyPerformer());
+                // a C# property is an attribute here (no registration class of its own): its accessors and short type
+                addPerformer("CProperty", "$Getter", "Attribute", new Elrevia.Together.ModelPerformers.Properties.PropertyPropertyPerformer());
+                addPerformer("CProperty", "$Setter", "Attribute", new Elrevia.Together.ModelPerformers.Properties.PropertyPropertyPerformer());
+                addPerformer("CProperty", "$shortType", "Attribute", new Elrevia.Together.ModelPerformers.Properties.PropertyPropertyPerformer());
+                addPerformer("CProperty", "$Parameters", "Attribute", new Elrevia.Together.ModelPerformers.Properties.IndexerPropertyPerformer());
+                addPerformer("CProperty", "$Supplier", "Implementation Link", new Elrevia.Together.ModelPerformers.Properties.ImplementationLinkPropertyPerformer());
                 addPerformer("Delete", "Class", "Project", null, new SciDeletePerformer());
                 addPerformer("Delete", "Class", "Package", null, new SciDeletePerformer());
                 addPerformer("Delete", "Attribute", "Class", null, new SciDeletePerformer());
@@ -341,6 +347,41 @@ namespace IdeHost
                 if (Array.IndexOf(before, file) < 0)
                     Console.WriteLine("new file: {0}: {1}", System.IO.Path.GetFileName(file), System.IO.File.ReadAllText(file).Trim().Replace("\n", " "));
             return created == null ? 1 : 0;
+        }
+
+        /// <summary>folder class member name[=value] ...: the folder opened as a C# project with model support, as
+        /// together-edit opens it; properties of the class's member (an attribute of the model) read, or set in a
+        /// command and read again, through 070's property performers; prints the values and the member's source line.</summary>
+        public static int Property(string[] args)
+        {
+            JobsModeling.StartCore(new CSharpExtension());
+            Elrevia.Studio.ToolsAPI.IOTAProject ota = Jobs030.OpenProject(args[0], Elrevia.Studio.ToolsAPI.OTAIDEPersonalities.sCSharpPersonality);
+            ((OTAService)Elrevia.Studio.ToolsAPI.ElreviaIDE.OTAService).Notify(ota.FileName, Elrevia.Studio.ToolsAPI.OTAFileNotification.ofnFileOpened);
+            var projects = Elrevia.Together.OpenAPI3.IDECore.Project.ProjectManagerAccess.Instance;
+            string name = System.IO.Path.GetFileNameWithoutExtension(ota.FileName);
+            projects.AddProjectSupport(projects.IdeGroup.GetProject(name));
+            Model model = ModelAccess.getInstance();
+            model.updateElement(model);
+            Entity project = Find(model, "Project", name);
+            Entity cls = project == null ? null : Find(project, "Class", args[1]);
+            Entity member = cls == null ? null : Find(cls, "Attribute", args[2]);
+            if (member == null)
+            {
+                Console.WriteLine("no {0}.{1} in the model", args[1], args[2]);
+                return 1;
+            }
+            for (int i = 3; i < args.Length; i++)
+            {
+                string[] pair = args[i].Split(new[] { '=' }, 2);
+                if (pair.Length > 1)
+                    Run("set " + pair[0], () => { member.setPropertyValue(pair[0], pair[1], null); return member; });
+                Console.WriteLine("{0}: {1}", pair[0], member.getPropertyValue(pair[0]));
+            }
+            foreach (string file in System.IO.Directory.GetFiles(args[0], "*.cs"))
+                foreach (string line in System.IO.File.ReadAllLines(file))
+                    if (line.Contains(" " + args[2] + " {"))
+                        Console.WriteLine("{0}: {1}", System.IO.Path.GetFileName(file), line.Trim());
+            return 0;
         }
     }
 }

@@ -2,7 +2,7 @@ using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Utils.Properties;
 using Elrevia.Together.OpenAPI3.Model.Utils.Enums;
-using Elrevia.Together.OpenAPI3.Model.Utils.Propertypaths.Elements;
+using static Elrevia.Together.OpenAPI3.Model.Utils.Propertypaths.Elements;
 using Elrevia.Together.InternalAPI.Util;
 using System.Collections;
 using Elrevia.Together.ModelPerformers.Basics;

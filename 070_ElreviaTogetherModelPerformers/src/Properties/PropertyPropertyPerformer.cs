@@ -3,7 +3,7 @@ using System.Collections;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Utils.Properties;
-using Elrevia.Together.OpenAPI3.Model.Utils.Propertypaths.Elements;
+using static Elrevia.Together.OpenAPI3.Model.Utils.Propertypaths.Elements;
 using Elrevia.Together.InternalAPI.Util;
 using Elrevia.Together.InternalAPI.Diagnostics;
 using Elrevia.Together.ModelPerformers.Basics;
@@ -93,23 +93,23 @@ namespace Elrevia.Together.ModelPerformers.Properties
                         break;
                         
                     case PROP_GETTER :
-                        value = (HasAccessor(entity, SciElementKind.GETTER)).ToString();
+                        value = (HasAccessor(entity, SciElementKind.Property_Get)).ToString();
                         break;
                     case PROP_GETTER_REF :
                         // Accessor references exist only for the "delphi" language; for any other
                         // language the value stays null.
                         if("delphi".Equals(entity.Language)) {
-                            SciReference getterRef = GetAccessor(entity, SciElementKind.GETTER) as SciReference;
+                            SciReference getterRef = GetAccessor(entity, SciElementKind.Property_Get) as SciReference;
                             if(getterRef != null)
                                 value = getterRef.ReferenceText;
                         }
                         break;
                     case PROP_SETTER :
-                        value = (HasAccessor(entity, SciElementKind.SETTER)).ToString();
+                        value = (HasAccessor(entity, SciElementKind.Property_Set)).ToString();
                         break;
                     case PROP_SETTER_REF :
                         if("delphi".Equals(entity.Language)) {
-                            SciReference accessorRef = GetAccessor(entity, SciElementKind.SETTER) as SciReference;
+                            SciReference accessorRef = GetAccessor(entity, SciElementKind.Property_Set) as SciReference;
                             if(accessorRef != null) {
                                 value = accessorRef.ReferenceText;
                             }
@@ -144,7 +144,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
                             value = null;
                         }
                         else {
-                            value = GetBody(entity, SciElementKind.GETTER);
+                            value = GetBody(entity, SciElementKind.Property_Get);
                         }
                         break; 
                     
@@ -155,7 +155,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
                             value = null;
                         }
                         else {
-                            value = GetBody(entity, SciElementKind.SETTER);
+                            value = GetBody(entity, SciElementKind.Property_Set);
                         }
                         break; 
                     
@@ -207,7 +207,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
                         else {
                             // A body can be set only on an accessor that already exists; accessors
                             // are not created here.
-                            result = (GetAccessor(entity, SciElementKind.GETTER) != null) ? true : false;
+                            result = (GetAccessor(entity, SciElementKind.Property_Get) != null) ? true : false;
                         }
                         break; 
                     
@@ -217,7 +217,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
                             result = false;
                         }
                         else { 
-                            result = (GetAccessor(entity, SciElementKind.SETTER) != null) ? true : false;
+                            result = (GetAccessor(entity, SciElementKind.Property_Set) != null) ? true : false;
                         }
                         break;
                     
@@ -284,7 +284,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
                 switch(propName) {
                     case PROP_BODY_GETTER:
                         SciGenericFactory gf1 = entity.Project.GetGenericFactory();
-                        SciAccessor getter = GetAccessor(entity, SciElementKind.GETTER);
+                        SciAccessor getter = GetAccessor(entity, SciElementKind.Property_Get);
                         if(getter != null) {
                             SciCodeBlock getterBody = gf1.NewCodeBlock(propValueTrimmed);
                             if(getterBody != null) {
@@ -296,7 +296,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
                     
                     case PROP_BODY_SETTER:
                         SciGenericFactory gf2 = entity.Project.GetGenericFactory();
-                        SciAccessor setter = GetAccessor(entity, SciElementKind.SETTER);
+                        SciAccessor setter = GetAccessor(entity, SciElementKind.Property_Set);
                         if(setter != null) {
                             SciCodeBlock setterBody = gf2.NewCodeBlock(propValueTrimmed);
                             if(setterBody != null) {
