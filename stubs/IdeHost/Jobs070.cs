@@ -68,6 +68,11 @@ namespace IdeHost
                 addPerformer("CProperty", "$shortType", "Attribute", new Elrevia.Together.ModelPerformers.Properties.PropertyPropertyPerformer());
                 addPerformer("CProperty", "$Parameters", "Attribute", new Elrevia.Together.ModelPerformers.Properties.IndexerPropertyPerformer());
                 addPerformer("CProperty", "$Supplier", "Implementation Link", new Elrevia.Together.ModelPerformers.Properties.ImplementationLinkPropertyPerformer());
+                // a namespace's folder: the performer listens to the core's notifications, so only an extension made once
+                // the core's services stand (as a module's provider is, and together-property's) registers it
+                if (Elrevia.Together.OpenAPI3.ServiceProvider.ServiceProvider.Instance != null)
+                    addPerformer("CProperty", "$namespaceFolder", "Package", new Elrevia.Together.ModelPerformers.Properties.NamespaceFolderPropertyPerformer());
+                addPerformer("PostUniqueNameChange", "Package", new Elrevia.Together.ModelPerformers.Properties.NamespaceFolderPostUinChangePerformer());
                 addPerformer("Delete", "Class", "Project", null, new SciDeletePerformer());
                 addPerformer("Delete", "Class", "Package", null, new SciDeletePerformer());
                 addPerformer("Delete", "Attribute", "Class", null, new SciDeletePerformer());
@@ -349,12 +354,17 @@ namespace IdeHost
             return created == null ? 1 : 0;
         }
 
-        /// <summary>folder class member name[=value] ...: the folder opened as a C# project with model support, as
-        /// together-edit opens it; properties of the class's member (an attribute of the model) read, or set in a
-        /// command and read again, through 070's property performers; prints the values and the member's source line.</summary>
+        /// <summary>folder metaclass name name[=value] ...: the folder opened as a C# project with model support, as
+        /// together-edit opens it; properties of the project's first element of that metaclass and name read, or set
+        /// in a command and read again, through 070's property performers; prints the values and the element's source line.</summary>
         public static int Property(string[] args)
         {
-            JobsModeling.StartCore(new CSharpExtension());
+            // JobsModeling.StartCore's steps, with the extension made once the core's services stand
+            Elrevia.Studio.Together.Register.IDERegister();
+            Elrevia.Together.OpenAPI3.ModuleManager.ExtensionManagerAccess.Manager.Load(new CSharpExtension());
+            typeof(Elrevia.Studio.Together.Register).GetMethod("go", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
+            Elrevia.Together.OpenAPI3.Notify.NotificationDispatcher.Instance.SendNotification(new Elrevia.Together.OpenAPI3.Notify.NotificationEventArgs(
+                Elrevia.Together.OpenAPI3.Notify.EVENT_CATEGORY.EVTCTG_Support, Elrevia.Together.OpenAPI3.Notify.SUPPORT_EVENTS.STARTUP_COMPLETE, null));
             Elrevia.Studio.ToolsAPI.IOTAProject ota = Jobs030.OpenProject(args[0], Elrevia.Studio.ToolsAPI.OTAIDEPersonalities.sCSharpPersonality);
             ((OTAService)Elrevia.Studio.ToolsAPI.ElreviaIDE.OTAService).Notify(ota.FileName, Elrevia.Studio.ToolsAPI.OTAFileNotification.ofnFileOpened);
             var projects = Elrevia.Together.OpenAPI3.IDECore.Project.ProjectManagerAccess.Instance;
@@ -363,11 +373,10 @@ namespace IdeHost
             Model model = ModelAccess.getInstance();
             model.updateElement(model);
             Entity project = Find(model, "Project", name);
-            Entity cls = project == null ? null : Find(project, "Class", args[1]);
-            Entity member = cls == null ? null : Find(cls, "Attribute", args[2]);
+            Entity member = project == null ? null : Find(project, args[1], args[2]);
             if (member == null)
             {
-                Console.WriteLine("no {0}.{1} in the model", args[1], args[2]);
+                Console.WriteLine("no {0} {1} in the model", args[1], args[2]);
                 return 1;
             }
             for (int i = 3; i < args.Length; i++)

@@ -14,7 +14,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
     internal class NamespaceFolderCache
     {
         /// <summary>
-        /// Lazily created by getInstance without locking, so the single instance assumes calls come
+        /// Lazily created by GetInstance without locking, so the single instance assumes calls come
         /// from one thread.
         /// </summary>
         private static NamespaceFolderCache _instance = null;
@@ -30,7 +30,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
         {
         }
 
-        internal static NamespaceFolderCache getInstance()
+        internal static NamespaceFolderCache GetInstance()
         {
             if (_instance == null)
             {

@@ -1,9 +1,6 @@
 using Elrevia.Together.ModelBasics.DesignPerformers;
-using Elrevia.Together.InternalAPI.File;
-using Elrevia.Together.InternalAPI.Notify;
 using Elrevia.Together.InternalAPI.Util;
 using Elrevia.Together.InternalAPI.Util.Persistence;
-using Elrevia.Together.InternalAPI.Persistence;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Utils.Properties;
@@ -47,10 +44,10 @@ namespace Elrevia.Together.ModelPerformers.Properties {
             if (EVENT_CATEGORY.EVTCTG_Support != eventCat)
                 return;
 
-            // Only PROJECT_CHANGED clears the cache, because cached folders depend on the loaded
+            // Only a settings change clears the cache, because cached folders depend on the loaded
             // project roots.
             SUPPORT_EVENTS theEvent = (SUPPORT_EVENTS)args.Message;
-            if (SUPPORT_EVENTS.PROJECT_CHANGED != theEvent)
+            if (SUPPORT_EVENTS.SUPPORT_EVENTS_SETTINGSCHANGED != theEvent)
                 return;
 
             ClearCache();

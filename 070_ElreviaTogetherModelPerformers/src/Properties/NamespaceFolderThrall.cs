@@ -3,14 +3,10 @@ using System.Collections;
 using System.IO;
 using System.Text;
 using Elrevia.SCI;
-using Elrevia.SCI.LanguageElements;
-using Elrevia.Together.InternalAPI.File;
 using Elrevia.Together.InternalAPI.Util.Persistence;
-using Elrevia.Together.OpenAPI3.IDECore.FileStorage;
 using Elrevia.Together.OpenAPI3.IDECore.Project;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
-using Elrevia.Together.OpenAPI3.Model.Extension.Queries;
 using Elrevia.Together.OpenAPI3.SCI;
 
 namespace Elrevia.Together.ModelPerformers.Properties

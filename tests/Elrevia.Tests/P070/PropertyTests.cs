@@ -19,7 +19,7 @@ namespace Elrevia.Tests.P070
             File.WriteAllText(Path.Combine(folder, Path.GetFileName(folder) + ".dproj"), "");
             string host = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
                 "../../../../../stubs/IdeHost/bin/Debug/net48/IdeHost.exe"));
-            Process job = Process.Start(new ProcessStartInfo("mono", "\"" + host + "\" together-property \"" + folder + "\" Shape Name $Getter $Setter $shortType=object")
+            Process job = Process.Start(new ProcessStartInfo("mono", "\"" + host + "\" together-property \"" + folder + "\" Attribute Name $Getter $Setter $shortType=object")
                 { UseShellExecute = false, RedirectStandardOutput = true });
             string output = job.StandardOutput.ReadToEnd();
             job.WaitForExit();

@@ -1,19 +1,12 @@
-using Elrevia.Together.OpenAPI3.Symbols;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Utils.Properties;
-using Elrevia.Together.OpenAPI3.Model.Utils.Plugins;
-using Elrevia.Together.OpenAPI3.Model.Utils.Propertypaths.Elements;
+using static Elrevia.Together.OpenAPI3.Model.Utils.Propertypaths.Elements;
 using Elrevia.Together.OpenAPI3.Config;
-using Elrevia.Together.OpenAPI3.UI.Diagram;
-using Elrevia.Together.ModelBasics.Values;
-using Elrevia.Together.ModelBasics.InplaceParser;
 using Elrevia.Together.InternalAPI.Diagnostics;
 using Elrevia.Together.InternalAPI.Util;
-using Elrevia.Together.InternalAPI.StructureConverter;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.ModelBasics.BasicPerformers;
-using Elrevia.Together.OpenAPI3.UI.Dialogs.Properties;
 
 using Elrevia.SCI;
 using Elrevia.Together.ModelPerformers.Basics;
