@@ -68,6 +68,7 @@ namespace IdeHost
                 addPerformer("CProperty", "$shortType", "Attribute", new Elrevia.Together.ModelPerformers.Properties.PropertyPropertyPerformer());
                 addPerformer("CProperty", "$Parameters", "Attribute", new Elrevia.Together.ModelPerformers.Properties.IndexerPropertyPerformer());
                 addPerformer("CProperty", "$Supplier", "Implementation Link", new Elrevia.Together.ModelPerformers.Properties.ImplementationLinkPropertyPerformer());
+                addPerformer("CProperty", "$Client", "Implementation Link", new Elrevia.Together.ModelPerformers.Properties.ImplementationLinkPropertyPerformer());
                 // a namespace's folder: the performer listens to the core's notifications, so only an extension made once
                 // the core's services stand (as a module's provider is, and together-property's) registers it
                 if (Elrevia.Together.OpenAPI3.ServiceProvider.ServiceProvider.Instance != null)
