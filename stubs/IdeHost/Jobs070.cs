@@ -62,6 +62,18 @@ namespace IdeHost
                 addPerformer("CProperty", "$name", "Class", new Elrevia.Together.ModelPerformers.Properties.ClassPropertyPerformer());
                 addPerformer("CProperty", "$typeName", "Attribute", new Elrevia.Together.ModelPerformers.Properties.AttributePropertyPerformer());
                 addPerformer("CProperty", "$name", "Operation", new Elrevia.Together.ModelPerformers.Properties.OperationPropertyPerformer());
+                // a C# property is an attribute here (no registration class of its own): its accessors and short type
+                addPerformer("CProperty", "$Getter", "Attribute", new Elrevia.Together.ModelPerformers.Properties.PropertyPropertyPerformer());
+                addPerformer("CProperty", "$Setter", "Attribute", new Elrevia.Together.ModelPerformers.Properties.PropertyPropertyPerformer());
+                addPerformer("CProperty", "$shortType", "Attribute", new Elrevia.Together.ModelPerformers.Properties.PropertyPropertyPerformer());
+                addPerformer("CProperty", "$Parameters", "Attribute", new Elrevia.Together.ModelPerformers.Properties.IndexerPropertyPerformer());
+                addPerformer("CProperty", "$Supplier", "Implementation Link", new Elrevia.Together.ModelPerformers.Properties.ImplementationLinkPropertyPerformer());
+                addPerformer("CProperty", "$Client", "Implementation Link", new Elrevia.Together.ModelPerformers.Properties.ImplementationLinkPropertyPerformer());
+                // a namespace's folder: the performer listens to the core's notifications, so only an extension made once
+                // the core's services stand (as a module's provider is, and together-property's) registers it
+                if (Elrevia.Together.OpenAPI3.ServiceProvider.ServiceProvider.Instance != null)
+                    addPerformer("CProperty", "$namespaceFolder", "Package", new Elrevia.Together.ModelPerformers.Properties.NamespaceFolderPropertyPerformer());
+                addPerformer("PostUniqueNameChange", "Package", new Elrevia.Together.ModelPerformers.Properties.NamespaceFolderPostUinChangePerformer());
                 addPerformer("Delete", "Class", "Project", null, new SciDeletePerformer());
                 addPerformer("Delete", "Class", "Package", null, new SciDeletePerformer());
                 addPerformer("Delete", "Attribute", "Class", null, new SciDeletePerformer());
@@ -341,6 +353,45 @@ namespace IdeHost
                 if (Array.IndexOf(before, file) < 0)
                     Console.WriteLine("new file: {0}: {1}", System.IO.Path.GetFileName(file), System.IO.File.ReadAllText(file).Trim().Replace("\n", " "));
             return created == null ? 1 : 0;
+        }
+
+        /// <summary>folder metaclass name name[=value] ...: the folder opened as a C# project with model support, as
+        /// together-edit opens it; properties of the project's first element of that metaclass and name read, or set
+        /// in a command and read again, through 070's property performers; prints the values and the element's source line.</summary>
+        public static int Property(string[] args)
+        {
+            // JobsModeling.StartCore's steps, with the extension made once the core's services stand
+            Elrevia.Studio.Together.Register.IDERegister();
+            Elrevia.Together.OpenAPI3.ModuleManager.ExtensionManagerAccess.Manager.Load(new CSharpExtension());
+            typeof(Elrevia.Studio.Together.Register).GetMethod("go", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
+            Elrevia.Together.OpenAPI3.Notify.NotificationDispatcher.Instance.SendNotification(new Elrevia.Together.OpenAPI3.Notify.NotificationEventArgs(
+                Elrevia.Together.OpenAPI3.Notify.EVENT_CATEGORY.EVTCTG_Support, Elrevia.Together.OpenAPI3.Notify.SUPPORT_EVENTS.STARTUP_COMPLETE, null));
+            Elrevia.Studio.ToolsAPI.IOTAProject ota = Jobs030.OpenProject(args[0], Elrevia.Studio.ToolsAPI.OTAIDEPersonalities.sCSharpPersonality);
+            ((OTAService)Elrevia.Studio.ToolsAPI.ElreviaIDE.OTAService).Notify(ota.FileName, Elrevia.Studio.ToolsAPI.OTAFileNotification.ofnFileOpened);
+            var projects = Elrevia.Together.OpenAPI3.IDECore.Project.ProjectManagerAccess.Instance;
+            string name = System.IO.Path.GetFileNameWithoutExtension(ota.FileName);
+            projects.AddProjectSupport(projects.IdeGroup.GetProject(name));
+            Model model = ModelAccess.getInstance();
+            model.updateElement(model);
+            Entity project = Find(model, "Project", name);
+            Entity member = project == null ? null : Find(project, args[1], args[2]);
+            if (member == null)
+            {
+                Console.WriteLine("no {0} {1} in the model", args[1], args[2]);
+                return 1;
+            }
+            for (int i = 3; i < args.Length; i++)
+            {
+                string[] pair = args[i].Split(new[] { '=' }, 2);
+                if (pair.Length > 1)
+                    Run("set " + pair[0], () => { member.setPropertyValue(pair[0], pair[1], null); return member; });
+                Console.WriteLine("{0}: {1}", pair[0], member.getPropertyValue(pair[0]));
+            }
+            foreach (string file in System.IO.Directory.GetFiles(args[0], "*.cs"))
+                foreach (string line in System.IO.File.ReadAllLines(file))
+                    if (line.Contains(" " + args[2] + " {"))
+                        Console.WriteLine("{0}: {1}", System.IO.Path.GetFileName(file), line.Trim());
+            return 0;
         }
     }
 }
