@@ -2,6 +2,7 @@ using System.Drawing;
 using System.Globalization;
 using Elrevia.Together.DesignModel.DSModel;
 using Elrevia.Together.OpenAPI3.Model.Elements;
+using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Extension.ModelClipboard;
 using Elrevia.Together.OpenAPI3.Properties;
 
@@ -24,6 +25,68 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers
 			if (dsElement != null)
 				dsElement.IsShortcut = true;
 			return reference;
+		}
+
+		/// <summary>A copy takes the model properties of the original, one by one: a property the copy
+		/// refuses stays its own; with keepName its name too (a package's default diagram, which is
+		/// named after its package).</summary>
+		public static void CopyMainProperies(Element destination, Element source)
+		{
+			CopyMainProperies(destination, source, false);
+		}
+
+		public static void CopyMainProperies(Element destination, Element source, bool keepName)
+		{
+			if (destination == null || source == null)
+				return;
+			PropertyEnumeration properties = source.properties();
+			while (properties.hasMoreElements())
+			{
+				Property property = properties.next();
+				if (keepName && property.getName() == "$name")
+					continue;
+				try
+				{
+					if (destination.canSetPropertyValue(property.getName(), property.getValue()))
+						destination.setPropertyValue(property.getName(), property.getValue());
+				}
+				catch (VetoException)
+				{
+				}
+			}
+		}
+
+		/// <summary>A reference copied into a diagram takes the original's design properties, and so
+		/// do its child references whose entities the paste copied (PastePerformer's copy).</summary>
+		public static void CopyDesignProperiesRecursively(Reference destination, Reference source, IClipboardBuffer buffer)
+		{
+			Elrevia.Together.ModelBasics.BasicPerformers.PastePerformer.CopyDesignProperies(destination, source, buffer);
+		}
+
+		/// <summary>A shortcut takes the design properties of the reference it was made from; with
+		/// copyChildShortcuts so do its child references, each from the old child of the same entity.</summary>
+		public static void CopyShortcutProperies(Reference shortcut, Reference source, bool copyChildShortcuts)
+		{
+			if (shortcut == null || source == null)
+				return;
+			CopyDesignProperies(shortcut, source);
+			if (!copyChildShortcuts)
+				return;
+			System.Collections.Hashtable oldChildren = new System.Collections.Hashtable();
+			ReferenceEnumeration children = source.references();
+			while (children.hasMoreElements())
+			{
+				Reference oldChild = children.next();
+				oldChildren[oldChild.getEntity().getUniqueName().getID()] = oldChild;
+			}
+			children = shortcut.references();
+			while (children.hasMoreElements())
+			{
+				Reference newChild = children.next();
+				Reference oldChild = oldChildren[newChild.getEntity().getUniqueName().getID()] as Reference;
+				if (oldChild != null)
+					CopyDesignProperies(newChild, oldChild);
+			}
 		}
 
 		/// <summary>The top left corner of the saved locations (Left, Top, as 044's DesignPropUtil

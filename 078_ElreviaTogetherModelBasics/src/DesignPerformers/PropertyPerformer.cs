@@ -73,10 +73,13 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers
 		}
 	}
 
-	/// <summary>A yes/no property of a design element: "true" or "false", "false" while unset.</summary>
-	public class BooleanPropertyPerformer : PropertyPerformer
+	/// <summary>A yes/no property of a design element (kept under the inner name where one is
+	/// given): "true" or "false", "false" while unset.</summary>
+	public class BooleanPropertyPerformer : AdvancedPropertyPerformer
 	{
-		public BooleanPropertyPerformer(string propName) : base(propName) { }
+		public BooleanPropertyPerformer(string propName) : base(propName, propName) { }
+
+		public BooleanPropertyPerformer(string propName, string innerPropName) : base(propName, innerPropName) { }
 
 		protected override string GetValue(Element element, string propName)
 		{
