@@ -23,7 +23,7 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers.Package
     private readonly Hashtable folders;  //the folders to watch
 
     /// <summary>
-    /// Single shared instance; null until Initialize and again after Shutdown.
+    /// Single shared instance; null until Initialize (the first Watcher asked) and again after Shutdown.
     /// </summary>
     private static FolderWatcher watcher;
     private static FolderEvent folderEvent;
@@ -103,9 +103,10 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers.Package
       }
     }
 
+    // Nothing else starts the watcher: the first package performer that binds a folder starts it.
     internal static FolderWatcher Watcher
     {
-      get { return watcher; }
+      get { Initialize(); return watcher; }
     }
 
     internal static void Initialize()
