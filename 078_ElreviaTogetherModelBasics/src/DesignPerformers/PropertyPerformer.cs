@@ -32,6 +32,13 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers
 		{
 			return propertyName == null ? EMPTY_STRING_COLLECTION : new string[] { propertyName };
 		}
+
+		/// <summary>The element whose property this is: the element itself; a subclass may point
+		/// elsewhere (HiddenPropertyPerformer then reads that element's property as it stands).</summary>
+		protected virtual Element getSourceElement(Element element)
+		{
+			return element;
+		}
 	}
 
 	/// <summary>
