@@ -32,6 +32,13 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers
 		{
 			return propertyName == null ? EMPTY_STRING_COLLECTION : new string[] { propertyName };
 		}
+
+		/// <summary>The element whose property this is: the element itself; a subclass may point
+		/// elsewhere (HiddenPropertyPerformer then reads that element's property as it stands).</summary>
+		protected virtual Element getSourceElement(Element element)
+		{
+			return element;
+		}
 	}
 
 	/// <summary>
@@ -73,10 +80,13 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers
 		}
 	}
 
-	/// <summary>A yes/no property of a design element: "true" or "false", "false" while unset.</summary>
-	public class BooleanPropertyPerformer : PropertyPerformer
+	/// <summary>A yes/no property of a design element (kept under the inner name where one is
+	/// given): "true" or "false", "false" while unset.</summary>
+	public class BooleanPropertyPerformer : AdvancedPropertyPerformer
 	{
-		public BooleanPropertyPerformer(string propName) : base(propName) { }
+		public BooleanPropertyPerformer(string propName) : base(propName, propName) { }
+
+		public BooleanPropertyPerformer(string propName, string innerPropName) : base(propName, innerPropName) { }
 
 		protected override string GetValue(Element element, string propName)
 		{
