@@ -16,6 +16,11 @@ namespace Elrevia.Together.InternalAPI.UI.Properties
 		private string m_displayName;
 		private IPropertyCategory m_category;
 		private IPropertyEditor m_editor;
+		private PropertyAttributes m_attributes;
+
+		protected PropertyItem(Element element) : this(element, null)
+		{
+		}
 
 		protected PropertyItem(Element element, string name)
 		{
@@ -65,7 +70,8 @@ namespace Elrevia.Together.InternalAPI.UI.Properties
 
 		public PropertyAttributes Attributes
 		{
-			get { return 0; }
+			get { return m_attributes; }
+			set { m_attributes = value; }
 		}
 
 		public IPropertyCategory Category

@@ -6,7 +6,6 @@ using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.InternalAPI.Util;
-using Elrevia.Together.ModelBasics.Utils;
 using Elrevia.Together.UMLDiagrams1x.Common.Properties.Editors;
 
 namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Properties.Editors

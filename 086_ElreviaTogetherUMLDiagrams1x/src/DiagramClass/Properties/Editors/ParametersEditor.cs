@@ -12,7 +12,6 @@ using Elrevia.Together.OpenAPI3.Resources;
 using Elrevia.Together.InternalAPI.UI.Properties;
 using Elrevia.Together.OpenAPI3.Model.Extension.Cache;
 
-using Elrevia.Together.ModelBasics.Utils;
 
 namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Properties.Editors
 {
@@ -22,7 +21,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Properties.Editors
 	internal class ParametersEditor : PropertyEditor, IExternalPropertyEditor
 	{
 		public ParametersEditor( Element operation ) :
-			base("$property.editor.design.parameters_editor", PropertyEditorType.BUTTON)
+			base("$property.editor.design.parameters_editor", PropertyEditorType.Modal)
 		{
 			m_Operation = operation as Entity;
 		}
@@ -225,13 +224,13 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Properties.Editors
 
                 PropertyItem typeItem = new TypePropertyItem(m_Element, data);
                 typeItem.Category = category;
-                typeItem.Attributes = PropertyAttributes.HIDDEN;
+                typeItem.Attributes = PropertyAttributes.Hidden;
 				typeItem.Editor = PropertyManagerAccess.PropertyManager.GetEditor("$property.editor.design.type_editor");
                 AddProperty(typeItem);
 
                 PropertyItem multiplicityItem = new MultiplicityPropertyItem(data);
                 multiplicityItem.Category = category;
-                multiplicityItem.Attributes = PropertyAttributes.HIDDEN;
+                multiplicityItem.Attributes = PropertyAttributes.Hidden;
 				multiplicityItem.Editor = PropertyManagerAccess.PropertyManager.GetEditor("$property.editor.common.multiplicity");
                 AddProperty(multiplicityItem);
 
@@ -241,7 +240,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Properties.Editors
  
                 PropertyItem directionItem = new DirectionPropertyItem(data);
                 directionItem.Category = category;
-                directionItem.Attributes = PropertyAttributes.HIDDEN | PropertyAttributes.REQREAD;
+                directionItem.Attributes = PropertyAttributes.Hidden | PropertyAttributes.ExclusiveValues;
 				directionItem.Editor = PropertyManagerAccess.PropertyManager.GetEditor("$property.common.parameter_direction_editor");
                 AddProperty(directionItem);
 			}
@@ -427,7 +426,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Properties.Editors
                 {
 					// Picking the type-editor entry opens the external type editor instead of
 					// storing that entry; if that editor returns null, the type is left unchanged.
-					if (val == TypeEditor.PropertyEditorName)
+					if (val == TypeEditor.BROWSE_MODEL)
                     {
                         TypeExternalEditor _editor = new TypeExternalEditor(m_Entity, null);
                         val = _editor.EditValue(null);

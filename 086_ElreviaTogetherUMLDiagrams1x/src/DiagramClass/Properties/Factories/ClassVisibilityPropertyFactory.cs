@@ -2,9 +2,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Properties.Factories
 {
 	using System;
 	using Elrevia.Together.InternalAPI.Util;
-	using Elrevia.Together.UMLDiagrams1x.DiagramClass.States;
 	using Elrevia.Together.UMLDiagrams1x.DiagramClass.Properties.Editors;
-  using Elrevia.Together.OpenAPI3.Util;
 	using Elrevia.Together.OpenAPI3.Model.Elements;
 	using Elrevia.Together.OpenAPI3.Model.Utils;
 	using Elrevia.Together.OpenAPI3.Inspector;

@@ -2,14 +2,12 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Properties.Factories
 {
   using System;
   using Elrevia.Together.InternalAPI.Util;
-  using Elrevia.Together.UMLDiagrams1x.DiagramClass.States;
   using Elrevia.Together.UMLDiagrams1x.DiagramClass.Properties.Editors;
   using Elrevia.Together.Diagram.Basics.Properties;
   using Elrevia.Together.OpenAPI3.Inspector;
   using Elrevia.Together.OpenAPI3.Inspector.Basics;
   using Elrevia.Together.OpenAPI3.Model;
   using Elrevia.Together.OpenAPI3.Model.Elements;
-  using Elrevia.Together.OpenAPI3.Util;
   using Elrevia.Together.OpenAPI3.Model.Utils;
   using OpenAPI3Resources = Elrevia.Together.OpenAPI3.Resources;
 

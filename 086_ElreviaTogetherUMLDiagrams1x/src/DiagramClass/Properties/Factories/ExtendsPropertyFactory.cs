@@ -2,7 +2,6 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Properties.Factories
 {
   using System;
   using Elrevia.Together.InternalAPI.Util;
-  using Elrevia.Together.UMLDiagrams1x.DiagramClass.States;
   using Elrevia.Together.UMLDiagrams1x.DiagramClass.Properties.Editors;
   using Elrevia.Together.OpenAPI3.Inspector;
   using Elrevia.Together.OpenAPI3.Inspector.Basics;
