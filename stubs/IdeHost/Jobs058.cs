@@ -1,0 +1,121 @@
+// Stands in for the native IDE core: the Pascal class diagram job (058's performers on 070's, over 060's
+// code model). 058's DelphiModule does not build yet (README, "The UML diagram plug-ins"): the start
+// loads the part of its preload that the job runs, its metadata and performers, as the module
+// registers them (its classes, most internal, made by name, as the core makes a plug-in's); its
+// create performers keyed as 085's launcher reads a create key (child, parent, source, destination,
+// language), where the module's lines give the language third. With the class diagram module (026)
+// and the host's code-model part of Jobs026.
+using System;
+using System.IO;
+using Elrevia.Together.OpenAPI3.Model.Elements;
+using Elrevia.Together.OpenAPI3.Model.Enums;
+using Elrevia.Together.OpenAPI3.Model.Utils;
+using Elrevia.Together.OpenAPI3.ModuleManager;
+using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
+
+namespace IdeHost
+{
+    public static class Jobs058
+    {
+        static object New(string name)
+        {
+            return Activator.CreateInstance(typeof(Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.ProjectData).Assembly
+                .GetType("Elrevia.Together.LanguageSupport.Delphi." + name, true), true);
+        }
+
+        /// <summary>DelphiModule.OnPreload's metadata and the performers the job runs through, as it
+        /// registers them.</summary>
+        public class DelphiExtension : ModelExtensionProvider
+        {
+            public DelphiExtension() : base("Module.LanguageSupport.Delphi")
+            {
+                foreach (string data in new string[] { "ModuleData", "DefaultClassDiagramData", "ClassDiagramData", "ClassHelperData",
+                    "ClassOfData", "ProjectData", "PackageData", "StructData", "ClassData", "AssociationClassData", "AssociationClassLinkAspectData" })
+                    addMetaData((MetaData)New("ModelPerformers." + data));
+                addPerformer("Create", "rc:Property", null, null, null, "delphi", New("ModelPerformers.Create.DelphiCreatePropertyPerformer"));
+                addPerformer("Create", "rc:Constructor", null, null, null, "delphi", New("ModelPerformers.Create.DelphiCreateConstructorPerformer"));
+                addPerformer("ChildEntities", "mt:Module", "delphi", new Elrevia.Together.ModelPerformers.Children.ClassChildNodesPerformer());
+                addPerformer("ChildEntities", "mt:Project", "delphi", New("ModelPerformers.Children.DelphiProjectChildrenPerformer"));
+                addPerformer("ChildEntities", "mt:Namespace", "delphi", New("ModelPerformers.Children.DelphiPackageChildrenPerformer"));
+            }
+        }
+
+        /// <summary>folder: the folder (a copy of examples/Pascal) opened as a Delphi project with model
+        /// support; its units and classes listed through the child performers (058's and 070's), each
+        /// with its registration class; a property and a constructor asked of the first class through
+        /// 058's create performers (DelphiCreatePropertyPerformer, DelphiCreateConstructorPerformer);
+        /// the viewmaps of 058's diagram provider; the source lines that changed.</summary>
+        public static int Pascal(string[] args)
+        {
+            Elrevia.Studio.Together.Register.IDERegister();
+            ExtensionManagerAccess.Manager.Load(new Jobs026.CSharpExtension(), new DelphiExtension());
+            var module = new Elrevia.Together.DiagramClass.DiagramModule();
+            module.OnPreload();
+            module.OnLoad();
+            typeof(Elrevia.Studio.Together.Register).GetMethod("go", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
+            var files = new System.Collections.Generic.Dictionary<string, string[]>();
+            foreach (string file in Directory.GetFiles(args[0], "*.pas"))
+                files[file] = File.ReadAllLines(file);
+            Elrevia.Studio.ToolsAPI.IOTAProject ota = Jobs030.OpenProject(args[0], Elrevia.Studio.ToolsAPI.OTAIDEPersonalities.sDelphiPersonality, false);
+            // its symbol manager, the parse manager of 060's plug-in, from 037's module handler (as sci-list)
+            ((FileModuleServices)Elrevia.Studio.ToolsAPI.ElreviaIDE.ModuleServices).Announce(ota);
+            ((OTAService)Elrevia.Studio.ToolsAPI.ElreviaIDE.OTAService).Notify(ota.FileName, Elrevia.Studio.ToolsAPI.OTAFileNotification.ofnFileOpened);
+            var projects = Elrevia.Together.OpenAPI3.IDECore.Project.ProjectManagerAccess.Instance;
+            string name = Path.GetFileNameWithoutExtension(ota.FileName);
+            projects.AddProjectSupport(projects.IdeGroup.GetProject(name));
+            Model model = ModelAccess.getInstance();
+            model.updateElement(model);
+            Entity project = null;
+            for (EntityEnumeration children = model.childEntities(); children.hasMoreElements(); )
+            {
+                Entity child = children.next();
+                if (child.getUniqueName().getMetaclass() == "Project" && child.getUniqueName().getName() == name)
+                    project = child;
+            }
+            Console.WriteLine("project: {0} ({1})", name, project == null ? "not in the model" : project.getPropertyValue("$language"));
+            if (project == null)
+                return 1;
+            Entity type = List(project, "  ", null);
+            if (type != null)
+            {
+                Print("property", type.createChildEntity("rc:Property", null));
+                Print("constructor", type.createChildEntity("rc:Constructor", null));
+            }
+            var provider = (DiagramExtensionProvider)Activator.CreateInstance(typeof(Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.ProjectData).Assembly
+                .GetType("Elrevia.Together.LanguageSupport.Delphi.Diagram.DiagramProvider", true), "Module.LanguageSupport.Delphi");
+            foreach (Elrevia.Together.OpenAPI3.ModuleManager.ExtensionProvider.IRegistryItemDescriptor viewmap in provider.Viewmaps)
+                Console.WriteLine("viewmap {0}: {1}", viewmap.getDescriptor(0), viewmap.RegistryItem.GetType().Name);
+            foreach (string file in Directory.GetFiles(args[0], "*.pas"))
+            {
+                string[] before;
+                files.TryGetValue(file, out before);
+                foreach (string line in File.ReadAllLines(file))
+                    if (before == null || Array.IndexOf(before, line) < 0)
+                        Console.WriteLine("  {0}: {1}", Path.GetFileName(file), line.Trim());
+            }
+            return 0;
+        }
+
+        /// <summary>The elements under an entity, each with its registration class; gives the first class.</summary>
+        static Entity List(Entity parent, string indent, Entity first)
+        {
+            for (EntityEnumeration children = parent.childEntities(); children.hasMoreElements(); )
+            {
+                Entity child = children.next();
+                Console.WriteLine("{0}{1} {2} ({3})", indent, child.getUniqueName().getMetaclass(), child.getUniqueName().getName(),
+                    child.getPropertyValue("$registrationClass"));
+                if (first == null && child.getPropertyValue("$registrationClass") == "rc:Class")
+                    first = child;
+                first = List(child, indent + "  ", first);
+            }
+            return first;
+        }
+
+        static Entity Print(string what, Entity entity)
+        {
+            Console.WriteLine("{0}: {1}", what, entity == null ? "none"
+                : entity.getUniqueName().getMetaclass() + " " + entity.getUniqueName().getName() + " (" + entity.getPropertyValue("$registrationClass") + ")");
+            return entity;
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using Xunit;
+
+namespace Elrevia.Tests.P058
+{
+    /// <summary>together-pascal, run as the host runs it (its own process), on a copy of
+    /// examples/Pascal: the units and their classes and members come into the model with the class
+    /// diagram's registration classes, 058's diagram provider shows units on its own viewmap and class
+    /// helpers on 026's class viewmap, and what 058's create performers could not make leaves the
+    /// sources as they were.</summary>
+    public class PascalClassDiagramTests
+    {
+        [Fact]
+        public void APascalProjectsUnitsAndClassesReachTheClassDiagram()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "p058-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Directory.CreateDirectory(folder);
+            string examples = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../examples/Pascal"));
+            foreach (string file in Directory.GetFiles(examples, "*.pas"))
+                File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
+            string host = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+                "../../../../../stubs/IdeHost/bin/Debug/net48/IdeHost.exe"));
+            Process job = Process.Start(new ProcessStartInfo("mono", "\"" + host + "\" together-pascal \"" + folder + "\"")
+                { UseShellExecute = false, RedirectStandardOutput = true });
+            string output = job.StandardOutput.ReadToEnd();
+            job.WaitForExit();
+            Assert.True(job.ExitCode == 0, output);
+
+            Assert.Contains("(delphi)", output);
+            Assert.Contains("Package Shapes (rc:Namespace)", output);
+            Assert.Contains("Class TCircle (rc:Class)", output);
+            Assert.Contains("Operation Create (rc:Constructor)", output);
+            Assert.Contains("Attribute Name (rc:Property)", output);
+            Assert.Contains("viewmap rc:Module: DelphiModuleViewmap", output);
+            Assert.Contains("viewmap rc:ClassHelper: SCClassViewmap", output);
+            Assert.DoesNotContain(".pas: ", output);
+        }
+    }
+}
