@@ -147,6 +147,8 @@ namespace Elrevia.Delphi
 			if (name == null || name.symbol != null)
 				return;
 			Symbol symbol = New(name, SymKind.SY_TYPE, scope, interfaced, visibility);
+			if (symbol == null)
+				return;
 			Node typeDecl = decl is BasicTypeNode ? ((BasicTypeNode)decl).typeDecl : decl is TypeTypeNode ? ((TypeTypeNode)decl).typeDecl : decl;
 			AggregateNode aggregate = typeDecl as AggregateNode;
 			if (aggregate != null)
