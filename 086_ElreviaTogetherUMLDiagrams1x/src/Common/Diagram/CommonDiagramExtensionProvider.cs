@@ -7,7 +7,8 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Diagram
 {
 	/// <summary>
 	/// The common module's diagram provider: the viewmaps of the elements every UML 1.x diagram
-	/// shows (notes and their links, as the common metadata names them) and of the design
+	/// shows (notes and their links, as the common metadata names them, and the objects its
+	/// create object action makes) and of the design
 	/// generalization and implementation links with their labels and view options. Written from
 	/// its caller, the common DiagramModule, as 052's common DiagramProvider registers its own.
 	/// </summary>
@@ -17,6 +18,7 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Diagram
 		{
 			addViewmap(new object[] {"Note", new NoteViewmap()});
 			addViewmap(new object[] {"Note Link", new NoteLinkViewmap()});
+			addViewmap(new object[] {"Object", new ObjectViewmap()});
 			addViewmap(new object[] {"rc:design:GeneralizationLink", new GeneralizationLinkViewmap()});
 			addViewmap(new object[] {"rc:design:ImplementationLink", new ImplementationLinkViewmap()});
 			ViewmapRegistrationUtil.addSatelliteViewmaps(this, "rc:design:GeneralizationLink", GeneralizationLinkViewmap.getSatelliteViewmapDescriptors());

@@ -13,6 +13,7 @@ using System.Collections.Specialized;
 using System.Collections;
 using System.Text;
 using IShapeInplace = Elrevia.Together.Diagram.Basics.Diagram.IShapeInplace;
+using Insets = Elrevia.Together.OpenAPI3.Diagram.Shape.Insets;
 
 namespace Elrevia.Together.UMLDiagrams1x.Common.Diagram.Shapes
 {
@@ -29,6 +30,8 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Diagram.Shapes
     private IShapeInplace stateInplaceEditor;
     private IShapeInplace persistenceInplaceEditor;
     private bool isMultiInstance = false;
+    // An active object's outline is drawn heavier.
+    private const float IS_ACTIVE_LINEWIDTH = 2;
         
     public ObjectShape( Reference reference, IDiagramElement parent ) : base( reference, parent, "$editor.object.stereotype", false )
     {
@@ -146,7 +149,7 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Diagram.Shapes
       }
 
       // Always signals a full update, even when nothing visible changed.
-      changed( DrawingSurfaceConstants.ALL_UPDATE_CODE );
+      changed( EventCategory.SELF );
     }
     /// <summary>
     /// Keeps the cached flag and the figure in step; doSpecificUpdate compares against this flag.
