@@ -1,4 +1,3 @@
-using Elrevia.Together.OpenAPI3.Action;
 
 namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
 {
