@@ -72,7 +72,13 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Tools {
 
     private IDiagramElement findNode(int x, int y) {
       IDiagramElement found = Diagram.findElement(Diagram.RootDiagramNode, x, y);
-      return found is IDiagramNode && found != Diagram.RootDiagramNode && found.ElementEntity != null ? found : null;
+      return found is IDiagramNode && found != Diagram.RootDiagramNode && found.ElementEntity != null && canRouteLink(found) ? found : null;
+    }
+
+    /// <summary>Whether the dragged end may go to this node (086's association class connector
+    /// route tool lets it go nowhere).</summary>
+    protected virtual bool canRouteLink(IDiagramElement node) {
+      return true;
     }
 
     private void eraseLine() {

@@ -3,13 +3,10 @@ using System.Drawing.Printing;
 
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Utils;
-using Elrevia.Together.OpenAPI3.Toolset.Persistence;
 using Elrevia.Together.Diagram.Basics.Diagram.Tools;
 using Elrevia.Together.Diagram.Basics.Diagram.Viewmap;
 using Elrevia.Together.Diagram.Basics.Diagram.Util;
-using Elrevia.Together.Diagram.Basics.DrawingManager;
 using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
-using Elrevia.Together.Diagram.Basics.Structure;
 using D=Elrevia.Together.DrawingSurface;
 using DSN=Elrevia.Together.DrawingSurface.Shapes.Node;
 using DST=Elrevia.Together.DrawingSurface.Tools;

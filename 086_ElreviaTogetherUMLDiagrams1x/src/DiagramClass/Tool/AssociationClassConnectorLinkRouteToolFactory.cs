@@ -2,11 +2,8 @@ using System.Windows.Forms;
 
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Utils;
-using Elrevia.Together.OpenAPI3.Toolset.Persistence;
 using Elrevia.Together.Diagram.Basics.Diagram.Tools;
-using Elrevia.Together.Diagram.Basics.DrawingManager;
 using Elrevia.Together.Diagram.Basics.Diagram.Util;
-using Elrevia.Together.Diagram.Basics.Structure;
 using D=Elrevia.Together.DrawingSurface;
 using DSN=Elrevia.Together.DrawingSurface.Shapes.Node;
 using DST=Elrevia.Together.DrawingSurface.Tools;
