@@ -9,7 +9,7 @@ namespace Elrevia.Together.DiagramClass.Diagram
 	/// caller: the class and package diagrams (the registration classes 026's
 	/// ClassDiagramRegPropertyPerformer gives) show as 086's diagram viewmap, as the use case module's
 	/// diagram does; the members by their registration classes as the viewmaps of Diagram/Shapes that
-	/// build (the interface, struct, package and property viewmaps wait: 026_Together.csproj).
+	/// build (the interface and struct viewmaps wait: 026_Together.csproj).
 	/// </summary>
 	public class DiagramExtensionsProvider : DiagramExtensionProvider
 	{
@@ -17,6 +17,7 @@ namespace Elrevia.Together.DiagramClass.Diagram
 		{
 			addViewmap("rc:Design Class Diagram", new DiagramViewmap());
 			addViewmap("rc:Design Package Diagram", new DiagramViewmap());
+			addViewmap("rc:Namespace", new PackageViewmap());
 			addViewmap("rc:Class", new SCClassViewmap());
 			addViewmap("rc:AssociationClass", new SCClassViewmap());
 			addViewmap("rc:Operation", new OperationViewmap());
@@ -25,6 +26,7 @@ namespace Elrevia.Together.DiagramClass.Diagram
 			addViewmap("rc:Indexer", new IndexerViewmap());
 			addViewmap("rc:EnumValue", new EnumValueViewmap());
 			addViewmap("rc:Attribute", new AttributeViewmap());
+			addViewmap("rc:Property", new PropertyViewmap());
 			addViewmap("rc:Constructor", new ConstructorViewmap());
 			addViewmap("rc:Destructor", new DestructorViewmap());
 			addViewmap("rc:Enum", new EnumerationViewmap());

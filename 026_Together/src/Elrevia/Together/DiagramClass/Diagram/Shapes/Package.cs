@@ -3,7 +3,7 @@ using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
 using Elrevia.Together.Diagram.Basics.Diagram.Viewmap;
 using Elrevia.Together.DrawingSurface.Shapes.Node;
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
+using static Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
 using Elrevia.Together.UMLDiagrams1x.Common.Diagram.Shapes;
 using Elrevia.Together.UMLDiagrams1x.DiagramClass.Shapes;
 
@@ -34,7 +34,7 @@ namespace Elrevia.Together.DiagramClass.Diagram.Shapes
 		}
 	}
 
-	public class PackageShape : Elrevia.Together.UMLDiagrams1x.DiagramClass.Shapes.PackageShape
+	public class PackageShape : Elrevia.Together.UMLDiagrams1x.Common.Diagram.Shapes.PackageShape
 	{
 		public PackageShape(Reference reference, IDiagramElement parent)
 			: base(reference, parent)

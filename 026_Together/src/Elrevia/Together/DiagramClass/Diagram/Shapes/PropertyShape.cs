@@ -8,22 +8,13 @@ using Elrevia.Together.InternalAPI.Diagram;
 using Elrevia.Together.Diagram.Basics;
 using Elrevia.Together.Diagram.Basics.Diagram;
 using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
-using Elrevia.Together.Diagram.Basics.Diagram.Sizes;
-using Elrevia.Together.Diagram.Basics.OpenAPI3;
 using Elrevia.Together.OpenAPI3;
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.Model.Obfuscated.Event;
 using Elrevia.Together.ModelBasics;
 using Elrevia.Together.DiagramClass.ModelPerformers;
 using Elrevia.Together.Model;
 using Elrevia.Together.DesignModel.DSModel;
-using Elrevia.Together.DesignModel.UMLExtensions;
-using Elrevia.Together.Model.Exceptions;
-using Elrevia.Together.Model.Elements;
-using Elrevia.Together.Model.UMLExtensions;
 using Elrevia.Together.UMLDiagrams1x.Common.Diagram.Shapes;
-using Elrevia.Together.DiagramClass.Diagram.Shapes.Lines;
-using Elrevia.Together.DesignModel.Sizes;
 
 namespace Elrevia.Together.DiagramClass.Diagram.Shapes {
   /// <summary>
