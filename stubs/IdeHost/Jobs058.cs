@@ -49,9 +49,13 @@ namespace IdeHost
         {
             Elrevia.Studio.Together.Register.IDERegister();
             ExtensionManagerAccess.Manager.Load(new Jobs026.CSharpExtension(), new DelphiExtension());
-            var module = new Elrevia.Together.DiagramClass.DiagramModule();
-            module.OnPreload();
-            module.OnLoad();
+            // the class diagram module ahead of the listed plug-ins while Config/Plugins.config does not list it (as Jobs026)
+            if (!File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config/Plugins.config")).Contains("026_Together.dll"))
+            {
+                var module = new Elrevia.Together.DiagramClass.DiagramModule();
+                module.OnPreload();
+                module.OnLoad();
+            }
             typeof(Elrevia.Studio.Together.Register).GetMethod("go", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
             var files = new System.Collections.Generic.Dictionary<string, string[]>();
             foreach (string file in Directory.GetFiles(args[0], "*.pas"))

@@ -7,7 +7,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Shapes {
    /// <summary>
    /// Nested class entry; abstract classes are drawn in italics, as in the top-level ClassShape.
    /// </summary>
-   public class InnerClassShape : Elrevia.Together.Diagram.Basics.Diagram.Shapes.InnerMemberShape {
+   public class InnerClassShape : InnerMemberShape {
       public InnerClassShape(Reference reference, IDiagramElement parent)
          :base(reference, parent, true){ }
 

@@ -5,9 +5,9 @@ using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.UMLDiagrams1x.Common.Diagram.Shapes;
 
 namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Shapes {
-   public class InnerInterfaceShape : InnerMemberWithInplaceAsNameShape {
+   public class InnerInterfaceShape : Elrevia.Together.Diagram.Basics.Diagram.Shapes.InnerMemberShape {
       public InnerInterfaceShape(Reference reference, IDiagramElement parent)
-         :base(reference, parent){ }
+         :base(reference, parent, true){ }
 
       protected override ShapeStyle createStyle() {
 		 return new InnerInterfaceStyle();
