@@ -29,7 +29,7 @@ namespace Elrevia.Together.DiagramClass.Diagram.Tool {
     override public void MouseDown (MouseEventArgs evt) {
       IAction goto_definition = ActionsAccess.ActionRegistry.GetAction ("$goto_definition_default");
       if (goto_definition != null) {
-        IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.GRAPH);
+        IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InDiagramContextMenu);
         // Both checks must pass before execution; running goes through the undoable path so the
         // step can be undone.
         if (goto_definition.IsApplicable(context) && goto_definition.CanApply(context))
