@@ -60,7 +60,7 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Properties
                         // Throws when the element is not a field, since field is null; the catch
                         // below logs it and null is returned.
                         string_result =
-                            field.SciProperties[SciProperty.Threadvar].ToString();
+                            field.SciProperties[SciProperty.ThreadVar].ToString();
                         break;
 
                     default:

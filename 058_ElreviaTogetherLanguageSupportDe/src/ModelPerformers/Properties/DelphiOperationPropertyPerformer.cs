@@ -1,7 +1,6 @@
 using System;
 
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Model.Relations;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 
 using Elrevia.Together.ModelPerformers.Properties;
