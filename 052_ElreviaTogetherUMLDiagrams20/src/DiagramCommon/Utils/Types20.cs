@@ -82,6 +82,14 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCommon.Utils {
     internal static string[] ExtendsableClassifier = GENERALIZATION20;
     /// <summary>Behaviors a classifier's behavior may be: those kept as owned behavior.</summary>
     internal static string[] ClassifierBehavior = VISUALIZE_OWNEDBEHAVIOR;
+    /// <summary>Targets of a generalization from a deployment diagram's node, artifact or communication path.</summary>
+    internal static string[] EEndtType = GENERALIZATION20;
+    /// <summary>Targets of an association from a deployment diagram's element.</summary>
+    internal static string[] EKernelAssociationType = ASSOCIATION20;
+    /// <summary>Targets of a node's classifier-behavior link.</summary>
+    internal static string[] EUseCaseCompositionType = ClassifierBehavior;
+    /// <summary>Elements an artifact or deployment specification may manifest: the deployment diagram's types.</summary>
+    internal static string[] EManifestationType = DEPLOYMENT_PHYS_TYPES;
     /// <summary>Behaviors and actions a state's or transition's activity may be.</summary>
     internal static string[] BehaviorOrAction = new string[] {
       "Activity20",
