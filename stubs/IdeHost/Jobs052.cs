@@ -1,6 +1,6 @@
-// Stands in for the native IDE core: the UML 2.0 component diagram's job (052 on 078's design
-// performers and 057's storage). The component module waits for its action and diagram providers,
-// so its metadata and model providers are loaded as its preload and load would load them; the base
+// Stands in for the native IDE core: the UML 2.0 component and deployment diagrams' jobs (052 on
+// 078's design performers and 057's storage). Their modules wait for their action providers,
+// so their metadata and model providers are loaded as their preload and load would load them; the base
 // design module that gave the design packages and the generic node and link performers is in no
 // part, so this file's providers register them as it would. The use case 2.0 module loads through
 // the plug-in start (Config/Plugins.config).
@@ -118,6 +118,71 @@ namespace IdeHost
                             DesignModelAccess.Model.FindByUid(((IDSDiagramElement)child).getSource()).getProperty("$name"),
                             DesignModelAccess.Model.FindByUid(((IDSDiagramElement)child).getDestination()).getProperty("$name"));
             }
+            return 0;
+        }
+
+        /// <summary>The base design module's part for the deployment job: a project's design
+        /// package with a deployment diagram, the generic node and link performers.</summary>
+        class DeploymentDesign : ModelExtensionProvider, IPerformer
+        {
+            public DeploymentDesign() : base("Module.IdeHost.Deployment20")
+            {
+                addPerformer("Create", "Project", "Model", null, null, null, this);
+                addPerformer("Create", "Node20", new DMCreateNodePerformer());
+                addPerformer("Create", "CommunicationPath20", new DMCreateLinkPerformer());
+                addPerformer("Link", "CommunicationPath20", new DMLinkPerformer());
+            }
+
+            public object Perform(PerformerAction action, params object[] data)
+            {
+                if (action == PerformerAction.LINK)
+                    return true;
+                if (action != PerformerAction.FIND_UIN_ENTRY)
+                    return null;
+                IDSPackage package = DesignModelAccess.Model.CreatePackage(null, "Servers", "Servers", "Servers", true);
+                package.setProperty("$name", "Servers");
+                DesignModelAccess.Model.CreateDiagram(package, null, "Servers", "DeploymentDiagram20").setProperty("$name", "Servers");
+                return new PackageName(package);
+            }
+        }
+
+        /// <summary>[name name]: the deployment diagram's metadata and model providers loaded as its
+        /// module would; two nodes named through its name performer and a communication path between
+        /// them whose supplier end's visibility and navigability go through 086's performers.</summary>
+        public static int Deployment(string[] args)
+        {
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "deployment-" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(folder);
+            ((FileModuleServices)Elrevia.Studio.ToolsAPI.ElreviaIDE.ModuleServices).ProjectGroup = new FileProjectGroup(System.IO.Path.Combine(folder, "Servers.groupproj"));
+            Elrevia.Studio.Together.Register.IDERegister();
+            Func<string, IExtensionProvider> provider = name => (IExtensionProvider)Activator.CreateInstance(Type.GetType("Elrevia.Together.UMLDiagrams20.DiagramDeployment.ModelPerformers." + name + ", 052_ElreviaTogetherUMLDiagrams20", true), "Module.Diagram.Deployment20");
+            ExtensionManagerAccess.Manager.Load(provider("MDModelProvider"), new DeploymentDesign(), provider("ModelProvider"));
+            typeof(Elrevia.Studio.Together.Register).GetMethod("go", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
+            NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(
+                EVENT_CATEGORY.EVTCTG_Support, SUPPORT_EVENTS.STARTUP_COMPLETE, null));
+            if (!(DesignModelAccess.Model is Elrevia.Together.DesignModel.DSModel.Impl.DSModelImpl))
+            {
+                DSModelInitializer.Init();
+                new Elrevia.Together.DesignModel.DSModel.Impl.virtualfile.UndoProvider();
+            }
+
+            Entity package = ModelAccess.getInstance().createChildEntity("Project", null);
+            Entity first = package.createChildEntity("Node20", null);
+            Entity second = package.createChildEntity("Node20", null);
+            Console.WriteLine("empty name: {0}", first.setPropertyValue("$name", " ", null) == null ? "refused" : "set");
+            first.setPropertyValue("$name", args.Length > 1 ? args[0] : "Web", null);
+            second.setPropertyValue("$name", args.Length > 1 ? args[1] : "Database", null);
+            Entity template = null;
+            TemplateHelper.CreateTemplateForLink(ref template, first, second);
+            Entity path = first.createChildEntity("CommunicationPath20", template);
+            Console.WriteLine("communication path: {0}", path == null ? "refused" : first.getPropertyValue("$name") + " -> " + second.getPropertyValue("$name"));
+            if (path == null)
+                return 1;
+            Console.WriteLine("@supplierNavigability = {0}", path.getPropertyValue("@supplierNavigability"));
+            path.setPropertyValue("@supplierVisibility", "private", null);
+            path.setPropertyValue("@supplierNavigability", "$supplierNotNavigable", null);
+            foreach (string property in new[] { "@supplierVisibility", "@supplierNavigability" })
+                Console.WriteLine("{0} = {1}", property, path.getPropertyValue(property));
             return 0;
         }
 
