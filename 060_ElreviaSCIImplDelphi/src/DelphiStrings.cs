@@ -498,10 +498,11 @@ namespace Elrevia.SCI.Impl.Delphi
 		{
 			switch (this.transformableMember.Kind)
 			{
-				case SciElementKind.Member:
+				case SciElementKind.Method:
+				case SciElementKind.Constructor:
 				case SciElementKind.Event:
-				case SciElementKind.Property_Get:
-				case SciElementKind.Property_Set:
+				case SciElementKind.Property:
+				case SciElementKind.Indexer:
 					// Final and override have no base method to apply to in the new class, so they
 					// are dropped.
 					RemoveModifier(SciProperty.Final);
@@ -563,10 +564,10 @@ namespace Elrevia.SCI.Impl.Delphi
 			this.RemoveModifier(SciProperty.Final);
 			switch (this.transformableMember.Kind)
 			{
-				case SciElementKind.Member:
+				case SciElementKind.Method:
 				case SciElementKind.Event:
-				case SciElementKind.Property_Get:
-				case SciElementKind.Property_Set:
+				case SciElementKind.Property:
+				case SciElementKind.Indexer:
 					RemoveModifier(SciProperty.Override);
 					this.TransformMemberToNonAbstract(
 						GetDefaultReturnStatementText(
@@ -612,16 +613,16 @@ namespace Elrevia.SCI.Impl.Delphi
 			this.RemoveModifiersForInterface();
 			switch (this.transformableMember.Kind)
 			{
-				case SciElementKind.Property_Set:
+				case SciElementKind.Indexer:
 					ReplaceAccessorsBodyToSemicolon();
 					break;
 				case SciElementKind.Event:
 					ReplaceEventAccessorsToSemicolon();
 					break;
-				case SciElementKind.Property_Get:
+				case SciElementKind.Property:
 					ReplaceAccessorsBodyToSemicolon();
 					break;
-				case SciElementKind.Member:
+				case SciElementKind.Method:
 					RemoveImplementation((DelphiMethod)
 						this.transformableMember);
 					break;
@@ -682,8 +683,8 @@ namespace Elrevia.SCI.Impl.Delphi
 		{
 			switch (this.transformableMember.Kind)
 			{
-				case SciElementKind.Property_Set:
-				case SciElementKind.Property_Get:
+				case SciElementKind.Indexer:
+				case SciElementKind.Property:
 					TransformPropertyOrIndexerToNonAbstract(
 						defaultReturnStatementText);
 					break;
@@ -691,7 +692,8 @@ namespace Elrevia.SCI.Impl.Delphi
 					this.TransformEventToNonAbstract(
 						defaultReturnStatementText);
 					break;
-				case SciElementKind.Member:
+				case SciElementKind.Method:
+				case SciElementKind.Constructor:
 					this.TransformMethodToNonAbstract(
 						defaultReturnStatementText);
 					break;

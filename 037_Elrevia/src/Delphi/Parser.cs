@@ -1335,6 +1335,9 @@ namespace Elrevia.Delphi
 			ClassSectionNode first = (ClassSectionNode)sections[0];
 			if (first.Count == 0)
 				sections.Remove(first);
+			// the list ends where its last section ends (060 pastes a member there); the sections grew after they were added
+			foreach (Node section in sections)
+				sections.endLoc = Math.Max(sections.endLoc, section.endLoc);
 			return sections;
 		}
 

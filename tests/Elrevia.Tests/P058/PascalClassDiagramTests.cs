@@ -8,8 +8,8 @@ namespace Elrevia.Tests.P058
     /// <summary>together-pascal, run as the host runs it (its own process), on a copy of
     /// examples/Pascal: the units and their classes and members come into the model with the class
     /// diagram's registration classes, 058's diagram provider shows units on its own viewmap and class
-    /// helpers on 026's class viewmap, and what 058's create performers could not make leaves the
-    /// sources as they were.</summary>
+    /// helpers on 026's class viewmap, and 058's create performers write a property and a constructor
+    /// into the first class.</summary>
     public class PascalClassDiagramTests
     {
         [Fact]
@@ -35,7 +35,10 @@ namespace Elrevia.Tests.P058
             Assert.Contains("Attribute Name (rc:Property)", output);
             Assert.Contains("viewmap rc:Module: DelphiModuleViewmap", output);
             Assert.Contains("viewmap rc:ClassHelper: SCClassViewmap", output);
-            Assert.DoesNotContain(".pas: ", output);
+            // the property (with its accessors) and the constructor reach the first class's declaration
+            Assert.Contains("property: Attribute Property1 (rc:Property)", output);
+            Assert.Contains("constructor: Operation Create (rc:Constructor)", output);
+            Assert.Matches(@"\.pas: .*property Property1 : Integer read GetProperty1 write SetProperty1;.*constructor Create;", output);
         }
     }
 }
