@@ -1,5 +1,5 @@
 // Stands in for the native IDE core: the class diagram's jobs (026 on 070's code-model performers).
-// The start runs the class diagram module (026's DiagramModule) with the listed plug-ins; the host's C# extension,
+// The start loads the class diagram module (026's DiagramModule, listed in Config/Plugins.config); the host's C# extension,
 // which stands in for the C# language module as Jobs070's does, is keyed by the class diagram's
 // metadata (mt:Class ...) as 058's DelphiModule keys a language's performers.
 using System;
@@ -29,8 +29,6 @@ namespace IdeHost
         /// created and a class renamed by 070's performers, and a code project's UML profile.</summary>
         public class CSharpExtension : ModelExtensionProvider, IPerformer
         {
-            readonly Jobs070.CSharpExtension projects = new Jobs070.CSharpExtension();
-
             public CSharpExtension() : base("Module.IdeHost.CSharpClassDiagram")
             {
                 addMetaData(new ModelData());
@@ -150,19 +148,14 @@ namespace IdeHost
         }
 
         /// <summary>The modeling feature's start as JobsModeling.StartCore makes it (041's entry,
-        /// then its plug-in start), with the class diagram module's preload and load run ahead of
-        /// the listed plug-ins, as the plug-in start runs a listed one's: Config/Plugins.config does
-        /// not list 026 yet (README, "The UML diagram plug-ins"). The host's C# extension and its
-        /// property list are loaded first, as the start's preload (the property manager reads the
-        /// providers once the plug-ins loaded). Prints the module and its provider types and whether
-        /// its create actions are registered.</summary>
+        /// then its plug-in start, which loads the class diagram module: Config/Plugins.config lists
+        /// 026). The host's C# extension and its property list are loaded at the start's preload
+        /// (the property manager reads the providers once the plug-ins loaded). Prints the module
+        /// and its provider types and whether its create actions are registered.</summary>
         static void Start()
         {
             Elrevia.Studio.Together.Register.IDERegister();
             ExtensionManagerAccess.Manager.Load(new CSharpExtension(), new CSharpProperties());
-            var module = new Elrevia.Together.DiagramClass.DiagramModule();
-            module.OnPreload();
-            module.OnLoad();
             typeof(Elrevia.Studio.Together.Register).GetMethod("go", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
             Elrevia.Together.OpenAPI3.Notify.NotificationDispatcher.Instance.SendNotification(new Elrevia.Together.OpenAPI3.Notify.NotificationEventArgs(
                 Elrevia.Together.OpenAPI3.Notify.EVENT_CATEGORY.EVTCTG_Support, Elrevia.Together.OpenAPI3.Notify.SUPPORT_EVENTS.STARTUP_COMPLETE, null));

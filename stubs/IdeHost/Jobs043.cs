@@ -45,7 +45,8 @@ namespace IdeHost
             return nodes.ToArray();
         }
 
-        /// <summary>A plug-in's elements of one metaclass under the model: created, listed, and
+        /// <summary>A plug-in's elements of one metaclass in a project under the model (as the
+        /// program's model holds packages): created, listed, and
         /// named through a property performer (078's base); a rename renames the element's unique
         /// name, as a language plug-in's source element does.</summary>
         class NamedStore : ModelExtensionProvider, IPerformer
@@ -76,15 +77,19 @@ namespace IdeHost
             public ArrayList Elements = new ArrayList();
             public string Name;
             readonly string metaclass;
+            readonly ArrayList projects = new ArrayList { new UniqueNameDescriptorAdapter("Project", "IdeHost") };
 
             public NamedStore(string group, string metaclass) : base(group)
             {
                 this.metaclass = metaclass;
                 addMetaData(new Meta("Model"));
+                addMetaData(new Meta("Project"));
                 addMetaData(new Meta(metaclass));
-                addPerformer("Create", metaclass, "Model", null, null, null, this);
+                addPerformer("Create", metaclass, "Project", null, null, null, this);
                 addPerformer("ChildEntities", "Model", null, this);
+                addPerformer("ChildEntities", "Project", null, this);
                 addPerformer("CProperty", "$name", metaclass, new NameProperty { Store = this });
+                addPerformer("CProperty", "$name", "Project", new NameProperty { Store = this });
             }
 
             public object Perform(PerformerAction action, params object[] data)
@@ -97,7 +102,7 @@ namespace IdeHost
                         Elements.Add(new Named(metaclass, Name));
                         return Elements[Elements.Count - 1];
                     case PerformerAction.GET_CHILDREN_PROPERTY:
-                        return new UniqueNameDescriptorEnumerator(Elements);
+                        return new UniqueNameDescriptorEnumerator(data[0] is Model ? projects : Elements);
                 }
                 return null;
             }
@@ -143,7 +148,7 @@ namespace IdeHost
             }
         }
 
-        /// <summary>name ...: packages of these names added to the model (078's job's plug-in store, which names them), the
+        /// <summary>name ...: packages of these names added to the model's project (078's job's plug-in store, which names them), the
         /// model view shown under Xvfb and its tree listed.</summary>
         public static int ModelView(string[] args)
         {
@@ -152,7 +157,7 @@ namespace IdeHost
             foreach (string name in args)
             {
                 store.Name = name;
-                ModelAccess.getInstance().createChildEntity("Package", null);
+                Jobs078.Project().createChildEntity("Package", null);
             }
             Console.WriteLine("model view: " + Elrevia.Together.OpenAPI3.ModelView.ModelViewAccess.GetInstance().GetType().FullName);
             // The view the service shows is the one the model view's start (ModelViewStarter, at
@@ -165,7 +170,7 @@ namespace IdeHost
             return 0;
         }
 
-        /// <summary>name new-name: a package added to the model (078's job's store), the registered
+        /// <summary>name new-name: a package added to the model's project (078's job's store), the registered
         /// rename made to apply to packages and run on it from the model view's context menu; the
         /// new name typed into the tree's in-place editor. Prints the model's packages before and
         /// after, and the tree.</summary>
@@ -175,10 +180,10 @@ namespace IdeHost
             var store = new NamedStore("Module.IdeHost", "Package");
             store.Name = args[0];
             JobsModeling.StartCore(store, new Jobs045.PackageActions("Module.IdeHost.Actions", "$rename_element"));
-            Entity package = ModelAccess.getInstance().createChildEntity("Package", null);
+            Entity package = Jobs078.Project().createChildEntity("Package", null);
             Console.WriteLine("before: " + package.getUniqueName().getName());
             Console.WriteLine("$rename_element on {0}: {1}", args[0], RunInModelView("$rename_element", package, args[1]) ?? "not registered");
-            for (EntityEnumeration children = ModelAccess.getInstance().childEntities(); children.hasMoreElements(); )
+            for (EntityEnumeration children = package.getParent().childEntities(); children.hasMoreElements(); )
                 Console.WriteLine("after: " + children.next().getUniqueName().getName());
             foreach (string node in ShowModelView())
                 Console.WriteLine("node: " + node);
@@ -186,7 +191,7 @@ namespace IdeHost
         }
 
         /// <summary>The core started with the diagram jobs' plug-in (and the given providers):
-        /// packages of these names under the model and a project's diagram of them, whose file is
+        /// packages of these names in a project under the model and the project's diagram of them, whose file is
         /// printed; returns the diagram.</summary>
         internal static ReferenceCollection StartDiagramProject(string[] names, params Elrevia.Together.OpenAPI3.ModuleManager.IExtensionProvider[] more)
         {
@@ -202,13 +207,12 @@ namespace IdeHost
                 com.tormera.modules.nlayout.LayoutAccess.setServiceManager(new Elrevia.Together.Diagram.Layout.stub.LServiceManagerWW());
             // The plug-in's action info: the model view's open diagram applies to its diagrams.
             ActionsAccess.ActionRegistry.AddActionInfo(new ActionInfo("$open_diagram", "Diagram"));
-            Model model = ModelAccess.getInstance();
+            Entity project = ModelAccess.getInstance().createChildEntity("Project", null);
             for (int count = JobsDiagram.Store.Names.Count, i = 0; i < count; i++)
-                model.createChildEntity("Package", null);
-            JobsDiagram.Store.Names.Enqueue("IdeHost");
+                project.createChildEntity("Package", null);
             System.IO.Directory.CreateDirectory(JobsDiagram.Store.Folder);
             ((FileModuleServices)Elrevia.Studio.ToolsAPI.ElreviaIDE.ModuleServices).ProjectGroup = new FileProjectGroup(System.IO.Path.Combine(JobsDiagram.Store.Folder, "IdeHost.groupproj"));
-            ReferenceCollection diagram = model.createChildEntity("Project", null).createChildReferenceCollection("Diagram", null);
+            ReferenceCollection diagram = project.createChildReferenceCollection("Diagram", null);
             diagram.references();
             Console.WriteLine("diagram: " + diagram.getPropertyValue("$file"));
             return diagram;

@@ -1,5 +1,5 @@
 // Stands in for the native IDE core: the job of the action registry (045). A language plug-in
-// keeps packages under the model (its model extension) and makes the registered standard
+// keeps packages in a project under the model (its model extension) and makes the registered standard
 // actions apply to them (an action info of its action extension); the job runs an action on a
 // package through the registry and the context creator, as the model view's menu does.
 using System;
@@ -21,19 +21,22 @@ namespace IdeHost
     {
         class Meta : NodeMetaData { public Meta(string metaclass) : base(metaclass) { } }
 
-        /// <summary>The plug-in's packages under the model: created, listed and deleted.</summary>
+        /// <summary>The plug-in's packages in a project under the model: created, listed and deleted.</summary>
         public class PackageStore : ModelExtensionProvider, IPerformer
         {
             public ArrayList Packages = new ArrayList();
             public string Name = "package";
+            readonly ArrayList projects = new ArrayList { new UniqueNameDescriptorAdapter("Project", "IdeHost") };
 
             public PackageStore(string group) : base(group)
             {
                 addMetaData(new Meta("Model"));
+                addMetaData(new Meta("Project"));
                 addMetaData(new Meta("Package"));
-                addPerformer("Create", "Package", "Model", null, null, null, this);
+                addPerformer("Create", "Package", "Project", null, null, null, this);
                 addPerformer("ChildEntities", "Model", null, this);
-                addPerformer("Delete", "Package", "Model", null, this);
+                addPerformer("ChildEntities", "Project", null, this);
+                addPerformer("Delete", "Package", "Project", null, this);
             }
 
             public object Perform(PerformerAction action, params object[] data)
@@ -47,7 +50,7 @@ namespace IdeHost
                         Packages.Add(new UniqueNameDescriptorAdapter("Package", Name));
                         return Packages[Packages.Count - 1];
                     case PerformerAction.GET_CHILDREN_PROPERTY:
-                        return new UniqueNameDescriptorEnumerator(Packages);
+                        return new UniqueNameDescriptorEnumerator(data[0] is Model ? projects : Packages);
                     case PerformerAction.AFTER_DELETE_ENTITY:
                         string name = ((Entity)data[0]).getUniqueName().getName();
                         for (int i = 0; i < Packages.Count; i++)
@@ -82,7 +85,7 @@ namespace IdeHost
             return "applied";
         }
 
-        /// <summary>action name ...: packages of these names added to the model, the action run
+        /// <summary>action name ...: packages of these names added to the model's project, the action run
         /// on the first through the action registry (from the main menu's context); prints the
         /// model's packages before and after.</summary>
         public static int Action(string[] args)
@@ -90,18 +93,18 @@ namespace IdeHost
             if (args.Length < 2) { Console.WriteLine("usage: together-action action name ..."); return 1; }
             var store = new PackageStore("Module.IdeHost");
             JobsModeling.StartCore(store, new PackageActions("Module.IdeHost.Actions", args[0]));
-            Model model = ModelAccess.getInstance();
+            Entity project = Jobs078.Project();
             Entity first = null;
             for (int i = 1; i < args.Length; i++)
             {
                 store.Name = args[i];
-                Entity package = model.createChildEntity("Package", null);
+                Entity package = project.createChildEntity("Package", null);
                 if (first == null) first = package;
             }
-            PrintPackages("before", model);
+            PrintPackages("before", project);
             string result = RunAction(args[0], ActionUseArea.InMainMenu, first);
             Console.WriteLine("{0} on {1}: {2}", args[0], args[1], result ?? "not registered");
-            PrintPackages("after", model);
+            PrintPackages("after", project);
             return 0;
         }
 
@@ -195,7 +198,7 @@ namespace IdeHost
             }
         }
 
-        /// <summary>name [action ...]: a package added to the model, the actions made to apply to
+        /// <summary>name [action ...]: a package added to the model's project, the actions made to apply to
         /// packages (default the standard edit actions); the main menu of the package's actions
         /// shown under Xvfb and its items listed.</summary>
         public static int Menu(string[] args)
@@ -204,32 +207,27 @@ namespace IdeHost
             var store = new PackageStore("Module.IdeHost");
             store.Name = args.Length > 0 ? args[0] : "package";
             JobsModeling.StartCore(store, new PackageActions("Module.IdeHost.Actions", actions));
-            Entity package = ModelAccess.getInstance().createChildEntity("Package", null);
+            Entity package = Jobs078.Project().createChildEntity("Package", null);
             Console.WriteLine("menu of " + store.Name + ": " + ActionsAccess.MenuBuilder.GetType().FullName);
             foreach (string item in ShowMenu(ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InMainMenu, package)))
                 Console.WriteLine("item: " + item);
             return 0;
         }
 
-        static void PrintPackages(string when, Model model)
+        static void PrintPackages(string when, Entity project)
         {
             ArrayList names = new ArrayList();
-            for (EntityEnumeration children = model.childEntities(); children.hasMoreElements(); )
+            for (EntityEnumeration children = project.childEntities(); children.hasMoreElements(); )
                 names.Add(children.next().getUniqueName().getName());
             Console.WriteLine("{0}: {1}", when, string.Join(" ", (string[])names.ToArray(typeof(string))));
         }
 
-        /// <summary>A language plug-in's create action (a class, on 044's create node action) and
-        /// the action infos that make it and the add new item apply to projects.</summary>
+        /// <summary>A language plug-in's action infos that make the class diagram's create class
+        /// (026's, on 044's create node action) and the add new item apply to projects.</summary>
         public class NewItemActions : ActionExtensionProvider
         {
             public NewItemActions() : base("Module.IdeHost.NewItem")
             {
-                ActionUIDescriptor descriptor = new ActionUIDescriptor("$create", 20);
-                descriptor.SetUIResourceText(ActionUIResource.Label, "Class", null);
-                AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_class", ActionKind.Universal, descriptor);
-                init.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
-                AddAction(new Elrevia.Together.Diagram.Basics.Actions.BaseCreateNodeAction(init, "Class"));
                 AddActionInfo(new ActionInfo("$create_class", "Project"));
                 AddActionInfo(new ActionInfo(StandardAction.ADDNEWITEM, "Project"));
             }

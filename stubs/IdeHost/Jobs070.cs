@@ -28,21 +28,15 @@ namespace IdeHost
         }
 
         /// <summary>The C# model extension: the code model's projects as the model's children
-        /// (070's project descriptors), and a class created in a project by 070's CreateClassPerformer.</summary>
-        public class CSharpExtension : ModelExtensionProvider
+        /// (070's project descriptors), and a class created in a project by 070's CreateClassPerformer.
+        /// The code elements' metadata is the class diagram module's (026, loaded in the start), whose
+        /// types (mt:Class ...) key the performers, as Jobs026's extension and 058's DelphiModule key them.</summary>
+        public class CSharpExtension : ModelExtensionProvider, IPerformer
         {
             public CSharpExtension() : base("Module.IdeHost.CSharp")
             {
-                // The model's code helper, which 026's DiagramModule (not loaded) makes at its start.
-                if (SciHelperAccess.SciHelper == null)
-                    new Elrevia.Together.Model3.scihelper.SciHelperImpl();
                 addMetaData(new Meta("Model", "Project"));
-                addMetaData(new Meta("Project", "Package", "Class", "Interface"));
-                addMetaData(new Meta("Package", "Package", "Class", "Interface"));
-                addMetaData(new Meta("Class", "Class", "Interface", "Attribute", "Operation", "Generalization Link", "Implementation Link", "Association Link"));
-                addMetaData(new Meta("Interface", "Attribute", "Operation", "Generalization Link", "Association Link"));
-                addMetaData(new Meta("Attribute"));
-                addMetaData(new Meta("Operation"));
+                // the links, whose ends the link performers below give
                 addMetaData(new Meta("Generalization Link"));
                 addMetaData(new Meta("Implementation Link"));
                 addMetaData(new Meta("Association Link"));
@@ -50,31 +44,39 @@ namespace IdeHost
                 // members and links (its inheritances and the associations of its fields and properties)
                 addPerformer("ChildEntities", "Model", null, new Elrevia.Together.ModelPerformers.Children.ModelChildNodesPerformer());
                 addPerformer("ChildEntities", "Project", null, new Elrevia.Together.ModelPerformers.Children.ProjectChildNodesPerformer());
-                addPerformer("ChildEntities", "Package", null, new Elrevia.Together.ModelPerformers.Children.NamespaceChildEntitiesPerformer());
-                addPerformer("ChildEntities", "Class", null, new Elrevia.Together.ModelPerformers.Children.ClassChildNodesPerformer());
-                addPerformer("ChildEntities", "Class", null, new Elrevia.Together.ModelPerformers.Children.ClassChildLinksPerformer());
-                addPerformer("ChildEntities", "Interface", null, new Elrevia.Together.ModelPerformers.Children.InterfaceChildNodesPerformer());
-                addPerformer("ChildEntities", "Interface", null, new Elrevia.Together.ModelPerformers.Children.InterfaceChildLinksPerformer());
-                addPerformer("Create", "Class", "Project", null, null, null, new CreateClassPerformer());
-                addPerformer("Create", "Class", "Package", null, null, null, new CreateClassPerformer());
-                addPerformer("Create", "Attribute", "Class", null, null, null, new CreateAttributePerformer());
-                addPerformer("Create", "Operation", "Class", null, null, null, new CreateOperationPerformer());
-                addPerformer("CProperty", "$name", "Class", new Elrevia.Together.ModelPerformers.Properties.ClassPropertyPerformer());
-                addPerformer("CProperty", "$typeName", "Attribute", new Elrevia.Together.ModelPerformers.Properties.AttributePropertyPerformer());
-                addPerformer("CProperty", "$name", "Operation", new Elrevia.Together.ModelPerformers.Properties.OperationPropertyPerformer());
-                addPerformer("Delete", "Class", "Project", null, new SciDeletePerformer());
-                addPerformer("Delete", "Class", "Package", null, new SciDeletePerformer());
-                addPerformer("Delete", "Attribute", "Class", null, new SciDeletePerformer());
-                addPerformer("PasteElement", "Class", "Package", null, new Elrevia.Together.ModelPerformers.CopyPaste.SciPasteNodePerformer());
-                addPerformer("PasteElement", "Class", "Project", null, new Elrevia.Together.ModelPerformers.CopyPaste.SciPasteNodePerformer());
+                addPerformer("ChildEntities", "mt:Namespace", null, new Elrevia.Together.ModelPerformers.Children.NamespaceChildEntitiesPerformer());
+                addPerformer("ChildEntities", "mt:Class", null, new Elrevia.Together.ModelPerformers.Children.ClassChildNodesPerformer());
+                addPerformer("ChildEntities", "mt:Class", null, new Elrevia.Together.ModelPerformers.Children.ClassChildLinksPerformer());
+                addPerformer("ChildEntities", "mt:Interface", null, new Elrevia.Together.ModelPerformers.Children.InterfaceChildNodesPerformer());
+                addPerformer("ChildEntities", "mt:Interface", null, new Elrevia.Together.ModelPerformers.Children.InterfaceChildLinksPerformer());
+                addPerformer("Create", "mt:Class", "Project", null, null, null, new CreateClassPerformer());
+                addPerformer("Create", "mt:Class", "mt:Namespace", null, null, null, new CreateClassPerformer());
+                addPerformer("Create", "mt:Attribute", "mt:Class", null, null, null, new CreateAttributePerformer());
+                addPerformer("Create", "mt:Operation", "mt:Class", null, null, null, new CreateOperationPerformer());
+                addPerformer("CProperty", "$name", "mt:Class", new Elrevia.Together.ModelPerformers.Properties.ClassPropertyPerformer());
+                addPerformer("CProperty", "$typeName", "mt:Attribute", new Elrevia.Together.ModelPerformers.Properties.AttributePropertyPerformer());
+                addPerformer("CProperty", "$name", "mt:Operation", new Elrevia.Together.ModelPerformers.Properties.OperationPropertyPerformer());
+                addPerformer("CProperty", "$profile", "Project", this);
+                addPerformer("Delete", "mt:Class", "Project", null, new SciDeletePerformer());
+                addPerformer("Delete", "mt:Class", "mt:Namespace", null, new SciDeletePerformer());
+                addPerformer("Delete", "mt:Attribute", "mt:Class", null, new SciDeletePerformer());
+                addPerformer("PasteElement", "mt:Class", "mt:Namespace", null, new Elrevia.Together.ModelPerformers.CopyPaste.SciPasteNodePerformer());
+                addPerformer("PasteElement", "mt:Class", "Project", null, new Elrevia.Together.ModelPerformers.CopyPaste.SciPasteNodePerformer());
                 // a link's ends: an association's are the field's class and the class of its type, an inheritance's the inheritor and its base
                 addPerformer("Link", "Association Link", new Elrevia.Together.ModelPerformers.Link.AssociationLinkPerformer());
                 addPerformer("Link", "Generalization Link", new Elrevia.Together.ModelPerformers.Link.GeneralizationLinkPerformer());
                 addPerformer("Link", "Implementation Link", new Elrevia.Together.ModelPerformers.Link.ImplementationLinkPerformer());
-                addPerformer("PostMove", "Class", null, new Elrevia.Together.ModelPerformers.CopyPaste.SciPostMovePerformer());
+                addPerformer("PostMove", "mt:Class", null, new Elrevia.Together.ModelPerformers.CopyPaste.SciPostMovePerformer());
                 // the model finds the elements of the code model's uins: a project's ("project:src:name") and a source element's ("source:...")
                 addPerformer("FindElement", "project", new Elrevia.Together.ModelPerformers.FindSciProjectPerformer());
                 addPerformer("FindElement", "source", new Elrevia.Together.ModelPerformers.FindSciElementPerformer());
+            }
+
+            /// <summary>A code project's UML profile, which the class diagram's registration performers read.</summary>
+            public object Perform(PerformerAction action, params object[] data)
+            {
+                return action == PerformerAction.GET_PROPERTY
+                    ? SciUtils.GetUmlProfile(SciHelperAccess.SciHelper.FindSciProject((Element)data[0])) : null;
             }
         }
 

@@ -1,5 +1,6 @@
 // Stands in for the native IDE core: the job of the model's basic performers (078). A language
-// plug-in's model extension keeps packages under the model; their name is served by a property
+// plug-in's model extension keeps packages in a project under the model (as the program's model
+// holds them: the class diagram's namespaces read their project); their name is served by a property
 // performer on 078's BasicPropertyPerformer, and 078's post performers hear what the model did.
 using System;
 using System.Collections;
@@ -16,23 +17,27 @@ namespace IdeHost
     {
         class Meta : NodeMetaData { public Meta(string metaclass) : base(metaclass) { } }
 
-        /// <summary>The plug-in's model extension: packages under the model, created (LINK,
-        /// FIND_UIN_ENTRY) and listed by its store, their $name by NameProperty, and the post
+        /// <summary>The plug-in's model extension: a project under the model and packages in it,
+        /// created (LINK, FIND_UIN_ENTRY) and listed by its store, their $name by NameProperty, and the post
         /// performers of a created package and of a set property.</summary>
         public class PackageExtension : ModelExtensionProvider, IPerformer
         {
             public ArrayList Packages = new ArrayList();
             public string Name = "package";
             public ArrayList Heard = new ArrayList();
+            readonly ArrayList projects = new ArrayList { new UniqueNameDescriptorAdapter("Project", "IdeHost") };
 
             public PackageExtension(string group) : base(group)
             {
                 addMetaData(new Meta("Model"));
+                addMetaData(new Meta("Project"));
                 addMetaData(new Meta("Package"));
-                addPerformer("Create", "Package", "Model", null, null, null, this);
+                addPerformer("Create", "Package", "Project", null, null, null, this);
                 addPerformer("ChildEntities", "Model", null, this);
+                addPerformer("ChildEntities", "Project", null, this);
                 addPerformer("CProperty", "$name", "Package", new NameProperty(this));
-                addPerformer("PostCreate", "Package", "Model", null, new CreateListener(this));
+                addPerformer("CProperty", "$name", "Project", new NameProperty(this));
+                addPerformer("PostCreate", "Package", "Project", null, new CreateListener(this));
                 addPerformer("PostProperty", "$name", "Package", new PropertyListener(this));
             }
 
@@ -46,10 +51,21 @@ namespace IdeHost
                         Packages.Add(new UniqueNameDescriptorAdapter("Package", Name));
                         return Packages[Packages.Count - 1];
                     case PerformerAction.GET_CHILDREN_PROPERTY:
-                        return new UniqueNameDescriptorEnumerator(Packages);
+                        return new UniqueNameDescriptorEnumerator(data[0] is Model ? projects : Packages);
                 }
                 return null;
             }
+        }
+
+        /// <summary>The project under the model that holds a store's packages.</summary>
+        internal static Entity Project()
+        {
+            for (EntityEnumeration children = ModelAccess.getInstance().childEntities(); children.hasMoreElements(); )
+            {
+                Entity child = children.next();
+                if (child.getUniqueName().getMetaclass() == "Project") return child;
+            }
+            return null;
         }
 
         /// <summary>A package's $name: read from its unique name, set on a name that is not blank.</summary>
@@ -98,16 +114,16 @@ namespace IdeHost
             }
         }
 
-        /// <summary>name [new-name]: a package created under the model and renamed through the
+        /// <summary>name [new-name]: a package created in the project and renamed through the
         /// plug-in's performers, inside model transactions; prints what the post performers heard
-        /// and the model's children.</summary>
+        /// and the project's children.</summary>
         public static int Performers(string[] args)
         {
             var extension = new PackageExtension("Module.IdeHost");
             extension.Name = args.Length > 0 ? args[0] : "package";
             JobsModeling.StartCore(extension);
-            Model model = ModelAccess.getInstance();
-            Entity package = model.createChildEntity("Package", null);
+            Entity project = Project();
+            Entity package = project.createChildEntity("Package", null);
             Console.WriteLine("created: " + (package == null ? "none" : package.getUniqueName().getName()));
             if (package != null && args.Length > 1)
             {
@@ -116,8 +132,8 @@ namespace IdeHost
             }
             foreach (string heard in extension.Heard)
                 Console.WriteLine(heard);
-            for (EntityEnumeration children = model.childEntities(); children.hasMoreElements(); )
-                Console.WriteLine("model child: " + children.next().getUniqueName().getName());
+            for (EntityEnumeration children = project.childEntities(); children.hasMoreElements(); )
+                Console.WriteLine("project child: " + children.next().getUniqueName().getName());
             return 0;
         }
     }

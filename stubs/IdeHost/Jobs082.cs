@@ -67,7 +67,7 @@ namespace IdeHost
             // made by the hyperlinks' module (HyperlinkModule) at its load
             IHyperlinkManager manager = HyperlinkManagerAccess.HyperlinkManager;
             Entity package = null;
-            for (EntityEnumeration children = ModelAccess.getInstance().childEntities(); children.hasMoreElements(); )
+            for (EntityEnumeration children = Jobs078.Project().childEntities(); children.hasMoreElements(); )
             {
                 Entity child = children.next();
                 if (child.getUniqueName().getMetaclass() == "Package") package = child;

@@ -476,19 +476,18 @@ namespace IdeHost
             // The layout engine's services, as diagram-layout starts them (068's layout places the shapes).
             if (com.tormera.modules.nlayout.LayoutAccess.getServiceManager() == null)
                 com.tormera.modules.nlayout.LayoutAccess.setServiceManager(new Elrevia.Together.Diagram.Layout.stub.LServiceManagerWW());
-            Model model = ModelAccess.getInstance();
+            Entity project = ModelAccess.getInstance().createChildEntity("Project", null);
             var packages = new ArrayList();
             foreach (string name in names)
-                packages.Add(model.createChildEntity("Package", null));
+                packages.Add(project.createChildEntity("Package", null));
             for (int i = 1; i < packages.Count; i++)
             {
                 JobsDiagram.Store.Names.Enqueue("uses");
-                model.createChildEntity("Dependency", null).setParticipants((Entity)packages[0], (Entity)packages[i]);
+                project.createChildEntity("Dependency", null).setParticipants((Entity)packages[0], (Entity)packages[i]);
             }
-            JobsDiagram.Store.Names.Enqueue("IdeHost");
             System.IO.Directory.CreateDirectory(JobsDiagram.Store.Folder);
             ((FileModuleServices)Elrevia.Studio.ToolsAPI.ElreviaIDE.ModuleServices).ProjectGroup = new FileProjectGroup(System.IO.Path.Combine(JobsDiagram.Store.Folder, "IdeHost.groupproj"));
-            ReferenceCollection refColl = model.createChildEntity("Project", null).createChildReferenceCollection("Diagram", null);
+            ReferenceCollection refColl = project.createChildReferenceCollection("Diagram", null);
             var manager = Elrevia.Together.Diagram.Basics.Diagram.DiagramDrawingManagerAccess.Manager;
             refColl.references();
             var diagram = manager.openDiagram(refColl);

@@ -1,5 +1,6 @@
 // Stands in for the native IDE core: the diagram jobs (033, 044, 068 on 053). A plug-in's model
-// extension (packages, dependencies between them and a diagram of them) and diagram extension
+// extension (a project under the model, packages in it as the program's model holds them,
+// dependencies between them and the project's diagram of them) and diagram extension
 // (viewmaps over 044's top shape and link viewmap, 068's layout factory as its DiagramModule adds
 // it) are loaded where the plug-ins' OnPreload loads theirs; the diagram is made by 033's
 // DiagramManager from the diagram's reference collection.
@@ -25,12 +26,14 @@ namespace IdeHost
         class LinkMeta : LinkMetaData { public LinkMeta(string metaclass) : base(metaclass) { } }
         internal class DependencyViewmap : Elrevia.Together.Diagram.Basics.Diagram.Viewmap.LinkViewmap { }
 
-        /// <summary>The plug-in's store: the packages and the dependencies between them made under
-        /// the model, and one diagram; each package and dependency is drawn on the diagram.</summary>
+        /// <summary>The plug-in's store: the project "IdeHost" under the model, the packages and the
+        /// dependencies between them made in it, and one diagram; each package and dependency is
+        /// drawn on the diagram.</summary>
         internal class Store : IPerformer, INodeReferenceUpdater, IReferenceCollectionUpdater, ILinkReferenceUpdater
         {
             public static Queue Names = new Queue();
             public static ArrayList Elements = new ArrayList();
+            static ArrayList Diagrams = new ArrayList();
             public static readonly string Folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ModelSupport_IdeHost");
             static Hashtable ends = new Hashtable();
             public object Perform(PerformerAction action, params object[] data)
@@ -46,8 +49,15 @@ namespace IdeHost
                     case PerformerAction.GET_LINK_SOURCE:
                     case PerformerAction.GET_LINK_DESTINATION:
                         return End((Element)data[0], action == PerformerAction.GET_LINK_SOURCE ? 0 : 1);
+                    case PerformerAction.GET_CHILDREN_REF_COLLECTION_PROPERTY_DESCRIPTOR:
+                        // the project's diagram, which a new reading of its children keeps
+                        return new UniqueNameDescriptorEnumerator(Diagrams);
                     case PerformerAction.GET_CHILDREN_PROPERTY:
-                        return new UniqueNameDescriptorEnumerator(Elements);
+                        // the model's child is the project, the project's the packages and dependencies
+                        var children = new ArrayList();
+                        foreach (UniqueNameDescriptor element in Elements)
+                            if ((element.getMetaclass() == "Project") == data[0] is Model) children.Add(element);
+                        return new UniqueNameDescriptorEnumerator(children);
                     case PerformerAction.GET_PROPERTY:
                         // A project's or package's name; the diagram's file, as the design storage names it in the project's model support folder.
                         if ((string)data[1] == "$name")
@@ -55,7 +65,10 @@ namespace IdeHost
                         return System.IO.Path.Combine(Folder, "main." + Elrevia.Together.InternalAPI.Util.Persistence.DiagramFileExtension.PACKAGE_DIAGRAM);
                     case PerformerAction.FIND_UIN_ENTRY:
                         if (data.Length == 3)
-                            return new DiagramName();
+                        {
+                            Diagrams.Add(new DiagramName());
+                            return Diagrams[Diagrams.Count - 1];
+                        }
                         if (data.Length == 4)
                         {
                             foreach (UniqueNameDescriptor element in Elements)
@@ -63,7 +76,7 @@ namespace IdeHost
                                     return new UniqueNameDescriptorAdapter(element);
                             return null;
                         }
-                        Elements.Add(new UniqueNameDescriptorAdapter((string)data[1], (string)Names.Dequeue()));
+                        Elements.Add(new UniqueNameDescriptorAdapter((string)data[1], (string)data[1] == "Project" ? "IdeHost" : (string)Names.Dequeue()));
                         return Elements[Elements.Count - 1];
                 }
                 return null;
@@ -91,14 +104,8 @@ namespace IdeHost
             public Entity getParentReferenceEntity(Entity origin, ReferenceCollection refColl) { return refColl; }
             public EntityEnumeration getChildReferenceEntities(ReferenceCollection refColl)
             {
-                // The model's packages and dependencies; the project, which holds the diagram, is not drawn.
-                var drawn = new ArrayList();
-                for (EntityEnumeration entities = ModelAccess.getInstance().childEntities(); entities.hasMoreElements(); )
-                {
-                    Entity entity = entities.next();
-                    if (entity.getUniqueName().getMetaclass() != "Project") drawn.Add(entity);
-                }
-                return Elrevia.Together.OpenAPI3.Model.Utils.Enums.EnumerationConverter.CreateEntityEnumeration(drawn);
+                // The packages and dependencies of the project, which holds the diagram.
+                return refColl.getParent().childEntities();
             }
             public void resolveParentAndParticipantReferences(Entity origin, ReferenceCollection refColl, ref ModelReference draftParent, ModelReference template) { }
             public void resolveParticipantReferenceEntities(Entity origin, ReferenceCollection refColl, ref Entity source, ref Entity destination) { source = (Entity)origin.Source; destination = (Entity)origin.Destination; }
@@ -125,13 +132,15 @@ namespace IdeHost
                 addMetaData(new Node("Project"));
                 addMetaData(new DiagramMeta("Diagram"));
                 addMetaData(new LinkMeta("Dependency"));
-                addPerformer("Create", "Dependency", "Model", null, null, null, store);
-                addPerformer("Link", "Dependency", "Model", null, store);
-                addPerformer("LinkReference", "Dependency", "Model", null, store);
+                addPerformer("Create", "Dependency", "Project", null, null, null, store);
+                addPerformer("Link", "Dependency", "Project", null, store);
+                addPerformer("LinkReference", "Dependency", "Project", null, store);
                 addPerformer("CreateReference", "Dependency", "Diagram", "Diagram", null, store);
                 addLinkReferenceUpdater("Dependency", "Package", "Package", "Diagram", store);
-                addPerformer("Create", "Package", "Model", null, null, null, store);
+                addPerformer("Create", "Package", "Project", null, null, null, store);
                 addPerformer("ChildEntities", "Model", null, store);
+                addPerformer("ChildEntities", "Project", null, store);
+                addPerformer("ChildRefCollections", "Project", null, store);
                 addPerformer("Create", "Project", "Model", null, null, null, store);
                 addPerformer("CreateReferenceCollection", "Diagram", "Project", null, store);
                 addPerformer("CProperty", "$file", "Diagram", store);
@@ -175,22 +184,21 @@ namespace IdeHost
             // The layout engine's services, as the layout jobs (053) start them.
             if (com.tormera.modules.nlayout.LayoutAccess.getServiceManager() == null)
                 com.tormera.modules.nlayout.LayoutAccess.setServiceManager(new Elrevia.Together.Diagram.Layout.stub.LServiceManagerWW());
-            Model model = ModelAccess.getInstance();
+            // The diagram belongs to a project, whose designer config its own config inherits.
+            Entity project = ModelAccess.getInstance().createChildEntity("Project", null);
             var packages = new ArrayList();
             for (int count = Store.Names.Count; packages.Count < count; )
-                packages.Add(model.createChildEntity("Package", null));
+                packages.Add(project.createChildEntity("Package", null));
             // The first package depends on each other one.
             for (int i = 1; i < packages.Count; i++)
             {
                 Store.Names.Enqueue("uses");
-                model.createChildEntity("Dependency", null).setParticipants((Entity)packages[0], (Entity)packages[i]);
+                project.createChildEntity("Dependency", null).setParticipants((Entity)packages[0], (Entity)packages[i]);
             }
-            // The diagram belongs to a project, whose designer config its own config inherits.
-            Store.Names.Enqueue("IdeHost");
             System.IO.Directory.CreateDirectory(Store.Folder);
             // The IDE's project group, whose folder holds the solution's designer config.
             ((FileModuleServices)Elrevia.Studio.ToolsAPI.ElreviaIDE.ModuleServices).ProjectGroup = new FileProjectGroup(System.IO.Path.Combine(Store.Folder, "IdeHost.groupproj"));
-            ReferenceCollection refColl = model.createChildEntity("Project", null).createChildReferenceCollection("Diagram", null);
+            ReferenceCollection refColl = project.createChildReferenceCollection("Diagram", null);
             Console.WriteLine("diagram: " + (refColl == null ? "none" : refColl.getUniqueName().getUin()));
             var manager = (IDiagramDrawingManager)ServiceProvider.Instance.GetService(typeof(IDiagramDrawingManager));
             // The diagram's references are resolved as the model loads it; resolved first while the

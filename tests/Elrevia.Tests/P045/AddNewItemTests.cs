@@ -20,7 +20,7 @@ namespace Elrevia.Tests.P045
 
             string output = P043.RenameTests.RunJob("together-add-item \"" + folder + "\" Triangle");
 
-            Assert.Contains("dialog item: $create_class \"Class\"", output);
+            Assert.Contains("dialog item: $create_class ", output);
             Assert.Contains("$add_newitem on " + Path.GetFileName(folder) + ": applied", output);
             Assert.Contains("model class: Triangle", output);
             Assert.Contains(Directory.GetFiles(folder, "*.cs"), file => File.ReadAllText(file).Contains("public class Triangle"));

@@ -11,11 +11,34 @@ using Xunit;
 
 namespace Elrevia.Tests.P070
 {
-    /// <summary>The C# model extension of together-model (IdeHost's Jobs070), loaded as a language plug-in loads it.</summary>
+    /// <summary>The C# model extension of together-model (IdeHost's Jobs070), loaded as a language plug-in loads it,
+    /// with the class diagram's metadata and the model's code helper, which the start's 026 module gives
+    /// (the test core's config does not list it).</summary>
     public class CSharpPlugin : Elrevia.Together.OpenAPI3.Extensibility.TogetherPlugin
     {
-        public override void OnPreload() { ExtensionManagerAccess.Manager.Load(new IdeHost.Jobs070.CSharpExtension()); }
+        public override void OnPreload()
+        {
+            if (Elrevia.Together.OpenAPI3.SCI.SciHelperAccess.SciHelper == null)
+                new Elrevia.Together.Model3.scihelper.SciHelperImpl();
+            // The extension keys its performers on the class diagram's types (mt:Namespace, mt:Class ...), which
+            // the start's 026 module gives; this core's packages and classes are of the other test plug-ins'
+            // plain metadata, so the child performers are keyed on their metaclasses here.
+            var children = new Elrevia.Together.OpenAPI3.ModuleManager.Basics.ModelExtensionProvider("Module.Test.CSharpChildren");
+            children.addMetaData(new InterfaceMeta());
+            children.addPerformer("ChildEntities", "Package", null, new Elrevia.Together.ModelPerformers.Children.NamespaceChildEntitiesPerformer());
+            children.addPerformer("ChildEntities", "Class", null, new Elrevia.Together.ModelPerformers.Children.ClassChildNodesPerformer());
+            children.addPerformer("ChildEntities", "Class", null, new Elrevia.Together.ModelPerformers.Children.ClassChildLinksPerformer());
+            children.addPerformer("ChildEntities", "Interface", null, new Elrevia.Together.ModelPerformers.Children.InterfaceChildNodesPerformer());
+            children.addPerformer("ChildEntities", "Interface", null, new Elrevia.Together.ModelPerformers.Children.InterfaceChildLinksPerformer());
+            ExtensionManagerAccess.Manager.Load(new IdeHost.Jobs070.CSharpExtension(), children);
+        }
         public override void OnLoad() { }
+    }
+
+    /// <summary>An interface's generalizations, which the class diagram's metadata gives as its outgoing links (026's InterfaceData).</summary>
+    class InterfaceMeta : Elrevia.Together.OpenAPI3.ModuleManager.Basics.NodeMetaData
+    {
+        public InterfaceMeta() : base("Interface") { addChild("Generalization Link"); }
     }
 
     /// <summary>As together-model: a C# project's namespaces, classes, attributes and operations come
