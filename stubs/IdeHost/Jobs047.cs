@@ -29,7 +29,32 @@ namespace IdeHost
                 foreach (string child in children)
                     addChild(child);
             }
+            public Node(string family, string type, string metaclass, string registrationClass, params string[] children) : base(family, type, metaclass, registrationClass)
+            {
+                foreach (string child in children)
+                    addChild(child);
+            }
             public Node Outgoing(string link, string destination) { addOutgoing(link, destination); return this; }
+        }
+
+        /// <summary>The design project's UML profile (1.5): with its language, "design" (its descriptor's), its
+        /// classes and attributes take the class diagram's design registration classes (026's registration performers).</summary>
+        class DesignProject : IPerformer
+        {
+            public object Perform(PerformerAction action, params object[] data)
+            {
+                return action == PerformerAction.GET_PROPERTY ? "uml15" : null;
+            }
+        }
+
+        /// <summary>The base design module's node creation: the design node of the metaclass of the
+        /// registration class the model asks for.</summary>
+        class DesignNodeCreate : DMCreateNodePerformer
+        {
+            protected override UniqueNameDescriptor Create(Entity parent, string childMetaclass, Entity template)
+            {
+                return base.Create(parent, ModelAccess.getInstance().getMetaInfo(childMetaclass).TheMetaclass, template);
+            }
         }
         class LinkMeta : LinkMetaData { public LinkMeta(string metaclass) : base(metaclass) { } }
 
@@ -38,6 +63,7 @@ namespace IdeHost
             readonly IDSPackage package;
             public PackageName(IDSPackage package) : base("Project", package.getProperty("$name")) { this.package = package; }
             public override string getUin() { return DSUtils.UinHelper.getUin(package); }
+            public override string getLanguage() { return "design"; }
         }
 
         /// <summary>The base design module's part: a project's design package (with a class
@@ -78,26 +104,27 @@ namespace IdeHost
             public DesignProvider() : base("Module.IdeHost.OclDesign")
             {
                 addMetaData(new Node("Model"));
-                addMetaData(new Node("Project", "Class", "Constraint"));
-                addMetaData(new Node("Class", "Attribute"));
-                addMetaData(new Node("Attribute"));
-                addMetaData(new Node("Constraint", "ValueSpecification").Outgoing("ConstraintLink", "Class").Outgoing("SemanticLink", "Class").Outgoing("SemanticLink", "Attribute"));
+                addMetaData(new Node("Project", "rc:design:Class", "Constraint"));
+                addMetaData(new Node("mf:design:Classifier", "mt:design:Class", "Class", "rc:design:Class", "rc:design:Attribute"));
+                addMetaData(new Node("mf:design:Attribute", "mt:design:Attribute", "Attribute", "rc:design:Attribute"));
+                addMetaData(new Node("Constraint", "ValueSpecification").Outgoing("ConstraintLink", "rc:design:Class").Outgoing("SemanticLink", "rc:design:Class").Outgoing("SemanticLink", "rc:design:Attribute"));
                 addMetaData(new Node("ValueSpecification"));
                 addMetaData(new LinkMeta("ConstraintLink"));
                 DesignStore store = new DesignStore();
                 addPerformer("Create", "Project", "Model", null, null, null, store);
-                foreach (string parent in new[] { "Model", "Project", "Class", "Constraint" })
+                foreach (string parent in new[] { "Model", "Project", "mt:design:Class", "Constraint" })
                     addPerformer("ChildEntities", parent, null, store);
-                foreach (string node in new[] { "Class", "Attribute", "Constraint", "ValueSpecification" })
-                    addPerformer("Create", node, new DMCreateNodePerformer());
+                foreach (string node in new[] { "mt:design:Class", "mt:design:Attribute", "Constraint", "ValueSpecification" })
+                    addPerformer("Create", node, new DesignNodeCreate());
                 addPerformer("Create", "ConstraintLink", new DMCreateLinkPerformer());
                 addPerformer("Link", "ConstraintLink", new DMLinkPerformer());
                 PropertiesPerformer properties = new PropertiesPerformer();
                 addPerformer("CProperty", "$name", "Project", properties);
-                addPerformer("CProperty", "$name", "Class", properties);
-                addPerformer("CProperty", "$qualified_name", "Class", properties);
-                addPerformer("CProperty", "$name", "Attribute", properties);
-                addPerformer("CProperty", "$typeName", "Attribute", properties);
+                addPerformer("CProperty", "$profile", "Project", new DesignProject());
+                addPerformer("CProperty", "$name", "mt:design:Class", properties);
+                addPerformer("CProperty", "$qualified_name", "mt:design:Class", properties);
+                addPerformer("CProperty", "$name", "mt:design:Attribute", properties);
+                addPerformer("CProperty", "$typeName", "mt:design:Attribute", properties);
                 addPerformer("CProperty", "@body", "ValueSpecification", properties);
                 addPerformer("CProperty", "@language", "ValueSpecification", properties);
                 addPerformer("CProperty", "@index", "SemanticLink", properties);
