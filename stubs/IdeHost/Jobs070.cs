@@ -27,6 +27,11 @@ namespace IdeHost
             }
         }
 
+        class LinkMeta : LinkMetaData
+        {
+            public LinkMeta(string metaclass, string registrationClass) : base(metaclass, registrationClass) { }
+        }
+
         /// <summary>The C# model extension: the code model's projects as the model's children
         /// (070's project descriptors), and a class created in a project by 070's CreateClassPerformer.
         /// The code elements' metadata is the class diagram module's (026, loaded in the start), whose
@@ -40,6 +45,9 @@ namespace IdeHost
                 addMetaData(new Meta("Generalization Link"));
                 addMetaData(new Meta("Implementation Link"));
                 addMetaData(new Meta("Association Link"));
+                // a code class's inheritances, as the class diagram's registration performers name them (the association's is 026's)
+                addMetaData(new LinkMeta("Generalization Link", "rc:sc:GeneralizationLink"));
+                addMetaData(new LinkMeta("Implementation Link", "rc:sc:ImplementationLink"));
                 // what the code model holds: its projects, a project's and a namespace's namespaces and types, a type's
                 // members and links (its inheritances and the associations of its fields and properties)
                 addPerformer("ChildEntities", "Model", null, new Elrevia.Together.ModelPerformers.Children.ModelChildNodesPerformer());
@@ -57,6 +65,7 @@ namespace IdeHost
                 addPerformer("CProperty", "$typeName", "mt:Attribute", new Elrevia.Together.ModelPerformers.Properties.AttributePropertyPerformer());
                 addPerformer("CProperty", "$name", "mt:Operation", new Elrevia.Together.ModelPerformers.Properties.OperationPropertyPerformer());
                 addPerformer("CProperty", "$profile", "Project", this);
+                addPerformer("CProperty", "$isSourceCode", "mf:Classifier", new Elrevia.Together.ModelPerformers.Properties.IsSourcePropertyPerformer());
                 addPerformer("Delete", "mt:Class", "Project", null, new SciDeletePerformer());
                 addPerformer("Delete", "mt:Class", "mt:Namespace", null, new SciDeletePerformer());
                 addPerformer("Delete", "mt:Attribute", "mt:Class", null, new SciDeletePerformer());
@@ -64,8 +73,11 @@ namespace IdeHost
                 addPerformer("PasteElement", "mt:Class", "Project", null, new Elrevia.Together.ModelPerformers.CopyPaste.SciPasteNodePerformer());
                 // a link's ends: an association's are the field's class and the class of its type, an inheritance's the inheritor and its base
                 addPerformer("Link", "Association Link", new Elrevia.Together.ModelPerformers.Link.AssociationLinkPerformer());
+                addPerformer("Link", "mt:sc:AssociationLink", new Elrevia.Together.ModelPerformers.Link.AssociationLinkPerformer());
                 addPerformer("Link", "Generalization Link", new Elrevia.Together.ModelPerformers.Link.GeneralizationLinkPerformer());
                 addPerformer("Link", "Implementation Link", new Elrevia.Together.ModelPerformers.Link.ImplementationLinkPerformer());
+                addPerformer("Link", "rc:sc:GeneralizationLink", new Elrevia.Together.ModelPerformers.Link.GeneralizationLinkPerformer());
+                addPerformer("Link", "rc:sc:ImplementationLink", new Elrevia.Together.ModelPerformers.Link.ImplementationLinkPerformer());
                 addPerformer("PostMove", "mt:Class", null, new Elrevia.Together.ModelPerformers.CopyPaste.SciPostMovePerformer());
                 // the model finds the elements of the code model's uins: a project's ("project:src:name") and a source element's ("source:...")
                 addPerformer("FindElement", "project", new Elrevia.Together.ModelPerformers.FindSciProjectPerformer());
