@@ -56,6 +56,7 @@ namespace IdeHost
                 addPerformer("ChildEntities", "mt:Class", null, new Elrevia.Together.ModelPerformers.Children.ClassChildNodesPerformer());
                 addPerformer("ChildEntities", "mt:Class", null, new Elrevia.Together.ModelPerformers.Children.ClassChildLinksPerformer());
                 addPerformer("ChildEntities", "mt:Interface", null, new Elrevia.Together.ModelPerformers.Children.InterfaceChildNodesPerformer());
+                addPerformer("ChildEntities", "mt:Enum", null, new Elrevia.Together.ModelPerformers.Children.EnumChildEntitiesPerformer());
                 addPerformer("ChildEntities", "mt:Interface", null, new Elrevia.Together.ModelPerformers.Children.InterfaceChildLinksPerformer());
                 addPerformer("Create", "mt:Class", "Project", null, null, null, new CreateClassPerformer());
                 addPerformer("Create", "mt:Class", "mt:Namespace", null, null, null, new CreateClassPerformer());
@@ -66,13 +67,14 @@ namespace IdeHost
                 addPerformer("CProperty", "$name", "mt:Operation", new Elrevia.Together.ModelPerformers.Properties.OperationPropertyPerformer());
                 addPerformer("CProperty", "$profile", "Project", this);
                 addPerformer("CProperty", "$isSourceCode", "mf:Classifier", new Elrevia.Together.ModelPerformers.Properties.IsSourcePropertyPerformer());
-                // a C# property is an attribute here (no registration class of its own): its accessors and short type
-                addPerformer("CProperty", "$Getter", "mt:Attribute", new Elrevia.Together.ModelPerformers.Properties.PropertyPropertyPerformer());
-                addPerformer("CProperty", "$Setter", "mt:Attribute", new Elrevia.Together.ModelPerformers.Properties.PropertyPropertyPerformer());
-                addPerformer("CProperty", "$shortType", "mt:Attribute", new Elrevia.Together.ModelPerformers.Properties.PropertyPropertyPerformer());
-                addPerformer("CProperty", "$Parameters", "mt:Attribute", new Elrevia.Together.ModelPerformers.Properties.IndexerPropertyPerformer());
-                addPerformer("CProperty", "$Supplier", "Implementation Link", new Elrevia.Together.ModelPerformers.Properties.ImplementationLinkPropertyPerformer());
-                addPerformer("CProperty", "$Client", "Implementation Link", new Elrevia.Together.ModelPerformers.Properties.ImplementationLinkPropertyPerformer());
+                // a C# property is an Attribute of 026's rc:Property (type mt:Property): its accessors and short type; an
+                // implementation link's ends, the link of the registration class rc:sc:ImplementationLink (no type)
+                addPerformer("CProperty", "$Getter", "mt:Property", new Elrevia.Together.ModelPerformers.Properties.PropertyPropertyPerformer());
+                addPerformer("CProperty", "$Setter", "mt:Property", new Elrevia.Together.ModelPerformers.Properties.PropertyPropertyPerformer());
+                addPerformer("CProperty", "$shortType", "mt:Property", new Elrevia.Together.ModelPerformers.Properties.PropertyPropertyPerformer());
+                addPerformer("CProperty", "$Parameters", "mt:Property", new Elrevia.Together.ModelPerformers.Properties.IndexerPropertyPerformer());
+                addPerformer("CProperty", "$Supplier", "rc:sc:ImplementationLink", new Elrevia.Together.ModelPerformers.Properties.ImplementationLinkPropertyPerformer());
+                addPerformer("CProperty", "$Client", "rc:sc:ImplementationLink", new Elrevia.Together.ModelPerformers.Properties.ImplementationLinkPropertyPerformer());
                 // a namespace's folder: the performer listens to the core's notifications, so only an extension made once
                 // the core's services stand (as a module's provider is, and together-property's) registers it
                 if (Elrevia.Together.OpenAPI3.ServiceProvider.ServiceProvider.Instance != null)

@@ -22,17 +22,16 @@ namespace Elrevia.Tests.P043
             return output;
         }
 
-        // The registered rename (044's), run from the model view's context menu on a package of a
-        // project, applies; the tree shows the project, not its packages (README: 038's model view
-        // tree gives a regular node no children), so no in-place editor opens and the name stays.
+        // The registered rename (044's), run from the model view's context menu, opens the tree's
+        // in-place editor, and the name typed there renames the package in the model.
         [Fact]
-        public void TheRenameFromTheModelViewAppliesToAPackageOfAProject()
+        public void TheRenameFromTheModelViewTakesTheNameTypedIntoTheTree()
         {
             string output = RunJob("together-rename Boxes Cartons");
 
-            Assert.Contains("$rename_element on Boxes: applied", output);
-            Assert.Contains("after: Boxes", output);
-            Assert.Contains("node: IdeHost", output);
+            Assert.Contains("$rename_element on Boxes: applied, edited", output);
+            Assert.Contains("after: Cartons", output);
+            Assert.Contains("node:   Cartons", output);
         }
 
         // The model view's open diagram is refused by the licence check; what it runs behind the
@@ -42,7 +41,7 @@ namespace Elrevia.Tests.P043
         {
             string output = RunJob("together-open-diagram Crates Pallets");
 
-            Assert.Contains("node: IdeHost", output);
+            Assert.Contains("node:   Crates", output);
             Assert.Contains("$open_diagram on main: applicable True, can apply False (licence of the diagram: refused)", output);
             Assert.Contains("opened: Elrevia.Together.Diagram.Core.Diagram, 2 elements", output);
             Assert.Contains("shape: Pallets", output);

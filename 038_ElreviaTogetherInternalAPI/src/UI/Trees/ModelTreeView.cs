@@ -193,9 +193,8 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
 		{
 			bool allows = false;
 
-			// Select nodes defer to the base rule. Any other kind except the references node gets
-			// no children.
-			if( node.Kind == NodeKind.Select )
+			// Regular and select nodes defer to the base rule; the references node has its own.
+			if( node.Kind == NodeKind.Select || node.Kind == NodeKind.RegularNode )
 				allows = base.CanCreateChildNodeForElement( node, element );
 
 			else if( node.Kind == NodeKind.ReferencedDllNode && element != null && IsElementVisible( element ) )
