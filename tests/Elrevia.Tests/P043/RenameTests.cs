@@ -31,7 +31,7 @@ namespace Elrevia.Tests.P043
 
             Assert.Contains("$rename_element on Boxes: applied, edited", output);
             Assert.Contains("after: Cartons", output);
-            Assert.Contains("node: Cartons", output);
+            Assert.Contains("node:   Cartons", output);
         }
 
         // The model view's open diagram is refused by the licence check; what it runs behind the
@@ -41,7 +41,7 @@ namespace Elrevia.Tests.P043
         {
             string output = RunJob("together-open-diagram Crates Pallets");
 
-            Assert.Contains("node: Crates", output);
+            Assert.Contains("node:   Crates", output);
             Assert.Contains("$open_diagram on main: applicable True, can apply False (licence of the diagram: refused)", output);
             Assert.Contains("opened: Elrevia.Together.Diagram.Core.Diagram, 2 elements", output);
             Assert.Contains("shape: Pallets", output);
