@@ -451,9 +451,10 @@ namespace Elrevia.Delphi
 			UsesNode uses = UsesClause(unit);
 			NodeList section = new NodeList();
 			DeclarationSections(section, false);
-			// an empty section stands where the part's end is, where new routines are written
+			// the section ends where the part's end is, where new routines are written
 			if (section.Count == 0)
-				section.startLoc = section.endLoc = Scanner.CurrentOffset;
+				section.startLoc = Scanner.CurrentOffset;
+			section.endLoc = Scanner.CurrentOffset;
 			unit.implementationSection = At(new UsesSectionNode(uses, section, Node.Kind.ImplementationSection, insert), start);
 			LinkImplementations(unit);
 			int initStart = Scanner.CurrentOffset;
@@ -1557,7 +1558,8 @@ namespace Elrevia.Delphi
 			method.body = BlockBody(false);
 			if (!Accept(';'))
 				Expected(';');
-			method.endLoc = Scanner.LastMark;
+			// the body's extent takes its ';', as a body's text is copied and replaced
+			method.body.endLoc = method.endLoc = Scanner.LastMark;
 			return method;
 		}
 

@@ -39,6 +39,9 @@ namespace Elrevia.Tests.P058
             Assert.Contains("property: Attribute Property1 (rc:Property)", output);
             Assert.Contains("constructor: Operation Create (rc:Constructor)", output);
             Assert.Matches(@"\.pas: .*property Property1 : Integer read GetProperty1 write SetProperty1;.*constructor Create;", output);
+            // the accessors' bodies are written at the unit's end, each ending with its own "end;" line
+            string units = (File.ReadAllText(Path.Combine(folder, "Shapes.pas")) + File.ReadAllText(Path.Combine(folder, "Circles.pas"))).Replace("\r", "");
+            Assert.Matches(@"\nend;\n\nprocedure T\w+\.GetProperty1;\nbegin\nend;\nprocedure T\w+\.SetProperty1\(val : Integer\);\nbegin\nend;\nend\.", units);
         }
     }
 }
