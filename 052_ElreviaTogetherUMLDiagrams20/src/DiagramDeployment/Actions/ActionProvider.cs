@@ -73,15 +73,15 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramDeployment.Actions
 			AddActionInfo(new ActionInfo(
 				"$create_association_link_20",
 				null,
-				"DeploymentDiagram20"));
+				new string[] { "DeploymentDiagram20" }));
 			AddActionInfo(new ActionInfo(
 				"$create_generalization_link_20",
 				null,
-				"DeploymentDiagram20"));
+				new string[] { "DeploymentDiagram20" }));
 			AddActionInfo(new ActionInfo(
 				"$create_dependency_link_20",
 				null,
-				"DeploymentDiagram20"));
+				new string[] { "DeploymentDiagram20" }));
 
 			// Each edit command below is limited to the kinds in the named static array. Several
 			// arrays are aliases of one another (see the field declarations), so editing one list
@@ -95,14 +95,14 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramDeployment.Actions
 			// "$create_note" is registered twice: once against the diagram key and once with the
 			// m_ActionsForCreateNote subject list. Both registrations are needed to cover the
 			// diagram and the listed elements.
-			AddActionInfo(new ActionInfo("$create_note", "DeploymentDiagram20", "DeploymentDiagram20"));
-			AddActionInfo(new ActionInfo("$create_note_link", null, "DeploymentDiagram20"));
+			AddActionInfo(new ActionInfo("$create_note", new string[] { "DeploymentDiagram20" }, new string[] { "DeploymentDiagram20" }));
+			AddActionInfo(new ActionInfo("$create_note_link", null, new string[] { "DeploymentDiagram20" }));
 			AddActionInfo(new ActionInfo("$create_note", m_ActionsForCreateNote));
 			// Properties and operations can only be created on artifacts and deployment
 			// specifications, not on nodes.
 			AddActionInfo(new ActionInfo("$create_property_20", m_ActionForCreateMember));
 			AddActionInfo(new ActionInfo("$create_operation_20", m_ActionForCreateMember));
-			AddActionInfo(new ActionInfo("$create_instance_specification_20", "DeploymentDiagram20", "DeploymentDiagram20"));
+			AddActionInfo(new ActionInfo("$create_instance_specification_20", new string[] { "DeploymentDiagram20" }, new string[] { "DeploymentDiagram20" }));
 			AddActionInfo(new ActionInfo("$add_as_shortcut", m_ActionForAddAsShortcut, null));
 			// Navigate-to-element takes the same subject list as add-as-shortcut.
 			AddActionInfo(new ActionInfo("$navigate_to_element", m_ActionForAddAsShortcut, null));
@@ -129,8 +129,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramDeployment.Actions
 			// its subjects.
 			ActionUIDescriptor descriptorActionCreateDeploymentInstance = new ActionUIDescriptor(
 				"$diagram.basic.create_new", 250);
-			IUIDescriptorInfo infoActionCreateDeploymentInstanceToolbox = new UIDescriptorInfo(DescriptorInfoType.Menu,
-				ActionUseArea.ToolBox, "DeploymentDiagram20", descriptorActionCreateDeploymentInstance);
+			IUIDescriptorInfo infoActionCreateDeploymentInstanceToolbox = new UIDescriptorInfo(DescriptorInfoType.Descriptor,
+				ActionUseArea.InDiagramToolBar, "DeploymentDiagram20", descriptorActionCreateDeploymentInstance);
 			ActionInfo actionCreateDeploymentInstanceToolbox = new ActionInfo(
 				"$create_instance_specification_20_toolbox", infoActionCreateDeploymentInstanceToolbox);
 			actionCreateDeploymentInstanceToolbox.AddSubjects("DeploymentDiagram20", "Component20");
@@ -141,22 +141,22 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramDeployment.Actions
 			// these numbers reorders the toolbox.
 			ActionUIDescriptor descriptorActionCreateGeneralizationLink = new ActionUIDescriptor(
 				"$diagram.basic.create_new", 263);
-			IUIDescriptorInfo infoActionCreateGeneralizationLink = new UIDescriptorInfo(DescriptorInfoType.Menu,
-				ActionUseArea.ToolBox, "DeploymentDiagram20", descriptorActionCreateGeneralizationLink);
+			IUIDescriptorInfo infoActionCreateGeneralizationLink = new UIDescriptorInfo(DescriptorInfoType.Descriptor,
+				ActionUseArea.InDiagramToolBar, "DeploymentDiagram20", descriptorActionCreateGeneralizationLink);
 			AddActionInfo(
 				new ActionInfo("$create_generalization_link_20", infoActionCreateGeneralizationLink));
 
 			ActionUIDescriptor descriptorActionCreateAssociationLink = new ActionUIDescriptor(
 				"$diagram.basic.create_new", 265);
-			IUIDescriptorInfo infoActionAssociationGeneralizationLink = new UIDescriptorInfo(DescriptorInfoType.Menu,
-				ActionUseArea.ToolBox, "DeploymentDiagram20", descriptorActionCreateAssociationLink);
+			IUIDescriptorInfo infoActionAssociationGeneralizationLink = new UIDescriptorInfo(DescriptorInfoType.Descriptor,
+				ActionUseArea.InDiagramToolBar, "DeploymentDiagram20", descriptorActionCreateAssociationLink);
 			AddActionInfo(
 				new ActionInfo("$create_association_link_20", infoActionAssociationGeneralizationLink));
 
 			ActionUIDescriptor descriptorActionCreateDependencyLink = new ActionUIDescriptor(
 				"$diagram.basic.create_new", 267);
-			IUIDescriptorInfo infoActionestCreateDependencyLink = new UIDescriptorInfo(DescriptorInfoType.Menu,
-				ActionUseArea.ToolBox, "DeploymentDiagram20", descriptorActionCreateDependencyLink);
+			IUIDescriptorInfo infoActionestCreateDependencyLink = new UIDescriptorInfo(DescriptorInfoType.Descriptor,
+				ActionUseArea.InDiagramToolBar, "DeploymentDiagram20", descriptorActionCreateDependencyLink);
 			AddActionInfo(
 				new ActionInfo("$create_dependency_link_20", infoActionestCreateDependencyLink));
 
@@ -177,9 +177,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramDeployment.Actions
 		{
 			ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 210);
 			AbstractAction.ActionInitializer actionInitializer =
-				new AbstractAction.ActionInitializer("$create_node_20", ActionKind.Element, actionUIDescriptor);
-			actionInitializer.UseAreas.Add(ActionUseArea.DiagramElementsContextMenu);
-			actionInitializer.UseAreas.Add(ActionUseArea.DiagramHeaderContextMenu);
+				new AbstractAction.ActionInitializer("$create_node_20", ActionKind.NodeOriented, actionUIDescriptor);
+			actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			actionInitializer.Diagrams.Add("DeploymentDiagram20");
 			actionInitializer.Subjects.Add("DeploymentDiagram20");
 			actionInitializer.Subjects.Add("Node20");
@@ -200,9 +200,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramDeployment.Actions
 				"$diagram.basic.create_new", 210);
 			AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer(
 				"$create_node_20_toolbox",
-				ActionKind.Element,
+				ActionKind.NodeOriented,
 				descriptor);
-			actionInitializer.UseAreas.Add(ActionUseArea.ToolBox);
+			actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 			actionInitializer.Diagrams.Add("DeploymentDiagram20");
 			actionInitializer.Subjects.Add("DeploymentDiagram20");
 			actionInitializer.Subjects.Add("Node20");
@@ -223,9 +223,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramDeployment.Actions
 			ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.deployment20.elements", 210);
 			AbstractAction.ActionInitializer actionInitializer =
 				new AbstractAction.ActionInitializer(
-					"$create_node_20_in_package", ActionKind.Element, descriptor);
-			actionInitializer.UseAreas.Add(ActionUseArea.DiagramElementsContextMenu);
-			actionInitializer.UseAreas.Add(ActionUseArea.DiagramHeaderContextMenu);
+					"$create_node_20_in_package", ActionKind.NodeOriented, descriptor);
+			actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 
 			actionInitializer.Subjects.Add("rc:design:Namespace20");
 			actionInitializer.Subjects.Add("Project");
@@ -241,9 +241,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramDeployment.Actions
 			ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor(
 				"$diagram.basic.create_new", 212);
 			AbstractAction.ActionInitializer actionInitializer =
-				new AbstractAction.ActionInitializer("$create_device_20", ActionKind.Element, actionUIDescriptor);
-			actionInitializer.UseAreas.Add(ActionUseArea.DiagramElementsContextMenu);
-			actionInitializer.UseAreas.Add(ActionUseArea.DiagramHeaderContextMenu);
+				new AbstractAction.ActionInitializer("$create_device_20", ActionKind.NodeOriented, actionUIDescriptor);
+			actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			actionInitializer.Diagrams.Add("DeploymentDiagram20");
 			actionInitializer.Subjects.Add("DeploymentDiagram20");
 			actionInitializer.Subjects.Add("Node20");
@@ -263,8 +263,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramDeployment.Actions
 				new ActionUIDescriptor("$diagram.basic.create_new", 212);
 			AbstractAction.ActionInitializer actionInitializer =
 				new AbstractAction.ActionInitializer(
-					"$create_device_20_toolbox", ActionKind.Element, descriptor);
-			actionInitializer.UseAreas.Add(ActionUseArea.ToolBox);
+					"$create_device_20_toolbox", ActionKind.NodeOriented, descriptor);
+			actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 			actionInitializer.Diagrams.Add("DeploymentDiagram20");
 			actionInitializer.Subjects.Add("DeploymentDiagram20");
 			actionInitializer.Subjects.Add("Node20");
@@ -283,9 +283,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramDeployment.Actions
 		{
 			ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.deployment20.elements", 212);
 			AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer(
-				"$create_device_20_in_package", ActionKind.Element, descriptor);
-			actionInitializer.UseAreas.Add(ActionUseArea.DiagramElementsContextMenu);
-			actionInitializer.UseAreas.Add(ActionUseArea.DiagramHeaderContextMenu);
+				"$create_device_20_in_package", ActionKind.NodeOriented, descriptor);
+			actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 
 			actionInitializer.Subjects.Add("rc:design:Namespace20");
 			actionInitializer.Subjects.Add("Project");
@@ -301,9 +301,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramDeployment.Actions
 			ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor(
 				"$diagram.basic.create_new", 214);
 			AbstractAction.ActionInitializer actionInitializer =
-				new AbstractAction.ActionInitializer("$create_execution_environment_20", ActionKind.Element, actionUIDescriptor);
-			actionInitializer.UseAreas.Add(ActionUseArea.DiagramElementsContextMenu);
-			actionInitializer.UseAreas.Add(ActionUseArea.DiagramHeaderContextMenu);
+				new AbstractAction.ActionInitializer("$create_execution_environment_20", ActionKind.NodeOriented, actionUIDescriptor);
+			actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			actionInitializer.Diagrams.Add("DeploymentDiagram20");
 			actionInitializer.Subjects.Add("DeploymentDiagram20");
 			actionInitializer.Subjects.Add("Node20");
@@ -322,9 +322,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramDeployment.Actions
 				"$diagram.basic.create_new", 214);
 			AbstractAction.ActionInitializer actionInitializer =
 				new AbstractAction.ActionInitializer("$create_execution_environment_20_toolbox",
-				ActionKind.Element,
+				ActionKind.NodeOriented,
 				descriptor);
-			actionInitializer.UseAreas.Add(ActionUseArea.ToolBox);
+			actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 			actionInitializer.Diagrams.Add("DeploymentDiagram20");
 			actionInitializer.Subjects.Add("DeploymentDiagram20");
 			actionInitializer.Subjects.Add("Node20");
@@ -342,9 +342,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramDeployment.Actions
 		{
 			ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.deployment20.elements", 214);
 			AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer(
-				"$create_execution_environment_20_in_package", ActionKind.Element, descriptor);
-			actionInitializer.UseAreas.Add(ActionUseArea.DiagramElementsContextMenu);
-			actionInitializer.UseAreas.Add(ActionUseArea.DiagramHeaderContextMenu);
+				"$create_execution_environment_20_in_package", ActionKind.NodeOriented, descriptor);
+			actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 
 			actionInitializer.Subjects.Add("rc:design:Namespace20");
 			actionInitializer.Subjects.Add("Project");
@@ -362,9 +362,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramDeployment.Actions
 			ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor(
 				"$diagram.basic.create_new", 220);
 			AbstractAction.ActionInitializer actionInitializer =
-				new AbstractAction.ActionInitializer("$create_artifact_20", ActionKind.Element, actionUIDescriptor);
-			actionInitializer.UseAreas.Add(ActionUseArea.DiagramElementsContextMenu);
-			actionInitializer.UseAreas.Add(ActionUseArea.DiagramHeaderContextMenu);
+				new AbstractAction.ActionInitializer("$create_artifact_20", ActionKind.NodeOriented, actionUIDescriptor);
+			actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			actionInitializer.Diagrams.Add("DeploymentDiagram20");
 			actionInitializer.Subjects.Add("DeploymentDiagram20");
 			actionInitializer.Subjects.Add("DeploymentSpecification20");
@@ -383,9 +383,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramDeployment.Actions
 				"$diagram.basic.create_new", 220);
 			AbstractAction.ActionInitializer actionInitializer =
 				new AbstractAction.ActionInitializer("$create_artifact_20_toolbox",
-				ActionKind.Element,
+				ActionKind.NodeOriented,
 				descriptor);
-			actionInitializer.UseAreas.Add(ActionUseArea.ToolBox);
+			actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 			actionInitializer.Diagrams.Add("DeploymentDiagram20");
 			actionInitializer.Subjects.Add("DeploymentDiagram20");
 			actionInitializer.Subjects.Add("DeploymentSpecification20");
@@ -402,9 +402,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramDeployment.Actions
 		{
 			ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.deployment20.elements", 220);
 			AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer(
-				"$create_artifact_20_in_package", ActionKind.Element, descriptor);
-			actionInitializer.UseAreas.Add(ActionUseArea.DiagramElementsContextMenu);
-			actionInitializer.UseAreas.Add(ActionUseArea.DiagramHeaderContextMenu);
+				"$create_artifact_20_in_package", ActionKind.NodeOriented, descriptor);
+			actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 
 			actionInitializer.Subjects.Add("rc:design:Namespace20");
 			actionInitializer.Subjects.Add("Project");
@@ -422,10 +422,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramDeployment.Actions
 				"$diagram.basic.create_new", 230);
 			AbstractAction.ActionInitializer actionInitializer =
 				new AbstractAction.ActionInitializer("$create_deployment_specification_20",
-				ActionKind.Element,
+				ActionKind.NodeOriented,
 				actionUIDescriptor);
-			actionInitializer.UseAreas.Add(ActionUseArea.DiagramElementsContextMenu);
-			actionInitializer.UseAreas.Add(ActionUseArea.DiagramHeaderContextMenu);
+			actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			actionInitializer.Diagrams.Add("DeploymentDiagram20");
 			actionInitializer.Subjects.Add("DeploymentDiagram20");
 			actionInitializer.Subjects.Add("DeploymentSpecification20");
@@ -446,9 +446,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramDeployment.Actions
 				"$diagram.basic.create_new", 230);
 			AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer(
 				"$create_deployment_specification_20_toolbox",
-				ActionKind.Element,
+				ActionKind.NodeOriented,
 				descriptor);
-			actionInitializer.UseAreas.Add(ActionUseArea.ToolBox);
+			actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 			actionInitializer.Diagrams.Add("DeploymentDiagram20");
 			actionInitializer.Subjects.Add("DeploymentDiagram20");
 			actionInitializer.Subjects.Add("DeploymentSpecification20");
@@ -469,9 +469,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramDeployment.Actions
 			ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.deployment20.elements", 230);
 			AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer(
 				"$create_deployment_specification_20_in_package",
-				ActionKind.Element, descriptor);
-			actionInitializer.UseAreas.Add(ActionUseArea.DiagramElementsContextMenu);
-			actionInitializer.UseAreas.Add(ActionUseArea.DiagramHeaderContextMenu);
+				ActionKind.NodeOriented, descriptor);
+			actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 
 			actionInitializer.Subjects.Add("rc:design:Namespace20");
 			actionInitializer.Subjects.Add("Project");
@@ -483,7 +483,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramDeployment.Actions
 		}
 
 		/// <summary>
-		/// Link actions use ActionKind.Link, exist only in the toolbox, and have no subjects. They
+		/// Link actions use ActionKind.LinkOriented, exist only in the toolbox, and have no subjects. They
 		/// are scoped to the diagram alone.
 		/// </summary>
 		private IAction CreateDeploymentLink()
@@ -491,8 +491,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramDeployment.Actions
 			ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor(
 				"$diagram.basic.create_new", 260);
 			AbstractAction.ActionInitializer actionInitializer =
-				new AbstractAction.ActionInitializer("$create_deployment_link_20", ActionKind.Link, actionUIDescriptor);
-			actionInitializer.UseAreas.Add(ActionUseArea.ToolBox);
+				new AbstractAction.ActionInitializer("$create_deployment_link_20", ActionKind.LinkOriented, actionUIDescriptor);
+			actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 			actionInitializer.Diagrams.Add("DeploymentDiagram20");
 
 			return new BaseCreateLinkAction(actionInitializer, "Deployment20");
@@ -507,8 +507,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramDeployment.Actions
 			ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor(
 				"$diagram.basic.create_new", 270);
 			AbstractAction.ActionInitializer actionInitializer =
-				new AbstractAction.ActionInitializer("$create_manifestation_link_20", ActionKind.Link, actionUIDescriptor);
-			actionInitializer.UseAreas.Add(ActionUseArea.ToolBox);
+				new AbstractAction.ActionInitializer("$create_manifestation_link_20", ActionKind.LinkOriented, actionUIDescriptor);
+			actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 			actionInitializer.Diagrams.Add("DeploymentDiagram20");
 
 			return new BaseCreateLinkAction(actionInitializer, "Manifestation20");
@@ -523,9 +523,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramDeployment.Actions
 				"$diagram.basic.create_new", 275);
 			AbstractAction.ActionInitializer actionInitializer =
 				new AbstractAction.ActionInitializer("$create_communication_path_link_20",
-				ActionKind.Link,
+				ActionKind.LinkOriented,
 				actionUIDescriptor);
-			actionInitializer.UseAreas.Add(ActionUseArea.ToolBox);
+			actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 			actionInitializer.Diagrams.Add("DeploymentDiagram20");
 
 			return new BaseCreateLinkAction(actionInitializer, "CommunicationPath20");
@@ -542,9 +542,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramDeployment.Actions
 			AbstractAction.ActionInitializer actionInitializer =
 				new AbstractAction.ActionInitializer(
 					"$create_deployment_diagram_20",
-					ActionKind.Element,
+					ActionKind.NodeOriented,
 					descriptor);
-			actionInitializer.UseAreas.Add(ActionUseArea.ModelElementsTree);
+			actionInitializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 
 			actionInitializer.Subjects.Add("rc:design:Namespace20");
 			actionInitializer.Subjects.Add("Project");
