@@ -121,68 +121,151 @@ namespace IdeHost
             return 0;
         }
 
-        /// <summary>The base design module's part for the deployment job: a project's design
-        /// package with a deployment diagram, the generic node and link performers.</summary>
+        /// <summary>The base design module's part for the deployment job: the UML 2.0 design
+        /// package of the project (profile "uml20", in its model support folder), the deployment
+        /// diagram made in it, and the generic node and link performers.</summary>
         class DeploymentDesign : ModelExtensionProvider, IPerformer
         {
+            public static string Name;
+            static IDSPackage package;
             public DeploymentDesign() : base("Module.IdeHost.Deployment20")
             {
                 addPerformer("Create", "Project", "Model", null, null, null, this);
-                addPerformer("Create", "Node20", new DMCreateNodePerformer());
-                addPerformer("Create", "CommunicationPath20", new DMCreateLinkPerformer());
-                addPerformer("Link", "CommunicationPath20", new DMLinkPerformer());
+                foreach (string property in new[] { "$name", "$profile" })
+                    addPerformer("CProperty", property, "Project", this);
+                addPerformer("CreateReferenceCollection", "DeploymentDiagram20", "Project", null, this);
+                foreach (string node in new[] { "Node20", "Artifact20" })
+                    addPerformer("Create", node, new DMCreateNodePerformer());
+                foreach (string link in new[] { "CommunicationPath20", "Deployment20" })
+                {
+                    addPerformer("Create", link, new DMCreateLinkPerformer());
+                    addPerformer("Link", link, new DMLinkPerformer());
+                }
             }
 
             public object Perform(PerformerAction action, params object[] data)
             {
-                if (action == PerformerAction.LINK)
-                    return true;
-                if (action != PerformerAction.FIND_UIN_ENTRY)
-                    return null;
-                IDSPackage package = DesignModelAccess.Model.CreatePackage(null, "Servers", "Servers", "Servers", true);
-                package.setProperty("$name", "Servers");
-                DesignModelAccess.Model.CreateDiagram(package, null, "Servers", "DeploymentDiagram20").setProperty("$name", "Servers");
-                return new PackageName(package);
+                switch (action)
+                {
+                    case PerformerAction.LINK:
+                        return true;
+                    case PerformerAction.GET_PROPERTY:
+                        IDSElement element = DMPerformerUtil.FindDSElement((Element)data[0]);
+                        return element == null ? null : element.getProperty((string)data[1]);
+                    case PerformerAction.FIND_UIN_ENTRY:
+                        if (data.Length > 1 && (data[1] as string) == "DeploymentDiagram20")
+                        {
+                            IDSDiagram diagram = DesignModelAccess.Model.CreateDiagram(package, null, Name, "DeploymentDiagram20");
+                            diagram.setProperty("$name", Name);
+                            return new DesignName("DeploymentDiagram20", diagram);
+                        }
+                        package = DesignModelAccess.Model.CreatePackage(null, Name, Name, Name, false);
+                        package.setProperty("$name", Name);
+                        package.setProperty("$profile", "uml20");
+                        return new DesignName("Project", package);
+                }
+                return null;
             }
         }
 
-        /// <summary>[name name]: the deployment diagram's metadata and model providers loaded as its
-        /// module would; two nodes named through its name performer and a communication path between
-        /// them whose supplier end's visibility and navigability go through 086's performers.</summary>
+        /// <summary>folder [name name]: the plug-in start loads the deployment 2.0 module; the folder
+        /// opened as a C# project with model support and a UML 2.0 design package made in its model
+        /// support folder; the module's create diagram action asked on it as the new diagram dialog
+        /// asks (the licence check refuses it), then what it runs behind the check (Apply); two
+        /// nodes (an empty name refused) and an artifact made by its create actions, a communication
+        /// path and a deployment by its link actions (the path's supplier end set through 086's
+        /// performers); the nodes put on the diagram, which is saved (057), read back and listed.</summary>
         public static int Deployment(string[] args)
         {
-            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "deployment-" + Guid.NewGuid().ToString("N"));
-            System.IO.Directory.CreateDirectory(folder);
-            ((FileModuleServices)Elrevia.Studio.ToolsAPI.ElreviaIDE.ModuleServices).ProjectGroup = new FileProjectGroup(System.IO.Path.Combine(folder, "Servers.groupproj"));
-            Elrevia.Studio.Together.Register.IDERegister();
-            Func<string, IExtensionProvider> provider = name => (IExtensionProvider)Activator.CreateInstance(Type.GetType("Elrevia.Together.UMLDiagrams20.DiagramDeployment.ModelPerformers." + name + ", 052_ElreviaTogetherUMLDiagrams20", true), "Module.Diagram.Deployment20");
-            ExtensionManagerAccess.Manager.Load(provider("MDModelProvider"), new DeploymentDesign(), provider("ModelProvider"));
-            typeof(Elrevia.Studio.Together.Register).GetMethod("go", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
-            NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(
-                EVENT_CATEGORY.EVTCTG_Support, SUPPORT_EVENTS.STARTUP_COMPLETE, null));
+            if (args.Length < 1)
+            {
+                Console.WriteLine("usage: together-deployment20 project-folder [name name]");
+                return 1;
+            }
+            JobsModeling.StartCore(new DeploymentDesign());
             if (!(DesignModelAccess.Model is Elrevia.Together.DesignModel.DSModel.Impl.DSModelImpl))
             {
                 DSModelInitializer.Init();
                 new Elrevia.Together.DesignModel.DSModel.Impl.virtualfile.UndoProvider();
             }
-
+            for (IEnumerator modules = ModuleManagerAccess.Manager.GetLoadedModules(null); modules.MoveNext(); )
+                if (((IModule)modules.Current).Name == "Module.Diagram.Deployment20")
+                    Console.WriteLine("module: {0} ({1})", ((IModule)modules.Current).Name, string.Join(", ", ((IModule)modules.Current).ProviderTypes));
+            Elrevia.Studio.ToolsAPI.IOTAProject project = Jobs030.OpenProject(args[0], Elrevia.Studio.ToolsAPI.OTAIDEPersonalities.sCSharpPersonality);
+            ((OTAService)Elrevia.Studio.ToolsAPI.ElreviaIDE.OTAService).Notify(project.FileName, Elrevia.Studio.ToolsAPI.OTAFileNotification.ofnFileOpened);
+            var projects = Elrevia.Together.OpenAPI3.IDECore.Project.ProjectManagerAccess.Instance;
+            string name = DeploymentDesign.Name = System.IO.Path.GetFileNameWithoutExtension(project.FileName);
+            projects.AddProjectSupport(projects.IdeGroup.GetProject(name));
             Entity package = ModelAccess.getInstance().createChildEntity("Project", null);
-            Entity first = package.createChildEntity("Node20", null);
-            Entity second = package.createChildEntity("Node20", null);
-            Console.WriteLine("empty name: {0}", first.setPropertyValue("$name", " ", null) == null ? "refused" : "set");
-            first.setPropertyValue("$name", args.Length > 1 ? args[0] : "Web", null);
-            second.setPropertyValue("$name", args.Length > 1 ? args[1] : "Database", null);
-            Entity template = null;
-            TemplateHelper.CreateTemplateForLink(ref template, first, second);
-            Entity path = first.createChildEntity("CommunicationPath20", template);
-            Console.WriteLine("communication path: {0}", path == null ? "refused" : first.getPropertyValue("$name") + " -> " + second.getPropertyValue("$name"));
-            if (path == null)
+            IDSPackage dsPackage = package == null ? null : DMPerformerUtil.FindDSElement(package) as IDSPackage;
+            if (dsPackage == null)
+            {
+                Console.WriteLine("{0}: no model support (the folder needs a {0}.dproj)", name);
                 return 1;
-            Console.WriteLine("@supplierNavigability = {0}", path.getPropertyValue("@supplierNavigability"));
-            path.setPropertyValue("@supplierVisibility", "private", null);
-            path.setPropertyValue("@supplierNavigability", "$supplierNotNavigable", null);
-            foreach (string property in new[] { "@supplierVisibility", "@supplierNavigability" })
-                Console.WriteLine("{0} = {1}", property, path.getPropertyValue(property));
+            }
+            Console.WriteLine("design package: {0} ({1}) in {2}", package.getUniqueName().getName(), package.getPropertyValue("$profile"), dsPackage.Path);
+
+            // Asked as 044's new diagram dialog asks (the model view's area, the package its
+            // subject): the licence check refuses it; then what it runs behind the check.
+            IAction create = ActionsAccess.ActionRegistry.GetAction("$create_deployment_diagram_20");
+            IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InModelViewContextMenu);
+            ActionsAccess.ContextCreator.AddContextParameter(context, "$subjects", new ElementCollection(new Element[] { package }));
+            Console.WriteLine("$create_deployment_diagram_20: applicable {0}, can apply {1} (licence of DeploymentDiagram20: {2})", create.IsApplicable(context), create.CanApply(context),
+                Elrevia.Together.InternalAPI.License.LicenseManagerAccess.LicenseManager.IsDiagramAllowed("DeploymentDiagram20") ? "allowed" : "refused");
+            create.Apply(context);
+            ReferenceCollection collection = context.GetParameter("$result") as ReferenceCollection;
+            IDSDiagram diagram = collection == null ? null : DMPerformerUtil.FindDSElement(collection) as IDSDiagram;
+            if (diagram == null)
+            {
+                Console.WriteLine("diagram: none");
+                return 1;
+            }
+            Console.WriteLine("diagram: {0} {1}", diagram.getProperty("$metaclass"), diagram.getProperty("$name"));
+
+            Entity first = RunCreate("$create_node_20_in_package", ActionUseArea.InDiagramContextMenu, package);
+            Entity second = RunCreate("$create_node_20_in_package", ActionUseArea.InDiagramContextMenu, package);
+            Entity artifact = RunCreate("$create_artifact_20_in_package", ActionUseArea.InDiagramContextMenu, package);
+            if (first == null || second == null || artifact == null)
+                return 1;
+            Console.WriteLine("empty name: {0}", first.setPropertyValue("$name", " ", null) == null ? "refused" : "set");
+            first.setPropertyValue("$name", args.Length > 2 ? args[1] : "Web", null);
+            second.setPropertyValue("$name", args.Length > 2 ? args[2] : "Database", null);
+            Entity path = RunCreateLink("$create_communication_path_link_20", collection, first, second);
+            RunCreateLink("$create_deployment_link_20", collection, artifact, first);
+            if (path != null)
+            {
+                path.setPropertyValue("@supplierVisibility", "private", null);
+                path.setPropertyValue("@supplierNavigability", "$supplierNotNavigable", null);
+                Console.WriteLine("supplier end: {0}, {1}", path.getPropertyValue("@supplierVisibility"), path.getPropertyValue("@supplierNavigability"));
+            }
+
+            // The nodes on the diagram, as the palette's actions put them there; saved and read back.
+            int shown = 0;
+            foreach (IDSElement node in dsPackage.GetChildElements())
+                if (!(node is IDSDiagram))
+                {
+                    diagram.CreateReference(diagram, Guid.NewGuid().ToString("N"), node.Uid, node.getProperty("$metaclass"));
+                    shown++;
+                }
+            DesignModelAccess.Model.SaveStorageFile(dsPackage);
+            DesignModelAccess.Model.SaveStorageFile(diagram);
+            string file = diagram.GetDataFile();
+            DesignModelAccess.Model.UnloadDiagram(diagram);
+            int read = 0;
+            foreach (IDSDiagramElement reference in new ArrayList(diagram.GetChildElements()))
+                if (reference.IsReference && DesignModelAccess.Model.FindByUid(reference.OriginUid) != null)
+                    read++;
+            Console.WriteLine("saved: {0} ({1} bytes); read back {2} of {3}", System.IO.Path.GetFileName(file),
+                System.IO.File.Exists(file) ? new System.IO.FileInfo(file).Length : -1, read, shown);
+            foreach (IDSElement node in dsPackage.GetChildElements())
+            {
+                Console.WriteLine("node: {0} {1}", node.getProperty("$metaclass"), node.getProperty("$name"));
+                foreach (IDSElement child in node.GetChildElements())
+                    if (child is IDSDiagramElement && ((IDSDiagramElement)child).getSource() != null)
+                        Console.WriteLine("  {0}: {1} -> {2}", child.getProperty("$metaclass"),
+                            DesignModelAccess.Model.FindByUid(((IDSDiagramElement)child).getSource()).getProperty("$name"),
+                            DesignModelAccess.Model.FindByUid(((IDSDiagramElement)child).getDestination()).getProperty("$name"));
+            }
             return 0;
         }
 
