@@ -56,8 +56,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
       this.AddAction((IAction)this.AddInterfaceQuickAction());
       // The port action is created elsewhere. These two registrations only attach it to Class20
       // inside each diagram type. Its toolbox placement is registered further down.
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_port_20", "rc:design:Class20", "rc:Design Class Diagram 20"));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_port_20", "rc:design:Class20", "rc:Design Package Diagram 20"));
+      this.AddActionInfo((IActionInfo)new ActionInfo("$create_port_20", new string[] { "rc:design:Class20" }, new string[] { "rc:Design Class Diagram 20" }));
+      this.AddActionInfo((IActionInfo)new ActionInfo("$create_port_20", new string[] { "rc:design:Class20" }, new string[] { "rc:Design Package Diagram 20" }));
       // Each id list below is a static array shared by reference. Several fields are aliases of
       // one array, so editing an alias's contents edits every command that uses it.
       this.AddActionInfo((IActionInfo)new ActionInfo("$cut", (ICollection)ActionProvider.CUT_IDS, (ICollection)null));
@@ -67,18 +67,18 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
       this.AddActionInfo((IActionInfo)new ActionInfo("$delete_from_view", (ICollection)ActionProvider.DELETE_FROM_VIEW_IDS, (ICollection)null));
       this.AddActionInfo((IActionInfo)new ActionInfo("$paste_shortcut", "rc:Design Class Diagram 20"));
       this.AddActionInfo((IActionInfo)new ActionInfo("$paste_shortcut", "rc:Design Package Diagram 20"));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_note", "rc:Design Class Diagram 20", "rc:Design Class Diagram 20"));
+      this.AddActionInfo((IActionInfo)new ActionInfo("$create_note", new string[] { "rc:Design Class Diagram 20" }, new string[] { "rc:Design Class Diagram 20" }));
       // A null first argument leaves the note link without a subject element, scoped only by the
       // diagram id.
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_note_link", (string)null, "rc:Design Class Diagram 20"));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_note", "rc:Design Package Diagram 20", "rc:Design Package Diagram 20"));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_note_link", (string)null, "rc:Design Package Diagram 20"));
+      this.AddActionInfo((IActionInfo)new ActionInfo("$create_note_link", null, new string[] { "rc:Design Class Diagram 20" }));
+      this.AddActionInfo((IActionInfo)new ActionInfo("$create_note", new string[] { "rc:Design Package Diagram 20" }, new string[] { "rc:Design Package Diagram 20" }));
+      this.AddActionInfo((IActionInfo)new ActionInfo("$create_note_link", null, new string[] { "rc:Design Package Diagram 20" }));
       // Notes and constraints can also be created on a package node, without a diagram scope.
       this.AddActionInfo((IActionInfo)new ActionInfo("$create_note", "rc:design:Namespace20"));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_constraint", "rc:Design Class Diagram 20", "rc:Design Class Diagram 20"));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_constraint_link", (string)null, "rc:Design Class Diagram 20"));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_constraint", "rc:Design Package Diagram 20", "rc:Design Package Diagram 20"));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_constraint_link", (string)null, "rc:Design Package Diagram 20"));
+      this.AddActionInfo((IActionInfo)new ActionInfo("$create_constraint", new string[] { "rc:Design Class Diagram 20" }, new string[] { "rc:Design Class Diagram 20" }));
+      this.AddActionInfo((IActionInfo)new ActionInfo("$create_constraint_link", null, new string[] { "rc:Design Class Diagram 20" }));
+      this.AddActionInfo((IActionInfo)new ActionInfo("$create_constraint", new string[] { "rc:Design Package Diagram 20" }, new string[] { "rc:Design Package Diagram 20" }));
+      this.AddActionInfo((IActionInfo)new ActionInfo("$create_constraint_link", null, new string[] { "rc:Design Package Diagram 20" }));
       this.AddActionInfo((IActionInfo)new ActionInfo("$create_constraint", "rc:design:Namespace20"));
       this.AddActionInfo((IActionInfo)new ActionInfo("$add_as_shortcut", (ICollection)ActionProvider.ADD_AS_SHORTCUT_IDS, (ICollection)null));
       // Navigate-to-element reuses the add-as-shortcut list, which is itself the delete-from-view
@@ -119,42 +119,42 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
       // toolboxes therefore show the package tool in the same slot. A new descriptor is built for
       // each distinct order value.
       ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.basic.create_new", 10);
-      IUIDescriptorInfo descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.ToolbarInFrame, ActionUseArea.DiagramToolbox, "rc:Design Class Diagram 20", (IActionUIDescriptorEx)descriptor);
+      IUIDescriptorInfo descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "rc:Design Class Diagram 20", (IActionUIDescriptorEx)descriptor);
       this.AddActionInfo((IActionInfo)new ActionInfo("$create_package_20", descriptorInfo));
-      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.ToolbarInFrame, ActionUseArea.DiagramToolbox, "rc:Design Package Diagram 20", (IActionUIDescriptorEx)descriptor);
+      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "rc:Design Package Diagram 20", (IActionUIDescriptorEx)descriptor);
       this.AddActionInfo((IActionInfo)new ActionInfo("$create_package_20", descriptorInfo));
       // The create_new order values 10, 30, 45 and 50 interleave with the toolbox node tools.
       // Those tools use 15 for class, 20 for interface, 25 for association class, 27 for
       // enumeration, 28 for data type and 35 for instance specification. Renumbering any of them
       // moves the tool relative to the rest.
       descriptor = new ActionUIDescriptor("$diagram.basic.create_new", 30);
-      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.ToolbarInFrame, ActionUseArea.DiagramToolbox, "rc:Design Class Diagram 20", (IActionUIDescriptorEx)descriptor);
+      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "rc:Design Class Diagram 20", (IActionUIDescriptorEx)descriptor);
       this.AddActionInfo((IActionInfo)new ActionInfo("$create_port_20", descriptorInfo));
-      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.ToolbarInFrame, ActionUseArea.DiagramToolbox, "rc:Design Package Diagram 20", (IActionUIDescriptorEx)descriptor);
+      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "rc:Design Package Diagram 20", (IActionUIDescriptorEx)descriptor);
       this.AddActionInfo((IActionInfo)new ActionInfo("$create_port_20", descriptorInfo));
       descriptor = new ActionUIDescriptor("$diagram.basic.create_new", 45);
-      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.ToolbarInFrame, ActionUseArea.DiagramToolbox, "rc:Design Class Diagram 20", (IActionUIDescriptorEx)descriptor);
+      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "rc:Design Class Diagram 20", (IActionUIDescriptorEx)descriptor);
       this.AddActionInfo((IActionInfo)new ActionInfo("$create_provided_interface_link_20", descriptorInfo));
-      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.ToolbarInFrame, ActionUseArea.DiagramToolbox, "rc:Design Package Diagram 20", (IActionUIDescriptorEx)descriptor);
+      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "rc:Design Package Diagram 20", (IActionUIDescriptorEx)descriptor);
       this.AddActionInfo((IActionInfo)new ActionInfo("$create_provided_interface_link_20", descriptorInfo));
       descriptor = new ActionUIDescriptor("$diagram.basic.create_new", 50);
-      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.ToolbarInFrame, ActionUseArea.DiagramToolbox, "rc:Design Class Diagram 20", (IActionUIDescriptorEx)descriptor);
+      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "rc:Design Class Diagram 20", (IActionUIDescriptorEx)descriptor);
       this.AddActionInfo((IActionInfo)new ActionInfo("$create_required_interface_link_20", descriptorInfo));
-      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.ToolbarInFrame, ActionUseArea.DiagramToolbox, "rc:Design Package Diagram 20", (IActionUIDescriptorEx)descriptor);
+      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "rc:Design Package Diagram 20", (IActionUIDescriptorEx)descriptor);
       this.AddActionInfo((IActionInfo)new ActionInfo("$create_required_interface_link_20", descriptorInfo));
       // The link tools use ToolbarInGroup with a bare order value instead of a shared descriptor.
       // The values 40, 60 and 75 set their order against the other link tools.
-      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.ToolbarInGroup, ActionUseArea.DiagramToolbox, "rc:Design Class Diagram 20", 40);
+      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "rc:Design Class Diagram 20", 40);
       this.AddActionInfo((IActionInfo)new ActionInfo("$create_generalization_link_20", descriptorInfo));
-      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.ToolbarInGroup, ActionUseArea.DiagramToolbox, "rc:Design Package Diagram 20", 40);
+      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "rc:Design Package Diagram 20", 40);
       this.AddActionInfo((IActionInfo)new ActionInfo("$create_generalization_link_20", descriptorInfo));
-      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.ToolbarInGroup, ActionUseArea.DiagramToolbox, "rc:Design Class Diagram 20", 60);
+      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "rc:Design Class Diagram 20", 60);
       this.AddActionInfo((IActionInfo)new ActionInfo("$create_association_link_20", descriptorInfo));
-      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.ToolbarInGroup, ActionUseArea.DiagramToolbox, "rc:Design Package Diagram 20", 60);
+      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "rc:Design Package Diagram 20", 60);
       this.AddActionInfo((IActionInfo)new ActionInfo("$create_association_link_20", descriptorInfo));
-      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.ToolbarInGroup, ActionUseArea.DiagramToolbox, "rc:Design Class Diagram 20", 75);
+      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "rc:Design Class Diagram 20", 75);
       this.AddActionInfo((IActionInfo)new ActionInfo("$create_dependency_link_20", descriptorInfo));
-      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.ToolbarInGroup, ActionUseArea.DiagramToolbox, "rc:Design Package Diagram 20", 75);
+      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "rc:Design Package Diagram 20", 75);
       this.AddActionInfo((IActionInfo)new ActionInfo("$create_dependency_link_20", descriptorInfo));
       // Alignment registration comes from the base class. It takes the raw id array rather than an
       // ActionInfo.
@@ -173,10 +173,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
       // The third constructor argument is passed unchanged to the descriptor. The same value
       // recurs on every action that creates the same element kind.
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 165, 131141);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_package_20", ActionKind.Normal, (IActionUIDescriptorEx)actionUIDescriptor);
-      actionInitializer.UseAreas.Add(ActionUseArea.ContextMenu);
-      actionInitializer.UseAreas.Add(ActionUseArea.MenuBar);
-      actionInitializer.UseAreas.Add(ActionUseArea.DiagramToolbox);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_package_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
+      actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
+      actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
       actionInitializer.Diagrams.Add((object)"rc:Design Class Diagram 20");
       actionInitializer.Diagrams.Add((object)"rc:Design Package Diagram 20");
       actionInitializer.Subjects.Add((object)"rc:Design Class Diagram 20");
@@ -195,10 +195,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction CreateClassInPackageWithQueryAction() {
       ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.class20.elements", 135, 131148);
-      CreateUmlNodeAction action = new CreateUmlNodeAction(new AbstractAction.ActionInitializer("$create_class_20_in_package", ActionKind.Normal, (IActionUIDescriptorEx)descriptor) { 
+      CreateUmlNodeAction action = new CreateUmlNodeAction(new AbstractAction.ActionInitializer("$create_class_20_in_package", ActionKind.NodeOriented, (IActionUIDescriptorEx)descriptor) { 
         UseAreas = {
-          ActionUseArea.ContextMenu,
-          ActionUseArea.MenuBar
+          ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu,
+          ActionUseArea.InMainMenu
         }, 
         Subjects = {
           (object)"rc:design:Namespace20",
@@ -213,10 +213,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction CreateClassWithQueryAction() {
       ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.basic.create_new", 135, 131148);
-      CreateUmlNodeAction action = new CreateUmlNodeAction(new AbstractAction.ActionInitializer("$create_class_20", ActionKind.Normal, (IActionUIDescriptorEx)descriptor) { 
+      CreateUmlNodeAction action = new CreateUmlNodeAction(new AbstractAction.ActionInitializer("$create_class_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)descriptor) { 
         UseAreas = {
-          ActionUseArea.ContextMenu,
-          ActionUseArea.MenuBar
+          ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu,
+          ActionUseArea.InMainMenu
         }, 
         Diagrams = {
           (object)"rc:Design Class Diagram 20",
@@ -237,8 +237,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction CreateClassQuickAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 15, 131148);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_class_20_toolbox", ActionKind.Normal, (IActionUIDescriptorEx)actionUIDescriptor);
-      actionInitializer.UseAreas.Add(ActionUseArea.DiagramToolbox);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_class_20_toolbox", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
       actionInitializer.Diagrams.Add((object)"rc:Design Class Diagram 20");
       actionInitializer.Diagrams.Add((object)"rc:Design Package Diagram 20");
       actionInitializer.Subjects.Add((object)"rc:Design Class Diagram 20");
@@ -255,9 +255,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction CreateInterfaceInPackageWithQueryAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.class20.elements", 140, 196684);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_interface_20_in_package", ActionKind.Normal, (IActionUIDescriptorEx)actionUIDescriptor);
-      actionInitializer.UseAreas.Add(ActionUseArea.ContextMenu);
-      actionInitializer.UseAreas.Add(ActionUseArea.MenuBar);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_interface_20_in_package", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
+      actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
       actionInitializer.Subjects.Add((object)"rc:design:Namespace20");
       actionInitializer.Subjects.Add((object)"Project");
       CreateInterfaceAction createInterfaceAction = new CreateInterfaceAction(actionInitializer);
@@ -265,9 +265,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     }
     private IAction CreateInterfaceWithQueryAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 140, 196684);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_interface_20", ActionKind.Normal, (IActionUIDescriptorEx)actionUIDescriptor);
-      actionInitializer.UseAreas.Add(ActionUseArea.ContextMenu);
-      actionInitializer.UseAreas.Add(ActionUseArea.MenuBar);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_interface_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
+      actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
       actionInitializer.Diagrams.Add((object)"rc:Design Class Diagram 20");
       actionInitializer.Diagrams.Add((object)"rc:Design Package Diagram 20");
       actionInitializer.Subjects.Add((object)"rc:Design Class Diagram 20");
@@ -279,8 +279,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     }
     private IAction CreateInterfaceQuickAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 20, 196684);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_interface_20_toolbox", ActionKind.Normal, (IActionUIDescriptorEx)actionUIDescriptor);
-      actionInitializer.UseAreas.Add(ActionUseArea.DiagramToolbox);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_interface_20_toolbox", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
       actionInitializer.Diagrams.Add((object)"rc:Design Class Diagram 20");
       actionInitializer.Diagrams.Add((object)"rc:Design Package Diagram 20");
       actionInitializer.Subjects.Add((object)"rc:Design Class Diagram 20");
@@ -297,9 +297,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction CreateAttributeQuickAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 110, 131159);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_attribute_20", ActionKind.Normal, (IActionUIDescriptorEx)actionUIDescriptor);
-      actionInitializer.UseAreas.Add(ActionUseArea.ContextMenu);
-      actionInitializer.UseAreas.Add(ActionUseArea.MenuBar);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_attribute_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
+      actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
       actionInitializer.Subjects.Add((object)"rc:design:Class20");
       actionInitializer.Subjects.Add((object)"rc:design:Interface20");
       actionInitializer.Subjects.Add((object)"DataType");
@@ -312,9 +312,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction CreateOperationQuickAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 115, 131149);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_operation_20", ActionKind.Normal, (IActionUIDescriptorEx)actionUIDescriptor);
-      actionInitializer.UseAreas.Add(ActionUseArea.ContextMenu);
-      actionInitializer.UseAreas.Add(ActionUseArea.MenuBar);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_operation_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
+      actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
       actionInitializer.Subjects.Add((object)"rc:design:Class20");
       actionInitializer.Subjects.Add((object)"rc:design:Interface20");
       actionInitializer.Subjects.Add((object)"DataType");
@@ -330,12 +330,12 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction CreateConstructorQuickAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 117);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_constructor_20", ActionKind.Normal, (IActionUIDescriptorEx)actionUIDescriptor);
-      actionUIDescriptor.SetUIResourceText(ActionUIResource.Text, (object)"text_create_constructor", this.ResProvider);
-      actionUIDescriptor.SetUIResourceText(ActionUIResource.MenuText, (object)"text_create_constructor", this.ResProvider);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_constructor_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionUIDescriptor.SetUIResourceText(ActionUIResource.ButtonText, (object)"text_create_constructor", this.ResProvider);
+      actionUIDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, (object)"text_create_constructor", this.ResProvider);
       actionUIDescriptor.SetUIResourceText(ActionUIResource.Description, (object)"description_create_constructor", this.ResProvider);
-      actionInitializer.UseAreas.Add(ActionUseArea.ContextMenu);
-      actionInitializer.UseAreas.Add(ActionUseArea.MenuBar);
+      actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
+      actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
       actionInitializer.Subjects.Add((object)"rc:design:Class20");
       actionInitializer.Subjects.Add((object)"rc:design:AssociationClass20");
       CreateOperation20Action createOperation20Action = new CreateOperation20Action(actionInitializer, "rc:design:Constructor20");
@@ -347,9 +347,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction CreateEnumerationWithQueryAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 150, 131150);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_enumeration_20", ActionKind.Normal, (IActionUIDescriptorEx)actionUIDescriptor);
-      actionInitializer.UseAreas.Add(ActionUseArea.ContextMenu);
-      actionInitializer.UseAreas.Add(ActionUseArea.MenuBar);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_enumeration_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
+      actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
       actionInitializer.Diagrams.Add((object)"rc:Design Class Diagram 20");
       actionInitializer.Diagrams.Add((object)"rc:Design Package Diagram 20");
       actionInitializer.Subjects.Add((object)"rc:Design Class Diagram 20");
@@ -362,8 +362,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     }
     private IAction CreateEnumerationQuickAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 27, 131150);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_enumeration_20_toolbox", ActionKind.Normal, (IActionUIDescriptorEx)actionUIDescriptor);
-      actionInitializer.UseAreas.Add(ActionUseArea.DiagramToolbox);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_enumeration_20_toolbox", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
       actionInitializer.Diagrams.Add((object)"rc:Design Class Diagram 20");
       actionInitializer.Diagrams.Add((object)"rc:Design Package Diagram 20");
       actionInitializer.Subjects.Add((object)"rc:Design Class Diagram 20");
@@ -377,9 +377,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     }
     private IAction CreateEnumerationInPackageWithQueryAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.class20.elements", 150, 131150);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_enumeration_20_in_package", ActionKind.Normal, (IActionUIDescriptorEx)actionUIDescriptor);
-      actionInitializer.UseAreas.Add(ActionUseArea.ContextMenu);
-      actionInitializer.UseAreas.Add(ActionUseArea.MenuBar);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_enumeration_20_in_package", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
+      actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
       actionInitializer.Subjects.Add((object)"rc:design:Namespace20");
       actionInitializer.Subjects.Add((object)"Project");
       CreateUmlNodeAction createUmlNodeAction = new CreateUmlNodeAction(actionInitializer, "Enumeration", "uml20", true);
@@ -391,10 +391,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction CreateEnumerationLiteralQuickAction() {
       ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.basic.create_new", 111, 131159);
-      AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_enumeration_literal_20", ActionKind.Normal, (IActionUIDescriptorEx)descriptor) { 
+      AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_enumeration_literal_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)descriptor) { 
         UseAreas = {
-          ActionUseArea.ContextMenu,
-          ActionUseArea.MenuBar
+          ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu,
+          ActionUseArea.InMainMenu
         }, 
         Subjects = {
           (object)"Enumeration"
@@ -408,9 +408,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction CreateDataTypeWithQueryAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 153);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_datatype_20", ActionKind.Normal, (IActionUIDescriptorEx)actionUIDescriptor);
-      actionInitializer.UseAreas.Add(ActionUseArea.ContextMenu);
-      actionInitializer.UseAreas.Add(ActionUseArea.MenuBar);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_datatype_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
+      actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
       actionInitializer.Diagrams.Add((object)"rc:Design Class Diagram 20");
       actionInitializer.Diagrams.Add((object)"rc:Design Package Diagram 20");
       actionInitializer.Subjects.Add((object)"rc:Design Class Diagram 20");
@@ -423,8 +423,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     }
     private IAction CreateDataTypeQuickAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 28);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_datatype_20_toolbox", ActionKind.Normal, (IActionUIDescriptorEx)actionUIDescriptor);
-      actionInitializer.UseAreas.Add(ActionUseArea.DiagramToolbox);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_datatype_20_toolbox", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
       actionInitializer.Diagrams.Add((object)"rc:Design Class Diagram 20");
       actionInitializer.Diagrams.Add((object)"rc:Design Package Diagram 20");
       actionInitializer.Subjects.Add((object)"rc:Design Class Diagram 20");
@@ -438,9 +438,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     }
     private IAction CreateDataTypeInPackageWithQueryAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.class20.elements", 153);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_datatype_20_in_package", ActionKind.Normal, (IActionUIDescriptorEx)actionUIDescriptor);
-      actionInitializer.UseAreas.Add(ActionUseArea.ContextMenu);
-      actionInitializer.UseAreas.Add(ActionUseArea.MenuBar);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_datatype_20_in_package", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
+      actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
       actionInitializer.Subjects.Add((object)"rc:design:Namespace20");
       actionInitializer.Subjects.Add((object)"Project");
       CreateUmlNodeAction createUmlNodeAction = new CreateUmlNodeAction(actionInitializer, "DataType", "uml20", true);
@@ -452,9 +452,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction CreateInstanceSpecificationWithQueryAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 960);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_instance_specification_20", ActionKind.Normal, (IActionUIDescriptorEx)actionUIDescriptor);
-      actionInitializer.UseAreas.Add(ActionUseArea.ContextMenu);
-      actionInitializer.UseAreas.Add(ActionUseArea.MenuBar);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_instance_specification_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
+      actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
       actionInitializer.Diagrams.Add((object)"rc:Design Class Diagram 20");
       actionInitializer.Diagrams.Add((object)"rc:Design Package Diagram 20");
       actionInitializer.Subjects.Add((object)"rc:Design Class Diagram 20");
@@ -464,8 +464,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     }
     private IAction CreateInstanceSpecificationQuickAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 35);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_instance_specification_20_toolbox", ActionKind.Normal, (IActionUIDescriptorEx)actionUIDescriptor);
-      actionInitializer.UseAreas.Add(ActionUseArea.DiagramToolbox);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_instance_specification_20_toolbox", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
       actionInitializer.Diagrams.Add((object)"rc:Design Class Diagram 20");
       actionInitializer.Diagrams.Add((object)"rc:Design Package Diagram 20");
       actionInitializer.Subjects.Add((object)"rc:Design Class Diagram 20");
@@ -476,9 +476,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     }
     private IAction CreateInstanceSpecificationInPackageWithQueryAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.class20.elements", 960);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_instance_specification_20_in_package", ActionKind.Normal, (IActionUIDescriptorEx)actionUIDescriptor);
-      actionInitializer.UseAreas.Add(ActionUseArea.ContextMenu);
-      actionInitializer.UseAreas.Add(ActionUseArea.MenuBar);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_instance_specification_20_in_package", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
+      actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
       actionInitializer.Subjects.Add((object)"rc:design:Namespace20");
       actionInitializer.Subjects.Add((object)"Project");
       CreateUmlNodeAction createUmlNodeAction = new CreateUmlNodeAction(actionInitializer, "InstanceSpecification20", "uml20", true);
@@ -490,9 +490,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction CreateSlotAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 142);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_slot_20", ActionKind.Normal, (IActionUIDescriptorEx)actionUIDescriptor);
-      actionInitializer.UseAreas.Add(ActionUseArea.ContextMenu);
-      actionInitializer.UseAreas.Add(ActionUseArea.MenuBar);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_slot_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
+      actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
       actionInitializer.Subjects.Add((object)"InstanceSpecification20");
       BaseCreateNodeAction createSlotAction = new BaseCreateNodeAction(actionInitializer, "Slot20");
       return (IAction)createSlotAction;
@@ -504,9 +504,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction CreateAssociationClassWithQueryAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 142);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_association_class_20", ActionKind.Normal, (IActionUIDescriptorEx)actionUIDescriptor);
-      actionInitializer.UseAreas.Add(ActionUseArea.ContextMenu);
-      actionInitializer.UseAreas.Add(ActionUseArea.MenuBar);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_association_class_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
+      actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
       actionInitializer.Diagrams.Add((object)"rc:Design Class Diagram 20");
       actionInitializer.Diagrams.Add((object)"rc:Design Package Diagram 20");
       actionInitializer.Subjects.Add((object)"rc:Design Class Diagram 20");
@@ -516,8 +516,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     }
     private IAction CreateAssociationClassQuickAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 25);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_association_class_20_toolbox", ActionKind.Normal, (IActionUIDescriptorEx)actionUIDescriptor);
-      actionInitializer.UseAreas.Add(ActionUseArea.DiagramToolbox);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_association_class_20_toolbox", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
       actionInitializer.Diagrams.Add((object)"rc:Design Class Diagram 20");
       actionInitializer.Diagrams.Add((object)"rc:Design Package Diagram 20");
       actionInitializer.Subjects.Add((object)"rc:Design Class Diagram 20");
@@ -528,9 +528,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     }
     private IAction CreateAssociationClassInPackageWithQueryAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.class20.elements", 142);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_association_class_20_in_package", ActionKind.Normal, (IActionUIDescriptorEx)actionUIDescriptor);
-      actionInitializer.UseAreas.Add(ActionUseArea.ContextMenu);
-      actionInitializer.UseAreas.Add(ActionUseArea.MenuBar);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_association_class_20_in_package", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
+      actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
       actionInitializer.Subjects.Add((object)"rc:design:Namespace20");
       actionInitializer.Subjects.Add((object)"Project");
       CreateAssociationClassAction createAssociationClassAction = new CreateAssociationClassAction(actionInitializer, "rc:design:AssociationClass20", "rc:design:AssociationClassLinkAspect20", "rc:design:AssociationClassConnectorAspect20", "uml20");
@@ -542,8 +542,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction CreateAssociationEndQuickAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$create", 70);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_association_end_20", ActionKind.Linking, (IActionUIDescriptorEx)actionUIDescriptor);
-      actionInitializer.UseAreas.Add(ActionUseArea.DiagramToolbox);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_association_end_20", ActionKind.LinkOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
       actionInitializer.Diagrams.Add((object)"rc:Design Class Diagram 20");
       actionInitializer.Diagrams.Add((object)"rc:Design Package Diagram 20");
       BaseCreateLinkAction createAssociationEndAction = new BaseCreateLinkAction(actionInitializer, "rc:design:association_end_20");
@@ -555,10 +555,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction CreateClassDiagramAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_other_diagram", 50);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_class_diagram_20", ActionKind.Normal, (IActionUIDescriptorEx)actionUIDescriptor);
-      actionInitializer.UseAreas.Add(ActionUseArea.FrameToolbar);
-      actionInitializer.UseAreas.Add(ActionUseArea.ContextMenu);
-      actionInitializer.UseAreas.Add(ActionUseArea.MenuBar);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_class_diagram_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
+      actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
+      actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
       actionInitializer.Subjects.Add((object)"rc:design:Namespace20");
       actionInitializer.Subjects.Add((object)"rc:Design Package Diagram 20");
       actionInitializer.Subjects.Add((object)"Project");
@@ -571,9 +571,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction CreatePropertyAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 200);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_property_20", ActionKind.Normal, (IActionUIDescriptorEx)actionUIDescriptor);
-      actionInitializer.UseAreas.Add(ActionUseArea.ContextMenu);
-      actionInitializer.UseAreas.Add(ActionUseArea.MenuBar);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_property_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
+      actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
       UMLDiagrams1x.DiagramClass.Actions.CreateAttributeAction createPropertyAction = new UMLDiagrams1x.DiagramClass.Actions.CreateAttributeAction(actionInitializer, "rc:design:Attribute20");
       return (IAction)createPropertyAction;
     }
@@ -584,10 +584,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction AddOperationQuickAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.insert", 1, 131149);
-      actionUIDescriptor.SetUIResourceText(ActionUIResource.Text, (object)"text_add_operation", this.ResProvider);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$add_operation_20", ActionKind.Normal, (IActionUIDescriptorEx)actionUIDescriptor);
-      actionInitializer.UseAreas.Add(ActionUseArea.MenuBar);
-      actionInitializer.UseAreas.Add(ActionUseArea.ContextMenu);
+      actionUIDescriptor.SetUIResourceText(ActionUIResource.ButtonText, (object)"text_add_operation", this.ResProvider);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$add_operation_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
+      actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
       actionInitializer.Subjects.Add((object)"rc:design:Operation20");
       actionInitializer.Subjects.Add((object)"rc:design:Attribute20");
       actionInitializer.Subjects.Add((object)"rc:design:Constructor20");
@@ -596,10 +596,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     }
     private IAction AddConstructorQuickAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.insert", 2, 45);
-      actionUIDescriptor.SetUIResourceText(ActionUIResource.Text, (object)"text_add_constructor", this.ResProvider);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$add_constructor_20", ActionKind.Normal, (IActionUIDescriptorEx)actionUIDescriptor);
-      actionInitializer.UseAreas.Add(ActionUseArea.MenuBar);
-      actionInitializer.UseAreas.Add(ActionUseArea.ContextMenu);
+      actionUIDescriptor.SetUIResourceText(ActionUIResource.ButtonText, (object)"text_add_constructor", this.ResProvider);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$add_constructor_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
+      actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
       actionInitializer.Subjects.Add((object)"rc:design:Constructor20");
       BaseCreateMemberAction addConstructorAction = new BaseCreateMemberAction(actionInitializer, "rc:design:Constructor20");
       return (IAction)addConstructorAction;
@@ -610,10 +610,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction AddPropertyQuickAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.insert", 3, 131159);
-      actionUIDescriptor.SetUIResourceText(ActionUIResource.Text, (object)"text_add_attribute", this.ResProvider);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$add_attribute_20", ActionKind.Normal, (IActionUIDescriptorEx)actionUIDescriptor);
-      actionInitializer.UseAreas.Add(ActionUseArea.MenuBar);
-      actionInitializer.UseAreas.Add(ActionUseArea.ContextMenu);
+      actionUIDescriptor.SetUIResourceText(ActionUIResource.ButtonText, (object)"text_add_attribute", this.ResProvider);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$add_attribute_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
+      actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
       actionInitializer.Subjects.Add((object)"rc:design:Attribute20");
       actionInitializer.Subjects.Add((object)"rc:design:Operation20");
       actionInitializer.Subjects.Add((object)"rc:design:Constructor20");
@@ -625,10 +625,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction AddClassQuickAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.insert", 3, 131148);
-      actionUIDescriptor.SetUIResourceText(ActionUIResource.Text, (object)"text_add_class", this.ResProvider);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$add_class_20", ActionKind.Normal, (IActionUIDescriptorEx)actionUIDescriptor);
-      actionInitializer.UseAreas.Add(ActionUseArea.MenuBar);
-      actionInitializer.UseAreas.Add(ActionUseArea.ContextMenu);
+      actionUIDescriptor.SetUIResourceText(ActionUIResource.ButtonText, (object)"text_add_class", this.ResProvider);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$add_class_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
+      actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
       actionInitializer.Subjects.Add((object)"rc:design:Attribute20");
       actionInitializer.Subjects.Add((object)"rc:design:Operation20");
       actionInitializer.Subjects.Add((object)"rc:design:Constructor20");
@@ -637,10 +637,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     }
     private IAction AddInterfaceQuickAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.insert", 3, 196684);
-      actionUIDescriptor.SetUIResourceText(ActionUIResource.Text, (object)"text_add_interface", this.ResProvider);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$add_interface_20", ActionKind.Normal, (IActionUIDescriptorEx)actionUIDescriptor);
-      actionInitializer.UseAreas.Add(ActionUseArea.MenuBar);
-      actionInitializer.UseAreas.Add(ActionUseArea.ContextMenu);
+      actionUIDescriptor.SetUIResourceText(ActionUIResource.ButtonText, (object)"text_add_interface", this.ResProvider);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$add_interface_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
+      actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
       actionInitializer.Subjects.Add((object)"rc:design:Attribute20");
       actionInitializer.Subjects.Add((object)"rc:design:Operation20");
       actionInitializer.Subjects.Add((object)"rc:design:Constructor20");

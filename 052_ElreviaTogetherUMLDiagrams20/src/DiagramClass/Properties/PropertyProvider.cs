@@ -2,7 +2,7 @@ using System;
 using Elrevia.Together.InternalAPI.Inspector;
 using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
 using Elrevia.Together.OpenAPI3.Resources;
-using Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
+using static Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
 using Elrevia.Together.UMLDiagrams1x.Common.Properties.Factories;
 using Elrevia.Together.UMLDiagrams20.DiagramClass.Properties.Editors;
 using Elrevia.Together.UMLDiagrams20.DiagramClass.Properties.Factories;

@@ -4,14 +4,11 @@ using System.Text;
 using Elrevia.Together.InternalAPI.Util;
 using Elrevia.Together.OpenAPI3.Config;
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Model.Events;
-using Elrevia.Together.OpenAPI3.Model.Manager;
 using Elrevia.Together.OpenAPI3.Resources;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.OpenAPI3.Model.Utils.Properties;
 
 using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
-using Elrevia.Together.OpenAPI3.Model.Diagram;
 using Elrevia.Together.ModelBasics.BasicPerformers;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramCommon.ModelPerformers

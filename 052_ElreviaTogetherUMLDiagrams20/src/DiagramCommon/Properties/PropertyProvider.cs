@@ -31,12 +31,12 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCommon.Properties
 
             // Abstract
             base.AddPropertyFactory( new PropertyFactory( "$property.common20.abstract",
-                "@mod__abstract", IEditorType.BOOLEAN, IPropertyCategoryType.GENERAL,
+                "@mod__abstract", "$editor.boolean", "$property.category.general",
                 "Property.Common20.Abstract.DisplayName", "Property.Common20.Abstract.Description", res ) );
 
             // Final
             base.AddPropertyFactory( new PropertyFactory( "$property.common20.final",
-                "@mod__final", IEditorType.BOOLEAN, IPropertyCategoryType.GENERAL,
+                "@mod__final", "$editor.boolean", "$property.category.general",
                 "Property.Common20.Final.DisplayName", "Property.Common20.Final.Description", res ) );
 
             // These properties use custom editor types instead of a built-in editor type; each

@@ -21,7 +21,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.ModelPerformers.Paste {
       if (oldClient == null) {
         return;
       }
-      string newQualifiedName = ((Link)link).Destination.getPropertyValue("$qualified_name");
+      string newQualifiedName = ((OpenAPI3.Model.Elements.Link)link).Destination.getPropertyValue("$qualified_name");
       // Only the first @classifier property equal to the target's qualified name is cleared. It is
       // set to null rather than removed.
       foreach (IDSProperty prop in oldClient.GetProperties("@classifier")) {

@@ -1,4 +1,3 @@
-using Elrevia.Together.OpenAPI3.Controller.Actions;
 using Elrevia.Together.OpenAPI3.Inspector;
 using Elrevia.Together.OpenAPI3.Inspector.Basics;
 using Elrevia.Together.OpenAPI3.Model.Elements;
