@@ -6,7 +6,6 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart.Properties{//class Pr
     using Elrevia.Together.OpenAPI3.Inspector;
     using Elrevia.Together.OpenAPI3.Inspector.Basics;
     using Elrevia.Together.OpenAPI3.Resources;
-    using Elrevia.Together.OpenAPI3.Resources.Manager;
     using Elrevia.Together.UMLDiagrams1x.Common.Properties.Factories;
     using Elrevia.Together.UMLDiagrams20.DiagramCommon.Properties;
 
