@@ -9,6 +9,8 @@ using Elrevia.Together.DrawingSurface;
 using Elrevia.Together.DrawingSurface.Shapes.Node;
 using Elrevia.Together.UMLDiagrams1x.Common.Diagram.Shapes;
 using Elrevia.Together.OpenAPI3.Model.Elements;
+using Elrevia.Together.OpenAPI3.Model.Uml20.Kernel.Instances;
+using Elrevia.Together.OpenAPI3.Config;
 using ResourcesAccess = Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramCommon.Shapes {
@@ -59,16 +61,16 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCommon.Shapes {
     /// </summary>
     protected override string resolveNameLabelText(){
       StringBuilder builder = new StringBuilder();
-      string alias = ElementEntity.getPropertyValue(ElementMetaPropertyTool.NAME);
+      string alias = ElementEntity.getPropertyValue(CoreProperty.NAME);
       if (alias == null ||
           alias.Trim().Length == 0){
-        alias = ElementEntity.getPropertyValue(ElementMetaPropertyTool.BODY);
+        alias = ElementEntity.getPropertyValue("$body");
       }
       builder.Append(alias);
-      string instandtiates = ElementEntity.getPropertyValue(PropertyMap20.INSTANTIATES);
+      string instandtiates = ElementEntity.getPropertyValue(InstanceSpecification.CLASSIFIER);
       if (instandtiates != null &&
           instandtiates.Trim().Length != 0){
-        bool fqn = ViewmapUtil.getPropertyAsBool(Diagram.getOption(OptionConstants.SHOW_CLASSIFIERS_AS_FQN));
+        bool fqn = ViewmapUtil.getPropertyAsBool(Diagram.getOption(ConfigOptionName.UML_SHOWREFCLASSESWITHFQN));
         // When there is no '.', or FQN display is on, the whole classifier string is kept.
         int lastPoint = instandtiates.LastIndexOf('.');
         if (!fqn && lastPoint != -1){
@@ -77,7 +79,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCommon.Shapes {
         builder.Append(" : "); // instances are only capable to have 0..1 classifier.
         builder.Append(instandtiates);
       }
-      string specification = ElementEntity.getPropertyValue(PropertyMap20.SPECIFICATION);
+      string specification = ElementEntity.getPropertyValue(InstanceSpecification.SPECIFICATION);
       if (specification != null &&
           specification.Trim().Length != 0){
         builder.Append(" = ");
@@ -121,7 +123,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCommon.Shapes {
       if (oldValue == null || oldValue.Length == 0 || !oldValue.Equals(newValue)){
         string[] nameAndSpecValues = newValue.Split('=');
         if (nameAndSpecValues.Length == 2){
-          ShapeInplace.InplaceUtils.setPropertyValue(Reference, "@specification", nameAndSpecValues[1]);
+          Elrevia.Together.Diagram.Basics.Diagram.ShapeInplace.InplaceUtils.setPropertyValue(Reference, "@specification", nameAndSpecValues[1]);
           newValue = nameAndSpecValues[0];
         }
         base.OnEditFinished(newValue);
