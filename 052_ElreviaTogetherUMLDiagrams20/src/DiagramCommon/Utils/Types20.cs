@@ -90,6 +90,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCommon.Utils {
     internal static string[] EUseCaseCompositionType = ClassifierBehavior;
     /// <summary>Elements an artifact or deployment specification may manifest: the deployment diagram's types.</summary>
     internal static string[] EManifestationType = DEPLOYMENT_PHYS_TYPES;
+    /// <summary>Classifiers a state machine's context may be: the classifiers shown on diagrams.</summary>
+    internal static string[] COMMON_CLASSIFIER = PHYSICAL_TYPES;
     /// <summary>Behaviors and actions a state's or transition's activity may be.</summary>
     internal static string[] BehaviorOrAction = new string[] {
       "Activity20",
