@@ -86,10 +86,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Actions
    AddActionInfo(new ActionInfo("$paste_shortcut", "ActivityDiagram20"));
    // "$create_note" is registered twice: here for the diagram itself, and again below for
    // Activity20.
-   AddActionInfo(new ActionInfo("$create_note", "ActivityDiagram20", "ActivityDiagram20"));
-   // The cast gives the null a definite string type, which picks the string overload of ActionInfo
-   // instead of the string[] one.
-   AddActionInfo(new ActionInfo("$create_note_link", (string)null, "ActivityDiagram20"));
+   AddActionInfo(new ActionInfo("$create_note", new string[] { "ActivityDiagram20" }, new string[] { "ActivityDiagram20" }));
+   // No subjects: the note link is offered on the diagram alone.
+   AddActionInfo(new ActionInfo("$create_note_link", null, new string[] { "ActivityDiagram20" }));
    AddActionInfo(new ActionInfo("$create_note", "Activity20"));
    AddActionInfo(new ActionInfo("$add_as_shortcut", e_AddAsShortcutSubjectTypes, null));
    AddActionInfo(new ActionInfo("$navigate_to_element", e_AddAsShortcutSubjectTypes, null));
@@ -134,9 +133,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Actions
   private IAction CreateActivityInPackage()
   {
    ActionUIDescriptor ui = new ActionUIDescriptor("$diagram.activity20.elements", 10);
-   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_activity_20_in_package", ActionKind.AK_TOOL_OPERATION, ui);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_MODEL_VIEW_POPUP);
+   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_activity_20_in_package", ActionKind.NodeOriented, ui);
+   init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+   init.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
    init.Subjects.Add("rc:design:Namespace20");
    init.Subjects.Add("Project");
    return new CreateUmlNodeAction(init, "Activity20", "uml20");
@@ -149,9 +148,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Actions
   private IAction CreateActivity()
   {
    ActionUIDescriptor ui = new ActionUIDescriptor("$diagram.basic.create_new", 10);
-   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_activity_20", ActionKind.AK_TOOL_OPERATION, ui);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_MODEL_VIEW_POPUP);
+   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_activity_20", ActionKind.NodeOriented, ui);
+   init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+   init.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
    init.Diagrams.Add("ActivityDiagram20");
    init.Subjects.Add("ActivityDiagram20");
    return new BaseCreateNodeAction(init, "Activity20");
@@ -164,8 +163,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Actions
   private IAction CreateActivityToolBox()
   {
    ActionUIDescriptor ui = new ActionUIDescriptor("$diagram.basic.create_new", 10);
-   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_activity_20_toolbox", ActionKind.AK_TOOL_OPERATION, ui);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_TOOLBAR);
+   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_activity_20_toolbox", ActionKind.NodeOriented, ui);
+   init.UseAreas.Add(ActionUseArea.InDiagramToolBar);
    init.Diagrams.Add("ActivityDiagram20");
    init.Subjects.Add("ActivityDiagram20");
    init.Subjects.Add("rc:design:Namespace20");
@@ -178,10 +177,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Actions
   private IAction CreateActivityParameterNode()
   {
    ActionUIDescriptor ui = new ActionUIDescriptor("$diagram.basic.create_new", 20);
-   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_activity_parameter_20", ActionKind.AK_TOOL_OPERATION, ui);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_MODEL_VIEW_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_TOOLBAR);
+   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_activity_parameter_20", ActionKind.NodeOriented, ui);
+   init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+   init.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+   init.UseAreas.Add(ActionUseArea.InDiagramToolBar);
    init.Diagrams.Add("ActivityDiagram20");
    init.Subjects.Add("Activity20");
    return new BaseCreateNodeAction(init, "ActivityParameterNode20");
@@ -195,10 +194,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Actions
   private IAction CreateActivityPartitionH()
   {
    ActionUIDescriptor ui = new ActionUIDescriptor("$diagram.basic.create_new", 15);
-   ui.SetUIResourceText(ActionUIResource.AUR_TEXT, "menu_text_element.activity20.H_Activity_Partition", ResProvider);
-   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_activity_partition_horizontal_20", ActionKind.AK_TOOL_OPERATION, ui);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_MODEL_VIEW_POPUP);
+   ui.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_element.activity20.H_Activity_Partition", ResProvider);
+   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_activity_partition_horizontal_20", ActionKind.NodeOriented, ui);
+   init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+   init.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
    init.Diagrams.Add("ActivityDiagram20");
    init.Subjects.Add("Activity20");
    return new CreateActivityPartitionAction(init, "ActivityPartition", "horizontal");
@@ -207,10 +206,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Actions
   private IAction CreateActivityPartitionV()
   {
    ActionUIDescriptor ui = new ActionUIDescriptor("$diagram.basic.create_new", 16);
-   ui.SetUIResourceText(ActionUIResource.AUR_TEXT, "menu_text_element.activity20.V_Activity_Partition", ResProvider);
-   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_activity_partition_vertical_20", ActionKind.AK_TOOL_OPERATION, ui);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_MODEL_VIEW_POPUP);
+   ui.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_element.activity20.V_Activity_Partition", ResProvider);
+   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_activity_partition_vertical_20", ActionKind.NodeOriented, ui);
+   init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+   init.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
    init.Diagrams.Add("ActivityDiagram20");
    init.Subjects.Add("Activity20");
    return new CreateActivityPartitionAction(init, "ActivityPartition", "vertical");
@@ -223,10 +222,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Actions
   private IAction CreateActivitySubpartition()
   {
    ActionUIDescriptor ui = new ActionUIDescriptor("$diagram.basic.create_new", 17);
-   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_activity_subpartition_20", ActionKind.AK_TOOL_OPERATION, ui);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_MODEL_VIEW_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_TOOLBAR);
+   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_activity_subpartition_20", ActionKind.NodeOriented, ui);
+   init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+   init.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+   init.UseAreas.Add(ActionUseArea.InDiagramToolBar);
    init.Diagrams.Add("ActivityDiagram20");
    init.Subjects.Add("ActivityPartition");
    return new BaseCreateNodeAction(init, "ActivityPartition");
@@ -240,10 +239,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Actions
   private IAction CreateAction()
   {
    ActionUIDescriptor ui = new ActionUIDescriptor("$diagram.basic.create_new", 30);
-   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_action_20", ActionKind.AK_TOOL_OPERATION, ui);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_MODEL_VIEW_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_TOOLBAR);
+   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_action_20", ActionKind.NodeOriented, ui);
+   init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+   init.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+   init.UseAreas.Add(ActionUseArea.InDiagramToolBar);
    init.Diagrams.Add("ActivityDiagram20");
    init.Subjects.Add("Activity20");
    init.Subjects.Add("ActivityPartition");
@@ -257,10 +256,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Actions
   private IAction CreateInitialNode()
   {
    ActionUIDescriptor ui = new ActionUIDescriptor("$diagram.basic.create_new", 40);
-   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_initial_node_20", ActionKind.AK_TOOL_OPERATION, ui);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_MODEL_VIEW_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_TOOLBAR);
+   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_initial_node_20", ActionKind.NodeOriented, ui);
+   init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+   init.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+   init.UseAreas.Add(ActionUseArea.InDiagramToolBar);
    init.Diagrams.Add("ActivityDiagram20");
    init.Subjects.Add("Activity20");
    init.Subjects.Add("ActivityPartition");
@@ -270,10 +269,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Actions
   private IAction CreateActivityFinalNode()
   {
    ActionUIDescriptor ui = new ActionUIDescriptor("$diagram.basic.create_new", 50);
-   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_activity_final_node_20", ActionKind.AK_TOOL_OPERATION, ui);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_MODEL_VIEW_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_TOOLBAR);
+   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_activity_final_node_20", ActionKind.NodeOriented, ui);
+   init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+   init.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+   init.UseAreas.Add(ActionUseArea.InDiagramToolBar);
    init.Diagrams.Add("ActivityDiagram20");
    init.Subjects.Add("Activity20");
    init.Subjects.Add("ActivityPartition");
@@ -283,10 +282,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Actions
   private IAction CreateDecisionNode()
   {
    ActionUIDescriptor ui = new ActionUIDescriptor("$diagram.basic.create_new", 60);
-   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_decision_node_20", ActionKind.AK_TOOL_OPERATION, ui);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_MODEL_VIEW_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_TOOLBAR);
+   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_decision_node_20", ActionKind.NodeOriented, ui);
+   init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+   init.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+   init.UseAreas.Add(ActionUseArea.InDiagramToolBar);
    init.Diagrams.Add("ActivityDiagram20");
    init.Subjects.Add("Activity20");
    init.Subjects.Add("ActivityPartition");
@@ -296,10 +295,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Actions
   private IAction CreateMergeNode()
   {
    ActionUIDescriptor ui = new ActionUIDescriptor("$diagram.basic.create_new", 70);
-   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_merge_node_20", ActionKind.AK_TOOL_OPERATION, ui);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_MODEL_VIEW_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_TOOLBAR);
+   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_merge_node_20", ActionKind.NodeOriented, ui);
+   init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+   init.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+   init.UseAreas.Add(ActionUseArea.InDiagramToolBar);
    init.Diagrams.Add("ActivityDiagram20");
    init.Subjects.Add("Activity20");
    init.Subjects.Add("ActivityPartition");
@@ -312,10 +311,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Actions
   private IAction CreateForkNode()
   {
    ActionUIDescriptor ui = new ActionUIDescriptor("$diagram.basic.create_new", 80);
-   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_fork_node_20", ActionKind.AK_TOOL_OPERATION, ui);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_MODEL_VIEW_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_TOOLBAR);
+   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_fork_node_20", ActionKind.NodeOriented, ui);
+   init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+   init.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+   init.UseAreas.Add(ActionUseArea.InDiagramToolBar);
    init.Diagrams.Add("ActivityDiagram20");
    init.Subjects.Add("Activity20");
    init.Subjects.Add("ActivityPartition");
@@ -325,10 +324,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Actions
   private IAction CreateJoinNode()
   {
    ActionUIDescriptor ui = new ActionUIDescriptor("$diagram.basic.create_new", 90);
-   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_join_node_20", ActionKind.AK_TOOL_OPERATION, ui);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_MODEL_VIEW_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_TOOLBAR);
+   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_join_node_20", ActionKind.NodeOriented, ui);
+   init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+   init.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+   init.UseAreas.Add(ActionUseArea.InDiagramToolBar);
    init.Diagrams.Add("ActivityDiagram20");
    init.Subjects.Add("Activity20");
    init.Subjects.Add("ActivityPartition");
@@ -338,10 +337,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Actions
   private IAction CreateFlowFinalNode()
   {
    ActionUIDescriptor ui = new ActionUIDescriptor("$diagram.basic.create_new", 95);
-   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_flow_final_node_20", ActionKind.AK_TOOL_OPERATION, ui);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_MODEL_VIEW_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_TOOLBAR);
+   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_flow_final_node_20", ActionKind.NodeOriented, ui);
+   init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+   init.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+   init.UseAreas.Add(ActionUseArea.InDiagramToolBar);
    init.Diagrams.Add("ActivityDiagram20");
    init.Subjects.Add("Activity20");
    init.Subjects.Add("ActivityPartition");
@@ -349,14 +348,14 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Actions
   }
 
   /// <summary>
-  /// Links are AK_TOOL_LINK and toolbar-only, with no subjects. They are drawn between existing
+  /// Links are LinkOriented and toolbar-only, with no subjects. They are drawn between existing
   /// nodes instead of being created inside a container.
   /// </summary>
   private IAction CreateControlFlow()
   {
    ActionUIDescriptor ui = new ActionUIDescriptor("$diagram.basic.create_new", 100);
-   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_control_flow_20", ActionKind.AK_TOOL_LINK, ui);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_TOOLBAR);
+   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_control_flow_20", ActionKind.LinkOriented, ui);
+   init.UseAreas.Add(ActionUseArea.InDiagramToolBar);
    init.Diagrams.Add("ActivityDiagram20");
    return new BaseCreateLinkAction(init, "ControlFlow20");
   }
@@ -368,10 +367,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Actions
   private IAction CreateInputPin()
   {
    ActionUIDescriptor ui = new ActionUIDescriptor("$diagram.basic.create_new", 110);
-   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_input_pin_20", ActionKind.AK_TOOL_OPERATION, ui);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_MODEL_VIEW_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_TOOLBAR);
+   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_input_pin_20", ActionKind.NodeOriented, ui);
+   init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+   init.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+   init.UseAreas.Add(ActionUseArea.InDiagramToolBar);
    init.Diagrams.Add("ActivityDiagram20");
    init.Subjects.Add("Action20");
    init.Subjects.Add("AcceptEventAction20");
@@ -383,10 +382,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Actions
   private IAction CreateOutputPin()
   {
    ActionUIDescriptor ui = new ActionUIDescriptor("$diagram.basic.create_new", 120);
-   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_output_pin_20", ActionKind.AK_TOOL_OPERATION, ui);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_MODEL_VIEW_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_TOOLBAR);
+   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_output_pin_20", ActionKind.NodeOriented, ui);
+   init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+   init.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+   init.UseAreas.Add(ActionUseArea.InDiagramToolBar);
    init.Diagrams.Add("ActivityDiagram20");
    init.Subjects.Add("Action20");
    init.Subjects.Add("AcceptEventAction20");
@@ -398,10 +397,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Actions
   private IAction CreateValuePin()
   {
    ActionUIDescriptor ui = new ActionUIDescriptor("$diagram.basic.create_new", 130);
-   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_value_pin_20", ActionKind.AK_TOOL_OPERATION, ui);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_MODEL_VIEW_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_TOOLBAR);
+   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_value_pin_20", ActionKind.NodeOriented, ui);
+   init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+   init.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+   init.UseAreas.Add(ActionUseArea.InDiagramToolBar);
    init.Diagrams.Add("ActivityDiagram20");
    init.Subjects.Add("Action20");
    init.Subjects.Add("AcceptEventAction20");
@@ -413,10 +412,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Actions
   private IAction CreateCentralBufferNode()
   {
    ActionUIDescriptor ui = new ActionUIDescriptor("$diagram.basic.create_new", 150);
-   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_central_buffer_node_20", ActionKind.AK_TOOL_OPERATION, ui);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_MODEL_VIEW_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_TOOLBAR);
+   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_central_buffer_node_20", ActionKind.NodeOriented, ui);
+   init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+   init.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+   init.UseAreas.Add(ActionUseArea.InDiagramToolBar);
    init.Diagrams.Add("ActivityDiagram20");
    init.Subjects.Add("Activity20");
    init.Subjects.Add("ActivityPartition");
@@ -426,10 +425,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Actions
   private IAction CreateDataStoneNode()
   {
    ActionUIDescriptor ui = new ActionUIDescriptor("$diagram.basic.create_new", 160);
-   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_datastore_node_20", ActionKind.AK_TOOL_OPERATION, ui);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_MODEL_VIEW_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_TOOLBAR);
+   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_datastore_node_20", ActionKind.NodeOriented, ui);
+   init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+   init.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+   init.UseAreas.Add(ActionUseArea.InDiagramToolBar);
    init.Diagrams.Add("ActivityDiagram20");
    init.Subjects.Add("Activity20");
    init.Subjects.Add("ActivityPartition");
@@ -442,8 +441,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Actions
   private IAction CreateObjectFlow()
   {
    ActionUIDescriptor ui = new ActionUIDescriptor("$diagram.basic.create_new", 170);
-   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_object_flow_link_20", ActionKind.AK_TOOL_LINK, ui);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_TOOLBAR);
+   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_object_flow_link_20", ActionKind.LinkOriented, ui);
+   init.UseAreas.Add(ActionUseArea.InDiagramToolBar);
    init.Diagrams.Add("ActivityDiagram20");
    return new BaseCreateLinkAction(init, "ObjectFlow20");
   }
@@ -452,10 +451,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Actions
   {
    ActionUIDescriptor ui = new ActionUIDescriptor("$diagram.basic.create_new", 180);
 
-   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("create_accept_event_action_20", ActionKind.AK_TOOL_OPERATION, ui);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_MODEL_VIEW_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_TOOLBAR);
+   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("create_accept_event_action_20", ActionKind.NodeOriented, ui);
+   init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+   init.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+   init.UseAreas.Add(ActionUseArea.InDiagramToolBar);
    init.Diagrams.Add("ActivityDiagram20");
    init.Subjects.Add("Activity20");
    init.Subjects.Add("ActivityPartition");
@@ -466,10 +465,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Actions
   {
    ActionUIDescriptor ui = new ActionUIDescriptor("$diagram.basic.create_new", 190);
 
-   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("create_accept_time_event_action_20", ActionKind.AK_TOOL_OPERATION, ui);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_MODEL_VIEW_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_TOOLBAR);
+   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("create_accept_time_event_action_20", ActionKind.NodeOriented, ui);
+   init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+   init.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+   init.UseAreas.Add(ActionUseArea.InDiagramToolBar);
    init.Diagrams.Add("ActivityDiagram20");
    init.Subjects.Add("Activity20");
    init.Subjects.Add("ActivityPartition");
@@ -480,10 +479,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Actions
   {
    ActionUIDescriptor ui = new ActionUIDescriptor("$diagram.basic.create_new", 200);
 
-   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("create_send_signal_action20", ActionKind.AK_TOOL_OPERATION, ui);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_MODEL_VIEW_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_TOOLBAR);
+   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("create_send_signal_action20", ActionKind.NodeOriented, ui);
+   init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+   init.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+   init.UseAreas.Add(ActionUseArea.InDiagramToolBar);
    init.Diagrams.Add("ActivityDiagram20");
    init.Subjects.Add("Activity20");
    init.Subjects.Add("ActivityPartition");
@@ -497,10 +496,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Actions
   private IAction CreateAnonymousObjectNode()
   {
    ActionUIDescriptor ui = new ActionUIDescriptor("$diagram.basic.create_new", 135);
-   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_object_node_20", ActionKind.AK_TOOL_OPERATION, ui);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_MODEL_VIEW_POPUP);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_TOOLBAR);
+   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_object_node_20", ActionKind.NodeOriented, ui);
+   init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+   init.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+   init.UseAreas.Add(ActionUseArea.InDiagramToolBar);
    init.Diagrams.Add("ActivityDiagram20");
    init.Subjects.Add("Activity20");
    return new BaseCreateNodeAction(init, "AnonymousObjectNode20");
@@ -513,8 +512,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Actions
   private IAction CreateDiagram()
   {
    ActionUIDescriptor ui = new ActionUIDescriptor("$diagram.basic.create_other_diagram", 120);
-   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_activity_diagram_20", ActionKind.AK_TOOL_OPERATION, ui);
-   init.UseAreas.Add(ActionUseArea.AUA_DIAGRAM_RESULTS);
+   AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_activity_diagram_20", ActionKind.NodeOriented, ui);
+   init.UseAreas.Add(ActionUseArea.InNewDiagramDialog);
    init.Subjects.Add("rc:design:Namespace20");
    init.Subjects.Add("Project");
 

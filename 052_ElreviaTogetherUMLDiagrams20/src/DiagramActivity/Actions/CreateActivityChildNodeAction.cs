@@ -6,7 +6,6 @@ using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.Diagram.Basics.Actions;
-using Elrevia.Together.OpenAPI3.Model.Modifiers;
 
 using Elrevia.Together.UMLDiagrams20.DiagramActivity.Util;
 using Elrevia.Together.UMLDiagrams20.DiagramActivity.Shapes;

@@ -1,10 +1,8 @@
 using System;
 using Elrevia.Together.OpenAPI3.Actions;
-using Elrevia.Together.OpenAPI3.Actions.Model;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Utils;
-using Elrevia.Together.OpenAPI3.Model.Modifiers;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.ModelPerformers
 {
@@ -53,7 +51,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.ModelPerformers
 				string destinationMetaclass = destination.getUniqueName().getMetaclass();
 				if (destinationMetaclass == "DecisionNode20" || destinationMetaclass == "ForkNode20")
 				{
-					EntityEnumeration incomingLinks = ModelAccess.getInstance().GetIncomingLinks(destination);
+					Entity[] incomingLinks = ModelAccess.getInstance().GetIncomingLinks(destination);
 					foreach (Entity l in incomingLinks)
 					{
 						if (l.getUniqueName().getMetaclass() == linkMetaclass)
@@ -96,7 +94,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.ModelPerformers
 
 				if (destination.getUniqueName().getMetaclass() == "DecisionNode20")
 				{
-					EntityEnumeration incomingLinks = ModelAccess.getInstance().GetIncomingLinks(destination);
+					Entity[] incomingLinks = ModelAccess.getInstance().GetIncomingLinks(destination);
 					foreach (Entity l in incomingLinks)
 					{
 						if (l != link && l.getUniqueName().getMetaclass() == linkMetaclass)

@@ -1,7 +1,6 @@
 using Elrevia.Together.UMLDiagrams20.DiagramActivity.ModelPerformers.Paste;
 using Elrevia.Together.UMLDiagrams20.DiagramActivity.ModelPerformers.Link;
 using Elrevia.Together.ModelBasics.DesignPerformers;
-using Elrevia.Together.UMLDiagrams20.Common.Util;
 using Elrevia.Together.UMLDiagrams20.DiagramActivity.ModelPerformers.Properties;
 using Elrevia.Together.UMLDiagrams20.DiagramActivity.ModelPerformers.Create;
 using Elrevia.Together.UMLDiagrams1x.Common.ModelPerformers;

@@ -10,15 +10,7 @@ using Elrevia.Together.DrawingSurface.Shapes.Figure ;
 using Elrevia.Together.DrawingSurface.ShapeLayout ;
 using Elrevia.Together.OpenAPI3.Model ;
 using Elrevia.Together.OpenAPI3.Model.Elements ;
-using Elrevia.Together.OpenAPI3.ModelInformation ;
-using Elrevia.Together.OpenAPI3.ModelInformation.Constraints ;
 using Elrevia.Together.ModelBasics ;
-using Elrevia.Together.ModelBasics.OPPM ;
-using Elrevia.Together.ModelBasics.OPPM.Constraints ;
-using Elrevia.Together.ModelBasics.Uml.BehaviorState ;
-using Elrevia.Together.UMLDiagrams1x.Drawing ;
-using Elrevia.Together.UMLDiagrams20.CommonInterpreters ;
-using Elrevia.Together.UMLDiagrams20.Commons ;
 using Elrevia.Together.UMLDiagrams20.DiagramActivity.Util ;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Shapes

@@ -14,14 +14,7 @@ using Elrevia.Together.DrawingSurface.ShapeLayout;
 using Elrevia.Together.DrawingSurface.Util ;
 using Elrevia.Together.OpenAPI3.Model;
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.ModelInformation;
-using Elrevia.Together.OpenAPI3.ModelInformation.Constraints;
 using Elrevia.Together.ModelBasics;
-using Elrevia.Together.ModelBasics.OPPM;
-using Elrevia.Together.ModelBasics.OPPM.Constraints;
-using Elrevia.Together.UMLDiagrams1x.Drawing;
-using Elrevia.Together.UMLDiagrams20.CommonInterpreters;
-using Elrevia.Together.UMLDiagrams20.Commons;
 using Elrevia.Together.UMLDiagrams20.DiagramActivity.Util ;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Shapes
@@ -522,7 +515,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Shapes
 					PartitionShape20 part = diagram.getDiagramElement(elem.getUniqueName().getID()) as PartitionShape20;
 					if(part != null)
 					{
-		        		Rectangle rect = provider(part.PartitionShape);
+		        		Rectangle rect = provider(part.getSliderStackContainerShape());
     			    	// An empty rectangle marks "no partition yet". If two partitions do not
     			    	// overlap, the intersection becomes empty and the next partition starts
     			    	// again.

@@ -4,7 +4,6 @@ using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
 using Elrevia.Together.Diagram.Basics.Diagram.Viewmap;
 using Elrevia.Together.OpenAPI3.Model;
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.UMLDiagrams20.Commons;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Shapes
 {

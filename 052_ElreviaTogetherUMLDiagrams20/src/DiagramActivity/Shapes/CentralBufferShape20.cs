@@ -58,7 +58,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Shapes
 				base.Selected = value;
 				if (wasSelected != value)
 				{
-					IDiagramElement parentDiagram = this.Diagram;
+					IDiagramDrawing parentDiagram = this.Diagram;
 					if (value)
 					{
 						// Keeps the references that were highlighted so the same set can be

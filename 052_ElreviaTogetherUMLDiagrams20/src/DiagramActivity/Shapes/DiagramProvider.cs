@@ -8,7 +8,6 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Shapes
 	using Elrevia.Together.DrawingSurface;
 	using Elrevia.Together.OpenAPI3.Model.Elements;
 	using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
-	using Elrevia.Together.OpenAPI3.Registrator.Basics;
 	using Elrevia.Together.UMLDiagrams1x.Common.Diagram.Shapes;
 	using Elrevia.Together.UMLDiagrams1x.DiagramActivity.Shapes;
 	using Elrevia.Together.UMLDiagrams1x.DiagramStateChart.Shapes;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Base.Core.Association;
+using Elrevia.Together.OpenAPI3.Diagram.Shape;
 using Elrevia.Together.Diagram.Basics.Diagram;
 using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
 using Elrevia.Together.Diagram.Basics.Diagram.Viewmap;
@@ -12,8 +12,6 @@ using Elrevia.Together.DrawingSurface.Shapes;
 using Elrevia.Together.DrawingSurface.Shapes.Node;
 using Elrevia.Together.DrawingSurface.Shapes.Link;
 using Elrevia.Together.DrawingSurface.Shapes.Figure;
-using Elrevia.Together.DrawingSurface.Shapes.Visibility;
-using Elrevia.Together.Diagram.Basics.Diagram.Editors;
 using Elrevia.Together.UMLDiagrams20.DiagramActivity.Util;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Shapes

@@ -6,12 +6,11 @@ using Elrevia.Together.Diagram.Basics.Diagram;
 using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
 
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
+using Elrevia.Together.OpenAPI3.Resources;
 
 using Elrevia.Together.DrawingSurface;
 using Elrevia.Together.DrawingSurface.Shapes;
 using Elrevia.Together.DrawingSurface.Shapes.Node;
-using Elrevia.Together.DrawingSurface.Shapes.Note;
 
 using Elrevia.Together.UMLDiagrams20.DiagramActivity.Util;
 

@@ -12,12 +12,10 @@ using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.DrawingSurface;
 using Elrevia.Together.DrawingSurface.Shapes;
 using Elrevia.Together.DrawingSurface.Shapes.Node;
-using Elrevia.Together.DrawingSurface.Shapes.Handles;
 using Elrevia.Together.DrawingSurface.Shapes.Figure;
 using Elrevia.Together.DrawingSurface.ShapeLayout;
 using Elrevia.Together.DrawingSurface.Util;
 
-using Elrevia.Together.UMLDiagrams1x.Common.Diagram.Tools;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Shapes
 {
@@ -66,9 +64,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Shapes
       this.containerShape = new SliderStackContainerShape(this.horizontal, true, true, 0);
       this.containerShape.Transparent = true;
       ((SliderStackContainerShape)this.containerShape).SliderCreated +=
-          new SliderCreated(this.onSliderCreated);
+          new SliderCreated(this.onShapeBoxSplitedChanged);
       ((SliderStackContainerShape)this.containerShape).SplitedChanged += 
-                new ShapeBoxesChanged(this.onShapeBoxSplitedChanged);
+                new ShapeBoxesChanged(this.onSliderCreated);
 
       // The stack runs across the orientation, so the label comes before the content along the
       // lane.
@@ -127,7 +125,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Shapes
       // Keeps children in position order, then reports a position change so the layout is
       // refreshed.
       this.containerShape.DefaultContainer.sort(ShapeYXPositionComparer.Instance);
-      this.changed(ShapeChangeType.Position);
+      this.changed(EventCategory.LOCATION);
     }
 
     protected override void updateWrap()
@@ -167,7 +165,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Shapes
     {
       base.putPaint(ls, g, parentLayer);
       // The selection border is not drawn when exporting.
-      if ((g.Mode & DrawingGraphicsModes.Export) != 0)
+      if ((g.Mode & PaintMode.NO_SELECTION) != 0)
         return;
       if (Selected)
         ls.put(new Paint(this.paintSelection), this.getPaintLayer(parentLayer));
@@ -227,7 +225,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Shapes
     }
 
     /// <summary>
-    /// Both shapes next to a new slider keep the size the user set, instead of an automatic size.
+    /// Both shapes beside a moved slider keep the size the user set, instead of an automatic size
+    /// (handed to the stack's SplitedChanged; a new slider goes to onShapeBoxSplitedChanged).
     /// </summary>
     private void onSliderCreated(INodeShape start, INodeShape end)
     {

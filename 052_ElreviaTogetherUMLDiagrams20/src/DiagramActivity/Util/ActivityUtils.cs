@@ -276,7 +276,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Util {
 					var id = partRef.getUniqueName().getID();
 					var de = diagram.getDiagramElement(id) as PartitionShape20;
 					if (de != null) {
-						de.showFocusEffect(true);
+						de.setNameColor(true);
 						res.Add(id);
 					}
 				}
@@ -287,7 +287,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Util {
 				foreach (int id in ids) {
 					var de = diagram.getDiagramElement(id) as PartitionShape20;
 					if (de != null) {
-						de.showFocusEffect(false);
+						de.setNameColor(false);
 					}
 				}
 			}

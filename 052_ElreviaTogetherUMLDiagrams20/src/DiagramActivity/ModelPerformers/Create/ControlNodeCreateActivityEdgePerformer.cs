@@ -2,7 +2,6 @@ using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.ModelBasics.DesignPerformers;
-using Elrevia.Together.OpenAPI3.Model.Performers;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.ModelPerformers.Create 
 {

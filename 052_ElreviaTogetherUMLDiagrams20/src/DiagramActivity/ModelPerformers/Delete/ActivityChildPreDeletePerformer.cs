@@ -1,14 +1,8 @@
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
-using Elrevia.Together.OpenAPI3.Model.Performers;
 using Elrevia.Together.ModelBasics.BasicPerformers;
-using Elrevia.Together.ModelBasics.BasicPerformers.Delete;
 using Elrevia.Together.OpenAPI3.Model;
-using Elrevia.Together.OpenAPI3.Model.Modifiers;
-using Elrevia.Together.OpenAPI3.Workspace;
 using Elrevia.Together.OpenAPI3;
-using Elrevia.Together.OpenAPI3.Model.Performers.BasicPerformers;
-using Elrevia.Together.OpenAPI3.Model.Elements.Language;
 
 using Elrevia.Together.UMLDiagrams20.DiagramActivity.Util;
 

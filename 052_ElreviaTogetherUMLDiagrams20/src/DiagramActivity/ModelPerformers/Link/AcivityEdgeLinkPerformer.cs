@@ -1,6 +1,6 @@
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
-using Elrevia.Together.ModelBasics.DesignPerformers.Link;
+using Elrevia.Together.ModelBasics.DesignPerformers;
 using Elrevia.Together.OpenAPI3.Utils;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.ModelPerformers.Link

@@ -1,6 +1,4 @@
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Model.Extensions;
-using Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Paste;
 using Elrevia.Together.ModelBasics.DesignPerformers;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.ModelPerformers.Paste
@@ -25,7 +23,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.ModelPerformers.Paste
 				{
 					// A pasted edge is an Entity that is also a Link, so its destination can be
 					// read through the cast.
-					Entity target = ((Link)edge).Destination as Entity;
+					Entity target = ((Elrevia.Together.OpenAPI3.Model.Elements.Link)edge).Destination as Entity;
 					result = ControlNodeUtils.ValidateActivityEdge(container, target, edge);
 				}
 			}
