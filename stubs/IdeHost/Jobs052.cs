@@ -316,7 +316,7 @@ namespace IdeHost
             }
         }
 
-        class DesignName : UniqueNameDescriptorAdapter
+        internal class DesignName : UniqueNameDescriptorAdapter
         {
             readonly IDSElement element;
             public DesignName(string metaclass, IDSElement element) : base(metaclass, element.getProperty("$name")) { this.element = element; }
@@ -327,7 +327,7 @@ namespace IdeHost
 
         /// <summary>A create action of the registry run as its menu or palette runs it: checked
         /// (IsApplicable, CanApply), applied and post-applied in a context of the area on the subject.</summary>
-        static Entity RunCreate(string id, ActionUseArea area, Element subject)
+        internal static Entity RunCreate(string id, ActionUseArea area, Element subject)
         {
             IAction action = ActionsAccess.ActionRegistry.GetAction(id);
             IActionContext context = ActionsAccess.ContextCreator.CreateContext(area, subject);
@@ -346,7 +346,7 @@ namespace IdeHost
         /// <summary>A link create action of the diagram's palette: its source and destination
         /// accepted by the action as the palette's link tool asks it, then the link made as the
         /// action's Apply makes it (a template with its ends under the source).</summary>
-        static Entity RunCreateLink(string id, ReferenceCollection diagram, Entity source, Entity destination)
+        internal static Entity RunCreateLink(string id, ReferenceCollection diagram, Entity source, Entity destination)
         {
             var action = (Elrevia.Together.Diagram.Basics.Actions.BaseCreateLinkAction)ActionsAccess.ActionRegistry.GetAction(id);
             IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InDiagramToolBar, diagram);
