@@ -4,3 +4,4 @@ using Elrevia.Together.OpenAPI3.ServiceProvider;
 
 [assembly: TogetherPlugin(typeof(Elrevia.Together.UMLDiagrams20.DiagramUseCase.DiagramModule))]
 [assembly: TogetherPlugin(typeof(Elrevia.Together.UMLDiagrams20.DiagramDeployment.DiagramModule))]
+[assembly: TogetherPlugin(typeof(Elrevia.Together.UMLDiagrams20.DiagramComponent.DiagramModule))]

@@ -35,7 +35,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramComponent
 		public override void OnLoad()
 		{
 			ExtensionManagerAccess.Manager.Load(
-				new ShapeDefinitionProvider("Module.Diagram.Component20"),
+				new ModelProvider("Module.Diagram.Component20"),
 				new DiagramProvider("Module.Diagram.Component20"), 
 				new ActionProvider("Module.Diagram.Component20"), 
 				new PropertyProvider("Module.Diagram.Component20")

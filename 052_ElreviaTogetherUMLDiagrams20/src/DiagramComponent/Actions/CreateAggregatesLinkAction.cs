@@ -2,8 +2,7 @@ using Elrevia.Together.Diagram.Basics.Actions;
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Actions.Utils;
 using Elrevia.Together.OpenAPI3.Extensibility;
-using Elrevia.Together.OpenAPI3.Utils.ProxyMapping;
-using Elrevia.Together.OpenAPI3.Utils.ProxyMapping.Constants;
+using Elrevia.Together.UMLDiagrams20.DiagramCommon.Utils;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramComponent.Actions
 {
@@ -14,7 +13,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramComponent.Actions
 	class CreateAggregatesLinkAction : BaseCreateLinkAction
 	{
 		public CreateAggregatesLinkAction(AbstractAction.ActionInitializer initializer)
-			: base(initializer, UmlProxyConstants2.KERNEL_ASSOCIATION)
+			: base(initializer, RegistrationClasses.ASSOCIATION20)
 		{
 		}
 
@@ -24,14 +23,14 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramComponent.Actions
 		/// </summary>
 		public override bool CanApply(IActionContext context)
 		{
-			AddElementPropertyToContext(context, ContextElementKeys.LINK, UmlProxyConstants2.AGGREGATION);
+			AddElementPropertyToContext(context, "@link", "aggregation");
 
 			return base.CanApply(context);
 		}
 
 		public override bool Apply(IActionContext context)
 		{
-			AddElementPropertyToContext(context, ContextElementKeys.LINK, UmlProxyConstants2.AGGREGATION);
+			AddElementPropertyToContext(context, "@link", "aggregation");
 
 			return base.Apply(context);
 		}

@@ -2,7 +2,6 @@ using System;
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Actions.Utils;
 using Elrevia.Together.UMLDiagrams1x.Common.Actions;
-using Elrevia.Together.UMLDiagrams20.DiagramCommon.Constants;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramComponent.Actions
 {
@@ -14,7 +13,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramComponent.Actions
 	class CreateComponentAction : CreateUmlNodeAction
 	{
 		public CreateComponentAction(AbstractAction.ActionInitializer initializer)
-			: base(initializer, "Component20", UmlNotationConstants.UML_20)
+			: base(initializer, "Component20", "uml20")
 		{
 		}
 
@@ -23,7 +22,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramComponent.Actions
 		/// </summary>
 		public override bool Apply(IActionContext context)
 		{
-			AddElementPropertyToContext(context, ElementProperties.IS_INDIRECTLY_INSTANTIATED, Boolean.TrueString);
+			AddElementPropertyToContext(context, "@isIndirectlyInstantiated", Boolean.TrueString);
 
 			base.Apply(context);
 

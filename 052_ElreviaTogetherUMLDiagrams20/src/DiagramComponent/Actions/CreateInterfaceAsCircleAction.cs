@@ -4,7 +4,7 @@ using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Actions.Utils;
 using Elrevia.Together.OpenAPI3.Extensibility;
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Utils.ProxyMapping.Constants;
+using Elrevia.Together.UMLDiagrams20.DiagramCommon.Utils;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramComponent.Actions
 {
@@ -16,7 +16,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramComponent.Actions
 	class CreateInterfaceAsCircleAction : BaseCreateNodeAction
 	{
 		public CreateInterfaceAsCircleAction(AbstractAction.ActionInitializer initializer)
-			: base(initializer, UmlProxyConstants2.INTERFACE)
+			: base(initializer, RegistrationClasses.INTERFACE_20)
 		{
 		}
 
@@ -32,7 +32,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramComponent.Actions
 				// form and the base result is still returned.
 				try
 				{
-					((PropertyMap) CreatedReference).setPropertyValue(UmlProxyConstants2.INTERFACE_CIRCLE, Boolean.TrueString);
+					((PropertyMap) CreatedReference).setPropertyValue("$circleView", Boolean.TrueString);
 				}
 				catch (Elrevia.Together.OpenAPI3.Model.Elements.VetoException)
 				{
