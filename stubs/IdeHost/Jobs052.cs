@@ -1,9 +1,7 @@
-// Stands in for the native IDE core: the UML 2.0 component and deployment diagrams' jobs (052 on
-// 078's design performers and 057's storage). Their modules wait for their action providers,
-// so their metadata and model providers are loaded as their preload and load would load them; the base
-// design module that gave the design packages and the generic node and link performers is in no
-// part, so this file's providers register them as it would. The use case 2.0 module loads through
-// the plug-in start (Config/Plugins.config).
+// Stands in for the native IDE core: the UML 2.0 component, deployment and use case diagrams' jobs
+// (052 on 078's design performers and 057's storage). Their modules load through the plug-in start
+// (Config/Plugins.config); the base design module that gave the design packages and the generic node
+// and link performers is in no part, so this file's providers register them as it would.
 using System;
 using System.Collections;
 using Elrevia.Together.DesignModel.DSModel;
@@ -23,100 +21,161 @@ namespace IdeHost
 {
     public static class Jobs052
     {
-        class PackageName : UniqueNameDescriptorAdapter
+        /// <summary>The base design module's part for the component job: the UML 2.0 design
+        /// package of the project (profile "uml20", in its model support folder), the component
+        /// diagram made in it, and the generic node and link performers.</summary>
+        class ComponentDesign : ModelExtensionProvider, IPerformer
         {
-            readonly IDSPackage package;
-            public PackageName(IDSPackage package) : base("Project", package.getProperty("$name")) { this.package = package; }
-            public override string getUin() { return DSUtils.UinHelper.getUin(package); }
-        }
-
-        /// <summary>The base design module's part: a project's design package with a component
-        /// diagram under the model, and the generic node and link performers.</summary>
-        class DesignProvider : ModelExtensionProvider, IPerformer
-        {
-            public DesignProvider() : base("Module.IdeHost.Design20")
+            public static string Name;
+            static IDSPackage package;
+            public ComponentDesign() : base("Module.IdeHost.Component20")
             {
                 addPerformer("Create", "Project", "Model", null, null, null, this);
-                addPerformer("CProperty", "$name", "Project", new PropertiesPerformer());
+                foreach (string property in new[] { "$name", "$profile" })
+                    addPerformer("CProperty", property, "Project", this);
+                addPerformer("CreateReferenceCollection", "ComponentDiagram20", "Project", null, this);
                 addPerformer("Create", "Component20", new DMCreateNodePerformer());
-                addPerformer("Link", "rc:delegationConnector20", new DMLinkPerformer());
+                addPerformer("Create", "KernelAssociation20", new DMCreateLinkPerformer());
+                foreach (string link in new[] { "rc:delegationConnector20", "KernelAssociation20" })
+                    addPerformer("Link", link, new DMLinkPerformer());
             }
 
             public object Perform(PerformerAction action, params object[] data)
             {
-                if (action == PerformerAction.LINK)
-                    return true;
-                if (action != PerformerAction.FIND_UIN_ENTRY)
-                    return null;
-                IDSPackage package = DesignModelAccess.Model.CreatePackage(null, "Components", "Components", "Components", true);
-                package.setProperty("$name", "Components");
-                DesignModelAccess.Model.CreateDiagram(package, null, "Components", "ComponentDiagram20").setProperty("$name", "Components");
-                return new PackageName(package);
+                switch (action)
+                {
+                    case PerformerAction.LINK:
+                        return true;
+                    case PerformerAction.GET_PROPERTY:
+                        IDSElement element = DMPerformerUtil.FindDSElement((Element)data[0]);
+                        return element == null ? null : element.getProperty((string)data[1]);
+                    case PerformerAction.FIND_UIN_ENTRY:
+                        if (data.Length > 1 && (data[1] as string) == "ComponentDiagram20")
+                        {
+                            IDSDiagram diagram = DesignModelAccess.Model.CreateDiagram(package, null, Name, "ComponentDiagram20");
+                            diagram.setProperty("$name", Name);
+                            return new DesignName("ComponentDiagram20", diagram);
+                        }
+                        package = DesignModelAccess.Model.CreatePackage(null, Name, Name, Name, false);
+                        package.setProperty("$name", Name);
+                        package.setProperty("$profile", "uml20");
+                        return new DesignName("Project", package);
+                }
+                return null;
+            }
+
+            /// <summary>A link action of the palette asked as its link tool asks it: whether it
+            /// is enabled (CanApply, where an action puts its link's properties in the template),
+            /// its ends accepted, then the link made as its Apply makes it.</summary>
+            public static Entity CreateLink(string id, ReferenceCollection diagram, Entity source, Entity destination)
+            {
+                var action = (Elrevia.Together.Diagram.Basics.Actions.BaseCreateLinkAction)ActionsAccess.ActionRegistry.GetAction(id);
+                IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InDiagramToolBar, diagram);
+                ActionsAccess.ContextCreator.AddContextParameters(context, new Hashtable { { "Source", source } });
+                action.CanApply(context);
+                Entity link = null;
+                if (action.CanAcceptSource(context, source) && action.CanAcceptDestination(context, destination))
+                {
+                    Entity template = context.Template;
+                    TemplateHelper.CreateTemplateForLink(ref template, source, destination);
+                    link = source.createChildEntity(action.ElementRegistrationClass, template);
+                }
+                Console.WriteLine("{0}: {1}", id, link == null ? "refused" : link.getUniqueName().getMetaclass() + " " + source.getPropertyValue("$name") + " -> " + destination.getPropertyValue("$name"));
+                return link;
             }
         }
 
-        static IExtensionProvider Provider(string name)
-        {
-            return (IExtensionProvider)Activator.CreateInstance(Type.GetType("Elrevia.Together.UMLDiagrams20.DiagramComponent.ModelPerformers." + name + ", 052_ElreviaTogetherUMLDiagrams20", true), "Module.Diagram.Component20");
-        }
-
-        /// <summary>[name name]: a design package with a component diagram, two components named
-        /// through the module's name performer (an empty name refused), the first indirectly
-        /// instantiated and explained, and a delegation connector from the first to the second
-        /// made as the diagram's create-link action makes it (its kind in the template); the
-        /// design storage listed.</summary>
+        /// <summary>folder [name name]: the plug-in start loads the component 2.0 module; the folder
+        /// opened as a C# project with model support and a UML 2.0 design package made in its model
+        /// support folder; the module's create diagram action asked on it from the new diagram
+        /// dialog (the licence check refuses it), then what it runs behind the check (Apply); two
+        /// components made by its create action (indirectly instantiated; an empty name refused), a
+        /// delegation connector and an aggregation by its link actions; the components put on the
+        /// diagram, which is saved (057), read back and listed.</summary>
         public static int Component(string[] args)
         {
-            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "components-" + Guid.NewGuid().ToString("N"));
-            System.IO.Directory.CreateDirectory(folder);
-            ((FileModuleServices)Elrevia.Studio.ToolsAPI.ElreviaIDE.ModuleServices).ProjectGroup = new FileProjectGroup(System.IO.Path.Combine(folder, "Components.groupproj"));
-            // The core's start as JobsModeling.StartCore, with the module's providers made once the
-            // core's services (its resources, which the model provider reads) are there.
-            Elrevia.Studio.Together.Register.IDERegister();
-            ExtensionManagerAccess.Manager.Load(Provider("MDModelProvider"), new DesignProvider(), Provider("ModelProvider"));
-            typeof(Elrevia.Studio.Together.Register).GetMethod("go", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
-            NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(
-                EVENT_CATEGORY.EVTCTG_Support, SUPPORT_EVENTS.STARTUP_COMPLETE, null));
+            if (args.Length < 1)
+            {
+                Console.WriteLine("usage: together-component20 project-folder [name name]");
+                return 1;
+            }
+            JobsModeling.StartCore(new ComponentDesign());
             if (!(DesignModelAccess.Model is Elrevia.Together.DesignModel.DSModel.Impl.DSModelImpl))
             {
                 DSModelInitializer.Init();
                 new Elrevia.Together.DesignModel.DSModel.Impl.virtualfile.UndoProvider();
             }
-
+            for (IEnumerator modules = ModuleManagerAccess.Manager.GetLoadedModules(null); modules.MoveNext(); )
+                if (((IModule)modules.Current).Name == "Module.Diagram.Component20")
+                    Console.WriteLine("module: {0} ({1})", ((IModule)modules.Current).Name, string.Join(", ", ((IModule)modules.Current).ProviderTypes));
+            Elrevia.Studio.ToolsAPI.IOTAProject project = Jobs030.OpenProject(args[0], Elrevia.Studio.ToolsAPI.OTAIDEPersonalities.sCSharpPersonality);
+            ((OTAService)Elrevia.Studio.ToolsAPI.ElreviaIDE.OTAService).Notify(project.FileName, Elrevia.Studio.ToolsAPI.OTAFileNotification.ofnFileOpened);
+            var projects = Elrevia.Together.OpenAPI3.IDECore.Project.ProjectManagerAccess.Instance;
+            string name = ComponentDesign.Name = System.IO.Path.GetFileNameWithoutExtension(project.FileName);
+            projects.AddProjectSupport(projects.IdeGroup.GetProject(name));
             Entity package = ModelAccess.getInstance().createChildEntity("Project", null);
-            Console.WriteLine("design package: {0}", package.getPropertyValue("$name"));
-            Entity first = package.createChildEntity("Component20", null);
-            Entity second = package.createChildEntity("Component20", null);
-            Console.WriteLine("components: {0}, {1}", first.getPropertyValue("$name"), second.getPropertyValue("$name"));
-            Console.WriteLine("empty name: {0}", first.setPropertyValue("$name", " ", null) == null ? "refused" : "set");
-            if (args.Length > 1)
+            IDSPackage dsPackage = package == null ? null : DMPerformerUtil.FindDSElement(package) as IDSPackage;
+            if (dsPackage == null)
             {
-                first.setPropertyValue("$name", args[0], null);
-                second.setPropertyValue("$name", args[1], null);
+                Console.WriteLine("{0}: no model support (the folder needs a {0}.dproj)", name);
+                return 1;
             }
-            first.setPropertyValue("@isIndirectlyInstantiated", "true", null);
-            first.setPropertyValue("$explanation", "the service's facade", null);
-            Entity template = null;
-            TemplateHelper.CreateTemplateForLink(ref template, first, second);
-            // The kind as the create-link action puts it in the template's element properties.
-            Hashtable properties = new Hashtable();
-            properties["@kind"] = "delegation";
-            template.setObjectPropertyValue("ElementProperties", properties);
-            Entity connector = first.createChildEntity("Connector20", template);
-            Console.WriteLine("connector: {0}", connector == null ? "refused" : connector.getPropertyValue("$registrationClass"));
+            Console.WriteLine("design package: {0} ({1}) in {2}", package.getUniqueName().getName(), package.getPropertyValue("$profile"), dsPackage.Path);
 
-            IDSPackage dsPackage = (IDSPackage)DMPerformerUtil.FindDSElement(package);
+            // The new diagram dialog's create action: the licence check refuses it; then behind it.
+            IAction create = ActionsAccess.ActionRegistry.GetAction("$create_component_diagram_20");
+            IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InNewDiagramDialog, package);
+            Console.WriteLine("$create_component_diagram_20: applicable {0}, can apply {1} (licence of ComponentDiagram20: {2})", create.IsApplicable(context), create.CanApply(context),
+                Elrevia.Together.InternalAPI.License.LicenseManagerAccess.LicenseManager.IsDiagramAllowed("ComponentDiagram20") ? "allowed" : "refused");
+            create.Apply(context);
+            ReferenceCollection collection = context.GetParameter("$result") as ReferenceCollection;
+            IDSDiagram diagram = collection == null ? null : DMPerformerUtil.FindDSElement(collection) as IDSDiagram;
+            if (diagram == null)
+            {
+                Console.WriteLine("diagram: none");
+                return 1;
+            }
+            Console.WriteLine("diagram: {0} {1}", diagram.getProperty("$metaclass"), diagram.getProperty("$name"));
+
+            Entity first = RunCreate("$create_component_20_in_package", ActionUseArea.InDiagramContextMenu, package);
+            Entity second = RunCreate("$create_component_20_in_package", ActionUseArea.InDiagramContextMenu, package);
+            if (first == null || second == null)
+                return 1;
+            Console.WriteLine("empty name: {0}", first.setPropertyValue("$name", " ", null) == null ? "refused" : "set");
+            first.setPropertyValue("$name", args.Length > 2 ? args[1] : "Billing", null);
+            second.setPropertyValue("$name", args.Length > 2 ? args[2] : "Payments", null);
+            ComponentDesign.CreateLink("$create_delegation_connector_link_20", collection, first, second);
+            ComponentDesign.CreateLink("$create_aggregates_link_20", collection, second, first);
+
+            // The components on the diagram, as the palette's actions put them there; saved and read back.
+            int shown = 0;
+            foreach (IDSElement node in dsPackage.GetChildElements())
+                if (!(node is IDSDiagram))
+                {
+                    diagram.CreateReference(diagram, Guid.NewGuid().ToString("N"), node.Uid, node.getProperty("$metaclass"));
+                    shown++;
+                }
+            DesignModelAccess.Model.SaveStorageFile(dsPackage);
+            DesignModelAccess.Model.SaveStorageFile(diagram);
+            string file = diagram.GetDataFile();
+            DesignModelAccess.Model.UnloadDiagram(diagram);
+            int read = 0;
+            foreach (IDSDiagramElement reference in new ArrayList(diagram.GetChildElements()))
+                if (reference.IsReference && DesignModelAccess.Model.FindByUid(reference.OriginUid) != null)
+                    read++;
+            Console.WriteLine("saved: {0} ({1} bytes); read back {2} of {3}", System.IO.Path.GetFileName(file),
+                System.IO.File.Exists(file) ? new System.IO.FileInfo(file).Length : -1, read, shown);
             foreach (IDSElement node in dsPackage.GetChildElements())
             {
                 Console.WriteLine("node: {0} {1}", node.getProperty("$metaclass"), node.getProperty("$name"));
-                foreach (string property in new[] { "@isIndirectlyInstantiated", "@explanation" })
-                    if (node.getProperty(property) != null)
-                        Console.WriteLine("  {0} = {1}", property, node.getProperty(property));
+                if (node.getProperty("@isIndirectlyInstantiated") != null)
+                    Console.WriteLine("  @isIndirectlyInstantiated = {0}", node.getProperty("@isIndirectlyInstantiated"));
                 foreach (IDSElement child in node.GetChildElements())
                     if (child is IDSDiagramElement && ((IDSDiagramElement)child).getSource() != null)
-                        Console.WriteLine("  {0}: {1} -> {2}", child.getProperty("$metaclass"),
+                        Console.WriteLine("  {0}: {1} -> {2}{3}", child.getProperty("$metaclass"),
                             DesignModelAccess.Model.FindByUid(((IDSDiagramElement)child).getSource()).getProperty("$name"),
-                            DesignModelAccess.Model.FindByUid(((IDSDiagramElement)child).getDestination()).getProperty("$name"));
+                            DesignModelAccess.Model.FindByUid(((IDSDiagramElement)child).getDestination()).getProperty("$name"),
+                            child.getProperty("@kind") != null ? " (@kind " + child.getProperty("@kind") + ")" : child.getProperty("@link") != null ? " (@link " + child.getProperty("@link") + ")" : "");
             }
             return 0;
         }
