@@ -38,6 +38,11 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
                     // IndexOutOfRangeException.
                     BeforeCommit(data[0] as Entity, data[1] as Entity);
                     break;
+                // The model (085) hands a new child to its create performers under this name,
+                // with the template when it has one.
+                case PerformerAction.OnAfterPropertiesSet:
+                    BeforeCommit(data[0] as Entity, data.Length > 1 ? data[1] as Entity : null);
+                    break;
             }
             return true;
         }

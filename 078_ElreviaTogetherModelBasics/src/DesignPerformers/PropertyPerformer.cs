@@ -90,12 +90,14 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers
 
 		protected override string GetValue(Element element, string propName)
 		{
-			return "true".Equals(base.GetValue(element, propName)) ? "true" : "false";
+			return bool.TrueString.Equals(base.GetValue(element, propName), StringComparison.OrdinalIgnoreCase) ? "true" : "false";
 		}
 
 		protected override bool CanSetValue(Element element, string propName, string propValue, Element template)
 		{
-			return ("true".Equals(propValue) || "false".Equals(propValue)) && base.CanSetValue(element, propName, propValue, template);
+			// bool's own strings ("True", as a create action's template gives them) or lower case.
+			return (bool.TrueString.Equals(propValue, StringComparison.OrdinalIgnoreCase) || bool.FalseString.Equals(propValue, StringComparison.OrdinalIgnoreCase))
+				&& base.CanSetValue(element, propName, propValue, template);
 		}
 	}
 

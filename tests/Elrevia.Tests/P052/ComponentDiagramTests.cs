@@ -8,8 +8,9 @@ namespace Elrevia.Tests.P052
     /// <summary>together-component20 on a copy of examples/CSharp, run as the host runs it: the
     /// plug-in start loads the UML 2.0 component module, whose create diagram action is applicable
     /// to the project's UML 2.0 design package and refused by the licence check; behind it the
-    /// diagram is made, the module's create action makes two components (an empty name refused),
-    /// its delegation connector action links them, and the diagram is saved and read back.</summary>
+    /// diagram is made, the module's create action makes two components (indirectly instantiated; an
+    /// empty name refused), its delegation connector action links them (its kind set by the module's
+    /// create performer), and the diagram is saved and read back.</summary>
     public class ComponentDiagramTests
     {
         [Fact]
@@ -32,7 +33,9 @@ namespace Elrevia.Tests.P052
             Assert.Contains("$create_component_20_in_package: Component20 Component201", output);
             Assert.Contains("empty name: refused", output);
             Assert.Contains("read back 2 of 2", output);
-            Assert.Contains("  rc:delegationConnector20: Billing -> Payments", output);
+            // The create action's and the connector performer's properties reach the design elements.
+            Assert.Contains("  @isIndirectlyInstantiated = True", output);
+            Assert.Contains("  rc:delegationConnector20: Billing -> Payments (@kind delegation)", output);
         }
     }
 }
