@@ -1,9 +1,6 @@
 using System.Windows.Forms;
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Actions.Utils;
-using Elrevia.Together.OpenAPI3.Actions.Toolbars;
-using Elrevia.Together.OpenAPI3.Actions.Menus;
-using Elrevia.Together.OpenAPI3.ModelObjects;
 using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
 
 namespace Elrevia.Together.LanguageSupport.Delphi.Actions
@@ -58,37 +55,37 @@ namespace Elrevia.Together.LanguageSupport.Delphi.Actions
       RegisterOnClassifierElements();
       // From here on each entry names one action for one element kind and carries "delphi" as its
       // fourth argument, unlike the two-argument entries made by the helper methods.
-      this.AddActionInfo( new ActionInfo( "$create_destructor","rc:Class", null, "delphi" ));
-      this.AddActionInfo( new ActionInfo( "$create_attribute","rc:Class", null, "delphi" ));
-      this.AddActionInfo( new ActionInfo( "$create_attribute","rc:AssociationClass", null, "delphi" ));
-      this.AddActionInfo( new ActionInfo( "$create_attribute","rc:Struct", null, "delphi" ));
-      this.AddActionInfo( new ActionInfo( "$create_subroutine","rc:Class", null, "delphi" ));
-      this.AddActionInfo( new ActionInfo( "$create_subroutine","rc:AssociationClass", null, "delphi" ));
-      this.AddActionInfo( new ActionInfo( "$create_subroutine","rc:Interface", null, "delphi" ));
-      this.AddActionInfo( new ActionInfo( "$create_subroutine","rc:Struct", null, "delphi" ));
-      this.AddActionInfo( new ActionInfo( "$create_subroutine","rc:Module", null, "delphi" ));
+      this.AddActionInfo( new ActionInfo( "$create_destructor", new string[] { "rc:Class" }, null, "delphi" ));
+      this.AddActionInfo( new ActionInfo( "$create_attribute", new string[] { "rc:Class" }, null, "delphi" ));
+      this.AddActionInfo( new ActionInfo( "$create_attribute", new string[] { "rc:AssociationClass" }, null, "delphi" ));
+      this.AddActionInfo( new ActionInfo( "$create_attribute", new string[] { "rc:Struct" }, null, "delphi" ));
+      this.AddActionInfo( new ActionInfo( "$create_subroutine", new string[] { "rc:Class" }, null, "delphi" ));
+      this.AddActionInfo( new ActionInfo( "$create_subroutine", new string[] { "rc:AssociationClass" }, null, "delphi" ));
+      this.AddActionInfo( new ActionInfo( "$create_subroutine", new string[] { "rc:Interface" }, null, "delphi" ));
+      this.AddActionInfo( new ActionInfo( "$create_subroutine", new string[] { "rc:Struct" }, null, "delphi" ));
+      this.AddActionInfo( new ActionInfo( "$create_subroutine", new string[] { "rc:Module" }, null, "delphi" ));
       // "Class Diagram" and "Package Diagram" are diagram kinds given without the "rc:" prefix
       // used for model elements.
-      this.AddActionInfo( new ActionInfo( "$create_delegate_as_function","rc:Namespace", null, "delphi" ));
-      this.AddActionInfo( new ActionInfo( "$create_delegate_as_function","Class Diagram", null, "delphi" ));
-      this.AddActionInfo( new ActionInfo( "$create_delegate_as_function","Package Diagram", null, "delphi" ));
-      this.AddActionInfo( new ActionInfo( "$create_delegate_as_function","rc:Class", null, "delphi" ));
-      this.AddActionInfo( new ActionInfo( "$create_delegate_as_function","rc:AssociationClass", null, "delphi" ));
-      this.AddActionInfo( new ActionInfo( "$create_delegate_as_function","rc:Interface", null, "delphi" ));
-      this.AddActionInfo( new ActionInfo( "$create_delegate_as_function","rc:Struct", null, "delphi" ));
-      this.AddActionInfo( new ActionInfo( "$create_delegate","rc:Namespace", null, "delphi" ));
-      this.AddActionInfo( new ActionInfo( "$create_delegate","Class Diagram", null, "delphi" ));
-      this.AddActionInfo( new ActionInfo( "$create_delegate","Package Diagram", null, "delphi" ));
-      this.AddActionInfo( new ActionInfo( "$create_delegate","rc:Class", null, "delphi" ));
-      this.AddActionInfo( new ActionInfo( "$create_delegate","rc:AssociationClass", null, "delphi" ));
-      this.AddActionInfo( new ActionInfo( "$create_delegate","rc:Interface", null, "delphi" ));
-      this.AddActionInfo( new ActionInfo( "$create_delegate","rc:Struct", null, "delphi" ));
-      this.AddActionInfo( new ActionInfo( "$create_interface","rc:Namespace", null, "delphi" ));
-      this.AddActionInfo( new ActionInfo( "$create_interface","rc:Class", null, "delphi" ));
-      this.AddActionInfo( new ActionInfo( "$create_interface","rc:AssociationClass", null, "delphi" ));
-      this.AddActionInfo( new ActionInfo( "$create_interface","rc:Struct", null, "delphi" ));
-      this.AddActionInfo( new ActionInfo( "$create_interface","Class Diagram", null, "delphi" ));
-      this.AddActionInfo( new ActionInfo( "$create_interface","Package Diagram", null, "delphi" ));
+      this.AddActionInfo( new ActionInfo( "$create_delegate_as_function", new string[] { "rc:Namespace" }, null, "delphi" ));
+      this.AddActionInfo( new ActionInfo( "$create_delegate_as_function", new string[] { "Class Diagram" }, null, "delphi" ));
+      this.AddActionInfo( new ActionInfo( "$create_delegate_as_function", new string[] { "Package Diagram" }, null, "delphi" ));
+      this.AddActionInfo( new ActionInfo( "$create_delegate_as_function", new string[] { "rc:Class" }, null, "delphi" ));
+      this.AddActionInfo( new ActionInfo( "$create_delegate_as_function", new string[] { "rc:AssociationClass" }, null, "delphi" ));
+      this.AddActionInfo( new ActionInfo( "$create_delegate_as_function", new string[] { "rc:Interface" }, null, "delphi" ));
+      this.AddActionInfo( new ActionInfo( "$create_delegate_as_function", new string[] { "rc:Struct" }, null, "delphi" ));
+      this.AddActionInfo( new ActionInfo( "$create_delegate", new string[] { "rc:Namespace" }, null, "delphi" ));
+      this.AddActionInfo( new ActionInfo( "$create_delegate", new string[] { "Class Diagram" }, null, "delphi" ));
+      this.AddActionInfo( new ActionInfo( "$create_delegate", new string[] { "Package Diagram" }, null, "delphi" ));
+      this.AddActionInfo( new ActionInfo( "$create_delegate", new string[] { "rc:Class" }, null, "delphi" ));
+      this.AddActionInfo( new ActionInfo( "$create_delegate", new string[] { "rc:AssociationClass" }, null, "delphi" ));
+      this.AddActionInfo( new ActionInfo( "$create_delegate", new string[] { "rc:Interface" }, null, "delphi" ));
+      this.AddActionInfo( new ActionInfo( "$create_delegate", new string[] { "rc:Struct" }, null, "delphi" ));
+      this.AddActionInfo( new ActionInfo( "$create_interface", new string[] { "rc:Namespace" }, null, "delphi" ));
+      this.AddActionInfo( new ActionInfo( "$create_interface", new string[] { "rc:Class" }, null, "delphi" ));
+      this.AddActionInfo( new ActionInfo( "$create_interface", new string[] { "rc:AssociationClass" }, null, "delphi" ));
+      this.AddActionInfo( new ActionInfo( "$create_interface", new string[] { "rc:Struct" }, null, "delphi" ));
+      this.AddActionInfo( new ActionInfo( "$create_interface", new string[] { "Class Diagram" }, null, "delphi" ));
+      this.AddActionInfo( new ActionInfo( "$create_interface", new string[] { "Package Diagram" }, null, "delphi" ));
     }
 
     /// <summary>
@@ -103,7 +100,7 @@ namespace Elrevia.Together.LanguageSupport.Delphi.Actions
 
       for ( int i=0; i<actions.Length; ++i )
       {
-        this.AddActionInfo( new ActionInfo( actions[i] ,"Project", null, "delphi" ));
+        this.AddActionInfo( new ActionInfo( actions[i], new string[] { "Project" }, null, "delphi" ));
       }
     }
 

@@ -56,7 +56,7 @@ namespace Elrevia.Together.LanguageSupport.Delphi.Properties
 			// Two resource sources are used: the diagram module assembly for the type and
 			// return-type texts, and the calling assembly for the static, reintroduce and final
 			// texts.
-			ResourcesManager resManager = ResourcesAccess.ResManager;
+			IResManager resManager = ResourcesAccess.ResManager;
 			IResProvider assemblyResProvider = resManager.AssemblyResourceProvider(typeof(Elrevia.Together.DiagramClass.DiagramModule).Assembly);
 			IResProvider callResProvider = resManager.CallerResourceProvider();
 			// The plain type property for attributes and properties is stored under "$shortType"

@@ -1,4 +1,3 @@
-using Elrevia.Together.OpenAPI3.Exceptions;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.ModelPerformers.Create;
 

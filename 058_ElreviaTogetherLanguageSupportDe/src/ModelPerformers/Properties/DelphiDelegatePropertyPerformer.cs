@@ -1,11 +1,7 @@
 using System;
 
-using Elrevia.Together.OpenAPI3.Model.Predefined;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Utils;
-using Elrevia.Together.OpenAPI3.Model.Relations;
-using Elrevia.Together.OpenAPI3.Model.Extension.Cloning;
-using Elrevia.Together.OpenAPI3.Model.Extension.Navigation;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 
 using Elrevia.Together.ModelPerformers.Properties;

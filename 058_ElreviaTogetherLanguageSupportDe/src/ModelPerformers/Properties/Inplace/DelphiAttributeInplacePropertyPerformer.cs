@@ -5,7 +5,6 @@ using System.Text;
 using Elrevia.Together.OpenAPI3.Config;
 
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Model.Extension.Cloning;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 
 using Elrevia.Together.ModelPerformers.Properties;

@@ -4,7 +4,6 @@ using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.OpenAPI3.Config;
 
-using Elrevia.Together.OpenAPI3.Model.Predefined;
 
 using Elrevia.Together.ModelPerformers.Properties;
 
