@@ -17,10 +17,11 @@ namespace IdeHost
 {
     public static class Jobs058
     {
-        static object New(string name)
+        static object New(string name, params object[] args)
         {
-            return Activator.CreateInstance(typeof(Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.ProjectData).Assembly
-                .GetType("Elrevia.Together.LanguageSupport.Delphi." + name, true), true);
+            Type type = typeof(Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.ProjectData).Assembly
+                .GetType("Elrevia.Together.LanguageSupport.Delphi." + name, true);
+            return args.Length == 0 ? Activator.CreateInstance(type, true) : Activator.CreateInstance(type, args);
         }
 
         /// <summary>DelphiModule.OnPreload's metadata and the performers the job runs through, as it
@@ -34,6 +35,10 @@ namespace IdeHost
                     addMetaData((MetaData)New("ModelPerformers." + data));
                 addPerformer("Create", "rc:Property", null, null, null, "delphi", New("ModelPerformers.Create.DelphiCreatePropertyPerformer"));
                 addPerformer("Create", "rc:Constructor", null, null, null, "delphi", New("ModelPerformers.Create.DelphiCreateConstructorPerformer"));
+                // its property performer of a property (070's), keyed as 085's launcher reads a property key
+                // (property, element, parent, language), where the module's line gives the element first
+                foreach (string property in new string[] { "$name", "$shortType", "$Getter", "$Setter", "@visibility" })
+                    addPerformer("CProperty", property, "mt:Property", null, "delphi", new Elrevia.Together.ModelPerformers.Properties.PropertyPropertyPerformer());
                 addPerformer("ChildEntities", "mt:Module", "delphi", new Elrevia.Together.ModelPerformers.Children.ClassChildNodesPerformer());
                 addPerformer("ChildEntities", "mt:Project", "delphi", New("ModelPerformers.Children.DelphiProjectChildrenPerformer"));
                 addPerformer("ChildEntities", "mt:Namespace", "delphi", New("ModelPerformers.Children.DelphiPackageChildrenPerformer"));
@@ -49,6 +54,9 @@ namespace IdeHost
         {
             Elrevia.Studio.Together.Register.IDERegister();
             ExtensionManagerAccess.Manager.Load(new Jobs026.CSharpExtension(), new DelphiExtension());
+            // DelphiModule.OnLoad's action and property providers (internal, made by name)
+            ExtensionManagerAccess.Manager.Load((ExtensionProvider)New("Actions.DelphiActionExtensionProvider", "Module.LanguageSupport.Delphi"),
+                (ExtensionProvider)New("Properties.DelphiPropertyExtensionProvider", "Module.LanguageSupport.Delphi"));
             // the class diagram module ahead of the listed plug-ins while Config/Plugins.config does not list it (as Jobs026)
             if (!File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config/Plugins.config")).Contains("026_Together.dll"))
             {
@@ -82,8 +90,10 @@ namespace IdeHost
             Entity type = List(project, "  ", null);
             if (type != null)
             {
-                Print("property", type.createChildEntity("rc:Property", null));
+                Entity property = Print("property", type.createChildEntity("rc:Property", null));
                 Print("constructor", type.createChildEntity("rc:Constructor", null));
+                if (property != null)
+                    Inspect(property, args.Length > 1 ? args[1] : "$name=Radius");
             }
             var provider = (DiagramExtensionProvider)Activator.CreateInstance(typeof(Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.ProjectData).Assembly
                 .GetType("Elrevia.Together.LanguageSupport.Delphi.Diagram.DiagramProvider", true), "Module.LanguageSupport.Delphi");
@@ -98,6 +108,30 @@ namespace IdeHost
                         Console.WriteLine("  {0}: {1}", Path.GetFileName(file), line.Trim());
             }
             return 0;
+        }
+
+        /// <summary>The property browser's properties of an element (081's property manager over 058's
+        /// property provider); the one edit (name=value) set through its inspector property as the
+        /// browser sets a value, asked first.</summary>
+        static void Inspect(Entity entity, string edit)
+        {
+            string editName = edit.Substring(0, edit.IndexOf('=')), editValue = edit.Substring(edit.IndexOf('=') + 1);
+            Elrevia.Together.OpenAPI3.Inspector.IInspectableObject inspected =
+                Elrevia.Together.OpenAPI3.Inspector.PropertyManagerAccess.PropertyManager.GetInspectableObject(entity.getUniqueName().getID());
+            foreach (Elrevia.Together.OpenAPI3.Inspector.IProperty property in inspected.GetProperties())
+            {
+                string name = ((Elrevia.Together.OpenAPI3.Inspector.Basics.InspectorProperty)property).PropertyName;
+                if (name == null)
+                    continue; // a group of child properties (custom properties), no model property of its own
+                if (name == editName)
+                    try
+                    {
+                        if (((PropertyMap)entity).canSetPropertyValue(name, editValue))
+                            property.Value = editValue;
+                    }
+                    catch (VetoException) { Console.WriteLine("{0}={1}: refused", name, editValue); }
+                Console.WriteLine("  property {0}: {1}", name, entity.getPropertyValue(name));
+            }
         }
 
         /// <summary>The elements under an entity, each with its registration class; gives the first class.</summary>

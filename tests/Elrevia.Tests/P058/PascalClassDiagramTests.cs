@@ -9,7 +9,7 @@ namespace Elrevia.Tests.P058
     /// examples/Pascal: the units and their classes and members come into the model with the class
     /// diagram's registration classes, 058's diagram provider shows units on its own viewmap and class
     /// helpers on 026's class viewmap, and 058's create performers write a property and a constructor
-    /// into the first class.</summary>
+    /// into the first class; the property renamed through 058's property provider.</summary>
     public class PascalClassDiagramTests
     {
         [Fact]
@@ -38,10 +38,12 @@ namespace Elrevia.Tests.P058
             // the property (with its accessors) and the constructor reach the first class's declaration
             Assert.Contains("property: Attribute Property1 (rc:Property)", output);
             Assert.Contains("constructor: Operation Create (rc:Constructor)", output);
-            Assert.Matches(@"\.pas: .*property Property1 : Integer read GetProperty1 write SetProperty1;.*constructor Create;", output);
+            // renamed through 058's property provider (the browser's $name property), accessors with it
+            Assert.Contains("  property $name: Radius", output);
+            Assert.Matches(@"\.pas: .*property Radius : Integer read GetRadius write SetRadius;.*constructor Create;", output);
             // the accessors' bodies are written at the unit's end, each ending with its own "end;" line
             string units = (File.ReadAllText(Path.Combine(folder, "Shapes.pas")) + File.ReadAllText(Path.Combine(folder, "Circles.pas"))).Replace("\r", "");
-            Assert.Matches(@"\nend;\n\nprocedure T\w+\.GetProperty1;\nbegin\nend;\nprocedure T\w+\.SetProperty1\(val : Integer\);\nbegin\nend;\nend\.", units);
+            Assert.Matches(@"\nend;\n\nprocedure T\w+\.GetRadius;\nbegin\nend;\nprocedure T\w+\.SetRadius\(val : Integer\);\nbegin\nend;\nend\.", units);
         }
     }
 }
