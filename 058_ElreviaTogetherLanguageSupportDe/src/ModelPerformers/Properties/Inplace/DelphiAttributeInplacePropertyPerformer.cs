@@ -64,8 +64,8 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Properties.Inp
 
             // Type and value appear only at the two highest detail levels, e.g. "count:Integer=0"
             // at COMPLETE.
-            if (detail == DiagramDetail.VISIBILITY_TYPE_VALUE ||
-                detail == DiagramDetail.COMPLETE)
+            if (detail == DiagramDetail.Design ||
+                detail == DiagramDetail.Implementation)
             {
                 string initValue = modelEntity.getPropertyValue("$InitialValue");
 
@@ -83,7 +83,7 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Properties.Inp
             }
 
             // if there is any details
-            if (detail != DiagramDetail.JUST_NAME)
+            if (detail != DiagramDetail.Analysis)
             {
                 // get the visibility sign
                 strBuf.Insert(0,
@@ -103,7 +103,7 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Properties.Inp
         private void AddInitialValue(string initValue, DiagramDetail detail,
             StringBuilder entityText)
         {
-            if (detail == DiagramDetail.COMPLETE &&
+            if (detail == DiagramDetail.Implementation &&
                 initValue != null && initValue.Length > 0)
             {
                 entityText.Append("=");
@@ -206,7 +206,7 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Properties.Inp
             }
 
             // with everything before us, name should be left
-            if (format == ClassDgrMemberFormat.TYPE)
+            if (format == ClassDgrMemberFormat.UML)
             {
                 // get the init value
                 string initValue = GetInitialValue(propValue);
@@ -285,8 +285,8 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Properties.Inp
                 {
                     // No value given with a typed declaration clears the stored value at the
                     // detail levels that show it.
-                    if (changeType && (detail == DiagramDetail.VISIBILITY_TYPE_VALUE ||
-                        detail == DiagramDetail.COMPLETE))
+                    if (changeType && (detail == DiagramDetail.Design ||
+                        detail == DiagramDetail.Implementation))
                     {
                         entity.setPropertyValue("$InitialValue", "");
                     }

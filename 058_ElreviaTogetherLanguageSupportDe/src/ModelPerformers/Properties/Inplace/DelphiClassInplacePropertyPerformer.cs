@@ -50,7 +50,7 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Properties.Inp
             // just the name.
             if (IsMember(element))
             {
-                if (detail != DiagramDetail.JUST_NAME)
+                if (detail != DiagramDetail.Analysis)
                 {
                     entityText = GetVisibilitySign(modelEntity.getPropertyValue("@visibility")) + entityText;
                 }

@@ -74,13 +74,13 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Properties.Inp
 
             // Parameters are shown only at PARAMS detail. The UML format reads the UML-style
             // parameter text, and the programming format reads the source-style text.
-            if(detailLevel == DiagramDetail.PARAMS)
+            if(detailLevel == DiagramDetail.Implementation)
             {
                 string strParams;
 
                 // The parentheses are added even when the parameter text is empty or null, giving
                 // "Name()".
-                if(ClassDgrMemberFormat.GRM_UML == memberFormat)
+                if(ClassDgrMemberFormat.UML == memberFormat)
                 {
                     strParams = entity.getPropertyValue("$UmlTextParams");
                 }
@@ -96,7 +96,7 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Properties.Inp
 
             // The return type is shown at both RETURN_TYPE and PARAMS detail. A blank type adds no
             // colon, so a procedure shows no ":" at all.
-            if((detailLevel == DiagramDetail.RETURN_TYPE) || (detailLevel == DiagramDetail.PARAMS))
+            if((detailLevel == DiagramDetail.Design) || (detailLevel == DiagramDetail.Implementation))
             {
                 string strRetType = SciInplaceUtils.ResolveRetType(entity);
                 if(strRetType != null && strRetType.Trim().Length > 0)
@@ -110,7 +110,7 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Properties.Inp
             if(IsMember(element))
             {
                 // At NAME detail only the bare name is shown, apart from the stereotype.
-                if(detailLevel != DiagramDetail.NAME)
+                if(detailLevel != DiagramDetail.Analysis)
                 {
                     value.Insert(0, GetVisibilitySign(entity.getPropertyValue("@visibility")));
                 }
@@ -226,7 +226,7 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Properties.Inp
                 propValue = CutVisibility(propValue);
             }
 
-            if(ClassDgrMemberFormat.GRM_UML == format)
+            if(ClassDgrMemberFormat.UML == format)
             {
                 string returnType = GetReturnType(propValue);
                 if(returnType != null)
@@ -312,7 +312,7 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Properties.Inp
             }
 
             // ok, get return type
-            if(ClassDgrMemberFormat.GRM_UML == format)
+            if(ClassDgrMemberFormat.UML == format)
             {
                 string returnType = GetReturnType(propValue);
                 if(returnType != null)
@@ -389,7 +389,7 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Properties.Inp
                 propValue = CutVisibility(propValue);
             }
 
-            if(ClassDgrMemberFormat.GRM_UML == format)
+            if(ClassDgrMemberFormat.UML == format)
             {
                 string returnType = GetReturnType(propValue);
                 if(returnType != null)

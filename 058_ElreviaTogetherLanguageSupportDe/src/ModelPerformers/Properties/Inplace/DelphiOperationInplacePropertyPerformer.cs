@@ -24,12 +24,12 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Properties.Inp
         {
             // Maps code-model modifier flags to the model properties that SetModifiers writes from
             // the parsed member.
-            MODIFIERS[Elrevia.SCI.SciProperty.IS_ABSTRACT] = "$abstract";
-            MODIFIERS[Elrevia.SCI.SciProperty.IS_STATIC] = "@Static";
-            MODIFIERS[Elrevia.SCI.SciProperty.IS_FINAL] = "$Sealed";
-            MODIFIERS[Elrevia.SCI.SciProperty.IS_VIRTUAL] = "$Virtual";
-            MODIFIERS[Elrevia.SCI.SciProperty.IS_OVERRIDE] = "$Override";
-            MODIFIERS[Elrevia.SCI.SciProperty.IS_OVERLAPPING] = "@New";
+            MODIFIERS[Elrevia.SCI.SciProperty.Abstract] = "$abstract";
+            MODIFIERS[Elrevia.SCI.SciProperty.Static] = "@Static";
+            MODIFIERS[Elrevia.SCI.SciProperty.Sealed] = "$Sealed";
+            MODIFIERS[Elrevia.SCI.SciProperty.Virtual] = "$Virtual";
+            MODIFIERS[Elrevia.SCI.SciProperty.Override] = "$Override";
+            MODIFIERS[Elrevia.SCI.SciProperty.New] = "@New";
         }
 
         #region GetValue
@@ -58,11 +58,11 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Properties.Inp
             }
             value.Append(strName);
 
-            if(detailLevel == DiagramDetail.PARAMS)
+            if(detailLevel == DiagramDetail.Implementation)
             {
                 string strParams;
 
-                if(ClassDgrMemberFormat.GRM_UML == memberFormat)
+                if(ClassDgrMemberFormat.UML == memberFormat)
                 {
                     strParams = entity.getPropertyValue("$UmlTextParams");
                 }
@@ -76,7 +76,7 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Properties.Inp
                 value.Append(")");
             }
 
-            if((detailLevel == DiagramDetail.RETURN_TYPE) || (detailLevel == DiagramDetail.PARAMS))
+            if((detailLevel == DiagramDetail.Design) || (detailLevel == DiagramDetail.Implementation))
             {
                 // Constructors and destructors never show a return type.
                 if(HasReturnType(entity))
@@ -90,7 +90,7 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Properties.Inp
                 }
             }
 
-            if(detailLevel != DiagramDetail.NAME)
+            if(detailLevel != DiagramDetail.Analysis)
             {
                 value.Insert(0, GetVisibilitySign(entity.getPropertyValue("@visibility")));
             }
@@ -181,7 +181,7 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Properties.Inp
             }
 
             // ok, get return type
-            if(ClassDgrMemberFormat.GRM_UML == format)
+            if(ClassDgrMemberFormat.UML == format)
             {
                 // Return-type text is not cut off for constructors and destructors, so it stays
                 // part of the name text.
@@ -346,7 +346,7 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Properties.Inp
             {
                 // Constructors and destructors have no return type to write, even if the text
                 // carried one.
-                if(member.Kind == SciElementKind.CONSTRUCTOR || member.Kind == SciElementKind.DESTRUCTOR)
+                if(member.Kind == SciElementKind.Constructor || member.Kind == SciElementKind.Destructor)
                     changeReturn = false;
             }
 
