@@ -53,13 +53,13 @@ namespace Elrevia.Together.ModelPerformers.Create
 						// the two ends.
 						if ("mt:Interface" == destination.getMetaInfo().TheMetaType)
 						{
-							result = !(SciUtils.IsCodeElementParentOfJavaElement(parent, destination) ||
-								!SciUtils.IsJavaElementChildOfJavaElement(source, destination));
+							result = !(SciUtils.AreParts(parent, destination) ||
+								!SciUtils.IsGeneralizationLinkOk(source, destination));
 						}
 						else
 						{
-							result = SciUtils.IsCodeElementParentOfJavaElement(source, destination) &&
-								SciUtils.IsJavaElementChildOfJavaElement(source, destination);
+							result = SciUtils.AreParts(source, destination) &&
+								SciUtils.IsGeneralizationLinkOk(source, destination);
 						}
 					}
 				}
