@@ -66,7 +66,7 @@ namespace Elrevia.Together.LanguageSupport.Delphi
 			modelExtensionProvider.addMetaData(new ClassOfData());
 			modelExtensionProvider.addMetaData(new ProjectData());
 			modelExtensionProvider.addMetaData(new PackageData());
-			modelExtensionProvider.addMetaData(new StructData());
+			modelExtensionProvider.addMetaData(new ModelPerformers.StructData());
 			modelExtensionProvider.addMetaData(new ClassData());
 			modelExtensionProvider.addMetaData(new AssociationClassData());
 			modelExtensionProvider.addMetaData(new AssociationClassLinkAspectData());
