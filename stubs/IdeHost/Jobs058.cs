@@ -1,10 +1,11 @@
 // Stands in for the native IDE core: the Pascal class diagram job (058's performers on 070's, over 060's
-// code model). 058's DelphiModule does not build yet (README, "The UML diagram plug-ins"): the start
-// loads the part of its preload that the job runs, its metadata and performers, as the module
-// registers them (its classes, most internal, made by name, as the core makes a plug-in's); its
-// create performers keyed as 085's launcher reads a create key (child, parent, source, destination,
-// language), where the module's lines give the language third. With the class diagram module (026)
-// and the host's code-model part of Jobs026.
+// code model). 058's DelphiModule loads through the plug-in start (Config/Plugins.config): its
+// metadata, child, property and create performers, its action, property and diagram providers. The
+// host adds what the launcher finds under no key the module gives: its create performers keyed as
+// 085's launcher reads a create key (child, parent, source, destination, language) and the property
+// performer of a property as it reads a property key (property, element, parent, language), where the
+// module's lines give the language (and the element) first. With the class diagram module (026) and the
+// host's code-model part of Jobs026.
 using System;
 using System.IO;
 using Elrevia.Together.OpenAPI3.Model.Elements;
@@ -24,46 +25,28 @@ namespace IdeHost
             return args.Length == 0 ? Activator.CreateInstance(type, true) : Activator.CreateInstance(type, args);
         }
 
-        /// <summary>DelphiModule.OnPreload's metadata and the performers the job runs through, as it
-        /// registers them.</summary>
+        /// <summary>The module's performers the job runs through, keyed as the launcher reads them.</summary>
         public class DelphiExtension : ModelExtensionProvider
         {
-            public DelphiExtension() : base("Module.LanguageSupport.Delphi")
+            public DelphiExtension() : base("Module.IdeHost.Delphi")
             {
-                foreach (string data in new string[] { "ModuleData", "DefaultClassDiagramData", "ClassDiagramData", "ClassHelperData",
-                    "ClassOfData", "ProjectData", "PackageData", "StructData", "ClassData", "AssociationClassData", "AssociationClassLinkAspectData" })
-                    addMetaData((MetaData)New("ModelPerformers." + data));
                 addPerformer("Create", "rc:Property", null, null, null, "delphi", New("ModelPerformers.Create.DelphiCreatePropertyPerformer"));
                 addPerformer("Create", "rc:Constructor", null, null, null, "delphi", New("ModelPerformers.Create.DelphiCreateConstructorPerformer"));
-                // its property performer of a property (070's), keyed as 085's launcher reads a property key
-                // (property, element, parent, language), where the module's line gives the element first
                 foreach (string property in new string[] { "$name", "$shortType", "$Getter", "$Setter", "@visibility" })
                     addPerformer("CProperty", property, "mt:Property", null, "delphi", new Elrevia.Together.ModelPerformers.Properties.PropertyPropertyPerformer());
-                addPerformer("ChildEntities", "mt:Module", "delphi", new Elrevia.Together.ModelPerformers.Children.ClassChildNodesPerformer());
-                addPerformer("ChildEntities", "mt:Project", "delphi", New("ModelPerformers.Children.DelphiProjectChildrenPerformer"));
-                addPerformer("ChildEntities", "mt:Namespace", "delphi", New("ModelPerformers.Children.DelphiPackageChildrenPerformer"));
             }
         }
 
         /// <summary>folder: the folder (a copy of examples/Pascal) opened as a Delphi project with model
-        /// support; its units and classes listed through the child performers (058's and 070's), each
-        /// with its registration class; a property and a constructor asked of the first class through
-        /// 058's create performers (DelphiCreatePropertyPerformer, DelphiCreateConstructorPerformer);
-        /// the viewmaps of 058's diagram provider; the source lines that changed.</summary>
+        /// support, the Delphi module loaded by the start; its units and classes listed through the
+        /// module's child performers (058's and 070's), each with its registration class; a property and
+        /// a constructor asked of the first class through 058's create performers; the property's
+        /// properties in the property browser (the module's property provider), one edited (default
+        /// $name=Radius); the viewmaps of the module's diagram provider; the source lines that changed.</summary>
         public static int Pascal(string[] args)
         {
             Elrevia.Studio.Together.Register.IDERegister();
             ExtensionManagerAccess.Manager.Load(new Jobs026.CSharpExtension(), new DelphiExtension());
-            // DelphiModule.OnLoad's action and property providers (internal, made by name)
-            ExtensionManagerAccess.Manager.Load((ExtensionProvider)New("Actions.DelphiActionExtensionProvider", "Module.LanguageSupport.Delphi"),
-                (ExtensionProvider)New("Properties.DelphiPropertyExtensionProvider", "Module.LanguageSupport.Delphi"));
-            // the class diagram module ahead of the listed plug-ins while Config/Plugins.config does not list it (as Jobs026)
-            if (!File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config/Plugins.config")).Contains("026_Together.dll"))
-            {
-                var module = new Elrevia.Together.DiagramClass.DiagramModule();
-                module.OnPreload();
-                module.OnLoad();
-            }
             typeof(Elrevia.Studio.Together.Register).GetMethod("go", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
             var files = new System.Collections.Generic.Dictionary<string, string[]>();
             foreach (string file in Directory.GetFiles(args[0], "*.pas"))
@@ -95,10 +78,11 @@ namespace IdeHost
                 if (property != null)
                     Inspect(property, args.Length > 1 ? args[1] : "$name=Radius");
             }
-            var provider = (DiagramExtensionProvider)Activator.CreateInstance(typeof(Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.ProjectData).Assembly
-                .GetType("Elrevia.Together.LanguageSupport.Delphi.Diagram.DiagramProvider", true), "Module.LanguageSupport.Delphi");
-            foreach (Elrevia.Together.OpenAPI3.ModuleManager.ExtensionProvider.IRegistryItemDescriptor viewmap in provider.Viewmaps)
-                Console.WriteLine("viewmap {0}: {1}", viewmap.getDescriptor(0), viewmap.RegistryItem.GetType().Name);
+            // the viewmaps of the module's diagram provider, as the start loaded it
+            for (System.Collections.IEnumerator providers = ExtensionManagerAccess.Manager.GetLoadedExtensions(ExtensionProviderType.DIAGRAM); providers.MoveNext(); )
+                if (providers.Current.GetType().FullName == "Elrevia.Together.LanguageSupport.Delphi.Diagram.DiagramProvider")
+                    foreach (Elrevia.Together.OpenAPI3.ModuleManager.ExtensionProvider.IRegistryItemDescriptor viewmap in ((DiagramExtensionProvider)providers.Current).Viewmaps)
+                        Console.WriteLine("viewmap {0}: {1}", viewmap.getDescriptor(0), viewmap.RegistryItem.GetType().Name);
             foreach (string file in Directory.GetFiles(args[0], "*.pas"))
             {
                 string[] before;
