@@ -642,6 +642,9 @@ namespace Elrevia.SCI.Impl.Delphi
 #if SCI_OTHER_VERSION_NAMES
             case SciElementKind.Method:
 #endif
+            // a constructor and a destructor are their own kinds here, with their headings in GetImplementationHeading
+            case SciElementKind.Constructor:
+            case SciElementKind.Destructor:
               ((DelphiMethod)toPaste).PasteImplementation((DelphiMethod)copy);
               break;
             case SciElementKind.Property:

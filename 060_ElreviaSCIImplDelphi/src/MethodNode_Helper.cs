@@ -29,9 +29,9 @@ namespace Elrevia.SCI.Impl.Delphi
 
 		public static bool isProcedure(MethodNode thiss)
 		{
-			// True only when the Functional flag is clear, so the method returns no value.
-			// without the compiler's type (the native compiler is not here), the parse's return type
-			return thiss.type != null ? !((ProcedureType)thiss.type).ContainsFlag(ProcFlags.PF_FUNC) : thiss.returnType == null;
+			// True only when neither the compiler's Functional flag nor the parse's return type says
+			// the method returns a value (the flag is set by the native compiler only, which is not here).
+			return thiss.returnType == null && (thiss.type == null || !((ProcedureType)thiss.type).ContainsFlag(ProcFlags.PF_FUNC));
 		}
 
         public static bool IsGlobal( MethodNode thiss )

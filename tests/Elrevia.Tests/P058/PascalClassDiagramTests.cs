@@ -41,9 +41,10 @@ namespace Elrevia.Tests.P058
             // renamed through 058's property provider (the browser's $name property), accessors with it
             Assert.Contains("  property $name: Radius", output);
             Assert.Matches(@"\.pas: .*property Radius : Integer read GetRadius write SetRadius;.*constructor Create;", output);
-            // the accessors' bodies are written at the unit's end, each ending with its own "end;" line
+            // the accessors' and the constructor's bodies are written at the unit's end, each ending with its
+            // own "end;" line; the getter as a function
             string units = (File.ReadAllText(Path.Combine(folder, "Shapes.pas")) + File.ReadAllText(Path.Combine(folder, "Circles.pas"))).Replace("\r", "");
-            Assert.Matches(@"\nend;\n\nprocedure T\w+\.GetRadius;\nbegin\nend;\nprocedure T\w+\.SetRadius\(val : Integer\);\nbegin\nend;\nend\.", units);
+            Assert.Matches(@"\nend;\n\nfunction T\w+\.GetRadius: Integer;\nbegin\nend;\nprocedure T\w+\.SetRadius\(val : Integer\);\nbegin\nend;\nconstructor T\w+\.Create;\nbegin\n\s*inherited Create;\nend;\nend\.", units);
         }
     }
 }
