@@ -75,16 +75,16 @@ namespace Elrevia.Together.LanguageSupport.Delphi
 			// CREATE
 
 			//UML module
-			modelExtensionProvider.addPerformer("Create", "mt:Module", "Project", "delphi", new DelphiCreateModulePerformer());
+			modelExtensionProvider.addPerformer("Create", "mt:Module", "Project", null, null, "delphi", new DelphiCreateModulePerformer());
 			// Class helpers and class-of types get a placeholder create performer under "delphi"
 			// rather than a real one.
-			modelExtensionProvider.addPerformer("Create", "rc:ClassHelper", "delphi", new FakeCreatePerformer());
-			modelExtensionProvider.addPerformer("Create", "rc:ClassOf", "delphi", new FakeCreatePerformer());
+			modelExtensionProvider.addPerformer("Create", "rc:ClassHelper", null, null, null, "delphi", new FakeCreatePerformer());
+			modelExtensionProvider.addPerformer("Create", "rc:ClassOf", null, null, null, "delphi", new FakeCreatePerformer());
 			// Units can be created under a namespace as well as directly under a project, and both
 			// use the same performer.
-			modelExtensionProvider.addPerformer("Create", "mt:Module", "mt:Namespace", "delphi", new DelphiCreateModulePerformer());
-			modelExtensionProvider.addPerformer("Create", "mt:Attribute", "mt:Module", "delphi", new CreateAttributePerformer());
-			modelExtensionProvider.addPerformer("Create", "mt:Operation", "mt:Module", "delphi", new CreateOperationPerformer());
+			modelExtensionProvider.addPerformer("Create", "mt:Module", "mt:Namespace", null, null, "delphi", new DelphiCreateModulePerformer());
+			modelExtensionProvider.addPerformer("Create", "mt:Attribute", "mt:Module", null, null, "delphi", new CreateAttributePerformer());
+			modelExtensionProvider.addPerformer("Create", "mt:Operation", "mt:Module", null, null, "delphi", new CreateOperationPerformer());
 			// The dependency and association link performers are keyed only by "mt:Module",
 			// without the "delphi" language argument that most other registrations pass.
 			modelExtensionProvider.addPerformer("Create", "Dependency Link", "mt:Module",
@@ -92,30 +92,30 @@ namespace Elrevia.Together.LanguageSupport.Delphi
 			modelExtensionProvider.addPerformer("Create", "Association Link", "mt:Module", new CreateAssociationLinkPerformer());
 			// All four generalization and implementation link kinds from an interface share one
 			// interface-specific performer.
-			modelExtensionProvider.addPerformer("Create", "rc:sc:GeneralizationLink", "rc:Interface", "delphi", new DelphiInterfaceCreateGeneralizationLinkPerformer());
-			modelExtensionProvider.addPerformer("Create", "rc:sc:ImplementationLink", "rc:Interface", "delphi", new DelphiInterfaceCreateGeneralizationLinkPerformer());
-			modelExtensionProvider.addPerformer("Create", "rc:design:GeneralizationLink", "rc:Interface", "delphi", new DelphiInterfaceCreateGeneralizationLinkPerformer());
-			modelExtensionProvider.addPerformer("Create", "rc:design:ImplementationLink", "rc:Interface", "delphi", new DelphiInterfaceCreateGeneralizationLinkPerformer());
+			modelExtensionProvider.addPerformer("Create", "rc:sc:GeneralizationLink", "rc:Interface", null, null, "delphi", new DelphiInterfaceCreateGeneralizationLinkPerformer());
+			modelExtensionProvider.addPerformer("Create", "rc:sc:ImplementationLink", "rc:Interface", null, null, "delphi", new DelphiInterfaceCreateGeneralizationLinkPerformer());
+			modelExtensionProvider.addPerformer("Create", "rc:design:GeneralizationLink", "rc:Interface", null, null, "delphi", new DelphiInterfaceCreateGeneralizationLinkPerformer());
+			modelExtensionProvider.addPerformer("Create", "rc:design:ImplementationLink", "rc:Interface", null, null, "delphi", new DelphiInterfaceCreateGeneralizationLinkPerformer());
 			// Structs accept only the design link kinds here, and they use the general performer,
 			// not the interface one.
-			modelExtensionProvider.addPerformer("Create", "rc:design:GeneralizationLink", "rc:Struct", "delphi", new DelphiCreateGeneralizationLinkPerformer());
-			modelExtensionProvider.addPerformer("Create", "rc:design:ImplementationLink", "rc:Struct", "delphi", new DelphiCreateGeneralizationLinkPerformer());
+			modelExtensionProvider.addPerformer("Create", "rc:design:GeneralizationLink", "rc:Struct", null, null, "delphi", new DelphiCreateGeneralizationLinkPerformer());
+			modelExtensionProvider.addPerformer("Create", "rc:design:ImplementationLink", "rc:Struct", null, null, "delphi", new DelphiCreateGeneralizationLinkPerformer());
 	
 			// Create help
-			modelExtensionProvider.addPerformer("Create", "rc:Property", "delphi", new DelphiCreatePropertyPerformer());
-			modelExtensionProvider.addPerformer("Create", "rc:Constructor", "delphi", new DelphiCreateConstructorPerformer());
-			modelExtensionProvider.addPerformer("Create", "rc:Enum", "delphi", new DelphiCreateEnumPerformer());
+			modelExtensionProvider.addPerformer("Create", "rc:Property", null, null, null, "delphi", new DelphiCreatePropertyPerformer());
+			modelExtensionProvider.addPerformer("Create", "rc:Constructor", null, null, null, "delphi", new DelphiCreateConstructorPerformer());
+			modelExtensionProvider.addPerformer("Create", "rc:Enum", null, null, null, "delphi", new DelphiCreateEnumPerformer());
 
 			// C PROPERTY
-			modelExtensionProvider.addPerformer("CProperty", "mt:Operation", "delphi", new DelphiOperationPropertyPerformer());
-			modelExtensionProvider.addPerformer("CProperty", "mt:Attribute", "delphi", new DelphiAttributePropertyPerformer());
-			modelExtensionProvider.addPerformer("CProperty", "mt:Constructor", "delphi", new ConstructorPropertyPerformer());
-			modelExtensionProvider.addPerformer("CProperty", "mt:Property", "delphi", new PropertyPropertyPerformer());
-			modelExtensionProvider.addPerformer("CProperty", "mt:Delegate", "delphi", new DelphiDelegatePropertyPerformer());
+			modelExtensionProvider.addPerformer("CProperty", null, "mt:Operation", null, "delphi", new DelphiOperationPropertyPerformer());
+			modelExtensionProvider.addPerformer("CProperty", null, "mt:Attribute", null, "delphi", new DelphiAttributePropertyPerformer());
+			modelExtensionProvider.addPerformer("CProperty", null, "mt:Constructor", null, "delphi", new ConstructorPropertyPerformer());
+			modelExtensionProvider.addPerformer("CProperty", null, "mt:Property", null, "delphi", new PropertyPropertyPerformer());
+			modelExtensionProvider.addPerformer("CProperty", null, "mt:Delegate", null, "delphi", new DelphiDelegatePropertyPerformer());
 			// Association link properties are keyed by the module source element, with no language
 			// argument.
-			modelExtensionProvider.addPerformer("CProperty", "rc:sc:AssociationLink", "mt:Module", new AssociationLinkPropertyPerformer());
-			modelExtensionProvider.addPerformer("CProperty", "mt:Module", "delphi", new DelphiModulePropertyPerformer());
+			modelExtensionProvider.addPerformer("CProperty", null, "rc:sc:AssociationLink", "mt:Module", new AssociationLinkPropertyPerformer());
+			modelExtensionProvider.addPerformer("CProperty", null, "mt:Module", null, "delphi", new DelphiModulePropertyPerformer());
 			// Native project properties are keyed by "mt:Project", with no "delphi" qualifier.
 			modelExtensionProvider.addPerformer("CProperty", "$native_project", "mt:Project", new DelphiProjectPropertyPerformer());
 
@@ -127,36 +127,36 @@ namespace Elrevia.Together.LanguageSupport.Delphi
 
 			// Each operation-like kind gets a pair of registrations: a "ReferenceProperty" for the
 			// in-place string and a "CProperty" for UML text parameters.
-			modelExtensionProvider.addPerformer("ReferenceProperty", "$inplace_string", "mt:Operation", "delphi", delphiOperationInplacePropertyPerformer);
-			modelExtensionProvider.addPerformer("CProperty", "$UmlTextParams", "mt:Operation", "delphi", delphiOperationUmlParamsPropertyPerformer);
+			modelExtensionProvider.addPerformer("ReferenceProperty", "$inplace_string", "mt:Operation", null, null, "delphi", delphiOperationInplacePropertyPerformer);
+			modelExtensionProvider.addPerformer("CProperty", "$UmlTextParams", "mt:Operation", null, "delphi", delphiOperationUmlParamsPropertyPerformer);
 
-			modelExtensionProvider.addPerformer("ReferenceProperty", "$inplace_string", "mt:Operator", "delphi", delphiOperationInplacePropertyPerformer);
-			modelExtensionProvider.addPerformer("CProperty", "$UmlTextParams", "mt:Operator", "delphi", delphiOperationUmlParamsPropertyPerformer);
+			modelExtensionProvider.addPerformer("ReferenceProperty", "$inplace_string", "mt:Operator", null, null, "delphi", delphiOperationInplacePropertyPerformer);
+			modelExtensionProvider.addPerformer("CProperty", "$UmlTextParams", "mt:Operator", null, "delphi", delphiOperationUmlParamsPropertyPerformer);
 
-			modelExtensionProvider.addPerformer("ReferenceProperty", "$inplace_string", "mt:Constructor", "delphi", delphiOperationInplacePropertyPerformer);
-			modelExtensionProvider.addPerformer("CProperty", "$UmlTextParams", "mt:Constructor", "delphi", delphiOperationUmlParamsPropertyPerformer);
+			modelExtensionProvider.addPerformer("ReferenceProperty", "$inplace_string", "mt:Constructor", null, null, "delphi", delphiOperationInplacePropertyPerformer);
+			modelExtensionProvider.addPerformer("CProperty", "$UmlTextParams", "mt:Constructor", null, "delphi", delphiOperationUmlParamsPropertyPerformer);
 
-			modelExtensionProvider.addPerformer("ReferenceProperty", "$inplace_string", "mt:Destructor", "delphi", delphiOperationInplacePropertyPerformer);
-			modelExtensionProvider.addPerformer("CProperty", "$UmlTextParams", "mt:Destructor", "delphi", delphiOperationUmlParamsPropertyPerformer);
+			modelExtensionProvider.addPerformer("ReferenceProperty", "$inplace_string", "mt:Destructor", null, null, "delphi", delphiOperationInplacePropertyPerformer);
+			modelExtensionProvider.addPerformer("CProperty", "$UmlTextParams", "mt:Destructor", null, "delphi", delphiOperationUmlParamsPropertyPerformer);
 
 			// Properties get only the in-place string performer and no "$UmlTextParams"
 			// registration.
-			modelExtensionProvider.addPerformer("ReferenceProperty", "$inplace_string", "mt:Property", "delphi", new DelphiPropertyInplacePropertyPerformer());
+			modelExtensionProvider.addPerformer("ReferenceProperty", "$inplace_string", "mt:Property", null, null, "delphi", new DelphiPropertyInplacePropertyPerformer());
 
-			modelExtensionProvider.addPerformer("ReferenceProperty", "$inplace_string", "mt:Delegate", "delphi", new DelphiDelegateInplacePropertyPerformer());
-			modelExtensionProvider.addPerformer("CProperty", "$UmlTextParams", "mt:Delegate", "delphi", new DelegateUmlParamsPropertyPerformer());
+			modelExtensionProvider.addPerformer("ReferenceProperty", "$inplace_string", "mt:Delegate", null, null, "delphi", new DelphiDelegateInplacePropertyPerformer());
+			modelExtensionProvider.addPerformer("CProperty", "$UmlTextParams", "mt:Delegate", null, "delphi", new DelegateUmlParamsPropertyPerformer());
 
-			modelExtensionProvider.addPerformer("ReferenceProperty", "$inplace_string", "mt:Attribute", "delphi", new DelphiAttributeInplacePropertyPerformer());
+			modelExtensionProvider.addPerformer("ReferenceProperty", "$inplace_string", "mt:Attribute", null, null, "delphi", new DelphiAttributeInplacePropertyPerformer());
 
 
 			// Classes, interfaces, structs and enums share one in-place performer, while enum
 			// values use a singleton.
 			var delphiClassInplacePropertyPerformer = new DelphiClassInplacePropertyPerformer();
-			modelExtensionProvider.addPerformer("ReferenceProperty", "$inplace_string", "mt:Class", "delphi", delphiClassInplacePropertyPerformer);
-			modelExtensionProvider.addPerformer("ReferenceProperty", "$inplace_string", "mt:Interface", "delphi", delphiClassInplacePropertyPerformer);
-			modelExtensionProvider.addPerformer("ReferenceProperty", "$inplace_string", "mt:Struct", "delphi", delphiClassInplacePropertyPerformer);
-			modelExtensionProvider.addPerformer("ReferenceProperty", "$inplace_string", "mt:Enum", "delphi", delphiClassInplacePropertyPerformer);
-			modelExtensionProvider.addPerformer("ReferenceProperty", "$inplace_string", "mt:EnumValue", "delphi", EnumValueInplacePropertyPerformer.Instance);
+			modelExtensionProvider.addPerformer("ReferenceProperty", "$inplace_string", "mt:Class", null, null, "delphi", delphiClassInplacePropertyPerformer);
+			modelExtensionProvider.addPerformer("ReferenceProperty", "$inplace_string", "mt:Interface", null, null, "delphi", delphiClassInplacePropertyPerformer);
+			modelExtensionProvider.addPerformer("ReferenceProperty", "$inplace_string", "mt:Struct", null, null, "delphi", delphiClassInplacePropertyPerformer);
+			modelExtensionProvider.addPerformer("ReferenceProperty", "$inplace_string", "mt:Enum", null, null, "delphi", delphiClassInplacePropertyPerformer);
+			modelExtensionProvider.addPerformer("ReferenceProperty", "$inplace_string", "mt:EnumValue", null, null, "delphi", EnumValueInplacePropertyPerformer.Instance);
 
 			//Child entities
 			modelExtensionProvider.addPerformer("ChildEntities", "mt:Module", "delphi", new ClassChildNodesPerformer());

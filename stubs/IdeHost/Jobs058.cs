@@ -1,11 +1,7 @@
 // Stands in for the native IDE core: the Pascal class diagram job (058's performers on 070's, over 060's
 // code model). 058's DelphiModule loads through the plug-in start (Config/Plugins.config): its
-// metadata, child, property and create performers, its action, property and diagram providers. The
-// host adds what the launcher finds under no key the module gives: its create performers keyed as
-// 085's launcher reads a create key (child, parent, source, destination, language) and the property
-// performer of a property as it reads a property key (property, element, parent, language), where the
-// module's lines give the language (and the element) first. With the class diagram module (026) and the
-// host's code-model part of Jobs026.
+// metadata, child, create and property performers, its action, property and diagram providers; the
+// job runs through them. With the class diagram module (026) and the host's code-model part of Jobs026.
 using System;
 using System.IO;
 using Elrevia.Together.OpenAPI3.Model.Elements;
@@ -18,25 +14,6 @@ namespace IdeHost
 {
     public static class Jobs058
     {
-        static object New(string name, params object[] args)
-        {
-            Type type = typeof(Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.ProjectData).Assembly
-                .GetType("Elrevia.Together.LanguageSupport.Delphi." + name, true);
-            return args.Length == 0 ? Activator.CreateInstance(type, true) : Activator.CreateInstance(type, args);
-        }
-
-        /// <summary>The module's performers the job runs through, keyed as the launcher reads them.</summary>
-        public class DelphiExtension : ModelExtensionProvider
-        {
-            public DelphiExtension() : base("Module.IdeHost.Delphi")
-            {
-                addPerformer("Create", "rc:Property", null, null, null, "delphi", New("ModelPerformers.Create.DelphiCreatePropertyPerformer"));
-                addPerformer("Create", "rc:Constructor", null, null, null, "delphi", New("ModelPerformers.Create.DelphiCreateConstructorPerformer"));
-                foreach (string property in new string[] { "$name", "$shortType", "$Getter", "$Setter", "@visibility" })
-                    addPerformer("CProperty", property, "mt:Property", null, "delphi", new Elrevia.Together.ModelPerformers.Properties.PropertyPropertyPerformer());
-            }
-        }
-
         /// <summary>folder: the folder (a copy of examples/Pascal) opened as a Delphi project with model
         /// support, the Delphi module loaded by the start; its units and classes listed through the
         /// module's child performers (058's and 070's), each with its registration class; a property and
@@ -46,7 +23,7 @@ namespace IdeHost
         public static int Pascal(string[] args)
         {
             Elrevia.Studio.Together.Register.IDERegister();
-            ExtensionManagerAccess.Manager.Load(new Jobs026.CSharpExtension(), new DelphiExtension());
+            ExtensionManagerAccess.Manager.Load(new Jobs026.CSharpExtension());
             typeof(Elrevia.Studio.Together.Register).GetMethod("go", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
             var files = new System.Collections.Generic.Dictionary<string, string[]>();
             foreach (string file in Directory.GetFiles(args[0], "*.pas"))
