@@ -1,10 +1,7 @@
 // Stands in for the native IDE core: the Pascal class diagram job (058's performers on 070's, over 060's
-// code model). 058's DelphiModule does not build yet (README, "The UML diagram plug-ins"): the start
-// loads the part of its preload that the job runs, its metadata and performers, as the module
-// registers them (its classes, most internal, made by name, as the core makes a plug-in's); its
-// create performers keyed as 085's launcher reads a create key (child, parent, source, destination,
-// language), where the module's lines give the language third. With the class diagram module (026)
-// and the host's code-model part of Jobs026.
+// code model). 058's DelphiModule loads through the plug-in start (Config/Plugins.config): its
+// metadata, child, create and property performers, its action, property and diagram providers; the
+// job runs through them. With the class diagram module (026) and the host's code-model part of Jobs026.
 using System;
 using System.IO;
 using Elrevia.Together.OpenAPI3.Model.Elements;
@@ -17,45 +14,16 @@ namespace IdeHost
 {
     public static class Jobs058
     {
-        static object New(string name)
-        {
-            return Activator.CreateInstance(typeof(Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.ProjectData).Assembly
-                .GetType("Elrevia.Together.LanguageSupport.Delphi." + name, true), true);
-        }
-
-        /// <summary>DelphiModule.OnPreload's metadata and the performers the job runs through, as it
-        /// registers them.</summary>
-        public class DelphiExtension : ModelExtensionProvider
-        {
-            public DelphiExtension() : base("Module.LanguageSupport.Delphi")
-            {
-                foreach (string data in new string[] { "ModuleData", "DefaultClassDiagramData", "ClassDiagramData", "ClassHelperData",
-                    "ClassOfData", "ProjectData", "PackageData", "StructData", "ClassData", "AssociationClassData", "AssociationClassLinkAspectData" })
-                    addMetaData((MetaData)New("ModelPerformers." + data));
-                addPerformer("Create", "rc:Property", null, null, null, "delphi", New("ModelPerformers.Create.DelphiCreatePropertyPerformer"));
-                addPerformer("Create", "rc:Constructor", null, null, null, "delphi", New("ModelPerformers.Create.DelphiCreateConstructorPerformer"));
-                addPerformer("ChildEntities", "mt:Module", "delphi", new Elrevia.Together.ModelPerformers.Children.ClassChildNodesPerformer());
-                addPerformer("ChildEntities", "mt:Project", "delphi", New("ModelPerformers.Children.DelphiProjectChildrenPerformer"));
-                addPerformer("ChildEntities", "mt:Namespace", "delphi", New("ModelPerformers.Children.DelphiPackageChildrenPerformer"));
-            }
-        }
-
         /// <summary>folder: the folder (a copy of examples/Pascal) opened as a Delphi project with model
-        /// support; its units and classes listed through the child performers (058's and 070's), each
-        /// with its registration class; a property and a constructor asked of the first class through
-        /// 058's create performers (DelphiCreatePropertyPerformer, DelphiCreateConstructorPerformer);
-        /// the viewmaps of 058's diagram provider; the source lines that changed.</summary>
+        /// support, the Delphi module loaded by the start; its units and classes listed through the
+        /// module's child performers (058's and 070's), each with its registration class; a property and
+        /// a constructor asked of the first class through 058's create performers; the property's
+        /// properties in the property browser (the module's property provider), one edited (default
+        /// $name=Radius); the viewmaps of the module's diagram provider; the source lines that changed.</summary>
         public static int Pascal(string[] args)
         {
             Elrevia.Studio.Together.Register.IDERegister();
-            ExtensionManagerAccess.Manager.Load(new Jobs026.CSharpExtension(), new DelphiExtension());
-            // the class diagram module ahead of the listed plug-ins while Config/Plugins.config does not list it (as Jobs026)
-            if (!File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config/Plugins.config")).Contains("026_Together.dll"))
-            {
-                var module = new Elrevia.Together.DiagramClass.DiagramModule();
-                module.OnPreload();
-                module.OnLoad();
-            }
+            ExtensionManagerAccess.Manager.Load(new Jobs026.CSharpExtension());
             typeof(Elrevia.Studio.Together.Register).GetMethod("go", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
             var files = new System.Collections.Generic.Dictionary<string, string[]>();
             foreach (string file in Directory.GetFiles(args[0], "*.pas"))
@@ -82,13 +50,16 @@ namespace IdeHost
             Entity type = List(project, "  ", null);
             if (type != null)
             {
-                Print("property", type.createChildEntity("rc:Property", null));
+                Entity property = Print("property", type.createChildEntity("rc:Property", null));
                 Print("constructor", type.createChildEntity("rc:Constructor", null));
+                if (property != null)
+                    Inspect(property, args.Length > 1 ? args[1] : "$name=Radius");
             }
-            var provider = (DiagramExtensionProvider)Activator.CreateInstance(typeof(Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.ProjectData).Assembly
-                .GetType("Elrevia.Together.LanguageSupport.Delphi.Diagram.DiagramProvider", true), "Module.LanguageSupport.Delphi");
-            foreach (Elrevia.Together.OpenAPI3.ModuleManager.ExtensionProvider.IRegistryItemDescriptor viewmap in provider.Viewmaps)
-                Console.WriteLine("viewmap {0}: {1}", viewmap.getDescriptor(0), viewmap.RegistryItem.GetType().Name);
+            // the viewmaps of the module's diagram provider, as the start loaded it
+            for (System.Collections.IEnumerator providers = ExtensionManagerAccess.Manager.GetLoadedExtensions(ExtensionProviderType.DIAGRAM); providers.MoveNext(); )
+                if (providers.Current.GetType().FullName == "Elrevia.Together.LanguageSupport.Delphi.Diagram.DiagramProvider")
+                    foreach (Elrevia.Together.OpenAPI3.ModuleManager.ExtensionProvider.IRegistryItemDescriptor viewmap in ((DiagramExtensionProvider)providers.Current).Viewmaps)
+                        Console.WriteLine("viewmap {0}: {1}", viewmap.getDescriptor(0), viewmap.RegistryItem.GetType().Name);
             foreach (string file in Directory.GetFiles(args[0], "*.pas"))
             {
                 string[] before;
@@ -98,6 +69,30 @@ namespace IdeHost
                         Console.WriteLine("  {0}: {1}", Path.GetFileName(file), line.Trim());
             }
             return 0;
+        }
+
+        /// <summary>The property browser's properties of an element (081's property manager over 058's
+        /// property provider); the one edit (name=value) set through its inspector property as the
+        /// browser sets a value, asked first.</summary>
+        static void Inspect(Entity entity, string edit)
+        {
+            string editName = edit.Substring(0, edit.IndexOf('=')), editValue = edit.Substring(edit.IndexOf('=') + 1);
+            Elrevia.Together.OpenAPI3.Inspector.IInspectableObject inspected =
+                Elrevia.Together.OpenAPI3.Inspector.PropertyManagerAccess.PropertyManager.GetInspectableObject(entity.getUniqueName().getID());
+            foreach (Elrevia.Together.OpenAPI3.Inspector.IProperty property in inspected.GetProperties())
+            {
+                string name = ((Elrevia.Together.OpenAPI3.Inspector.Basics.InspectorProperty)property).PropertyName;
+                if (name == null)
+                    continue; // a group of child properties (custom properties), no model property of its own
+                if (name == editName)
+                    try
+                    {
+                        if (((PropertyMap)entity).canSetPropertyValue(name, editValue))
+                            property.Value = editValue;
+                    }
+                    catch (VetoException) { Console.WriteLine("{0}={1}: refused", name, editValue); }
+                Console.WriteLine("  property {0}: {1}", name, entity.getPropertyValue(name));
+            }
         }
 
         /// <summary>The elements under an entity, each with its registration class; gives the first class.</summary>

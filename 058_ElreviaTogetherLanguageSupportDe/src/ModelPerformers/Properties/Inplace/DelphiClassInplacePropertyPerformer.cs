@@ -4,7 +4,6 @@ using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.OpenAPI3.Config;
 
-using Elrevia.Together.OpenAPI3.Model.Predefined;
 
 using Elrevia.Together.ModelPerformers.Properties;
 
@@ -51,7 +50,7 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Properties.Inp
             // just the name.
             if (IsMember(element))
             {
-                if (detail != DiagramDetail.JUST_NAME)
+                if (detail != DiagramDetail.Analysis)
                 {
                     entityText = GetVisibilitySign(modelEntity.getPropertyValue("@visibility")) + entityText;
                 }
