@@ -92,20 +92,20 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
             // each diagram type is listed on its own line.
             AddActionInfo(new ActionInfo("$paste_shortcut", "rc:Design Class Diagram"));
             AddActionInfo(new ActionInfo("$paste_shortcut", "rc:Design Package Diagram"));
-            AddActionInfo(new ActionInfo("$create_object", "rc:Design Class Diagram", "rc:Design Class Diagram"));
-            AddActionInfo(new ActionInfo("$create_object", "rc:Design Package Diagram", "rc:Design Package Diagram"));
+            AddActionInfo(new ActionInfo("$create_object", new string[] { "rc:Design Class Diagram" }, new string[] { "rc:Design Class Diagram" }));
+            AddActionInfo(new ActionInfo("$create_object", new string[] { "rc:Design Package Diagram" }, new string[] { "rc:Design Package Diagram" }));
             AddActionInfo(new ActionInfo("$create_object", "rc:design:Namespace"));
-            AddActionInfo(new ActionInfo("$create_note", "rc:Design Class Diagram", "rc:Design Class Diagram"));
+            AddActionInfo(new ActionInfo("$create_note", new string[] { "rc:Design Class Diagram" }, new string[] { "rc:Design Class Diagram" }));
             // A null first argument with a diagram type as the last one limits the link command to
             // that diagram without naming subject kinds.
-            AddActionInfo(new ActionInfo("$create_note_link", null, "rc:Design Class Diagram"));
-            AddActionInfo(new ActionInfo("$create_note", "rc:Design Package Diagram", "rc:Design Package Diagram"));
-            AddActionInfo(new ActionInfo("$create_note_link", null, "rc:Design Package Diagram"));
+            AddActionInfo(new ActionInfo("$create_note_link", null, new string[] { "rc:Design Class Diagram" }));
+            AddActionInfo(new ActionInfo("$create_note", new string[] { "rc:Design Package Diagram" }, new string[] { "rc:Design Package Diagram" }));
+            AddActionInfo(new ActionInfo("$create_note_link", null, new string[] { "rc:Design Package Diagram" }));
             AddActionInfo(new ActionInfo("$create_note", "rc:design:Namespace"));
-            AddActionInfo(new ActionInfo("$create_constraint", "rc:Design Class Diagram", "rc:Design Class Diagram"));
-            AddActionInfo(new ActionInfo("$create_constraint_link", null, "rc:Design Class Diagram"));
-            AddActionInfo(new ActionInfo("$create_constraint", "rc:Design Package Diagram", "rc:Design Package Diagram"));
-            AddActionInfo(new ActionInfo("$create_constraint_link", null, "rc:Design Package Diagram"));
+            AddActionInfo(new ActionInfo("$create_constraint", new string[] { "rc:Design Class Diagram" }, new string[] { "rc:Design Class Diagram" }));
+            AddActionInfo(new ActionInfo("$create_constraint_link", null, new string[] { "rc:Design Class Diagram" }));
+            AddActionInfo(new ActionInfo("$create_constraint", new string[] { "rc:Design Package Diagram" }, new string[] { "rc:Design Package Diagram" }));
+            AddActionInfo(new ActionInfo("$create_constraint_link", null, new string[] { "rc:Design Package Diagram" }));
             AddActionInfo(new ActionInfo("$create_constraint", "rc:design:Namespace"));
             AddActionInfo(new ActionInfo("$add_as_shortcut", ADD_AS_SHORTCUT, null));
             AddActionInfo(new ActionInfo("$navigate_to_element", ADD_AS_SHORTCUT, null));
@@ -144,12 +144,12 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
             // The variable is reused for every toolbox entry below, not only generalization links.
             // Each assignment builds a fresh UIDescriptorInfo for one diagram type.
             UIDescriptorInfo generalizationLinkDescriptorInfo =
-                new UIDescriptorInfo(DescriptorInfoType.ActionSubSubject, ActionUseArea.ToolBox, "rc:Design Class Diagram",
+                new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "rc:Design Class Diagram",
                                      generalizationLinkActionDescriptor);
             AddActionInfo(new ActionInfo("$create_design_package", generalizationLinkDescriptorInfo));
 
             generalizationLinkDescriptorInfo =
-                new UIDescriptorInfo(DescriptorInfoType.ActionSubSubject, ActionUseArea.ToolBox, "rc:Design Package Diagram",
+                new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "rc:Design Package Diagram",
                                      generalizationLinkActionDescriptor);
             AddActionInfo(new ActionInfo("$create_design_package", generalizationLinkDescriptorInfo));
 
@@ -157,18 +157,18 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
             // generalization 35, association 40, dependency 45. Each number is repeated for both
             // diagram types so the two toolboxes keep the same order.
             generalizationLinkDescriptorInfo =
-                new UIDescriptorInfo(DescriptorInfoType.ActionSubject, ActionUseArea.ToolBox, "rc:Design Class Diagram", 35);
+                new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "rc:Design Class Diagram", 35);
             AddActionInfo(new ActionInfo("$create_generalization_link", generalizationLinkDescriptorInfo));
 
-            generalizationLinkDescriptorInfo = new UIDescriptorInfo(DescriptorInfoType.ActionSubject, ActionUseArea.ToolBox,
+            generalizationLinkDescriptorInfo = new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar,
                                                                     "rc:Design Package Diagram", 35);
             AddActionInfo(new ActionInfo("$create_generalization_link", generalizationLinkDescriptorInfo));
 
-            generalizationLinkDescriptorInfo = new UIDescriptorInfo(DescriptorInfoType.ActionSubject, ActionUseArea.ToolBox,
+            generalizationLinkDescriptorInfo = new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar,
                                                                     "rc:Design Class Diagram", 40);
             AddActionInfo(new ActionInfo("$create_association_link", generalizationLinkDescriptorInfo));
 
-            generalizationLinkDescriptorInfo = new UIDescriptorInfo(DescriptorInfoType.ActionSubject, ActionUseArea.ToolBox,
+            generalizationLinkDescriptorInfo = new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar,
                                                                     "rc:Design Package Diagram", 40);
             AddActionInfo(new ActionInfo("$create_association_link", generalizationLinkDescriptorInfo));
 
@@ -176,28 +176,28 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
             // The creation command itself uses the same "$create" and 42 pair.
             ActionUIDescriptor associationEndLinkActionDescriptor = new ActionUIDescriptor("$create", 42);
             generalizationLinkDescriptorInfo =
-                new UIDescriptorInfo(DescriptorInfoType.ActionSubSubject, ActionUseArea.ToolBox, "rc:Design Class Diagram",
+                new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "rc:Design Class Diagram",
                                      associationEndLinkActionDescriptor);
             AddActionInfo(new ActionInfo("$create_association_end_link", generalizationLinkDescriptorInfo));
 
             generalizationLinkDescriptorInfo =
-                new UIDescriptorInfo(DescriptorInfoType.ActionSubSubject, ActionUseArea.ToolBox, "rc:Design Package Diagram",
+                new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "rc:Design Package Diagram",
                                      associationEndLinkActionDescriptor);
             AddActionInfo(new ActionInfo("$create_association_end_link", generalizationLinkDescriptorInfo));
 
             generalizationLinkDescriptorInfo =
-                new UIDescriptorInfo(DescriptorInfoType.ActionSubject, ActionUseArea.ToolBox, "rc:Design Class Diagram", 45);
+                new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "rc:Design Class Diagram", 45);
             AddActionInfo(new ActionInfo("$create_dependency_link", generalizationLinkDescriptorInfo));
 
             generalizationLinkDescriptorInfo =
-                new UIDescriptorInfo(DescriptorInfoType.ActionSubject, ActionUseArea.ToolBox, "rc:Design Package Diagram", 45);
+                new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "rc:Design Package Diagram", 45);
             AddActionInfo(new ActionInfo("$create_dependency_link", generalizationLinkDescriptorInfo));
 
             generalizationLinkDescriptorInfo =
-               new UIDescriptorInfo(DescriptorInfoType.ActionSubject, ActionUseArea.ToolBox, "rc:Design Class Diagram", 30);
+               new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "rc:Design Class Diagram", 30);
             AddActionInfo(new ActionInfo("$create_object", generalizationLinkDescriptorInfo));
 
-            generalizationLinkDescriptorInfo = new UIDescriptorInfo(DescriptorInfoType.ActionSubject, ActionUseArea.ToolBox,
+            generalizationLinkDescriptorInfo = new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar,
                                                                     "rc:Design Package Diagram", 30);
             AddActionInfo(new ActionInfo("$create_object", generalizationLinkDescriptorInfo));
             // Alignment commands apply to the same kinds that can be created as objects on the
@@ -222,10 +222,10 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
                 "$diagram.basic.create_new", 
                 27, 
                 131141);
-            AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_design_package", ActionKind.CreateNode, actionDescr);
-		    init.UseAreas.Add(ActionUseArea.MainMenu);
-            init.UseAreas.Add(ActionUseArea.ContextMenu);
-            init.UseAreas.Add(ActionUseArea.ToolBox);
+            AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_design_package", ActionKind.NodeOriented, actionDescr);
+		    init.UseAreas.Add(ActionUseArea.InMainMenu);
+            init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            init.UseAreas.Add(ActionUseArea.InDiagramToolBar);
             init.Diagrams.Add("rc:Design Class Diagram");
             init.Diagrams.Add("rc:Design Package Diagram");
             init.Subjects.Add("rc:Design Class Diagram");
@@ -246,9 +246,9 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
                 "$diagram.basic.create_new",
                 15,
                 131148);
-            AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_design_class", ActionKind.CreateNode, actionDescr);
-            init.UseAreas.Add(ActionUseArea.MainMenu);
-            init.UseAreas.Add(ActionUseArea.ContextMenu);
+            AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_design_class", ActionKind.NodeOriented, actionDescr);
+            init.UseAreas.Add(ActionUseArea.InMainMenu);
+            init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
             init.Diagrams.Add("rc:Design Class Diagram");
             init.Diagrams.Add("rc:Design Package Diagram");
             init.Subjects.Add("rc:Design Class Diagram");
@@ -269,8 +269,8 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
                 "$diagram.basic.create_new",
                 15,
                 131148);
-            AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_design_class_toolbox", ActionKind.CreateNode, actionDescr);
-            init.UseAreas.Add(ActionUseArea.ToolBox);
+            AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_design_class_toolbox", ActionKind.NodeOriented, actionDescr);
+            init.UseAreas.Add(ActionUseArea.InDiagramToolBar);
             init.Diagrams.Add("rc:Design Class Diagram");
             init.Diagrams.Add("rc:Design Package Diagram");
             init.Subjects.Add("rc:Design Class Diagram");
@@ -292,9 +292,9 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
                 "$diagram.design_class.elements",
                 15,
                 131148);
-            AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_design_class_in_package", ActionKind.CreateNode, actionDescr);
-            init.UseAreas.Add(ActionUseArea.MainMenu);
-            init.UseAreas.Add(ActionUseArea.ContextMenu);
+            AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_design_class_in_package", ActionKind.NodeOriented, actionDescr);
+            init.UseAreas.Add(ActionUseArea.InMainMenu);
+            init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
             init.Subjects.Add("rc:design:Namespace");
             init.Subjects.Add("Project");
             return new CreateUmlNodeAction(init, "rc:design:Class", "uml15", true);
@@ -310,9 +310,9 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
                 "$diagram.basic.create_new",
                 20,
                 196684);
-            AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_design_interface", ActionKind.CreateNode, actionDescr);
-            init.UseAreas.Add(ActionUseArea.MainMenu);
-            init.UseAreas.Add(ActionUseArea.ContextMenu);
+            AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_design_interface", ActionKind.NodeOriented, actionDescr);
+            init.UseAreas.Add(ActionUseArea.InMainMenu);
+            init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
             init.Diagrams.Add("rc:Design Class Diagram");
             init.Diagrams.Add("rc:Design Package Diagram");
             init.Subjects.Add("rc:Design Class Diagram");
@@ -334,9 +334,9 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
                 196684);
             AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer(
                 "$create_design_interface_toolbox", 
-                ActionKind.CreateNode, 
+                ActionKind.NodeOriented, 
                 actionDescr);
-            init.UseAreas.Add(ActionUseArea.ToolBox);
+            init.UseAreas.Add(ActionUseArea.InDiagramToolBar);
             init.Diagrams.Add("rc:Design Class Diagram");
             init.Diagrams.Add("rc:Design Package Diagram");
             init.Subjects.Add("rc:Design Class Diagram");
@@ -357,9 +357,9 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
                 "$diagram.design_class.elements",
                 20,
                 196684);
-            AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_design_interface_in_package", ActionKind.CreateNode, actionDescr);
-            init.UseAreas.Add(ActionUseArea.MainMenu);
-            init.UseAreas.Add(ActionUseArea.ContextMenu);
+            AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_design_interface_in_package", ActionKind.NodeOriented, actionDescr);
+            init.UseAreas.Add(ActionUseArea.InMainMenu);
+            init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
             init.Subjects.Add("rc:design:Namespace");
             init.Subjects.Add("Project");
             return new CreateUmlNodeAction(init, "rc:design:Interface", "uml15", true);
@@ -376,9 +376,9 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
                     "$diagram.basic.create_new", 
                     25, 
                     131159);
-            AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_design_attribute", ActionKind.CreateNode, actionDescr);
-            init.UseAreas.Add(ActionUseArea.MainMenu);
-            init.UseAreas.Add(ActionUseArea.ContextMenu);
+            AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_design_attribute", ActionKind.NodeOriented, actionDescr);
+            init.UseAreas.Add(ActionUseArea.InMainMenu);
+            init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
             init.Subjects.Add("rc:design:Class");
             init.Subjects.Add("rc:design:Interface");
             init.Subjects.Add("rc:design:AssociationClass");
@@ -395,9 +395,9 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
                     "$diagram.basic.create_new", 
                     30, 
                     131149);
-            AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_design_operation", ActionKind.CreateNode, actionDescr);
-            init.UseAreas.Add(ActionUseArea.MainMenu);
-            init.UseAreas.Add(ActionUseArea.ContextMenu);
+            AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_design_operation", ActionKind.NodeOriented, actionDescr);
+            init.UseAreas.Add(ActionUseArea.InMainMenu);
+            init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
             init.Subjects.Add("rc:design:Class");
             init.Subjects.Add("rc:design:Interface");
             init.Subjects.Add("rc:design:AssociationClass");
@@ -415,14 +415,14 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
                 new ActionUIDescriptor(
                     "$diagram.basic.create_new", 
                     117);
-            AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_design_constructor", ActionKind.CreateNode, actionDescr);
+            AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_design_constructor", ActionKind.NodeOriented, actionDescr);
             // The descriptor is changed after the initializer has taken it. This relies on the
             // initializer holding the same descriptor object.
-            actionDescr.SetUIResourceText(ActionUIResource.MainMenu, "text_create_constructor", ResProvider);
-            actionDescr.SetUIResourceText(ActionUIResource.ToolBox, "text_create_constructor", ResProvider);
+            actionDescr.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_constructor", ResProvider);
+            actionDescr.SetUIResourceText(ActionUIResource.ButtonText, "text_create_constructor", ResProvider);
             actionDescr.SetUIResourceText(ActionUIResource.Description, "description_create_constructor", ResProvider);
-            init.UseAreas.Add(ActionUseArea.MainMenu);
-            init.UseAreas.Add(ActionUseArea.ContextMenu);
+            init.UseAreas.Add(ActionUseArea.InMainMenu);
+            init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
             init.Subjects.Add("rc:design:Class");
             init.Subjects.Add("rc:design:AssociationClass");
             return new BaseCreateNodeAction(init, "rc:design:Constructor");
@@ -439,9 +439,9 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
                     "$diagram.basic.create_new", 
                     25);
             AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer
-                ("$create_association_class", ActionKind.CreateNode, actionDescr);
-            init.UseAreas.Add(ActionUseArea.MainMenu);
-            init.UseAreas.Add(ActionUseArea.ContextMenu);
+                ("$create_association_class", ActionKind.NodeOriented, actionDescr);
+            init.UseAreas.Add(ActionUseArea.InMainMenu);
+            init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
             init.Diagrams.Add("rc:Design Class Diagram");
             init.Diagrams.Add("rc:Design Package Diagram");
             init.Subjects.Add("rc:Design Class Diagram");
@@ -458,8 +458,8 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
                 new ActionUIDescriptor(
                     "$diagram.basic.create_new", 
                     25);
-            AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_association_class_toolbox", ActionKind.CreateNode, actionDescr);
-            init.UseAreas.Add(ActionUseArea.ToolBox);
+            AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_association_class_toolbox", ActionKind.NodeOriented, actionDescr);
+            init.UseAreas.Add(ActionUseArea.InDiagramToolBar);
             init.Diagrams.Add("rc:Design Class Diagram");
             init.Diagrams.Add("rc:Design Package Diagram");
             init.Subjects.Add("rc:Design Class Diagram");
@@ -479,9 +479,9 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
                     "$diagram.design_class.elements", 
                     25);
             AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer
-                ("$create_association_class_in_package", ActionKind.CreateNode, actionDescr);
-            init.UseAreas.Add(ActionUseArea.MainMenu);
-            init.UseAreas.Add(ActionUseArea.ContextMenu);
+                ("$create_association_class_in_package", ActionKind.NodeOriented, actionDescr);
+            init.UseAreas.Add(ActionUseArea.InMainMenu);
+            init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
             init.Subjects.Add("rc:design:Namespace");
             init.Subjects.Add("Project");
             return new CreateAssociationClassAction(init);
@@ -498,17 +498,17 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
                 new ActionUIDescriptor(
                     "$diagram.basic.create_new", 
                     990);
-            AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_constraint", ActionKind.CreateNode, actionDescr);
+            AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_constraint", ActionKind.NodeOriented, actionDescr);
             ActionUIDescriptor prototypeActionDescr = 
                 new ActionUIDescriptor("$class.action.group.constraint", 10);
-            prototypeActionDescr.SetUIResourceText(ActionUIResource.ToolBox, "RegistrationClass.CONSTRAINT", ResProvider);
-            prototypeActionDescr.SetUIResourceImage(ActionUIResource.ToolBoxImage, "tb_constraint", ResProvider);
+            prototypeActionDescr.SetUIResourceText(ActionUIResource.ButtonText, "RegistrationClass.CONSTRAINT", ResProvider);
+            prototypeActionDescr.SetUIResourceImage(ActionUIResource.SmallImage, "tb_constraint", ResProvider);
             prototypeActionDescr.SetUIResourceText(ActionUIResource.Description, "description_create_constraint", ResProvider);
             // This overrides the toolbox descriptor only. Main and context menus keep actionDescr.
-            init.SetUIDescriptor(ActionUseArea.ToolBox, prototypeActionDescr);
-            init.UseAreas.Add(ActionUseArea.MainMenu);
-            init.UseAreas.Add(ActionUseArea.ContextMenu);
-            init.UseAreas.Add(ActionUseArea.ToolBox);
+            init.SetUIDescriptor(ActionUseArea.InDiagramToolBar, prototypeActionDescr);
+            init.UseAreas.Add(ActionUseArea.InMainMenu);
+            init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            init.UseAreas.Add(ActionUseArea.InDiagramToolBar);
             init.Diagrams.Add("rc:Design Class Diagram");
             init.Diagrams.Add("rc:Design Package Diagram");
             init.Subjects.Add("rc:Design Class Diagram");
@@ -525,8 +525,8 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
         private IAction CreateConstraintLinkAction()
         {
             ActionUIDescriptor actionDescr = new ActionUIDescriptor("$class.action.group.constraint", 15);
-            AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_constraint_link", ActionKind.CreateLink, actionDescr);
-            init.UseAreas.Add(ActionUseArea.ToolBox);
+            AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_constraint_link", ActionKind.LinkOriented, actionDescr);
+            init.UseAreas.Add(ActionUseArea.InDiagramToolBar);
             init.Diagrams.Add("rc:Design Class Diagram");
             init.Diagrams.Add("rc:Design Package Diagram");
             // "ConstraintLink" is the link kind that appears in DELETE and ARRANGEABLE_ELEMENTS,
@@ -543,8 +543,8 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
             ActionUIDescriptor actionDescr = 
                 new ActionUIDescriptor("$create", 
                                        42);
-            AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_association_end_link", ActionKind.CreateLink, actionDescr);
-            init.UseAreas.Add(ActionUseArea.ToolBox);
+            AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_association_end_link", ActionKind.LinkOriented, actionDescr);
+            init.UseAreas.Add(ActionUseArea.InDiagramToolBar);
             init.Diagrams.Add("rc:Design Class Diagram");
             init.Diagrams.Add("rc:Design Package Diagram");
             return new BaseCreateLinkAction(init, "rc:design:association_end");
@@ -560,10 +560,10 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
                 new ActionUIDescriptor(
                     "$diagram.basic.create_other_diagram", 
                     50);
-            AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_design_class_diagram", ActionKind.CreateNode, actionDescr);
-            init.UseAreas.Add(ActionUseArea.ModelSubtree);
-            init.UseAreas.Add(ActionUseArea.MainMenu);
-            init.UseAreas.Add(ActionUseArea.ContextMenu);
+            AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_design_class_diagram", ActionKind.NodeOriented, actionDescr);
+            init.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+            init.UseAreas.Add(ActionUseArea.InMainMenu);
+            init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
             init.Subjects.Add("rc:design:Namespace");
             init.Subjects.Add("rc:Design Package Diagram");
             init.Subjects.Add("Project");
@@ -583,11 +583,11 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
                 "$diagram.basic.insert", 
                 1, 
                 131149);
-            actionDescr.SetUIResourceText(ActionUIResource.MainMenu, "text_add_operation", ResProvider);
+            actionDescr.SetUIResourceText(ActionUIResource.MenuCaption, "text_add_operation", ResProvider);
             AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer
-                ("$add_design_operation", ActionKind.CreateNode, actionDescr);
-            init.UseAreas.Add(ActionUseArea.ContextMenu);
-            init.UseAreas.Add(ActionUseArea.MainMenu);
+                ("$add_design_operation", ActionKind.NodeOriented, actionDescr);
+            init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            init.UseAreas.Add(ActionUseArea.InMainMenu);
             init.Subjects.Add("rc:design:Operation");
             init.Subjects.Add("rc:design:Attribute");
             init.Subjects.Add("rc:design:Constructor");
@@ -603,11 +603,11 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
             ActionUIDescriptor actionDescr = new ActionUIDescriptor(
                 "$diagram.basic.insert", 
                 2, 45);
-            actionDescr.SetUIResourceText(ActionUIResource.MainMenu, "text_add_constructor", ResProvider);
+            actionDescr.SetUIResourceText(ActionUIResource.MenuCaption, "text_add_constructor", ResProvider);
             AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer
-                ("$add_design_constructor", ActionKind.CreateNode, actionDescr);
-            init.UseAreas.Add(ActionUseArea.ContextMenu);
-            init.UseAreas.Add(ActionUseArea.MainMenu);
+                ("$add_design_constructor", ActionKind.NodeOriented, actionDescr);
+            init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            init.UseAreas.Add(ActionUseArea.InMainMenu);
             init.Subjects.Add("rc:design:Constructor");
             return new BaseCreateMemberAction(init, "rc:design:Constructor");
         }
@@ -622,13 +622,13 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
                 "$diagram.basic.insert", 
                 3, 
                 131159);
-            actionDescr.SetUIResourceText(ActionUIResource.MainMenu, "text_add_attribute", ResProvider);
+            actionDescr.SetUIResourceText(ActionUIResource.MenuCaption, "text_add_attribute", ResProvider);
             AbstractAction.ActionInitializer init = 
                 new AbstractAction.ActionInitializer("$add_design_attribute", 
-                                                     ActionKind.CreateNode, 
+                                                     ActionKind.NodeOriented, 
                                                      actionDescr);
-            init.UseAreas.Add(ActionUseArea.ContextMenu);
-            init.UseAreas.Add(ActionUseArea.MainMenu);
+            init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            init.UseAreas.Add(ActionUseArea.InMainMenu);
             init.Subjects.Add("rc:design:Attribute");
             init.Subjects.Add("rc:design:Operation");
             init.Subjects.Add("rc:design:Constructor");
@@ -645,11 +645,11 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
                 "$diagram.basic.insert", 
                 4, 
                 131148);
-            actionDescr.SetUIResourceText(ActionUIResource.MainMenu, "text_add_class", ResProvider);
+            actionDescr.SetUIResourceText(ActionUIResource.MenuCaption, "text_add_class", ResProvider);
             AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer
-                ("$add_design_class", ActionKind.CreateNode, actionDescr);
-            init.UseAreas.Add(ActionUseArea.ContextMenu);
-            init.UseAreas.Add(ActionUseArea.MainMenu);
+                ("$add_design_class", ActionKind.NodeOriented, actionDescr);
+            init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            init.UseAreas.Add(ActionUseArea.InMainMenu);
             init.Subjects.Add("rc:design:Attribute");
             init.Subjects.Add("rc:design:Operation");
             init.Subjects.Add("rc:design:Constructor");
@@ -662,11 +662,11 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
                 "$diagram.basic.insert", 
                 5, 
                 196684);
-            actionDescr.SetUIResourceText(ActionUIResource.MainMenu, "text_add_interface", ResProvider);
+            actionDescr.SetUIResourceText(ActionUIResource.MenuCaption, "text_add_interface", ResProvider);
             AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer
-                ("$add_design_interface", ActionKind.CreateNode, actionDescr);
-            init.UseAreas.Add(ActionUseArea.ContextMenu);
-            init.UseAreas.Add(ActionUseArea.MainMenu);
+                ("$add_design_interface", ActionKind.NodeOriented, actionDescr);
+            init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            init.UseAreas.Add(ActionUseArea.InMainMenu);
             init.Subjects.Add("rc:design:Attribute");
             init.Subjects.Add("rc:design:Operation");
             init.Subjects.Add("rc:design:Constructor");
@@ -680,10 +680,10 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
         private IAction LollyPopAction()
         {
             ActionUIDescriptor actionDescr = new ActionUIDescriptor("$default", 1);
-            actionDescr.SetUIResourceText(ActionUIResource.MainMenu, "text_lollypop", ResProvider);
+            actionDescr.SetUIResourceText(ActionUIResource.MenuCaption, "text_lollypop", ResProvider);
             actionDescr.SetUIResourceText(ActionUIResource.Description, "action_description_lollypop", ResProvider);
             AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$lollypop", actionDescr);
-            init.UseAreas.Add(ActionUseArea.MainMenu);
+            init.UseAreas.Add(ActionUseArea.InMainMenu);
             return new LollyPopAction(init);
         }
 
@@ -694,11 +694,11 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
         private IAction EditConstraintAction()
         {
             ActionUIDescriptor actionDescr = new ActionUIDescriptor("$class.action.group.constraint", 2);
-            actionDescr.SetUIResourceText(ActionUIResource.MainMenu, "text_edit_constraints", ResProvider);
+            actionDescr.SetUIResourceText(ActionUIResource.MenuCaption, "text_edit_constraints", ResProvider);
             actionDescr.SetUIResourceText(ActionUIResource.Description, "description_text_edit_constraints", ResProvider);
             AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$edit_constraints", actionDescr);
-            init.UseAreas.Add(ActionUseArea.ContextMenu);
-            init.UseAreas.Add(ActionUseArea.MainMenu);
+            init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            init.UseAreas.Add(ActionUseArea.InMainMenu);
             return new EditConstraintsAction(init);
         }
 
@@ -709,11 +709,11 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
         private IAction UpdateConstraintAction()
         {
             ActionUIDescriptor actionDescr = new ActionUIDescriptor("$class.action.group.constraint", 3);
-            actionDescr.SetUIResourceText(ActionUIResource.MainMenu, "text_update_constraint", ResProvider);
+            actionDescr.SetUIResourceText(ActionUIResource.MenuCaption, "text_update_constraint", ResProvider);
             actionDescr.SetUIResourceText(ActionUIResource.Description, "description_text_update_constraint", ResProvider);
             AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$update_constraint", actionDescr);
-            init.UseAreas.Add(ActionUseArea.ContextMenu);
-            init.UseAreas.Add(ActionUseArea.MainMenu);
+            init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            init.UseAreas.Add(ActionUseArea.InMainMenu);
             init.Subjects.Add("Constraint");
             return new UpdateConstraintAction(init);
         }
@@ -725,10 +725,10 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
         private IAction ConstraintRenameAction()
         {
             ActionUIDescriptor actionDescr = new ActionUIDescriptor("$edit", 50, 113);
-            actionDescr.SetUIResourceText(ActionUIResource.MainMenu, "rename_constraint.rename", ResProvider);
+            actionDescr.SetUIResourceText(ActionUIResource.MenuCaption, "rename_constraint.rename", ResProvider);
             AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$rename_constraint", actionDescr);
-            init.UseAreas.Add(ActionUseArea.ContextMenu);
-            init.UseAreas.Add(ActionUseArea.MainMenu);
+            init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            init.UseAreas.Add(ActionUseArea.InMainMenu);
             init.Subjects.Add("Constraint");
             return new ConstraintRenameAction(init);
         }

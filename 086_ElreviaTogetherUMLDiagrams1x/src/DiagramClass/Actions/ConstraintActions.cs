@@ -7,7 +7,6 @@ using Elrevia.Together.ModelBasics.DesignPerformers;
 using Elrevia.Together.OpenAPI3;
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Actions.Utils;
-using Elrevia.Together.OpenAPI3.Drawing;
 using Elrevia.Together.OpenAPI3.Inspector;
 using Elrevia.Together.OpenAPI3.Inspector.Basics;
 using Elrevia.Together.OpenAPI3.Model.Elements;
@@ -37,13 +36,14 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
             if (descr != null)
             {
                 IResProvider resProv = ResourcesAccess.ResManager.CallerResourceProvider();
-                if (context.UseArea == ActionUseArea.InspectorTitle)
+                // the inspector's title asks with no use area (023 names none for it)
+                if (context.UseArea == ActionUseArea.Undefined)
                 {
-                    descr.SetUIResourceText(ActionUIResource.MainMenuText, CONSTRAINT_EDIT_TEXT, resProv);
+                    descr.SetUIResourceText(ActionUIResource.MenuCaption, CONSTRAINT_EDIT_TEXT, resProv);
                 }
                 else
                 {
-                    descr.SetUIResourceText(ActionUIResource.MainMenuText, CONSTRAINT_TEXT, resProv);
+                    descr.SetUIResourceText(ActionUIResource.MenuCaption, CONSTRAINT_TEXT, resProv);
                 }
             }
 
@@ -293,9 +293,8 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
 
                 item = new LanguagePropertyItem(data);
                 item.Category = cat;
-                // Language is read-only in the grid but still reports validation through the
-                // changed callback.
-                item.Attributes = PropertyAttributes.ReadOnly | PropertyAttributes.FireChangedCallbackOnValidate;
+                // Language is read-only in the grid (023's attributes have no changed-callback flag).
+                item.Attributes = PropertyAttributes.ReadOnly;
                 item.Editor = PropertyManagerAccess.PropertyManager.GetEditor("$iproperty.common.editor.ocl.language");
                 AddProperty(item);
             }
