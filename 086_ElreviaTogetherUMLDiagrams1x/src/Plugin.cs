@@ -8,3 +8,4 @@ using Elrevia.Together.OpenAPI3.ServiceProvider;
 [assembly: TogetherPlugin(typeof(Elrevia.Together.UMLDiagrams1x.DiagramActivity.DiagramModule))]
 [assembly: TogetherPlugin(typeof(Elrevia.Together.UMLDiagrams1x.DiagramComponent.DiagramModule))]
 [assembly: TogetherPlugin(typeof(Elrevia.Together.UMLDiagrams1x.DiagramDeployment.DiagramModule))]
+[assembly: TogetherPlugin(typeof(Elrevia.Together.UMLDiagrams1x.DiagramClass.DiagramModule))]

@@ -1,0 +1,35 @@
+using Elrevia.Together.OpenAPI3.Extensibility;
+using Elrevia.Together.OpenAPI3.ModuleManager;
+using Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions;
+using Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers;
+using Elrevia.Together.UMLDiagrams1x.DiagramClass.Properties;
+using Elrevia.Together.UMLDiagrams1x.DiagramClass.Resources;
+
+namespace Elrevia.Together.UMLDiagrams1x.DiagramClass
+{
+	/// <summary>
+	/// Registers the design class diagram (in no file before; named by 058's type editor for this
+	/// assembly's resources): resources and metadata at preload, actions and properties at load, as
+	/// the module's other diagrams load theirs. Its model and diagram providers do not build.
+	/// </summary>
+	public class DiagramModule : TogetherPlugin
+	{
+		private const string GROUP = "Module.Diagram.DesignClass";
+
+		public override void OnPreload()
+		{
+			ExtensionManagerAccess.Manager.Load(new IExtensionProvider[] {
+				new ResourcesExtensionProvider(GROUP),
+				new MDModelProvider(GROUP)
+				});
+		}
+
+		public override void OnLoad()
+		{
+			ExtensionManagerAccess.Manager.Load(new IExtensionProvider[] {
+				new ActionProvider(GROUP),
+				new PropertyProvider(GROUP)
+				});
+		}
+	}
+}
