@@ -74,10 +74,8 @@ namespace IdeHost
                     addPerformer("Create", node, new DMCreateNodePerformer());
                 addPerformer("Create", "Object Flow", new DMCreateLinkPerformer());
                 addPerformer("Link", "Object Flow", new DMLinkPerformer());
-                // The design links' metadata (the class diagram's, whose module does not load) and
-                // the deployment diagram's nodes, which its module leaves to the base module.
-                addMetaData(new Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.AssociationLinkData());
-                addMetaData(new Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.DependencyLinkData());
+                // The deployment diagram's nodes, which its module leaves to the base module (the design
+                // links' metadata is the design class diagram module's).
                 addPerformer("Create", "Node", new DMCreateNodePerformer());
                 addPerformer("Create", "Component", "Node", new Elrevia.Together.UMLDiagrams1x.DiagramComponent.ModelPerformers.ComponentCreatePerformer());
                 addPerformer("Delete", new DMDeletePerformer());

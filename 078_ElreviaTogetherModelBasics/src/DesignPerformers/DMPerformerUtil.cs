@@ -90,6 +90,17 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers
 				ResetDependencyParticipants(root, oldUid, newUid);
 		}
 
+		/// <summary>The same for the design links that name a participant by its whole uin (written
+		/// from its caller, 026's PostNamePropertyPerformer, which passes the element's uin now and the
+		/// uin it had before the rename).</summary>
+		public static void ResetDependencyLinkParticipantsTwo(string newUin, string oldUin)
+		{
+			if (newUin == null || oldUin == null || newUin == oldUin)
+				return;
+			foreach (IDSElement root in DesignModelAccess.Model.GetRoots())
+				ResetDependencyParticipants(root, oldUin, newUin);
+		}
+
 		private static void ResetDependencyParticipants(IDSElement element, string oldUid, string newUid)
 		{
 			foreach (IDSElement child in element.GetChildElements())

@@ -6,7 +6,7 @@ using Xunit;
 namespace Elrevia.Tests.P086
 {
     /// <summary>together-start, run as the host runs it (its own process): the plug-in start loads
-    /// 086's common module with its five providers.</summary>
+    /// 086's common module with its five providers, and the design class diagram's module.</summary>
     public class CommonModuleTests
     {
         [Fact]
@@ -24,6 +24,9 @@ namespace Elrevia.Tests.P086
             foreach (string provider in new string[] { "Common.Diagram.CommonDiagramExtensionProvider", "Common.ModelPerformers.MDModelProvider",
                 "Common.ModelPerformers.ModelProvider", "Common.Actions.CommonActionsExtensionProvider", "Common.Properties.CommonPropertyProvider" })
                 Assert.Contains("Elrevia.Together.UMLDiagrams1x." + provider, output);
+            // the design class diagram's module, with the providers that build
+            Assert.Contains("module: Module.Diagram.DesignClass (Module.ExtType.Property, Module.ExtType.Action, Module.ExtType.Resource, Module.ExtType.Model)", output);
+            Assert.Contains("Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions.ActionProvider", output);
         }
     }
 }

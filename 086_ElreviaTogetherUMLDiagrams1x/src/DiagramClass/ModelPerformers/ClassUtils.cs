@@ -1,4 +1,5 @@
 using Elrevia.Together.OpenAPI3.Model.Elements;
+using Elrevia.Together.OpenAPI3.Model.Enums;
 
 namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers
 {
@@ -16,6 +17,55 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers
 		public static string GetClassName(Entity entity, Entity referencedType)
 		{
 			return referencedType == null ? "" : referencedType.getPropertyValue("$name");
+		}
+
+		/// <summary>
+		/// The two halves of an association class (written from its caller, 026's
+		/// PostAssociationClassNamePropertyPerformer): the class and the link aspect its connector
+		/// (an AssociationClassConnectorAspect link, a child of the class) points to, found from
+		/// either half; a half not found is null.
+		/// </summary>
+		public static AssociationClass CollectAssociationClass(Entity entity)
+		{
+			if (entity.getUniqueName().getMetaclass() == "AssociationClass")
+			{
+				for (EntityEnumeration children = entity.childEntities(); children.hasMoreElements(); )
+				{
+					Entity child = children.next();
+					if (child.getUniqueName().getMetaclass() == CONNECTOR)
+						return new AssociationClass(entity, ((Elrevia.Together.OpenAPI3.Model.Elements.Link)child).Destination as Entity);
+				}
+				return new AssociationClass(entity, null);
+			}
+			foreach (Entity link in ModelAccess.getInstance().GetIncomingLinks(entity))
+				if (link.getUniqueName().getMetaclass() == CONNECTOR)
+					return new AssociationClass(((Elrevia.Together.OpenAPI3.Model.Elements.Link)link).Source as Entity, entity);
+			return new AssociationClass(null, entity);
+		}
+
+		private const string CONNECTOR = "AssociationClassConnectorAspect";
+	}
+
+	/// <summary>An association class's class and link aspect (see ClassUtils.CollectAssociationClass).</summary>
+	public class AssociationClass
+	{
+		private Entity myClass;
+		private Entity myLinkAspect;
+
+		public AssociationClass(Entity cls, Entity linkAspect)
+		{
+			myClass = cls;
+			myLinkAspect = linkAspect;
+		}
+
+		public Entity Class
+		{
+			get { return myClass; }
+		}
+
+		public Entity LinkAspect
+		{
+			get { return myLinkAspect; }
 		}
 	}
 }

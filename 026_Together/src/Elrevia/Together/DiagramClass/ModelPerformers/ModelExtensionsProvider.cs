@@ -31,6 +31,12 @@ namespace Elrevia.Together.DiagramClass.ModelPerformers {
       addPerformer ("Delete", "rc:design:DependencyLink", new DesignDependencyLinkDeletePerformer ());
       addPerformer ("Delete", "mt:DefaultClassDiagram", new DeleteDefaultDiagramPerformer ());
       addPerformer ("CProperty", "$name", "rc:AssociationClassLinkAspect", new AssociatedClassLinkAspectPropertyPerformer ());
+      // A renamed classifier's design links follow it; an association class's two halves keep one
+      // name (one instance on both, whose guard stops the rename coming back).
+      addPerformer ("PostProperty", "$name", "mf:Classifier", new Properties.PostNamePropertyPerformer ());
+      var associationClassName = new Properties.PostAssociationClassNamePropertyPerformer ();
+      addPerformer ("PostProperty", "$name", "rc:AssociationClass", associationClassName);
+      addPerformer ("PostProperty", "$name", "rc:AssociationClassLinkAspect", associationClassName);
     }
   }
 }
