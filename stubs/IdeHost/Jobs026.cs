@@ -131,7 +131,7 @@ namespace IdeHost
             Print("association", first.createChildEntity("Association Link", template));
             foreach (string file in System.IO.Directory.GetFiles(args[0], "*.cs"))
                 foreach (string line in System.IO.File.ReadAllLines(file))
-                    if (line.Contains(newName) || line.Contains(second.getUniqueName().getName()) || line.Contains("Field"))
+                    if (line.Contains(newName) || line.Contains(second.getUniqueName().getName()) || line.Contains("Field") || line.Contains("Method"))
                         Console.WriteLine("  {0}: {1}", System.IO.Path.GetFileName(file), line.Trim());
             for (EntityEnumeration children = project.childEntities(); children.hasMoreElements(); )
             {

@@ -45,6 +45,7 @@ namespace Elrevia.Tests.P026
             // the association's end: a field added to the first class (source code association, 070's create performer)
             Assert.Contains("association: rc:sc:AssociationLink Field2 (rc:sc:AssociationLink)", output);
             Assert.Contains("Class1.cs: int Field2;", output);
+            Assert.Contains("Class1.cs: int Method1() {", output);
             // the module's create action, run on the namespace from the model view's context menu
             Assert.Contains("$create_class on Demo: applied", output);
         }
