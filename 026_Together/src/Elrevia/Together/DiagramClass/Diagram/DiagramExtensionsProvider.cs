@@ -9,7 +9,7 @@ namespace Elrevia.Together.DiagramClass.Diagram
 	/// caller: the class and package diagrams (the registration classes 026's
 	/// ClassDiagramRegPropertyPerformer gives) show as 086's diagram viewmap, as the use case module's
 	/// diagram does; the members by their registration classes as the viewmaps of Diagram/Shapes that
-	/// build (the interface and struct viewmaps wait: 026_Together.csproj).
+	/// build (the interface viewmap waits: 026_Together.csproj).
 	/// </summary>
 	public class DiagramExtensionsProvider : DiagramExtensionProvider
 	{
@@ -31,6 +31,7 @@ namespace Elrevia.Together.DiagramClass.Diagram
 			addViewmap("rc:Destructor", new DestructorViewmap());
 			addViewmap("rc:Enum", new EnumerationViewmap());
 			addViewmap("rc:Delegate", new DelegateViewmap());
+			addViewmap("rc:Struct", new StructViewmap());
 		}
 	}
 }

@@ -1,12 +1,10 @@
-using Elrevia.SCI2.ModelIntegration;
 using Elrevia.Together.Diagram.Basics.Diagram;
-using Elrevia.Together.Diagram.Basics.Diagram.ActionsShape;
 using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
 using Elrevia.Together.Diagram.Basics.Diagram.Viewmap;
 using Elrevia.Together.DrawingSurface.Shapes;
 using Elrevia.Together.DrawingSurface.Shapes.Node;
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
+using static Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
 using Elrevia.Together.UMLDiagrams1x.Common.Diagram.Shapes;
 using Elrevia.Together.UMLDiagrams1x.DiagramClass.Shapes;
 
