@@ -4,13 +4,14 @@ using Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions;
 using Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers;
 using Elrevia.Together.UMLDiagrams1x.DiagramClass.Properties;
 using Elrevia.Together.UMLDiagrams1x.DiagramClass.Resources;
+using Elrevia.Together.UMLDiagrams1x.DiagramClass.Shapes;
 
 namespace Elrevia.Together.UMLDiagrams1x.DiagramClass
 {
 	/// <summary>
 	/// Registers the design class diagram (in no file before; named by 058's type editor for this
-	/// assembly's resources): resources and metadata at preload, actions and properties at load, as
-	/// the module's other diagrams load theirs. Its model and diagram providers do not build.
+	/// assembly's resources): resources and metadata at preload, actions, viewmaps and properties at
+	/// load, as the module's other diagrams load theirs. Its model provider does not build.
 	/// </summary>
 	public class DiagramModule : TogetherPlugin
 	{
@@ -28,6 +29,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass
 		{
 			ExtensionManagerAccess.Manager.Load(new IExtensionProvider[] {
 				new ActionProvider(GROUP),
+				new DiagramProvider(GROUP),
 				new PropertyProvider(GROUP)
 				});
 		}

@@ -25,8 +25,9 @@ namespace Elrevia.Tests.P086
                 "Common.ModelPerformers.ModelProvider", "Common.Actions.CommonActionsExtensionProvider", "Common.Properties.CommonPropertyProvider" })
                 Assert.Contains("Elrevia.Together.UMLDiagrams1x." + provider, output);
             // the design class diagram's module, with the providers that build
-            Assert.Contains("module: Module.Diagram.DesignClass (Module.ExtType.Property, Module.ExtType.Action, Module.ExtType.Resource, Module.ExtType.Model)", output);
+            Assert.Contains("module: Module.Diagram.DesignClass (Module.ExtType.Diagram, Module.ExtType.Property, Module.ExtType.Action, Module.ExtType.Resource, Module.ExtType.Model)", output);
             Assert.Contains("Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions.ActionProvider", output);
+            Assert.Contains("Elrevia.Together.UMLDiagrams1x.DiagramClass.Shapes.DiagramProvider", output);
         }
     }
 }
