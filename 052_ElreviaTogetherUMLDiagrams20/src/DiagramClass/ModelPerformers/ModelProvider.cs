@@ -17,6 +17,7 @@ using Elrevia.Together.UMLDiagrams20.DiagramClass.ModelPerformers.Delete;
 using Elrevia.Together.UMLDiagrams20.DiagramClass.ModelPerformers.Paste;
 using Elrevia.Together.UMLDiagrams20.DiagramClass.ModelPerformers.Update;
 using Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Delete;
+using Elrevia.Together.UMLDiagrams1x.DiagramComponent.ModelPerformers;
 using Elrevia.Together.UMLDiagrams20.DiagramClass.ModelPerformers.Link;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramClass.ModelPerformers {
@@ -297,7 +298,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.ModelPerformers {
       object[] performer69 = { "GetRegistrationClass", "mod_shapeParameter", new OldParameterRegPropertyPerformer() };
       this.addPerformer(performer69);
 
-      object[] performer70 = { "PasteElement", "Dependency20", "mf:design:Namespace", new NamespaceDependencyLinkPastePerformer() };
+      object[] performer70 = { "PasteElement", "Dependency20", "mf:design:Namespace", new DependencyLinkPastePerformer() };
       this.addPerformer(performer70);
 
       // Reference collections of Package Diagram 20 are updated by the basic default diagram
