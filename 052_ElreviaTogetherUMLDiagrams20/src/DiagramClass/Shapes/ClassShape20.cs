@@ -14,6 +14,7 @@ using Elrevia.Together.OpenAPI3.Model;
 using OpenAPIElements = Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.UMLDiagrams1x.Common.Diagram.Shapes;
 using Elrevia.Together.UMLDiagrams1x.DiagramClass.Shapes;
+using Elrevia.Together.UMLDiagrams20.DiagramCommon.Shapes;
 using System.Drawing;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Shapes

@@ -4,6 +4,7 @@ using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.OpenAPI3.Resources;
+using Elrevia.Together.UMLDiagrams20.DiagramClass.Properties.Editors;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Properties.Factories
 {
