@@ -24,7 +24,7 @@ namespace IdeHost
 
         /// <summary>The base design module's part for a UML 2.0 design project: its design package
         /// (profile "uml20", in the project's model support folder), the class diagram made in it,
-        /// and the generic node, name and link performers of the class diagram's elements.</summary>
+        /// and the generic node, name and association performers of the class diagram's elements.</summary>
         class ClassDesign : ModelExtensionProvider, IPerformer
         {
             public static string Name;
@@ -40,11 +40,9 @@ namespace IdeHost
                     addPerformer("Create", node, new DMCreateNodePerformer());
                     addPerformer("CProperty", "$name", node, new NamePropertyPerformer());
                 }
-                foreach (string link in new[] { "Generalization20", "KernelAssociation20" })
-                {
-                    addPerformer("Create", link, new DMCreateLinkPerformer());
-                    addPerformer("Link", link, new DMLinkPerformer());
-                }
+                // The generalization's create, link and post-create performers are the module's own.
+                addPerformer("Create", "KernelAssociation20", new DMCreateLinkPerformer());
+                addPerformer("Link", "KernelAssociation20", new DMLinkPerformer());
             }
 
             public object Perform(PerformerAction action, params object[] data)
@@ -94,7 +92,8 @@ namespace IdeHost
         /// made in its model support folder; the module's create diagram action asked on it from the
         /// new diagram dialog (the licence check refuses it), then what it runs behind the check
         /// (Apply); two classes and an interface made by the module's create actions, a
-        /// generalization and an association as the link actions of its diagram make them; the nodes put on
+        /// generalization (through the module's generalization performers 20) and an association
+        /// as the link actions of its diagram make them; the nodes put on
         /// the diagram, which is saved (057), unloaded, read back and listed.</summary>
         public static int Class20(string[] args)
         {
