@@ -6,3 +6,4 @@ using Elrevia.Together.OpenAPI3.ServiceProvider;
 [assembly: TogetherPlugin(typeof(Elrevia.Together.UMLDiagrams20.DiagramDeployment.DiagramModule))]
 [assembly: TogetherPlugin(typeof(Elrevia.Together.UMLDiagrams20.DiagramActivity.DiagramModule))]
 [assembly: TogetherPlugin(typeof(Elrevia.Together.UMLDiagrams20.DiagramComponent.DiagramModule))]
+[assembly: TogetherPlugin(typeof(Elrevia.Together.UMLDiagrams20.DiagramClass.DiagramModule))]
