@@ -8,13 +8,14 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.ModelPerformers.Update
 {
 	/// <summary>
 	/// A class 2.0 on a class or package diagram: placed as any node, its reference showing its
-	/// members but not its composite structure (parts, ports, collaboration occurrences, which the
-	/// composite structure diagram's updater shows). Written from its callers (the class 2.0 model
-	/// provider) and its composite structure sibling DesignClassCSReferenceUdater20.
+	/// members and ports (ClassShape20 draws them on its outline) but not its parts and
+	/// collaboration occurrences, which the composite structure diagram's updater shows. Written
+	/// from its callers (the class 2.0 model provider) and its composite structure sibling
+	/// DesignClassCSReferenceUdater20.
 	/// </summary>
 	public class DesignClassReferenceUdater20 : NodeReferenceUpdater
 	{
-		private static readonly string[] compositeStructureMetaclasses = { "Part20", "Port20", "CollaborationOccurrence20" };
+		private static readonly string[] compositeStructureMetaclasses = { "Part20", "CollaborationOccurrence20" };
 
 		public override EntityEnumeration getChildReferenceEntities(Reference reference, ReferenceCollection refColl)
 		{
