@@ -149,9 +149,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.ModelPerformers
 		protected ObjectNode20Data(String metaclass) : base(metaclass)
 		{
 			addOutgoing("SelectionBehaviorLink", "Activity20");
-			// Stays out: the type link's targets are Types20 under an encoded name (h) that no named
-			// list of Types20 stands for; an object node gets no type link until one does.
-			// addOutgoing("TypeLink", Types20.h);
+			addOutgoing("TypeLink", Types20.CLASS_DIAGRAM_TYPES);
 		}
 
 		public ObjectNode20Data()

@@ -9,7 +9,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Properties
 {
 	/// <summary>
 	/// A check box of the general category that is disabled (read-only) while the element's property
-	/// performer refuses to turn its value over: @is_stream while the activity is reentrant,
+	/// performer refuses to turn its value over: @is_stream while @isReentrant is set,
 	/// @is_exception unless the parameter's direction is out. A revertable one may be reset to false.
 	/// </summary>
 	internal class DisablablePropertyFactory : PropertyFactory
