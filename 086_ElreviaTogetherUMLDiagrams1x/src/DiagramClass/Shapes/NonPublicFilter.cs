@@ -1,26 +1,29 @@
+using System;
+
 using Elrevia.Together.Diagram.Basics.Diagram;
 using Elrevia.Together.Diagram.Basics.Diagram.Util;
+using Elrevia.Together.OpenAPI3.Model.Elements;
 
 namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Shapes
 {
-	/// <summary>
-	/// Hides the elements whose Visibility is other than "public" (written from the diagram
-	/// provider, which gives it the ShowNonPublicMembers option for attributes and operations).
-	/// </summary>
-	public class NonPublicFilter : BaseFilter
+    public class NonPublicFilter : BaseFilter
 	{
-		public NonPublicFilter(string category) : base(category)
-		{
-		}
+        public NonPublicFilter(System.String category) : base(category) {
+        }
 
-		public override bool isToHide(IDiagramElement diagramElement)
-		{
-			return isNonPublic(diagramElement);
+        public override bool isToHide(IDiagramElement diagramElement) {
+      		return isNonPublic(diagramElement);
+        }
+      
+		/// <summary>
+		/// Static so the nested and top-level filters can combine it with their own tests. It
+		/// counts anything other than the exact, case-sensitive string "public" as non-public.
+		/// </summary>
+		public static bool isNonPublic(IDiagramElement diagramElement) {
+		  // A missing or null Visibility value is not equal to "public", so such elements are
+		  // hidden.
+		  return !"public".Equals(diagramElement.ElementEntity.getPropertyValue("Visibility"));
 		}
-
-		public static bool isNonPublic(IDiagramElement diagramElement)
-		{
-			return !"public".Equals(diagramElement.ElementEntity.getPropertyValue("Visibility"));
-		}
-	}
+      
+    }
 }

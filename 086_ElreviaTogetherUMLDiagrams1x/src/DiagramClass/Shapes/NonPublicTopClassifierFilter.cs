@@ -1,21 +1,27 @@
+using System;
+
 using Elrevia.Together.Diagram.Basics.Diagram;
 using Elrevia.Together.Diagram.Basics.Diagram.Util;
+using Elrevia.Together.OpenAPI3.Model.Elements;
 
 namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Shapes
 {
-	/// <summary>
-	/// Hides the top-level classifiers that are not public (written from the diagram provider,
-	/// which gives it the ShowNonPublicClasses option).
-	/// </summary>
-	public class NonPublicTopClassifierFilter : BaseFilter
-	{
-		public NonPublicTopClassifierFilter(string category) : base(category)
-		{
-		}
+    public class NonPublicTopClassifierFilter : BaseFilter
+    {
+        public NonPublicTopClassifierFilter(System.String category) : base(category) {
+        }
+      
+        /// <summary>
+        /// Hides only elements that are both top-level and non-public. Nested ones are always kept,
+        /// whatever their visibility.
+        /// </summary>
+        public override bool isToHide(IDiagramElement diagramElement) {
+			Entity parent = diagramElement.ElementEntity.getParent();
+			String metaclass = parent.getUniqueName().getMetaclass();
 
-		public override bool isToHide(IDiagramElement diagramElement)
-		{
-			return TopClassifierFilter.isTopLevel(diagramElement) && NonPublicFilter.isNonPublic(diagramElement);
-		}
-	}
+			// The visibility check is evaluated only when the parent is a Package or Project.
+			return ("Package".Equals(metaclass) || "Project".Equals(metaclass)) && NonPublicFilter.isNonPublic(diagramElement);
+        }
+		
+    }
 }
