@@ -9,9 +9,9 @@ using Elrevia.Together.UMLDiagrams1x.DiagramClass.Shapes;
 namespace Elrevia.Together.UMLDiagrams1x.DiagramClass
 {
 	/// <summary>
-	/// Registers the design class diagram (in no file before; named by 058's type editor for this
-	/// assembly's resources): resources and metadata at preload, actions, viewmaps and properties at
-	/// load, as the module's other diagrams load theirs. Its model provider does not build.
+	/// Registers the design class diagram (in no file before; its providers had no other start):
+	/// resources and metadata at preload, actions, viewmaps and properties at load, as the module's
+	/// other diagrams load theirs. Its model provider does not build.
 	/// </summary>
 	public class DiagramModule : TogetherPlugin
 	{

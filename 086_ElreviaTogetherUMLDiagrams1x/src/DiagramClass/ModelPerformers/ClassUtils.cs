@@ -1,5 +1,5 @@
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Model.Enums;
+using Elrevia.Together.OpenAPI3.Model.Utils;
 
 namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers
 {
@@ -29,13 +29,8 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers
 		{
 			if (entity.getUniqueName().getMetaclass() == "AssociationClass")
 			{
-				for (EntityEnumeration children = entity.childEntities(); children.hasMoreElements(); )
-				{
-					Entity child = children.next();
-					if (child.getUniqueName().getMetaclass() == CONNECTOR)
-						return new AssociationClass(entity, ((Elrevia.Together.OpenAPI3.Model.Elements.Link)child).Destination as Entity);
-				}
-				return new AssociationClass(entity, null);
+				Elrevia.Together.OpenAPI3.Model.Elements.Link connector = ModelSearchHelper.FindFirstChildEntityByMetaclass(entity, CONNECTOR) as Elrevia.Together.OpenAPI3.Model.Elements.Link;
+				return new AssociationClass(entity, connector == null ? null : connector.Destination as Entity);
 			}
 			foreach (Entity link in ModelAccess.getInstance().GetIncomingLinks(entity))
 				if (link.getUniqueName().getMetaclass() == CONNECTOR)
