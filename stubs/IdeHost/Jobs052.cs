@@ -1,7 +1,8 @@
 // Stands in for the native IDE core: the UML 2.0 component, deployment and use case diagrams' jobs
-// (052 on 078's design performers and 057's storage). Their modules load through the plug-in start
-// (Config/Plugins.config); the base design module that gave the design packages and the generic node
-// and link performers is in no part, so this file's providers register them as it would.
+// (052 on 078's design performers and 057's storage), and what the UML 2.0 diagram jobs share. Their
+// modules load through the plug-in start (Config/Plugins.config); the base design module that gave the
+// design packages and the generic node and link performers is in no part, so these providers register
+// them as it would.
 using System;
 using System.Collections;
 using Elrevia.Together.DesignModel.DSModel;
@@ -21,23 +22,23 @@ namespace IdeHost
 {
     public static class Jobs052
     {
-        /// <summary>The base design module's part for the component job: the UML 2.0 design
-        /// package of the project (profile "uml20", in its model support folder), the component
-        /// diagram made in it, and the generic node and link performers.</summary>
-        class ComponentDesign : ModelExtensionProvider, IPerformer
+        /// <summary>The base design module's part for a UML 2.0 design project: its design package
+        /// (profile "uml20", in the project's model support folder) and the job's diagram made in it
+        /// (stored under its metaclass, its data file a .txv of it); each job's provider adds the
+        /// generic node and link performers of its diagram's elements.</summary>
+        internal class Uml20Design : ModelExtensionProvider, IPerformer
         {
             public static string Name;
             static IDSPackage package;
-            public ComponentDesign() : base("Module.IdeHost.Component20")
+            readonly string diagramClass, diagramMetaclass;
+            public Uml20Design(string group, string diagramClass, string diagramMetaclass) : base(group)
             {
+                this.diagramClass = diagramClass;
+                this.diagramMetaclass = diagramMetaclass;
                 addPerformer("Create", "Project", "Model", null, null, null, this);
                 foreach (string property in new[] { "$name", "$profile" })
                     addPerformer("CProperty", property, "Project", this);
-                addPerformer("CreateReferenceCollection", "ComponentDiagram20", "Project", null, this);
-                addPerformer("Create", "Component20", new DMCreateNodePerformer());
-                addPerformer("Create", "KernelAssociation20", new DMCreateLinkPerformer());
-                foreach (string link in new[] { "rc:delegationConnector20", "KernelAssociation20" })
-                    addPerformer("Link", link, new DMLinkPerformer());
+                addPerformer("CreateReferenceCollection", diagramClass, "Project", null, this);
             }
 
             public object Perform(PerformerAction action, params object[] data)
@@ -50,11 +51,11 @@ namespace IdeHost
                         IDSElement element = DMPerformerUtil.FindDSElement((Element)data[0]);
                         return element == null ? null : element.getProperty((string)data[1]);
                     case PerformerAction.FIND_UIN_ENTRY:
-                        if (data.Length > 1 && (data[1] as string) == "ComponentDiagram20")
+                        if (data.Length > 1 && (data[1] as string) == diagramClass)
                         {
-                            IDSDiagram diagram = DesignModelAccess.Model.CreateDiagram(package, null, Name, "ComponentDiagram20");
+                            IDSDiagram diagram = DesignModelAccess.Model.CreateDiagram(package, null, Name, diagramMetaclass);
                             diagram.setProperty("$name", Name);
-                            return new DesignName("ComponentDiagram20", diagram);
+                            return new DesignName(diagramMetaclass, diagram);
                         }
                         package = DesignModelAccess.Model.CreatePackage(null, Name, Name, Name, false);
                         package.setProperty("$name", Name);
@@ -63,25 +64,111 @@ namespace IdeHost
                 }
                 return null;
             }
+        }
 
-            /// <summary>A link action of the palette asked as its link tool asks it: whether it
-            /// is enabled (CanApply, where an action puts its link's properties in the template),
-            /// its ends accepted, then the link made as its Apply makes it.</summary>
-            public static Entity CreateLink(string id, ReferenceCollection diagram, Entity source, Entity destination)
+        /// <summary>The component job's generic node and link performers.</summary>
+        class ComponentDesign : Uml20Design
+        {
+            public ComponentDesign() : base("Module.IdeHost.Component20", "ComponentDiagram20", "ComponentDiagram20")
             {
-                var action = (Elrevia.Together.Diagram.Basics.Actions.BaseCreateLinkAction)ActionsAccess.ActionRegistry.GetAction(id);
-                IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InDiagramToolBar, diagram);
-                ActionsAccess.ContextCreator.AddContextParameters(context, new Hashtable { { "Source", source } });
-                action.CanApply(context);
-                Entity link = null;
-                if (action.CanAcceptSource(context, source) && action.CanAcceptDestination(context, destination))
+                addPerformer("Create", "Component20", new DMCreateNodePerformer());
+                addPerformer("Create", "KernelAssociation20", new DMCreateLinkPerformer());
+                foreach (string link in new[] { "rc:delegationConnector20", "KernelAssociation20" })
+                    addPerformer("Link", link, new DMLinkPerformer());
+            }
+        }
+
+        /// <summary>A UML 2.0 diagram job's start: the core started with the job's design provider (the
+        /// plug-in start loads the module, which is listed), the folder opened as a C# project with model
+        /// support and its UML 2.0 design package made in its model support folder; gives the package,
+        /// null where the folder has no model support.</summary>
+        internal static Entity OpenDesignProject(string folder, string module, Uml20Design design, out IDSPackage dsPackage)
+        {
+            JobsModeling.StartCore(design);
+            if (!(DesignModelAccess.Model is Elrevia.Together.DesignModel.DSModel.Impl.DSModelImpl))
+            {
+                DSModelInitializer.Init();
+                new Elrevia.Together.DesignModel.DSModel.Impl.virtualfile.UndoProvider();
+            }
+            for (IEnumerator modules = ModuleManagerAccess.Manager.GetLoadedModules(null); modules.MoveNext(); )
+                if (((IModule)modules.Current).Name == module)
+                    Console.WriteLine("module: {0} ({1})", ((IModule)modules.Current).Name, string.Join(", ", ((IModule)modules.Current).ProviderTypes));
+            Elrevia.Studio.ToolsAPI.IOTAProject project = Jobs030.OpenProject(folder, Elrevia.Studio.ToolsAPI.OTAIDEPersonalities.sCSharpPersonality);
+            ((OTAService)Elrevia.Studio.ToolsAPI.ElreviaIDE.OTAService).Notify(project.FileName, Elrevia.Studio.ToolsAPI.OTAFileNotification.ofnFileOpened);
+            var projects = Elrevia.Together.OpenAPI3.IDECore.Project.ProjectManagerAccess.Instance;
+            string name = Uml20Design.Name = System.IO.Path.GetFileNameWithoutExtension(project.FileName);
+            projects.AddProjectSupport(projects.IdeGroup.GetProject(name));
+            Entity package = ModelAccess.getInstance().createChildEntity("Project", null);
+            dsPackage = package == null ? null : DMPerformerUtil.FindDSElement(package) as IDSPackage;
+            if (dsPackage == null)
+            {
+                Console.WriteLine("{0}: no model support (the folder needs a {0}.dproj)", name);
+                return null;
+            }
+            Console.WriteLine("design package: {0} ({1}) in {2}", package.getUniqueName().getName(), package.getPropertyValue("$profile"), dsPackage.Path);
+            return package;
+        }
+
+        /// <summary>The module's create diagram action asked in the context (the licence check refuses
+        /// it), then what it runs behind the check (Apply); gives the diagram, null if none is made.</summary>
+        internal static IDSDiagram CreateDiagram(string id, string diagramClass, IActionContext context)
+        {
+            IAction create = ActionsAccess.ActionRegistry.GetAction(id);
+            Console.WriteLine("{0}: applicable {1}, can apply {2} (licence of {3}: {4})", id, create.IsApplicable(context), create.CanApply(context), diagramClass,
+                Elrevia.Together.InternalAPI.License.LicenseManagerAccess.LicenseManager.IsDiagramAllowed(diagramClass) ? "allowed" : "refused");
+            create.Apply(context);
+            ReferenceCollection collection = context.GetParameter("$result") as ReferenceCollection;
+            IDSDiagram diagram = collection == null ? null : DMPerformerUtil.FindDSElement(collection) as IDSDiagram;
+            Console.WriteLine(diagram == null ? "diagram: none" : "diagram: " + diagram.getProperty("$metaclass") + " " + diagram.getProperty("$name"));
+            return diagram;
+        }
+
+        /// <summary>The package's nodes put on the diagram as the palette's actions put them there (referenced
+        /// by the entity type, or by their metaclass where it is null); gives how many.</summary>
+        internal static int Show(IDSPackage dsPackage, IDSDiagram diagram, string entityType)
+        {
+            int shown = 0;
+            foreach (IDSElement node in dsPackage.GetChildElements())
+                if (!(node is IDSDiagram))
                 {
-                    Entity template = context.Template;
-                    TemplateHelper.CreateTemplateForLink(ref template, source, destination);
-                    link = source.createChildEntity(action.ElementRegistrationClass, template);
+                    diagram.CreateReference(diagram, Guid.NewGuid().ToString("N"), node.Uid, entityType ?? node.getProperty("$metaclass"));
+                    shown++;
                 }
-                Console.WriteLine("{0}: {1}", id, link == null ? "refused" : link.getUniqueName().getMetaclass() + " " + source.getPropertyValue("$name") + " -> " + destination.getPropertyValue("$name"));
-                return link;
+            return shown;
+        }
+
+        /// <summary>The package and the diagram saved (057), the diagram unloaded and its references (and
+        /// theirs) read back.</summary>
+        internal static void Save(IDSPackage dsPackage, IDSDiagram diagram, int shown)
+        {
+            DesignModelAccess.Model.SaveStorageFile(dsPackage);
+            DesignModelAccess.Model.SaveStorageFile(diagram);
+            string file = diagram.GetDataFile();
+            DesignModelAccess.Model.UnloadDiagram(diagram);
+            int read = 0;
+            foreach (IDSDiagramElement reference in new ArrayList(diagram.GetChildElements()))
+                if (reference.IsReference && DesignModelAccess.Model.FindByUid(reference.OriginUid) != null)
+                {
+                    read++;
+                    foreach (IDSElement child in reference.GetChildElements())
+                        if (child is IDSDiagramElement && ((IDSDiagramElement)child).IsReference && DesignModelAccess.Model.FindByUid(((IDSDiagramElement)child).OriginUid) != null)
+                            read++;
+                }
+            Console.WriteLine("saved: {0} ({1} bytes); read back {2} of {3}", System.IO.Path.GetFileName(file),
+                System.IO.File.Exists(file) ? new System.IO.FileInfo(file).Length : -1, read, shown);
+        }
+
+        /// <summary>The nodes in a design element, each with the links it holds.</summary>
+        internal static void List(IDSElement parent)
+        {
+            foreach (IDSElement node in parent.GetChildElements())
+            {
+                Console.WriteLine("node: {0} {1}", node.getProperty("$metaclass"), node.getProperty("$name"));
+                foreach (IDSElement child in node.GetChildElements())
+                    if (child is IDSDiagramElement && ((IDSDiagramElement)child).getSource() != null)
+                        Console.WriteLine("  {0}: {1} -> {2}", child.getProperty("$metaclass"),
+                            DesignModelAccess.Model.FindByUid(((IDSDiagramElement)child).getSource()).getProperty("$name"),
+                            DesignModelAccess.Model.FindByUid(((IDSDiagramElement)child).getDestination()).getProperty("$name"));
             }
         }
 
@@ -99,43 +186,17 @@ namespace IdeHost
                 Console.WriteLine("usage: together-component20 project-folder [name name]");
                 return 1;
             }
-            JobsModeling.StartCore(new ComponentDesign());
-            if (!(DesignModelAccess.Model is Elrevia.Together.DesignModel.DSModel.Impl.DSModelImpl))
-            {
-                DSModelInitializer.Init();
-                new Elrevia.Together.DesignModel.DSModel.Impl.virtualfile.UndoProvider();
-            }
-            for (IEnumerator modules = ModuleManagerAccess.Manager.GetLoadedModules(null); modules.MoveNext(); )
-                if (((IModule)modules.Current).Name == "Module.Diagram.Component20")
-                    Console.WriteLine("module: {0} ({1})", ((IModule)modules.Current).Name, string.Join(", ", ((IModule)modules.Current).ProviderTypes));
-            Elrevia.Studio.ToolsAPI.IOTAProject project = Jobs030.OpenProject(args[0], Elrevia.Studio.ToolsAPI.OTAIDEPersonalities.sCSharpPersonality);
-            ((OTAService)Elrevia.Studio.ToolsAPI.ElreviaIDE.OTAService).Notify(project.FileName, Elrevia.Studio.ToolsAPI.OTAFileNotification.ofnFileOpened);
-            var projects = Elrevia.Together.OpenAPI3.IDECore.Project.ProjectManagerAccess.Instance;
-            string name = ComponentDesign.Name = System.IO.Path.GetFileNameWithoutExtension(project.FileName);
-            projects.AddProjectSupport(projects.IdeGroup.GetProject(name));
-            Entity package = ModelAccess.getInstance().createChildEntity("Project", null);
-            IDSPackage dsPackage = package == null ? null : DMPerformerUtil.FindDSElement(package) as IDSPackage;
-            if (dsPackage == null)
-            {
-                Console.WriteLine("{0}: no model support (the folder needs a {0}.dproj)", name);
+            IDSPackage dsPackage;
+            Entity package = OpenDesignProject(args[0], "Module.Diagram.Component20", new ComponentDesign(), out dsPackage);
+            if (package == null)
                 return 1;
-            }
-            Console.WriteLine("design package: {0} ({1}) in {2}", package.getUniqueName().getName(), package.getPropertyValue("$profile"), dsPackage.Path);
 
             // The new diagram dialog's create action: the licence check refuses it; then behind it.
-            IAction create = ActionsAccess.ActionRegistry.GetAction("$create_component_diagram_20");
             IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InNewDiagramDialog, package);
-            Console.WriteLine("$create_component_diagram_20: applicable {0}, can apply {1} (licence of ComponentDiagram20: {2})", create.IsApplicable(context), create.CanApply(context),
-                Elrevia.Together.InternalAPI.License.LicenseManagerAccess.LicenseManager.IsDiagramAllowed("ComponentDiagram20") ? "allowed" : "refused");
-            create.Apply(context);
-            ReferenceCollection collection = context.GetParameter("$result") as ReferenceCollection;
-            IDSDiagram diagram = collection == null ? null : DMPerformerUtil.FindDSElement(collection) as IDSDiagram;
+            IDSDiagram diagram = CreateDiagram("$create_component_diagram_20", "ComponentDiagram20", context);
             if (diagram == null)
-            {
-                Console.WriteLine("diagram: none");
                 return 1;
-            }
-            Console.WriteLine("diagram: {0} {1}", diagram.getProperty("$metaclass"), diagram.getProperty("$name"));
+            ReferenceCollection collection = (ReferenceCollection)context.GetParameter("$result");
 
             Entity first = RunCreate("$create_component_20_in_package", ActionUseArea.InDiagramContextMenu, package);
             Entity second = RunCreate("$create_component_20_in_package", ActionUseArea.InDiagramContextMenu, package);
@@ -144,27 +205,11 @@ namespace IdeHost
             Console.WriteLine("empty name: {0}", first.setPropertyValue("$name", " ", null) == null ? "refused" : "set");
             first.setPropertyValue("$name", args.Length > 2 ? args[1] : "Billing", null);
             second.setPropertyValue("$name", args.Length > 2 ? args[2] : "Payments", null);
-            ComponentDesign.CreateLink("$create_delegation_connector_link_20", collection, first, second);
-            ComponentDesign.CreateLink("$create_aggregates_link_20", collection, second, first);
+            RunCreateLink("$create_delegation_connector_link_20", collection, first, second);
+            RunCreateLink("$create_aggregates_link_20", collection, second, first);
 
-            // The components on the diagram, as the palette's actions put them there; saved and read back.
-            int shown = 0;
-            foreach (IDSElement node in dsPackage.GetChildElements())
-                if (!(node is IDSDiagram))
-                {
-                    diagram.CreateReference(diagram, Guid.NewGuid().ToString("N"), node.Uid, node.getProperty("$metaclass"));
-                    shown++;
-                }
-            DesignModelAccess.Model.SaveStorageFile(dsPackage);
-            DesignModelAccess.Model.SaveStorageFile(diagram);
-            string file = diagram.GetDataFile();
-            DesignModelAccess.Model.UnloadDiagram(diagram);
-            int read = 0;
-            foreach (IDSDiagramElement reference in new ArrayList(diagram.GetChildElements()))
-                if (reference.IsReference && DesignModelAccess.Model.FindByUid(reference.OriginUid) != null)
-                    read++;
-            Console.WriteLine("saved: {0} ({1} bytes); read back {2} of {3}", System.IO.Path.GetFileName(file),
-                System.IO.File.Exists(file) ? new System.IO.FileInfo(file).Length : -1, read, shown);
+            // The components on the diagram; saved and read back.
+            Save(dsPackage, diagram, Show(dsPackage, diagram, null));
             foreach (IDSElement node in dsPackage.GetChildElements())
             {
                 Console.WriteLine("node: {0} {1}", node.getProperty("$metaclass"), node.getProperty("$name"));
@@ -180,19 +225,11 @@ namespace IdeHost
             return 0;
         }
 
-        /// <summary>The base design module's part for the deployment job: the UML 2.0 design
-        /// package of the project (profile "uml20", in its model support folder), the deployment
-        /// diagram made in it, and the generic node and link performers.</summary>
-        class DeploymentDesign : ModelExtensionProvider, IPerformer
+        /// <summary>The deployment job's generic node and link performers.</summary>
+        class DeploymentDesign : Uml20Design
         {
-            public static string Name;
-            static IDSPackage package;
-            public DeploymentDesign() : base("Module.IdeHost.Deployment20")
+            public DeploymentDesign() : base("Module.IdeHost.Deployment20", "DeploymentDiagram20", "DeploymentDiagram20")
             {
-                addPerformer("Create", "Project", "Model", null, null, null, this);
-                foreach (string property in new[] { "$name", "$profile" })
-                    addPerformer("CProperty", property, "Project", this);
-                addPerformer("CreateReferenceCollection", "DeploymentDiagram20", "Project", null, this);
                 foreach (string node in new[] { "Node20", "Artifact20" })
                     addPerformer("Create", node, new DMCreateNodePerformer());
                 foreach (string link in new[] { "CommunicationPath20", "Deployment20" })
@@ -200,30 +237,6 @@ namespace IdeHost
                     addPerformer("Create", link, new DMCreateLinkPerformer());
                     addPerformer("Link", link, new DMLinkPerformer());
                 }
-            }
-
-            public object Perform(PerformerAction action, params object[] data)
-            {
-                switch (action)
-                {
-                    case PerformerAction.LINK:
-                        return true;
-                    case PerformerAction.GET_PROPERTY:
-                        IDSElement element = DMPerformerUtil.FindDSElement((Element)data[0]);
-                        return element == null ? null : element.getProperty((string)data[1]);
-                    case PerformerAction.FIND_UIN_ENTRY:
-                        if (data.Length > 1 && (data[1] as string) == "DeploymentDiagram20")
-                        {
-                            IDSDiagram diagram = DesignModelAccess.Model.CreateDiagram(package, null, Name, "DeploymentDiagram20");
-                            diagram.setProperty("$name", Name);
-                            return new DesignName("DeploymentDiagram20", diagram);
-                        }
-                        package = DesignModelAccess.Model.CreatePackage(null, Name, Name, Name, false);
-                        package.setProperty("$name", Name);
-                        package.setProperty("$profile", "uml20");
-                        return new DesignName("Project", package);
-                }
-                return null;
             }
         }
 
@@ -241,45 +254,19 @@ namespace IdeHost
                 Console.WriteLine("usage: together-deployment20 project-folder [name name]");
                 return 1;
             }
-            JobsModeling.StartCore(new DeploymentDesign());
-            if (!(DesignModelAccess.Model is Elrevia.Together.DesignModel.DSModel.Impl.DSModelImpl))
-            {
-                DSModelInitializer.Init();
-                new Elrevia.Together.DesignModel.DSModel.Impl.virtualfile.UndoProvider();
-            }
-            for (IEnumerator modules = ModuleManagerAccess.Manager.GetLoadedModules(null); modules.MoveNext(); )
-                if (((IModule)modules.Current).Name == "Module.Diagram.Deployment20")
-                    Console.WriteLine("module: {0} ({1})", ((IModule)modules.Current).Name, string.Join(", ", ((IModule)modules.Current).ProviderTypes));
-            Elrevia.Studio.ToolsAPI.IOTAProject project = Jobs030.OpenProject(args[0], Elrevia.Studio.ToolsAPI.OTAIDEPersonalities.sCSharpPersonality);
-            ((OTAService)Elrevia.Studio.ToolsAPI.ElreviaIDE.OTAService).Notify(project.FileName, Elrevia.Studio.ToolsAPI.OTAFileNotification.ofnFileOpened);
-            var projects = Elrevia.Together.OpenAPI3.IDECore.Project.ProjectManagerAccess.Instance;
-            string name = DeploymentDesign.Name = System.IO.Path.GetFileNameWithoutExtension(project.FileName);
-            projects.AddProjectSupport(projects.IdeGroup.GetProject(name));
-            Entity package = ModelAccess.getInstance().createChildEntity("Project", null);
-            IDSPackage dsPackage = package == null ? null : DMPerformerUtil.FindDSElement(package) as IDSPackage;
-            if (dsPackage == null)
-            {
-                Console.WriteLine("{0}: no model support (the folder needs a {0}.dproj)", name);
+            IDSPackage dsPackage;
+            Entity package = OpenDesignProject(args[0], "Module.Diagram.Deployment20", new DeploymentDesign(), out dsPackage);
+            if (package == null)
                 return 1;
-            }
-            Console.WriteLine("design package: {0} ({1}) in {2}", package.getUniqueName().getName(), package.getPropertyValue("$profile"), dsPackage.Path);
 
             // Asked as 044's new diagram dialog asks (the model view's area, the package its
             // subject): the licence check refuses it; then what it runs behind the check.
-            IAction create = ActionsAccess.ActionRegistry.GetAction("$create_deployment_diagram_20");
             IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InModelViewContextMenu);
             ActionsAccess.ContextCreator.AddContextParameter(context, "$subjects", new ElementCollection(new Element[] { package }));
-            Console.WriteLine("$create_deployment_diagram_20: applicable {0}, can apply {1} (licence of DeploymentDiagram20: {2})", create.IsApplicable(context), create.CanApply(context),
-                Elrevia.Together.InternalAPI.License.LicenseManagerAccess.LicenseManager.IsDiagramAllowed("DeploymentDiagram20") ? "allowed" : "refused");
-            create.Apply(context);
-            ReferenceCollection collection = context.GetParameter("$result") as ReferenceCollection;
-            IDSDiagram diagram = collection == null ? null : DMPerformerUtil.FindDSElement(collection) as IDSDiagram;
+            IDSDiagram diagram = CreateDiagram("$create_deployment_diagram_20", "DeploymentDiagram20", context);
             if (diagram == null)
-            {
-                Console.WriteLine("diagram: none");
                 return 1;
-            }
-            Console.WriteLine("diagram: {0} {1}", diagram.getProperty("$metaclass"), diagram.getProperty("$name"));
+            ReferenceCollection collection = (ReferenceCollection)context.GetParameter("$result");
 
             Entity first = RunCreate("$create_node_20_in_package", ActionUseArea.InDiagramContextMenu, package);
             Entity second = RunCreate("$create_node_20_in_package", ActionUseArea.InDiagramContextMenu, package);
@@ -298,49 +285,17 @@ namespace IdeHost
                 Console.WriteLine("supplier end: {0}, {1}", path.getPropertyValue("@supplierVisibility"), path.getPropertyValue("@supplierNavigability"));
             }
 
-            // The nodes on the diagram, as the palette's actions put them there; saved and read back.
-            int shown = 0;
-            foreach (IDSElement node in dsPackage.GetChildElements())
-                if (!(node is IDSDiagram))
-                {
-                    diagram.CreateReference(diagram, Guid.NewGuid().ToString("N"), node.Uid, node.getProperty("$metaclass"));
-                    shown++;
-                }
-            DesignModelAccess.Model.SaveStorageFile(dsPackage);
-            DesignModelAccess.Model.SaveStorageFile(diagram);
-            string file = diagram.GetDataFile();
-            DesignModelAccess.Model.UnloadDiagram(diagram);
-            int read = 0;
-            foreach (IDSDiagramElement reference in new ArrayList(diagram.GetChildElements()))
-                if (reference.IsReference && DesignModelAccess.Model.FindByUid(reference.OriginUid) != null)
-                    read++;
-            Console.WriteLine("saved: {0} ({1} bytes); read back {2} of {3}", System.IO.Path.GetFileName(file),
-                System.IO.File.Exists(file) ? new System.IO.FileInfo(file).Length : -1, read, shown);
-            foreach (IDSElement node in dsPackage.GetChildElements())
-            {
-                Console.WriteLine("node: {0} {1}", node.getProperty("$metaclass"), node.getProperty("$name"));
-                foreach (IDSElement child in node.GetChildElements())
-                    if (child is IDSDiagramElement && ((IDSDiagramElement)child).getSource() != null)
-                        Console.WriteLine("  {0}: {1} -> {2}", child.getProperty("$metaclass"),
-                            DesignModelAccess.Model.FindByUid(((IDSDiagramElement)child).getSource()).getProperty("$name"),
-                            DesignModelAccess.Model.FindByUid(((IDSDiagramElement)child).getDestination()).getProperty("$name"));
-            }
+            // The nodes on the diagram; saved and read back.
+            Save(dsPackage, diagram, Show(dsPackage, diagram, null));
+            List(dsPackage);
             return 0;
         }
 
-        /// <summary>The base design module's part for a UML 2.0 design project: its design package
-        /// under the model (a design project of the "uml20" profile, in the project's model support
-        /// folder), the use case diagram made in it, and the generic node and link performers.</summary>
-        class UseCaseDesign : ModelExtensionProvider, IPerformer
+        /// <summary>The use case job's generic node and link performers.</summary>
+        class UseCaseDesign : Uml20Design
         {
-            public static string Name;
-            static IDSPackage package;
-            public UseCaseDesign() : base("Module.IdeHost.UseCase20")
+            public UseCaseDesign() : base("Module.IdeHost.UseCase20", "UseCaseDiagram20", "UseCaseDiagram20")
             {
-                addPerformer("Create", "Project", "Model", null, null, null, this);
-                foreach (string property in new[] { "$name", "$profile" })
-                    addPerformer("CProperty", property, "Project", this);
-                addPerformer("CreateReferenceCollection", "UseCaseDiagram20", "Project", null, this);
                 foreach (string node in new[] { "Actor20", "UseCase20", "Behavior" })
                     addPerformer("Create", node, new DMCreateNodePerformer());
                 foreach (string link in new[] { "Include20", "Extend20", "classifierBehavior" })
@@ -348,30 +303,6 @@ namespace IdeHost
                     addPerformer("Create", link, new DMCreateLinkPerformer());
                     addPerformer("Link", link, new DMLinkPerformer());
                 }
-            }
-
-            public object Perform(PerformerAction action, params object[] data)
-            {
-                switch (action)
-                {
-                    case PerformerAction.LINK:
-                        return true;
-                    case PerformerAction.GET_PROPERTY:
-                        IDSElement element = DMPerformerUtil.FindDSElement((Element)data[0]);
-                        return element == null ? null : element.getProperty((string)data[1]);
-                    case PerformerAction.FIND_UIN_ENTRY:
-                        if (data.Length > 1 && (data[1] as string) == "UseCaseDiagram20")
-                        {
-                            IDSDiagram diagram = DesignModelAccess.Model.CreateDiagram(package, null, Name, "UseCaseDiagram20");
-                            diagram.setProperty("$name", Name);
-                            return new DesignName("UseCaseDiagram20", diagram);
-                        }
-                        package = DesignModelAccess.Model.CreatePackage(null, Name, Name, Name, false);
-                        package.setProperty("$name", Name);
-                        package.setProperty("$profile", "uml20");
-                        return new DesignName("Project", package);
-                }
-                return null;
             }
         }
 
@@ -402,14 +333,16 @@ namespace IdeHost
             return created;
         }
 
-        /// <summary>A link create action of the diagram's palette: its source and destination
-        /// accepted by the action as the palette's link tool asks it, then the link made as the
-        /// action's Apply makes it (a template with its ends under the source).</summary>
+        /// <summary>A link create action of the diagram's palette asked as its link tool asks it:
+        /// whether it is enabled (CanApply, where an action puts its link's properties in the
+        /// template), its source and destination accepted, then the link made as the action's Apply
+        /// makes it (a template with its ends under the source).</summary>
         internal static Entity RunCreateLink(string id, ReferenceCollection diagram, Entity source, Entity destination)
         {
             var action = (Elrevia.Together.Diagram.Basics.Actions.BaseCreateLinkAction)ActionsAccess.ActionRegistry.GetAction(id);
             IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InDiagramToolBar, diagram);
             ActionsAccess.ContextCreator.AddContextParameters(context, new Hashtable { { "Source", source } });
+            action.CanApply(context);
             Entity link = null;
             if (action.CanAcceptSource(context, source) && action.CanAcceptDestination(context, destination))
             {
@@ -435,43 +368,17 @@ namespace IdeHost
                 Console.WriteLine("usage: together-usecase20 project-folder [name name]");
                 return 1;
             }
-            JobsModeling.StartCore(new UseCaseDesign());
-            if (!(DesignModelAccess.Model is Elrevia.Together.DesignModel.DSModel.Impl.DSModelImpl))
-            {
-                DSModelInitializer.Init();
-                new Elrevia.Together.DesignModel.DSModel.Impl.virtualfile.UndoProvider();
-            }
-            for (IEnumerator modules = ModuleManagerAccess.Manager.GetLoadedModules(null); modules.MoveNext(); )
-                if (((IModule)modules.Current).Name == "Module.Diagram.UseCase20")
-                    Console.WriteLine("module: {0} ({1})", ((IModule)modules.Current).Name, string.Join(", ", ((IModule)modules.Current).ProviderTypes));
-            Elrevia.Studio.ToolsAPI.IOTAProject project = Jobs030.OpenProject(args[0], Elrevia.Studio.ToolsAPI.OTAIDEPersonalities.sCSharpPersonality);
-            ((OTAService)Elrevia.Studio.ToolsAPI.ElreviaIDE.OTAService).Notify(project.FileName, Elrevia.Studio.ToolsAPI.OTAFileNotification.ofnFileOpened);
-            var projects = Elrevia.Together.OpenAPI3.IDECore.Project.ProjectManagerAccess.Instance;
-            string name = UseCaseDesign.Name = System.IO.Path.GetFileNameWithoutExtension(project.FileName);
-            projects.AddProjectSupport(projects.IdeGroup.GetProject(name));
-            Entity package = ModelAccess.getInstance().createChildEntity("Project", null);
-            IDSPackage dsPackage = package == null ? null : DMPerformerUtil.FindDSElement(package) as IDSPackage;
-            if (dsPackage == null)
-            {
-                Console.WriteLine("{0}: no model support (the folder needs a {0}.dproj)", name);
+            IDSPackage dsPackage;
+            Entity package = OpenDesignProject(args[0], "Module.Diagram.UseCase20", new UseCaseDesign(), out dsPackage);
+            if (package == null)
                 return 1;
-            }
-            Console.WriteLine("design package: {0} ({1}) in {2}", package.getUniqueName().getName(), package.getPropertyValue("$profile"), dsPackage.Path);
 
             // The new diagram dialog's create action: the licence check refuses it; then behind it.
-            IAction create = ActionsAccess.ActionRegistry.GetAction("$create_usecase_diagram_20");
             IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InNewDiagramDialog, package);
-            Console.WriteLine("$create_usecase_diagram_20: applicable {0}, can apply {1} (licence of UseCaseDiagram20: {2})", create.IsApplicable(context), create.CanApply(context),
-                Elrevia.Together.InternalAPI.License.LicenseManagerAccess.LicenseManager.IsDiagramAllowed("UseCaseDiagram20") ? "allowed" : "refused");
-            create.Apply(context);
-            ReferenceCollection collection = context.GetParameter("$result") as ReferenceCollection;
-            IDSDiagram diagram = collection == null ? null : DMPerformerUtil.FindDSElement(collection) as IDSDiagram;
+            IDSDiagram diagram = CreateDiagram("$create_usecase_diagram_20", "UseCaseDiagram20", context);
             if (diagram == null)
-            {
-                Console.WriteLine("diagram: none");
                 return 1;
-            }
-            Console.WriteLine("diagram: {0} {1}", diagram.getProperty("$metaclass"), diagram.getProperty("$name"));
+            ReferenceCollection collection = (ReferenceCollection)context.GetParameter("$result");
 
             Entity actor = RunCreate("$create_actor_20_in_package", ActionUseArea.InMainMenu, package);
             Entity first = RunCreate("$create_usecase_20_in_package", ActionUseArea.InMainMenu, package);
@@ -487,24 +394,8 @@ namespace IdeHost
             RunCreateLink("$create_includes_link_20", collection, first, second);
             RunCreateLink("$create_extends_link_20", collection, second, first);
 
-            // The nodes on the diagram, as the palette's actions put them there; saved and read back.
-            int shown = 0;
-            foreach (IDSElement node in dsPackage.GetChildElements())
-                if (!(node is IDSDiagram))
-                {
-                    diagram.CreateReference(diagram, Guid.NewGuid().ToString("N"), node.Uid, node.getProperty("$metaclass"));
-                    shown++;
-                }
-            DesignModelAccess.Model.SaveStorageFile(dsPackage);
-            DesignModelAccess.Model.SaveStorageFile(diagram);
-            string file = diagram.GetDataFile();
-            DesignModelAccess.Model.UnloadDiagram(diagram);
-            int read = 0;
-            foreach (IDSDiagramElement reference in new ArrayList(diagram.GetChildElements()))
-                if (reference.IsReference && DesignModelAccess.Model.FindByUid(reference.OriginUid) != null)
-                    read++;
-            Console.WriteLine("saved: {0} ({1} bytes); read back {2} of {3}", System.IO.Path.GetFileName(file),
-                System.IO.File.Exists(file) ? new System.IO.FileInfo(file).Length : -1, read, shown);
+            // The nodes on the diagram; saved and read back.
+            Save(dsPackage, diagram, Show(dsPackage, diagram, null));
             foreach (IDSElement node in dsPackage.GetChildElements())
             {
                 Console.WriteLine("node: {0} {1}", node.getProperty("$metaclass"), node.getProperty("$name"));

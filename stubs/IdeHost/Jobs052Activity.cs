@@ -4,60 +4,23 @@
 // packages and the generic node and link performers is in no part, so this file's provider
 // registers them as it would.
 using System;
-using System.Collections;
 using Elrevia.Together.DesignModel.DSModel;
 using Elrevia.Together.ModelBasics.DesignPerformers;
 using Elrevia.Together.OpenAPI3.Actions;
-using Elrevia.Together.OpenAPI3.Extensibility;
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Model.Extension.Performers;
-using Elrevia.Together.OpenAPI3.ModuleManager;
-using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
 
 namespace IdeHost
 {
     public static class Jobs052Activity
     {
-        /// <summary>The base design module's part for a UML 2.0 design project: its design package
-        /// (profile "uml20", in the project's model support folder), the activity diagram made in
-        /// it, and the generic node and link performers of the activity's elements.</summary>
-        class ActivityDesign : ModelExtensionProvider, IPerformer
+        /// <summary>The activity job's generic node and link performers.</summary>
+        class ActivityDesign : Jobs052.Uml20Design
         {
-            public static string Name;
-            static IDSPackage package;
-            public ActivityDesign() : base("Module.IdeHost.Activity20")
+            public ActivityDesign() : base("Module.IdeHost.Activity20", "ActivityDiagram20", "ActivityDiagram20")
             {
-                addPerformer("Create", "Project", "Model", null, null, null, this);
-                foreach (string property in new[] { "$name", "$profile" })
-                    addPerformer("CProperty", property, "Project", this);
-                addPerformer("CreateReferenceCollection", "ActivityDiagram20", "Project", null, this);
                 foreach (string node in new[] { "Activity20", "Action20", "InitialNode20", "DecisionNode20", "MergeNode20", "ActivityFinalNode20" })
                     addPerformer("Create", node, new DMCreateNodePerformer());
                 addPerformer("Create", "ControlFlow20", new DMCreateLinkPerformer());
-            }
-
-            public object Perform(PerformerAction action, params object[] data)
-            {
-                switch (action)
-                {
-                    case PerformerAction.LINK:
-                        return true;
-                    case PerformerAction.GET_PROPERTY:
-                        IDSElement element = DMPerformerUtil.FindDSElement((Element)data[0]);
-                        return element == null ? null : element.getProperty((string)data[1]);
-                    case PerformerAction.FIND_UIN_ENTRY:
-                        if (data.Length > 1 && (data[1] as string) == "ActivityDiagram20")
-                        {
-                            IDSDiagram diagram = DesignModelAccess.Model.CreateDiagram(package, null, Name, "ActivityDiagram20");
-                            diagram.setProperty("$name", Name);
-                            return new Jobs052.DesignName("ActivityDiagram20", diagram);
-                        }
-                        package = DesignModelAccess.Model.CreatePackage(null, Name, Name, Name, false);
-                        package.setProperty("$name", Name);
-                        package.setProperty("$profile", "uml20");
-                        return new Jobs052.DesignName("Project", package);
-                }
-                return null;
             }
         }
 
@@ -77,43 +40,17 @@ namespace IdeHost
                 Console.WriteLine("usage: together-activity20 project-folder [activity action action]");
                 return 1;
             }
-            JobsModeling.StartCore(new ActivityDesign());
-            if (!(DesignModelAccess.Model is Elrevia.Together.DesignModel.DSModel.Impl.DSModelImpl))
-            {
-                DSModelInitializer.Init();
-                new Elrevia.Together.DesignModel.DSModel.Impl.virtualfile.UndoProvider();
-            }
-            for (IEnumerator modules = ModuleManagerAccess.Manager.GetLoadedModules(null); modules.MoveNext(); )
-                if (((IModule)modules.Current).Name == "Module.Diagram.Activity20")
-                    Console.WriteLine("module: {0} ({1})", ((IModule)modules.Current).Name, string.Join(", ", ((IModule)modules.Current).ProviderTypes));
-            Elrevia.Studio.ToolsAPI.IOTAProject project = Jobs030.OpenProject(args[0], Elrevia.Studio.ToolsAPI.OTAIDEPersonalities.sCSharpPersonality);
-            ((OTAService)Elrevia.Studio.ToolsAPI.ElreviaIDE.OTAService).Notify(project.FileName, Elrevia.Studio.ToolsAPI.OTAFileNotification.ofnFileOpened);
-            var projects = Elrevia.Together.OpenAPI3.IDECore.Project.ProjectManagerAccess.Instance;
-            string name = ActivityDesign.Name = System.IO.Path.GetFileNameWithoutExtension(project.FileName);
-            projects.AddProjectSupport(projects.IdeGroup.GetProject(name));
-            Entity package = ModelAccess.getInstance().createChildEntity("Project", null);
-            IDSPackage dsPackage = package == null ? null : DMPerformerUtil.FindDSElement(package) as IDSPackage;
-            if (dsPackage == null)
-            {
-                Console.WriteLine("{0}: no model support (the folder needs a {0}.dproj)", name);
+            IDSPackage dsPackage;
+            Entity package = Jobs052.OpenDesignProject(args[0], "Module.Diagram.Activity20", new ActivityDesign(), out dsPackage);
+            if (package == null)
                 return 1;
-            }
-            Console.WriteLine("design package: {0} ({1}) in {2}", package.getUniqueName().getName(), package.getPropertyValue("$profile"), dsPackage.Path);
 
             // The new diagram dialog's create action: the licence check refuses it; then behind it.
-            IAction create = ActionsAccess.ActionRegistry.GetAction("$create_activity_diagram_20");
             IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InNewDiagramDialog, package);
-            Console.WriteLine("$create_activity_diagram_20: applicable {0}, can apply {1} (licence of ActivityDiagram20: {2})", create.IsApplicable(context), create.CanApply(context),
-                Elrevia.Together.InternalAPI.License.LicenseManagerAccess.LicenseManager.IsDiagramAllowed("ActivityDiagram20") ? "allowed" : "refused");
-            create.Apply(context);
-            ReferenceCollection collection = context.GetParameter("$result") as ReferenceCollection;
-            IDSDiagram diagram = collection == null ? null : DMPerformerUtil.FindDSElement(collection) as IDSDiagram;
+            IDSDiagram diagram = Jobs052.CreateDiagram("$create_activity_diagram_20", "ActivityDiagram20", context);
             if (diagram == null)
-            {
-                Console.WriteLine("diagram: none");
                 return 1;
-            }
-            Console.WriteLine("diagram: {0} {1}", diagram.getProperty("$metaclass"), diagram.getProperty("$name"));
+            ReferenceCollection collection = (ReferenceCollection)context.GetParameter("$result");
 
             Entity activity = Jobs052.RunCreate("$create_activity_20_in_package", ActionUseArea.InDiagramContextMenu, package);
             if (activity == null)
@@ -150,31 +87,9 @@ namespace IdeHost
                     diagram.CreateReference(shape, Guid.NewGuid().ToString("N"), node.Uid, node.getProperty("$metaclass"));
                     shown++;
                 }
-            DesignModelAccess.Model.SaveStorageFile(dsPackage);
-            DesignModelAccess.Model.SaveStorageFile(diagram);
-            string file = diagram.GetDataFile();
-            DesignModelAccess.Model.UnloadDiagram(diagram);
-            int read = 0;
-            foreach (IDSDiagramElement reference in new ArrayList(diagram.GetChildElements()))
-                if (reference.IsReference && DesignModelAccess.Model.FindByUid(reference.OriginUid) != null)
-                {
-                    read++;
-                    foreach (IDSElement child in reference.GetChildElements())
-                        if (child is IDSDiagramElement && ((IDSDiagramElement)child).IsReference && DesignModelAccess.Model.FindByUid(((IDSDiagramElement)child).OriginUid) != null)
-                            read++;
-                }
-            Console.WriteLine("saved: {0} ({1} bytes); read back {2} of {3}", System.IO.Path.GetFileName(file),
-                System.IO.File.Exists(file) ? new System.IO.FileInfo(file).Length : -1, read, shown);
+            Jobs052.Save(dsPackage, diagram, shown);
             Console.WriteLine("activity: {0} {1}", dsActivity.getProperty("$metaclass"), dsActivity.getProperty("$name"));
-            foreach (IDSElement node in dsActivity.GetChildElements())
-            {
-                Console.WriteLine("node: {0} {1}", node.getProperty("$metaclass"), node.getProperty("$name"));
-                foreach (IDSElement child in node.GetChildElements())
-                    if (child is IDSDiagramElement && ((IDSDiagramElement)child).getSource() != null)
-                        Console.WriteLine("  {0}: {1} -> {2}", child.getProperty("$metaclass"),
-                            DesignModelAccess.Model.FindByUid(((IDSDiagramElement)child).getSource()).getProperty("$name"),
-                            DesignModelAccess.Model.FindByUid(((IDSDiagramElement)child).getDestination()).getProperty("$name"));
-            }
+            Jobs052.List(dsActivity);
             return 0;
         }
     }

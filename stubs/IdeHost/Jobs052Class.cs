@@ -4,16 +4,12 @@
 // packages and the generic node and link performers is in no part, so this file's provider
 // registers them as it would.
 using System;
-using System.Collections;
 using Elrevia.Together.DesignModel.DSModel;
 using Elrevia.Together.ModelBasics.DesignPerformers;
 using Elrevia.Together.OpenAPI3.Actions;
-using Elrevia.Together.OpenAPI3.Extensibility;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
-using Elrevia.Together.OpenAPI3.Model.Extension.Performers;
 using Elrevia.Together.OpenAPI3.Model.Utils;
-using Elrevia.Together.OpenAPI3.ModuleManager;
 using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
 
 namespace IdeHost
@@ -22,19 +18,12 @@ namespace IdeHost
     {
         const string DiagramClass = "rc:Design Class Diagram 20";
 
-        /// <summary>The base design module's part for a UML 2.0 design project: its design package
-        /// (profile "uml20", in the project's model support folder), the class diagram made in it,
-        /// and the generic node, name and association performers of the class diagram's elements.</summary>
-        class ClassDesign : ModelExtensionProvider, IPerformer
+        /// <summary>The class diagram job's generic node, name and association performers (the diagram
+        /// stored under its metaclass, its data file a .txvClassDiagram20).</summary>
+        class ClassDesign : Jobs052.Uml20Design
         {
-            public static string Name;
-            static IDSPackage package;
-            public ClassDesign() : base("Module.IdeHost.Class20")
+            public ClassDesign() : base("Module.IdeHost.Class20", DiagramClass, "ClassDiagram20")
             {
-                addPerformer("Create", "Project", "Model", null, null, null, this);
-                foreach (string property in new[] { "$name", "$profile" })
-                    addPerformer("CProperty", property, "Project", this);
-                addPerformer("CreateReferenceCollection", DiagramClass, "Project", null, this);
                 foreach (string node in new[] { "rc:design:Class20", "rc:design:Interface20" })
                 {
                     addPerformer("Create", node, new DMCreateNodePerformer());
@@ -43,31 +32,6 @@ namespace IdeHost
                 // The generalization's create, link and post-create performers are the module's own.
                 addPerformer("Create", "KernelAssociation20", new DMCreateLinkPerformer());
                 addPerformer("Link", "KernelAssociation20", new DMLinkPerformer());
-            }
-
-            public object Perform(PerformerAction action, params object[] data)
-            {
-                switch (action)
-                {
-                    case PerformerAction.LINK:
-                        return true;
-                    case PerformerAction.GET_PROPERTY:
-                        IDSElement element = DMPerformerUtil.FindDSElement((Element)data[0]);
-                        return element == null ? null : element.getProperty((string)data[1]);
-                    case PerformerAction.FIND_UIN_ENTRY:
-                        if (data.Length > 1 && (data[1] as string) == DiagramClass)
-                        {
-                            // Stored under the diagram's metaclass (its data file a .txvClassDiagram20).
-                            IDSDiagram diagram = DesignModelAccess.Model.CreateDiagram(package, null, Name, "ClassDiagram20");
-                            diagram.setProperty("$name", Name);
-                            return new Jobs052.DesignName("ClassDiagram20", diagram);
-                        }
-                        package = DesignModelAccess.Model.CreatePackage(null, Name, Name, Name, false);
-                        package.setProperty("$name", Name);
-                        package.setProperty("$profile", "uml20");
-                        return new Jobs052.DesignName("Project", package);
-                }
-                return null;
             }
         }
 
@@ -102,44 +66,18 @@ namespace IdeHost
                 Console.WriteLine("usage: together-class20 project-folder [class class interface]");
                 return 1;
             }
-            JobsModeling.StartCore(new ClassDesign());
-            if (!(DesignModelAccess.Model is Elrevia.Together.DesignModel.DSModel.Impl.DSModelImpl))
-            {
-                DSModelInitializer.Init();
-                new Elrevia.Together.DesignModel.DSModel.Impl.virtualfile.UndoProvider();
-            }
-            for (IEnumerator modules = ModuleManagerAccess.Manager.GetLoadedModules(null); modules.MoveNext(); )
-                if (((IModule)modules.Current).Name == "Module.Diagram.Class20")
-                    Console.WriteLine("module: {0} ({1})", ((IModule)modules.Current).Name, string.Join(", ", ((IModule)modules.Current).ProviderTypes));
-            Elrevia.Studio.ToolsAPI.IOTAProject project = Jobs030.OpenProject(args[0], Elrevia.Studio.ToolsAPI.OTAIDEPersonalities.sCSharpPersonality);
-            ((OTAService)Elrevia.Studio.ToolsAPI.ElreviaIDE.OTAService).Notify(project.FileName, Elrevia.Studio.ToolsAPI.OTAFileNotification.ofnFileOpened);
-            var projects = Elrevia.Together.OpenAPI3.IDECore.Project.ProjectManagerAccess.Instance;
-            string name = ClassDesign.Name = System.IO.Path.GetFileNameWithoutExtension(project.FileName);
-            projects.AddProjectSupport(projects.IdeGroup.GetProject(name));
-            Entity package = ModelAccess.getInstance().createChildEntity("Project", null);
-            IDSPackage dsPackage = package == null ? null : DMPerformerUtil.FindDSElement(package) as IDSPackage;
-            if (dsPackage == null)
-            {
-                Console.WriteLine("{0}: no model support (the folder needs a {0}.dproj)", name);
+            IDSPackage dsPackage;
+            Entity package = Jobs052.OpenDesignProject(args[0], "Module.Diagram.Class20", new ClassDesign(), out dsPackage);
+            if (package == null)
                 return 1;
-            }
-            Console.WriteLine("design package: {0} ({1}) in {2}", package.getUniqueName().getName(), package.getPropertyValue("$profile"), dsPackage.Path);
 
             // The new diagram dialog's create action: the licence check refuses it; then behind it.
-            IAction create = ActionsAccess.ActionRegistry.GetAction("$create_class_diagram_20");
             IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InModelViewContextMenu);
             ActionsAccess.ContextCreator.AddContextParameter(context, "$subjects", new ElementCollection(new Element[] { package }));
-            Console.WriteLine("$create_class_diagram_20: applicable {0}, can apply {1} (licence of {2}: {3})", create.IsApplicable(context), create.CanApply(context), DiagramClass,
-                Elrevia.Together.InternalAPI.License.LicenseManagerAccess.LicenseManager.IsDiagramAllowed(DiagramClass) ? "allowed" : "refused");
-            create.Apply(context);
-            ReferenceCollection collection = context.GetParameter("$result") as ReferenceCollection;
-            IDSDiagram diagram = collection == null ? null : DMPerformerUtil.FindDSElement(collection) as IDSDiagram;
+            IDSDiagram diagram = Jobs052.CreateDiagram("$create_class_diagram_20", DiagramClass, context);
             if (diagram == null)
-            {
-                Console.WriteLine("diagram: none");
                 return 1;
-            }
-            Console.WriteLine("diagram: {0} {1}", diagram.getProperty("$metaclass"), diagram.getProperty("$name"));
+            ReferenceCollection collection = (ReferenceCollection)context.GetParameter("$result");
 
             Entity general = Jobs052.RunCreate("$create_class_20_in_package", ActionUseArea.InDiagramContextMenu, package);
             Entity special = Jobs052.RunCreate("$create_class_20_in_package", ActionUseArea.InDiagramContextMenu, package);
@@ -152,35 +90,10 @@ namespace IdeHost
             Link("$create_generalization_link_20", "Generalization20", collection, special, general);
             Link("$create_association_link_20", "KernelAssociation20", collection, general, iface);
 
-            // The nodes on the diagram, as the palette's actions put them there; saved, unloaded
-            // and read back.
-            int shown = 0;
-            foreach (IDSElement node in dsPackage.GetChildElements())
-                if (!(node is IDSDiagram))
-                {
-                    // Referenced by entity type: the class 2.0 metaclasses hold the ':' a design UIN splits on.
-                    diagram.CreateReference(diagram, Guid.NewGuid().ToString("N"), node.Uid, DSUtils.ENTITY_TYPE_NODE);
-                    shown++;
-                }
-            DesignModelAccess.Model.SaveStorageFile(dsPackage);
-            DesignModelAccess.Model.SaveStorageFile(diagram);
-            string file = diagram.GetDataFile();
-            DesignModelAccess.Model.UnloadDiagram(diagram);
-            int read = 0;
-            foreach (IDSDiagramElement reference in new ArrayList(diagram.GetChildElements()))
-                if (reference.IsReference && DesignModelAccess.Model.FindByUid(reference.OriginUid) != null)
-                    read++;
-            Console.WriteLine("saved: {0} ({1} bytes); read back {2} of {3}", System.IO.Path.GetFileName(file),
-                System.IO.File.Exists(file) ? new System.IO.FileInfo(file).Length : -1, read, shown);
-            foreach (IDSElement node in dsPackage.GetChildElements())
-            {
-                Console.WriteLine("node: {0} {1}", node.getProperty("$metaclass"), node.getProperty("$name"));
-                foreach (IDSElement child in node.GetChildElements())
-                    if (child is IDSDiagramElement && ((IDSDiagramElement)child).getSource() != null)
-                        Console.WriteLine("  {0}: {1} -> {2}", child.getProperty("$metaclass"),
-                            DesignModelAccess.Model.FindByUid(((IDSDiagramElement)child).getSource()).getProperty("$name"),
-                            DesignModelAccess.Model.FindByUid(((IDSDiagramElement)child).getDestination()).getProperty("$name"));
-            }
+            // The nodes on the diagram, referenced by entity type: the class 2.0 metaclasses hold the
+            // ':' a design UIN splits on; saved, unloaded and read back.
+            Jobs052.Save(dsPackage, diagram, Jobs052.Show(dsPackage, diagram, DSUtils.ENTITY_TYPE_NODE));
+            Jobs052.List(dsPackage);
             return 0;
         }
     }
