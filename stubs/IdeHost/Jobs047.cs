@@ -1,7 +1,7 @@
 // Stands in for the native IDE core: the OCL notes' job (047 over 064's processor). The plug-in
-// start loads 047's OclModule from Config/Plugins.config; the base design module and the class
-// diagram that kept classes, attributes and constraint notes in the design storage (057) load no
-// module here, so this file's provider registers their generic performers as they would: design
+// start loads 047's OclModule from Config/Plugins.config (with 086's design class module, whose
+// metadata the classes, attributes and constraint notes take); the base design module that kept them
+// in the design storage (057) is in no part, so this file's provider registers its generic performers: design
 // packages under the model, nodes and links made by 078's design performers, their properties
 // kept on their design elements, and each element's children as its design element's.
 using System;
@@ -29,12 +29,6 @@ namespace IdeHost
                 foreach (string child in children)
                     addChild(child);
             }
-            public Node(string family, string type, string metaclass, string registrationClass, params string[] children) : base(family, type, metaclass, registrationClass)
-            {
-                foreach (string child in children)
-                    addChild(child);
-            }
-            public Node Outgoing(string link, string destination) { addOutgoing(link, destination); return this; }
         }
 
         /// <summary>The design project's UML profile (1.5): with its language, "design" (its descriptor's), its
@@ -56,7 +50,6 @@ namespace IdeHost
                 return base.Create(parent, ModelAccess.getInstance().getMetaInfo(childMetaclass).TheMetaclass, template);
             }
         }
-        class LinkMeta : LinkMetaData { public LinkMeta(string metaclass) : base(metaclass) { } }
 
         class PackageName : UniqueNameDescriptorAdapter
         {
@@ -105,11 +98,6 @@ namespace IdeHost
             {
                 addMetaData(new Node("Model"));
                 addMetaData(new Node("Project", "rc:design:Class", "Constraint"));
-                addMetaData(new Node("mf:design:Classifier", "mt:design:Class", "Class", "rc:design:Class", "rc:design:Attribute"));
-                addMetaData(new Node("mf:design:Attribute", "mt:design:Attribute", "Attribute", "rc:design:Attribute"));
-                addMetaData(new Node("Constraint", "ValueSpecification").Outgoing("ConstraintLink", "rc:design:Class").Outgoing("SemanticLink", "rc:design:Class").Outgoing("SemanticLink", "rc:design:Attribute"));
-                addMetaData(new Node("ValueSpecification"));
-                addMetaData(new LinkMeta("ConstraintLink"));
                 DesignStore store = new DesignStore();
                 addPerformer("Create", "Project", "Model", null, null, null, store);
                 foreach (string parent in new[] { "Model", "Project", "mt:design:Class", "Constraint" })
