@@ -9,7 +9,6 @@ using Elrevia.Together.ModelBasics.DesignPerformers;
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
-using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
 
 namespace IdeHost
@@ -35,29 +34,13 @@ namespace IdeHost
             }
         }
 
-        /// <summary>A link of the diagram's palette: by its link action where one is registered; the
-        /// UML 2.0 generalization and association actions that the class 2.0 action provider places
-        /// on its tool bar are in no file, so then the link is made as their Apply would make it (a
-        /// template with its ends, the link asked of the model under the source).</summary>
-        static Entity Link(string id, string metaclass, ReferenceCollection diagram, Entity source, Entity destination)
-        {
-            if (ActionsAccess.ActionRegistry.GetAction(id) != null)
-                return Jobs052.RunCreateLink(id, diagram, source, destination);
-            IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InDiagramToolBar, diagram);
-            Entity template = context.Template;
-            TemplateHelper.CreateTemplateForLink(ref template, source, destination);
-            Entity link = source.canCreateChildEntity(metaclass, template) ? source.createChildEntity(metaclass, template) : null;
-            Console.WriteLine("{0}: not registered; {1}", id, link == null ? metaclass + " refused" : link.getUniqueName().getMetaclass() + " " + source.getPropertyValue("$name") + " -> " + destination.getPropertyValue("$name"));
-            return link;
-        }
-
         /// <summary>folder [class class interface]: the plug-in start loads the class diagram 2.0
         /// module; the folder opened as a C# project with model support and a UML 2.0 design package
         /// made in its model support folder; the module's create diagram action asked on it from the
         /// new diagram dialog (the licence check refuses it), then what it runs behind the check
         /// (Apply); two classes and an interface made by the module's create actions, a
         /// generalization (through the module's generalization performers 20) and an association
-        /// as the link actions of its diagram make them; the nodes put on
+        /// by the link actions of its tool bar; the nodes put on
         /// the diagram, which is saved (057), unloaded, read back and listed.</summary>
         public static int Class20(string[] args)
         {
@@ -87,8 +70,8 @@ namespace IdeHost
             general.setPropertyValue("$name", args.Length > 3 ? args[1] : "Order", null);
             special.setPropertyValue("$name", args.Length > 3 ? args[2] : "RushOrder", null);
             iface.setPropertyValue("$name", args.Length > 3 ? args[3] : "IShipping", null);
-            Link("$create_generalization_link_20", "Generalization20", collection, special, general);
-            Link("$create_association_link_20", "KernelAssociation20", collection, general, iface);
+            Jobs052.RunCreateLink("$create_generalization_link_20", collection, special, general);
+            Jobs052.RunCreateLink("$create_association_link_20", collection, general, iface);
 
             // The nodes on the diagram, referenced by entity type: the class 2.0 metaclasses hold the
             // ':' a design UIN splits on; saved, unloaded and read back.

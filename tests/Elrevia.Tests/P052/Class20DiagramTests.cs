@@ -8,8 +8,8 @@ namespace Elrevia.Tests.P052
     /// <summary>together-class20 on a copy of examples/CSharp, run as the host runs it: the plug-in
     /// start loads the UML 2.0 class diagram module, whose create diagram action is applicable to
     /// the project's UML 2.0 design package and refused by the licence check; behind it the diagram
-    /// is made, the module's create actions make two classes and an interface, a generalization and
-    /// an association are made on the module's metadata, and the diagram is saved and read back.</summary>
+    /// is made, the module's create actions make two classes and an interface, the 2.0 link actions
+    /// a generalization and an association, and the diagram is saved and read back.</summary>
     public class Class20DiagramTests
     {
         [Fact]
@@ -31,6 +31,8 @@ namespace Elrevia.Tests.P052
             Assert.Contains("$create_class_diagram_20: applicable True, can apply False (licence of rc:Design Class Diagram 20: refused)", output);
             Assert.Contains("diagram: ClassDiagram20 CSharp", output);
             Assert.Contains("$create_interface_20_in_package: rc:design:Interface20", output);
+            Assert.Contains("$create_generalization_link_20: Generalization20 RushOrder -> Order", output);
+            Assert.Contains("$create_association_link_20: KernelAssociation20 Order -> IShipping", output);
             Assert.Contains("read back 3 of 3", output);
             Assert.Contains("  Generalization20: RushOrder -> Order", output);
             Assert.Contains("  KernelAssociation20: Order -> IShipping", output);

@@ -48,6 +48,12 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
       this.AddAction((IAction)this.CreateClassDiagramAction());
       this.AddAction((IAction)this.CreateAssociationClassWithQueryAction());
       this.AddAction((IAction)this.CreateAssociationEndQuickAction());
+      // The UML 2.0 link actions that this provider, the use case, deployment and component
+      // providers place on their tool bars by action infos (which give them their diagrams).
+      this.AddAction(this.CreateLinkAction("$create_generalization_link_20", 40, "Generalization20"));
+      this.AddAction(this.CreateLinkAction("$create_association_link_20", 60, "KernelAssociation20"));
+      this.AddAction(this.CreateLinkAction("$create_dependency_link_20", 75, "Dependency20"));
+      this.AddAction(this.CreateLinkAction("$create_realization_link_20", 120, "Realization20"));
       this.AddAction((IAction)this.CreatePropertyAction());
       this.AddAction((IAction)this.AddPropertyQuickAction());
       this.AddAction((IAction)this.AddOperationQuickAction());
@@ -548,6 +554,16 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
       actionInitializer.Diagrams.Add((object)"rc:Design Package Diagram 20");
       BaseCreateLinkAction createAssociationEndAction = new BaseCreateLinkAction(actionInitializer, "rc:design:association_end_20");
       return (IAction)createAssociationEndAction;
+    }
+    /// <summary>
+    /// A tool bar link action of the 2.0 diagrams: a link of the metaclass between the two elements
+    /// chosen, on the diagrams whose action infos name it.
+    /// </summary>
+    private IAction CreateLinkAction(string id, int priority, string metaclass) {
+      ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", priority);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer(id, ActionKind.LinkOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
+      return (IAction)new BaseCreateLinkAction(actionInitializer, metaclass);
     }
     /// <summary>
     /// Shown on the frame toolbar as well as the menus. It creates a class diagram under a package,
