@@ -1,57 +1,23 @@
-using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Model.Extension.Update;
+using Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Update;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramClass.ModelPerformers.Update
 {
 	/// <summary>
-	/// Places a link whose source is a classifier at the top of a class 2.0 diagram, drawn from the
-	/// source's reference, or, where the source (an inner classifier) has none on the diagram, from
-	/// its nearest enclosing element that has one. Written from its callers (the class 2.0 model
-	/// provider registers it for the classifier kinds as the source).
+	/// Places a link whose source is a classifier at the top of a class 2.0 diagram as 086's
+	/// ClassLinkReferenceUpdater does on the 1.x design class diagram: drawn from the source's
+	/// reference, or from its nearest enclosing element that has one. Written from its callers (the
+	/// class 2.0 model provider registers it for the classifier kinds as the source).
 	/// </summary>
-	internal class ClassLinkReferenceUpdater20 : ILinkReferenceUpdater
+	internal class ClassLinkReferenceUpdater20 : ClassLinkReferenceUpdater
 	{
-		public void resolveParentAndParticipantReferences(Entity origin, ReferenceCollection refColl, ref Reference draftParent, Reference template)
-		{
-			draftParent = refColl;
-		}
-
-		public virtual void resolveParticipantReferenceEntities(Entity origin, ReferenceCollection refColl, ref Entity source, ref Entity destination)
-		{
-			source = ShownEntity(origin.Source as Entity, refColl);
-			destination = origin.Destination as Entity;
-		}
-
-		public bool isValidParticipantAndParentReferences(Entity origin, ReferenceCollection refColl, Reference sourceRef, Reference destRef, ref Reference parentRef)
-		{
-			parentRef = refColl;
-			return sourceRef != null && destRef != null;
-		}
-
-		/// <summary>The entity, or its nearest parent with a reference in the diagram; the entity
-		/// itself where none has one.</summary>
-		protected static Entity ShownEntity(Entity entity, ReferenceCollection refColl)
-		{
-			for (Entity cur = entity; cur != null && (object)cur != (object)refColl.getParent(); cur = cur.getParent())
-			{
-				if (refColl.FindReferenceForOrigin(cur) != null)
-					return cur;
-			}
-			return entity;
-		}
 	}
 
 	/// <summary>
-	/// The same for a link whose destination is a classifier: drawn to the destination's reference or
-	/// its nearest enclosing element's. Written from its callers (the class 2.0 model provider
+	/// The same for a link whose destination is a classifier, as 086's
+	/// ClassifierToClassLinkReferenceUpdater. Written from its callers (the class 2.0 model provider
 	/// registers it for the classifier kinds as the destination).
 	/// </summary>
-	internal class ClassifierToClassLinkReferenceUpdater20 : ClassLinkReferenceUpdater20
+	internal class ClassifierToClassLinkReferenceUpdater20 : ClassifierToClassLinkReferenceUpdater
 	{
-		public override void resolveParticipantReferenceEntities(Entity origin, ReferenceCollection refColl, ref Entity source, ref Entity destination)
-		{
-			source = origin.Source as Entity;
-			destination = ShownEntity(origin.Destination as Entity, refColl);
-		}
 	}
 }
