@@ -81,7 +81,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Properties
 					return null;
 				if (parameter.getPropertyValue("$name") != value[0])
 					parameter.setPropertyValue("$name", value[0]);
-				if (value[1] != null && parameter.getPropertyValue("$typeName") != value[1])
+				if ((parameter.getPropertyValue("$typeName") ?? "") != (value[1] ?? ""))
 					parameter.setPropertyValue("$typeName", value[1]);
 			}
 			for (int index = values.Count; index < parameters.Count; index++)
