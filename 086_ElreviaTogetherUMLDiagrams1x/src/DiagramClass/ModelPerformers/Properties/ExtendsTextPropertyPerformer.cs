@@ -103,11 +103,13 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Properties
 			return names;
 		}
 
-		/// <summary>A classifier of this name in the element's project that its links of this kind may point to.</summary>
+		/// <summary>A classifier of this name in the element's project that its links of this kind
+		/// may point to, and to which the link made is of this kind (GeneralizationLinkHelper: a
+		/// class pointing to an interface implements it, any other pair generalizes).</summary>
 		private Entity FindClassifier(Entity entity, string qualifiedName)
 		{
 			Entity found = ProjectUtils.FindEntityByQName(qualifiedName, entity);
-			if (found == null)
+			if (found == null || new GeneralizationLinkHelper().AdjustLinkRegistrationClass(entity, found, linkRegClass) != linkRegClass)
 				return null;
 			string[] destinations = (string[])MetaInfoUtils.GetMetaInfo(entity).getLinkDestinations(linkRegClass);
 			return destinations != null && Array.IndexOf(destinations, found.getMetaInfo().TheRegistrationClass) >= 0 ? found : null;
