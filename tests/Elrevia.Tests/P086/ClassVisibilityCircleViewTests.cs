@@ -47,7 +47,7 @@ namespace Elrevia.Tests.P086
             return entity.Object;
         }
 
-        static T InSolution<T>(Func<IDSPackage, T> test)
+        static void InSolution(Action<IDSPackage> test)
         {
             IdeHost.FileModuleServices modules = (IdeHost.FileModuleServices)ElreviaIDE.ModuleServices;
             IdeHost.FileProjectGroup group = modules.ProjectGroup;
@@ -57,7 +57,7 @@ namespace Elrevia.Tests.P086
             try
             {
                 string name = "P086Class" + Guid.NewGuid().ToString("N").Substring(0, 6);
-                return test(DesignModelAccess.Model.CreatePackage(null, name, name, name, true));
+                test(DesignModelAccess.Model.CreatePackage(null, name, name, name, true));
             }
             finally
             {
@@ -85,7 +85,6 @@ namespace Elrevia.Tests.P086
                 Entity interfaceMember = EntityOf(operation, "mt:design:Interface");
                 Assert.Equal("public", visibility.Perform(PerformerAction.GET_PROPERTY, interfaceMember, "@visibility"));
                 Assert.False((bool)visibility.Perform(PerformerAction.CAN_SET_PROPERTY_VALUE, interfaceMember, "@visibility", "protected", null));
-                return true;
             });
         }
 
@@ -110,7 +109,6 @@ namespace Elrevia.Tests.P086
                 IPerformer noCircle = new NoCircleViewPropertyPerformer();
                 Assert.Empty((ICollection)noCircle.Perform(PerformerAction.GET_ALL_PROPERTY_NAMES, reference));
                 Assert.False((bool)noCircle.Perform(PerformerAction.CAN_SET_PROPERTY_VALUE, reference, "$circleView", bool.TrueString, null));
-                return true;
             });
         }
     }
