@@ -5,11 +5,10 @@ using Elrevia.Together.ModelBasics.DesignPerformers;
 namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Create
 {
 	/// <summary>
-	/// Creates a constraint link (from a constraint to the element it constrains); a second link
-	/// from the same constraint to the same element is refused: the element already holds the
-	/// constraint's uin in a @mod__constraintReferencedElement property (set by
-	/// ConstraintLinkPostCreatePerformer, cleared by ConsraintLinkPostDeletePerformer). Written from
-	/// its callers (the class model provider, EditConstraintsAction) and those siblings.
+	/// Creates a constraint link (from a constraint, its parent, to the element it constrains); a
+	/// second link from the same constraint to the same element is refused. Written from its callers
+	/// (the class model provider, EditConstraintsAction, which counts a constraint's links among its
+	/// children) and the constraint link performers.
 	/// </summary>
 	public class ConstraintLinkCreatePerformer : DMCreateLinkPerformer
 	{
@@ -19,7 +18,15 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Create
 				return false;
 			if (source == null || destination == null)
 				return true;
-			return !IsReferenced(destination, source.getUniqueName().getUin());
+			EntityEnumeration children = source.childEntities();
+			while (children.hasMoreElements())
+			{
+				Entity child = children.next();
+				if (child.getUniqueName().getMetaclass() == CONSTRAINT_LINK && !child.isDeleted()
+					&& ((Elrevia.Together.OpenAPI3.Model.Elements.Link)child).Destination == destination)
+					return false;
+			}
+			return true;
 		}
 
 		/// <summary>The element holds the constraint's uin among its constraint references.</summary>
@@ -34,6 +41,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Create
 			return false;
 		}
 
+		private const string CONSTRAINT_LINK = "ConstraintLink";
 		internal const string REFERENCE_PROPERTY = "@mod__constraintReferencedElement";
 	}
 }
