@@ -10,14 +10,15 @@ using Elrevia.Together.ModelBasics.DesignPerformers;
 namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Properties
 {
 	/// <summary>
-	/// An operation's parameters, its "Parameter" children, in UML notation: "a:Integer, b:String"
-	/// (a parameter with no type is its name alone). "$Params" and "$UmlTextParams" (the
-	/// parameters editor reads the latter back, the inplace editing sets it) give and take this
-	/// text: setting it renames and retypes the parameters in order, creates the missing ones and
-	/// deletes the rest. "$Parameters" lists the parameters one property each, the parameter's own
-	/// properties as its subproperties ($name, $typeName ..., as 064's OCL bridge reads them).
-	/// Written from its callers (the class model provider, ParametersEditor); 058's
-	/// DelphiOperationUmlParamsPropertyPerformer is the Pascal one.
+	/// An operation's parameters, its "Parameter" children, as text: "$UmlTextParams" in UML
+	/// notation, "a:Integer, b:String" (the parameters editor reads it back, the inplace editing
+	/// sets it in the UML member format), "$Params" (the default key) in the language's, "Integer a,
+	/// String b" (the inplace editing's other member format); a parameter with no type is its name
+	/// alone. Setting the text renames and retypes the parameters in order, creates the missing ones
+	/// and deletes the rest. "$Parameters" lists the parameters one property each, the parameter's
+	/// own properties as its subproperties ($name, $typeName ..., as 064's OCL bridge reads them).
+	/// Written from its callers (the class model provider, ParametersEditor, the design operation
+	/// inplace performer); 058's DelphiOperationUmlParamsPropertyPerformer is the Pascal one.
 	/// </summary>
 	public class ParametersPropertyPerformer : PropertyPerformer
 	{
@@ -36,7 +37,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Properties
 				return null;
 			ArrayList parameters = new ArrayList();
 			foreach (Entity parameter in GetParameters(operation))
-				parameters.Add(ToUml(parameter));
+				parameters.Add(ToText(parameter));
 			return string.Join(", ", (string[])parameters.ToArray(typeof(string)));
 		}
 
@@ -47,7 +48,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Properties
 				return base.Properties(element, propName);
 			ArrayList properties = new ArrayList();
 			foreach (Entity parameter in GetParameters(operation))
-				properties.Add(new ParameterProperty(parameter, element));
+				properties.Add(new ParameterProperty(parameter, ToText(parameter), element));
 			return EnumerationConverter.CreatePropertyEnumeration(properties);
 		}
 
@@ -58,7 +59,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Properties
 			foreach (string[] parameter in Parse(propValue))
 			{
 				string name = parameter[0];
-				if (name.Length == 0 || !(char.IsLetter(name, 0) || name[0] == '_'))
+				if (name.Length == 0 || !(char.IsLetter(name, 0) || name[0] == '_') || name.IndexOfAny(new char[] { ' ', '\t' }) >= 0)
 					return false;
 			}
 			return true;
@@ -103,16 +104,24 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Properties
 			return parameters;
 		}
 
-		private static string ToUml(Entity parameter)
+		private bool IsUml
+		{
+			get { return PropertyName == "$UmlTextParams"; }
+		}
+
+		private string ToText(Entity parameter)
 		{
 			string type = parameter.getPropertyValue("$typeName");
 			string name = parameter.getPropertyValue("$name");
-			return type == null || type.Length == 0 ? name : name + ":" + type;
+			if (type == null || type.Length == 0)
+				return name;
+			return IsUml ? name + ":" + type : type + " " + name;
 		}
 
-		/// <summary>"a:Integer, b : Map&lt;K,V&gt;, c" as {"a","Integer"}, {"b","Map&lt;K,V&gt;"},
-		/// {"c",null}: split at the commas outside angle brackets, blank entries left out.</summary>
-		private static ArrayList Parse(string text)
+		/// <summary>"a:Integer, b : Map&lt;K,V&gt;, c" (UML) or "Integer a, Map&lt;K,V&gt; b, c" as
+		/// {"a","Integer"}, {"b","Map&lt;K,V&gt;"}, {"c",null}: split at the commas outside angle
+		/// brackets, blank entries left out.</summary>
+		private ArrayList Parse(string text)
 		{
 			ArrayList parameters = new ArrayList();
 			int depth = 0, start = 0;
@@ -126,24 +135,26 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Properties
 				else if (c == ',' && depth <= 0)
 				{
 					string parameter = text.Substring(start, index - start).Trim();
-					int colon = parameter.IndexOf(':');
+					int split = IsUml ? parameter.IndexOf(':') : parameter.LastIndexOfAny(new char[] { ' ', '\t' });
 					if (parameter.Length > 0)
-						parameters.Add(colon < 0
+						parameters.Add(split < 0
 							? new string[] { parameter, null }
-							: new string[] { parameter.Substring(0, colon).Trim(), parameter.Substring(colon + 1).Trim() });
+							: IsUml
+							? new string[] { parameter.Substring(0, split).Trim(), parameter.Substring(split + 1).Trim() }
+							: new string[] { parameter.Substring(split + 1).Trim(), parameter.Substring(0, split).Trim() });
 					start = index + 1;
 				}
 			}
 			return parameters;
 		}
 
-		/// <summary>One parameter of "$Parameters": its UML text, its properties beneath.</summary>
+		/// <summary>One parameter of "$Parameters": its text, its properties beneath.</summary>
 		private class ParameterProperty : PropertyAdapter
 		{
 			private readonly Entity parameter;
 
-			public ParameterProperty(Entity parameter, Element operation)
-				: base("$Parameters", ToUml(parameter), operation)
+			public ParameterProperty(Entity parameter, string text, Element operation)
+				: base("$Parameters", text, operation)
 			{
 				this.parameter = parameter;
 			}
