@@ -73,7 +73,7 @@ namespace Elrevia.Tests.P086
                 IPerformer visibility = new ClassVisibilityPropertyPerformer();
                 IDSDiagramElement attribute = package.CreateNode("Attribute", package);
                 Entity member = EntityOf(attribute, "mt:design:Class");
-                Assert.Equal("public", visibility.Perform(PerformerAction.GET_PROPERTY, member, "@visibility"));
+                Assert.Null(visibility.Perform(PerformerAction.GET_PROPERTY, member, "@visibility"));
                 Assert.False((bool)visibility.Perform(PerformerAction.CAN_SET_PROPERTY_VALUE, member, "@visibility", "hidden", null));
                 Assert.True((bool)visibility.Perform(PerformerAction.CAN_SET_PROPERTY_VALUE, member, "@visibility", "private", null));
                 visibility.Perform(PerformerAction.SET_PROPERTY, member, "@visibility", "private", null);

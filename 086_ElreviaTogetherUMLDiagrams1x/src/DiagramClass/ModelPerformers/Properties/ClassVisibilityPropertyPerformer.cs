@@ -1,35 +1,25 @@
-using System;
 using Elrevia.Together.InternalAPI.Util;
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.ModelBasics.DesignPerformers;
+using Elrevia.Together.UMLDiagrams1x.Common.ModelPerformers;
 
 namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Properties
 {
 	/// <summary>
-	/// "@visibility" of a design classifier or member, kept on its design element: one of the
-	/// values the visibility editors offer (public, protected, package, private), "public" while
-	/// unset. A member of an interface stays public (the visibility property shows it read-only).
-	/// Written from its callers (the class model provider, ClassVisibilityPropertyFactory,
-	/// ClassVisibilityEditor).
+	/// "@visibility" of a design classifier or member, kept on its design element as the common
+	/// visibility performer keeps it; a member of an interface is public and its visibility is not
+	/// set (the class visibility property shows it read-only there). Written from its callers (the
+	/// class model provider, ClassVisibilityPropertyFactory).
 	/// </summary>
-	public class ClassVisibilityPropertyPerformer : PropertyPerformer
+	public class ClassVisibilityPropertyPerformer : VisibilityPropertyPerformer
 	{
-		private static readonly string[] visibilities = { "public", "protected", "package", "private" };
-
-		public ClassVisibilityPropertyPerformer() : base("@visibility")
-		{
-		}
-
 		protected override string GetValue(Element element, string propName)
 		{
-			string value = IsInterfaceMember(element) ? null : base.GetValue(element, propName);
-			return value == null || value.Length == 0 ? "public" : value;
+			return IsInterfaceMember(element) ? "public" : base.GetValue(element, propName);
 		}
 
 		protected override bool CanSetValue(Element element, string propName, string propValue, Element template)
 		{
-			return Array.IndexOf(visibilities, propValue) >= 0 && !IsInterfaceMember(element)
-				&& base.CanSetValue(element, propName, propValue, template);
+			return !IsInterfaceMember(element) && base.CanSetValue(element, propName, propValue, template);
 		}
 
 		private static bool IsInterfaceMember(Element element)
