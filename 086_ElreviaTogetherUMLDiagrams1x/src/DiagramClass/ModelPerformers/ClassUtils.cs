@@ -1,4 +1,5 @@
 using Elrevia.Together.OpenAPI3.Model.Elements;
+using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 
 namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers
@@ -21,19 +22,27 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers
 
 		/// <summary>
 		/// The two halves of an association class (written from its caller, 026's
-		/// PostAssociationClassNamePropertyPerformer): the class and the link aspect its connector
-		/// (an AssociationClassConnectorAspect link, a child of the class) points to, found from
-		/// either half; a half not found is null.
+		/// PostAssociationClassNamePropertyPerformer, and the design class model performers): the
+		/// class and the link aspect its connector (an AssociationClassConnectorAspect link, a child
+		/// of the class) points to, found from either half; a half not found is null. The halves are
+		/// known by their meta info's metaclass, as a design element's uin carries its registration
+		/// class ("rc:design:AssociationClass") where the source model's carries the metaclass.
 		/// </summary>
 		public static AssociationClass CollectAssociationClass(Entity entity)
 		{
-			if (entity.getUniqueName().getMetaclass() == "AssociationClass")
+			if (entity.getMetaInfo().TheMetaclass == "AssociationClass")
 			{
-				Elrevia.Together.OpenAPI3.Model.Elements.Link connector = ModelSearchHelper.FindFirstChildEntityByMetaclass(entity, CONNECTOR) as Elrevia.Together.OpenAPI3.Model.Elements.Link;
-				return new AssociationClass(entity, connector == null ? null : connector.Destination as Entity);
+				EntityEnumeration children = entity.childEntities();
+				while (children.hasMoreElements())
+				{
+					Elrevia.Together.OpenAPI3.Model.Elements.Link connector = children.next() as Elrevia.Together.OpenAPI3.Model.Elements.Link;
+					if (connector != null && ((Entity)connector).getMetaInfo().TheMetaclass == CONNECTOR)
+						return new AssociationClass(entity, connector.Destination as Entity);
+				}
+				return new AssociationClass(entity, null);
 			}
 			foreach (Entity link in ModelAccess.getInstance().GetIncomingLinks(entity))
-				if (link.getUniqueName().getMetaclass() == CONNECTOR)
+				if (link.getMetaInfo().TheMetaclass == CONNECTOR)
 					return new AssociationClass(((Elrevia.Together.OpenAPI3.Model.Elements.Link)link).Source as Entity, entity);
 			return new AssociationClass(null, entity);
 		}
