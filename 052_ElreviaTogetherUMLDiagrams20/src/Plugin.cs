@@ -7,3 +7,4 @@ using Elrevia.Together.OpenAPI3.ServiceProvider;
 [assembly: TogetherPlugin(typeof(Elrevia.Together.UMLDiagrams20.DiagramActivity.DiagramModule))]
 [assembly: TogetherPlugin(typeof(Elrevia.Together.UMLDiagrams20.DiagramComponent.DiagramModule))]
 [assembly: TogetherPlugin(typeof(Elrevia.Together.UMLDiagrams20.DiagramClass.DiagramModule))]
+[assembly: TogetherPlugin(typeof(Elrevia.Together.UMLDiagrams20.DiagramStateChart.DiagramModule))]

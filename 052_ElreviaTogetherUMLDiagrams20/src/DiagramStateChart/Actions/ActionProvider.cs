@@ -71,9 +71,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart.Actions
 			// link). Initial, final, terminate and the history, fork and join items step by 10
 			// from 60 to 120.
 			ActionUIDescriptor ui=new ActionUIDescriptor("$diagram.basic.create_new",10);
-			ActionInitializer ai=new ActionInitializer("$create_internal_transition_20",ActionKind.NORMAL,ui);
-			ai.UseAreas.Add(ActionUseArea.BROWSER);
-			ai.UseAreas.Add(ActionUseArea.GLOBAL_MENU);
+			ActionInitializer ai=new ActionInitializer("$create_internal_transition_20",ActionKind.NodeOriented,ui);
+			ai.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+			ai.UseAreas.Add(ActionUseArea.InMainMenu);
 			ai.Subjects.Add(Consts.TYPE_STATE);
 			return new BaseCreateNodeAction(ai,Consts.TYPE_INTERNAL_TRANSITION20);
 		}
@@ -84,10 +84,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart.Actions
 		private IAction IA_basic_CreateStateChart20()
 		{
 			ActionUIDescriptor ui=new ActionUIDescriptor("$diagram.basic.create_new",20);
-			ActionInitializer ai=new ActionInitializer("$create_state_20",ActionKind.NORMAL,ui);
-			ai.UseAreas.Add(ActionUseArea.BROWSER);
-			ai.UseAreas.Add(ActionUseArea.GLOBAL_MENU);
-			ai.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			ActionInitializer ai=new ActionInitializer("$create_state_20",ActionKind.NodeOriented,ui);
+			ai.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+			ai.UseAreas.Add(ActionUseArea.InMainMenu);
+			ai.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			ai.Diagrams.Add(Consts.DIAGRAM_TYPE);
 			ai.Subjects.Add(Consts.TYPE_REGION);
 			return new StateCreateAction(ai);
@@ -99,9 +99,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart.Actions
 		private IAction IA_basic_CreateStateMachine20()
 		{
 			ActionUIDescriptor ui=new ActionUIDescriptor("$diagram.basic.create_new",15);
-			ActionInitializer ai=new ActionInitializer("$create_state_machine_20",ActionKind.NORMAL,ui);
-			ai.UseAreas.Add(ActionUseArea.BROWSER);
-			ai.UseAreas.Add(ActionUseArea.GLOBAL_MENU);
+			ActionInitializer ai=new ActionInitializer("$create_state_machine_20",ActionKind.NodeOriented,ui);
+			ai.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+			ai.UseAreas.Add(ActionUseArea.InMainMenu);
 			ai.Diagrams.Add(Consts.DIAGRAM_TYPE);
 			ai.Subjects.Add(Consts.DIAGRAM_TYPE);
 			return new StateMachineCreateAction(ai);
@@ -113,8 +113,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart.Actions
 		private IAction IA_toolbox_CreateStateMachine20()
 		{
 			ActionUIDescriptor ui=new ActionUIDescriptor("$diagram.basic.create_new",15);
-			ActionInitializer ai=new ActionInitializer("$create_state_machine_20_toolbox",ActionKind.NORMAL,ui);
-			ai.UseAreas.Add(ActionUseArea.DIAGRAM_TOOLBOX);
+			ActionInitializer ai=new ActionInitializer("$create_state_machine_20_toolbox",ActionKind.NodeOriented,ui);
+			ai.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 			ai.Diagrams.Add(Consts.DIAGRAM_TYPE);
 			ai.Subjects.Add(Consts.DIAGRAM_TYPE);
 			ai.Subjects.Add(Consts.TYPE_NAMESPACE20);
@@ -127,9 +127,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart.Actions
 		private IAction IA_elements_CreateStateMachine20InPackage()
 		{
 			ActionUIDescriptor ui=new ActionUIDescriptor("$diagram.state_machine20.elements",15);
-			ActionInitializer ai=new ActionInitializer("$create_state_machine_20_in_package",ActionKind.NORMAL,ui);
-			ai.UseAreas.Add(ActionUseArea.BROWSER);
-			ai.UseAreas.Add(ActionUseArea.GLOBAL_MENU);
+			ActionInitializer ai=new ActionInitializer("$create_state_machine_20_in_package",ActionKind.NodeOriented,ui);
+			ai.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+			ai.UseAreas.Add(ActionUseArea.InMainMenu);
 			ai.Subjects.Add(Consts.TYPE_PROJECT);
 			ai.Subjects.Add(Consts.TYPE_NAMESPACE20);
 			return new StateMachineCreateAction(ai);
@@ -141,10 +141,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart.Actions
 		private IAction IA_basic_CreateEntryPoint20()
 		{
 			ActionUIDescriptor ui=new ActionUIDescriptor("$diagram.basic.create_new",30);
-			ActionInitializer ai=new ActionInitializer("$create_entrypoint_20",ActionKind.NORMAL,ui);
-			ai.UseAreas.Add(ActionUseArea.BROWSER);
-			ai.UseAreas.Add(ActionUseArea.GLOBAL_MENU);
-			ai.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			ActionInitializer ai=new ActionInitializer("$create_entrypoint_20",ActionKind.NodeOriented,ui);
+			ai.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+			ai.UseAreas.Add(ActionUseArea.InMainMenu);
+			ai.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			ai.Diagrams.Add(Consts.DIAGRAM_TYPE);
 			ai.Subjects.Add(Consts.TYPE_STATE);
 			ai.Subjects.Add(Consts.TYPE_STATE_MACHINE);
@@ -153,10 +153,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart.Actions
 		private IAction IA_basic_CreateExitPoint20()
 		{
 			ActionUIDescriptor ui=new ActionUIDescriptor("$diagram.basic.create_new",35);
-			ActionInitializer ai=new ActionInitializer("$create_exitpoint_20",ActionKind.NORMAL,ui);
-			ai.UseAreas.Add(ActionUseArea.BROWSER);
-			ai.UseAreas.Add(ActionUseArea.GLOBAL_MENU);
-			ai.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			ActionInitializer ai=new ActionInitializer("$create_exitpoint_20",ActionKind.NodeOriented,ui);
+			ai.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+			ai.UseAreas.Add(ActionUseArea.InMainMenu);
+			ai.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			ai.Diagrams.Add(Consts.DIAGRAM_TYPE);
 			ai.Subjects.Add(Consts.TYPE_STATE);
 			ai.Subjects.Add(Consts.TYPE_STATE_MACHINE);
@@ -165,10 +165,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart.Actions
 		private IAction IA_basic_CreateEntryPoint20Reference()
 		{
 			ActionUIDescriptor ui=new ActionUIDescriptor("$diagram.basic.create_new",40);
-			ActionInitializer ai=new ActionInitializer("$create_entrypoint_reference_20",ActionKind.NORMAL,ui);
-			ai.UseAreas.Add(ActionUseArea.BROWSER);
-			ai.UseAreas.Add(ActionUseArea.GLOBAL_MENU);
-			ai.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			ActionInitializer ai=new ActionInitializer("$create_entrypoint_reference_20",ActionKind.NodeOriented,ui);
+			ai.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+			ai.UseAreas.Add(ActionUseArea.InMainMenu);
+			ai.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			ai.Diagrams.Add(Consts.DIAGRAM_TYPE);
 			ai.Subjects.Add(Consts.TYPE_STATE);
 			return new BaseCreateNodeAction(ai,Consts.TYPE_PSEUDOSTATE_ENTRY_POINT_REFERENCE);
@@ -176,10 +176,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart.Actions
 		private IAction IA_basic_CreateExitPoint20Reference()
 		{
 			ActionUIDescriptor ui=new ActionUIDescriptor("$diagram.basic.create_new",45);
-			ActionInitializer ai=new ActionInitializer("$create_exitpoint_reference_20",ActionKind.NORMAL,ui);
-			ai.UseAreas.Add(ActionUseArea.BROWSER);
-			ai.UseAreas.Add(ActionUseArea.GLOBAL_MENU);
-			ai.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			ActionInitializer ai=new ActionInitializer("$create_exitpoint_reference_20",ActionKind.NodeOriented,ui);
+			ai.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+			ai.UseAreas.Add(ActionUseArea.InMainMenu);
+			ai.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			ai.Diagrams.Add(Consts.DIAGRAM_TYPE);
 			ai.Subjects.Add(Consts.TYPE_STATE);
 			return new BaseCreateNodeAction(ai,Consts.TYPE_PSEUDOSTATE_EXIT_POINT_REFERENCE);
@@ -191,9 +191,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart.Actions
 		private IAction IA_basic_CreateRegion20()
 		{
 			ActionUIDescriptor ui=new ActionUIDescriptor("$diagram.basic.create_new",50);
-			ActionInitializer ai=new ActionInitializer("$create_region_20",ActionKind.NORMAL,ui);
-			ai.UseAreas.Add(ActionUseArea.BROWSER);
-			ai.UseAreas.Add(ActionUseArea.GLOBAL_MENU);
+			ActionInitializer ai=new ActionInitializer("$create_region_20",ActionKind.NodeOriented,ui);
+			ai.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+			ai.UseAreas.Add(ActionUseArea.InMainMenu);
 			ai.Diagrams.Add(Consts.DIAGRAM_TYPE);
 			ai.Subjects.Add(Consts.TYPE_STATE);
 			ai.Subjects.Add(Consts.TYPE_STATE_MACHINE);
@@ -207,10 +207,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart.Actions
 		private IAction IA_basic_CreateInitialState20()
 		{
 			ActionUIDescriptor ui=new ActionUIDescriptor("$diagram.basic.create_new",60);
-			ActionInitializer ai=new ActionInitializer("$create_initial_20",ActionKind.NORMAL,ui);
-			ai.UseAreas.Add(ActionUseArea.BROWSER);
-			ai.UseAreas.Add(ActionUseArea.GLOBAL_MENU);
-			ai.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			ActionInitializer ai=new ActionInitializer("$create_initial_20",ActionKind.NodeOriented,ui);
+			ai.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+			ai.UseAreas.Add(ActionUseArea.InMainMenu);
+			ai.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			ai.Diagrams.Add(Consts.DIAGRAM_TYPE);
 			ai.Subjects.Add(Consts.TYPE_REGION);
 			return new BaseCreateNodeActionWithSpecColors(ai,Consts.TYPE_PSEUDOSTATE_INITIAL,Consts.Version,Color.Black,Color.Empty);
@@ -218,10 +218,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart.Actions
 		private IAction IA_basic_CreateFinalState20()
 		{
 			ActionUIDescriptor ui=new ActionUIDescriptor("$diagram.basic.create_new",70);
-			ActionInitializer ai=new ActionInitializer("$create_final_20",ActionKind.NORMAL,ui);
-			ai.UseAreas.Add(ActionUseArea.BROWSER);
-			ai.UseAreas.Add(ActionUseArea.GLOBAL_MENU);
-			ai.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			ActionInitializer ai=new ActionInitializer("$create_final_20",ActionKind.NodeOriented,ui);
+			ai.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+			ai.UseAreas.Add(ActionUseArea.InMainMenu);
+			ai.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			ai.Diagrams.Add(Consts.DIAGRAM_TYPE);
 			ai.Subjects.Add(Consts.TYPE_REGION);
 			return new BaseCreateNodeAction(ai,Consts.TYPE_FINAL);
@@ -229,10 +229,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart.Actions
 		private IAction IA_basic_CreateTerminate()
 		{
 			ActionUIDescriptor ui=new ActionUIDescriptor("$diagram.basic.create_new",80);
-			ActionInitializer ai=new ActionInitializer("$create_terminate_20",ActionKind.NORMAL,ui);
-			ai.UseAreas.Add(ActionUseArea.BROWSER);
-			ai.UseAreas.Add(ActionUseArea.GLOBAL_MENU);
-			ai.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			ActionInitializer ai=new ActionInitializer("$create_terminate_20",ActionKind.NodeOriented,ui);
+			ai.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+			ai.UseAreas.Add(ActionUseArea.InMainMenu);
+			ai.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			ai.Diagrams.Add(Consts.DIAGRAM_TYPE);
 			ai.Subjects.Add(Consts.TYPE_REGION);
 			return new BaseCreateNodeAction(ai,Consts.TYPE_PSEUDOSTATE_TERMINATE);
@@ -240,10 +240,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart.Actions
 		private IAction IA_basic_CreateShallowHistory20()
 		{
 			ActionUIDescriptor ui=new ActionUIDescriptor("$diagram.basic.create_new",90);
-			ActionInitializer ai=new ActionInitializer("$create_shallow_history_20",ActionKind.NORMAL,ui);
-			ai.UseAreas.Add(ActionUseArea.BROWSER);
-			ai.UseAreas.Add(ActionUseArea.GLOBAL_MENU);
-			ai.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			ActionInitializer ai=new ActionInitializer("$create_shallow_history_20",ActionKind.NodeOriented,ui);
+			ai.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+			ai.UseAreas.Add(ActionUseArea.InMainMenu);
+			ai.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			ai.Diagrams.Add(Consts.DIAGRAM_TYPE);
 			ai.Subjects.Add(Consts.TYPE_REGION);
 			return new BaseCreateNodeAction(ai,Consts.TYPE_PSEUDOSTATE_SHALLOW_HISTORY);
@@ -251,10 +251,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart.Actions
 		private IAction IA_basic_CreateDeepHistory20()
 		{
 			ActionUIDescriptor ui=new ActionUIDescriptor("$diagram.basic.create_new",100);
-			ActionInitializer ai=new ActionInitializer("$create_deep_history_20",ActionKind.NORMAL,ui);
-			ai.UseAreas.Add(ActionUseArea.BROWSER);
-			ai.UseAreas.Add(ActionUseArea.GLOBAL_MENU);
-			ai.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			ActionInitializer ai=new ActionInitializer("$create_deep_history_20",ActionKind.NodeOriented,ui);
+			ai.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+			ai.UseAreas.Add(ActionUseArea.InMainMenu);
+			ai.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			ai.Diagrams.Add(Consts.DIAGRAM_TYPE);
 			ai.Subjects.Add(Consts.TYPE_REGION);
 			return new BaseCreateNodeAction(ai,Consts.TYPE_PSEUDOSTATE_DEEP_HISTORY);
@@ -266,10 +266,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart.Actions
 		private IAction IA_basic_CreateJoin20()
 		{
 			ActionUIDescriptor ui=new ActionUIDescriptor("$diagram.basic.create_new",120);
-			ActionInitializer ai=new ActionInitializer("$create_join_20",ActionKind.NORMAL,ui);
-			ai.UseAreas.Add(ActionUseArea.BROWSER);
-			ai.UseAreas.Add(ActionUseArea.GLOBAL_MENU);
-			ai.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			ActionInitializer ai=new ActionInitializer("$create_join_20",ActionKind.NodeOriented,ui);
+			ai.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+			ai.UseAreas.Add(ActionUseArea.InMainMenu);
+			ai.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			ai.Diagrams.Add(Consts.DIAGRAM_TYPE);
 			ai.Subjects.Add(Consts.TYPE_REGION);
 			return new ForkJoinCreateAction(ai,Consts.TYPE_PSEUDOSTATE_JOIN);
@@ -277,10 +277,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart.Actions
 		private IAction IA_basic_CreateFork20()
 		{
 			ActionUIDescriptor ui=new ActionUIDescriptor("$diagram.basic.create_new",110);
-			ActionInitializer ai=new ActionInitializer("$create_fork_20",ActionKind.NORMAL,ui);
-			ai.UseAreas.Add(ActionUseArea.BROWSER);
-			ai.UseAreas.Add(ActionUseArea.GLOBAL_MENU);
-			ai.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			ActionInitializer ai=new ActionInitializer("$create_fork_20",ActionKind.NodeOriented,ui);
+			ai.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+			ai.UseAreas.Add(ActionUseArea.InMainMenu);
+			ai.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			ai.Diagrams.Add(Consts.DIAGRAM_TYPE);
 			ai.Subjects.Add(Consts.TYPE_REGION);
 			return new ForkJoinCreateAction(ai,Consts.TYPE_PSEUDOSTATE_FORK);
@@ -288,10 +288,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart.Actions
 		private IAction IA_basic_CreateChoice20()
 		{
 			ActionUIDescriptor ui=new ActionUIDescriptor("$diagram.basic.create_new",125);
-			ActionInitializer ai=new ActionInitializer("$create_choice_20",ActionKind.NORMAL,ui);
-			ai.UseAreas.Add(ActionUseArea.BROWSER);
-			ai.UseAreas.Add(ActionUseArea.GLOBAL_MENU);
-			ai.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			ActionInitializer ai=new ActionInitializer("$create_choice_20",ActionKind.NodeOriented,ui);
+			ai.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+			ai.UseAreas.Add(ActionUseArea.InMainMenu);
+			ai.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			ai.Diagrams.Add(Consts.DIAGRAM_TYPE);
 			ai.Subjects.Add(Consts.TYPE_REGION);
 			return new BaseCreateNodeAction(ai,Consts.TYPE_PSEUDOSTATE_CHOICE);
@@ -299,10 +299,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart.Actions
 		private IAction IA_basic_CreateJunction20()
 		{
 			ActionUIDescriptor ui=new ActionUIDescriptor("$diagram.basic.create_new",127);
-			ActionInitializer ai=new ActionInitializer("$create_junction_20",ActionKind.NORMAL,ui);
-			ai.UseAreas.Add(ActionUseArea.BROWSER);
-			ai.UseAreas.Add(ActionUseArea.GLOBAL_MENU);
-			ai.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			ActionInitializer ai=new ActionInitializer("$create_junction_20",ActionKind.NodeOriented,ui);
+			ai.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+			ai.UseAreas.Add(ActionUseArea.InMainMenu);
+			ai.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			ai.Diagrams.Add(Consts.DIAGRAM_TYPE);
 			ai.Subjects.Add(Consts.TYPE_REGION);
 			return new BaseCreateNodeActionWithSpecColors(ai,Consts.TYPE_PSEUDOSTATE_JUNCTION,Consts.Version,Color.Black,Color.Empty);
@@ -315,8 +315,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart.Actions
 		private IAction IA_basic_CreateStateChart20Diagram()
 		{
 			ActionUIDescriptor ui=new ActionUIDescriptor("$diagram.basic.create_other_diagram",115);
-			ActionInitializer ai=new ActionInitializer("$create_statechart_diagram_20",ActionKind.NORMAL,ui);
-			ai.UseAreas.Add(ActionUseArea.GENERIC_UML_DIAGRAM_CONTEXT_MENU);
+			ActionInitializer ai=new ActionInitializer("$create_statechart_diagram_20",ActionKind.NodeOriented,ui);
+			ai.UseAreas.Add(ActionUseArea.InNewDiagramDialog);
 			ai.Subjects.Add(Consts.TYPE_NAMESPACE20);
 			ai.Subjects.Add(Consts.TYPE_PROJECT);
 			return new CreateUml20DiagramAction(ai,Consts.DIAGRAM_TYPE);
@@ -328,8 +328,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart.Actions
 		private IAction IA_basic_CreateTransition20Link()
 		{
 			ActionUIDescriptor ui=new ActionUIDescriptor("$diagram.basic.create_new",130);
-			ActionInitializer ai=new ActionInitializer("$create_transition_link_20",ActionKind.LINK_CREATION,ui);
-			ai.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			ActionInitializer ai=new ActionInitializer("$create_transition_link_20",ActionKind.LinkOriented,ui);
+			ai.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			ai.Diagrams.Add(Consts.DIAGRAM_TYPE);
 			return new BaseCreateLinkAction(ai,Consts.LINK_TYPE_TRANSITION20);
 		}
@@ -339,72 +339,72 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart.Actions
 			// use the same instance. Editing it changes cut, copy and hyperlinks together. Copy a
 			// new array if one of them must differ.
 			ICollection cut=new string[]{Consts.TYPE_STATE,Consts.TYPE_STATE_MACHINE,Consts.TYPE_FINAL,Consts.TYPE_PSEUDOSTATE_INITIAL,Consts.TYPE_PSEUDOSTATE_DEEP_HISTORY,Consts.TYPE_PSEUDOSTATE_SHALLOW_HISTORY,Consts.TYPE_PSEUDOSTATE_JOIN,Consts.TYPE_PSEUDOSTATE_FORK,Consts.TYPE_PSEUDOSTATE_JUNCTION,Consts.TYPE_PSEUDOSTATE_CHOICE,Consts.TYPE_PSEUDOSTATE_ENTRY_POINT,Consts.TYPE_PSEUDOSTATE_EXIT_POINT,Consts.TYPE_PSEUDOSTATE_ENTRY_POINT_REFERENCE,Consts.TYPE_PSEUDOSTATE_EXIT_POINT_REFERENCE,Consts.TYPE_PSEUDOSTATE_TERMINATE,Consts.TYPE_INTERNAL_TRANSITION20,Consts.TYPE_REGION,Consts.DIAGRAM_TYPE};
-			AddActionInfo(new ActionInfo(ActionIDs.CUT,cut));
+			AddActionInfo(new ActionInfo(StandardAction.CUT,cut,null));
 			ICollection copy=cut;
-			AddActionInfo(new ActionInfo(ActionIDs.COPY,copy));
+			AddActionInfo(new ActionInfo(StandardAction.COPY,copy,null));
 			// Paste lists the same kinds as cut except the internal transition, which cut and copy
 			// include.
 			ICollection paste=new string[]{Consts.TYPE_STATE,Consts.TYPE_STATE_MACHINE,Consts.TYPE_FINAL,Consts.TYPE_PSEUDOSTATE_INITIAL,Consts.TYPE_PSEUDOSTATE_DEEP_HISTORY,Consts.TYPE_PSEUDOSTATE_SHALLOW_HISTORY,Consts.TYPE_PSEUDOSTATE_JOIN,Consts.TYPE_PSEUDOSTATE_FORK,Consts.TYPE_PSEUDOSTATE_JUNCTION,Consts.TYPE_PSEUDOSTATE_CHOICE,Consts.TYPE_PSEUDOSTATE_ENTRY_POINT,Consts.TYPE_PSEUDOSTATE_EXIT_POINT,Consts.TYPE_PSEUDOSTATE_ENTRY_POINT_REFERENCE,Consts.TYPE_PSEUDOSTATE_EXIT_POINT_REFERENCE,Consts.TYPE_PSEUDOSTATE_TERMINATE,Consts.TYPE_REGION,Consts.DIAGRAM_TYPE};
-			AddActionInfo(new ActionInfo(ActionIDs.PASTE,paste));
+			AddActionInfo(new ActionInfo(StandardAction.PASTE,paste,null));
 			// Delete is the widest list. It adds the transition link to the cut kinds, so links
 			// can be deleted but not cut or copied.
 			ICollection delete=new string[]{Consts.TYPE_STATE,Consts.TYPE_STATE_MACHINE,Consts.TYPE_FINAL,Consts.TYPE_PSEUDOSTATE_INITIAL,Consts.TYPE_PSEUDOSTATE_DEEP_HISTORY,Consts.TYPE_PSEUDOSTATE_SHALLOW_HISTORY,Consts.TYPE_PSEUDOSTATE_JOIN,Consts.TYPE_PSEUDOSTATE_FORK,Consts.TYPE_PSEUDOSTATE_JUNCTION,Consts.TYPE_PSEUDOSTATE_CHOICE,Consts.TYPE_PSEUDOSTATE_ENTRY_POINT,Consts.TYPE_PSEUDOSTATE_EXIT_POINT,Consts.TYPE_PSEUDOSTATE_ENTRY_POINT_REFERENCE,Consts.TYPE_PSEUDOSTATE_EXIT_POINT_REFERENCE,Consts.TYPE_PSEUDOSTATE_TERMINATE,Consts.TYPE_INTERNAL_TRANSITION20,Consts.TYPE_REGION,Consts.LINK_TYPE_TRANSITION20,Consts.DIAGRAM_TYPE};
-			AddActionInfo(new ActionInfo(ActionIDs.DELETE,delete));
+			AddActionInfo(new ActionInfo(StandardAction.DELETE,delete,null));
 			// Delete-from-view leaves out both the internal transition and the transition link,
 			// which delete includes.
 			ICollection deleteFromView=new string[]{Consts.TYPE_STATE,Consts.TYPE_STATE_MACHINE,Consts.TYPE_FINAL,Consts.TYPE_PSEUDOSTATE_INITIAL,Consts.TYPE_PSEUDOSTATE_DEEP_HISTORY,Consts.TYPE_PSEUDOSTATE_SHALLOW_HISTORY,Consts.TYPE_PSEUDOSTATE_JOIN,Consts.TYPE_PSEUDOSTATE_FORK,Consts.TYPE_PSEUDOSTATE_JUNCTION,Consts.TYPE_PSEUDOSTATE_CHOICE,Consts.TYPE_PSEUDOSTATE_ENTRY_POINT,Consts.TYPE_PSEUDOSTATE_EXIT_POINT,Consts.TYPE_PSEUDOSTATE_ENTRY_POINT_REFERENCE,Consts.TYPE_PSEUDOSTATE_EXIT_POINT_REFERENCE,Consts.TYPE_PSEUDOSTATE_TERMINATE,Consts.TYPE_REGION,Consts.DIAGRAM_TYPE};
-			AddActionInfo(new ActionInfo(ActionIDs.DELETE_FROM_VIEW,deleteFromView));
+			AddActionInfo(new ActionInfo(DiagramAction.DELETE_FROM_VIEW,deleteFromView,null));
 			// Add-new-item leaves out the region and the transition link.
 			ICollection addNewItem=new string[]{Consts.TYPE_STATE,Consts.TYPE_STATE_MACHINE,Consts.TYPE_FINAL,Consts.TYPE_PSEUDOSTATE_INITIAL,Consts.TYPE_PSEUDOSTATE_DEEP_HISTORY,Consts.TYPE_PSEUDOSTATE_SHALLOW_HISTORY,Consts.TYPE_PSEUDOSTATE_JOIN,Consts.TYPE_PSEUDOSTATE_FORK,Consts.TYPE_PSEUDOSTATE_JUNCTION,Consts.TYPE_PSEUDOSTATE_CHOICE,Consts.TYPE_PSEUDOSTATE_ENTRY_POINT,Consts.TYPE_PSEUDOSTATE_EXIT_POINT,Consts.TYPE_PSEUDOSTATE_ENTRY_POINT_REFERENCE,Consts.TYPE_PSEUDOSTATE_EXIT_POINT_REFERENCE,Consts.TYPE_PSEUDOSTATE_TERMINATE,Consts.DIAGRAM_TYPE};
-			AddActionInfo(new ActionInfo("$add_newitem",addNewItem));
+			AddActionInfo(new ActionInfo("$add_newitem",addNewItem,null));
 			// This list is used for add-as-shortcut and navigate-to-element (303, 304). Pasting a
 			// shortcut is allowed only onto the diagram itself (299).
 			ICollection addAsShortcut=new string[]{Consts.TYPE_STATE,Consts.TYPE_STATE_MACHINE,Consts.TYPE_FINAL,Consts.TYPE_PSEUDOSTATE_INITIAL,Consts.TYPE_PSEUDOSTATE_DEEP_HISTORY,Consts.TYPE_PSEUDOSTATE_SHALLOW_HISTORY,Consts.TYPE_PSEUDOSTATE_JOIN,Consts.TYPE_PSEUDOSTATE_FORK,Consts.TYPE_PSEUDOSTATE_JUNCTION,Consts.TYPE_PSEUDOSTATE_CHOICE,Consts.TYPE_PSEUDOSTATE_ENTRY_POINT,Consts.TYPE_PSEUDOSTATE_EXIT_POINT,Consts.TYPE_PSEUDOSTATE_ENTRY_POINT_REFERENCE,Consts.TYPE_PSEUDOSTATE_EXIT_POINT_REFERENCE,Consts.TYPE_PSEUDOSTATE_TERMINATE,Consts.TYPE_REGION,Consts.DIAGRAM_TYPE};
-			AddActionInfo(new ActionInfo(ActionIDs.PASTE_SHORTCUT,Consts.DIAGRAM_TYPE));
+			AddActionInfo(new ActionInfo(DiagramAction.PASTE_SHORTCUT,Consts.DIAGRAM_TYPE));
 			// CREATE_NOTE is registered twice: here for the diagram kind with a second diagram
 			// argument, and again at 302 for regions alone.
-			AddActionInfo(new ActionInfo(ActionIDs.CREATE_NOTE,Consts.DIAGRAM_TYPE,Consts.DIAGRAM_TYPE));
+			AddActionInfo(new ActionInfo(DiagramCreateAction.CREATE_NOTE,new string[]{Consts.DIAGRAM_TYPE},new string[]{Consts.DIAGRAM_TYPE}));
 			// The first argument is null here, unlike the neighbouring entries, and only the
 			// diagram kind is given, in the second position.
-			AddActionInfo(new ActionInfo(ActionIDs.CREATE_NOTE_LINK,null,Consts.DIAGRAM_TYPE));
-			AddActionInfo(new ActionInfo(ActionIDs.CREATE_NOTE,Consts.TYPE_REGION));
-			AddActionInfo(new ActionInfo(ActionIDs.ADD_AS_SHORTCUT,addAsShortcut));
-			AddActionInfo(new ActionInfo(ActionIDs.NAVIGATE_TO_ELEMENT,addAsShortcut));
+			AddActionInfo(new ActionInfo(DiagramCreateAction.CREATE_NOTE_LINK,null,new string[]{Consts.DIAGRAM_TYPE}));
+			AddActionInfo(new ActionInfo(DiagramCreateAction.CREATE_NOTE,Consts.TYPE_REGION));
+			AddActionInfo(new ActionInfo(StandardAction.ADD_AS_SHORTCUT,addAsShortcut,null));
+			AddActionInfo(new ActionInfo(DiagramAction.NAVIGATE_TO_ELEMENT,addAsShortcut,null));
 			ICollection openDiagram=new string[]{Consts.DIAGRAM_TYPE};
-			AddActionInfo(new ActionInfo(ActionIDs.OPEN_DIAGRAM,openDiagram));
+			AddActionInfo(new ActionInfo(StandardAction.OPEN_DIAGRAM,openDiagram,null));
 			// Show-on-diagram, rename and hide list the same kinds as delete minus the diagram
 			// kind. The "$show_hide" list at 320 adds the diagram kind back.
 			ICollection showElementsOnDiagram=new string[]{Consts.TYPE_STATE,Consts.TYPE_STATE_MACHINE,Consts.TYPE_FINAL,Consts.TYPE_PSEUDOSTATE_INITIAL,Consts.TYPE_PSEUDOSTATE_DEEP_HISTORY,Consts.TYPE_PSEUDOSTATE_SHALLOW_HISTORY,Consts.TYPE_PSEUDOSTATE_JOIN,Consts.TYPE_PSEUDOSTATE_FORK,Consts.TYPE_PSEUDOSTATE_JUNCTION,Consts.TYPE_PSEUDOSTATE_CHOICE,Consts.TYPE_PSEUDOSTATE_ENTRY_POINT,Consts.TYPE_PSEUDOSTATE_EXIT_POINT,Consts.TYPE_PSEUDOSTATE_ENTRY_POINT_REFERENCE,Consts.TYPE_PSEUDOSTATE_EXIT_POINT_REFERENCE,Consts.TYPE_PSEUDOSTATE_TERMINATE,Consts.TYPE_INTERNAL_TRANSITION20,Consts.TYPE_REGION,Consts.LINK_TYPE_TRANSITION20};
-			AddActionInfo(new ActionInfo(ActionIDs.SHOW_ELEMENTS_ON_DIAGRAM,showElementsOnDiagram));
+			AddActionInfo(new ActionInfo(StandardAction.SHOW_ELEMENT_ON_DIAGRAM,showElementsOnDiagram,null));
 			ICollection renameElement=new string[]{Consts.TYPE_STATE,Consts.TYPE_STATE_MACHINE,Consts.TYPE_FINAL,Consts.TYPE_PSEUDOSTATE_INITIAL,Consts.TYPE_PSEUDOSTATE_DEEP_HISTORY,Consts.TYPE_PSEUDOSTATE_SHALLOW_HISTORY,Consts.TYPE_PSEUDOSTATE_JOIN,Consts.TYPE_PSEUDOSTATE_FORK,Consts.TYPE_PSEUDOSTATE_JUNCTION,Consts.TYPE_PSEUDOSTATE_CHOICE,Consts.TYPE_PSEUDOSTATE_ENTRY_POINT,Consts.TYPE_PSEUDOSTATE_EXIT_POINT,Consts.TYPE_PSEUDOSTATE_ENTRY_POINT_REFERENCE,Consts.TYPE_PSEUDOSTATE_EXIT_POINT_REFERENCE,Consts.TYPE_PSEUDOSTATE_TERMINATE,Consts.TYPE_INTERNAL_TRANSITION20,Consts.TYPE_REGION,Consts.LINK_TYPE_TRANSITION20};
-			AddActionInfo(new ActionInfo(ActionIDs.RENAME_ELEMENT,renameElement));
-			AddActionInfo(new ActionInfo(ActionIDs.RENAME_DIAGRAM,Consts.DIAGRAM_TYPE));
-			AddActionInfo(new ActionInfo(ActionIDs.UPDATE_DIAGRAM,Consts.DIAGRAM_TYPE));
+			AddActionInfo(new ActionInfo(StandardAction.RENAME_ELEMENT,renameElement,null));
+			AddActionInfo(new ActionInfo(StandardAction.RENAME_DIAGRAM,Consts.DIAGRAM_TYPE));
+			AddActionInfo(new ActionInfo(DiagramAction.UPDATE_DIAGRAM,Consts.DIAGRAM_TYPE));
 			// Custom properties and model-view selection share the delete array, so they cover
 			// every kind delete covers, including the transition link and internal transition.
 			ICollection editCustomProperties=delete;
-			AddActionInfo(new ActionInfo(ActionIDs.EDIT_CUSTOM_PROPERTIES,editCustomProperties));
+			AddActionInfo(new ActionInfo(ElementAction.EDIT_CUSTOM_PROPERTIES,editCustomProperties,null));
 			ICollection selectElementInModelView=delete;
-			AddActionInfo(new ActionInfo(ActionIDs.SELECT_ELEMENT_IN_MODEL_VIEW,selectElementInModelView));
-			AddActionInfo(new ActionInfo(ActionIDs.SELECT_ALL,Consts.DIAGRAM_TYPE));
+			AddActionInfo(new ActionInfo(StandardAction.SELECT_ELEMENT_IN_MODEL_VIEW,selectElementInModelView,null));
+			AddActionInfo(new ActionInfo(DiagramAction.SELECT_ALL,Consts.DIAGRAM_TYPE));
 			string[] hide=new string[]{Consts.TYPE_STATE,Consts.TYPE_STATE_MACHINE,Consts.TYPE_FINAL,Consts.TYPE_PSEUDOSTATE_INITIAL,Consts.TYPE_PSEUDOSTATE_DEEP_HISTORY,Consts.TYPE_PSEUDOSTATE_SHALLOW_HISTORY,Consts.TYPE_PSEUDOSTATE_JOIN,Consts.TYPE_PSEUDOSTATE_FORK,Consts.TYPE_PSEUDOSTATE_JUNCTION,Consts.TYPE_PSEUDOSTATE_CHOICE,Consts.TYPE_PSEUDOSTATE_ENTRY_POINT,Consts.TYPE_PSEUDOSTATE_EXIT_POINT,Consts.TYPE_PSEUDOSTATE_ENTRY_POINT_REFERENCE,Consts.TYPE_PSEUDOSTATE_EXIT_POINT_REFERENCE,Consts.TYPE_PSEUDOSTATE_TERMINATE,Consts.TYPE_INTERNAL_TRANSITION20,Consts.TYPE_REGION,Consts.LINK_TYPE_TRANSITION20};
-			AddActionInfo(new ActionInfo(ActionIDs.HIDE,hide));
+			AddActionInfo(new ActionInfo(DiagramAction.HIDE,hide));
 			string[] show_hide=new string[]{Consts.TYPE_STATE,Consts.TYPE_STATE_MACHINE,Consts.TYPE_FINAL,Consts.TYPE_PSEUDOSTATE_INITIAL,Consts.TYPE_PSEUDOSTATE_DEEP_HISTORY,Consts.TYPE_PSEUDOSTATE_SHALLOW_HISTORY,Consts.TYPE_PSEUDOSTATE_JOIN,Consts.TYPE_PSEUDOSTATE_FORK,Consts.TYPE_PSEUDOSTATE_JUNCTION,Consts.TYPE_PSEUDOSTATE_CHOICE,Consts.TYPE_PSEUDOSTATE_ENTRY_POINT,Consts.TYPE_PSEUDOSTATE_EXIT_POINT,Consts.TYPE_PSEUDOSTATE_ENTRY_POINT_REFERENCE,Consts.TYPE_PSEUDOSTATE_EXIT_POINT_REFERENCE,Consts.TYPE_PSEUDOSTATE_TERMINATE,Consts.TYPE_INTERNAL_TRANSITION20,Consts.TYPE_REGION,Consts.LINK_TYPE_TRANSITION20,Consts.DIAGRAM_TYPE};
 			AddActionInfo(new ActionInfo("$show_hide",show_hide));
 			ICollection editLabel=cut;
-			AddActionInfo(new ActionInfo("$hyperlinks",editLabel));
-			AddActionInfo(new ActionInfo("$hyperlinks.dynamic",editLabel));
-			AddActionInfo(new ActionInfo("$hyperlink_to_new_diagram",editLabel));
+			AddActionInfo(new ActionInfo("$hyperlinks",editLabel,null));
+			AddActionInfo(new ActionInfo("$hyperlinks.dynamic",editLabel,null));
+			AddActionInfo(new ActionInfo("$hyperlink_to_new_diagram",editLabel,null));
 			// Alignment and both layout lists omit the history, entry, exit and reference
 			// pseudostates and the internal transition. They cover ten kinds each, and
 			// "$arrange_links" adds the transition link as an eleventh.
 			RegisterAlignmentActions(new string[]{Consts.TYPE_STATE,Consts.TYPE_STATE_MACHINE,Consts.TYPE_FINAL,Consts.TYPE_PSEUDOSTATE_INITIAL,Consts.TYPE_PSEUDOSTATE_JOIN,Consts.TYPE_PSEUDOSTATE_FORK,Consts.TYPE_PSEUDOSTATE_JUNCTION,Consts.TYPE_PSEUDOSTATE_CHOICE,Consts.TYPE_PSEUDOSTATE_TERMINATE,Consts.TYPE_REGION});
 			ICollection analysisDoPartialLayout=new string[]{Consts.TYPE_STATE,Consts.TYPE_STATE_MACHINE,Consts.TYPE_FINAL,Consts.TYPE_PSEUDOSTATE_INITIAL,Consts.TYPE_PSEUDOSTATE_JOIN,Consts.TYPE_PSEUDOSTATE_FORK,Consts.TYPE_PSEUDOSTATE_JUNCTION,Consts.TYPE_PSEUDOSTATE_CHOICE,Consts.TYPE_PSEUDOSTATE_TERMINATE,Consts.TYPE_REGION};
-			AddActionInfo(new ActionInfo(ActionIDs.DO_PARTIAL_LAYOUT,analysisDoPartialLayout));
+			AddActionInfo(new ActionInfo(DiagramAction.DO_PARTIAL_LAYOUT,analysisDoPartialLayout,null));
 			ICollection analysisDoInnerLayout=new string[]{Consts.TYPE_STATE,Consts.TYPE_STATE_MACHINE,Consts.TYPE_FINAL,Consts.TYPE_PSEUDOSTATE_INITIAL,Consts.TYPE_PSEUDOSTATE_JOIN,Consts.TYPE_PSEUDOSTATE_FORK,Consts.TYPE_PSEUDOSTATE_JUNCTION,Consts.TYPE_PSEUDOSTATE_CHOICE,Consts.TYPE_PSEUDOSTATE_TERMINATE,Consts.TYPE_REGION};
-			AddActionInfo(new ActionInfo("$layout_inner_substructure",analysisDoInnerLayout));
+			AddActionInfo(new ActionInfo("$layout_inner_substructure",analysisDoInnerLayout,null));
 			ICollection doDissectLinks=new string[]{Consts.TYPE_STATE,Consts.TYPE_STATE_MACHINE,Consts.TYPE_FINAL,Consts.TYPE_PSEUDOSTATE_INITIAL,Consts.TYPE_PSEUDOSTATE_JOIN,Consts.TYPE_PSEUDOSTATE_FORK,Consts.TYPE_PSEUDOSTATE_JUNCTION,Consts.TYPE_PSEUDOSTATE_CHOICE,Consts.TYPE_PSEUDOSTATE_TERMINATE,Consts.TYPE_REGION,Consts.LINK_TYPE_TRANSITION20};
-			AddActionInfo(new ActionInfo("$arrange_links",doDissectLinks));
+			AddActionInfo(new ActionInfo("$arrange_links",doDissectLinks,null));
 			// Size optimisation covers every node kind except the internal transition, and no
 			// links.
 			string[] optSelSize=new string[]{Consts.TYPE_STATE,Consts.TYPE_STATE_MACHINE,Consts.TYPE_FINAL,Consts.TYPE_PSEUDOSTATE_INITIAL,Consts.TYPE_PSEUDOSTATE_DEEP_HISTORY,Consts.TYPE_PSEUDOSTATE_SHALLOW_HISTORY,Consts.TYPE_PSEUDOSTATE_JOIN,Consts.TYPE_PSEUDOSTATE_FORK,Consts.TYPE_PSEUDOSTATE_JUNCTION,Consts.TYPE_PSEUDOSTATE_CHOICE,Consts.TYPE_PSEUDOSTATE_ENTRY_POINT,Consts.TYPE_PSEUDOSTATE_EXIT_POINT,Consts.TYPE_PSEUDOSTATE_ENTRY_POINT_REFERENCE,Consts.TYPE_PSEUDOSTATE_EXIT_POINT_REFERENCE,Consts.TYPE_PSEUDOSTATE_TERMINATE,Consts.TYPE_REGION};
@@ -413,8 +413,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart.Actions
 			// link-point deletion.
 			string[] optSel=new string[]{Consts.LINK_TYPE_TRANSITION20};
 			AddActionInfo(new ActionInfo("$do_route_sel_links",optSelSize));
-			AddActionInfo(new ActionInfo(ActionIDs.DO_ROUTE_LINK,optSel));
-			AddActionInfo(new ActionInfo(ActionIDs.DELETE_LINK_POINT,optSel));
+			AddActionInfo(new ActionInfo(DiagramAction.DO_ROUTE_LINK,optSel));
+			AddActionInfo(new ActionInfo(DiagramAction.DELETE_LINK_POINT,optSel));
 		}
 		#endregion Action definition registry
 		#region Cosntants
