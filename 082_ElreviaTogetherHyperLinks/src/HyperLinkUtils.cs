@@ -25,7 +25,9 @@ namespace Elrevia.Together.HyperLinks {
 
 			ArrayList prunedProperties = new ArrayList();
 			PropertyEnumeration propertyEnum = element.properties("@url");
-			while (propertyEnum.hasMoreElements()) {
+			// An element that no "@url" performer serves has no properties of the name (null), and
+			// no links: 082's pre-delete performer asks every deleted element.
+			while (propertyEnum != null && propertyEnum.hasMoreElements()) {
 				Property property = propertyEnum.next();
 				// Stored values are translated back to a UIN before lookup, because the property
 				// holds the external URL form written by AddHyperlink.

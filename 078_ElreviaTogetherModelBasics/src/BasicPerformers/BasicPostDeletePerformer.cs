@@ -26,10 +26,12 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
         /// <returns>Always null.</returns>
         public virtual Object Perform(PerformerAction nAction, params Object[] data)
         {
-            // Only Delete runs PostDelete. The result is always null.
+            // Only Delete runs PostDelete (085's launcher sends it AFTER_DELETE_ENTITY). The result
+            // is always null.
             switch (nAction)
             {
                 case PerformerAction.Delete:
+                case PerformerAction.AFTER_DELETE_ENTITY:
                     PostDelete(data[0] as Entity);
                     break;
             }

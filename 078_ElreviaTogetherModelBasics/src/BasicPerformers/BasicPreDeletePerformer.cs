@@ -27,10 +27,12 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
         public virtual Object Perform(PerformerAction nAction, params Object[] data)
         {
 
-            // Only Delete runs PreDelete. The result is always null.
+            // Only Delete runs PreDelete (085's launcher sends it AFTER_DELETE_ENTITY). The result
+            // is always null.
             switch (nAction)
             {
                 case PerformerAction.Delete:
+                case PerformerAction.AFTER_DELETE_ENTITY:
                     PreDelete(data[0] as Entity);
                     break;
             }

@@ -19,14 +19,18 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
 
     Element[] elements = data[0] as Element[];
 
+    // 085's launcher sends a paste with a buffer (a copy) as PASTE_ELEMENT_ADD_EXECUTION and one
+    // without (a move) as PASTE_FIND_UIN_ENTRY.
     switch (nAction)
     {
       case PerformerAction.PA_COPY:
+      case PerformerAction.PASTE_ELEMENT_ADD_EXECUTION:
         {
     	Copy(ref elements, data[1] as Entity, data[2] as IClipboardBuffer, data[3] as Entity);
     	break;
 	}
       case PerformerAction.PA_MOVE:
+      case PerformerAction.PASTE_FIND_UIN_ENTRY:
 	{
 		Move(ref elements, data[1] as Entity, data[3] as Entity);
     		break;

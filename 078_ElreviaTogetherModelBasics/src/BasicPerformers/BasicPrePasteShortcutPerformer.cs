@@ -20,6 +20,7 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
       switch (nAction)
       {
         case PerformerAction.PA_CREATE_SHORTCUT:
+        case PerformerAction.PASTE: // as 085's launcher sends it
        {
      // data[2] must be a boxed bool; the cast throws otherwise.
      Paste(ref elements, data[1] as Entity, (bool) data[2], data[3] as Entity);

@@ -39,11 +39,14 @@ namespace Elrevia.Tests.P078
                 addPerformer("CProperty", "$name", "Subsystem", new NameProperty());
                 addPerformer("PostCreate", "Subsystem", "Model", null, new CreateListener { Heard = Heard });
                 addPerformer("PostProperty", "$name", "Subsystem", new PropertyListener { Heard = Heard });
+                addPerformer("Delete", "Subsystem", "Model", null, this);
+                addPerformer("PreDelete", "Subsystem", "Model", null, new DeleteListener { Heard = Heard });
+                addPerformer("PostDelete", "Subsystem", "Model", null, new PostDeleteListener { Heard = Heard });
             }
 
             public object Perform(PerformerAction action, params object[] data)
             {
-                if (action == PerformerAction.LINK)
+                if (action == PerformerAction.LINK || action == PerformerAction.BEFORE_DELETE_ENTITY || action == PerformerAction.AFTER_DELETE_ENTITY)
                     return true;
                 if (action == PerformerAction.FIND_UIN_ENTRY)
                     return new UniqueNameDescriptorAdapter("Subsystem", Name);
@@ -80,6 +83,18 @@ namespace Elrevia.Tests.P078
             }
         }
 
+        class DeleteListener : BasicPreDeletePerformer
+        {
+            public ArrayList Heard;
+            protected override void PreDelete(Entity entity) { Heard.Add("deleting " + entity.getUniqueName().getName() + (entity.isDeleted() ? ", deleted" : "")); }
+        }
+
+        class PostDeleteListener : BasicPostDeletePerformer
+        {
+            public ArrayList Heard;
+            protected override void PostDelete(Entity entity) { Heard.Add("deleted " + entity.getUniqueName().getName()); }
+        }
+
         readonly SubsystemStore store = SubsystemPlugin.Store;
 
         public PerformerTests(StartedCore core) { }
@@ -94,6 +109,17 @@ namespace Elrevia.Tests.P078
             Assert.False(subsystem.canSetPropertyValue("$name", "", null));
             Assert.Equal("Motor", subsystem.setPropertyValue("$name", "Motor", null).getValue());
             Assert.Equal(new object[] { "created Engine in Model", "$name Engine -> Motor" }, store.Heard.ToArray());
+        }
+
+        [Fact]
+        public void TheModelTellsThePreDeletePerformerBeforeADeletionAndThePostDeletePerformerAfterIt()
+        {
+            store.Name = "Gearbox";
+            Entity subsystem = ModelAccess.getInstance().createChildEntity("Subsystem", null);
+            store.Heard.Clear();
+            subsystem.delete();
+            Assert.True(subsystem.isDeleted());
+            Assert.Equal(new object[] { "deleting Gearbox", "deleted Gearbox" }, store.Heard.ToArray());
         }
     }
 }
