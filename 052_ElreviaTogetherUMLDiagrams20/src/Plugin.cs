@@ -8,3 +8,4 @@ using Elrevia.Together.OpenAPI3.ServiceProvider;
 [assembly: TogetherPlugin(typeof(Elrevia.Together.UMLDiagrams20.DiagramComponent.DiagramModule))]
 [assembly: TogetherPlugin(typeof(Elrevia.Together.UMLDiagrams20.DiagramClass.DiagramModule))]
 [assembly: TogetherPlugin(typeof(Elrevia.Together.UMLDiagrams20.DiagramStateChart.DiagramModule))]
+[assembly: TogetherPlugin(typeof(Elrevia.Together.UMLDiagrams20.DiagramCompositeStructure.DiagramModule))]

@@ -61,8 +61,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCompositeStructure.Actions
         private void AddActionInfos()
         {
             // Actions for general purposes
-            AddActionInfo(new ActionInfo("$create_interface_20", "CompositeStructureDiagram20", "CompositeStructureDiagram20"));
-            AddActionInfo(new ActionInfo("$create_class_20", "CompositeStructureDiagram20", "CompositeStructureDiagram20"));
+            AddActionInfo(new ActionInfo("$create_interface_20", new String[] { "CompositeStructureDiagram20" }, new String[] { "CompositeStructureDiagram20" }));
+            AddActionInfo(new ActionInfo("$create_class_20", new String[] { "CompositeStructureDiagram20" }, new String[] { "CompositeStructureDiagram20" }));
             AddActionInfo(new ActionInfo("$create_interface_20", "Collaboration20"));
             AddActionInfo(new ActionInfo("$create_class_20", "Collaboration20"));
             // The static type arrays are declared below this method but are still ready when it
@@ -78,10 +78,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCompositeStructure.Actions
 			AddActionInfo(new ActionInfo("$paste_shortcut", "CompositeStructureDiagram20"));
 			
 			//Note
-			AddActionInfo(new ActionInfo("$create_note", "CompositeStructureDiagram20", "CompositeStructureDiagram20"));
-			// With a null subject and the diagram as the second argument, the cast to String picks
-			// the string overload instead of the String[] one, so the call is not ambiguous.
-			AddActionInfo(new ActionInfo("$create_note_link", (String)null, "CompositeStructureDiagram20"));
+			AddActionInfo(new ActionInfo("$create_note", new String[] { "CompositeStructureDiagram20" }, new String[] { "CompositeStructureDiagram20" }));
+			AddActionInfo(new ActionInfo("$create_note_link", null, new String[] { "CompositeStructureDiagram20" }));
 									  
             AddActionInfo(new ActionInfo("$add_as_shortcut", addAsShortcutTypes, null));
             AddActionInfo(new ActionInfo("$navigate_to_element", addAsShortcutTypes, null));
@@ -112,26 +110,26 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCompositeStructure.Actions
             // These palette entries stay inside "$diagram.basic.create_new". The number is their
             // order among the other palette tools, so 57–59 put port and the interface links after
             // class (30) and interface (40).
-            IUIDescriptorInfo info = new UIDescriptorInfo(DescriptorInfoType.SHOW_UI, ActionUseArea.PALETTE_TOOLBAR, "CompositeStructureDiagram20", aUIDescriptor);
+            IUIDescriptorInfo info = new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "CompositeStructureDiagram20", aUIDescriptor);
             AddActionInfo(new ActionInfo("$create_port_20", info));
 
             aUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 30);
-            info = new UIDescriptorInfo(DescriptorInfoType.SHOW_UI, ActionUseArea.PALETTE_TOOLBAR, "CompositeStructureDiagram20", aUIDescriptor);
+            info = new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "CompositeStructureDiagram20", aUIDescriptor);
             ActionInfo actionInfo = new ActionInfo("$create_class_20_toolbox", info);
             // The toolbox class and interface actions also apply with a Collaboration20 selected,
             // not only on the bare diagram.
             actionInfo.AddSubjects(new String[] { "Collaboration20", "CompositeStructureDiagram20" });
             AddActionInfo(actionInfo);
             aUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 40);
-            info = new UIDescriptorInfo(DescriptorInfoType.SHOW_UI, ActionUseArea.PALETTE_TOOLBAR, "CompositeStructureDiagram20", aUIDescriptor);
+            info = new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "CompositeStructureDiagram20", aUIDescriptor);
             actionInfo = new ActionInfo("$create_interface_20_toolbox", info);
             actionInfo.AddSubjects(new String[] { "Collaboration20", "CompositeStructureDiagram20" });
             AddActionInfo(actionInfo);
             aUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 58);
-            info = new UIDescriptorInfo(DescriptorInfoType.SHOW_UI, ActionUseArea.PALETTE_TOOLBAR, "CompositeStructureDiagram20", aUIDescriptor);
+            info = new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "CompositeStructureDiagram20", aUIDescriptor);
             AddActionInfo(new ActionInfo("$create_provided_interface_link_20", info));
             aUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 59);
-            info = new UIDescriptorInfo(DescriptorInfoType.SHOW_UI, ActionUseArea.PALETTE_TOOLBAR, "CompositeStructureDiagram20", aUIDescriptor);
+            info = new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "CompositeStructureDiagram20", aUIDescriptor);
             AddActionInfo(new ActionInfo("$create_required_interface_link_20", info));
 
             // Align actions
@@ -230,9 +228,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCompositeStructure.Actions
             AbstractAction.ActionInitializer actionInit;
             // Create Collaboration in Package
             aUIDescriptor = new ActionUIDescriptor("$diagram.composite_structure20.elements", 175);
-            actionInit = new AbstractAction.ActionInitializer("$create_collaboration_20_in_package", ActionKind.STATE_ACTION, aUIDescriptor);
-            actionInit.UseAreas.Add(ActionUseArea.CONTEXT_MENU);
-            actionInit.UseAreas.Add(ActionUseArea.MAIN_MENU);
+            actionInit = new AbstractAction.ActionInitializer("$create_collaboration_20_in_package", ActionKind.NodeOriented, aUIDescriptor);
+            actionInit.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            actionInit.UseAreas.Add(ActionUseArea.InMainMenu);
             actionInit.Subjects.Add("rc:design:Namespace20");
             actionInit.Subjects.Add("Project");
             return new CreateUmlNodeAction(actionInit, "Collaboration20", "uml20");
@@ -247,9 +245,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCompositeStructure.Actions
             AbstractAction.ActionInitializer actionInit;
 
             aUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 175);
-            actionInit = new AbstractAction.ActionInitializer("$create_collaboration_20", ActionKind.STATE_ACTION, aUIDescriptor);
-            actionInit.UseAreas.Add(ActionUseArea.CONTEXT_MENU);
-            actionInit.UseAreas.Add(ActionUseArea.MAIN_MENU);
+            actionInit = new AbstractAction.ActionInitializer("$create_collaboration_20", ActionKind.NodeOriented, aUIDescriptor);
+            actionInit.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            actionInit.UseAreas.Add(ActionUseArea.InMainMenu);
             actionInit.Diagrams.Add("CompositeStructureDiagram20");
             actionInit.Subjects.Add("CompositeStructureDiagram20");
             return new BaseCreateNodeAction(actionInit, "Collaboration20");
@@ -265,8 +263,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCompositeStructure.Actions
             AbstractAction.ActionInitializer actionInit;
 
             aUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 175);
-            actionInit = new AbstractAction.ActionInitializer("$create_collaboration_20_toolbox", ActionKind.STATE_ACTION, aUIDescriptor);
-            actionInit.UseAreas.Add(ActionUseArea.PALETTE_TOOLBAR);
+            actionInit = new AbstractAction.ActionInitializer("$create_collaboration_20_toolbox", ActionKind.NodeOriented, aUIDescriptor);
+            actionInit.UseAreas.Add(ActionUseArea.InDiagramToolBar);
             actionInit.Diagrams.Add("CompositeStructureDiagram20");
             actionInit.Subjects.Add("CompositeStructureDiagram20");
             actionInit.Subjects.Add("rc:design:Namespace20");
@@ -283,9 +281,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCompositeStructure.Actions
             AbstractAction.ActionInitializer actionInit;
 
             aUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 176);
-            actionInit = new AbstractAction.ActionInitializer("$create_collaboration _occurence_20", ActionKind.STATE_ACTION, aUIDescriptor);
-            actionInit.UseAreas.Add(ActionUseArea.CONTEXT_MENU);
-            actionInit.UseAreas.Add(ActionUseArea.MAIN_MENU);
+            actionInit = new AbstractAction.ActionInitializer("$create_collaboration _occurence_20", ActionKind.NodeOriented, aUIDescriptor);
+            actionInit.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            actionInit.UseAreas.Add(ActionUseArea.InMainMenu);
             actionInit.Diagrams.Add("CompositeStructureDiagram20");
             actionInit.Subjects.Add("CompositeStructureDiagram20");
             actionInit.Subjects.Add("Collaboration20");
@@ -304,8 +302,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCompositeStructure.Actions
             AbstractAction.ActionInitializer actionInit;
 
             aUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 176);
-            actionInit = new AbstractAction.ActionInitializer("$create_collaboration _occurence_20_toolbox", ActionKind.STATE_ACTION, aUIDescriptor);
-            actionInit.UseAreas.Add(ActionUseArea.PALETTE_TOOLBAR);
+            actionInit = new AbstractAction.ActionInitializer("$create_collaboration _occurence_20_toolbox", ActionKind.NodeOriented, aUIDescriptor);
+            actionInit.UseAreas.Add(ActionUseArea.InDiagramToolBar);
             actionInit.Diagrams.Add("CompositeStructureDiagram20");
             actionInit.Subjects.Add("CompositeStructureDiagram20");
             actionInit.Subjects.Add("Collaboration20");
@@ -325,9 +323,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCompositeStructure.Actions
             AbstractAction.ActionInitializer actionInit;
 
             aUIDescriptor = new ActionUIDescriptor("$diagram.composite_structure20.elements", 176);
-            actionInit = new AbstractAction.ActionInitializer("$create_collaboration _occurence_20_in_package", ActionKind.STATE_ACTION, aUIDescriptor);
-            actionInit.UseAreas.Add(ActionUseArea.CONTEXT_MENU);
-            actionInit.UseAreas.Add(ActionUseArea.MAIN_MENU);
+            actionInit = new AbstractAction.ActionInitializer("$create_collaboration _occurence_20_in_package", ActionKind.NodeOriented, aUIDescriptor);
+            actionInit.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            actionInit.UseAreas.Add(ActionUseArea.InMainMenu);
             actionInit.Subjects.Add("Project");
             actionInit.Subjects.Add("rc:design:Namespace20");
             return new CreateUmlNodeAction(actionInit, "CollaborationOccurrence20", "uml20");
@@ -343,10 +341,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCompositeStructure.Actions
             AbstractAction.ActionInitializer actionInit;
 
             aUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 170);
-            actionInit = new AbstractAction.ActionInitializer("$create_port_20", ActionKind.STATE_ACTION, aUIDescriptor);
-            actionInit.UseAreas.Add(ActionUseArea.CONTEXT_MENU);
-            actionInit.UseAreas.Add(ActionUseArea.MAIN_MENU);
-            actionInit.UseAreas.Add(ActionUseArea.PALETTE_TOOLBAR);
+            actionInit = new AbstractAction.ActionInitializer("$create_port_20", ActionKind.NodeOriented, aUIDescriptor);
+            actionInit.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            actionInit.UseAreas.Add(ActionUseArea.InMainMenu);
+            actionInit.UseAreas.Add(ActionUseArea.InDiagramToolBar);
             actionInit.Diagrams.Add("CompositeStructureDiagram20");
             actionInit.Subjects.Add("Part20");
             actionInit.Subjects.Add("rc:design:Class20");
@@ -364,8 +362,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCompositeStructure.Actions
             AbstractAction.ActionInitializer actionInit;
 
             aUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 160);
-            actionInit = new AbstractAction.ActionInitializer("$create_provided_interface_link_20", ActionKind.LINK_ACTION, aUIDescriptor);
-            actionInit.UseAreas.Add(ActionUseArea.PALETTE_TOOLBAR);
+            actionInit = new AbstractAction.ActionInitializer("$create_provided_interface_link_20", ActionKind.LinkOriented, aUIDescriptor);
+            actionInit.UseAreas.Add(ActionUseArea.InDiagramToolBar);
             actionInit.Diagrams.Add("CompositeStructureDiagram20");
             actionInit.Diagrams.Add("ComponentDiagram20");
             return new BaseCreateLinkAction(actionInit, "ProvidedInterface20");
@@ -377,8 +375,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCompositeStructure.Actions
             AbstractAction.ActionInitializer actionInit;
 
             aUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 170);
-            actionInit = new AbstractAction.ActionInitializer("$create_required_interface_link_20", ActionKind.LINK_ACTION, aUIDescriptor);
-            actionInit.UseAreas.Add(ActionUseArea.PALETTE_TOOLBAR);
+            actionInit = new AbstractAction.ActionInitializer("$create_required_interface_link_20", ActionKind.LinkOriented, aUIDescriptor);
+            actionInit.UseAreas.Add(ActionUseArea.InDiagramToolBar);
             actionInit.Diagrams.Add("CompositeStructureDiagram20");
             actionInit.Diagrams.Add("ComponentDiagram20");
             return new BaseCreateLinkAction(actionInit, "RequiredInterface20");
@@ -394,8 +392,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCompositeStructure.Actions
             AbstractAction.ActionInitializer actionInit;
 
             aUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 150);
-            actionInit = new AbstractAction.ActionInitializer("$create_connector_link_20", ActionKind.LINK_ACTION, aUIDescriptor);
-            actionInit.UseAreas.Add(ActionUseArea.PALETTE_TOOLBAR);
+            actionInit = new AbstractAction.ActionInitializer("$create_connector_link_20", ActionKind.LinkOriented, aUIDescriptor);
+            actionInit.UseAreas.Add(ActionUseArea.InDiagramToolBar);
             actionInit.Diagrams.Add("CompositeStructureDiagram20");
             return new BaseCreateLinkAction(actionInit, "rc:connector20");
         }
@@ -408,10 +406,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCompositeStructure.Actions
             ActionUIDescriptor aUIDescriptor;
             AbstractAction.ActionInitializer actionInit;
             aUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 172);
-            actionInit = new AbstractAction.ActionInitializer("$create_part_20", ActionKind.STATE_ACTION, aUIDescriptor);
-            actionInit.UseAreas.Add(ActionUseArea.CONTEXT_MENU);
-            actionInit.UseAreas.Add(ActionUseArea.MAIN_MENU);
-            actionInit.UseAreas.Add(ActionUseArea.PALETTE_TOOLBAR);
+            actionInit = new AbstractAction.ActionInitializer("$create_part_20", ActionKind.NodeOriented, aUIDescriptor);
+            actionInit.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            actionInit.UseAreas.Add(ActionUseArea.InMainMenu);
+            actionInit.UseAreas.Add(ActionUseArea.InDiagramToolBar);
             actionInit.Diagrams.Add("CompositeStructureDiagram20");
             actionInit.Subjects.Add("Collaboration20");
             actionInit.Subjects.Add("rc:design:Class20");
@@ -428,17 +426,17 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCompositeStructure.Actions
             ActionUIDescriptor aUIDescriptor;
             AbstractAction.ActionInitializer actionInit;
             aUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 174);
-            actionInit = new AbstractAction.ActionInitializer("$create_referenced_part_20", ActionKind.STATE_ACTION, aUIDescriptor);
+            actionInit = new AbstractAction.ActionInitializer("$create_referenced_part_20", ActionKind.NodeOriented, aUIDescriptor);
             // The images and texts are set after the initializer is created, but on the same
             // descriptor object, so they still reach the action.
-            aUIDescriptor.SetUIResourceImage(ActionUIResource.MENU, "tb_referenced_part_20", ResProvider);
-            aUIDescriptor.SetUIResourceImage(ActionUIResource.PALETTE_IMAGE, "tb_referenced_part_20", ResProvider);
-            aUIDescriptor.SetUIResourceText(ActionUIResource.CONTEXT_MENU, "text_referenced_part", ResProvider);
-            aUIDescriptor.SetUIResourceText(ActionUIResource.PALETTE, "text_referenced_part", ResProvider);
-            aUIDescriptor.SetUIResourceText(ActionUIResource.DESCRIPTION, "description_create_referenced_part", ResProvider);
-            actionInit.UseAreas.Add(ActionUseArea.CONTEXT_MENU);
-            actionInit.UseAreas.Add(ActionUseArea.MAIN_MENU);
-            actionInit.UseAreas.Add(ActionUseArea.PALETTE_TOOLBAR);
+            aUIDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_referenced_part_20", ResProvider);
+            aUIDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_referenced_part_20", ResProvider);
+            aUIDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_referenced_part", ResProvider);
+            aUIDescriptor.SetUIResourceText(ActionUIResource.ButtonText, "text_referenced_part", ResProvider);
+            aUIDescriptor.SetUIResourceText(ActionUIResource.Description, "description_create_referenced_part", ResProvider);
+            actionInit.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            actionInit.UseAreas.Add(ActionUseArea.InMainMenu);
+            actionInit.UseAreas.Add(ActionUseArea.InDiagramToolBar);
             actionInit.Diagrams.Add("CompositeStructureDiagram20");
             actionInit.Subjects.Add("Collaboration20");
             actionInit.Subjects.Add("rc:design:Class20");
@@ -456,8 +454,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCompositeStructure.Actions
             AbstractAction.ActionInitializer actionInit;
 
             aUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 200);
-            actionInit = new AbstractAction.ActionInitializer("$create_collaboration_role_link_20", ActionKind.LINK_ACTION, aUIDescriptor);
-            actionInit.UseAreas.Add(ActionUseArea.PALETTE_TOOLBAR);
+            actionInit = new AbstractAction.ActionInitializer("$create_collaboration_role_link_20", ActionKind.LinkOriented, aUIDescriptor);
+            actionInit.UseAreas.Add(ActionUseArea.InDiagramToolBar);
             actionInit.Diagrams.Add("CompositeStructureDiagram20");
             return new BaseCreateLinkAction(actionInit, "CollaborationRoleLink20");
         }
@@ -468,15 +466,15 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCompositeStructure.Actions
             AbstractAction.ActionInitializer actionInit;
 
             aUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 210);
-            actionInit = new AbstractAction.ActionInitializer("$create_role_binding_link_20", ActionKind.LINK_ACTION, aUIDescriptor);
-            actionInit.UseAreas.Add(ActionUseArea.PALETTE_TOOLBAR);
+            actionInit = new AbstractAction.ActionInitializer("$create_role_binding_link_20", ActionKind.LinkOriented, aUIDescriptor);
+            actionInit.UseAreas.Add(ActionUseArea.InDiagramToolBar);
             actionInit.Diagrams.Add("CompositeStructureDiagram20");
             return new BaseCreateLinkAction(actionInit, "RoleBindingLink20");
         }
 
         /// <summary>
         /// The diagram is offered under "create other diagram" for namespaces and the project;
-        /// DIDGRAM_NEW is the enum name as declared.
+        /// InNewDiagramDialog is the dialog's use area.
         /// </summary>
         private IAction CreateDiagram()
         {
@@ -484,8 +482,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCompositeStructure.Actions
             AbstractAction.ActionInitializer actionInit;
             // Create Diagram Action section
             aUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_other_diagram", 145);
-            actionInit = new AbstractAction.ActionInitializer("$create_composite_structure_diagram_20", ActionKind.STATE_ACTION, aUIDescriptor);
-            actionInit.UseAreas.Add(ActionUseArea.DIDGRAM_NEW);
+            actionInit = new AbstractAction.ActionInitializer("$create_composite_structure_diagram_20", ActionKind.NodeOriented, aUIDescriptor);
+            actionInit.UseAreas.Add(ActionUseArea.InNewDiagramDialog);
             actionInit.Subjects.Add("rc:design:Namespace20");
             actionInit.Subjects.Add("Project");
             return new CreateUml20DiagramAction(actionInit, "CompositeStructureDiagram20");

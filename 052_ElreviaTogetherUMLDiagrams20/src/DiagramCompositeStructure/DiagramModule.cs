@@ -1,0 +1,29 @@
+using Elrevia.Together.OpenAPI3.Extensibility;
+using Elrevia.Together.OpenAPI3.ModuleManager;
+
+namespace Elrevia.Together.UMLDiagrams20.DiagramCompositeStructure
+{
+    /// <summary>
+    /// The UML 2.0 composite structure module (in no file before; written as the other 2.0 diagram
+    /// modules are): its providers under the group "Module.Diagram.CompositeStructure20".
+    /// </summary>
+    internal class DiagramModule : TogetherPlugin
+    {
+        /// <summary>Resources and metadata first, so element kinds exist before the providers of
+        /// OnLoad refer to them.</summary>
+        public override void OnPreload()
+        {
+            ExtensionManagerAccess.Manager.Load(new IExtensionProvider[] { new Resources.ResourceProvider("Module.Diagram.CompositeStructure20"), new ModelPerformers.MDModelProvider("Module.Diagram.CompositeStructure20") });
+        }
+
+        public override void OnInstall()
+        {
+            ExtensionManagerAccess.Manager.Load(new Actions.ActionProvider("Module.Diagram.CompositeStructure20"));
+        }
+
+        public override void OnLoad()
+        {
+            ExtensionManagerAccess.Manager.Load(new IExtensionProvider[] { new Shapes.DiagramProvider("Module.Diagram.CompositeStructure20"), new Actions.ActionProvider("Module.Diagram.CompositeStructure20"), new Properties.PropertyProvider("Module.Diagram.CompositeStructure20") });
+        }
+    }
+}
