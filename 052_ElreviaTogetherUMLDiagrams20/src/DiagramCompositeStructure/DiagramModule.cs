@@ -23,7 +23,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCompositeStructure
 
         public override void OnLoad()
         {
-            ExtensionManagerAccess.Manager.Load(new IExtensionProvider[] { new Shapes.DiagramProvider("Module.Diagram.CompositeStructure20"), new Actions.ActionProvider("Module.Diagram.CompositeStructure20"), new Properties.PropertyProvider("Module.Diagram.CompositeStructure20") });
+            ExtensionManagerAccess.Manager.Load(new IExtensionProvider[] { new ModelPerformers.ModelProvider("Module.Diagram.CompositeStructure20"), new Shapes.DiagramProvider("Module.Diagram.CompositeStructure20"), new Actions.ActionProvider("Module.Diagram.CompositeStructure20"), new Properties.PropertyProvider("Module.Diagram.CompositeStructure20") });
         }
     }
 }

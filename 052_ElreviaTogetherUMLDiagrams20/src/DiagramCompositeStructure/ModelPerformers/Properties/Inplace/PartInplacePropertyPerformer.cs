@@ -55,7 +55,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCompositeStructure.ModelPerforme
 			// Example: "p:Engine [2]{" has length 13. If both flags are false the length stays 13
 			// and the brace is dropped.
 			int startLength = returnValue.Length;
-			if(detail == DiagramDetail.DETAIL_DETAIL || detail == DiagramDetail.DETAIL_DISPLAY) {
+			if(detail == DiagramDetail.Design || detail == DiagramDetail.Implementation) {
 				string isOrdered = entity.getPropertyValue("@isOrdered");
 				// The comparison is exact and case-sensitive against "True". Any other stored
 				// spelling counts as false.
@@ -108,7 +108,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCompositeStructure.ModelPerforme
 			DiagramDetail detail = this.GetDetailLevel(element);
 			// This level check must match SetValue and GetValue. Otherwise modifiers the user
 			// cannot see would be checked or overwritten.
-			if(detail == DiagramDetail.DETAIL_DETAIL || detail == DiagramDetail.DETAIL_DISPLAY) {
+			if(detail == DiagramDetail.Design || detail == DiagramDetail.Implementation) {
 				if (!entity.canSetPropertyValue("@isUnique", parsed.Unique.ToString())) return false;
 				if (!entity.canSetPropertyValue("@isOrdered", parsed.Ordered.ToString())) return false;
 			}
@@ -138,7 +138,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCompositeStructure.ModelPerforme
 			InplaceUtils.SetNameOrAlias(entity, parsed.Name, null);
 			entity.setPropertyValue("@multiplicity", parsed.Multiplicity);
 			DiagramDetail detail = this.GetDetailLevel(element);
-			if(detail == DiagramDetail.DETAIL_DETAIL || detail == DiagramDetail.DETAIL_DISPLAY) {
+			if(detail == DiagramDetail.Design || detail == DiagramDetail.Implementation) {
 				entity.setPropertyValue("@isUnique", parsed.Unique.ToString());
 				entity.setPropertyValue("@isOrdered", parsed.Ordered.ToString());
 			}
