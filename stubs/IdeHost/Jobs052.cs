@@ -23,18 +23,19 @@ namespace IdeHost
     public static class Jobs052
     {
         /// <summary>The base design module's part for a UML 2.0 design project: its design package
-        /// (profile "uml20", in the project's model support folder) and the job's diagram made in it
+        /// (profile "uml20", or the 1.x diagrams' "uml15", in the project's model support folder) and the job's diagram made in it
         /// (stored under its metaclass, its data file a .txv of it); each job's provider adds the
         /// generic node and link performers of its diagram's elements.</summary>
         internal class Uml20Design : ModelExtensionProvider, IPerformer
         {
             public static string Name;
             static IDSPackage package;
-            readonly string diagramClass, diagramMetaclass;
-            public Uml20Design(string group, string diagramClass, string diagramMetaclass) : base(group)
+            readonly string diagramClass, diagramMetaclass, profile;
+            public Uml20Design(string group, string diagramClass, string diagramMetaclass, string profile = "uml20") : base(group)
             {
                 this.diagramClass = diagramClass;
                 this.diagramMetaclass = diagramMetaclass;
+                this.profile = profile;
                 addPerformer("Create", "Project", "Model", null, null, null, this);
                 foreach (string property in new[] { "$name", "$profile" })
                     addPerformer("CProperty", property, "Project", this);
@@ -59,7 +60,7 @@ namespace IdeHost
                         }
                         package = DesignModelAccess.Model.CreatePackage(null, Name, Name, Name, false);
                         package.setProperty("$name", Name);
-                        package.setProperty("$profile", "uml20");
+                        package.setProperty("$profile", profile);
                         return new DesignName("Project", package);
                 }
                 return null;
