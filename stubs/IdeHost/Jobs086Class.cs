@@ -10,6 +10,7 @@ using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Inspector;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
+using Elrevia.Together.OpenAPI3.Model.Utils;
 
 namespace IdeHost
 {
@@ -17,23 +18,17 @@ namespace IdeHost
     {
         const string DiagramClass = "rc:Design Class Diagram";
 
-        /// <summary>The design class job's generic node, name and association performers (a 1.x
-        /// design project, profile "uml15"; the diagram stored under its metaclass, its data file a
-        /// .txvcls).</summary>
+        /// <summary>The design class job's class create and association performers, which the
+        /// module's model provider leaves to the base design module (a 1.x design project, profile
+        /// "uml15"; the diagram stored under its metaclass, its data file a .txvcls). The interface,
+        /// member and generalization performers and the names are the module's own.</summary>
         class ClassDesign : Jobs052.Uml20Design
         {
             public ClassDesign() : base("Module.IdeHost.DesignClass", DiagramClass, "Class Diagram", "uml15")
             {
-                foreach (string node in new[] { "rc:design:Class", "rc:design:Interface", "rc:design:Attribute", "rc:design:Operation" })
-                {
-                    addPerformer("Create", node, new DMCreateNodePerformer());
-                    addPerformer("CProperty", "$name", node, new NamePropertyPerformer());
-                }
-                foreach (string link in new[] { "rc:design:GeneralizationLink", "rc:design:AssociationLink" })
-                {
-                    addPerformer("Create", link, new DMCreateLinkPerformer());
-                    addPerformer("Link", link, new DMLinkPerformer());
-                }
+                addPerformer("Create", "rc:design:Class", new DMCreateNodePerformer());
+                addPerformer("Create", "rc:design:AssociationLink", new DMCreateLinkPerformer());
+                addPerformer("Link", "rc:design:AssociationLink", new DMLinkPerformer());
             }
         }
 
@@ -55,15 +50,17 @@ namespace IdeHost
         }
 
         /// <summary>folder [class class interface]: the plug-in start loads the design class
-        /// diagram module; the folder opened as a C# project with model support and a 1.x design
-        /// package (profile uml15) made in its model support folder; the module's create diagram
-        /// action asked on it as the new diagram dialog asks (the licence check refuses it), then
-        /// what it runs behind the check (Apply); two classes and an interface made by the module's
-        /// create actions, an attribute and an operation in the first class; a generalization (the
-        /// second class to the first), an implementation (the first class to the interface) and an
-        /// association by the diagram's link actions; a visibility and a type edited through the
-        /// property browser and an attribute's inplace string; the nodes put on the diagram, which
-        /// is saved (057), unloaded, read back and listed.</summary>
+        /// diagram module (with its model provider); the folder opened as a C# project with model
+        /// support and a 1.x design package (profile uml15) made in its model support folder; the
+        /// module's create diagram action asked on it as the new diagram dialog asks (the licence
+        /// check refuses it), then what it runs behind the check (Apply); two classes and an
+        /// interface made by the module's create actions and named through its name performers; the
+        /// interface's and a class's visibility set through the property browser (the module's
+        /// visibility performer); a generalization (the second class to the first) and one from the
+        /// first class to the interface (which the module's generalization performers make an
+        /// implementation) and an association by the diagram's link actions; an attribute (typed
+        /// Integer by its action) and an operation in the first class; the nodes put on the
+        /// diagram, which is saved (057), unloaded, read back and listed.</summary>
         public static int DesignClass(string[] args)
         {
             if (args.Length < 1)
@@ -92,6 +89,15 @@ namespace IdeHost
             general.setPropertyValue("$name", args.Length > 3 ? args[1] : "Order", null);
             special.setPropertyValue("$name", args.Length > 3 ? args[2] : "RushOrder", null);
             iface.setPropertyValue("$name", args.Length > 3 ? args[3] : "IShipping", null);
+            // The property browser's view: the interface's and a class's visibility.
+            Console.WriteLine("@visibility of {0}: {1}", iface.getPropertyValue("$name"), Inspect(iface, "@visibility", "package"));
+            Console.WriteLine("@visibility of {0}: {1}", special.getPropertyValue("$name"), Inspect(special, "@visibility", "private"));
+
+            Jobs052.RunCreateLink("$create_generalization_link", collection, special, general);
+            Jobs052.RunCreateLink("$create_generalization_link", collection, general, iface);
+            Jobs052.RunCreateLink("$create_association_link", collection, general, iface);
+
+            // The members: the attribute action gives its attribute a type (Integer).
             Entity attribute = Jobs052.RunCreate("$create_design_attribute", ActionUseArea.InDiagramContextMenu, general);
             Entity operation = Jobs052.RunCreate("$create_design_operation", ActionUseArea.InDiagramContextMenu, general);
             if (attribute == null || operation == null)
@@ -99,28 +105,22 @@ namespace IdeHost
             attribute.setPropertyValue("$name", "total", null);
             operation.setPropertyValue("$name", "ship", null);
 
-            Jobs052.RunCreateLink("$create_generalization_link", collection, special, general);
-            Jobs052.RunCreateLink("$create_generalization_link", collection, general, iface);
-            Jobs052.RunCreateLink("$create_association_link", collection, general, iface);
-
-            // The property browser's view: the interface's visibility and the attribute's type.
-            Console.WriteLine("@visibility of {0}: {1}", iface.getPropertyValue("$name"), Inspect(iface, "@visibility", "package"));
-            Console.WriteLine("$typeName of {0}: {1}", attribute.getPropertyValue("$name"), Inspect(attribute, "$typeName", "String"));
-
             // The nodes on the diagram, referenced by entity type (the design metaclasses hold the
             // ':' a design UIN splits on); saved, unloaded and read back.
             Jobs052.Save(dsPackage, diagram, Jobs052.Show(dsPackage, diagram, DSUtils.ENTITY_TYPE_NODE));
             foreach (IDSElement node in dsPackage.GetChildElements())
             {
-                Console.WriteLine("node: {0} {1}", node.getProperty("$metaclass"), node.getProperty("$name"));
+                Console.WriteLine("node: {0} {1}{2}", node.getProperty("$metaclass"), node.getProperty("$name"),
+                    node.getProperty("@visibility") == null ? "" : " (" + node.getProperty("@visibility") + ")");
                 foreach (IDSElement child in node.GetChildElements())
                     if (child is IDSDiagramElement && ((IDSDiagramElement)child).getSource() != null)
                         Console.WriteLine("  {0}: {1} -> {2}", child.getProperty("$metaclass"),
                             DesignModelAccess.Model.FindByUid(((IDSDiagramElement)child).getSource()).getProperty("$name"),
                             DesignModelAccess.Model.FindByUid(((IDSDiagramElement)child).getDestination()).getProperty("$name"));
                     else if (!(node is IDSDiagram))
-                        Console.WriteLine("  {0} {1}{2}", child.getProperty("$metaclass"), child.getProperty("$name"),
-                            child.getProperty("$typeName") == null ? "" : " : " + child.getProperty("$typeName"));
+                        Console.WriteLine("  {0} {1}{2}{3}", child.getProperty("$metaclass"), child.getProperty("$name"),
+                            child.getProperty("$typeName") == null ? "" : " : " + child.getProperty("$typeName"),
+                            child.getProperty("@visibility") == null ? "" : " (" + child.getProperty("@visibility") + ")");
             }
             return 0;
         }

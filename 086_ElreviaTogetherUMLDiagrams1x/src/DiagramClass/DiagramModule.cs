@@ -10,8 +10,9 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass
 {
 	/// <summary>
 	/// Registers the design class diagram (in no file before; its providers had no other start):
-	/// resources and metadata at preload, actions, viewmaps and properties at load, as the module's
-	/// other diagrams load theirs. Its model provider does not build.
+	/// resources and metadata at preload, actions, viewmaps, properties and its model provider (the
+	/// performers and reference updaters of its elements) at load, as the module's other diagrams
+	/// load theirs.
 	/// </summary>
 	public class DiagramModule : TogetherPlugin
 	{
@@ -30,7 +31,8 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass
 			ExtensionManagerAccess.Manager.Load(new IExtensionProvider[] {
 				new ActionProvider(GROUP),
 				new DiagramProvider(GROUP),
-				new PropertyProvider(GROUP)
+				new PropertyProvider(GROUP),
+				new ModelProvider(GROUP)
 				});
 		}
 	}

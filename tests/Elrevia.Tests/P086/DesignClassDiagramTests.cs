@@ -9,8 +9,10 @@ namespace Elrevia.Tests.P086
     /// plug-in start loads the design class diagram module, whose create diagram action is
     /// applicable to the project's 1.x design package and refused by the licence check; behind it
     /// the diagram is made, the module's create actions make two classes, an interface and a
-    /// class's members, the diagram's link actions a generalization and an association, and the
-    /// diagram is saved and read back.</summary>
+    /// class's members, the diagram's link actions a generalization, an implementation (the
+    /// module's generalization performers: a class pointing to an interface implements it) and an
+    /// association; a visibility is set through the property browser (the module's visibility
+    /// performer), and the diagram is saved and read back.</summary>
     public class DesignClassDiagramTests
     {
         [Fact]
@@ -32,9 +34,11 @@ namespace Elrevia.Tests.P086
             Assert.Contains("$create_design_class_diagram: applicable True, can apply False (licence of rc:Design Class Diagram: refused)", output);
             Assert.Contains("diagram: Class Diagram CSharp", output);
             Assert.Contains("read back 3 of 3", output);
-            Assert.Contains("  rc:design:Attribute total", output);
-            Assert.Contains("  rc:design:GeneralizationLink: RushOrder -> Order", output);
+            Assert.Contains("node: rc:design:Class RushOrder (private)", output);
+            Assert.Contains("  Generalization Link: RushOrder -> Order", output);
+            Assert.Contains("  Implementation Link: Order -> IShipping", output);
             Assert.Contains("  rc:design:AssociationLink: Order -> IShipping", output);
+            Assert.Contains("  rc:design:Attribute total : Integer", output);
         }
     }
 }

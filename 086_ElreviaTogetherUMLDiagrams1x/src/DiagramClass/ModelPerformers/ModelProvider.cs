@@ -1,9 +1,7 @@
 using System;
-using Elrevia.Together.InternalAPI.Framework;
 using Elrevia.Together.ModelBasics.BasicUpdaters;
 using Elrevia.Together.ModelBasics.DesignPerformers;
 using Elrevia.Together.ModelBasics.DesignPerformers.PropertyReference;
-using Elrevia.Together.ModelBasics.DesignPerformers.Methods;
 using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
 using Elrevia.Together.UMLDiagrams1x.Common.ModelPerformers;
 using Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Properties;
@@ -13,7 +11,7 @@ using Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Delete;
 using Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Paste;
 using Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Create;
 using Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Link;
-using Elrevia.Together.OpenAPI3.Util;
+using Elrevia.Together.UMLDiagrams1x.DiagramComponent.ModelPerformers;
 
 namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers
 {
@@ -285,7 +283,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers
       addPerformer("PasteElement", "mf:defaultDiagram", new DefaultDiagramPastePerformer() );
       // Dependency-link paste is registered only in the "mf:design:Namespace" context given as the
       // third argument.
-      addPerformer("PasteElement", "rc:design:DependencyLink", "mf:design:Namespace", new NamespaceDependencyLinkPastePerformer());
+      addPerformer("PasteElement", "rc:design:DependencyLink", "mf:design:Namespace", new DependencyLinkPastePerformer());
 
       addPerformer("Create", "rc:design:Interface", new CreateInterfacePerformer());
       addPerformer("Create", "mt:design:Operation", new DMCreateNodePerformer());
