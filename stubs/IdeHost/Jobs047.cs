@@ -153,10 +153,9 @@ namespace IdeHost
                 attribute.setPropertyValue("$typeName", args[i].Split(':')[1], null);
                 attributes.Add(attribute);
             }
-            // The constraint note, as the class diagram's create action makes it: its value
-            // specification and its link to the constrained class.
+            // The constraint note, as the class diagram's create action makes it (the design class
+            // module's post-create performer gives it its value specification), linked to the class.
             Entity constraint = package.createChildEntity("Constraint", null);
-            constraint.createChildEntity("ValueSpecification", null);
             Entity template = null;
             TemplateHelper.CreateTemplateForLink(ref template, constraint, type);
             constraint.createChildEntity("ConstraintLink", template);

@@ -93,6 +93,12 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers
 			return bool.TrueString.Equals(base.GetValue(element, propName), StringComparison.OrdinalIgnoreCase) ? "true" : "false";
 		}
 
+		/// <summary>The element has the property while it is set: 064 reads a flag by hasProperty.</summary>
+		protected override ICollection PropertyNames(Element element)
+		{
+			return "true" == GetValue(element, PropertyName) ? base.PropertyNames(element) : EMPTY_STRING_COLLECTION;
+		}
+
 		protected override bool CanSetValue(Element element, string propName, string propValue, Element template)
 		{
 			// bool's own strings ("True", as a create action's template gives them) or lower case.
