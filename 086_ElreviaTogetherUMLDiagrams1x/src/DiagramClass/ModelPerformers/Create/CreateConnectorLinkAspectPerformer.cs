@@ -1,5 +1,4 @@
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.ModelBasics.DesignPerformers;
 
 namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Create
@@ -16,17 +15,8 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Create
 		{
 			if (!base.CanCreate(parent, childMetaclass, template, source, destination))
 				return false;
-			if (source != null && ModelSearchHelper.FindFirstChildEntityByMetaclass(source, CONNECTOR) != null)
-				return false;
-			if (destination != null)
-			{
-				foreach (Entity link in ModelAccess.getInstance().GetIncomingLinks(destination))
-					if (link.getUniqueName().getMetaclass() == CONNECTOR)
-						return false;
-			}
-			return true;
+			return (source == null || ClassUtils.CollectAssociationClass(source).LinkAspect == null)
+				&& (destination == null || ClassUtils.CollectAssociationClass(destination).Class == null);
 		}
-
-		private const string CONNECTOR = "AssociationClassConnectorAspect";
 	}
 }

@@ -41,7 +41,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Paste
 				Entity entity = ModelSearchHelper.GetEntity(element);
 				if (entity == null)
 					continue;
-				string metaclass = entity.getUniqueName().getMetaclass();
+				string metaclass = entity.getMetaInfo().TheMetaclass;
 				if (metaclass != ASSOCIATION_CLASS && metaclass != LINK_ASPECT)
 					continue;
 				AssociationClass halves = ClassUtils.CollectAssociationClass(entity);
