@@ -1,4 +1,3 @@
-using System.Collections;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.ModelBasics.DesignPerformers;
 
@@ -20,11 +19,6 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Properties
 		protected override string GetValue(Element element, string propName)
 		{
 			return base.GetValue(element, propName) == "true" ? "true" : null;
-		}
-
-		protected override ICollection PropertyNames(Element element)
-		{
-			return GetValue(element, PropertyName) == null ? EMPTY_STRING_COLLECTION : base.PropertyNames(element);
 		}
 
 		protected override Property SetValue(Element element, string propName, string propValue, Element template)
