@@ -15,7 +15,7 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.ModelPerformers
 			draftParent = refColl;
 		}
 
-		public void resolveParticipantReferenceEntities(Entity origin, ReferenceCollection refColl, ref Entity source, ref Entity destination)
+		public virtual void resolveParticipantReferenceEntities(Entity origin, ReferenceCollection refColl, ref Entity source, ref Entity destination)
 		{
 			source = origin.Source as Entity;
 			destination = origin.Destination as Entity;

@@ -1,32 +1,21 @@
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Model.Extension.Update;
+using Elrevia.Together.UMLDiagrams1x.Common.ModelPerformers;
 
 namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Update
 {
 	/// <summary>
 	/// Places a link whose source is a classifier or package at the top of a design class or
-	/// package diagram, drawn from the source's reference, or, where the source (an inner
-	/// classifier) has none on the diagram, from its nearest enclosing element that has one. Written
-	/// from its callers (the class model provider registers it for the classifier kinds as the
-	/// source).
+	/// package diagram as a note link is placed (NoteLinkReferenceUpdater), drawn from the source's
+	/// reference, or, where the source (an inner classifier) has none on the diagram, from its
+	/// nearest enclosing element that has one. Written from its callers (the class model provider
+	/// registers it for the classifier kinds as the source).
 	/// </summary>
-	public class ClassLinkReferenceUpdater : ILinkReferenceUpdater
+	public class ClassLinkReferenceUpdater : NoteLinkReferenceUpdater
 	{
-		public void resolveParentAndParticipantReferences(Entity origin, ReferenceCollection refColl, ref Reference draftParent, Reference template)
-		{
-			draftParent = refColl;
-		}
-
-		public virtual void resolveParticipantReferenceEntities(Entity origin, ReferenceCollection refColl, ref Entity source, ref Entity destination)
+		public override void resolveParticipantReferenceEntities(Entity origin, ReferenceCollection refColl, ref Entity source, ref Entity destination)
 		{
 			source = ShownEntity(origin.Source as Entity, refColl);
 			destination = origin.Destination as Entity;
-		}
-
-		public bool isValidParticipantAndParentReferences(Entity origin, ReferenceCollection refColl, Reference sourceRef, Reference destRef, ref Reference parentRef)
-		{
-			parentRef = refColl;
-			return sourceRef != null && destRef != null;
 		}
 
 		/// <summary>The entity, or its nearest parent with a reference in the diagram; the entity
