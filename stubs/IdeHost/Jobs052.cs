@@ -138,6 +138,21 @@ namespace IdeHost
             return shown;
         }
 
+        /// <summary>An element put on the diagram and, in its shape, the nodes that the holder (the
+        /// element or one of its children) holds, as the palette's actions put them there; gives how many.</summary>
+        internal static int ShowIn(IDSDiagram diagram, IDSElement element, string metaclass, IDSElement holder)
+        {
+            IDSDiagramElement shape = diagram.CreateReference(diagram, Guid.NewGuid().ToString("N"), element.Uid, metaclass);
+            int shown = 1;
+            foreach (IDSElement node in holder.GetChildElements())
+                if (!(node is IDSDiagramElement && ((IDSDiagramElement)node).getSource() != null))
+                {
+                    diagram.CreateReference(shape, Guid.NewGuid().ToString("N"), node.Uid, node.getProperty("$metaclass"));
+                    shown++;
+                }
+            return shown;
+        }
+
         /// <summary>The package and the diagram saved (057), the diagram unloaded and its references (and
         /// theirs) read back.</summary>
         internal static void Save(IDSPackage dsPackage, IDSDiagram diagram, int shown)

@@ -79,15 +79,7 @@ namespace IdeHost
             // The activity and its nodes on the diagram, as the palette's actions put them there;
             // saved, unloaded and read back.
             IDSElement dsActivity = DMPerformerUtil.FindDSElement(activity);
-            IDSDiagramElement shape = diagram.CreateReference(diagram, Guid.NewGuid().ToString("N"), dsActivity.Uid, "Activity20");
-            int shown = 1;
-            foreach (IDSElement node in dsActivity.GetChildElements())
-                if (!(node is IDSDiagramElement && ((IDSDiagramElement)node).getSource() != null))
-                {
-                    diagram.CreateReference(shape, Guid.NewGuid().ToString("N"), node.Uid, node.getProperty("$metaclass"));
-                    shown++;
-                }
-            Jobs052.Save(dsPackage, diagram, shown);
+            Jobs052.Save(dsPackage, diagram, Jobs052.ShowIn(diagram, dsActivity, "Activity20", dsActivity));
             Console.WriteLine("activity: {0} {1}", dsActivity.getProperty("$metaclass"), dsActivity.getProperty("$name"));
             Jobs052.List(dsActivity);
             return 0;

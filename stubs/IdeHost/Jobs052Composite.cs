@@ -76,15 +76,7 @@ namespace IdeHost
             // The collaboration and its parts on the diagram, as the palette's actions put them
             // there; saved, unloaded and read back.
             IDSElement dsCollaboration = DMPerformerUtil.FindDSElement(collaboration);
-            IDSDiagramElement shape = diagram.CreateReference(diagram, Guid.NewGuid().ToString("N"), dsCollaboration.Uid, "Collaboration20");
-            int shown = 1;
-            foreach (IDSElement node in dsCollaboration.GetChildElements())
-                if (!(node is IDSDiagramElement && ((IDSDiagramElement)node).getSource() != null))
-                {
-                    diagram.CreateReference(shape, Guid.NewGuid().ToString("N"), node.Uid, node.getProperty("$metaclass"));
-                    shown++;
-                }
-            Jobs052.Save(dsPackage, diagram, shown);
+            Jobs052.Save(dsPackage, diagram, Jobs052.ShowIn(diagram, dsCollaboration, "Collaboration20", dsCollaboration));
             Console.WriteLine("collaboration: {0} {1}", dsCollaboration.getProperty("$metaclass"), dsCollaboration.getProperty("$name"));
             Jobs052.List(dsCollaboration);
             Jobs052.List(DMPerformerUtil.FindDSElement(part));

@@ -93,15 +93,7 @@ namespace IdeHost
             // them there; saved, unloaded and read back.
             IDSElement dsMachine = DMPerformerUtil.FindDSElement(machine);
             IDSElement dsRegion = DMPerformerUtil.FindDSElement(region);
-            IDSDiagramElement shape = diagram.CreateReference(diagram, Guid.NewGuid().ToString("N"), dsMachine.Uid, "StateMachine");
-            int shown = 1;
-            foreach (IDSElement node in dsRegion.GetChildElements())
-                if (!(node is IDSDiagramElement && ((IDSDiagramElement)node).getSource() != null))
-                {
-                    diagram.CreateReference(shape, Guid.NewGuid().ToString("N"), node.Uid, node.getProperty("$metaclass"));
-                    shown++;
-                }
-            Jobs052.Save(dsPackage, diagram, shown);
+            Jobs052.Save(dsPackage, diagram, Jobs052.ShowIn(diagram, dsMachine, "StateMachine", dsRegion));
             Console.WriteLine("state machine: {0} {1}", dsMachine.getProperty("$metaclass"), dsMachine.getProperty("$name"));
             Jobs052.List(dsRegion);
             return 0;
