@@ -176,7 +176,7 @@ namespace Elrevia.Together.LanguageSupport.Delphi
 			modelExtensionProvider.addPerformer("PrePaste", new PrePastePerformer());
 
 			// DELETE
-			modelExtensionProvider.addPerformer("Delete", "rc:Module", "delphi", new UnitDeletePerformer());
+			modelExtensionProvider.addPerformer("Delete", "rc:Module", null, "delphi", new UnitDeletePerformer());
 
 			// PASTE
 			modelExtensionProvider.addPerformer("PasteElement", "mt:Class", "mt:Class", "delphi", new CSClassPastePerformer());
