@@ -27,20 +27,13 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart.ModelPerformers
 			return CreateNode(parent, PseudoState.METACLASS, "@$kind", kind, template);
 		}
 
-		/// <summary>A design node of the metaclass under the parent's design element, the
-		/// property set to the value, as DMCreateNodePerformer makes its nodes.</summary>
+		/// <summary>DMCreateNodePerformer's design node of the metaclass, the property set to the value.</summary>
 		internal UniqueNameDescriptor CreateNode(Entity parent, string metaclass, string property, string value, Entity template)
 		{
-			IDSElement dsParent = DMPerformerUtil.FindDSElement(parent);
-			IDSPackage package = dsParent as IDSPackage;
-			if (package == null && dsParent is IDSDiagramElement)
-				package = ((IDSDiagramElement)dsParent).Storage as IDSPackage;
-			if (package == null)
-				return null;
-			IDSDiagramElement node = package.CreateNode(metaclass, dsParent);
-			node.setProperty("$name", generateNewElementName(dsParent, metaclass, template));
-			node.setProperty(property, value);
-			return new DesignUniqueNameDescriptorAdapter(node);
+			UniqueNameDescriptor descriptor = base.Create(parent, metaclass, template);
+			if (descriptor != null)
+				DesignModelAccess.Model.FindByUid(DSUtils.UinHelper.getUid(descriptor.getUin())).setProperty(property, value);
+			return descriptor;
 		}
 
 		/// <summary>Whether the parent holds a child of the registration class already.</summary>
