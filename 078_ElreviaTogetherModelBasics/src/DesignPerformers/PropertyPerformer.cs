@@ -90,7 +90,7 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers
 
 		protected override string GetValue(Element element, string propName)
 		{
-			return bool.TrueString.Equals(base.GetValue(element, propName), StringComparison.OrdinalIgnoreCase) ? "true" : "false";
+			return DMPerformerUtil.IsTrueValue(base.GetValue(element, propName)) ? "true" : "false";
 		}
 
 		/// <summary>The element has the property while it is set: 064 reads a flag by hasProperty.</summary>
