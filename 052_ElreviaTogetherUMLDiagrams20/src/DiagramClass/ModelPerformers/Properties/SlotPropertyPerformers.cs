@@ -1,4 +1,5 @@
 using Elrevia.Together.ModelBasics.DesignPerformers;
+using Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Properties;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramClass.ModelPerformers.Properties
 {
@@ -15,9 +16,8 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.ModelPerformers.Properties
 		public SubsetsPropertyPerformer() : base("@subsets") { }
 	}
 
-	/// <summary>An association 2.0 end's qualifier ("@$clientQualifier"/"@$supplierQualifier"),
-	/// kept on the link's design element under its inner name ("@__clientQualifier" ...).</summary>
-	internal class QualifierPropertyPerformer20 : AdvancedPropertyPerformer
+	/// <summary>An association 2.0 end's qualifier: 086's QualifierPropertyPerformer.</summary>
+	internal class QualifierPropertyPerformer20 : QualifierPropertyPerformer
 	{
 		public QualifierPropertyPerformer20(string propName, string dsPropName) : base(propName, dsPropName) { }
 	}

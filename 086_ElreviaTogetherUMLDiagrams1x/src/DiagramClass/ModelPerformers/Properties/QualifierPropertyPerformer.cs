@@ -5,7 +5,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Properties
 	/// <summary>
 	/// An association end's qualifier ("@$clientQualifier"/"@$supplierQualifier"), kept on the
 	/// association link's design element under its inner name ("@__clientQualifier" ...). Written
-	/// from its callers (the class model provider; 052's QualifierPropertyPerformer20 mirrors it).
+	/// from its callers (the class model provider; 052's QualifierPropertyPerformer20 stands on it).
 	/// </summary>
 	public class QualifierPropertyPerformer : AdvancedPropertyPerformer
 	{
