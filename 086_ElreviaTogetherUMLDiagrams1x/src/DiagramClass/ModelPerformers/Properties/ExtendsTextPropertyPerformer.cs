@@ -7,7 +7,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Properties
 	/// generalization links point to, as ClassExtendsEditor and InterfaceExtendsEditor choose them;
 	/// setting the list makes and drops the links (whose create and pre-delete performers keep
 	/// "@mod__extends"). Written from its callers (the class model provider, ExtendsPropertyFactory,
-	/// 055's ModelExporter reading the list; 052's ExtendsTextPropertyPerformer20 mirrors it).
+	/// 055's ModelExporter reading the list; 052's ExtendsTextPropertyPerformer20 stands on its base).
 	/// </summary>
 	public class ExtendsTextPropertyPerformer : CombinedPropertyPerformer
 	{
@@ -21,7 +21,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Properties
 	/// implementation links point to, as ImplementsEditor chooses them; setting the list makes and
 	/// drops the links ("@mod__implements" kept as for extends). Written from its callers (the
 	/// class model provider, the class property provider; 052's ImplementsTextPropertyPerformer20
-	/// mirrors it).
+	/// stands on its base).
 	/// </summary>
 	public class ImplementsTextPropertyPerformer : CombinedPropertyPerformer
 	{
