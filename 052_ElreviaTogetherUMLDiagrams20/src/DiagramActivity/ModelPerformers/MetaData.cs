@@ -71,9 +71,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.ModelPerformers
 			addChild("Note");
 
 			// Generalization and association targets come from Types20 lists defined elsewhere.
-			addOutgoing("Generalization20", Types20.GENERALIZATION20);
+			addOutgoing("Generalization20", Types20.f);
 			addOutgoing("Implementation20", "rc:design:Interface20");
-			addOutgoing("KernelAssociation20", Types20.ASSOCIATION20);
+			addOutgoing("KernelAssociation20", Types20.c);
 			addSelfLink("KernelAssociation20");
 			addOutgoing("Note Link", "Note");
 		}
@@ -149,7 +149,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.ModelPerformers
 		protected ObjectNode20Data(String metaclass) : base(metaclass)
 		{
 			addOutgoing("SelectionBehaviorLink", "Activity20");
-			addOutgoing("TypeLink", Types20.CLASS_DIAGRAM_TYPES);
+			addOutgoing("TypeLink", Types20.h);
 		}
 
 		public ObjectNode20Data()

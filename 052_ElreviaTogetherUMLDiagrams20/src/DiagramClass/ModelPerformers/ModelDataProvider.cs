@@ -72,10 +72,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.ModelPerformers
             addChild("SD20_Interaction");
 
             addOutgoing("Note Link", "Note");
-            addOutgoing("Generalization20", Types20.GENERALIZATION20);
+            addOutgoing("Generalization20", Types20.i);
             // Implementation links may point only at interfaces.
             addOutgoing("Implementation20", "rc:design:Interface20");
-            addOutgoing("KernelAssociation20", Types20.ASSOCIATION20);
+            addOutgoing("KernelAssociation20", Types20.c);
 			addOutgoing("Dependency20", "rc:design:Class20", "rc:design:Interface20", "rc:design:AssociationClass20");
 			addOutgoing("rc:connector20", "Port20", "Part20", "rc:design:Class20", "rc:design:Interface20", "Component20", "rc:design:AssociationClass20");
 			addOutgoing("ProvidedInterface20", "rc:design:Interface20");

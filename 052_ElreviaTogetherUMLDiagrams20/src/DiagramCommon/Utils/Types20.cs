@@ -110,6 +110,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCommon.Utils {
       "Enumeration",
       "rc:design:Interface20"
     };
+    /// <summary>The targets the class and activity metadata read under these names (given by their link
+    /// kinds: generalization, association, type link).</summary>
+    internal static string[] i = GENERALIZATION20, f = GENERALIZATION20, c = ASSOCIATION20, h = CLASS_DIAGRAM_TYPES;
 
     /// <summary>Types which can be contained in an InstanceSpecification element 'slot' compartment.</summary>
     internal static string[] ALLOWED_SLOT_TYPES;
