@@ -16,8 +16,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.ModelPerformers.Properties
 	}
 
 	/// <summary>An association 2.0 end's qualifier ("@$clientQualifier"/"@$supplierQualifier"),
-	/// kept on the link's design element under its inner name ("@__clientQualifier" ...).</summary>
-	internal class QualifierPropertyPerformer20 : AdvancedPropertyPerformer
+	/// kept on the link's design element under its inner name ("@__clientQualifier" ...), as 086's
+	/// QualifierPropertyPerformer keeps a 1.x end's.</summary>
+	internal class QualifierPropertyPerformer20 : Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Properties.QualifierPropertyPerformer
 	{
 		public QualifierPropertyPerformer20(string propName, string dsPropName) : base(propName, dsPropName) { }
 	}
