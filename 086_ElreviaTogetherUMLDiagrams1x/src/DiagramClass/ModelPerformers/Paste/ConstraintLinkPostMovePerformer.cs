@@ -4,6 +4,7 @@ using Elrevia.Together.OpenAPI3.Model.Extension.Cache;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.ModelBasics.BasicPerformers;
 using Elrevia.Together.UMLDiagrams1x.Common.Utils;
+using Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Create;
 
 namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Paste
 {
@@ -24,7 +25,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Paste
 				return;
 			string uin = link.Source.getUniqueName().getUin();
 			bool held = false;
-			PropertyEnumeration references = ((PropertyMap)link.Destination).properties(REFERENCE_PROPERTY);
+			PropertyEnumeration references = ((PropertyMap)link.Destination).properties(ConstraintLinkCreatePerformer.REFERENCE_PROPERTY);
 			while (references != null && references.hasMoreElements())
 			{
 				Property reference = references.next();
@@ -48,7 +49,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Paste
 			{
 				try
 				{
-					((PropertyMap)link.Destination).addProperty(REFERENCE_PROPERTY, uin);
+					((PropertyMap)link.Destination).addProperty(ConstraintLinkCreatePerformer.REFERENCE_PROPERTY, uin);
 				}
 				catch (VetoException)
 				{
@@ -58,7 +59,5 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Paste
 			((PropertyCache)(object)link.Destination).ClearPropertyCache(null, true);
 			PerformerUtils.RefreshDepedantElements(movedEntity);
 		}
-
-		private const string REFERENCE_PROPERTY = "@mod__constraintReferencedElement";
 	}
 }
