@@ -164,7 +164,10 @@ namespace IdeHost
         /// package's name, edited in place.</summary>
         class PackageShape : Elrevia.Together.Diagram.Basics.Diagram.Shapes.NamedTopShape
         {
-            public PackageShape(ModelReference reference, IDiagramElement parent) : base(reference, parent) { }
+            public PackageShape(ModelReference reference, IDiagramElement parent) : base(reference, parent)
+            {
+                DefaultContainer.add(NameLabelShape);
+            }
         }
 
         /// <summary>names ...: a diagram of packages with these names, the first depending on each

@@ -1,5 +1,8 @@
 using System.Collections;
+using System.Diagnostics;
 using System.Drawing;
+using System.Linq;
+using System.Text.RegularExpressions;
 using com.tormera.modules.nlayout;
 using Elrevia.Tests.P081;
 using Elrevia.Tests.P085;
@@ -230,6 +233,36 @@ namespace Elrevia.Tests.P068
                 Assert.Equal(diagram.getSize() + new Size(10, 10), image.Size);
                 Assert.False(diagram.getSize().IsEmpty);
             }
+        }
+
+        /// <summary>diagram-image as the user runs it (its own temporary folder): each package's
+        /// name is drawn inside its box, at the place the job prints last (the drawing starts at 0,0).</summary>
+        [Fact]
+        public void TheDiagramImageJobDrawsEachPackagesNameInsideItsBox()
+        {
+            string root = System.IO.Path.GetFullPath(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "../../../../../"));
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p068-" + System.Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(folder);
+            string file = System.IO.Path.Combine(folder, "d.png");
+            var start = new ProcessStartInfo("mono", "\"" + System.IO.Path.Combine(root, "stubs/IdeHost/bin/Debug/net48/IdeHost.exe") + "\" diagram-image \"" + file + "\" Ledgers Invoices Budgets")
+                { UseShellExecute = false, RedirectStandardOutput = true };
+            start.EnvironmentVariables["TMPDIR"] = folder;
+            Process job = Process.Start(start);
+            string output = job.StandardOutput.ReadToEnd();
+            job.WaitForExit();
+            Assert.True(job.ExitCode == 0, output);
+            using (var image = new Bitmap(file))
+                foreach (string name in new[] { "Ledgers", "Invoices", "Budgets" })
+                {
+                    int[] box = Regex.Matches(output, "  " + name + @" \{X=(\d+),Y=(\d+),Width=(\d+),Height=(\d+)\}").Cast<Match>().Last()
+                        .Groups.Cast<Group>().Skip(1).Select(g => int.Parse(g.Value)).ToArray();
+                    int dark = 0;
+                    // inside the border, where the links end
+                    for (int x = box[0] + 3; x < box[0] + box[2] - 3; x++)
+                        for (int y = box[1] + 3; y < box[1] + box[3] - 3; y++)
+                            if (image.GetPixel(x, y).GetBrightness() < 0.5f) dark++;
+                    Assert.True(dark > 20, name + ": " + dark + " dark pixels inside its box\n" + output);
+                }
         }
 
         /// <summary>What the print action runs behind its licence check, with a printer installed
