@@ -196,9 +196,9 @@ namespace IdeHost
                     view.Ids.Add(number);
                 else
                 {
-                    // A name: a package of that name is added to the model and selected.
+                    // A name: a package of that name is added to the model's project and selected.
                     CreatePackage.Name = id;
-                    view.Ids.Add(Elrevia.Together.OpenAPI3.Model.Elements.ModelAccess.getInstance().createChildEntity("Package", null).getUniqueName().getID());
+                    view.Ids.Add(Jobs078.Project().createChildEntity("Package", null).getUniqueName().getID());
                 }
             }
             // 041's selection listener shows the elements the model finds in the IDE's property
@@ -210,17 +210,21 @@ namespace IdeHost
             return 0;
         }
 
-        /// <summary>A plug-in's model extension: the meta data of a package and the performer that
-        /// creates one under the model, as a language module adds them.</summary>
+        /// <summary>A plug-in's model extension: the meta data of a project and a package, and the
+        /// performer that creates a package in the project under the model, as a language module
+        /// adds them (the class diagram module's registration performers read a package's project).</summary>
         class HostModelProvider : Elrevia.Together.OpenAPI3.ModuleManager.Basics.ModelExtensionProvider
         {
             public HostModelProvider() : base("Module.IdeHost")
             {
                 addMetaData(new NodeMeta("Model"));
+                addMetaData(new NodeMeta("Project"));
                 addMetaData(new NodeMeta("Package"));
-                addPerformer("Create", "Package", "Model", null, null, null, new CreatePackage());
+                addPerformer("Create", "Package", "Project", null, null, null, new CreatePackage());
                 addPerformer("ChildEntities", "Model", null, new CreatePackage());
+                addPerformer("ChildEntities", "Project", null, new CreatePackage());
                 addPerformer("CProperty", "$name", "Package", new CreatePackage());
+                addPerformer("CProperty", "$name", "Project", new CreatePackage());
             }
         }
 
@@ -230,12 +234,14 @@ namespace IdeHost
         }
 
         /// <summary>The plug-in's store of packages: allows a creation (LINK), names the new package
-        /// (FIND_UIN_ENTRY), gives a package's $name and lists the packages as the model's children.</summary>
+        /// (FIND_UIN_ENTRY), gives a package's $name and lists the project as the model's child, the
+        /// packages as the project's.</summary>
         class CreatePackage : Elrevia.Together.OpenAPI3.Model.Extension.Performers.IPerformer
         {
             public static string Name = "package";
             public static VFS.PlatformProject Project;
             static ArrayList packages = new ArrayList();
+            static ArrayList projects = new ArrayList { new UniqueNameDescriptorAdapter("Project", "IdeHost") };
             public object Perform(Elrevia.Together.OpenAPI3.Model.Extension.Performers.PerformerAction action, params object[] data)
             {
                 if (action == Elrevia.Together.OpenAPI3.Model.Extension.Performers.PerformerAction.LINK)
@@ -252,7 +258,7 @@ namespace IdeHost
                 if (action == Elrevia.Together.OpenAPI3.Model.Extension.Performers.PerformerAction.GET_PROPERTY)
                     return ((Elrevia.Together.OpenAPI3.Model.Elements.Entity)data[0]).getUniqueName().getName();
                 if (action == Elrevia.Together.OpenAPI3.Model.Extension.Performers.PerformerAction.GET_CHILDREN_PROPERTY)
-                    return new UniqueNameDescriptorEnumerator(packages);
+                    return new UniqueNameDescriptorEnumerator(data[0] is Elrevia.Together.OpenAPI3.Model.Elements.Model ? projects : packages);
                 return null;
             }
         }
@@ -266,7 +272,7 @@ namespace IdeHost
             public void Execute()
             {
                 Console.WriteLine("command runs");
-                Added = Elrevia.Together.OpenAPI3.Model.Elements.ModelAccess.getInstance().createChildEntity("Package", null);
+                Added = Jobs078.Project().createChildEntity("Package", null);
             }
         }
 
@@ -293,8 +299,8 @@ namespace IdeHost
             // As the views run theirs: the core's command processor hands it to the undo service.
             Elrevia.Together.OpenAPI3.Commands.CommandProcessorAccess.CommandProcessor.ExecuteUndoableCommand(command);
             Console.WriteLine("added: " + (command.Added == null ? "none" : command.Added.getUniqueName().getMetaclass() + " " + command.Added.getUniqueName().getName()));
-            for (EntityEnumeration children = Elrevia.Together.OpenAPI3.Model.Elements.ModelAccess.getInstance().childEntities(); children.hasMoreElements(); )
-                Console.WriteLine("model child: " + children.next().getUniqueName().getName());
+            for (EntityEnumeration children = Jobs078.Project().childEntities(); children.hasMoreElements(); )
+                Console.WriteLine("model package: " + children.next().getUniqueName().getName());
             // The model view's Undo: the undo service keeps a unit only of the files a command
             // changed (its undo provider, 041's SciUndoProvider, follows the supported projects'
             // files) and undoes by restoring them; without a project the package is in no file.
@@ -306,8 +312,8 @@ namespace IdeHost
                 manager.Undo();
                 if (CreatePackage.Project != null)
                     Console.WriteLine("after undo: {0}.cs {1}", CreatePackage.Name, System.IO.File.Exists(System.IO.Path.Combine(CreatePackage.Project.Folder, CreatePackage.Name + ".cs")) ? "stays" : "removed");
-                for (EntityEnumeration children = Elrevia.Together.OpenAPI3.Model.Elements.ModelAccess.getInstance().childEntities(); children.hasMoreElements(); )
-                    Console.WriteLine("model child after undo: " + children.next().getUniqueName().getName());
+                for (EntityEnumeration children = Jobs078.Project().childEntities(); children.hasMoreElements(); )
+                    Console.WriteLine("model package after undo: " + children.next().getUniqueName().getName());
             }
             return 0;
         }
@@ -413,6 +419,8 @@ namespace IdeHost
             foreach (System.Windows.Forms.TreeNode node in nodes)
             {
                 Console.WriteLine("{0}node: {1}", indent, node.Text);
+                // expanded, as the user opens a project to see its packages
+                node.Expand();
                 PrintNodes(node.Nodes, indent + "  ");
             }
         }
