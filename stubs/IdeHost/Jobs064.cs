@@ -162,7 +162,8 @@ namespace IdeHost
                     addMetaData(new Node(metaclass));
                 addMetaData(new LinkMeta("ConstraintLink"));
                 addPerformer("Create", "Project", "Model", null, null, null, this);
-                addPerformer("Create", "Class", "Project", null, null, null, this);
+                // a class takes the class diagram module's registration class (026's rc:Class, of type mt:Class)
+                addPerformer("Create", "mt:Class", "Project", null, null, null, this);
                 addPerformer("Create", "Constraint", "Project", null, null, null, this);
                 addPerformer("Create", "Attribute", "Class", null, null, null, this);
                 addPerformer("Create", "ValueSpecification", "Constraint", null, null, null, this);
@@ -192,9 +193,10 @@ namespace IdeHost
                         string[] uins = (string[])ends[((Element)data[0]).getUniqueName().getUin()];
                         return uins == null ? null : uins[action == PerformerAction.GET_LINK_SOURCE ? 0 : 1];
                     case PerformerAction.FIND_UIN_ENTRY:
-                        // A new element: named by the job, listed as its parent's child.
+                        // A new element: named by the job, listed as its parent's child, under the
+                        // metaclass of the registration class it was created as (rc:Class's is Class).
                         Created++;
-                        var element = new UniqueNameDescriptorAdapter((string)data[1], (string)Names.Dequeue());
+                        var element = new UniqueNameDescriptorAdapter(ModelAccess.getInstance().getMetaInfo((string)data[1]).TheMetaclass, (string)Names.Dequeue());
                         string parent = ((Element)data[0]).getUniqueName().getUin();
                         if (children[parent] == null)
                             children[parent] = new ArrayList();
