@@ -58,6 +58,13 @@ namespace Elrevia.Tests.P038
         }
 
         [Fact]
+        public void WithTheStartsPluginsTheChooserJobListsThePackagesInTheirProject()
+        {
+            string output = Host.Run("together-chooser", "Ledgers", "Invoices");
+            Assert.Contains("ElementChooser open: True \"Choose Element\"\n  node: IdeHost\n    node: Ledgers\n    node: Invoices\n", output.Replace("\r", ""));
+        }
+
+        [Fact]
         public void TheAdvancedChooserOpensWithThePreselectedElementListedAndOkOff()
         {
             P085.PackagePlugin.Store.Name = "Preselected";

@@ -13,10 +13,17 @@ using Xunit;
 namespace Elrevia.Tests.P064
 {
     /// <summary>The job's UML plug-in model extension (classes, constraints), loaded as a plug-in's
-    /// OnPreload loads its providers.</summary>
+    /// OnPreload loads its providers. The extension creates a class as the class diagram's rc:Class,
+    /// which the start's 026 module gives; this core's classes are of plain metadata, so it creates
+    /// them under their metaclass here too.</summary>
     public class OclPlugin : Elrevia.Together.OpenAPI3.Extensibility.TogetherPlugin
     {
-        public override void OnPreload() { Elrevia.Together.OpenAPI3.ModuleManager.ExtensionManagerAccess.Manager.Load(new IdeHost.Jobs064.OclStore()); }
+        public override void OnPreload()
+        {
+            var store = new IdeHost.Jobs064.OclStore();
+            store.addPerformer("Create", "Class", "Project", null, null, null, store);
+            Elrevia.Together.OpenAPI3.ModuleManager.ExtensionManagerAccess.Manager.Load(store);
+        }
         public override void OnLoad() { }
     }
 
@@ -70,6 +77,14 @@ namespace Elrevia.Tests.P064
             Assert.Equal(new[] { "inv : undefined", "link age at 25", "stored: inv: self.age >= 18", "read back: context Person",
                 "read back: inv : undefined", "read back: link age at 10 of the stored text" }, output.Trim().Replace("\r", "").Split('\n'));
             Assert.Equal("error 1:26: Unknown property height of Person", Run(out result, "context Person inv: self.height > 0", "--class", "Person", "age:Integer").Trim());
+        }
+
+        [Fact]
+        public void WithTheStartsPluginsAModelClassIsMadeAsTheClassDiagramsClassAndLinked()
+        {
+            string output = P081.Host.Run("ocl-check", "context Invoice inv positive: self.total > 0", "--class", "Invoice", "total:Integer");
+            Assert.Contains("link total at 35", output);
+            Assert.Contains("read back: link total at 19 of the stored text", output);
         }
 
         [Fact]

@@ -102,6 +102,22 @@ namespace Elrevia.Tests.P081
         }
     }
 
+    // A job run as the host runs it, in its own process: the start loads the plug-ins of the IDE's
+    // Config/Plugins.config (026's class diagram module among them), which this test core does not.
+    static class Host
+    {
+        internal static string Run(params string[] args)
+        {
+            string host = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/IdeHost/bin/Debug/net48/IdeHost.exe"));
+            var job = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", "\"" + host + "\" \"" + string.Join("\" \"", args) + "\"")
+                { UseShellExecute = false, RedirectStandardOutput = true });
+            string output = job.StandardOutput.ReadToEnd();
+            job.WaitForExit();
+            Assert.True(job.ExitCode == 0, output);
+            return output;
+        }
+    }
+
     [CollectionDefinition("TogetherCore")]
     public class TogetherCoreCollection : ICollectionFixture<StartedCore> { }
 

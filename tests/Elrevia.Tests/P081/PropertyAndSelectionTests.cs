@@ -46,6 +46,14 @@ namespace Elrevia.Tests.P081
         }
 
         [Fact]
+        public void WithTheStartsPluginsTheSelectionJobShowsTheModelAndAPackageItAdds()
+        {
+            string output = Host.Run("together-selection", "1", "Ledgers");
+            Assert.Contains("selected: 1", output);
+            Assert.Contains("property browser: 2 objects", output);
+        }
+
+        [Fact]
         public void SelectionFollowsTheActiveViewAndFallsBackToAnEmptyOne()
         {
             ISelectionManager manager = SelectionManagerAccess.Manager;

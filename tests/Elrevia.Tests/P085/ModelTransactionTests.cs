@@ -133,6 +133,20 @@ namespace Elrevia.Tests.P085
         }
 
         [Fact]
+        public void WithTheStartsPluginsTheCommandJobAddsAPackageToASupportedProjectAndItsUndoRemovesIt()
+        {
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p085c-" + System.Guid.NewGuid().ToString("N").Substring(0, 8));
+            System.IO.Directory.CreateDirectory(folder);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "Shapes.cs"), "namespace Shapes { class Circle { } }\n");
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, System.IO.Path.GetFileName(folder) + ".dproj"), "");
+            string output = Host.Run("together-command", "Ledgers", folder);
+            Assert.Contains("added: Package Ledgers", output);
+            Assert.Contains("model package: Ledgers", output);
+            Assert.Contains("undo: add package", output);
+            Assert.Contains("after undo: Ledgers.cs removed", output);
+        }
+
+        [Fact]
         public void AModelExtensionLoadedAfterThePluginsLeavesTheModelAndItsRegistryAsTheyAre()
         {
             Model model = ModelAccess.getInstance();
