@@ -410,9 +410,9 @@ namespace com.elrevia.cbuilder.parser
                     Token last = (operators.isEmpty() ? null : (Token)operators.peek());
 
                     // An operator pops the stack only when its precedence is not above the top and
-                    // the top is not an open parenthesis. Otherwise it is pushed, so
-                    // higher-precedence operators wait on the stack.
-                    if (!(operators.isEmpty()) &&
+                    // the top is not an open parenthesis; an open parenthesis pops nothing. Otherwise
+                    // it is pushed, so higher-precedence operators wait on the stack.
+                    if (!(operators.isEmpty()) && tok.kind != CPPTokenizerConstants._LPAREN &&
                         getPrecedence(tok) <= getPrecedence(last) &&
                         !(last.kind == CPPTokenizerConstants._LPAREN))
                     {
@@ -431,10 +431,12 @@ namespace com.elrevia.cbuilder.parser
                             if (last.kind == CPPTokenizerConstants._RPAREN) isParens++;
                             else if (last.kind == CPPTokenizerConstants._LPAREN) isParens--;
                             else postfix.add(last);
+                            if (!(operators.isEmpty())) last = (Token)operators.peek();
                         }
-                        operators.push(tok);
                     }
-                    else operators.push(tok);
+                    // A close parenthesis is not pushed: it takes its open parenthesis off the stack.
+                    if (tok.kind != CPPTokenizerConstants._RPAREN) operators.push(tok);
+                    else if (!(operators.isEmpty())) operators.pop();
                 }
             }
             // Whatever is left on the stack goes to the output in pop order. Unmatched parentheses

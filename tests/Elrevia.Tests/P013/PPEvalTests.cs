@@ -27,5 +27,14 @@ namespace Elrevia.Tests.P013
             Assert.False(Eval("defined UNDEFINED"));
             Assert.False(Eval("* 2"));
         }
+
+        [Fact]
+        public void OperatorsWaitForTheirPrecedenceAndParentheses()
+        {
+            Assert.True(Eval("1 && 5*2 > 9"));
+            Assert.False(Eval("0 > (3)"));
+            Assert.False(Eval("1 - (1)"));
+            Assert.True(Eval("2 * (VERSION) + 4 == 10"));
+        }
     }
 }
