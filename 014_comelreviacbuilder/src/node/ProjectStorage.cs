@@ -58,7 +58,15 @@ namespace com.elrevia.cbuilder.node
 
 			// External resolution is turned off in readData. The file path must exist and be set
 			// before this is called.
-			readData(new System.Xml.XmlTextReader(project.getUrl().getAbsolutePath()));
+			System.Xml.XmlTextReader reader = new System.Xml.XmlTextReader(project.getUrl().getAbsolutePath());
+			try
+			{
+				readData(reader);
+			}
+			finally
+			{
+				reader.Close();
+			}
 		}
 
         /// <summary>

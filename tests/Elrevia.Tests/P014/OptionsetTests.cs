@@ -31,6 +31,11 @@ namespace Elrevia.Tests.P014
             optionsets[0].revert();
             Assert.Equal("debug options", optionsets[0].getDescription());
             Assert.Equal("Od", optionsets[0].getProperty("compiler", "optimize", null));
+
+            // A project read from its file is saved over it again.
+            read.setProperty("sys", "type", "gui");
+            read.save();
+            Assert.Equal("gui", Project.getProject(path).getProperty("sys", "type"));
         }
 
         [Fact]
