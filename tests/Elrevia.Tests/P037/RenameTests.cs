@@ -24,5 +24,19 @@ namespace Elrevia.Tests.P037
             Assert.Contains("function TShape.Size: Integer;", text);
             Assert.Contains("function TBox.Area: Integer;", text);
         }
+
+        [Fact]
+        public void ChangeParamsReordersTheArgumentsOfACallInsideAnotherCall()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "p037-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "Calc.pas"), "unit Calc;\ninterface\ntype\n  TCalc = class\n    function Mix(A, B: Integer): Integer;\n  end;\nimplementation\nfunction TCalc.Mix(A, B: Integer): Integer;\nbegin\n  Result := A - B;\nend;\nend.\n");
+            File.WriteAllText(Path.Combine(folder, "Run.pas"), "program Run;\nuses Calc;\nvar C: TCalc;\nbegin\n  WriteLn(C.Mix(10, 3));\nend.\n");
+            IdeHost.IdeCore.Start();
+
+            Assert.Equal(0, IdeHost.Jobs030.ChangeParams(new string[] { folder, "Mix", "A, B: Integer", "B, A: Integer" }));
+
+            Assert.Contains("  WriteLn(C.Mix(3, 10));\n", File.ReadAllText(Path.Combine(folder, "Run.pas")));
+        }
     }
 }

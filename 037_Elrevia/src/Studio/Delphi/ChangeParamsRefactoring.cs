@@ -410,8 +410,10 @@ namespace Elrevia.Studio.Delphi
 				{
                     Node expr = ((ExpressionStatement)stmt).expression;
 					// Descends binary operators toward the side holding the reference, stopping at
-					// a call node.
-					while (expr is BinaryOp	&& expr.kind != Node.Kind.Call)
+					// the call node whose callee holds it (a call in another call's arguments is
+					// descended into).
+					while (expr is BinaryOp	&& (expr.kind != Node.Kind.Call ||
+						reference.startLoc > ((BinaryOp)expr).left.endLoc))
 					{
 						if (reference.startLoc <= ((BinaryOp)expr).left.endLoc)
 						{
