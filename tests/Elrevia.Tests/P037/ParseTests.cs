@@ -63,6 +63,18 @@ namespace Elrevia.Tests.P037
         }
 
         [Fact]
+        public void PasDomWritesAConstructorAsCreate()
+        {
+            string file = Unit("Dumpers.pas", "unit Dumpers;\n\ninterface\n\ntype\n  TDumper = class\n  public\n    constructor Create(AOwner: TDumper);\n  end;\n\nimplementation\n\nconstructor TDumper.Create(AOwner: TDumper);\nbegin\nend;\n\nend.\n");
+
+            int result;
+            string output = Run(IdeHost.Jobs037.PasDom, file, out result);
+
+            Assert.Contains("  public\n    constructor Create(AOwner: TDumper);\n", output);
+            Assert.Contains("implementation\n\nconstructor TDumper.Create(AOwner: TDumper);\n", output);
+        }
+
+        [Fact]
         public void AUnitOfTheCompiledLibrariesStaysUnresolvedAndTheParseGoesOn()
         {
             string file = Unit("Unit1.pas", "unit Unit1;\n\ninterface\n\nuses Forms;\n\ntype\n  TForm1 = class(TForm)\n  end;\n\nimplementation\n\nend.\n");

@@ -396,7 +396,8 @@ namespace Elrevia.Delphi
 				output.Write("constructor ");
 			else
 				output.Write(IsFunction(m) ? "function " : "procedure ");
-			output.Write(m is CodeConstructor && name.IndexOf('.') < 0 ? "Create" : name);
+			// A constructor's member name is ".ctor"; in Pascal it is Create, qualified or not.
+			output.Write(m is CodeConstructor ? name.Substring(0, name.Length - m.Name.Length) + "Create" : name);
 			GenerateParameters(m.Parameters);
 			if (IsFunction(m))
 				output.Write(": " + CodeGenUtils.GetTypeOutput(m.ReturnType));
