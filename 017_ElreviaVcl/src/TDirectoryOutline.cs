@@ -39,6 +39,7 @@ namespace Elrevia.Vcl {
 		public TDirectoryOutline(System.ComponentModel.Component AOwner) : base(AOwner)
 		{
 			set_PictureLeaf(get_PictureClosed());
+			ItemSeparator = System.IO.Path.DirectorySeparatorChar.ToString();
 			Options = (TOutlineOptions)(1 << (int)TOutlineOption.ooDrawFocusRect);
 			TextCase = TTextCase.tcLowerCase;
 			AssignCaseProc();
@@ -74,7 +75,7 @@ namespace Elrevia.Vcl {
 			UpDrive = (char) Elrevia.Delphi.Units.System.UpCase(NewDrive);
 
 			// If it's not an uppercase character then return.
-			if ((UpDrive < 'A') | (UpDrive >= '['))
+			if (((UpDrive < 'A') | (UpDrive >= '[')) && NewDrive != System.IO.Path.DirectorySeparatorChar)
 			{
 
 			}
@@ -218,21 +219,21 @@ namespace Elrevia.Vcl {
 
 			int N;
 
-			// FullPath joins the drive node "c:\" to its children with another backslash, giving
-			// "c:\\windows"; removing one backslash yields "c:\windows".
-			N = Elrevia.Delphi.Units.System.Pos(@":\\", LevelInfo.RootName);
+			// FullPath joins the root node "c:\" (here "/") to its children with another separator,
+			// giving "c:\\windows" ("//tmp"); removing one yields "c:\windows" ("/tmp").
+			N = Elrevia.Delphi.Units.System.Pos(ItemSeparator + ItemSeparator, LevelInfo.RootName);
 			if (N != 0)
 			{
-				LevelInfo.RootName = LevelInfo.RootName.Remove(N + 1, 1);
+				LevelInfo.RootName = LevelInfo.RootName.Remove(N, 1);
 			}
 
 			if (LevelInfo.RootName != "")
 			{
 				// The drive root already ends in a backslash, so none is added before the "*.*"
 				// mask.
-				if (LevelInfo.RootName[LevelInfo.RootName.Length - 1] != '\\')
+				if (LevelInfo.RootName[LevelInfo.RootName.Length - 1] != System.IO.Path.DirectorySeparatorChar)
 				{
-					LevelInfo.RootName = LevelInfo.RootName + "\\";
+					LevelInfo.RootName = LevelInfo.RootName + ItemSeparator;
 				}
 			}
 
@@ -315,7 +316,7 @@ namespace Elrevia.Vcl {
 		/// </summary>
 		protected internal virtual void BuildTree() {
 			Clear();
-			AddChild(0, ForceCase(Drive + ":\\"));
+			AddChild(0, ForceCase(System.IO.Path.GetPathRoot(FDirectory)));
 			WalkTree(FDirectory);
 			Change();
 		}
@@ -362,10 +363,10 @@ namespace Elrevia.Vcl {
 			base.Click();
 			int N;
 			string localDir = this[this.SelectedItem].FullPath;
-			// Same double-backslash repair as in BuildOneLevel: "c:\\dir" becomes "c:\dir".
-			N = Elrevia.Delphi.Units.System.Pos(@":\\", localDir);
+			// Same doubled-separator repair as in BuildOneLevel: "c:\\dir" becomes "c:\dir".
+			N = Elrevia.Delphi.Units.System.Pos(ItemSeparator + ItemSeparator, localDir);
 			if (N != 0) {
-				localDir = localDir.Remove(N + 1, 1);
+				localDir = localDir.Remove(N, 1);
 			}
 			Directory = localDir;
 		}
@@ -490,12 +491,12 @@ namespace Elrevia.Vcl {
 			}
 			// Assumes at least one character remains after the drive prefix; Dest is expected to
 			// be a full path such as "c:\" or "c:\dir".
-			if (Temp[0] == '\\') {
+			if (Temp[0] == System.IO.Path.DirectorySeparatorChar) {
 				Temp = Temp.Remove(0, 1);
 			}
 			string S = Temp;
 			while (Temp.Length > 0) {
-				N1 = Temp.IndexOf('\\');
+				N1 = Temp.IndexOf(System.IO.Path.DirectorySeparatorChar);
 				if (N1 != -1) {
 					S = Temp.Substring(0, N1);
 					Temp = Temp.Substring(N1 + 1);
