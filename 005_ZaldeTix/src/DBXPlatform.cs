@@ -722,8 +722,12 @@ namespace ZaldeTix
           try
           {
             // Wait gives up the lock while blocked and takes it back before returning, either
-            // after a pulse or after the timeout. That is why FCount is checked again below.
-            Monitor.Wait(this, (int)Timeout);
+            // after a pulse, when FCount is checked again below, or after the timeout, which fails.
+            if (!Monitor.Wait(this, (int)Timeout))
+            {
+              --FWaiterCount;
+              return false;
+            }
           }
           catch (Exception)
           {
@@ -733,6 +737,7 @@ namespace ZaldeTix
           if (FCount > 0)
           {
             --FWaiterCount;
+            --FCount;
             Result = true;
           }
           else
@@ -743,7 +748,7 @@ namespace ZaldeTix
         }
         else
         {
-          --FWaiterCount;
+          --FCount;
           Result = true;
         }
       }

@@ -61,7 +61,7 @@ namespace Elrevia.Tests.P005
             public CountingDriverClass() { FInstanceTypeHandle = typeof(CountingDriver).TypeHandle; }
         }
 
-        private static TDBXIniFileConnectionFactory Open(string Name)
+        private static TDBXIniFileConnectionFactory Open(string Name, string Pool = "MaxConnections=2")
         {
             TDBXDriverRegistry.RegisterDriverClass("PoolTestDriver", new CountingDriverClass());
             string Dir = Path.Combine(Path.GetTempPath(), "p005-" + Path.GetRandomFileName());
@@ -69,7 +69,7 @@ namespace Elrevia.Tests.P005
             string Drivers = Path.Combine(Dir, "dbxdrivers.ini"), Connections = Path.Combine(Dir, "dbxconnections.ini");
             File.WriteAllText(Drivers, "[Installed Drivers]\nDBXPool=1\nPoolTestDriver=1\n\n[PoolTestDriver]\nVendorLib=none\n\n" +
                 "[DBXPool]\nDriverUnit=DBXPool\nDelegateDriver=True\nDriverAssemblyLoader=ZaldeTix.TDBXPoolDriverLoader\nDriverAssembly=ZaldeTix.DbxCommonDriver\n");
-            File.WriteAllText(Connections, "[Pool]\nDriverName=DBXPool\nMaxConnections=2\n\n" +
+            File.WriteAllText(Connections, "[Pool]\nDriverName=DBXPool\n" + Pool + "\n\n" +
                 "[" + Name + "]\nDriverName=PoolTestDriver\nDatabase=test\nUser_Name=u\nDelegateConnection=Pool\n");
             TDBXIniFileConnectionFactory Factory = new TDBXIniFileConnectionFactory();
             Factory.DriversFile = Drivers;
@@ -89,6 +89,19 @@ namespace Elrevia.Tests.P005
             Assert.Equal(TDBXErrorCodes.NotImplemented, Error.ErrorCode);
             Command.Free();
             Connection.Free();
+        }
+
+        [Fact]
+        public void APoolOfOneHandsOutNoSecondConnectionUntilTheFirstIsGivenBack()
+        {
+            TDBXIniFileConnectionFactory Factory = Open("PoolOfOne", "MaxConnections=1\nConnectTimeout=100");
+            CountingDriver.Made = 0;
+            TDBXConnection First = Factory.GetConnection("PoolOfOne", "", "");
+            Assert.Throws<TDBXError>(() => Factory.GetConnection("PoolOfOne", "", ""));
+            First.Free();
+            TDBXConnection Again = Factory.GetConnection("PoolOfOne", "", "");
+            Assert.Equal(1, CountingDriver.Made);
+            Again.Free();
         }
     }
 }
