@@ -117,7 +117,9 @@ namespace IdeHost
             Table.TableName = TableName;
             var DataSet = new TSQLDataSet(null);
             DataSet.SQLConnection = Connection;
-            DataSet.CommandText = "UPDATE " + TableName + " SET name = name";
+            var Fields = new TStringList();
+            Connection.GetFieldNames(TableName, Fields);
+            DataSet.CommandText = "UPDATE " + TableName + " SET " + Fields[0] + " = " + Fields[0];
             foreach (var Pair in new[] { Tuple.Create((System.ComponentModel.Component)Connection, new[] { "DriverName", "ConnectionName" }),
                 Tuple.Create((System.ComponentModel.Component)Table, new[] { "TableName", "IndexName", "IndexFieldNames" }) })
             {

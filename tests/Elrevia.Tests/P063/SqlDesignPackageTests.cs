@@ -41,7 +41,7 @@ namespace Elrevia.Tests.P063
             Assert.Contains("TSQLTable.TableName [TSQLTableNameProperty]  customers", output);
             Assert.Contains("TSQLTable.IndexName [TSQLIndexNameProperty]  IX_NAME,PRIMARY", output);
             Assert.Contains("TSQLTable.IndexFieldNames [TIdxColNamesProperty]  id\n", output);
-            Assert.Contains("executed  UPDATE customers SET name = name", output);
+            Assert.Contains("executed  UPDATE customers SET id = id", output);
             // the SQL editor reads its form file and runs up to its memo's window (Win32)
             Assert.Contains("CommandText [TSQLEditProperty] dialog stops  EntryPointNotFoundException in SendMessage", output);
         }
