@@ -118,7 +118,8 @@ namespace IdeHost
                     Provider.CreatePrimaryKey(new TDBXMetaDataIndex(args[2], "PK_" + args[2], Keys.Substring(4).Split(',')));
                 var Columns = (TDBXColumnsTableStorage)Provider.GetCollection("GetColumns " + Provider.QuoteIdentifierIfNeeded(args[2]));
                 while (Columns.Next())
-                    Console.WriteLine("column: {0} {1} precision={2} scale={3} nullable={4}", Columns.ColumnName, Columns.TypeName, Columns.Precision, Columns.Scale, Columns.Nullable);
+                    Console.WriteLine("column: {0} {1} precision={2} scale={3} nullable={4}", Columns.ColumnName, Columns.TypeName, Columns[TDBXColumnsIndex.Precision].IsNull() ? "" : Columns.Precision.ToString(),
+                        Columns[TDBXColumnsIndex.Scale].IsNull() ? "" : Columns.Scale.ToString(), Columns.Nullable);
                 Columns.Close();
                 var Indexes = (TDBXIndexesTableStorage)Provider.GetCollection("GetIndexes " + Provider.QuoteIdentifierIfNeeded(args[2]));
                 while (Indexes.Next())

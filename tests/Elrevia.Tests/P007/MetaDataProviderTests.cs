@@ -56,5 +56,18 @@ namespace Elrevia.Tests.P007
                 Connection.Close();
             }
         }
+
+        [Fact]
+        public void TheProviderJobShowsNoPrecisionOrScaleADateLacks()
+        {
+            string Root = Path.GetFullPath(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "../../../../.."));
+            string Name = "P007_" + Path.GetRandomFileName().Replace(".", "");
+            var Job = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", "\"" + Path.Combine(Root, "stubs/IdeHost/bin/Debug/net48/IdeHost.exe")
+                + "\" dbx-metadata-provider \"" + Path.Combine(Root, "examples/dbx") + "\" ConnectionName=MySQLConnection " + Name + " AMOUNT:decimal:7:2 SEEN:date") { UseShellExecute = false, RedirectStandardOutput = true });
+            string Output = Job.StandardOutput.ReadToEnd();
+            Job.WaitForExit();
+            Assert.Contains("column: AMOUNT decimal precision=7 scale=2 nullable=True", Output);
+            Assert.Contains("column: SEEN date precision= scale= nullable=True", Output);
+        }
     }
 }
