@@ -72,7 +72,11 @@ namespace IdeHost
                 Connection.URI = Server.URI;
                 Connection.ProviderType = "ZaldeTix.Provider.DataSync";
                 Console.WriteLine("connected to {0}; providers: {1}", Connection.URL, string.Join(", ", Connection.GetProviders()));
-                Print(Connection.GetData().Tables[args[2]]);
+                // the connection shows a failure in a message of its own and gives no data
+                DataSet Data = Connection.GetData();
+                if (Data == null)
+                    return 1;
+                Print(Data.Tables[args[2]]);
             }
             finally
             {

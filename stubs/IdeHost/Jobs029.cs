@@ -57,14 +57,17 @@ namespace IdeHost
             string before = System.IO.File.ReadAllText(file);
             RefactoringView view = (RefactoringView)Elrevia.Studio.ToolsAPI.ElreviaIDE.GetService(typeof(Elrevia.Studio.Refactoring.IRefactoringUserInterface));
             string shown = view.ToString();
-            EventHandler idle = delegate
+            EventHandler idle = null;
+            idle = delegate
             {
-                // The user in the rename dialog: the new name, Preview checked, OK.
+                // The user in the rename dialog: the new name, Preview checked, OK (a name the
+                // worker refuses keeps OK disabled or shows its problems, which the user reads).
                 foreach (Form form in Application.OpenForms)
                 {
                     Control[] name = form.Controls.Find("txtName", true), preview = form.Controls.Find("cbPreview", true);
                     if (name.Length == 0 || preview.Length == 0 || !form.Visible)
                         continue;
+                    Application.Idle -= idle;
                     name[0].Text = args[1];
                     ((CheckBox)preview[0]).Checked = true;
                     ((IButtonControl)form.AcceptButton).PerformClick();

@@ -49,6 +49,9 @@ namespace IdeHost
             }
             IElreviaPopupMenuService popupMenu = (IElreviaPopupMenuService)form.DesignerHost.GetService(typeof(IElreviaPopupMenuService));
             popupMenu.ShowContextMenu((CommandID)Menus[args.Length > 1 ? args[1] : "selection"], 0, 0);
+            // The designer stays open to the end, as in the IDE: once a message has shown, Mono's
+            // finalizer of its host at exit would unload it there, and the surface's window fails.
+            GC.SuppressFinalize(form.DesignerHost);
             return 0;
         }
     }

@@ -163,6 +163,7 @@ namespace IdeHost
                 return 1;
             }
             TableViewerControl viewer;
+            bool shown;
             try
             {
                 viewer = new TableViewerControl();
@@ -175,10 +176,10 @@ namespace IdeHost
             using (viewer)
             {
                 viewer.ShowTable(connection, null, args[1], args[1], false);
-                PrintRows(viewer, args[1]);
+                shown = PrintRows(viewer, args[1]);
             }
             connection.Close();
-            return 0;
+            return shown ? 0 : 1;
         }
 
         /// <summary>
@@ -338,16 +339,20 @@ namespace IdeHost
         }
 
         /// <summary>The grid's rows of a table viewer showing a table.</summary>
-        private static void PrintRows(TableViewerControl viewer, string name)
+        private static bool PrintRows(TableViewerControl viewer, string name)
         {
             DataGridView grid = null;
             foreach (Control control in viewer.Controls)
                 if (control is DataGridView)
                     grid = (DataGridView)control;
+            // a query that fails is shown in the viewer's message, and the grid is given no rows
+            if (grid.DataSource == null)
+                return false;
             DataTable table = ((DataSet)grid.DataSource).Tables[grid.DataMember];
             Console.WriteLine("{0}: {1} rows, {2}", name, table.Rows.Count, grid.ReadOnly ? "read-only" : "editable");
             foreach (DataRow row in table.Rows)
                 Console.WriteLine(String.Join(" | ", Array.ConvertAll(row.ItemArray, Convert.ToString)));
+            return true;
         }
 
         /// <summary>

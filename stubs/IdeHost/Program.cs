@@ -200,6 +200,7 @@ namespace IdeHost
                 {
                     string[] jobArgs = new string[args.Length - 1];
                     Array.Copy(args, 1, jobArgs, 0, jobArgs.Length);
+                    User.AnswerMessages();
                     return ((Job)job[2])(jobArgs);
                 }
             Console.Error.WriteLine("No job " + args[0]);

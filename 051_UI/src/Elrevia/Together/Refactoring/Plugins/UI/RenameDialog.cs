@@ -19,6 +19,7 @@ namespace Elrevia.Together.Refactoring.Plugins.UI
 		{
 			lblName.Name = "lblName";
 			txtName.Name = "txtName";
+			cbPreview.Name = "cbPreview";
 			lblName.Text = "New name:";
 			lblName.SetBounds(8, 8, 300, 16);
 			txtName.SetBounds(8, 26, 300, 20);
