@@ -24,5 +24,25 @@ namespace Elrevia.Tests.P036
             foreach (string Name in new[] { "TSpinButton", "TSpinEdit", "TCalendar", "TColorGrid", "TGauge", "TDirectoryOutline", "TCollapsePanel" })
                 Assert.Contains(Name + " (unit", output);
         }
+
+        // A package file that is not there: the manager shows its error in a modal form of the UI
+        // service, which the host reads and closes as the user would, and the job ends.
+        [Fact]
+        public void AMissingPackageEndsTheJobOnTheManagersMessage()
+        {
+            string missing = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".dll");
+            string host = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+                "../../../../../stubs/IdeHost/bin/Debug/net48/IdeHost.exe"));
+            Process job = Process.Start(new ProcessStartInfo("mono", "\"" + host + "\" design-package \"" + missing + "\"")
+                { UseShellExecute = false, RedirectStandardOutput = true });
+            System.Threading.Tasks.Task<string> output = job.StandardOutput.ReadToEndAsync();
+            bool ended = job.WaitForExit(60000);
+            if (!ended)
+                job.Kill();
+            Assert.True(ended, "the job waits on the message");
+            Assert.Contains("message \"\": System.IO.FileNotFoundException: / File name: '" + missing + "'", output.Result);
+            Assert.Contains("pressed OK", output.Result);
+            Assert.Equal(1, job.ExitCode);
+        }
     }
 }
