@@ -338,7 +338,7 @@ namespace IdeHost
             }
         }
 
-        /// <summary>The grid's rows of a table viewer showing a table.</summary>
+        /// <summary>The grid's rows of a table viewer showing a table; false when it shows none.</summary>
         private static bool PrintRows(TableViewerControl viewer, string name)
         {
             DataGridView grid = null;
