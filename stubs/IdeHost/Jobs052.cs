@@ -236,7 +236,7 @@ namespace IdeHost
                         Console.WriteLine("  {0}: {1} -> {2}{3}", child.getProperty("$metaclass"),
                             DesignModelAccess.Model.FindByUid(((IDSDiagramElement)child).getSource()).getProperty("$name"),
                             DesignModelAccess.Model.FindByUid(((IDSDiagramElement)child).getDestination()).getProperty("$name"),
-                            child.getProperty("@kind") != null ? " (@kind " + child.getProperty("@kind") + ")" : child.getProperty("@link") != null ? " (@link " + child.getProperty("@link") + ")" : "");
+                            child.getProperty("@kind") != null ? " (@kind " + child.getProperty("@kind") + ")" : " (@link " + ModelAccess.getInstance().findElement(DSUtils.UinHelper.getUin(child)).getPropertyValue("@link") + ")");
             }
             return 0;
         }

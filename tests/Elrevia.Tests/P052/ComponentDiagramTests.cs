@@ -10,7 +10,8 @@ namespace Elrevia.Tests.P052
     /// to the project's UML 2.0 design package and refused by the licence check; behind it the
     /// diagram is made, the module's create action makes two components (indirectly instantiated; an
     /// empty name refused), its delegation connector action links them (its kind set by the module's
-    /// create performer), and the diagram is saved and read back.</summary>
+    /// create performer), its aggregation link action makes a KernelAssociation20 whose @link the
+    /// class 2.0 module's performer keeps, and the diagram is saved and read back.</summary>
     public class ComponentDiagramTests
     {
         [Fact]
@@ -36,6 +37,7 @@ namespace Elrevia.Tests.P052
             // The create action's and the connector performer's properties reach the design elements.
             Assert.Contains("  @isIndirectlyInstantiated = True", output);
             Assert.Contains("  rc:delegationConnector20: Billing -> Payments (@kind delegation)", output);
+            Assert.Contains("  KernelAssociation20: Payments -> Billing (@link aggregation)", output);
         }
     }
 }

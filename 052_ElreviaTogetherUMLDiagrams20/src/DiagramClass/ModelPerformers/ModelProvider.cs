@@ -180,6 +180,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.ModelPerformers {
       object[] performer40 = { "CProperty", "@$supplierQualifier", "KernelAssociation20", null, "design", new QualifierPropertyPerformer20("@$supplierQualifier", "@__supplierQualifier") };
       this.addPerformer(performer40);
 
+      // CProperty - @link [ KernelAssociation20 ]
+      object[] performer40a = { "CProperty", "@link", "KernelAssociation20", new LinkTypePropertyPerformer() };
+      this.addPerformer(performer40a);
+
       // ReferenceProperty - $inplace_string [ Slot20 : design ]
       object[] performer41 = { "ReferenceProperty", "$inplace_string", "Slot20", null, null, "design", new SlotInplacePropertyPerformer() };
       this.addPerformer(performer41);
