@@ -277,8 +277,9 @@ namespace IdeHost
         }
 
         /// <summary>folder name: the folder opened as a C# project with model support (which attaches
-        /// 070's SciDeltaProvider); a class of the given name added on disk to its first source file,
-        /// the file's module told that it changed, as the editor's buffer tells it; at the end of the
+        /// 070's SciDeltaProvider); a class of the given name added on disk to its first source file, in
+        /// the file's first namespace (or the global one), the file's module told that it changed, as
+        /// the editor's buffer tells it; at the end of the
         /// next model transaction the code model's change reaches the model as a delta; prints the
         /// model's events and whether the class is in the model.</summary>
         public static int Delta(string[] args)
@@ -301,13 +302,15 @@ namespace IdeHost
                 return 1;
             }
             Console.WriteLine("before: " + (Find(project, "Class", args[1]) == null ? "not in the model" : "in the model"));
-            System.IO.File.AppendAllText(file, "\nnamespace Demo { public class " + args[1] + " { } }\n");
+            // the class goes where the file's classes are: into its first namespace, or the global one
+            string ns = System.Text.RegularExpressions.Regex.Match(System.IO.File.ReadAllText(file), @"^\s*namespace\s+([\w.]+)", System.Text.RegularExpressions.RegexOptions.Multiline).Groups[1].Value;
+            System.IO.File.AppendAllText(file, ns.Length > 0 ? "\nnamespace " + ns + " { public class " + args[1] + " { } }\n" : "\npublic class " + args[1] + " { }\n");
             ((FileModule)Elrevia.Studio.ToolsAPI.ElreviaIDE.ModuleServices.FindModule(file)).OnModified();
             Elrevia.Together.OpenAPI3.Notify.NotificationDispatcher.Instance.SubscribeToCategory(Elrevia.Together.OpenAPI3.Notify.EVENT_CATEGORY.EVTCTG_Model, new PrintingListener());
             Elrevia.Together.OpenAPI3.Notify.NotificationDispatcher.Instance.SubscribeToCategory(Elrevia.Together.OpenAPI3.Notify.EVENT_CATEGORY.EVTCTG_Model, new DeltaListener());
             Run("update", () => project);
             // the class by its code model uin, as the model finds it (070's FindSciElementPerformer)
-            SciClass code = SciHelperAccess.SciHelper.FindSciProject(project).FindClass("Demo." + args[1]);
+            SciClass code = SciHelperAccess.SciHelper.FindSciProject(project).FindClass(ns.Length > 0 ? ns + "." + args[1] : args[1]);
             Element added = code == null ? null : model.findElement(SciHelperAccess.SciHelper.getUin(code));
             Console.WriteLine("after: " + (added == null ? "not in the model" : "in the model: " + added.getUniqueName().getUin()
                 + " in " + added.getParent().getUniqueName().getName()));

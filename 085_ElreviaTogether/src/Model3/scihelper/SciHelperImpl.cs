@@ -118,10 +118,13 @@ namespace Elrevia.Together.Model3.scihelper
 
 		/// <summary>
 		/// Produces "source:" followed by the project name, a colon and the qualified name; for
-		/// example, project P and element a.B give "source:P:a.B".
+		/// example, project P and element a.B give "source:P:a.B". The root namespace stands for its
+		/// project in the model (070's BindNodeWithModel, SciDeltaProvider) and has the project's uin.
 		/// </summary>
 		public override string getUin(SciElement sciElement)
 		{
+			if (sciElement == sciElement.Project.RootNamespace)
+				return getUin(sciElement.Project);
 			String projectName = sciElement.Project.Name;
 			System.Text.StringBuilder sb = new System.Text.StringBuilder( "source:" );
 			sb.Append( projectName );
