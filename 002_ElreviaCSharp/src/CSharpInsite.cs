@@ -185,12 +185,8 @@ namespace Elrevia.CSharp
 						case Node.Kind.Dot:
 						{
 							BinaryOp left = (BinaryOp) call.left;
-							// The scope of the call's own result type is preferred when it has
-							// one, and the scope of the callee's type is the fallback.
-							if (call.type != null && call.type.UnfilteredType.scope != null)
-								initialScopeToUse = call.type.UnfilteredType.scope;
-							else
-								initialScopeToUse = call.left.type.UnfilteredType.scope;
+							// The called member is looked up in the scope of its qualifier's type.
+							initialScopeToUse = left.left.type.UnfilteredType.scope;
 							nodeCareAbout = left.right.ContainsOffset(offset);
 							nodeBeforeTheCall = left.right;
 							break;

@@ -57,6 +57,18 @@ namespace Elrevia.Tests.P002
         }
 
         [Fact]
+        public void CompletionInFrontOfACallListsTheQualifiersMembersNotTheResults()
+        {
+            string file = Write("P002InsiteCall", "Band.cs", "namespace Music { class Drum { public int Hit() { return 1; } }\n" +
+                "  class Band { void Play() { Drum snare = new Drum(); snare.Hit(); } } }");
+            int result;
+            string output = Run(IdeHost.Jobs002.CsInsite, out result, file, "2", "61");
+            Assert.Equal(0, result);
+            Assert.Contains("Method int Hit()\n", output);
+            Assert.DoesNotContain("MaxValue", output);
+        }
+
+        [Fact]
         public void TheImportRefactoringAddsTheUsingOfAnUnresolvedNameOnly()
         {
             string source = "namespace Demo\n{\n  class Writer { string Join() { StringBuilder b = new StringBuilder(); return b.ToString(); } }\n}\n";
