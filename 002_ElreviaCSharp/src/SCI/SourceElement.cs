@@ -317,7 +317,9 @@ namespace Elrevia.CSharp.SCI
                     break;
                 }
 
-                return File.TextFor (startOffset, endOffset);
+                // Node locations are global, so the file's base is subtracted before reading.
+                int baseLoc = File.BaseLoc;
+                return File.TextFor (startOffset - baseLoc, endOffset - baseLoc);
             }
         }
 
