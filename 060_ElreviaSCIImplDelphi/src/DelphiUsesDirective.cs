@@ -164,8 +164,15 @@ namespace Elrevia.SCI.Impl.Delphi
 			{
 				DelphiProject delphiProject = ((SciObject)this).Project as DelphiProject;
 				// Compiled units are loaded before any lookup, even when a cached result is
-				// returned.
-				delphiProject.DCU.EnsureUnits();
+				// returned; they are read through the native compiler, and where its library
+				// can't be loaded the lookup goes on among the source units, as NewResolver does.
+				try
+				{
+					delphiProject.DCU.EnsureUnits();
+				}
+				catch (DllNotFoundException)
+				{
+				}
 				// The cached file is reused unless it has since been deleted.
 				if (this.cashed_referenced_file != null && !this.cashed_referenced_file.IsDeleted)
 				{
