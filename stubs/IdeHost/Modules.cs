@@ -170,13 +170,24 @@ namespace IdeHost
         {
             CompilerParameters parameters = new CompilerParameters(new string[] { "System.dll", "System.Drawing.dll", "System.Windows.Forms.dll", "System.Web.dll" });
             parameters.GenerateInMemory = true;
-            CompilerResults results = new CSharpCodeProvider().CompileAssemblyFromFile(parameters, fileName);
+            // The file is compiled with the rest of its project, the C# files of its folder (the
+            // test cases written beside them, *Tests.cs, belong to the test project), and only
+            // the types it declares are described.
+            ArrayList files = new ArrayList();
+            foreach (string file in Directory.GetFiles(Path.GetDirectoryName(fileName), "*.cs"))
+                if (file == fileName || !file.EndsWith("Tests.cs"))
+                    files.Add(file);
+            CompilerResults results = new CSharpCodeProvider().CompileAssemblyFromFile(parameters, (string[])files.ToArray(typeof(string)));
             if (results.Errors.HasErrors)
                 throw new InvalidOperationException(results.Errors[0].ToString());
+            string text = File.ReadAllText(fileName);
             CodeCompileUnit unit = new CodeCompileUnit();
             Hashtable namespaces = new Hashtable();
             foreach (Type type in results.CompiledAssembly.GetExportedTypes())
             {
+                string name = Regex.Escape(type.Name.Split('`')[0]);
+                if (!Regex.IsMatch(text, @"\b(class|interface|struct|enum)\s+" + name + @"\b|\bdelegate\b[^;(]*\b" + name + @"\s*[<(]"))
+                    continue;
                 CodeNamespace ns = (CodeNamespace)namespaces[type.Namespace ?? ""];
                 if (ns == null)
                 {
