@@ -165,13 +165,15 @@ namespace Elrevia.SCI.Impl.Delphi
 				DelphiProject delphiProject = ((SciObject)this).Project as DelphiProject;
 				// Compiled units are loaded before any lookup, even when a cached result is
 				// returned; they are read through the native compiler, and where its library
-				// can't be loaded the lookup goes on among the source units, as NewResolver does.
+				// can't be loaded only the source units are searched, as NewResolver does.
+				bool loaded = true;
 				try
 				{
 					delphiProject.DCU.EnsureUnits();
 				}
 				catch (DllNotFoundException)
 				{
+					loaded = false;
 				}
 				// The cached file is reused unless it has since been deleted.
 				if (this.cashed_referenced_file != null && !this.cashed_referenced_file.IsDeleted)
@@ -199,7 +201,7 @@ namespace Elrevia.SCI.Impl.Delphi
 				}
 				// The compiled-unit lookup gets the raw reference text, not the aliased name used
 				// in the project searches.
-				this.cashed_referenced_file = delphiProject.DCU.GetDCU(base.file, this.referenceText);
+				this.cashed_referenced_file = loaded ? delphiProject.DCU.GetDCU(base.file, this.referenceText) : null;
 				return this.cashed_referenced_file;
 			}
 		}

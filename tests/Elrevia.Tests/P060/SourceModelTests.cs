@@ -78,5 +78,20 @@ namespace Elrevia.Tests.P060
             Assert.StartsWith("moved to Circles.TShape\n", output);
             Assert.Contains("  Circles.pas: TShape\n", output);
         }
+
+        // The moved class's base is looked up through the target unit's uses clause, without the
+        // native compiler's library.
+        [Fact]
+        public void SciMoveOfADerivedClassToAUnitThatUsesItsBasesUnitMovesIt()
+        {
+            string folder = Folder();
+            File.WriteAllText(Path.Combine(folder, "Solids.pas"), "unit Solids;\n\ninterface\n\nuses Shapes;\n\nimplementation\n\nend.\n");
+
+            string output = Run(IdeHost.Jobs077.SciMove, "Circles.TCircle", "Solids", folder);
+
+            Assert.StartsWith("moved to Solids.TCircle\n", output);
+            Assert.Contains("TCircle = class(TShape)", File.ReadAllText(Path.Combine(folder, "Solids.pas")));
+            Assert.DoesNotContain("TCircle", File.ReadAllText(Path.Combine(folder, "Circles.pas")));
+        }
     }
 }
