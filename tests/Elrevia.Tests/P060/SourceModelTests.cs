@@ -84,14 +84,17 @@ namespace Elrevia.Tests.P060
         [Fact]
         public void SciMoveOfADerivedClassToAUnitThatUsesItsBasesUnitMovesIt()
         {
+            // (units of names of its own: the model may hold the folders of the tests before)
             string folder = Folder();
-            File.WriteAllText(Path.Combine(folder, "Solids.pas"), "unit Solids;\n\ninterface\n\nuses Shapes;\n\nimplementation\n\nend.\n");
+            File.WriteAllText(Path.Combine(folder, "Hulls.pas"), "unit Hulls;\n\ninterface\n\ntype\n  THull = class\n  end;\n\nimplementation\n\nend.\n");
+            File.WriteAllText(Path.Combine(folder, "Barges.pas"), "unit Barges;\n\ninterface\n\nuses Hulls;\n\ntype\n  TBarge = class(THull)\n  end;\n\nimplementation\n\nend.\n");
+            File.WriteAllText(Path.Combine(folder, "Docks.pas"), "unit Docks;\n\ninterface\n\nuses Hulls;\n\nimplementation\n\nend.\n");
 
-            string output = Run(IdeHost.Jobs077.SciMove, "Circles.TCircle", "Solids", folder);
+            string output = Run(IdeHost.Jobs077.SciMove, "Barges.TBarge", "Docks", folder);
 
-            Assert.StartsWith("moved to Solids.TCircle\n", output);
-            Assert.Contains("TCircle = class(TShape)", File.ReadAllText(Path.Combine(folder, "Solids.pas")));
-            Assert.DoesNotContain("TCircle", File.ReadAllText(Path.Combine(folder, "Circles.pas")));
+            Assert.StartsWith("moved to Docks.TBarge\n", output);
+            Assert.Contains("TBarge = class(THull)", File.ReadAllText(Path.Combine(folder, "Docks.pas")));
+            Assert.DoesNotContain("TBarge", File.ReadAllText(Path.Combine(folder, "Barges.pas")));
         }
     }
 }
