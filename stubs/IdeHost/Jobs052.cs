@@ -233,10 +233,15 @@ namespace IdeHost
                     Console.WriteLine("  @isIndirectlyInstantiated = {0}", node.getProperty("@isIndirectlyInstantiated"));
                 foreach (IDSElement child in node.GetChildElements())
                     if (child is IDSDiagramElement && ((IDSDiagramElement)child).getSource() != null)
+                    {
+                        // a link's @link as the model reads it back (its performer keeps it in flags)
+                        Element link = ModelAccess.getInstance().findElement(DSUtils.UinHelper.getUin(child));
+                        string kind = link == null ? null : link.getPropertyValue("@link");
                         Console.WriteLine("  {0}: {1} -> {2}{3}", child.getProperty("$metaclass"),
                             DesignModelAccess.Model.FindByUid(((IDSDiagramElement)child).getSource()).getProperty("$name"),
                             DesignModelAccess.Model.FindByUid(((IDSDiagramElement)child).getDestination()).getProperty("$name"),
-                            child.getProperty("@kind") != null ? " (@kind " + child.getProperty("@kind") + ")" : " (@link " + ModelAccess.getInstance().findElement(DSUtils.UinHelper.getUin(child)).getPropertyValue("@link") + ")");
+                            child.getProperty("@kind") != null ? " (@kind " + child.getProperty("@kind") + ")" : !string.IsNullOrEmpty(kind) ? " (@link " + kind + ")" : "");
+                    }
             }
             return 0;
         }

@@ -2,6 +2,7 @@
 // does not answer (an error the program's own code checks and shows, a dialog that keeps OK
 // disabled) is read and closed as the user would: its text printed, the button it offers pressed.
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -12,7 +13,7 @@ namespace IdeHost
         [ThreadStatic] private static Timer timer;
         [ThreadStatic] private static Form waiting;
         [ThreadStatic] private static int ticks;
-        [ThreadStatic] private static System.Collections.Generic.List<Form> covered;
+        [ThreadStatic] private static List<Form> covered;
 
         /// <summary>
         /// From now on, on this thread: the topmost modal form, once it has stood unanswered for
@@ -24,7 +25,7 @@ namespace IdeHost
         {
             if (timer != null)
                 return;
-            covered = new System.Collections.Generic.List<Form>();
+            covered = new List<Form>();
             timer = new Timer();
             timer.Interval = 250;
             timer.Tick += delegate
@@ -51,7 +52,7 @@ namespace IdeHost
 
         static void Answer(Form form)
         {
-            string[] texts = Texts(form, new System.Collections.Generic.List<string>()).ToArray();
+            string[] texts = Texts(form, new List<string>()).ToArray();
             Console.WriteLine(texts.Length == 0 ? "dialog \"{0}\"" : "message \"{0}\": {1}", form.Text, string.Join(" / ", texts));
             IButtonControl ok = form.AcceptButton ?? Button(form, DialogResult.OK), cancel = form.CancelButton ?? Button(form, DialogResult.Cancel);
             bool disabled = ok is Control && !((Control)ok).Enabled;
@@ -66,7 +67,7 @@ namespace IdeHost
                 form.Close();
         }
 
-        static System.Collections.Generic.List<string> Texts(Control parent, System.Collections.Generic.List<string> texts)
+        static List<string> Texts(Control parent, List<string> texts)
         {
             // Mono's message box draws its text itself.
             FieldInfo text = parent.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
