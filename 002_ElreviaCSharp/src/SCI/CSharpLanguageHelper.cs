@@ -65,7 +65,7 @@ namespace Elrevia.CSharp.SCI
 		public IEnumerable GetDirectiveList(SciScope scope) { return new object[0]; }
 		public SciParameterPassingMode GetParameterPassingMode(SciExpression argument) { return default(SciParameterPassingMode); }
 		public SciMethod GetImplicitConstructor(SciClass clazz) { return null; }
-		public string GetNamespaceDeclPostfix(SciNamespaceDeclaration nsd) { return "}"; }
+		public string GetNamespaceDeclPostfix(SciNamespaceDeclaration nsd) { return ""; }
 		public IEnumerable GetParametrizedReferenceParamets(SciReference type) { return new object[0]; }
 		public SciReference GetParametrizedReferenceName(SciReference reference) { return reference; }
 		public SciReference GetReferenceLeftPartOfMemeberAccess(SciReference sciReference) { return null; }

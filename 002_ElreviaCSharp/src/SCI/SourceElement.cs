@@ -343,6 +343,7 @@ namespace Elrevia.CSharp.SCI
         }
 
         void SciElement.VisitReferences (SciReferenceVisitor visitor) { 
+            VisitDeclaredTypes (visitor);
             VisitBodyReferences (visitor);
         }
 
@@ -352,8 +353,23 @@ namespace Elrevia.CSharp.SCI
 
         void SciElement.VisitReferences (SciReferenceVisitor visitor, 
             bool inDelarationsOnly) { 
+            VisitDeclaredTypes (visitor);
             if (!inDelarationsOnly) {
                 VisitBodyReferences (visitor);
+            }
+        }
+
+        /// <summary>
+        /// The types a member declares (a field's or property's type, a method's return and
+        /// parameter types), as its VisitReferences for one element reads them.
+        /// </summary>
+        protected virtual void VisitDeclaredTypes (SciReferenceVisitor visitor) {
+        }
+
+        /// <summary>Hands on a declared type that stands for an element of the model.</summary>
+        protected static void VisitDeclaredType (SciReferenceVisitor visitor, SciType type) {
+            if (type != null && type.ReferencedElement != null) {
+                visitor (type);
             }
         }
 

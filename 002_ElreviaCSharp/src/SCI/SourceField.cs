@@ -38,6 +38,10 @@ namespace Elrevia.CSharp.SCI
 			}
 		}
 
+		protected override void VisitDeclaredTypes (SciReferenceVisitor visitor) {
+			VisitDeclaredType (visitor, ((SciVariable)this).Type);
+		}
+
 		public override string Signature {
             get {
                 return Name;

@@ -20,6 +20,11 @@ namespace Elrevia.CSharp.SCI
 			}
 		}
 
+		protected override void VisitDeclaredTypes(SciReferenceVisitor visitor)
+		{
+			VisitDeclaredType(visitor, Type);
+		}
+
 		internal override SciElementKind Kind
 		{get
 		{

@@ -40,6 +40,14 @@ namespace Elrevia.CSharp.SCI
 				parameter.VisitReferences(visitor, referencedElement);
 		}
 
+		protected override void VisitDeclaredTypes(SciReferenceVisitor visitor)
+		{
+			SciMethod method = this;
+			VisitDeclaredType(visitor, method.ReturnType);
+			foreach(SciParameter parameter in method.ParameterList.Parameters)
+				VisitDeclaredType(visitor, ((SciVariable)parameter).Type);
+		}
+
 		internal override string Name {
 			get { return base.Name; }
 			set {

@@ -253,6 +253,11 @@ namespace Elrevia.CSharp.SCI {
       this.space = space;
     }
 
+    // A namespace has no node, so no symbol.
+    internal override Symbol GetSymbol() {
+      return null;
+    }
+
     protected override void VisitReferences(SciReferenceVisitor vistior, SciElement referencedElement) {
       foreach (SciNamespace subSpace in ((SciNamespace) this).Namespaces) {
         ((SciElement) subSpace).VisitReferences(vistior, referencedElement);

@@ -410,24 +410,41 @@ namespace com.elrevia.refactoring.plugins.@base
 							}
 						}
 					}
-					else if (_membersToMove.contains(element) && sci_Renamed.SciTools.isInBody(reference) && !isQualified(reference))
+					else if (_membersToMove.contains(element) && sci_Renamed.SciTools.isInBody(reference))
 					{
 						// A model whose bodies give their names as references, not expressions (002's
 						// C#): a plain name in a body is qualified by the destination class as the
-						// plain name of an expression is above.
-						_enclosingInstance.getChanger().changeReference(reference, _destinationClassName + _enclosingInstance.getLanguageHelper().getFqnSeparator() + reference.getText());
+						// plain name of an expression is above; a qualified one has its qualifier
+						// replaced, as a member access's first operand is.
+						System.String separator = _enclosingInstance.getLanguageHelper().getFqnSeparator();
+						int start = qualifierStart(reference, separator);
+						if (start < 0)
+							_enclosingInstance.getChanger().changeReference(reference, _destinationClassName + separator + reference.getText());
+						else
+							_enclosingInstance.getChanger().changeReference(new references.SplitReference(reference.getContainingFile(), new references.MySciTextPositions(start, reference.getPositions().getEndOffset()), element, reference), findReplacementName(reference) + separator + reference.getText());
 					}
 				}
 			}
 			
-			/// <summary>Whether the reference's name follows a qualifier in its file's text.</summary>
-			private bool isQualified(sci.SciReference reference)
+			/// <summary>Where the qualifier before the reference's name starts in its file's text
+			/// (the a of a.b.c for c), or -1 where the name follows no qualifier.</summary>
+			private int qualifierStart(sci.SciReference reference, System.String separator)
 			{
 				string text = reference.getContainingFile().getText();
-				int start = reference.getPositions().getStartOffset();
-				while (start > 0 && System.Char.IsWhiteSpace(text[start - 1]))
-					start--;
-				return start > 0 && text.Substring(0, start).EndsWith(_enclosingInstance.getLanguageHelper().getFqnSeparator());
+				int start = reference.getPositions().getStartOffset(), qualifier = -1;
+				for (;;)
+				{
+					while (start > 0 && System.Char.IsWhiteSpace(text[start - 1]))
+						start--;
+					if (start < separator.Length || System.String.CompareOrdinal(text, start - separator.Length, separator, 0, separator.Length) != 0)
+						return qualifier;
+					start -= separator.Length;
+					while (start > 0 && System.Char.IsWhiteSpace(text[start - 1]))
+						start--;
+					while (start > 0 && (System.Char.IsLetterOrDigit(text[start - 1]) || text[start - 1] == '_' || text[start - 1] == '@'))
+						start--;
+					qualifier = start;
+				}
 			}
 
 			private changes.ExpressionChange memberAccessExpressionChange(sci.SciMemberAccessExpression node)
@@ -455,7 +472,7 @@ namespace com.elrevia.refactoring.plugins.@base
 			/// method call fixed up. This may need to be a fully qualified call.
 			/// 
 			/// </summary>
-			private System.String findReplacementName(sci.SciReferenceExpression node)
+			private System.String findReplacementName(sci.SciReference node)
 			{
 				System.String newName;
 				sci.SciClass containingClass = sci_Renamed.SciTools.getContainingClass(node);

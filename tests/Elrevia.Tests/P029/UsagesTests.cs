@@ -61,5 +61,31 @@ namespace Elrevia.Tests.P029
             Assert.Contains("    Area()" + Environment.NewLine, output);
             Assert.True(output.Contains(Path.Combine(folder, "Use.cs") + Environment.NewLine + "      Area" + Environment.NewLine), output);
         }
+
+        [Theory]
+        [InlineData("int Fit() { return new Demo.Circle().Size; }", 1)]
+        [InlineData("int Fit(Demo.Circle c) { return 0; } Demo.Circle kept;", 2)]
+        public void AClassNamedThroughItsNamespaceInABodyOrDeclaredAsAMembersTypeIsListed(string members, int count)
+        {
+            IdeHost.IdeCore.Start();
+            string folder = Path.Combine(Path.GetTempPath(), "P029-" + Guid.NewGuid().ToString("N"), "P029Qualified" + count);
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "Code.cs"), "namespace Demo { public class Circle { public int Size; } }");
+            File.WriteAllText(Path.Combine(folder, "Use.cs"), "namespace Demo.Other { class Disc { " + members + " } }");
+            TextWriter console = Console.Out;
+            StringWriter writer = new StringWriter();
+            Console.SetOut(writer);
+            try
+            {
+                Assert.Equal(0, IdeHost.Jobs029.Usages(new[] { "Demo.Circle", folder }));
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            string output = writer.ToString();
+            string usages = output.Substring(output.IndexOf(Path.Combine(folder, "Use.cs")));
+            Assert.True(usages.Split('\n').Length - 2 == count, output);
+        }
     }
 }

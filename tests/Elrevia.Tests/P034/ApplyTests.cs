@@ -57,6 +57,9 @@ namespace Elrevia.Tests.P034
         [InlineData("Move", "Demo.A.Twice(int)", "Demo.B",
             "namespace Demo {\n public class A { public static int Twice(int x) { return x * 2; } public int Four() { return Twice(2); } }\n public class B { }\n}",
             "namespace Demo {\n public class A { public int Four() { return B.Twice(2); } }\n public class B { public static int Twice(int x) { return x * 2; }\n}\n}")]
+        [InlineData("Move", "Demo.A.Twice(int)", "Demo.Other.B",
+            "namespace Demo {\n public class A { public static int Twice(int x) { return x * 2; } }\n public class C { int Six() { return A.Twice(3) + Demo.A.Twice(0); } }\n}\nnamespace Demo.Other { public class B { } }",
+            "namespace Demo {\n public class A { }\n public class C { int Six() { return Demo.Other.B.Twice(3) + Demo.Other.B.Twice(0); } }\n}\nnamespace Demo.Other { public class B { public static int Twice(int x) { return x * 2; }\n} }")]
         public void AMemberMovedToAnotherClassLeavesOneAndTheCallsFollowIt(string id, string member, string destination, string code, string expected)
         {
             string folder;
