@@ -229,7 +229,7 @@ namespace Elrevia.Vcl {
 
 			if (LevelInfo.RootName != "")
 			{
-				// The drive root already ends in a backslash, so none is added before the "*.*"
+				// The drive root already ends in a separator, so none is added before the "*.*"
 				// mask.
 				if (LevelInfo.RootName[LevelInfo.RootName.Length - 1] != System.IO.Path.DirectorySeparatorChar)
 				{
