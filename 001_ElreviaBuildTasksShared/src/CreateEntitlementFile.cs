@@ -453,7 +453,7 @@ namespace Elrevia.Build.Tasks.Shared
             // Reset on every call so a list from an earlier run is never reused when the wildcard
             // is absent.
             AssociatedDomainArray = null;
-            if (AssociatedDomains != null)
+            if (AssociatedDomains != null && EntitlementExtraKeyValues != null)
             {
                 // if <string>*</string>, remove "com.apple.developer.associated-domains" *** from extrakeyvalues ***
                 bool isWildCard = false;
