@@ -243,8 +243,8 @@ namespace Elrevia.Build.Tasks.Shared {
         }
 
         /// <summary>
-        /// Semicolon-separated entries of the form name|id|path; each entry must have all three
-        /// parts or indexing fails.
+        /// Semicolon-separated entries of the form name|id|path; an entry without all three
+        /// parts is skipped.
         /// </summary>
         public string VCLCustomStyles {
             get {
@@ -743,6 +743,9 @@ namespace Elrevia.Build.Tasks.Shared {
                 foreach (string vcl in vclStyles) {
                     // Quotes are stripped before splitting, so quoted paths are allowed.
                     string[] nameIDPath = vcl.Replace("\"", "").Split('|');
+                    if (nameIDPath.Length < 3) {
+                        continue;
+                    }
 
                     vclNames = new StringBuilder(nameIDPath[0].Length);
 
