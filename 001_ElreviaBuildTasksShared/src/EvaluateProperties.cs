@@ -54,7 +54,7 @@ namespace Elrevia.Build.Tasks.Shared
 				else
 				{
 					 // evaluated only specified properties
-					 string[] names = this.propertyNames.Split('.');
+					 string[] names = this.propertyNames.Split(';', '.');
 					 foreach (string name in names)
 					 {
 						  // Values are appended unescaped, so a '|' in a name or value shifts the
