@@ -46,9 +46,9 @@ namespace Elrevia.Build.Tasks.Shared
 
 			foreach (ITaskItem taskItem in inputfiles) {
 				// Private frameworks and items flagged ImplicitLink are always left out, and for
-				// OSX32 so are items flagged x86_64. A null PlatformName throws here.
+				// OSX32 so are items flagged x86_64. A null PlatformName is treated as not OSX32.
 				if (!(Path.GetFullPath(taskItem.ItemSpec).Contains("PrivateFrameworks")) && !(taskItem.GetMetadata("Flags").Contains("ImplicitLink")))
-					if (!platformName.Equals("OSX32") || !(taskItem.GetMetadata("Flags").Contains("x86_64")))
+					if (!"OSX32".Equals(platformName) || !(taskItem.GetMetadata("Flags").Contains("x86_64")))
 						if (frameworkList == "") 
 							frameworkList = taskItem.GetMetadata("Name");
 						else
