@@ -161,6 +161,8 @@ namespace Elrevia.Build.Tasks.Shared {
       if (keys != null) {
         foreach (string s in keys) {
           string[] kv = s.Split('=');
+          if (kv.Length < 2)
+            continue;
 
           if (string.Compare(kv[0], "FileVersion", ignoreCase: true) == 0) {
             string[] sl = kv[1].Split('.');
@@ -177,7 +179,7 @@ namespace Elrevia.Build.Tasks.Shared {
         }
 
         // Removes the trailing ';' added after the last pair.
-        return versionKeys.Substring(0, versionKeys.Length - 1);
+        return versionKeys.Length > 0 ? versionKeys.Substring(0, versionKeys.Length - 1) : "";
       }
 
       return "";
