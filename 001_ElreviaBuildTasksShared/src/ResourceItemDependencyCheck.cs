@@ -27,9 +27,9 @@ namespace Elrevia.Build.Tasks.Shared
 
 			foreach (ITaskItem item in AdditionalInputs) {
 				long itemTicks = GetFileNameTime(item.ItemSpec);
-				// An additional input older than the output also triggers regeneration, so this
-				// loop compares in the opposite direction to the input-file check.
-				if (itemTicks < outputTicks) {
+				// An additional input newer than the output also triggers regeneration, in the
+				// same way as the input-file check.
+				if (itemTicks > outputTicks) {
 					GenerateRcFile();
 					return true;
 				}
