@@ -64,16 +64,24 @@ namespace Elrevia.Build.Tasks.Shared
 
         private bool CompareLinesWithoutRespectOrder()
         {
-            // Compares the file against the set of distinct lines, so duplicates in Lines
-            // collapse.
+            // Compares the file against Lines with duplicates counted, so each line may match
+            // only as often as it occurs in Lines.
             var hashedLines = new HashSet<string>(Lines, IgnoreCase ? StringComparer.OrdinalIgnoreCase : StringComparer.Ordinal);
+            var remainingCounts = new Dictionary<string, int>(hashedLines.Comparer);
+            foreach (string line in Lines)
+            {
+                int seen;
+                remainingCounts.TryGetValue(line, out seen);
+                remainingCounts[line] = seen + 1;
+            }
             int totalLineCount = Lines.Length;
             foreach (string fileLine in File.ReadLines(OutputFile.ItemSpec))
             {
-                if (!hashedLines.Contains(fileLine))
+                if (!hashedLines.Contains(fileLine) || remainingCounts[fileLine] == 0)
                 {
                     return true;
                 }
+                --remainingCounts[fileLine];
                 --totalLineCount;
             }
             // Each file line lowers the count. Any leftover means the file has fewer lines than
