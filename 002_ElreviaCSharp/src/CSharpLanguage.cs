@@ -375,12 +375,16 @@ namespace Elrevia.CSharp
 						IProject ourProject = (IProject)moduleOwner.GetService(typeof(IProject));
                         if (ourProject != null)
 					    {
-						    // The first owner that exposes IProject becomes the project; every
-						    // owner still gets FileChanged.
+						    // The first owner whose internal project is a C# project becomes the
+						    // project; every owner still gets FileChanged.
 						    if (lastProject == null)
 						    {
-							    lastProject = (CSharpProject) ourProject.GetInternalProject();
-							    tempProject = null;
+							    CSharpProject csProject = ourProject.GetInternalProject() as CSharpProject;
+							    if (csProject != null)
+							    {
+								    lastProject = csProject;
+								    tempProject = null;
+							    }
 						    }
 
 						    ourProject.FileChanged(fileName);
