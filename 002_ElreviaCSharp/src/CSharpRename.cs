@@ -86,7 +86,7 @@ namespace Elrevia.CSharp
 			string fileTitle = System.IO.Path.GetFileNameWithoutExtension(loc.name);
 
 			symName = symToRename.name;
-			symTypeName = symToRename.type.symbol.name;
+			symTypeName = (symToRename.type != null) ? symToRename.type.symbol.name : GlobalResources.GetString("strUnknownType");
 			if (scope.container != null) {
 				if (scope.container.kind == Symbol.Kind.Constructor) {
 					ConstructorSymbol ctorSym = (ConstructorSymbol)scope.container;
@@ -233,6 +233,10 @@ namespace Elrevia.CSharp
 			errors = false;
 			base.StatusMessage(GlobalResources.GetString("strFindingCandidates"));
 			IList fileCandidates = manager.Project.CandidateFiles(sym.name);
+			if (fileCandidates == null) {
+				fileCandidates = new ArrayList();
+				fileCandidates.Add(Sources.OffsetToLocation(sym.startLoc).name);
+			}
 			foreach(string file in fileCandidates) {
 				if (!filesSearched.Contains(file)) {
 					filesSearched[file] = true;
@@ -373,9 +377,10 @@ namespace Elrevia.CSharp
 				MethodType methodType = (MethodType) symToRename.type;
 
 				if (methodType != null) {
-					// Assumes methods have a return type. A constructor with no return type would
-					// fail here.
-					returnSig = methodType.returnType.symbol.fullName;
+					// Constructors and destructors have no return type; returnSig stays null.
+					if (methodType.returnType != null) {
+						returnSig = methodType.returnType.symbol.fullName;
+					}
 					paramSig = SymbolsInfo.GetParamString(symToRename);
 				}
 			}
