@@ -389,7 +389,7 @@ namespace Elrevia.CSharp {
       switch (declarators.kind) {
         case Node.Kind.Comma: {
             BinaryOp comma = (BinaryOp)declarators;
-            AddFields(isConst, container, node, modifiers, type, comma.left);
+            AddFields(isConst, container, node, modifiers, type, comma.left, fieldKind);
             return AddFields(isConst, container, comma.right, modifiers, type, comma.right, fieldKind);
           }
         case Node.Kind.Assign: {
@@ -836,12 +836,16 @@ namespace Elrevia.CSharp {
 
       if (symbol != null) {
         Symbol last = symbol;
-        while (((ISymbolList)last).Next != null) {
-          if (MatchingParameters(newSymbol, last) && (newSymbol.access == Symbol.Access.Static && last.access == Symbol.Access.Static || newSymbol.access != Symbol.Access.Static && last.access != Symbol.Access.Static)) {
+        while (true) {
+          // Accessors carry no parameters of their own (an indexer's are its), so they are not
+          // compared.
+          if (node.kind != Node.Kind.Accessor && MatchingParameters(newSymbol, last) && (newSymbol.access == Symbol.Access.Static && last.access == Symbol.Access.Static || newSymbol.access != Symbol.Access.Static && last.access != Symbol.Access.Static)) {
             Messages.Error(node, GlobalResources.GetString("strDuplicateParamList"), newSymbol.name);
             Messages.RelatedLocation(last.startLoc);
             return;
           }
+          if (((ISymbolList)last).Next == null)
+            break;
           last = ((ISymbolList)last).Next;
         }
         ((ISymbolList)last).Next = newSymbol;
@@ -991,7 +995,9 @@ namespace Elrevia.CSharp {
             Type type = FindType(scope, deref.left);
             if (type == null || type.kind == Type.Kind.Error)
               return Type.ErrorType;
-            Scope arrayScope = type.symbol.container.scope;
+            Scope arrayScope = GlobalList.Current.scope;
+            if (type.symbol.container != null)
+              arrayScope = type.symbol.container.scope;
             string name2 = type.symbol.name + "*";
             Symbol array = arrayScope.Find(name2, Scope.Access.Any);
             if (array == null) {
@@ -1086,7 +1092,7 @@ namespace Elrevia.CSharp {
       try {
         aggregate.flags |= AggregateNode.Flags.Resolving;
         // resolve base container first (if we input nested classes)
-        if (type.container != null && ResolveAggBases(type.container, initial))
+        if (type.container != null && !ResolveAggBases(type.container, initial))
           return false;
         ArrayList bases = NodeListToArrayList(aggregate.typeList);
         // start doing the actual work here
