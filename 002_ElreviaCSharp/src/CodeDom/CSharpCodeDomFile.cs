@@ -40,6 +40,7 @@ namespace Elrevia.CSharp.CodeDom
 			lock (CSharpLanguage.barrier)
 			{
 				project.EnsureValidSymbols();
+				projectVersion = project.GetVersion();
 				string filename;
 				if (module != null)
 					filename = CSharpProject.GetCSharpFileName(module);
@@ -77,16 +78,16 @@ namespace Elrevia.CSharp.CodeDom
 					}
 					else
 					{
-						domProjectVersion = projectVersion;
+						domProjectVersion = project.GetVersion();
 					}
 					// A dom taken before the project changed carries a stale projectVersion, and
 					// its node offsets would no longer match the file text.
-					if (projectVersion != domProjectVersion)
+					if (project.GetVersion() != domProjectVersion)
 						throw new Exception(GlobalResources.GetString("strWritingOutDateDom"));
 					CodeCompileUnit unit = dom as CodeCompileUnit;
 					if (unit == null)
 						throw new Exception(GlobalResources.GetString("strWritingOutDateDom"));
-					string filename = CSharpProject.GetCSharpFileName(module);
+					string filename = (module != null) ? CSharpProject.GetCSharpFileName(module) : this.filename;
 					IOTAVirtualFile file = project.OpenFile(filename);
 					if (file == null)
 						throw new Exception(string.Format(GlobalResources.GetString("strCantGetWriterForFile"), filename));
@@ -398,7 +399,6 @@ namespace Elrevia.CSharp.CodeDom
 			if (baseTypes != null)
 			{
 				bool changed = false;
-				baseTypes = new ArrayList();
 				if (baseTypes.Count != type.BaseTypes.Count)
 				{
 					changed = true;
