@@ -247,7 +247,7 @@ namespace Elrevia.CSharp
 						  }
 						  else
 						  {
-							  node = new BinaryOp(Node.Kind.RefValue, node3, (Node) null);
+							  node = new BinaryOp(Node.Kind.RefValue, node3, node4);
 						  }
 					  }
 				  }
