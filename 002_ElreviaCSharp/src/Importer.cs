@@ -410,9 +410,9 @@ namespace Elrevia.CSharp
                     modifier = ParamModifier.Ref;
                     t = t.GetElementType();
                 }
-                // A parameter with [Out] and without [In] is out, while [In, Out] is ref. A by-ref
+                // A by-ref parameter with [Out] and without [In] is out, while [In, Out] is ref. A by-ref
                 // parameter that has no Out attribute stays ref from the check above.
-                if (info.IsOut)
+                if (t != info.ParameterType && info.IsOut)
                 {
                     if (info.IsIn)
                     {
