@@ -1112,13 +1112,13 @@ class MethodNode: ScopedNode {
     }
 
     /// <summary>
-    /// Chooses the Function icon when the return type equals Void and Procedure otherwise.
+    /// Chooses the Procedure icon when the return type equals Void and Function otherwise.
     /// </summary>
     internal override int ImageIndex {
         get {
-            return CSharpTypes.Void.Equals(returnType) ? 
-                CSharpProject.structureImages.ImageIndexToImageOffset(StructureImages.Kind.Function) :
-                CSharpProject.structureImages.ImageIndexToImageOffset(StructureImages.Kind.Procedure);
+            return returnType != null && CSharpTypes.Void.Equals(returnType.type) ? 
+                CSharpProject.structureImages.ImageIndexToImageOffset(StructureImages.Kind.Procedure) :
+                CSharpProject.structureImages.ImageIndexToImageOffset(StructureImages.Kind.Function);
         }
     }
 
