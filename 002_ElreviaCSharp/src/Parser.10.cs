@@ -68,9 +68,8 @@ namespace Elrevia.CSharp
                                 break;
                             }
                         }
-                        // accessor2 is never assigned in this branch, so the Accessors built below
-                        // holds only the first accessor. accessor3 is built and only collected on
-                        // error.
+                        // accessor2 takes the parsed set accessor when one follows, so the
+                        // Accessors built below holds both accessors.
                         Accessor accessor2 = null;
                         if (sh15 == null)
                         {
@@ -108,6 +107,7 @@ namespace Elrevia.CSharp
                                     break;
                                 }
                             }
+                            accessor2 = accessor3;
                         }
                         accessors = new Accessors(accessor, accessor2);
                         break;
@@ -161,8 +161,9 @@ namespace Elrevia.CSharp
                                     break;
                                 }
                             }
+                            setAccessor2 = setAccessor3;
                         }
-                        accessors = new Accessors(setAccessor, setAccessor2);
+                        accessors = new Accessors(setAccessor2, setAccessor);
                         break;
                     }
                     // Neither get nor set was found. Attributes already parsed are released and
