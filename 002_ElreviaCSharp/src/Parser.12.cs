@@ -113,9 +113,8 @@ static private Node CastOrCall(Node first, Node second, Node third) {
 		} else {
 			node = first;
 		}
-		// Once the first part cannot be a cast, third is always wrapped as a call, even when it is
-		// null.
-		node = new BinaryOp(Node.Kind.Call, node, third);
+		// Once the first part cannot be a cast, a non-null third is always wrapped as a call.
+		if (third != null) node = new BinaryOp(Node.Kind.Call, node, third);
 	}
 	return node;
 }
@@ -288,7 +287,8 @@ static private NodeList PopAttributes(int level) {
 		if (elm.level < level) {
 			attributeStack.Push(elm);
 		} else {
-			while (elm.level > level) elm = (AttributeElement) attributeStack.Pop();
+			while (elm.level > level && attributeStack.Count > 0) elm = (AttributeElement) attributeStack.Pop();
+			if (elm.level < level) attributeStack.Push(elm);
 		}
 		if (elm.level == level) {
 			return elm.attributes;
