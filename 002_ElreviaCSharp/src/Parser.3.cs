@@ -484,7 +484,7 @@ namespace Elrevia.CSharp
                         a = new Local(new BinaryOp(Node.Kind.Deref, left, (Node) null), Assign(name, init));
                     } else {
                         bool failed = false;
-                        Node e1 = expression_(1000, ref failed);
+                        Node e1 = expression_(3, ref failed);
                         if (failed && !expression_recover_(19, e1)) {
                             _error = true;
                             return expression_finish_(a, mark, offset);
