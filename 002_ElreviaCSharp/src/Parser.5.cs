@@ -881,10 +881,11 @@ internal partial class Parser {
                         return result;
                     }
                 }
-                // If catch_clause_ recovered by skipping but returned null, this dereference
-                // throws.
-                temp.next = result;
-                result = temp;
+                // If catch_clause_ recovered by skipping but returned null, nothing is linked.
+                if (temp != null) {
+                    temp.next = result;
+                    result = temp;
+                }
             }
                 break;
             }
