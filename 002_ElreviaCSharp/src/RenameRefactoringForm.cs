@@ -43,7 +43,7 @@ namespace Elrevia.CSharp
         // First check if this scope has a type
         while (aScope != null && aScope.scope != null) {
           aScope = aScope.scope.container;
-          if (aScope.type != null) {
+          if (aScope != null && aScope.type != null) {
             break;
           }
         }
