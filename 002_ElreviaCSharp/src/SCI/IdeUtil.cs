@@ -76,7 +76,7 @@ namespace Elrevia.CSharp.SCI
 
 		private static bool isCSharp(IOTAProject project)
 		{
-			return( project.Personality == Elrevia.Studio.ToolsAPI.OTAIDEPersonalities.sCSharpPersonality );
+			return( project != null && project.Personality == Elrevia.Studio.ToolsAPI.OTAIDEPersonalities.sCSharpPersonality );
 		}
 
 
@@ -85,7 +85,7 @@ namespace Elrevia.CSharp.SCI
 			
 			IOTAProject project = getProject(sciProject);
 			try {
-				// getProject may return null, and then this call throws; the finally block still
+				// getProject may return null, and then this check returns false; the finally block still
 				// runs.
 				if( !isCSharp(project) ) return null;
 				string fileName = getFileName(project, className, ".cs");
