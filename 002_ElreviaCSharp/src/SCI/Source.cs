@@ -556,7 +556,7 @@ namespace Elrevia.CSharp.SCI
 		/// </summary>
 		SciObject SciObject.Replace(SciObject newObj)
 		{
-			if (CanReplace(newObj))
+			if (((SciObject)this).CanReplace(newObj))
 			{
 				ReplaceNode(node, newObj.GetText());
 
