@@ -69,6 +69,7 @@ namespace Elrevia.CSharp.SCI{
 		/// well.
 		/// </summary>
 		private void RenameConstructorsAndDestructor(string newName) {
+			EnsureChildren();
 			foreach (SciElement scEl in members) {
 				switch (scEl.Kind){
 					case SciElementKind.Constructor:
