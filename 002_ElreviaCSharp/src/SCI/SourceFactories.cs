@@ -176,7 +176,7 @@ namespace Elrevia.CSharp.SCI {
 		}
 		
 		public bool ContainsString(string sample) {
-			return this.Text.IndexOf(sample) >= 0;
+			return base.Text.IndexOf(sample) >= 0;
 		}
 		
 		public SciObject ObjectAtPosition(SciObjectAtPositionLevel level, int offset) { return null; }
@@ -203,10 +203,10 @@ namespace Elrevia.CSharp.SCI {
 		public bool ReadOnly { get { return false; } }
 		public SciTextPositions Positions { get { return default(SciTextPositions); } }
 		/// <summary>
-		/// Copy and Cut go through the Text override below, which is null, so the new file starts
-		/// with null text.
+		/// Copy and Cut take the stored text of the base file, so the new file starts with the
+		/// same text.
 		/// </summary>
-		public SciObject Copy() { return new SourceGenericFile(this.QualifiedName, this.Text); }
+		public SciObject Copy() { return new SourceGenericFile(this.QualifiedName, base.Text); }
 		public SciScope ContainingScope { get { return null; } }
 		public SciFile ContainingFile { get { return null; } }
 		public bool CanReplace(SciObject newObj) { return newObj is SciFile; } 
