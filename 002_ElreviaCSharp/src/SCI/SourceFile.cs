@@ -104,8 +104,10 @@ namespace Elrevia.CSharp.SCI
 		}
 
 		private bool IsReadOnly() {
-			// File.GetAttributes throws if the path does not exist, so this expects a file on
-			// disk.
+			// File.GetAttributes throws if the path does not exist, so a file with no name or
+			// not yet on disk is treated as not read-only.
+			if (name == null || name == "" || !File.Exists(name))
+				return false;
 			FileAttributes attributes = File.GetAttributes(name);
 			return (attributes & FileAttributes.ReadOnly) != 0;
 		}
@@ -272,8 +274,8 @@ namespace Elrevia.CSharp.SCI
 		}
 		
 		bool SciFile.ContainsString(string sample) {
-			// Text always returns null here, so this throws a NullReferenceException.
-			return this.Text.IndexOf(sample) >= 0;
+			// Text always returns null here, so the file text is read through GetText.
+			return this.GetText().IndexOf(sample) >= 0;
 		}
 		
 		bool SciFile.CanSetName(string value) {
