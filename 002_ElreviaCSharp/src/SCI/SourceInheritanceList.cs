@@ -59,7 +59,7 @@ namespace Elrevia.CSharp.SCI
 		}
 		
 		private SciInheritance GetPastedImplementationInheritance(SciObject anchor, bool before) {
-			SourceInheritanceList implementsList = this.IsImplementation ? Inheritor.GetImplements() : Inheritor.GetImplements();
+			SourceInheritanceList implementsList = this.IsImplementation ? Inheritor.GetImplements() : Inheritor.GetExtends();
 			if (anchor != null)
 				return null;
 			return implementsList.GetLastInheritance();
