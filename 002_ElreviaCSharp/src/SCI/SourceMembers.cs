@@ -324,12 +324,12 @@ namespace Elrevia.CSharp.SCI
 				return referenceCanonicalText;
 
 			// compensate for any qualification that the user might have entered manually
-			int offset = node.startLoc - refNode.startLoc;
+			int offset = refNode.startLoc - node.startLoc;
 			String prefix = text.Substring(0, offset);
 
-			int endOffset = node.startLoc - refNode.endLoc;
+			int endOffset = refNode.endLoc - node.startLoc;
 
-			String suffix = text.Substring(endOffset, text.Length);
+			String suffix = text.Substring(endOffset);
 
 			return prefix + referenceCanonicalText + suffix;
 		}
