@@ -230,7 +230,10 @@ namespace Elrevia.CSharp.SCI
 
 		bool SciTag.CanSetName(string name)
 		{
-			// Only letters and digits pass; an empty name also passes because the loop never runs.
+			// Only letters and digits pass, and the name must be non-empty and start with a letter.
+			if ( name.Length == 0 || !Char.IsLetter(name, 0) ) {
+				return false;
+			}
 			for ( int i = 0; i < name.Length; i++ ) {
 				if ( !Char.IsLetterOrDigit(name, i) ) {
 					return false;
@@ -256,8 +259,8 @@ namespace Elrevia.CSharp.SCI
 		
 		bool SciTag.CanSetValue(string name)
 		{
-			// Uses the same rule as CanSetName: any character that is not a letter or digit is
-			// rejected, and the empty string is accepted.
+			// Any character that is not a letter or digit is rejected, and the empty string is
+			// accepted.
 			for ( int i = 0; i < name.Length; i++ ) {
 				if ( !Char.IsLetterOrDigit(name, i) ) {
 					return false;
