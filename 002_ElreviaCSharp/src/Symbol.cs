@@ -226,14 +226,14 @@ namespace Elrevia.CSharp
                 {
                     if (param.type != null)
                     {
-                        // The name here is taken from the symbol of the parameter's type, and it
-                        // can be null, in which case the next line throws.
+                        // The name here is taken from the parameter itself; the symbol of the
+                        // parameter's type can be null.
                         Symbol paramSym = param.type.symbol;                        
                         writer.Write("<param name=\"");
-                        writer.Write(paramSym.name);
+                        writer.Write(param.name);
                         writer.WriteLine("\">");
 
-                        Type paramType = paramSym.type;
+                        Type paramType = param.type;
 
                         if (paramType != null)
                         {                            
