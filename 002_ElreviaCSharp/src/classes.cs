@@ -293,7 +293,7 @@ namespace Elrevia.CSharp
                     case '*':
                         return "op_PointerDereference";
                     case '~':
-                        return "op_OnesCompliment";
+                        return "op_OnesComplement";
                     case (char)Token.increment:
                         return "op_Increment";
                     case (char)Token.decrement:
