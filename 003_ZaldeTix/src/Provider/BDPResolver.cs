@@ -404,13 +404,14 @@ namespace ZaldeTix.Provider
 						DataRelation parentRelation = this.GetParentRelation(CurParent.CurDataSet.Tables[CurProvider.TableName].TableName);
 						if (parentRelation != null)
 						{
-							foreach(DataColumn column in parentRelation.ChildColumns)
+							for (int j = 0; j < parentRelation.ChildColumns.Length; j++)
 							{
+								DataColumn column = parentRelation.ChildColumns[j];
 								if (String.Compare(column.ColumnName,MasterColumn) == 0)
 								{
 									MasterRow = args.Row.GetParentRow(parentRelation.RelationName);
 									DetailKey = args.Row[MasterColumn];
-									args.Row[MasterColumn] = MasterRow[MasterColumn, DataRowVersion.Original];
+									args.Row[MasterColumn] = MasterRow[parentRelation.ParentColumns[j], DataRowVersion.Original];
 									args.Row.AcceptChanges();
 									args.Row[MasterColumn] = DetailKey;
 									break;
