@@ -7,6 +7,7 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using System.Runtime.CompilerServices;
+using System.Globalization;
 using ZaldeTix.Common;
 using ZaldeTix.Design;
 
@@ -159,6 +160,10 @@ namespace ZaldeTix.Provider {
                 try {
                     m_Active=value;
                     if (m_Active) {
+                        if (m_DataSet != null && m_DataSet.Tables.Count>0) {
+                          m_DataSetClone=m_DataSet.Clone();
+                          DeleteConstraint(m_DataSet);
+                        }
                         ClearDataSet();
                         RefreshDataSet();
                     }
@@ -376,7 +381,7 @@ namespace ZaldeTix.Provider {
 
         // Returns the original value of the column formatted for a row filter
         private string GetFilterValue(DataRow row, int colIndex, DataColumn column) {
-            if (row[colIndex]==null) {
+            if (row[colIndex]==null || Convert.IsDBNull(row[colIndex,DataRowVersion.Original])) {
                 return "null";
             }
             if (column.DataType==typeof(string)) {
@@ -388,7 +393,11 @@ namespace ZaldeTix.Provider {
                 column.DataType==typeof(long) || column.DataType==typeof(double) ||
                 column.DataType==typeof(decimal) || column.DataType==typeof(DateTime) ||
                 column.DataType==typeof(float)) {
-                return Convert.ToString(row[colIndex,DataRowVersion.Original]);
+                object original=row[colIndex,DataRowVersion.Original];
+                if (original is DateTime) {
+                    return "#"+((DateTime)original).ToString("yyyy-MM-dd HH:mm:ss.fffffff",CultureInfo.InvariantCulture)+"#";
+                }
+                return Convert.ToString(original,CultureInfo.InvariantCulture);
             }
             // Null means the column type cannot be expressed in a filter, and the caller skips the
             // column.
@@ -605,20 +614,21 @@ namespace ZaldeTix.Provider {
 
           if (newData!=null) {
             // The schema clone is only retaken when it is missing or names a table the current
-            // DataSet lacks, so relations captured earlier survive repeated fills.
-            if (m_DataSetClone==null || !DataSetsInSync(m_DataSetClone,m_DataSet)) {
+            // DataSet lacks while that DataSet still has tables, so relations captured earlier
+            // survive repeated fills.
+            if (m_DataSetClone==null || (m_DataSet.Tables.Count>0 && !DataSetsInSync(m_DataSetClone,m_DataSet))) {
               m_DataSetClone=m_DataSet.Clone();
             }
             // Relations and constraints must go before tables are replaced. A table referenced by
             // a relation or constraint cannot be removed from its DataSet.
             DeleteConstraint(m_DataSet);
+            DeleteConstraint(newData);
             // Go thru all the tables
             while (newData.Tables.Count>0) {
               // Assign new table
               DataTable table=newData.Tables[0];
               // Each table is moved from the provider's DataSet into m_DataSet, replacing a
-              // same-named table. A table that cannot be removed stays at index 0, and this loop
-              // never ends.
+              // same-named table.
               if (newData.Tables.CanRemove(table)) {
                 newData.Tables.Remove(table);
                 DataTable tableToRemove=m_DataSet.Tables[table.TableName];
@@ -854,7 +864,7 @@ namespace ZaldeTix.Provider {
             foreach (DataTable table in dataSet.Tables) {
                 for(tableIndex=0;tableIndex<table.Constraints.Count;tableIndex++) {
                     uniqueKey=table.Constraints[0];
-                    if (uniqueKey is UniqueConstraint) {
+                    if (uniqueKey is UniqueConstraint && !((UniqueConstraint)uniqueKey).IsPrimaryKey) {
                         table.Constraints.Remove(uniqueKey);
                     }
                 }
