@@ -333,7 +333,7 @@ namespace ZaldeTix.Provider
 										DataSet target)
 		{
 			//we need to reselect the rows
-			string providerName =  errorTable.ExtendedProperties["DataProvider"].ToString();
+			string providerName =  (errorTable.ExtendedProperties["DataProvider"] == null) ? null : errorTable.ExtendedProperties["DataProvider"].ToString();
 			DataTable serverTable = null;
 			// The error table's provider name comes from the "DataProvider" property set when the
 			// dataset was filled, so tables that were not filled by this component have no
