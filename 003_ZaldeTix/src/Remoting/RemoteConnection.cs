@@ -52,6 +52,8 @@ namespace ZaldeTix.Remoting
 		private ILease				 m_lease			= null;
 		private string[]			 m_clientProperties	= null;
 		private string				 m_providerType		= "";
+		private static readonly Dictionary<string, int> s_channelUsers = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
+		private string				 m_channelUse		= null;
 		#endregion
 		/// <include file="DocIDEVCLDoc.xml" path="Component/Constructor[@name='RemoteConnection()']/*"/>
 		public RemoteConnection()
@@ -64,7 +66,8 @@ namespace ZaldeTix.Remoting
 		{
 			if (m_lease != null && m_clientSponsor != null)
 				m_lease.Unregister(m_clientSponsor);
-			RemoveRemoteChannel();
+			if (ReleaseChannelUse())
+				RemoveRemoteChannel();
 		}
 		/// <include file="DocIDEVCLDoc.xml" path="Component[@name='BeginInit']/*"/>
 		public void BeginInit()
@@ -153,7 +156,9 @@ namespace ZaldeTix.Remoting
 				//if the name changes, we have to force a Channel teardown
 				if (String.Compare(value, m_channelName, true) != 0)
 				{
-					RemoveRemoteChannel();
+					if (ReleaseChannelUse())
+						RemoveRemoteChannel();
+					m_channelName = value;
 					CreateRemoteChannel();
 				}
 
@@ -303,6 +308,42 @@ namespace ZaldeTix.Remoting
 					m_channel = GetSoapChannel();
 				else
 					m_channel = GetTcpChannel();
+			}
+			TrackChannelUse();
+		}
+
+		private void TrackChannelUse()
+		{
+			lock (s_channelUsers)
+			{
+				if (m_channelUse != null)
+				{
+					if (String.Compare(m_channelUse, m_channelName, true) == 0)
+						return;
+					ReleaseChannelUse();
+				}
+				int count;
+				s_channelUsers.TryGetValue(m_channelName, out count);
+				s_channelUsers[m_channelName] = count + 1;
+				m_channelUse = m_channelName;
+			}
+		}
+
+		private bool ReleaseChannelUse()
+		{
+			lock (s_channelUsers)
+			{
+				if (m_channelUse == null)
+					return true;
+				int count;
+				s_channelUsers.TryGetValue(m_channelUse, out count);
+				count--;
+				if (count > 0)
+					s_channelUsers[m_channelUse] = count;
+				else
+					s_channelUsers.Remove(m_channelUse);
+				m_channelUse = null;
+				return count <= 0;
 			}
 		}
 
