@@ -313,7 +313,7 @@ namespace ZaldeTix.Remoting
 				{
 					if(type.IsClass && (type.GetInterface("ZaldeTix.Common.IDataProvider") != null))
 					{
-						this.UserProviders.Add( type.Name );
+						this.UserProviders.Add( type.AssemblyQualifiedName );
 					}	
 				}
 			}
