@@ -63,7 +63,7 @@ namespace ZaldeTix
                 // SetNull calls back into CheckParameter, so each skipped out or return parameter
                 // advances FLastParameterOrdinal by one. The loop stops at the first input
                 // parameter, and the caller must set that one itself.
-                for (LI = 0; LI < LVTOrdinal; LI++)
+                for (LI = FLastParameterOrdinal; LI < LVTOrdinal; LI++)
                 {
                     int LParamDirection = FDbxClientCommand.Parameters.get_Parameter(LI).ParameterDirection;
                     if ((LParamDirection == TDBXParameterDirections.OutParameter)
@@ -330,10 +330,10 @@ namespace ZaldeTix
             bool IsReadOnly = TDBXDriverHelpEx.IsReadOnlyValueType(DbxValue.ValueType);
             if (IsReadOnly != false)
             {
+                FDbxRowBuffer.GoToField(DbxValue.ValueType.Ordinal);
                 IsNull = LongBool.Value(FDbxRowBuffer.Null);
                 if (IsNull == false)
                 {
-                    FDbxRowBuffer.GoToField(DbxValue.ValueType.Ordinal);
                     ByteLength = FDbxRowBuffer.ReadReaderBlobSize();
                 }
             }
@@ -348,6 +348,9 @@ namespace ZaldeTix
             if (IsReadOnly != false)
             {
                 FDbxRowBuffer.GoToField(DbxValue.ValueType.Ordinal);
+                IsNull = LongBool.Value(FDbxRowBuffer.Null);
+                if (IsNull == true)
+                    return;
                 // A blob header means the data is not in the row. It is fetched lazily through a
                 // reader in chunks no larger than the stream reader's buffer. Otherwise the whole
                 // blob is copied into memory now.
