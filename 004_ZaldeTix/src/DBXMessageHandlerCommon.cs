@@ -53,7 +53,7 @@ using Elrevia.Vcl.Units;
         ConcatMessage = Message+SysUtils.Format(DBXClientResStrs.SCausedBy, new object[] { LocExMessage });
       }
       else {
-        ConcatMessage = LocExMessage;
+        ConcatMessage = Level > 0 ? Message : LocExMessage;
       }
       Result = GetNestedMessage(ConcatMessage, TDBXPlatform.GetNestedException(Ex), Level + 1);
       return Result;
