@@ -420,7 +420,8 @@ if(E.Response!=null)
 #line 100 "DSHTTPLayer.pas"
 FResponseCode=(int)(E.Response as HttpWebResponse).StatusCode;
 #line 101 "DSHTTPLayer.pas"
-FResponseText=(E.Response as HttpWebResponse).StatusDescription;}
+FResponseText=(E.Response as HttpWebResponse).StatusDescription;
+E.Response.Close();}
 #line 1 "DSHTTPLayer.pas"
 else
             { 
@@ -692,7 +693,7 @@ FContentLength=AContentLength;
 FReader=new BinaryReader(AStream);}
         
         /// <summary>
-        /// Loops until Count bytes arrive, since one read may return fewer than asked.
+        /// Loops until Count bytes arrive or the body ends, since one read may return fewer than asked.
         /// </summary>
         public override int Read(byte[] Buffer,int Count)
         {int result = default(int);
@@ -707,12 +708,12 @@ if(readCount<Count)
         {do
             { 
 #line 565 "DSHTTPLayer.pas"
-// A body that ends early makes this read return 0 every time, so the loop never ends.
+// A body that ends early makes this read return 0, which ends the loop.
 read=FReader.Read(Buffer,readCount,Count-readCount);
 #line 566 "DSHTTPLayer.pas"
 readCount=readCount+ read;}
 #line 563 "DSHTTPLayer.pas"
-while(readCount<Count)
+while(readCount<Count&&read>0)
             ;}
 #line 568 "DSHTTPLayer.pas"
 result=readCount;
