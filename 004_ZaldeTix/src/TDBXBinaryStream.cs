@@ -283,6 +283,7 @@ namespace ZaldeTix {
 				while(FBuf[__Start] != 0 || FBuf[__Start + 1] != 0) {
 					__Start = __Start + 2;
 				}
+				__Start++;
 			} else {
 				__Start++;
 				while(FBuf[__Start] != 0 || FBuf[__Start+1] != 0 || FBuf[__Start+2] != 0) {
