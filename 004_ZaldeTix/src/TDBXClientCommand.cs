@@ -231,9 +231,9 @@ namespace ZaldeTix
 		{
 			TDBXNextResultMessage hlNextResultMsg = default(TDBXNextResultMessage);
 			TDBXReader hlReader = default(TDBXReader);
-			// Only a handle above zero asks the server for another result; otherwise there are no
+			// Only a handle of zero or above asks the server for another result; otherwise there are no
 			// more readers.
-			if (FCommandHandle > 0)
+			if (FCommandHandle >= 0)
 			{
 				hlNextResultMsg = FConnection.FDBXConHandler.NextResultMessage;
 				hlNextResultMsg.CommandHandle = FCommandHandle;
