@@ -224,7 +224,10 @@ namespace ZaldeTix
         /// </summary>
         private void SetFilters([In] TTransportFilterCollection Value)
         {
-            this.FFilters.Free();
+            if (this.FFilters != Value)
+            {
+                this.FFilters.Free();
+            }
             this.FFilters = Value;
             if (Value != null)
             {
