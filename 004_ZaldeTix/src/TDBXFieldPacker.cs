@@ -815,7 +815,7 @@ namespace ZaldeTix
             // back.
             if (!compact && sign < 0)
             {
-                ComplementIntValue(dest);
+                ComplementIntPrefix(dest, length);
             }
             result = dest;
             return result;
@@ -842,6 +842,22 @@ namespace ZaldeTix
                     }
                     i--;
                 } while (i != -1);
+            }
+        }
+        /// <summary>
+        /// Negates only the first Count bytes of Buf as a big-endian two's complement number.
+        /// </summary>
+        private static void ComplementIntPrefix(byte[] Buf, int Count)
+        {
+            bool carry = true;
+            for (int i = Count - 1; i >= 0; i--)
+            {
+                Buf[i] = (byte)~(uint)Buf[i];
+                if (carry)
+                {
+                    Buf[i] = (byte)(Buf[i] + 1);
+                    carry = Buf[i] == 0;
+                }
             }
         }
         public void Free()
