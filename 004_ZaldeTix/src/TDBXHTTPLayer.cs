@@ -370,8 +370,8 @@ finally
 #line 363 "DSHTTPLayer.pas"
 stream.Free();}
 #line 366 "DSHTTPLayer.pas"
-// The shown code never assigns result, so the caller always receives 0 here even when all bytes
-// were written.
+// The caller receives the byte count the server reported as written.
+result=wrote;
 return result;}
         
         /// <summary>
