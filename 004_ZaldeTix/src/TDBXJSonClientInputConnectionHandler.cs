@@ -622,12 +622,12 @@ namespace ZaldeTix
 		/// <returns>Next position in ParameterList where next result set is set.</returns>
 		internal int FindNextReaderOrdinal([In] TDBXParameterList Parameters, [In] int InLastReaderOrdinal)
 		{
-			// With no output readers expected, 0 is returned for every call.
+			// With no output readers expected, -1 is returned for every call.
 			int length = Parameters.Count;
 			int position = InLastReaderOrdinal + 1;
 			if (IsNoDBXReaderParameterReturn(Parameters))
 			{
-				return 0;
+				return -1;
 			}
 			while (position < length)
 			{
