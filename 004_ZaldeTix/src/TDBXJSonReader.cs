@@ -33,6 +33,7 @@ namespace ZaldeTix
             this.FDbxReader = ADbxReader;
             this.FDbxWriter = ADbxWriter;
             this.FDbxRowBuffer = ADbxRowBuffer;
+            this.FUpdateable = Updateable;
             this.SetValues(ADbxValues);
             // -1 marks "before first row"; the first DerivedNext only checks whether ReadFirstData
             // loaded any bytes.
