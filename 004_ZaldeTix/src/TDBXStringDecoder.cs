@@ -133,6 +133,8 @@ namespace ZaldeTix
 			byte[] Result;
 			byte[] s = FDecodeByteBuf;
 			FDecodeBuf = null;
+			FDecodeByteBuf = null;
+			FDecodeByteLength = 0;
 			Result = s;
 			return Result;
 		}
@@ -147,18 +149,18 @@ namespace ZaldeTix
 			}
 		}
 		/// <summary>
-		/// Doubles FDecodeLength, starting at 16 when it is zero, and grows only when the byte
+		/// Doubles FDecodeByteLength, starting at 16 when it is zero, and grows only when the byte
 		/// length is below the new size.
 		/// </summary>
 		internal void GrowDecodeByteBuf()
 		{
-			var iNewLength = FDecodeLength << 1;
+			var iNewLength = FDecodeByteLength << 1;
 			if (iNewLength < 1) iNewLength = 16;
 			byte[] pbNewBuf = default;
 			if (FDecodeByteLength < iNewLength)
 			{
-				FDecodeLength = iNewLength;
-				byte[] pbOldBuf = pbNewBuf;
+				FDecodeByteLength = iNewLength;
+				byte[] pbOldBuf = FDecodeByteBuf;
 				var allocLength = iNewLength;
 				if (iNewLength < 0) allocLength = 0;
 				var allocated = new byte[allocLength];
@@ -188,7 +190,7 @@ namespace ZaldeTix
 			// Stops two bytes early so a full pair is always available inside the loop.
 			InMaxOff1 -= 2;
 			// Completes the char whose high byte ended the previous chunk; the stored high byte is
-			// written first.
+			// written second.
 			if (FHasHalfChar)
 			{
 				if (DBXPlatform.Incr(ref FDecodeByteOff) >= FDecodeByteLength)
@@ -201,8 +203,9 @@ namespace ZaldeTix
 				{
 					GrowDecodeByteBuf();
 				}
-				DecodeByteBuf[DBXPlatform.Incr(ref InOut1)] = FHalfChar;
+				DecodeByteBuf = FDecodeByteBuf;
 				DecodeByteBuf[DBXPlatform.Incr(ref InOut1)] = (byte)(InBuf[DBXPlatform.Incr(ref InOut0)] & 255);
+				DecodeByteBuf[DBXPlatform.Incr(ref InOut1)] = FHalfChar;
 				FHasHalfChar = false;
 			}
 			if (InOut0 < InMaxOff1)
@@ -222,6 +225,7 @@ namespace ZaldeTix
 					{
 						GrowDecodeByteBuf();
 					}
+					DecodeByteBuf = FDecodeByteBuf;
 					DecodeByteBuf[DBXPlatform.Incr(ref InOut1)] = (byte)(c & 255);
 					DecodeByteBuf[DBXPlatform.Incr(ref InOut1)] = (byte)(c >> 8);
 				} while (InOut0 < InMaxOff1);
