@@ -274,9 +274,9 @@ namespace ZaldeTix
         {
             TDBXTable result;
             string commandText;
-            // Sends the same server command as FetchForeignKeyColumns, restricted here to catalog,
-            // schema and table, with no key name.
-            commandText = "GetForeignKeyColumns ";
+            // Sends the foreign keys server command, restricted here to catalog, schema and
+            // table, with no key name.
+            commandText = "GetForeignKeys ";
             if (((Catalog != null) 
                         && (Catalog.Length > 0)))
                 commandText = System.String.Concat(System.String.Concat(commandText, "\""), System.String.Concat(Catalog, "\"."));
