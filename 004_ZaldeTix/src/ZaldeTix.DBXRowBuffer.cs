@@ -70,6 +70,14 @@ namespace ZaldeTix
                     }
                 }
             }
+            else
+            {
+                FCurrentRow = Row;
+                FOff = FRowOffsets[Row];
+                FCurrentOrdinal = 0;
+                FHeaderConsumed = false;
+                return true;
+            }
             return false;
         }
 
@@ -205,7 +213,7 @@ namespace ZaldeTix
             if (LastParameterBlobSegment == true)
             {
                 int span = ReadEncodedStringLength();
-                FDecoder.Decode(FBuf, FOff, MaxChars);
+                FDecoder.Decode(FBuf, FOff, span);
                 FOff += span;
                 FCurrentOrdinal += 1;
                 FHeaderConsumed = false;
@@ -462,6 +470,11 @@ namespace ZaldeTix
             {
                 TDBXStreamReader blobStreamReader;
                 bool mustFreeStreamReader;
+                int savedOff = FOff;
+                int savedOrdinal = FCurrentOrdinal;
+                int byteSize = ReadReaderBlobSize();
+                FOff = savedOff;
+                FCurrentOrdinal = savedOrdinal;
                 if (BlobHeader == true)
                 {
                     blobStreamReader = GetRowBlobStreamReader(RowHandle);
@@ -472,8 +485,6 @@ namespace ZaldeTix
                     blobStreamReader = ReadBlobStreamReader(RowHandle);
                     mustFreeStreamReader = true;
                 }
-                int byteSize = ReadReaderBlobSize();
-                blobStreamReader = GetRowBlobStreamReader(RowHandle);
                 try
                 {
                     if (FBlobStringBuffer == null)
@@ -486,7 +497,6 @@ namespace ZaldeTix
                         int len = blobStreamReader.Read(FBlobStringBuffer, 0, FBlobStringBuffer.Length);
                         FDecoder.DecodeBytes(FBlobStringBuffer, 0, len);
                     }
-                    FOff += byteSize;
                 }
                 finally
                 {
@@ -743,7 +753,7 @@ namespace ZaldeTix
             int length = FDbxStreamReader.ReadInt();
             MinBufferSize = length;
             FDbxStreamReader.NextValueSeparator();
-            ReadSize = 0;
+            ReadSize = length;
             FDbxStreamReader.ReadDataBytes(Buffer, 0, length);
         }
 
