@@ -40,6 +40,8 @@ public class TDBXRowBlobStreamReader : ZaldeTix.TDBXStreamReader
         if (IsBlobHeader)
         {
             FKnownSize = Size;
+            FBufferBytes = 0;
+            FBufferOffset = 0;
         }
         else
         {
