@@ -721,9 +721,13 @@ namespace ZaldeTix
                         Int32 __temp_3 = LoObj.Size() - 1;
                         for (Loc_i = __temp_2; Loc_i <= __temp_3; Loc_i++)
                         {
-                            // Each pair's name is used as a filter id and must be one the factory
-                            // can create.
+                            // Each pair's name is used as a filter id; an id the factory cannot
+                            // create adds no item and is skipped.
                             Loc_n = Result.AddFilter(LoObj.Get(Loc_i).JsonString.Value());
+                            if (Loc_n < 0)
+                            {
+                                continue;
+                            }
                             Loc_tp = new TFilterProperties();
                             Loc_jp = LoObj.Get(Loc_i).JsonValue as TJSONObject;
                             {
