@@ -132,7 +132,7 @@ namespace ZaldeTix
             }
             #endregion
 
-            public virtual object __n44d8890f883820620ec58307()
+            public override object __n44d8890f883820620ec58307()
             {
                 object Result = default(object);
                 Result = new a();
