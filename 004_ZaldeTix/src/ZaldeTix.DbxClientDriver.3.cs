@@ -381,7 +381,8 @@ namespace ZaldeTix
             {
                 for (j = 0; j < ((this.FTables != null ? this.FTables.Length : 0) - 1 + 1); j += 1)
                 {
-                    this.FTables[j].Free();
+                    if ((object) (this.FTables[j]) != null)
+                        this.FTables[j].Free();
                     this.FTables[j] = null;
                 }
                 this.FTableCount = 0;
