@@ -416,15 +416,15 @@ namespace ZaldeTix
 			Chars = WideChars;
 			L = WideCharsCount;
 			I = (int)(Offset);
+			L = (int)Math.Min(Length, L * 2L - Offset);
 			if (L > 0)
 			{
+				result = L;
 				do
 				{
 					// Each character is written low byte first into two consecutive bytes.
 					W = (short)Chars[I / 2];
-					Value[I] = (byte)W;
-					++I;
-					Value[I] = (byte)(W >> 8);
+					Value[BufferOffset + I - Offset] = (byte)(W >> (8 * (I % 2)));
 					++I;
 					--L;
 				} while (!(L <= 0));
