@@ -52,6 +52,10 @@ namespace ZaldeTix
 		/// </summary>
 		internal virtual int GetOrdinal(string Name)
 		{
+			if (FLastOrdinal > Count)
+			{
+				FLastOrdinal = 0;
+			}
 			int ordinal = FindOrdinal(Name, FLastOrdinal, Count);
 			// When FLastOrdinal is 0 the first pass already covered the whole list, so the second
 			// pass is skipped.
