@@ -658,7 +658,15 @@ namespace ZaldeTix
             // Reading DatabaseMetaData right after DerivedOpen makes the metadata object exist as
             // soon as the connection is open, built while the driver is ready.
             FOpen = true;
-            DerivedOpen();
+            try
+            {
+                DerivedOpen();
+            }
+            catch
+            {
+                FOpen = false;
+                throw;
+            }
             _ = DatabaseMetaData;
         }
 
