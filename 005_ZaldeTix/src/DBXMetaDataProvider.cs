@@ -60,9 +60,12 @@ namespace ZaldeTix
               aSql = SysUtils.Trim(aSql);
               if ((aSql != null ? aSql.Length : 0) > 0)
               {
-                  // The result of the final statement is not released here, unlike the statements
+                  // The result of the final statement is released here, like the statements
                   // inside the loop.
-                  FContext.ExecuteQuery(aSql, null, null);
+                  TDBXTable Table = FContext.ExecuteQuery(aSql, null, null);
+                  object TempObj2 = Table;
+                  SysUtils.FreeAndNil(ref TempObj2);
+                  Table = TempObj2 as TDBXTable;
               }
           }
       }
