@@ -91,13 +91,12 @@ namespace ZaldeTix
 
         // Prefix and suffix quoting is tested first. Its contents are returned as they stand, with
         // no un-doubling.
-        if (unquotedIdentifier.StartsWith(QuotePrefix) && unquotedIdentifier.EndsWith(QuoteSuffix))
+        if ((QuotePrefix?.Length ?? 0) > 0 && unquotedIdentifier.StartsWith(QuotePrefix) && unquotedIdentifier.EndsWith(QuoteSuffix))
           unquotedIdentifier = DelphiSystem.Copy(unquotedIdentifier, (QuotePrefix?.Length ?? 0) + 1, (unquotedIdentifier?.Length ?? 0) - (QuoteSuffix?.Length ?? 0) - (QuotePrefix?.Length ?? 0));
-        else if (unquotedIdentifier.StartsWith(QuoteChar) && unquotedIdentifier.EndsWith(QuoteChar))
+        else if ((QuoteChar?.Length ?? 0) > 0 && unquotedIdentifier.StartsWith(QuoteChar) && unquotedIdentifier.EndsWith(QuoteChar))
           {
-            // The cut uses the prefix and suffix lengths, not the QuoteChar length, so it is
-            // correct only when they are the same length as QuoteChar.
-            unquotedIdentifier = DelphiSystem.Copy(unquotedIdentifier, (QuotePrefix?.Length ?? 0) + 1, (unquotedIdentifier?.Length ?? 0) - (QuoteSuffix?.Length ?? 0) - (QuotePrefix?.Length ?? 0));
+            // The cut uses the QuoteChar length at both ends.
+            unquotedIdentifier = DelphiSystem.Copy(unquotedIdentifier, (QuoteChar?.Length ?? 0) + 1, (unquotedIdentifier?.Length ?? 0) - 2 * (QuoteChar?.Length ?? 0));
             doubleQuote = QuoteChar + QuoteChar;
             // Pairs of QuoteChar are folded back to one. Example: "x""y" gives x"y.
             index = unquotedIdentifier.IndexOf(doubleQuote);
