@@ -124,6 +124,7 @@ namespace ZaldeTix
 			FCriticalSection = new Elrevia.Vcl.SyncObjs.TCriticalSection();
 			System.Array.Resize(ref FAllConnectionArray, FTotalConnections);
 			System.Array.Resize(ref FAvailableConnectionArray, FTotalConnections);
+			FTotalConnections = 0;
 		}
 		
 		internal bool IsEqual(TDBXConnectionBuilder ConnectionBuilder, [System.Runtime.InteropServices.In] string ConnectionName, [System.Runtime.InteropServices.In] string DelegateSignature, [System.Runtime.InteropServices.In] string DriverName, [System.Runtime.InteropServices.In] string DatabaseName, [System.Runtime.InteropServices.In] string UserName)
