@@ -693,7 +693,7 @@ namespace ZaldeTix
 
       protected internal override float GetAsSingle()
       {
-        float result = (float)GetInt8();
+        float result = (float)GetUInt8();
         if (float.IsInfinity(result) || float.IsNaN(result))
           throw new global::System.OverflowException();
         return result;
@@ -701,7 +701,7 @@ namespace ZaldeTix
 
       protected internal override double GetAsDouble()
       {
-        double result = GetInt8();
+        double result = GetUInt8();
         return result;
       }
 
@@ -829,7 +829,7 @@ namespace ZaldeTix
         // The BCD value is first converted to an integer with the second argument false, and the
         // range test is applied to that integer.
         int LValue = FMTBcd.BcdToInteger(Value, false);
-        if (LValue > 0 && LValue < 255)
+        if (LValue >= 0 && LValue <= 255)
         {
           SetUInt8((byte)LValue);
         }
