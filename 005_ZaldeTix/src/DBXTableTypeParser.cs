@@ -225,7 +225,7 @@ namespace ZaldeTix
 				{
 					// Copies the non-definition columns from the first line, before the loop moves
 					// the source cursor forward.
-					FRowStorage[ColumnIndex].SetValue(this[ColumnIndex]);
+					FRowStorage[ColumnIndex].SetValue(FCursor[ColumnIndex]);
 				}
 				// Clears the buffer so text from the previous definition is not carried over.
 				FBuffer.Length = 0;
