@@ -125,7 +125,7 @@ namespace Elrevia
                     var LTable = Connection.GetSchema(System.Data.Common.DbMetaDataCollectionNames.DataSourceInformation);
                     if (LTable?.Rows.Count > 0) {
                         Result = (System.String)LTable.Rows[0][System.Data.Common.DbMetaDataColumnNames.DataSourceProductName];
-                        Version = (System.String)LTable.Rows[0][System.Data.Common.DbMetaDataColumnNames.DataSourceProductVersionNormalized];
+                        Version = LTable.Rows[0][System.Data.Common.DbMetaDataColumnNames.DataSourceProductVersionNormalized] as System.String;
                         var LMarker = LTable.Rows[0][System.Data.Common.DbMetaDataColumnNames.ParameterMarkerPattern];
                         var LNamePattern = LTable.Rows[0][System.Data.Common.DbMetaDataColumnNames.ParameterNamePattern];
                         if (!System.Object.Equals(LMarker, System.DBNull.Value)) ParameterMarkerPattern = (System.String)LMarker;
@@ -152,7 +152,7 @@ namespace Elrevia
                     var Validator = new System.Text.RegularExpressions.Regex(ParameterMarkerPattern);
                     if (IsFullMatch(Validator, "@TABLE_NAME")) ParameterMarker = "@";
                     else if (IsFullMatch(Validator, ":TABLE_NAME")) ParameterMarker = ":";
-                    else if (IsFullMatch(Validator, "?TABLE_NAME")) ParameterMarker = ":";
+                    else if (IsFullMatch(Validator, "?TABLE_NAME")) ParameterMarker = "?";
                     if (!string.IsNullOrEmpty(ParameterMarker) && !string.IsNullOrEmpty(ParameterNamePattern)) {
                         Validator = new System.Text.RegularExpressions.Regex(ParameterNamePattern);
                         if (IsFullMatch(Validator, System.String.Concat(ParameterMarker, "TABLE_NAME"))) MarkerIncludedInParameterName = true;
