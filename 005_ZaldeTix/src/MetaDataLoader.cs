@@ -690,7 +690,7 @@ namespace ZaldeTix
                 }
                 else if (IsFullMatch(LValidator, "?TABLE_NAME"))
                 {
-                    ParameterMarker = ":";
+                    ParameterMarker = "?";
                 }
                 // The marker counts as part of the parameter name only if the name pattern fully
                 // matches the marker plus "TABLE_NAME".
