@@ -97,6 +97,11 @@ namespace ZaldeTix
 
 		public override void SetValue([In] TDBXValue Value)
 		{
+			if (Value.IsNull())
+			{
+				SetNull();
+				return;
+			}
 			SetAnsiString(Value.GetAnsiString());
 		}
 	}
