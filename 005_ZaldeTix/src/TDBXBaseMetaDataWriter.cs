@@ -564,7 +564,8 @@ namespace ZaldeTix
 		  	}
 		  	if (Match > 0)
 		  	{
-		  		Overrides[0] = 1;
+		  		if (Overrides != null)
+		  			Overrides[0] = 1;
 		  		Result = Name;
 		  	}
 		    else if (! FailIfNotFound)
@@ -1374,7 +1375,7 @@ namespace ZaldeTix
 		  /// Builds one ALTER TABLE statement covering dropped, added and changed columns and a
 		  /// table rename. Each clause is appended only when AlterTableSupport has the matching
 		  /// bit; statements that cannot be part of the ALTER are collected and appended after it.
-		  /// This method always returns true as shown.
+		  /// It returns false when a needed clause is not supported, so the table is rebuilt instead.
 		  /// </summary>
 		  internal bool MakeSqlFullAlterTable(System.Text.StringBuilder Buffer, TDBXTableRow Table, TDBXTable Columns)
 		  {
@@ -1388,6 +1389,8 @@ namespace ZaldeTix
 		  	bool Renamed;
 		  	System.Text.StringBuilder ExternalStatements;
 		  	int Segment;
+		  	bool Supported;
+		  	Supported = true;
 		  	ExternalStatements = null;
 		  	Segment = Buffer.Length;
 		  	OriginalTable = Table.OriginalRow;
@@ -1411,6 +1414,8 @@ namespace ZaldeTix
 		  			MakeSqlIdentifier(Buffer, ChangeColumns[3].GetWideString(null));
 		  			Delimiter = NewDelimiter;
 		  		}
+		  		else
+		  			Supported = false;
 		  		ChangeColumns.Next();
 		  	}
 		  	ChangeColumns.Close();
@@ -1433,9 +1438,13 @@ namespace ZaldeTix
 		  					Buffer.Append(' ');
 		  					Buffer.Append(ChangeColumns[7].AsInt32);
 		  				}
+		  				else
+		  					Supported = false;
 		  			}
 		  			Delimiter = NewDelimiter;
 		  		}
+		  		else
+		  			Supported = false;
 		  		ChangeColumns.Next();
 		  	}
 		  	ChangeColumns.Close();
@@ -1467,6 +1476,8 @@ namespace ZaldeTix
 		  				Buffer.Append(' ');
 		  				MakeSqlDataType(Buffer, ChangeColumns[4].AsString, ChangeColumns);
 		  			}
+		  			else
+		  				Supported = false;
 		  		}
 		  		if (! ChangeColumns[8].EqualsValue(ChangeRow[8]))
 		  		{
@@ -1483,6 +1494,8 @@ namespace ZaldeTix
 		  					Buffer.Append(' ');
 		  					Buffer.Append("DEFAULT");
 		  				}
+		  				else
+		  					Supported = false;
 		  			}
 		  			else if (SupportedTableAlteration((int) 32))
 		  			{
@@ -1491,6 +1504,8 @@ namespace ZaldeTix
 		  				Buffer.Append(' ');
 		  				MakeSqlDefaultValue(Buffer, DefaultValue, ChangeColumns[4].GetWideString(null));
 		  			}
+		  			else
+		  				Supported = false;
 		  		}
 		  		if (! ChangeColumns[9].EqualsValue(ChangeRow[9]))
 		  		{
@@ -1503,12 +1518,16 @@ namespace ZaldeTix
 		  					Buffer.Append(' ');
 		  					Buffer.Append("NULL");
 		  				}
+		  				else
+		  					Supported = false;
 		  			}
 		  			else if (SupportedTableAlteration((int) 128))
 		  			{
 		  				Buffer.Append(' ');
 		  				Buffer.Append("NULL");
 		  			}
+		  			else
+		  				Supported = false;
 		  		}
 		  		if (! ChangeColumns[10].EqualsValue(ChangeRow[10]))
 		  		{
@@ -1525,6 +1544,8 @@ namespace ZaldeTix
 		  							Buffer.Append(' ');
 		  							Buffer.Append(AutoIncrement);
 		  						}
+		  						else
+		  							Supported = false;
 		  					}
 		  			else if (SupportedTableAlteration((int) 2048))
 		  			{
@@ -1533,6 +1554,8 @@ namespace ZaldeTix
 		  				Buffer.Append(' ');
 		  				Buffer.Append(AutoIncrement);
 		  			}
+		  			else
+		  				Supported = false;
 		  		}
 		  		if (! ChangeColumns[7].EqualsValue(ChangeRow[7]))
 		  			if (SupportedTableAlteration((int) 4096))
@@ -1542,6 +1565,8 @@ namespace ZaldeTix
 		  				Buffer.Append(' ');
 		  				Buffer.Append(ChangeColumns[7].AsInt32);
 		  			}
+		  			else
+		  				Supported = false;
 		  		if (! ChangeColumns[3].EqualsValue(ChangeRow[3]))
 		  		{
 		  			if (SupportedTableAlteration((int) 8192))
@@ -1560,6 +1585,8 @@ namespace ZaldeTix
 		  					Buffer.Length = Position;
 		  				}
 		  			}
+		  			else
+		  				Supported = false;
 		  		}
 		  		if (ColumnEnd == Buffer.Length)
 		  			Buffer.Length = Q;
@@ -1587,6 +1614,8 @@ namespace ZaldeTix
 		  				Buffer.Length = Position;
 		  			}
 		  		}
+		  		else
+		  			Supported = false;
 		  	// Only the "ALTER TABLE name " prefix was written, so it is discarded; the terminating
 		  	// ';' is still appended.
 		  	if (P == Buffer.Length)
@@ -1595,7 +1624,7 @@ namespace ZaldeTix
 		  	Buffer.Append('\n');
 		  	if (ExternalStatements != null)
 		  		Buffer.Append(ExternalStatements);
-		  	Result = true;
+		  	Result = Supported;
 		  	return Result;
 		  }
 		  
@@ -2632,7 +2661,7 @@ namespace ZaldeTix
 		  
 		  internal void  MakeSqlAlterSynonym(System.Text.StringBuilder Buffer, TDBXTableRow Synonym, TDBXTable Columns)
 		  {
-		  	MakeSqlDropSynonym(Buffer, Synonym);
+		  	MakeSqlDropSynonym(Buffer, Synonym.OriginalRow);
 		  	MakeSqlCreateSynonym(Buffer, Synonym, Columns);
 		  }
 		  
