@@ -56,7 +56,7 @@ namespace ZaldeTix {
 			byte[] dst = Buffer;
 			int dstIndex = Offset;
 			byte[] src = FBytes;
-			int srcIndex = FPosition;
+			int srcIndex = FOffset + FPosition;
 			Array.Copy(src, srcIndex, dst, dstIndex, result);
 		}
 		FPosition += result;
