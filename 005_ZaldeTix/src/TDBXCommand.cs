@@ -361,14 +361,15 @@ namespace ZaldeTix
 		public virtual TDBXReader GetNextReader()
 		{
 			TDBXReader result;
-			// The current reader is closed before the next one is fetched. The new reader is not
-			// stored in FLastReader, so a later CloseReader does not close it.
+			// The current reader is closed before the next one is fetched. The new reader is
+			// stored in FLastReader, so a later CloseReader closes it.
 			CloseReader();
 			TDBXReader LTemp_ = DerivedGetNextReader();
 			if (LTemp_ != null)
 			{
 				LTemp_.FCommand = this;
 			}
+			FLastReader = LTemp_;
 			result = LTemp_;
 			return result;
 		}
