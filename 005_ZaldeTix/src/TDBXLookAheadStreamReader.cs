@@ -165,7 +165,10 @@ namespace ZaldeTix
 				}
 				object oldStream = FStream;
 				FStream = tMemoryStream;
-				SysUtils.FreeAndNil(ref oldStream);
+				if (FInstanceOwner)
+				{
+					SysUtils.FreeAndNil(ref oldStream);
+				}
 			}
 			FStream.Seek(0L, TSeekOrigin.soBeginning);
 			FHasLookAheadByte = false;
