@@ -96,6 +96,10 @@ namespace ZaldeTix
                 byte[] TmpArray, TmpArray2;
                 int TmpInt;
                 WriteCount = (FBuffer==null?0:FBuffer.Length);
+                if (WriteCount == 0) {
+                    FBuffer = new byte[Count - BytesReadTotal];
+                    WriteCount = FBuffer.Length;
+                }
                 if ((Count - BytesReadTotal) < WriteCount) {
                     WriteCount = Count - BytesReadTotal;
                 }
