@@ -279,9 +279,8 @@ namespace ZaldeTix {
         }
         
         protected internal override void SetAsInt64([In] long Value) {
-            // The value is cast to int before conversion, so only the low 32 bits of the long
-            // reach IntegerToBcd.
-            SetBcd(Elrevia.Vcl.Units.FMTBcd.IntegerToBcd((int)Value));
+            // The value is converted through its decimal text, so the full 64-bit range is kept.
+            SetBcd(Elrevia.Vcl.Units.FMTBcd.StrToBcd(Elrevia.Vcl.Units.SysUtils.IntToStr(Value)));
         }
         
         protected internal override void SetAsSingle([In] float Value) {
