@@ -67,7 +67,8 @@ namespace ZaldeTix
     {
       int count = FValues != null ? FValues.Length : 0;
       for (int ordinal = 0; ordinal < count; ordinal++)
-        FValues[ordinal].Free();
+        if (FValues[ordinal] != null)
+          FValues[ordinal].Free();
       // Leaves an empty array, not null, so later length checks see zero columns.
       FValues = new TDBXWritableValue[0];
     }
