@@ -111,6 +111,11 @@ namespace ZaldeTix
 
 		public override void SetValue([In] TDBXValue Value)
 		{
+			if (Value.IsNull())
+			{
+				SetNull();
+				return;
+			}
 			SetWideString(Value.GetWideString());
 		}
 	}
