@@ -166,8 +166,9 @@ namespace ZaldeTix
       int Count = new int();
       char[] P_ = AnsiChars;
       Elrevia.Delphi.AnsiChar AnsiCh = new Elrevia.Delphi.AnsiChar();
-      Count = AnsiCharsCount;
+      Count = (int) System.Math.Min(Length, AnsiCharsCount - Offset);
       i = (int) Offset;
+      int j = (int) BufferOffset;
       // This guard is required because the do-while body runs at least once. With a Count of 0 it
       // would copy one character and then never reach zero.
       if (Count > 0)
@@ -176,7 +177,8 @@ namespace ZaldeTix
         {
           // Each character is narrowed to its low byte.
           AnsiCh = (Elrevia.Delphi.AnsiChar) ((System.Byte)(P_[i]));
-          Value[i] = (System.Byte)(int)AnsiCh;
+          Value[j] = (System.Byte)(int)AnsiCh;
+          j = j + 1;
           i = i + 1;
           Count = Count - 1;
         }
