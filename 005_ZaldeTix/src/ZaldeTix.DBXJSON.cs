@@ -509,6 +509,11 @@ namespace ZaldeTix
                         return Result;
                     }
                 }
+                else if (Br.PeekByte() != (byte)'}')
+                {
+                    Result = -Br.Offset;
+                    return Result;
+                }
             }
             // Consumes the closing '}' and any whitespace after it. The returned offset is past
             // both.
