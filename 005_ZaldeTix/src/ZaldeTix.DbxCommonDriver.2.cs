@@ -199,17 +199,17 @@ namespace ZaldeTix
 
         protected internal virtual void SetHidden([In]LongBool Hidden)
         {
-            this.SetFlags((this.GetFlags() | 64));
+            this.SetFlags(Hidden.Equals((LongBool)0) ? (this.GetFlags() & (~64)) : (this.GetFlags() | 64));
         }
 
         protected internal virtual void SetValueParameter([In]bool ValueParameter)
         {
-            this.SetFlags((this.FFlags | 256));
+            this.SetFlags(ValueParameter ? (this.FFlags | 256) : (this.FFlags & (~256)));
         }
 
         protected internal virtual void SetLiteral([In]bool Literal)
         {
-            this.SetFlags((this.GetFlags() | 512));
+            this.SetFlags(Literal ? (this.GetFlags() | 512) : (this.GetFlags() & (~512)));
         }
 
         protected internal virtual int GetParameterDirection()
