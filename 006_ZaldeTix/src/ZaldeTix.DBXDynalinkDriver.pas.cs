@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
 namespace ZaldeTix
@@ -17,7 +18,7 @@ namespace ZaldeTix
 	[Elrevia.Delphi.TUnitName("ZaldeTix.DBXDynalink")]
 	public delegate int TDBXWritableRow_SetString(nint Handle, int Ordinal, string Value, Int64 Length);
 	[Elrevia.Delphi.TUnitName("ZaldeTix.DBXDynalink")]
-	public delegate int TDBXWritableRow_SetWideString(nint Handle, int Ordinal, string Value, Int64 Length);
+	public delegate int TDBXWritableRow_SetWideString(nint Handle, int Ordinal, [MarshalAs(UnmanagedType.LPWStr)] string Value, Int64 Length);
 	/// <summary>
 	/// BlobOffset addresses the target column data while ValueOffset and Length select the slice of
 	/// Value to send.
