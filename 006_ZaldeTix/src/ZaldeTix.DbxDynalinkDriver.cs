@@ -149,7 +149,7 @@ namespace ZaldeTix
     [Elrevia.Delphi.TUnitNameAttribute("ZaldeTix.DBXDynalink")]
     public delegate int TDBXRow_GetTimeStamp(nint Handle, int Ordinal, out Elrevia.Vcl.TSQLTimeStamp Value, out LongBool IsNull);
     [Elrevia.Delphi.TUnitNameAttribute("ZaldeTix.DBXDynalink")]
-    public delegate int TDBXRow_GetWideString(nint Handle, int Ordinal, System.Text.StringBuilder Value, out LongBool IsNull);
+    public delegate int TDBXRow_GetWideString(nint Handle, int Ordinal, [MarshalAs(UnmanagedType.LPWStr)] System.Text.StringBuilder Value, out LongBool IsNull);
     [Elrevia.Delphi.TUnitNameAttribute("ZaldeTix.DBXDynalink")]
     public delegate int TDBXWritableRow_SetBcd(nint Handle, int Ordinal, Elrevia.Vcl.TBcd Value);
     [Elrevia.Delphi.TUnitNameAttribute("ZaldeTix.DBXDynalink")]
