@@ -383,7 +383,7 @@ namespace ZaldeTix
 		{
 			// A null cell is stored as DBNull, which the nullable cast treats as no value, so a
 			// null Ordinal reads as 0; call IsOrdinalNull to tell a stored 0 from a missing one.
-			return ((global::System.Int32?)this[this.FTableIndexColumns.OrdinalColumn]).GetValueOrDefault();
+			return (this[this.FTableIndexColumns.OrdinalColumn] as global::System.Int32?).GetValueOrDefault();
 		}
 
 		protected internal void SetOrdinal(int NewValue)
@@ -395,7 +395,7 @@ namespace ZaldeTix
 		{
 			// A null IsAscending reads as false, the same as a descending column; call
 			// IsIsAscendingNull to tell the two apart.
-			return ((global::System.Boolean?)this[this.FTableIndexColumns.IsAscendingColumn]).GetValueOrDefault();
+			return (this[this.FTableIndexColumns.IsAscendingColumn] as global::System.Boolean?).GetValueOrDefault();
 		}
 
 		protected internal void SetIsAscending(bool NewValue)
