@@ -13,6 +13,7 @@ namespace ZaldeTix
         internal DbConnection FConnection;
         internal string FDatabaseProductName;
         internal string FDatabaseVersion;
+        private string FParameterMarkerPattern, FParameterNamePattern;
         /// <summary>
         /// This map from key to dialect type string is shared by all instances. It stays null until
         /// RegisterConfiguration is called, so InitLoader depends on that call having run first.
@@ -96,14 +97,14 @@ namespace ZaldeTix
 		/// <summary>Sets up the metadata reader and writer for the connection</summary>
 		public void Open()
 		{
-			string ParameterMarkerPattern = null, ParameterNamePattern = null;
-			// The product name is read from the connection only when it is not already set. In
-			// that case the marker patterns stay null, and the parameter marker below ends up
-			// null.
+			// The product name is read from the connection only when it is not already set. The
+			// marker patterns read with it are kept for later calls. If the name was set directly,
+			// the patterns stay null, and the parameter marker below ends up null.
 			if (string.IsNullOrEmpty(FDatabaseProductName))
 			{
-				FDatabaseProductName = GetProductName(this, FConnection, out FDatabaseVersion, out ParameterMarkerPattern, out ParameterNamePattern);
+				FDatabaseProductName = GetProductName(this, FConnection, out FDatabaseVersion, out FParameterMarkerPattern, out FParameterNamePattern);
 			}
+			string ParameterMarkerPattern = FParameterMarkerPattern, ParameterNamePattern = FParameterNamePattern;
 			string ParameterMarker;
 			bool MarkerInParameterName;
 			// This is true whenever the product name is null or empty. GetProductName already
