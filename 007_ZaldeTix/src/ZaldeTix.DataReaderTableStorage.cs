@@ -7,7 +7,7 @@ using Elrevia.Delphi;
 namespace ZaldeTix
 {
     [Elrevia.Delphi.TUnitName("ZaldeTix.DataReaderTableStorage")]
-    public class TDataReaderTableStorage: TAbstractTableStorage
+    public partial class TDataReaderTableStorage: TAbstractTableStorage
     {
         internal System.Data.IDbCommand FCommand;
         internal System.Data.IDataReader FReader;
