@@ -64,11 +64,11 @@ public class TDataTableStorage : TAbstractTableStorage {
     this.FRowIsNew = false;
   }
   /// <summary>
-  /// Deletes by cursor index, not by FRow, so a row located through FindStringKey is not the one
-  /// that gets deleted.
+  /// Deletes the current row FRow, so a row located through FindStringKey is the one that gets
+  /// deleted.
   /// </summary>
   public override void DeleteRow() {
-    this.FTable.Rows[this.FRowIndex].Delete();
+    this.FRow.Delete();
   }
   public override void Close() {
     this.FRow = null;
