@@ -9,8 +9,8 @@ namespace ZaldeTix
     public class TADOPlatformTypeNames: TDBXPlatformTypeNames
     {
         /// <summary>
-        /// Maps a TDBXDataTypes code to a .NET type name. IsUnsigned is ignored, so signedness
-        /// comes only from the type code itself.
+        /// Maps a TDBXDataTypes code to a .NET type name. IsUnsigned selects the unsigned type
+        /// for 16, 32 and 64 bit integer codes.
         /// </summary>
         public override string GetPlatformTypeName([In] int DataType, [In] bool IsUnsigned)
         {
@@ -24,13 +24,13 @@ namespace ZaldeTix
                     Result = "System.SByte";
                     break;
                 case TDBXDataTypes.Int16Type:
-                    Result = "System.Int16";
+                    Result = IsUnsigned ? "System.UInt16" : "System.Int16";
                     break;
                 case TDBXDataTypes.Int32Type:
-                    Result = "System.Int32";
+                    Result = IsUnsigned ? "System.UInt32" : "System.Int32";
                     break;
                 case TDBXDataTypes.Int64Type:
-                    Result = "System.Int64";
+                    Result = IsUnsigned ? "System.UInt64" : "System.Int64";
                     break;
                 case TDBXDataTypes.BooleanType:
                     Result = "System.Boolean";
