@@ -151,7 +151,7 @@ namespace ZaldeTix
 				Buffer.Append(TDBXSQL.Space);
 				Buffer.Append(TDBXSQL.As);
 				Buffer.Append(TDBXSQL.Space);
-				this.MakeSqlDataType(Buffer, Column.GetString((System.Int32)4), Column);
+				Buffer.Append(castType2);
 				Buffer.Append(TDBXSQL.CloseParen);
 				if (System.String.CompareOrdinal(typeName, TDBXSQL.FYear) == 0)
 				{
