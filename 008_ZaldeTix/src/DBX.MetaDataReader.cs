@@ -222,7 +222,8 @@ namespace ZaldeTix
 		{
 			TDBXTableStorage Cursor = null;
 			TDBXTableStorage result;
-			Cursor = MakeStorage(FetchCollection(MetaDataCommand));
+			TDBXTableStorage Fetched = FetchCollection(MetaDataCommand);
+			Cursor = (Fetched == null) ? null : MakeStorage(Fetched);
 			result = Cursor;
 			return result;
 		}
