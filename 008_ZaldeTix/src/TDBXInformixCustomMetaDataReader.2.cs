@@ -251,14 +251,15 @@ namespace ZaldeTix
 
 			internal bool ComputeNullable()
 			{
-				// Unlike the other Compute methods this does not call ReadTypeInformation; it
-				// relies on an earlier call having loaded FColType for this row.
+				// Like the other Compute methods this loads FColType for this row first.
+				this.ReadTypeInformation();
 				bool Result = (FColType & 256) == 0;
 				return Result;
 			}
 
 			internal bool ComputeAutoIncrement()
 			{
+				this.ReadTypeInformation();
 				int ColType = FColType & 255;
 				bool Result;
 				if (ColType == 6 || ColType == 18)
@@ -275,6 +276,7 @@ namespace ZaldeTix
 			internal string ComputeDefaultValue()
 			{
 				this.ReadTypeInformation();
+				string RawDefault = FDefaultValue;
 				// 'Z' stands for "no default kind", and it ends in the default branch so the
 				// result is null.
 				char DefaultKind = 'Z';
@@ -314,7 +316,9 @@ namespace ZaldeTix
 					FDefaultValue = null;
 					break;
 				}
-				return FDefaultValue;
+				string DefaultResult = FDefaultValue;
+				FDefaultValue = RawDefault;
+				return DefaultResult;
 			}
 
 			internal string ComputeTypeQualifier()
