@@ -296,7 +296,7 @@ namespace ZaldeTix
 				types[18] = new TDBXDataTypeDescription("SERIAL8", 18, 19L, "SERIAL8", null, -1, -1, null, null, null, null, 148);
 				types[7] = new TDBXDataTypeDescription("DATE", 2, 10L, "DATE", null, -1, -1, "'", "'", null, null, 194);
 				types[10] = new TDBXDataTypeDescription("DATETIME", 24, 11L, "DATETIME YEAR TO FRACTION", null, -1, -1, null, null, null, null, 194);
-				types[8] = new TDBXDataTypeDescription("MONEY", 8, 32L, "MONEY({0},{0})", "Precision, Scale", 32, 0, null, null, null, null, 212);
+				types[8] = new TDBXDataTypeDescription("MONEY", 8, 32L, "MONEY({0},{1})", "Precision, Scale", 32, 0, null, null, null, null, 212);
 				types[11] = new TDBXDataTypeDescription("BYTE", 3, 2147483647L, "BYTE", null, -1, -1, null, null, null, null, 98);
 				types[12] = new TDBXDataTypeDescription("TEXT", 1, 2147483647L, "TEXT", null, -1, -1, null, null, null, null, 96);
 				types[19] = new TDBXDataTypeDescription("LVARCHAR", 1, 32739L, "LVARCHAR({0})", "Precision", -1, -1, null, null, null, null, 962);
@@ -351,6 +351,8 @@ namespace ZaldeTix
 				scanner.RegisterId(MoneyTypename, 8);
 				scanner.RegisterId(ByteTypename, 11);
 				scanner.RegisterId(TextTypename, 12);
+				scanner.RegisterId(LvarcharTypename, 19);
+				scanner.RegisterId(BooleanTypename, 20);
 				FScanner = scanner;
 			}
 		}
@@ -509,7 +511,15 @@ namespace ZaldeTix
 					return Token;
 				case -6:
 					Qualified = false;
-					ParsePrecision(Param);
+					Token = ParsePrecision(Param);
+					while (Token == -6)
+					{
+						Token = ParsePrecision(Param);
+					}
+					if (Token == -7 || Token == -5 || Token == -3 || Token == -1)
+					{
+						return Token;
+					}
 					break;
 				case -4:
 					if (Qualified)
