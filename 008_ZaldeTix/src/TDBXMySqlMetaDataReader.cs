@@ -283,7 +283,7 @@ namespace ZaldeTix
 				new TDBXDataTypeDescription("tinyint", 28, 3L, "tinyint", null, -1, -1, null, null, null, null, 16599),
 				new TDBXDataTypeDescription("smallint", 5, 5L, "smallint", null, -1, -1, null, null, null, null, 16599),
 				new TDBXDataTypeDescription("int", 6, 10L, "int", null, -1, -1, null, null, null, null, 16599),
-				new TDBXDataTypeDescription("mediumint", 18, 19L, "mediumint", null, -1, -1, null, null, null, null, 16597),
+				new TDBXDataTypeDescription("mediumint", 6, 7L, "mediumint", null, -1, -1, null, null, null, null, 16597),
 				new TDBXDataTypeDescription("bigint", 18, 19L, "bigint", null, -1, -1, null, null, null, null, 16599),
 				new TDBXDataTypeDescription("float", 27, 23L, "float", null, -1, -1, null, null, null, null, 198),
 				new TDBXDataTypeDescription("double", 7, 53L, "double", null, -1, -1, null, null, null, null, 198),
