@@ -45,6 +45,10 @@ namespace ZaldeTix
                         {
                             result |= TDBXTableTypeFlag.Synonym;
                         }
+                        else if (System.String.Compare(type, TDBXTableType.SystemView, System.StringComparison.Ordinal) == 0)
+                        {
+                            result |= TDBXTableTypeFlag.SystemView;
+                        }
                         else if ((type?.Length ?? 0) > 0)
                         {
                             // The offending token is appended to the localized message so the
