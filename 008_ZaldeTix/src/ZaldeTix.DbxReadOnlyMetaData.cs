@@ -62,10 +62,10 @@ namespace ZaldeTix {
 			s = QuotedIdentifier;
 			// Prefix/suffix quoting is tried before QuoteChar quoting; only the outer quote
 			// lengths are stripped, so [ab] gives ab.
-			if (s.StartsWith(QuotePrefix) && s.EndsWith(QuoteSuffix)) {
+			if ((((QuotePrefix != null) ? QuotePrefix.Length : 0) > (0)) && s.StartsWith(QuotePrefix) && s.EndsWith(QuoteSuffix)) {
 				s = DelphiSystem.__n96faef23f3f411bd0cf79c45 (s, ((((QuotePrefix != null) ? QuotePrefix.Length : 0)) + (1)), (((s != null) ? s.Length : 0) - (((((QuoteSuffix != null) ? QuoteSuffix.Length : 0)) + (((QuotePrefix != null) ? QuotePrefix.Length : 0))))));
-			} else if (s.StartsWith(QuoteChar) && s.EndsWith(QuoteChar)) {
-				s = DelphiSystem.__n96faef23f3f411bd0cf79c45 (s, ((((QuotePrefix != null) ? QuotePrefix.Length : 0)) + (1)), (((s != null) ? s.Length : 0) - (((((QuoteSuffix != null) ? QuoteSuffix.Length : 0)) + (((QuotePrefix != null) ? QuotePrefix.Length : 0))))));
+			} else if ((((QuoteChar != null) ? QuoteChar.Length : 0) > (0)) && s.StartsWith(QuoteChar) && s.EndsWith(QuoteChar)) {
+				s = DelphiSystem.__n96faef23f3f411bd0cf79c45 (s, ((QuoteChar.Length) + (1)), (((s != null) ? s.Length : 0) - ((QuoteChar.Length) + (QuoteChar.Length))));
 				// Doubled quote characters inside the name collapse back to one, so a""b becomes
 				// a"b.
 				string QuoteString = QuoteChar + QuoteChar;
