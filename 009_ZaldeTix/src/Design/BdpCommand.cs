@@ -98,13 +98,13 @@ namespace ZaldeTix.Design {
 				meta.GetProperty(MetaDataProps.QuotePrefix, out o);
 				String prefix = (String)o;
 
-				// A non-empty quote prefix is stripped from both parts, so a quoted name such as
-				// "[dbo].[proc]" becomes "dbo" and "proc" before the metadata lookup; the lookup
-				// is not given the quoted names.
+				// A non-empty quote prefix and its closing quote are stripped from both parts, so a
+				// quoted name such as "[dbo].[proc]" becomes "dbo" and "proc" before the metadata
+				// lookup; the lookup is not given the quoted names.
 				if(prefix.Length > 0)
 				{
-					schemaName = schemaName.Replace(prefix, null);
-					procName = procName.Replace(prefix, null);
+					schemaName = StripQuotes(schemaName, prefix);
+					procName = StripQuotes(procName, prefix);
 				}
 
 				// The schema is set on the metadata object before the query, because
@@ -189,6 +189,13 @@ namespace ZaldeTix.Design {
 		public int GetSelectedTableIndex()
 		{
 			return this.SelectedIndex;
+		}
+
+		private static String StripQuotes(String name, String prefix)
+		{
+			if(name.StartsWith(prefix) && name.Length >= 2 * prefix.Length)
+				return name.Substring(prefix.Length, name.Length - 2 * prefix.Length);
+			return name.Replace(prefix, null);
 		}
 		
 		private void FillTables() 
