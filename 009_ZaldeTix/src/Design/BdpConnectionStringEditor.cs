@@ -82,6 +82,7 @@ namespace ZaldeTix.Design
         }
         catch (BdpCreateConnectionCancelled)
         {
+          this.SelectedIndex = oldConnectionIndex;
         }
         catch (Exception e) 
         {
