@@ -171,7 +171,7 @@ namespace ZaldeTix.Design
 	}
 
         if (eventArgs.Member.Name == "CommandType" &&
-            eventArgs.NewValue != eventArgs.OldValue)
+            !object.Equals(eventArgs.NewValue, eventArgs.OldValue))
         {
           IDbCommand command = Component as IDbCommand;
           if (command != null)
