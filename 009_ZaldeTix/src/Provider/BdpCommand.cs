@@ -311,7 +311,11 @@ namespace ZaldeTix.Provider
 				// A transaction belongs to one connection, so switching connections drops it;
 				// assigning the same connection again keeps it.
 				if (m_connection != value)
+				{
 					this.Transaction = null;
+					if (m_bPrepared != 0)
+						Close();
+				}
 				m_connection = value; 
 				//try to set now if we can (since we have the value)
 				if ((m_connection != null) && (m_connection.GetSQLConnection != null) && (m_sSchemaName != null))
@@ -440,6 +444,10 @@ namespace ZaldeTix.Provider
 			if (m_sSchemaName != null)
 				m_connection.GetSQLConnection.SetProperty(ConnectionProps.cpSchemaName, m_sSchemaName);
 
+			// A table read prepared with the empty filter is only reused for SchemaOnly or KeyInfo.
+			if (m_bPrepared == 2 && (behavior & (CommandBehavior.SchemaOnly | CommandBehavior.KeyInfo)) == 0)
+				Close();
+
 			if (m_bPrepared == 0)
 			{
 				if (m_eCommandType == CommandType.StoredProcedure) 
@@ -498,7 +506,7 @@ namespace ZaldeTix.Provider
 								string SSQL = sSQL.ToString();
 								iError = m_SQLComm.Prepare(SSQL, (Int16) Parameters.Count);
 								if (iError == 0) 
-									m_bPrepared = 1;
+									m_bPrepared = ((behavior & (CommandBehavior.SchemaOnly | CommandBehavior.KeyInfo)) != 0) ? 2 : 1;
 								else
 								{
 									string error= GetError(BdpResources.GetString("PrepareFailed"));
