@@ -486,10 +486,15 @@ namespace ZaldeTix.Provider
                 if (exc is BdpException)
                 {
                      // Error code 100 means the row is skipped; any other BdpException is
-                     // swallowed and the row still goes on.
+                     // reported as an error for the row.
                      if (((BdpException)exc).ErrorCode == 100)
                      {
                          e.Status = UpdateStatus.SkipCurrentRow;
+                     }
+                     else
+                     {
+                         e.Errors = exc;
+                         e.Status = UpdateStatus.ErrorsOccurred;
                      }
                 }
                 else
