@@ -278,6 +278,14 @@ namespace ZaldeTix.Provider
         {
         }
 
+        // Disposing an open connection closes it, so a pooled connection goes back to the pool.
+        protected override void Dispose(bool disposing)
+        {
+            if(disposing)
+                Close();
+            base.Dispose(disposing);
+        }
+
 #endregion Initialization
 
         #region Designer controled properties
