@@ -50,7 +50,7 @@ namespace ZaldeTix.Provider
 
 		private bool m_autoCommitDDL = false;
 		/// <summary>
-		/// Holds the primary key index rows after the first lookup and is never cleared.
+		/// Holds the primary key index rows from the most recent lookup; refreshed on every Copy.
 		/// </summary>
 		private System.Data.DataTable m_IndexInfo = null;
 
@@ -451,9 +451,9 @@ namespace ZaldeTix.Provider
 		{
 			if (md != null && dataTable1 != null)
 			{
-				// Primary key info is fetched once per component instance and cached. On a later
-				// Copy this block is skipped, and every column keeps the PrimaryKey value of 0 set
-				// in step 1.
+				// Primary key info is fetched again on every Copy, since the source table may
+				// differ between calls.
+				m_IndexInfo = null;
 				if(m_IndexInfo == null)
 				{
 					// Try to get pk info from Index collection
