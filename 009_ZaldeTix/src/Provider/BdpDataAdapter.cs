@@ -626,7 +626,8 @@ namespace ZaldeTix.Provider
                     m_dataTable.Rows.Clear();
                 // AcceptChanges follows the clear so the removed rows are not left as pending
                 // deletions that a later Update would send to the database.
-                m_dataSet.AcceptChanges();
+                if(m_dataTable != null)
+                    m_dataTable.AcceptChanges();
             }
         }
         /// <summary>
@@ -1002,6 +1003,7 @@ namespace ZaldeTix.Provider
                     else // nobody caring for ex, get out of here
                     {
                         CloseSelectCommand(bConnectionOpened);
+                        originalDataSet = null;
                         throw ex;
                     }
                 }
@@ -1369,12 +1371,22 @@ namespace ZaldeTix.Provider
             myTable.Rows.Clear();
             tables.SetValue(myTable,0);
 
-            IDataReader reader = command.ExecuteReader();
-            DataTable tmpTable = reader.GetSchemaTable();
+            IDataReader reader = null;
+            DataTable tmpTable = null;
+            try
+            {
+                reader = command.ExecuteReader();
+                tmpTable = reader.GetSchemaTable();
+            }
+            finally
+            {
+                if(reader != null)
+                    reader.Close();
 
-            reader.Close();
-
-            ((BdpCommand)command).Close();
+                ((BdpCommand)command).Close();
+                if(tmpTable == null && isOpened)
+                    command.Connection.Close();
+            }
 
             DataColumn[] pColumn = null;
 
@@ -1439,7 +1451,7 @@ namespace ZaldeTix.Provider
                 {
                     for (int i = 0; i < pkColsInfo.Count; i++) 
                     {
-                        if((string)((DataRow)pkColsInfo[i])["ColumnName"] == col.ColumnName)
+                        if((string)((DataRow)pkColsInfo[i])["ColumnName"] == (string)myRow["ColumnName"])
                         {
                             pColumn[i] = col;
                             break;
@@ -1450,7 +1462,7 @@ namespace ZaldeTix.Provider
                 {
                     for (int j = 0; j < skColsInfo.Count; j++) 
                     {
-                        if((string)((DataRow)skColsInfo[j])["ColumnName"] == col.ColumnName)
+                        if((string)((DataRow)skColsInfo[j])["ColumnName"] == (string)myRow["ColumnName"])
                         {
                             sColumns[j] = col;
                             break;
@@ -1484,10 +1496,16 @@ namespace ZaldeTix.Provider
             bool bConnectionOpened = OpenConnection();
 
             // Call the base method
-            int inserted = base.Update(drows);
-
-			// Close the Insert, Update, and Delete commands and the SELECT command since they shared the same connection
-            CloseCommands(bConnectionOpened);
+            int inserted;
+            try
+            {
+                inserted = base.Update(drows);
+            }
+            finally
+            {
+			    // Close the Insert, Update, and Delete commands and the SELECT command since they shared the same connection
+                CloseCommands(bConnectionOpened);
+            }
 
             return inserted;
         }
@@ -1553,10 +1571,16 @@ namespace ZaldeTix.Provider
             bool bConnectionOpened = OpenConnection();
 
             // Call the base method
-            int inserted = base.Update(ds, tableName);
-
-			// Close the Insert, Update, and Delete commands and the SELECT command since they shared the same connection
-            CloseCommands(bConnectionOpened);
+            int inserted;
+            try
+            {
+                inserted = base.Update(ds, tableName);
+            }
+            finally
+            {
+			    // Close the Insert, Update, and Delete commands and the SELECT command since they shared the same connection
+                CloseCommands(bConnectionOpened);
+            }
 
             return inserted;
         }
