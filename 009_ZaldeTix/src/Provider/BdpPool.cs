@@ -90,6 +90,14 @@ namespace ZaldeTix.Provider {
                         return rc;
                     }
                 }
+                foreach (string key in props.AllKeys) {
+                    v1 = this.Get(key);
+                    v2 = props.Get(key);
+                    rc = String.Compare(v1, v2, true);
+                    if (rc != 0) {
+                        return rc;
+                    }
+                }
             }
             return	rc;
         }
