@@ -167,9 +167,9 @@ namespace ZaldeTix.Provider
 			int rc = 0;
 			ArrayList list = ArrayList.Synchronized(m_PoolList);
 
-			// ClearPool removes each pool from m_PoolList while this loop enumerates the same
+			// ClearPool removes each pool from m_PoolList, so this loop enumerates a copy of the
 			// list, and the loop stops early only if rc is nonzero, which ClearPool never returns.
-			foreach (BdpPool pool in list) {
+			foreach (BdpPool pool in new ArrayList(list)) {
 				rc = ClearPool(pool.Name);
 				if (rc != 0)
 					break;
