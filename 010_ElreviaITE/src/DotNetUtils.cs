@@ -28,6 +28,8 @@ namespace Elrevia.ITE
 						result = frmt.Deserialize(ms);
 						ms.Close();
 					}
+					else if (pd.PropertyType == typeof(Byte[]))
+						result = Convert.FromBase64String(str);
 					else
 						result = str;
 				}
