@@ -140,6 +140,7 @@ namespace Elrevia.ITE
 			Hashtable h = new Hashtable();
 			IITEResourceDataString recData;
 
+			FResourceData.Reset();
 			while (FResourceData.MoveNext())
 			{
 				recData = FResourceData.Current;
@@ -216,6 +217,8 @@ namespace Elrevia.ITE
 			string FullID;
 			SortedList HashTypes = new SortedList();
 			IResourceReader reader = CreateReader(FileName);
+			try
+			{
 			System.Collections.IDictionaryEnumerator hashEnumerator = reader.GetEnumerator();
 			while (hashEnumerator.MoveNext())
 			{
@@ -295,6 +298,11 @@ namespace Elrevia.ITE
 					
 					RecData.ObjType = Type.GetTypeCode(Type.GetType(RecData.ObjClass));
 				}
+			}
+			}
+			finally
+			{
+				reader.Close();
 			}
 		}
 
