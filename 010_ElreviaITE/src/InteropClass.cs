@@ -32,6 +32,11 @@ namespace Elrevia.ITE
         {
             Init(true);
         }
+
+        protected ITEInteropWinFormDesignerWindow(bool designMode)
+        {
+            Init(designMode);
+        }
         /// <summary>
         /// In viewer mode no change or selection handlers are attached, and the notifier hears only
         /// visibility changes.
@@ -378,8 +383,8 @@ namespace Elrevia.ITE
     public class ITEInteropWinFormViewerWindow : ITEInteropWinFormDesignerWindow
     {
         public ITEInteropWinFormViewerWindow()
+            : base(false)
         {
-            Init(false);
         }
     }
 }
