@@ -847,7 +847,7 @@ namespace Elrevia.Studio.AspInterop
       void IAspInteropFile.RestoreComponentEventNames( object ComponentEvents )
       {
          // A null or non-dictionary argument becomes null here, and RestoreComponentEventNames
-         // would then fail on the foreach.
+         // then restores nothing.
          RestoreComponentEventNames( ComponentEvents as IDictionary );
       }
 
@@ -1042,6 +1042,9 @@ namespace Elrevia.Studio.AspInterop
       {
          IEventBindingService eventBindingService = (IEventBindingService)
             DesignSurface.GetService( typeof( IEventBindingService ) );
+
+         if (componentEvents == null)
+            return;
 
          foreach (DictionaryEntry entry in componentEvents)
          {
