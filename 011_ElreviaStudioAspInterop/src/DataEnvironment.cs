@@ -83,7 +83,7 @@ namespace Elrevia.Studio.AspInterop
                     {
                         string projectFolder = Path.GetDirectoryName(project.FileName);
                         string appDataFolder = Path.Combine(projectFolder, "App_Data");
-                        string fileName = Path.Combine(appDataFolder, match.Groups[1].Value);
+                        string fileName = Path.Combine(appDataFolder, match.Groups[1].Value.TrimStart('\\', '/'));
                         // Replace rewrites every match with the path taken from the first match.
                         // It also normalises the text to "key=" with no spaces.
                         connectionString = reg.Replace(connectionString, keyName + "=" + fileName);
