@@ -12,7 +12,7 @@ public static System.Int32 bufsize;
 public static System.Int32 available;
 [com.ms.vjsharp.cor.JavaFlags(0x8)]
 public static System.Int32 tokenBegin;
-public static System.Int32 bufpos;
+public static System.Int32 bufpos = - 1;
 private static System.Int32[]bufline;
 private static System.Int32[]bufcolumn;
 private static System.Int32 column;
@@ -165,6 +165,10 @@ if (c == '\\')
         c = skipped;
       }
       while (skipped == '\n');
+    }
+    else
+    {
+      c = readChar();
     }
   }
   else
