@@ -75,7 +75,7 @@ condStack.setCursor(line, col);
 }
 public virtual void commentIgnore(Token tok)
    {
-if (tok.beginLine < line&&tok.endLine > line||tok.beginLine == line&&tok.beginColumn <= col||tok.endLine == line&&tok.endColumn >= col)
+if ((tok.beginLine < line||tok.beginLine == line&&tok.beginColumn <= col)&&(tok.endLine > line||tok.endLine == line&&tok.endColumn >= col))
    {
 numIgnored++;
 }
