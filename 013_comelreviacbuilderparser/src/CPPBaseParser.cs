@@ -753,6 +753,7 @@ namespace com.elrevia.cbuilder.parser {
 					java.util.List @params = null; // not really needed
 					Token[] tokens = expandMacro(tok, @params, recursiveCheck);
 					tokens = expandMacro(tokens, recursiveCheck);
+					recursiveCheck.remove(tok.image);
 					for (int j = 0; j < tokens.Length; j++) {
 						l.add(tokens[j]);
 					}
@@ -775,8 +776,8 @@ namespace com.elrevia.cbuilder.parser {
 		private Token[] expandMacro(Token tok, java.util.List @params, java.util.List recursiveCheck) {
 			if (canExpand(tok, recursiveCheck)) {
 				string s = tok.image;
-				// The name is never removed, so within one top-level expansion a macro expands at
-				// most once, even in sibling positions.
+				// The name stays in the list until the enclosing expansion of this token is done,
+				// so a macro never expands inside its own result, while sibling uses still expand.
 				recursiveCheck.add(s); // prevent recursion
 				Token[] tokens = getMacroValue(s, @params);
 				for (int i = 0; i < tokens.Length; i++) {
