@@ -18,7 +18,7 @@ namespace com.elrevia.cbuilder.parser
 		
 		private bool takesArgs;
 		
-		private static readonly Token[] EMPTY_TOKEN_ARRAY;
+		private static readonly Token[] EMPTY_TOKEN_ARRAY = new Token[0];
 		
 		public CPPMacroDef(System.String name):this(name, null, null)
 		{
