@@ -849,7 +849,7 @@ namespace com.elrevia.cbuilder.parser
 				if (processUntil(RCURLYBRACE, scope, new DeclVisibility(PUBLIC_VIS)))
 				{
 					// swallow up the closing curly
-					getNextToken();
+					getBlockManager().pop(getNextToken());
 				}
 				else
 				{
@@ -1930,7 +1930,8 @@ namespace com.elrevia.cbuilder.parser
 					case LCURLYBRACE: 
 						// we found a function definition
 						done = true;
-						getBlockManager().push(next, false);
+						if (lookAhead == - 1)
+							getBlockManager().push(next, false);
 						break;
 					
 					case INTEGER_LITERAL: 
@@ -2098,6 +2099,14 @@ namespace com.elrevia.cbuilder.parser
 					
 					case RSQUAREBRACE: 
 						bracketCount--;
+						break;
+					
+					case SEMICOLON: 
+					case LCURLYBRACE: 
+						if (parenCount == 0 && bracketCount == 0)
+						{
+							done = true;
+						}
 						break;
 					}
 				if (!done)
