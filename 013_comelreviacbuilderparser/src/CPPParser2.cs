@@ -59,9 +59,8 @@ namespace com.elrevia.cbuilder.parser
 			int num = i;
 			if (num == 21)
 			{
-				// A leading kind-21 token counts as a complete definition but is not consumed
-				// here. The caller therefore returns without moving past it.
-				flag = true;
+				// A leading kind-21 token is a null declaration and is consumed here.
+				flag = rNullDeclaration();
 			}
 			else if (num == 122)
 			{
@@ -465,7 +464,7 @@ namespace com.elrevia.cbuilder.parser
 				}
 			}
 			// Only class-like or enum specifiers lead to a further parse. A plain primitive type
-			// with no following class or enum returns false, even after tokens were consumed.
+			// or no specifier at all is accepted, since this part is optional.
 			if (token.kind == 83 || token.kind == 115 || token.kind == 125)
 			{
 				return rClassSpec();
@@ -474,7 +473,7 @@ namespace com.elrevia.cbuilder.parser
 			{
 				return rEnumSpec();
 			}
-			return false;
+			return true;
 		}
 		
 		[com.ms.vjsharp.cor.JavaFlags(0)]
