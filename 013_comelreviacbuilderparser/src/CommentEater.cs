@@ -74,7 +74,7 @@ myBuff.Append(' ');
 }
 else
    {
-myBuff.Append(' ');
+myBuff.Append(c == '\n' ? '\n' : ' ');
 }
 break;
 case 5:
@@ -86,8 +86,8 @@ myBuff.Append(' ');
 else
    {
 // A '*' not followed by '/' leaves the block comment open.
-state = 4;
-myBuff.Append(' ');
+state = c == '*' ? 5 : 4;
+myBuff.Append(c == '\n' ? '\n' : ' ');
 }
 break;
 default:
