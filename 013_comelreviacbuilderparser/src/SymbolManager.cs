@@ -314,7 +314,7 @@ namespace com.elrevia.cbuilder.parser
                 string buf = StringImpl.substring(name, k, StringImpl.lastIndexOf(name, "::"));
                 while ((k = (int)(StringImpl.indexOf(buf, "::", i))) != -1)
                 {
-                    scope = scope.getInnerScopeNamed(StringImpl.substring(buf, i, k), 0);
+                    scope = (i == 0 && scope == this.getCurScope() ? this.getScope(StringImpl.substring(buf, i, k)) : scope.getInnerScopeNamed(StringImpl.substring(buf, i, k), 0));
                     i = k + 2;
                     if (scope == null)
                     {
