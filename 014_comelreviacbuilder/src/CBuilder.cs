@@ -76,9 +76,9 @@ namespace com.elrevia.cbuilder {
 		public static IProjectNode getDefaultProject() {
 			if (defaultProject == null) {
 				try {
-					// The expanded macro path is absolute, so it replaces the template directory
-					// given as the parent rather than being appended to it.
-					java.io.File defaultProjectFile = new java.io.File(getTemplateDir(), com.elrevia.cbuilder.env.EnvironmentManager.expandMacro(DEFAULT_PROJECT_URL));
+					// The expanded macro path is absolute, so it is used on its own rather than
+					// being appended to the template directory.
+					java.io.File defaultProjectFile = new java.io.File(com.elrevia.cbuilder.env.EnvironmentManager.expandMacro(DEFAULT_PROJECT_URL));
 					defaultProject = com.elrevia.cbuilder.node.Project.getProject(defaultProjectFile.getAbsolutePath());
 				} catch (System.Exception e) {
 					System.Diagnostics.Debug.Write(e.StackTrace);
