@@ -47,7 +47,7 @@ namespace com.elrevia.cbuilder
 				Interop.outputMessage("Retrieved value: "+result);
 				// An empty or failed lookup returns the name itself, so a missing resource falls
 				// back to its lookup name.
-				return "".Equals(result) ? name : result;
+				return (result == null || "".Equals(result)) ? name : result;
 			}catch (System.Exception e){
 				Interop.outputMessage("Exception: "+e.Message);
 				return name;
