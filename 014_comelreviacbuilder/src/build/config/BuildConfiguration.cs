@@ -204,7 +204,7 @@ namespace com.elrevia.cbuilder.build.config {
 			System.String build_dir = getBuildDir(platformKey, toolsetKey);
 			build_dir = EnvironmentManager.expandMacro(build_dir, node);
 			java.io.File p = new java.io.File(build_dir);
-			if (p.isAbsolute() && p.isDirectory()) {
+			if (p.isAbsolute()) {
 				return p;
 			}
 			return new java.io.File(node.getProjectPath(), build_dir);
@@ -548,8 +548,8 @@ namespace com.elrevia.cbuilder.build.config {
 		public override System.String ToString() {
 			System.String name = getDisplayName();
 			// Only an unnamed configuration 0 whose project has a URL is shown as the project file
-			// name without its extension. Any other unnamed configuration, and every named one,
-			// uses the default object text instead.
+			// name without its extension. Any other unnamed configuration uses the default object
+			// text instead; a named one shows its display name.
 			if ("".Equals(name) && id == 0 && (project.getUrl() != null)) {
 				name = project.getUrl().getName();
 				System.String extension = NodeUtil.getFileExtension(project.getUrl());
@@ -559,7 +559,7 @@ namespace com.elrevia.cbuilder.build.config {
 					return name.Substring(0, name.Length - extension.Length - 1);
 				}
 			}
-			else {
+			else if ("".Equals(name)) {
 				return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
 			}
 			return name;
