@@ -205,9 +205,10 @@ namespace com.elrevia.cbuilder.build.explorer
                 // The override is removed first so that isEnabled below returns the restored
                 // value.
                 currentCheckbox.host.removeOptionOverride(currentCheckbox.option.getOptionInfo().getKey());
-                // lastSetting still holds the old value, so this assignment can run
-                // OnCheckedChanged and write the restored value back before stateChanged runs.
-                currentCheckbox.Checked = currentCheckbox.option.isEnabled();
+                // lastSetting is updated before Checked so the resulting OnCheckedChanged finds no
+                // difference and writes nothing; stateChanged then reports the change once.
+                currentCheckbox.lastSetting = currentCheckbox.option.isEnabled();
+                currentCheckbox.Checked = currentCheckbox.lastSetting;
                 currentCheckbox.stateChanged(true);
             }
         }
