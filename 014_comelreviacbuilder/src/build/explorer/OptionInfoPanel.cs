@@ -104,8 +104,8 @@ namespace com.elrevia.cbuilder.build.explorer
         }
 
         /// <summary>
-        /// Joins with the configured separator, not getSeparator(), so an OS-separator file list is
-        /// joined differently from how it is split. An empty list yields "", and {"a","b"} with ";"
+        /// Joins with getSeparator(), so an OS-separator file list is joined the same way it is
+        /// split. An empty list yields "", and {"a","b"} with ";"
         /// yields "a;b".
         /// </summary>
         private void setEditableValues(String[] list)
@@ -116,7 +116,7 @@ namespace com.elrevia.cbuilder.build.explorer
                 options += list[i];
                 if (i < list.Length - 1)
                 {
-                    options += optionArgInfo.getSeparator();
+                    options += getSeparator();
                 }
             }
 
