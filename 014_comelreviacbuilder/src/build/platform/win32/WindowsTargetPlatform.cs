@@ -10,7 +10,7 @@ namespace com.elrevia.cbuilder.build.platform.win32
 		/// The icon loads from a path relative to the working directory when the instance is built,
 		/// so a missing file makes construction fail.
 		/// </summary>
-		protected System.Drawing.Icon icon = new System.Drawing.Icon("win32_platform.gif");
+		protected System.Drawing.Icon icon = System.Drawing.Icon.FromHandle(new System.Drawing.Bitmap("win32_platform.gif").GetHicon());
 		
 		public static void  initOpenTool(sbyte majorVersion, sbyte minorVersion)
 		{
