@@ -714,7 +714,13 @@ namespace com.elrevia.cbuilder.build.toolset
 									// The map is keyed by OptionInfo, so each option keeps a
 									// single descriptor, and its argument is later read from that
 									// descriptor's category.
-									returnMap.put(oi, propertyDesc);
+									com.elrevia.cbuilder.node.NodePropertyDescriptor prevDesc = 
+										(com.elrevia.cbuilder.node.NodePropertyDescriptor)returnMap.get(oi);
+									if (prevDesc == null || 
+										System.Array.IndexOf(categories, prevDesc.getCategory()) > i)
+									{
+										returnMap.put(oi, propertyDesc);
+									}
 									break;
 								}
 							}
@@ -767,7 +773,7 @@ namespace com.elrevia.cbuilder.build.toolset
 			// nearer values overwrite inherited ones in the same settings object.
 			com.elrevia.cbuilder.node.INode[] baseNodes = getBaseOptionNodes(node, 
 				false, false);
-			Settings settings  = null;
+			Settings settings  = SettingsFactory.newSettings(buildTool, "$NS");
 			for (int i = 0;i < baseNodes.Length;i++)
 			{
 				com.elrevia.cbuilder.node.INode baseNode = baseNodes[i];
