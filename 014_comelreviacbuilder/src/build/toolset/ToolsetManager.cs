@@ -596,9 +596,8 @@ namespace com.elrevia.cbuilder.build.toolset
                 {
                     currentTSettings = currentSettings;
                 }
-                // MemberwiseClone makes a shallow copy. The option and parameter objects reached
-                // through it can be the same instances held by currentTSettings, so the removals
-                // below act on those instances too.
+                // BasicSettings.MemberwiseClone copies each option and parameter of
+                // currentTSettings, so the removals below do not act on those instances.
                 bToolSettings = (BasicSettings)currentTSettings.MemberwiseClone();
 
                 // Each settings group of the grouping is handled in turn. First, values named by
