@@ -2239,9 +2239,9 @@ namespace com.elrevia.cbuilder.build.toolset.basic
 								OptionInfo info2 = opts[j].getOptionInfo();
 								if (info2.getKey().Equals(info.getKey()))
 								{
-									// With a classification filter, info2.getClassification() must
-									// be non-null or this line throws.
-									if (!hasClassification || info2.getClassification().Equals(classification, StringComparison.OrdinalIgnoreCase))
+									// With a classification filter, options without a
+									// classification are skipped.
+									if (!hasClassification || classification.Equals(info2.getClassification(), StringComparison.OrdinalIgnoreCase))
 									{
 										if (oTool.shouldAppendOption(opts[j], settings))
 										{
@@ -2263,7 +2263,7 @@ namespace com.elrevia.cbuilder.build.toolset.basic
 								ParamInfo info2 = parms[j].getParamInfo();
 								if (info2.getKey().Equals(pinfo.getKey()))
 								{
-									if (!hasClassification || info2.getClassification().Equals(classification, StringComparison.OrdinalIgnoreCase))
+									if (!hasClassification || classification.Equals(info2.getClassification(), StringComparison.OrdinalIgnoreCase))
 									{
 										appendParam(fullCommand, parms[j], filename, node, buildConfig, expandEnvVars, exportMakeFile);
 										break;
