@@ -190,7 +190,8 @@ namespace com.elrevia.cbuilder.build.toolset.basic
 						// gives a, b and c, and ";a" gives an empty entry and then a. A trailing
 						// separator adds no empty entry, because the loop ends once the buffer is
 						// empty.
-						int index = st.ToString().IndexOf(info.getSeparator());
+						System.String sep = info.getSeparator();
+						int index = (sep == null || "".Equals(sep)) ? -1 : st.ToString().IndexOf(sep);
 
                         if (index == -1)
                         {
