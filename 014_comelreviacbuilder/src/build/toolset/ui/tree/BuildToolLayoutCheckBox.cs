@@ -50,7 +50,9 @@ namespace com.elrevia.cbuilder.build.toolset.ui.tree
 					this.panel.getHost().addOptionParamUIListener(info.getKey(), l);
 					// The listener is registered before the initial state is set, so host changes
 					// from now on keep the box in sync.
+					updatingOptionUI = true;
 					me.setSelected();
+					updatingOptionUI = false;
 					
 					Text = text;
 					me.updateOverrideStatus();
@@ -130,7 +132,7 @@ namespace com.elrevia.cbuilder.build.toolset.ui.tree
 		override protected void OnMouseDown(MouseEventArgs e)
 		{
 			// A right click opens the override menu instead of toggling the box.
-			if(((System.Enum)e.Button).Equals(MouseButtons.Right))
+			if(((System.Enum)e.Button).Equals(MouseButtons.Right) && option != null)
 			{
 				bool overiden = panel.getHost().isOptionOverriden(((OptParamInfo)option.getOptionInfo()).getKey());
 				removeOverrideItem.Enabled = overiden;
@@ -147,6 +149,10 @@ namespace com.elrevia.cbuilder.build.toolset.ui.tree
 		{
 			// Unchecked only when the option is disabled and either the host has it or it is off
 			// by default; otherwise checked.
+			if(option == null)
+			{
+				return;
+			}
 			bool set = !option.isEnabled() && (panel.getHost().hasOption(option.getOptionInfo()) || ! option.getOptionInfo().isEnabledByDefault()) ? false : true;
 			Checked = set;
 		}
