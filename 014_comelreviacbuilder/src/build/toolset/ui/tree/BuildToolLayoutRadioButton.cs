@@ -121,11 +121,11 @@ namespace com.elrevia.cbuilder.build.toolset.ui.tree
 
 
 		/// <summary>
-		/// Needs a non-null option; a button built from a non-option object would throw here.
+		/// A button built from a non-option object, or without settings, is never overridden.
 		/// </summary>
 		private bool isOveridden()
 		{
-			return panel.getHost().isOptionOverriden(option.getOptionInfo().getKey());
+			return option != null && panel.getHost().isOptionOverriden(option.getOptionInfo().getKey());
 		}
         
 		[JavaFlags(0)]
