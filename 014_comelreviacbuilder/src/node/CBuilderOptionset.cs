@@ -241,7 +241,7 @@ namespace com.elrevia.cbuilder.node
 		/// </summary>
 		public override void  setUrl(File url)
 		{
-            lock(this)
+            lock(class_CBuilderOptionset)
             {
                     if (getUrl() != null)
                     {
