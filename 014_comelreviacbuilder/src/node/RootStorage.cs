@@ -163,9 +163,7 @@ namespace com.elrevia.cbuilder.node
                 XmlAttribute verAttr = doc.CreateAttribute(VERSION_ATTRIBUTE);
                 verAttr.Value = VERSION_STRING;
                 root.Attributes.SetNamedItem(verAttr);
-                // The tree is built fully in memory before anything is written to the stream, but
-                // the target file was already truncated when the stream was opened with
-                // FileMode.Create.
+                // The tree is built fully in memory before anything is written to the stream.
                 appendNodeContent(doc, root, getNodes(), (INode) rootNode);
                 doc.AppendChild(root);
                 // Writes UTF-8 with indentation. The writer is not closed here; the caller owns
@@ -194,12 +192,14 @@ namespace com.elrevia.cbuilder.node
 		{
 			lock (this)
 			{
-				// FileMode.Create truncates any existing file, so a failure during writeData
-				// leaves a partial or empty project file.
+				// The data is written to memory first, so a failure during writeData leaves
+				// any existing project file untouched.
+				MemoryStream buffer = new MemoryStream();
+				writeData(buffer);
 				System.IO.FileStream outStream = new System.IO.FileStream(file.getAbsolutePath(), FileMode.Create, FileAccess.Write);
 				try
 				{
-                    writeData(outStream);
+                    buffer.WriteTo(outStream);
 				}
 				finally
 				{
@@ -219,9 +219,9 @@ namespace com.elrevia.cbuilder.node
                 MemoryStream out_Renamed = new MemoryStream();
                 writeData(out_Renamed);
                 byte[] data = out_Renamed.ToArray();
-                // MemoryStream.ToArray still returns bytes after writeData, but the output begins
-                // with the UTF-8 byte-order mark, which GetString keeps as a leading U+FEFF.
-                return System.Text.Encoding.UTF8.GetString(data);
+                // MemoryStream.ToArray still returns bytes after writeData; the reader drops the
+                // leading UTF-8 byte-order mark while decoding.
+                return new System.IO.StreamReader(new MemoryStream(data), System.Text.Encoding.UTF8).ReadToEnd();
             }
         }
 
