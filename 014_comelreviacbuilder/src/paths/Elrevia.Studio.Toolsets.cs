@@ -96,7 +96,7 @@ namespace com.elrevia.cbuilder.paths
 				if (resolvePaths == true)
 					strPaths[i] = paths[i].getAbsolutePath();
 				else
-					strPaths[i] = paths[i].getAbsolutePath();
+					strPaths[i] = paths[i].getPath();
 			}
 			return strPaths;
 		}
