@@ -55,6 +55,7 @@ namespace com.elrevia.cbuilder.ui {
 
 		[com.ms.vjsharp.cor.JavaFlags(4)]
 		protected override void OnTextChanged(System.EventArgs args) {
+			base.OnTextChanged(args);
 			Dimension c = GridBagLayout.getTextSize(this);
 			// The top margin follows the caption height plus 3, so children sit below the caption.
 			// For example, a 13-pixel caption gives a top inset of 16. Left stays L_INSET, and
