@@ -297,7 +297,12 @@ namespace Elrevia.Studio.TypeMappings
                     firstNullIndex++;
                     curPKColumn  = (DataColumn)GridDataSrc.Rows[i][KeyColumnsID];
                     primaryKeys.Add(curPKColumn );
-                    curFKColumn = (DataColumn)GridDataSrc.Rows[i][FKeyColumnsID];
+                    curFKColumn = GridDataSrc.Rows[i][FKeyColumnsID] as DataColumn;
+                    if (curFKColumn == null)
+                    {
+                        DialogResult = DialogResult.None;
+                        return;
+                    }
                     foreignKeys.Add(curFKColumn );
 
                     //duplicate columns between two tables while the other columns are correct.
@@ -365,15 +370,15 @@ namespace Elrevia.Studio.TypeMappings
                     if (DataSet.Relations.IndexOf(newRelation) != -1)
                     {
                         DataSet.Relations.Remove(newRelation);
-                        if (currentRelation!=null) 
+                    }
+                    if (currentRelation!=null && DataSet.Relations.IndexOf(currentRelation) == -1) 
+                    {
+                        try 
                         {
-                            try 
-                            {
-                                DataSet.Relations.Add(currentRelation);
-                            }
-                            catch 
-                            {}
+                            DataSet.Relations.Add(currentRelation);
                         }
+                        catch 
+                        {}
                     }
                     throw exc;
                 }
