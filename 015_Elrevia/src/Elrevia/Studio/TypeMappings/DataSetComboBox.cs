@@ -227,7 +227,7 @@ namespace Elrevia.Studio.TypeMappings
 
                 // Item 0 holds the description only while allowNoDataSet is true, as UpdateItems
                 // puts it first.
-                if (allowNoDataSet) base.Items[0] = noDataSetDescription;
+                if (allowNoDataSet && Enabled) base.Items[0] = noDataSetDescription;
                 if (previousDataSetName == null)
                 {
                     previousDataSetName = noDataSetDescription;
@@ -490,8 +490,8 @@ namespace Elrevia.Studio.TypeMappings
             }
             else
             {
-                UpdateItems(false);
                 selectedDataSetName = Text;
+                UpdateItems(false);
                 Text = string.Empty;
             }
             base.OnEnabledChanged(e);
