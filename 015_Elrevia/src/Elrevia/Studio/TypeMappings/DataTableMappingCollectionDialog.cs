@@ -769,6 +769,7 @@ namespace Elrevia.Studio.TypeMappings
                     // Setting DialogResult to None overrides the OK button's own DialogResult.OK,
                     // so the dialog stays open for the user to correct the mapping.
                     this.DialogResult = DialogResult.None;
+                    return;
                 }            
 
                 dataSetCombo.DataSetName = null;
@@ -1021,7 +1022,7 @@ namespace Elrevia.Studio.TypeMappings
 
                     // The text of the hidden control is copied to the one being shown, so the
                     // typed table name survives a toggle.
-                    dataSetTableText.Text = myTableCombo.Text;
+                    myTableCombo.Text = dataSetTableText.Text;
                 }
                 else
                 {
