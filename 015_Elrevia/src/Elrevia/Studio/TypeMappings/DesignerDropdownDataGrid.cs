@@ -46,7 +46,7 @@ namespace Elrevia.Studio.TypeMappings {
 
         /// <summary>
         /// columnOrder[i] gives the data column shown at grid position i; entries outside
-        /// 0..columnOrder.Length-1 are skipped, so that grid position gets no column style.
+        /// 0..dataTable.Columns.Count-1 are skipped, so that grid position gets no column style.
         /// </summary>
         internal void SetDataTable(DataTable dataTable, int[] columnOrder) {
             // The table style is matched to the table by MappingName, so a table without a name is
@@ -60,7 +60,7 @@ namespace Elrevia.Studio.TypeMappings {
             DataGridColumnStyle[] columnStyles = new DataGridColumnStyle[columnOrder.Length];
             for (int i = 0; i < columnOrder.Length; ++i) {
                 int columnNum = columnOrder[i];
-                if (columnNum >= 0 && columnNum < columnOrder.Length) {
+                if (columnNum >= 0 && columnNum < dataTable.Columns.Count) {
                     DataColumn dataColumn = dataTable.Columns[columnNum];
 					// Read-only data columns get plain text columns; editable ones get dropdown
 					// columns tied to their source column index.
@@ -115,10 +115,11 @@ namespace Elrevia.Studio.TypeMappings {
                             ColumnStyles[i].Width = avgWidth;
                     }
                     ColumnStyles[ColumnStyles.Count - 1].Width = totalWidth - ((visCount - 1) * avgWidth);
-                    ResumeLayout(true);
                 }
             } catch // Theoretically these adjustments can fail occasionally, but only with cosmetic effect
             {
+            } finally {
+                ResumeLayout(true);
             }
         }
         protected override void OnLayout(LayoutEventArgs e) {
