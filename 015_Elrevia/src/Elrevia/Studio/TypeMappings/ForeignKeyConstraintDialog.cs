@@ -321,6 +321,11 @@ namespace Elrevia.Studio.TypeMappings
                 {
                     continue;
                 }
+                else if (GridDataSrc.Rows[i][FKeyColumnsID] is System.DBNull)
+                {
+                    this.DialogResult = DialogResult.None;
+                    return;
+                }
                 else
                 {   
                     rowIndex++;
@@ -380,6 +385,7 @@ namespace Elrevia.Studio.TypeMappings
                 }
             }
 
+            bool removed = false;
             try
             {
                 // Children and parents stay paired by index, so children[i] refers to parents[i].
@@ -392,6 +398,7 @@ namespace Elrevia.Studio.TypeMappings
                 {
                     int ndx = this.DataTable.Constraints.IndexOf(this.constraint);
                     this.DataTable.Constraints.RemoveAt(ndx);
+                    removed = true;
                 }
 
                 this.DataTable.Constraints.Add(this.foreignKeyConstraint);
@@ -405,6 +412,14 @@ namespace Elrevia.Studio.TypeMappings
             }
             catch (Exception ex)
             {
+                if (removed)
+                {
+                    if (this.DataTable.Constraints.IndexOf(this.foreignKeyConstraint) >= 0)
+                    {
+                        this.DataTable.Constraints.Remove(this.foreignKeyConstraint);
+                    }
+                    this.DataTable.Constraints.Add(this.constraint);
+                }
                 ShowError(ex.Message);
                 this.DialogResult = DialogResult.None;
             }
