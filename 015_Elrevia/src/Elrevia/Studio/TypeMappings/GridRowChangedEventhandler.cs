@@ -32,7 +32,8 @@ namespace Elrevia.Studio.TypeMappings {
             if (ListManager != null	&& currentRow >= 0 && currentRow < ListManager.Count) {
                 // The grid-side edit is committed before the currency manager's edit so the
                 // pending cell value reaches the row before the row itself is committed.
-                EndEdit(ColumnStyles[CurrentCell.ColumnNumber], currentRow, false);
+                if (ColumnStyles != null)
+                    EndEdit(ColumnStyles[CurrentCell.ColumnNumber], currentRow, false);
                 ListManager.EndCurrentEdit();
             }
         }
@@ -54,6 +55,7 @@ namespace Elrevia.Studio.TypeMappings {
             // Tabbing into the grid puts the current cell on the first cell going forward or the
             // last cell going backward, so focus enters at the edge the user came from.
             if (directed
+                    && ListManager != null
                     && RowCount >= 0 
                     && ColumnStyles != null
                     && ColumnStyles.Count > 0) {
