@@ -262,9 +262,9 @@ namespace Microsoft.VSDesigner.Data {
         /// </summary>
         /// <returns>True is the ConnectionString contains credentials, false otherwise</returns>
         public bool HasLoginInformation() {
-            // Getters return null for keys that are absent, which is not String.Empty, so a
-            // missing user or password still passes this test.
-            if (this.UserName != String.Empty && this.Password != String.Empty) {
+            // Getters return null for keys that are absent, so both null and empty values
+            // count as missing.
+            if (!String.IsNullOrEmpty(this.UserName) && !String.IsNullOrEmpty(this.Password)) {
                 return true;
             }
             // Check for Integrated Security in Db ConnectionStrings
@@ -293,7 +293,7 @@ namespace Microsoft.VSDesigner.Data {
             if (Regex.Match(value, "[^\\p{Ll}\\p{Lu}\\p{Lt}\\p{Lo}\\p{Nd}\\p{Pc}\\p{Zs}]").Success) {
                 // A value containing both kinds of quote cannot be stored, because the indexer
                 // setter rejects it.
-                if (value.IndexOf("'") != -1 && value.IndexOf("\"") == -1) {
+                if (value.IndexOf("\"") != -1 && value.IndexOf("'") == -1) {
                     value = "'" + value + "'";
                 } else {
                     value = "\"" + value + "\"";
