@@ -94,9 +94,9 @@ namespace Microsoft.VSDesigner.Data {
                     Remove(PROVIDER_KEY);
                 }
 
-                // These removals change the source object that was passed in, not this one.
-                cs.Remove(WINDOWHANDLE_KEY);
-                cs.Remove(PROMPT_KEY);
+                // These removals change this object, not the source object that was passed in.
+                Remove(WINDOWHANDLE_KEY);
+                Remove(PROMPT_KEY);
             } else {
                 throw CreateConversionException(cs);
             }
