@@ -26,6 +26,9 @@ namespace Elrevia.Vcl.AppEvnts {
                     cai.Add(caj);
                     caj = null;
                 }
+                if (cal == 0) {
+                    caj = null;
+                }
             }
         }
 
@@ -373,6 +376,7 @@ namespace Elrevia.Vcl.AppEvnts {
                 Elrevia.Vcl.Forms.Unit.Application.OnRestore = null;
                 Elrevia.Vcl.Forms.Unit.Application.OnShowHint = null;
                 Elrevia.Vcl.Forms.Unit.Application.OnShortCut = null;
+                Elrevia.Vcl.Forms.Unit.Application.OnShutDown = null;
                 Elrevia.Vcl.Forms.Unit.Application.OnSettingChange = null;
                 Elrevia.Vcl.Forms.Unit.Application.OnModalBegin = null;
                 Elrevia.Vcl.Forms.Unit.Application.OnModalEnd = null;
