@@ -205,6 +205,8 @@ namespace Elrevia.Vcl.ButtonGroup
       if (FButtonHeight != Value)
       {
         FButtonHeight = Value;
+        if (HandleAllocated())
+          Resize();
         UpdateAllButtons();
       }
     }
@@ -233,6 +235,8 @@ namespace Elrevia.Vcl.ButtonGroup
       if (FButtonWidth != Value)
       {
         FButtonWidth = Value;
+        if (HandleAllocated())
+          Resize();
         UpdateAllButtons();
       }
     }
@@ -1165,6 +1169,8 @@ namespace Elrevia.Vcl.ButtonGroup
           Result = -1;
         else if ((Row + 1) * FButtonHeight > Height)
           Result = -1;
+        else if (Column >= PerRow)
+          Result = -1;
       }
       return Result;
     }
@@ -1197,7 +1203,7 @@ namespace Elrevia.Vcl.ButtonGroup
           int VisibleCount;
           int VisibleRows = GetVisibleRows();
           VisibleCount = VisibleRows * PerRow;
-          while (Index >= First + VisibleCount)
+          while (Index >= First + VisibleCount && FScrollPos < FScrollMax)
           {
             ScrollPosChanged(TScrollCode.scLineDown, 0);
             First = FScrollPos * PerRow;
