@@ -22,12 +22,12 @@ namespace Elrevia.Vcl.CaptionedDockTree
 	public partial class TCaptionedDockTree : TDockTree
 	{
 		/// <summary>
-		/// The drawer is made before the orientation overload sets its field, so it always gets the
-		/// default orientation.
+		/// The drawer is made with the default orientation; the orientation overload rebuilds it
+		/// after it sets its field.
 		/// </summary>
 		public TCaptionedDockTree(TWinControl DockSite) : base(DockSite) {FGrabberSize = 16;FDockCaptionDrawer = new TDockCaptionDrawer(FDockCaptionOrientation);}
 		
-		public TCaptionedDockTree(TWinControl DockSite, TDockCaptionOrientation ADockCaptionOrientation) : this(DockSite) {FDockCaptionOrientation = ADockCaptionOrientation;}
+		public TCaptionedDockTree(TWinControl DockSite, TDockCaptionOrientation ADockCaptionOrientation) : this(DockSite) {FDockCaptionOrientation = ADockCaptionOrientation;FDockCaptionDrawer.Free();FDockCaptionDrawer = new TDockCaptionDrawer(FDockCaptionOrientation);}
 		
 		static TCaptionedDockTree()
 		{
