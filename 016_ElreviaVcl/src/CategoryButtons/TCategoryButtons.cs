@@ -1786,6 +1786,7 @@ namespace Elrevia.Vcl.CategoryButtons
 		{
 			base.CMFontChanged(ref Message);
 			this.UpdateCaptionMetrics();
+			Resize();
 			Invalidate();
 		}
 		/// <summary>
