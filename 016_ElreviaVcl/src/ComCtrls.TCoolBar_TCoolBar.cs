@@ -628,7 +628,7 @@ namespace Elrevia.Vcl
 			DefaultHandler(ref message);
 			Message = message as TMessage;
 			// Posted rather than sent, so it is handled after the capture change has finished.
-			Elrevia.Vcl.Units.Windows.PostMessage(Handle, 5121, System.IntPtr.Zero, System.IntPtr.Zero);
+			Elrevia.Vcl.Units.Windows.PostMessage(Handle, 5120, System.IntPtr.Zero, System.IntPtr.Zero);
 		}
 		[MessageMethodAttribute(20)]
 		new public virtual void WMEraseBkgnd(ref TWMEraseBkgnd Message)
