@@ -231,6 +231,7 @@ namespace Elrevia.Vcl
         public virtual void CNNotify(ref TWMNotifyHC Message)
         {
           _HD_HITTESTINFO HitTest = new _HD_HITTESTINFO();
+          object HitTestInfo;
           _HD_ITEM HDItem = new _HD_ITEM();
           THeaderSection Section;
           TSectionTrackState State;
@@ -272,7 +273,9 @@ namespace Elrevia.Vcl
               HitTest.Point.X = Pos & 0xFFFF;
               Windows.ScreenToClient(Handle, ref HitTest.Point);
               HitTest.Point.Y = ClientHeight / 2;
-              Messages.SendStructMessage(Handle, CommCtrl.HDM_HITTEST, 0, HitTest);
+              HitTestInfo = HitTest;
+              Messages.SendGetStructMessage(Handle, CommCtrl.HDM_HITTEST, 0, ref HitTestInfo, true);
+              HitTest = (_HD_HITTESTINFO)HitTestInfo;
               HDItem.Mask = CommCtrl.HDI_ORDER;
               // When the drop misses every item, a drop past the left edge targets order 0, and a
               // drop to the right or over empty space targets the last position.
