@@ -1790,7 +1790,7 @@ namespace Elrevia.Build.Tasks.Shared
                 foreach (string s in keys)
                 {
                     string[] fields = s.Split('=');
-                    if (string.Compare(fields[0], "Package", true) == 0)
+                    if ((fields.Length > 1) && (string.Compare(fields[0], "Package", true) == 0))
                     {
                         if ((SanitizedProjectName != null) && !SanitizedProjectName.Equals(string.Empty))
                         {
