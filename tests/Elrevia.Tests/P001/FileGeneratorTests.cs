@@ -88,6 +88,13 @@ namespace Elrevia.Tests.P001
             write.RespectOrder = true;
             Assert.True(runner.Run(write));
             Assert.Equal(new[] { "b", "a" }, File.ReadAllLines(Out("l.txt")));
+
+            // A line repeated in the file in place of another is a change.
+            File.WriteAllLines(Out("l.txt"), new[] { "a", "a" });
+            write.RespectOrder = false;
+            write.Lines = new[] { "a", "b" };
+            Assert.True(runner.Run(write));
+            Assert.Equal(new[] { "a", "b" }, File.ReadAllLines(Out("l.txt")));
         }
 
         [Fact]
