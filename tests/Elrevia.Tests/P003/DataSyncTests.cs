@@ -85,6 +85,33 @@ namespace Elrevia.Tests.P003
             }
         }
 
+        // A designed DataSet whose tables are related: the hub drops the relation to refill the
+        // tables and rebuilds it on the new ones, each time it is made active.
+        [Fact]
+        public void ADataHubKeepsTheRelationOfItsTablesEachTimeItIsMadeActive()
+        {
+            DataSync Sync = new DataSync();
+            foreach (string Table in new string[] { "customers", "orders" })
+            {
+                OdbcDataAdapter Adapter = new OdbcDataAdapter("SELECT * FROM " + Table, new OdbcConnection(Odbc));
+                Adapter.MissingSchemaAction = MissingSchemaAction.AddWithKey;
+                Sync.Providers.Add(new DataProvider(Table, Table, Adapter));
+            }
+            DataSet Data = new DataSet();
+            Data.Tables.Add("customers").Columns.Add("id", typeof(int));
+            Data.Tables.Add("orders").Columns.Add("customer_id", typeof(int));
+            Data.Relations.Add("customer_orders", Data.Tables["customers"].Columns["id"], Data.Tables["orders"].Columns["customer_id"]);
+            DataHub Hub = new DataHub();
+            Hub.DataPort = Sync;
+            Hub.DataSet = Data;
+
+            Hub.Active = true;
+            Hub.Active = true;
+            Assert.Equal("customer_orders", Hub.DataSet.Relations[0].RelationName);
+            Assert.Equal("customer_id", Hub.DataSet.Tables["orders"].ParentRelations[0].ChildColumns[0].ColumnName);
+            Assert.Equal("id", Hub.DataSet.Tables["customers"].PrimaryKey[0].ColumnName);
+        }
+
         // The data-hub-designers job: on a designed form the server's designer names its URI
         // after the component, and the connection's provider type editor lists the server's
         // providers over loopback TCP.
