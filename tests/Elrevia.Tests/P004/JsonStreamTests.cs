@@ -75,5 +75,32 @@ namespace Elrevia.Tests.P004
             Reader.SkipToEndOfObject();
             Assert.Equal(TDBXTokens.ObjectEndToken, Reader.Next());
         }
+
+        [Fact]
+        public void AWideStringSplitInsideACharacterIsDecodedWhole()
+        {
+            // 'A', the marker 255, then 0x0416 0x0438 high byte first, the second chunk starting
+            // inside the first wide character; the output buffer grows on the way.
+            TDBXStringDecoder Decoder = new TDBXStringDecoder();
+            Decoder.DecodeToWideBytes(new byte[] { 65, 255, 0x04 }, 0, new byte[4], 3);
+            Decoder.DecodeBytes(new byte[] { 0x16, 0x04, 0x38 }, 0, 3);
+            Assert.Equal("A\u0416\u0438", Encoding.Unicode.GetString(Decoder.ExtractDecodeByteBuffer(), 0, Decoder.DecodeByteOff + 1));
+        }
+
+        [Fact]
+        public void ANegativeDecimalReadAfterALongerOneKeepsItsDigits()
+        {
+            // One column's padded decimals, 12345 then -5, unpacked into one buffer as the row
+            // buffer reads them.
+            byte[] Row = new byte[16];
+            byte[] Digits = new byte[32];
+            int[] Length = new int[1];
+            TDBXFieldPacker.PackBigDecimal(Row, 0, new byte[] { 0x30, 0x39 }, 0, 1, 10, 5, false);
+            TDBXFieldPacker.UnpackBigDecimal(Row, 0, Digits, Length);
+            TDBXFieldPacker.PackBigDecimal(Row, 0, new byte[] { 0xFB }, 0, -1, 10, 5, false);
+            TDBXFieldPacker.UnpackBigDecimal(Row, 0, Digits, Length);
+            Assert.Equal(1, Length[0]);
+            Assert.Equal(0xFB, Digits[0]);
+        }
     }
 }

@@ -35,5 +35,15 @@ namespace Elrevia.Tests.P004
             Assert.True(Server.SetConfederateParameter("Key", "otherkey"));
             Assert.False(Server.SetConfederateParameter("CODE", Client.GetParameterValue("CODE")));
         }
+
+        [Fact]
+        public void FiltersNamingAFilterTheFactoryDoesNotKnowKeepTheOthers()
+        {
+            Filter();
+            TTransportFilterCollection Filters = TTransportFilterCollection.FromJSON(
+                "{\"ZLibCompression\":{\"CompressMoreThan\":\"1024\"},\"PC1\":{\"Key\":\"secretkey\"}}");
+            Assert.Equal(new[] { "PC1" }, Filters.FilterIdList);
+            Assert.Equal("secretkey", Filters.GetFilter(0).GetParameterValue("Key"));
+        }
     }
 }
