@@ -194,16 +194,23 @@ namespace Elrevia.ITE
 		public string GetRootClassName(string FileName)
 		{
 			IResourceReader reader = CreateReader(FileName);
-			System.Collections.IDictionaryEnumerator hashEnumerator = reader.GetEnumerator();
-			while (hashEnumerator.MoveNext())
+			try
 			{
-				if (IsString(hashEnumerator.Key) && IsString(hashEnumerator.Value))
+				System.Collections.IDictionaryEnumerator hashEnumerator = reader.GetEnumerator();
+				while (hashEnumerator.MoveNext())
 				{
-					if ((string)hashEnumerator.Key == ">>$this.Name")
+					if (IsString(hashEnumerator.Key) && IsString(hashEnumerator.Value))
 					{
-						return (string)hashEnumerator.Value;
+						if ((string)hashEnumerator.Key == ">>$this.Name")
+						{
+							return (string)hashEnumerator.Value;
+						}
 					}
 				}
+			}
+			finally
+			{
+				reader.Close();
 			}
 			return String.Empty;
 		}
