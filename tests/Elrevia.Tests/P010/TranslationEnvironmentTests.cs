@@ -68,6 +68,22 @@ namespace Elrevia.Tests.P010
             Assert.Equal("Orders", read["$this.Text"]);
         }
 
+        [Fact]
+        public void ResourcesSavedAgainKeepTheirEntries()
+        {
+            ITEBaseResourceStream stream = new ITEResourcesStream();
+            stream.LoadFromFile(Write(".resources"));
+            string saved = Path.Combine(Path.GetTempPath(), "p010-" + Guid.NewGuid().ToString("N") + ".resources");
+            stream.SaveToFile(saved);
+            stream.SaveToFile(saved);
+
+            Hashtable read = new Hashtable();
+            using (ResourceReader reader = new ResourceReader(saved))
+                foreach (DictionaryEntry e in reader)
+                    read[e.Key] = e.Value;
+            Assert.Equal(16, read.Count);
+        }
+
         class Notifier : IITEWinFormDesignerNotifier
         {
             public ArrayList Changes = new ArrayList();
