@@ -1164,12 +1164,22 @@ namespace ZaldeTix.Provider
 
             // The command is run only to read its schema table. The reader and command are closed
             // straight away, before any columns are built.
-            IDataReader reader = command.ExecuteReader();
-            DataTable tmpTable = reader.GetSchemaTable();
+            IDataReader reader = null;
+            DataTable tmpTable = null;
+            try
+            {
+                reader = command.ExecuteReader();
+                tmpTable = reader.GetSchemaTable();
+            }
+            finally
+            {
+                if(reader != null)
+                    reader.Close();
 
-            reader.Close();
-
-            ((BdpCommand)command).Close();
+                ((BdpCommand)command).Close();
+                if(tmpTable == null && isOpened)
+                    command.Connection.Close();
+            }
 
             DataColumn[] pColumn = null;
             DataColumn[] sColumns= null;
@@ -1215,7 +1225,7 @@ namespace ZaldeTix.Provider
                 
                 col.ColumnName = (string)myRow["ColumnName"];
                 // A column mapping whose SourceColumn matches renames the column to its
-                // DataSetColumn. The key lookups below compare against this final name.
+                // DataSetColumn. The key lookups below compare against the source name.
                 if(myTableMapping != null)
                 {
                     foreach(DataColumnMapping myColMapping in myTableMapping.ColumnMappings)
@@ -1240,7 +1250,7 @@ namespace ZaldeTix.Provider
                 {
                     for (int i = 0; i < pkColsInfo.Count; i++) 
                     {
-                        if((string)((DataRow)pkColsInfo[i])["ColumnName"] == col.ColumnName)
+                        if((string)((DataRow)pkColsInfo[i])["ColumnName"] == (string)myRow["ColumnName"])
                         {
                             pColumn[i] = col;
                             break;
@@ -1251,7 +1261,7 @@ namespace ZaldeTix.Provider
                 {
                     for (int j = 0; j < skColsInfo.Count; j++) 
                     {
-                        if((string)((DataRow)skColsInfo[j])["ColumnName"] == col.ColumnName)
+                        if((string)((DataRow)skColsInfo[j])["ColumnName"] == (string)myRow["ColumnName"])
                         {
                             sColumns[j] = col;
                             break;
@@ -1520,10 +1530,16 @@ namespace ZaldeTix.Provider
             bool bConnectionOpened = OpenConnection();
 
             // Call the base method
-            int inserted = base.Update(drows, mapping);
-
-			// Close the Insert, Update, and Delete commands and the SELECT command since they shared the same connection
-            CloseCommands(bConnectionOpened);
+            int inserted;
+            try
+            {
+                inserted = base.Update(drows, mapping);
+            }
+            finally
+            {
+			    // Close the Insert, Update, and Delete commands and the SELECT command since they shared the same connection
+                CloseCommands(bConnectionOpened);
+            }
 
             return inserted;
         }
@@ -1536,10 +1552,16 @@ namespace ZaldeTix.Provider
             bool bConnectionOpened = OpenConnection();
 
             // Call the base method
-            int inserted = base.Update(dt);
-
-			// Close the Insert, Update, and Delete commands and the SELECT command since they shared the same connection
-            CloseCommands(bConnectionOpened);
+            int inserted;
+            try
+            {
+                inserted = base.Update(dt);
+            }
+            finally
+            {
+			    // Close the Insert, Update, and Delete commands and the SELECT command since they shared the same connection
+                CloseCommands(bConnectionOpened);
+            }
 
             return inserted;
         }
@@ -1552,10 +1574,16 @@ namespace ZaldeTix.Provider
             bool bConnectionOpened = OpenConnection();
 
             // Call the base method
-            int inserted = base.Update(ds);
-
-			// Close the Insert, Update, and Delete commands and the SELECT command since they shared the same connection
-            CloseCommands(bConnectionOpened);
+            int inserted;
+            try
+            {
+                inserted = base.Update(ds);
+            }
+            finally
+            {
+			    // Close the Insert, Update, and Delete commands and the SELECT command since they shared the same connection
+                CloseCommands(bConnectionOpened);
+            }
 
             return inserted;
         }
