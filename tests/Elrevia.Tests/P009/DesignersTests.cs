@@ -1,5 +1,9 @@
 using System;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.Data;
 using System.IO;
+using ZaldeTix.Provider;
 using Xunit;
 
 namespace Elrevia.Tests.P009
@@ -28,6 +32,27 @@ namespace Elrevia.Tests.P009
             Assert.Contains("ConnectionOptions = DriverName=MySQL", text);
             Assert.Contains("BdpCommandTextEditor \"Command Text Editor\": open", text);
             Assert.DoesNotContain(": closed", text);
+        }
+
+        [Fact]
+        public void SettingTheCommandTypeItAlreadyHasKeepsTheCommandText()
+        {
+            DesignSurface surface = IdeHost.Jobs015.NewDesigner(new IdeHost.Jobs015.Shell());
+            try
+            {
+                IDesignerHost host = (IDesignerHost)surface.GetService(typeof(IDesignerHost));
+                BdpCommand command = (BdpCommand)host.CreateComponent(typeof(BdpCommand), "bdpCommand1");
+                PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(command);
+                properties["CommandText"].SetValue(command, "SELECT id FROM customers");
+                properties["CommandType"].SetValue(command, CommandType.Text);
+                Assert.Equal("SELECT id FROM customers", command.CommandText);
+                properties["CommandType"].SetValue(command, CommandType.StoredProcedure);
+                Assert.Equal("", command.CommandText);
+            }
+            finally
+            {
+                IdeHost.Jobs015.Release(surface);
+            }
         }
     }
 }

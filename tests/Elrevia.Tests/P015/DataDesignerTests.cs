@@ -121,6 +121,14 @@ namespace Elrevia.Tests.P015
         }
 
         [Fact]
+        public void AValueHoldingAQuoteAndASemicolonSurvivesTheEdit()
+        {
+            DbConnectionStringBuilder result = new DbConnectionStringBuilder { ConnectionString = Edit("sql", "Data Source=localhost;Password=\"it's;on\"", "User ID=sa") };
+            Assert.Equal("it's;on", result["password"]);
+            Assert.Equal("sa", result["user id"]);
+        }
+
+        [Fact]
         public void TheOdbcAdaptersSchemaComesFromPostgreSqlAndIsGeneratedAsADataSet()
         {
             IdeCore.Start();
