@@ -5,6 +5,7 @@ using System.Data.Common;
 using System.Data.Odbc;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Collections;
 using Elrevia.Studio.ToolsAPI;
@@ -81,6 +82,49 @@ namespace Elrevia.Tests.P015
             finally
             {
                 Console.SetOut(console);
+                Jobs015.Release(surface);
+            }
+        }
+
+        [Fact]
+        public void AForeignKeyMadeInItsDialogLeadsFromTheChildTableToTheParent()
+        {
+            Jobs015.Shell shell = new Jobs015.Shell();
+            DesignSurface surface = Jobs015.NewDesigner(shell);
+            try
+            {
+                IDesignerHost host = (IDesignerHost)surface.GetService(typeof(IDesignerHost));
+                DataSet dataSet = (DataSet)host.CreateComponent(typeof(DataSet), "dataSet1");
+                DataTable customers = dataSet.Tables.Add("Customers"), orders = dataSet.Tables.Add("Orders");
+                customers.Columns.Add("Id", typeof(int));
+                orders.Columns.Add("CustomerId", typeof(int));
+                host.Container.Add(orders, "Orders");
+                shell.Script.Enqueue((Action<Form>)delegate (Form form)
+                {
+                    ContextMenu menu = (ContextMenu)form.GetType().GetField("addButtonMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    foreach (MenuItem item in menu.MenuItems)
+                        if (item.Text == Elrevia.Studio.TypeMappings.RM.GetString("CNCE_ForeignKeyConstraint"))
+                            item.PerformClick();
+                    Jobs015.Click(form, "closeButton");
+                });
+                shell.Script.Enqueue((Action<Form>)delegate (Form form)
+                {
+                    ((ComboBox)Jobs015.Find(form, "parentTableComboBox")).SelectedItem = customers;
+                    DataTable keys = (DataTable)((DataGrid)Jobs015.Find(form, "columnsGrid")).DataSource;
+                    keys.Rows.Clear();
+                    keys.Rows.Add(customers.Columns["Id"], orders.Columns["CustomerId"]);
+                    Jobs015.Find(form, "relationNameTextBox").Text = "FK_Orders";
+                    Jobs015.Click(form, "OKButton");
+                });
+                Jobs015.Edit(orders, "Constraints", "Microsoft.VSDesigner.Data.Design.ConstraintsCollectionEditor");
+
+                Assert.Empty(shell.Script);
+                ForeignKeyConstraint key = Assert.IsType<ForeignKeyConstraint>(orders.Constraints["FK_Orders"]);
+                Assert.Equal(new[] { orders.Columns["CustomerId"] }, key.Columns);
+                Assert.Equal(new[] { customers.Columns["Id"] }, key.RelatedColumns);
+            }
+            finally
+            {
                 Jobs015.Release(surface);
             }
         }
