@@ -85,6 +85,7 @@ namespace Elrevia.Vcl
                             this.FAppEvents.Add( this.FCacheAppEvent );
                             this.FCacheAppEvent = null;
                         }
+                        this.FCacheAppEvent = null;
                     }
             }
         }
@@ -567,6 +568,7 @@ namespace Elrevia.Vcl
                 Elrevia.Vcl.Units.Forms.Application.set_OnRestore( null );
                 Elrevia.Vcl.Units.Forms.Application.set_OnShowHint( null );
                 Elrevia.Vcl.Units.Forms.Application.set_OnShortCut( null );
+                Elrevia.Vcl.Units.Forms.Application.set_OnShutDown( null );
                 Elrevia.Vcl.Units.Forms.Application.set_OnSettingChange( null );
                 Elrevia.Vcl.Units.Forms.Application.set_OnModalBegin( null );
                 Elrevia.Vcl.Units.Forms.Application.set_OnModalEnd( null );
