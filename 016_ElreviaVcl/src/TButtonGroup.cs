@@ -266,6 +266,8 @@ namespace Elrevia.Vcl
 			if (FButtonHeight != Value && Value > 0)
 			{
 				FButtonHeight = Value;
+				if (HandleAllocated())
+					Resize();
 				UpdateAllButtons();
 			}
 		}
@@ -298,6 +300,8 @@ namespace Elrevia.Vcl
 			if (FButtonWidth != Value && Value > 0)
 			{
 				FButtonWidth = Value;
+				if (HandleAllocated())
+					Resize();
 				UpdateAllButtons();
 			}
 		}
@@ -1554,7 +1558,7 @@ namespace Elrevia.Vcl
 				{
 					// A partly visible last row is not hit-testable, to match Paint, which draws
 					// only whole rows.
-					if ((Row + 1) * FButtonHeight > Height)
+					if ((Row + 1) * FButtonHeight > Height || Column >= RowsOffset)
 					{
 						Result = -1;
 					}
@@ -1591,7 +1595,7 @@ namespace Elrevia.Vcl
 					int AmountSeen;
 					int RowsSeen = CalcRowsSeen();
 					AmountSeen = RowsSeen * ButtonsPerRow;
-					while (Index >= FirstHidden + AmountSeen)
+					while (Index >= FirstHidden + AmountSeen && FHiddenItems < FScrollBarMax)
 					{
 						ScrollPosChanged(TScrollCode.scLineDown, 0);
 						FirstHidden = FHiddenItems * ButtonsPerRow;
