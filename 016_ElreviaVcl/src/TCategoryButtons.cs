@@ -2287,6 +2287,7 @@ namespace Elrevia.Vcl
         {
             base.CMFontChanged(ref Message);
             CalcBufferSizes();
+            Resize();
             Invalidate();
         }
 
