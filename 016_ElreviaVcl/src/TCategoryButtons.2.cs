@@ -4376,6 +4376,7 @@ namespace Elrevia.Vcl
         {
             base.CMFontChanged(ref Message);
             CalcBufferSizes();
+            Resize();
             Invalidate();
         }
         
