@@ -2160,6 +2160,7 @@ namespace Elrevia.Vcl
 		{
 			base.CMFontChanged(ref Message);
 			CalcBufferSizes();
+			Resize();
 			Invalidate();
 		}
 
