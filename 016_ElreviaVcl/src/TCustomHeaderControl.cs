@@ -393,7 +393,9 @@ namespace Elrevia.Vcl
 					// The hit-test Y is fixed at mid-height so that the hit test depends only on
 					// the horizontal pointer position.
 					HitTestInfo.Point.Y = ClientHeight / 2;
-					Messages.SendStructMessage(Handle, 4614 /*HDM_HITTEST*/, IntPtr.Zero, HitTestInfo);
+					object HitTestObject = HitTestInfo;
+					Messages.SendGetStructMessage(Handle, 4614 /*HDM_HITTEST*/, IntPtr.Zero, ref HitTestObject, true);
+					HitTestInfo = (_HD_HITTESTINFO)HitTestObject;
 					Info.Mask = 0x80u /*HDI_ORDER*/;
 					// A drop outside any item maps to the first position when it falls to the
 					// left. It maps to the last position when it falls to the right or on no item.
