@@ -10,10 +10,12 @@ namespace Elrevia.Tests.P013
         static readonly string data = Path.Combine(Path.GetDirectoryName(new System.Uri(typeof(CPPParserTests).Assembly.CodeBase).LocalPath), "P013", "data");
 
         // What the structure view lists: each declaration under the scope that holds it.
-        static List<string> Parse(string name)
+        static List<string> Parse(string name, params string[] defines)
         {
             var file = new java.io.File(Path.Combine(data, name));
             var parser = new CPPParser(new java.io.File(data));
+            foreach (string def in defines)
+                parser.defineMacro(def);   // as cpp-parse's -D
             parser.setParseFile(null, file);
             parser.parse();
             var result = new List<string>();
@@ -54,6 +56,28 @@ namespace Elrevia.Tests.P013
             Assert.Contains("include shapes.h", decls);
             Assert.Contains(":: > counter", decls);
             Assert.Contains(":: > total", decls);
+        }
+
+        static string Source(string text)
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, text);
+            return path;
+        }
+
+        [Fact]
+        public void ANameDefinedWithoutAValueExpandsToNothing()
+        {
+            var decls = Parse(Source("EXPORT int exported;\n"), "EXPORT");
+            Assert.Contains(":: > exported", decls);
+        }
+
+        [Fact]
+        public void AMacroUsedTwiceInAnotherMacrosBodyExpandsAtBothUses()
+        {
+            var decls = Parse(Source("#define CLS Widget\n#define DECLARE_CLASS class CLS { public: CLS(); };\nDECLARE_CLASS\n"));
+            Assert.Contains("Widget > Widget", decls);
+            Assert.DoesNotContain("Widget > CLS", decls);
         }
 
         [Fact]
