@@ -36,5 +36,32 @@ namespace Elrevia.Tests.P016
                 Elrevia.Delphi.TObjectHelper.Free(Second);
             }
         }
+
+        [Fact]
+        public void AComponentActivatedDuringADispatchAndFreedLaterGetsNoMoreEvents()
+        {
+            if (Forms.Unit.Application == null)
+                Forms.Unit.Application = new Forms.TApplication(null);
+            var First = new TApplicationEvents(null);
+            var Second = new TApplicationEvents(null);
+            var Log = new List<string>();
+            First.OnActionExecute += (TBasicAction A, ref bool Handled) => Log.Add("first");
+            Second.OnActionExecute += (TBasicAction A, ref bool Handled) => { Log.Add("second"); Second.Activate(); };
+            object Caster = typeof(Elrevia.Vcl.AppEvnts.Unit).GetField("AppEvents", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var App = (Forms.TApplication)TComponentHelper.get_Owner((Component)Caster);
+            try
+            {
+                App.ExecuteAction(new TAction(null));   // Second, already first in line, activates itself
+                Elrevia.Delphi.TObjectHelper.Free(Second);
+                App.ExecuteAction(new TAction(null));
+                Log.Clear();
+                App.ExecuteAction(new TAction(null));
+                Assert.Equal(new[] { "first" }, Log);
+            }
+            finally
+            {
+                Elrevia.Delphi.TObjectHelper.Free(First);
+            }
+        }
     }
 }
