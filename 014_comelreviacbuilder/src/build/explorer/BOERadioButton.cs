@@ -241,9 +241,11 @@ namespace com.elrevia.cbuilder.build.explorer
                 // The override is removed before isEnabled is read, so the button shows the
                 // restored value.
                 currentHost.removeOptionOverride(selectedOption.getOptionInfo().getKey());
-                // Setting Checked runs OnCheckedChanged, which writes the value back and fires the
-                // change only if it differs from lastSetting.
-                currentRadioButton.Checked=selectedOption.isEnabled();
+                // lastSetting is updated before Checked so the resulting OnCheckedChanged finds no
+                // difference and writes nothing back; the change is then reported once.
+                currentRadioButton.lastSetting=selectedOption.isEnabled();
+                currentRadioButton.Checked=currentRadioButton.lastSetting;
+                currentHost.fireToolOptionParamChanged(selectedOption.getOptionInfo().getKey());
             }
         }
         #endregion
