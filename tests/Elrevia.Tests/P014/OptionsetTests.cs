@@ -55,6 +55,13 @@ namespace Elrevia.Tests.P014
         }
 
         [Fact]
+        public void TheProjectsXmlTextBeginsWithItsDeclaration()
+        {
+            IProjectNode project = Project.getProject("<project/>", Path.Combine(NewFolder(), "p.cbx"));
+            Assert.StartsWith("<?xml", project.getXML(), System.StringComparison.Ordinal);
+        }
+
+        [Fact]
         public void AValueEqualToItsDefaultIsNotStored()
         {
             IProjectNode project = Project.getProject("<project/>", Path.Combine(NewFolder(), "p.cbx"));

@@ -47,6 +47,18 @@ namespace Elrevia.Tests.P014
         }
 
         [Fact]
+        public void AnOptionStoredForThePlatformAndConfigWinsOverTheToolsDefault()
+        {
+            BuildTool tool = LoadCompiler(new ToolCmdLineParser());
+            IProjectNode project = Project.getProject("<project/>", Path.GetFullPath("stored.cbx"));
+            project.setProperty(ToolSettingsStorageKeys.getOptionParamCategory("a", "c", "cpp", "compiler"), "option.debug.enabled", "1");
+            project.setProperty(ToolSettingsStorageKeys.getOptionParamCategory(null, null, "cpp", "compiler"), "option.debug.enabled", "0");
+
+            Assert.True(ToolInfoManager.getNodeToolSetting(tool, project, "c", "a").getOption("debug").isEnabled());
+            Assert.True(ToolInfoManager.getEffectiveNodeToolSetting(tool, project, "c", "a").getOption("debug").isEnabled());
+        }
+
+        [Fact]
         public void AnUnknownToolsetOrToolIsAnError()
         {
             var parser = new ToolCmdLineParser();
