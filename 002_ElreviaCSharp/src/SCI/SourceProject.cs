@@ -371,7 +371,7 @@ namespace Elrevia.CSharp.SCI {
 			case "operator true": return "op_True";
 			case "operator false": return "op_False";
 			case "unary operator &": return "op_AddressOf";
-			case "operator ~": return "op_OnesCompliment";
+			case "operator ~": return "op_OnesComplement";
 			case "unary operator *": return "op_PointerDereference";
 			case "operator explicit": return "op_Explicit";
 			case "operator implicit": return "op_Implicit";
@@ -429,7 +429,7 @@ namespace Elrevia.CSharp.SCI {
 					case "op_True": return "operator true";
 					case "op_False": return "operator false";
 					case "op_AddressOf": return "operator &";
-					case "op_OnesCompliment": return "operator ~";
+					case "op_OnesComplement": return "operator ~";
 					case "op_PointerDereference": return "unary operator *";
 					case "op_Explicit": return "operator explicit";
 					case "op_Implicit": return "operator implicit";
