@@ -177,7 +177,7 @@ internal abstract class Resolver {
 
 			int rank = RankOf(binary.right);
 
-			Scope containerScope = elementType.symbol.container.scope;
+			Scope containerScope = (elementType.symbol.container != null) ? elementType.symbol.container.scope : GlobalList.Current.scope;
 			string arrayName = MakeArrayName(elementType.symbol.name, rank);
 			Symbol arrayTypeSymbol = containerScope.Find(arrayName);
 
@@ -209,7 +209,7 @@ internal abstract class Resolver {
 				return Type.ErrorType;
 			}
 
-			containerScope = pointee.symbol.container.scope;
+			containerScope = (pointee.symbol.container != null) ? pointee.symbol.container.scope : GlobalList.Current.scope;
 			string pointerName = pointee.symbol.name + '*';
 			Symbol pointerTypeSymbol = containerScope.Find(pointerName);
 
@@ -427,7 +427,7 @@ internal class TypeResolver : Resolver {
 
 			int rank = RankOf(binary.right);
 
-			Scope containerScope = elementType.symbol.container.scope;
+			Scope containerScope = (elementType.symbol.container != null) ? elementType.symbol.container.scope : GlobalList.Current.scope;
 			string arrayName = MakeArrayName(elementType.symbol.name, rank);
 			Symbol arrayTypeSymbol = containerScope.Find(arrayName);
 
@@ -456,7 +456,7 @@ internal class TypeResolver : Resolver {
 				return Type.ErrorType;
 			}
 
-			Scope containerScope = pointee.symbol.container.scope;
+			Scope containerScope = (pointee.symbol.container != null) ? pointee.symbol.container.scope : GlobalList.Current.scope;
 			string pointerName = pointee.symbol.name + '*';
 			Symbol pointerTypeSymbol = containerScope.Find(pointerName);
 
