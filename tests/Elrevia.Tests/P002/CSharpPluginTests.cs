@@ -110,6 +110,14 @@ namespace Elrevia.Tests.P002
         }
 
         [Fact]
+        public void AnInterfacesPropertiesKeepTheirGetAndSetAccessors()
+        {
+            SciClass shape = Open("P002Accessors", "namespace P { interface IShape { int Width { get; set; } int Height { set; get; } int Depth { set; } } }").FindClass("P.IShape");
+            Assert.Equal(new[] { "Width: Property_Get Property_Set", "Height: Property_Get Property_Set", "Depth: Property_Set" },
+                shape.Members.Cast<SciCompoundMember>().Select(p => p.Name + ":" + string.Concat(p.Accessors.Cast<SciElement>().Select(a => " " + a.Kind))));
+        }
+
+        [Fact]
         public void TheScannerKeepsOnlyTheActivePreprocessorSection()
         {
             SciProject project = Open("P002Defines",

@@ -69,6 +69,17 @@ namespace Elrevia.Tests.P002
         }
 
         [Fact]
+        public void CompletionOnANestedClassListsItsBaseClassMembers()
+        {
+            string file = Write("P002InsiteNested", "Nest.cs", "namespace N {\n  class Outer { public class Base { public int Size; } public class Inner : Base { } }\n" +
+                "  class Use { int Get(Outer.Inner i) { return i. } }\n}");
+            int result;
+            string output = Run(IdeHost.Jobs002.CsInsite, out result, file, "3", "49");
+            Assert.Equal(0, result);
+            Assert.Contains("Field int Size\n", output);
+        }
+
+        [Fact]
         public void TheImportRefactoringAddsTheUsingOfAnUnresolvedNameOnly()
         {
             string source = "namespace Demo\n{\n  class Writer { string Join() { StringBuilder b = new StringBuilder(); return b.ToString(); } }\n}\n";
