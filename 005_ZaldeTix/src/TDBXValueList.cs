@@ -146,6 +146,8 @@ namespace ZaldeTix
     {
       // Searches from the last hit to the end first, then wraps to the start, so sequential
       // by-name access stays near linear.
+      if (FLastOrdinal > (FValues != null ? FValues.Length : 0))
+        FLastOrdinal = 0;
       int ordinal = FindOrdinal(Name, FLastOrdinal, FValues != null ? FValues.Length : 0);
       if (ordinal < 0)
       {
