@@ -41,7 +41,8 @@ namespace ZaldeTix
         int count = FValues != null ? FValues.Length : 0;
         for (int ordinal = 0; ordinal < count; ordinal++)
         {
-          FValues[ordinal].Free();
+          if (FValues[ordinal] != null)
+            FValues[ordinal].Free();
           FValues[ordinal] = null;
         }
         // -2 makes Next return false and ordinal lookups report the reader as closed.
