@@ -730,7 +730,7 @@ namespace ZaldeTix
 
       protected internal override void SetAsUInt16([In] ushort Value)
       {
-        if (Value < 255U)
+        if (Value <= 255U)
         {
           SetUInt8((byte)Value);
         }
