@@ -641,7 +641,7 @@ namespace ZaldeTix
                         Result = LProducts.Rows[0][LIndex].ToString();
                     }
                     
-                    Version = (String)LProducts.Rows[0][DbMetaDataColumnNames.DataSourceProductVersionNormalized];
+                    Version = LProducts.Rows[0][DbMetaDataColumnNames.DataSourceProductVersionNormalized] as String;
     
                     LMarkerValue = LProducts.Rows[0][DbMetaDataColumnNames.ParameterMarkerPattern];
                     LNameValue = LProducts.Rows[0][DbMetaDataColumnNames.ParameterNamePattern];
