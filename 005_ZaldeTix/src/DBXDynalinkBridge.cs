@@ -290,6 +290,18 @@ namespace ZaldeTix
             }
         }
 
+        /// <summary>A connection whose open failed is not closed, so its handle is released here.</summary>
+        [TIdentifier("Destroy")]
+        public override void Dispose()
+        {
+            if (!IsOpen && FConnectionHandle != IntPtr.Zero)
+            {
+                FMethodTable.FDBXBase_Close(FConnectionHandle);
+                FConnectionHandle = IntPtr.Zero;
+            }
+            base.Dispose();
+        }
+
         protected internal override TDBXTransaction CreateAndBeginTransaction(int Isolation)
         {
             IntPtr TransactionHandle;
