@@ -37,5 +37,12 @@ namespace Elrevia.Tests.P005
             Assert.Equal(-7, new TJSONObject().Parse(Encoding.UTF8.GetBytes("{\"a\":1,}"), 0));
             Assert.Equal(-8, new TJSONObject().Parse(Encoding.UTF8.GetBytes("{\"a\":1} x"), 0));
         }
+
+        [Fact]
+        public void PairsWithoutACommaBetweenThemAreRefused()
+        {
+            Assert.Null(TJSONObject.ParseJSONValue("{\"a\":1 \"b\":2}"));
+            Assert.Equal(-7, new TJSONObject().Parse(Encoding.UTF8.GetBytes("{\"a\":1 \"b\":2}"), 0));
+        }
     }
 }

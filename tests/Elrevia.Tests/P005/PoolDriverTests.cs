@@ -103,5 +103,23 @@ namespace Elrevia.Tests.P005
             Assert.Equal(1, CountingDriver.Made);
             Again.Free();
         }
+
+        [Fact]
+        public void APoolWithAMinimumCountsOnlyTheConnectionsItMade()
+        {
+            TDBXConnection Connection = Open("MinOne", "MaxConnections=2\nMinConnections=1").GetConnection("MinOne", "min", "");
+            TDBXCommand Command = Connection.CreateCommand();
+            Command.CommandType = TDBXCommandTypes.DbxPool;
+            Command.Text = TDBXPoolCommands.GetPools;
+            TDBXReader Reader = Command.ExecuteQuery();
+            string Total = null;
+            while (Reader.Next())
+                if (Reader[TDBXPoolsTable.ConnectionName].AsString == "MinOne")
+                    Total = Reader[TDBXPoolsTable.TotalConnections].AsString;
+            Assert.Equal("1", Total);
+            Reader.Free();
+            Command.Free();
+            Connection.Free();
+        }
     }
 }
