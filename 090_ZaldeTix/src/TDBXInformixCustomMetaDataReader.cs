@@ -1074,6 +1074,8 @@ public partial class TDBXInformixCustomMetaDataReader: TDBXBaseMetaDataReader
       FScanner.RegisterId("MONEY",8);
       FScanner.RegisterId("BYTE",11);
       FScanner.RegisterId("TEXT",12);
+      FScanner.RegisterId("LVARCHAR",19);
+      FScanner.RegisterId("BOOLEAN",20);
     }
   }
   /// <summary>
@@ -1234,6 +1236,13 @@ public partial class TDBXInformixCustomMetaDataReader: TDBXBaseMetaDataReader
           case -6 :
             ExpectDot = false;
             Token = ParsePrecision(Param);
+            while (Token == -6)
+              Token = ParsePrecision(Param);
+            if (Token == -7 || Token == -5 || Token == -3 || Token == -1)
+            {
+              Result = Token;
+              return Result;
+            }
             break;
           case -5 :
           case -3 :
