@@ -157,7 +157,7 @@ namespace ZaldeTix
 				Buffer.Append(' ');
 				Buffer.Append("AS");
 				Buffer.Append(' ');
-				this.MakeSqlDataType(Buffer, Column[4].AsString, (TDBXTableRow)Column);
+				Buffer.Append(ColumnType);
 				Buffer.Append(')');
 				if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(TrimmedType, "year") == 0)
 				{
