@@ -382,7 +382,7 @@ namespace ZaldeTix
             Result[0] = new TDBXDataTypeDescription("tinyint", TDBXDataTypes.Int8Type, 3L, "tinyint", null, -1, -1, null, null, null, null, 16599);
             Result[1] = new TDBXDataTypeDescription("smallint", TDBXDataTypes.Int16Type, 5L, "smallint", null, -1, -1, null, null, null, null, 16599);
             Result[2] = new TDBXDataTypeDescription(IntType, TDBXDataTypes.Int32Type, 10L, IntType, null, -1, -1, null, null, null, null, 16599);
-            Result[3] = new TDBXDataTypeDescription("mediumint", TDBXDataTypes.Int64Type, 19L, "mediumint", null, -1, -1, null, null, null, null, 16597);
+            Result[3] = new TDBXDataTypeDescription("mediumint", TDBXDataTypes.Int32Type, 7L, "mediumint", null, -1, -1, null, null, null, null, 16597);
             Result[4] = new TDBXDataTypeDescription("bigint", TDBXDataTypes.Int64Type, 19L, "bigint", null, -1, -1, null, null, null, null, 16599);
             Result[5] = new TDBXDataTypeDescription("float", TDBXDataTypes.SingleType, 23L, "float", null, -1, -1, null, null, null, null, 198);
             Result[6] = new TDBXDataTypeDescription("double", TDBXDataTypes.DoubleType, 53L, "double", null, -1, -1, null, null, null, null, 198);
