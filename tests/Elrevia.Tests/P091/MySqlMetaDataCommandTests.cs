@@ -48,5 +48,13 @@ namespace Elrevia.Tests.P091
             Assert.Contains("varchar", Names);
             Assert.Contains("int", Names);
         }
+
+        [Fact]
+        public void AMediumintIsGivenAsA24BitInteger()
+        {
+            var Mediumint = Read("GetDataTypes").Find(Row => Row["TypeName"] == "mediumint");
+            Assert.Equal(TDBXDataTypes.Int32Type.ToString(), Mediumint["DbxDataType"]);
+            Assert.Equal("7", Mediumint["ColumnSize"]);
+        }
     }
 }
