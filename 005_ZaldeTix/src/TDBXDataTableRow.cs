@@ -386,7 +386,7 @@ public partial class TDBXDataTableTable : TDBXADOTable
         
         // Delete marks a row that has been through AcceptChanges as Deleted, keeping it visible to
         // GetDeletedRows. A row still in the Added state is removed outright instead.
-        FTable.Rows[FRowIndex].Delete();
+        FDataTableRow.FRow.Delete();
     }
     
     /// <include file="ZaldeTix.DBXADOReaders.xml" path="doc/member[@name='M:TDBXDataTableTable.Close']/*" />
