@@ -198,8 +198,9 @@ namespace ZaldeTix
 
       public override TDBXTable FetchCollectionWithStorage([In] string MetaDataCommand)
       {
-         // A null result from FetchCollection, such as for GetDatabase, reaches MakeStorage here.
-         TDBXTable Result = MakeStorage(FetchCollection(MetaDataCommand));
+         // A null result from FetchCollection, such as for GetDatabase, is passed on as null.
+         TDBXTable Cursor = FetchCollection(MetaDataCommand);
+         TDBXTable Result = (Cursor == null) ? null : MakeStorage(Cursor);
          return Result;
       }
 
