@@ -18,16 +18,17 @@ namespace ZaldeTix
 	public partial class TDBXTableTypeParser
 	{
 		/// <summary>
-		/// Bit flags for each recognised table kind; value 8 is not used, so the kinds combine into
-		/// distinct bits below 32.
+		/// Bit flags for each recognised table kind, so the kinds combine into distinct bits below
+		/// 32.
 		/// </summary>
 		private const int TableTypeFlag = 1;
 		private const int ViewTableTypeFlag = 2;
 		private const int SystemTableTypeFlag = 4;
+		private const int SystemViewTableTypeFlag = 8;
 		private const int SynonymTableTypeFlag = 16;
 		/// <summary>
-		/// Union of every flag plus the unused bit 8 (1+2+4+8+16 = 31); returned when the caller
-		/// asks for nothing specific.
+		/// Union of every flag (1+2+4+8+16 = 31); returned when the caller asks for nothing
+		/// specific.
 		/// </summary>
 		private const int AllTableTypeFlags = 31;
 		/// <summary>
@@ -68,6 +69,10 @@ namespace ZaldeTix
 								if (string.Equals(TableType, "SYNONYM"))
 								{
 									Result |= SynonymTableTypeFlag;
+								}
+								else if (string.Equals(TableType, "SYSTEM VIEW"))
+								{
+									Result |= SystemViewTableTypeFlag;
 								}
 								else
 								{
