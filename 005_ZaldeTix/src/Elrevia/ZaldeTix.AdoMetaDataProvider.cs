@@ -9,6 +9,7 @@ namespace Elrevia
             internal System.Data.Common.DbConnection FConnection;
             internal string FDatabaseProductName;
             internal string FDatabaseVersion;
+            internal string FParameterMarkerPattern, FParameterNamePattern;
             internal static TDBXStringStore FDialects;
 
             public static void RegisterConfiguration(System.Configuration.Configuration Config)
@@ -56,14 +57,13 @@ namespace Elrevia
 
             public void Open()
             {
-                var ParameterMarkerPattern = default(string); var ParameterNamePattern = default(string);
-                if (string.IsNullOrEmpty(FDatabaseProductName)) FDatabaseProductName = GetProductName(FConnection, out FDatabaseVersion, out ParameterMarkerPattern, out ParameterNamePattern);
+                if (string.IsNullOrEmpty(FDatabaseProductName)) FDatabaseProductName = GetProductName(FConnection, out FDatabaseVersion, out FParameterMarkerPattern, out FParameterNamePattern);
                 if (string.IsNullOrEmpty(FDatabaseProductName)) {
                     throw new System.Exception(ZaldeTix.Units.DBXCommonResStrs.SNoProductNameFound);
                 }
                 string ParameterMarker;
                 bool MarkerIncludedInParameterName;
-                FindParameterMarker(ParameterMarkerPattern, ParameterNamePattern, out ParameterMarker, out MarkerIncludedInParameterName);
+                FindParameterMarker(FParameterMarkerPattern, FParameterNamePattern, out ParameterMarker, out MarkerIncludedInParameterName);
                 var Writer = TDBXMetaDataWriterFactory.CreateWriter(TDBXMetaDataWriterFactory.TDBXMetaWriters.ADO, FDatabaseProductName);
                 var LProviderContext = new TADOProviderContext();
                 LProviderContext.Connection = FConnection;
