@@ -218,9 +218,8 @@ namespace ZaldeTix
             Writer = TheWriter;
 		}
 		/// <summary>
-		/// Reads the first row of the DataSourceInformation collection. Marker and name patterns
-		/// that are DBNull stay null. The version is cast directly, so a DBNull version throws and
-		/// is reported as a missing product name.
+		/// Reads the first row of the DataSourceInformation collection. A version, marker and name
+		/// pattern that are DBNull stay null.
 		/// </summary>
 		internal static string GetProductName(TAdoMetaDataProvider Self, DbConnection Connection, out string Version, out string ParameterMarkerPattern, out string ParameterNamePattern)
 		{
@@ -237,7 +236,7 @@ namespace ZaldeTix
 				if ((D !=null) && (D.Rows.Count >0))
 				{
 					DatabaseProduct = (string)D.Rows[0][System.Data.Common.DbMetaDataColumnNames.DataSourceProductName];
-					Version = (string)D.Rows[0][System.Data.Common.DbMetaDataColumnNames.DataSourceProductVersionNormalized];
+					Version = D.Rows[0][System.Data.Common.DbMetaDataColumnNames.DataSourceProductVersionNormalized] as string;
 					object d1 = D.Rows[0][System.Data.Common.DbMetaDataColumnNames.ParameterMarkerPattern];
 					object d2 = D.Rows[0][System.Data.Common.DbMetaDataColumnNames.ParameterNamePattern];
 					if (!object.Equals(d1, DBNull.Value))
@@ -286,9 +285,9 @@ namespace ZaldeTix
                 }
                 else if (IsFullMatch(MarkerValidator, "?TABLE_NAME"))
                 {
-                    // The "?" style pattern maps to ":" as well. The three branches are checked in
-                    // order, so "@" wins if the pattern accepts more than one form.
-                    ParameterMarker = ":";
+                    // The three branches are checked in order, so "@" wins if the pattern accepts
+                    // more than one form.
+                    ParameterMarker = "?";
                 }
 				// MarkerIncludedInParameterName is true only when the provider's name pattern
 				// accepts the marker plus the name, for example "@TABLE_NAME". If it accepts only
