@@ -278,7 +278,7 @@ public class TMetaDataLoader {
       // throws.
       if ((info != null ? info.Rows.Count : 0) > 0) {
         ProductName = (String)info.Rows[0][DbMetaDataColumnNames.DataSourceProductName];
-        Version = (String)info.Rows[0][DbMetaDataColumnNames.DataSourceProductVersionNormalized];
+        Version = info.Rows[0][DbMetaDataColumnNames.DataSourceProductVersionNormalized] as String;
         ParameterMarkerPatternValue = info.Rows[0][DbMetaDataColumnNames.ParameterMarkerPattern];
         ParameterNamePatternValue = info.Rows[0][DbMetaDataColumnNames.ParameterNamePattern];
         // Provider patterns may be DBNull; they stay null then, and FindParameterMarker treats
@@ -311,9 +311,8 @@ public class TMetaDataLoader {
         if (IsFullMatch(P, ":TABLE_NAME")) {
           ParameterMarker = ":";
         } else {
-          // A pattern that accepts "?" followed by a name is also mapped to the ":" marker.
           if (IsFullMatch(P, "?TABLE_NAME")) {
-            ParameterMarker = ":";
+            ParameterMarker = "?";
           }
         }
       }
