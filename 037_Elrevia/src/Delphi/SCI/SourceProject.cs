@@ -308,7 +308,7 @@ namespace Elrevia.Delphi.SCI{
             case "unary operator &":
                 return "op_AddressOf";
             case "operator ~":
-                return "op_OnesCompliment";
+                return "op_OnesComplement";
             case "unary operator *":
                 return "op_PointerDereference";
             case "operator explicit":
@@ -414,7 +414,7 @@ namespace Elrevia.Delphi.SCI{
                     return "operator false";
                 case "op_AddressOf":
                     return "unary operator &";
-                case "op_OnesCompliment":
+                case "op_OnesComplement":
                     return "operator ~";
                 case "op_PointerDereference":
                     return "unary operator *";
