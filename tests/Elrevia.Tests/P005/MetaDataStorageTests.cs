@@ -39,5 +39,12 @@ namespace Elrevia.Tests.P005
             TDBXError Error = Assert.Throws<TDBXError>(() => TDBXMetaDataWriterFactory.CreateWriter(null, "NoSuchDialect"));
             Assert.Equal(22, Error.ErrorCode);
         }
+
+        [Fact]
+        public void AReadersTableTypeListNamingSystemViewsSelectsTheirFlag()
+        {
+            // "GetTables % SystemView" hands the base reader this list, whose SYSTEM_VIEWS parameter reads the flag.
+            Assert.Equal(TDBXTableTypeFlag.Table | TDBXTableTypeFlag.SystemView, TDBXTableTypeParser.ParseTableTypes("TABLE,SYSTEM VIEW"));
+        }
     }
 }
