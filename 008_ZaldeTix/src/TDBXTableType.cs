@@ -23,9 +23,6 @@ namespace ZaldeTix
         /// space must be present.
         /// </summary>
         public const string SystemTable = "SYSTEM TABLE";
-        /// <summary>
-        /// ParseTableTypes has no branch for this name and reports it as an unknown table type.
-        /// </summary>
         public const string SystemView = "SYSTEM VIEW";
 
         public void Free()
