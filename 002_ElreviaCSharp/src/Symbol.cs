@@ -228,7 +228,6 @@ namespace Elrevia.CSharp
                     {
                         // The name here is taken from the parameter itself; the symbol of the
                         // parameter's type can be null.
-                        Symbol paramSym = param.type.symbol;                        
                         writer.Write("<param name=\"");
                         writer.Write(param.name);
                         writer.WriteLine("\">");
