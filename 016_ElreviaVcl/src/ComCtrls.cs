@@ -435,9 +435,12 @@ namespace Elrevia.Vcl
 				if (!Elrevia.Vcl.Units.Controls.NewStyleControls && (this.Style <= TComboBoxExStyle.csExSimple) && this.Parent != null)
 				{
 					// For old-style controls with an edit box, the parent's brush paints these
-					// parts. When this does not apply, Result is left unchanged and base handling
-					// is skipped.
+					// parts. When this does not apply, the message goes to base handling.
 					Message.Result = this.Parent.Brush.Handle;
+				}
+				else
+				{
+					base.WndProc(ref Message);
 				}
 			}
 			else
