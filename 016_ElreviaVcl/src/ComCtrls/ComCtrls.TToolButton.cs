@@ -66,9 +66,9 @@ namespace Elrevia.Vcl.ComCtrls
             {
                 state = (byte)(state | Unit.ButtonStates[3]);
             }
-            // An enabled drop-down also sets the indeterminate entry. This matches the pairing of
-            // the enabled and indeterminate bits in SetButtonState.
-            if ((FIndeterminate || FEnableDropdown))
+            // A disabled button whose drop-down is enabled also sets the indeterminate entry, so it
+            // shows greyed while the toolbar keeps it enabled for its drop-down arrow.
+            if (FIndeterminate || (FEnableDropdown && !Enabled))
             {
                 state = (byte)(state | Unit.ButtonStates[4]);
             }
