@@ -252,8 +252,8 @@ namespace Elrevia.Vcl.ComCtrls {
                             FDragWidth = S.Width;
                             int wpos = unchecked((int)Windows.Unit.GetMessagePos());
                             // The message position packs X in the low word and Y in the high word.
-                            FDragPos.X = wpos & 0xffff;
-                            FDragPos.Y = (int)((uint)wpos >> 16);
+                            FDragPos.X = (short)(wpos & 0xffff);
+                            FDragPos.Y = (short)((uint)wpos >> 16);
                             Windows.Unit.ScreenToClient(Handle, ref FDragPos);
                         }
                         Item = (_HD_ITEM)Marshal.PtrToStructure(Hdr.pitem, typeof(_HD_ITEM));
@@ -504,7 +504,7 @@ namespace Elrevia.Vcl.ComCtrls {
                     W -= FDragSection.FMaxWidth;
                     Fixed = true;
                 }
-                SectionTrack(FDragSection, W, TSectionTrackState.tsTrackMove);
+                SectionTrack(FDragSection, Fixed ? FDragWidth + M.XPos - FDragPos.X - W : W, TSectionTrackState.tsTrackMove);
                 if(Fixed) {
                     int X = M.XPos;
                     X -= W;
