@@ -320,7 +320,7 @@ namespace Elrevia.Vcl.ComCtrls
                         this.AdjustSize();
                 }
                 else
-                    this.FOpen = this.InternalClose();
+                    this.FOpen = !this.InternalClose();
         }
         
         internal void SetRepetitions(
