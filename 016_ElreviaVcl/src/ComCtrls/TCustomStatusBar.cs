@@ -77,7 +77,9 @@ namespace Elrevia.Vcl.ComCtrls
 		if (bia != Value)
 		{
 		bia = Value;
-		ValidateSizeGrip(true);
+		ValidateSizeGrip(false);
+		if (HandleAllocated())
+		RecreateWnd();
 		}
 	}
 
