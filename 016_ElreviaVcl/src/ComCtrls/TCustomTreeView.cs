@@ -3147,7 +3147,8 @@ namespace Elrevia.Vcl.ComCtrls
 		}
 
 		/// <summary>
-		/// Adds Node as a secondary entry at index 1, keeping the primary. Throws unless
+		/// Adds Node as a secondary entry at index 1, keeping the primary (with none, Node becomes
+		/// the primary). Throws unless
 		/// MultiSelect is on. Validation is deferred unless Validate is set, which allows a batch
 		/// of calls.
 		/// </summary>
@@ -3161,7 +3162,7 @@ namespace Elrevia.Vcl.ComCtrls
 			{
 				if (this.selections.IndexOf(Node) == -1)
 				{
-					this.AddSelection(Node, 1);
+					this.AddSelection(Node, System.Math.Min(1, this.selections.Count));
 				}
 				if (Validate)
 				{
