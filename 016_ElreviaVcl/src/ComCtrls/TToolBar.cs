@@ -1255,10 +1255,10 @@ namespace Elrevia.Vcl.ComCtrls
                     Button.FToolBar = this;
                     Elrevia.Vcl.Windows.Unit.SendMessage(this.Handle, Elrevia.Vcl.CommCtrl.Unit.TB_DELETEBUTTON, I, 0);
                     Elrevia.Vcl.Messages.Unit.SendStructMessage(this.Handle, (uint)Unit.TB_INSERTBUTTON, I, ButtonData);
+                    this.FButtons.Add(Button);
                 }
                 else
-                    Button = this.FButtonHashTable[ButtonData.dwData] as TToolButton;
-                this.FButtons.Add(Button);
+                    this.FButtons.Add(this.FButtonHashTable[ButtonData.dwData] as Elrevia.Vcl.Controls.TControl);
             }
             // Sizes and layout are reapplied after the list is rebuilt.
             this.RecreateButtons();
