@@ -359,7 +359,7 @@ namespace Elrevia.Vcl.ComCtrls
 										// its axis along the slider is then widened to the client
 										// area, inset by one pixel when focused.
 										object obj_ClientRect = ClientRect;
-										Messages.Unit.SendGetStructMessage(Handle, 1049u, 0, ref obj_ClientRect, false);
+										Messages.Unit.SendGetStructMessage(Handle, 1050u, 0, ref obj_ClientRect, false);
 										ClientRect = (TRect) obj_ClientRect;
 										int Inc = 0;
 										if (Focused())
