@@ -184,8 +184,8 @@ namespace Elrevia.Vcl.ComCtrls
 
         public TListColumn(TCollection Collection) : base(Collection)
         {
-            // The tag records the column count at creation, before this column is added.
-            FOrderTag = Collection.Count;
+            // The tag records the column count at creation, excluding this column.
+            FOrderTag = Collection.Count - 1;
             FWidth = (TWidth) 50;
             FAlignment = TAlignment.taLeftJustify;
             FImageIndex = -1;
