@@ -105,10 +105,10 @@ public partial class TPageSetupDialog : TCommonDialog
             LPSD->Flags = 1024;
             Elrevia.Vcl.CommDlg.Unit.PageSetupDlg(ref FPageSetupDlgRec);
 
-            // 270338 is 0x42002: the page-setup hook, the page-paint hook and PSD_MARGINS. This
+            // 270336 is 0x42000: the page-setup hook and the page-paint hook. This
             // assignment replaces the 1024 flag, so the next call shows the dialog. Any option
             // flag must be added after this line, or it is lost.
-            LPSD->Flags = 270338;
+            LPSD->Flags = 270336;
             switch (Units)
             {
 	            case Elrevia.Vcl.Dialogs.TPageMeasureUnits.pmMillimeters:
