@@ -146,7 +146,7 @@ namespace Elrevia.Vcl.Dialogs {
 				}
 			}
 			if ((FOptions & TOpenOptions.ofAllowMultiSelect) != 0) {
-				ExtractFileNames(this, ref FS, OpenFileName.lpstrFile, (int)OpenFileName.nMaxFile);
+				ExtractFileNames(this, ref FS, OpenFileName.lpstrFile, (int)OpenFileName.nMaxFile * Marshal.SystemDefaultCharSize);
 				// FileName takes the first entry of Files, which is the whole path when a single
 				// file was picked and otherwise the first name after the directory is joined on.
 				asz = FFiles.get_Strings(0);
