@@ -295,7 +295,9 @@ namespace Elrevia.Vcl {
 				}
 				// The panel is freed here whether or not the tab set is being destroyed, so this
 				// object owns the panel.
-				this.FParentPanel.Free();
+				if (this.FParentPanel != null) {
+					this.FParentPanel.Free();
+				}
 				base.Dispose();
 				Disposed_ = true;
 			}
