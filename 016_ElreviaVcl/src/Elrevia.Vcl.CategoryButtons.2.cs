@@ -229,7 +229,7 @@ namespace Elrevia.Vcl
 			}
 			else
 			{
-				drawState.Canvas.Brush.Color = Category.Color;
+				drawState.Canvas.Brush.Color = baseColor;
 				drawState.Canvas.FillRect(frameRect);
 			}
 			// Corner pixels are overwritten with the surrounding colour to round the frame. The
@@ -1335,6 +1335,10 @@ namespace Elrevia.Vcl
 			else
 			{
 				SourceCategory.Index = TargetCategory.Index;
+			}
+			if (FOnReorderCategory != null)
+			{
+				FOnReorderCategory.Invoke(this, SourceCategory, TargetCategory);
 			}
 		}
 
