@@ -453,10 +453,11 @@ namespace Elrevia.Vcl
 			base.Notification(AComponent, Operation);
 			if (Operation != TOperation.opRemove)
 				return;
-			// With no handle, the reference to a removed buddy is kept.
-			if (object.Equals(AComponent, FAssociate) && HandleAllocated())
+			// The reference to a removed buddy is dropped; the window is detached only when it has a handle.
+			if (object.Equals(AComponent, FAssociate))
 			{
-				ComCtrls.SendMessage(this.Handle, ComCtrls.UDM_SETBUDDY, 0, 0);
+				if (HandleAllocated())
+					ComCtrls.SendMessage(this.Handle, ComCtrls.UDM_SETBUDDY, 0, 0);
 				FAssociate = null;
 			}
 		}
