@@ -384,8 +384,9 @@ namespace Elrevia.Vcl
                 }
                 else
                 {
-                    // FOpen holds the result InternalClose returns.
-                    this.FOpen = this.InternalClose();
+                    // FOpen holds the negation of the result InternalClose returns, so a successful
+                    // close leaves it false.
+                    this.FOpen = !this.InternalClose();
                 }
             }
 
