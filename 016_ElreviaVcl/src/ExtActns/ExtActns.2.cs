@@ -122,7 +122,12 @@ namespace Elrevia.Vcl.ExtActns
 		public TCustomTabControl TabControl
 		{
 			get { return FTabControl; }
-			set { FTabControl = value; }
+			set
+			{
+				FTabControl = value;
+				if (value != null)
+					value.FreeNotification(this);
+			}
 		}
 
 		[Browsable(false)]
@@ -243,7 +248,7 @@ namespace Elrevia.Vcl.ExtActns
 		public override void UpdateTarget(System.Object Target)
 		{
 			base.UpdateTarget(Target);
-			// If the tab is not valid, Enabled is left as it was. Without Wrap the action is
+			// If the tab is not valid, the action is disabled. Without Wrap the action is
 			// enabled only when the active index is above 0, so on the first tab it greys out.
 			if (FValidTab)
 			{
@@ -254,6 +259,8 @@ namespace Elrevia.Vcl.ExtActns
 				else
 					Enabled = FTabControl.TabIndex > 0;
 			}
+			else
+				Enabled = false;
 		}
 
 		[Browsable(true)]
