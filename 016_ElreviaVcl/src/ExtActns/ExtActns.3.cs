@@ -1345,11 +1345,14 @@ namespace Elrevia.Vcl.ExtActns
     }
 
     /// <summary>
-    /// Copies from the fixed ListControl, not from Target, into the destination held in cbx.
+    /// Copies from the fixed ListControl, or else from the focused Target, into the destination held in cbx.
     /// </summary>
     public override void ExecuteTarget(object Target)
     {
-      ListControl.CopySelection(cbx);
+      if (ListControl != null)
+        ListControl.CopySelection(cbx);
+      else
+        (Target as TCustomListControl).CopySelection(cbx);
     }
 
     /// <summary>
