@@ -453,7 +453,7 @@ namespace Elrevia.Vcl.ExtActns
         {
             base.UpdateTarget(Target);
             Enabled = Target is Elrevia.Vcl.ComCtrls.TCustomRichEdit;
-            Checked = ((Target as Elrevia.Vcl.ComCtrls.TCustomRichEdit).SelAttributes.Style & Elrevia.Vcl.Graphics.TFontStyles.fsBold) != 0;
+            Checked = Enabled && (((Target as Elrevia.Vcl.ComCtrls.TCustomRichEdit).SelAttributes.Style & Elrevia.Vcl.Graphics.TFontStyles.fsBold) != 0);
         }
         static TRichEditBold()
         {
@@ -476,7 +476,7 @@ namespace Elrevia.Vcl.ExtActns
         public override void UpdateTarget(object Target)
         {
             Enabled = Target is Elrevia.Vcl.ComCtrls.TCustomRichEdit;
-            Checked = ((Target as Elrevia.Vcl.ComCtrls.TCustomRichEdit).SelAttributes.Style & Elrevia.Vcl.Graphics.TFontStyles.fsItalic) != 0;
+            Checked = Enabled && (((Target as Elrevia.Vcl.ComCtrls.TCustomRichEdit).SelAttributes.Style & Elrevia.Vcl.Graphics.TFontStyles.fsItalic) != 0);
         }
         static TRichEditItalic()
         {
@@ -499,7 +499,7 @@ namespace Elrevia.Vcl.ExtActns
         public override void UpdateTarget(object Target)
         {
             Enabled = Target is Elrevia.Vcl.ComCtrls.TCustomRichEdit;
-            Checked = ((Target as Elrevia.Vcl.ComCtrls.TCustomRichEdit).SelAttributes.Style & Elrevia.Vcl.Graphics.TFontStyles.fsUnderline) != 0;
+            Checked = Enabled && (((Target as Elrevia.Vcl.ComCtrls.TCustomRichEdit).SelAttributes.Style & Elrevia.Vcl.Graphics.TFontStyles.fsUnderline) != 0);
         }
         static TRichEditUnderline()
         {
