@@ -116,7 +116,7 @@ namespace Elrevia.Vcl.ExtCtrls {
             // Pressing Enter on item 0, the custom colour entry, opens the picker.
             if ((Style & TColorBoxStyle.cbCustomColor) != 0 && Key == '\x0D' && ItemIndex == 0) {
                 // OnClick is raised only when a colour was actually picked.
-                if (PickCustomColor()) get_OnClick().Invoke(this);
+                if (PickCustomColor()) get_OnClick()?.Invoke(this);
                 // The key is cleared so the Enter is not handled again further on.
                 Key = '\x00';
             }
