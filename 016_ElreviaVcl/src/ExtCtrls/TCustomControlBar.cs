@@ -406,13 +406,12 @@ namespace Elrevia.Vcl.ExtCtrls {
 
         [Delphi.MessageMethod(45084)]
         public virtual void CMDesignHitTest(ref TWMMouse Message) {
-            TWMMouse msg = Message;
             int hit;
             // Hits while a band is dragged or the point is over a band, so at design time the bar
             // handles those mouse actions itself.
             if (ayg == null && HitTest(Message.XPos, Message.YPos) == null) hit = 0;
             else hit = 1;
-            msg.Result = (int)(sbyte)hit;
+            Message.Result = (int)(sbyte)hit;
         }
 
         [Delphi.MessageMethod(48384)]
@@ -487,6 +486,7 @@ namespace Elrevia.Vcl.ExtCtrls {
                 Canvas.Brush.Color = Color;
                 Canvas.Brush.Style = TBrushStyle.bsSolid;
                 Canvas.FillRect(ClientRect);
+                if (Message.DC != 0) Canvas.Handle = 0;
                 base.WMEraseBkgnd(ref Message);
             }
         }
@@ -685,7 +685,7 @@ namespace Elrevia.Vcl.ExtCtrls {
                 ResetItems(this);
                 if (ayg != null) pos = FindDockPos(ayg);
                 else pos = a(X, Y) as TDockPos;
-                if (pos != null) if ((Shift & TShiftState.ssDouble) == 0 || !AutoDrag && (Shift & TShiftState.ssDouble) == 0 || ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0 || !DragControl(pos.Control, X, Y, false))) if (DoBeginBandMove(pos.Control)) {
+                if (pos != null) if ((Shift & TShiftState.ssDouble) == 0 || !AutoDrag || ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0 || !DragControl(pos.Control, X, Y, false))) if (DoBeginBandMove(pos.Control)) {
                             ayg = pos.Control;
                             if (object.Equals(ayf, ayg)) ayf = null;
                             else StickControls();
