@@ -44,10 +44,10 @@ namespace Elrevia.Vcl.Forms
         public virtual void WMNCLButtonDown(ref TWMNCHitMessage Message)
         {
             // A drag from the caption is turned into a drag of the docked control only when the
-            // form is not itself docking, not at design time, not minimized and holds at least one
+            // form's drag kind is docking, not at design time, not minimized and holds at least one
             // client.
             if ((Message.HitTest == HTCAPTION) & 
-                ((DragKind != TDragKind.dkDock) &
+                ((DragKind == TDragKind.dkDock) &
                 ((((int)TComponentHelper.get_ComponentState(this)) & csDesigning) == 0) &
                 (Elrevia.Vcl.Windows.Unit.IsIconic(this.Handle) == 0) &
                 (this.DockClientCount > 0)))
@@ -144,12 +144,12 @@ namespace Elrevia.Vcl.Forms
 
         protected internal override void DoAddDockClient(TControl Client, [In] TRect ARect)
         {
-            // Only when exactly one client is already docked is the form's text cut to its first
+            // Only when exactly one client is already docked is the client's text cut to its first
             // line for the caption.
             if (this.DockClientCount == 1)
             {
                 String C;
-                C = Text;
+                C = Client.GetText();
                 if (C != null)
                     for (int I = 0; I < C.Length; I++) 
                     {
