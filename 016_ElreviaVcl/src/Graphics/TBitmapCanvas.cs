@@ -35,6 +35,7 @@ namespace Elrevia.Vcl.Graphics
 					// call reaches a deleted context.
 					Handle = 0;
 					Elrevia.Vcl.Windows.Unit.DeleteDC(unchecked((uint)xe.Handle));
+					xe.Handle = 0;
 					// Once released, this canvas leaves the shared list that CreateHandle added it
 					// to.
 					Unit.BitmapCanvasList.Remove(this);
