@@ -1694,8 +1694,12 @@ namespace Elrevia.Vcl.Grids {
 			catch
 			{
 				// If the base handler throws after the move marker was drawn, the XOR marker is
-				// drawn again to erase it. The exception is not rethrown.
+				// drawn again to erase it. The drag timer is stopped, the state returns to normal
+				// and the exception is rethrown.
 				if (MoveDrawn) DrawMove();
+				if (FGridState != TGridState.gsNormal) Elrevia.Vcl.Windows.Unit.KillTimer(Handle, 1);
+				FGridState = TGridState.gsNormal;
+				throw;
 			}
 		}
 		
