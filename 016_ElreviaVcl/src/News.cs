@@ -269,9 +269,9 @@ namespace Elrevia.Vcl
 		
 		public override void ExecuteTarget(object Target)
 		{
-			// Copying always starts from ListControl and never from Target, so in this class the
-			// Target argument is not used as the source.
-			ListControl.CopySelection(FDestination);
+			// Copying starts from ListControl when one is fixed; otherwise the Target argument
+			// is used as the source.
+			((ListControl != null) ? ListControl : (Target as TCustomListControl)).CopySelection(FDestination);
 		}
 		
 		public override Boolean	HandlesTarget(object Target)
