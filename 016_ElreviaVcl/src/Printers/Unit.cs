@@ -170,7 +170,8 @@ namespace Elrevia.Vcl.Printers
         {
             if (buffer.L != 0)
             {
-                PrnOutStr(ref rec, ref buffer.Text, buffer.L);
+                string run = buffer.Text;
+                PrnOutStr(ref rec, ref run, buffer.L);
             }
 
             // Drop the flushed run plus the control character that ended it: with L = 5, Copy
