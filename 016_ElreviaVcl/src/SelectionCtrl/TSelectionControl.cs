@@ -662,7 +662,7 @@ public partial class TSelectionControl : TCustomControl
             FDownIndex = -1;
             // A click selects a page only if no drag started and the release is over the same
             // button as the press. Releasing elsewhere cancels it.
-            if (!FDragStarted && IndexOfButtonAt(X, Y) == index)
+            if (!FDragStarted && index != -1 && IndexOfButtonAt(X, Y) == index)
             {
                 InvalidateButton(index);
                 FDragIndex = -1;
