@@ -175,7 +175,7 @@ namespace Elrevia.Vcl.SelectionCtrl
     #endregion Hint
     #region ImageIndex
     [TImageIndex]
-    [DefaultValue((int)0)]
+    [DefaultValue((int)(-1))]
     [Browsable(true)]
     public int ImageIndex
     {
