@@ -31,7 +31,7 @@ namespace Elrevia.Vcl
 
             try
             {
-                Elrevia.Vcl.Units.Forms.Application.HelpCommand(11, (int)VKeyword);
+                Elrevia.Vcl.Units.Forms.Application.HelpCommand(0x0105, (int)VKeyword);
             }
             finally
             {
@@ -702,14 +702,14 @@ namespace Elrevia.Vcl
         public TNotifyEvent get_OnUpdate()
         {
 
-            TNotifyEvent result = base.OnUpdate;
+            TNotifyEvent result = base.get_OnUpdate();
             return result;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnUpdate(TNotifyEvent Value)
         {
-            base.OnUpdate = Value;
+            base.set_OnUpdate(Value);
         }
 
         static TFileSaveAs()
