@@ -134,7 +134,7 @@ namespace Elrevia.Vcl.StdActns {
                         && (Malloc != null))) {
                 // Buffer for the display name and later the chosen path; the finally below always
                 // frees it.
-                IntPtr pDisplayName = Marshal.AllocHGlobal(260);
+                IntPtr pDisplayName = Marshal.AllocHGlobal(260 * Marshal.SystemDefaultCharSize);
                 try {
                     ItemIDList = System.IntPtr.Zero;
                     string initial = this.rootDir;
