@@ -136,11 +136,10 @@ namespace Elrevia.Vcl.SvcMgr
 
         protected override void Execute()
         {
-            // Only the first entry of Services is passed on. The array handed to the dispatcher
-            // must therefore carry whatever terminating entry the call requires; a single copied
-            // element has none.
-            var Tmp = new _SERVICE_TABLE_ENTRY[1];
-            Tmp[0] = Services[0];
+            // The whole Services table is passed on, including the terminating entry that the
+            // caller supplies, so every service and the end marker reach the dispatcher.
+            var Tmp = new _SERVICE_TABLE_ENTRY[Services.Length];
+            Array.Copy(Services, Tmp, Services.Length);
             // ReturnValue is 0 on success, otherwise the Win32 error code from GetLastError, read
             // straight after the failing call so no other call can overwrite it.
             if (Elrevia.Vcl.WinSvc.Unit.StartServiceCtrlDispatcher(Tmp) != 0)
