@@ -65,9 +65,8 @@ namespace Elrevia.Vcl
 			FDragImageList.HideDragImage();
 			RemoveInsertionPoints();
 			FDragImageList.ShowDragImage();
-			// AutoStart starts at 0, so on the first pass the elapsed time is the whole tick count
-			// and no sleep happens. The first row therefore scrolls at once, and later rows are
-			// paced by Delay.
+			// AutoStart starts at 0, which marks the first pass, so no sleep happens then. The
+			// first row therefore scrolls at once, and later rows are paced by Delay.
 			int AutoStart = 0;
 			int TickCount;
 			int TagInteger;
@@ -79,7 +78,7 @@ namespace Elrevia.Vcl
 				// is slept. Only the remainder is slept, so a slow repaint counts toward the
 				// delay.
 				TagInteger = TickCount - AutoStart;
-				if (TagInteger < (int)Delay)
+				if (AutoStart != 0 && TagInteger < (int)Delay)
 				{
 					System.Threading.Thread.Sleep((int)(Delay - TagInteger));
 				}
@@ -464,9 +463,8 @@ namespace Elrevia.Vcl
 				}
 				else
 				{
-					// This branch also requires group style, so outside group style Enter and
-					// Space never click the focused button.
-					if ((ButtonOptions & TGrpButtonOptions.gboGroupStyle) != 0 && FFocusIndex >= 0 && FFocusIndex < FButtonItems.Count)
+					// This branch clicks the focused button when no selection is clicked above.
+					if (FFocusIndex >= 0 && FFocusIndex < FButtonItems.Count)
 					{
 						DoItemClicked(FFocusIndex);
 					}
@@ -1348,6 +1346,7 @@ namespace Elrevia.Vcl
 			}
 			else
 			{
+				FScrollBarMax = 0;
 				ShowScrollBar(false);
 			}
 		}
