@@ -288,7 +288,7 @@ namespace Elrevia.Vcl
             }
             else
             {
-                Canvas.Brush.Color = Category.Color;
+                Canvas.Brush.Color = DrawGradient;
                 Canvas.FillRect(FillRect);
             }
             // Corner pixels are repainted in the background colour so the fill looks rounded. They
@@ -3798,7 +3798,7 @@ namespace Elrevia.Vcl
         int Distance = 1)
         {
             TBaseItem Result = null;
-            int CurrentRow = GetButtonDistance(Self);
+            int CurrentRow = ((Self.FButtonFlow == TCatButtonFlow.cbfHorizontal) && (Self.CurrentCategory == null)) ? 1 : GetButtonDistance(Self);
             int Col;
             if (a.CurrentItem is TButtonItem)
             {
