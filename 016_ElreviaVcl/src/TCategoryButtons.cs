@@ -1459,6 +1459,10 @@ namespace Elrevia.Vcl
             {
                 SourceCategory.Index = TargetCategory.Index;
             }
+            if (FOnReorderCategory != null)
+            {
+                FOnReorderCategory(this, SourceCategory, TargetCategory);
+            }
         }
         
         protected internal override void DoStartDrag(ref TDragObject DragObject)
