@@ -142,7 +142,7 @@ namespace Elrevia.Vcl.ExtCtrls
                             // In right-to-left styles the position steps back before placing, so
                             // the loop below does not advance X again.
                             Position.X = Position.X - ControlSize.cx;
-                            if (MaxWidth > 0 && Position.X <= 0 && FAutoWrap)
+                            if (MaxWidth > 0 && Position.X <= Rect.Left && FAutoWrap)
                             {
                                 Position.Y = Position.Y + MaxWidth * fa.YIncDir[(int)(byte)FFlowStyle];
                                 MaxWidth = 0;
@@ -165,7 +165,7 @@ namespace Elrevia.Vcl.ExtCtrls
                             // In bottom-to-top styles the position steps up before placing, so the
                             // loop below does not advance Y again.
                             Position.Y = Position.Y - ControlSize.cy;
-                            if (MaxHeight > 0 && Position.Y <= 0 && FAutoWrap)
+                            if (MaxHeight > 0 && Position.Y <= Rect.Top && FAutoWrap)
                             {
                                 Position.X = Position.X + MaxHeight * fa.XIncDir[(int)(byte)FFlowStyle];
                                 MaxHeight = 0;
