@@ -259,12 +259,12 @@ namespace Elrevia.Vcl.ExtCtrls
 			{
 				case TExpandStyle.emAddColumns: 
 				case TExpandStyle.emFixedSize: 
-					AColumn = AIndex/FRowCollection.Count;
-					ARow = AIndex%FRowCollection.Count;
+					AColumn = AIndex%FColumnCollection.Count;
+					ARow = AIndex/FColumnCollection.Count;
 					break;
 				default: 
-					ARow = AIndex/FColumnCollection.Count;
-					AColumn = AIndex%FColumnCollection.Count;
+					ARow = AIndex%FRowCollection.Count;
+					AColumn = AIndex/FRowCollection.Count;
 					break;
 			}
 		}
