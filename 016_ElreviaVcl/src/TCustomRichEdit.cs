@@ -19,7 +19,7 @@ public partial class TCustomRichEdit : TCustomMemo {
   private const int WM_CONTEXTMENU = 123;
   private const int WM_NCDESTROY = 130;
   private const int WM_RBUTTONUP = 517;
-  private const int EM_SCROLLCARET = 1073;
+  private const int EM_SCROLLCARET = 183;
   private const int EM_EXGETSEL = 1076;
   private const int EM_EXLIMITTEXT = 1077;
   private const int EM_EXSETSEL = 1079;
