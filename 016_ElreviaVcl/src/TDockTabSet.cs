@@ -53,14 +53,14 @@ namespace Elrevia.Vcl.DockTabSet
           Result.Right = Result.Left + Client.LRDockWidth;
           break;
         case TAlign.alRight:
-          // Right-aligned: the rectangle sits left of x = 0, so it ends at -1 and extends
+          // Right-aligned: the rectangle sits left of x = 0, so it ends at 0 and extends
           // LRDockWidth further left.
-          Result.Right = Result.Left - 1;
+          Result.Right = Result.Left;
           Result.Left = Result.Right - Client.LRDockWidth;
           break;
         case TAlign.alTop:
-          // Top-aligned: the rectangle starts one pixel below the strip.
-          Result.Top = Result.Bottom + 1;
+          // Top-aligned: the rectangle starts directly below the strip.
+          Result.Top = Result.Bottom;
           Result.Bottom = Result.Top + Client.TBDockHeight;
           break;
         case TAlign.alBottom:
