@@ -66,7 +66,10 @@ namespace Elrevia.Vcl
                 if ((FResources != null) && (FResources.FFindHandle != 0))
                 {
                     SendMessage(FResources.FFindHandle, WM_CLOSE, 0, 0);
-                    FResources.FFindHandle = 0;
+                    if (FResources != null)
+                    {
+                        FResources.FFindHandle = 0;
+                    }
                 }
                 if (FResources != null)
                 {
