@@ -10,6 +10,8 @@ namespace Elrevia.Vcl
 	{
 		private const uint HH_DISPLAY_TOPIC = 0u;
 
+		private const uint HH_DISPLAY_TOC = 1u;
+
 		private const uint HH_DISPLAY_INDEX = 2u;
 
 		private const uint HH_DISPLAY_SEARCH = 3u;
@@ -193,10 +195,10 @@ namespace Elrevia.Vcl
 			ValidateHelpViewer();
 			string helpFile = GetHelpFile("");
 			int handle = HelpManager.GetHandle();
-			// The topic is synchronized first and then shown again with the same command, so the
+			// The topic is synchronized first and then the contents command is sent, so the
 			// contents view opens on the current file.
 			SynchTopic(handle, helpFile);
-			Elrevia.Vcl.Units.Windows.HtmlHelp((IntPtr)handle, helpFile, HH_DISPLAY_TOPIC, IntPtr.Zero);
+			Elrevia.Vcl.Units.Windows.HtmlHelp((IntPtr)handle, helpFile, HH_DISPLAY_TOC, IntPtr.Zero);
 		}
 
 		public void ShowHelp([In] string HelpString)
@@ -308,7 +310,8 @@ namespace Elrevia.Vcl
 					DisplayTextPopup(Handle, Data);
 					break;
 				case HH_HELP_CONTEXT:
-					DisplayHelpByContext((int)Data, HelpFileName);
+					SynchTopic(Handle, HelpFileName);
+					Elrevia.Vcl.Units.Windows.HtmlHelp((IntPtr)Handle, HelpFileName, HH_HELP_CONTEXT, (IntPtr)(int)Data);
 					break;
 				case HH_CLOSE_ALL:
 					SoftShutDown();
