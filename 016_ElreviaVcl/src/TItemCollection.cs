@@ -47,11 +47,15 @@ namespace Elrevia.Vcl.CategoryButtons
 			{
 				a = (Item as TButtonCategory).Categories.ButtonGroup;
 			}
-			// Focus is cleared only together with the selection, when the leaving item was the
-			// selected one.
+			// Focus is cleared together with the selection when the leaving item was the
+			// selected one, and also whenever the leaving item holds the focus.
 			if (System.Object.Equals(a.SelectedItem, Item))
 			{
 				a.SelectedItem = null;
+				a.FocusedItem = null;
+			}
+			if (System.Object.Equals(a.FocusedItem, Item))
+			{
 				a.FocusedItem = null;
 			}
 		}
