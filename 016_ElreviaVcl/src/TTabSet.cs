@@ -2129,7 +2129,7 @@ namespace Elrevia.Vcl
 
         /// <summary>
         /// Smallest area that fits every tab: StartMargin, plus each width with its edge, plus
-        /// EndMargin, and optionally the scroller. For side positions Left and Right are swapped.
+        /// EndMargin, and optionally the scroller. For side positions Right and Bottom are swapped.
         /// </summary>
         public TRect MinClientRect()
         {
@@ -2164,8 +2164,8 @@ namespace Elrevia.Vcl
                 case TTabPosition.tpLeft:
                 case TTabPosition.tpRight:
                     SaveRight = MinClientRectRet.Right;
-                    MinClientRectRet.Right = MinClientRectRet.Left;
-                    MinClientRectRet.Left = SaveRight;
+                    MinClientRectRet.Right = MinClientRectRet.Bottom;
+                    MinClientRectRet.Bottom = SaveRight;
                     break;
             }
 
