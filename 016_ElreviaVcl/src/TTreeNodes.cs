@@ -93,7 +93,7 @@ namespace Elrevia.Vcl
 			try {
 				Clear();
 				Stream.ReadBuffer(ref DataType, sizeof(byte));
-				StreamNodeDataType = TNodeDataType.ndt232bit;
+				StreamNodeDataType = TNodeDataType.ndtDefault;
 				// The format byte records the pointer size of the writer (3 from 32-bit, 4 from
 				// 64-bit, as WriteNodeData shows), so node data can be read on the other word
 				// size. Any other value stops reading after the tree has already been cleared.
