@@ -158,15 +158,15 @@ namespace Elrevia.Vcl
 			FItemProps = newProps;
 			if (Index < oldCount)
 			{
-				last = oldCount - 1;
-				index = Index;
-				if (last >= index)
+				index = oldCount - 1;
+				last = Index;
+				if (index >= last)
 				{
-					last++;
+					last--;
 					do
 					{
 						FItemProps[index + 1] = FItemProps[index];
-						index++;
+						index--;
 					} while (index != last);
 				}
 			}
