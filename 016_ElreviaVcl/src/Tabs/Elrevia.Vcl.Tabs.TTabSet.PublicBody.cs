@@ -248,7 +248,7 @@ namespace Elrevia.Vcl.Tabs
 		
 		/// <summary>
 		/// The smallest client rectangle that shows the first TabCount tabs side by side. For side
-		/// positions the horizontal extent is moved into Left rather than rotated into the height.
+		/// positions the width and height are swapped.
 		/// </summary>
 		public Elrevia.Vcl.Types.TRect MinClientRect(int TabCount, [System.Runtime.InteropServices.DefaultParameterValue(false)] bool IncludeScroller)
 		{
@@ -265,8 +265,8 @@ namespace Elrevia.Vcl.Tabs
 			if (TabPosition >= Elrevia.Vcl.ComCtrls.TTabPosition.tpLeft && TabPosition <= Elrevia.Vcl.ComCtrls.TTabPosition.tpRight)
 			{
 				Temp = Result.Right;
-				Result.Right = Result.Left;
-				Result.Left = Temp;
+				Result.Right = Result.Bottom;
+				Result.Bottom = Temp;
 			}
 			return Result;
 		}
