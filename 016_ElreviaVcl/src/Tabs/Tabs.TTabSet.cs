@@ -36,8 +36,8 @@ namespace Elrevia.Vcl.Tabs
 		}
 		
 		/// <summary>
-		/// The background color only affects the 8x8 brush tile in FTabsBitmapAlt and not the edge
-		/// mask, so only the tile is regenerated.
+		/// The background color affects the 8x8 brush tile in FTabsBitmapAlt and, with SoftTop on,
+		/// the edge mask, so both are regenerated.
 		/// </summary>
 		internal void _SetBackgroundColor(Elrevia.Vcl.Graphics.TColor Value)
 		{
@@ -45,6 +45,7 @@ namespace Elrevia.Vcl.Tabs
 			{
 				FBackgroundColor = Value;
 				_GetTabsBitmap(FTabsBitmapAlt);
+				_GetCurrentTheme();
 				// Drawing with a bitmap brush can leave a different brush style on the canvas, so
 				// the style is set back to solid before the next fill.
 				FTabsBitmap.Canvas.Brush.Style = Elrevia.Vcl.Graphics.TBrushStyle.bsSolid;
