@@ -754,10 +754,11 @@ namespace Elrevia.Vcl.Units
         internal static int ListView_HitTest([THandle()] IntPtr hwndLV, ref tagLVHITTESTINFO pinfo)
         {
             int Result = default(int);
-            // pinfo is passed by ref but is marshalled only into the message. Fields the control
-            // writes into the native copy are not copied back into pinfo; only the returned item
-            // index reaches the caller.
-            Result = (int)(IntPtr)Messages.SendStructMessage(hwndLV, Messages.LVM_HITTEST, (IntPtr)IntPtr.Zero, pinfo);
+            object info = pinfo;
+            // The point in pinfo is input. Fields the control writes into the native copy are
+            // copied back into pinfo through the boxed copy, along with the returned item index.
+            Result = (int)(IntPtr)Messages.SendGetStructMessage(hwndLV, Messages.LVM_HITTEST, (IntPtr)IntPtr.Zero, ref info, true);
+            pinfo = (tagLVHITTESTINFO)info;
 
             return Result;
         }
