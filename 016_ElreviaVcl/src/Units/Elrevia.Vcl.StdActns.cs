@@ -127,7 +127,7 @@ namespace Elrevia.Vcl.Units {
 		internal static bool SearchEdit(TCustomEdit EditControl, [In] string SearchString, TFindOptions Options, bool FindFirst = false) {
 			bool Result = false;
 			Elrevia.Vcl.TStringSearchOptions SearchOptions;
-			ushort TextLen;
+			int TextLen;
 			int P;
 			string Buffer = default;
 			// A null or empty search string returns false and leaves the selection untouched.
@@ -135,9 +135,9 @@ namespace Elrevia.Vcl.Units {
 				if ((object)EditControl is TCustomRichEdit) {
 					// Rich edits report their length through EM_GETTEXTLENGTHEX in Unicode
 					// characters rather than through GetTextLen.
-					TextLen = (ushort)RichEditTextLength(EditControl);
+					TextLen = RichEditTextLength(EditControl);
 				} else {
-					TextLen = (ushort)((TWinControl)EditControl).GetTextLen();
+					TextLen = (int)((TWinControl)EditControl).GetTextLen();
 				}
 				// Empty text returns false without reading the buffer.
 				if (TextLen != 0) {
