@@ -76,7 +76,7 @@ namespace Elrevia.Vcl
 
             public override object __n44d8890f883820620ec58307(Component AOwner)
             {
-                object Result = new TCustomMultiSelectListControl(AOwner);
+                object Result = Activator.CreateInstance(typeof(TCustomMultiSelectListControl), AOwner);
                 return Result;
             }
         }
