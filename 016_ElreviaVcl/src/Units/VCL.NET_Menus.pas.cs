@@ -94,7 +94,7 @@ namespace Elrevia.Vcl.Units
             V = Controls.FindVCLWindow(Pos);
             if (V != null)
             {
-                Result = V.ControlAtPos(Pos, false, false,false);
+                Result = V.ControlAtPos(V.ScreenToClient(Pos), false, false,false);
                 if (Result == null)
                     Result = V;
             }
@@ -432,7 +432,7 @@ namespace Elrevia.Vcl.Units
             }
             Text = ACaption;
             if ((Flags & 1024) != 0)
-                if (string.IsNullOrEmpty(Text) || Text[0] == '&' && (int)Text[1] == 0) Text = Text + " ";
+                if (string.IsNullOrEmpty(Text) || Text[0] == '&' && Text.Length == 1) Text = Text + " ";
             ACanvas.Brush.Style = TBrushStyle.bsClear;
             if (MenuItem.Default) ACanvas.Font.Style = ACanvas.Font.Style | TFontStyles.fsBold;
             // Part 14 is the popup menu item. ItemTextStates picks state 1 for enabled items and 3
@@ -597,11 +597,10 @@ namespace Elrevia.Vcl.Units
                 ACanvas.Font.Color = Graphics.clHighlightText;
             }
             else
-                if (IsWinXPUp && (State & TOwnerDrawState.odHotLight) != 0)
+                if (IsWinXPUp && (State & TOwnerDrawState.odInactive) != 0)
                     {
                         ACanvas.Brush.Color = Graphics.clMenu;
-                        // A hot-lit item that is not handled above is drawn in grey text on the
-                        // menu colour.
+                        // An inactive item is drawn in grey text on the menu colour.
                         ACanvas.Font.Color = Graphics.clGrayText;
                     }
                     else
