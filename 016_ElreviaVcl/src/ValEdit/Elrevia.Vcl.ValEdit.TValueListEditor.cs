@@ -395,7 +395,7 @@ namespace Elrevia.Vcl.ValEdit
 		/// </summary>
 		protected internal virtual void DoOnValidate()
 		{
-			if (FOnValidate != null && InplaceEditor.Modified)
+			if (FOnValidate != null && InplaceEditor != null && InplaceEditor.Modified)
 				FOnValidate(this, Col, Row, GetCell(0, Row), GetCell(1, Row));
 		}
 		/// <summary>
@@ -628,7 +628,7 @@ namespace Elrevia.Vcl.ValEdit
 		/// </summary>
 		protected internal override void RowMoved(int FromIndex, int ToIndex)
 		{
-			Strings.Move(FromIndex, ToIndex);
+			Strings.Move(FromIndex - FixedRows, ToIndex - FixedRows);
 			base.RowMoved(FromIndex, ToIndex);
 		}
 		/// <summary>
