@@ -212,9 +212,12 @@ public partial class TCustomUpDown : TWinControl
         base.Notification(AComponent, Operation);
         // If the attached control is being destroyed, it is detached from the window first, so the
         // window no longer refers to it.
-        if (Operation == TOperation.opRemove && object.Equals(AComponent, FAssociate) && HandleAllocated())
+        if (Operation == TOperation.opRemove && object.Equals(AComponent, FAssociate))
         {
-            Windows.SendMessage(Handle, 1129U, System.IntPtr.Zero, System.IntPtr.Zero);
+            if (HandleAllocated())
+            {
+                Windows.SendMessage(Handle, 1129U, System.IntPtr.Zero, System.IntPtr.Zero);
+            }
             FAssociate = null;
         }
     }
