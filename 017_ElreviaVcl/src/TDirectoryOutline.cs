@@ -81,10 +81,10 @@ namespace Elrevia.Vcl {
 			}
 			else if ((FDrive == '\0') || (!DirOutln.SameLetter(NewDrive, FDrive)))
 			{
-				FDrive = NewDrive;
-				// ChDir to the root of the drive; GetDir(0) then reads the current folder of the
+				FDrive = ForceCase(NewDrive.ToString())[0];
+				// ChDir to the drive; GetDir(0) then reads the current folder of the
 				// current drive.
-				Elrevia.Delphi.Units.System.ChDir(FDrive + @":\");
+				Elrevia.Delphi.Units.System.ChDir(FDrive + ":");
 				Elrevia.Delphi.Units.System.GetDir(0, ref newDir);
 				FDirectory = ForceCase(newDir);
 				if (((int)TComponentHelper.get_ComponentState(this) & ComponentStateLoading) == 0)
@@ -141,11 +141,7 @@ namespace Elrevia.Vcl {
 					}
 					else
 					{
-						// WalkTree is only called here when the path is a drive root.
-						if (FDirectory.EndsWith(@":\", StringComparison.Ordinal))
-						{
-							WalkTree(Temp);
-						}
+						WalkTree(Temp);
 						Change();
 					}
 				}
@@ -375,7 +371,8 @@ namespace Elrevia.Vcl {
 		#region Method CreateWnd
 		/// <summary>
 		/// Fills the drive and folder from the current folder if none has been set yet. The tree is
-		/// built here only at design time and not while loading; at run time Loaded builds it.
+		/// built here at design time, and at run time when it is still empty (a component made in
+		/// code, which Loaded never builds); while loading, Loaded builds it.
 		/// </summary>
 		protected override void CreateWnd() {
 			base.CreateWnd();
@@ -386,7 +383,7 @@ namespace Elrevia.Vcl {
 				FDirectory = ForceCase(dir);
 			}
 			if (((int)TComponentHelper.get_ComponentState(this) & ComponentStateLoading) == 0 &&
-				((int)TComponentHelper.get_ComponentState(this) & ComponentStateDesigning) != 0) {
+				(((int)TComponentHelper.get_ComponentState(this) & ComponentStateDesigning) != 0 || ItemCount == 0)) {
 				BuildTree();
 			}
 		}
@@ -505,9 +502,12 @@ namespace Elrevia.Vcl {
 					S = Temp;
 					Temp = "";
 				}
-				// Once a component is not found this becomes -1, and later components are then
-				// looked up under item -1.
-				WalkTreeInfo.TempItem = FindChildByText(ref WalkTreeInfo, this, S);
+				// Once a component is not found the walk stops at the last folder found.
+				int Found = FindChildByText(ref WalkTreeInfo, this, S);
+				if (Found == -1) {
+					break;
+				}
+				WalkTreeInfo.TempItem = Found;
 			}
 			SelectedItem = WalkTreeInfo.TempItem;
 		}
