@@ -97,22 +97,22 @@ namespace Elrevia.Vcl.ActnMan
         SetItems([In] TActionClients i)
         {
             // Null frees the nested list and leaves fr null; any other value is copied into the
-            // existing list, which must already exist.
+            // nested list, which is created first if missing.
             if (i == null)
             {
                 object j = fr;
                 Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref j);
                 fr = j as TActionClients;
             }
-            else fr.Assign(i);
+            else GetItems().Assign(i);
         }
 
         internal void
         SetBackground([In] TPicture i)
         {
-            // The picture is always copied into the owned one; fBackground must already exist
-            // here, as the setter does not create it.
-            fBackground.Assign(i);
+            // The picture is always copied into the owned one, which is created first if
+            // missing.
+            GetBackground().Assign(i);
             // Controls are only updated when there is a source picture, nested items and a bar to
             // show them.
             if (i != null && HasItems && ActionBar != null)
