@@ -300,8 +300,9 @@ namespace Elrevia.Vcl.ActnMan
         
         /// <summary>
         /// Resizes the control to fit its margins, image and caption for the current glyph layout.
-        /// The control is resized, relaid and realigned only when the size actually changes, which
-        /// avoids needless realign passes on the bar. With no action client nothing happens.
+        /// The control is resized and realigned only when the size actually changes, which avoids
+        /// needless realign passes on the bar. The layout is always recomputed. With no action
+        /// client nothing happens.
         /// </summary>
         public virtual void CalcBounds()
         {
@@ -335,11 +336,11 @@ namespace Elrevia.Vcl.ActnMan
                     case
                         TButtonLayout.blGlyphBottom:
                     {
-                        // For top and bottom layouts the width ignores spacing, and the parts are
-                        // summed rather than using the wider of image and text. The height is what
+                        // For top and bottom layouts the width ignores spacing and uses the wider
+                        // of image and text. The height is what
                         // stacks the image, spacing and text.
-                        W = FMargins.Left + ImageSize.X + 
-                            TextBoundsWidth() + FMargins.Right;
+                        W = FMargins.Left + Elrevia.Vcl.Math.Unit.Max(ImageSize.X, 
+                            TextBoundsWidth()) + FMargins.Right;
                         H = FMargins.Top + ImageSize.Y + 
                             CaptionSpacing(ImageSize) + TextBoundsHeight() + FMargins.Bottom;
                         break;
@@ -350,9 +351,9 @@ namespace Elrevia.Vcl.ActnMan
                 if (W != Width || H != Height)
                 {
                     SetBounds(Left, Top, W, H);
-                    CalcLayout();
                     RequestAlign();
                 }
+                CalcLayout();
             }
         }
         
