@@ -407,8 +407,8 @@ namespace Elrevia.Vcl.ActnMenus
 					LAction.MDIAction = TMDIAction.maClose;
 					break;
 			}
-			// Sets the bar's own visibility, not the button's, which stays hidden here.
-			AMenuBar.Visible = true;
+			// The button is shown once it is fully set up.
+			Result.Visible = true;
 			return Result;
 		}
 		
