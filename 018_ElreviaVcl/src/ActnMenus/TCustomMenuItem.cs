@@ -294,7 +294,7 @@ namespace Elrevia.Vcl.ActnMenus
 				else
 					g = i.X + 6;
 				h = TextBounds;
-				Types.Unit.OffsetRect(ref h, 24 - TextBounds.Left, e / 2 - TextBounds.Bottom / 2 - 1);
+				Types.Unit.OffsetRect(ref h, g - TextBounds.Left, e / 2 - TextBounds.Bottom / 2 - 1);
 				TextBounds = h;
 				ShortCutBounds = Types.Unit.EmptyRect;
 				if (ActionClient.ShortCut != (TShortCut)0)
