@@ -840,9 +840,10 @@ namespace Elrevia.Vcl.CustomizeDlg
                         LastIndex = FActionManager.LinkedActionLists.Count - 1;
                         for (j = 0; j <= LastIndex; j++)
                         {
-                            // Each linked list overwrites FirstCategory, so the category finally
-                            // selected comes from the last list.
-                            FirstCategory = AddActions(this, FActionManager.LinkedActionLists[j].ActionList);
+                            // Each assigned linked list overwrites FirstCategory, so the category
+                            // finally selected comes from the last list.
+                            if (FActionManager.LinkedActionLists[j].ActionList != null)
+                                FirstCategory = AddActions(this, FActionManager.LinkedActionLists[j].ActionList);
                         } // for
                     }
                     else if (FActiveActionList.ActionCount > 0)
