@@ -32,7 +32,7 @@ namespace Elrevia.Vcl {
       Color = Graphics.clBtnFace;
       MenuColor = Graphics.clWindow;
       BtnFrameColor = (TColor)0xC66931;
-      BtnSelectedColor = Graphics.clBtnFace;
+      BtnSelectedColor = Graphics.clWhite;
       BtnSelectedFont = Graphics.clWindowText;
       DisabledFontColor = Graphics.clGrayText;
       DisabledFontShadow = Graphics.clBtnHighlight;
@@ -366,7 +366,7 @@ namespace Elrevia.Vcl {
     public new TColor MenuColor { get { return base.MenuColor; } set { base.MenuColor = value; } }
     
     [Browsable(true)]
-    [DefaultValue(Graphics.clDefault)]
+    [DefaultValue(Graphics.cl3DDkShadow)]
     public TColor DisabledColor { get { return base.DisabledColor; } set { base.DisabledColor = value; } }
     
     [Browsable(true)]
