@@ -78,7 +78,7 @@ namespace Elrevia.Vcl {
                 DragMode = TDragMode.dmManual;
             }
             else {
-                DragMode = TDragMode.dmManual;
+                DragMode = TDragMode.dmAutomatic;
                 if ((ActionClient != null)) {
                     (ActionClient as TActionBarItem).AutoSize = false;
                 }
