@@ -675,7 +675,7 @@ namespace Elrevia.Vcl
 					Button.MDIAction = TMDIAction.maClose;
 					break;
 			}
-			Self.Visible = true;
+			result.Visible = true;
 			return result;
 		}
 	}
