@@ -393,7 +393,13 @@ namespace Elrevia.Vcl
 		public void ResetActnExecute(System.Object Sender)
 		{
 
-			this.ActionManager.ResetActionBar(ActionBarList.ItemIndex);
+			TCustomActionBar bar = ActionBarList.Items.get_Objects(ActionBarList.ItemIndex) as TCustomActionBar;
+			for (int i = 0; i <= this.ActionManager.ActionBars.Count - 1; i++)
+				if (object.Equals(this.ActionManager.ActionBars[i].ActionBar, bar))
+					{
+					this.ActionManager.ResetActionBar(i);
+					break;
+					}
 		}
 
 		/// <summary>
@@ -947,14 +953,11 @@ namespace Elrevia.Vcl
 							item = ActionManager.ActionBars[i];
 							((TControl)(item.ActionBar)).FreeNotification(this);
 							item.ActionBar.DesignMode = true;
-							// The main menu bar is not listed but still supplies the recently-used
+							// The main menu bar is listed too and also supplies the recently-used
 							// and animation settings.
-							if (!(item.ActionBar is TCustomActionMainMenuBar))
-								{
-								ActionBarList.Items.AddObject(item.ActionBar.Caption, item.ActionBar);
-								ActionBarList.set_Checked(ActionBarList.Items.Count - 1, ((TControl)(item.ActionBar)).Visible);
-								ActionBarList.set_ItemEnabled(ActionBarList.Items.Count - 1, item.ActionBar.AllowHiding);
-								}
+							ActionBarList.Items.AddObject(item.ActionBar.Caption, item.ActionBar);
+							ActionBarList.set_Checked(ActionBarList.Items.Count - 1, ((TControl)(item.ActionBar)).Visible);
+							ActionBarList.set_ItemEnabled(ActionBarList.Items.Count - 1, item.ActionBar.AllowHiding);
 							if ((item.ActionBar is TCustomActionMainMenuBar) && (item.ActionBar.ActionClient != null))
 								{
 								RecentlyUsedActn.Checked = item.ActionBar.ActionClient.Items.HideUnused;
@@ -1019,7 +1022,8 @@ namespace Elrevia.Vcl
 						// With no active list, the manager's actions and all linked lists are
 						// shown together.
 						for (int dummy = 0; dummy <= FActionManager.LinkedActionLists.Count - 1; dummy++)
-							category = AddCategoryActions (this, FActionManager.LinkedActionLists[dummy].ActionList);
+							if (FActionManager.LinkedActionLists[dummy].ActionList != null)
+								category = AddCategoryActions (this, FActionManager.LinkedActionLists[dummy].ActionList);
 						}
 					else
 						{
