@@ -8,7 +8,7 @@ namespace Elrevia.Vcl
 	/// <summary>
 	/// Extended IDispatch which, in addition to the IDispatch methods, allows for function calls.
 	/// </summary>
-	[ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("A6EF9860-C720-11D0-9337-00A0C90DCAA9"), TUnitName("Elrevia.Vcl.ActiveX")]
+	[ComImport, InterfaceType(ComInterfaceType.InterfaceIsDual), Guid("A6EF9860-C720-11D0-9337-00A0C90DCAA9"), TUnitName("Elrevia.Vcl.ActiveX")]
 	public interface IDispatchEx
 	{
 		/// <summary>
@@ -20,33 +20,33 @@ namespace Elrevia.Vcl
 		[return: HRESULT]
 		int GetDispID([MarshalAs(UnmanagedType.BStr)]string bstrName, [In]uint vargrfdex, out int id);
 		/// <summary>
-		/// The id, lcid and flags are passed by reference, so pointers are marshalled, not values.
+		/// The id, lcid and flags are passed by value, as the native method expects.
 		/// pdp and pspCaller stay raw pointers, so the caller owns their memory.
 		/// </summary>
 		[PreserveSig]
 		[return: HRESULT]
-		int InvokeEx([In]ref int id, [In]ref uint lcid, [In]ref ushort wflags, IntPtr pdp, out object varRes, out tagEXCEPINFO pei, IntPtr pspCaller);
+		int InvokeEx([In]int id, [In]uint lcid, [In]ushort wflags, IntPtr pdp, out object varRes, out tagEXCEPINFO pei, IntPtr pspCaller);
 		[PreserveSig]
 		[return: HRESULT]
-		int DeleteMemberByName([MarshalAs(UnmanagedType.BStr)] string bstr, [In]ref uint grfdex);
+		int DeleteMemberByName([MarshalAs(UnmanagedType.BStr)] string bstr, [In]uint grfdex);
 		[PreserveSig]
 		[return: HRESULT]
-		int DeleteMemberByDispID([In]ref int id);
+		int DeleteMemberByDispID([In]int id);
 		[PreserveSig]
 		[return: HRESULT]
-		int GetMemberProperties([In]ref int id, [In]ref uint grfdexFetch, out uint grfdex);
+		int GetMemberProperties([In]int id, [In]uint grfdexFetch, out uint grfdex);
 		/// <summary>
 		/// The name comes back as a BSTR, which the marshaller turns into a string and frees.
 		/// </summary>
 		[PreserveSig]
 		[return: HRESULT]
-		int GetMemberName([In]ref int id, [Out, MarshalAs(UnmanagedType.BStr)]out string bstrName);
+		int GetMemberName([In]int id, [Out, MarshalAs(UnmanagedType.BStr)]out string bstrName);
 		/// <summary>
 		/// Pass the id returned by the previous call to walk the members in sequence.
 		/// </summary>
 		[PreserveSig]
 		[return: HRESULT]
-		int GetNextDispID([In]ref uint grfdex, [In]ref int id, out int nid);
+		int GetNextDispID([In]uint grfdex, [In]int id, out int nid);
 		[PreserveSig]
 		[return: HRESULT]
 		int GetNameSpaceParent([Out, MarshalAs(UnmanagedType.IUnknown)] out object unk);
@@ -88,7 +88,7 @@ namespace Elrevia.Vcl
 		/// </summary>
 		[PreserveSig]
 		[return: HRESULT]
-		int Next(int celt, [Out, MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out IEnumConnectionPoints[] rgelt, out int pceltFetched);
+		int Next(int celt, [Out, MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out System.Runtime.InteropServices.ComTypes.IConnectionPoint[] rgelt, out int pceltFetched);
 		[PreserveSig]
 		[return: HRESULT]
 		int Skip(int celt);
@@ -108,7 +108,7 @@ namespace Elrevia.Vcl
 	{
 		[PreserveSig]
 		[return: HRESULT]
-		int Next(int celt, [Out, MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out IEnumConnections[] rgelt, out int pceltFetched);
+		int Next(int celt, [Out, MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out System.Runtime.InteropServices.ComTypes.CONNECTDATA[] rgelt, out int pceltFetched);
 		[PreserveSig]
 		[return: HRESULT]
 		int Skip(int celt);
