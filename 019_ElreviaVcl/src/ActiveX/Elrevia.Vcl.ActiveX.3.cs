@@ -274,14 +274,18 @@ namespace Elrevia.Vcl.ActiveX
 	[Guid("00000002-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown), ComImport]
 	public interface IMalloc
 	{
+		[PreserveSig]
 		IntPtr Alloc(int cb);
+		[PreserveSig]
 		IntPtr Realloc(IntPtr pv, int cb);
 		void Free(IntPtr pv);
 		/// <summary>
 		/// GetSize is only meaningful for a block this allocator produced, and DidAlloc is the way
 		/// to test that first.
 		/// </summary>
+		[PreserveSig]
 		int GetSize(IntPtr pv);
+		[PreserveSig]
 		int DidAlloc(IntPtr pv);
 		void HeapMinimize();
 	}
