@@ -45,10 +45,10 @@ namespace Elrevia.Vcl.ActiveX {
     }
 
     /// <summary>
-    /// With LayoutKind.Auto the runtime may reorder fields, so this struct has no fixed unmanaged
-    /// layout of its own.
+    /// With LayoutKind.Sequential the fields keep their declared order, so this struct has a fixed
+    /// unmanaged layout of its own.
     /// </summary>
-    [StructLayout(LayoutKind.Auto)]
+    [StructLayout(LayoutKind.Sequential)]
     public struct tagSTATDATA {
         public tagFORMATETC formatetc;
         public int advf;
