@@ -24,7 +24,7 @@ namespace Elrevia.Vcl.ActiveX
         void OnViewChange(int dwAspect, int lindex);
 
         [PreserveSig]
-        void OnRename([In] ref UCOMIMoniker mk);
+        void OnRename([In] UCOMIMoniker mk);
 
         [PreserveSig]
         void OnSave();
@@ -52,7 +52,7 @@ namespace Elrevia.Vcl.ActiveX
         /// </summary>
         [PreserveSig]
         [return: HRESULT]
-        int GetCategoryDesc([MarshalAs(UnmanagedType.LPStruct)] Guid rcatid, uint lcid, out string pszDesc);
+        int GetCategoryDesc([MarshalAs(UnmanagedType.LPStruct)] Guid rcatid, uint lcid, [MarshalAs(UnmanagedType.LPWStr)] out string pszDesc);
 
         /// <summary>
         /// rgcatidReq is an IntPtr so that IntPtr.Zero can be passed when no categories are
