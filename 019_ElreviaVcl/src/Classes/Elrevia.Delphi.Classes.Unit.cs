@@ -14,7 +14,7 @@ namespace Elrevia.Vcl.Classes
 	internal partial class TRegClassEntry
 	{
 	    /// <summary>
-	    /// Holds the full type name so the class reference can be recovered later by looking the
+	    /// Holds the assembly-qualified type name so the class reference can be recovered later by looking the
 	    /// type up again when _classRef is null.
 	    /// </summary>
 	    string _className;
@@ -22,9 +22,8 @@ namespace Elrevia.Vcl.Classes
 		public TRegClassEntry([TAliasType(typeof(TPersistentClass))] TClass AClassRef)
 		{
 		    _classRef = AClassRef;
-		    // Takes the name from the runtime type of the metaclass object, which is not
-		    // necessarily the persistent class it stands for.
-		    _className = _classRef.GetType().FullName;
+		    // Takes the name from the persistent class the metaclass object stands for.
+		    _className = TObjectHelper.ClassInfo(_classRef).AssemblyQualifiedName;
 		}
 
 		public TRegClassEntry()
