@@ -206,6 +206,7 @@ namespace Elrevia.Vcl.Classes {
 				// Forcing the update count above zero stops teardown from sending change notices
 				// during destruction.
 				FUpdateCount = 1;
+				Clear();
 				Unit.a(this, this, TOperation.opRemove);
 				Disposed_ = true;
 			}
