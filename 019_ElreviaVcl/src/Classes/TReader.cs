@@ -1706,7 +1706,7 @@ namespace Elrevia.Vcl.Classes {
           }
           break;
         case TValueType.vaInt8:
-          result = Variants.VariantHelper.op_Implicit((byte)ReadInteger());
+          result = Variants.VariantHelper.op_Implicit((sbyte)ReadInteger());
           break;
         case TValueType.vaInt16:
           result = Variants.VariantHelper.op_Implicit((short)ReadInteger());
