@@ -212,10 +212,10 @@ public TThread(System.Boolean CreateSuspended) : base() {
 public virtual void Dispose() {
   if (!Disposed_) {
     // Only a thread that was started and has not finished is stopped; it is flagged, resumed if it
-    // is not alive, and waited for.
+    // is suspended, and waited for.
     if ((FHandle != null) && FCreated && !FFinished) {
       Terminate();
-      if (!FHandle.IsAlive) Resume();
+      while (FSuspendCount > 0) Resume();
       WaitFor();
     };
     // Queued calls for this thread are dropped so none run after disposal.
@@ -233,7 +233,10 @@ public void Resume() {
     lock(this) {
       --FSuspendCount;
       if (FSuspendCount == 0) {
-        if (!FCreated) FHandle.Start(); else FHandle.Resume();
+        if (!FCreated) {
+          FCreated = true;
+          FHandle.Start();
+        } else FHandle.Resume();
         FSuspended = false;
       };
     };
