@@ -53,12 +53,12 @@ namespace Elrevia.Vcl.Classes
         }
         if (AIncludeActiveGroups)
         {
-          // A group that contains AClass and is also active is added a second time here, so
-          // GetClasses visits it twice.
+          // A group that contains AClass was already added above, so only the other active
+          // groups are added here.
           for (int i = 0; i <= Unit.ahy.FGroups.Count - 1; i++)
           {
             TRegGroup tRegGroup2 = Unit.ahy.FGroups[i] as TRegGroup;
-            if (tRegGroup2.Active)
+            if (tRegGroup2.Active && !tRegGroup2.InGroup(AClass))
               this.FGroups.Add(tRegGroup2);
           }
         }
