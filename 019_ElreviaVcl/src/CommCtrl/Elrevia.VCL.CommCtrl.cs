@@ -41,7 +41,7 @@ namespace Elrevia.Vcl.CommCtrl
 	} /* tagTOOLINFO */
 	
 	/// <summary>
-	/// ANSI variant; CharSet.Ansi makes LPTStr fields marshal as single-byte text.
+	/// ANSI variant; lpszText marshals as single-byte text.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Pack = 1, CharSet=CharSet.Ansi)]
 	public struct tagTOOLINFOA
@@ -52,7 +52,7 @@ namespace Elrevia.Vcl.CommCtrl
 		public uint	uId;
 		public TRect	Rect;
 		public int	hInst;
-		[MarshalAs(UnmanagedType.LPTStr)]
+		[MarshalAs(UnmanagedType.LPStr)]
 		public string	lpszText;
 		public int	lParam;
 		
