@@ -187,7 +187,7 @@ namespace Elrevia.Vcl.CommCtrl
         /// <summary>
         /// The caller owns the text pointer and must keep it valid for the duration of the send.
         /// The message code is chosen by the platform character size, not by how the string was
-        /// encoded. The A and W overloads therefore rely on that encoding matching the platform.
+        /// encoded. The W overload therefore relies on that encoding matching the platform.
         /// </summary>
         internal static LongBool ListView_SetItemTextDo([HWND] uint b, int c, int d, IntPtr e)
         {
@@ -226,7 +226,10 @@ namespace Elrevia.Vcl.CommCtrl
             IntPtr c = Marshal.StringToHGlobalAnsi(pszText);
             try
             {
-                return Unit.ListView_SetItemTextDo(hwndLV, i, iSubItem, c);
+                tagLVITEMA d = default;
+                d.iSubItem = iSubItem;
+                d.pszText = c;
+                return (LongBool) ((-((Messages.Unit.SendStructMessage(hwndLV, 4142u, i, d) != 0 ? true : false) ? 1 : 0)));
             }
             finally
             {
