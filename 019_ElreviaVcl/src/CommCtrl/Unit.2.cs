@@ -463,13 +463,16 @@ namespace Elrevia.Vcl.CommCtrl
 		}
 
 		/// <summary>
-		/// pinfo is passed by ref but sent with SendStructMessage, so any hit-test output written
-		/// by the control is not copied back into pinfo; only the returned item index is available.
+		/// pinfo is passed by ref and copied in, and the hit-test output written by the control is
+		/// copied back into pinfo along with the returned item index.
 		/// </summary>
 		public static int ListView_HitTest([HWND] uint hwndLV, ref tagLVHITTESTINFO pinfo
 		)
 		{
-			return SendStructMessage(hwndLV, 4114, 0, pinfo);
+			object boxed = pinfo;
+			int result = SendGetStructMessage(hwndLV, 4114, 0, ref boxed, true);
+			pinfo = (tagLVHITTESTINFO)boxed;
+			return result;
 		}
 		public static LongBool ListView_EnsureVisible([HWND] uint hwndLV, int i, LongBool fPartialOK
 		)
