@@ -255,8 +255,8 @@ namespace Elrevia.Vcl.CommCtrl
 		public const System.Byte CDIS_HOT        = (System.Byte)(0x0040) ;
 		public const System.Byte CDIS_MARKED     = (System.Byte)(0x0080) ;
 		public const System.UInt16 CDIS_INDETERMINATE = (System.UInt16)(0x0100) ;
-		public const System.Byte CLR_NONE = (System.Byte)(255);
-		public const System.Byte CLR_DEFAULT = (System.Byte)(0);
+		public const System.UInt32 CLR_NONE = (System.UInt32)(0xFFFFFFFF);
+		public const System.UInt32 CLR_DEFAULT = (System.UInt32)(0xFF000000);
 		public const System.Byte ILC_MASK          = (System.Byte)(0x00000001);
 		public const System.Byte ILC_COLOR         = (System.Byte)(0x00000000); // Default
 		public const System.Byte ILC_COLORDDB      = (System.Byte)(0x000000FE);
@@ -281,7 +281,7 @@ namespace Elrevia.Vcl.CommCtrl
 		public const System.Byte ILD_FOCUS         = ILD_BLEND25;
 		public const System.Byte ILD_BLEND         = ILD_BLEND50 ;
 		public const System.UInt16 ILD_OVERLAYMASK  = (System.UInt16)(0x00000F00);
-		public const System.Byte CLR_HILIGHT	     = (System.Byte)(CLR_DEFAULT);
+		public const System.UInt32 CLR_HILIGHT	     = (System.UInt32)(CLR_DEFAULT);
 		public const System.Byte ILCF_MOVE         = (System.Byte)(0x00000000);
 		public const System.Byte ILCF_SWAP         = (System.Byte)(0x00000001);
 		public const System.String WC_HEADER                 =  "SysHeader32";
@@ -1353,13 +1353,13 @@ namespace Elrevia.Vcl.CommCtrl
 		public const System.UInt16 TVIS_USERMASK      = (System.UInt16)(0xF000);
 		public const System.SByte I_CHILDRENCALLBACK = (System.SByte)(-1);
 		/// <summary>
-		/// Small sentinel handle values are accepted where an item handle is expected: root, first,
+		/// Sentinel handle values are accepted where an item handle is expected: root, first,
 		/// last and sort.
 		/// </summary>
 		public const System.Byte  TVI_ROOT      = (System.Byte)(0x0);
-		public const System.Byte  TVI_FIRST      = (System.Byte)(0x1);
-		public const System.Byte  TVI_LAST      = (System.Byte)(0x2);
-		public const System.Byte  TVI_SORT      = (System.Byte)(0x3);
+		public const System.Int32  TVI_FIRST      = (System.Int32)(-0xFFFF);
+		public const System.Int32  TVI_LAST      = (System.Int32)(-0xFFFE);
+		public const System.Int32  TVI_SORT      = (System.Int32)(-0xFFFD);
 		public const System.UInt16 TVM_INSERTITEMA   = (System.UInt16)((TV_FIRST + 0));
 		public const System.UInt16 TVM_INSERTITEMW   = (System.UInt16)((TV_FIRST + 50));
 		public const System.UInt16 TVM_INSERTITEM     = (System.UInt16)(TVM_INSERTITEMW);
@@ -1833,7 +1833,7 @@ namespace Elrevia.Vcl.CommCtrl
 		public const System.Byte TME_HOVER = (System.Byte)(0x00000001);
 		public const System.Byte TME_LEAVE = (System.Byte)(0x00000002);
 		public const System.UInt32 TME_QUERY = (System.UInt32)(0x40000000);
-		public const System.Byte TME_CANCEL = (System.Byte)(0x00000000);
+		public const System.UInt32 TME_CANCEL = (System.UInt32)(0x80000000);
 		public const System.Byte HOVER_DEFAULT = unchecked((System.Byte)(0xFFFFFFFF));
 		public const System.Byte WSB_PROP_CYVSCROLL = (System.Byte)(0x00000001);                // Vertical height (i.e. cy of a window) of the thumb
 		public const System.Byte WSB_PROP_CXHSCROLL = (System.Byte)(0x00000002);                // Horizontal width (i.e. cx of a window) of the thumb
