@@ -20,10 +20,10 @@ namespace Elrevia.Vcl.CommDlg
         public uint hWndOwner;
         public int hInstance;
         /// <summary>
-        /// LPTStr is marshalled as a platform-dependent string, even though the A suffix on the
-        /// name suggests ANSI. With no CharSet given, the struct defaults to ANSI marshalling.
+        /// LPStr marshals this string as ANSI, matching the A suffix on the name. With no CharSet
+        /// given, the struct defaults to ANSI marshalling.
         /// </summary>
-        [MarshalAs(UnmanagedType.LPTStr)]
+        [MarshalAs(UnmanagedType.LPStr)]
         public string lpstrFilter;
         public IntPtr lpstrCustomFilter;
         public uint nMaxCustFilter;
@@ -37,9 +37,9 @@ namespace Elrevia.Vcl.CommDlg
         public uint nMaxFile;
         public IntPtr lpstrFileTitle;
         public uint nMaxFileTitle;
-        [MarshalAs(UnmanagedType.LPTStr)]
+        [MarshalAs(UnmanagedType.LPStr)]
         public string lpstrInitialDir;
-        [MarshalAs(UnmanagedType.LPTStr)]
+        [MarshalAs(UnmanagedType.LPStr)]
         public string lpstrTitle;
         public uint Flags;
         /// <summary>
@@ -48,7 +48,7 @@ namespace Elrevia.Vcl.CommDlg
         /// </summary>
         public ushort nFileOffset;
         public ushort nFileExtension;
-        [MarshalAs(UnmanagedType.LPTStr)]
+        [MarshalAs(UnmanagedType.LPStr)]
         public string lpstrDefExt;
         public int lCustData;
         [MarshalAs(UnmanagedType.FunctionPtr)]
@@ -94,7 +94,7 @@ namespace Elrevia.Vcl.CommDlg
     {
         public Elrevia.Vcl.Windows.tagNMHDR hdr;
         public IntPtr lpOFN;
-        [MarshalAs(UnmanagedType.LPTStr)]
+        [MarshalAs(UnmanagedType.LPStr)]
         public string pszFile;
         static _OFNOTIFYA() 
         {
