@@ -133,7 +133,12 @@ namespace Elrevia.Vcl.Complex {
 
     public bool IsZero() => Elrevia.Vcl.Math.Unit.IsZero(Real, 0) && Elrevia.Vcl.Math.Unit.IsZero(Imaginary, 0);
 
-    public static TComplex ComplexInfinity() => From(System.Double.NaN, System.Double.NaN);
+    public static TComplex ComplexInfinity() {
+      TComplex result;
+      result.Real = System.Double.NaN;
+      result.Imaginary = System.Double.NaN;
+      return result;
+    }
 
     public static TComplex PositiveInfinity() => From(System.Double.PositiveInfinity, 0);
 
@@ -263,13 +268,13 @@ namespace Elrevia.Vcl.Complex {
 
     public static TComplex Csc([In] TComplex AValue) => AValue.IsZero() ? ComplexInfinity() : One() / Sin(AValue);
 
-    public static TComplex Sec([In] TComplex AValue) => AValue.IsZero() ? ComplexInfinity() : One() / Cos(AValue);
+    public static TComplex Sec([In] TComplex AValue) => AValue.IsZero() ? One() : One() / Cos(AValue);
 
     public static TComplex ArcCos([In] TComplex AValue) => HalfPi() + OneI() * Ln(OneI() * AValue + Sqrt(One() - Sqr(AValue)));
 
     public static TComplex ArcSin([In] TComplex AValue) => NegI() * Ln(OneI() * AValue + Sqrt(One() - Sqr(AValue)));
 
-    public static TComplex ArcTan([In] TComplex AValue) => HalfPi() * (Ln(One() - OneI() * AValue) - Ln(OneI() * AValue - One()));
+    public static TComplex ArcTan([In] TComplex AValue) => From(0, 0.5) * (Ln(One() - OneI() * AValue) - Ln(One() + OneI() * AValue));
 
     public static TComplex ArcCot([In] TComplex AValue) => ArcTan(Inverse(AValue));
 
@@ -534,7 +539,7 @@ namespace Elrevia.Vcl.Complex {
       string imaginaryText;
       // Only the magnitude is printed. The sign is passed separately, picked from Unit.b by
       // whether Imaginary is at least 0.
-      imaginaryText = System.Convert.ToString(CheckFinite(System.Math.Abs(Imaginary)), AProvider);
+      imaginaryText = System.Convert.ToString(System.Math.Abs(Imaginary), AProvider);
       return Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Vcl.Units.Complex.cFormats[SymbolBeforeImaginary ? 1 : 0], new object[] {
           Symbol,
           Elrevia.Vcl.Units.Complex.cSign[Imaginary >= (float)0 ? 1 : 0],
