@@ -1726,9 +1726,9 @@ public static long DateTimeToUnix([In] TDateTime AValue) {
 long Result = default;
 double D8 = default;
   D8 = (double)(AValue);
-  // 25569 is the TDateTime day number of the Unix epoch. Days are scaled to seconds, and the cast
-  // truncates toward zero.
-  Result = (long)((D8 - 25569) * 86400);
+  // 25569 is the TDateTime day number of the Unix epoch. Days are scaled to whole milliseconds, and
+  // the division to seconds truncates toward zero.
+  Result = (long)System.Math.Round((D8 - 25569) * 86400000) / 1000;
   return Result;
 }
 
