@@ -28,20 +28,20 @@ namespace Elrevia.Vcl
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EExternalException).TypeHandle);
             }
             /// <summary>
-            /// These hide the base factories by name and build EExternalException rather than
+            /// These override the base factories and build EExternalException rather than
             /// EExternal.
             /// </summary>
-            public virtual object __n44d8890f883820620ec58307()
+            public override object __n44d8890f883820620ec58307()
             {
                 object result = new EExternalException();
                 return result;
             }
-            public virtual object __n44d8890f883820620ec58307(string message)
+            public override object __n44d8890f883820620ec58307(string message)
             {
                 object result = new EExternalException(message);
                 return result;
             }
-            public virtual object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+            public override object __n44d8890f883820620ec58307(string message, System.Exception innerException)
             {
                 object result = new EExternalException(message, innerException);
                 return result;
