@@ -194,7 +194,7 @@ namespace Elrevia.Vcl
     /// Delphi INTERNET_STATUS_CALLBACK
     /// </summary>
     [TUnitName("Elrevia.Vcl.WinInet")]
-    public delegate void INTERNET_STATUS_CALLBACK(IntPtr hInet, [In] [THandle] ref
+    public delegate void INTERNET_STATUS_CALLBACK(IntPtr hInet, [In] [THandle]
       IntPtr dwContext, uint dwInternetStatus, IntPtr lpvStatusInformation,
       uint dwStatusInformationLength);
 
@@ -213,7 +213,7 @@ namespace Elrevia.Vcl
         /// </summary>
         [PreserveSig]
         [return: HRESULT]
-        int SetReferent([MarshalAs(UnmanagedType.LPTStr)] string pcszReferent, [THandle] IntPtr
+        int SetReferent([MarshalAs(UnmanagedType.LPStr)] string pcszReferent, [THandle] IntPtr
           Wnd);
         /// <summary>
         /// Delphi GetReferent
@@ -226,7 +226,7 @@ namespace Elrevia.Vcl
         /// </summary>
         [PreserveSig]
         [return: HRESULT]
-        int SetFolder([MarshalAs(UnmanagedType.LPTStr)] string pcszFolder, [THandle] IntPtr
+        int SetFolder([MarshalAs(UnmanagedType.LPStr)] string pcszFolder, [THandle] IntPtr
           Wnd);
         /// <summary>
         /// Delphi GetFolder
@@ -692,6 +692,6 @@ namespace Elrevia.Vcl
         [PreserveSig]
         [return: HRESULT]
         int Exec([MarshalAs(UnmanagedType.LPStruct)] Guid CmdGroup, uint nCmdID, uint
-          nCmdexecopt, IntPtr vaIn, ref IntPtr vaOut);
+          nCmdexecopt, IntPtr vaIn, IntPtr vaOut);
     }
 }
