@@ -19,7 +19,7 @@ namespace Elrevia.Vcl {
     string FQualifiedName;
     public t(TClass AClassRef) : base() {
       FClassRef = AClassRef;
-      FQualifiedName = FClassRef.GetType().FullName;
+      FQualifiedName = TObjectHelper.ClassInfo(FClassRef).AssemblyQualifiedName;
     }
     /// <summary>
     /// True only while a reference is held; false does not mean GetClassRef will fail.
