@@ -14,10 +14,10 @@ namespace Elrevia.Vcl
     public interface IRowsetResynch
     {
         /// <summary>
-        /// pData is declared out IntPtr here, unlike GetData on the other rowset interfaces.
+        /// pData is the caller-allocated buffer that receives the row data, as with GetData on the other rowset interfaces.
         /// </summary>
         [PreserveSig]
-        int GetVisibleData(uint HROW, uint HACCESSOR, out IntPtr pData);
+        int GetVisibleData(uint HROW, uint HACCESSOR, IntPtr pData);
         [PreserveSig]
         int ResynchRows(uint cRows, IntPtr rghRows, IntPtr pcRowsResynched, out IntPtr prghRowsResynched, IntPtr prgRowStatus);
     }
