@@ -6,8 +6,7 @@ using Elrevia.Vcl;
 namespace Elrevia.Vcl
 {
     /// <summary>
-    /// Extends the locate slots in order; the last two members lack PreserveSig although the others
-    /// have it.
+    /// Extends the locate slots in order; every member has PreserveSig.
     /// </summary>
     [TUnitName("Elrevia.Vcl.OleDB")]
     [Guid("0C733A7E-2A1C-11CE-ADE5-00AA0044773D")]
@@ -39,14 +38,16 @@ namespace Elrevia.Vcl
         [PreserveSig]
         int Hash(uint hReserved, uint cBookmarks, IntPtr rgcbBookmarks, IntPtr rgpBookmarks, IntPtr rgHashedValues, IntPtr rgBookmarkStatus);
         /// <summary>
-        /// Without PreserveSig, a failing HRESULT throws, and the int return maps to no native out
-        /// value.
+        /// With PreserveSig, a failing HRESULT is returned, not thrown, and the int return is the
+        /// status code.
         /// </summary>
+        [PreserveSig]
         int GetApproximatePosition(uint hReserved, uint cbBookmark, IntPtr pBookmark, IntPtr pulPosition, IntPtr pcRows);
         /// <summary>
         /// The fraction ulNumerator over ulDenominator picks the start, e.g. 1 over 2 starts near
         /// the middle.
         /// </summary>
+        [PreserveSig]
         int GetRowsAtRatio(uint hReserved1, uint hReserved2, uint ulNumerator, uint ulDenominator, int cRows, out uint pcRowsObtained, ref IntPtr prghRows);
     }
 }
