@@ -66,6 +66,7 @@ public partial struct _MMIOINFO {
   /// This is the one reference-type field here. Every other member is a plain value or pointer that
   /// is copied field by field.
   /// </summary>
+  [MarshalAs(UnmanagedType.ByValArray, SizeConst=3)]
   public uint[] adwInfo;
   public uint dwReserved1;
   public uint dwReserved2;
