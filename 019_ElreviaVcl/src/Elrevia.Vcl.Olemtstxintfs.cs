@@ -104,12 +104,12 @@ namespace Elrevia.Vcl
         [return: HRESULT]
         int GetOptionsObject([MarshalAs(UnmanagedType.Interface)] out ITransactionOptions ppOptions);
         /// <summary>
-        /// pOtherOptions is passed by reference to an interface, so the native side gets a pointer
-        /// to an interface pointer.
+        /// pOtherOptions is passed as the interface itself, so the native side gets the interface
+        /// pointer.
         /// </summary>
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
-        int JoinTransaction([In, MarshalAs(UnmanagedType.IUnknown)] object punkTransactionCoord, int isoLevel, uint isoFlags, [In, MarshalAs(UnmanagedType.Interface)] ref ITransactionOptions pOtherOptions);
+        int JoinTransaction([In, MarshalAs(UnmanagedType.IUnknown)] object punkTransactionCoord, int isoLevel, uint isoFlags, [In, MarshalAs(UnmanagedType.Interface)] ITransactionOptions pOtherOptions);
     }
 
     /// <summary>
@@ -140,7 +140,7 @@ namespace Elrevia.Vcl
         /// </summary>
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
-        int StartTransaction(int isoLevel, uint isoFlags, [In, MarshalAs(UnmanagedType.Interface)] ref ITransactionOptions pOtherOptions, IntPtr pulTransactionLevel);
+        int StartTransaction(int isoLevel, uint isoFlags, [In, MarshalAs(UnmanagedType.Interface)] ITransactionOptions pOtherOptions, IntPtr pulTransactionLevel);
     }
 
     /// <summary>
@@ -156,7 +156,7 @@ namespace Elrevia.Vcl
         void Abort(IntPtr pboidReason, LongBool fRetaining, LongBool fAsync);
         void GetTransactionInfo(out XACTTRANSINFO pinfo);
         void GetOptionsObject([MarshalAs(UnmanagedType.Interface)] out ITransactionOptions ppOptions);
-        void StartTransaction(int isoLevel, uint isoFlags, [In, MarshalAs(UnmanagedType.Interface)] ref ITransactionOptions pOtherOptions, IntPtr pulTransactionLevel);
+        void StartTransaction(int isoLevel, uint isoFlags, [In, MarshalAs(UnmanagedType.Interface)] ITransactionOptions pOtherOptions, IntPtr pulTransactionLevel);
     }
 
     /// <summary>
