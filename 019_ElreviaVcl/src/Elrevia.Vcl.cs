@@ -228,12 +228,11 @@ namespace Elrevia.Vcl {
     [return: HRESULT]
     int GetInitializationString([MarshalAs(UnmanagedType.IUnknown)] object DataSource, bool fIncludePassword, out IntPtr pwszInitString);
     /// <summary>
-    /// Only clsidProvider uses LPStruct; riid is passed as a Guid value, so the two GUID arguments
-    /// are marshaled differently.
+    /// Both clsidProvider and riid use LPStruct, so both GUID arguments are passed by reference.
     /// </summary>
     [PreserveSig]
     [return: HRESULT]
-    int CreateDBInstance([MarshalAs(UnmanagedType.LPStruct)] Guid clsidProvider, [MarshalAs(UnmanagedType.IUnknown)] object pUnkOuter, uint dwClsCtx, [MarshalAs(UnmanagedType.LPWStr)] string pwszReserved, Guid riid, [MarshalAs(UnmanagedType.IUnknown)] ref object DataSource);
+    int CreateDBInstance([MarshalAs(UnmanagedType.LPStruct)] Guid clsidProvider, [MarshalAs(UnmanagedType.IUnknown)] object pUnkOuter, uint dwClsCtx, [MarshalAs(UnmanagedType.LPWStr)] string pwszReserved, [MarshalAs(UnmanagedType.LPStruct)] Guid riid, [MarshalAs(UnmanagedType.IUnknown)] ref object DataSource);
     /// <summary>
     /// cmq gives the number of tagMULTI_QI entries reached through rgmqResults, which is passed by
     /// ref so the callee can fill in the results.
