@@ -219,12 +219,15 @@ namespace Elrevia.Vcl
   [TUnitNameAttribute("Elrevia.Vcl.ActiveX")]
   public interface IGlobalInterfaceTable
   {
+    [PreserveSig]
     [return: HRESULT]
     int RegisterInterfaceInGlobal([MarshalAs(UnmanagedType.IUnknown)] object pUnk, [MarshalAs(UnmanagedType.LPStruct)] Guid riid, out uint dwCookie);
     
+    [PreserveSig]
     [return: HRESULT]
     int RevokeInterfaceFromGlobal(uint dwCookie);
     
+    [PreserveSig]
     [return: HRESULT]
     int GetInterfaceFromGlobal(uint dwCookie, [MarshalAs(UnmanagedType.LPStruct)] Guid riid, [MarshalAs(UnmanagedType.Interface)] out object ppv);
   }
