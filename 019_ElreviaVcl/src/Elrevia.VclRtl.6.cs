@@ -35,18 +35,23 @@ namespace Elrevia.Vcl
         /// By COM convention S_OK (0) means the object has changed since its last save and S_FALSE
         /// (1) means it has not, so a test for "non-zero means dirty" gets this backwards.
         /// </summary>
+        [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
         int IsDirty();
+        [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
         int Load([MarshalAs(UnmanagedType.LPWStr)] string pszFileName, int dwMode);
         /// <summary>
         /// LongBool is a 4-byte value, matching the Win32 BOOL that COM uses, rather than the
         /// 1-byte .NET bool.
         /// </summary>
+        [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
         int Save([MarshalAs(UnmanagedType.LPWStr)] string pszFileName, LongBool fRemember);
+        [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
         int SaveCompleted([MarshalAs(UnmanagedType.LPWStr)] string pszFileName);
+        [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
         int GetCurFile([MarshalAs(UnmanagedType.LPWStr)] [Out()] out string pszFileName);
     }
@@ -143,7 +148,7 @@ namespace Elrevia.Vcl
         int SaveCompleted(IMoniker pimkName, IBindCtx pibc);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
-        int GetCurMoniker(IMoniker ppimkName);
+        int GetCurMoniker(out IMoniker ppimkName);
     }
 
     #endregion
