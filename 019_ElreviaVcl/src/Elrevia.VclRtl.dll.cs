@@ -72,11 +72,11 @@ namespace Elrevia.Vcl
 
 		/// <summary>
 		/// The caller allocates both arrays; pcFound reports how many entries were written. The
-		/// array element type is ITypeLib here, so each entry comes back as that interface.
+		/// array element type is ITypeInfo here, so each entry comes back as that interface.
 		/// </summary>
 		[PreserveSig]
 		[return: HRESULT]
-		int FindName([MarshalAs(UnmanagedType.LPWStr)] String szNameBuf, Int32 lHashVal, [Out][MarshalAs(UnmanagedType.LPArray)] ITypeLib[] rgptinfo, [Out] [MarshalAs(UnmanagedType.LPArray)] Int32[] rgmemid, out UInt16 pcFound); // HRESULT
+		int FindName([MarshalAs(UnmanagedType.LPWStr)] String szNameBuf, Int32 lHashVal, [Out][MarshalAs(UnmanagedType.LPArray)] ITypeInfo[] rgptinfo, [Out] [MarshalAs(UnmanagedType.LPArray)] Int32[] rgmemid, out UInt16 pcFound); // HRESULT
 
 		/// <summary>
 		/// Takes the pointer from GetLibAttr; call it once per successful GetLibAttr.
@@ -300,7 +300,7 @@ namespace Elrevia.Vcl
 		/// </summary>
 		[PreserveSig]
 		[return: HRESULT]
-		int FindName([MarshalAs(UnmanagedType.LPWStr)] String szNameBuf, Int32 lHashVal, [Out][MarshalAs(UnmanagedType.LPArray)] ITypeLib[] rgptinfo, [Out][MarshalAs(UnmanagedType.LPArray)] Int32[] rgmemid, out UInt16 pcFound); // HRESULT
+		int FindName([MarshalAs(UnmanagedType.LPWStr)] String szNameBuf, Int32 lHashVal, [Out][MarshalAs(UnmanagedType.LPArray)] ITypeInfo[] rgptinfo, [Out][MarshalAs(UnmanagedType.LPArray)] Int32[] rgmemid, out UInt16 pcFound); // HRESULT
 
 		[PreserveSig]
 		void ReleaseTLibAttr(IntPtr ptlibattr);
@@ -449,12 +449,12 @@ namespace Elrevia.Vcl
 		int GetImplTypeCustData(UInt32 index, [MarshalAs(UnmanagedType.LPStruct)] Guid guid, out Object pVarVal); // HRESULT
 
 		/// <summary>
-		/// Here both string arguments are passed in, not out, so values the callee writes back are
-		/// not seen by the caller.
+		/// Here both string arguments are out parameters, so values the callee writes back are
+		/// seen by the caller.
 		/// </summary>
 		[PreserveSig]
 		[return: HRESULT]
-		int GetDocumentation2(Int32 memid, UInt32 lcid, String pbstrHelpString, IntPtr pdwHelpStringContext, String pbstrHelpStringDll); // HRESULT
+		int GetDocumentation2(Int32 memid, UInt32 lcid, [MarshalAs(UnmanagedType.BStr)] out String pbstrHelpString, IntPtr pdwHelpStringContext, [MarshalAs(UnmanagedType.BStr)] out String pbstrHelpStringDll); // HRESULT
 
 		[PreserveSig]
 		[return: HRESULT]
