@@ -110,13 +110,13 @@ namespace Elrevia.Vcl
         int OnStartBinding(uint dwReserved, IBinding pib);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
-        int GetPriority(out object nPriority);
+        int GetPriority(out int nPriority);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
         int OnLowResource(uint reserved);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
-        int OnProgress(uint ulProgress, uint ulProgressMax, uint ulStatusCode, string szStatusText);
+        int OnProgress(uint ulProgress, uint ulProgressMax, uint ulStatusCode, [MarshalAs(UnmanagedType.LPWStr)] string szStatusText);
         /// <summary>
         /// hresult is the binding's final status passed in, separate from this method's own return
         /// value.
@@ -178,7 +178,7 @@ namespace Elrevia.Vcl
     public interface ICOMServiceProvider {
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
-        int QueryService([MarshalAs(UnmanagedType.LPStruct)] Guid rsid, Guid iid, [MarshalAs(UnmanagedType.Interface)] out object Obj);
+        int QueryService([MarshalAs(UnmanagedType.LPStruct)] Guid rsid, [MarshalAs(UnmanagedType.LPStruct)] Guid iid, [MarshalAs(UnmanagedType.Interface)] out object Obj);
     }
 
     [ComImport]
@@ -333,7 +333,7 @@ namespace Elrevia.Vcl
         int GetWindow([In] [MarshalAs(UnmanagedType.LPStruct)] Guid guidReason, [THandle] out IntPtr phwnd);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
-        int OnCodeInstallProblem(uint ulStatusCode, [MarshalAs(UnmanagedType.LPWStr)] string szDestination, string szSource, uint dwReserved);
+        int OnCodeInstallProblem(uint ulStatusCode, [MarshalAs(UnmanagedType.LPWStr)] string szDestination, [MarshalAs(UnmanagedType.LPWStr)] string szSource, uint dwReserved);
     }
 
     [ComImport]
