@@ -113,8 +113,10 @@ namespace Elrevia.Vcl.HelpIntfs {
 							i = FHelpSelector.TableOfContents(Strings);
 							((THelpViewerNode)Strings.get_Objects(i)).Viewer.ShowTableOfContents();
 						}
-						else
+						else if (Strings.Count == 1)
 							((THelpViewerNode)Strings.get_Objects(0)).Viewer.ShowTableOfContents();
+						else
+							throw new EHelpSystemException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:hNoTableOfContents"));
 					}
 					finally
 					{
@@ -279,6 +281,7 @@ namespace Elrevia.Vcl.HelpIntfs {
 		public void ShowContextHelp([In]int ContextID, [In]string HelpFileName) {
 			int i, last;
 			int helpCount = 0;
+			int matched = 0;
 			THelpViewerNode viewerNode;
 			ICustomHelpViewer viewer;
 
@@ -295,13 +298,14 @@ namespace Elrevia.Vcl.HelpIntfs {
 				if (((IExtendedHelpViewer)viewer).UnderstandsContext(ContextID, HelpFileName))
 				{
 					helpCount++;
+					matched = i;
 				}
 			}
 			if (helpCount == 0)
 				throw new EHelpSystemException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:hNoContextFound"));
 			else
 				if (helpCount == 1)
-				THelpManager.ViewContextHelp(this, ContextID, HelpFileName);
+				((IExtendedHelpViewer)((THelpViewerNode)FExtendedViewerList[matched]).Viewer).DisplayHelpByContext(ContextID, HelpFileName);
 			else
 				if (FHelpSelector != null)
 			{
