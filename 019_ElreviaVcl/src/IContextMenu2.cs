@@ -22,10 +22,10 @@ namespace Elrevia.Vcl {
         int GetCommandString([THandle]IntPtr idCmd, uint uType, IntPtr pwReserved, IntPtr pszName, uint cchMax);
 
         /// <summary>
-        /// Message parameters are declared as 32-bit ints here.
+        /// Message parameters are declared as pointer-sized values here.
         /// </summary>
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
-        int HandleMenuMsg(uint uMsg, int WParam, int LParam);
+        int HandleMenuMsg(uint uMsg, IntPtr WParam, IntPtr LParam);
     }
 }
