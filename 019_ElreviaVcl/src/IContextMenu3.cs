@@ -23,13 +23,13 @@ namespace Elrevia.Vcl {
 
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
-        int HandleMenuMsg(uint uMsg, int WParam, int LParam);
+        int HandleMenuMsg(uint uMsg, IntPtr WParam, IntPtr LParam);
 
         /// <summary>
         /// The result is passed by reference so the handler can return a value for the message.
         /// </summary>
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
-        int HandleMenuMsg2(uint uMsg, int wParam, int lParam, ref int lpResult);
+        int HandleMenuMsg2(uint uMsg, IntPtr wParam, IntPtr lParam, ref IntPtr lpResult);
     }
 }
