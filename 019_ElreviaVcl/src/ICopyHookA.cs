@@ -10,6 +10,6 @@ namespace Elrevia.Vcl {
     [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("000214EF-0000-0000-C000-000000000046"), TUnitName("Elrevia.Vcl.ShlObj")]
     public interface ICopyHookA {
         [MethodImpl(MethodImplOptions.PreserveSig)]
-        uint CopyCallback([THandle] IntPtr Wnd, uint wFunc, uint wFlags, [MarshalAs(UnmanagedType.LPTStr)] string pszSrcFile, uint dwSrcAttribs, [MarshalAs(UnmanagedType.LPTStr)] string pszDestFile, uint dwDestAttribs);
+        uint CopyCallback([THandle] IntPtr Wnd, uint wFunc, uint wFlags, [MarshalAs(UnmanagedType.LPStr)] string pszSrcFile, uint dwSrcAttribs, [MarshalAs(UnmanagedType.LPStr)] string pszDestFile, uint dwDestAttribs);
     }
 }
