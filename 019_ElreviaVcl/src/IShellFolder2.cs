@@ -81,7 +81,7 @@ namespace Elrevia.Vcl
         int SetNameOf([THandle] IntPtr hwndOwner, IntPtr pidl, String lpszName, UInt32 uFlags, ref IntPtr ppidlOut);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
-        int GetDefaultSearchGUID([Out, MarshalAs(UnmanagedType.LPStruct)] System.Guid pguid);
+        int GetDefaultSearchGUID(out System.Guid pguid);
         /// <summary>
         /// ppEnum is null whenever no searches are provided.
         /// </summary>
