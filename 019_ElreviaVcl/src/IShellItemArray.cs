@@ -24,11 +24,11 @@ namespace Elrevia.Vcl
         int GetPropertyStore(UInt32 flags, [MarshalAs(UnmanagedType.LPStruct)] Guid riid, [MarshalAs(UnmanagedType.Interface)] out object ppv);
 
         /// <summary>
-        /// keyType is passed by value here.
+        /// keyType is passed by reference here.
         /// </summary>
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
-        int GetPropertyDescriptionList([In] _tagpropertykey keyType, [MarshalAs(UnmanagedType.LPStruct)] Guid riid, [MarshalAs(UnmanagedType.Interface)] out object ppv);
+        int GetPropertyDescriptionList([In] ref _tagpropertykey keyType, [MarshalAs(UnmanagedType.LPStruct)] Guid riid, [MarshalAs(UnmanagedType.Interface)] out object ppv);
 
         /// <summary>
         /// dwAttribFlags sets how the attributes of several items are combined into one answer.
