@@ -52,12 +52,12 @@ namespace Elrevia.Vcl
 		int GetCurrentInfo(out FOLDERSETTINGS FolderSettings);
 
 		/// <summary>
-		/// Here lpfnAddPage is passed by ref, unlike in IShellView. The two signatures differ and
-		/// must not be unified carelessly.
+		/// Here lpfnAddPage is passed by value, as the native slot expects the function pointer itself.
+		/// The signature must keep matching the native declaration.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.PreserveSig)]
 		[return: HRESULT]
-		int AddPropertySheetPages(uint Reseved, ref LPFNADDPROPSHEETPAGE lpfnAddPage, [THandle] IntPtr lParam);
+		int AddPropertySheetPages(uint Reseved, LPFNADDPROPSHEETPAGE lpfnAddPage, [THandle] IntPtr lParam);
 
 		[MethodImpl(MethodImplOptions.PreserveSig)]
 		[return: HRESULT]
