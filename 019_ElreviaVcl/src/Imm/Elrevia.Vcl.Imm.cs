@@ -299,14 +299,13 @@ namespace Elrevia.Vcl.Imm
         public const System.Byte NI_SETCANDIDATE_PAGESTART = 22;
         public const System.Byte NI_SETCANDIDATE_PAGESIZE = 23;
         public const System.Byte ISC_SHOWUICANDIDATEWINDOW = 1;
-        public const System.Byte ISC_SHOWUICOMPOSITIONWINDOW = 0;
+        public const System.UInt32 ISC_SHOWUICOMPOSITIONWINDOW = 2147483648;
         /// <summary>
-        /// This is bit 30 (0x40000000), so this flag does not fit in a Byte like the others here
-        /// do.
+        /// This is bit 30 (0x40000000), so this flag does not fit in a Byte.
         /// </summary>
         public const System.UInt32 ISC_SHOWUIGUIDELINE = 1073741824;
         public const System.Byte ISC_SHOWUIALLCANDIDATEWINDOW = 15;
-        public const System.Byte ISC_SHOWUIALL = 15;
+        public const System.UInt32 ISC_SHOWUIALL = 3221225487;
         public const System.Byte CPS_COMPLETE = 1;
         public const System.Byte CPS_CONVERT = 2;
         public const System.Byte CPS_REVERT = 3;
@@ -423,7 +422,7 @@ namespace Elrevia.Vcl.Imm
         /// These are the selectors for ImmGetProperty's dWord argument. Each one picks a different
         /// capability set, whose bits are the IME_PROP_, UI_CAP_, SCS_CAP_ and SELECT_CAP_ values.
         /// </summary>
-        public const System.Byte IGP_GETIMEVERSION = 4;
+        public const System.UInt32 IGP_GETIMEVERSION = 4294967292;
         public const System.Byte IGP_PROPERTY = 4;
         public const System.Byte IGP_CONVERSION = 8;
         public const System.Byte IGP_SENTENCE = 12;
