@@ -217,8 +217,8 @@ namespace Elrevia.Vcl.IniFiles
 		          S = SectionNames.get_Strings(I);
 		          lLen = S?.Length ?? 0;
 		          // An empty Section matches every name. Otherwise the first SectionLen characters
-		          // must equal Section, ignoring case, and the name must be longer than Section.
-		          if (SectionLen == 0 || lLen > SectionLen && Vcl.Units.SysUtils.CompareText(Section1, Delphi.Units.System.strSubscript(S, 1, SectionLen)) == 0)
+		          // must equal Section, ignoring case, and the next character must be the separator.
+		          if (SectionLen == 0 || lLen > SectionLen && Vcl.Units.SysUtils.CompareText(Section1, Delphi.Units.System.strSubscript(S, 1, SectionLen)) == 0 && Delphi.Units.System.strEQU(Delphi.Units.System.strSubscript(S, SectionLen + 1, 1), SectionNameSeparator))
 		          {
 		            Section = Delphi.Units.System.strSubscript(S, Pos, lLen + 1 - Pos);
 		            // Without Recurse only direct children pass. "Main\Sub\Leaf" leaves
@@ -491,7 +491,7 @@ namespace Elrevia.Vcl.IniFiles
 		          MemStr.Position = 0;
 		        }
 		        ; // if 
-		        Buffer = new byte[(int)(MemStr.Size * 2)];
+		        Buffer = new byte[(int)((MemStr.Size - MemStr.Position) * 2)];
 		        Vcl.Classes.Unit.BinToHex(MemStr.Memory, (int) MemStr.Position, ref Buffer, 0, (int)(MemStr.Size - MemStr.Position));
 		        Text = Delphi.Units.System.StringOf(Buffer);
 		      }
