@@ -630,7 +630,7 @@ namespace Elrevia.Vcl.MMSystem
     public const UInt16 MMIOM_USER = 32768;
     public const UInt32 FOURCC_RIFF = 1179011410;
     public const UInt32 FOURCC_LIST = 1414744396;
-    public const UInt32 FOURCC_DOS = 542322500;
+    public const UInt32 FOURCC_DOS = 542330692;
     public const UInt32 FOURCC_MEM = 541934925;
     public const byte SEEK_SET = 0;
     public const byte SEEK_CUR = 1;
