@@ -6,7 +6,7 @@ using Elrevia.Delphi;
 namespace Elrevia.Vcl
 {
 	[TUnitNameAttribute("Elrevia.Vcl.Messages")]
-	public class TWMAskCBFormatName : TWMNoParams
+	public partial class TWMAskCBFormatName : TWMNoParams
 	{
 		[Browsable(false)]
 		public ushort NameLen
