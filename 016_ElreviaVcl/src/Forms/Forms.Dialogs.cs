@@ -46,7 +46,7 @@ namespace Elrevia.Vcl.Forms
         public TMonitor get_Monitors(int Index)
         {
             List<int> handles = new List<int>();
-            TMonitorEnumProc proc = delegate(int hm, uint dc, TRect r, int l) { handles.Add(hm); return true; };
+            TMonitorEnumProc proc = delegate(IntPtr hm, IntPtr dc, ref TRect r, IntPtr l) { handles.Add((int)hm); return true; };
             Elrevia.Vcl.MultiMon.Unit.EnumDisplayMonitors(0, IntPtr.Zero, proc, 0);
             GC.KeepAlive(proc);
             return new TMonitor(handles[Index]);

@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.CompilerServices;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Windows;
@@ -7,5 +8,5 @@ namespace Elrevia.Vcl.MultiMon
 /// <summary>
 /// Return false to stop the monitor enumeration.
 /// </summary>
-public delegate bool TMonitorEnumProc([HMONITOR] int hm, [HDC] uint dc, TRect r, int l);
+public delegate bool TMonitorEnumProc([HMONITOR] IntPtr hm, [HDC] IntPtr dc, ref TRect r, IntPtr l);
 } // Elrevia.Vcl.MultiMon

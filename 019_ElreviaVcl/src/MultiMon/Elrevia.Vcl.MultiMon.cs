@@ -284,7 +284,7 @@ namespace Elrevia.Vcl.MultiMon {
             } else if (Vcl.Windows.Unit.IntersectRect(out tRect, ref tRect, ref lprcIntersect) == (Elrevia.Delphi.LongBool)0) {
                 return true;
             }
-            return lpfnEnumProc.Invoke(305397826, hdc, tRect, lData);
+            return lpfnEnumProc.Invoke((IntPtr)305397826, (IntPtr)hdc, ref tRect, (IntPtr)lData);
         }
 
         public static System.Boolean EnumDisplayMonitors(
@@ -318,7 +318,7 @@ namespace Elrevia.Vcl.MultiMon {
             } else if (lprcIntersect != IntPtr.Zero && Vcl.Windows.Unit.IntersectRect(out tRect, ref tRect, lprcIntersect) == (Elrevia.Delphi.LongBool)0) {
                 return true;
             }
-            return lpfnEnumProc.Invoke(305397826, hdc, tRect, lData);
+            return lpfnEnumProc.Invoke((IntPtr)305397826, (IntPtr)hdc, ref tRect, (IntPtr)lData);
         }
 
         internal static void InitializeMultiMon() {
