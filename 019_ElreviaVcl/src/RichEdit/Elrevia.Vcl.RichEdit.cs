@@ -278,7 +278,7 @@ namespace Elrevia.Vcl.RichEdit
 		public const byte CFM_STRIKEOUT = 8;
 		public const byte CFM_PROTECTED = 16;
 		public const byte CFM_LINK = 32;
-		public const byte CFM_SIZE = 0;
+		public const uint CFM_SIZE = 2147483648U;
 		public const uint CFM_COLOR = 1073741824U;
 		public const uint CFM_FACE = 536870912U;
 		public const uint CFM_OFFSET = 268435456U;
@@ -330,7 +330,7 @@ namespace Elrevia.Vcl.RichEdit
 		public const byte PFM_ALIGNMENT = 8;
 		public const byte PFM_TABSTOPS = 16;
 		public const byte PFM_NUMBERING = 32;
-		public const byte PFM_OFFSETINDENT = 0;
+		public const uint PFM_OFFSETINDENT = 2147483648U;
 		public const byte PFN_BULLET = 1;
 		public const byte PFA_LEFT = 1;
 		public const byte PFA_RIGHT = 2;
@@ -340,8 +340,8 @@ namespace Elrevia.Vcl.RichEdit
 		/// giving 1073741887. It does not include size, face, offset or charset.
 		/// </summary>
 		public const uint CFM_EFFECTS = 1073741887U;
-		public const byte CFM_ALL = 63;
-		public const byte PFM_ALL = 63;
+		public const uint CFM_ALL = 4160749631U;
+		public const uint PFM_ALL = 2147549247U;
 		public const byte CFM_SMALLCAPS = 64;
 		public const byte CFM_ALLCAPS = 128;
 		public const ushort CFM_HIDDEN = 256;
@@ -376,7 +376,7 @@ namespace Elrevia.Vcl.RichEdit
 		/// sum has to be redone by hand.
 		/// </summary>
 		public const uint CFM_EFFECTS2 = 1141080063U;
-		public const byte CFM_ALL2 = 255;
+		public const uint CFM_ALL2 = 4278190079U;
 		public const byte CFE_SMALLCAPS = 64;
 		public const byte CFE_ALLCAPS = 128;
 		public const ushort CFE_HIDDEN = 256;
@@ -414,12 +414,12 @@ namespace Elrevia.Vcl.RichEdit
 		public const uint PFM_NOWIDOWCONTROL = 2097152U;
 		public const uint PFM_DONOTHYPHEN = 4194304U;
 		public const uint PFM_SIDEBYSIDE = 8388608U;
-		public const byte PFM_TABLE = 0;
+		public const uint PFM_TABLE = 1073741824U;
 		public const uint PFM_COLLAPSED = 16777216U;
 		public const uint PFM_OUTLINELEVEL = 33554432U;
 		public const uint PFM_BOX = 67108864U;
-		public const byte PFM_EFFECTS = 0;
-		public const byte PFM_ALL2 = 255;
+		public const uint PFM_EFFECTS = 1090453504U;
+		public const uint PFM_ALL2 = 3238002175U;
 		public const byte PFE_RTLPARA = 1;
 		public const byte PFE_KEEP = 2;
 		public const byte PFE_KEEPNEXT = 4;
