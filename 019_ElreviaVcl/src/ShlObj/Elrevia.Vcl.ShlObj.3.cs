@@ -149,7 +149,7 @@ namespace Elrevia.Vcl.ShlObj
 		/// </summary>
 		[System.Runtime.InteropServices.PreserveSigAttribute()]
 		[return: Elrevia.Vcl.Windows.HRESULT]
-		int GetDefaultSearchGUID([System.Runtime.InteropServices.Out, System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPStruct)]System.Guid pguid);
+		int GetDefaultSearchGUID(out System.Guid pguid);
 
 		[System.Runtime.InteropServices.PreserveSigAttribute()]
 		[return: Elrevia.Vcl.Windows.HRESULT]
