@@ -264,11 +264,11 @@ public interface IContextMenu3
 public interface ICopyHookA
 {
   /// <summary>
-  /// Strings marshal as LPTStr, so their width follows the platform's character set.
+  /// Strings marshal as LPStr, so they are always ANSI whatever the platform's character set.
   /// </summary>
   [PreserveSig()]
-  uint CopyCallback([HWND] uint Wnd, uint wFunc, uint wFlags, [MarshalAs(UnmanagedType.LPTStr)] string pszSrcFile, uint dwSrcAttribs, [
-    MarshalAs(UnmanagedType.LPTStr)] string pszDestFile, uint dwDestAttribs);
+  uint CopyCallback([HWND] uint Wnd, uint wFunc, uint wFlags, [MarshalAs(UnmanagedType.LPStr)] string pszSrcFile, uint dwSrcAttribs, [
+    MarshalAs(UnmanagedType.LPStr)] string pszDestFile, uint dwDestAttribs);
 }
 
 [
