@@ -119,7 +119,7 @@ namespace Elrevia.Vcl.ShlObj
     public const byte CMIC_MASK_HOTKEY = 0x00000020;
     public const byte CMIC_MASK_ICON = 0x00000010;
     public const ushort CMIC_MASK_FLAG_NO_UI = 0x00000400;
-    public const uint CMIC_MASK_UNICODE = 0x00010000;
+    public const ushort CMIC_MASK_UNICODE = 0x00004000;
     public const ushort CMIC_MASK_NO_CONSOLE = 0x00008000;
     public const uint CMIC_MASK_ASYNCOK = 0x00100000;
     public const uint CMIC_MASK_PTINVOKE = 0x20000000;
@@ -754,11 +754,11 @@ namespace Elrevia.Vcl.ShlObj
         ref System.IntPtr ppidl);
 
     /// <summary>
-    /// The Guid is passed by value as a 16-byte structure.
+    /// The Guid is passed as a pointer to a 16-byte structure.
     /// </summary>
     [DllImport("shell32.dll", EntryPoint = "SHLoadInProc", CharSet = System.Runtime.InteropServices.CharSet.Ansi, SetLastError = true)]
     [return: Vcl.Windows.HRESULT]
-    public static extern int SHLoadInProc(System.Guid rclsid);
+    public static extern int SHLoadInProc([In, MarshalAs(UnmanagedType.LPStruct)] System.Guid rclsid);
 
     /// <summary>
     /// The StringBuilder must have a capacity of at least MAX_PATH (260) characters before the
@@ -795,7 +795,7 @@ namespace Elrevia.Vcl.ShlObj
     /// <summary>
     /// There is only a Unicode entry point, so szDistUnit is always passed as UTF-16.
     /// </summary>
-    [DllImport("shell32.dll", EntryPoint = "SoftwareUpdateMessageBox", CharSet = System.Runtime.InteropServices.CharSet.Unicode, SetLastError = true)]
+    [DllImport("shdocvw.dll", EntryPoint = "SoftwareUpdateMessageBox", CharSet = System.Runtime.InteropServices.CharSet.Unicode, SetLastError = true)]
     public static extern uint SoftwareUpdateMessageBox(
         [Vcl.Windows.HWND] uint hWnd,
         System.String szDistUnit,
