@@ -265,19 +265,19 @@ namespace Elrevia.Vcl
             /// Creates EExternalException itself, not the EExternal type of the base helper, so the
             /// created object matches the handle set above.
             /// </summary>
-            public virtual object __n44d8890f883820620ec58307()
+            public override object __n44d8890f883820620ec58307()
             {
                 object instance = new EExternalException();
                 return instance;
             }
 
-            public virtual object __n44d8890f883820620ec58307(string message)
+            public override object __n44d8890f883820620ec58307(string message)
             {
                 object instance = new EExternalException(message);
                 return instance;
             }
 
-            public virtual object __n44d8890f883820620ec58307(string message, Exception innerException)
+            public override object __n44d8890f883820620ec58307(string message, Exception innerException)
             {
                 object instance = new EExternalException(message, innerException);
                 return instance;
