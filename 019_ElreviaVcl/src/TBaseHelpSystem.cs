@@ -120,7 +120,7 @@ namespace Elrevia.Vcl
                 var stopDownto002 = ((int)0);
                 for (i = C; i >= stopDownto002; i--)
                 {
-                    I = FViewerList[FViewerList.Count - 1];
+                    I = FViewerList[i];
                     ((bn)I).Viewer.ShutDown();
                     ((bn)I).Free();
                 }
@@ -342,7 +342,7 @@ namespace Elrevia.Vcl
                     {
                         if (!(FHelpSelector == null))
                         {
-                            IHelpSelector2 HelpSelector = (((IHelpSelector2)(FHelpSelector)));
+                            IHelpSelector2 HelpSelector = (FHelpSelector as IHelpSelector2);
                             if (!(HelpSelector == null))
                             {
                                 TStringList ViewerNames = new TStringList();
