@@ -522,8 +522,8 @@ namespace Elrevia.Vcl.Convert
     {
       int Result;
       long Tmp;
-      Tmp = DelphiSystem.Trunc(ALeft.Value / ARight.Value);
-      // The quotient uses the raw values of both operands with no unit conversion, then the same
+      Tmp = DelphiSystem.Trunc(ALeft.Value / ConvUtils.Convert(ARight.Value, ARight.ConvType, ALeft.ConvType));
+      // The right operand is first converted into the left operand's unit, then the same
       // shifted compare keeps the result within Int32.
       if ((ulong)(Tmp + Int32.MaxValue + 1) > UInt32.MaxValue)
       {
