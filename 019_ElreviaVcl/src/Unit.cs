@@ -127,9 +127,9 @@ namespace Elrevia.Vcl
 			
 			public static void DeallocateHWnd([HWND] uint Wnd)
 			{
-				if (ObjectInstances != null)
-					ObjectInstances[Wnd] = null;
 				Elrevia.Vcl.Windows.Unit.DestroyWindow(Wnd);
+				if (ObjectInstances != null)
+					ObjectInstances.Remove(Wnd);
 			}
 			
 			public static int PointToLParam(TPoint P)
