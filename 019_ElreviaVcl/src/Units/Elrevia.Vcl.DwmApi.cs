@@ -679,7 +679,7 @@ namespace Elrevia.Vcl
 	{
 		[MethodImpl(MethodImplOptions.PreserveSig)]
 		[return:HRESULT]
-		int Authenticate([THandle] ref nint hwnd, [MarshalAs(UnmanagedType.LPWStr)]ref string szUserName, ref string szPassWord);
+		int Authenticate([THandle] ref nint hwnd, [MarshalAs(UnmanagedType.LPWStr)]ref string szUserName, [MarshalAs(UnmanagedType.LPWStr)]ref string szPassWord);
 	}
 	
 	/// <summary>
