@@ -171,8 +171,8 @@ protected internal int GetBindInfo(out uint grfBINDF, ref Elrevia.Vcl.UrlMon._ta
 		return Elrevia.Vcl.Windows.Unit.E_NOTIMPL;
 	}
 [return: Elrevia.Vcl.Windows.HRESULT]
-protected internal int GetPriority(out object nPriority) {
-		nPriority = null;
+protected internal int GetPriority(out int nPriority) {
+		nPriority = 0;
 		return Elrevia.Vcl.Windows.Unit.E_NOTIMPL;
 	}
 [return: Elrevia.Vcl.Windows.HRESULT]
@@ -350,7 +350,7 @@ protected internal int OnStopBinding([Elrevia.Vcl.Windows.HRESULT] int hresult, 
 	int Elrevia.Vcl.UrlMon.IBindStatusCallback.GetBindInfo(out uint grfBINDF, ref Elrevia.Vcl.UrlMon._tagBINDINFO bindinfo) {
 		return GetBindInfo(out grfBINDF, ref bindinfo);
 	}
-	int Elrevia.Vcl.UrlMon.IBindStatusCallback.GetPriority(out object nPriority) {
+	int Elrevia.Vcl.UrlMon.IBindStatusCallback.GetPriority(out int nPriority) {
 		return GetPriority(out nPriority);
 	}
 	int Elrevia.Vcl.UrlMon.IBindStatusCallback.OnDataAvailable(uint grfBSCF, uint dwSize, ref Elrevia.Vcl.ActiveX.tagFORMATETC formatetc, ref Elrevia.Vcl.ActiveX.tagSTGMEDIUM stgmed) {
