@@ -298,7 +298,7 @@ namespace Elrevia.Vcl
 			/// </summary>
 			[PreserveSig]
 			[return: HRESULT()]
-			int Extract([MarshalAs(UnmanagedType.LPTStr)] string pszFile, uint nIconIndex, [THandle] out IntPtr phiconLarge, [THandle] out IntPtr phiconSmall, uint nIconSize);
+			int Extract([MarshalAs(UnmanagedType.LPStr)] string pszFile, uint nIconIndex, [THandle] out IntPtr phiconLarge, [THandle] out IntPtr phiconSmall, uint nIconSize);
 		}
 
 		[TUnitName("Elrevia.Vcl.ShlObj")]
