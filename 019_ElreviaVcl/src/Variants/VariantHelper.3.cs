@@ -47,9 +47,9 @@ namespace Elrevia.Vcl.Variants {
             try {
                 switch (varType) {
                     case 17:
-                        // Casting to sbyte keeps the low 8 bits of the complement, so the result
-                        // carries a signed 8-bit value.
-                        result = op_Implicit((sbyte)~k(value));
+                        // Casting to byte keeps the low 8 bits of the complement, so the result
+                        // carries an unsigned 8-bit value.
+                        result = op_Implicit((byte)~l(value));
                         break;
                     case 18:
                         // The value is widened to uint before ~, so the complement is computed in
