@@ -5,8 +5,8 @@ namespace Elrevia.Vcl {
 	using Microsoft.CSharp;
 
 	/// <summary>
-	/// LParam is int here, so it is 32 bits wide on every platform.
+	/// LParam is IntPtr here, so it is pointer-sized on every platform.
 	/// </summary>
 	[TUnitName("Elrevia.Vcl.CommCtrl")]
-	public delegate int PFNPROPSHEETCALLBACK([THandle] IntPtr Wnd, int Msg, int LParam);
+	public delegate int PFNPROPSHEETCALLBACK([THandle] IntPtr Wnd, int Msg, IntPtr LParam);
 }
