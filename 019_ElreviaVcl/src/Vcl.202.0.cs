@@ -8,5 +8,5 @@ namespace Elrevia.Vcl {
 	/// Set pszPath's capacity before the call. Same layout as the other forms.
 	/// </summary>
 	[TUnitName("Elrevia.Vcl.SHFolder")][return: HRESULT]
-	public delegate int PFNSHGETFOLDERPATHW([THandle] IntPtr hwnd, int csidl, [THandle] IntPtr hToken, uint dwFlags, System.Text.StringBuilder pszPath);
+	public delegate int PFNSHGETFOLDERPATHW([THandle] IntPtr hwnd, int csidl, [THandle] IntPtr hToken, uint dwFlags, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPWStr)] System.Text.StringBuilder pszPath);
 }
