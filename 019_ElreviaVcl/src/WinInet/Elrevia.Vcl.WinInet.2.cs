@@ -10,10 +10,10 @@ namespace Elrevia.Vcl.WinInet
 	public delegate LongBool GOPHER_ATTRIBUTE_ENUMERATOR(GOPHER_ATTRIBUTE_TYPE lpAttributeInfo, uint dwError);
 
 	/// <summary>
-	/// The context is passed by reference, and the status information is only valid for
+	/// The context is passed by value, and the status information is only valid for
 	/// lpvStatusInformation plus dwStatusInformationLength bytes during the call.
 	/// </summary>
-	public delegate void INTERNET_STATUS_CALLBACK(nint hInet, ref uint dwContext, uint dwInternetStatus, nint lpvStatusInformation, uint dwStatusInformationLength);
+	public delegate void INTERNET_STATUS_CALLBACK(nint hInet, uint dwContext, uint dwInternetStatus, nint lpvStatusInformation, uint dwStatusInformationLength);
 
 	public delegate uint PFN_AUTH_NOTIFY(uint dwContext, uint dwReturn, nint lpReserved);
 
