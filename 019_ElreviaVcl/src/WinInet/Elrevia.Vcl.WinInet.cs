@@ -207,7 +207,7 @@ namespace Elrevia.Vcl.WinInet
     public struct GOPHER_FIND_DATA
     {
         /// <summary>string</summary>
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 128)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 129)]
         public string DisplayString;
         /// <summary>uint</summary>
         public uint GopherType;
@@ -218,14 +218,14 @@ namespace Elrevia.Vcl.WinInet
         /// <summary>Elrevia.Vcl.Windows._FILETIME</summary>
         public _FILETIME LastModificationTime;
         /// <summary>string</summary>
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 653)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 654)]
         public string Locator;
     }
     /// <summary>GOPHER_FIND_DATAA Pascal record</summary>
     public struct GOPHER_FIND_DATAA
     {
         /// <summary>string</summary>
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 128)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 129)]
         public string DisplayString;
         /// <summary>uint</summary>
         public uint GopherType;
@@ -236,7 +236,7 @@ namespace Elrevia.Vcl.WinInet
         /// <summary>Elrevia.Vcl.Windows._FILETIME</summary>
         public _FILETIME LastModificationTime;
         /// <summary>string</summary>
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 653)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 654)]
         public string Locator;
     }
     /// <summary>GOPHER_FIND_DATAW Pascal record</summary>
@@ -244,7 +244,7 @@ namespace Elrevia.Vcl.WinInet
     public struct GOPHER_FIND_DATAW
     {
         /// <summary>string</summary>
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 128)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 129)]
         public string DisplayString;
         /// <summary>uint</summary>
         public uint GopherType;
@@ -255,7 +255,7 @@ namespace Elrevia.Vcl.WinInet
         /// <summary>Elrevia.Vcl.Windows._FILETIME</summary>
         public _FILETIME LastModificationTime;
         /// <summary>string</summary>
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 653)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 654)]
         public string Locator;
     }
     /// <summary>GOPHER_ADMIN_ATTRIBUTE_TYPE Pascal record</summary>
