@@ -294,10 +294,11 @@ namespace Elrevia.Vcl.WinSpool
 		/// </summary>
 		public const uint PRINTER_CHANGE_PRINTER_DRIVER = 1879048192;
 		/// <summary>
-		/// WaitForPrinterChange returns this zero value when no change arrived before its wait
-		/// ended. Any non-zero result is a mask built from the PRINTER_CHANGE_* bits above.
+		/// WaitForPrinterChange sets this high bit (0x80000000) when no change arrived before its
+		/// wait ended. A zero result means the call failed; any other result is a mask built from
+		/// the PRINTER_CHANGE_* bits above.
 		/// </summary>
-		public const byte PRINTER_CHANGE_TIMEOUT = 0;
+		public const uint PRINTER_CHANGE_TIMEOUT = 2147483648;
 		/// <summary>
 		/// Union of every change group: 0xFF (printer) + 0xFF00 (job) + 0x70000 (form) + 0x700000
 		/// (port) + 0x7000000 (print processor) + 0x70000000 (driver) = 0x7777FFFF = 2004353023.
