@@ -127,10 +127,13 @@ namespace Elrevia.Vcl.WinSvc
         /// <summary>
         /// The buffer size is given in bytes. The variable-length strings that follow the fixed
         /// structure need more room than the structure itself, and pcbBytesNeeded reports the full
-        /// size.
+        /// size. To retry with that size, use the IntPtr overload with a native buffer of at least
+        /// that many bytes; the out overload only has room for the structure itself.
         /// </summary>
         [DllImport("advapi32.dll", CharSet = CharSet.Auto, SetLastError = true)]
         public static extern LongBool QueryServiceConfig(int hService, out _QUERY_SERVICE_CONFIG lpServiceConfig, uint cbBufSize, out uint pcbBytesNeeded);
+        [DllImport("advapi32.dll", CharSet = CharSet.Auto, SetLastError = true)]
+        public static extern LongBool QueryServiceConfig(int hService, IntPtr lpServiceConfig, uint cbBufSize, out uint pcbBytesNeeded);
         [DllImport("advapi32.dll", SetLastError = true)]
         public static extern LongBool QueryServiceConfigA(int hService, out _QUERY_SERVICE_CONFIGA lpServiceConfig, uint cbBufSize, out uint pcbBytesNeeded);
         [DllImport("advapi32.dll", SetLastError = true, CharSet = CharSet.Unicode)]
@@ -204,7 +207,7 @@ namespace Elrevia.Vcl.WinSvc
         /// Callers pass this in place of type, start type or error control to leave that setting
         /// unchanged when changing a service's configuration.
         /// </summary>
-        public const byte SERVICE_NO_CHANGE = 255;
+        public const uint SERVICE_NO_CHANGE = 0xFFFFFFFF;
         public const byte SERVICE_ACTIVE = 1;
         public const byte SERVICE_INACTIVE = 2;
         public const byte SERVICE_STATE_ALL = 3;
