@@ -92,9 +92,10 @@ namespace Elrevia.Vcl.Windows
         public int elpHatch;
         public uint elpNumEntries;
         /// <summary>
-        /// This array field has no MarshalAs size, so elpNumEntries is the only count kept beside
-        /// it.
+        /// This array field has a MarshalAs size of 1, matching __Initialize__; elpNumEntries is the
+        /// count kept beside it.
         /// </summary>
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1)]
         public uint[] elpStyleEntry;
 
         /// <summary>
