@@ -226,16 +226,16 @@ namespace Elrevia.Vcl.Windows
             RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
         }
     }
-    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
     public struct MENUITEMTEMPLATE
     {
         public ushort mtOption;
         public ushort mtID;
         /// <summary>
-        /// A managed array field is a reference, not inline characters. The marshalled form of this
-        /// struct depends on how the array is marshalled, not on the declared order alone.
+        /// A managed array field is a reference; it is marshalled inline as the native template's
+        /// one UTF-16 character.
         /// </summary>
-        public char[] mtString;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1)] public char[] mtString;
         /// <summary>
         /// After default construction mtString is null. Call this before use; it gives the
         /// one-element buffer that the layout expects.
