@@ -732,7 +732,7 @@ public partial class TCheckListBox : TCustomListBox
         [MethodImpl(MethodImplOptions.Synchronized)]
         remove
         {
-            if (ReferenceEquals(get_OnClickCheck(), value))
+            if (object.Equals(get_OnClickCheck(), value))
             {
                 set_OnClickCheck(null);
             }
