@@ -184,9 +184,9 @@ namespace Elrevia.Vcl.DdeMan
 			IntPtr H;
 			unchecked
 			{
-				// Sized as string length plus one for the zero terminator; for a null string this
+				// Sized as the encoded byte length plus one for the zero terminator; for a null string this
 				// is 1 byte, enough for just the terminator.
-				Mem = Elrevia.Vcl.Windows.Unit.GlobalAlloc(Flags, (uint)((( S)?.Length ?? 0) + 1));
+				Mem = Elrevia.Vcl.Windows.Unit.GlobalAlloc(Flags, (uint)(((Elrevia.Delphi.Units.System.BytesOf(S))?.Length ?? 0) + 1));
 				try
 				{
 					H = Elrevia.Vcl.Windows.Unit.GlobalLock(Mem);
