@@ -176,7 +176,7 @@ namespace Elrevia.Vcl.DdeMan
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add { set_OnChange(value); }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            remove { if (object.ReferenceEquals(get_OnChange(), value)) set_OnChange(null); }
+            remove { if (object.Equals(get_OnChange(), value)) set_OnChange(null); }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -196,7 +196,7 @@ namespace Elrevia.Vcl.DdeMan
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add { set_OnPokeData(value); }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            remove { if (object.ReferenceEquals(get_OnPokeData(), value)) set_OnPokeData(null); }
+            remove { if (object.Equals(get_OnPokeData(), value)) set_OnPokeData(null); }
         }
 
         /// <summary>
