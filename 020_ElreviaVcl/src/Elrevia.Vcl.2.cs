@@ -78,7 +78,7 @@ namespace Elrevia.Vcl.DdeMan
 								// Exactly Size bytes are read as ANSI text. Assigning Text splits
 								// it into one entry per line, so a multi-line block reaches the
 								// handler as separate commands.
-								Commands.Text = Marshal.PtrToStringAnsi(P, (int) Size);
+								Commands.Text = Marshal.PtrToStringAnsi(P, (int) Size).TrimEnd('\0');
 								locOnExecuteMacro(this, Commands);
 								Commands.Free();
 							}
