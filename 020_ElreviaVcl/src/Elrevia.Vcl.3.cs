@@ -254,8 +254,8 @@ namespace Elrevia.Vcl {
 				// The poked text replaces every line, and the Lines setter only reassigns and
 				// raises ValueChanged when the new text differs from the current text under
 				// AnsiCompareStr. The byte count comes from DdeAccessData, so the string is read
-				// with that explicit length rather than up to a terminator.
-				Lines.Text=System.Runtime.InteropServices.Marshal.PtrToStringAnsi(Handle, (System.Int32)Size);
+				// with that explicit length, and any trailing terminator characters are dropped.
+				Lines.Text=System.Runtime.InteropServices.Marshal.PtrToStringAnsi(Handle, (System.Int32)Size).TrimEnd('\x0');
 				// The data handle is released before any event fires, so handlers never run while
 				// the handle is still locked for access.
 				Elrevia.Vcl.Units.DDEml.DdeUnaccessData(Data);
