@@ -461,10 +461,10 @@ namespace Elrevia.Vcl
             // The control's font is copied to the canvas so the foreground and background captions
             // use it.
             Canvas.Font = Font;
-            var loopTo = FNumYSquares;
+            var loopTo = FNumYSquares - 1;
             for (Y = 0; Y <= loopTo; Y++)
             {
-                var loopTo1 = FNumXSquares;
+                var loopTo1 = FNumXSquares - 1;
                 for (X = 0; X <= loopTo1; X++)
                     DrawSquare(Y * FNumXSquares + X, false);
             }
