@@ -172,8 +172,9 @@ namespace Elrevia.Vcl
             else
             {
                 // For the same or a shallower level, climb from the last node up by (last level -
-                // new level + 1) parents to reach the new node's parent; for example, last at
-                // level 3 and new at level 2 climbs two steps to the level-1 node.
+                // new level) parents to reach the new node's parent. The new level counts the
+                // line's tabs, one less than its node's level; for example, last at level 3 and a
+                // line with one tab climbs two steps to the level-1 node.
                 for (loc5 = loc3 + 1; loc5 <= loc4; ++loc5)
                 {
                     loc2 = loc2.Parent;
@@ -246,9 +247,8 @@ namespace Elrevia.Vcl
             {
                 loc1 = false;
 
-                // The loop runs from 1 to ItemCount - 1, so the last item is not compared; with a
-                // single item nothing is compared and the result stays false.
-                for (int i = 1; i <= Self.Outline.ItemCount - 1; i++)
+                // The loop runs from 1 to ItemCount, so every item is compared.
+                for (int i = 1; i <= Self.Outline.ItemCount; i++)
                 {
                     loc1 = !Self.Outline[i].IsEqual(ancestor.Outline[i]);
 
