@@ -400,8 +400,8 @@ ji();
 				{
 					if (null != lpMalloc)
 					{
-						// 260 bytes receive the display name and then the chosen path.
-						Buffer = Marshal.AllocHGlobal(260);
+						// 260 characters receive the display name and then the chosen path.
+						Buffer = Marshal.AllocHGlobal(260 * sizeof(char));
 						try
 						{
 							RootItemIDList = IntPtr.Zero;
