@@ -158,9 +158,9 @@ jm();
 					Index = Index + 1;
 				Line = System.Text.Encoding.Default.GetString(Buffer
 					, Start, Index - Start);
-				// When the scan stopped at the buffer end, this read is out of range.
-				if (Buffer[Index] == 13) Index = Index + 1;
-				if (Buffer[Index] == 10) Index = Index + 1;
+				// When the scan stopped at the buffer end, no terminator bytes are read.
+				if ((Index < (Buffer != null ? Buffer.Length : 0)) && (Buffer[Index] == 13)) Index = Index + 1;
+				if ((Index < (Buffer != null ? Buffer.Length : 0)) && (Buffer[Index] == 10)) Index = Index + 1;
 				Result = Index;
 				return Result;
 			}
