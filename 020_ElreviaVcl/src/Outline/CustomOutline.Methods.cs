@@ -360,9 +360,17 @@ namespace Elrevia.Vcl.Outline
 			if ((byte)kind < 8)
 				this.userBitmaps = (TOutlineBitmaps)((byte)this.userBitmaps | (1 << (byte)kind));
 			if (value == null)
+			{
 				this.ClearBitmap(ref bitmap, kind);
+				this.pictures[(byte)kind] = bitmap;
+			}
 			else
+			{
+				// A picture cleared before is made again to take the new one.
+				if (bitmap == null)
+					this.pictures[(byte)kind] = bitmap = new TBitmap();
 				bitmap.Assign(value);
+			}
 			this.Invalidate();
 		}
 
