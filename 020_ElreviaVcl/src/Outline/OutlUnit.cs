@@ -36,7 +36,7 @@ namespace Elrevia.Vcl.Outline
                     result = false;
                     // The loop stops at the first node that differs, because one difference is
                     // enough to require writing.
-                    for (int index = 1; index <= strings.FOutline.ItemCount - 1; index++)
+                    for (int index = 1; index <= strings.FOutline.ItemCount; index++)
                     {
                         result = !strings.FOutline[index].IsEqual(ancestor.FOutline[index]);
                         if (result)
@@ -214,9 +214,10 @@ namespace Elrevia.Vcl.Outline
             }
             else
             {
-                // For the same or a shallower level, the loop climbs one parent per level. Going
-                // from level 3 to level 2 climbs twice, to the level-1 node, so the new node
-                // becomes its child at level 2.
+                // For the same or a shallower level, the loop climbs one parent per level. A
+                // line's level counts its tabs, one less than its node's level (a top-level node
+                // is level 1 and has none), so from a level-3 node a line with one tab climbs
+                // twice, to the level-1 node, and becomes its child at level 2.
                 for (uint level = nodeLevel; level > newLevel; level--)
                 {
                     node = node.Parent;
