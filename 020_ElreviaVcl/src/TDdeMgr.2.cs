@@ -568,7 +568,7 @@ namespace Elrevia.Vcl
                         endIter++;
                         do
                         {
-                            (FCliConvs[counter] as DdeServerTopic).Free();
+                            (FCliConvs[counter] as TDdeClientConv).Free();
                             counter++;
                         } while (counter != endIter);
                     }
