@@ -676,6 +676,8 @@ namespace Elrevia.Vcl {
       PageList.Insert(Index, Page);
       if (Notebook.HandleAllocated())
         Notebook.Tabs.Insert(Index, S);
+      if (Index <= Notebook.FPageIndex)
+        Notebook.FPageIndex += 1;
       // Inserting always selects the new page, and OnChange may veto that.
       Notebook.SetPageIndex(Index);
       Notebook.Realign();
