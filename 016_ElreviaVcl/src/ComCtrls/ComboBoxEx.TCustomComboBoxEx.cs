@@ -640,10 +640,14 @@ namespace Elrevia.Vcl.ComCtrls
 		        case Elrevia.Vcl.Controls.Unit.CN_CTLCOLORSCROLLBAR:
 		        case Elrevia.Vcl.Controls.Unit.CN_CTLCOLORSTATIC:
 			        // For the edit-capable styles without new-style controls, the parent brush is
-			        // returned for all colour messages. Otherwise those messages are swallowed.
+			        // returned for all colour messages. Otherwise they go to base handling.
 			        if (!Elrevia.Vcl.Controls.Unit.NewStyleControls && (this.Style <= TComboBoxExStyle.csExSimple))
 			        {
 				        Message.Result = (int)this.Parent.Brush.Handle;
+			        }
+			        else
+			        {
+				        base.WndProc(ref Message);
 			        }
 
 			        break;
