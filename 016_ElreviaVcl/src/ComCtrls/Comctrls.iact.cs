@@ -275,7 +275,7 @@ namespace Elrevia.Vcl.ComCtrls {
                 case HDN_ENDDRAG:
                     Message.Result = 0;
                     int wpos2 = unchecked((int)Windows.Unit.GetMessagePos());
-                    HTInfo.Point.X = wpos2 & 0xffff;
+                    HTInfo.Point.X = (short)(wpos2 & 0xffff);
                     Windows.Unit.ScreenToClient(Handle, ref HTInfo.Point);
                     HTInfo.Point.Y = ClientHeight / 2;
                     {
