@@ -388,7 +388,7 @@ namespace Elrevia.Vcl
 					// A zero result lets the header complete the drop.
 					Message.Result = IntPtr.Zero;
 					Pos = (int)Windows.GetMessagePos();
-					HitTestInfo.Point.X = Pos & 0xFFFF;
+					HitTestInfo.Point.X = (short)(Pos & 0xFFFF);
 					Windows.ScreenToClient(Handle, ref HitTestInfo.Point);
 					// The hit-test Y is fixed at mid-height so that the hit test depends only on
 					// the horizontal pointer position.
@@ -745,7 +745,7 @@ namespace Elrevia.Vcl
 					Width -= FTrackSection.FMaxWidth;
 					Clipped = true;
 				}
-				SectionTrack(FTrackSection, Width, TSectionTrackState.tsTrackMove);
+				SectionTrack(FTrackSection, Clipped ? FTrackWidth + (int)MouseMsg.XPos - FTrackPos.X - Width : Width, TSectionTrackState.tsTrackMove);
 				if (Clipped)
 					MouseMsg.XPos = (short)(MouseMsg.XPos - Width);
 			}
