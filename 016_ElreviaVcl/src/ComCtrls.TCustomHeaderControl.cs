@@ -270,7 +270,7 @@ namespace Elrevia.Vcl
             case CommCtrl.HDN_ENDDRAG :
               Message.Result = 0;
               Pos = (Int32)Windows.GetMessagePos();
-              HitTest.Point.X = Pos & 0xFFFF;
+              HitTest.Point.X = (Int16)(Pos & 0xFFFF);
               Windows.ScreenToClient(Handle, ref HitTest.Point);
               HitTest.Point.Y = ClientHeight / 2;
               HitTestInfo = HitTest;
