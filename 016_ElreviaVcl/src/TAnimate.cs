@@ -238,7 +238,7 @@ namespace Elrevia.Vcl
 		        AdjustSize();
 		    }
 		    else
-		      FOpen = InternalClose();
+		      FOpen = !InternalClose();
 		  };
 		}
 
