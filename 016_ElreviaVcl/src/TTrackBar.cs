@@ -326,7 +326,7 @@ namespace Elrevia.Vcl
 									// client width or height less the focus inset, and clipped so
 									// only that band takes the parent background.
 									object rectObject = rect;
-									Elrevia.Vcl.Units.Messages.SendGetStructMessage(Handle, 1049u, 0, ref rectObject, false);
+									Elrevia.Vcl.Units.Messages.SendGetStructMessage(Handle, 1050u, 0, ref rectObject, false);
 									rect = (TRect)rectObject;
 									int offset = 0;
 									if (Focused())
