@@ -75,5 +75,16 @@ namespace Elrevia.Tests.P016
                 Unit.GetField("MenuToolBar", Any).SetValue(null, null);
             }
         }
+
+        [Fact]
+        public void AnEnabledDropDownButtonIsNotGreyedButADisabledOneIs()
+        {
+            TToolButton Button = Bar(new object[] { 0, 0, false })[0];
+            Button.EnableDropdown = true;
+            MethodInfo State = typeof(TToolButton).GetMethod("GetButtonState", Any);
+            Assert.Equal(4, (byte)State.Invoke(Button, null));           // enabled only
+            Button.Enabled = false;
+            Assert.Equal(4 | 16, (byte)State.Invoke(Button, null));      // its arrow stays enabled, the button greyed
+        }
     }
 }
