@@ -83,5 +83,28 @@ namespace Elrevia.Tests.P016
             Undo.UpdateTarget(Edit);
             Assert.False(Undo.Enabled);                       // no window, nothing to undo
         }
+
+        [Fact]
+        public void ARichEditStyleActionOnAPlainEditIsDisabledAndUnchecked()
+        {
+            TRichEditItalic Italic = new TRichEditItalic(null) { Checked = true };
+            Italic.UpdateTarget(new TEdit(null));
+            Assert.False(Italic.Enabled);
+            Assert.False(Italic.Checked);
+        }
+
+        [Fact]
+        public void ThePreviousTabActionIsDisabledWhenItsTabIsVetoed()
+        {
+            TPageControl Pages = PageControlTests.Pages(true, true);
+            typeof(Elrevia.Vcl.Controls.TControl).GetField("FEnabled", Any).SetValue(Pages, true);
+            typeof(TPageControl).GetField("bhk", Any).SetValue(Pages, Pages[1]);
+            TPreviousTab Previous = new TPreviousTab(null) { TabControl = Pages };
+            Previous.UpdateTarget(null);
+            Assert.True(Previous.Enabled);
+            Previous.OnValidateTab += (object Sender, TCustomTabControl Control, ref bool Valid) => Valid = false;
+            Previous.UpdateTarget(null);
+            Assert.False(Previous.Enabled);
+        }
     }
 }
