@@ -80,7 +80,7 @@ namespace Elrevia.Vcl.StdActns
 			// The unmanaged block is freed even if HelpCommand throws.
 			try
 			{
-				Elrevia.Vcl.Forms.Unit.Application.HelpCommand(11, h.ToInt32());
+				Elrevia.Vcl.Forms.Unit.Application.HelpCommand(0x0105, h.ToInt32());
 			}
 			finally
 			{
