@@ -81,12 +81,12 @@ namespace Elrevia.Vcl.ButtonGroup
       int Delay;
       // The loop runs only while the cursor stays in the 6-pixel band at the top or bottom edge
       // and there is still room to scroll; ShouldScroll re-reads the cursor on every pass and sets
-      // the delay. LastTime starts at 0, so the first pass never sleeps.
+      // the delay. LastTime starts at 0, which marks the first pass, so it never sleeps.
       while (ShouldScroll(this, ref Frame, out Delay))
       {
         CurrentTime = Windows.Unit.GetCurrentTime();
         Elapsed = CurrentTime - LastTime;
-        if (Elapsed < Delay)
+        if (LastTime != 0 && Elapsed < Delay)
           Elrevia.Vcl.Units.SysUtils.Sleep((uint)(Delay - Elapsed));
         LastTime = CurrentTime;
         // The drag image is hidden around each repaint so the scrolled buttons are not drawn over
@@ -351,12 +351,11 @@ namespace Elrevia.Vcl.ButtonGroup
       }
       else if (Message.CharCode == 13 || Message.CharCode == 32)
       {
-        // Enter and Space click the selected button. If nothing is selected, they click the
-        // focused button, but only when group style is on. Otherwise the key is passed to the base
-        // handler.
+        // Enter and Space click the selected button in group style, else the focused button.
+        // With neither, the key is passed to the base handler.
         if ((ButtonOptions & TGrpButtonOptions.gboGroupStyle) != 0 && FItemIndex != -1)
           DoItemClicked(FItemIndex);
-        else if ((ButtonOptions & TGrpButtonOptions.gboGroupStyle) != 0 && FFocusIndex >= 0 && FFocusIndex < FButtonItems.Count)
+        else if (FFocusIndex >= 0 && FFocusIndex < FButtonItems.Count)
           DoItemClicked(FFocusIndex);
         else
           base.CNKeyDown(ref Message);
