@@ -4547,6 +4547,10 @@ namespace Elrevia.Vcl
             {
                 SourceCategory.Index = TargetCategory.Index;
             }
+            if (FOnReorderCategory != null)
+            {
+                FOnReorderCategory(this, SourceCategory, TargetCategory);
+            }
         }
         /// <summary>
         /// The image must exist before the base class starts the drag, because the drag uses
