@@ -285,21 +285,21 @@ namespace Elrevia.Vcl.ExtCtrls
 		}
 		
 		/// <summary>
-		/// Turns a linear index back into a cell. For example, with emAddColumns or emFixedSize and
-		/// 3 rows, index 7 gives column 2, row 1.
+		/// Turns a linear index back into the cell CellToCellIndex gave it. For example, with
+		/// emAddColumns or emFixedSize and 3 columns, index 7 gives column 1, row 2.
 		/// </summary>
 		protected internal void CellIndexToCell(int AIndex, ref int AColumn, ref int ARow)
 		{
 			TExpandStyle Style = FExpandStyle;
 			if (Style == TExpandStyle.emAddColumns || Style == TExpandStyle.emFixedSize)
 			{
-				AColumn = AIndex / ((TCollection)FRowCollection).Count;
-				ARow = AIndex % ((TCollection)FRowCollection).Count;
+				AColumn = AIndex % ((TCollection)FColumnCollection).Count;
+				ARow = AIndex / ((TCollection)FColumnCollection).Count;
 			}
 			else
 			{
-				ARow = AIndex / ((TCollection)FColumnCollection).Count;
-				AColumn = AIndex % ((TCollection)FColumnCollection).Count;
+				ARow = AIndex % ((TCollection)FRowCollection).Count;
+				AColumn = AIndex / ((TCollection)FRowCollection).Count;
 			}
 		}
 		
