@@ -28,17 +28,17 @@ namespace Elrevia.Vcl
             /// <summary>
             /// Each overload creates a new EVariantInvalidVarTypeError.
             /// </summary>
-            public virtual object __n44d8890f883820620ec58307()
+            public override object __n44d8890f883820620ec58307()
             {
                 object result = new EVariantInvalidVarTypeError();
                 return result;
             }
-            public virtual object __n44d8890f883820620ec58307(string message)
+            public override object __n44d8890f883820620ec58307(string message)
             {
                 object result = new EVariantInvalidVarTypeError(message);
                 return result;
             }
-            public virtual object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+            public override object __n44d8890f883820620ec58307(string message, System.Exception innerException)
             {
                 object result = new EVariantInvalidVarTypeError(message, innerException);
                 return result;
