@@ -29,17 +29,17 @@ namespace Elrevia.Vcl
             /// <summary>
             /// Factories return the invoke error itself, with any message or inner exception given.
             /// </summary>
-            public virtual object __n44d8890f883820620ec58307()
+            public override object __n44d8890f883820620ec58307()
             {
                 object result = new EVariantInvalidInvokeError();
                 return result;
             }
-            public virtual object __n44d8890f883820620ec58307(string message)
+            public override object __n44d8890f883820620ec58307(string message)
             {
                 object result = new EVariantInvalidInvokeError(message);
                 return result;
             }
-            public virtual object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+            public override object __n44d8890f883820620ec58307(string message, System.Exception innerException)
             {
                 object result = new EVariantInvalidInvokeError(message, innerException);
                 return result;
