@@ -29,17 +29,17 @@ namespace Elrevia.Vcl
             /// Overloads create the type-cast error with none, a message, or a message and an inner
             /// exception.
             /// </summary>
-            public virtual object __n44d8890f883820620ec58307()
+            public override object __n44d8890f883820620ec58307()
             {
                 object result = new EVariantTypeCastError();
                 return result;
             }
-            public virtual object __n44d8890f883820620ec58307(string message)
+            public override object __n44d8890f883820620ec58307(string message)
             {
                 object result = new EVariantTypeCastError(message);
                 return result;
             }
-            public virtual object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+            public override object __n44d8890f883820620ec58307(string message, System.Exception innerException)
             {
                 object result = new EVariantTypeCastError(message, innerException);
                 return result;
