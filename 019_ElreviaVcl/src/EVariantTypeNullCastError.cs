@@ -28,20 +28,20 @@ namespace Elrevia.Vcl
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EVariantTypeNullCastError).TypeHandle);
             }
             /// <summary>
-            /// Each overload creates the null-cast error, hiding the type-cast factories of the
+            /// Each overload creates the null-cast error, overriding the type-cast factories of the
             /// same name.
             /// </summary>
-            public virtual object __n44d8890f883820620ec58307()
+            public override object __n44d8890f883820620ec58307()
             {
                 object result = new EVariantTypeNullCastError();
                 return result;
             }
-            public virtual object __n44d8890f883820620ec58307(string message)
+            public override object __n44d8890f883820620ec58307(string message)
             {
                 object result = new EVariantTypeNullCastError(message);
                 return result;
             }
-            public virtual object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+            public override object __n44d8890f883820620ec58307(string message, System.Exception innerException)
             {
                 object result = new EVariantTypeNullCastError(message, innerException);
                 return result;
