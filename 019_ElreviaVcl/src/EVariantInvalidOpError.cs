@@ -27,17 +27,17 @@ namespace Elrevia.Vcl
                 afv = new EVariantInvalidOpError.ClassType();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EVariantInvalidOpError).TypeHandle);
             }
-            public virtual object __n44d8890f883820620ec58307()
+            public override object __n44d8890f883820620ec58307()
             {
                 object result = new EVariantInvalidOpError();
                 return result;
             }
-            public virtual object __n44d8890f883820620ec58307(string message)
+            public override object __n44d8890f883820620ec58307(string message)
             {
                 object result = new EVariantInvalidOpError(message);
                 return result;
             }
-            public virtual object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+            public override object __n44d8890f883820620ec58307(string message, System.Exception innerException)
             {
                 object result = new EVariantInvalidOpError(message, innerException);
                 return result;
