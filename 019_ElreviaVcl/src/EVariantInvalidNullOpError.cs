@@ -29,17 +29,17 @@ namespace Elrevia.Vcl
             /// <summary>
             /// Each overload builds a new EVariantInvalidNullOpError, not its base class.
             /// </summary>
-            public virtual object __n44d8890f883820620ec58307()
+            public override object __n44d8890f883820620ec58307()
             {
                 object result = new EVariantInvalidNullOpError();
                 return result;
             }
-            public virtual object __n44d8890f883820620ec58307(string message)
+            public override object __n44d8890f883820620ec58307(string message)
             {
                 object result = new EVariantInvalidNullOpError(message);
                 return result;
             }
-            public virtual object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+            public override object __n44d8890f883820620ec58307(string message, System.Exception innerException)
             {
                 object result = new EVariantInvalidNullOpError(message, innerException);
                 return result;
