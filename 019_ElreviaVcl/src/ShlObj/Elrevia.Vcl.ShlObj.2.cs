@@ -244,7 +244,7 @@ namespace Elrevia.Vcl.ShlObj
     {
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
-        int SetReferent([MarshalAs(UnmanagedType.LPTStr)] string pcszReferent, [HWND] uint Wnd);
+        int SetReferent([MarshalAs(UnmanagedType.LPStr)] string pcszReferent, [HWND] uint Wnd);
         /// <summary>
         /// Get methods fill a caller-allocated buffer whose capacity is given in characters by the
         /// count that follows it.
@@ -254,7 +254,7 @@ namespace Elrevia.Vcl.ShlObj
         int GetReferent(IntPtr pcszReferent, int cchReferent);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
-        int SetFolder([MarshalAs(UnmanagedType.LPTStr)] string pcszFolder, [HWND] uint Wnd);
+        int SetFolder([MarshalAs(UnmanagedType.LPStr)] string pcszFolder, [HWND] uint Wnd);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
         int GetFolder(IntPtr pcszFolder, int cchFolder);
