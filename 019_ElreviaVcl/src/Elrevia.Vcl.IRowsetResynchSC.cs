@@ -14,7 +14,7 @@ namespace Elrevia.Vcl
     [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IRowsetResynchSC
     {
-        void GetVisibleData(uint HROW, uint HACCESSOR, out IntPtr pData);
+        void GetVisibleData(uint HROW, uint HACCESSOR, IntPtr pData);
         /// <summary>
         /// The resynched handle array is returned through an out pointer that the caller must
         /// release.
