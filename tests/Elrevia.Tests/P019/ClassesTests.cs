@@ -68,6 +68,9 @@ namespace Elrevia.Tests.P019
             Assert.Equal(1, Second.Index);
             Second.Index = 0;
             Assert.Same(First, Items[1]);
+            // Freeing the collection frees its items.
+            Items.Dispose();
+            Assert.Null(First.Collection);
         }
 
         [Fact]
@@ -152,6 +155,39 @@ namespace Elrevia.Tests.P019
             Assert.Equal(0.25, Loaded.Ratio);
             Assert.True(Loaded.Visible);
             Assert.Equal(TSeekOrigin.soEnd, Loaded.Origin);
+        }
+
+        [Fact]
+        public void ANegativeOneByteIntegerReadsBackAsAVariant()
+        {
+            TMemoryStream Stream = new TMemoryStream();
+            TWriter Writer = new TWriter(Stream, 4096);
+            Writer.WriteInteger(-1);
+            Writer.Dispose();
+            Stream.Position = 0;
+            Assert.Equal(-1, System.Convert.ToInt32(new TReader(Stream, 4096).ReadVariant()));
+        }
+
+        class TWaiter : TThread
+        {
+            public volatile bool Running, Stopped;
+            public TWaiter() : base(true) { }
+            protected override void Execute()
+            {
+                Running = true;
+                for (int I = 0; I < 500 && !Terminated; I++) System.Threading.Thread.Sleep(10);
+                Stopped = Terminated;
+            }
+        }
+
+        [Fact]
+        public void AThreadCreatedSuspendedAndResumedIsStoppedWhenFreed()
+        {
+            TWaiter Thread = new TWaiter();
+            Thread.Resume();
+            while (!Thread.Running) System.Threading.Thread.Sleep(1);
+            Thread.Dispose();
+            Assert.True(Thread.Stopped);
         }
 
         [Fact]

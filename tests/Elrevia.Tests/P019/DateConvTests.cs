@@ -38,5 +38,11 @@ namespace Elrevia.Tests.P019
             Assert.False(Dates.IsValidDate(2023, 2, 29));
             Assert.Throws<EConvertError>(() => Dates.EncodeDateTime(2023, 2, 29, 0, 0, 0, 0));
         }
+
+        [Fact]
+        public void UnixTimeRoundTripsThroughADate()
+        {
+            Assert.Equal(1000000000L, Dates.DateTimeToUnix(Dates.UnixToDateTime(1000000000)));
+        }
     }
 }

@@ -30,6 +30,14 @@ namespace Elrevia.Tests.P019
         }
 
         [Fact]
+        public void TrigonometryOfPlainValuesAndInfinityAsText()
+        {
+            Assert.Equal(Math.PI / 4, TComplex.ArcTan(TComplex.From(1)).Real, 12);
+            Assert.Equal(1.0, TComplex.Sec(TComplex.Zero()).Real, 12);
+            Assert.NotEmpty(TComplex.Tan(TComplex.HalfPi()).ToString());
+        }
+
+        [Fact]
         public void BadTextAndDivisionByZeroRaise()
         {
             Assert.Throws<Elrevia.Delphi.EConvertError>(() => VarCmplx.VarComplexCreate("1 + 2j"));
