@@ -259,7 +259,7 @@ namespace Elrevia.Vcl {
   public interface IDataInitializeSC {
     void GetDataSource([MarshalAs(UnmanagedType.IUnknown)] object pUnkOuter, uint dwClsCtx, [MarshalAs(UnmanagedType.LPWStr)] string pwszInitializationString, [MarshalAs(UnmanagedType.LPStruct)] Guid riid, [MarshalAs(UnmanagedType.IUnknown)] ref object DataSource);
     void GetInitializationString([MarshalAs(UnmanagedType.IUnknown)] object DataSource, bool fIncludePassword, out IntPtr pwszInitString);
-    void CreateDBInstance([MarshalAs(UnmanagedType.LPStruct)] Guid clsidProvider, [MarshalAs(UnmanagedType.IUnknown)] object pUnkOuter, uint dwClsCtx, [MarshalAs(UnmanagedType.LPWStr)] string pwszReserved, Guid riid, [MarshalAs(UnmanagedType.IUnknown)] ref object DataSource);
+    void CreateDBInstance([MarshalAs(UnmanagedType.LPStruct)] Guid clsidProvider, [MarshalAs(UnmanagedType.IUnknown)] object pUnkOuter, uint dwClsCtx, [MarshalAs(UnmanagedType.LPWStr)] string pwszReserved, [MarshalAs(UnmanagedType.LPStruct)] Guid riid, [MarshalAs(UnmanagedType.IUnknown)] ref object DataSource);
     void CreateDBInstanceEx([MarshalAs(UnmanagedType.LPStruct)] Guid clsidProvider, [MarshalAs(UnmanagedType.IUnknown)] object pUnkOuter, uint dwClsCtx, [MarshalAs(UnmanagedType.LPWStr)] string pwszReserved, ref _COSERVERINFO pServerInfo, uint cmq, ref tagMULTI_QI rgmqResults);
     void LoadStringFromStorage([MarshalAs(UnmanagedType.LPWStr)] string pwszFileName, out IntPtr pwszInitializationString);
     void WriteStringToStorage([MarshalAs(UnmanagedType.LPWStr)] string pwszFileName, string pwszInitializationString, uint dwCreationDisposition);
