@@ -499,7 +499,7 @@ namespace Elrevia.Vcl.ShlObj
 
 		[System.Runtime.InteropServices.PreserveSigAttribute()]
 		[return: Elrevia.Vcl.Windows.HRESULT]
-		int AddPropertySheetPages(uint Reseved, ref LPFNADDPROPSHEETPAGE lpfnAddPage, int lParam);
+		int AddPropertySheetPages(uint Reseved, LPFNADDPROPSHEETPAGE lpfnAddPage, int lParam);
 
 		[System.Runtime.InteropServices.PreserveSigAttribute()]
 		[return: Elrevia.Vcl.Windows.HRESULT]
