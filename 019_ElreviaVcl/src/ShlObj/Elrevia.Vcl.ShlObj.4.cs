@@ -46,7 +46,7 @@ namespace Elrevia.Vcl.ShlObj
 		int GetCurrentInfo([Out] out FOLDERSETTINGS FolderSettings);
 		[MethodImpl(MethodImplOptions.PreserveSig)]
 		[return: HRESULT]
-		int AddPropertySheetPages(uint Reseved, ref Elrevia.Vcl.CommCtrl.LPFNADDPROPSHEETPAGE lpfnAddPage, int lParam);
+		int AddPropertySheetPages(uint Reseved, Elrevia.Vcl.CommCtrl.LPFNADDPROPSHEETPAGE lpfnAddPage, int lParam);
 		[MethodImpl(MethodImplOptions.PreserveSig)]
 		[return: HRESULT]
 		int SaveViewState();
