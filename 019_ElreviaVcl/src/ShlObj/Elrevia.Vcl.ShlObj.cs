@@ -221,7 +221,7 @@ public interface IContextMenu2
 
   [PreserveSig()]
   [return: HRESULT]
-  int HandleMenuMsg(uint uMsg, int WParam, int LParam);
+  int HandleMenuMsg(uint uMsg, IntPtr WParam, IntPtr LParam);
 }
 
 /// <summary>
@@ -247,11 +247,11 @@ public interface IContextMenu3
 
   [PreserveSig()]
   [return: HRESULT]
-  int HandleMenuMsg(uint uMsg, int WParam, int LParam);
+  int HandleMenuMsg(uint uMsg, IntPtr WParam, IntPtr LParam);
 
   [PreserveSig()]
   [return: HRESULT]
-  int HandleMenuMsg2(uint uMsg, int wParam, int lParam, ref int lpResult);
+  int HandleMenuMsg2(uint uMsg, IntPtr wParam, IntPtr lParam, ref IntPtr lpResult);
 }
 
 /// <summary>
