@@ -52,5 +52,31 @@ namespace Elrevia.Tests.P019
             Assert.Equal(-42, new TMemIniFile(FileName).ReadInteger("S", "Count", 0));
             File.Delete(FileName);
         }
+
+        [Fact]
+        public void SubSectionsLeaveOutSiblingsThatOnlyShareTheName()
+        {
+            string FileName = Path.Combine(Path.GetTempPath(), "p019-sub.ini");
+            File.WriteAllText(FileName, "[Main]\r\nA=1\r\n[Main\\Sub]\r\nB=2\r\n[MainX]\r\nC=3\r\n");
+            TMemIniFile Ini = new TMemIniFile(FileName);
+            TStringList Subs = new TStringList();
+            Ini.ReadSubSections("Main", Subs, false);
+            Assert.Equal("Sub", Subs.CommaText);
+            File.Delete(FileName);
+        }
+
+        [Fact]
+        public void BinaryStreamIsStoredFromItsPosition()
+        {
+            string FileName = Path.Combine(Path.GetTempPath(), "p019-bin.ini");
+            File.WriteAllText(FileName, "");
+            TMemIniFile Ini = new TMemIniFile(FileName);
+            TMemoryStream Data = new TMemoryStream();
+            Data.WriteBuffer(new byte[] { 1, 2, 3 }, 3);
+            Data.Position = 1;
+            Ini.WriteBinaryStream("S", "Bin", Data);
+            Assert.Equal("0203", Ini.ReadString("S", "Bin", ""));
+            File.Delete(FileName);
+        }
     }
 }
