@@ -151,7 +151,8 @@ namespace Elrevia.Vcl.ShlObj
         int Clone(out IEnumIDList ppenum);
     }
     /// <summary>
-    /// ANSI and Unicode variants share one layout, and only the GUID tells them apart.
+    /// ANSI and Unicode variants share one layout but for the file name, ANSI text here, and
+    /// the GUID tells them apart.
     /// </summary>
     [Guid("000214EB-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown), ComImport]
     public interface IExtractIconA
@@ -161,7 +162,7 @@ namespace Elrevia.Vcl.ShlObj
         int GetIconLocation(uint uFlags, IntPtr szIconFile, uint cchMax, out int piIndex, out uint pwFlags);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
-        int Extract([MarshalAs(UnmanagedType.LPTStr)] string pszFile, uint nIconIndex, [HICON] out uint phiconLarge, [HICON] out uint phiconSmall, uint nIconSize);
+        int Extract([MarshalAs(UnmanagedType.LPStr)] string pszFile, uint nIconIndex, [HICON] out uint phiconLarge, [HICON] out uint phiconSmall, uint nIconSize);
     }
     [Guid("000214FA-0000-0000-C000-000000000046"), ComImport, InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IExtractIconW
