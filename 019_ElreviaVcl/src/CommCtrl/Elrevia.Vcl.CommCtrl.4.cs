@@ -35,7 +35,7 @@ public delegate int LPFNPSPCALLBACKW([HWND] uint Wnd, int Msg, IntPtr PPSP);
 public delegate int PFNLVCOMPARE(int lParam1, int lParam2, int lParamSort);
 
 
-public delegate int PFNPROPSHEETCALLBACK([HWND] uint Wnd, int Msg, int LParam);
+public delegate int PFNPROPSHEETCALLBACK([HWND] uint Wnd, int Msg, IntPtr LParam);
 
 
 public delegate int PFNTVCOMPARE(int lParam1, int lParam2, int lParamSort);
