@@ -14,5 +14,5 @@ public delegate int PFNSHGETFOLDERPATH([HWND] uint hwnd, int csidl, int hToken, 
 public delegate int PFNSHGETFOLDERPATHA([HWND] uint hwnd, int csidl, int hToken, uint dwFlags, StringBuilder pszPath);
 
 [return: HRESULT]
-public delegate int PFNSHGETFOLDERPATHW([HWND] uint hwnd, int csidl, int hToken, uint dwFlags, StringBuilder pszPath);
+public delegate int PFNSHGETFOLDERPATHW([HWND] uint hwnd, int csidl, int hToken, uint dwFlags, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPWStr)] StringBuilder pszPath);
 } // Elrevia.Vcl.SHFolder
