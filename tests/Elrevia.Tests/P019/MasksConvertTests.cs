@@ -24,5 +24,13 @@ namespace Elrevia.Tests.P019
             Elrevia.Vcl.Convert.TConvert Km = ((Elrevia.Vcl.Convert.TConvert)Miles).AsType(Std.duKilometers);
             Assert.Equal(3.218688, Km.Value, 9);
         }
+
+        [Fact]
+        public void IntegerDivisionConvertsTheRightOperandToTheLeftUnit()
+        {
+            Elrevia.Vcl.Convert.TConvert Km = Elrevia.Vcl.Convert.TConvert.From(3, Std.duKilometers);
+            Elrevia.Vcl.Convert.TConvert M = Elrevia.Vcl.Convert.TConvert.From(500, Std.duMeters);
+            Assert.Equal(6, Elrevia.Vcl.Convert.TConvert.op_IntDivide(Km, M));
+        }
     }
 }
