@@ -79,5 +79,12 @@ namespace Elrevia.Tests.P019
             Assert.False(Copy.Exists("a"));
             Assert.True(List.Exists("a"));
         }
+
+        [Fact]
+        public void RecordsEndingInAOneElementArrayMarshalAtTheirNativeSize()
+        {
+            Assert.Equal(28, System.Runtime.InteropServices.Marshal.SizeOf(typeof(Elrevia.Vcl.Windows.tagEXTLOGPEN)));
+            Assert.Equal(6, System.Runtime.InteropServices.Marshal.SizeOf(typeof(Elrevia.Vcl.Windows.MENUITEMTEMPLATE)));
+        }
     }
 }
