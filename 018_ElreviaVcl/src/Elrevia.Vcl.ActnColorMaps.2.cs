@@ -348,9 +348,7 @@ namespace Elrevia.Vcl.ActnColorMaps {
             this.Color = ((TColor)(-16777201));
             this.MenuColor = ((TColor)(-16777211));
             this.BtnFrameColor = ((TColor)(13003057));
-            // BtnSelectedColor is set to -16777201 here, but its DefaultValue attribute says
-            // 16777215, so the two disagree.
-            this.BtnSelectedColor = ((TColor)(-16777201));
+            this.BtnSelectedColor = ((TColor)(16777215));
             this.BtnSelectedFont = ((TColor)(-16777208));
             this.DisabledFontColor = ((TColor)(-16777199));
             this.DisabledFontShadow = ((TColor)(-16777196));
@@ -590,11 +588,7 @@ namespace Elrevia.Vcl.ActnColorMaps {
             }
         }
         
-        /// <summary>
-        /// The DefaultValue here is 536870912, but UpdateColors assigns -16777195, so streaming
-        /// will regard the assigned value as non-default.
-        /// </summary>
-        [System.ComponentModel.DefaultValue(536870912)]
+        [System.ComponentModel.DefaultValue(-16777195)]
         [System.ComponentModel.Browsable(true)]
         public TColor DisabledColor {
             get {
