@@ -82,7 +82,7 @@ namespace Elrevia.Vcl.ActnCtrls
       }
       else
       {
-        DragMode = TDragMode.dmManual;
+        DragMode = TDragMode.dmAutomatic;
         if (ActionClient != null)
           (ActionClient as TActionBarItem).AutoSize = false;
         // Width starts at both horizontal margins. Each visible item then adds its control width
