@@ -46,7 +46,7 @@ namespace Elrevia.Vcl.ActnCtrls
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				if ((object)get_OnClick() == (object)value)
+				if (object.Equals(get_OnClick(), value))
 					set_OnClick(null);
 			}
 		}
