@@ -751,7 +751,7 @@ namespace Elrevia.Vcl.ColorGrd
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			remove
 			{
-				if ((object)get_OnChange() == (object)value) set_OnChange(null);
+				if (object.Equals(get_OnChange(), value)) set_OnChange(null);
 			}
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
