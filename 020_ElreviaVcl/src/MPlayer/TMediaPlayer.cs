@@ -1909,7 +1909,7 @@ namespace Elrevia.Vcl.MPlayer
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                if (object.ReferenceEquals(this.get_OnClick(), value))
+                if (object.Equals(this.get_OnClick(), value))
                     this.set_OnClick(null);
             }
         }
@@ -1973,7 +1973,7 @@ namespace Elrevia.Vcl.MPlayer
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                if (object.ReferenceEquals(this.get_OnPostClick(), value))
+                if (object.Equals(this.get_OnPostClick(), value))
                     this.set_OnPostClick(null);
             }
         }
@@ -2001,7 +2001,7 @@ namespace Elrevia.Vcl.MPlayer
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                if (object.ReferenceEquals(this.get_OnNotify(), value))
+                if (object.Equals(this.get_OnNotify(), value))
                     this.set_OnNotify(null);
             }
         }
