@@ -1160,7 +1160,7 @@ namespace Elrevia.Vcl.Outline
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                if (object.ReferenceEquals(this.get_OnExpand(), value))
+                if (object.Equals(this.get_OnExpand(), value))
                     this.set_OnExpand(null);
             }
         }
@@ -1176,7 +1176,7 @@ namespace Elrevia.Vcl.Outline
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                if (object.ReferenceEquals(this.get_OnCollapse(), value))
+                if (object.Equals(this.get_OnCollapse(), value))
                     this.set_OnCollapse(null);
             }
         }
@@ -1231,7 +1231,7 @@ namespace Elrevia.Vcl.Outline
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                if (object.ReferenceEquals(this.get_OnDrawItem(), value))
+                if (object.Equals(this.get_OnDrawItem(), value))
                     this.set_OnDrawItem(null);
             }
         }
