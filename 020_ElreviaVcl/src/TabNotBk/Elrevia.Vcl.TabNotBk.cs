@@ -663,7 +663,7 @@ namespace Elrevia.Vcl.TabNotBk
             {
                 // Only one handler is held. Adding a handler replaces the current one, and
                 // removing clears it only if it is the same delegate.
-                if ((object)get_OnClick() == (object)value)
+                if (object.Equals(get_OnClick(), value))
                     set_OnClick(null);
             }
         }
@@ -687,7 +687,7 @@ namespace Elrevia.Vcl.TabNotBk
             {
                 // Only one handler is held. Adding a handler replaces the current one, and
                 // removing clears it only if it is the same delegate.
-                if ((object)get_OnChange() == (object)value)
+                if (object.Equals(get_OnChange(), value))
                     set_OnChange(null);
             }
         }
