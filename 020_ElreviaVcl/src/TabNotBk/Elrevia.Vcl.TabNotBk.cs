@@ -812,6 +812,9 @@ namespace Elrevia.Vcl.TabNotBk
             FPages.Insert(Index, Page);
             if (NextPage.HandleAllocated())
                 NextPage.Tabs.Insert(Index, S);
+            // The current page moves up when a page goes in at or before it.
+            if (Index <= NextPage.FPageIndex)
+                NextPage.FPageIndex += 1;
             // Each newly inserted page becomes the active page.
             NextPage.SetPageIndex(Index);
             NextPage.Realign();
