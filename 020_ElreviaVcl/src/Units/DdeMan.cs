@@ -57,9 +57,8 @@ namespace Elrevia.Vcl.Units
 		/// </summary>
 		internal static void WriteTextToClipboard(string AValue, ushort Format, uint AFlags)
 		{
-			// The block is sized as one byte per character plus a terminator. That holds only when
-			// BytesOf gives one byte per character.
-			IntPtr Data = Windows.GlobalAlloc(AFlags, (uint)((AValue != null ? AValue.Length : 0) + 1));
+			// The block is sized as the encoded bytes plus a terminator.
+			IntPtr Data = Windows.GlobalAlloc(AFlags, (uint)((Elrevia.Delphi.Units.System.BytesOf(AValue)?.Length ?? 0) + 1));
 			try
 			{
 				IntPtr pData = Windows.GlobalLock(Data);
