@@ -71,9 +71,9 @@ namespace Elrevia.Vcl.DdeMan
             IntPtr Ptr = Elrevia.Vcl.DDEml.Unit.DdeAccessData(Data, out Size);
             if (Ptr != IntPtr.Zero)
             {
-                // The Size bytes are read as ANSI text into Lines. This replaces every line and,
-                // unlike SetText and SetLines, leaves FFmt unchanged.
-                Lines.Text = Marshal.PtrToStringAnsi(Ptr, (int)Size);
+                // The Size bytes are read as ANSI text into Lines, less any trailing terminator.
+                // This replaces every line and, unlike SetText and SetLines, leaves FFmt unchanged.
+                Lines.Text = Marshal.PtrToStringAnsi(Ptr, (int)Size).TrimEnd('\0');
                 // Unlock only after the string has been copied into managed memory, and before any
                 // event handler runs, so a handler that throws cannot leave the handle locked.
                 Elrevia.Vcl.DDEml.Unit.DdeUnaccessData(Data);
