@@ -342,7 +342,7 @@ namespace Elrevia.Vcl.Units
             {
                 // Holds the chosen path. SHGetPathFromIDList writes up to MAX_PATH characters into
                 // this buffer.
-                IntPtr DisplayName = Marshal.AllocHGlobal(260);
+                IntPtr DisplayName = Marshal.AllocHGlobal(260 * sizeof(char));
                 try
                 {
                     IntPtr EatenPIDL = IntPtr.Zero;
