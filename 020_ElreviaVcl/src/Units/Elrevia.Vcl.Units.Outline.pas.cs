@@ -112,8 +112,8 @@ namespace Elrevia.Vcl.Units
         }
 
         /// <summary>
-        /// Reads up to CR or the byte 26 end marker and moves past a CR and a following LF. The
-        /// buffer must end in one of those markers, because Buffer[BufPtr] is read after the loop.
+        /// Reads up to CR, the byte 26 end marker or the buffer's end and moves past a CR and a
+        /// following LF.
         /// </summary>
         internal static int GetString(byte[] Buffer, int BufPtr, ref string S)
         {
@@ -125,11 +125,11 @@ namespace Elrevia.Vcl.Units
                 BufPtr++;
             }
             S = Encoding.Default.GetString(Buffer, I, BufPtr - I);
-            if (Buffer[BufPtr] == 13)
+            if (BufPtr < Buffer.Length && Buffer[BufPtr] == 13)
             {
                 BufPtr++;
             }
-            if (Buffer[BufPtr] == 10)
+            if (BufPtr < Buffer.Length && Buffer[BufPtr] == 10)
             {
                 BufPtr++;
             }
