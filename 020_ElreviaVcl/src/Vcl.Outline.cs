@@ -655,8 +655,8 @@ namespace Elrevia.Vcl
 
         /// <summary>
         /// Replaces one of the five pictures, indexed by TOutlineBitmap. The kind is recorded as
-        /// user-set so that it is stored with the form. A null value frees only the local reference
-        /// to the slot's bitmap, leaving the array slot as it was.
+        /// user-set so that it is stored with the form. A null value frees the slot's bitmap and
+        /// empties the slot.
         /// </summary>
         internal void ChangeBitmap(TBitmap Value, TOutlineBitmap Kind)
         {
@@ -670,9 +670,12 @@ namespace Elrevia.Vcl
             if (Value == null)
             {
                 this.ClearBitmap(ref dest, Kind);
+                pictures[index] = dest;
             }
             else
             {
+                if (dest == null)
+                    pictures[index] = dest = new TBitmap();
                 dest.Assign(Value);
             }
             base.Invalidate();
