@@ -113,5 +113,26 @@ namespace Elrevia.Tests.P017
             Assert.True(Panel.Expanded);
             Assert.Equal(Height, Panel.Height);
         }
+
+        [Fact]
+        public void ADirectoryOutlinePointedBelowAFolderItDoesNotListSelectsTheFolderAbove()
+        {
+            string Root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p017-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(Root, "a", ".c"));
+            string Saved = Environment.CurrentDirectory;
+            try
+            {
+                TDirectoryOutline Outline = new TDirectoryOutline(null);
+                Outline.Parent = new Elrevia.Vcl.Forms.TForm(null, 0, 0);
+                // A folder whose name starts with a period is not in the tree: the walk stops above it.
+                Outline.Directory = System.IO.Path.Combine(Root, "a", ".c");
+                Assert.Equal("a", Outline[Outline.SelectedItem].Text);
+            }
+            finally
+            {
+                Environment.CurrentDirectory = Saved;
+                System.IO.Directory.Delete(Root, true);
+            }
+        }
     }
 }
