@@ -36,5 +36,16 @@ namespace Elrevia.Tests.P018
             // A set of more than one element is read back whole.
             Assert.Equal(TChangesAllowedSet.caModify | TChangesAllowedSet.caDelete, Loaded.ActionBars[1].Items[1].ChangesAllowed);
         }
+
+        [Fact]
+        public void ANewItemTakesACopyOfTheNestedItemsAssignedToIt()
+        {
+            TActionManager Manager = IdeHost.Jobs018.MakeManager(new Elrevia.Vcl.Forms.TForm(null, 0, 0));
+            TActionClientItem File = Manager.ActionBars[0].Items[0];
+            TActionClientItem Item = Manager.ActionBars[1].Items.Add();
+            Item.Items = File.Items;
+            Assert.Equal(2, Item.Items.Count);
+            Assert.Same(Manager[1], Item.Items[1].Action);
+        }
     }
 }
