@@ -95,7 +95,7 @@ namespace Elrevia.Vcl.Menus
 			window = Elrevia.Vcl.Controls.Unit.FindVCLWindow(pos);
 			if(window != null)
 			{
-				control = window.ControlAtPos(pos, false, false);
+				control = window.ControlAtPos(window.ScreenToClient(pos), false, false);
 				if(control == null)
 					control = window;
 			}
