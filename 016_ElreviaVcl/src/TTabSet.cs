@@ -33,8 +33,9 @@ namespace Elrevia.Vcl
         }
 
         /// <summary>
-        /// The brush pattern is rebuilt from the new colour. The memory canvas brush is reset to
-        /// solid because painting later assigns the pattern bitmap to it again.
+        /// The brush pattern, and the edge images that a soft top draws in this colour, are rebuilt
+        /// from the new colour. The memory canvas brush is reset to solid because painting later
+        /// assigns the pattern bitmap to it again.
         /// </summary>
         internal void SetBackgroundColor(TColor Value)
         {
@@ -42,6 +43,7 @@ namespace Elrevia.Vcl
             {
                 FBackgroundColor = Value;
                 CreateBrushPattern(FBrushBitmap);
+                CreateEdgeParts();
                 FMemBitmap.Canvas.Brush.Style = TBrushStyle.bsSolid;
                 Invalidate();
             }
