@@ -408,6 +408,7 @@ namespace Elrevia.Vcl
             {
                 FBackgroundColor = Value;
                 CreateBrushPattern(BrushBitmap);
+                CreateEdgeParts();
                 // The brush style is set back to solid on the buffer canvas after the pattern is
                 // rebuilt, since a painter may have left it clear.
                 MemBitmap.Canvas.Brush.Style = TBrushStyle.bsSolid;
