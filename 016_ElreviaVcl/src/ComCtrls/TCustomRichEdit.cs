@@ -300,8 +300,8 @@ namespace Elrevia.Vcl.ComCtrls
 			// before the start.
 			range.cpMax = range.cpMin + Value;
 			Elrevia.Vcl.Messages.Unit.SendStructMessage(this.Handle, 1079U, 0, range);
-			// After the selection changes, a message is sent to bring the caret into view.
-			Unit.a(this.Handle, 1073U, 0, 0);
+			// After the selection changes, EM_SCROLLCARET brings the caret into view.
+			Unit.a(this.Handle, 183U, 0, 0);
 		}
 		protected internal override void SetSelStart(int Value)
 		{
