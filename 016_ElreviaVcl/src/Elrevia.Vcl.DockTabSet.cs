@@ -64,8 +64,8 @@ namespace Elrevia.Vcl.DockTabSet
 		/// <summary>
 		/// Returns the slide-out rectangle in this control's client coordinates, lying just outside
 		/// the strip on the side away from its Align edge. For example, with Width 25 and alLeft,
-		/// an LRDockWidth of 200 gives Left 25 and Right 225. With alRight the rectangle has
-		/// negative X values (Right -1, Left -201). For any other Align the result is the strip's
+		/// an LRDockWidth of 200 gives Left 25 and Right 225. With alRight the rectangle
+		/// lies left of X 0 (Right 0, Left -200). For any other Align the result is the strip's
 		/// own client rectangle.
 		/// </summary>
 		internal TRect CalcDockSize([In] TControl Client)
@@ -79,13 +79,11 @@ namespace Elrevia.Vcl.DockTabSet
 					_fresult.Right = _fresult.Left+Client.LRDockWidth;
 					break;
 			case TAlign.alRight:
-					// The one-pixel offset here and in alTop leaves a gap between the strip and
-					// the panel. alLeft and alBottom have no such offset.
-					_fresult.Right = _fresult.Left-1;
+					_fresult.Right = _fresult.Left;
 					_fresult.Left = _fresult.Right-Client.LRDockWidth;
 					break;
 			case TAlign.alTop:
-					_fresult.Top = _fresult.Bottom+1;
+					_fresult.Top = _fresult.Bottom;
 					_fresult.Bottom = _fresult.Top+Client.TBDockHeight;
 					break;
 			case TAlign.alBottom:
