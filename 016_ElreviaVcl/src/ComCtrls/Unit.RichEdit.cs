@@ -150,10 +150,15 @@ namespace Elrevia.Vcl.ComCtrls
             // One extra byte is allocated so that ABytes[pcb] can be set to 0 further down without
             // going past the end.
             ABytes = new byte[((cb + 1) < 0) ? 0 : (cb + 1)];
-            // Only half of the buffer is read, rounded down to an even count. This leaves room in
-            // pbBuff for text that grows when ANSI is widened to UTF-16 and when line breaks are
-            // expanded. For example, cb 4098 gives 2049, which is rounded down to 2048.
+            // Only half of the buffer is read, or a quarter when plain text is widened to UTF-16,
+            // rounded down to an even count. This leaves room in pbBuff for text that grows when
+            // ANSI is widened to UTF-16 and when line breaks are expanded. For example, cb 4098
+            // gives 2049, which is rounded down to 2048.
             cb = cb / 2;
+            if (StreamInfo.PlainText && !System.Text.Encoding.Unicode.Equals(StreamInfo.Encoding))
+            {
+                cb = cb / 2;
+            }
             if ((cb % 2) > 0)
             {
                 cb = cb - 1;
