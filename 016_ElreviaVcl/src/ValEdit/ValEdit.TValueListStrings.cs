@@ -229,7 +229,7 @@ namespace Elrevia.Vcl.ValEdit
 				stop++;
 				do {
 					// Every settings object is freed before the array is replaced by an empty one.
-					this.bxk[i].Free();
+					TObjectHelper.Free(this.bxk[i]);
 					i++;
 				} while (i != stop);
 			}
@@ -294,7 +294,7 @@ namespace Elrevia.Vcl.ValEdit
 			// The row is removed before its settings are freed, and the later slots are shifted
 			// left over it before the array shrinks to Count.
 			base.Delete(Index);
-			this.bxk[Index].Free();
+			TObjectHelper.Free(this.bxk[Index]);
 			int i, stop;
 			if (Index < this.Count)
 			{
