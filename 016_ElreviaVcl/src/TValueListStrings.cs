@@ -42,7 +42,7 @@ namespace Elrevia.Vcl
 				last++;
 				do
 				{
-					FItemProps[index].Free();
+					TObjectHelper.Free(FItemProps[index]);
 					index++;
 				} while (index != last);
 			}
@@ -332,7 +332,7 @@ namespace Elrevia.Vcl
 			base.Delete(Index);
 			// The removed row's properties are freed, then later entries move down one and the
 			// array shrinks to the new count.
-			FItemProps[Index].Free();
+			TObjectHelper.Free(FItemProps[Index]);
 			Int32 index;
 			Int32 last;
 			if (Index < base.Count)
