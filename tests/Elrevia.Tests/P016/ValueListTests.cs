@@ -66,6 +66,19 @@ namespace Elrevia.Tests.P016
             Assert.True(S.KeyIsValid("Name", false));
         }
 
+        [Fact]
+        public void ARowDraggedUnderTheTitleRowMovesItsOwnLine()
+        {
+            TValueListEditor Editor = new TValueListEditor(null);
+            TValueListStrings S = (TValueListStrings)Editor.Strings;
+            S.Add("Left=1");
+            S.Add("Top=2");
+            S.Add("Width=3");
+            // grid rows 1..3 under the title row: the last one dragged to the top
+            typeof(Elrevia.Vcl.Grids.TCustomGrid).GetMethod("MoveRow", Any).Invoke(Editor, new object[] { 3, 1 });
+            Assert.Equal(new[] { "Width=3", "Left=1", "Top=2" }, new[] { S.Get(0), S.Get(1), S.Get(2) });
+        }
+
         static TCustomRadioGroup Group(int Buttons)
         {
             TCustomRadioGroup G = (TCustomRadioGroup)FormatterServices.GetUninitializedObject(typeof(TCustomRadioGroup));
