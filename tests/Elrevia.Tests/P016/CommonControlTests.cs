@@ -87,5 +87,33 @@ namespace Elrevia.Tests.P016
             Assert.Equal(1, Told);
             Assert.Equal("Saves it", Bar.Panels[0].Text);
         }
+
+        [Fact]
+        public void PlainTextStreamedIntoARichEditStaysWithinTheBufferItIsGiven()
+        {
+            // The stream-in callback as the rich edit window calls it: ANSI lines ending in LF
+            // become UTF-16 with CR LF, in a buffer of 64 bytes (64 more kept to see an overrun).
+            TMemoryStream Text = new TMemoryStream();
+            byte[] Lines = System.Text.Encoding.ASCII.GetBytes(string.Concat(System.Linq.Enumerable.Repeat("a\n", 50)));
+            Text.WriteBuffer(Lines, Lines.Length);
+            Text.Position = 0;
+            var Cookie = System.Runtime.InteropServices.GCHandle.Alloc(new TRichEditStreamInfo { Converter = new TConversion(), Stream = Text, PlainText = true });
+            System.IntPtr Buffer = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
+            try
+            {
+                for (int I = 0; I < 128; I++)
+                    System.Runtime.InteropServices.Marshal.WriteByte(Buffer, I, 0xCC);
+                object[] Args = { System.Runtime.InteropServices.GCHandle.ToIntPtr(Cookie), Buffer, 64, 0 };
+                Assert.Equal(0, typeof(Elrevia.Vcl.ComCtrls.Unit).GetMethod("b", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic,
+                    null, new[] { typeof(System.IntPtr), typeof(System.IntPtr), typeof(int), typeof(int).MakeByRefType() }, null).Invoke(null, Args));
+                Assert.InRange((int)Args[3], 6, 64);
+                Assert.Equal(0xCC, System.Runtime.InteropServices.Marshal.ReadByte(Buffer, 64));
+            }
+            finally
+            {
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(Buffer);
+                Cookie.Free();
+            }
+        }
     }
 }
