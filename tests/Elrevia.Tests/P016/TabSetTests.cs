@@ -66,5 +66,19 @@ namespace Elrevia.Tests.P016
             Set.TabIndex = -1;                                  // no tab selected is allowed
             Assert.Equal(-1, Set.TabIndex);
         }
+
+        [Fact]
+        public void ASideTabSetsSmallestClientRectIsATopOnesTurned()
+        {
+            TTabSet Set = TabSet();
+            typeof(TTabSet).GetField("FStartMargin", Any).SetValue(Set, 5);
+            typeof(TTabSet).GetField("FEndMargin", Any).SetValue(Set, 15);
+            typeof(TTabSet).GetField("FTabHeight", Any).SetValue(Set, 16);
+            var Top = Set.MinClientRect(0, false);
+            Assert.Equal((0, 0, 20, 21), (Top.Left, Top.Top, Top.Right, Top.Bottom));   // margins wide, tab height + 5 high
+            typeof(TTabSet).GetField("FTabPosition", Any).SetValue(Set, Elrevia.Vcl.ComCtrls.TTabPosition.tpLeft);
+            var Left = Set.MinClientRect(0, false);
+            Assert.Equal((0, 0, 21, 20), (Left.Left, Left.Top, Left.Right, Left.Bottom));
+        }
     }
 }
