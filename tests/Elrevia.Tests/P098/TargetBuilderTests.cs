@@ -26,6 +26,14 @@ namespace Elrevia.Tests.P098
             return name + ".resources";
         }
 
+        // Without MONO_IOMAP the '\' stays in the .resources file's name, which then lies beside
+        // the folder in the temp folder, where a later folder scan would meet it.
+        static void Clean(string dir, string name)
+        {
+            File.Delete(dir + "\\" + name + ".resources");
+            Directory.Delete(dir, true);
+        }
+
         static Hashtable ReadResources(Stream stream)
         {
             Hashtable read = new Hashtable();
@@ -53,6 +61,7 @@ namespace Elrevia.Tests.P098
             Mono.Cecil.EmbeddedResource res = (Mono.Cecil.EmbeddedResource)satellite.MainModule.Resources[0];
             Assert.Equal("ResourceReaderWriter.Strings.de-DE.resources", res.Name);
             Assert.Equal("Hallo", ReadResources(res.GetResourceStream())["Greeting"]);
+            Clean(dir, "Strings.de-DE");
         }
 
         [Fact]
@@ -66,6 +75,7 @@ namespace Elrevia.Tests.P098
 
             Assert.Null(new TargetBuilder().CreateSingleResourceFile(data));
             Assert.Equal("Hallo", ReadResources(File.OpenRead(target))["Greeting"]);
+            Clean(dir, "Strings.de");
         }
     }
 }
