@@ -3148,9 +3148,8 @@ namespace Elrevia.Vcl.ComCtrls
 
 		/// <summary>
 		/// Adds Node as a secondary entry at index 1, keeping the primary (with none, Node becomes
-		/// the primary). Throws unless
-		/// MultiSelect is on. Validation is deferred unless Validate is set, which allows a batch
-		/// of calls.
+		/// the primary). Throws unless MultiSelect is on. Validation is deferred unless Validate is
+		/// set, which allows a batch of calls.
 		/// </summary>
 		public virtual void Subselect(TTreeNode Node, [DefaultParameterValue(false)] Boolean Validate)
 		{
