@@ -82,7 +82,10 @@ namespace Elrevia.Vcl.TabNotBk
             // made for each string.
             FAccess.Assign(Value);
             // Selects the first page after a rebuild, or -1 when the new list is empty.
-            FPageIndex = FAccess.Count <= 0 ? -1 : 0;
+            if (FAccess.Count <= 0)
+                FPageIndex = -1;
+            else
+                SetPageIndex(0);
         }
 
         internal void WriteTabsPerRow(int Value)
@@ -129,7 +132,7 @@ namespace Elrevia.Vcl.TabNotBk
                     {
                         // Matches the pressed key against the accelerator in each page caption.
                         // The first page that matches wins.
-                        if (Elrevia.Vcl.Forms.Unit.IsAccel(Message.CharCode, ((TTabPage)FPages[I]).Caption))
+                        if (Elrevia.Vcl.Forms.Unit.IsAccel(Message.CharCode, ((TTabPage)FPages[I]).Caption) && CanFocus())
                         {
                             SetFocus();
                             // The page is switched only if focus actually arrived. The key counts
