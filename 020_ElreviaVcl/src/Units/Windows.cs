@@ -180,12 +180,22 @@ namespace Elrevia.Vcl.Units
 		internal extern static IntPtr GetFocus();
 
 		/// <summary>
-		/// These calls read and write only the 32-bit window slots. Their results go through IntPtr
-		/// so that handles and pointers can be stored.
+		/// These calls read and write pointer-sized window slots in a 64-bit process. Their results
+		/// go through IntPtr so that handles and pointers can be stored.
 		/// </summary>
 		[DllImport("user32.dll", EntryPoint="GetWindowLong", CharSet=CharSet.Auto, SetLastError=true), SuppressUnmanagedCodeSecurity()]
 		[return: THandle()]
-		internal extern static IntPtr GetWindowLong([THandle()] IntPtr hWnd, int nIndex);
+		private extern static IntPtr GetWindowLong32([THandle()] IntPtr hWnd, int nIndex);
+
+		[DllImport("user32.dll", EntryPoint="GetWindowLongPtr", CharSet=CharSet.Auto, SetLastError=true), SuppressUnmanagedCodeSecurity()]
+		[return: THandle()]
+		private extern static IntPtr GetWindowLongPtr64([THandle()] IntPtr hWnd, int nIndex);
+
+		[return: THandle()]
+		internal static IntPtr GetWindowLong([THandle()] IntPtr hWnd, int nIndex)
+		{
+			return IntPtr.Size == 8 ? GetWindowLongPtr64(hWnd, nIndex) : GetWindowLong32(hWnd, nIndex);
+		}
 
 		[DllImport("user32.dll", EntryPoint="GetWindowRect", CharSet=CharSet.Ansi, SetLastError=true), SuppressUnmanagedCodeSecurity()]
 		internal extern static LongBool GetWindowRect([THandle()] IntPtr hWnd, out Elrevia.Vcl.Types.TRect lpRect);
@@ -238,7 +248,17 @@ namespace Elrevia.Vcl.Units
 
 		[DllImport("user32.dll", EntryPoint="SetWindowLong", CharSet=CharSet.Auto, SetLastError=true), SuppressUnmanagedCodeSecurity()]
 		[return: THandle()]
-		internal extern static IntPtr SetWindowLong([THandle()] IntPtr hWnd, int nIndex, [THandle()] IntPtr dwNewLong);
+		private extern static IntPtr SetWindowLong32([THandle()] IntPtr hWnd, int nIndex, [THandle()] IntPtr dwNewLong);
+
+		[DllImport("user32.dll", EntryPoint="SetWindowLongPtr", CharSet=CharSet.Auto, SetLastError=true), SuppressUnmanagedCodeSecurity()]
+		[return: THandle()]
+		private extern static IntPtr SetWindowLongPtr64([THandle()] IntPtr hWnd, int nIndex, [THandle()] IntPtr dwNewLong);
+
+		[return: THandle()]
+		internal static IntPtr SetWindowLong([THandle()] IntPtr hWnd, int nIndex, [THandle()] IntPtr dwNewLong)
+		{
+			return IntPtr.Size == 8 ? SetWindowLongPtr64(hWnd, nIndex, dwNewLong) : SetWindowLong32(hWnd, nIndex, dwNewLong);
+		}
 
 		[DllImport("user32.dll", EntryPoint="SetWindowPos", CharSet=CharSet.Ansi, SetLastError=true), SuppressUnmanagedCodeSecurity()]
 		internal extern static LongBool SetWindowPos([THandle()] IntPtr hWnd, [THandle()] IntPtr hWndInsertAfter, int X, int Y, int cx, int cy, uint uFlags);
