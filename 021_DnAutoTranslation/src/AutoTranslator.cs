@@ -226,7 +226,8 @@ namespace DnAutoTranslation
             {
                 if (!trans.Continue())
                     break;
-                atp.Translate(task);
+                if (!atp.Deprecated && atp.Permitted && atp.Activated)
+                    atp.Translate(task);
             }
         }
 
