@@ -365,7 +365,7 @@ namespace DnExcelParser
                                     {
                                         lastGroup = customFile.HandleResource("Excel Sheet", rngGroup.Value2.ToString(), 0, 1);
                                     }
-                                    else if (rngSource.MergeArea.Count == 1) // If cell is empty
+                                    else if (rngGroup.MergeArea.Count == 1) // If cell is empty
                                     {
                                         lastGroup = customFile.HandleResource("Excel Sheet", Properties.Resources.NoGroupDefined, 0, 1);
                                     }
