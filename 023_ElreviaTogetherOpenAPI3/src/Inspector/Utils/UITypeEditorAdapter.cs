@@ -50,8 +50,7 @@ namespace Elrevia.Together.OpenAPI3.Inspector.Utils
 		public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context) 
 		{
 			UITypeEditorEditStyle result = UITypeEditorEditStyle.None;
-			// Called even when _editor is null, unlike EditValue.
-			if (_editor.EditorType == PropertyEditorType.Modal) 
+			if (_editor != null && _editor.EditorType == PropertyEditorType.Modal) 
 			{
 				result = UITypeEditorEditStyle.Modal;
 			}
