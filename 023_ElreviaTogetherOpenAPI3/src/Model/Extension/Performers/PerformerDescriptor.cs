@@ -143,7 +143,7 @@ namespace Elrevia.Together.OpenAPI3.Model.Extension.Performers
 				myMaxCategory = category;
 			}
 			// Categories of 0 or below never affect the minimum, because 0 marks user categories.
-			if (category > 0 && MinimumCategory > category)
+			if (category > 0 && (MinimumCategory == 0 || MinimumCategory > category))
 			{
 				myMinCategory = category;
 			}
@@ -206,7 +206,7 @@ namespace Elrevia.Together.OpenAPI3.Model.Extension.Performers
 			}
 			foreach(DictionaryEntry de in ht)
 			{
-				if (de.Value != other.ht[de.Key])
+				if (!object.Equals(de.Value, other.ht[de.Key]))
 				{
 					return false;
 				}
