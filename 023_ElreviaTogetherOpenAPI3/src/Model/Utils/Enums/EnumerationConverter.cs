@@ -138,8 +138,10 @@ namespace Elrevia.Together.OpenAPI3.Model.Utils.Enums {
         /// <see cref="Elrevia.Together.OpenAPI3.Model.Enums.ReferenceEnumeration" />
         /// <see cref="Elrevia.Together.OpenAPI3.Model.Elements.Reference" />
         public static ReferenceEnumeration CreateReferenceEnumeration(Reference reference) {
-            // A null reference is added as an element, so this enumeration has one element, whose
-            // value is null; hasMoreElements is true until it has been read.
+            // A null reference yields an empty enumeration; hasMoreElements is false from the start.
+            if (reference == null) {
+                return new ReferenceEnumerationImpl(EMPTY);
+            }
             return new ReferenceEnumerationImpl(reference);
         }
         /// <summary>
