@@ -76,7 +76,7 @@ namespace Elrevia.Together.OpenAPI3.Model.Utils.Enums {
         private void nextBase() {
             // If pre is null, the enumeration is empty for good, even when main or post hold
             // elements.
-            if (actual == null) return; // we were invalid or empty from construction
+            if (actual == null) { target = null; return; } // we were invalid or empty from construction
             // Once post is used up, the enumeration ends without going back to an earlier state.
             if (state == 3 && !actual.hasMoreElements()) {
                 // why not Reset() ??  Reset() means that the enumerationn cannot change after construction,
