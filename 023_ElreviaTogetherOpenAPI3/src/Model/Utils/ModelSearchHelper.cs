@@ -214,8 +214,14 @@ namespace Elrevia.Together.OpenAPI3.Model.Utils {
 
 			if (!returnSelf && ("Package" == metaclass || "Project" == metaclass)) {
 
-				// Skipping the entity itself: if it has no parent, the next line throws.
+				// Skipping the entity itself: if it has no parent, null is returned.
 				parent = entity.getParent();
+
+				if (parent == null) {
+
+					return null;
+
+				}
 
 				metaclass = parent.getUniqueName().getMetaclass();
 
