@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 
 using Elrevia.Together.OpenAPI3.Model.Elements;
@@ -45,6 +46,8 @@ namespace Elrevia.Together.OpenAPI3.Model.Utils.UniqueName {
 		/// </summary>
 		private static Random msRandom = new Random((int)Convert.ToInt64(DateTime.Now.Ticks));
 
+		private static HashSet<string> msIssuedUins = new HashSet<string>();
+
 
 
 		public UniqueNameDescriptorAdapter(string sMetaclass, string sName) {
@@ -86,9 +89,12 @@ namespace Elrevia.Together.OpenAPI3.Model.Utils.UniqueName {
 
 			if (mstrUin == null) {
 
-				// Generated once and cached. Random values can repeat, so two descriptors may end
-				// up with the same UIN.
-				mstrUin = ("U" + msRandom.Next(213412412).ToString());
+				// Generated once and cached. A value that was already issued is drawn again.
+				lock (msIssuedUins) {
+					do {
+						mstrUin = ("U" + msRandom.Next(213412412).ToString());
+					} while (!msIssuedUins.Add(mstrUin));
+				}
 
 			}
 
@@ -185,14 +191,14 @@ namespace Elrevia.Together.OpenAPI3.Model.Utils.UniqueName {
 
 
 		/// <summary>
-		/// Adapters without an origin are never equal, even to themselves, which matches the
+		/// Adapters without an origin are equal only to themselves, which matches the
 		/// identity-based hash below.
 		/// </summary>
 		public override bool Equals(object obj) {
 
 			UniqueNameDescriptorAdapter test = obj as UniqueNameDescriptorAdapter;
 
-			bool result = ((mOrigin != null)
+			bool result = ReferenceEquals(this, obj) || ((mOrigin != null)
 
 				&& (test != null)
 
