@@ -534,9 +534,9 @@ namespace Elrevia.Build.Tasks.Cpp
                     // extension. For example, "src\main.cpp" with Suffix "-64" gives "main-64".
                     itemFname = Path.GetFileNameWithoutExtension(Input.ItemSpec) + Input.GetMetadata("Suffix");
                     // The object extension comes from the per-platform table. An unknown
-                    // PlatformTarget makes the dictionary lookup throw. ChangeExtension also drops
-                    // any dot-part left in the base name: "a.b" with ".obj" gives "a.obj".
-                    ObjFilename = Path.ChangeExtension(itemFname, CommonStrings.EXT_OBJs[this.PlatformTarget]);
+                    // PlatformTarget makes the dictionary lookup throw. Any dot-part left in the
+                    // base name is kept: "a.b" with ".obj" gives "a.b.obj".
+                    ObjFilename = Path.ChangeExtension(itemFname + ".", CommonStrings.EXT_OBJs[this.PlatformTarget]);
 
                     if (OutputDir != null && OutputDir.Length > 0)
                     {
