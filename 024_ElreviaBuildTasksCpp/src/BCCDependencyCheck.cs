@@ -67,10 +67,10 @@ namespace Elrevia.Build.Tasks.Cpp
 
             // We want to use UTF8 encoding since the BCC compiler expects this. Convert the strings to a byte array
             // then we can marshal this instead.
-            byte[] nativeObjName = Encoding.UTF8.GetBytes(objName);
-            // The arrays carry no terminating zero byte, so the native side receives only the raw
-            // UTF-8 bytes.
-            byte[] nativeCppName = Encoding.UTF8.GetBytes(cppName);
+            byte[] nativeObjName = Encoding.UTF8.GetBytes(objName + "\0");
+            // The arrays end with a terminating zero byte, so the native side receives
+            // zero-terminated UTF-8 bytes.
+            byte[] nativeCppName = Encoding.UTF8.GetBytes(cppName + "\0");
             return CppShouldCompile(nativeCppName, nativeObjName);
         }
     }
