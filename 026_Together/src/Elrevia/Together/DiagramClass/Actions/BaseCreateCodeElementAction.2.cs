@@ -112,7 +112,7 @@ namespace Elrevia.Together.DiagramClass.Actions
 
 			Reference reference = objContext.Subject as Reference;
 
-			return reference.getParentReference() is ReferenceCollection;
+			return reference != null && reference.getParentReference() is ReferenceCollection;
 		}
 	}
 }
