@@ -147,7 +147,7 @@ namespace Elrevia.Together.DiagramClass.Actions
         	while (enumEntities.hasMoreElements())
         	{
         		Entity childEntity = enumEntities.next();
-        		if (CheckCriteria(childEntity, sFullName, sType, GetRealSubject(objContext)))
+        		if (CheckCriteria(childEntity, sFullName, sType, (Entity) GetRealSubject(objContext)))
         		{
         			aryRes.Add(CreateMenuAction(childEntity, objContext, false));
         			
@@ -166,7 +166,7 @@ namespace Elrevia.Together.DiagramClass.Actions
 			while (enumRefs.hasMoreElements())
 			{
 				Entity childEntity = enumRefs.next().getEntity();
-        		if (CheckCriteria(childEntity, sFullName, sType, GetRealSubject(objContext)))
+        		if (CheckCriteria(childEntity, sFullName, sType, (Entity) GetRealSubject(objContext)))
         		{
         			// Skips entities already listed from the package, so a class in both places
         			// appears once.
