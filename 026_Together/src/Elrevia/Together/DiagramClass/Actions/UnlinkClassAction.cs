@@ -55,8 +55,8 @@ public class UnlinkClassAction : BaseDiagramAction
 		bool bRet = false;
 
 		if (this.CanApply(objContext)) {
-			// This writes to the raw context subject, while the check above used GetRealSubject.
-			Element subject = objContext.Subject;
+			// This writes to the real subject, the same element the check above used.
+			Entity subject = this.GetRealSubject(objContext);
 			if (subject != null) {
 				// An empty Instantiates value is how the link is cleared; the class element itself
 				// is left untouched.
