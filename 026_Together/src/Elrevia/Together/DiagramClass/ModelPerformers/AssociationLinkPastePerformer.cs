@@ -49,7 +49,7 @@ public class AssociationLinkPastePerformer : BasicPasteLinkPerformer {
             }
         }
         // When both ends sit on the link's parent, each end maps to its pasted copy if one exists.
-        // The client otherwise falls back to the new parent and the supplier to its old id.
+        // Each end otherwise falls back to the new parent.
         if (supplierId == parentId && clientParentId == parentId) {
             newClientId = Buffer.getCreatedId(clientParentId);
             // getCreatedId values of zero or less mean the element was not recreated in this
@@ -59,7 +59,7 @@ public class AssociationLinkPastePerformer : BasicPasteLinkPerformer {
             }
             newSupplierId = Buffer.getCreatedId(supplierId);
             if (newSupplierId <= 0) {
-                newSupplierId = supplierId;
+                newSupplierId = newParentId;
             }
         } else {
             newClientId = Buffer.getCreatedId(clientParentId);
