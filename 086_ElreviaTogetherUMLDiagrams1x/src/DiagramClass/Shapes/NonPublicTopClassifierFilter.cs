@@ -17,6 +17,9 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Shapes
         /// </summary>
         public override bool isToHide(IDiagramElement diagramElement) {
 			Entity parent = diagramElement.ElementEntity.getParent();
+			if (parent == null) {
+				return false;
+			}
 			String metaclass = parent.getUniqueName().getMetaclass();
 
 			// The visibility check is evaluated only when the parent is a Package or Project.
