@@ -88,7 +88,7 @@ namespace Elrevia.Together.DiagramClass.Properties
 					string s = ModelElement.getMetaInfo().TheMetaclass ;
 					if ( s == "Attribute" || s == "Operation")
 					{
-						if ( pMetaInfo.TheMetaType != "mt:Module" )
+						if ( pMetaInfo.TheMetaType != "mt:Module" && list.Count > 0 )
 						{
 							// Delphi attributes and operations outside modules get "published"
 							// inserted second, right after "public".
