@@ -97,7 +97,7 @@ namespace Elrevia.Together.DiagramClass.Viewmap {
 			// "x.C".
 			string[] impls = implementsText.Split(new char[] {','});
 			for (int i = 0; i < impls.Length; i++) {
-				string name = getRefClassNameString(diagel, impls[i]);
+				string name = getRefClassNameString(diagel, impls[i].Trim());
 				if (name.Length > 0) {
 					if (buffer.Length > 0)
 						buffer.Append("\r\n");
@@ -110,8 +110,8 @@ namespace Elrevia.Together.DiagramClass.Viewmap {
 		/// <summary>
 		/// Returns the trimmed name when its qualifier differs from the element's namespace,
 		/// otherwise "". A name with no dot has the qualifier "", so it shows only when the element
-		/// has a namespace. The qualifier is taken before trimming, so a leading space is kept in
-		/// it.
+		/// has a namespace. The qualifier is taken before trimming, so the implements list trims
+		/// each entry first.
 		/// </summary>
 		private string getRefClassNameString(IDiagramElement diagel, string classname) {
 			if (classname == null) return "";
