@@ -65,7 +65,7 @@ namespace Elrevia.Together.DiagramClass.Viewmap {
 			// the element's own namespace are left out.
 			string[] impls = extendsText.Split(new char[] {','});
 			for (int i = 0; i < impls.Length; i++) {
-				string name = getRefClassNameString(diagel, impls[i]);
+				string name = getRefClassNameString(diagel, impls[i].Trim());
 				if (name.Length > 0) {
 					if (buffer.Length > 0)
 						buffer.Append("\r\n");
@@ -76,8 +76,8 @@ namespace Elrevia.Together.DiagramClass.Viewmap {
 		}
 
 		/// <summary>
-		/// Unlike the class version this returns the name untrimmed, so text after a comma keeps
-		/// its leading space.
+		/// Unlike the class version this returns the name untrimmed, so the caller trims each
+		/// entry first.
 		/// </summary>
 		private string getRefClassNameString(IDiagramElement diagel, string classname) {
 			if (classname == null)
