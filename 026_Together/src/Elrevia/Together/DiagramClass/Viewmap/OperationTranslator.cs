@@ -338,7 +338,7 @@ internal class OperationTranslator
 			[] attrArray = temp.Split(new char[]{ ' ', '\t'});
 
 		// With a colon in the text before the parameters, the type comes from "name:type" in the
-		// last word instead of from the word before the name.
+		// word holding the colon, plus any words after it, instead of from the word before the name.
 		bool 
 			isReturnTypePresent = tmpStr.IndexOf(':') != -1;
 
@@ -366,15 +366,15 @@ internal class OperationTranslator
 					returnType = attrArray[i];
 				}
 			}
-			else if(i == attrArray.Length - 1)//name
+			else if(i == attrArray.Length - 1 || (isReturnTypePresent && attrArray[i].IndexOf(':') != -1))//name
 			{					
-				// The last word is the name; with a colon it is split as "name:type", so a word
-				// with no colon here would leave vp holding only one entry.
+				// The last word is the name, or with a colon the word holding it, split as
+				// "name:type"; words after that word belong to the type.
 				if(isReturnTypePresent)
 				{
 					String[] vp = attrArray[i].Split(new char[]{':'});
 					alterAttribute(entity, vp[0], isOperatorStatement);
-					returnType = vp[1];
+					returnType = (vp[1] + " " + String.Join(" ", attrArray, i + 1, attrArray.Length - i - 1)).Trim();
 					break;
 				}
 				else
