@@ -144,17 +144,17 @@ internal class PropertyTranslator
                     AttributeProperties.TYPE_NAME, 
                     attrArray[i] );
             }
-            else if(i == attrArray.Length - 1)//name
+            else if(i == attrArray.Length - 1 || (isTypePresent && attrArray[i].IndexOf(':') != -1))//name
             {
                 if(isTypePresent)
                 {
-                    // A colon within the text that is not in the last word leaves vp with one
-                    // entry here.
+                    // The word holding the colon is split as "name:type"; words after it
+                    // belong to the type.
                     String[] vp = attrArray[i].Split(new char[]{':'});
                     alterAttribute(entity, vp[0]);
 					InplaceUtils.setPropertyValue(entity, 
                         AttributeProperties.TYPE_NAME, 
-                        vp[1] );
+                        (vp[1] + " " + String.Join(" ", attrArray, i + 1, attrArray.Length - i - 1)).Trim() );
                     break;
                 }
                 alterAttribute(entity, attrArray[i]);
