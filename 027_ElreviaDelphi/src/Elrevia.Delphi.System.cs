@@ -392,11 +392,19 @@ namespace Elrevia.Delphi
 						// match declared on a single type, so the nearest declaration wins.
 						Elrevia.Delphi.Units.System.CurrentException = e;
 						for (FType = Self.InstanceType(); (result == null) && (FType != null); FType = FType.BaseType)
-							result = FType.GetMethod(AName, BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.InvokeMethod);
+							result = FindDeclaredMethod(FType, AName);
 						Elrevia.Delphi.Units.System.CurrentException = null;
 					}
 				else result = null;
 			return result;
+		}
+
+		private static MethodInfo FindDeclaredMethod(Type AType, String AName)
+		{
+			foreach (MethodInfo LMethod in AType.GetMethods(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.InvokeMethod))
+				if (LMethod.Name == AName)
+					return LMethod;
+			return null;
 		}
 
 		[TMethod(36u)]
