@@ -437,7 +437,7 @@ namespace Elrevia.Delphi {
         }
         
         /// <summary>
-        /// Closes the underlying streams directly, without going through the reader or writer. Then
+        /// Flushes any pending writer text, then closes the underlying streams directly. Then
         /// it clears both references and marks the record closed, so a later Open passes the mode
         /// check. This is safe to call on an already closed record and always returns 0.
         /// </summary>
@@ -448,6 +448,7 @@ namespace Elrevia.Delphi {
                 ((StreamReader)(object)(t.Reader)).BaseStream.Close();
             }
             if (t.Writer != null) {
+                ((StreamWriter)(object)(t.Writer)).Flush();
                 ((StreamWriter)(object)(t.Writer)).BaseStream.Close();
             }
             t.Reader = null;
