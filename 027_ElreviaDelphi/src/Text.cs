@@ -183,6 +183,11 @@ public class Text
     {
         int Result;
         int i; int a;
+        if (Mode != fmInput)
+        {
+            Units.System.SetInOutRes(104);
+            return 0;
+        }
         // Leading blanks and line breaks are skipped first, so numbers can be spread across lines.
         if (!SeekEof())
         {
@@ -229,6 +234,11 @@ public class Text
     {
         Int64 Result;
         int i; int a;
+        if (Mode != fmInput)
+        {
+            Units.System.SetInOutRes(104);
+            return 0;
+        }
         if (!SeekEof())
         {
             i = Reader.Peek();
@@ -271,6 +281,11 @@ public class Text
     {
         UInt64 Result;
         int i; int a;
+        if (Mode != fmInput)
+        {
+            Units.System.SetInOutRes(104);
+            return 0;
+        }
         if (!SeekEof())
         {
             i = Reader.Peek();
@@ -368,6 +383,11 @@ public class Text
     {
         double Result; 
         int i; int a;
+        if (Mode != fmInput)
+        {
+            Units.System.SetInOutRes(104);
+            return 0;
+        }
         if (!SeekEof())
         {
             i = Reader.Peek();
@@ -429,7 +449,7 @@ public class Text
     public Text WriteWideChar(char Ch, int Width)
     {
         // Tests the bits of fmOutput (fmInput + 1). A Mode of 0 fails and sets result 105.
-        if ((Mode & (ushort)(fmInput + 1)) != 0)
+        if ((Mode & (ushort)(fmInput + 1)) == (ushort)(fmInput + 1))
         {
             if (Width > 1) WriteSpaces(Width - 1);
             Writer.Write((char)Ch);
@@ -457,7 +477,7 @@ public class Text
     /// </summary>
     public Text WriteWideString([In] string S, int Width)
     {
-        if ((Mode & (ushort)(fmInput + 1)) != 0)
+        if ((Mode & (ushort)(fmInput + 1)) == (ushort)(fmInput + 1))
         {
             if (Width > 0) WriteSpaces(Width - (S?.Length ?? 0));
             Writer.Write(S);
@@ -478,8 +498,8 @@ public class Text
 
     public Text WriteShortString([In] ShortString s, int Width)
     {
-        // The buffer is set to length 255 before conversion.
-        Units.System.SetLength(ref s.Data, 255);
+        // The buffer is set to length 256 before conversion.
+        Units.System.SetLength(ref s.Data, 256);
         Text Result = WriteWideString(Units.System.ShortStringToString(s.Data), Width);
         return Result;
     }
@@ -515,7 +535,7 @@ public class Text
     /// </summary>
     public void WriteLn()
     {
-        if ((Mode & (ushort)(fmInput + 1)) != 0)
+        if ((Mode & (ushort)(fmInput + 1)) == (ushort)(fmInput + 1))
         {
             Writer.WriteLine();
             Writer.Flush();
