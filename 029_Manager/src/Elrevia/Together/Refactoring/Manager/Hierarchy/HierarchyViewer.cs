@@ -241,6 +241,9 @@ namespace Elrevia.Together.Refactoring.Manager.Hierarchy {
     #region Actions
     private void tree_DoubleClick(object sender, EventArgs e) {
       // The Tag set by SciNode holds the SciClass of the node.
+      if (tv.SelectedNode == null) {
+        return;
+      }
       SciClass sClass= tv.SelectedNode.Tag as SciClass;
 
       try {
