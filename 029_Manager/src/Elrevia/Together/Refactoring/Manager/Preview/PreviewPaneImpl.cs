@@ -155,9 +155,9 @@ namespace Elrevia.Together.Refactoring.Manager.Preview
     public static void closeAllPerformed()
     {
       int count = MessagePaneManager.Instance.GetSize(RefactoringPaneType.Instance);
-      // Count is read once while panes are removed inside the loop, so indexes move down after
-      // each removal and the pane following a removed one is not visited in that pass.
-      for (int i = 0; i < count; i++)
+      // Panes are visited from the last index down, so a removal inside the loop does not move
+      // the indexes of panes still to be visited.
+      for (int i = count - 1; i >= 0; i--)
       {
         PreviewPaneImpl pane = MessagePaneManager.Instance.GetPane(RefactoringPaneType.Instance, i) as PreviewPaneImpl;
         if (pane != null && pane._worker != null && pane._worker.getState() == RefactoringWorker.State.DONE)
