@@ -29,7 +29,7 @@ namespace Elrevia.Studio.Refactoring
 
 		public FileIdentifierCache(bool caseSensitive)
 		{
-			if (caseSensitive)
+			if (!caseSensitive)
 				identifiers = new Hashtable(StringComparer.CurrentCultureIgnoreCase);
 			else
 				identifiers = new Hashtable();
