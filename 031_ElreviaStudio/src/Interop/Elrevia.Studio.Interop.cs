@@ -881,9 +881,9 @@ namespace Elrevia.Studio.Interop
             if (parentProp != null)
             {
                 Type parentType = parentProp.PropertyType;
-                // Reference types and arrays share state with the parent, so after the set the
+                // Value types and arrays do not share state with the parent, so after the set the
                 // changed object is written back into the parent's property as well.
-                changedParent = (!parentType.IsValueType || parentType.IsArray);
+                changedParent = (parentType.IsValueType || parentType.IsArray);
             }
 
             if (target != null)
@@ -892,7 +892,7 @@ namespace Elrevia.Studio.Interop
                 // can record undo state.
                 props[index].SetValue(target, value);
 
-                // If the parent is a reference type or an array, push the value back into
+                // If the parent is a value type or an array, push the value back into
                 // the parent as well.
                 if (changedParent && parentProp != null)
                 {
