@@ -161,6 +161,7 @@ namespace Elrevia.Studio.Interop
           events.SelectedItemUsed-=new ToolboxItemEventHandler(this.OnToolUsed);
           events.ToolboxItemAdded -= new ToolboxItemAddedEventHandler(this.OnToolboxItemAdded);
           events.ToolboxItemRemoved -= new ToolboxItemEventHandler(this.OnToolboxItemRemoved);
+          events.ToolboxServiceRefresh -= new EventHandler(this.OnToolboxRefresh);
         }
 
         // Looked up through ElreviaIDE rather than serviceProvider, so it may be a different
@@ -394,7 +395,7 @@ namespace Elrevia.Studio.Interop
           host = null;
         // Returns null when the selected tool was never mirrored into the table.
         ToolboxItem item = toolboxService.GetSelectedToolboxItem(host);
-        return (IElreviaToolItem) elreviaToolItems[item];
+        return item == null ? null : (IElreviaToolItem) elreviaToolItems[item];
       }
 
       set 
