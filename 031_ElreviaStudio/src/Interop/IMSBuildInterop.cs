@@ -308,8 +308,12 @@ namespace Elrevia.Studio.Interop
                             // Clears the path set before the build so the next build fills it
                             // again from whatever project is then loaded.
                             hostObject.SetProjectFullPath("");
-                            // Only hosts of type IBDSHostObject are detached here; any other host
-                            // object stays on its task.
+                            // Hosts of type IBDSHostObject are always detached here; any other host
+                            // object is detached only when it was registered here.
+                            task.HostObject = null;
+                        }
+                        else if (hostObjects.ContainsValue(task.HostObject))
+                        {
                             task.HostObject = null;
                         }
                     }
