@@ -490,7 +490,7 @@ namespace Elrevia.Studio.Interop
       // any more and which will make for
       // a compile error.
 
-      ITypeResolutionService typeResService = (ITypeResolutionService) this.owningProject.GetService(typeof(ITypeResolutionService));
+      ITypeResolutionService typeResService = (this.owningProject == null) ? null : (ITypeResolutionService) this.owningProject.GetService(typeof(ITypeResolutionService));
 
       if (this.CodeDomManager.GetRootInfo(out unusedNamespace, out rootType))
       {
