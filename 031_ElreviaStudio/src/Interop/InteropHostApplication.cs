@@ -357,8 +357,9 @@ namespace Elrevia.Studio.Interop
 
 		private void OnTransactionOpened(object sender, EventArgs args)
 		{
+			if (!inTransaction)
+				transactionSelectionChanged = false;
 			inTransaction = true;
-			transactionSelectionChanged = false;
 		}
 
 		private void OnTransactionClosed(object sender, DesignerTransactionCloseEventArgs args)
@@ -506,7 +507,7 @@ namespace Elrevia.Studio.Interop
 				HandleSelectionChanged();
 
 			// Leaves the inspector empty when no designer ended up being watched.
-			if ((currentDesignerHost == null) && (interopPropInspService.Selection != null))
+			if (!selectingObjects && (currentDesignerHost == null) && (interopPropInspService.Selection != null))
 				interopPropInspService.Selection = null;
 		}
 
