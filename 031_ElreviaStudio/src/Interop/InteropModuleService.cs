@@ -563,7 +563,8 @@ namespace Elrevia.Studio.Interop
 			{
 				Marshal.FinalReleaseComObject(options);
 				options = null;
-				Marshal.FinalReleaseComObject(configurations);
+				if (configurations != null)
+					Marshal.FinalReleaseComObject(configurations);
 				configurations = null;
 			}
 
@@ -678,7 +679,7 @@ namespace Elrevia.Studio.Interop
 				{
 					// Setting a new list disposes the previous one, including when the new value
 					// is null.
-					if (dependencies != null)
+					if (dependencies != null && dependencies != value)
 						((IDisposable)dependencies).Dispose();
 					dependencies = value;
 				}
@@ -1000,7 +1001,12 @@ namespace Elrevia.Studio.Interop
 					if (doDispose)
 					{
 						foreach (IOTAProject project in projects)
+						{
+							IInteropModule interopModule = ((OTAModule)project).InteropModule;
+							if (interopModule != null)
+								InteropModuleService.ModuleDestroyed(interopModule);
 							((IDisposable)project).Dispose();
+						}
 					}
 					projects = null;
 				}
