@@ -443,6 +443,8 @@ namespace Elrevia.Studio.Interop
 			if (!this.attributesSet)
 			{
 				this.attributesSet = true;
+				attributes = 0;
+				propFlags = PropFlags.pfNone;
 				object instance = Instance;
 				TypeConverter converter = Converter;
 				bool excludeProp = false;
