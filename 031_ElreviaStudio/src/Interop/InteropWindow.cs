@@ -109,9 +109,10 @@ namespace Elrevia.Studio.Interop
 
     public void Dispose()
     {
-      // The host is disposed before the control is reparented to its original parent.
+      // The control is reparented to its original parent before the host is disposed.
       if (this.host != null && this.host != null)
       {
+        c.Parent = this.oldParent;
         ((IDisposable)host).Dispose();
         host = null;
       }
