@@ -750,8 +750,8 @@ namespace Elrevia.Studio.Interop
 						for (int i = 0; i < atts.Count; i++)
 						{
 							XmlAttribute att = atts.Item(i) as XmlAttribute;
-							// Attributes are scanned in document order. If Project matches, the
-							// loop breaks, so a Condition attribute written after Project is never
+							// Attributes are scanned in document order. A matching Project does not
+							// stop the scan, so a Condition attribute written after Project is still
 							// checked.
 							if (att.LocalName.Equals("Project"))
 							{
@@ -763,11 +763,10 @@ namespace Elrevia.Studio.Interop
 								{
 									deleteNode = importNode;
 									importPos = i;
-									break;
 								}
 							}
-							// Reached when Condition comes before Project. A mismatch here rejects
-							// this Import and moves on to the next one.
+							// Checked whether Condition comes before or after Project. A mismatch
+							// here rejects this Import and moves on to the next one.
 							if (att.LocalName.Equals("Condition"))
 							{
 								if (condition != null)
@@ -776,6 +775,7 @@ namespace Elrevia.Studio.Interop
 									if (!condition.Equals(val, StringComparison.OrdinalIgnoreCase))
 									{
 										deleteNode = null;
+										importPos = -1;
 										break;
 									}
 								}
