@@ -734,10 +734,11 @@ namespace Elrevia.Studio.Interop
 				objs = value;
 				ClearLists();
      
-				// Duplicate entries in value make Hashtable.Add throw; this runs before the null
-				// check, so a null array throws here.
-				for (int i = 0; i < objs.Length; i++) 
-					objsHash.Add(objs[i], objs[i]);
+				// Duplicate entries in value make Hashtable.Add throw; a null array adds nothing
+				// here.
+				if (objs != null)
+					for (int i = 0; i < objs.Length; i++) 
+						objsHash.Add(objs[i], objs[i]);
 				
 				// If we don't have any objects, then we're done
 				//
