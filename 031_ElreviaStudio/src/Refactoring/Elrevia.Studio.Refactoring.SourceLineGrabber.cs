@@ -22,6 +22,7 @@ namespace Elrevia.Studio.Refactoring {
 		private string Buffer = null;
 		private int BufferIndex = 0;
 		private bool AtEOF = false;
+		private Decoder decoder = Encoding.UTF8.GetDecoder();
 
 		private bool GetReader(string FileName) {
 			try {
@@ -38,6 +39,7 @@ namespace Elrevia.Studio.Refactoring {
 				LineStartFilePos = 0;
 				FilePos = 0;
 				AtEOF = false;
+				decoder = Encoding.UTF8.GetDecoder();
 				return true;
 			} catch {
 				return false;
@@ -61,9 +63,11 @@ namespace Elrevia.Studio.Refactoring {
 				byte[] b = reader.Read(MAX_LINE_LENGTH, 0);
 				if(b.Length != MAX_LINE_LENGTH)
 					AtEOF = true;
-				// A multi-byte UTF-8 character split across two reads decodes incorrectly at the
-				// join.
-				string NewBuffer = Encoding.UTF8.GetString(b, 0, b.Length);
+				// A multi-byte UTF-8 character split across two reads is carried over by the
+				// decoder to the next read.
+				char[] chars = new char[decoder.GetCharCount(b, 0, b.Length, AtEOF)];
+				decoder.GetChars(b, 0, b.Length, chars, 0, AtEOF);
+				string NewBuffer = new string(chars);
 				
 				if(Buffer == null)
 					Buffer = NewBuffer;
@@ -84,15 +88,17 @@ namespace Elrevia.Studio.Refactoring {
 				CheckBuffer();
 				PreviousBufferIndex = BufferIndex;
 				LineStartFilePos = FilePos;
-				// A line with no '\n' before the end of the buffer runs past it and throws.
-				while(Buffer[BufferIndex] != '\n') {
+				// A line with no '\n' before the end of the buffer ends at the buffer end.
+				while(BufferIndex < Buffer.Length && Buffer[BufferIndex] != '\n') {
 					// FilePos counts bytes, not characters; for example "é" adds 2.
 					FilePos += System.Text.Encoding.UTF8.GetByteCount(Buffer.Substring(BufferIndex, 1));
 					BufferIndex++;
 				}
 				CurrentLineIndex++;
-				FilePos++; //Size of the '\n'
-				BufferIndex++;
+				if(BufferIndex < Buffer.Length) {
+					FilePos++; //Size of the '\n'
+					BufferIndex++;
+				}
 
 			} while(CurrentLineIndex != LineIndex);
 			// The returned line includes its trailing '\n'.
