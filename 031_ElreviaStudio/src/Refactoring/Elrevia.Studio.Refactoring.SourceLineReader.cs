@@ -89,7 +89,7 @@ namespace Elrevia.Studio.Refactoring
       filename = info.fileName;
 
       // If we only asked for the same line as last time, return same result as last time.
-      if (lastLineStart == lineStart) {
+      if (lastLineStart == lineStart && filename == lastFilename) {
         lineText = lastLineText;
         return;
       }
