@@ -620,6 +620,8 @@ namespace Elrevia.Studio.Refactoring
 						srcEditor.GetEditView(0).Buffer.Undo();
 					}
 					RemoveEditorWatches();
+					undoLabel = null;
+					refactoringApplied = false;
 				}
 				else if(ElreviaIDE.UIService.ShowMessage(GlobalResources.GetString("strUndoRefactoring"),
 					GlobalResources.GetString("strUndoRefactoringCaption"), MessageBoxButtons.YesNo) == DialogResult.Yes)
