@@ -10,6 +10,7 @@ namespace Elrevia.Studio.Refactoring
 		#region Private fields 
 
 		static private Control	invoker;			// Control to use for Invoke calls
+		static private System.Threading.Thread	uiThread;	// Thread that raises Idle
 
 		#endregion
 
@@ -35,7 +36,7 @@ namespace Elrevia.Studio.Refactoring
 
 		/// <summary>
 		/// The control is created, and the idle handler hooked, only once; a later call only
-		/// recreates a missing handle. The handle must exist before Invoke, or InvokeRequired
+		/// recreates a missing handle, and only on the thread that raises Idle. The handle must exist before Invoke, or InvokeRequired
 		/// reports false from any thread and the call would run on the wrong one.
 		/// </summary>
 		static private void CreateInvoker()
@@ -52,7 +53,7 @@ namespace Elrevia.Studio.Refactoring
 			}
 
 			// Make sure the invoker has a handle
-			if (!invoker.IsHandleCreated)
+			if (!invoker.IsHandleCreated && System.Threading.Thread.CurrentThread == uiThread)
 				invoker.CreateControl();
 		}
 		/// <summary>
@@ -60,6 +61,8 @@ namespace Elrevia.Studio.Refactoring
 		/// </summary>
 		static private void OnIdle (object s, EventArgs a)
 		{
+			uiThread = System.Threading.Thread.CurrentThread;
+
 			// Make sure the invoker has a handle
 			if (invoker != null && !invoker.IsHandleCreated)
 				invoker.CreateControl();
@@ -78,8 +81,8 @@ namespace Elrevia.Studio.Refactoring
 		#region Constructor
 
 		/// <summary>
-		/// Runs on first use of the class, so the handle belongs to whichever thread touches it
-		/// first; that should be the user-interface thread.
+		/// Runs on first use of the class; the handle itself is made on the thread that raises
+		/// Idle, which is the user-interface thread.
 		/// </summary>
 		static RefactoringEngine()
 		{
