@@ -55,7 +55,7 @@ namespace Elrevia.Studio
 				Modification mod = (Modification) modifications[i];
 				// Compared against the stored offset, which has already had fileBase subtracted.
 				// Only the first matching deletion is removed.
-				if (mod is DeleteText && mod.offset == offset) {
+				if (mod is DeleteText && mod.offset == offset - fileBase) {
 					modifications.Remove(mod);
 					return;
 				}
