@@ -60,7 +60,7 @@ namespace Elrevia.Studio.ToolsAPI
 					while (xmlReader.Name != "members" && !xmlReader.EOF)
 					{
 						if (xmlReader.NodeType != XmlNodeType.Element)
-							xmlReader.MoveToContent();
+							xmlReader.Read();
 						else
 							xmlReader.Skip();
 					}
