@@ -223,7 +223,7 @@ namespace Elrevia.Together.Diagram.Core
 
         public void update()
         {
-            batchupdate(false);
+            update(false, 3);
         }
 
         public void update(bool isDelta, int notifyMode)
