@@ -565,9 +565,8 @@ namespace Elrevia.Together.Diagram.Core
 
         private bool DrawingViewFocused()
         {
-            // Throws if no view has been created yet, because DiagramView is read without a null
-            // check.
-            bool result = (DiagramView.Diagram != null) &&
+            // Reports false when no view has been created yet, or after Close.
+            bool result = (DiagramView != null) && (DiagramView.Diagram != null) &&
                           DiagramDrawingManagerAccess.Manager.InplaceEditorManager.IsInplaceEditorShown(DiagramView);
             return result;
         }
@@ -1043,13 +1042,12 @@ namespace Elrevia.Together.Diagram.Core
 
             /// <summary>
             /// Returns true when diagel is an ancestor of nested, or the parent of the element that
-            /// nested references as a property. The loop stops once an element has no parent, so
-            /// the topmost ancestor is never compared. The loop also starts from nested.Parent
-            /// without checking it, so a nested element with no parent makes this throw.
+            /// nested references as a property. Every ancestor up to the topmost is compared, and
+            /// a nested element with no parent has no ancestors to compare.
             /// </summary>
             static private bool areRelated(IDiagramElement diagel, IDiagramElement nested)
             {
-                for (IDiagramElement parentDiagel = nested.Parent; parentDiagel.Parent != null; parentDiagel = parentDiagel.Parent)
+                for (IDiagramElement parentDiagel = nested.Parent; parentDiagel != null; parentDiagel = parentDiagel.Parent)
                 {
                     if (parentDiagel.Equals(diagel))
                     {
