@@ -149,9 +149,9 @@ namespace Elrevia.Together.Diagram.Core
 		{        
 			bool           ret      = false;
             
-			// Library-imported or filtered elements never get an editor. A null element passes
-			// this check and is handled by the null checks that follow.
-			if(!isEditable(diagElement))
+			// Library-imported or filtered elements never get an editor. A null element gets no
+			// editor either.
+			if(diagElement == null || !isEditable(diagElement))
 			{
 				return false;
 			}
