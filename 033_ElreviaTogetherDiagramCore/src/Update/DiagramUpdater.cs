@@ -315,7 +315,7 @@ namespace Elrevia.Together.Diagram.Core.Update
 				{
 					return null;
 				}
-				if (diagramElement == null || !DEUtil.IsElementOnDiagram(diagramElement))
+				if (diagramElement != null && !DEUtil.IsElementOnDiagram(diagramElement))
 				{
 					return null;
 				}
