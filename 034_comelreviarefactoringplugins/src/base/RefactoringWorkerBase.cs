@@ -476,7 +476,7 @@ namespace com.elrevia.refactoring.plugins.@base
 			{
 				System.String newName;
 				sci.SciClass containingClass = sci_Renamed.SciTools.getContainingClass(node);
-				sci_Renamed.ImportManager managerForFile = getImportManager(containingClass);
+				sci_Renamed.ImportManager managerForFile = (containingClass != null)?getImportManager(containingClass):new sci_Renamed.ImportManager();
 				System.String importStr = (_destinationPostfix.Length > 0)?_destinationNamespaceName + "." + _destinationPostfix:_destinationNamespaceName;
 				// A reference outside any class, or a move into a class with the source's name,
 				// always gets the fully qualified destination name.
