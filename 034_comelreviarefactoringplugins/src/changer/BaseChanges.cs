@@ -459,9 +459,9 @@ namespace com.elrevia.refactoring.plugins.changer
 				return null;
 			}
 			int localBaseOffset = getBaseOffset();
-			// Inserting after the anchor uses its end offset plus one, so an anchor ending at 40
-			// gives an insert at 41.
-			int offset = before ? insertedStart : insertedEnd + 1;
+			// Inserting after the anchor uses its exclusive end offset, so an anchor ending at 40
+			// gives an insert at 40.
+			int offset = before ? insertedStart : insertedEnd;
 			TextualChange result = new TextualChange(
 				this, offset - localBaseOffset, offset - localBaseOffset, newText);
 			changes.add(result);
