@@ -178,9 +178,13 @@ namespace com.elrevia.refactoring.plugins.changer
             {
                 ((com.elrevia.tg.sci.SciDelphiHelper)sourceMember.getProject().getLanguageHelper()).setAccessorsPastePolicy((com.elrevia.tg.sci.SciCompoundMember)sourceMember, false);
             }
-            // With toCut the source member is removed from its class; if the paste below is
-            // refused, the method returns null and the cut member is not put back.
-            com.elrevia.tg.sci.SciMember targetMember = (!toCut) ? (com.elrevia.tg.sci.SciMember)sourceMember.copy() : (com.elrevia.tg.sci.SciMember)sourceMember.cut();
+            // With toCut the source member is removed from its class only when the destination
+            // accepts it; otherwise the source stays in place and the method returns null.
+            com.elrevia.tg.sci.SciMember targetMember = (com.elrevia.tg.sci.SciMember)sourceMember.copy();
+            if (toCut && destinationClass.canPaste(targetMember, anchor, before))
+            {
+                targetMember = (com.elrevia.tg.sci.SciMember)sourceMember.cut();
+            }
             if (deph)
             {
                 ((com.elrevia.tg.sci.SciDelphiHelper)sourceMember.getProject().getLanguageHelper()).setAccessorsPastePolicy((com.elrevia.tg.sci.SciCompoundMember)sourceMember, true);
