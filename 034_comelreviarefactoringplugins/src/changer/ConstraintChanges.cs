@@ -19,7 +19,8 @@ namespace com.elrevia.refactoring.plugins.changer
 		[JavaFlags(4)]
         public override System.String createOldText()
 		{
-			return template.getConstraintsList().getText();
+			com.elrevia.tg.sci.SciTemplateConstraintsList csInt = template.getConstraintsList();
+			return csInt != null ? csInt.getText() : "";
 		}
 
 		[JavaFlags(4)]
