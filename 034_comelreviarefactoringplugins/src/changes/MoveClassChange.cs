@@ -86,9 +86,9 @@ namespace com.elrevia.refactoring.plugins.changes
             }
             catch (RefactoringException)
             {
-                // On failure the preview nodes keep their old open info and the move is silently
-                // abandoned.
-                return ;
+                // On failure the preview nodes keep their old open info and the error is passed
+                // on to the caller.
+                throw;
             }
             SciClass movedClass = project.findClass(this.destination + '.' + this.toMove.getName());
             SciClassPartEnumeration parts = movedClass.getParts();
