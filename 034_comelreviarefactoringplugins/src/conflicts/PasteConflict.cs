@@ -39,6 +39,7 @@ namespace com.elrevia.refactoring.plugins.conflicts
 		///		 
 		protected internal/*protected*/ override void analyzeConflict()
 		{
+			base.analyzeConflict();
 			if (destination != null)
 			{
 				// No problem is reported when the destination is null or accepts the object.
