@@ -104,6 +104,8 @@ namespace com.elrevia.refactoring.plugins.delete
 								getChanger().addAffectedFile(parts.nextSciClassPart().getContainingFile());
 							}
 						}
+						else
+							getChanger().addAffectedFile(aClass.getContainingFile());
 						break;
 						
 					default: 
