@@ -53,7 +53,7 @@ namespace com.elrevia.refactoring.plugins.extractMethod
                         resultSet.parmPrototypes.add(variable);
                     }
                 }
-                else if (!resultSet.parmPrototypes.contains(variable))
+                else if (!resultSet.parmPrototypes.contains(variable) && !workSet.declaredInSelection.contains(variable))
                 {
                     resultSet.varsToDeclareInside.add(variable);
                 }
