@@ -21,13 +21,16 @@ namespace com.elrevia.refactoring.plugins.extractMethod
 			{
 				if ((needsDeclaration == true))
 				{
-					sb.Append(((SciObject) variableToReturn.getType()).getText());
-					sb.Append(' ');
+					sb.Append("var ");
 				}
 				sb.Append(((SciElement) variableToReturn).getName());
-				// This writes "=" and not ":=", with the type before the name, just as the C-style
-				// helpers do.
-				sb.Append(" = ");
+				if ((needsDeclaration == true))
+				{
+					sb.Append(": ");
+					sb.Append(((SciObject) variableToReturn.getType()).getText());
+				}
+				// This writes ":=", with an inline "var name: Type" when a declaration is needed.
+				sb.Append(" := ");
 			}
 			sb.Append(methodName);
 			sb.Append('(');
