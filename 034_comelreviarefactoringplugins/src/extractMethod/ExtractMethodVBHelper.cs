@@ -183,7 +183,7 @@ namespace com.elrevia.refactoring.plugins.extractMethod
 								SciExpression varInit = var.getInitialValue();
 
 								if ( varInit != null ) {
-									depicted.Append( var.getName() ).Append( " = " ).Append( varInit.getText() ).Append( ';' ).Append( TextUtils.NL );
+									depicted.Append( var.getName() ).Append( " = " ).Append( varInit.getText() ).Append( TextUtils.NL );
 								}
 							}
 						}
