@@ -88,7 +88,7 @@ namespace com.elrevia.refactoring.plugins.extractMethod
                 SciLoopStatement loop = (SciLoopStatement)stmt;
                 flag++;
                 base.processStatement(loop.getInitialization());
-                base.processExpression(loop.getExitCondition());
+                processExpression(loop.getExitCondition());
                 processExpression(loop.getRepeatCondition());
                 processStatement(loop.getIteration());
                 processStatement(loop.getBodyStatement());
@@ -132,11 +132,15 @@ namespace com.elrevia.refactoring.plugins.extractMethod
                     flag--;
                     canBeUsed = saved;
                     // Merge rule: a variable still UNUSED before the if becomes ASSIGNED only when
-                    // both branches assigned it first. A read or assignment made in only one
-                    // branch is dropped here.
+                    // both branches assigned it first. A read in either branch marks it REFERENCED.
+                    // An assignment made in only one branch is dropped here.
                     for (int i = 0; i < canBeUsed.Length; i++)
                     {
-                        if (canBeUsed[i] == UNUSED && tmode[i] == ASSIGNED && emode[i] == ASSIGNED)
+                        if (canBeUsed[i] == UNUSED && (tmode[i] == REFERENCED || emode[i] == REFERENCED))
+                        {
+                            canBeUsed[i] = REFERENCED;
+                        }
+                        else if (canBeUsed[i] == UNUSED && tmode[i] == ASSIGNED && emode[i] == ASSIGNED)
                         {
                             canBeUsed[i] = ASSIGNED;
                         }
