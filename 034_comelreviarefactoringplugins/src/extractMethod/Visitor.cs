@@ -84,14 +84,13 @@ namespace com.elrevia.refactoring.plugins.extractMethod
         public override void processForeachStmt(SciForeachStatement stmt)
         {
             Visitor self = this;
-            base.processForeachStmt(stmt);
-            if (!self.isInSelection(stmt))
-            {
-                return;
-            }
             // The foreach loop variable is declared by the statement itself, so it is local to the
             // selection when the loop is inside it.
-            workSet.declaredInSelection.add(stmt.getParameter());
+            if (self.isInSelection(stmt))
+            {
+                workSet.declaredInSelection.add(stmt.getParameter());
+            }
+            base.processForeachStmt(stmt);
         }
 
         [JavaThrownExceptions("1;com/elrevia/refactoring/plugins/util/sci/SequentialVisitor+StopException;")]
