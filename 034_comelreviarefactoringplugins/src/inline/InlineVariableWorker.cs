@@ -233,11 +233,13 @@ namespace com.elrevia.refactoring.plugins.inline
 			var exprText = EXPRESSION_TEXT;
 			var change = new TextualChanger();
 			var references = result.getReferences();
+			occurencesCount = result.getUsagesCount();
 			while (references.hasMoreElements())
 			{
 				var refer = references.nextSciReference();
 				if (!IsRelevantReference(refer))
 				{
+					occurencesCount -= 1;
 					continue;
 				}
 				else
@@ -256,12 +258,13 @@ namespace com.elrevia.refactoring.plugins.inline
 					}
 				}
 			}
-			// Here occurencesCount equals the usage count minus one, which in the non-local case
-			// means every usage except the selected assignment is rewritten. The assignment
+			// In the local case every usage has to be rewritten. In the non-local case
+			// occurencesCount equals the usage count minus one, which means every usage except
+			// the selected assignment is rewritten. The assignment
 			// statement is only blanked when no reference was ignored.
-			if (!local && occurencesCount == (result.getUsagesCount() - 1))
+			if (local ? occurencesCount == result.getUsagesCount() : occurencesCount == (result.getUsagesCount() - 1))
 			{
-				if (declarationStatement != null)
+				if (!local && declarationStatement != null)
 				{
 					if (ignoredReferences == null || ignoredReferences.isEmpty())
 					{
@@ -370,7 +373,7 @@ namespace com.elrevia.refactoring.plugins.inline
 							else
 							{
 								var start = refer.getPositions().getStartOffset();
-								if (start > fieldRefsStartPosition)
+								if (start > fieldRefsStartPosition && (fieldRefsEndPosition < 0 || start < fieldRefsEndPosition))
 								{
 									fieldRefsEndPosition = start;
 								}
