@@ -48,6 +48,9 @@ namespace com.elrevia.refactoring.plugins.introduce
 			SelectedExpressionSearcher selectionSearcher = new SelectedExpressionSearcher();
 			IntroduceVariableParameters parameters = getIVParameters();
 			SciExpression expr = selectionSearcher.search(parameters.getFile(), parameters.getSelStart(), parameters.getSelEnd(), false);
+			if (expr == null) {
+				throw new BadSelectionException(I18n.getInstance().loadString("IntroduceVariable.badContext"));
+			}
 			if (expr != null) {
 				SciType type = expr.getType();
 				if (type == null) {
@@ -57,8 +60,7 @@ namespace com.elrevia.refactoring.plugins.introduce
 					throw new RefactoringException(I18n.getInstance().loadString("Expression.type.is.void"));
 				}
 			}
-			// expr may be null when nothing is selected; it is stored anyway and
-			// findOutermostBlock then returns null for it.
+			// expr is never null here; a selection without an expression is rejected above.
 			parameters.setExpr(expr);
 			// Occurrences are searched across the outermost enclosing code block, so matches in
 			// sibling nested blocks of the same body are found too.
