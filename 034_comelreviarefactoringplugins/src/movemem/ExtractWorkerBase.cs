@@ -221,7 +221,7 @@ namespace com.elrevia.refactoring.plugins.movemem
                                         deleteMember(member);
                                     }
                                 }
-                                else
+                                else if (classIndex == 0)
                                     delayedList.Add(info);
                             }
                         }
@@ -258,7 +258,7 @@ namespace com.elrevia.refactoring.plugins.movemem
                 // than the bare template.
                 if (dstClass is SciTemplateEx && newTpsForDstClassAncestor.size() > 0)
                 {
-                    object[] parameters = newTpsForDstClassAncestor.toArray();
+                    object[] parameters = orderedAncestorParameters();
                     SciElement[] elements = new SciElement[parameters.Length];
                     for (int i = 0; i < parameters.Length; i++)
                         elements[i] = (SciElement)parameters[i];
@@ -268,6 +268,29 @@ namespace com.elrevia.refactoring.plugins.movemem
                 else
                     processInheritance(srcClass, dstClass);
             }
+        }
+
+        private object[] orderedAncestorParameters()
+        {
+            // Follows the order of usedTemplateParameterNames, which also orders the destination
+            // parameter list.
+            java.util.ArrayList ordered = new java.util.ArrayList();
+            java.util.Iterator names = usedTemplateParameterNames.iterator();
+            while (names.hasNext())
+            {
+                object name = names.next();
+                java.util.Iterator tps = newTpsForDstClassAncestor.iterator();
+                while (tps.hasNext())
+                {
+                    SciElement tp = (SciElement)tps.next();
+                    if (name.Equals(tp.getName()) || (tp is SciObject && name.Equals(((SciObject)tp).getText())))
+                    {
+                        ordered.add(tp);
+                        break;
+                    }
+                }
+            }
+            return ordered.toArray();
         }
 
         private void collectTemplateParameterNames(SciClass srcClass)
