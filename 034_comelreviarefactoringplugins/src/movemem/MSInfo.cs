@@ -83,7 +83,14 @@ namespace com.elrevia.refactoring.plugins.movemem
             int kind = 0;
             if (m_members.Length != 0)
             {
-                kind = m_members[0].getKind();
+                for (int i = 0; i < m_members.Length; i++)
+                {
+                    if (m_members[i] != null)
+                    {
+                        kind = m_members[i].getKind();
+                        break;
+                    }
+                }
             }
             return kind;
         }
