@@ -249,6 +249,7 @@ namespace com.elrevia.refactoring.plugins.movemem
             int size = info.size();
             info.clear();
             int ssize = sortedMembersList.size();
+            mInfosOfUnselectedMembers.removeAll(sortedMembersList);
             for (int k = 0; k < size; k++)
             {
                 if (k < ssize)
