@@ -336,12 +336,13 @@ namespace com.elrevia.refactoring.plugins.movemem
                 AbstractClassSearcher searcher = new AnonymousClassProcessor(this);
                 try
                 {
-                    // A RefactoringException from the model search is swallowed, and whatever was
-                    // found before it is kept.
+                    // A RefactoringException from the model search is passed on, so an incomplete
+                    // search stops the refactoring.
                     searcher.searchModel(m_sourceClass.getProject());
                 }
                 catch (RefactoringException)
                 {
+                    throw;
                 }
             }
 
