@@ -73,6 +73,7 @@ namespace com.elrevia.refactoring.plugins.movemem
         {
             addExplMemProblems(problems);
             addHidingMemProblems(problems);
+            addPrivUsageProblems(problems);
         }
 
         private void  addExplMemProblems(ProblemList explMemProblems)
