@@ -252,6 +252,8 @@ namespace com.elrevia.refactoring.plugins.movemem {
             SciMember[] found = new SciMember[1];
             int index; SciMember member;
             for (index = 0; index < count; index++) {
+                if (!parameters.getMemberInfo(index).isSelected())
+                    continue;
                 member = parameters.getMemberInfo(index).getMember(srcClass);
                 member.visitReferences(new PrivateReferenceVisitor(this, found, member));
                 if (found[0] != null)
