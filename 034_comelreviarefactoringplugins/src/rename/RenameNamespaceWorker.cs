@@ -250,7 +250,7 @@ namespace com.elrevia.refactoring.plugins.rename
 								for (int i = 0; i < refs.Length; i++)
 								{
 									SciElement refEl2 = refs[i].getReferencedElement();
-									if (refEl2.Equals(worker.getNamespaceToRename()))
+									if (refEl2 != null && refEl2.Equals(worker.getNamespaceToRename()))
 									{
 										j = i;
 										break;
