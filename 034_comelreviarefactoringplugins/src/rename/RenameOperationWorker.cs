@@ -135,10 +135,10 @@ namespace com.elrevia.refactoring.plugins.rename
 				{
 					SciOperation op = (SciOperation) en.nextElement();
 					// Runs once per overload that overrides an ancestor while ancestors are not
-					// refactored, making the renamed element itself not an override.
+					// refactored, making that overload not an override.
 					if (!getAncestorOverrides(op).isEmpty() && !getRenameMemberParameters().shouldRefactorAncestors())
 					{
-						getLanguageHelper().makeOverride((SciMember) elementToRename, false);
+						getLanguageHelper().makeOverride((SciMember) op, false);
 					}
 				}
 			}
@@ -185,12 +185,12 @@ namespace com.elrevia.refactoring.plugins.rename
 			}
 			if (getRenameOperationParameters().shouldRenameOverloads())
 			{
+				if (overloads.containsKey(member))
+					return true;
 				if (getRenameOperationParameters().shouldRefactorAncestors())
 				{
-					// Overloads and their ancestors, including those from other projects, are
+					// Ancestors of overloads, including those from other projects, are
 					// excluded only when both overloads and ancestors are being renamed.
-					if (overloads.containsKey(member))
-						return true;
 					java.util.Enumeration en = overloads.keys();
 					while (en.hasMoreElements())
 					{
