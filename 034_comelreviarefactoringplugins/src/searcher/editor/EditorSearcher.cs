@@ -794,7 +794,7 @@ namespace com.elrevia.refactoring.plugins.searcher.editor
       }
 
       /// <summary>
-      /// Tells whether the identifier under the offset begins with searchFor, comparing with or
+      /// Tells whether the identifier under the offset is searchFor, comparing with or
       /// without case as the language requires. The offset must lie within the text, or at its very
       /// end.
       /// </summary>
@@ -832,11 +832,15 @@ namespace com.elrevia.refactoring.plugins.searcher.editor
             return false;
          }
          // Only the start of the identifier is located; the name is then compared against the same
-         // number of characters from there. A name that is a prefix of a longer identifier
-         // therefore also matches, e.g. "foo" against "foobar".
+         // number of characters from there. A name that is only a prefix of a longer identifier
+         // does not match, e.g. "foo" against "foobar".
          int num2 = num + StringImpl.length(searchFor);
          // A name longer than the rest of the text cannot match and would make substring throw.
          if (num2 > StringImpl.length(text))
+         {
+            return false;
+         }
+         if (num2 < StringImpl.length(text) && java.lang.Character.isJavaIdentifierPart(StringImpl.charAt(text, num2)))
          {
             return false;
          }
