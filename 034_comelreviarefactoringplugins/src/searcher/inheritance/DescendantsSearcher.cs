@@ -71,21 +71,32 @@ namespace com.elrevia.refactoring.plugins.searcher.inheritance
                 // Pushed before registering so an ancestor chain leading back here is caught while
                 // this class is still on the path.
                 searcher.controlStack.push(cls);
-                this.sciClass = cls;
-                // Registered before ancestors are processed so recursive lookups find this node
-                // instead of creating a second one.
-                searcher.myNodes.put(cls, this);
-                // Without ancestors the class is a root. A class whose ancestors are all
-                // unresolved references still counts as having ancestors and is not a root.
-                if (this.hasAncestors())
+                try
                 {
-                    this.processAncestors();
+                    this.sciClass = cls;
+                    // Registered before ancestors are processed so recursive lookups find this node
+                    // instead of creating a second one.
+                    searcher.myNodes.put(cls, this);
+                    // Without ancestors the class is a root. A class whose ancestors are all
+                    // unresolved references still counts as having ancestors and is not a root.
+                    if (this.hasAncestors())
+                    {
+                        this.processAncestors();
+                    }
+                    else
+                    {
+                        searcher.myRoots.add(this);
+                    }
                 }
-                else
+                catch
                 {
-                    searcher.myRoots.add(this);
+                    searcher.myNodes.remove(cls);
+                    throw;
                 }
-                searcher.controlStack.removeLast();
+                finally
+                {
+                    searcher.controlStack.removeLast();
+                }
             }
 
             public virtual SciClass getSciClass()
