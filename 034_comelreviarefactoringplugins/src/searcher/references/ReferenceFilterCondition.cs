@@ -13,7 +13,7 @@ namespace com.elrevia.refactoring.plugins.searcher.references
         /// <summary>
         /// Shared filter that keeps only references whose target is a class-like element.
         /// </summary>
-        public static readonly ReferenceFilterCondition CLASSIFIER_FILTER;
+        public static readonly ReferenceFilterCondition CLASSIFIER_FILTER = new ClassifierFilter();
 
         bool fulfilled(SciReference sciReference);
 
