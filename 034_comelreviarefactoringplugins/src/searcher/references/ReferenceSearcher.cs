@@ -630,7 +630,10 @@ namespace com.elrevia.refactoring.plugins.searcher.references
                             foreach (SciReference tmp in splittedRefs)
                             {
                                 SciElement tmpRefE = tmp.getReferencedElement();
-                                compareReference(tmp, tmpRefE);
+                                if (tmpRefE != null)
+                                {
+                                    compareReference(tmp, tmpRefE);
+                                }
                             }
                         }
                         else
@@ -1031,7 +1034,8 @@ namespace com.elrevia.refactoring.plugins.searcher.references
         {
             if (element is SciClass)
             {
-                return ((SciClass)element).getContainingClass();
+                SciClass outer = ((SciClass)element).getContainingClass();
+                return outer != null ? outer : (SciClass)element;
             }
             else if (element is SciMember)
             {
