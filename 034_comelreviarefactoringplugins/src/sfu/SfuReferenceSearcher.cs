@@ -710,7 +710,11 @@ namespace com.elrevia.refactoring.plugins.sfu
 						else
 						{
 							SciElement refEl = reference.getReferencedElement();
-							compareReference(reference, refEl);
+
+							if (refEl != null)
+							{
+								compareReference(reference, refEl);
+							}
 						}
 					}
 				}
