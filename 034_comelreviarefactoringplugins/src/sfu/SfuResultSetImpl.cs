@@ -252,9 +252,8 @@ namespace com.elrevia.refactoring.plugins.sfu
 			{
 				prepareUPN();
 				com.elrevia.refactoring.service.PreviewInfoNode.OpenInfo  p = m_upn.getOpenInfo (false);
-				// The open info is wrapped without a null check, so with no open info the wrapper
-				// is still returned and its offset getters would fail on use.
-				return new OpenInfoPositions(this, p);
+				// Open info may be null; in that case no positions are known and null is returned.
+				return  p != null ? new OpenInfoPositions(this, p) : null;
 			}
 
 			/// <summary>
