@@ -220,7 +220,7 @@ public class StructTreeBuilder : com.elrevia.refactoring.plugins.util.sci.Sequen
         
         int start = pos.getStartOffset();
         int end = pos.getEndOffset();
-        if (start < 0 || end < 0 || start == end)
+        if (start < 0 || end < 0 || start >= end)
         {
             local_this.addErrorNode(prefix + local_this.getPositions(start, end));
             return false;
