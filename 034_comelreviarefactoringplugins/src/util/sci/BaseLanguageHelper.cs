@@ -304,7 +304,7 @@ namespace com.elrevia.refactoring.plugins.util.sci
 
 		public virtual void makeNew(SciMember member, bool turnOn)
 		{
-			if (!member.hasProperty(PROP_NEW) && member.canSetProperty(PROP_NEW, turnOn))
+			if (member.hasProperty(PROP_NEW) != turnOn && member.canSetProperty(PROP_NEW, turnOn))
 				member.setProperty(PROP_NEW, turnOn);
 		}
 
@@ -312,7 +312,7 @@ namespace com.elrevia.refactoring.plugins.util.sci
 		{
 			if (!element.hasProperty(PROP_ABSTRACT) && element.canSetProperty(PROP_ABSTRACT, abstr))
 				element.setProperty(PROP_ABSTRACT, abstr);
-			if (element is SciRoutine)
+			if (abstr && element is SciRoutine)
 				((SciRoutine)element).setBody(null);
 		}
 
@@ -398,7 +398,7 @@ namespace com.elrevia.refactoring.plugins.util.sci
 				{
 					SciClass thisBase = (SciClass)ifce;
 					if (checkedClasses.contains(thisBase))
-						return false;
+						continue;
 					checkedClasses.add(thisBase);
 					SciMember similar = SciUtil.findMemberBySignature(thisBase, signature);
 					if (similar != null)
