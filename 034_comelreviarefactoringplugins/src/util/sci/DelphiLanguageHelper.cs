@@ -428,9 +428,9 @@ namespace com.elrevia.refactoring.plugins.util.sci
 				do
 				{
 					lastPos = pos;
-					pos = type.IndexOf("of", pos);
+					pos = type.IndexOf("of", pos + 1);
 				}
-				while (pos > 0 && lastPos != pos && (!Char.IsLetterOrDigit(type[pos - 1]) && !Char.IsLetterOrDigit(type[pos + 2])));
+				while (pos > 0 && lastPos != pos && (Char.IsLetterOrDigit(type[pos - 1]) || Char.IsLetterOrDigit(type[pos + 2])));
 				
 				// Proper pos found?				
 				if (pos > 0)
