@@ -32,6 +32,7 @@ namespace com.elrevia.refactoring.plugins.util.sci
     /// </summary>
     private java.util.Set myNamespaces;
     private bool     myPredefinedImportsAdded;
+    private bool     myCaseSensitive = true;
     private com.elrevia.refactoring.plugins.util.sci.collections.SciClassSet myReferenced;
     /// <summary>
     /// Maps each aliased class to its alias name; getShortName prefers this over the namespace
@@ -54,7 +55,8 @@ namespace com.elrevia.refactoring.plugins.util.sci
     public virtual System.String getShortName(SciClass cls) 
     {
       System.String shortName = (System.String)myNameToClassMapping.get(cls);
-      if (shortName == null && myNamespaces.contains(SciTools.getNamespaceToImport(cls))) 
+      // The namespaces were stored as the language of the collected scope requires.
+      if (shortName == null && myNamespaces.contains((System.Object)(myCaseSensitive?SciTools.getNamespaceToImport(cls):SciTools.getNamespaceToImport(cls).ToLower()))) 
       {
         shortName = SciTools.getFullClassName(cls);
       }
@@ -244,6 +246,7 @@ namespace com.elrevia.refactoring.plugins.util.sci
             myPredefinedImportsAdded = true;
             System.String[] predefinedImports = LanguageHelperAccess.getLanguageHelper(scopeToCollect).getPredefinedImports(scopeToCollect);
             bool isCaseSensitive = LanguageHelperAccess.getLanguageHelper(scopeToCollect).isCaseSensitive();
+            myCaseSensitive = isCaseSensitive;
             for (int i = 0; i < predefinedImports.Length; i++) {
               myNamespaces.add((isCaseSensitive?predefinedImports[i]:predefinedImports[i].ToLower()));
             }
