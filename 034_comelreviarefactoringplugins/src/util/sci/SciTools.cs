@@ -48,8 +48,9 @@ namespace com.elrevia.refactoring.plugins.util.sci {
 		getExpressionClass ( SciExpression	expr)
 		{
 			// Returns null when the expression sits in no code block, because
-			// getCodeBlockContainingClass is then called with null and would throw.
-			return getCodeBlockContainingClass(getTopMostCodeBlock(expr));
+			// getCodeBlockContainingClass would throw if called with null.
+			SciCodeBlock block = getTopMostCodeBlock(expr);
+			return block == null ? null : getCodeBlockContainingClass(block);
 		}
         
         public static SciClass	
@@ -576,11 +577,11 @@ namespace com.elrevia.refactoring.plugins.util.sci {
 		public static SciMember
 		getContainingMember(SciObject exp) {
 			SciScope scope = exp.getContainingScope();
-			// The cast to SciCodeBlock throws when the scope is a statement rather than a code
-			// block.
+			// When the scope is a statement rather than a code block, no block is held until a
+			// code block is met further up.
 			if (scope is SciCodeBlock || scope is SciStatement) {
-				SciCodeBlock block = (SciCodeBlock)scope;
-				scope = block.getContainingScope();
+				SciCodeBlock block = scope as SciCodeBlock;
+				scope = scope.getContainingScope();
 				// Statements are passed through, and the outermost code block seen is kept so its
 				// owner can be the member.
 				while (scope is SciCodeBlock || scope is SciStatement) {
@@ -588,7 +589,7 @@ namespace com.elrevia.refactoring.plugins.util.sci {
 						block = (SciCodeBlock)scope;
 					scope = scope.getContainingScope();
 				}
-				SciObject owner = block.getOwner();
+				SciObject owner = block != null ? block.getOwner() : null;
 				if (owner is SciMember)
 					return (SciMember)owner;
 			} else if (scope is SciClass) {
@@ -1009,7 +1010,9 @@ getPresentableSignature(SciMember member) {
 			if (scope is SciCodeBlock || scope is SciStatement) {
 				return true;
 			}
-			// Throws when the object has no containing scope.
+			// An object with no containing scope is not in a body.
+			if (scope == null)
+				return false;
 			scope = scope.getContainingScope();
 			if (scope is SciCodeBlock || scope is SciStatement) {
 				return true;
