@@ -64,7 +64,7 @@ namespace com.elrevia.refactoring.plugins.util.sci
         
         /// <summary>
         /// For C nested in B nested in A, the set holds C, B and A together with the direct base
-        /// types of each. Bases of bases are not added.
+        /// types of each. Bases of bases are added as well.
         /// </summary>
         private static SciClassSet getClasses2check(SciClass cls)
         {
@@ -87,8 +87,11 @@ namespace com.elrevia.refactoring.plugins.util.sci
                 SciInheritance inh = inhEnum.nextSciInheritance();
                 SciElement subtype = inh.getReferencedElement();
                 // Inheritances that resolve to non-class elements, or to nothing, are skipped.
-                if (subtype is SciClass)
+                if (subtype is SciClass && !classes2check.contains((SciClass)subtype))
+                {
                     classes2check.add((SciClass)subtype);
+                    fillInheritedClasses((SciClass)subtype, classes2check);
+                }
             }
         }//the end of fillInheritedClasses
 
