@@ -7,7 +7,7 @@ namespace com.elrevia.refactoring.plugins.util.sci.collections
 {
 	public class SciClassSet:BaseSet
 	{
-		public static readonly SciClassSet EMPTY;
+		public static readonly SciClassSet EMPTY = new SciClassSet();
 		public SciClassSet()
 		{
 		}
