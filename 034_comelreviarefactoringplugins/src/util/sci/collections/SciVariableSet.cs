@@ -11,7 +11,7 @@ namespace com.elrevia.refactoring.plugins.util.sci.collections
 	/// </summary>
 	public class SciVariableSet : BaseSet
 	{
-		public static readonly SciClassSet EMPTY;
+		public static readonly SciVariableSet EMPTY = new SciVariableSet();
 		
 		public SciVariableSet()
 		{
