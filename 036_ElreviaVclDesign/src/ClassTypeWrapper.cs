@@ -55,7 +55,7 @@ namespace Elrevia.Vcl.Design
             string Result = default(string);
             TTypeData LTypeData = default(TTypeData);
             // Type data is looked up from the class info of the wrapped class.
-            LTypeData = TypInfo.GetTypeData(TObjectHelper.ClassInfo(WrappedClass).GetType());
+            LTypeData = TypInfo.GetTypeData(TObjectHelper.ClassInfo(WrappedClass));
             // With no type data, an empty unit name is returned instead of failing.
             if (LTypeData  != null)
                 Result = LTypeData.UnitName();
