@@ -70,7 +70,7 @@ namespace Elrevia.Vcl.Design
       T.X = (short)Value.Left;
       T.Y = (short)Value.Top;
 
-      TComponentHelper.set_DesignInfo(Component, T.X << 16 | T.Y);
+      TComponentHelper.set_DesignInfo(Component, T.X << 16 | (ushort)T.Y);
       
       // Keeps the caption next to the moved box.
       if (Caption != null)
