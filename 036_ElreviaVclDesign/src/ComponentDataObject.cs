@@ -96,6 +96,7 @@ namespace Elrevia.Vcl.Design
           // frees it, so it is handed over with the medium.
           IntPtr IP = Marshal.StringToHGlobalAnsi(S);
           medium.hGlobal = IP;
+          medium.tymed = 1; // TYMED_HGLOBAL
           AResult = 0;
         }
         catch (Exception x)
