@@ -82,9 +82,9 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
     
     [MethodImpl(MethodImplOptions.Synchronized)]
     protected internal void remove_Modified(EventHandler Value) {
-      // Removal clears the handler only when the stored delegate is the same instance passed in;
-      // any other delegate is ignored and the stored one stays.
-      if ((object) get_Modified() == (object) Value) set_Modified(null);
+      // Removal clears the handler only when the stored delegate equals the one passed in (same
+      // target and method); any other delegate is ignored and the stored one stays.
+      if (get_Modified() == Value) set_Modified(null);
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
