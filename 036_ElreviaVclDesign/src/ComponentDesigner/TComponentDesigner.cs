@@ -91,8 +91,8 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 		protected internal void RootModified([In] IRoot ARoot)
 		{
 			// Listeners and the environment hear of a modification only when the modified root is
-			// not the active one.
-			if ((object)activeRoot != (object)ARoot)
+			// the active one.
+			if ((object)activeRoot == (object)ARoot)
 			{
 				if (Unit.EvActiveRootModifiedEvent != null)
 					Unit.EvActiveRootModifiedEvent.Send(this);
