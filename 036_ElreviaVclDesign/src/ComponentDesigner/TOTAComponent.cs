@@ -264,6 +264,9 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 				 filer = new TFilerAccess(FPersistent as Component);
 				 filer.GetChildren(new TGetChildProc(ChildProc), FComponentRoot.GetRoot());
 			  }
+			  catch (EAbort)
+			  {
+			  }
 			  finally
 			  {
 				FChildProc = null;
@@ -296,6 +299,9 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 			  {
 				 filer = new TFilerAccess(FPersistent as Component);
 				 filer.GetChildren(new TGetChildProc(ChildProc), FComponentRoot.GetRoot());
+			  }
+			  catch (EAbort)
+			  {
 			  }
 			  finally
 			  {
