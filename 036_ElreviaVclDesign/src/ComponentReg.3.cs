@@ -44,15 +44,27 @@ namespace Elrevia.Vcl.Design
 			qualifiedName = info.GetString("QualifiedName");
 			className = info.GetString("ClassName");
 			unitName = info.GetString("UnitName");
-			images[0] = info.GetValue("Image16", typeof(Bitmap)) as Bitmap;
-			images[1] = info.GetValue("Image24", typeof(Bitmap)) as Bitmap;
-			images[2] = info.GetValue("Image32", typeof(Bitmap)) as Bitmap;
+			images[0] = GetImage(info, "Image16");
+			images[1] = GetImage(info, "Image24");
+			images[2] = GetImage(info, "Image32");
 			// BACKWARD COMPATIBLE
-			images[0] = info.GetValue("Image", typeof(Bitmap)) as Bitmap;
-			// The legacy "Image" key is read after "Image16", so when both keys are present the
-			// legacy value overwrites the small image. Both keys must exist in the stream, or
-			// GetValue throws.
+			if (images[0] == null)
+				images[0] = GetImage(info, "Image");
+			// The legacy "Image" key is read only when "Image16" gave no image. A key missing
+			// from the stream leaves its slot null.
 			page = info.GetString("Page");
+		}
+
+		private static Bitmap GetImage(SerializationInfo info, string name)
+		{
+			try
+			{
+				return info.GetValue(name, typeof(Bitmap)) as Bitmap;
+			}
+			catch (SerializationException)
+			{
+				return null;
+			}
 		}
 		
 		protected void GetObjectData(SerializationInfo info, StreamingContext context)
@@ -186,9 +198,9 @@ namespace Elrevia.Vcl.Design
 				ResIterator = ReferencedNames.GetLowerBound(0);
 				while (ResIterator <= ReferencedNames.GetUpperBound(0))
 				{
-					// Referenced assemblies are loaded by simple name only, so version and culture
-					// from the reference are not used.
-					ReferencedAssembly = Assembly.Load(ReferencedNames[ResIterator].Name);
+					// Referenced assemblies are loaded by their full reference name, so version,
+					// culture and public key from the reference are used.
+					ReferencedAssembly = Assembly.Load(ReferencedNames[ResIterator]);
 					if (ReferencedAssembly != null)
 					{
 						TRegClass.RegisterAssemblyUnits(ReferencedAssembly);
