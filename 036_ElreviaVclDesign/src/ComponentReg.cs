@@ -175,8 +175,8 @@ namespace Elrevia.Vcl.Design {
       AssemblyName[] asms = FPackage.PackageAssembly.GetReferencedAssemblies();
       int i;
       for (i = 0; i <= ((asms != null) ? (asms.Length - 1) : -1); i++) {
-        // Referenced assemblies are loaded by simple name only.
-        asmb = Assembly.Load(asms[i].Name);
+        // Referenced assemblies are loaded by their full assembly name.
+        asmb = Assembly.Load(asms[i]);
         if (!Object.Equals(asmb, (null))) {
           RegisterAssemblyUnits(asmb);
         }
