@@ -164,10 +164,11 @@ internal partial class TCustomModuleItem : IDisposable
     this.FItems = new TStringList();
   }
   /// <summary>
-  /// Leaves FItems null, so Dispose on a record built this way fails at FItems.Free.
+  /// Form with no class name; FItems is still created so Dispose can free it.
   /// </summary>
   public TCustomModuleItem()
   {
+    this.FItems = new TStringList();
   }
   public virtual void Dispose()
   {
