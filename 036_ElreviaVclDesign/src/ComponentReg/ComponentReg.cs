@@ -96,8 +96,8 @@ namespace Elrevia.Vcl.Design.ComponentReg
         // cache gets its class attached here instead of being added a second time.
         if (item == null)
         {
-          // A newly registered item gets empty unit and class names.
-          item = new TNoIconComponentItem("", "", FDesignPackage, this, componentClass);
+          // A newly registered item gets the unit and class names of its class.
+          item = new TNoIconComponentItem(unitName, Elrevia.Delphi.TObjectHelper.ClassName(componentClass), FDesignPackage, this, componentClass);
           FNoIconComponents.Add(item);
         }
         else
