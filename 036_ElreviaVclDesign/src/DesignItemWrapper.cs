@@ -4,7 +4,7 @@ namespace Elrevia.Vcl.Design
     using System.Runtime.InteropServices;
     using Elrevia.Vcl.Units;
 
-    internal class DesignItemWrapper : IItemWrapper
+    internal partial class DesignItemWrapper : IItemWrapper
     {
         internal IItemEx WrappedItem;
         internal bool CacheValid;
