@@ -706,7 +706,7 @@ public static ClassReference ClassParent(ProxyObject.ProxyObjectClass Self) {
             IntPtr intUnknown;
             Guid lriid = new Guid("00000122-0000-0000-C000-000000000046");
             IntPtr pObj;
-            intUnknown = System.Runtime.InteropServices.Marshal.GetIUnknownForObject(AOldDropTarget);
+            intUnknown = (AOldDropTarget != null) ? System.Runtime.InteropServices.Marshal.GetIUnknownForObject(AOldDropTarget) : IntPtr.Zero;
             if ((intUnknown != IntPtr.Zero) && (System.Runtime.InteropServices.Marshal.QueryInterface(intUnknown, ref lriid, out pObj) == 0)) {
                 FOldDropTarget = (System.Runtime.InteropServices.Marshal.GetObjectForIUnknown(pObj) as IDropTarget);
                 // QueryInterface added a reference to pObj, and the wrapper from
