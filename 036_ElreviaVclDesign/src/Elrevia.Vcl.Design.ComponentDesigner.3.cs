@@ -110,11 +110,11 @@ public abstract partial class TComponentDesigner : IRootListUpdate, IInteropDesi
 
     /// <summary>
     /// The active-root-modified event and the environment are told only when the modified root is
-    /// not the active one, compared by reference. Design notifications are told in every case.
+    /// the active one, compared by reference. Design notifications are told in every case.
     /// </summary>
     protected internal void RootModified([In]IRoot ARoot)
     {
-        if ((object) this.currentRoot != (object) ARoot)
+        if ((object) this.currentRoot == (object) ARoot)
         {
             if (ComponentDesigner.EvActiveRootModifiedEvent != null)
             {
