@@ -1270,14 +1270,6 @@ namespace Elrevia.Vcl.Design
                 Notification = null;
                 NotifyList.Put(i, null);
             }
-            for (i = 0; i < ComponentDesigner.DesignNotifications.GetCount(); i++)
-            {
-                Notification = (IDesignNotification)(object)ComponentDesigner.DesignNotifications.Get(i);
-                if (Notification != null)
-                {
-                    Notification.DesignerClosed(Intf, AGoingDormant);
-                }
-            }
             if (FRoot != null)
             {
                 FRootName = TComponentHelper.get_Name(FRoot);
