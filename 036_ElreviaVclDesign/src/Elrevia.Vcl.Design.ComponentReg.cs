@@ -240,7 +240,7 @@ public partial class TComponentManager : IOTAPackageInstallService, IOTAComponen
                             else
                                 Dialog.ShowDialog();
                             if (p == null)
-                                p = FInstalledPackages[s] as TInstalledPackage;
+                                p = FInstalledPackages[System.Environment.ExpandEnvironmentVariables(ComponentReg.ConvertEnvVars(s))] as TInstalledPackage;
                             if (p != null)
                             {
                                 // RemoveEntry clears Touched, so RemoveUntouchedPackages drops the
