@@ -27,10 +27,10 @@ namespace Elrevia.Vcl.Design
             }
             
             /// <summary>
-            /// Declared virtual again, not override: a call through a ContainerOverlayFactory-typed
-            /// reference reaches the base method and builds a plain ContainerOverlay.
+            /// Declared override: a call through a ContainerOverlayFactory-typed
+            /// reference reaches this method and builds a GuidelinePainter.
             /// </summary>
-            public virtual object CreateInstance(Elrevia.Vcl.TWinControl AContainer)
+            public override object CreateInstance(Elrevia.Vcl.TWinControl AContainer)
             {
                 object __result0 = default(object);
                 __result0 = new Elrevia.Vcl.Design.GuidelinePainter(AContainer);
