@@ -87,7 +87,7 @@ namespace Elrevia.Vcl.Design
         {
             int b = base.Write(pv, cb, pcbWritten);
             if (((cb > 0) 
-                        && (pcbWritten.ToInt32() == 0)))
+                        && ((pcbWritten == IntPtr.Zero) || (System.Runtime.InteropServices.Marshal.ReadInt32(pcbWritten) > 0))))
             {
                 yk = true;
             }
