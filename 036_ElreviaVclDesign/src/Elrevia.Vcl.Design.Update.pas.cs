@@ -395,7 +395,7 @@ namespace Elrevia.Vcl.Design
 		{
 			#region Instructions
 			
-			if ( object.Equals(AComponent, this.FObject) )
+			if ( object.Equals(AComponent, this.FObject) || object.Equals(AComponent, this.FAncestor) )
 			{
 				this.Free();
 				return;
