@@ -57,7 +57,7 @@ namespace Elrevia.Vcl.Design
 				if (( changedPos.flags & 1 ) == 0)
 				{
 					newBounds.TopLeft = Point( Left, Top );
-					newBounds.BottomRight = Point( changedPos.cx + (((TGraphic)HandleBitmap).Width << 1), changedPos.cy + (((TGraphic)HandleBitmap).Height << 1) );
+					newBounds.BottomRight = Point( Left + changedPos.cx + (((TGraphic)HandleBitmap).Width << 1), Top + changedPos.cy + (((TGraphic)HandleBitmap).Height << 1) );
 					// IgnoreResize stops Resize from calling ResizeControl, which would push
 					// bounds back onto the control and start a resize loop. The finally block
 					// clears it even if setting the bounds throws.
