@@ -427,8 +427,8 @@ namespace Elrevia.Vcl.Design {
         }
     
         /// <summary>
-        /// Adds a handler at most once. Presence is tested by reference, so only the same delegate
-        /// instance counts as already added.
+        /// Adds a handler at most once. Presence is tested by delegate equality, so a delegate for
+        /// the same method and target counts as already added.
         /// </summary>
         public void Add(TNotifyEvent AHandler) {
             if ((this.IndexOf(AHandler) < 0)) {
@@ -444,7 +444,7 @@ namespace Elrevia.Vcl.Design {
         public int IndexOf(TNotifyEvent AHandler) {
             int Count = this.List.Count;
             for (int i = 0; i < Count; i++) {
-                if (object.ReferenceEquals((this.List.get_Items(i) as THandler).Handler, AHandler)) {
+                if (object.Equals((this.List.get_Items(i) as THandler).Handler, AHandler)) {
                     return i;
                 }
             }
