@@ -30,11 +30,11 @@ namespace Elrevia
                     {
                         topLevelComponent = Elrevia.Vcl.Design.Units.DesignEditors.GetTopLevelComponentFunc(null);
                     }
-                    // The designer is asked first, and the top-level component only when the
-                    // designer lacks IEditHandler. EditAction checks the two in the opposite
-                    // order.
-                    if (Elrevia.Vcl.Units.SysUtils.Supports(Designer, typeof(IEditHandler).TypeHandle, out tempObject2)
-                        || Elrevia.Vcl.Units.SysUtils.Supports(topLevelComponent, typeof(IEditHandler).TypeHandle, out tempObject2))
+                    // The top-level component is asked first, and the designer only when the
+                    // top-level component lacks IEditHandler. EditAction checks the two in the
+                    // same order.
+                    if (Elrevia.Vcl.Units.SysUtils.Supports(topLevelComponent, typeof(IEditHandler).TypeHandle, out tempObject2)
+                        || Elrevia.Vcl.Units.SysUtils.Supports(Designer, typeof(IEditHandler).TypeHandle, out tempObject2))
                     {
                         editHandler = tempObject2 as IEditHandler;
                         Result = editHandler.GetEditState();
@@ -52,7 +52,7 @@ namespace Elrevia
                     {
                         topLevelComponent = Elrevia.Vcl.Design.Units.DesignEditors.GetTopLevelComponentFunc(null);
                     }
-                    // The top-level component is asked before the designer here, the reverse of
+                    // The top-level component is asked before the designer here, as in
                     // GetEditState. Because of ||, the first object that supports IEditHandler is
                     // used and the second is not queried. If neither supports it, the action is
                     // dropped without notice.
