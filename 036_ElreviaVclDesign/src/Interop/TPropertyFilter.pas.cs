@@ -48,10 +48,10 @@ namespace Elrevia.Vcl.Design.Interop {
 						tmpLcv0 += 1;
 					} while (tmpLcv0 != tmpLcv1);
 				}
-				// The pattern is not anchored, so it matches anywhere in the name: "Col?r" also
-				// accepts "BackColor". Matching ignores case, and ECMAScript mode limits \w to
+				// The pattern is anchored, so it must match the whole name: "Col?r" does not
+				// accept "BackColor". Matching ignores case, and ECMAScript mode limits \w to
 				// ASCII word characters.
-				this.FRegEx = new Regex(LRegEx.ToString(), (RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.ECMAScript));
+				this.FRegEx = new Regex("^" + LRegEx.ToString() + "$", (RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.ECMAScript));
 			}
 		}
 		
