@@ -18,7 +18,7 @@ namespace Elrevia.Vcl.Design.Interop
     /// Dated stream over a root's form file. It owns the underlying stream and carries a modify
     /// time that is separate from the file.
     /// </summary>
-    internal class TRootStream : TStreamAdapter, IDatedStream
+    internal partial class TRootStream : TStreamAdapter, IDatedStream
     {
         /// <summary>
         /// Starts as the root's ModifyTime. SetModifyTime changes only this field; it does not
