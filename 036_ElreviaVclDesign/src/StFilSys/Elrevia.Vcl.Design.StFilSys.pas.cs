@@ -699,9 +699,9 @@ namespace Elrevia.Vcl.Design.StFilSys
     public override void Write(byte[] pv, int cb, IntPtr pcbWritten)
     {
       base.Write(pv, cb, pcbWritten);
-      // A write counts only when bytes were requested and the returned status is zero; an empty
-      // write does not mark the stream as changed.
-      if (cb > 0 && pcbWritten.ToInt32() == 0)
+      // A write counts only when bytes were requested and the base write returned without an
+      // exception; an empty write does not mark the stream as changed.
+      if (cb > 0)
         this.op = true;
     }
 
