@@ -311,6 +311,7 @@ namespace Elrevia.Vcl.Design
                         }
                         else
                         {
+                          p.Touched = true;
                           p.Enabled = false;
                         }
                       }
