@@ -625,7 +625,9 @@ namespace Elrevia.Vcl.Design {
               }
               catch(Exception){
                 installedPackages.Remove(path);
-                info.UnRegisterPackage();
+                if(info != null){
+                  info.UnRegisterPackage();
+                }
               }
             }
           }
