@@ -1357,16 +1357,14 @@ namespace Elrevia.Vcl.Design
                 }
 
                 notification = null;
-                notifications.Put(i, null);
             }
 
-            // A second pass then notifies every currently registered listener again, including any
-            // added during the first pass.
+            // A second pass then notifies only the listeners added during the first pass.
             last = ComponentDesigner.DesignNotifications.GetCount() - 1;
             for (int i = 0; i <= last; i++)
             {
                 notification = (IDesignNotification)ComponentDesigner.DesignNotifications.Get(i);
-                if (notification != null)
+                if (notification != null && notifications.IndexOf(notification) == -1)
                 {
                     notification.DesignerClosed(designer, goingDormant);
                 }
