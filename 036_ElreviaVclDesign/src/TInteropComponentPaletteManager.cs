@@ -80,7 +80,9 @@ namespace Elrevia.Vcl.Design {
       if (!Disposed_) {
         FComponentPaletteManager = null;
         // Once cleared, TRegClass sends no further palette events.
-        Units.Interop.ComponentPaletteManager = null;
+        if ((Units.Interop.ComponentPaletteManager == this)) {
+          Units.Interop.ComponentPaletteManager = null;
+        }
         FRegisteredItems.Clear();
         Disposed_ = true;
       }
