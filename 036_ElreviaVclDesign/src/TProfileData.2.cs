@@ -105,7 +105,7 @@ namespace Elrevia.Vcl.Design
 				g = FindComponentEntry(this, h, TObjectHelper.ClassName(f));
 				if (g == null)
 				{
-					g = new ComponentEntry("", "", DesignPackage, this, f);
+					g = new ComponentEntry(h, TObjectHelper.ClassName(f), DesignPackage, this, f);
 					ComponentEntries.Add(g);
 				}
 				else
@@ -418,7 +418,7 @@ namespace Elrevia.Vcl.Design
 							m.Clear();
 							IniFile.ReadSection(x, m);
 							for (int o = 0; o < m.Count; o++)
-								ccm.adk.AddObject(m.get_Strings(o), (System.Object) (IniFile.ReadBool(x, m.get_Strings(o), false)));
+								ccm.adk.AddObject(m.get_Strings(o), IniFile.ReadBool(x, m.get_Strings(o), false) ? (System.Object) true : null);
 						}
 					}
 					finally
