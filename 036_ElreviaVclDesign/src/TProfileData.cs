@@ -386,7 +386,7 @@ namespace Elrevia.Vcl.Design
                 {
                     // A match on class name for a listed extension registers the package and ends
                     // the search with true.
-                    if (Elrevia.Vcl.Units.SysUtils.SameText(Module.FClassName, AClassName) && Module.FValidModules.get_Objects(Index) != null)
+                    if (Elrevia.Vcl.Units.SysUtils.SameText(Module.FClassName, AClassName) && object.Equals(Module.FValidModules.get_Objects(Index), true))
                     {
                         this.FDesignPackage.RegisterPackage();
                         Result = true;
@@ -564,7 +564,7 @@ namespace Elrevia.Vcl.Design
                     int ModuleCount = Module.FValidModules.Count;
                     for (int J = 0; J < ModuleCount; J++)
                     {
-                        IniFile.WriteBool(ModuleSection, Module.FValidModules[J], Module.FValidModules.get_Objects(J) != null);
+                        IniFile.WriteBool(ModuleSection, Module.FValidModules[J], object.Equals(Module.FValidModules.get_Objects(J), true));
                     }
                 }
             }
