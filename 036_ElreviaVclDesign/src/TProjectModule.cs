@@ -7,7 +7,7 @@ namespace Elrevia.Vcl.Design
 	/// Describes one project module passed across COM. The string fields are marshalled as BSTRs.
 	/// CoClasses has no MarshalAs, so it uses default array marshalling.
 	/// </summary>
-	[StructLayout(LayoutKind.Auto)]
+	[StructLayout(LayoutKind.Sequential)]
 	[ComVisible(true)]
 	[Guid("749DC370-0A76-4212-97E0-D91DB85810E8")]
 	[TUnitNameAttribute("Elrevia.Vcl.Design.Interop")]
