@@ -1102,10 +1102,12 @@ namespace Elrevia.Vcl.Design
 						Root.AddItem(AItem);
 					}
 				}
-				// Root is dereferenced here even when the item was already a child of this sprig,
-				// so Add on a sprig with no root throws. Setting the flag on the root marks the
+				// A sprig with no root has no flag to set. Setting the flag on the root marks the
 				// tree as changed.
-				Root.xj = true;
+				if (Root != null)
+				{
+					Root.xj = true;
+				}
 			}
 			
 			TSprig g = AItem;
@@ -1620,7 +1622,7 @@ namespace Elrevia.Vcl.Design
 		{
 			// Both a name and a class are required. Otherwise the root is returned, as it is when
 			// nothing is found.
-			TSprig f = Root;
+			TSprig f = null;
 			if (!string.IsNullOrEmpty(AName) && (AClass != null))
 			{
 				if ((Parent != null) && (Parent.Item != null) && (AClass.InstanceType().IsInstanceOfType(Parent.Item)) && (SysUtils.SameText(Parent.Name(), AName)))
