@@ -20,6 +20,8 @@ namespace Elrevia.Vcl.Design.TopLevels {
             Initialization();
         }
         internal static Elrevia.Vcl.Classes.TInterfaceList GHandlers;
+        private static readonly Dictionary<int, TFindTopComponentData> FindTopComponentParams = new Dictionary<int, TFindTopComponentData>();
+        private static int FindTopComponentNextKey;
         /// <summary>
         /// Walks the registered handlers from last to first. The loop stops early once Result is
         /// set. Handlers registered later are tried first.
@@ -48,22 +50,30 @@ namespace Elrevia.Vcl.Design.TopLevels {
             Elrevia.Delphi.LongBool Result = unchecked((Elrevia.Delphi.LongBool)(-1));
             if (((Elrevia.Vcl.Windows.Unit.GetWindowLong(Wnd, -20) & 8) == 0) && (Elrevia.Vcl.Windows.Unit.IsWindowVisible(Wnd) != (Elrevia.Delphi.LongBool)0)) {
                 Comp = ComponentFromWindow(Wnd);
-                if ((Comp != null) && !Object.Equals(Comp, (Param as object as TFindTopComponentData).Ignore)) {
-                    (Param as object as TFindTopComponentData).Result = Comp;
+                TFindTopComponentData Data;
+                lock (FindTopComponentParams) FindTopComponentParams.TryGetValue(Param, out Data);
+                if ((Comp != null) && !Object.Equals(Comp, Data.Ignore)) {
+                    Data.Result = Comp;
                     Result = (Elrevia.Delphi.LongBool)0;
                 }
             }
             return Result;
         }
         /// <summary>
-        /// Data is passed to the callback as the enumeration parameter, and the callback writes the
+        /// A key for Data is passed to the callback as the enumeration parameter, and the callback writes the
         /// found component back into Result.
         /// </summary>
         public static System.ComponentModel.Component TopLevelComponent([DefaultParameterValue(null)] System.ComponentModel.Component Ignoring) {
-            TFindTopComponentData Data = default(TFindTopComponentData);
+            TFindTopComponentData Data = new TFindTopComponentData();
             Data.Ignore = Ignoring;
             Data.Result = null;
-            Elrevia.Vcl.Windows.Unit.EnumWindows(FindTopComponent, (int)(Data as object));
+            int Key;
+            lock (FindTopComponentParams) { Key = ++FindTopComponentNextKey; FindTopComponentParams[Key] = Data; }
+            try {
+                Elrevia.Vcl.Windows.Unit.EnumWindows(FindTopComponent, Key);
+            } finally {
+                lock (FindTopComponentParams) FindTopComponentParams.Remove(Key);
+            }
             return Data.Result;
         }
         public static System.ComponentModel.Component[] TopLevelComponents() {
