@@ -579,10 +579,10 @@ namespace Elrevia.Vcl.Design {
       }
       
       /// <summary>
-      /// Hides the base factory, so a root metaclass always builds root nodes with their own parent
+      /// Overrides the base factory, so a root metaclass always builds root nodes with their own parent
       /// rule.
       /// </summary>
-      public new virtual object CreateNode(TSprig ASprig) {
+      public override object CreateNode(TSprig ASprig) {
         object result = new RootSprigStructureNode(ASprig);
         return result;
       }
