@@ -1108,7 +1108,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
 
         public TSprig SeekParent([In] string AName, [In, TAliasType(typeof(TClass))] TClass AClass, [In, DefaultParameterValue(true)] bool Recurse)
         {
-            TSprig f = Root;
+            TSprig f = null;
             if (!string.IsNullOrEmpty(AName) && AClass != null)
             {
                 if (Parent != null && Parent.Item != null && AClass.InstanceType().IsInstanceOfType(Parent.Item) && Elrevia.Vcl.Units.SysUtils.AnsiSameText(Parent.Name(), AName))
