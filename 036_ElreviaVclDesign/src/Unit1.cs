@@ -498,7 +498,7 @@ namespace Elrevia.Vcl.Design
 					DesignForm = new Elrevia.Vcl.Design.HostForm(FormContainer);
 					ComponentContainer = (Elrevia.Vcl.TWinControl) Root;
 					FormContainer.FContainer = (Elrevia.Vcl.TWinControl) ComponentContainer;
-					ComponentContainer.Parent = (Elrevia.Vcl.TWinControl) DesignForm.GetForm();
+					ComponentContainer.Parent = (Elrevia.Vcl.TWinControl) FormContainer;
 				}
 				else
 				{
