@@ -138,8 +138,8 @@ namespace Elrevia.Vcl.Design.Units
         }
 
         /// <summary>
-        /// Rewrites each $(NAME) as %NAME%. Example: "$(QUAVABEX)\bin" splits on '$' and ')' into "",
-        /// "(QUAVABEX", "\bin", which yields "%QUAVABEX%\bin".
+        /// Rewrites each $(NAME) as %NAME%. Example: "$(QUAVABEX)\bin" splits on "$(" into "",
+        /// "QUAVABEX)\bin", which yields "%QUAVABEX%\bin".
         /// </summary>
         internal static string ConvertEnvVars(string str)
         {
@@ -148,7 +148,6 @@ namespace Elrevia.Vcl.Design.Units
             int Len;
             string[] SplitStr;
             string Result;
-            char[] Separators = new char[2];
 
             // Pos counts from 1 and returns 0 when there is no match, so strings without "$(" come
             // back unchanged.
@@ -157,21 +156,19 @@ namespace Elrevia.Vcl.Design.Units
             else
             {
                 Result = "";
-                Separators[0] = '$';
-                Separators[1] = ')';
-                SplitStr = str.Split(Separators);
+                SplitStr = str.Split(new string[] { "$(" }, StringSplitOptions.None);
                 K = (SplitStr == null ? 0 : SplitStr.Length) - 1;
                 J = 0;
                 if (K >= J)
                     do
                     {
-                        Len = SplitStr[J].Length - 1;
-                        // Only a piece that starts with '(' and has at least one more character
-                        // becomes %name%. A lone "(" and all other pieces are copied as they are.
-                        if ((Len > 0) && (SplitStr[J][0] == '('))
-                            Result = Result + "%" + SplitStr[J].Substring(1, Len) + "%";
+                        Len = SplitStr[J].IndexOf(')');
+                        // Only a piece that follows "$(" and has a non-empty name before its first ')'
+                        // becomes %name% plus the rest. Other pieces are copied, with "$(" kept.
+                        if ((J > 0) && (Len > 0))
+                            Result = Result + "%" + SplitStr[J].Substring(0, Len) + "%" + SplitStr[J].Substring(Len + 1);
                         else
-                            Result = Result + SplitStr[J];
+                            Result = Result + (J > 0 ? "$(" : "") + SplitStr[J];
                     }
                     while (J++ != K);
             }
