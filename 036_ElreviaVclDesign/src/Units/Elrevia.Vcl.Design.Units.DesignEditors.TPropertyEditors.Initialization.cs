@@ -419,8 +419,8 @@ namespace Elrevia.Vcl.Design.Units
             ISelectionEditorList Result;
             SelectionEditorList2 list = new SelectionEditorList2();
             Result = list;
-            // With no selection the returned list is empty. When there is a selection,
-            // SelectionEditorEntries must already exist.
+            // With no selection, or with no selection editor registered, the returned list is
+            // empty.
             if (Selections.Count > 0)
             {
                 common = TObjectHelper.ClassType(Selections[0]);
@@ -445,7 +445,7 @@ namespace Elrevia.Vcl.Design.Units
                         }
                     }
                 }
-                _1 = SelectionEditorEntries.Count - 1;
+                _1 = SelectionEditorEntries == null ? -1 : SelectionEditorEntries.Count - 1;
                 _2 = 0;
                 for (i = _2; i <= _1; i++)
                 {
@@ -524,15 +524,15 @@ namespace Elrevia.Vcl.Design.Units
         public static void FreeEditorGroup(int Group)
         {
             int I;
-            // Assumes that both property and component editor lists exist. They are created only
+            // The property and component editor lists may still be null. They are created only
             // on the first registration.
-            for (I = PropertyEditorEntries.Count - 1; I > -1; I--)
+            for (I = PropertyEditorEntries == null ? -1 : PropertyEditorEntries.Count - 1; I > -1; I--)
             {
                 ComponentCache propertyEntry = PropertyEditorEntries.get_Items(I) as ComponentCache;
                 if (propertyEntry.Group == Group)
                     PropertyEditorEntries.Delete(I);
             }
-            for (I = ComponentEditorEntries.Count - 1; I > -1; I--)
+            for (I = ComponentEditorEntries == null ? -1 : ComponentEditorEntries.Count - 1; I > -1; I--)
             {
                 DefaultDesignHelper componentEntry = ComponentEditorEntries.get_Items(I) as DefaultDesignHelper;
                 if (componentEntry.Group == Group)
