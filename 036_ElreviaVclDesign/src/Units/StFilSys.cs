@@ -107,6 +107,7 @@ namespace Elrevia.Vcl.Design.Units
 				StFilSys.StringsFileSystem = null;
 				StFilSys.StringsFileSystemCounter = null;
 				moduleServices.RemoveFileSystem(StFilSys.StringsFileSystemIndex);
+				StFilSys.StringsFileSystemIndex = -1;
 			}
 		}
 
@@ -116,7 +117,7 @@ namespace Elrevia.Vcl.Design.Units
 
 		public static object StringsFileSystemCounter;
 
-		public static int StringsFileSystemIndex;
+		public static int StringsFileSystemIndex = -1;
 
 		[TResourceKeyString()]
 		public const string SCantFindProperty = "Elrevia.Vcl.Design.StFilSys:SCantFindProperty";
