@@ -388,6 +388,7 @@ namespace Elrevia.Vcl.Design.Units {
 			// registration coming through DesignIntf finds its list ready.
 			DragTargetList = new TList();
 			DragObjectList = new TList();
+			DropTargets = new TList();
 			DesignIntf.RegisterDragTargetProc = new TRegisterDragTargetProc(RegisterDragTarget);
 			DesignIntf.RegisterDesignDragObjectProc = new TRegisterDesignDragObject(RegisterDragObject);
 			DesignIntf.RegisterIDropTargetProc = new TRegisterIDropTarget(RegisterDropTarget);
