@@ -321,6 +321,7 @@ namespace Elrevia.Vcl.Design.Units
 			InitAtom();
 			DragTargetList = new TList();
 			DragClassRegistry = new TList();
+			DropTargetList = new TList();
 			DesignIntf.RegisterDragTargetProc = new TRegisterDragTargetProc(RegisterDragTarget);
 			DesignIntf.RegisterDesignDragObjectProc = new TRegisterDesignDragObject(RegisterDesignDragObject);
 			DesignIntf.RegisterIDropTargetProc = new TRegisterIDropTarget(RegisterIDropTarget);
