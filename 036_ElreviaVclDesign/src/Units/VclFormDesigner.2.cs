@@ -81,7 +81,7 @@ public sealed class VclFormDesigner
 	
 	public static IRoot CreateRootDesigner([In] IComponentDesigner Designer, [In] IDesignerModule AModule, [In] string AFileName, bool Existing, [In] IDatedStream RootStream, [In] IDatedStream DesignStream, [In] string ARootName, [In] string AAncestor, [In] string AFileSystem)
 	{
-		object result = new RootDesigner(Designer, AModule, AFileName, Existing, RootStream, DesignStream, ARootName, AAncestor, AFileName);
+		object result = new RootDesigner(Designer, AModule, AFileName, Existing, RootStream, DesignStream, ARootName, AAncestor, AFileSystem);
 		return (IRoot)result;
 	}
 	
