@@ -187,7 +187,7 @@ namespace Elrevia.Vcl.Design.Units {
 			[In] string AAncestor,
 			[In] string AFileSystem)
 		{
-			IRoot Result = new FormRootDesigner(Designer, AModule, AFileName, Existing, RootStream, DesignStream, ARootName, AAncestor, AFileName);
+			IRoot Result = new FormRootDesigner(Designer, AModule, AFileName, Existing, RootStream, DesignStream, ARootName, AAncestor, AFileSystem);
 			return Result;
 		}
 
