@@ -6,11 +6,11 @@ namespace Elrevia.Vcl.Design.Update {
   // Unit 'Design.Update'
   public class Unit {
     /// <summary>
-    /// Compares by reference, so two separate TMethod objects with the same target and code compare
-    /// unequal.
+    /// Compares by value, so two separate TMethod objects with the same target and code compare
+    /// equal.
     /// </summary>
     internal static bool SameMethod([In] TMethod Method1, [In] TMethod Method2) {
-      return object.ReferenceEquals(Method1, Method2);
+      return object.Equals(Method1, Method2);
     }
     
     public static void Initialization() {
