@@ -745,6 +745,11 @@ namespace Elrevia.Vcl.Design.Update
                         TUpdateObject descendent = children.get_Descendents(i);
                         if (descendent != null)
                         {
+                            if (ancestorIndex >= children.AncestorCount)
+                            {
+                                break;
+                            }
+
                             TUpdateObject ancestor = children[ancestorIndex];
                             if (ancestor != null)
                             {
