@@ -491,20 +491,26 @@ namespace Elrevia.Vcl.Design
 			{
 				// The flag is set before loading so a reentrant call does nothing; every failure
 				// path in LoadAssembly resets it so a later enable can retry.
-				FRegisterCalled = true;
 				AssemblyName assemblyName = AssemblyName.GetAssemblyName(FPackageLocation);
+				FRegisterCalled = true;
 				Fassembly = null;
 
 				LoadAssembly(assemblyName);
 
 				TPackageAttribute attr = Units.ComponentReg.GetPackageAttribute(Fassembly);
 				if (attr == null)
+				{
+					FRegisterCalled = false;
 					throw ExceptionHelper.CreateFmt((ClassReference)EInstalledPackageError.PackageErrorKind.Instance, Units.ComponentReg.sNotDelphiAssembly, new object[] { FPackageLocation });
+				}
 
 				// Bit 4 of the package flags marks a runtime-only package, which cannot be
 				// registered at design time.
 				if (((int)attr.Flags & 4) != 0) // Runtime Only Package
+				{
+					FRegisterCalled = false;
 					throw ExceptionHelper.CreateFmt((ClassReference)EInstalledPackageError.PackageErrorKind.Instance, Units.ComponentReg.sRuntimeOnlyPackage, new object[] { FPackageLocation });
+				}
 
 				// Implicit packages load before Register routines run so the types those routines
 				// touch can be resolved; ValidateRegClasses comes last to drop classes the
