@@ -99,6 +99,10 @@ namespace Elrevia.Vcl.Design
 					{
 						Show();
 					}
+					else
+					{
+						return;
+					}
 				}
 
 				R = Selection.BoundsRect;
