@@ -578,7 +578,7 @@ internal class NativeFormHost : TCustomForm
 			// dropped, so that the owner keeps a working window.
 			if (!WindowProcRestored)
 			{
-				Elrevia.Vcl.Units.Windows.SetWindowLong(base.WindowHandle, -4, (IntPtr)(int)OriginalWndProc);
+				Elrevia.Vcl.Units.Windows.SetWindowLong(base.WindowHandle, -4, (IntPtr)OriginalWndProc);
 				base.DefWndProc = DefaultWndProc;
 				base.WindowHandle = IntPtr.Zero;
 			}
@@ -646,11 +646,11 @@ internal class NativeFormHost : TCustomForm
 				base.get_Controls(index).Visible = false;
 				base.get_Controls(index).Parent = null;
 			}
+			// The form is unlisted only after base destruction. Until then, FindForm can still
+			// match it by its ID.
+			base.Destroy();
 			InteropControl = null;
 			OriginalWndProc = IntPtr.Zero;
-			// The form is unlisted only after base destruction. Until then, FindForm can still
-			// match it by its ID, which is now 0 once the interop control has been cleared.
-			base.Destroy();
 			if (VclFormContainer.NativeForms != null)
 			{
 				VclFormContainer.NativeForms.RemoveForm(this);
