@@ -145,9 +145,9 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
         }
 
         /// <summary>
-        /// AFileSystem is accepted but not forwarded: the last constructor argument is AFileName.
+        /// AFileSystem is forwarded as the last constructor argument.
         /// </summary>
-        public static Elrevia.Vcl.Design.ComponentDesigner.IRoot CreateRootDesigner([System.Runtime.InteropServices.In] Elrevia.Vcl.Design.ComponentDesigner.IComponentDesigner Designer, [System.Runtime.InteropServices.In] Elrevia.Vcl.Design.ComponentDesigner.IDesignerModule AModule, [System.Runtime.InteropServices.In] string AFileName, bool Existing, [System.Runtime.InteropServices.In] Elrevia.Vcl.Design.ComponentDesigner.IDatedStream RootStream, [System.Runtime.InteropServices.In] Elrevia.Vcl.Design.ComponentDesigner.IDatedStream DesignStream, [System.Runtime.InteropServices.In] string ARootName, [System.Runtime.InteropServices.In] string AAncestor, [System.Runtime.InteropServices.In] string AFileSystem) => new TVCLRootDesigner(Designer, AModule, AFileName, Existing, RootStream, DesignStream, ARootName, AAncestor, AFileName) as Elrevia.Vcl.Design.ComponentDesigner.IRoot;
+        public static Elrevia.Vcl.Design.ComponentDesigner.IRoot CreateRootDesigner([System.Runtime.InteropServices.In] Elrevia.Vcl.Design.ComponentDesigner.IComponentDesigner Designer, [System.Runtime.InteropServices.In] Elrevia.Vcl.Design.ComponentDesigner.IDesignerModule AModule, [System.Runtime.InteropServices.In] string AFileName, bool Existing, [System.Runtime.InteropServices.In] Elrevia.Vcl.Design.ComponentDesigner.IDatedStream RootStream, [System.Runtime.InteropServices.In] Elrevia.Vcl.Design.ComponentDesigner.IDatedStream DesignStream, [System.Runtime.InteropServices.In] string ARootName, [System.Runtime.InteropServices.In] string AAncestor, [System.Runtime.InteropServices.In] string AFileSystem) => new TVCLRootDesigner(Designer, AModule, AFileName, Existing, RootStream, DesignStream, ARootName, AAncestor, AFileSystem) as Elrevia.Vcl.Design.ComponentDesigner.IRoot;
         /// <summary>
         /// Always creates a new form designer and registers it with the global designer list,
         /// replacing any instance that CreateDesigner may have made earlier.
