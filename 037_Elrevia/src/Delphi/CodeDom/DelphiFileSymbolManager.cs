@@ -454,6 +454,7 @@ namespace Elrevia.Delphi.CodeDom
                         codeUpdater.Add(m_node.hm, value);
                         codeUpdater.Add(m_node.hm, "'");
                         m_owner.CommitCodeUpdater(codeUpdater);
+                        m_node.c = m_node.hm + value.Length + 2;
                     }
                 }
             }
