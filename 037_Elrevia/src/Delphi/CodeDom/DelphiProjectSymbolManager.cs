@@ -819,8 +819,8 @@ namespace Elrevia.Delphi.CodeDom
 				}
 				else
 				{
-					error.Stop.Line = loc.Line;
-					error.Stop.Column = loc.Column;
+					error.Stop.Line = error.Start.Line;
+					error.Stop.Column = error.Start.Column;
 				}
 				errors.Add(error);
 			}
