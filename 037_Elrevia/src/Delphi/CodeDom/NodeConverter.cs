@@ -429,7 +429,7 @@ namespace Elrevia.Delphi.CodeDom
 							member |= MemberAttributes.Static;
 							break;
 						case SectionType.Const:
-							member |= MemberAttributes.Const;
+							member = (member & ~MemberAttributes.ScopeMask) | MemberAttributes.Const;
 							break;
 					}
 				}
@@ -919,7 +919,7 @@ namespace Elrevia.Delphi.CodeDom
 						delphiToClrTypeHash["Elrevia.Delphi.System.AnsiChar"] = "System.Char";
 						delphiToClrTypeHash["Elrevia.Delphi.System.Char"] = "System.Char";
 						delphiToClrTypeHash["Elrevia.Delphi.System.WideChar"] = "System.Char";
-						delphiToClrTypeHash["Elrevia.Delphi.System.Shortint"] = "System.Int8";
+						delphiToClrTypeHash["Elrevia.Delphi.System.Shortint"] = "System.SByte";
 						delphiToClrTypeHash["Elrevia.Delphi.System.Smallint"] = "System.Int16";
 						delphiToClrTypeHash["Elrevia.Delphi.System.Integer"] = "System.Int32";
 						delphiToClrTypeHash["Elrevia.Delphi.System.Byte"] = "System.Byte";
@@ -1234,8 +1234,8 @@ namespace Elrevia.Delphi.CodeDom
 					if(type == UnitPopulator.AccessorType.Set)
 					{
 						statement = new CodeAssignStatement(
-							new CodeVariableReferenceExpression("value"),
-							new CodeFieldReferenceExpression(null, fieldName));
+							new CodeFieldReferenceExpression(null, fieldName),
+							new CodeVariableReferenceExpression("value"));
 					}
 					else
 					{
@@ -1438,7 +1438,7 @@ namespace Elrevia.Delphi.CodeDom
 					methodNode = callerOp.right;
 					// A constructor reached through Type.Create means object creation, so the call
 					// is rebuilt as new Type(args).
-					if(methodNode.kind == Node.Kind.Unresolved && methodNode.symbol.Kind == SymKind.SY_CONSTRUCTOR)
+					if(methodNode.kind == Node.Kind.Unresolved && methodNode.symbol != null && methodNode.symbol.Kind == SymKind.SY_CONSTRUCTOR)
 						return CreateExpressionFromNode(callerOp.left, op.right);
 				}
 
@@ -1579,7 +1579,7 @@ namespace Elrevia.Delphi.CodeDom
 								if(inherited.right != null)
 				                {
 									if(inherited.right.kind == Node.Kind.Call)
-										PopulateExpressions(codyCall.Parameters, inherited.right);
+										PopulateExpressions(codyCall.Parameters, ((BinaryOp)inherited.right).right);
 								}
 								else
 									ExpressionsFromParameters(codyCall.Parameters, currentMethodNode.parms);
@@ -2224,8 +2224,11 @@ namespace Elrevia.Delphi.CodeDom
 					case Node.Kind.Dot:
 						BinaryOp dotOp = (BinaryOp)node;
 						CodeExpression targetObj = DomFromExprNode(dotOp.left);
-						// The member side of a dot must be an unresolved name node with a symbol.
+						// The member side of a dot must be an unresolved name node. Without a
+						// symbol it gives no expression.
 						Unresolved memberName = (Unresolved)dotOp.right;
+						if(memberName.symbol == null)
+							break;
 						switch (memberName.symbol.Kind)
 						{
 							case SymKind.SY_VAR:
