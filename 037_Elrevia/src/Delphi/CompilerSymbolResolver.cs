@@ -437,13 +437,13 @@ namespace Elrevia.Delphi
           // Subrange names, which contain "..", and enums without a unit are looked up locally. If
           // no symbol is found, a new enumeration is added to the current container and cached, so
           // later references reuse it.
-          if (symName.IndexOf("..") > 0 || typeUnitName == null)
+          if (symName != null && (symName.IndexOf("..") > 0 || typeUnitName == null))
           {
-            AggregateType enumContainer = container.Container;
+            AggregateType enumContainer = container;
             Symbol symbol = null;
             while (enumContainer != null)
             {
-              symbol = container.FindSymbol(symName);
+              symbol = enumContainer.FindSymbol(symName);
               if (symbol != null)
               {
                 AddCompSymbolType(compSymbol, symbol.SymType);
