@@ -203,6 +203,7 @@ namespace Elrevia.Delphi
 				// one.
 				hooker.UnitFreed -= new UnitFreedEvent(UnitFreeHooker_UnitFreed);
 				unitContextSet = false;
+				childrenValid = false;
 				Invalidate();
 			}
 		}
