@@ -841,7 +841,7 @@ using static Elrevia.Delphi.Compiler;
           }
           break;
           // Divide. The operands are folded outside the try, so a division by zero inside an
-          // operand is caught by that nested call and reaches this level as Int32 0. Only integer
+          // operand is caught by that nested call and reaches this level as null. Only integer
           // division throws DivideByZeroException. Double or Single division by zero does not
           // throw and returns an infinity or NaN.
           case Node.Kind.Divide: {
@@ -1073,7 +1073,8 @@ using static Elrevia.Delphi.Compiler;
               }
             }
             catch (System.DivideByZeroException e) {
-              return 0;
+              this.valid = false;
+              return null;
             }
           }
           break;
@@ -1296,9 +1297,9 @@ using static Elrevia.Delphi.Compiler;
               }
             }
             catch (System.DivideByZeroException e) {
-              // Same rule as Divide: an integer divisor of zero gives a boxed Int32 0 and leaves
-              // valid true.
-              return 0;
+              // Same rule as Divide: an integer divisor of zero gives null and clears valid.
+              this.valid = false;
+              return null;
             }
           }
           break;
@@ -1525,9 +1526,10 @@ using static Elrevia.Delphi.Compiler;
               }
             }
             catch (System.DivideByZeroException e) {
-              // Only an integer divisor of zero reaches this catch, giving a boxed Int32 0 with
-              // valid left true.
-              return 0;
+              // Only an integer divisor of zero reaches this catch, giving null with valid
+              // cleared.
+              this.valid = false;
+              return null;
             }
           }
           break;
