@@ -159,7 +159,7 @@ namespace Elrevia.Delphi
                       /// Marshalled as 26 UTF-16 units; changing SizeConst shifts every field after
                       /// it.
                       /// </summary>
-                      [MarshalAs(UnmanagedType.LPArray,SizeConst=26,ArraySubType=UnmanagedType.U2)]
+                      [MarshalAs(UnmanagedType.ByValArray,SizeConst=26,ArraySubType=UnmanagedType.U2)]
             private char[] com_prefix;
                      private BasicOptions basicOptions;
                      private AdvancedOptions advancedOptions;
@@ -182,13 +182,13 @@ namespace Elrevia.Delphi
                      /// Fixed path buffers use 260 units, the Windows MAX_PATH limit; extPath below
                      /// uses 261.
                      /// </summary>
-                     [MarshalAs(UnmanagedType.LPArray,SizeConst=260,ArraySubType=UnmanagedType.U2)]
+                     [MarshalAs(UnmanagedType.ByValArray,SizeConst=260,ArraySubType=UnmanagedType.U2)]
             private char[] debFile;
-                     [MarshalAs(UnmanagedType.LPArray,SizeConst=256,ArraySubType=UnmanagedType.U2)]
+                     [MarshalAs(UnmanagedType.ByValArray,SizeConst=256,ArraySubType=UnmanagedType.U2)]
             private char[] outputPath;
-                     [MarshalAs(UnmanagedType.LPArray,SizeConst=260,ArraySubType=UnmanagedType.U2)]
+                     [MarshalAs(UnmanagedType.ByValArray,SizeConst=260,ArraySubType=UnmanagedType.U2)]
             private char[] sourcePath;
-                     [MarshalAs(UnmanagedType.LPArray,SizeConst=260,ArraySubType=UnmanagedType.U2)]
+                     [MarshalAs(UnmanagedType.ByValArray,SizeConst=260,ArraySubType=UnmanagedType.U2)]
             private char[] scartchDir;
                      /// <summary>
                      /// LPStr fields are sent as pointers to ANSI strings, not inline buffers, so
@@ -204,30 +204,30 @@ namespace Elrevia.Delphi
             private string namespaces;
                      [MarshalAs(UnmanagedType.LPStr)]
              private string forcedUsings;
-                     [MarshalAs(UnmanagedType.LPArray,SizeConst=260,ArraySubType=UnmanagedType.U2)]
+                     [MarshalAs(UnmanagedType.ByValArray,SizeConst=260,ArraySubType=UnmanagedType.U2)]
             private char[] builtInPath;
-                     [MarshalAs(UnmanagedType.LPArray,SizeConst=260,ArraySubType=UnmanagedType.U2)]
+                     [MarshalAs(UnmanagedType.ByValArray,SizeConst=260,ArraySubType=UnmanagedType.U2)]
             private char[] lookupPath;
                      [MarshalAs(UnmanagedType.LPStr)]
             private string uProjName;
                      private ExtensionInfo extensionInfo;
-                     [MarshalAs(UnmanagedType.LPArray,SizeConst=261,ArraySubType=UnmanagedType.U2)]
+                     [MarshalAs(UnmanagedType.ByValArray,SizeConst=261,ArraySubType=UnmanagedType.U2)]
             private char[] extPath;
             /// <summary>
             /// This array has no MarshalAs attribute, unlike its neighbours, so adding or changing
             /// one changes the native layout.
             /// </summary>
             private char[] enumCS;
-                     [MarshalAs(UnmanagedType.LPArray,SizeConst=256,ArraySubType=UnmanagedType.U2)]
+                     [MarshalAs(UnmanagedType.ByValArray,SizeConst=256,ArraySubType=UnmanagedType.U2)]
             private char[] extension;
-                     [MarshalAs(UnmanagedType.LPArray,SizeConst=256,ArraySubType=UnmanagedType.U2)]
+                     [MarshalAs(UnmanagedType.ByValArray,SizeConst=256,ArraySubType=UnmanagedType.U2)]
             private char[] outExtension;
                      private UInt64 minGranularity;
-                     [MarshalAs(UnmanagedType.LPArray,SizeConst=260,ArraySubType=UnmanagedType.U2)]
+                     [MarshalAs(UnmanagedType.ByValArray,SizeConst=260,ArraySubType=UnmanagedType.U2)]
             private char[] projectResFile;
-                     [MarshalAs(UnmanagedType.LPArray,SizeConst=260,ArraySubType=UnmanagedType.U2)]
+                     [MarshalAs(UnmanagedType.ByValArray,SizeConst=260,ArraySubType=UnmanagedType.U2)]
             private char[] productVersion;
-                     [MarshalAs(UnmanagedType.LPArray,SizeConst=260,ArraySubType=UnmanagedType.U2)]
+                     [MarshalAs(UnmanagedType.ByValArray,SizeConst=260,ArraySubType=UnmanagedType.U2)]
             private char[] dumpParseDir;
                      [MarshalAs(UnmanagedType.LPStr)]
             private string manifestFile;
@@ -235,18 +235,18 @@ namespace Elrevia.Delphi
                      /// Reserves 51 UTF-16 units so that the fields after it fall at the offsets
                      /// the native side expects; do not drop it because it looks unused.
                      /// </summary>
-                     [MarshalAs(UnmanagedType.LPArray,SizeConst=51,ArraySubType=UnmanagedType.U2)]
+                     [MarshalAs(UnmanagedType.ByValArray,SizeConst=51,ArraySubType=UnmanagedType.U2)]
             private char[] pad;
                      private PrefixInfo prefixInfo;
-                     [MarshalAs(UnmanagedType.LPArray,SizeConst=256,ArraySubType=UnmanagedType.U2)]
+                     [MarshalAs(UnmanagedType.ByValArray,SizeConst=256,ArraySubType=UnmanagedType.U2)]
             private char[] fullProjName;
-                     [MarshalAs(UnmanagedType.LPArray,SizeConst=256,ArraySubType=UnmanagedType.U2)]
+                     [MarshalAs(UnmanagedType.ByValArray,SizeConst=256,ArraySubType=UnmanagedType.U2)]
             private char[] namespacePrefix;
-                     [MarshalAs(UnmanagedType.LPArray,SizeConst=256,ArraySubType=UnmanagedType.U2)]
+                     [MarshalAs(UnmanagedType.ByValArray,SizeConst=256,ArraySubType=UnmanagedType.U2)]
             private char[] exeNameSpace;
-                     [MarshalAs(UnmanagedType.LPArray,SizeConst=256,ArraySubType=UnmanagedType.U2)]
+                     [MarshalAs(UnmanagedType.ByValArray,SizeConst=256,ArraySubType=UnmanagedType.U2)]
             private char[] simpleClass;
-                     [MarshalAs(UnmanagedType.LPArray,SizeConst=256,ArraySubType=UnmanagedType.U2)]
+                     [MarshalAs(UnmanagedType.ByValArray,SizeConst=256,ArraySubType=UnmanagedType.U2)]
             private char[] globalClass;
         }
 
