@@ -376,7 +376,7 @@ namespace Elrevia.Delphi {
 		}
 
 		public override int BrowserGetClassTypeParams(IntPtr symbol, IntPtr[] typeParams) {
-			return Externs.BrowserGetClassHelpers(symbol, typeParams);
+			return Externs.BrowserGetClassTypeParams(symbol, typeParams);
 		}
 
 		public override int BrowserGetImplementedInterfaces(IntPtr symbol, IntPtr[] interfaces) {
