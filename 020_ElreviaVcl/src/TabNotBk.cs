@@ -59,7 +59,7 @@ namespace Elrevia.Vcl {
     internal void SetPages(TStrings Value) {
       FAccess.Assign(Value);
       if (FAccess.Count > 0)
-        FPageIndex = 0;
+        SetPageIndex(0);
       else
         FPageIndex = -1;
     }
@@ -101,7 +101,7 @@ namespace Elrevia.Vcl {
       // focus really arrived, but the key counts as handled either way.
       if (FPageList != null) {
         for (int I = 0; I <= FPageList.Count - 1; I += 1) {
-          if (Elrevia.Vcl.Units.Forms.IsAccel(Message.CharCode, ((TTabPage)FPageList[I]).Caption)) {
+          if (Elrevia.Vcl.Units.Forms.IsAccel(Message.CharCode, ((TTabPage)FPageList[I]).Caption) && CanFocus()) {
             SetFocus();
             if (Focused()) {
               SetPageIndex(I);
