@@ -323,7 +323,7 @@ namespace Elrevia.Build.Tasks.Cpp
                     fileNameWithoutExt = Path.GetFileNameWithoutExtension(source.ItemSpec) + source.GetMetadata("Suffix");
                     // The object extension is looked up by PlatformTarget, so a platform missing
                     // from that table throws here.
-                    outputFile = Path.ChangeExtension(fileNameWithoutExt, CommonStrings.EXT_OBJs[PlatformTarget]);
+                    outputFile = Path.ChangeExtension(fileNameWithoutExt + ".", CommonStrings.EXT_OBJs[PlatformTarget]);
 
                     if (OutputDir != null && OutputDir.Length > 0)
                     {
