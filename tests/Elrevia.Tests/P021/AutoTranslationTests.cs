@@ -31,10 +31,9 @@ namespace Elrevia.Tests.P021
                     Assert.Equal(new[] { "[de] Open file" }, result[0].Items.Select(t => t.Text));
                     Assert.Equal("{{Google}}|Google Translate v2", result[0].Items[0].Origin);
                     Assert.Equal(new[] { "[de] Save" }, result[1].Items.Select(t => t.Text));
-                    // The older Google provider answered too, but is not active: nothing of it is passed on.
-                    Assert.Contains(service.Requests, r => r.Contains("/ajax/services/language/translate"));
-                    // The Microsoft provider has no endpoint here: reported, and deactivated.
-                    Assert.Contains("ERROR: Error with Autotranslation Provider Microsoft Translator", host.ApplicationTools.Log);
+                    // The older Google provider and the Microsoft one, no longer offered and not active, are not asked.
+                    Assert.DoesNotContain(service.Requests, r => r.Contains("/ajax/services/language/translate"));
+                    Assert.DoesNotContain("ERROR: Error with Autotranslation Provider Microsoft Translator", host.ApplicationTools.Log);
                     // The characters sent this month are counted in the settings.
                     Assert.Contains("CountCharacter=13", File.ReadAllText(Path.Combine(folder, "settings.ini")));
 
