@@ -75,6 +75,18 @@ namespace Elrevia.Tests.P037
         }
 
         [Fact]
+        public void PasDomGoesPastDottedNamesThatDoNotResolveAndAPropertyWritesItsField()
+        {
+            string file = Unit("Items.pas", "unit Items;\n\ninterface\n\ntype\n  TItem = class\n  private\n    FName: string;\n  public\n    procedure Run;\n    property Name: string read FName write FName;\n  end;\n\nimplementation\n\nprocedure TItem.Run;\nbegin\n  Application.ProcessMessages;\n  Application.Run(1);\nend;\n\nend.\n");
+
+            int result;
+            string output = Run(IdeHost.Jobs037.PasDom, file, out result);
+
+            Assert.Equal(0, result);
+            Assert.Contains("procedure TItem.set_Name(const Value: string);\nbegin\n  FName := value;\nend;\n", output);
+        }
+
+        [Fact]
         public void AUnitOfTheCompiledLibrariesStaysUnresolvedAndTheParseGoesOn()
         {
             string file = Unit("Unit1.pas", "unit Unit1;\n\ninterface\n\nuses Forms;\n\ntype\n  TForm1 = class(TForm)\n  end;\n\nimplementation\n\nend.\n");
