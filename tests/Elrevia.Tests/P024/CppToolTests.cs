@@ -39,6 +39,19 @@ namespace Elrevia.Tests.P024
         }
 
         [Fact]
+        public void ADotInASourcesBaseNameStaysInTheObjectNamed()
+        {
+            string dir = TaskRunner.TempDir();
+            BCC32 bcc = new BCC32 { ToolExe = "bcc32.exe", PlatformTarget = "Win32", PCHUsage = "None", NoLink = true,
+                Compile = Items(Write(dir, "a.b.cpp", "int a;\n"), Write(dir, "c.cpp", "int c;\n")), OutputDir = dir };
+
+            Assert.True(new TaskRunner().Run(bcc));
+
+            Assert.Equal(new[] { Path.Combine(dir, "a.b.obj"), Path.Combine(dir, "c.obj") }, System.Array.ConvertAll(bcc.ObjFiles, i => i.ItemSpec));
+            Assert.True(File.Exists(bcc.ObjFiles[0].ItemSpec));
+        }
+
+        [Fact]
         public void AnErrorDirectiveFailsTheCompileWithItsPlace()
         {
             string dir = TaskRunner.TempDir();
