@@ -57,6 +57,30 @@ namespace Elrevia.Tests.P022
         }
 
         [Fact]
+        public void RowsUnderAMergedGroupCellGoToThatGroup()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "p022-" + System.Guid.NewGuid().ToString("N") + ".xlsx");
+            using (var workbook = new ClosedXML.Excel.XLWorkbook())
+            {
+                var sheet = workbook.AddWorksheet("Menu");
+                sheet.Cell("A2").Value = "mnuOpen"; sheet.Cell("B2").Value = "Open"; sheet.Cell("D2").Value = "File";
+                sheet.Cell("A3").Value = "mnuSave"; sheet.Cell("B3").Value = "Save";
+                sheet.Range("D2:D3").Merge();
+                workbook.SaveAs(file);
+            }
+            CPAIFileOptions options = Sheet("Menu");
+            options.SetProperty("GroupCol", "D");
+
+            long result;
+            List<CPAICustomFile> files = Load().Parse(file, new[] { options }, out result);
+            File.Delete(file);
+            CPAIResource group = files.Single().Resources.Single();
+
+            Assert.Equal("File", group.Name);
+            Assert.Equal(new[] { "mnuOpen=Open", "mnuSave=Save" }, Tokens(group));
+        }
+
+        [Fact]
         public void TheParserStopsWhereTheToolOrTheFileSaysNo()
         {
             AddInHost host = Load();
