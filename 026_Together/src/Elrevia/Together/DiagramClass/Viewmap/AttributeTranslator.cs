@@ -153,17 +153,17 @@ namespace Elrevia.Together.DiagramClass.Viewmap
                 {
                     InplaceUtils.setPropertyValue(entity, "TypeName", tokens[i]);
                 }
-                else if (i == (tokensCount - 1))
+                else if ((i == (tokensCount - 1)) || (colonPresents && (tokens[i].IndexOf(':') != -1)))
                 {
                     if (colonPresents)
                     {
-                        // The last token is split at the colons into a name and a type;
-                        // removeAdditionalSpaces strips the blanks around a colon, so "x : int"
-                        // still becomes one token.
+                        // The token holding the colon is split into a name and a type, and
+                        // tokens after it belong to the type; removeAdditionalSpaces strips the
+                        // blanks around a colon, so "x : int" still becomes one token.
                         String[] varTypePair = tokens[i].Split(new Char[] { ':' });
                         OutSetShapeNameTo(entity, varTypePair[0]);
 
-                        InplaceUtils.setPropertyValue(entity, "TypeName", varTypePair[1]);
+                        InplaceUtils.setPropertyValue(entity, "TypeName", (varTypePair[1] + " " + String.Join(" ", tokens, i + 1, tokensCount - i - 1)).Trim());
                     }
                     else
                     {
