@@ -33,6 +33,17 @@ namespace Elrevia.Tests.P030
             Assert.Equal("program Main;\nuses Shapes;\nvar Shape: TFigure;\nbegin\n  Shape := TFigure.Create;\nend.\n", File.ReadAllText(Path.Combine(folder, "Main.pas")));
         }
 
+        [Fact]
+        public void RenameReachesAFileThatWritesTheNameInAnotherCase()
+        {
+            string folder = Project();
+            File.WriteAllText(Path.Combine(folder, "Main.pas"), Main.Replace("TShape", "tshape"));
+
+            Assert.Equal(0, IdeHost.Jobs030.Rename(new string[] { folder, "TShape", "TFigure" }));
+
+            Assert.Equal(Main.Replace("TShape", "TFigure"), File.ReadAllText(Path.Combine(folder, "Main.pas")));
+        }
+
         private const string Pair = "unit Shapes;\ninterface\ntype\n  TShape = class\n    function Area(Scale, Offset: Integer): Integer;\n  end;\nimplementation\nfunction TShape.Area(Scale, Offset: Integer): Integer;\nbegin\n  Result := Scale + Offset;\nend;\nend.\n";
 
         [Fact]
