@@ -129,6 +129,21 @@ namespace Elrevia.Tests.P027
             SystemUnit.__ncc5d4a011bd1f27e1864c81e(LMissing);
             Assert.Throws<EInvalidFilename>(() => SystemUnit.__n59b97438b7f5db8dad1b3afd());
         }
+
+        [Fact]
+        public void ReadingAFileOpenForOutputOrWritingOneOpenForInputSetsTheResult()
+        {
+            Text LFile = Assigned();
+            SystemUnit.__n7dd30df0ee08fa2fa5829c2f(LFile);
+            LFile.ReadInteger();
+            Assert.Throws<EFileNotOpenForInput>(() => SystemUnit.__n59b97438b7f5db8dad1b3afd());
+            SystemUnit.__nd73bff9837e11f3bfecdee3e(LFile);
+
+            LFile.Factory.Open(LFile, fmInput);
+            LFile.WriteWideString("x", 0).WriteLn();
+            Assert.Throws<EFileNotOpenForOutput>(() => SystemUnit.__n59b97438b7f5db8dad1b3afd());
+            SystemUnit.__nd73bff9837e11f3bfecdee3e(LFile);
+        }
     }
 
     public class RuntimeRoutineTests
