@@ -17,8 +17,8 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Shapes
         /// </summary>
         public override bool isToHide(IDiagramElement diagramElement) {
 			Entity parent = diagramElement.ElementEntity.getParent();
-			// The parent's metaclass is read directly here, with no null check before it.
-			String metaclass = parent.getUniqueName().getMetaclass();
+			// The metaclass is read only when a parent exists, so an element with no parent is kept.
+			String metaclass = (parent != null) ? parent.getUniqueName().getMetaclass() : null;
 
 			return "Package".Equals(metaclass) || "Project".Equals(metaclass);
         }
