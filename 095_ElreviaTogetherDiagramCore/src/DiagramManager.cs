@@ -1524,7 +1524,7 @@ namespace Elrevia.Together.DiagramCore
 		{
 			bool result = false;
 			// Look out whether the diagram is readonly or the model element is readonly.
-			if (!canShowInplaceEditor(diagView, diagElement))
+			if (diagElement == null || !canShowInplaceEditor(diagView, diagElement))
 			{
 				return false;
 			}
