@@ -40,6 +40,35 @@ namespace Elrevia.Tests.P031
         }
 
         [Fact]
+        public void AnImportIsRemovedOnlyUnderItsOwnCondition()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "<Project xmlns=\"http://schemas.microsoft.com/developer/msbuild/2003\"><Import Project=\"a.targets\" Condition=\"'$(X)'=='1'\" /></Project>");
+            IdeCore.Start();
+            Elrevia.Studio.Interop.IProjectFileUtils project = ((Elrevia.Studio.Interop.IProjectFileCreator)IdeCore.Host).OpenProject(file);
+
+            Assert.Equal(-1, project.RemoveImport("a.targets", "'$(X)'=='2'"));
+            Assert.Equal(0, project.RemoveImport("a.targets", "'$(X)'=='1'"));
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void TheLineGrabberReadsACharacterAcrossItsBlocksAndALastLineWithoutABreak()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, new string('x', 2047) + "\u00e9\nend");
+            IdeCore.Start();
+            int position;
+            Elrevia.Studio.Refactoring.SourceLineGrabber lines = new Elrevia.Studio.Refactoring.SourceLineGrabber();
+
+            Assert.Equal(new string('x', 2047) + "\u00e9\n", lines.ReadLine(file, 1, out position));
+            Assert.Equal("end", lines.ReadLine(file, 2, out position));
+            Assert.Equal(2050, position);
+            lines.Close();
+            File.Delete(file);
+        }
+
+        [Fact]
         public void TheDesignerOptionsKeepTheGridInTheCoresOptionStore()
         {
             string output = Run(Jobs031Bridge.DesignerServices, "8", "12");
