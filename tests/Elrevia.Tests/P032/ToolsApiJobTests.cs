@@ -38,5 +38,20 @@ namespace Elrevia.Tests.P032
             Assert.Contains("Returns: The new radius.", html);
             Assert.Null(documentation.GetDocumentation(xmlFile, "M:Shapes.Circle.Move"));
         }
+
+        [Fact]
+        public void DocumentationWithoutMembersGivesNothingInsteadOfHanging()
+        {
+            IdeHost.IdeCore.Start();
+            DocumentationManager documentation = (DocumentationManager)ElreviaIDE.GetService(typeof(DocumentationManager));
+            string xmlFile = Path.GetTempFileName();
+            File.WriteAllText(xmlFile, "<?xml version=\"1.0\"?><doc><assembly><name>Shapes</name></assembly></doc>");
+
+            System.Threading.Tasks.Task<string> lookup = System.Threading.Tasks.Task.Run(() => documentation.GetDocumentation(xmlFile, "T:Shapes.Circle"));
+
+            Assert.True(lookup.Wait(10000));
+            Assert.Null(lookup.Result);
+            File.Delete(xmlFile);
+        }
     }
 }
