@@ -44,13 +44,13 @@ namespace com.elrevia.refactoring.plugins.extractMethod
 
 			// inicialize parameters & variables for declaration
 			for (int i = 0; i < workSet.referencedInSelection.size(); i++) {
-				// Mode 1 variables are declared inside the new method; every other mode becomes a
-				// parameter.
+				// Mode 1 variables are declared inside the new method, unless the selection's own
+				// declaration moves with it; every other mode becomes a parameter.
 				if ( workSet
 						.referenceModes[i] != 1) {
 					resultSet.parmPrototypes
 							.add(workSet.referencedInSelection.get(i));
-				} else {
+				} else if (!workSet.declaredInSelection.contains(workSet.referencedInSelection.get(i))) {
 					resultSet.varsToDeclareInside.add(workSet.referencedInSelection
 							.get(i));
 				}
