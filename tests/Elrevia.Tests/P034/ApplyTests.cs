@@ -69,6 +69,16 @@ namespace Elrevia.Tests.P034
         }
 
         [Fact]
+        public void AMoveTheDestinationRefusesLeavesTheMemberInItsClass()
+        {
+            // An enum takes no method: the member is not cut from its class.
+            const string code = "namespace Demo {\n public class A { public static int Twice(int x) { return x * 2; } }\n public enum E { One }\n}";
+            string folder;
+            Run("Move", "Demo.A.Twice(int)", "Demo.E", out folder, code);
+            Assert.Equal(code, File.ReadAllText(Path.Combine(folder, "Code.cs")));
+        }
+
+        [Fact]
         public void ChangeParametersRenamesTheParameterInTheDeclaration()
         {
             // Its uses in the body are expressions to the worker, which 002's bodies hold none of.
