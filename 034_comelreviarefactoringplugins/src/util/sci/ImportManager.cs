@@ -63,10 +63,10 @@ namespace com.elrevia.refactoring.plugins.util.sci
       return shortName;
     }
   
-    public virtual bool isNamespaceImported(System.String namespaceQName) { return myNamespaces.contains(namespaceQName); }
+    public virtual bool isNamespaceImported(System.String namespaceQName) { return myNamespaces.contains(myCaseSensitive?namespaceQName:namespaceQName.ToLower()); }
     public virtual void addImport(System.String namespaceName) 
     {
-      myNamespaces.add(namespaceName);
+      myNamespaces.add(myCaseSensitive?namespaceName:namespaceName.ToLower());
     }
   
     /// <summary>
