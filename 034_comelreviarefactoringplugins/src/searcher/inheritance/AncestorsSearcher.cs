@@ -42,11 +42,17 @@ namespace com.elrevia.refactoring.plugins.searcher.inheritance
                 this.childNodes = new ArrayList();
                 this.sciClass = cls;
                 // Pushing before recursing lets the stack see the current path; a class already on
-                // it means a cycle and throws before any recursion. removeLast is skipped when an
-                // exception escapes, so the shared stack keeps stale entries afterwards.
+                // it means a cycle and throws before any recursion. removeLast runs also when an
+                // exception escapes, so the shared stack keeps no stale entries afterwards.
                 searcher.controlStack.push(cls);
-                this.collectAncestors();
-                searcher.controlStack.removeLast();
+                try
+                {
+                    this.collectAncestors();
+                }
+                finally
+                {
+                    searcher.controlStack.removeLast();
+                }
             }
 
             [JavaThrownExceptions("1;com/elrevia/refactoring/plugins/searcher/inheritance/CircularInheritanceException;")]
