@@ -531,8 +531,12 @@ namespace Elrevia.Together.Refactoring.Manager.Sfu
         {
           SfuResult res = (SfuResult) tag;
           goToFile = res.getFile();
-          goToStart = res.getPositions().getStartOffset();
-          goToEnd = res.getPositions().getEndOffset();
+          SciTextPositions positions = res.getPositions();
+          if (positions != null)
+          {
+            goToStart = positions.getStartOffset();
+            goToEnd = positions.getEndOffset();
+          }
           noReloadTimeStamp = res.getTimeStamp();
         }
         else if (tag is SciElement)
