@@ -92,7 +92,7 @@ namespace com.elrevia.refactoring.plugins.rename {
                                 SciElement element = references[index].getReferencedElement();
                                 // Locates the split reference that resolves to the renamed class,
                                 // if any.
-                                if (element.Equals(worker.getClassToRename())) {
+                                if (element != null && element.Equals(worker.getClassToRename())) {
                                     found = index;
                                     break;
                                 }
