@@ -79,6 +79,14 @@ namespace Elrevia.Tests.P034
         }
 
         [Fact]
+        public void RenameAtTheCaretOnABaseWhoseNameBeginsWithTheClassNameRenamesTheBase()
+        {
+            string folder;
+            Run("Rename", "Code.cs@CircleBase {", "Ring", out folder, "namespace Demo {\n public class Circle : CircleBase { }\n public class CircleBase { }\n}");
+            Assert.Equal("namespace Demo {\n public class Circle : Demo.Ring { }\n public class Ring { }\n}", File.ReadAllText(Path.Combine(folder, "Code.cs")));
+        }
+
+        [Fact]
         public void ChangeParametersRenamesTheParameterInTheDeclaration()
         {
             // Its uses in the body are expressions to the worker, which 002's bodies hold none of.
