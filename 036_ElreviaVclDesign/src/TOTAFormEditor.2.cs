@@ -107,14 +107,15 @@ namespace Elrevia.Vcl.Design {
 
 		/// <summary>
 		/// Each event keeps a single handler: adding replaces the previous one, and removing clears
-		/// it only if the same delegate is the one held. The same rule applies to all events below.
+		/// it only if the delegate held equals it (same target and method). The same rule applies
+		/// to all events below.
 		/// </summary>
 		protected internal event EventHandler Modified {
 			[MethodImpl(MethodImplOptions.Synchronized)] add {
 				set_Modified(value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)] remove {
-				if (object.ReferenceEquals(get_Modified(), value)) set_Modified(null);
+				if (get_Modified() == value) set_Modified(null);
 			}
 		}
 
@@ -137,7 +138,7 @@ namespace Elrevia.Vcl.Design {
 				set_Closed(value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)] remove {
-				if (object.ReferenceEquals(get_Closed(), value)) set_Closed(null);
+				if (get_Closed() == value) set_Closed(null);
 			}
 		}
 
@@ -160,7 +161,7 @@ namespace Elrevia.Vcl.Design {
 				set_AfterSave(value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)] remove {
-				if (object.ReferenceEquals(get_AfterSave(), value)) set_AfterSave(null);
+				if (get_AfterSave() == value) set_AfterSave(null);
 			}
 		}
 
@@ -183,7 +184,7 @@ namespace Elrevia.Vcl.Design {
 				set_BeforeSave(value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)] remove {
-				if (object.ReferenceEquals(get_BeforeSave(), value)) set_BeforeSave(null);
+				if (get_BeforeSave() == value) set_BeforeSave(null);
 			}
 		}
 
@@ -396,7 +397,7 @@ namespace Elrevia.Vcl.Design {
 				set_FormActivated(value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)] remove {
-				if (object.ReferenceEquals(get_FormActivated(), value)) set_FormActivated(null);
+				if (get_FormActivated() == value) set_FormActivated(null);
 			}
 		}
 
@@ -419,7 +420,7 @@ namespace Elrevia.Vcl.Design {
 				set_FormSaving(value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)] remove {
-				if (object.ReferenceEquals(get_FormSaving(), value)) set_FormSaving(null);
+				if (get_FormSaving() == value) set_FormSaving(null);
 			}
 		}
 
@@ -442,7 +443,7 @@ namespace Elrevia.Vcl.Design {
 				set_ComponentRenamed(value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)] remove {
-				if (object.ReferenceEquals(get_ComponentRenamed(), value)) set_ComponentRenamed(null);
+				if (get_ComponentRenamed() == value) set_ComponentRenamed(null);
 			}
 		}
 

@@ -104,7 +104,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
     
     [MethodImpl(MethodImplOptions.Synchronized)]
     protected internal void remove_Closed(EventHandler Value) {
-      if ((object) get_Closed() == (object) Value) set_Closed(null);
+      if (get_Closed() == Value) set_Closed(null);
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -124,7 +124,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
     
     [MethodImpl(MethodImplOptions.Synchronized)]
     protected internal void remove_AfterSave(EventHandler Value) {
-      if ((object) get_AfterSave() == (object) Value) set_AfterSave(null);
+      if (get_AfterSave() == Value) set_AfterSave(null);
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -144,7 +144,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
     
     [MethodImpl(MethodImplOptions.Synchronized)]
     protected internal void remove_BeforeSave(EventHandler Value) {
-      if ((object) get_BeforeSave() == (object) Value) set_BeforeSave(null);
+      if (get_BeforeSave() == Value) set_BeforeSave(null);
     }
     
     protected internal IOTAComponent GetRootComponent() {
@@ -292,7 +292,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
     
     [MethodImpl(MethodImplOptions.Synchronized)]
     protected internal void remove_FormActivated(EventHandler Value) {
-      if ((object) get_FormActivated() == (object) Value) set_FormActivated(null);
+      if (get_FormActivated() == Value) set_FormActivated(null);
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -312,7 +312,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
     
     [MethodImpl(MethodImplOptions.Synchronized)]
     protected internal void remove_FormSaving(EventHandler Value) {
-      if ((object) get_FormSaving() == (object) Value) set_FormSaving(null);
+      if (get_FormSaving() == Value) set_FormSaving(null);
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -332,7 +332,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
     
     [MethodImpl(MethodImplOptions.Synchronized)]
     protected internal void remove_ComponentRenamed(ComponentRenamedEventHandler Value) {
-      if ((object) get_ComponentRenamed() == (object) Value) set_ComponentRenamed(null);
+      if (get_ComponentRenamed() == Value) set_ComponentRenamed(null);
     }
     
     protected internal object get_FormDesigner() {
