@@ -36,8 +36,8 @@ namespace Elrevia.Vcl.Design
         /// <summary>
         /// Called once for each child while GetChildren walks the component, with the wrapped
         /// child. If a callback returns false, or no callback is set, SysUtils.Abort raises a
-        /// silent exception that stops the walk. That exception passes through the finally blocks
-        /// in GetChildren, so the stored callback and parameter are cleared even then.
+        /// silent exception that stops the walk. GetChildren catches that exception, and its
+        /// finally blocks clear the stored callback and parameter.
         /// </summary>
         internal void NotifyChild(Component NewComponent)
         {
@@ -266,6 +266,8 @@ namespace Elrevia.Vcl.Design
                 try {
                     new TFilerAccess(_Container as Component).GetChildren(new TGetChildProc(NotifyChild), _ComponentRoot.GetRoot());
                 }
+                catch (Elrevia.Vcl.SysUtils.EAbort) {
+                }
                 finally {
                     FChildCallback = null;
                     FChildParameter = null;
@@ -295,6 +297,8 @@ namespace Elrevia.Vcl.Design
                 FChildParameter = Param;
                 try {
                     new TFilerAccess(_Container as Component).GetChildren(new TGetChildProc(NotifyChild), _ComponentRoot.GetRoot());
+                }
+                catch (Elrevia.Vcl.SysUtils.EAbort) {
                 }
                 finally {
                     FChildCallback_ = null;

@@ -316,6 +316,9 @@ namespace Elrevia.Vcl.Design
                 {
                     new TFilerAccess((FObject as System.ComponentModel.Component)).GetChildren(GetChildProc, FComponentRoot.GetRoot());
                 }
+                catch (Elrevia.Vcl.SysUtils.EAbort)
+                {
+                }
                 finally
                 {
                     // Cleared in finally, so an abort or exception from the walk does not leave a
@@ -344,6 +347,9 @@ namespace Elrevia.Vcl.Design
                 try
                 {
                     new TFilerAccess((FObject as System.ComponentModel.Component)).GetChildren(GetChildProc, FComponentRoot.GetRoot());
+                }
+                catch (Elrevia.Vcl.SysUtils.EAbort)
+                {
                 }
                 finally
                 {
