@@ -51,11 +51,23 @@ namespace Elrevia.Vcl.Design {
       FQualifiedName = info.GetString("QualifiedName");
       FClassName = info.GetString("ClassName");
       FUnitName = info.GetString("UnitName");
-      FImages[0] = info.GetValue("Image16", typeof(System.Drawing.Bitmap)) as System.Drawing.Bitmap;
-      FImages[1] = info.GetValue("Image24", typeof(System.Drawing.Bitmap)) as System.Drawing.Bitmap;
-      FImages[2] = info.GetValue("Image32", typeof(System.Drawing.Bitmap)) as System.Drawing.Bitmap;
-      FImages[0] = info.GetValue("Image", typeof(System.Drawing.Bitmap)) as System.Drawing.Bitmap;
+      FImages[0] = GetImage(info, "Image16");
+      FImages[1] = GetImage(info, "Image24");
+      FImages[2] = GetImage(info, "Image32");
+      // The legacy "Image" key is read only when "Image16" gave no image; a missing key leaves
+      // its slot null.
+      if (FImages[0] == null)
+        FImages[0] = GetImage(info, "Image");
       FPage = info.GetString("Page");
+    }
+    
+    private static System.Drawing.Bitmap GetImage(SerializationInfo info, string name) {
+      try {
+        return info.GetValue(name, typeof(System.Drawing.Bitmap)) as System.Drawing.Bitmap;
+      }
+      catch (SerializationException) {
+        return null;
+      }
     }
     
     public TRegClass() {
