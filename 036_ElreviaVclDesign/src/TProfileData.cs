@@ -101,7 +101,7 @@ namespace Elrevia.Vcl.Design
                 ComponentRegistration Registration = FindNoIconComponent(this, UnitName, TObjectHelper.ClassName(ComponentClass));
                 if (Registration == null)
                 {
-                    Registration = new ComponentRegistration("", "", FDesignPackage, this, ComponentClass);
+                    Registration = new ComponentRegistration(UnitName, TObjectHelper.ClassName(ComponentClass), FDesignPackage, this, ComponentClass);
                     this.FNoIconComponents.Add(Registration);
                 }
                 else
