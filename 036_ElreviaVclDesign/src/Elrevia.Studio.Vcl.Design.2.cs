@@ -322,12 +322,12 @@ namespace Elrevia.Vcl.Design {
 		}
 		
 		/// <summary>
-		/// Accepts any COM object and asks it for the IDropTarget interface id. If the object has
-		/// no IUnknown or refuses the query, FOldDropTarget stays null and every drag call below
-		/// becomes a no-op that reports success.
+		/// Accepts any COM object and asks it for the IDropTarget interface id. If the object is
+		/// null, has no IUnknown or refuses the query, FOldDropTarget stays null and every drag
+		/// call below becomes a no-op that reports success.
 		/// </summary>
 		public TDesignerOleDropTarget(Object AOldDropTarget) : base() {
-			IntPtr AOldDropTargetAsIUnknown= Marshal.GetIUnknownForObject(AOldDropTarget);
+			IntPtr AOldDropTargetAsIUnknown= AOldDropTarget != null ? Marshal.GetIUnknownForObject(AOldDropTarget) : IntPtr.Zero;
 			if (AOldDropTargetAsIUnknown != IntPtr.Zero) 
 			{
 				// This is the standard COM interface id of IDropTarget. Changing it would make the
