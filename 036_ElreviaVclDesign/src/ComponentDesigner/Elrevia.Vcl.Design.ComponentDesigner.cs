@@ -1135,14 +1135,6 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 				if (notification != null && Unit.designNotifications.IndexOf(notification) != -1) notification.DesignerClosed(thisDesigner, goingDormant);
 				snapshot.Put(i, null);
 			}
-			// A second pass over the live list reaches listeners added during the first pass, so
-			// earlier listeners are told twice.
-			count = Unit.designNotifications.GetCount();
-			for (int i = 0; i < count; i++)
-			{
-				notification = Unit.designNotifications.Get(i) as IDesignNotification;
-				if (notification != null) notification.DesignerClosed(thisDesigner, goingDormant);
-			}
 			if (root != null) lastRootName = NameOf(root);
 			ClearDependents();
 			ClearDependencies();
