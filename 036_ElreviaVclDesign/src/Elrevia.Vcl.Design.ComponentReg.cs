@@ -249,7 +249,10 @@ public partial class TComponentManager : IOTAPackageInstallService, IOTAComponen
                                 if (Dialog.RemoveEntry)
                                     p.Touched = false;
                                 else
+                                {
+                                    p.Touched = true;
                                     p.Enabled = false;
+                                }
                             }
                         }
                         TimerService.StopTimer(T);

@@ -202,6 +202,7 @@ namespace Elrevia.Vcl.Design {
                     package.Touched = false;
                   }
                   else {
+                    package.Touched = true;
                     package.Enabled = false;
                   }
                 }

@@ -279,8 +279,10 @@ namespace Elrevia.Vcl.Design.ComponentReg {
 							if (lpackage != null)
 								if (lform.RemoveEntry)
 									lpackage.Touched = false;
-								else
+								else {
+									lpackage.Touched = true;
 									lpackage.set_Enabled(false);
+								}
 						}
 					}
 				}
