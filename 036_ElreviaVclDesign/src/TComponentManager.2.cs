@@ -294,11 +294,12 @@ namespace Elrevia.Vcl.Design
                         form.ShowDialog();
                       }
                       // LoadPackage sets nothing when it throws, so the entry it may already have
-                      // stored under this name is fetched here. If none exists, the failure still
-                      // counts as a change but nothing is disabled or removed.
+                      // stored under this name, expanded as it does, is fetched here. If none
+                      // exists, the failure still counts as a change but nothing is disabled or
+                      // removed.
                       if (p == null)
                       {
-                        p = installedPackages[assemblyName] as TInstalledPackage;
+                        p = installedPackages[System.Environment.ExpandEnvironmentVariables(ComponentReg.a(assemblyName))] as TInstalledPackage;
                       }
                       if (p != null)
                       {

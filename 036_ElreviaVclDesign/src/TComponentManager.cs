@@ -194,7 +194,7 @@ namespace Elrevia.Vcl.Design {
                 }
 
                 if(package == null){
-                  package = installedPackages[name] as TInstalledPackage;
+                  package = installedPackages[Environment.ExpandEnvironmentVariables(Units.ComponentReg.ExpandMacros(name))] as TInstalledPackage;
                 }
 
                 if(package != null){

@@ -271,7 +271,7 @@ namespace Elrevia.Vcl.Design.ComponentReg {
 							// LoadPackage may have stored the entry before RegisterPackage threw,
 							// so the entry is fetched here to record the user's choice.
 							if (lpackage == null)
-								lpackage = tloaded[lname] as TInstalledPackage;
+								lpackage = tloaded[Environment.ExpandEnvironmentVariables(Unit.ConvertEnvironmentVariables(lname))] as TInstalledPackage;
 
 							// Choosing removal leaves the entry untouched, so RemoveUntouched
 							// drops it. Otherwise it stays in the list but disabled, and
