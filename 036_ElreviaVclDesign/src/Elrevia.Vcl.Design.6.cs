@@ -162,7 +162,7 @@ namespace Elrevia.Vcl.Design {
 			public ContainerHostGuideFactory() { FInstanceTypeHandle = typeof(ContainerHostGuide).TypeHandle; FClassParent = ContainerHost.ContainerHostFactory.Instance; }
 			static ContainerHostGuideFactory() { Instance = new ContainerHostGuideFactory(); RuntimeHelpers.RunClassConstructor(typeof(ContainerHostGuide).TypeHandle); }
 
-			public virtual object CreateInstance(TWinControl AContainer) {
+			public override object CreateInstance(TWinControl AContainer) {
 				return new ContainerHostGuide(AContainer);
 			}
 
