@@ -80,7 +80,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer {
           // handle widths and heights. For example, a 300x200 control gives a 316x216 sizer.
           if ((uint)((uint)(ChangedPos.flags) & 1) == 0) {
             NewBounds.TopLeft = Elrevia.Vcl.Types.Unit.Point(base.Left, base.Top);
-            NewBounds.BottomRight = Elrevia.Vcl.Types.Unit.Point(ChangedPos.cx + (((TGraphic) FHandleBitmap).Width << 1), ChangedPos.cy + (((TGraphic) FHandleBitmap).Height << 1));
+            NewBounds.BottomRight = Elrevia.Vcl.Types.Unit.Point(base.Left + ChangedPos.cx + (((TGraphic) FHandleBitmap).Width << 1), base.Top + ChangedPos.cy + (((TGraphic) FHandleBitmap).Height << 1));
             // FUpdating stops Resize from calling ResizeControl again, which would re-apply bounds
             // to the control that just sent this message. The try/finally clears the flag even if
             // setting bounds throws.
