@@ -110,8 +110,8 @@ public partial class TEvent : IDisposable
 	}
 
 	/// <summary>
-	/// Adding the same delegate instance twice has no effect. Matching is by reference, so two
-	/// separately created delegates for one method are kept as two entries.
+	/// Adding a handler twice has no effect. Matching is by delegate equality, so two separately
+	/// created delegates for one method and target count as one entry.
 	/// </summary>
 	public void Add(TNotifyEvent AHandler)
 	{
@@ -125,8 +125,8 @@ public partial class TEvent : IDisposable
 	}
 
 	/// <summary>
-	/// Returns the position of the entry holding this exact delegate instance, or -1 when there is
-	/// none.
+	/// Returns the position of the entry holding a delegate equal to this one (same method and
+	/// target), or -1 when there is none.
 	/// </summary>
 	public int IndexOf(TNotifyEvent AHandler)
 	{
@@ -136,7 +136,7 @@ public partial class TEvent : IDisposable
 		for (I = 0; I < List.Count; I++)
 		{
 			Temp = (List.Items[I] as THandler).Handler;
-			if (object.ReferenceEquals(Temp as object, AHandler as object))
+			if (object.Equals(Temp as object, AHandler as object))
 			{
 				return I;
 			}
