@@ -73,10 +73,9 @@ namespace Elrevia.Vcl.Design {
 				topLevel = Units.DesignEditors.GetTopLevelComponentFunc.Invoke(null);
 			}
 			object handler;
-			// The designer is asked first here, while EditAction asks the top-level component
-			// first; the two lookups do not share one order.
-			if (Elrevia.Vcl.Units.SysUtils.Supports(Designer, typeof(IEditHandler).TypeHandle, out handler)
-				|| Elrevia.Vcl.Units.SysUtils.Supports(topLevel, typeof(IEditHandler).TypeHandle, out handler))
+			// The top-level component is asked first, as EditAction does.
+			if (Elrevia.Vcl.Units.SysUtils.Supports(topLevel, typeof(IEditHandler).TypeHandle, out handler)
+				|| Elrevia.Vcl.Units.SysUtils.Supports(Designer, typeof(IEditHandler).TypeHandle, out handler))
 			{
 				result = (handler as IEditHandler).GetEditState();
 			}

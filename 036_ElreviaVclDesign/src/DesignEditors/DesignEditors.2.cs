@@ -378,8 +378,8 @@ namespace Elrevia.Vcl.Design.DesignEditors
     protected internal bool Disposed_;
 
     /// <summary>
-    /// With no edit handler found, every edit operation is reported as available. The designer is
-    /// asked before the top-level component.
+    /// With no edit handler found, every edit operation is reported as available. The top-level
+    /// component is asked before the designer, as EditAction does.
     /// </summary>
     protected internal TEditState GetEditState()
     {
@@ -389,14 +389,14 @@ namespace Elrevia.Vcl.Design.DesignEditors
       result = TEditState.esCanUndo | TEditState.esCanRedo | TEditState.esCanCut | TEditState.esCanCopy | TEditState.esCanPaste | TEditState.esCanDelete;
       if ( Unit.GetTopLevelComponentFunc != null )
         Root = Unit.GetTopLevelComponentFunc(null);
-      if (Supports(Designer, typeof(IEditHandler).TypeHandle, out Editor)
-          || Supports(Root, typeof(IEditHandler).TypeHandle, out Editor))
+      if (Supports(Root, typeof(IEditHandler).TypeHandle, out Editor)
+          || Supports(Designer, typeof(IEditHandler).TypeHandle, out Editor))
         result = (Editor as IEditHandler).GetEditState();
       return result;
     }
 
     /// <summary>
-    /// Unlike GetEditState, the top-level component is tried before the designer here. If neither
+    /// As in GetEditState, the top-level component is tried before the designer. If neither
     /// supports IEditHandler, the action is silently dropped.
     /// </summary>
     protected internal void EditAction(TEditAction Action)
