@@ -48,7 +48,7 @@ namespace Elrevia.Vcl.Design.DMForm
         /// </summary>
         internal static int SmallPointToIntPoint(TSmallPoint PointRec)
         {
-            return (PointRec.X << 16) + PointRec.Y;
+            return (PointRec.X << 16) | (ushort)PointRec.Y;
         }
 
         public static void Initialization()
