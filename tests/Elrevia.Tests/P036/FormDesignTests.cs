@@ -28,6 +28,22 @@ namespace Elrevia.Tests.P036
             Assert.DoesNotContain("stops:", output);
         }
 
+        // A component created on the active root modifies it, and the IDE is told that the
+        // active root was modified.
+        [Fact]
+        public void TheIdeIsToldWhenTheActiveRootIsModified()
+        {
+            string host = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+                "../../../../../stubs/IdeHost/bin/Debug/net48/IdeHost.exe"));
+            Process job = Process.Start(new ProcessStartInfo("mono", "\"" + host + "\" form-design")
+                { UseShellExecute = false, RedirectStandardOutput = true });
+            string output = job.StandardOutput.ReadToEnd();
+            job.WaitForExit();
+            int created = output.IndexOf("create component TGauge");
+            Assert.True(created > 0, output);
+            Assert.Contains("ide: active root modified", output.Substring(created));
+        }
+
         class TForm : Elrevia.Vcl.Forms.TForm { public TForm() : base(null) { } }
 
         // Initialize runs the form container's and the form designer's IDERegister after the
