@@ -44,6 +44,20 @@ namespace Elrevia.Tests.P036
             Assert.Contains("ide: active root modified", output.Substring(created));
         }
 
+        // A root that closes tells each design notification (here the interop designer, which
+        // tells the IDE) once.
+        [Fact]
+        public void AClosedRootIsReportedToTheIdeOnce()
+        {
+            IdeHost.IdeCore.Start();
+            var Environment = new IdeHost.Jobs036Design.DesignEnvironment();
+            var Designer = (Elrevia.Vcl.Design.Interop.IInteropComponentDesigner)Elrevia.Vcl.Design.Interop.TInteropComponentDesigner.MetaClass.Instance.__n44d8890f883820620ec58307();
+            Designer.Initialize(Environment);
+            var Root = Designer.CreateRoot(new IdeHost.Jobs036Design.DesignerModule("Form7.dfm"), "Form7.dfm", false, "Form7", "Form", "");
+            Root.Close();
+            Assert.Single(Environment.Events, "designer closed: Form7");
+        }
+
         class TForm : Elrevia.Vcl.Forms.TForm { public TForm() : base(null) { } }
 
         // Initialize runs the form container's and the form designer's IDERegister after the
