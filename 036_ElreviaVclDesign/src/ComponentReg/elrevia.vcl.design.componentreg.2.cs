@@ -107,8 +107,8 @@ namespace Elrevia.Vcl.Design.ComponentReg
         }
 
         /// <summary>
-        /// Rewrites $(NAME) references into %NAME% form. For example "$(QUAVABEX)\bin" splits on '$' and
-        /// ')' into "", "(QUAVABEX" and "\bin", and gives "%QUAVABEX%\bin".
+        /// Rewrites $(NAME) references into %NAME% form. For example "$(QUAVABEX)\bin" splits on "$("
+        /// into "" and "QUAVABEX)\bin", and gives "%QUAVABEX%\bin".
         /// </summary>
         internal static string ConvertEnvironmentVariables(string path)
         {
@@ -116,10 +116,7 @@ namespace Elrevia.Vcl.Design.ComponentReg
             string[] parts;
             string result = "";
             string source = path;
-            char[] separators = new char[2];
-            separators[0] = '$';
-            separators[1] = ')';
-            parts = source.Split(separators);
+            parts = source.Split(new string[] { "$(" }, System.StringSplitOptions.None);
             int first = 0;
             last = (parts != null ? parts.Length : 0) - 1;
             index = first;
@@ -129,10 +126,10 @@ namespace Elrevia.Vcl.Design.ComponentReg
                 do
                 {
                     string part = parts[index];
-                    length = (part != null ? part.Length : 0) - 1;
-                    // Length excludes the leading '('. A part that is only "(" has length 0 and is
-                    // copied unchanged. Any stray '$' or ')' is dropped by the split.
-                    if ((length > 0) && (parts[index][0] == '(')) result = result + "%" + parts[index].Substring(1, length) + "%"; else result += parts[index];
+                    length = part.IndexOf(')');
+                    // A part after "$(" with a name before its first ')' gives %name% and the rest;
+                    // other parts are copied, with their "$(" kept.
+                    if ((index > 0) && (length > 0)) result = result + "%" + part.Substring(0, length) + "%" + part.Substring(length + 1); else result += (index > 0 ? "$(" : "") + part;
                     index++;
                 }
                 while (index != last);

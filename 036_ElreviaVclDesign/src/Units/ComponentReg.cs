@@ -163,7 +163,6 @@ namespace Elrevia.Vcl.Design.Units
             int e;
             string[] f;
             string g;
-            char[] h = new char[2];
             if ((Elrevia.Delphi.Units.System.Pos("$(", b)) == 0)
             {
                 g = b;
@@ -171,11 +170,8 @@ namespace Elrevia.Vcl.Design.Units
             else
             {
                 g = "";
-                h[0] = '$';
-                h[1] = ')';
-                // Splitting on both '$' and ')' leaves each macro as a piece that starts with '(';
-                // other '$' or ')' characters in the path are dropped too.
-                f = b.Split(h);
+                // Splitting on "$(" leaves each macro as a piece that starts with its name and ')'.
+                f = b.Split(new string[] { "$(" }, StringSplitOptions.None);
                 {
                     int j = 0;
                     e = ((f != null ? f.Length : 0) - 1);
@@ -184,20 +180,19 @@ namespace Elrevia.Vcl.Design.Units
                     {
                         do
                         {
-                            // d is the piece length minus one, i.e. the macro name's length after
-                            // the leading '('.
-                            d = ((f[c] != null ? f[c].Length : 0) - 1);
-                            // Needs at least one character after '(' to count as a macro; a lone
-                            // "(" is copied through as-is.
-                            if ((d > 0) && f[c][0] == '(')
+                            // d is the macro name's length, up to the piece's first ')'.
+                            d = f[c].IndexOf(')');
+                            // A piece after "$(" needs a name to count as a macro; other pieces
+                            // are copied through as-is, with their "$(" kept.
+                            if ((c > 0) && (d > 0))
                             {
-                                // Example: "$(QUAVABEX)\lib" splits into "", "(QUAVABEX", "\lib" and yields
+                                // Example: "$(QUAVABEX)\lib" splits into "", "QUAVABEX)\lib" and yields
                                 // "%QUAVABEX%\lib".
-                                g = g + "%" + f[c].Substring(1, d) + "%";
+                                g = g + "%" + f[c].Substring(0, d) + "%" + f[c].Substring(d + 1);
                             }
                             else
                             {
-                                g += f[c];
+                                g += (c > 0 ? "$(" : "") + f[c];
                             }
                             c++;
                         } while (c != e+1);
