@@ -1133,7 +1133,14 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 			{
 				notification = snapshot.Get(i) as IDesignNotification;
 				if (notification != null && Unit.designNotifications.IndexOf(notification) != -1) notification.DesignerClosed(thisDesigner, goingDormant);
-				snapshot.Put(i, null);
+			}
+			// A second pass over the live list reaches only the listeners added during the first
+			// pass.
+			count = Unit.designNotifications.GetCount();
+			for (int i = 0; i < count; i++)
+			{
+				notification = Unit.designNotifications.Get(i) as IDesignNotification;
+				if (notification != null && snapshot.IndexOf(notification) == -1) notification.DesignerClosed(thisDesigner, goingDormant);
 			}
 			if (root != null) lastRootName = NameOf(root);
 			ClearDependents();
