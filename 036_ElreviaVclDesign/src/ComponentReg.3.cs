@@ -594,8 +594,8 @@ namespace Elrevia.Vcl.Design
 
 		public TInteropComponentPaletteManager()
 		{
-			// Only the first instance installs itself as the global manager. However, Dispose on
-			// any instance clears the global entry.
+			// Only the first instance installs itself as the global manager, and only its Dispose
+			// clears the global entry.
 			if (Interop.ComponentPaletteManager == null)
 			{
 				Interop.ComponentPaletteManager = this;
@@ -608,7 +608,8 @@ namespace Elrevia.Vcl.Design
 			if (!this.Disposed_)
 			{
 				componentPaletteManager = null;
-				Interop.ComponentPaletteManager = null;
+				if (Interop.ComponentPaletteManager == this)
+					Interop.ComponentPaletteManager = null;
 				paletteItems.Clear();
 				this.Disposed_ = true;
 			}
