@@ -15,10 +15,10 @@ namespace Elrevia.Vcl.Design.Interop {
 	using Elrevia.Vcl.Design.DesignIntf;
 	
 	/// <summary>
-	/// A project-module record exposed to COM. The string fields are marshalled as BSTRs, and the
-	/// automatic layout means COM clients should not depend on field order.
+	/// A project-module record exposed to COM. The string fields are marshalled as BSTRs, in the
+	/// order they are declared.
 	/// </summary>
-	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto), System.Runtime.InteropServices.GuidAttribute("A3D6194C-3D12-4B4A-884F-4F464549C999"), System.Runtime.InteropServices.ComVisible(true)]
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential), System.Runtime.InteropServices.GuidAttribute("A3D6194C-3D12-4B4A-884F-4F464549C999"), System.Runtime.InteropServices.ComVisible(true)]
 	public struct TProjectModule {
 		[field: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)]
 		public string FileName;
