@@ -760,9 +760,9 @@ namespace Elrevia.Vcl.Design.TreeIntf
                     if (Root != null)
                         Root.AddItem(AItem);
                 }
-                // Root is used here without a null check, so a sprig added this way must already
-                // have a root.
-                Root.FChildrenChanged = true;
+                // A sprig with no root has no flag to set.
+                if (Root != null)
+                    Root.FChildrenChanged = true;
             }
             return AItem;
         }
