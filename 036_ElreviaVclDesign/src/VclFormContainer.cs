@@ -784,7 +784,7 @@ public class TCustomFormCustomModule : TCustomModule, ICustomDesignForm80
 			DesignForm = new DesignFormHost(form);
 			ComponentContainer = (TWinControl)Root;
 			form.ComponentContainer = ComponentContainer;
-			((TControl)ComponentContainer).Parent = (TWinControl)DesignForm.GetForm();
+			((TControl)ComponentContainer).Parent = form;
 		}
 		else
 		{
