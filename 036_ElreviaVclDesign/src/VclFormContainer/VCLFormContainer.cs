@@ -175,12 +175,11 @@ namespace Elrevia.Vcl.Design.VclFormContainer
                     base.get_Controls(i).Parent = null;
                 }
 
-                // These are cleared before base.Destroy so that no message arriving during
-                // teardown forwards to the interop control or to the old window procedure.
+                // These are cleared after base.Destroy, so that DestroyWindowHandle gives the
+                // interop control's window back instead of destroying it.
+                base.Destroy();
                 FInteropControl = null;
                 FOldWndProc = System.IntPtr.Zero;
-
-                base.Destroy();
 
                 // The form is taken out of the shared list only after base.Destroy. Disposed_
                 // makes repeated Destroy calls do nothing.
