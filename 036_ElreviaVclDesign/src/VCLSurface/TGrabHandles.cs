@@ -140,6 +140,8 @@ internal partial class TGrabHandles : Elrevia.Vcl.Design.Designer.IGrabHandles, 
         this.Hide();
         if (this.UpdateParent())
           this.Show();
+        else
+          return;
       }
       TGrabLocation vWhich;
       int MinX, MinY, vPos;
