@@ -581,9 +581,10 @@ using Elrevia.Vcl.Windows;
             if (FRegisterCalled == false)
             {
                 // Set before loading so a ClassRef read made during registration does not start a
-                // second load; LoadAssembly resets it if the load fails.
-                FRegisterCalled = true;
+                // second load; LoadAssembly resets it if the load fails. A missing file leaves it
+                // unset and a refused package resets it, so that a later enable tries again.
                 AN = AssemblyName.GetAssemblyName(FPackageLocation);
+                FRegisterCalled = true;
                 FAssembly = null;
                 this.LoadAssembly(AN);
                 //
@@ -595,6 +596,8 @@ using Elrevia.Vcl.Windows;
                 AttrRef = Unit.GetPackageAttribute(FAssembly);
                 // Rejects assemblies without the package attribute, and run-only packages, before
                 // any Register code from them runs.
+                if (AttrRef == null || (AttrRef.Flags & TPackageInfoFlags.pkRunOnly) != 0)
+                    FRegisterCalled = false;
                 if (AttrRef == null)
                     throw SysUtils.ExceptionHelper.CreateFmt(EInstalledPackageError.MetaClass.Instance, Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sNotDelphiAssembly"), new object[1] { (object)FPackageLocation });
                 if ((AttrRef.Flags & TPackageInfoFlags.pkRunOnly) != 0)
