@@ -503,15 +503,18 @@ namespace Elrevia.Vcl.Design
         {
             if (!(FRegisterCalled))
             {
-                // Set first so a re-entrant call during loading or registration does nothing.
-                FRegisterCalled = true;
+                // Set once the file is found so a re-entrant call during loading or registration
+                // does nothing; a refused package resets it so a later enable tries again.
                 TPackageAttribute PackageAttr;
                 AssemblyName AssemblyName = AssemblyName.GetAssemblyName(FPackageLocation);
+                FRegisterCalled = true;
                 // Cleared so LoadAssembly loads from FPackageLocation instead of reusing an
                 // earlier assembly.
                 FAssembly = null;
                 LoadAssembly(AssemblyName);
                 PackageAttr = Units.ComponentReg.GetPackageAttribute(FAssembly);
+                if (PackageAttr == null || ((int)PackageAttr.Flags & 4) != 0)
+                    FRegisterCalled = false;
                 if (PackageAttr == null)
                     throw ExceptionHelper.CreateFmt(EInstalledPackageError.InstalledPackageErrorFactory.Instance, Units.ComponentReg.sNotDelphiAssembly, new object[] { FPackageLocation });
                 // A package whose attribute has the 4 bit set in Flags is refused with
