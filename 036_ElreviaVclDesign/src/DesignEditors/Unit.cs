@@ -283,8 +283,8 @@ namespace Elrevia.Vcl.Design.DesignEditors {
     }
     
     /// <summary>
-    /// An empty selection gives an empty list. Otherwise SelectionEditorDefinitions must already
-    /// exist.
+    /// An empty selection, or one made before any selection editor was registered, gives an empty
+    /// list.
     /// </summary>
     public static ISelectionEditorList GetSelectionEditors([In] IDesigner Designer, [In] IDesignerSelections Selections) {
       TSelectionEditorList List = new TSelectionEditorList();
@@ -299,7 +299,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
           for (; !object.Equals(CommonClass, Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(object).TypeHandle)); CommonClass = TObjectHelper.ClassParent(CommonClass))
             if (TObjectHelper.InheritsFrom(ItemClass, CommonClass)) break;
         }
-        int DefinitionCount = SelectionEditorDefinitions.Count;
+        int DefinitionCount = SelectionEditorDefinitions == null ? 0 : SelectionEditorDefinitions.Count;
         for (int I = 0; I < DefinitionCount; I++)
           if (SelectionEditorDefinitions[I].Matches(CommonClass)) List.Add(SelectionEditorDefinitions[I].Editor.__n44d8890f883820620ec58307(Designer) as ISelectionEditor);
       }

@@ -474,7 +474,7 @@ namespace Elrevia.Vcl.Design.Units
               break;
           }
         }
-        for(I = 0; I <= (DesignEditors.SelectionEditorDefinitionList.Count - 1); ++ I)
+        for(I = 0; DesignEditors.SelectionEditorDefinitionList != null && I <= (DesignEditors.SelectionEditorDefinitionList.Count - 1); ++ I)
           if (DesignEditors.SelectionEditorDefinitionList[I].Matches(ml))
             tempObject0.Add((((DesignEditors.SelectionEditorDefinitionList[I].Editor.Create(Designer) as TBaseSelectionEditor)) as ISelectionEditor));
       }
@@ -563,13 +563,13 @@ namespace Elrevia.Vcl.Design.Units
       PropertyMapperEntry EEntry;
       ClassFilter SEntry;
       // Each list runs backwards because Delete shifts the entries after it.
-      for(I = (DesignEditors.PropertyClassList.Count - 1); I > (-1); -- I)
+      for(I = (DesignEditors.PropertyClassList == null ? -1 : DesignEditors.PropertyClassList.Count - 1); I > (-1); -- I)
       {
         PEntry = DesignEditors.PropertyClassList.get_Items(I) as PropertyEditorEntry;
         if (PEntry.Group == Group)
           DesignEditors.PropertyClassList.Delete(I);
       }
-      for(I = (DesignEditors.ComponentClassList.Count - 1); I > (-1); -- I)
+      for(I = (DesignEditors.ComponentClassList == null ? -1 : DesignEditors.ComponentClassList.Count - 1); I > (-1); -- I)
       {
         CEntry = DesignEditors.ComponentClassList.get_Items(I) as ObjectBase;
         if (CEntry.Group == Group)
