@@ -55,8 +55,9 @@ namespace IdeHost
                 Memo.Free();
                 Property.Dispose();
                 Console.WriteLine("property freed: {0} exists {1}", Renamed, FileSystem.FileExists(Renamed));
+                int Index = StFilSys.StringsFileSystemIndex;
                 StFilSys.Unregister();
-                Console.WriteLine("file system removed: {0}", Modules.FileSystems[StFilSys.StringsFileSystemIndex] == null);
+                Console.WriteLine("file system removed: {0}", Modules.FileSystems[Index] == null);
                 return 0;
             }
             catch (Exception E)

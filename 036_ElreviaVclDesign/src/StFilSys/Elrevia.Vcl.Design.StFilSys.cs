@@ -13,7 +13,7 @@ namespace Elrevia.Vcl.Design.StFilSys
         public const string sTStringsFileSystem = "Delphi.TStringsFileSystem";
         public static TStringsFileSystem StringsFileSystem;
         public static object StringsFileSystemCounter;
-        public static int StringsFileSystemIndex;
+        public static int StringsFileSystemIndex = -1;
         [TResourceKeyStringAttribute]
         public const string SCantFindProperty = "Elrevia.Vcl.Design.StFilSys:SCantFindProperty";
         [TResourceKeyStringAttribute]
@@ -126,8 +126,8 @@ namespace Elrevia.Vcl.Design.StFilSys
         }
 
         /// <summary>
-        /// Removes the file system by the index saved at registration; the references are cleared
-        /// before removal.
+        /// Removes the file system by the index saved at registration, once; the references are
+        /// cleared before removal.
         /// </summary>
         public static void Unregister()
         {
@@ -137,6 +137,7 @@ namespace Elrevia.Vcl.Design.StFilSys
                 StringsFileSystem = null;
                 StringsFileSystemCounter = null;
                 ModuleServices.RemoveFileSystem(StringsFileSystemIndex);
+                StringsFileSystemIndex = -1;
             }
         }
 

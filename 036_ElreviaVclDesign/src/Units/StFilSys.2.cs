@@ -16,7 +16,7 @@ namespace Elrevia.Vcl.Design.Units
 
         public static TStringsFileSystem StringsFileSystem = null;
         public static object StringsFileSystemCounter = null;
-        public static int StringsFileSystemIndex = 0;
+        public static int StringsFileSystemIndex = -1;
 
         [TResourceKeyStringAttribute]
         public const string SCantFindProperty = "Elrevia.Vcl.Design.StFilSys:SCantFindProperty";
@@ -116,8 +116,8 @@ namespace Elrevia.Vcl.Design.Units
         }
 
         /// <summary>
-        /// Gated on the index, not on the instance. It does not reset StringsFileSystemIndex, so
-        /// calling it twice passes the same index to RemoveFileSystem twice.
+        /// Gated on the index, not on the instance. It resets StringsFileSystemIndex, so a second
+        /// call removes nothing.
         /// </summary>
         public static void Unregister()
         {
@@ -128,6 +128,7 @@ namespace Elrevia.Vcl.Design.Units
                 StringsFileSystem = null;
                 StringsFileSystemCounter = null;
                 moduleServices.RemoveFileSystem(StringsFileSystemIndex);
+                StringsFileSystemIndex = -1;
             }
         }
 
