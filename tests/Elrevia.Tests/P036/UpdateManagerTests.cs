@@ -45,6 +45,27 @@ namespace Elrevia.Tests.P036
             Assert.Equal("ancestor's", Action.Hint);
         }
 
+        class TPingModule : TDataModule
+        {
+            public TPingModule(string Name) : base(null, 0, default(TCreateNewMarker)) { TComponentHelper.set_Name(this, Name); }
+            public System.EventHandler OnPing { get; set; }
+            public void Pinged(object Sender, System.EventArgs E) { }
+        }
+
+        // Both modules' handlers start unassigned, which compares equal, so the descendant takes
+        // the handler the ancestor is given, bound to the descendant.
+        [Fact]
+        public void AnEventHandlerGivenToTheAncestorReachesTheDescendant()
+        {
+            TPingModule Ancestor = new TPingModule("BaseModule"), Descendant = new TPingModule("ChildModule");
+            var AncestorManager = new TUpdateManager(Ancestor, null, null, null);
+            new TUpdateManager(Descendant, Ancestor, AncestorManager, null);
+            Ancestor.OnPing = Ancestor.Pinged;
+            AncestorManager.Modified();
+            Assert.NotNull(Descendant.OnPing);
+            Assert.Same(Descendant, Descendant.OnPing.Target);
+        }
+
         [Fact]
         public void AComponentAddedInTheDescendantIsLeftAloneAndItsNameIsTakenAcrossTheChain()
         {
