@@ -25,6 +25,26 @@ namespace Elrevia.Tests.P036
                 Assert.Contains(Name + " (unit", output);
         }
 
+        // A package in a folder whose name holds parentheses keeps its path when the manager turns
+        // its $(NAME) macros into %NAME%.
+        [Fact]
+        public void APackageInAFolderWithParenthesesInItsNameIsLoaded()
+        {
+            string host = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+                "../../../../../stubs/IdeHost/bin/Debug/net48/IdeHost.exe"));
+            string folder = Path.Combine(Path.GetTempPath(), "pkg (" + Guid.NewGuid().ToString("N") + ")");
+            Directory.CreateDirectory(folder);
+            string package = Path.Combine(folder, "017_ElreviaVcl.dll");
+            File.Copy(Path.Combine(Path.GetDirectoryName(host), "017_ElreviaVcl.dll"), package);
+            Process job = Process.Start(new ProcessStartInfo("mono", "\"" + host + "\" design-package \"" + package + "\"")
+                { UseShellExecute = false, RedirectStandardOutput = true });
+            string output = job.StandardOutput.ReadToEnd();
+            job.WaitForExit();
+            Directory.Delete(folder, true);
+            Assert.True(job.ExitCode == 0, output);
+            Assert.Contains("package 017_ElreviaVcl (" + package + ")", output);
+        }
+
         // A package file that is not there: the manager shows its error in a modal form of the UI
         // service, which the host reads and closes as the user would, and the job ends.
         [Fact]
