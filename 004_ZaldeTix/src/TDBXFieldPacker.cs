@@ -652,7 +652,7 @@ namespace ZaldeTix
                 {
                     // Negative non-compact values are negated in place, so the caller's Bytes
                     // array is changed.
-                    ComplementIntValue(Bytes);
+                    ComplementIntValue(Bytes, byteCount);
                 }
             }
             int signBits;
@@ -815,21 +815,21 @@ namespace ZaldeTix
             // back.
             if (!compact && sign < 0)
             {
-                ComplementIntPrefix(dest, length);
+                ComplementIntValue(dest, length);
             }
             result = dest;
             return result;
         }
         /// <summary>
-        /// Negates a big-endian two's complement number in place by inverting every byte and adding
-        /// one with carry from the last byte, e.g. 00 01 becomes FF FF. A null or empty array is
-        /// left unchanged.
+        /// Negates the big-endian two's complement number in the first Count bytes of Buf in place
+        /// by inverting each byte and adding one with carry from the last byte, e.g. 00 01 becomes
+        /// FF FF. A Count of zero leaves the array unchanged.
         /// </summary>
-        protected internal static void ComplementIntValue([In] byte[] Buf)
+        protected internal static void ComplementIntValue([In] byte[] Buf, [In] int Count)
         {
             int i;
             bool carry = true;
-            i = (Buf != null ? Buf.Length : 0) - 1;
+            i = Count - 1;
             if (i >= 0)
             {
                 do
@@ -842,22 +842,6 @@ namespace ZaldeTix
                     }
                     i--;
                 } while (i != -1);
-            }
-        }
-        /// <summary>
-        /// Negates only the first Count bytes of Buf as a big-endian two's complement number.
-        /// </summary>
-        private static void ComplementIntPrefix(byte[] Buf, int Count)
-        {
-            bool carry = true;
-            for (int i = Count - 1; i >= 0; i--)
-            {
-                Buf[i] = (byte)~(uint)Buf[i];
-                if (carry)
-                {
-                    Buf[i] = (byte)(Buf[i] + 1);
-                    carry = Buf[i] == 0;
-                }
             }
         }
         public void Free()
