@@ -316,12 +316,9 @@ namespace ZaldeTix.Remoting
 		{
 			lock (s_channelUsers)
 			{
+				// EndInit creates the channel again under the same name; it is counted once.
 				if (m_channelUse != null)
-				{
-					if (String.Compare(m_channelUse, m_channelName, true) == 0)
-						return;
-					ReleaseChannelUse();
-				}
+					return;
 				int count;
 				s_channelUsers.TryGetValue(m_channelName, out count);
 				s_channelUsers[m_channelName] = count + 1;
