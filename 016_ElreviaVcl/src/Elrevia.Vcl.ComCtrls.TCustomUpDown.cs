@@ -453,7 +453,8 @@ namespace Elrevia.Vcl
 			base.Notification(AComponent, Operation);
 			if (Operation != TOperation.opRemove)
 				return;
-			// The reference to a removed buddy is dropped; the window is detached only when it has a handle.
+			// The reference to a removed buddy is dropped; the window is detached only when it
+			// has a handle.
 			if (object.Equals(AComponent, FAssociate))
 			{
 				if (HandleAllocated())

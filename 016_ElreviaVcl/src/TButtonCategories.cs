@@ -211,7 +211,8 @@ namespace Elrevia.Vcl
 				while (b != d);
 			}
 			// Index lies after the last header, so it falls among the last category's buttons.
-			// With no categories, or when the last category is collapsed, no button is visible there.
+			// With no categories, or when the last category is collapsed, no button is visible
+			// there.
 			if (g == null && this.Count > 0 && !this[this.Count - 1].Collapsed && Index < a + this[this.Count - 1].Items.Count + 1)
 			{
 				g = this[this.Count - 1].Items[Index - (a + 1)];

@@ -2748,8 +2748,8 @@ namespace Elrevia.Vcl
 				{
 					if (FSelections.IndexOf(Node) == -1)
 					{
-						// Inserting at 1 adds the node without replacing the primary selection; with
-						// none selected it becomes the primary.
+						// Inserting at 1 adds the node without replacing the primary selection;
+						// with none selected it becomes the primary.
 						// Calling this without MultiSelect raises ETreeViewError.
 						NodeSelect(Node, System.Math.Min(1, FSelections.Count));
 					}

@@ -1345,7 +1345,8 @@ namespace Elrevia.Vcl.ExtActns
     }
 
     /// <summary>
-    /// Copies from the fixed ListControl, or else from the focused Target, into the destination held in cbx.
+    /// Copies from the fixed ListControl, or else from the focused Target, into the destination
+    /// held in cbx.
     /// </summary>
     public override void ExecuteTarget(object Target)
     {
