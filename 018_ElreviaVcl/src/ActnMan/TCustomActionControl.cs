@@ -337,8 +337,7 @@ namespace Elrevia.Vcl.ActnMan
                         TButtonLayout.blGlyphBottom:
                     {
                         // For top and bottom layouts the width ignores spacing and uses the wider
-                        // of image and text. The height is what
-                        // stacks the image, spacing and text.
+                        // of image and text. The height is what stacks the image, spacing and text.
                         W = FMargins.Left + Elrevia.Vcl.Math.Unit.Max(ImageSize.X, 
                             TextBoundsWidth()) + FMargins.Right;
                         H = FMargins.Top + ImageSize.Y + 
