@@ -336,12 +336,7 @@ namespace Elrevia.Vcl.CustomizeDlg
             // The list leaves out bars with no control, so the selected bar is found in the
             // manager's bars by itself rather than by its list index.
             TCustomActionBar Bar = ActionBarList.Items.get_Objects(ActionBarList.ItemIndex) as TCustomActionBar;
-            for (int i = 0; i <= ActionManager.ActionBars.Count - 1; i++)
-                if (ActionManager.ActionBars[i].ActionBar == Bar)
-                {
-                    ActionManager.ResetActionBar(i);
-                    break;
-                }
+            ActionManager.ResetActionBar(ActionManager.FindActionBar(Bar, ActionManager.ActionBars).Index);
         }
 
         public void ResetUsageDataActnExecute(object Sender)
