@@ -88,7 +88,7 @@ namespace Elrevia.Vcl
 		/// </summary>
 		[PreserveSig]
 		[return: HRESULT]
-		int Next(int celt, [Out, MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out System.Runtime.InteropServices.ComTypes.IConnectionPoint[] rgelt, out int pceltFetched);
+		int Next(int celt, [Out, MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] out IConnectionPoint[] rgelt, out int pceltFetched);
 		[PreserveSig]
 		[return: HRESULT]
 		int Skip(int celt);
