@@ -109,7 +109,7 @@ namespace Elrevia.Vcl.Units
         C = FDynamicTypes[I] as dynamicType;
         // Module names are compared case-sensitively. The loop does not break, so the last
         // matching entry wins.
-        if (C != null && !(String.Compare(C.ModuleName, ModuleName, false) != 0) && C.InstanceType != null && Source.IsAssignableFrom(C.InstanceType))
+        if (C != null && !(String.Compare(C.ModuleName, ModuleName, false) != 0) && Source.IsAssignableFrom(C.InstanceType))
         {
           Result = true;
           Item = C;
