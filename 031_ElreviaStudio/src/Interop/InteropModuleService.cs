@@ -1002,7 +1002,7 @@ namespace Elrevia.Studio.Interop
 					{
 						foreach (IOTAProject project in projects)
 						{
-							IInteropModule interopModule = ((OTAModule)project).InteropModule;
+							IInteropModule interopModule = InteropModuleService.OTAModuleToInteropModule(project);
 							if (interopModule != null)
 								InteropModuleService.ModuleDestroyed(interopModule);
 							((IDisposable)project).Dispose();
