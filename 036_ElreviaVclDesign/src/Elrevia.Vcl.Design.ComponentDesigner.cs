@@ -1268,7 +1268,15 @@ namespace Elrevia.Vcl.Design
                     Notification.DesignerClosed(Intf, AGoingDormant);
                 }
                 Notification = null;
-                NotifyList.Put(i, null);
+            }
+            // A second pass reaches only the listeners added during the first pass.
+            for (i = 0; i < ComponentDesigner.DesignNotifications.GetCount(); i++)
+            {
+                Notification = (IDesignNotification)(object)ComponentDesigner.DesignNotifications.Get(i);
+                if ((Notification != null) && NotifyList.IndexOf(Notification) == -1)
+                {
+                    Notification.DesignerClosed(Intf, AGoingDormant);
+                }
             }
             if (FRoot != null)
             {
