@@ -26,19 +26,7 @@ namespace Elrevia.Tests.P036
             Assert.Contains("ide: designer opened: Form1", output);
             Assert.Contains("root Form1: 1 component(s)\n  Gauge1: TGauge", output.Replace("\r", ""));
             Assert.DoesNotContain("stops:", output);
-        }
-
-        // A component created on the active root modifies it, and the IDE is told that the
-        // active root was modified.
-        [Fact]
-        public void TheIdeIsToldWhenTheActiveRootIsModified()
-        {
-            string host = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-                "../../../../../stubs/IdeHost/bin/Debug/net48/IdeHost.exe"));
-            Process job = Process.Start(new ProcessStartInfo("mono", "\"" + host + "\" form-design")
-                { UseShellExecute = false, RedirectStandardOutput = true });
-            string output = job.StandardOutput.ReadToEnd();
-            job.WaitForExit();
+            // The component created modifies the active root, and the IDE is told so.
             int created = output.IndexOf("create component TGauge");
             Assert.True(created > 0, output);
             Assert.Contains("ide: active root modified", output.Substring(created));
