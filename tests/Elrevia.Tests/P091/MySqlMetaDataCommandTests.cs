@@ -47,11 +47,7 @@ namespace Elrevia.Tests.P091
             var Names = Read("GetDataTypes").ConvertAll(Row => Row["TypeName"]);
             Assert.Contains("varchar", Names);
             Assert.Contains("int", Names);
-        }
-
-        [Fact]
-        public void AMediumintIsGivenAsA24BitInteger()
-        {
+            // A mediumint is a 24-bit integer.
             var Mediumint = Read("GetDataTypes").Find(Row => Row["TypeName"] == "mediumint");
             Assert.Equal(TDBXDataTypes.Int32Type.ToString(), Mediumint["DbxDataType"]);
             Assert.Equal("7", Mediumint["ColumnSize"]);
