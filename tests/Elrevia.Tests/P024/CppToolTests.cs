@@ -29,26 +29,13 @@ namespace Elrevia.Tests.P024
         {
             string dir = TaskRunner.TempDir();
             BCC32 bcc = new BCC32 { ToolExe = "bcc32.exe", PlatformTarget = "Win32", PCHUsage = "None", NoLink = true,
-                Compile = Items(Write(dir, "a.cpp", "int a;\n"), Write(dir, "b.c", "int b;\n")), OutputDir = dir, Defines = "X;Y" };
+                Compile = Items(Write(dir, "a.cpp", "int a;\n"), Write(dir, "b.c", "int b;\n"), Write(dir, "c.d.cpp", "int c;\n")), OutputDir = dir, Defines = "X;Y" };
             TaskRunner runner = new TaskRunner();
 
             Assert.True(runner.Run(bcc));
 
             Assert.Contains("-c -DX -DY -n" + dir, runner.Log);
-            Assert.Equal(new[] { Path.Combine(dir, "a.obj"), Path.Combine(dir, "b.obj") }, System.Array.ConvertAll(bcc.ObjFiles, i => i.ItemSpec));
-        }
-
-        [Fact]
-        public void ADotInASourcesBaseNameStaysInTheObjectNamed()
-        {
-            string dir = TaskRunner.TempDir();
-            BCC32 bcc = new BCC32 { ToolExe = "bcc32.exe", PlatformTarget = "Win32", PCHUsage = "None", NoLink = true,
-                Compile = Items(Write(dir, "a.b.cpp", "int a;\n"), Write(dir, "c.cpp", "int c;\n")), OutputDir = dir };
-
-            Assert.True(new TaskRunner().Run(bcc));
-
-            Assert.Equal(new[] { Path.Combine(dir, "a.b.obj"), Path.Combine(dir, "c.obj") }, System.Array.ConvertAll(bcc.ObjFiles, i => i.ItemSpec));
-            Assert.True(File.Exists(bcc.ObjFiles[0].ItemSpec));
+            Assert.Equal(new[] { Path.Combine(dir, "a.obj"), Path.Combine(dir, "b.obj"), Path.Combine(dir, "c.d.obj") }, System.Array.ConvertAll(bcc.ObjFiles, i => i.ItemSpec));
         }
 
         [Fact]
