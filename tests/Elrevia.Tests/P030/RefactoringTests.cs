@@ -10,7 +10,7 @@ namespace Elrevia.Tests.P030
     public class RefactoringTests
     {
         private const string Shapes = "unit Shapes;\ntype\n  TShape = class\n    function Area(Scale: Integer): Integer;\n  end;\nfunction TShape.Area(Scale: Integer): Integer;\n";
-        private const string Main = "program Main;\nuses Shapes;\nvar Shape: TShape;\nbegin\n  Shape := TShape.Create;\nend.\n";
+        private const string Main = "program Main;\nuses Shapes;\nvar Shape: tshape;\nbegin\n  Shape := tshape.Create;\nend.\n";
 
         private static string Project()
         {
@@ -31,17 +31,6 @@ namespace Elrevia.Tests.P030
 
             Assert.Equal(Shapes.Replace("TShape", "TFigure"), File.ReadAllText(Path.Combine(folder, "Shapes.pas")));
             Assert.Equal("program Main;\nuses Shapes;\nvar Shape: TFigure;\nbegin\n  Shape := TFigure.Create;\nend.\n", File.ReadAllText(Path.Combine(folder, "Main.pas")));
-        }
-
-        [Fact]
-        public void RenameReachesAFileThatWritesTheNameInAnotherCase()
-        {
-            string folder = Project();
-            File.WriteAllText(Path.Combine(folder, "Main.pas"), Main.Replace("TShape", "tshape"));
-
-            Assert.Equal(0, IdeHost.Jobs030.Rename(new string[] { folder, "TShape", "TFigure" }));
-
-            Assert.Equal(Main.Replace("TShape", "TFigure"), File.ReadAllText(Path.Combine(folder, "Main.pas")));
         }
 
         private const string Pair = "unit Shapes;\ninterface\ntype\n  TShape = class\n    function Area(Scale, Offset: Integer): Integer;\n  end;\nimplementation\nfunction TShape.Area(Scale, Offset: Integer): Integer;\nbegin\n  Result := Scale + Offset;\nend;\nend.\n";
