@@ -124,7 +124,11 @@ namespace IdeHost
         public int ModuleCount { get { return files.Count; } }
         public string GetModuleFileName(int index) { return (string)files[index]; }
         public bool FileInProject(string fileName) { return files.Contains(fileName); }
-        public int HashCode { get { return GetHashCode(); } }
+        // The module service keys its wrappers by HashCode, which the core keeps unique while a module
+        // lives; Mono's object hash can repeat once the nursery reuses an address, so each takes a number.
+        internal static int lastHashCode;
+        private readonly int hashCode = System.Threading.Interlocked.Increment(ref lastHashCode);
+        public int HashCode { get { return hashCode; } }
         public int AddNotifier(IInteropModuleNotifier notifier) { return notifiers.Add(notifier); }
         public void RemoveNotifier(int index) { notifiers[index] = null; }
         public void AddService(object serviceHandler) { }

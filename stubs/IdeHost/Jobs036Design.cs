@@ -134,7 +134,9 @@ namespace IdeHost
             public void AddService(object serviceHandler) { }
             public void RemoveService(object serviceHandler) { }
             public object GetService(Type serviceType) { return null; }
-            public int HashCode { get { return GetHashCode(); } }
+            // Numbered with the host's projects, since the module service keys them all by HashCode.
+            private readonly int hashCode = System.Threading.Interlocked.Increment(ref HostProject.lastHashCode);
+            public int HashCode { get { return hashCode; } }
             public void Show() { }
             public void ShowFileName(string fileName) { }
         }
