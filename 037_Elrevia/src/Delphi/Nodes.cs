@@ -363,6 +363,7 @@ namespace Elrevia.Delphi
 			}
 		}
 
+		[Serializable]
 		private class Data
 		{
 			public Attribute attrs;
@@ -401,7 +402,7 @@ namespace Elrevia.Delphi
 			// fold cannot recurse forever.
 			foreach(Node child in this)
 				if (!ReferenceEquals(child, this))
-					code = ((code << 8) | (code >> 24)) ^ child.GetCode();
+					code = ((code << 8) | (int)((uint)code >> 24)) ^ child.GetCode();
 			return code;
 		}
 
