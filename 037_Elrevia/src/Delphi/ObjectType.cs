@@ -120,7 +120,7 @@ namespace Elrevia.Delphi
 		{
 			base.Dispose();
 			if (fragments != null)
-				((IDisposable) fragments).Dispose();
+				fragments.Clear();
 			fragments = null;
 			currentFragment = null;
 		}
