@@ -61,7 +61,7 @@ namespace Elrevia.Delphi
 				// Generic procedures are compared by shape only: result form, type parameter
 				// count, then parameter kinds and forms. Concrete parameter types cannot be
 				// compared before the procedure is instantiated.
-				if (((proc1.ResultType == null && proc2.ResultType == null) || (proc1.ResultType.Form == proc2.ResultType.Form)) // check for return types
+				if (((proc1.ResultType == null && proc2.ResultType == null) || (proc1.ResultType != null && proc2.ResultType != null && proc1.ResultType.Form == proc2.ResultType.Form)) // check for return types
 					&& ((proc1 as ParameterizedProcedureType).TypeParams.Count == (proc2 as ParameterizedProcedureType).TypeParams.Count) //check for number of typeparams
 					&& proc1.ParamCount == proc2.ParamCount) //check for number of params
 				{
