@@ -45,6 +45,7 @@ namespace Elrevia.Delphi.SCI
 			{
 
 			}
+			this.deleted = true;
 		}
 		internal override string UniqueName
 		{
@@ -708,7 +709,7 @@ public override System.Collections.IEnumerable Objects
 							case SciElementKind.EK_Interface:
 								decl = " = interface;"; break;
 							case SciElementKind.EK_Record:
-								decl = " = struct;";	break;
+								decl = " = record;";	break;
 							default:
 								decl = " = class;"; break;
 						}
@@ -717,7 +718,7 @@ public override System.Collections.IEnumerable Objects
 						{
 							// For a class named Foo the inserted text is a line break, "Foo =
 							// class;" and another line break; interfaces get "= interface;" and
-							// records "= struct;".
+							// records "= record;".
 							string text = "\r\n" + sci_class.Name + decl +"\r\n";
 							updater.InsertForwardDeclarations(an, text);
 						}
