@@ -639,7 +639,7 @@ namespace Elrevia.Delphi.SCI
 			IEnumerator implMembersWalker = parameterList.Parameters.GetEnumerator();
 			// The walker is advanced once here and again for every declaration parameter that does
 			// not match, so it stays on the implementation parameter at the same position.
-			implMembersWalker.MoveNext();     // MoveNext first so that it is on item 0.
+			bool onImplParm = implMembersWalker.MoveNext();     // MoveNext first so that it is on item 0.
 
 			// Next, get the index of the parameter we are editing in that list.
 			int parmIndex = 0;
@@ -654,11 +654,11 @@ namespace Elrevia.Delphi.SCI
 					break;
 				}
 				parmIndex++;
-				implMembersWalker.MoveNext();
+				onImplParm = implMembersWalker.MoveNext();
 			}
 			// Declaration and implementation are matched by position only; if the implementation
-			// has fewer parameters, Current is read past the end of its list.
-			if (found)
+			// has fewer parameters, the implementation is left as it is.
+			if (found && onImplParm)
 			{
 				// Finally, edit the corresponding parameter of the method implementation.
 				SciParameter otherParm = (SciParameter)implMembersWalker.Current;
@@ -1295,7 +1295,7 @@ namespace Elrevia.Delphi.SCI
 		{
             // A missing type is not counted as an error, so a parameter list that names a type not
             // yet declared can still be set.
-            ReportErrors = (Scanner.LastErrorID != "strFailedToFindType");
+            ReportErrors = ReportErrors || (Scanner.LastErrorID != "strFailedToFindType");
 		}
 
 		// a warning leaves the text as good as it was
