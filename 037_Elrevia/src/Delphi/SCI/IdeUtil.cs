@@ -131,7 +131,7 @@ namespace Elrevia.Delphi.SCI {
 				writer.WriteLine("interface");
 				writer.WriteLine();
 				writer.WriteLine("type");
-				writer.WriteLine("\t" + className + " = class( " + className + " )");
+				writer.WriteLine("\t" + className + " = class");
 				writer.WriteLine("\tend;");
 				writer.WriteLine();
 				writer.WriteLine("implementation");
