@@ -118,6 +118,7 @@ namespace Elrevia.Delphi.SCI
 		internal override void MarkDeleted()
 		{
 			if (deleted) return;
+			deleted = true;
 			try
 			{
 				foreach (SciObject temp in this.Objects)
@@ -383,6 +384,7 @@ namespace Elrevia.Delphi.SCI
 				string fileName = AddNewFile(unit.QualifiedName, unit.GetText());
 				if (fileName != null)
 				{
+					LoadNode(fileName);
 					return true;
 				}
 				return false;
