@@ -945,6 +945,7 @@ namespace Elrevia.Delphi.SCI {
 				readIdent = composed.readIdent;
 				writeIdent = composed.writeIdent;
 				readIdentProp = composed.readIdentProp;
+				writeIdentProp = composed.writeIdentProp;
 			}
 		}
 
