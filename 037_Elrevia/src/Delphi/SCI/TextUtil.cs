@@ -231,6 +231,7 @@ namespace Elrevia.Delphi.SCI {
 		public static string CreateDestructorImpl(string name) {
 			string result = KW_DESTRUCTOR + ' ' + name + ST_TERMINATOR + TextHelper.CRLF
 				+ KW_BEGIN + TextHelper.CRLF
+				+ ST_INHERITED + ST_TERMINATOR + TextHelper.CRLF
 				+ KW_END + ST_TERMINATOR;
 			return result;
 		}
