@@ -86,14 +86,14 @@ namespace Elrevia.Delphi.SCI
 	
     protected void ReplaceNameNode(Node node, string value)
     {
-      // For a dotted name such as A.B.C the loop walks left operands down to the leftmost part and
+      // For a dotted name such as A.B.C the loop walks right operands down to the rightmost part and
       // replaces only that unresolved identifier; any other node kind stops the walk without a
       // change.
       while (node != null)
       {
         if (node.kind == Node.Kind.Dot)
         {
-          node = ((BinaryOp)node).left;
+          node = ((BinaryOp)node).right;
         }
         else if (node.kind == Node.Kind.Unresolved)
         {
