@@ -44,7 +44,7 @@ namespace Elrevia.Delphi
             try
             {
                 this.m_files.Add(filename);
-                return new StreamSource(new FileStream(filename, FileMode.Open), this.m_files.Count - 1);
+                return new StreamSource(new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite), this.m_files.Count - 1);
             }
             catch
             {
@@ -125,7 +125,7 @@ namespace Elrevia.Delphi
             while (length > 0L)
             {
                 long readSize = ReadSize;
-                if (readSize > length)
+                if (readSize >= length)
                 {
                     // Example: 100 bytes left gives a 101-byte buffer, and length drops to -1,
                     // ending the loop.
