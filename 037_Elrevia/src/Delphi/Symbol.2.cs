@@ -540,7 +540,7 @@ namespace Elrevia.Delphi
 					}
 					else if (ch == '"')
 					{
-						sb.Append("&quote;");
+						sb.Append("&quot;");
 					}
 					else if (ch == '&')
 					{
