@@ -785,10 +785,10 @@ namespace Elrevia.Delphi
                 {
                     foreach (Symbol compilerSymbol in compilerSyms)
                     {
-                        // The resolved symbol may be null if cu does not know the name, and null
-                        // is then added.
+                        // The resolved symbol may be null if cu does not know the name, and is
+                        // then skipped; it must pass both SY_COMPILER and its own kind.
                         Symbol sym = cu.FindSymbol(compilerSymbol.Name);
-                        if (kind[(int)compilerSymbol.Kind])
+                        if (sym != null && kind[(int)compilerSymbol.Kind] && kind[(int)sym.Kind])
                         {
                             if (lst == null)
                                 lst = new ArrayList();
