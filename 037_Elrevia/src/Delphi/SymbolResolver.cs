@@ -206,8 +206,11 @@ namespace Elrevia.Delphi
 					(Elrevia.Studio.ToolsAPI.IOTAService) Elrevia.Studio.ToolsAPI.ElreviaIDE.GetService( typeof(Elrevia.Studio.ToolsAPI.IOTAService) );
 				// Handlers are attached only while compiled, and are detached again in
 				// DropIsCompiled, so each compile subscribes just once.
-				service.AfterCompile += new Elrevia.Studio.ToolsAPI.AfterCompileHandler( AfterCompile );
-				service.CacheCleared += new EventHandler( OnCacheCleared );
+				if( m_isCompiled )
+				{
+					service.AfterCompile += new Elrevia.Studio.ToolsAPI.AfterCompileHandler( AfterCompile );
+					service.CacheCleared += new EventHandler( OnCacheCleared );
+				}
 			}
 		}
 
@@ -706,12 +709,13 @@ namespace Elrevia.Delphi
 
 		private void AddSymbols( Node names, Symbol scope, Elrevia.Studio.Languages.SymbolKind kind, Symbol typeSymbol )
 		{
-			// In a comma list only the last-parsed name receives typeSymbol; the others are added
-			// untyped.
+			// In a comma list every name receives typeSymbol.
 			while( names.Category == Node.Kind.Comma )
 			{
 				BinaryOp binOp = (BinaryOp)names;
-				scope.AddChildSymbol( new Symbol( Node.GetText( binOp.m_right ), kind )  );
+				Symbol other = new Symbol( Node.GetText( binOp.m_right ), kind );
+				other.TypeSymbol = typeSymbol;
+				scope.AddChildSymbol( other );
 				names = binOp.m_left;
 			}
 			Symbol sym = new Symbol( Node.GetText( names ), kind );
