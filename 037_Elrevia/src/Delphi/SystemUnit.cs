@@ -206,14 +206,14 @@ class SystemUnit : CompilerUnitType {
    }
    
    object OnLow(Node parameters) {
-      // When the argument folds to a constant Int32 or Int64, the result is 0 of the same width.
+      // When the argument folds to a constant Int32 or Int64, the result is the minimum of that width.
       // The node's type bounds are consulted only when the argument is not such a constant.
       object value = ValueFromParameters(parameters);
       if (value is Int32) {
-         return 0;
+         return -2147483648;
       }
       if (value is Int64) {
-         return 0L;
+         return -9223372036854775808L;
       }
       if (parameters !=null) {
          // The type is read from the collapsed node, not from the parameter node itself.
@@ -607,8 +607,8 @@ class SystemUnit : CompilerUnitType {
                                 new StandardProc("SetTextBuf", ProcFlags.PF_NORMAL, null, StdVoid, Applies.Both),
                                 new StandardProc("SizeOf", ProcFlags.PF_FUNC, null, StdInt, Applies.Both, OnSizeOf),
                                 new StandardProc("Sqr", ProcFlags.PF_FUNC, null, StdReal, Applies.Both),
-                                new StandardProc("Succ", (ProcFlags)ProcFlags.PF_INT64|ProcFlags.PF_FUNC, null, StdInt, Applies.Both, OnSucc),
-                                new StandardProc("Succ", ProcFlags.PF_INT64|ProcFlags.PF_FUNC, null, StdLong, Applies.Both, OnSucc),
+                                new StandardProc("Succ", (ProcFlags)ProcFlags.PF_INT64|ProcFlags.PF_FUNC, null, StdInt, Applies.Both, OnSucc, true),
+                                new StandardProc("Succ", ProcFlags.PF_INT64|ProcFlags.PF_FUNC, null, StdLong, Applies.Both, OnSucc, true),
                                 new StandardProc("Str", ProcFlags.PF_NORMAL, null, StdVoid, Applies.Both),
                                 new StandardProc("Swap", ProcFlags.PF_FUNC, null, StdInt, Applies.Both),
                                 new StandardProc("Truncate", ProcFlags.PF_NORMAL, null, StdVoid, Applies.Both),
