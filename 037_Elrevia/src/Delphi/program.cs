@@ -74,7 +74,7 @@ namespace Elrevia.Delphi {
             this.filename = filename;
             this.currentProjectManager = currentProjectManager;
             UnitNode unit = currentProjectManager.ParserGoal(filename) as UnitNode;
-            SortTypesAndForwards(unit);
+            if (unit != null) { SortTypesAndForwards(unit); }
         }
 
         private void PerformFixup(UnitNode unit) {
@@ -220,20 +220,20 @@ namespace Elrevia.Delphi {
                                     }
                                     int length = foreign.endLoc - mark;
                                     string text = TextFor(mark, length);
-                                    updater.Delete(mark, length);
 
                                     // paste it right befor the child class
                                     int insertPoint = n.markLoc;
                                     // The base sits in a different type section from the
                                     // descendant. It is pasted before the enclosing class whose
-                                    // section matches. If no enclosing class matches, the text is
-                                    // deleted and never added back.
+                                    // section matches. If no enclosing class matches, the base is
+                                    // left where it is.
                                     if (aggNode.typeSection != foreign.typeSection) {
                                         // see if we can bubble the type declaration upwards to match the insertion point
                                         for (int fi = 0; fi < nestedTypeStack.Count; ++fi) {
                                             AggregateNode ba = (AggregateNode)nestedTypeStack[fi];
                                             if (ba.typeSection == foreign.typeSection) {
                                                 insertPoint = ba.markLoc;
+                                                updater.Delete(mark, length);
                                                 updater.Add(insertPoint, text);
                                                 // A forward that sits just before the moved base is
                                                 // deleted first. Otherwise the one just before the
@@ -244,6 +244,7 @@ namespace Elrevia.Delphi {
                                         }
                                     }
                                     else {
+                                        updater.Delete(mark, length);
                                         updater.Add(insertPoint, text);
                                         DeleteForwards(base_name, foreign);
                                     }
