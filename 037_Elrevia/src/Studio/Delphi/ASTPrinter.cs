@@ -423,7 +423,7 @@ namespace Elrevia.Studio.Delphi
 				if (method.directives.Contains (Modifiers.Class)) {
 					Write ("class ");
 				} else if (method.directives.Contains (Modifiers.ClassOperator)) {
-					Write ("class operator");
+					Write ("class operator ");
 				}
 			}
 			// A method with a return type is printed as a function, and one without as a
