@@ -2094,6 +2094,7 @@ namespace Elrevia.Studio.Delphi
 			{
 				// Add at end of class definition
 				memberImplLocation = parentNode.endLoc;
+				memberIndex = parentNode.fileMarker;
 				if( parentNode.members != null )
 				{
 					for( int i = parentNode.members.Count - 1; i >= 0; --i )
@@ -2611,7 +2612,8 @@ namespace Elrevia.Studio.Delphi
         {
             Node baseTypesNode = aggNode.typeList;
             bool changed = (((baseTypesNode == null)&&(baseTypes.Count != 0)) || ((baseTypesNode != null)&&(baseTypes.Count == 0)));
-            for(int baseIndex=baseTypes.Count-1; !changed && baseIndex>=0 && baseTypesNode != null; )
+            int baseIndex=baseTypes.Count-1;
+            for(; !changed && baseIndex>=0 && baseTypesNode != null; )
             {
 				if (baseTypesNode.kind == Node.Kind.Paren)
 				{
@@ -2645,9 +2647,12 @@ namespace Elrevia.Studio.Delphi
                         changed = true;
                     }
                     baseIndex--;
+                    baseTypesNode = null;
                     break;
                 }
             }
+            if(!changed && (baseIndex >= 0 || baseTypesNode != null))
+                changed = true;
             if(changed)
             {
                 int insertLocation;
