@@ -372,6 +372,8 @@ namespace Elrevia.Studio.Delphi
 
 				item.symbol = sym;
 				item.staticValue = dlgForm.defValue;
+				item.flags = ParameterItem.PARAMTYPE_VALUE;
+				item.SubItems[4].Text = "value";
 				item.isVarParam = dlgForm.isVarParam; 
 				item.isOutParam = dlgForm.isOutParam; 
 				item.isConstParam = dlgForm.isConstParam;
@@ -424,9 +426,9 @@ namespace Elrevia.Studio.Delphi
 
 		private void buttonRemove_Click(object sender, System.EventArgs e)
 		{
-			for (int i=0; i < this.listViewParams.SelectedIndices.Count; i++)
+			while (this.listViewParams.SelectedIndices.Count > 0)
 			{
-				this.listViewParams.Items.RemoveAt(this.listViewParams.SelectedIndices[i]);
+				this.listViewParams.Items.RemoveAt(this.listViewParams.SelectedIndices[0]);
 			}
 		}
 
@@ -536,7 +538,7 @@ namespace Elrevia.Studio.Delphi
 
 			// The starting mode comes from the symbol kind. The setters below also write the kind
 			// back to the symbol.
-			if (sym.Kind == SymKind.SY_VARPAR)
+			if (sym.Kind == SymKind.SY_VARPAR && (sym.Flags & SymFlags.SF_OUTPAR) == 0)
 			{
 				this.isVarParam = true;
 			}
@@ -544,7 +546,7 @@ namespace Elrevia.Studio.Delphi
 			{
 				this.isConstParam = true;
 			}
-			else if (sym.Kind == SymKind.SY_OUTPAR)
+			else if (sym.Kind == SymKind.SY_OUTPAR || (sym.Kind == SymKind.SY_VARPAR && (sym.Flags & SymFlags.SF_OUTPAR) != 0))
 			{
 				this.isOutParam = true;
 			}
