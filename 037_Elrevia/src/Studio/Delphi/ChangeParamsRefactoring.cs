@@ -194,7 +194,7 @@ namespace Elrevia.Studio.Delphi
 			string msg = string.Format(GlobalResources.GetString("strLookingIn"), name);
 			StatusMessage(msg);
 
-            CompiledNode root = this.manager.ProjectManager.ParserGoal(filename);
+            CompiledNode root = psm.ParserGoal(filename);
 			StatusMessage(msg + "...");
 
 			if (root != null)
