@@ -349,13 +349,18 @@ namespace Elrevia.Studio.Delphi
 				Studio.Interop.StatusForm clsf = sf;
 				// The search runs on a worker thread while the status dialog is shown, and the
 				// worker closes that dialog when it finishes or fails.
-				Thread t = new Thread(new ThreadStart(DoFindDescentants));
-				t.Start();
+				clsf.Load += new EventHandler(StatusForm_Load);
 				ElreviaIDE.UIService.ShowDialog(clsf);
 		}
 			// Re-evaluated after every change so the Ok button reflects the clash check for the
 			// newly chosen visibility.
 			buttonOk.Enabled = GetButtonOkEnabled();
+		}
+
+		private void StatusForm_Load(object sender, EventArgs e)
+		{
+			Thread t = new Thread(new ThreadStart(DoFindDescentants));
+			t.Start();
 		}
 
 		private void DoFindDescentants()
@@ -373,10 +378,11 @@ namespace Elrevia.Studio.Delphi
 			}		
 			finally
 			{
-				if((sf != null) && sf.Visible)
+				if((sf != null) && sf.IsHandleCreated)
 				{
-					sf.Close();
+					Studio.Interop.StatusForm clsf = sf;
 					sf = null;
+					clsf.BeginInvoke(new System.Windows.Forms.MethodInvoker(clsf.Close));
 				}
 			}
 		}
