@@ -50,10 +50,11 @@ namespace Elrevia.Studio.Delphi
 			{
 				throw new Elrevia.Studio.Refactoring.RefactoringException(GlobalResources.GetString("strFailedToFindScopeForTheSymbol"));
 			}
-			// Declaration lines are added to the preview only when FindErrors returns true; a
+			// Declaration lines are added to the preview only when no error is found; a
 			// clash found in the method's own scope also sets containsErrors, which blocks the
 			// change.
-			if(FindErrors())
+			FindErrors();
+			if(!containsErrors)
 			{
 				Location loc = manager.ProjectManager.LocationFromOffset(scope.fileMarker, scope.startLoc);
 				string msg = String.Format(GlobalResources.GetString("strAddDeclaration"), varName);
