@@ -140,13 +140,14 @@ namespace Elrevia.Studio.Delphi
 		}
 		internal static bool IsTypeDecl(Node.Kind nodeKind)
 		{
-			// Kinds outside the SubClsFwdDecl to ProceduralTypeDecl range count as type
-			// declarations.
-			return nodeKind < Node.Kind.SubClsFwdDecl || nodeKind > Node.Kind.ProceduralTypeDecl;
+			// Kinds from Class to Guid and inside the SubClsFwdDecl to ProceduralTypeDecl range
+			// count as type declarations.
+			return (nodeKind >= Node.Kind.Class && nodeKind <= Node.Kind.Guid) ||
+				(nodeKind >= Node.Kind.SubClsFwdDecl && nodeKind <= Node.Kind.ProceduralTypeDecl);
 		}
 		public bool IsSectionUsed(ClassSectionNode node)
 		{
-			for (int i = 0; i < visCount - 1; i++)
+			for (int i = 0; i < visCount; i++)
 			{
 				if (node == this.typeSectionNodes[i] || node == this.nonTypeSectionNodes[i])
 					return true;
