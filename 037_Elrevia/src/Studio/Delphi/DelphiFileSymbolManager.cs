@@ -857,10 +857,10 @@ namespace Elrevia.Studio.Delphi
 
 		
 		private DelphiProjectSymbolManager GetProjectManager() {
-			if (module == null) return null;
+			// With no module, only the active project or the temporary manager can apply.
 			
 			// Only the first owner module is used; AllProjectManagers below walks all owners.
-			if (module.OwnerModuleCount > 0) {
+			if (module != null && module.OwnerModuleCount > 0) {
 				IOTAModuleServices svcs = (IOTAModuleServices) ElreviaIDE.GetService(typeof(IOTAModuleServices));
 				if (svcs != null) {
 					IOTAProject t = null;
