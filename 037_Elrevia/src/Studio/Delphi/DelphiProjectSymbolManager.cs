@@ -486,8 +486,8 @@ namespace Elrevia.Studio.Delphi
             compCache = null;
             namespacePrefixes = null;
             nodesHelper = null;
-            // HostApplication is dereferenced here without the null check the constructor uses.
-            InteropHostApplication.HostApplication.EnvironmentOptionsChanged -= this.OnEnvOptionsChanged;
+            if (InteropHostApplication.HostApplication != null)
+                InteropHostApplication.HostApplication.EnvironmentOptionsChanged -= this.OnEnvOptionsChanged;
             // Remove references to this project from requiredProjects of all open projects:
             RemoveProjectsThatRequireThis();
         }
@@ -1076,6 +1076,7 @@ namespace Elrevia.Studio.Delphi
                                     {
                                         removals = true;
                                         files[unitName] = new CompiledNode(filename);
+                                        obsoletNames.Remove(unitName);
                                     }
                                     else
                                         obsoletNames.Remove(unitName);
@@ -1110,6 +1111,7 @@ namespace Elrevia.Studio.Delphi
                                             // The old path's line data is dropped, because a node
                                             // for it would point at the wrong file.
                                             ClearFileInfo(existingNode.filename);
+                                            obsoletNames.Remove(unitName);
                                         }
                                         else
                                             obsoletNames.Remove(unitName);
@@ -2339,7 +2341,7 @@ namespace Elrevia.Studio.Delphi
                 AddDefines(Compiler.iOSArm32Defines);
             } else if (platform == "iOSDevice64") {
                 AddDefines(Compiler.iOSArm64Defines);
-            } else if (platform == "iOSSimulator64") {
+            } else if (platform == "iOSSimARM64") {
                 AddDefines(Compiler.iOSSimArm64Defines);
             } else if (platform == "Android") {
                 AddDefines(Compiler.AndroidArmDefines);
