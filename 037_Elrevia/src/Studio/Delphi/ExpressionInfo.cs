@@ -58,7 +58,7 @@ namespace Elrevia.Studio.Delphi
                         string val = "";
                         if (((Literal) this.paramList[n]).value != null)
                         {
-                            val = ((Literal) this.paramList[n]).value.ToString();
+                            val = Convert.ToString(((Literal) this.paramList[n]).value, CultureInfo.InvariantCulture);
                         }
                         else
                         {
@@ -67,14 +67,20 @@ namespace Elrevia.Studio.Delphi
                         }
                         try
                         {
-                            // Parsed only as a numeric test with the current culture; "3.5" stays
-                            // bare, text that throws gets single quotes.
-                            Convert.ToDecimal(val, NumberFormatInfo.CurrentInfo);
+                            // A string or char is quoted; anything else is parsed only as a numeric
+                            // test with the invariant culture: "3.5" stays bare, text that throws
+                            // gets single quotes.
+                            if (((Literal) this.paramList[n]).value is string || ((Literal) this.paramList[n]).value is char)
+                            {
+                                result[n] = "'" + val.Replace("'", "''") + "'";
+                                continue;
+                            }
+                            Convert.ToDecimal(val, NumberFormatInfo.InvariantInfo);
                             result[n] = val;
                         }
                         catch (Exception)
                         {
-                            result[n] = "'" + val + "'";
+                            result[n] = "'" + val.Replace("'", "''") + "'";
                         }
                     }
                     else
