@@ -383,8 +383,10 @@ namespace Elrevia.Studio.Delphi
 						BinaryOp dot = (BinaryOp)node;
 						Node left = dot.left;
 						Unresolved right = (Unresolved)dot.right;
-						// Assumes the right side of a dot is Unresolved and has a symbol. Symbol
-						// kinds not listed here leave the result null.
+						// Assumes the right side of a dot is Unresolved. A missing symbol or a
+						// symbol kind not listed here leaves the result null.
+						if (right.symbol == null)
+							break;
 						switch (right.symbol.Kind)
 						{
 							case SymKind.SY_VAR:
@@ -520,7 +522,7 @@ namespace Elrevia.Studio.Delphi
 
 				reference = dotOp.left;
 				name = dotOp.right;
-				if (name.kind == Node.Kind.Unresolved && name.symbol.Kind == SymKind.SY_CONSTRUCTOR)
+				if (name.kind == Node.Kind.Unresolved && name.symbol != null && name.symbol.Kind == SymKind.SY_CONSTRUCTOR)
 				{
 					return CreationExpressionFromNode(op, dotOp, dotOp.left, name, op.right, factory, data);
 				}
