@@ -165,7 +165,7 @@ namespace Elrevia.Studio.Delphi
                 if ((nextParam.SymType.FullName == s.SymType.FullName) &&
                     !isVar && !isOut && !isConst &&
                     (nextParam.Kind != SymKind.SY_VARPAR) &&
-                    (nextParam.Kind != SymKind.SY_CONST) &&
+                    (nextParam.Kind != SymKind.SY_CONSTPAR) &&
                     (defaultValue == null))
                 {
                     sig += ", ";
