@@ -46,7 +46,7 @@ namespace Elrevia.Studio.Delphi
         public static bool IsValidId(string name)
         {
             // Surrounding whitespace fails the check: " Foo" has length 4 but trims to 3.
-            if ((((name == null) || (name.Length == 0)) || (name.Length < name.Trim().Length)))
+            if ((((name == null) || (name.Length == 0)) || (name.Length > name.Trim().Length)))
             {
                 return false;
             }
