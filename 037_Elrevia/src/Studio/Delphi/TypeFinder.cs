@@ -132,8 +132,10 @@ namespace Elrevia.Studio.Delphi
 				{
 					Elrevia.Delphi.Symbol[] symbols = new Elrevia.Delphi.Symbol[typeSymbolsFound.Count];
 					typeSymbolsFound.CopyTo(symbols, 0);
+					Elrevia.Delphi.Symbol savedParent = this.parentSymbol;
 					foreach (Elrevia.Delphi.Symbol sym in symbols)
 						FindTypesForSymbol(sym);
+					this.parentSymbol = savedParent;
 				}
 			}
 		}
