@@ -179,7 +179,7 @@ namespace Elrevia.Studio
 			while (len > 0)
 			{
 				stepsize = bufferSize;
-				if (stepsize > len)
+				if (stepsize >= len)
 					stepsize = len+1;
 				abuffers[acount].buff.buffer = new byte[stepsize];
 				abuffers[acount].buff.length = (int)stepsize;
