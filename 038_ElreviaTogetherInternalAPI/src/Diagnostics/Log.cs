@@ -294,11 +294,15 @@ namespace Elrevia.Together.InternalAPI.Diagnostics
 			add {
 				// Handlers are kept in a list, so the same handler added twice is called twice;
 				// Remove drops one occurrence.
-				mTraceListeners.Add (value);
+				lock (mTraceListeners) {
+					mTraceListeners.Add (value);
+				}
 			}
 
 			remove {
-				mTraceListeners.Remove (value);
+				lock (mTraceListeners) {
+					mTraceListeners.Remove (value);
+				}
 			}
 		}
 
@@ -637,9 +641,13 @@ namespace Elrevia.Together.InternalAPI.Diagnostics
 		private void InvokeOnTrace(TraceRecord Record)
 		{
 			// A throwing handler is ignored so the remaining listeners still get the record. The
-			// list must not be changed from inside a handler, because that would break this
-			// foreach.
-			foreach (OnTraceHandler handler in mTraceListeners)
+			// handlers are taken from a copy of the list, so subscribing or unsubscribing meanwhile
+			// does not affect this pass.
+			OnTraceHandler[] handlers;
+			lock (mTraceListeners) {
+				handlers = mTraceListeners.ToArray ();
+			}
+			foreach (OnTraceHandler handler in handlers)
 			{
 				try {
 					handler(Record);
