@@ -114,7 +114,7 @@ namespace Elrevia.Together.InternalAPI.Diagnostics.UI
          }
 
          RegistrationData performerGroup = this.getsSelectedPerformerGroup();
-         if (performerGroup != null)
+         if (performerGroup != null && performerGroup.categories != null)
          {
             foreach (RegistrationData group in performerGroup.categories)
             {
