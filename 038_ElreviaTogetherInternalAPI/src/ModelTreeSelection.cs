@@ -92,13 +92,15 @@ using System.Collections.Generic;
     public void AddSelection(IIdCollection toSelectList) {
       ArrayList selectedNodes = new ArrayList();
       IIdEnumerator idCollect = toSelectList.IdEnumerator;
+      if (!tree.MultiSelect) {
+        selectedElementIds.Clear();
+      }
       while (idCollect.MoveNext()) {
         int id = idCollect.CurrentId;
         selectedElementIds.Add(id);
         TreeNode node = this.InternalGetNode(id, false);
         selectedNodes.Add(node);
-        // Without multi-select only the first id is taken, but the existing ids are not cleared
-        // first.
+        // Without multi-select only the first id is taken, replacing the existing ids.
         if (!tree.MultiSelect) {
           break;
         }
