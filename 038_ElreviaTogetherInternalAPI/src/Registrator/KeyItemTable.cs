@@ -118,7 +118,7 @@ namespace Elrevia.Together.InternalAPI.Registrator
         }
         if (next == null)
         {
-          if (ensure)
+          if (ensure && (key == null || table[key] == null))
           {
             next = new Hashtable();
             table[key] = next;
@@ -133,11 +133,11 @@ namespace Elrevia.Together.InternalAPI.Registrator
       {
         Object regKey = registryKeys[registryKeys.Length - 1];
         // If the last key already holds a Hashtable from a deeper registration, the as-cast yields
-        // null, and with ensure that table is replaced by a new list.
+        // null, and that table is kept rather than replaced by a new list.
         itemList = table[regKey] as ArrayList;
         if (itemList == null)
         {
-          if (ensure)
+          if (ensure && table[regKey] == null)
           {
             itemList = new ArrayList();
             table[regKey] = itemList;
