@@ -130,12 +130,12 @@ namespace Elrevia.Together.InternalAPI.Registrator
 
           foreach (String val in (Object[])propValues.Values)
           {
+            bool found = false;
             foreach (Property property in propertyValues)
             {
-              // Each registry value is checked against every property instance. In AND mode the
-              // first property that differs rejects the pair, so with several instances all of
-              // them must match.
-              bool found = val.Equals(property.getValue());
+              // Each registry value is checked against every property instance. In AND mode a
+              // value that no property instance holds rejects the pair.
+              found = found || val.Equals(property.getValue());
               if (!propValues.IsANDUnion)
               {//this the union operator
                 if (found)
@@ -143,10 +143,10 @@ namespace Elrevia.Together.InternalAPI.Registrator
                   return stopMax;
                 }
               }
-              if (propValues.IsANDUnion && !found)
-              {
-                return stopMin;
-              }
+            }
+            if (propValues.IsANDUnion && !found)
+            {
+              return stopMin;
             }
 
           }
