@@ -176,7 +176,7 @@ using System.Collections.Generic;
     protected override void afterRootElementAdded(int elementId) {
       int cnt = ProjectManager.SupportedGroup.ProjectCount;
       // The first project added brings back the references node, and only one is ever added.
-      if (cnt > 0) {
+      if (cnt > 0 && this.showReferenceDlls) {
         ElementTreeNode refNode = this.FindReferencesNode();
         if (refNode == null) {
           this.InternalAddNode(this.Tree.Nodes, new ReferencesNode(this.Tree));
