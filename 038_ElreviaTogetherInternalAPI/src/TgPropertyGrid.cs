@@ -66,8 +66,8 @@ using Elrevia.Together.InternalAPI.UI.PropertySheet;
     protected override void WndProc(ref Message m) {
       if(m.Msg == 0x004E) { //WM_NOTIFY
         try {
-          // The header layout must match the native notification header: handle, then two 32-bit
-          // fields; reordering the struct fields breaks the read.
+          // The header layout must match the native notification header: handle, then a pointer-sized
+          // id, then a 32-bit code; reordering the struct fields breaks the read.
           NotifyHeader nmhdr = (NotifyHeader)m.GetLParam(typeof(NotifyHeader));
           // Any failure while reading the header or running save handlers is swallowed, so
           // base.WndProc below always runs.
@@ -101,7 +101,7 @@ using Elrevia.Together.InternalAPI.UI.PropertySheet;
     [StructLayout(LayoutKind.Sequential)]
     private struct NotifyHeader {
       public IntPtr handle;
-      public uint sourceId;
+      public UIntPtr sourceId;
       public uint code;
     }
   
