@@ -74,6 +74,11 @@ namespace Elrevia.Together.InternalAPI.UI.Properties
 		public void RemoveProperties(string category)
 		{
 			m_ht.removeKey(category);
+			for (int i = m_array.Count - 1; i >= 0; i--)
+			{
+				if (object.Equals(((IProperty)m_array[i]).Category, category))
+					m_array.RemoveAt(i);
+			}
 		}
 
 		/// <summary>
