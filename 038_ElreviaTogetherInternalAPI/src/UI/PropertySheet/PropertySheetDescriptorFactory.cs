@@ -104,7 +104,6 @@ namespace Elrevia.Together.InternalAPI.UI.PropertySheet
 						return m_objPropSheetItem.Converter;
 					else if ( typeof(bool) == m_objPropSheetItem.Type )
 					{
-						string s = m_objPropSheetItem.Value.ToString();
 						return new LocalizedBoolTypeConverter();
 					}
 					else if (typeof (System.Enum) == m_objPropSheetItem.Type.BaseType)
