@@ -121,6 +121,6 @@ namespace Elrevia.Together.InternalAPI.UI.PropertySheet
 		}
 
 		// NMHDR
-		private struct __NMHDR { public IntPtr hwndFrom; public uint idFrom; public uint code; };
+		private struct __NMHDR { public IntPtr hwndFrom; public UIntPtr idFrom; public uint code; };
 	}
 }
