@@ -224,7 +224,7 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
 			// This is true only for a project named mscorlib in msil when every project in the
 			// model has a Delphi helper and none of them is Delphi .NET. Any project without that
 			// helper makes the result false.
-			if( sciProject.Name == "mscorlib"
+			if( sciProject != null && sciProject.Name == "mscorlib"
 				&& sciProject.Language == "msil" )
 			{
 				isDelphiDotNetProject = true;
