@@ -111,7 +111,12 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
 		
 		public void AddSelection( IIdCollection toSelectList )
 		{
-			System.Collections.ArrayList tn = new System.Collections.ArrayList();
+			System.Collections.ArrayList tn = m_tree.MultiSelect ? new System.Collections.ArrayList( m_tree.SelectedNodes ) : new System.Collections.ArrayList();
+
+			if ( !m_tree.MultiSelect )
+			{
+				m_selection.Clear();
+			}
 
 			for ( IIdEnumerator idEnum = toSelectList.IdEnumerator; idEnum.MoveNext(); )
 			{
