@@ -25,8 +25,8 @@ namespace Elrevia.Together.InternalAPI.Util {
 		/// </summary>
 		/// <returns>true when the enumerator has successfully moved to the next element; false if the enumerator has passed the end of the collection.</returns>
 		public bool MoveNext() {
-			// When a child is exhausted this moves on only one step, so an empty child in the
-			// middle makes MoveNext report the end early.
+			// When a child is exhausted this moves on to the following children until one
+			// yields an element or none remain.
 			IEnumerator en = GetEnumerator();
 			if (en == null) {
 				return false;
@@ -36,8 +36,7 @@ namespace Elrevia.Together.InternalAPI.Util {
 			} else {
 				// move next enumerator
 				count++;
-				en = GetEnumerator();
-				return en != null && en.MoveNext();
+				return MoveNext();
 			}
 		}
 
@@ -57,10 +56,11 @@ namespace Elrevia.Together.InternalAPI.Util {
 		/// </summary>
 		public void Reset() {
 			// Resets each child from the current one back to the first, leaving count at 0.
-			if (count == 0) {
-				GetEnumerator().Reset();
-			} else {
-				GetEnumerator().Reset();
+			IEnumerator en = GetEnumerator();
+			if (en != null) {
+				en.Reset();
+			}
+			if (count > 0) {
 				count--;
 				Reset();
 			}
