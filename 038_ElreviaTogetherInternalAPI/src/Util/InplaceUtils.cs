@@ -47,7 +47,7 @@ namespace Elrevia.Together.InternalAPI.Util {
 			// With no ">>" IndexOf gives -1, so the whole text is kept, trimmed; a null string
 			// throws.
 			int index = str.IndexOf(">>");
-			return str.Substring(index + 2).Trim();
+			return (index < 0 ? str : str.Substring(index + 2)).Trim();
 		}
 		
 		/// <summary>
