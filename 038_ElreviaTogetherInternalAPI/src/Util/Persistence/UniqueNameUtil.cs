@@ -1128,7 +1128,9 @@ namespace Elrevia.Together.InternalAPI.Util.Persistence {
 			// matching "A.BC". Example: new parent "Wtf.MooClass", old
 			// "ConsoleApplication1.Program", child "Wtf.MooClass.Main(System.String[])" gives
 			// "ConsoleApplication1.Program.Main(System.String[])".
-			string oldChildQualifiedName = newChildQualifiedName.Replace(newParentQualifiedName, parentQualifiedName);
+			string oldChildQualifiedName = (newParentQualifiedName == String.Empty)
+				? parentQualifiedName + newChildQualifiedName
+				: newChildQualifiedName.Replace(newParentQualifiedName, parentQualifiedName);
 
 			//handle constructors and destructors
 			if (isConstructor || isDestructor) {
@@ -1277,7 +1279,7 @@ namespace Elrevia.Together.InternalAPI.Util.Persistence {
 							project     = finalMatch.Result(REGEX_MATCH_PROJECT);
 							domain      = PUIN_DOMAIN_UML;
 							location    = finalMatch.Result(REGEX_MATCH_LOCATION);
-							elementType = finalMatch.Result(REGEX_MATCH_ELEMENTTYPE);
+							elementType = PUIN_SUBDOMAIN_PACKAGE;
 						}
 					}
 				}
