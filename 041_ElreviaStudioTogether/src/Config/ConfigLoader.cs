@@ -43,7 +43,8 @@ namespace Elrevia.Studio.Together.Config
 				{
 					al.Add(xn.InnerText);
 				}
-				IntegrationConfig.Instance.Assemblies = (String[])al.ToArray(typeof(String));
+				if(myDoc.DocumentElement.SelectSingleNode ("Assemblies") != null)
+					IntegrationConfig.Instance.Assemblies = (String[])al.ToArray(typeof(String));
 
 				// A missing element keeps the default; a value Convert.ToBoolean rejects throws
 				// into the catch below after Assemblies has already been replaced.
