@@ -48,8 +48,8 @@ namespace Elrevia.Studio.Together {
         /// </summary>
         private void OnIdleEvent() {
             lock (m_objQueue) {
-                // The loop only ends when the queue is empty; while the controller stays busy it
-                // keeps spinning without dequeuing.
+                // The loop ends when the queue is empty or the controller is busy; remaining
+                // events wait for the next call.
                 while (m_objQueue.Count > 0) {
                     if (Condition()) {
                         // Marking the controller busy during a handler makes Condition false for
@@ -65,6 +65,8 @@ namespace Elrevia.Studio.Together {
                         } finally {
                             SetInternalEvent(false);
                         }
+                    } else {
+                        break;
                     }
                 }
             }
