@@ -212,7 +212,7 @@ namespace Elrevia.Studio.Together.Impl.MessagePane
                                 // Before the refactoring (isPreview true) this asks for the base
                                 // info, and afterwards for the preview info.
                                 PreviewInfoNode.OpenInfo oInfo = piNode.getOpenInfo(!isPreview);
-                                if (oInfo != null)
+                                if (oInfo != null && oInfo.getFile() != null)
                                 {
                                     SciFile file  = oInfo.getFile();
                                     string fileName = file.getQualifiedName();
