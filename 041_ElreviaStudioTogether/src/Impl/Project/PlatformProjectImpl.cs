@@ -318,6 +318,7 @@ namespace Elrevia.Studio.Together.Impl.Project
 				Dictionary<String, PlatformReference> localRef = new Dictionary<String, PlatformReference>(m_references);
 				foreach (PlatformReference reference in localRef.Values)
 					OnReferenceRemoved(reference);
+				m_references = null;
 			}
 		}
 		
@@ -535,7 +536,7 @@ namespace Elrevia.Studio.Together.Impl.Project
 			try
 			{
 				IdeService.Instance.FileMonitoringEnable = false;
-				for(int i=0 ; i<m_project.ModuleCount ; i++)
+				for(int i=m_project.ModuleCount-1 ; i>=0 ; i--)
 				{
 					string filePath = m_project.GetModuleFileName(i);
 					if (Util.isChild (path, filePath))
@@ -988,6 +989,8 @@ namespace Elrevia.Studio.Together.Impl.Project
 			{
 				// Get file befor it get the new name
 				PlatformFileImpl pf = FindInnerFile(args.OldFileName);
+				if (pf == null)
+					return;
 				// The name must change before ChangeFromCache, which stores the file under
 				// file.FullName; set it later and the entry is re-added under the old key.
 				pf.FileName = args.FileName;
