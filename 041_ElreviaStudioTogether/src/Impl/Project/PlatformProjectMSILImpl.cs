@@ -175,15 +175,15 @@ namespace Elrevia.Studio.Together.Impl.Project
         public System.IO.Stream GetWriteStream()
         {
             string path = IdeCoreAccess.ProjectManager.GetLibrarySupportFolderPath(name);
-            // The folder may not exist before the first write, and File.OpenWrite does not create
+            // The folder may not exist before the first write, and File.Create does not create
             // missing directories.
             if (!Directory.Exists(path)) {
                 Directory.CreateDirectory(path);               
             }
             string sciPath = System.IO.Path.Combine(path, "sciCache");
-            // OpenWrite does not truncate, so writing less data than before leaves trailing bytes
-            // from the old cache. The caller must close the stream.
-            return System.IO.File.OpenWrite(sciPath);
+            // File.Create truncates any existing cache file, so no old bytes remain.
+            // The caller must close the stream.
+            return System.IO.File.Create(sciPath);
         }
 
         public PlatformProject Project
