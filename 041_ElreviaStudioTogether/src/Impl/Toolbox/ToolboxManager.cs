@@ -61,6 +61,8 @@ namespace Elrevia.Studio.Together.Impl.Toolbox
 			get 
 			{
 				IElreviaPaletteServices paletteService = ElreviaIDE.GetService(typeof(IElreviaPaletteServices)) as IElreviaPaletteServices;
+				if(paletteService == null)
+					return null;
 				// Only QUAVABEXToolboxItem selections carry an action; any other selection, or none,
 				// yields null.
 				QUAVABEXToolboxItem item = paletteService.CurrentSelection as QUAVABEXToolboxItem;
