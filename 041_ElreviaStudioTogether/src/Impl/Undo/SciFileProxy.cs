@@ -31,7 +31,10 @@ namespace Elrevia.Studio.Together.Impl.Undo
 
         public string GetContent() {
             SciFile f = this.GetSciFile();
-            // Throws when the file is no longer in the model, because FindFile may return null.
+            // Returns null when the file is no longer in the model, because FindFile may return null.
+            if (f == null) {
+                return null;
+            }
             String text = f.GetText();
             return text;
         }
