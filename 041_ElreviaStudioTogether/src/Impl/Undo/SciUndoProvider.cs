@@ -328,10 +328,9 @@ namespace Elrevia.Studio.Together.Impl.Undo {
                     return;
                 }
 
-                // A file that is modified and then re-added becomes new.
+                // A file that is modified and then re-added stays modified.
                 if (_changed.ContainsKey(filePath)) {
-                    _changed.Remove(filePath);
-                    _new[filePath] = fileProxy;
+                    _changed[filePath] = fileProxy;
                     return;
                 }
 
