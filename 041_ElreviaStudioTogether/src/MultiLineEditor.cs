@@ -45,7 +45,7 @@ namespace Elrevia.Studio.Together
 				PropertyDescriptor info = context.PropertyDescriptor;
 				
 				// Copy the value and show the editor.
-				txtBox.Text = info.GetValue( context.Instance).ToString();	
+				txtBox.Text = Convert.ToString( info.GetValue( context.Instance));	
 				// Blocks until the drop-down closes; whatever text remains is returned as the new
 				// value.
 				edSvc.DropDownControl(txtBox);
