@@ -53,6 +53,7 @@ namespace Elrevia.Studio.Together.Selection {
 					if (os.Length > 0 && os[0] is TypeAdapter ) {
 						ObjectInspectorHelper.Instance.SelectObjects(new object[0]);
 					}
+				lastObjectsSelected = null;
 				return;
 			}			
 			
