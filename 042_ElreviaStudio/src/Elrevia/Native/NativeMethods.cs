@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using System.Runtime.InteropServices;
 
 namespace Elrevia.Native
 {
@@ -12,9 +13,8 @@ namespace Elrevia.Native
 		public static bool TrackMouseEvent(Control control, bool activate)
 		{
 			TRACKMOUSEEVENT tme = new TRACKMOUSEEVENT();
-			// 16 is the structure size for 32-bit processes; it matches TRACKMOUSEEVENT only when
-			// pointers are 4 bytes.
-			tme.cbSize = 16;
+			// The structure size depends on the pointer size of the process.
+			tme.cbSize = Marshal.SizeOf(typeof(TRACKMOUSEEVENT));
 			// -1 asks for the system default hover time.
 			tme.dwHoverTime = -1;
 			if (activate)
@@ -41,9 +41,8 @@ namespace Elrevia.Native
 
 		public static bool RedrawWindow(Control control, RDW flags)
 		{
-			// Bounds is in parent coordinates, so this rectangle is treated as client coordinates
-			// of the control itself.
-			RECT rect = control.Bounds;
+			// The rectangle is in client coordinates of the control itself.
+			RECT rect = control.ClientRectangle;
 			return Win32.RedrawWindow(control.Handle, ref rect, IntPtr.Zero, flags);
 		}
 
