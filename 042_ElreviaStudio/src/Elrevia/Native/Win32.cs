@@ -174,7 +174,12 @@ namespace Elrevia.Native
 		public static readonly UInt64 LOAD_IGNORE_CODE_AUTHZ_LEVEL = 0x00000010;
 
 		[DllImport("Kernel32.dll", EntryPoint="LoadLibraryEx", CharSet=CharSet.Auto)]
-		public static extern IntPtr LoadLibraryEx(string lpLibFileName, IntPtr hFile, UInt64 dwFlags);
+		private static extern IntPtr LoadLibraryExNative(string lpLibFileName, IntPtr hFile, UInt32 dwFlags);
+
+		public static IntPtr LoadLibraryEx(string lpLibFileName, IntPtr hFile, UInt64 dwFlags)
+		{
+			return LoadLibraryExNative(lpLibFileName, hFile, (UInt32)dwFlags);
+		}
 
 		[DllImport("Kernel32.dll", EntryPoint="LoadLibrary", CharSet=CharSet.Auto)]
 		public static extern IntPtr LoadLibrary(string lpLibFileName);
