@@ -64,7 +64,7 @@ public class CodeDomManager : ICodeDomIdentifiers, IDisposable {
 		this.generatorOptions = generatorOptions;
 		
 		// Both services may come back null; the identifier checks allow a null provider, but
-		// GetIgnoreCase and CreateValidIdentifier use it without a check.
+		// CreateValidIdentifier uses it without a check.
 		this.typeResolutionService = (ITypeResolutionService)serviceProvider.GetService(typeof(ITypeResolutionService));
 		this.codeDomProvider = (CodeDomProvider)serviceProvider.GetService(typeof(CodeDomProvider));
 	}
@@ -672,8 +672,8 @@ public class CodeDomManager : ICodeDomIdentifiers, IDisposable {
 	/// </summary>
 	protected bool GetIgnoreCase() {
 		// True for providers that set the CaseInsensitive bit, such as Visual Basic;
-		// CreateValidIdentifier and this both need a provider.
-		return ((int)codeDomProvider.LanguageOptions & (int)LanguageOptions.CaseInsensitive) == (int)LanguageOptions.CaseInsensitive;
+		// with no provider the language is treated as case sensitive.
+		return codeDomProvider != null && ((int)codeDomProvider.LanguageOptions & (int)LanguageOptions.CaseInsensitive) == (int)LanguageOptions.CaseInsensitive;
 	}
 	#endregion // Identifiers
 	
