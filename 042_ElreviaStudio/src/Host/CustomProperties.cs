@@ -79,7 +79,7 @@ namespace Elrevia.Studio.Host
         while (value[nestingLevel] == '(' && value[(lengthOfValue - nestingLevel) - 1] == ')')
           nestingLevel++;
 
-        if (nestingLevel > 0 && String.Compare(EmptyString, 0, value, nestingLevel, lengthOfValue - (2 * nestingLevel), false, CultureInfo.InvariantCulture) != 0)
+        if (nestingLevel > 0 && String.Compare(EmptyString, 0, value, nestingLevel, lengthOfValue - (2 * nestingLevel), false, CultureInfo.InvariantCulture) == 0)
         {
           nestingLevel = 0;        
         }
