@@ -222,8 +222,8 @@ namespace Elrevia.Studio.Host {
 						{
 							parameters += ", ";
 						}
-						// A null entry in the parameter list throws a NullReferenceException here.
-						parameters += parameter.GetType() + ": " + parameter.ToString();
+						// A null entry in the parameter list is written as "null".
+						parameters += parameter == null ? "null" : parameter.GetType() + ": " + parameter.ToString();
 					}
 				}
 				return parameters;
