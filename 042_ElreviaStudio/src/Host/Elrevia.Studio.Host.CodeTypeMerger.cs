@@ -14,7 +14,7 @@ namespace Elrevia.Studio.Host
 		/// <summary>
 		/// Member name to all target member positions with that name, so overloads share one key.
 		/// </summary>
-		private readonly Dictionary<string, List<int>> targetMembers = new Dictionary<string, List<int>>();
+		private readonly Dictionary<string, List<int>> targetMembers;
 		private readonly CodeTypeDeclaration target;
 		private readonly CodeTypeDeclaration source;
 		private readonly StringComparer stringComparer;
@@ -29,6 +29,7 @@ namespace Elrevia.Studio.Host
 			this.target = target;
 			this.source = source;
 			this.stringComparer = caseInsensitive ? (StringComparer) StringComparer.InvariantCultureIgnoreCase : (StringComparer) StringComparer.InvariantCulture;
+			this.targetMembers = new Dictionary<string, List<int>>(this.stringComparer);
 		}
 
 		private bool MembersMatch(CodeTypeMember member1, CodeTypeMember member2)
