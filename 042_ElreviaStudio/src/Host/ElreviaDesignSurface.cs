@@ -111,6 +111,7 @@ namespace Elrevia.Studio.Host
 		public void DoInitialLoad(DesignerLoader designerLoader) 
 		{
 			NewDesignerLoader newDesignerLoader = designerLoader as NewDesignerLoader;
+			usesNewLoader = newDesignerLoader != null;
 
 			// BeginLoad runs first so the host services exist before the undo engine and name
 			// service are built on top of them.
