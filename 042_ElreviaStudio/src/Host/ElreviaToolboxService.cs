@@ -63,8 +63,8 @@ namespace Elrevia.Studio.Host
 	
 
 		/// <summary>
-		/// The items in the host list are removed from the global list one by one. Category lists
-		/// are not touched here, so the items stay in their categories.
+		/// The items in the host list are removed from the global list one by one, and from every
+		/// category list.
 		/// </summary>
 		internal void RemoveToolboxItemsForDesigner(IDesignerHost designerHost)
 		{
@@ -77,6 +77,8 @@ namespace Elrevia.Studio.Host
 				foreach (ToolboxItem toolboxItem in hostToolboxItems)
 				{
 					this.toolboxItems.Remove(toolboxItem);
+					foreach (ArrayList toolboxCategoryItems in this.toolboxByCategory.Values)
+						toolboxCategoryItems.Remove(toolboxItem);
 					this.OnItemRemoved(toolboxItem);
 				}
 				// clean up item collection for the host
@@ -322,12 +324,12 @@ namespace Elrevia.Studio.Host
 			}
 			else  // use the toolbox category collection
 			{
-				// An unknown category gives null here, and reading Count then throws a
-				// NullReferenceException.
+				// An unknown category gives null here, and the result is then empty.
 				ArrayList categoryToolboxItems = 
 					(ArrayList)this.toolboxByCategory[category];
-				itemArray = new ToolboxItem[categoryToolboxItems.Count];
-				categoryToolboxItems.CopyTo(itemArray);
+				itemArray = new ToolboxItem[categoryToolboxItems == null ? 0 : categoryToolboxItems.Count];
+				if (categoryToolboxItems != null)
+					categoryToolboxItems.CopyTo(itemArray);
 			}
 
 			return new ToolboxItemCollection(itemArray);
@@ -338,15 +340,15 @@ namespace Elrevia.Studio.Host
 		{
 			ToolboxItemCollection categoryItems = this.GetToolboxItems(category);
 			ArrayList hostItems;
-			// With no host, only the ALL_HOSTS items are filtered by category. A host with no
-			// items of its own gives null here, and the foreach then throws.
+			// With no host, only the ALL_HOSTS items are filtered by category. For a real host,
+			// its own items and the ALL_HOSTS items are filtered.
 			if (host == null)
 			{
 				hostItems = (ArrayList)this.toolboxByHost[ElreviaToolboxService.ALL_HOSTS];
 			}
 			else
 			{
-				hostItems = (ArrayList)this.toolboxByHost[host] ;
+				hostItems = new ArrayList(((IToolboxService)this).GetToolboxItems(host));
 			}
 
 			ArrayList items = new ArrayList();
@@ -828,12 +830,12 @@ namespace Elrevia.Studio.Host
 					designerFilterAttributes, out matchCustomFilter))
 					return false;
 
-				// A Custom match means the root designer decides. The cast result is used without
-				// a null check, so this step relies on the designer implementing IToolboxUser.
+				// A Custom match means the root designer decides. A designer that does not
+				// implement IToolboxUser cannot settle it, so the item is rejected.
 				if (matchCustomFilter)
 				{
 					IToolboxUser toolboxUser = designer as IToolboxUser;
-					return toolboxUser.GetToolSupported(toolboxItem);
+					return (toolboxUser != null) && toolboxUser.GetToolSupported(toolboxItem);
 				}
 				return true;
 			}
