@@ -605,8 +605,8 @@ namespace Elrevia.Studio.Host
 			}
 
 			/// <summary>
-			/// Decrements the shared count for the name. The entry is dropped from this component's
-			/// list only when the count hits zero; for example, 2 becomes 1 and the entry stays.
+			/// Decrements the shared count for the name, for example from 2 to 1. The entry is
+			/// dropped from this component's list whatever the remaining count.
 			/// Returns 0 when the component has no list.
 			/// </summary>
 			public int Release(Object component, String methodName, EventDescriptor eventDescriptor)
@@ -614,15 +614,12 @@ namespace Elrevia.Studio.Host
 				EventMethod eventMethod = new EventMethod(methodName, eventDescriptor);
 				IList eventMethodList = (IList)methodsByComponents[component];
 				IList componentList = (IList)componentsByMethods[eventMethod];
-				if (eventMethodList != null)
+				if (eventMethodList != null && componentList != null)
 				{
 					componentList.Remove(component);
 					int count = (int)methodRefCounts[methodName] - 1;
 					methodRefCounts[methodName] = count;
-					if (count == 0)
-					{
-						eventMethodList.Remove(eventMethod);
-					}
+					eventMethodList.Remove(eventMethod);
 					return count;
 				}
 				return 0;
