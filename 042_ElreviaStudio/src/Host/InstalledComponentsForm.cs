@@ -1047,10 +1047,11 @@ namespace Elrevia.Studio.Host
 
 		private int AddDotNetPackage(IOTAPackageInformation info)
 		{
-			int index = listBoxPackages.Items.Add(new PackageInfo(info), info.Enabled);
-			// Maps the package path, case-insensitively, to its list index so adding a package
+			PackageInfo packageInfo = new PackageInfo(info);
+			int index = listBoxPackages.Items.Add(packageInfo, info.Enabled);
+			// Maps the package path, case-insensitively, to its list entry so adding a package
 			// already shown just checks that entry.
-			netComponentHashes[info.PackageLocation] = index;
+			netComponentHashes[info.PackageLocation] = packageInfo;
 			return index;
 		}
 
@@ -3099,7 +3100,7 @@ namespace Elrevia.Studio.Host
 						object index = netComponentHashes[filename];
 						if (index != null)
 						{
-							listBoxPackages.SetItemChecked((int)index, true);
+							listBoxPackages.SetItemChecked(listBoxPackages.Items.IndexOf(index), true);
 						}
 						else
 						{
@@ -3215,6 +3216,7 @@ namespace Elrevia.Studio.Host
 			this.cachedItems.ClearCache(this.doc, @"CachedItems");
 			this.persistenceManager.SaveDocument(doc);
 			// Reloads without the cached items, so every search folder is scanned again.
+			this.componentsLoaded = false;
 			this.LoadComponents(false);
 		}
 	}
