@@ -94,7 +94,7 @@ namespace Elrevia.Studio.Host.Serialization {
         void IDisposable.Dispose() {
 
             if (components != null) {
-                foreach (IComponent comp in components) {
+                foreach (IComponent comp in components.ToArray()) {
                     comp.Dispose();
                 }
                 components.Clear();
