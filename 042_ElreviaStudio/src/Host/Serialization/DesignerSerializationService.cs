@@ -81,8 +81,8 @@ namespace Elrevia.Studio.Host.Serialization
 					}
 				}
 		    }
-		    // This always returns null, even when components were deserialized and added.
-		    return null;
+		    // The deserialized objects are returned whether or not they were added to the host.
+		    return collection;
 		}
 
 		/// <summary>
