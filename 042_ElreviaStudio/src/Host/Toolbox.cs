@@ -46,7 +46,7 @@ namespace Elrevia.Studio.Host {
 			int result;
 			Debug.Assert(obj != null);
 
-			// Items are hashed by assembly and type name, so two separate objects for the same
+			// Items with an assembly are hashed by display name, so two separate objects for the same
 			// tool hash alike.
 			if (obj is ToolboxItem) {
 				// for ToolboxItems, we need to distinguish accoss references to the same type
@@ -59,10 +59,8 @@ namespace Elrevia.Studio.Host {
 					}
 
 					// CurrentCulture is DP-approved since these are local locations
-					result = codeBase.GetHashCode() + tlb.TypeName.GetHashCode();
-					// Overwrites the value just computed, so the hash uses the assembly full name
-					// and the code base is not used.
-					result = ((ToolboxItem)obj).AssemblyName.FullName.GetHashCode() + tlb.TypeName.GetHashCode();
+					// Items that compare equal always share a display name, so the hash uses it alone.
+					result = tlb.DisplayName.GetHashCode();
 				} else {
 					result = tlb.TypeName.GetHashCode();
 				}
