@@ -71,7 +71,7 @@ namespace Elrevia.Studio.Host
 			AddAttribute(xmlNode, "TypeName", toolboxItem.TypeName);
 			if (toolboxItem.AssemblyName != null)
 			{
-				AddAttribute(xmlNode, "AssemblyName", toolboxItem.AssemblyName.Name);
+				AddAttribute(xmlNode, "AssemblyName", toolboxItem.AssemblyName.FullName);
 				AddAttribute(xmlNode, "AssemblyCodeBase", toolboxItem.AssemblyName.EscapedCodeBase);
 			}
 			AddAttribute(xmlNode, "CategoryName", categoryName);
