@@ -51,11 +51,12 @@ namespace Elrevia.Studio.Host {
         }
 
         void ISerializable.GetObjectData(SerializationInfo info, StreamingContext context) {
-            if (deserializeStream == null) {
-                deserializeStream = new MemoryStream();
-                SaveToStream(deserializeStream);
+            MemoryStream stream = deserializeStream;
+            if (stream == null) {
+                stream = new MemoryStream();
+                SaveToStream(stream);
             }
-            info.AddValue("SerializedStreamBytes", deserializeStream.ToArray());
+            info.AddValue("SerializedStreamBytes", stream.ToArray());
         }
 
         // serialize the tool items.
