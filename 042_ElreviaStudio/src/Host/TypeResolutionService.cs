@@ -1253,7 +1253,7 @@ namespace Elrevia.Studio.Host
 				
 				// Clear out those unit files
 				// ------------------------
-				else if (ns.Length > ".Units".Length &&
+				else if (ns != null && ns.Length > ".Units".Length &&
 					     String.Compare (ns.Substring (ns.Length - ".Units".Length), ".Units", false) == 0)
 					discoveredTypes.RemoveAt (i);
 
@@ -1282,7 +1282,7 @@ namespace Elrevia.Studio.Host
 				
 				// If we are excluding global types, check the assembly attributes
 				// ---------------
-				if (!excludeGlobalTypes || !assembly.GlobalAssemblyCache)
+				if (assembly != null && (!excludeGlobalTypes || !assembly.GlobalAssemblyCache))
 				{
 					// Only look at assemblies that are built from our base
 					// -----------------------
