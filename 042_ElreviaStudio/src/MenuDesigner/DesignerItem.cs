@@ -69,7 +69,7 @@ namespace Elrevia.Studio.MenuDesigner {
 
         public void BeginUpdate() {
             if (menuItem != null) {
-                oldValue = "";
+                oldValue = menuItem.Text;
             }
             else {
                 menuItem = (MenuItem)Designer.DesignerHost.CreateComponent(typeof(MenuItem));
@@ -102,6 +102,7 @@ namespace Elrevia.Studio.MenuDesigner {
                 if (value == ResourceStrings.Separator && Designer is MenuDesignerSite    ) {
                     // Error
                     MessageBox.Show(ResourceStrings.SeparatorNotAllowed);
+                    return;
                 }
                 if (menuItem != null) {
                    try {
@@ -110,6 +111,8 @@ namespace Elrevia.Studio.MenuDesigner {
                             String oldValue = menuItem.Text;
                             menuItem.Text = value;
                             service.EndChange(oldValue,value);
+                        } else {
+                            menuItem.Text = value;
                         }
                    } catch {
                    }
