@@ -59,7 +59,7 @@ namespace Elrevia.Studio.MenuDesigner {
                 if (!Item.Empty) {
                     if (menu == null) {
                 	    ChangeService change = new ChangeService(Item.Designer, menu);
-					    menu = (Menu)Item.Designer.DesignerHost.CreateComponent(typeof(Menu));
+					    menu = (Menu)Item.Designer.DesignerHost.CreateComponent(typeof(MainMenu));
 					    menu.MenuItems.Add(Item.MenuItem);
 					    change.EndChange();
                     }
