@@ -109,7 +109,7 @@ namespace Elrevia.Studio.MenuDesigner {
 						if (index != -1) {
 							DesignerItemList list = Item.Designer.Items;
 							if (Item.Designer is MenuDesignerSite) {
-								if (Item.SubMenuDesigner != null) {
+								if (Item.SubMenuDesigner != null && Item.SubMenuDesigner.Items.Count > 0) {
 									DesignerItem newDesignerItem = Item.SubMenuDesigner.Items.Items(Item.SubMenuDesigner.Items.Count - 1);
 									newItem = newDesignerItem;
 								}
@@ -200,7 +200,9 @@ namespace Elrevia.Studio.MenuDesigner {
 							}
 						} else {
 							if (Item.SubMenuDesigner != null) {
-								newItem = Item.SubMenuDesigner.Items.Items(0);
+								if (Item.SubMenuDesigner.Items.Count > 0) {
+									newItem = Item.SubMenuDesigner.Items.Items(0);
+								}
 							} else {
 								DesignerItem di = Item;
 								IMenuDesigner menuDesigner = Item.Designer;
