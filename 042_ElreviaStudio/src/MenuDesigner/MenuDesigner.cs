@@ -76,7 +76,7 @@ namespace Elrevia.Studio.MenuDesigner
 		public Control ContainerControl
 		{
 			get { return parentControl; }
-			// Propagates the new container to every item's designer so nested popups are
+			// Propagates the new container to every item's submenu designer so nested popups are
 			// reparented together.
 			set 
 			{
@@ -86,7 +86,10 @@ namespace Elrevia.Studio.MenuDesigner
 				for (int i=0; i < Items.Count; i++)
 				{
 					DesignerItem item = Items.Items(i);
-					item.Designer.ContainerControl = value;
+					if ( item.SubMenuDesigner != null )
+					{
+						item.SubMenuDesigner.ContainerControl = value;
+					}
 				}
 			}
 		}
