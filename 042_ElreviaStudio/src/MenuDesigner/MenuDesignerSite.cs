@@ -311,7 +311,7 @@ namespace Elrevia.Studio.MenuDesigner
 				// remove this item from the DesignerItemList
 				//if this is an empty item or the LastVisibleItem skip it
 
-				if (item.Index >= 0 && item.Designer.SelectedItem != null)
+				if (item.Index >= 0 && !item.Empty)
 				{
 					if (item.SubMenuDesigner != null)
 					{
@@ -340,7 +340,7 @@ namespace Elrevia.Studio.MenuDesigner
 
 			else if (Menu is ContextMenu)		// search all designers for the item
 			{
-				item = SearchForMenuItem(Item, menuItems.Items(0).Designer.Items);
+				item = SearchForMenuItem(Item, menuItems.Items(0).SubMenuDesigner.Items);
 			}
 
 
