@@ -505,7 +505,7 @@ namespace Elrevia.Together.ModelView
 					selectionPen.DashStyle = DashStyle.Dot;
 				}
                 
-				Graphics g = Graphics.FromHwnd(this.Handle);
+				using (Graphics g = Graphics.FromHwnd(this.Handle))
 				foreach (TreeNode node in this.SelectedNodes)
 				{
 					// Nodes already removed from the tree have no valid bounds and are skipped.
@@ -692,7 +692,7 @@ namespace Elrevia.Together.ModelView
 					this.lastEffect = canCopy ? DragDropEffects.Copy : DragDropEffects.None;
 				}
 					// pasting shortcuts 
-				else if ((e.KeyState & ((int)Keys.Alt >> 16)) == ((int)Keys.Alt >> 16) &&
+				else if ((e.KeyState & 32) == 32 &&
 					(e.AllowedEffect & DragDropEffects.Link) == DragDropEffects.Link)
 				{
 					// test to see if it is possible to paste shortcuts.
