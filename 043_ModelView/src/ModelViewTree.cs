@@ -362,6 +362,7 @@ internal class ModelViewTree : ModelTreeView, IModelViewTree
                     }
                 }
             }
+            graphics.Dispose();
         }
     }
 
