@@ -180,9 +180,9 @@ namespace Elrevia.Together.Diagram.Basics.Actions
         private Reference CreateReference(Entity parent, String elemRegKey, Entity actContext, Reference template, ReferenceCollection diagram, Reference parentRef, IList points) {
             Reference res = null;
 
+            m_persistElem = null;
             try{
-                // m_persistElem is not reset beforehand, so after a veto it still holds the
-                // element from the previous call.
+                // m_persistElem is reset beforehand, so after a veto it stays null.
                 m_persistElem = parent.createChildEntity(elemRegKey, actContext);
             }catch(VetoException veto){
                 //non-critical exceptions
@@ -266,15 +266,16 @@ namespace Elrevia.Together.Diagram.Basics.Actions
             // must be managed in canCreate below
             actContext.setObjectPropertyValue("CreateAction", true);
             Boolean res = false;
-            try
-            {
-                // The source entity is used without a null check, so participant must resolve to
-                // an entity.
-                res = source.canCreateChildEntity(ElementRegistrationClass, actContext);
-            }
-            catch (VetoException veto)
-            {
-                //non-critical ex
+            if (source != null) {
+                try
+                {
+                    // Without a source entity the answer is false.
+                    res = source.canCreateChildEntity(ElementRegistrationClass, actContext);
+                }
+                catch (VetoException veto)
+                {
+                    //non-critical ex
+                }
             }
             return res;
         }
