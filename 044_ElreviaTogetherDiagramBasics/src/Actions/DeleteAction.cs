@@ -139,7 +139,7 @@ namespace Elrevia.Together.Diagram.Basics.Actions
       {
         Element srcElement = selected.CurrentElement;
         Entity deletingElem = GetEntity(srcElement);
-        if (!deletionSet.Contains(deletingElem))
+        if (deletingElem != null && !deletionSet.Contains(deletingElem))
         {
 
           // A link aspect pulls in its association class and that class's connector aspect, so one
