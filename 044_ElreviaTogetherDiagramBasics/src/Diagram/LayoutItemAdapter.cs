@@ -173,10 +173,29 @@ namespace Elrevia.Together.Diagram.Basics.Diagram
 		/// </summary>
 		public bool intersects( int x, int y, int w, int h )
 		{
-			// True only if a corner lies inside the shape. A rectangle that crosses the shape with
-			// all four corners outside gives false.
-			return contains( x, y ) || contains( x + w, y ) || 
-				contains( x + w, y + h ) || contains( x, y + h );
+			// True if a corner lies inside the shape, if the rectangle encloses the shape, or if
+			// an edge of the rectangle crosses the outline.
+			if ( contains( x, y ) || contains( x + w, y ) || 
+				contains( x + w, y + h ) || contains( x, y + h ) )
+				return true;
+			ICollection segments = PathContainer.getClosedPath(
+				_layout.getPathContainer( _bounded.getBounds() ).
+				getPathSegments() );
+			if ( segments.Count == 0 )
+				return false;
+			if ( new Rectangle( x, y, w, h ).Contains( getBounds() ) )
+				return true;
+			PointF[] corners = new PointF[]{ new PointF( x, y ), new PointF( x + w, y ),
+				new PointF( x + w, y + h ), new PointF( x, y + h ) };
+			foreach( IPathSegment segment in segments )
+			{
+				for ( int k = 0; k < 4; ++k )
+				{
+					if ( segment.intersectWithLine( corners[k], corners[(k + 1) % 4] ).Count > 0 )
+						return true;
+				}
+			}
+			return false;
 		}
 
 		/// <summary>
