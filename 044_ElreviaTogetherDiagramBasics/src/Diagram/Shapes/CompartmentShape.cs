@@ -177,16 +177,15 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
 			private string mPropName;
 			private string mPropValue;
 			private string mDescription;
-			private static IUndoContext[] mContexts;
+			private IUndoContext[] mContexts;
 
 			public CompartmentStateSaveCommand(Reference reference, string propName, string propValue) {
 				this.mReference = reference;
 				this.mPropName = propName;
 				this.mPropValue = propValue;
 				this.mDescription = string.Empty;
-				// The contexts array is static, so each new command replaces the contexts returned
-				// by every instance.
-				CompartmentStateSaveCommand.mContexts = new IUndoContext[] { UndoContext.CreateContextForDiagram(mReference.getReferenceCollection()) };
+				// Each command keeps the contexts of its own diagram.
+				this.mContexts = new IUndoContext[] { UndoContext.CreateContextForDiagram(mReference.getReferenceCollection()) };
 			}
 			#region IUndoableCommand Members
 			public string Description {
@@ -194,7 +193,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
 			}
 
 			public IUndoContext[] GetUndoContexts() {
-				return CompartmentStateSaveCommand.mContexts;
+				return this.mContexts;
 			}
 
 			#endregion
