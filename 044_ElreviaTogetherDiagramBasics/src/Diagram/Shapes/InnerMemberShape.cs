@@ -438,9 +438,9 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
 
 		public virtual void parentHiddenChanged(bool hidden) 
 		{
-			// Compares against the own flag: when it already equals the parent's new state, no
+			// When the own flag is set, the parent's change does not alter visibility, so no
 			// event is sent.
-			if (this.hidden == hidden) 
+			if (this.hidden) 
 			{
 				return;
 			}
