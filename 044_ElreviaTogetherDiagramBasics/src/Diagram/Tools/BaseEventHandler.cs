@@ -1158,7 +1158,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Tools
             private Point delta = Point.Empty;
             private IDiagramDrawing diagram;
             private string description;
-            private static IUndoContext[] myContext;
+            private IUndoContext[] myContext;
 
             public MoveSelectedElementsCommand(
                 IDiagramDrawing diagram, Point delta, string description)
@@ -1168,7 +1168,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Tools
                 this.description = description;
                 // The undo context is tied to this command's diagram, so undo and redo act on that
                 // diagram.
-                myContext = new IUndoContext[]
+                this.myContext = new IUndoContext[]
                                 {UndoContext.CreateContextForDiagram(diagram.DiagramReference)};
             }
 
@@ -1181,7 +1181,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Tools
 
             public IUndoContext[] GetUndoContexts()
             {
-                return myContext;
+                return this.myContext;
             }
 
             #endregion
