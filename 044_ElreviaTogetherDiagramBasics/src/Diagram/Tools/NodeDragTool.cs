@@ -206,7 +206,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Tools
             Reference r = element.ElementReference;
             int entityID = entity.getUniqueName().getID();
             // The current parent always accepts, so the element checks below do not apply to it.
-            if (entityID == currentParentNode.ElementEntity.getUniqueName().getID())
+            if (currentParentNode != null && entityID == currentParentNode.ElementEntity.getUniqueName().getID())
                 return true;
             // A dragged element cannot become its own drop target.
             foreach (IDiagramElement child in this.elements)
@@ -275,7 +275,8 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Tools
         protected override bool isDoCutAndPaste()
         {
             return this.FutureParent != null &&
-                !(this.FutureParent.ElementEntity.getUniqueName().getID() == this.CurrentParent.ElementEntity.getUniqueName().getID());
+                (this.CurrentParent == null ||
+                !(this.FutureParent.ElementEntity.getUniqueName().getID() == this.CurrentParent.ElementEntity.getUniqueName().getID()));
         }
 
         protected override bool isDoCopyAndPaste()
