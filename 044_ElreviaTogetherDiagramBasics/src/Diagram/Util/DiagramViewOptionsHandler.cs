@@ -85,9 +85,8 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Util
                             Elrevia.Together.OpenAPI3.Config.IDesignerConfigItem itemIncludeDiagramConfigs = diagramConfig.Items["General.IncludeDiagramConfigs"];
 							if(itemIncludeDiagramConfigs != null)
 							{
-								// The flag is inverted, so the zoom is saved only when the item is
-								// false.
-								useDiagramConfig = !(bool) itemIncludeDiagramConfigs.Value;
+								// The zoom is saved only when the item is true.
+								useDiagramConfig = (bool) itemIncludeDiagramConfigs.Value;
 							}
 						}
 					}
