@@ -567,8 +567,9 @@ namespace Elrevia.Together.Diagram.Basics.Util
               continue;
             }
             Element project = ModelSearchHelper.FindParentByMetaclass(entity, "Project");
-            // Throws if the entity has no parent project, since the cast result is then null.
-            builder.Append(((PropertyMap)project).getPropertyValue("$name"));
+            // Nothing is appended if the entity has no parent project.
+            if (project != null)
+              builder.Append(((PropertyMap)project).getPropertyValue("$name"));
           }
             break;
           case "NAME":
@@ -625,7 +626,8 @@ namespace Elrevia.Together.Diagram.Basics.Util
             // DIAGRAM is handled only in this overload; the Entity overload copies "DIAGRAM"
             // through as plain text.
             Element project = ModelSearchHelper.FindParentByMetaclass((Entity)dd.DiagramReference, "Project");
-            builder.Append(((PropertyMap)project).getPropertyValue("$name"));
+            if (project != null)
+              builder.Append(((PropertyMap)project).getPropertyValue("$name"));
           }
             break;
           case "DIAGRAM":
