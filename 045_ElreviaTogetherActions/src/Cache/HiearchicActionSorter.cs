@@ -76,10 +76,10 @@ namespace Elrevia.Together.Actions.Cache
                 // land in a different group depending on that context.
                 IActionUIDescriptor uiDescriptor = action.GetUIDescriptor( context );
 
-                GroupNode group = GetGroupNode( uiDescriptor.ActionGroup , htGroups , root );
+                GroupNode group = uiDescriptor.ActionGroup == null ? root : GetGroupNode( uiDescriptor.ActionGroup , htGroups , root );
 
-                // Actions are placed only under a group node, never directly under the root; a
-                // descriptor with a null ActionGroup would fail here.
+                // Actions with a group are placed under its group node; a descriptor with a null
+                // ActionGroup places the action directly under the root.
                 group.AddChildNode( new ActionNode( action , uiDescriptor.Priority ) );
             }
             return root.Children;
@@ -97,7 +97,8 @@ namespace Elrevia.Together.Actions.Cache
         {
             // A name already in the table returns the existing node, so a parent chain is built
             // only once per group name.
-            GroupNode groupNode = groups[action.Name] as GroupNode;
+            object key = action.Name != null ? (object)action.Name : action;
+            GroupNode groupNode = groups[key] as GroupNode;
 
             if( groupNode == null ) 
             {
@@ -121,7 +122,7 @@ namespace Elrevia.Together.Actions.Cache
 
                 // The node is recorded only after its parents are linked, so the recursive calls
                 // above never see it.
-                groups[action.Name] = groupNode;
+                groups[key] = groupNode;
             }
             return groupNode;
         }
