@@ -78,8 +78,8 @@ namespace Elrevia.Together.Actions.Context
             // htParams never overrides the selection.
             ActionContext objContext = CreateContext( enArea, true )as ActionContext;
 
-            // When the use area converts to 0, htParams is ignored completely.
-            if (objContext.UseArea != 0)
+            // When htParams is null, no extra parameters are added.
+            if (htParams != null)
             {
                 IDictionaryEnumerator itEnum = htParams.GetEnumerator();
 
