@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Elrevia.Together.OpenAPI3.Actions;
-using Elrevia.Together.OpenAPI3.Actions.Utils.AbstractAction;
+using Elrevia.Together.OpenAPI3.Actions.Utils;
 using Elrevia.Together.OpenAPI3.Diagram;
 using Elrevia.Together.OpenAPI3.IDECore.IdeCoreAccess;
 using Elrevia.Together.OpenAPI3.Model.Elements;
