@@ -135,16 +135,26 @@ namespace Elrevia.Together.Ocl.Model.ModelPerformers
 				// Every rename shifts later offsets, so addi carries that shift.
 				StringBuilder modifyableBody = new StringBuilder(body.Trim());
 				int addi = 0;
+				ArrayList links = new ArrayList();
+				ArrayList linkKeys = new ArrayList();
 				childEnum = constraint.childEntities();
 				while (childEnum.hasMoreElements())
 				{
 					Entity childEntity = childEnum.next();
 					if ("SemanticLink" == childEntity.getUniqueName().getMetaclass())
 					{
-						// Each link adjusts addi in turn, so this only works if the links arrive
-						// in ascending @index order.
-						addi = updateLink(modifyableBody, childEntity, addi);
+						links.Add(childEntity);
+						linkKeys.Add(LinkIndex(childEntity));
 					}
+				}
+				// Each link adjusts addi in turn, so the links are applied in ascending
+				// @index order.
+				object[] linkArr = links.ToArray();
+				int[] keyArr = (int[])linkKeys.ToArray(typeof(int));
+				Array.Sort(keyArr, linkArr);
+				foreach (Entity link in linkArr)
+				{
+					addi = updateLink(modifyableBody, link, addi);
 				}
 				body = modifyableBody.ToString();
 			
@@ -292,6 +302,17 @@ namespace Elrevia.Together.Ocl.Model.ModelPerformers
 			return result;
 		}
 			
+		private int LinkIndex(Entity link)
+		{
+			int index;
+			string indexS = link.getPropertyValue("@index");
+			if (indexS == null || !int.TryParse(indexS.Trim(), out index))
+			{
+				return int.MaxValue;
+			}
+			return index;
+		}
+
 		private int updateLink(StringBuilder body, Entity link, int addi)
 		{
 			string indexS = link.getPropertyValue("@index");
