@@ -62,7 +62,7 @@ namespace Elrevia.Together.Ocl.Model.Shapes
 			addDecorator(new object[] { "ConstraintIcon", "mt:design:Class", null, "Inner", decorator });
 			addDecorator(new object[] { "ConstraintIcon", "mt:design:Interface", null, "Inner", decorator });
 			addDecorator(new object[] { "ConstraintIcon", "mt:design:AssociationClass", null, "Inner", decorator });
-			addDecorator(new object[] { "ConstraintIcon", "mf:Classifier", "Inner", decorator });
+			addDecorator(new object[] { "ConstraintIcon", "mf:Classifier", null, "Inner", decorator });
 		}
 
 		private void initViewmap()
