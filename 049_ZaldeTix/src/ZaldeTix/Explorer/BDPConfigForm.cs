@@ -138,7 +138,7 @@ namespace ZaldeTix.Explorer
             {
                 if (rbUseExisting.Checked)
                 {
-                    return cmbConnections.SelectedItem.ToString();
+                    return cmbConnections.SelectedItem != null ? cmbConnections.SelectedItem.ToString() : null;
                 }
                 else
                 {
