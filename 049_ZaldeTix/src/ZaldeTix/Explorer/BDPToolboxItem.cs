@@ -207,6 +207,7 @@ namespace ZaldeTix.Explorer {
           resolver.QuoteSuffix = suffix;
       }
 
+      if (schemaTable != null) {
       adapter.InsertCommand = new BdpCommand();
       ComponentChanging(service, adapter.InsertCommand);
       adapter.InsertCommand.Connection = conn;
@@ -234,6 +235,7 @@ namespace ZaldeTix.Explorer {
       adapter.DeleteCommand.ParameterCount = (short)adapter.DeleteCommand.Parameters.Count;
       ComponentChanged(service, adapter.DeleteCommand);
       host.Container.Add(adapter.DeleteCommand, ZaldeTix.Design.DataCommandDesigner.UniqueCommandName(host.Container, Name + "DeleteCommand"));
+      }
 
       if (NeedClose)
         conn.Close();
