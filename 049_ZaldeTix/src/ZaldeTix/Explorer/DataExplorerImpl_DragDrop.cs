@@ -283,7 +283,7 @@ namespace ZaldeTix.Explorer
 				sbInstance.Append("    '");
 				sbInstance.Append(item.NameValues.AllKeys[i]);
 				sbInstance.Append("=");
-				sbInstance.Append(item.NameValues.Get(i));
+				sbInstance.Append((item.NameValues.Get(i) ?? "").Replace("'", "''"));
 				sbInstance.Append("'");
 				// The last entry gets no newline, so the closing ")" ends that line.
 				if (i < item.NameValues.AllKeys.Length - 1)
