@@ -370,8 +370,9 @@ namespace ZaldeTix.Explorer
                 // if default type not available, do this
                 if (TryResetDataType("varchar") == false)
                 {
-                    // This reads Items[0], so an empty type list throws here.
-                    TryResetDataType(dataTypeDataGridViewTextBoxColumn.Items[0].ToString());
+                    // With an empty type list the current default is left as it is.
+                    if (dataTypeDataGridViewTextBoxColumn.Items.Count > 0)
+                        TryResetDataType(dataTypeDataGridViewTextBoxColumn.Items[0].ToString());
                 }
             }
         }
@@ -709,14 +710,13 @@ namespace ZaldeTix.Explorer
             }
             if (Connection.IsBDP)
             {
-                string[] stringArray1 = null;
+                string[] stringArray1 = new string[] { };
                 ZaldeTix.Schema.ISQLMetaData metaData = Connection.BdpConnection.GetMetaData();
                 ZaldeTix.Schema.ISQLSchemaCreate sqlCreate = metaData.GetSchemaCreate();
-                // BatchExecute is read from sqlCreate before the null check below, so the check
-                // does not guard this line.
-                isMultipleBatchSupported = sqlCreate.BatchExecute;
+                // BatchExecute is read from sqlCreate only when the helper is present.
                 if (sqlCreate != null)
                 {
+                    isMultipleBatchSupported = sqlCreate.BatchExecute;
                     stringArray1 = sqlCreate.GetDDL(ObjectType.Table, tableName, "", dataTable);
                 }
                 return stringArray1;
