@@ -164,7 +164,10 @@ namespace ZaldeTix.Explorer
                // save leaves the control alive and returns false to the caller.
                bool success = m_tv.Save();
                if (success)
+               {
                    m_tv.Dispose();
+                   m_tv = null;
+               }
                return success;
            }
            else
