@@ -453,10 +453,11 @@ namespace ZaldeTix.Explorer
 					bdpDataAdapter1.AutoUpdate(m_tableName, mode);
 					return true;
 				}
-				catch (InvalidOperationException) 
+				catch (InvalidOperationException ex) 
 				{
                     // A failed update in the given mode is retried once in BdpUpdateMode.Key.
-                    Update(BdpUpdateMode.Key);
+                    if (mode != BdpUpdateMode.Key) return Update(BdpUpdateMode.Key);
+                    DEUtils.ShowMessage(ex.Message);
 				}
 				catch (SystemException ex) 
 				{
