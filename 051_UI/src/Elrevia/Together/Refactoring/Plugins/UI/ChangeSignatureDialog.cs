@@ -297,7 +297,7 @@ public class ChangeSignatureDialog :
 
         //refresh the grid
         int currentRowIndex=dgParameters.CurrentRowIndex;
-        btnDelete.Enabled = (infoSet.size() > 0);
+        btnDelete.Enabled = currentRowIndex < infoSet.size() && !infoSet.get(currentRowIndex).isUsed();
         FillGridWithData();
         dgParameters.CurrentRowIndex =currentRowIndex;
         dgParameters.Focus();
@@ -830,6 +830,7 @@ public class ChangeSignatureDialog :
                                  Rectangle bounds, bool readOnly,
                                  string instantText, bool cellIsVisible) {
       if (_restrict) {
+        if (_view == null) _view = _grid.DataSource as DataView;
         DataRow row = _view[rowNum].Row;
         // Type and default cells open an editor only for parameters whose old order is -1. The
         // name column is built unrestricted, so names stay editable on every row.
