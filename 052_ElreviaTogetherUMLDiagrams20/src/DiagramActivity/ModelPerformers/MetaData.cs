@@ -90,7 +90,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.ModelPerformers
 			// Partitions nest as children. Every other element is attached through containedNode
 			// links, which CreateActivityChildNodeAction creates.
 			addChild("ActivityPartition");
-			addOutgoing("containedNode", "Action20", "InitialNode20", "ActivityFinalNode20", "DecisionNode20",
+			addOutgoing("containedNode", "Action20", "InitialNode20", "ActivityFinalNode20", "FlowFinalNode20", "DecisionNode20",
 			"MergeNode20", "ForkNode20", "JoinNode20", "DataStoreNode20", "CentralBufferNode20", "AnonymousObjectNode20",
 			"AcceptEventAction20", "AcceptTimeEventAction20", "SendSignalAction20", "Constraint", "Note");
 			addOutgoing("Note Link", "Note");
