@@ -124,6 +124,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.ModelPerformers
 			// update
 			addNodeReferenceUpdater("Activity20", new InternalConstraintParentReferenceUpdater());
 			addNodeReferenceUpdater("ActivityPartition", new InternalConstraintParentReferenceUpdater());
+			addNodeReferenceUpdater("Action20", new InternalConstraintParentReferenceUpdater());
 
 			// child properties
 			// link
