@@ -15,12 +15,12 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.ModelPerformers.Propert
 			
 			if(base.CanSetValue(element, propName, propValue, template))
 			{
-				// Setting True is refused while @isReentrant on the element is True; setting False
+				// Setting True is refused while @isReentrant on the owning activity is True; setting False
 				// needs only the base check.
 				if(bool.TrueString == propValue)
 				{
 					Entity parent = ((Entity)ModelSearchHelper.GetEntity(element)).getParent();
-					can = ((PropertyMap)element).getPropertyValue("@isReentrant") !=
+					can = ((PropertyMap)parent).getPropertyValue("@isReentrant") !=
 						bool.TrueString;
 				}
 				else
