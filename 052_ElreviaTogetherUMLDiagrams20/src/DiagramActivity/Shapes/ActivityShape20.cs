@@ -183,11 +183,12 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Shapes
         {
         	bool result = false;
         	
-        	// Links are also placed in initialActionsContainer. The switch below still runs for
-        	// them, so a link can also reach the default branch.
+        	// Links are placed only in initialActionsContainer. The switch below does not run for
+        	// them.
         	if(diagel.ElementEntity.getMetaInfo().TheMetaCategory == "Category_Link")
         	{
         		this.initialActionsContainer.add(diagel);
+        		return true;
         	}
         	
         	String metaClass = diagel.getMetaclass();
