@@ -34,7 +34,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramActivity.Shapes
 			// Adds the fixed stereotype text to the collection returned by the base.
 			StringCollection col = base.getLabelCollection();
 			col.Add(this.stereotypeShape.Text);
-			return base.getLabelCollection();
+			return col;
 		}
 	}
 }
