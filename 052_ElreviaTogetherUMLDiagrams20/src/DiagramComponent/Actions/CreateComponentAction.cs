@@ -18,15 +18,13 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramComponent.Actions
 		}
 
 		/// <summary>
-		/// Returns true whatever the base Apply returns, so callers never see a failed creation.
+		/// Returns the result of the base Apply, so callers see a failed creation.
 		/// </summary>
 		public override bool Apply(IActionContext context)
 		{
 			AddElementPropertyToContext(context, "@isIndirectlyInstantiated", Boolean.TrueString);
 
-			base.Apply(context);
-
-			return true;
+			return base.Apply(context);
 		}
 	}
 }
