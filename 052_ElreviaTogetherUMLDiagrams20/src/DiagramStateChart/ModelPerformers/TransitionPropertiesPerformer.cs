@@ -51,12 +51,13 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart.ModelPerformers {
             // If propValue resolves to a model entity, an "effect" link to it is created and the
             // stored text is cleared to null. Otherwise all effect links are deleted and the text
             // is stored, so a link and text are never both set by this method. The link branch
-            // adds a link without deleting earlier ones.
+            // replaces any earlier effect links.
             switch (propName) {
             case "@__effect": {
                     // Find the specified element in first
                     Entity activity = ConvertUtils.GetLinkedEntity(propValue);
                     if (null != activity) {
+                        PerformerUtils.DeleteChildLinks(link, "effect");
                         Entity controlActionTemplate = ModelAccess.getInstance().createEntityTemplate();
 
                         TemplateHelper.CreateTemplateForLink(ref controlActionTemplate, link, activity);
