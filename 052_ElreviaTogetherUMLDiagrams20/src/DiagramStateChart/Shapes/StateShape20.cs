@@ -362,6 +362,14 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramStateChart.Shapes
 
                 //the second part is the Submachine name - if we have any
                 string submachineName = splitedNameString.Length > 1 ? splitedNameString[1] : "";
+                // A shortened submachine that matches the end of the stored one keeps the stored
+                // qualified value.
+                string oldSubmachine = ((PropertyMap)Reference.getEntity()).getPropertyValue("$Submachine");
+                if (oldSubmachine != null && submachineName.Length > 0
+                    && oldSubmachine.EndsWith("." + submachineName))
+                {
+                    submachineName = oldSubmachine;
+                }
 
                 InplaceUtils.setPropertyValue(Reference, "$Submachine",
                     submachineName);
