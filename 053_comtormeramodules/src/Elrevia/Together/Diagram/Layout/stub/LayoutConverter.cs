@@ -363,7 +363,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
         /// <summary>
         /// Reroutes the given links, or every edge when diagramLinks is null. Labels are released
         /// first so the engine may place them again. Links without info are left out of the
-        /// request, but their labels are still released.
+        /// request and their labels stay as they are.
         /// </summary>
         public virtual void routeLinks(System.Collections.ICollection diagramLinks)
         {
@@ -381,7 +381,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
                     {
                         continue;
                     }
-                    // ReleaseLabels expects the link to already have edge info in elementToInfo.
+                    // ReleaseLabels skips a link that has no edge info in elementToInfo.
                     currentObject.ReleaseLabels(diagramLink);
                     com.tormera.modules.nlayout.graph.Edge.Info edgeInfo =
                         (com.tormera.modules.nlayout.graph.Edge.Info) currentObject.elementToInfo.get(diagramLink);
@@ -530,7 +530,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
         }
 
         /// <summary>
-        /// The stored flag is flipped on every call; the argument is not read. Each inheritance
+        /// The stored flag is set to the argument. Each inheritance
         /// link then gets constraint 1 equal to the flag and constraint 64 equal to its inverse,
         /// and is reshaped through the engine.
         /// </summary>
@@ -538,7 +538,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
         {
             bool flag = true;
             LayoutConverter layoutConverter = this;
-            this.inheritanceLinksRectilinear ^= flag;
+            this.inheritanceLinksRectilinear = rectilinear;
             com.tormera.modules.nlayout.graph.InfoStore infoStore = com.tormera.modules.nlayout.LayoutAccess.
                                                                             getLayoutFactoryManager().
                                                                             getGraphElementFactory().createInfoStore();
@@ -1895,13 +1895,17 @@ namespace Elrevia.Together.Diagram.Layout.stub
 
         /// <summary>
         /// Resets constraint 1 of every engine label on the link to 4.0, the value FillEdgeInfo
-        /// uses for labels the user has not placed, so the next routing may move them. The link
-        /// must have edge info.
+        /// uses for labels the user has not placed, so the next routing may move them. A link
+        /// without edge info is skipped.
         /// </summary>
         private void ReleaseLabels(Elrevia.Together.Diagram.Basics.Diagram.IDiagramLink diagramLink)
         {
             com.tormera.modules.nlayout.graph.Edge.Info edgeInfo =
                 (com.tormera.modules.nlayout.graph.Edge.Info) this.elementToInfo.get(diagramLink);
+            if (edgeInfo == null)
+            {
+                return;
+            }
             com.tormera.modules.nlayout.graph.Edge edge = this.layoutManager.getEdge(edgeInfo);
             java.util.List list = edge.getLabels();
             if (list != null)
@@ -1921,7 +1925,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
         }
 
         /// <summary>
-        /// Releases the labels of every link on the diagram. Each link must already have edge info.
+        /// Releases the labels of every link on the diagram. Links without edge info are skipped.
         /// </summary>
         private void ReleaseAllLabels()
         {
