@@ -54,7 +54,7 @@ public class PropertyManagerImpl : PropertyManager
 
 			// Numeric values are formatted with the invariant culture so the engine gets the same
 			// digits and decimal separator on any locale.
-			if (item.Value is System.IFormattable)
+			if (item.Value is System.IFormattable && !(item.Value is System.Enum))
 				itemValue = ((System.IFormattable)item.Value).ToString(null, CultureInfo.InvariantCulture);
 			else
 				itemValue = ConvertFromConfigType(item.Value);
