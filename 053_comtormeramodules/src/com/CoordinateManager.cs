@@ -231,7 +231,7 @@ namespace com
 								/// Splits edges without bends into left and right lists, each kept
 								/// sorted by the other end's main coordinate. Loops and edges that
 								/// already have a body are skipped. The split compares that
-								/// coordinate against the root's size, not the root's position.
+								/// coordinate against the root's main coordinate.
 								/// </summary>
 								public virtual void sortEdgeAccordingToMainCoordinate(java.util.List incEdges, Vertex root, java.util.List left, java.util.List right)
 								{
@@ -239,7 +239,7 @@ namespace com
 										return;
 
 									GraphElementId rootID = root.getId();
-									int rootSize = getMainSizeOfVertex(root);
+									int rootMainCoord = getMainCoordinateOfVertex(root);
 
 									for (int i = 0; i < incEdges.size(); ++i)
 									{
@@ -247,7 +247,7 @@ namespace com
 										if (edge.isLoop() || !edge.getBody().isEmpty())
 											continue;
 										int anotherMainCoord = getMainCoordinateOfVertex((Vertex) edge.getAnotherEndPoint(rootID));
-										if (anotherMainCoord < rootSize)
+										if (anotherMainCoord < rootMainCoord)
 										{
 											addSortMain(edge, anotherMainCoord, left, rootID);
 										}
