@@ -459,6 +459,7 @@ namespace com.tormera.modules.impl.nlayout
                 for (int index = 0; index < this.elementsToSave.size(); index++)
                 {
                     GraphElement graphElement = this.graph.getElement((GraphElementId)this.elementsToSave.get(index));
+                    if (graphElement == null) continue;
                     Vertex parent = graphElement.getParent();
                     if (commonParent == null)
                     {
@@ -508,6 +509,7 @@ namespace com.tormera.modules.impl.nlayout
                     GraphElementId graphElementId = (GraphElementId)this.elementsToSave.get(index);
                     rigidSet.add(graphElementId);
                     GraphElement graphElement = this.graph.getElement(graphElementId);
+                    if (graphElement == null) continue;
                     rigidSetParentId = graphElement.getParent().getId();
                     if (rigidSetBounds.width == -1)
                     {
