@@ -115,7 +115,7 @@ namespace com.tormera.modules.impl.nlayout
                 Vertex v = (Vertex)iter.next();
                 pos = v.getPositionTo(pos);
                 size = v.getSizeTo(size);
-                // Horizontal sides (top, bottom, top centre) compare x; the others compare y. For
+                // Sides left, right and left centre compare x; the others compare y. For
                 // x values 40, 10 and 25, every vertex moves to x 10.
                 minCoord = !isHorizontal() ? java.lang.Math.min(minCoord, pos.y) : java.lang.Math.min(minCoord, pos.x);
             }
@@ -168,12 +168,12 @@ namespace com.tormera.modules.impl.nlayout
 
 
         /// <summary>
-        /// True means coordinates are read and moved along x; LEFT, LEFT_CENTRE and RIGHT work on
+        /// True means coordinates are read and moved along x; TOP, TOP_CENTRE and BOTTOM work on
         /// y.
         /// </summary>
         private bool isHorizontal()
         {
-            return Side.TOP == mySide || Side.TOP_CENTRE == mySide || Side.BOTTOM == mySide;
+            return Side.LEFT == mySide || Side.LEFT_CENTRE == mySide || Side.RIGHT == mySide;
         }
 
 
