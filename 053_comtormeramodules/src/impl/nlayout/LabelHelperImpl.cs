@@ -877,7 +877,7 @@ namespace com.tormera.modules.impl.nlayout
 		[com.ms.vjsharp.cor.JavaFlags(4)]
         public  virtual bool findIntersectedShapesOriented(java.awt.Point startGuide, java.awt.Point endGuide)
 		{
-			if (com.tormera.modules.impl.nlayout.util.CollectionUtil.listIsEmpty(myShapesToControl))
+			if (com.tormera.modules.impl.nlayout.util.CollectionUtil.listIsEmpty(myShapesToControl) && com.tormera.modules.impl.nlayout.util.CollectionUtil.listIsEmpty(myPositionedOrientedLabes))
 			{
 				return false;
 			}
@@ -1366,8 +1366,8 @@ namespace com.tormera.modules.impl.nlayout
             AddLimitingShape(!myEdge.endIsVertex() ? null : ((com.tormera.modules.nlayout.graph.Vertex)myEdge.getEnd()).getDescriptor());
             myControlRect.x = myControlRect.x - labelSize;
             myControlRect.y = myControlRect.y - labelSize;
-            myControlRect.width = myControlRect.width + labelSize;
-            myControlRect.height = myControlRect.height + labelSize;
+            myControlRect.width = myControlRect.width + labelSize * 2;
+            myControlRect.height = myControlRect.height + labelSize * 2;
 		}
 
         private void AddLimitingShape(com.tormera.modules.nlayout.graph.Vertex.Descriptor desc)
