@@ -80,9 +80,9 @@ namespace com.tormera.modules.impl.nlayout
                 cascadeSubset.removeFrom(vertex, VERTEX);
             } //if
             InfoStore results = null;
-            // A result is built only when the cascade touched at least one edge; otherwise null is
-            // returned, even if vertices moved.
-            if (!cascadeSubset.isEmpty(EDGE))
+            // A result is built only when at least one vertex or edge is left to report; otherwise
+            // null is returned.
+            if (!cascadeSubset.isEmpty(EDGE) || !cascadeSubset.isEmpty(VERTEX))
             {
                 results = new InfoStoreImpl();
                 LMAssistant.scanGraphElementsToInfos(cascadeSubset.get(VERTEX), cascadeSubset.get(EDGE), results);
