@@ -287,6 +287,24 @@ using GRectangle = com.tormera.modules.impl.nlayout.alg.legacy.geometry.GRectang
 			{
 				icon.setX((startPoint.x + nextPoint.x) / 2);
 				icon.setY((startPoint.y + nextPoint.y) / 2);
+				if (transponated)
+				{
+					if ((previousIcon != null) || (centerIcon != null))
+					{
+						icon.transponate();
+						if (previousIcon != null)
+						{
+							previousIcon.transponate();
+						}
+						if (centerIcon != null)
+						{
+							centerIcon.transponate();
+						}
+						startPoint.transponate();
+						nextPoint.transponate();
+						vertex.transponate();
+					}
+				}
 				return ;
 			}
 			int side;
