@@ -97,7 +97,7 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy
          {
             int maxSegment = System.Math.Max(yTop, prevTopSegment);
             int minSegment = System.Math.Min(yBottom, prevBottomSegment);
-            if (2 * (minSegment - maxSegment) > yTop - yBottom)
+            if (2 * (minSegment - maxSegment) > yBottom - yTop)
             {
                xmax = startX;
                for (int i = yTop; i < prevTopSegment; i++)
