@@ -101,7 +101,7 @@ public class VerticalCyclesManager
 						if (!link.myEdge.isVertical()) continue ;
 						if (link.myVertex == rest) continue ;
 						int other = link.myVertex.tempInt;
-						if (top<=other && other<bottom)
+						if (link.myVertex.tempFlag && top<=other && other<bottom)
 						{
 							if ((link.iDirected>0) == (other<pos))
 							{
