@@ -860,7 +860,7 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.auto
 			// When the edges start on different levels, the first's source end faces the second's
 			// target end and the reverse, so the ends are compared crosswise.
 			bool crossed = first.vertex1.level != second.vertex1.level;
-			int sourceOrder = compareNearInjections(first, true, second, crossed);
+			int sourceOrder = compareNearInjections(first, true, second, !crossed);
 			bool sourceAdded;
 			if (sourceOrder != 0)
 			{
@@ -876,10 +876,10 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.auto
 				// apart instead, when the options allow it.
 				if (!sourceAdded && options.separateNearInjections)
 				{
-					separateInjections(first, true, second, crossed);
+					separateInjections(first, true, second, !crossed);
 				}
 			}
-			int targetOrder = compareNearInjections(first, false, second, !crossed);
+			int targetOrder = compareNearInjections(first, false, second, crossed);
 			if (targetOrder != 0)
 			{
 				bool targetAdded;
@@ -893,7 +893,7 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.auto
 				}
 				if (!targetAdded && options.separateNearInjections)
 				{
-					separateInjections(first, false, second, !crossed);
+					separateInjections(first, false, second, crossed);
 				}
 			}
 		}
