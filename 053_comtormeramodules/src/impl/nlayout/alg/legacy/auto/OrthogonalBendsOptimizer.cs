@@ -222,14 +222,13 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.auto
                                 linesManager.add(new Line(newCorner.x, newCorner.y, after.x, after.y, (object) edge));
                                 edge.insertPointAt(start, newCorner);
                                 // The new segments before→corner and corner→after take indices
-                                // start and start+1. The later cached counts shift down by span-2,
-                                // but the segment just before start was also replaced and keeps
-                                // its old cached count.
-                                crossings[start] = firstCrossings;
-                                crossings[start + 1] = secondCrossings;
-                                for (int index = start + 2; index < pointCount - span + 1; index++)
+                                // start-1 and start and are marked as not yet counted. The later
+                                // cached counts shift down by span.
+                                crossings[start - 1] = -1;
+                                crossings[start] = -1;
+                                for (int index = start + 1; index < pointCount - span - 1; index++)
                                 {
-                                    crossings[index] = crossings[index + span - 2];
+                                    crossings[index] = crossings[index + span];
                                 }
                                 for (int iconIndex = 0; iconIndex < edge.getIconCount(); iconIndex++)
                                 {
