@@ -191,6 +191,8 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.auto
             // The flag is true only on the first pass. Later passes reach the bounds check only
             // after a shift, so the blocking element from linesManager decides what is thrown.
             bool flag = true;
+            int baseMaxLeftX = this.maxLeftX;
+            int baseMinRightX = this.minRightX;
             // Each pass tests one piece in a fixed order: the pipe (or the collapsed point), then
             // its two ends, then the source leg, then the target leg. Each failure shifts geometry
             // and restarts from the top, because a shift can break a piece that passed before. The
@@ -205,8 +207,8 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.auto
                     throw new ExpandHorizontalPipeException(this.pipeStart.y - this.fromMaxY);
                 // The x window narrows as the bends move sideways. The pipe must stay strictly
                 // between the left and right shape or bend.
-                this.maxLeftX = Math.Max(this.maxLeftX, this.p1.x >= this.p2.x ? this.targetBend.x : this.sourceBend.x);
-                this.minRightX = Math.Min(this.minRightX, this.p1.x >= this.p2.x ? this.sourceBend.x : this.targetBend.x);
+                this.maxLeftX = Math.Max(baseMaxLeftX, this.p1.x >= this.p2.x ? this.targetBend.x : this.sourceBend.x);
+                this.minRightX = Math.Min(baseMinRightX, this.p1.x >= this.p2.x ? this.sourceBend.x : this.targetBend.x);
                 if (Math.Min(this.pipeStart.x, this.pipeEnd.x) < this.maxLeftX || Math.Max(this.pipeStart.x, this.pipeEnd.x) > this.minRightX)
                 {
                     if (flag)
