@@ -233,10 +233,9 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto {
 					    int minBound = System.Math.Max(savF, top) - top;
 					    int maxBound = System.Math.Min(saeF, bottom) - top;
 
-					    // Bounds are recorded only on the first pass, so the second pass does not
-					    // overwrite them with positions that were moved by the first pass's
-					    // results.
-					    if (pass == 0 && minBound <= maxBound) {
+					    // Bounds depend only on the two boxes, so they are recorded on every pass,
+					    // because each pass creates its injections afresh.
+					    if (minBound <= maxBound) {
 						    injection.minBound = minBound;
 						    injection.maxBound = maxBound;
 				        }
