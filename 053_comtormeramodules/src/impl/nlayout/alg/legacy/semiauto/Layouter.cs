@@ -125,7 +125,7 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
                     // A rerouted connection of this kind keeps only its two end points. With one
                     // point, that point is cloned so both ends exist: 1 point becomes 2 identical
                     // points.
-                    if (edge.isSelected())
+                    if (edge.isSelected() && pointCount > 0)
                     {
                         com.tormera.modules.impl.nlayout.alg.legacy.geometry.Point firstPoint = edge.getPointAt(0);
                         if (pointCount == 1)
