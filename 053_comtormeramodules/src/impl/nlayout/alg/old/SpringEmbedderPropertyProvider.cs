@@ -70,10 +70,11 @@ namespace com.tormera.modules.impl.nlayout.alg.old
 			ourSpring.setDescription("option.layout.spring.kind.description");
 			ourSpring.setPublicName("option.layout.spring.kind.publicname");
 			
-			// The map holds the repulsion and movement descriptors, keyed by name.
+			// The map holds the repulsion, movement and spring descriptors, keyed by name.
 			descriptors = new HashMap(3);
 			descriptors.put(ourRepulsion.getName(), ourRepulsion);
 			descriptors.put(ourMovement.getName(), ourMovement);
+			descriptors.put(ourSpring.getName(), ourSpring);
 		}
 	}
 }
