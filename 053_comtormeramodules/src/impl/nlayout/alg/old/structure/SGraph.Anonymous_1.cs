@@ -36,16 +36,17 @@ namespace com.tormera.modules.impl.nlayout.alg.old.structure
 
         public virtual bool hasNext()
         {
-            getNext();
-            // Reports true even when currentEdge is null if the underlying iterator still has
-            // entries, which can only be ignored ones left after a match.
+            if (currentEdge == null)
+                getNext();
+            // The underlying iterator is checked as well, though getNext leaves it empty
+            // whenever currentEdge is still null.
             return currentIter.hasNext() || currentEdge != null ? true : false;
         }
 		
 		public virtual void  remove()
 		{
-			// Advances to the next kept edge instead of removing one from the source.
-			getNext();
+			// Removes the edge last returned by next from the source.
+			currentIter.remove();
 		}
 		
 		/* Return the nextEdge on call of iterators next() function.
