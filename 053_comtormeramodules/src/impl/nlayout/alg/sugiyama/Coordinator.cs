@@ -952,7 +952,7 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama
 				MI.setValue(N);
 				List layer = (List) layeredCC.get(MI);
 
-				int maxSecondary = Int32.MinValue, maxLoop = Int32.MinValue;
+				int maxSecondary = 0, maxLoop = 0;
 				int maxAmountOfLyings = 0;
 				for (int j = 0, size = layer.size(); j < size; j++)
 				{
@@ -984,7 +984,7 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama
 					}
 				}
 
-				// maxLoop stays at Int32.MinValue when the layer holds only bends.
+				// maxLoop stays at 0 when the layer holds only bends.
 				layerStart += minVerticalDistance + maxLoop + java.lang.Math.round(maxAmountOfLyings * align) * 10;
 			}
 			return bounds;
