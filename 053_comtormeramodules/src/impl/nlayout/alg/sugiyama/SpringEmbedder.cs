@@ -459,10 +459,10 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama
             double dist = GraphicalUtil.distance(x, y, fvx, fvy);
             // The attraction is K*ln(dist/mid), which is zero when dist equals mid (for example
             // 160/160). The repulsion falls off as 1/dist squared.
-            double force = isAttracted ? K * (Math.Log(dist / coeff)) : K / (dist * dist);
+            double force = isAttracted ? K * (Math.Log(dist / coeff)) : -K / (dist * dist);
 
-            // Positive values in the addition have the effect of pushing forced_vert along the
-            // line away from vertex (x,y).
+            // The sum is the force on the vertex at (x,y): positive values move it along the line
+            // toward forced_vert, negative ones away from it.
             result_force.x += Utilities.doubleToInt(force * ((fvx - x) / dist));
             result_force.y += Utilities.doubleToInt(force * ((fvy - y) / dist));
         }
