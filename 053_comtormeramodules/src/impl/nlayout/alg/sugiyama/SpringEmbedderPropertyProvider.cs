@@ -115,6 +115,7 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama
             ourProperties = new java.util.HashMap(3);
             ourProperties.put(ourRepulsion.getName(), ourRepulsion);
             ourProperties.put(ourMovement.getName(), ourMovement);
+            ourProperties.put(ourSpring.getName(), ourSpring);
         }
     }
 }
