@@ -442,6 +442,9 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama {
             int i;
             for (i = 0; i < edges.size(); i++) {
                 com.tormera.modules.nlayout.graph.Edge e = (com.tormera.modules.nlayout.graph.Edge)edges.get(i);
+                if (e.Equals(edge)) {
+                    return;
+                }
                 com.tormera.modules.impl.nlayout.alg.sugiyama.Vert vert = (com.tormera.modules.impl.nlayout.alg.sugiyama.Vert)myVertexToLayeredMap.get(e.getAnotherEndPoint(layered.getVertexRO().getId()));
                 if (vert.getNoAtLayer() > layered.getNoAtLayer()) {
                     break;
