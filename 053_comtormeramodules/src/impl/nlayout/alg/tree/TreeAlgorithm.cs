@@ -558,11 +558,11 @@ namespace com.tormera.modules.impl.nlayout.alg.tree
 				// The overlap of the two vertices is computed on each axis into the pooled
 				// segments.
 				com.tormera.modules.nlayout.graph.Vertex finishVertex = (com.tormera.modules.nlayout.graph.Vertex) edge.getEnd();
-				com.tormera.modules.nlayout.geometry.LineSegment.getIntersectionTo((float) startVertex.getDescriptor().getX(), (float) (startVertex.getDescriptor().getX() + startVertex.getDescriptor().getWidth()), (float) finishVertex.getDescriptor().getX(), (float) (finishVertex.getDescriptor().getX() + finishVertex.getDescriptor().getWidth()), horStrip);
-				com.tormera.modules.nlayout.geometry.LineSegment.getIntersectionTo((float) startVertex.getDescriptor().getY(), (float) (startVertex.getDescriptor().getY() + startVertex.getDescriptor().getHeight()), (float) finishVertex.getDescriptor().getY(), (float) (finishVertex.getDescriptor().getY() + finishVertex.getDescriptor().getHeight()), verStrip);
-				// Both segments are taken from the pool before the loop, so this check sees them
-				// as non-null.
-				if (horStrip != null || verStrip != null)
+				com.tormera.modules.nlayout.geometry.LineSegment horOverlap = com.tormera.modules.nlayout.geometry.LineSegment.getIntersectionTo((float) startVertex.getDescriptor().getX(), (float) (startVertex.getDescriptor().getX() + startVertex.getDescriptor().getWidth()), (float) finishVertex.getDescriptor().getX(), (float) (finishVertex.getDescriptor().getX() + finishVertex.getDescriptor().getWidth()), horStrip);
+				com.tormera.modules.nlayout.geometry.LineSegment verOverlap = com.tormera.modules.nlayout.geometry.LineSegment.getIntersectionTo((float) startVertex.getDescriptor().getY(), (float) (startVertex.getDescriptor().getY() + startVertex.getDescriptor().getHeight()), (float) finishVertex.getDescriptor().getY(), (float) (finishVertex.getDescriptor().getY() + finishVertex.getDescriptor().getHeight()), verStrip);
+				// The check uses the results of the overlap computation, which are null when the
+				// vertices do not overlap on that axis.
+				if (horOverlap != null || verOverlap != null)
 				{
 					// просто сгенерировать тело по-умолчанию
 					edge.calculateDefaultBody();
