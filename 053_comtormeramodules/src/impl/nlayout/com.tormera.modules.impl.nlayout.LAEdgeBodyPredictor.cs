@@ -70,13 +70,13 @@ namespace com.tormera.modules.impl.nlayout
 				copy.getDescriptor().setId(graph.getIdGenerator().getWhiteId());
 				graph.addEdge(copy);
 				LoggingCenter.appendToBuffer("\n[proc] copy edge = ", copy, logBuffer);
-				// Both lookups take the first core segment, so for a one-segment body outSegment
-				// and inSegment are the same object; the saved points are put back after the copy
+				// outSegment is the first core segment and inSegment the last, so for a one-segment
+				// body they are the same object; the saved points are put back after the copy
 				// is deleted.
 				EdgeSegmentLine outSegment = edge.getBody().getFirstCoreSegment();
 				Point oldOutPoint = outSegment.getOutPoint();
 				outSegment.setOutPoint(null);
-				EdgeSegmentLine inSegment = edge.getBody().getFirstCoreSegment();
+				EdgeSegmentLine inSegment = edge.getBody().getLastCoreSegment();
 				Point oldInPoint = inSegment.getInPoint();
 				inSegment.setInPoint(null);
 				bool changed = false;
