@@ -30,6 +30,8 @@ namespace com.tormera.modules.impl.nlayout
 		
 		private Edge edgeToEdge;
 		
+		private bool edgeToEdgeStartIsEdge;
+		
 		private Edge.Info myEdgeInfo;
 		
 		private GraphElement.Info myStartInfo;
@@ -204,11 +206,12 @@ namespace com.tormera.modules.impl.nlayout
 			// The non-edge side is read into otherVertex; a null info here would fail, so a side
 			// that is not an edge must be a vertex.
 			otherVertex.getDescriptor().readFrom((Vertex.Info) (startIsEdge?myEndInfo:myStartInfo));
-			if (edgeToEdge == null)
+			if (edgeToEdge == null || edgeToEdgeStartIsEdge != startIsEdge)
 			{
-				// Created once; its ends follow the startIsEdge of the first call, even if later
-				// calls have the host on the other side.
+				// Created on first use and again whenever the host moves to the other side, so its
+				// ends follow the startIsEdge of the current call.
 				edgeToEdge = eltFact.createEdge(idGen.getWhiteId(), startIsEdge?(GraphElement)hostEdge:(GraphElement)otherVertex, startIsEdge?(GraphElement)otherVertex:(GraphElement)hostEdge);
+				edgeToEdgeStartIsEdge = startIsEdge;
 			}
 			myEdgeInfo.writeToEdge(edgeToEdge);
 			graph.addEdge(edgeToEdge);
