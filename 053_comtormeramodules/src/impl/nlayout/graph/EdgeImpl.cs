@@ -273,7 +273,7 @@ namespace com.tormera.modules.impl.nlayout.graph
 		
 		public virtual bool updateEnd()
 		{
-			bool changed = myBody.updateStart();
+			bool changed = myBody.updateEnd();
 			
 			if (changed)
 			{
@@ -745,9 +745,9 @@ namespace com.tormera.modules.impl.nlayout.graph
 					for (int i = 0; i < labels.size(); i++)
 					{
 						com.tormera.modules.nlayout.graph.edge.Label l = ((com.tormera.modules.nlayout.graph.edge.Label) labels.get(i));
-						// These are the labels' own descriptor objects, not copies. Later changes
-						// to the labels show up in this record.
-						myLabelDescriptors.add(l.getDescriptor());
+						// These are copies of the labels' descriptors. Later changes to the labels
+						// do not show up in this record.
+						myLabelDescriptors.add(l.getCopy().getDescriptor());
 					}
 				}
 			}
