@@ -21,7 +21,7 @@ namespace com.tormera.modules.impl.nlayout.graph
 			int tmp_0;
 			if (someCase != (sbyte) 3)
 			{
-				if (getMap(someCase) != null)
+				if (!CollectionUtil.mapIsEmpty(getMap(someCase)))
 					tmp_0 = 0;
 				else
 					tmp_0 = 1;
