@@ -619,8 +619,8 @@ namespace com.tormera.modules.impl.nlayout.graph
 					{
 						for (int j = 0; j < removedElements.size(); j++)
 						{
-							GraphElementId removedElementNativeId = ((GraphElement) removedElements.get(j)).getId();
-							GraphElementId removedElementMapId = (GraphElementId) idsMapToUse.get(removedElementNativeId);
+							GraphElementId removedElementMapId = ((GraphElement) removedElements.get(j)).getId();
+							GraphElementId removedElementNativeId = (GraphElementId) backIdsMapToUse.get(removedElementMapId);
 							this.removeEntriesFromIdMaps(idsMapToUse, backIdsMapToUse, removedElementNativeId, removedElementMapId);
 						}
 						this.removeEntriesFromIdMaps(idsMapToUse, backIdsMapToUse, currentExludeId, mappedId);
@@ -1078,7 +1078,10 @@ namespace com.tormera.modules.impl.nlayout.graph
 						subgraphElements.add(current);
 					}
 					else {
-						pickUpSubtreeContent(parentGraph, id, subgraphElements);
+						java.util.List subtree = new java.util.ArrayList();
+						pickUpSubtreeContent(parentGraph, id, subtree);
+						subtree.removeAll(subgraphElements);
+						subgraphElements.addAll(subtree);
 					}
 				}
 			}
