@@ -39,9 +39,9 @@ namespace com.tormera.modules.impl.nlayout.graph
 		
 		public virtual bool contains(int x, int y, int w, int h)
 		{
-			// Both pairs are passed to Rectangle.contains as points. The second test checks the
-			// point (w, h), not a size.
-			return(myRect.contains(x, y) && myRect.contains(w, h))?true:false;
+			// The rectangle is given as origin plus width and height and is passed to
+			// Rectangle.contains as such.
+			return(myRect.contains(new java.awt.Rectangle(x, y, w, h)))?true:false;
 		}// end of contains
 		
 		public virtual bool intersects(int x, int y, int w, int h)
