@@ -87,7 +87,7 @@ namespace Elrevia.Delphi {
 		internal override int GetRawCode() {
 			int pCode = base.GetRawCode();
 			if (typeName != null) {
-				pCode = ((pCode << 5) | (pCode >> 27)) ^ typeName.GetCode();
+				pCode = ((pCode << 5) | (int)((uint)pCode >> 27)) ^ typeName.GetCode();
 			}
 			return pCode;
 		}
@@ -225,10 +225,10 @@ namespace Elrevia.Delphi {
 			// different code for the same method.
 			int pCode = base.GetRawCode();
 			if (returnType != null) {
-				pCode = ((pCode << 5) | (pCode >> 27)) ^ returnType.GetCode();
+				pCode = ((pCode << 5) | (int)((uint)pCode >> 27)) ^ returnType.GetCode();
 			}
 			if (parms != null)
-				pCode = ((pCode << 5) | (pCode >> 27)) ^ parms.GetCode();
+				pCode = ((pCode << 5) | (int)((uint)pCode >> 27)) ^ parms.GetCode();
 			return pCode;
 		}
 		/// <summary>
@@ -1106,7 +1106,7 @@ namespace Elrevia.Delphi {
 		/// </summary>
 		internal override int GetRawCode() {
 			int pSum = base.GetRawCode();
-			pSum = ((pSum << 5) | (pSum >> 27)) ^ type.FullName.GetHashCode();
+			pSum = ((pSum << 5) | (int)((uint)pSum >> 27)) ^ type.FullName.GetHashCode();
 			return pSum;
 		}
 	}

@@ -1455,7 +1455,7 @@ namespace Elrevia.Delphi
 		{
 			int code = base.GetRawCode();
 			if (typeList != null)
-				code = ((code << 8) | (code >> 24)) ^ typeList.GetCode();
+				code = ((code << 8) | (int)((uint)code >> 24)) ^ typeList.GetCode();
 			return code;
 		}
 
@@ -1468,7 +1468,7 @@ namespace Elrevia.Delphi
 			int code = GetRawCode();
 			if (attributes != null)
 				foreach (Node child in attributes)
-					code = ((code << 8) | (code >> 24)) ^ child.GetCode();
+					code = ((code << 8) | (int)((uint)code >> 24)) ^ child.GetCode();
 			return code;
 		}
 
