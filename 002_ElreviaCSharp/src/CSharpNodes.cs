@@ -618,7 +618,7 @@ internal class TypeRef : Node
 		int code = base.GetRawCode();
 
 		if (type != null && type.symbol != null)
-			code = ((code << 5) | (code >> 27)) ^ type.symbol.fullName.GetHashCode();
+			code = ((code << 5) | (int)((uint)code >> 27)) ^ type.symbol.fullName.GetHashCode();
 
 		return code;
 	}

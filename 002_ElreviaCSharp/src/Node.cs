@@ -186,7 +186,7 @@ namespace Elrevia.CSharp
 			foreach (Node node in this) {
 				// Rotates left by five before XOR so child order affects the code. For example,
 				// code 1 becomes 32 before the next child is mixed in.
-				code = (code << 5 | code >> 27) ^ node.GetCode();
+				code = (code << 5 | (int)((uint)code >> 27)) ^ node.GetCode();
 			}
 			return code;
 		}

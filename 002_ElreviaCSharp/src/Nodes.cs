@@ -442,19 +442,18 @@ class AggregateNode: ScopedNode {
     internal override int GetRawCode() {
         int code = base.GetRawCode();
         if (typeList != null)
-            code = ((code << 5) | (code >> 27)) ^ typeList.GetCode();
+            code = ((code << 5) | (int)((uint)code >> 27)) ^ typeList.GetCode();
         return code;
     }
 
     /// <summary>
-    /// Attributes are mixed in with an 8-bit rotate, on top of the raw code. The shift is
-    /// arithmetic, so a negative code fills the upper bits with ones rather than rotating purely.
+    /// Attributes are mixed in with an 8-bit rotate, on top of the raw code.
     /// </summary>
     internal override int GetCode() {
         int code = GetRawCode();
         if (attributes != null)
             foreach (Node x in attributes)
-                code = ((code << 8) | (code >> 24)) ^ x.GetCode();
+                code = ((code << 8) | (int)((uint)code >> 24)) ^ x.GetCode();
         return code;
     }
 
@@ -992,7 +991,7 @@ class PropertyNode: ScopedNode {
     internal override int GetRawCode() {
         int code = base.GetRawCode();
         if (typeName != null)
-            code = ((code << 5) | (code >> 27)) ^ typeName.GetCode();
+            code = ((code << 5) | (int)((uint)code >> 27)) ^ typeName.GetCode();
         return code;
     }
 
@@ -1089,9 +1088,9 @@ class MethodNode: ScopedNode {
     internal override int GetRawCode() {
         int code = base.GetRawCode();
         if (returnType != null)
-            code = ((code << 5) | (code >> 27)) ^ returnType.GetCode();
+            code = ((code << 5) | (int)((uint)code >> 27)) ^ returnType.GetCode();
         if (parms != null)
-            code = ((code << 5) | (code >> 27)) ^ parms.GetCode();
+            code = ((code << 5) | (int)((uint)code >> 27)) ^ parms.GetCode();
         return code;
     }
 
