@@ -39,10 +39,10 @@ internal class MethodDeclaration : MemberDeclaration {
 	internal override int GetRawCode() {
 		int code = base.GetRawCode();
 		if (ReturnType != null) {
-			code = ((code << 5) | (code >> 27))^ReturnType.GetCode();
+			code = ((code << 5) | (int)((uint)code >> 27))^ReturnType.GetCode();
 		}
 		if (Parameters != null) {
-			code = ((code << 5) | (code >> 27))^Parameters.GetCode();
+			code = ((code << 5) | (int)((uint)code >> 27))^Parameters.GetCode();
 		}
 		return code;
 	}

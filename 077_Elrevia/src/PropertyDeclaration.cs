@@ -32,7 +32,7 @@ internal class PropertyDeclaration : MemberDeclaration {
 	internal override int GetRawCode() {
 		int code = base.GetRawCode();
 		if (PropertyType != null) {
-			code = ((code << 5) | (code >> 27))^PropertyType.GetCode();
+			code = ((code << 5) | (int)((uint)code >> 27))^PropertyType.GetCode();
 		}
 		return code;
 	}

@@ -41,7 +41,7 @@ internal partial class SyntaxNode : IEnumerable {
 		// 35.
 		int code = GetRawCode();
 		foreach (SyntaxNode child in this) {
-			code = ((code << 5) | (code >> 27))^child.GetCode();
+			code = ((code << 5) | (int)((uint)code >> 27))^child.GetCode();
 		}
 		return code;
 	}

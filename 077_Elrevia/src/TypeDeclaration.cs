@@ -20,7 +20,7 @@ internal class TypeDeclaration : MemberDeclaration {
 	internal override int GetRawCode() {
 		int code = base.GetRawCode();
 		if (BaseTypes != null) {
-			code = ((code << 5) | (code >> 27))^BaseTypes.GetCode();
+			code = ((code << 5) | (int)((uint)code >> 27))^BaseTypes.GetCode();
 		}
 		return code;
 	}
