@@ -504,7 +504,7 @@ namespace Elrevia.Delphi
 		{
 			if (displayName == null)
 				return displayName;
-			return displayName.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quote;");
+			return displayName.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;");
 		}
 
 		/// <summary>
