@@ -213,6 +213,7 @@ namespace Elrevia.SCI.Impl.Delphi
 						ParametersHolder ph = (ParametersHolder)Owner;
 						System.Collections.IEnumerable en = updater.File.Helper.ChildPerformer.Parameters(NewParserHelper.Convert(implNode));
 						INode node2 = (INode)AlgUtil.Nth(en, ph.GetParameters().Find(this));
+						if (node2 == null) return true;
 
 						Node implTypeText = NewParserHelper.Convert(updater.File.Helper.Characteristics.GetTypeNode(node2));
 						updater.Replace(implTypeText.startLoc, implTypeText.endLoc, newTypeText);
