@@ -170,7 +170,7 @@ namespace Elrevia.Delphi
 			ParamModifier,
 			TypeParam,
 			// forward class declarations and procedural type declarations, which the insertion
-			// of members does not count as type declarations; this parser makes neither
+			// of members counts as type declarations; this parser makes neither
 			SubClsFwdDecl, ProceduralTypeDecl
 		};
 
