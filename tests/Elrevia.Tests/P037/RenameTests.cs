@@ -38,5 +38,20 @@ namespace Elrevia.Tests.P037
 
             Assert.Contains("  WriteLn(C.Mix(3, 10));\n", File.ReadAllText(Path.Combine(folder, "Run.pas")));
         }
+
+        [Fact]
+        public void ChangeParamsKeepsAConstParameterApartAndQuotesStringArguments()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "p037-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "Talk.pas"), "unit Talk;\ninterface\ntype\n  TTalk = class\n    procedure Say(const A: string; B: string);\n  end;\nimplementation\nprocedure TTalk.Say(const A: string; B: string);\nbegin\nend;\nend.\n");
+            File.WriteAllText(Path.Combine(folder, "Run.pas"), "program Run;\nuses Talk;\nvar T: TTalk;\nbegin\n  T.Say('it''s', '5');\nend.\n");
+            IdeHost.IdeCore.Start();
+
+            Assert.Equal(0, IdeHost.Jobs030.ChangeParams(new string[] { folder, "Say", "const A: string; B: string", "B: string; const A: string" }));
+
+            Assert.Contains("procedure TTalk.Say(B: string; const A: string);\n", File.ReadAllText(Path.Combine(folder, "Talk.pas")));
+            Assert.Contains("  T.Say('5', 'it''s');\n", File.ReadAllText(Path.Combine(folder, "Run.pas")));
+        }
     }
 }
