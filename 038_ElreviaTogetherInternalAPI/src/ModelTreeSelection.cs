@@ -90,7 +90,7 @@ using System.Collections.Generic;
     }
 
     public void AddSelection(IIdCollection toSelectList) {
-      ArrayList selectedNodes = new ArrayList();
+      ArrayList selectedNodes = tree.MultiSelect ? new ArrayList(tree.SelectedNodes) : new ArrayList();
       IIdEnumerator idCollect = toSelectList.IdEnumerator;
       if (!tree.MultiSelect) {
         selectedElementIds.Clear();
