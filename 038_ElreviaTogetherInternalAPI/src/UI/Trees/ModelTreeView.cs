@@ -358,9 +358,9 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
 			while( iter.MoveNext() )
 			{
 				IIdeProject ideProject = iter.CurrentProject;
-				// The node is added only for a project with a null TGProject. The existing-node
-				// check keeps it to one node.
-				if( ideProject.TGProject == null )
+				// The node is added only when referenced DLLs are shown and for a project with a
+				// null TGProject. The existing-node check keeps it to one node.
+				if( _isShowReferencedDll && ideProject.TGProject == null )
 				{
 					ModelTreeNode referencesNode = FindReferencesNode();
 					if( referencesNode != null )
