@@ -6,8 +6,8 @@ namespace Elrevia.Together.DrawingSurface.Util {
     /// </summary>
     public class LinkedHashtable : Hashtable {
         /// <summary>
-        /// Holds the key order and must mirror the base keys. GetEnumerator is not overridden, so
-        /// only Keys and Values are ordered.
+        /// Holds the key order and must mirror the base keys; Keys, Values, GetEnumerator and CopyTo
+        /// follow it.
         /// </summary>
         ArrayList keyList = new ArrayList();
 
@@ -105,6 +105,18 @@ namespace Elrevia.Together.DrawingSurface.Util {
                     newValues.Add(this[o]);
                 }
                 return newValues;
+            }
+        }
+        public override IDictionaryEnumerator GetEnumerator() {
+            System.Collections.Specialized.OrderedDictionary ordered = new System.Collections.Specialized.OrderedDictionary();
+            foreach (object o in keyList) {
+                ordered.Add(o, this[o]);
+            }
+            return ordered.GetEnumerator();
+        }
+        public override void CopyTo(System.Array array, int arrayIndex) {
+            foreach (object o in keyList) {
+                array.SetValue(new DictionaryEntry(o, this[o]), arrayIndex++);
             }
         }
         public int IndexOf(object obj) {
