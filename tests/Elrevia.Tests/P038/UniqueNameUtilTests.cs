@@ -56,5 +56,16 @@ namespace Elrevia.Tests.P038
             Assert.Equal("x%y", UniqueNameUtil.decodeParentUin("x%y", out parent));
             Assert.Null(parent);
         }
+
+        [Fact]
+        public void OldUinOfAChildMovedToTheProjectRootKeepsItsPackage()
+        {
+            string package = UniqueNameUtil.buildChildPackagePUIN(UniqueNameUtil.buildProjectPUIN("App", false), "n");
+            Assert.Equal("csharp:class:src:App:n.C",
+                UniqueNameUtil.getOldUinOfChild(package, "project:src:App", "csharp:class:src:App:C"));
+            string project, elementType;
+            UniqueNameUtil.convertUin2Qualified(package, out project, out elementType);
+            Assert.Equal("package", elementType);
+        }
     }
 }
