@@ -174,9 +174,7 @@ namespace Elrevia.Studio.Together.Impl.Project
 			if( !project.IsSaved && !ht.ContainsKey(((VFS.PlatformEntity)project).FullName) )
 			{
 				ModelSupportHelper.Instance.SetSupport( project );
-				// Hashtable.Add throws if the name is already present from an earlier failed
-				// attempt.
-				htRequired.Add( ((VFS.PlatformEntity)project).FullName, null );
+				htRequired[ ((VFS.PlatformEntity)project).FullName ] = null;
 				ElreviaIDE.ModuleServices.SaveAll();
 				if( !project.IsSaved )
 					return false;
