@@ -47,5 +47,47 @@ namespace Elrevia.Tests.P041
             listener.ProjectSaving(native, ref data);
             Assert.Equal("Supported", data);
         }
+
+        [Fact]
+        public void SupportAskedForAgainBeforeTheSaveIsStillStoredAsRequired()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "elrevia-p041a-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "A.cs"), "class A { }");
+            IOTAProject native = IdeHost.Jobs030.OpenProject(folder, OTAIDEPersonalities.sCSharpPersonality);
+            ((IdeHost.OTAService)ElreviaIDE.OTAService).Notify(native.FileName, OTAFileNotification.ofnFileOpened);
+            IIdeProjectManager manager = ProjectManagerAccess.Instance;
+            IIdeProject project = manager.IdeGroup.GetProject(Path.GetFileName(folder));
+
+            // The save the first request asks for does not complete; the user asks again.
+            manager.AddProjectSupport(project);
+            manager.AddProjectSupport(project);
+
+            IOTAProjectFileStorage storage = (IOTAProjectFileStorage)ElreviaIDE.GetService(typeof(IOTAProjectFileStorage));
+            string data = "";
+            storage.GetNotifier(storage.GetNotifierCount() - 1).ProjectSaving(native, ref data);
+            Assert.Equal("Required", data);
+        }
+
+        [Fact]
+        public void DeletingAFolderTakesEachOfItsFilesOutOfTheProject()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "elrevia-p041d-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            string sub = Path.Combine(folder, "Sub");
+            Directory.CreateDirectory(sub);
+            File.WriteAllText(Path.Combine(folder, "A.cs"), "class A { }");
+            IOTAProject native = IdeHost.Jobs030.OpenProject(folder, OTAIDEPersonalities.sCSharpPersonality);
+            ((IdeHost.OTAService)ElreviaIDE.OTAService).Notify(native.FileName, OTAFileNotification.ofnFileOpened);
+            foreach (string file in new string[] { "B.cs", "C.cs" })
+            {
+                File.WriteAllText(Path.Combine(sub, file), "class " + file[0] + " { }");
+                native.AddFile(Path.Combine(sub, file));
+            }
+
+            ProjectManagerAccess.Instance.IdeGroup.GetProject(Path.GetFileName(folder)).DeleteFolder(sub);
+
+            Assert.Equal(1, native.ModuleCount);
+            Assert.Equal(Path.Combine(folder, "A.cs"), native.GetModuleFileName(0));
+        }
     }
 }
