@@ -42,7 +42,7 @@ namespace Elrevia.Studio.Together
 			// writable property.
 			UnderlyingPropertyAttribute attr = (UnderlyingPropertyAttribute)System.Attribute.GetCustomAttribute(mInfo,typeof(UnderlyingPropertyAttribute));
 			System.Reflection.PropertyInfo pInfo =  context.Instance.GetType().GetProperty(attr.Name);
-			string strStringValue = pInfo.GetValue(context.Instance,null).ToString();
+			string strStringValue = Convert.ToString(pInfo.GetValue(context.Instance,null));
 			// The property type must be a SpecialStringCollection subtype with a parameterless
 			// constructor.
 			SpecialStringCollection cs = (SpecialStringCollection)System.Activator.CreateInstance(context.PropertyDescriptor.PropertyType);
