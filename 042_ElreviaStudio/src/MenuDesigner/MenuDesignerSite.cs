@@ -113,7 +113,10 @@ namespace Elrevia.Studio.MenuDesigner
 				for (int i=0; i < Items.Count; i++)
 				{
 					DesignerItem item = Items.Items(i);
-					item.Designer.ContainerControl = value;
+					if ( item.SubMenuDesigner != null )
+					{
+						item.SubMenuDesigner.ContainerControl = value;
+					}
 				}
 			}
 		}
