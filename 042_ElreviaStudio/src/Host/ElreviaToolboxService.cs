@@ -528,7 +528,8 @@ namespace Elrevia.Studio.Host
 			// remove from category item collection
 			ArrayList toolboxCategoryItems = 
 				(ArrayList)this.toolboxByCategory[category];
-			toolboxCategoryItems.Remove(toolboxItem);
+			if (toolboxCategoryItems != null)
+				toolboxCategoryItems.Remove(toolboxItem);
 
 			// remove from all designer host item collections
 			foreach (ArrayList toolboxDesignerItems in 
