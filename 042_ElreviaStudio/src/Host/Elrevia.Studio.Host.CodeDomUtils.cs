@@ -48,12 +48,13 @@ namespace Elrevia.Studio.Host
 		}
 
 		/// <summary>
-		/// Compares name, return type and parameter types in order; parameter names and directions
-		/// are ignored.
+		/// Compares return type and parameter types in order; the method names are left to the caller
+		/// (the merger matches them by its key, with the language's case rules). Parameter names and
+		/// directions are ignored.
 		/// </summary>
 		public static bool IsSameSignaure(CodeMemberMethod method1, CodeMemberMethod method2)
 		{
-			if (method1.Name != method2.Name || (!CodeDomUtils.IsSameType(method1.ReturnType, method2.ReturnType) || method1.Parameters.Count != method2.Parameters.Count))
+			if (!CodeDomUtils.IsSameType(method1.ReturnType, method2.ReturnType) || method1.Parameters.Count != method2.Parameters.Count)
 			{
 				return false;
 			}
