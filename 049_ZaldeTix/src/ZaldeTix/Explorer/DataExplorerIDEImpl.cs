@@ -396,7 +396,7 @@ public class DataExplorerIDEImpl : IDataExplorerImpl
 			sb.Append("    '");
 			sb.Append(connectionParamsItem.NameValues.AllKeys[i]);
 			sb.Append("=");
-			sb.Append(connectionParamsItem.NameValues.Get(i));
+			sb.Append((connectionParamsItem.NameValues.Get(i) ?? "").Replace("'", "''"));
 			sb.Append("'");
 			if (i < connectionParamsItem.NameValues.AllKeys.Length - 1) sb.Append("\n");
 		}
