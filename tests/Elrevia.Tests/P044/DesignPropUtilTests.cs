@@ -98,5 +98,15 @@ namespace Elrevia.Tests.P044
             DesignPropUtil.SaveCompartmentOrdered(reference, "Attributes", false);
             Assert.False(DesignPropUtil.LoadCompartmentOrdered(reference, "Attributes"));
         }
+
+        [Fact]
+        public void ALayoutItemIntersectsARectangleThatEnclosesOrCrossesIt()
+        {
+            Elrevia.Together.Diagram.Basics.Diagram.LayoutItemAdapter shape =
+                Elrevia.Together.Diagram.Basics.Diagram.LayoutItemAdapter.createAdapter(new Rectangle(10, 10, 20, 20));
+            Assert.True(shape.intersects(0, 0, 100, 100));
+            Assert.True(shape.intersects(0, 15, 100, 5));
+            Assert.False(shape.intersects(50, 50, 10, 10));
+        }
     }
 }
