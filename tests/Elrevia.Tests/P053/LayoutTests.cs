@@ -86,6 +86,26 @@ namespace Elrevia.Tests.P053
             Assert.False(Box(partial, names, "B").intersects(Box(partial, names, "C")));
         }
 
+        // Aligning to the left side lines the left edges up: B moves along x to A's, not along y.
+        [Fact]
+        public void AligningToTheLeftSideMovesAlongX()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllLines(file, new[] { "node A 50 20", "node B 50 20" });
+            java.util.Map names = new java.util.HashMap();
+            LayoutManager manager = IdeHost.Jobs053.LoadGraph(file, names);
+            var b = (Vertex.Info)names.get("B");
+            ((Vertex.Descriptor)b).setPosition(80, 50);
+            InfoStore placed = LayoutAccess.getLayoutFactoryManager().getGraphElementFactory().createInfoStore();
+            placed.addVertexInfo(b);
+            manager.selectedGroupUpdated(placed);
+            java.util.List both = new java.util.ArrayList();
+            both.add(((GraphElement.Info)names.get("A")).getId());
+            both.add(b.getId());
+            InfoStore moved = manager.alignVertices(both, com.tormera.modules.impl.nlayout.Side.LEFT);
+            Assert.Equal(new java.awt.Rectangle(0, 50, 50, 20), Box(moved, names, "B"));
+        }
+
         class Permit : CrossPermitter { public bool permitCrossing(Line l1, Line l2) { return true; } }
 
         // The legacy layouter's geometry: crossing points, and which elements may lie together.
