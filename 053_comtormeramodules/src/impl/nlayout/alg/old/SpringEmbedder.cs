@@ -333,7 +333,7 @@ namespace com.tormera.modules.impl.nlayout.alg.old
 			int vertexX = vertex.getDescriptor().getX();
 			int vertexY = vertex.getDescriptor().getY();
 			double distance = GraphicalUtil.distance(movingX, movingY, vertexX, vertexY) + 1.0;
-			double force = !includeSpring ? myRepulsion / (distance * distance) : myRepulsion * java.lang.Math.log(distance / mini_cc_edge_length);
+			double force = !includeSpring ? -myRepulsion / (distance * distance) : myRepulsion * java.lang.Math.log(distance / mini_cc_edge_length);
 			forceVector.x += Utilities.doubleToInt(force * ((float) (vertexX - movingX) / distance));
 			forceVector.y += Utilities.doubleToInt(force * ((float) (vertexY - movingY) / distance));
 		}
