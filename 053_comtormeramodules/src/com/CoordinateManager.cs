@@ -334,11 +334,13 @@ namespace com
 									}
 
 									int distanceToLine = (int) (validRange.getLength() > 8f ? 4f : (validRange.getLength() / 2f));
+									// The pool resets a segment handed back to it, so its max is read first.
+									float rangeMax = validRange.getMax();
 
 									objMan.addObject(bounds);
 									objMan.addObject(validRange);
 
-									return (!algorithm.isHierarchyIsVertical())?new java.awt.Point(((int)(validRange.getMax() - distanceToLine)), sideCoord):new java.awt.Point(sideCoord, ((int)(validRange.getMax() - distanceToLine)));
+									return (!algorithm.isHierarchyIsVertical())?new java.awt.Point(((int)(rangeMax - distanceToLine)), sideCoord):new java.awt.Point(sideCoord, ((int)(rangeMax - distanceToLine)));
 								}
 
 								/// <summary>
@@ -410,11 +412,12 @@ namespace com
 
 									int distanceToLine = (int) (sideBounds.getLength() > 8f ? 4f : (sideBounds.getLength() / 2f));
 									distanceToLine *= edgeIsLeft?1:- 1;
+									float rangeMax = sideBounds.getMax();
 
 									objMan.addObject(bounds);
 									objMan.addObject(sideBounds);
 
-									return (!algorithm.isHierarchyIsVertical())?new java.awt.Point(sideCoord, ((int)(sideBounds.getMax() + distanceToLine))):new java.awt.Point(((int)(sideBounds.getMax() + distanceToLine)), sideCoord);
+									return (!algorithm.isHierarchyIsVertical())?new java.awt.Point(sideCoord, ((int)(rangeMax + distanceToLine))):new java.awt.Point(((int)(rangeMax + distanceToLine)), sideCoord);
 								}
 
 								/// <summary>
