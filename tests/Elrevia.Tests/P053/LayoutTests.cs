@@ -106,6 +106,49 @@ namespace Elrevia.Tests.P053
             Assert.Equal(new java.awt.Rectangle(0, 50, 50, 20), Box(moved, names, "B"));
         }
 
+        static Graph TwoNodes(out Vertex a, out Vertex b, out Edge e)
+        {
+            IdeHost.Jobs053.LoadGraph(Path.GetTempFileName(), new java.util.HashMap()); // starts the engine as the job does
+            GraphElementFactory f = LayoutAccess.getLayoutFactoryManager().getGraphElementFactory();
+            var ids = LayoutAccess.getLayoutFactoryManager().getIdentificationFactory().createIdGenerator();
+            Graph graph = f.createGraph(ids.getWhiteId());
+            graph.setIdGenerator(ids);
+            graph.addVertex(a = f.createVertex(ids.getWhiteId(), new java.awt.Point(0, 0), new java.awt.Dimension(50, 50)));
+            graph.addVertex(b = f.createVertex(ids.getWhiteId(), new java.awt.Point(0, 200), new java.awt.Dimension(50, 50)));
+            graph.addEdge(e = f.createEdge(ids.getWhiteId(), a, b));
+            e.calculateDefaultBody();
+            return graph;
+        }
+
+        // Moving the vertex a user-bent link ends at takes the link's end along.
+        [Fact]
+        public void MovingALinksEndVertexReattachesItsEnd()
+        {
+            Graph graph = TwoNodes(out Vertex a, out Vertex b, out Edge e);
+            GraphElementFactory f = LayoutAccess.getLayoutFactoryManager().getGraphElementFactory();
+            java.util.List body = new java.util.ArrayList();
+            body.add(f.createEdgeSegmentLine(new java.awt.Point(50, 25), new java.awt.Point(100, 25)));
+            body.add(f.createEdgeSegmentLine(new java.awt.Point(100, 25), new java.awt.Point(100, 225)));
+            body.add(f.createEdgeSegmentLine(new java.awt.Point(100, 225), new java.awt.Point(50, 225)));
+            e.getBody().reset(body);
+            ((com.tormera.modules.nlayout.util.ConstraintSet)e.getDescriptor().getConstraints()).setConstraint(128, true);
+            LayoutAccess.getUtilManager().getGraphUtil().moveWithSuccessors(graph, b.getId(), new java.awt.Point(300, 200), null);
+            java.awt.Point end = e.getBody().getLastCoreSegment().getInPoint();
+            Assert.True(end.x >= 300 && end.x <= 350 && end.y >= 200 && end.y <= 250, end.ToString());
+        }
+
+        // Elements moved together, an edge listed first, are each moved once.
+        [Fact]
+        public void TranslatingAnEdgeAndItsVerticesMovesEachOnce()
+        {
+            Graph graph = TwoNodes(out Vertex a, out Vertex b, out Edge e);
+            java.util.List moved = new java.util.ArrayList();
+            moved.add(e); moved.add(a); moved.add(b);
+            LayoutAccess.getUtilManager().getGraphUtil().applyParallelTranslationRecursively(moved.iterator(), 10, 0, graph, null);
+            Assert.Equal(10, a.getDescriptor().getX());
+            Assert.Equal(10, b.getDescriptor().getX());
+        }
+
         class Permit : CrossPermitter { public bool permitCrossing(Line l1, Line l2) { return true; } }
 
         // The legacy layouter's geometry: crossing points, and which elements may lie together.
