@@ -81,7 +81,7 @@ namespace Elrevia.Vcl {
 			}
 			else if ((FDrive == '\0') || (!DirOutln.SameLetter(NewDrive, FDrive)))
 			{
-				FDrive = ForceCase(NewDrive.ToString())[0];
+				FDrive = NewDrive;
 				// ChDir to the drive; GetDir(0) then reads the current folder of the
 				// current drive.
 				Elrevia.Delphi.Units.System.ChDir(FDrive + ":");
@@ -135,7 +135,7 @@ namespace Elrevia.Vcl {
 					Elrevia.Delphi.Units.System.ChDir(FDirectory);
 					// Moving to another drive goes through the Drive setter, which rebuilds the
 					// tree and fires Change from BuildTree.
-					if (Temp[0] != this.Drive)
+					if (!DirOutln.SameLetter(Temp[0], this.Drive))
 					{
 						this.Drive = Temp[0];
 					}
