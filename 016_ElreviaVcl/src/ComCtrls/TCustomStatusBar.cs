@@ -78,7 +78,6 @@ namespace Elrevia.Vcl.ComCtrls
 		{
 		bia = Value;
 		ValidateSizeGrip(false);
-		if (HandleAllocated())
 		RecreateWnd();
 		}
 	}
