@@ -1606,7 +1606,6 @@ namespace Elrevia.Vcl.Grids {
 		/// </summary>
 		protected internal override void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y)
 		{
-			bool MoveDrawn = false;
 			HideEdit();
 			if (((int)TComponentHelper.get_ComponentState(this) & ComponentDesigning) == 0)
 			{
@@ -1669,7 +1668,6 @@ namespace Elrevia.Vcl.Grids {
 						FGridState = TGridState.gsRowMoving;
 						Update();
 						DrawMove();
-						MoveDrawn = true;
 						Elrevia.Vcl.Windows.Unit.SetTimer(Handle, 1, 60, (Elrevia.Vcl.Windows.TFNTimerProc)null);
 					}
 				}
@@ -1682,7 +1680,6 @@ namespace Elrevia.Vcl.Grids {
 						FGridState = TGridState.gsColMoving;
 						Update();
 						DrawMove();
-						MoveDrawn = true;
 						Elrevia.Vcl.Windows.Unit.SetTimer(Handle, 1, 60, (Elrevia.Vcl.Windows.TFNTimerProc)null);
 					}
 				}
@@ -1693,12 +1690,10 @@ namespace Elrevia.Vcl.Grids {
 			}
 			catch
 			{
-				// If the base handler throws after the move marker was drawn, the XOR marker is
-				// drawn again to erase it. The drag timer is stopped, the state returns to normal
-				// and the exception is rethrown.
-				if (MoveDrawn) DrawMove();
-				if (FGridState != TGridState.gsNormal) Elrevia.Vcl.Windows.Unit.KillTimer(Handle, 1);
-				FGridState = TGridState.gsNormal;
+				// If the base handler throws, the mouse mode entered above is left: the move marker
+				// is erased, the drag timer stopped and the state returned to normal. The exception
+				// is rethrown.
+				CancelMode();
 				throw;
 			}
 		}
