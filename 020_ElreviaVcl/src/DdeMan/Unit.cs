@@ -184,8 +184,8 @@ namespace Elrevia.Vcl.DdeMan
 			IntPtr H;
 			unchecked
 			{
-				// Sized as the encoded byte length plus one for the zero terminator; for a null string this
-				// is 1 byte, enough for just the terminator.
+				// Sized as the encoded byte length plus one for the zero terminator; for a null
+				// string this is 1 byte, enough for just the terminator.
 				Mem = Elrevia.Vcl.Windows.Unit.GlobalAlloc(Flags, (uint)(((Elrevia.Delphi.Units.System.BytesOf(S))?.Length ?? 0) + 1));
 				try
 				{
