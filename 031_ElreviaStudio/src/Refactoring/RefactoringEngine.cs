@@ -36,8 +36,9 @@ namespace Elrevia.Studio.Refactoring
 
 		/// <summary>
 		/// The control is created, and the idle handler hooked, only once; a later call only
-		/// recreates a missing handle, and only on the thread that raises Idle. The handle must exist before Invoke, or InvokeRequired
-		/// reports false from any thread and the call would run on the wrong one.
+		/// recreates a missing handle, and only on the thread that raises Idle. The handle must
+		/// exist before Invoke, or InvokeRequired reports false from any thread and the call would
+		/// run on the wrong one.
 		/// </summary>
 		static private void CreateInvoker()
 		{
