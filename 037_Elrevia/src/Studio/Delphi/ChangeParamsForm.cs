@@ -538,7 +538,7 @@ namespace Elrevia.Studio.Delphi
 
 			// The starting mode comes from the symbol kind. The setters below also write the kind
 			// back to the symbol.
-			if (sym.Kind == SymKind.SY_VARPAR && (sym.Flags & SymFlags.SF_OUTPAR) == 0)
+			if (sym.Kind == SymKind.SY_VARPAR && !sym.ContainsFlag(SymFlags.SF_OUTPAR))
 			{
 				this.isVarParam = true;
 			}
@@ -546,7 +546,7 @@ namespace Elrevia.Studio.Delphi
 			{
 				this.isConstParam = true;
 			}
-			else if (sym.Kind == SymKind.SY_OUTPAR || (sym.Kind == SymKind.SY_VARPAR && (sym.Flags & SymFlags.SF_OUTPAR) != 0))
+			else if (sym.Kind == SymKind.SY_OUTPAR || (sym.Kind == SymKind.SY_VARPAR && sym.ContainsFlag(SymFlags.SF_OUTPAR)))
 			{
 				this.isOutParam = true;
 			}
