@@ -208,33 +208,33 @@ namespace ZaldeTix.Explorer {
       }
 
       if (schemaTable != null) {
-      adapter.InsertCommand = new BdpCommand();
-      ComponentChanging(service, adapter.InsertCommand);
-      adapter.InsertCommand.Connection = conn;
-      adapter.InsertCommand.DesignTimeVisible = false;
-      adapter.InsertCommand.CommandText = resolver.GetInsertSQL(conn, adapter.InsertCommand, schemaTable.Rows, GetShortProcedName(metaData, TableName));
-      // Set after the resolver has filled Parameters, so the count matches the generated SQL.
-      adapter.InsertCommand.ParameterCount = (short)adapter.InsertCommand.Parameters.Count;
-      ComponentChanged(service, adapter.InsertCommand);
-      host.Container.Add(adapter.InsertCommand, ZaldeTix.Design.DataCommandDesigner.UniqueCommandName(host.Container, Name + "InsertCommand"));
+        adapter.InsertCommand = new BdpCommand();
+        ComponentChanging(service, adapter.InsertCommand);
+        adapter.InsertCommand.Connection = conn;
+        adapter.InsertCommand.DesignTimeVisible = false;
+        adapter.InsertCommand.CommandText = resolver.GetInsertSQL(conn, adapter.InsertCommand, schemaTable.Rows, GetShortProcedName(metaData, TableName));
+        // Set after the resolver has filled Parameters, so the count matches the generated SQL.
+        adapter.InsertCommand.ParameterCount = (short)adapter.InsertCommand.Parameters.Count;
+        ComponentChanged(service, adapter.InsertCommand);
+        host.Container.Add(adapter.InsertCommand, ZaldeTix.Design.DataCommandDesigner.UniqueCommandName(host.Container, Name + "InsertCommand"));
 
-      adapter.UpdateCommand = new BdpCommand();
-      ComponentChanging(service, adapter.UpdateCommand);
-      adapter.UpdateCommand.Connection = conn;
-      adapter.UpdateCommand.DesignTimeVisible = false;
-      adapter.UpdateCommand.CommandText = resolver.GetUpdateSQL(conn, adapter.UpdateCommand, schemaTable.Rows, GetShortProcedName(metaData, TableName), updateMode);
-      adapter.UpdateCommand.ParameterCount = (short)adapter.UpdateCommand.Parameters.Count;
-      ComponentChanged(service, adapter.UpdateCommand);
-      host.Container.Add(adapter.UpdateCommand, ZaldeTix.Design.DataCommandDesigner.UniqueCommandName(host.Container, Name + "UpdateCommand"));
+        adapter.UpdateCommand = new BdpCommand();
+        ComponentChanging(service, adapter.UpdateCommand);
+        adapter.UpdateCommand.Connection = conn;
+        adapter.UpdateCommand.DesignTimeVisible = false;
+        adapter.UpdateCommand.CommandText = resolver.GetUpdateSQL(conn, adapter.UpdateCommand, schemaTable.Rows, GetShortProcedName(metaData, TableName), updateMode);
+        adapter.UpdateCommand.ParameterCount = (short)adapter.UpdateCommand.Parameters.Count;
+        ComponentChanged(service, adapter.UpdateCommand);
+        host.Container.Add(adapter.UpdateCommand, ZaldeTix.Design.DataCommandDesigner.UniqueCommandName(host.Container, Name + "UpdateCommand"));
 
-      adapter.DeleteCommand = new BdpCommand();
-      ComponentChanging(service, adapter.DeleteCommand);
-      adapter.DeleteCommand.Connection = conn;
-      adapter.DeleteCommand.DesignTimeVisible = false;
-      adapter.DeleteCommand.CommandText = resolver.GetDeleteSQL(conn, adapter.DeleteCommand, schemaTable.Rows, GetShortProcedName(metaData, TableName), updateMode);
-      adapter.DeleteCommand.ParameterCount = (short)adapter.DeleteCommand.Parameters.Count;
-      ComponentChanged(service, adapter.DeleteCommand);
-      host.Container.Add(adapter.DeleteCommand, ZaldeTix.Design.DataCommandDesigner.UniqueCommandName(host.Container, Name + "DeleteCommand"));
+        adapter.DeleteCommand = new BdpCommand();
+        ComponentChanging(service, adapter.DeleteCommand);
+        adapter.DeleteCommand.Connection = conn;
+        adapter.DeleteCommand.DesignTimeVisible = false;
+        adapter.DeleteCommand.CommandText = resolver.GetDeleteSQL(conn, adapter.DeleteCommand, schemaTable.Rows, GetShortProcedName(metaData, TableName), updateMode);
+        adapter.DeleteCommand.ParameterCount = (short)adapter.DeleteCommand.Parameters.Count;
+        ComponentChanged(service, adapter.DeleteCommand);
+        host.Container.Add(adapter.DeleteCommand, ZaldeTix.Design.DataCommandDesigner.UniqueCommandName(host.Container, Name + "DeleteCommand"));
       }
 
       if (NeedClose)
