@@ -307,8 +307,8 @@ public partial class OrthogonalAlgorithm:Algorithm
 					EdgeSegmentLine segment = (EdgeSegmentLine) incidentEdge.getBody().getSegmentWithNo(0);
 					// Which segment end touches the dummy depends on whether the edge starts
 					// there; edgePoint and ownerPoint are always opposite ends of segment 0.
-					Point edgePoint = (!incidentEdge.startsWith(vertex.getId()))?segment.getInPoint():segment.getOutPoint();
-					Point ownerPoint = (!incidentEdge.startsWith(vertex.getId()))?segment.getOutPoint():segment.getInPoint();
+					Point edgePoint = (!incidentEdge.startsWith(vertex.getId()))?segment.getOutPoint():segment.getInPoint();
+					Point ownerPoint = (!incidentEdge.startsWith(vertex.getId()))?segment.getInPoint():segment.getOutPoint();
 					
 					edgePoint.x = vertex.getDescriptor().getX();
 					edgesStraight.add(ownerPoint);
@@ -316,8 +316,8 @@ public partial class OrthogonalAlgorithm:Algorithm
 				else if (edgeInfo.isHorizontal())
 				{
 					EdgeSegmentLine segment = (EdgeSegmentLine) incidentEdge.getBody().getSegmentWithNo(0);
-					Point edgePoint = (!incidentEdge.startsWith(vertex.getId()))?segment.getInPoint():segment.getOutPoint();
-					Point ownerPoint = (!incidentEdge.startsWith(vertex.getId()))?segment.getOutPoint():segment.getInPoint();
+					Point edgePoint = (!incidentEdge.startsWith(vertex.getId()))?segment.getOutPoint():segment.getInPoint();
+					Point ownerPoint = (!incidentEdge.startsWith(vertex.getId()))?segment.getInPoint():segment.getOutPoint();
 					
 					edgePoint.y = vertex.getDescriptor().getY();
 					edgesStraight.add(ownerPoint);
