@@ -28,7 +28,9 @@ namespace Elrevia.Tests.P041
             IIdeProject project = manager.IdeGroup.GetProject(name);
             Assert.Equal("csharp", project.Language);
 
-            // The project's file is not on disk: support waits for its save.
+            // The project's file is not on disk: support waits for its save. The save the first
+            // request asks for does not complete; the user asks again.
+            manager.AddProjectSupport(project);
             manager.AddProjectSupport(project);
             Assert.False(manager.IsSupported(name));
             // The IDE asks the listener what the project's file stores for model support: the
@@ -46,27 +48,6 @@ namespace Elrevia.Tests.P041
             data = "";
             listener.ProjectSaving(native, ref data);
             Assert.Equal("Supported", data);
-        }
-
-        [Fact]
-        public void SupportAskedForAgainBeforeTheSaveIsStillStoredAsRequired()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "elrevia-p041a-" + Guid.NewGuid().ToString("N").Substring(0, 8));
-            Directory.CreateDirectory(folder);
-            File.WriteAllText(Path.Combine(folder, "A.cs"), "class A { }");
-            IOTAProject native = IdeHost.Jobs030.OpenProject(folder, OTAIDEPersonalities.sCSharpPersonality);
-            ((IdeHost.OTAService)ElreviaIDE.OTAService).Notify(native.FileName, OTAFileNotification.ofnFileOpened);
-            IIdeProjectManager manager = ProjectManagerAccess.Instance;
-            IIdeProject project = manager.IdeGroup.GetProject(Path.GetFileName(folder));
-
-            // The save the first request asks for does not complete; the user asks again.
-            manager.AddProjectSupport(project);
-            manager.AddProjectSupport(project);
-
-            IOTAProjectFileStorage storage = (IOTAProjectFileStorage)ElreviaIDE.GetService(typeof(IOTAProjectFileStorage));
-            string data = "";
-            storage.GetNotifier(storage.GetNotifierCount() - 1).ProjectSaving(native, ref data);
-            Assert.Equal("Required", data);
         }
 
         [Fact]
