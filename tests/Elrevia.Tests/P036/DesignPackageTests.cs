@@ -10,25 +10,10 @@ namespace Elrevia.Tests.P036
     // tests check those units without them.
     public class DesignPackageTests
     {
+        // The package lies in a folder whose name holds parentheses: it keeps its path when the
+        // manager turns its $(NAME) macros into %NAME%.
         [Fact]
         public void TheSamplesPackageIsLoadedItsRegisterRunAndItsSevenComponentsKept()
-        {
-            string host = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-                "../../../../../stubs/IdeHost/bin/Debug/net48/IdeHost.exe"));
-            Process job = Process.Start(new ProcessStartInfo("mono", "\"" + host + "\" design-package")
-                { UseShellExecute = false, RedirectStandardOutput = true });
-            string output = job.StandardOutput.ReadToEnd();
-            job.WaitForExit();
-            Assert.True(job.ExitCode == 0, output);
-            Assert.Contains("package 017_ElreviaVcl", output);
-            foreach (string Name in new[] { "TSpinButton", "TSpinEdit", "TCalendar", "TColorGrid", "TGauge", "TDirectoryOutline", "TCollapsePanel" })
-                Assert.Contains(Name + " (unit", output);
-        }
-
-        // A package in a folder whose name holds parentheses keeps its path when the manager turns
-        // its $(NAME) macros into %NAME%.
-        [Fact]
-        public void APackageInAFolderWithParenthesesInItsNameIsLoaded()
         {
             string host = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
                 "../../../../../stubs/IdeHost/bin/Debug/net48/IdeHost.exe"));
@@ -43,6 +28,8 @@ namespace Elrevia.Tests.P036
             Directory.Delete(folder, true);
             Assert.True(job.ExitCode == 0, output);
             Assert.Contains("package 017_ElreviaVcl (" + package + ")", output);
+            foreach (string Name in new[] { "TSpinButton", "TSpinEdit", "TCalendar", "TColorGrid", "TGauge", "TDirectoryOutline", "TCollapsePanel" })
+                Assert.Contains(Name + " (unit", output);
         }
 
         // A package file that is not there: the manager shows its error in a modal form of the UI
