@@ -24,8 +24,9 @@ namespace com.tormera.modules.impl.nlayout.graph
 			{
 				return null;
 			}
-			// getParent() is called without a null check, so a vertex with no parent throws here.
-			return getCorrectShape(parentGraph, correctedVertex.getBoundsTo(null), correctedVertex, correctedVertex.getParent().getId(), containerIsResizable, verticesToIgnore);
+			// A vertex with no parent is treated as sitting at graph top level.
+			com.tormera.modules.nlayout.graph.Vertex parent = correctedVertex.getParent();
+			return getCorrectShape(parentGraph, correctedVertex.getBoundsTo(null), correctedVertex, parent != null ? parent.getId() : parentGraph.getId(), containerIsResizable, verticesToIgnore);
 		}// end of getCorrectShape
 		
 		public static bool correctVertexShape(com.tormera.modules.nlayout.graph.Graph parentGraph, com.tormera.modules.nlayout.graph.Vertex vertex, bool ignoreParentSize, java.util.List verticesToIgnore)
