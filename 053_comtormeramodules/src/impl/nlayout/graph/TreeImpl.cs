@@ -226,11 +226,19 @@ namespace com.tormera.modules.impl.nlayout.graph
             {
                 return null;
             }
-            // This returns the parent's first listed child, whatever nodeId is.
+            // This returns the child listed after nodeId, or null when nodeId comes last.
             Iterator allChildrenIds = structure.getChildrenIds(parentId);
-            if (allChildrenIds.hasNext())
+            while (allChildrenIds.hasNext())
             {
-                return (GraphElementId)allChildrenIds.next();
+                GraphElementId id = (GraphElementId)allChildrenIds.next();
+                if (com.ms.vjsharp.util.Utilities.callCompareTo((java.lang.Comparable)id, nodeId) == 0)
+                {
+                    if (allChildrenIds.hasNext())
+                    {
+                        return (GraphElementId)allChildrenIds.next();
+                    }
+                    return null;
+                }
             }
             return null;
         }
