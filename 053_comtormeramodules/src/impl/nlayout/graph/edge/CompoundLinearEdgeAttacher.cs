@@ -1382,7 +1382,7 @@ namespace com.tormera.modules.impl.nlayout.graph.edge {
                               continue;
                           }
 
-                          if ((edge.getAnotherEndPoint(guideId).Equals(anotherGuideId))) 
+                          if ((edge.getAnotherEndPoint(guideId).getId().Equals(anotherGuideId))) 
                           {
                               continue;
                           }
