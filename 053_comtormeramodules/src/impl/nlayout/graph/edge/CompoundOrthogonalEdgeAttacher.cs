@@ -674,7 +674,7 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
 			java.util.List result = (java.util.List) myObjectManager.getObject(java.lang.Class.FromType(typeof(java.util.ArrayList)), myBorrowedObjects);
 			// Sets whether the coordinate kept along this side is x or y.
 			bool addValueX = com.tormera.modules.nlayout.geometry.BoxInfo.getSideVariableCoordinate(atSide);
-			for (int i = 0; i < list.size(); i++)
+			for (int i = 0; list != null && i < list.size(); i++)
 			{
 				java.awt.Point incidence = (java.awt.Point) list.get(i);
 				// A tolerance of 1 admits crossings lying just off the side line.
