@@ -135,7 +135,7 @@ public override Rectangle getBoundsTo(Rectangle storage) {
         // the in point.
         storage = new Rectangle(myOutPoint.x, myOutPoint.y, 0, 0);
     } else {
-        storage.setLocation(myOutPoint.x, myOutPoint.y);
+        storage.setBounds(myOutPoint.x, myOutPoint.y, 0, 0);
     }
     storage.add(myInPoint);
     return storage;
