@@ -185,9 +185,9 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
 			EdgeSegmentRotatedBox box = (EdgeSegmentRotatedBox) segment;
 			this.setCenter(box.getCenterX(), box.getCenterY());
 			this.setSize(box.getWidth(), box.getHeight());
-			// The new rotation is built from the source's combined angle, while the default angle
-			// is copied below as well.
-			this.setRotation(new Rotation(box.getCosRA(), box.getSinRA()));
+			// The new rotation adds the default angle back to the source's combined angle, since
+			// the default angle is copied below as well.
+			this.setRotation(new Rotation(box.getCosRA() * java.lang.Math.cos(box.getDefaultRotation()) - box.getSinRA() * java.lang.Math.sin(box.getDefaultRotation()), box.getSinRA() * java.lang.Math.cos(box.getDefaultRotation()) + box.getCosRA() * java.lang.Math.sin(box.getDefaultRotation())));
 			this.setDefaultRotation(box.getDefaultRotation());
 			this.setAffixment(box.getAffixment());
 			return true;}
