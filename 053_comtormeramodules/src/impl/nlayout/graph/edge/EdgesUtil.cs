@@ -223,9 +223,12 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
 			{
 				unchecked{SimpleEdgeBody body = ((Edge) graphElement).getBody();
 				// The map is keyed by edge id; an edge without a body maps to null.
-				// separateSceleton below is called without a null check.
+				// separateSceleton below is called only when there is a body.
 				this.templates.put(graphElement.getId(), body != null ? body.getTemplateTo((java.util.List) com.tormera.modules.nlayout.LayoutAccess.getUtilManager().getObjectManager().getObject(java.lang.Class.FromType(typeof(java.util.ArrayList)))) : null);
-				body.separateSceleton();}
+				if (body != null)
+				{
+					body.separateSceleton();
+				}}
 			}
 			public virtual object getResult()
 			{
