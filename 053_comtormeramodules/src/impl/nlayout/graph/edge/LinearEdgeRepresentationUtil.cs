@@ -17,7 +17,7 @@ namespace com.tormera.modules.impl.nlayout.graph.edge {
 			com.tormera.modules.nlayout.graph.edge.EdgeSegment s = null;
 			int i;
 			// The search starts at segmentNo but may move forward to the first type 5 segment; the
-			// new piece is still inserted at segmentNo.
+			// new piece is inserted just before the line that is found.
 			for (i = segmentNo; i < body.getSegmentsAmount(); i++) {
 				s = body.getSegmentWithNo(i);
 				if (s.getType() == 5) break;
@@ -29,7 +29,7 @@ namespace com.tormera.modules.impl.nlayout.graph.edge {
 			// to the old out point, so the chain of segments stays connected.
 			com.tormera.modules.nlayout.graph.edge.EdgeSegmentLine newLine = new EdgeSegmentLineImpl(new java.awt.Point(line.getOutPoint()), new java.awt.Point(bendPoint));
 			line.setOutPoint(bendPoint);
-			body.addSegment(segmentNo, newLine);
+			body.addSegment(i, newLine);
 
 			com.tormera.modules.nlayout.graph.edge.EdgeSegment firstCoreSegment = body.getFirstCoreSegment();
 			com.tormera.modules.nlayout.graph.edge.EdgeSegment lastCoreSegment = body.getLastCoreSegment();
@@ -135,7 +135,7 @@ namespace com.tormera.modules.impl.nlayout.graph.edge {
 					}
 					if (!paintCovered) {
 						//Может ли данная линия пересекать конечную вершину ?
-						java.awt.Point intersectionPointWithEnd = (endBox == null) ? getIntersectionWith(neighboorsOfEnd, line, false) : attacher.getIntersection(endBox, line, true);
+						java.awt.Point intersectionPointWithEnd = (endBox == null) ? getIntersectionWith(neighboorsOfEnd, line, true) : attacher.getIntersection(endBox, line, true);
 						//setInPoint to point
 						if (intersectionPointWithEnd != null) {
 							line.setInPoint(intersectionPointWithEnd);
@@ -246,7 +246,7 @@ namespace com.tormera.modules.impl.nlayout.graph.edge {
 				ctg = double.NegativeInfinity;
 				for (int i = 0; i < body.getSegmentsAmount(); i++) {
 					com.tormera.modules.nlayout.graph.edge.EdgeSegment s = body.getSegmentWithNo(i);
-					if (s == null || s.getType() != 5 || !s.isValid()) continue;
+					if (s == null || s.getType() != 5 || !s.isValid()) { oldCtg = double.NegativeInfinity; continue; }
 					com.tormera.modules.nlayout.graph.edge.EdgeSegmentLine line1 = (com.tormera.modules.nlayout.graph.edge.EdgeSegmentLine)s;
 					line.setGeneratrixPoints(line1.getOutPoint(), line1.getInPoint());
 					ctg = line.ctgPHY();
