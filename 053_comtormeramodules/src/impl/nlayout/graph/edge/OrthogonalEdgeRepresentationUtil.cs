@@ -54,6 +54,7 @@ namespace com.tormera.modules.impl.nlayout.graph.edge {
 				trackedSegment.setOutPoint((java.awt.Point)null);
 				com.tormera.modules.nlayout.graph.Vertex dummyVertex = getDummyVertex();
 				dummyVertex.getDescriptor().setPosition(bendPoint.x, bendPoint.y);
+				dummyVertex.getDescriptor().setSize(0, 0);
 				parentGraph.addDummyVertex(dummyVertex);
 				com.tormera.modules.impl.nlayout.graph.EdgeImpl edgeTemplate = getDummyEdge();
 				new com.tormera.modules.impl.nlayout.graph.EdgeImpl((com.tormera.modules.nlayout.identification.GraphElementId)null, edge.getStart(), dummyVertex, (com.tormera.modules.nlayout.graph.Edge.Constraints)edge.getDescriptor().getConstraints().getCopy(), (java.util.List)null);
@@ -62,7 +63,7 @@ namespace com.tormera.modules.impl.nlayout.graph.edge {
 				// The shared dummy edge takes the real edge's constraints so that the temporary
 				// route follows the same rules.
 				edgeTemplate.getDescriptor().getConstraints().readFrom(edge.getDescriptor().getConstraints());
-				parentGraph.addEdge(edgeTemplate);
+				parentGraph.addDummyEdge(edgeTemplate);
 				edgeTemplate.getBody().calculateDefaultBody();
 				trackedSegment.setOutPoint(p);
 				body.addSegment(segmentNo, (com.tormera.modules.nlayout.graph.edge.EdgeSegment)new com.tormera.modules.impl.nlayout.graph.edge.EdgeSegmentLineImpl(new java.awt.Point(bendPoint), new java.awt.Point(p)));
@@ -398,7 +399,7 @@ namespace com.tormera.modules.impl.nlayout.graph.edge {
 				list.clear();
 				com.tormera.modules.impl.nlayout.util.CollectionUtil.appendToList(list, edgeBody.segments(true));
 				for (int i = 0; i < list.size(); i++) {
-					com.tormera.modules.nlayout.graph.edge.EdgeSegment segment = (com.tormera.modules.nlayout.graph.edge.EdgeSegmentLine)list.get(i);
+					com.tormera.modules.nlayout.graph.edge.EdgeSegment segment = (com.tormera.modules.nlayout.graph.edge.EdgeSegment)list.get(i);
 					if (segment.getType() != 5) {
 						continue;
 					}
