@@ -367,7 +367,8 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
 					this.valid = this.valid && this.coreSegmentValid;
 	
 					if (!this.coreSegmentMet) {
-						this.previousValid = ((EdgeSegmentLine) segment).getInPoint() != null;
+						this.coreSegmentValid = ((EdgeSegmentLine) segment).getInPoint() != null;
+						this.previousValid = this.coreSegmentValid;
 					}
 					else {
 						this.outPointKnown = ((EdgeSegmentLine) segment).getOutPoint() != null;
