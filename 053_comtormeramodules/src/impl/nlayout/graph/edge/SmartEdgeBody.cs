@@ -102,11 +102,12 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
 						if (segment.intersectsWithRectangle(shapeToBendAround))
 						{
 							lastPaintPoint = segment.getOutPoint();
-							// Removes from the front until the list size drops to i.
-							for (int j = i; j < bendArea.size(); )
+							// Removes segments 0 through i from the front, then rescans from the start.
+							for (int j = i; j >= 0; j--)
 							{
 								bendArea.remove(0);
 							}
+							i = -1;
 						}
 					}
 				}
