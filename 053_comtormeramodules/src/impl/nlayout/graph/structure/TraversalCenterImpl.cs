@@ -82,11 +82,12 @@ namespace com.tormera.modules.impl.nlayout.graph.structure
 		private void processTopolSortedGraph(Graph graph, TraversedVertex tVertex, TreeMap visitedVertices, GraphApplicableFunction actor)
 		{
 			TraversalCenterImpl self = this;
-			// The mark is set only after the children finish, so a cycle recurses without end.
+			// The mark is set before the children are followed, so a cycle stops here.
 			if (((Boolean)visitedVertices.get(tVertex.getId())).booleanValue())
 			{
 				return;
 			}
+			visitedVertices.put(tVertex.getId(), new Boolean(true));
 			for (Iterator stepThrough = graph.getOutgoingEdges(tVertex.getId()).iterator(); stepThrough.hasNext(); )
 			{
 				Vertex vertex = (Vertex)((Edge)stepThrough.next()).getEnd();
@@ -94,10 +95,6 @@ namespace com.tormera.modules.impl.nlayout.graph.structure
 				self.processTopolSortedGraph(graph, stepThroughT, visitedVertices, actor);
 			}
 			actor.doSomething(tVertex);
-			// The entry is removed before being put back, so the key stays but its value flips to
-			// true.
-			visitedVertices.remove(tVertex.getId());
-			visitedVertices.put(tVertex.getId(), new Boolean(true));
 		}
 
 		public virtual Traverse getDeepFirstTraversal(Graph graph, List startVertexIds, bool order)
@@ -107,9 +104,9 @@ namespace com.tormera.modules.impl.nlayout.graph.structure
 				return null;
 			}
 			Traverse deepFirstTraversal = new TraverseImpl();
-			// The order argument is not passed on; this always records pre-order, with each edge
-			// just before the vertex it reaches.
-			applyDeepFirstTraversal(graph, startVertexIds, new DeepFirstTraversalCollector(deepFirstTraversal), false);
+			// The order argument is passed on, so pre-order or post-order is recorded as requested,
+			// with each edge next to the vertex it reaches.
+			applyDeepFirstTraversal(graph, startVertexIds, new DeepFirstTraversalCollector(deepFirstTraversal), order);
 			return deepFirstTraversal;
 		}
 
