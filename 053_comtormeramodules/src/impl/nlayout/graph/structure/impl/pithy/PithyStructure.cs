@@ -477,22 +477,22 @@ namespace com.tormera.modules.impl.nlayout.graph.structure.impl.pithy
             {
                 bool practicallyNotAdjucents = true;
                 java.util.List incidentEdges = getIncidentEdges(sourceElementId);
-                if (incidentEdges.size() == 1)
+                if (incidentEdges.size() == 0)
                 {
                     practicallyNotAdjucents = false;
                 }
                 else
                 {
+                    practicallyNotAdjucents = false;
                     for (int i = 0; i < incidentEdges.size(); i++)
                     {
                         Edge _edge = (Edge)incidentEdges.get(i);
-                        if (_edge.getAnotherEndPoint(sourceElementId).Equals(targetId))
+                        if (_edge.getAnotherEndPoint(sourceElementId).getId().Equals(targetId))
                         {
                             practicallyNotAdjucents = true;
                             break;
                         }
                     }
-                    practicallyNotAdjucents = false;
                 }
                 if (!practicallyNotAdjucents)
                 {
