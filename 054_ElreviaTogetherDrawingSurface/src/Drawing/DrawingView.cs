@@ -502,8 +502,8 @@ namespace Elrevia.Together.DrawingSurface.Drawing {
 		public override bool PreProcessMessage(ref Message msg) {
 			// Key-down messages go to the tool before normal key preprocessing, so the tool can
 			// claim keys such as arrows or Tab.
-			if(msg.Msg == ((int) DrawingConstants.WM_KEYDOWN)) {
-				return xProcessKeyEventArgs(ref msg);
+			if(msg.Msg == ((int) DrawingConstants.WM_KEYDOWN) && tool.ProcessKeyMessage(msg)) {
+				return true;
 			}
 			return base.PreProcessMessage(ref msg);
 		}
@@ -519,8 +519,8 @@ namespace Elrevia.Together.DrawingSurface.Drawing {
 			tool.LostFocus(evt);
 		}		
 		protected override void OnSizeChanged(EventArgs evt) {
-			this.vScrollBar.Bounds = new Rectangle(this.Bounds.Right - this.vScrollBar.Width, 0, vScrollBar.Width, this.Bounds.Height - this.BottomRightAreaSize.Height);
-			this.hScrollBar.Bounds = new Rectangle(0, this.Bounds.Bottom - this.hScrollBar.Height, this.Bounds.Width - this.BottomRightAreaSize.Width, this.hScrollBar.Height);
+			this.vScrollBar.Bounds = new Rectangle(this.ClientRectangle.Right - this.vScrollBar.Width, 0, vScrollBar.Width, this.ClientRectangle.Height - this.BottomRightAreaSize.Height);
+			this.hScrollBar.Bounds = new Rectangle(0, this.ClientRectangle.Bottom - this.hScrollBar.Height, this.ClientRectangle.Width - this.BottomRightAreaSize.Width, this.hScrollBar.Height);
 	
 			this.updateScrollable();
 		}
