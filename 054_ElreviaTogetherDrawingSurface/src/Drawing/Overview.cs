@@ -168,11 +168,15 @@ namespace Elrevia.Together.DrawingSurface.Drawing
 					// which is then unscaled to drawing units.
 					global::System.Drawing.Size ofs = new global::System.Drawing.Size(e.X - marginLeft - viewRectangle.Width / 2 + 1, e.Y - marginTop - viewRectangle.Height / 2 + 1);
 					ofs = ZoomHelper.unscale(ofs, zoomScale);
-					drawingView.DrawingOffset = new global::System.Drawing.Point(ofs.Width,ofs.Height);
+					drawingView.DrawingOffset = new global::System.Drawing.Point(ofs.Width + drawingView.DrawingBounds.Location.X, ofs.Height + drawingView.DrawingBounds.Location.Y);
 					InternalSetViewRectangle();
 				}
 			}
-			if (resizingView) {
+			if (resizingView && !viewFrameDrawn) {
+				resizingView = false;
+				resizeEdge = 0;
+			}
+			else if (resizingView) {
 				resizingView = false;
 				resizeEdge = 0;
 				// The new zoom makes the visible width cover what the frame covers. For example, a
@@ -524,6 +528,7 @@ namespace Elrevia.Together.DrawingSurface.Drawing
 				global::System.Drawing.Pen pen = new global::System.Drawing.Pen(global::System.Drawing.Color.Black);
 				pen.DashStyle = global::System.Drawing.Drawing2D.DashStyle.Dot;
 				cg.DrawRectangle(pen, diagramRectangle.X-1, diagramRectangle.Y-1, diagramRectangle.Width+2, diagramRectangle.Height+2);
+				viewRectangleDrawn = false;
 				if (!resizingWindow) {
 					InternalSetViewRectangle(cg);
 				}
