@@ -347,8 +347,8 @@ namespace Elrevia.Together.DrawingSurface.Drawing
 		}
 
 		/// <summary>
-		/// The start and end points sx, sy, ex, ey are passed on without the offset; only the
-		/// bounding rectangle is shifted.
+		/// The start and end points sx, sy, ex, ey get the same offset as the bounding
+		/// rectangle.
 		/// </summary>
 		public virtual void DrawXORArc(Pen pen, Rectangle r, int sx, int sy, int ex, int ey)
 		{
@@ -356,7 +356,7 @@ namespace Elrevia.Together.DrawingSurface.Drawing
 			int offsetY = (int)this._g.Transform.OffsetY;
 
 			r.Offset(offsetX, offsetY);
-			Util.Win32Drawing.Arc(pen, this._g, r.Left, r.Top, r.Right, r.Bottom, sx, sy, ex, ey);
+			Util.Win32Drawing.Arc(pen, this._g, r.Left, r.Top, r.Right, r.Bottom, sx + offsetX, sy + offsetY, ex + offsetX, ey + offsetY);
 		}
 
 		public virtual void FillXORRectangle(Color color, Rectangle r)
