@@ -71,9 +71,9 @@ namespace Elrevia.Together.DrawingSurface {
                     for (int i = 0; i < upperStates.Length; i++) {
                         int upperIndex = StateOrder.IndexOf(upperStates[i]);
                         // The new state goes below the lowest listed upper state; names that are
-                        // not present give -1 and then win the comparison, which sends the state
-                        // to the top.
-                        if (index == -1 || upperIndex < index) {
+                        // not present give -1 and are skipped, so with no present name the state
+                        // goes to the top.
+                        if (upperIndex >= 0 && (index == -1 || upperIndex < index)) {
                             index = upperIndex;
                         }
                     }
