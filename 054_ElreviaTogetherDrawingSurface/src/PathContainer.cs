@@ -391,7 +391,6 @@ namespace Elrevia.Together.DrawingSurface
                 for (int k = 0; k < nPoints; k++)
                 {
                     float increment = (float)toRad(this.myAngleExtentDeg / nPoints);
-                    complement += increment;
                     float cosres = (float)Math.Cos(complement);
                     float senres = (float)Math.Sin(complement);
                     // The control-arm length is computed for a unit circle. It is scaled below by
