@@ -159,8 +159,8 @@ namespace Elrevia.Together.DrawingSurface.ShapeLayout
         /// </summary>
         public const int WIDTH = Int32.MaxValue;
 
-        private int alignment = PerimeterConstraints.CENTER;
-        private int anchor = PerimeterConstraints.NORTH;
+        private int alignment = PerimeterConstraints.NORTH;
+        private int anchor = PerimeterConstraints.CENTER;
 
         /// <summary>
         /// A null indent places no limit on that side. WIDTH (Int32.MaxValue) is replaced by the
@@ -416,7 +416,7 @@ namespace Elrevia.Together.DrawingSurface.ShapeLayout
             Size shapePredefSize = shape.getPreferredSize(containerBounds.Size);
             Rectangle shapeBounds = new Rectangle(Point.Empty, shapePredefSize);
 
-            // Alignments not listed here, including EAST, WEST and the default CENTER, leave the
+            // Alignments not listed here, including EAST, WEST and CENTER, leave the
             // shape at (0,0) with its preferred size.
             switch(pc.Alingment) {
                 case PerimeterConstraints.NORTH:
