@@ -397,6 +397,7 @@ namespace Elrevia.Together.DrawingSurface
             set
             {
                 setStyleProperty(ShapeStyleProperties.FontSizeDiff, value);
+                myFontChanged = true;
             }
         }
 
