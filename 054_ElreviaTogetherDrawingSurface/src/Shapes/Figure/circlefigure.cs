@@ -21,13 +21,13 @@ namespace Elrevia.Together.DrawingSurface.Shapes.Figure
       double sqrttwo = 1.414213562373095;
       int xDiff = 0, yDiff = 0;
 
-      // Outside the container, a circle that covers the padded content is taken as √(w·h)·√2
+      // Outside the container, a circle that covers the padded content is taken as √(w²+h²)
       // across, and half the overflow is added on each side. Inside the box, the content is kept
       // within a square inscribed in the largest circle that fits.
       if (outContainer) 
       {
         Size sz = new Size(size.Width + oldInsets.width, size.Height + oldInsets.height);
-        double squaresize = Math.Sqrt(sz.Width * sz.Height) * sqrttwo;
+        double squaresize = Math.Sqrt((double)sz.Width * sz.Width + (double)sz.Height * sz.Height);
         xDiff = (int)Math.Ceiling((squaresize - size.Width - oldInsets.width) / 2);
         yDiff = (int)Math.Ceiling((squaresize - size.Height - oldInsets.height) / 2);
       } 
