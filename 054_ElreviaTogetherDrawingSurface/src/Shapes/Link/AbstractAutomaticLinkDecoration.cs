@@ -145,9 +145,9 @@ namespace Elrevia.Together.DrawingSurface.Shapes.Link {
 			if (color == ((SolidBrush) myBrush).Color)
 				return;
 			
-			// The early return compares against the given color, but the new brush takes the pen
-			// color, not the argument.
-			myBrush = new SolidBrush(myPen.Color);
+			// The early return compares against the given color, and the new brush takes that
+			// same color.
+			myBrush = new SolidBrush(color);
 		}
 		
 		/// <summary> sets whether or not we fill the arrowheads when we paint</summary>
