@@ -40,9 +40,9 @@ namespace Elrevia.Together.DrawingSurface.Shapes.Link {
 		/// the opposite direction  from the center of the link.
 		/// </param>
 		/// <param name="arrowAngle">
-		/// An angle in radians from the line of the link where the edges of the 
-		/// arrow should hit the line.  A small angle like .005 will make for a
-		/// relatively thin arrow, while a larger angle like .1 will be wider.
+		/// An angle in degrees from the line of the link where the edges of the 
+		/// arrow should hit the line.  A small angle like 10 will make for a
+		/// relatively thin arrow, while a larger angle like 30 will be wider.
 		/// </param>
 		/// <param name="outerRadius">
 		/// The outer radius is the distance in pixels from the center of the tail 
@@ -80,9 +80,9 @@ namespace Elrevia.Together.DrawingSurface.Shapes.Link {
 		
 		public override Size getOriginalSize() {
 			double h = Math.Max(myInnerRadius, myOuterRadius);
-			// myAngle is used in radians by Math.Sin; e.g. angle 0.5, outer radius 10 gives width
-			// about 9.6.
-			double w = 2 * Math.Sin(myAngle) * myOuterRadius;
+			// myAngle is in degrees, as paint draws it; e.g. angle 22, outer radius 12 gives width
+			// about 9.
+			double w = 2 * Math.Sin(myAngle * Math.PI / 180) * myOuterRadius;
 
 			return new Size((int)h, (int)w);
 		}
@@ -107,8 +107,6 @@ namespace Elrevia.Together.DrawingSurface.Shapes.Link {
 				                         getPointRelative(p, myOuterRadius, angle + 180 + myAngle),
 				                         p};
 			
-			// Here myAngle is added to a degree value, so it counts as degrees in the drawn
-			// outline although getOriginalSize treats it as radians.
 			g.FillPolygon(myFilled?myBrush:myWhiteBrush, points);
 			g.DrawPolygon(myPen, points);
 		}
