@@ -361,7 +361,7 @@ namespace Elrevia.Together.DrawingSurface.Shapes.Link
 
 			if (i != -1) {
 				ArrayList a = new ArrayList ((ICollection)myPoints);
-				a.Insert (i, new Point (x, y));
+				a.Insert (i + 1, new Point (x, y));
 				this.setPoints (a);
 			}
 
@@ -416,6 +416,8 @@ namespace Elrevia.Together.DrawingSurface.Shapes.Link
 			Pen pen = new Pen (Style.ForegroundColor);
 			if (Style.LineStyle == DashStyle.Custom) {
 				pen.DashPattern = Style.LinePattern;
+			} else {
+				pen.DashStyle = Style.LineStyle;
 			}
 			if (Highlighted) {
 				pen.Width += 1;
