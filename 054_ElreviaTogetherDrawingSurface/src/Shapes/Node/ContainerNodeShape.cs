@@ -644,6 +644,12 @@ namespace Elrevia.Together.DrawingSurface.Shapes.Node
                     {
                         result = restrictVisibleBounds(reqDispatcher, (Rectangle)result);
                     }
+                    else
+                    {
+                        // Passed on as this shape's request, since an ancestor clips to the
+                        // container that holds its own child.
+                        resendRequest(request, reqSource, this, ref result);
+                    }
                     break;
             }
         }
