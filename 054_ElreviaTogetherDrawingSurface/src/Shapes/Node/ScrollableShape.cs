@@ -160,12 +160,14 @@ namespace Elrevia.Together.DrawingSurface.Shapes.Node {
             Size mySize = getSizeForContainer(DefaultContainer, Size);
             int height;
             height = ContentShape.getPreferredSize(mySize).Height;
-            // When the content is taller than the shape, its height is measured again with 10
-            // pixels less width, since the scroll bar then takes that room.
+            // When the content is taller than the shape and the scroll bar shows, its height is
+            // measured again with 10 pixels less width, since the scroll bar then takes that room.
             if (Size.Height < height) {
-                mySize.Width -= 10;
-                height = ContentShape.getPreferredSize(mySize).Height;
                 visible = true;
+                if (ScrollVisible) {
+                    mySize.Width -= 10;
+                    height = ContentShape.getPreferredSize(mySize).Height;
+                }
             } else {
                 // Short content is stretched to the full shape height, so it fills the shape.
                 if (Size.Height > height) height = Size.Height;
