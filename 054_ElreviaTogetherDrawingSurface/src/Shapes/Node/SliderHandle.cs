@@ -62,7 +62,11 @@ namespace Elrevia.Together.DrawingSurface.Shapes.Node
 		{
 			base.deactivate();
 			// Draws the last preview line again, which erases it under XOR.
-			drawXORLine(endPositionY);
+			if (inDrag)
+			{
+				drawXORLine(endPositionY);
+				inDrag = false;
+			}
 		}
 
 		public override void MouseDown(MouseEventArgs e)
