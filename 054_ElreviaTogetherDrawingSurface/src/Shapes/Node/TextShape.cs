@@ -232,7 +232,7 @@ namespace Elrevia.Together.DrawingSurface.Shapes.Node
 			}
 			int nWidth = Size.Width - xAlignShift;
 	
-			Color myNewColor = this.Style.ForegroundColor;
+			Color myNewColor = TextColor;
 			Font font = TextFont;
 			// Measured on the shared static graphics, not on g, so truncation is independent of
 			// the target device.
