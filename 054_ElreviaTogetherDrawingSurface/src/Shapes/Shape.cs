@@ -521,6 +521,8 @@ namespace Elrevia.Together.DrawingSurface.Shapes {
 		
 		/// <summary> Checks, dereferences, and does general cleanup for garbage collection.</summary>
 		public virtual void  dispose() {
+			if (shapeStyle != null)
+				shapeStyle.StyleChanged -= new StyleChangedHandler(styleChanged);
 			shapeStyle = null;
 			
 			// Handlers run after the style reference is cleared.
@@ -599,8 +601,9 @@ namespace Elrevia.Together.DrawingSurface.Shapes {
 					shapeStyle.StyleChanged -= new StyleChangedHandler(styleChanged);
 				
 				shapeStyle = value;
-				// A null value throws here, after shapeStyle is already set to null.
-				shapeStyle.StyleChanged += new StyleChangedHandler(styleChanged);
+				// A null value clears the style without hooking a handler.
+				if (shapeStyle != null)
+					shapeStyle.StyleChanged += new StyleChangedHandler(styleChanged);
 
 				styleChanged();
 			}
