@@ -239,7 +239,7 @@ namespace Elrevia.Together.DrawingSurface.Util {
         /// <param name="pt">The given point.</param>
         /// <returns>True if the segment defined by <code>linePt1</code> and <code>linePt2</code> contains the point <code>pt</code>, false otherwise.</returns>
         public static bool LineContainsPoint(PointF linePt1, PointF linePt2, PointF pt) {
-            bool res = (new RectangleF(linePt1, new SizeF(linePt2.X - linePt1.X, linePt2.Y - linePt1.Y))).Contains(pt) && InfiniteLineContainsPoint(linePt1, linePt2, pt);
+            bool res = pt.X >= Math.Min(linePt1.X, linePt2.X) && pt.X <= Math.Max(linePt1.X, linePt2.X) && pt.Y >= Math.Min(linePt1.Y, linePt2.Y) && pt.Y <= Math.Max(linePt1.Y, linePt2.Y) && InfiniteLineContainsPoint(linePt1, linePt2, pt);
             return res;
         }
 
@@ -676,7 +676,7 @@ namespace Elrevia.Together.DrawingSurface.Util {
             return Point.Empty;
         }
         public static bool TriangleContainsPoint(Point triPt1, Point triPt2, Point triPt3, Point pt) {
-            if (!Rectangle.Union(new Rectangle(triPt1.X, triPt1.Y, triPt2.X - triPt1.X, triPt2.Y - triPt1.Y), new Rectangle(triPt1.X, triPt1.Y, triPt3.X - triPt1.X, triPt3.Y - triPt1.Y)).Contains(pt)) {
+            if (pt.X < Math.Min(triPt1.X, Math.Min(triPt2.X, triPt3.X)) || pt.X > Math.Max(triPt1.X, Math.Max(triPt2.X, triPt3.X)) || pt.Y < Math.Min(triPt1.Y, Math.Min(triPt2.Y, triPt3.Y)) || pt.Y > Math.Max(triPt1.Y, Math.Max(triPt2.Y, triPt3.Y))) {
                 return false;
             }
 
