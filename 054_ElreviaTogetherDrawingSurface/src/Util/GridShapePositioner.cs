@@ -37,8 +37,8 @@ namespace Elrevia.Together.DrawingSurface.Util {
                 int xStart = 0;
                 int yStart = 0;
                 while (true) {
-                    // Wraps to the next row when xStart equals maxWidth.
-                    if (xStart == maxWidth) {
+                    // Wraps to the next row when xStart reaches maxWidth.
+                    if (xStart >= maxWidth) {
                         xStart = 0;
                         yStart += 2;
                     }
