@@ -93,10 +93,11 @@ namespace Elrevia.Together.DrawingSurface.Util {
 			IntPtr hdc = g.GetHdc();
 			// Pen width is truncated to int, so a width of 1.9 draws as 1.
 			IntPtr pen_struct = CreatePen( penstyle, (int)pen.Width, ConvertColor( pen.Color ) );
-			SelectObject( hdc, pen_struct );
+			IntPtr old_obj = SelectObject( hdc, pen_struct );
 			SetROP2( hdc, drawingMode ); 
 			// right and bottom are coordinates, not width and height.
 			Rectangle( hdc, left, top, right, bottom );
+			SelectObject( hdc, old_obj );
 			DeleteObject( pen_struct );
 			g.ReleaseHdc( hdc );
 		}
@@ -105,9 +106,10 @@ namespace Elrevia.Together.DrawingSurface.Util {
 
 			IntPtr hdc = g.GetHdc();
 			IntPtr pen_struct = CreatePen( penstyle, (int)pen.Width, ConvertColor( pen.Color ) );
-			SelectObject( hdc, pen_struct );
+			IntPtr old_obj = SelectObject( hdc, pen_struct );
 			SetROP2( hdc, drawingMode );
 			Ellipse( hdc, left, top, right, bottom );
+			SelectObject( hdc, old_obj );
 			DeleteObject( pen_struct );
 			g.ReleaseHdc( hdc );
 		}
@@ -116,9 +118,10 @@ namespace Elrevia.Together.DrawingSurface.Util {
 
 			IntPtr hdc = g.GetHdc();
 			IntPtr pen_struct = CreatePen( penstyle, (int)pen.Width, ConvertColor( pen.Color ) );
-			SelectObject( hdc, pen_struct );
+			IntPtr old_obj = SelectObject( hdc, pen_struct );
 			SetROP2( hdc, drawingMode ); 
 			Arc( hdc, left, top, right, bottom, sx, sy, ex, ey );
+			SelectObject( hdc, old_obj );
 			DeleteObject( pen_struct );
 			g.ReleaseHdc( hdc );
 		}
@@ -128,9 +131,10 @@ namespace Elrevia.Together.DrawingSurface.Util {
 			// Only a brush is selected, so the rectangle's outline uses whatever pen the DC
 			// already holds.
 			IntPtr pen_struct = CreateSolidBrush( ConvertColor( color ) );
-			SelectObject( hdc, pen_struct );
+			IntPtr old_obj = SelectObject( hdc, pen_struct );
 			SetROP2( hdc, drawingMode ); 
 			Rectangle( hdc, left, top, right, bottom );
+			SelectObject( hdc, old_obj );
 			DeleteObject( pen_struct );
 			g.ReleaseHdc( hdc );
 		}
@@ -139,11 +143,12 @@ namespace Elrevia.Together.DrawingSurface.Util {
 
 			IntPtr hdc = g.GetHdc();
 			IntPtr pen_struct = CreatePen( penstyle, (int)pen.Width, ConvertColor( pen.Color ) );
-			SelectObject( hdc, pen_struct );
+			IntPtr old_obj = SelectObject( hdc, pen_struct );
 			SetROP2( hdc, drawingMode );
 			IntPtr ptr = IntPtr.Zero;
 			MoveToEx( hdc, x1, y1, ptr );
 			LineTo( hdc, x2, y2 );
+			SelectObject( hdc, old_obj );
 			DeleteObject( pen_struct );
 			g.ReleaseHdc( hdc );
 		}
@@ -152,7 +157,7 @@ namespace Elrevia.Together.DrawingSurface.Util {
 
 			IntPtr hdc = g.GetHdc();
 			IntPtr pen_struct = CreatePen( penstyle, (int)pen.Width, ConvertColor( pen.Color ) );
-			SelectObject( hdc, pen_struct );
+			IntPtr old_obj = SelectObject( hdc, pen_struct );
 			SetROP2( hdc, drawingMode );
 			// pts must not be empty. The figure is not closed automatically; callers repeat the
 			// first point to close it.
@@ -160,14 +165,15 @@ namespace Elrevia.Together.DrawingSurface.Util {
 			for (int i = 1; i < pts.Length; i++) {
 				LineTo( hdc, pts[i].X, pts[i].Y );
 			}
+			SelectObject( hdc, old_obj );
 			DeleteObject( pen_struct );
 			g.ReleaseHdc( hdc );
 		}
 
 		public static int ConvertColor( Color clr ) {
-			// Alpha is dropped, so translucent colors draw opaque; channel order is as ToArgb
-			// returns it.
-			Color acolor = Color.FromArgb( 0, clr.R, clr.G, clr.B );
+			// Alpha is dropped, so translucent colors draw opaque; channels are placed in the
+			// blue-green-red order the gdi32 calls expect.
+			Color acolor = Color.FromArgb( 0, clr.B, clr.G, clr.R );
 			int val = acolor.ToArgb();
 			return val;
 		}
