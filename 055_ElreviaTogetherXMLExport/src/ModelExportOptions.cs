@@ -172,7 +172,7 @@ namespace Elrevia.Together.XMLExport
                 return getExportPrivateMembers ();
             else if (Schema.Types.Visibility.PROTECTED.Equals (visibility))
                 return getExportProtectedMembers ();
-            else if (Schema.Types.Visibility.INTERNAL.Equals (visibility) || Schema.Types.Visibility.PACKAGE.Equals (visibility))
+            else if (Schema.Types.Visibility.INTERNAL.Equals (visibility))
                 return getExportInternalMembers ();
             else if (Schema.Types.Visibility.PUBLIC.Equals (visibility))
                 return getExportPublicMembers ();
