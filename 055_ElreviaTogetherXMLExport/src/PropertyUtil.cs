@@ -73,13 +73,14 @@ namespace Elrevia.Together.XMLExport
                         else if (v0.StartsWith (HTTP_PROTOCOL_PREFIX))
                         {
                             string v1 = v0.Substring(HTTP_PROTOCOL_PREFIX.Length);
-                            properties.Add (toProperty (displayName, v1, "http:///" + v1));
+                            properties.Add (toProperty (displayName, v1, HTTP_PROTOCOL_PREFIX + v1));
                         }
                         else
                         {
                             try
                             {
-                                new Uri (v0);
+                                Uri uri = new Uri (v0);
+                                properties.Add (toProperty (displayName, v0, uri.AbsoluteUri));
                             }
                             catch (Exception)
                             {
