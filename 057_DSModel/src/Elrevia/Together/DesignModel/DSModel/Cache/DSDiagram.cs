@@ -316,14 +316,13 @@ namespace Elrevia.Together.DesignModel.DSModel.Cache
 				completed = false;
 			}
 
+			bool dataMoved = false;
 			try
 			{
 				if (File.Exists(dataFileName))
 				{
 					File.Move(dataFileName, newDataFileName);
-
-					// Add the new file to the project.
-					DSUtils.IncludeDiagramFileInProject(this);
+					dataMoved = true;
 				}
 
 				if (File.Exists(configFileName))
@@ -336,13 +335,26 @@ namespace Elrevia.Together.DesignModel.DSModel.Cache
 				completed = false;
 			}
 
-			// Only FileName is restored; a data file already moved before a later failure stays
-			// under the new name.
+			// FileName is restored, and a data file already moved before a later failure is moved
+			// back to its old name.
 			if (!completed)
 			{
+				if (dataMoved)
+				{
+					try
+					{
+						File.Move(newDataFileName, dataFileName);
+					}
+					catch (Exception)
+					{
+					}
+				}
 				// Restore the current filename if rename was not successful
 				this.FileName = fName;
 			}
+
+			// Add the current file to the project.
+			DSUtils.IncludeDiagramFileInProject(this);
 			
 			return completed;
 		}
@@ -381,7 +393,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Cache
 			try
 			{
 				// Check if the existing diagram files are read only
-				if (( (int) File.GetAttributes(dataFileName) & (int) FileAttributes.ReadOnly) != 0)
+				if (File.Exists(dataFileName) && (( (int) File.GetAttributes(dataFileName) & (int) FileAttributes.ReadOnly) != 0))
 				{
 					canRename = false;
 				}
