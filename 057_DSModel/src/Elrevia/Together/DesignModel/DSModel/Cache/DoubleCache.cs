@@ -211,10 +211,13 @@ namespace Elrevia.Together.DesignModel.DSModel.Cache
 			FQNItem fqn = (FQNItem) m_fqnCache[sOldFQN];
 			if (fqn != null)
 			{
-				m_fqnCache.Remove(sOldFQN);
-				// Hashtable.Add throws if the new FQN is already present, and by then the old key
-				// has been removed, so the item is lost.
-				m_fqnCache.Add(sNewFQN, fqn);
+				// Hashtable.Add throws if the new FQN is already present; the old key is removed
+				// only after the add succeeds, so the item stays under its old name.
+				if (sOldFQN != sNewFQN)
+				{
+					m_fqnCache.Add(sNewFQN, fqn);
+					m_fqnCache.Remove(sOldFQN);
+				}
 
 				IDItem id = (IDItem) m_idCache[fqn.m_nId];
 				if (id != null)
