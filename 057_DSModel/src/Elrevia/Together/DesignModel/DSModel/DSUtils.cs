@@ -398,15 +398,15 @@ namespace Elrevia.Together.DesignModel.DSModel
         {
             IDSDiagram diagram = null;
 
-            // Only a diagram itself or a reference element yields a diagram. Any other element
-            // yields null, and IsElementReadOnly counts that as read-only.
+            // A diagram yields itself and a diagram element yields its storage when that is a
+            // diagram. Any other element yields null, and IsElementReadOnly counts that as read-only.
             if (dsElement is IDSDiagram)
             {
                 diagram = (IDSDiagram)dsElement;
             }
-            else if (dsElement is IDSDiagramElement && dsElement.IsReference)
+            else if (dsElement is IDSDiagramElement)
             {
-                diagram = (IDSDiagram)((IDSDiagramElement)dsElement).Storage;
+                diagram = ((IDSDiagramElement)dsElement).Storage as IDSDiagram;
             }
             return diagram;
         }
@@ -916,7 +916,7 @@ namespace Elrevia.Together.DesignModel.DSModel
 				{
 					// Files in the project are renamed through the project; files only on disk are
 					// moved directly. The config file is renamed in both cases.
-					if (project.Contains(oldPath))
+					if (project != null && project.Contains(oldPath))
 					{
 						project.RenameFile(oldPath, newName);
 					}
@@ -1878,8 +1878,10 @@ namespace Elrevia.Together.DesignModel.DSModel
                     
 						ret = false;
 					}
-					catch(Exception)
+					catch(Exception e)
 					{
+						GlobalLog.Instance.TraceException("DSModel", "DSUtils.MovePackage", e);
+						ret = false;
 					}
 					finally
 					{
