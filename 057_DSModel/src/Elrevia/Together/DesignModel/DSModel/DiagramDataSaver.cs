@@ -56,6 +56,7 @@ namespace Elrevia.Together.DesignModel.DSModel
             } //end try
             catch(Exception e)
             {
+                throw;
             }
         } // end SaveDiagram
 
