@@ -150,7 +150,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 				FileProxy fp = FileRegistry.Instance.getFileProxy(fileNameCache);
 				if (fp != null)
 				{
-					fp.setChanged(false);
+					fp.setChanged(flag);
 				}
 			}
 		}
@@ -226,15 +226,15 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
             
             String newDiagramDataFile = DSUtils.FilesAndDiagrams.GetDiagramDataFile(this);
             String newDiagramDataFileName = System.IO.Path.GetFileName(newDiagramDataFile); // only the file name is needed so we request not-loaded DSFiles
-            // An existing target file marks the rename as failed, yet the project and registry
-            // steps below still run.
+            // An existing target file marks the rename as failed, and the project and registry
+            // steps below are skipped.
             if (File.Exists(newDiagramDataFile))
             {
                 result = false;
             }
             try
             {
-                if (File.Exists(oldDiagramDataFile) || FileRegistry.Instance.getFileProxy(oldDiagramDataFile) != null)
+                if (result && (File.Exists(oldDiagramDataFile) || FileRegistry.Instance.getFileProxy(oldDiagramDataFile) != null))
                 {
                     // Disable event. This is a common routine to update
                     // the project with the new diagram name.
