@@ -742,18 +742,17 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 		//	 newProjectName:
 		public void RenameProjectReferences(String oldProjectName, String newProjectName)
 		{
-			// uids and fileNames come from the same search and are walked in step. The walk stops
-			// at the shorter list, because files without a readable uid add a file name but no
-			// uid.
+			// Every matching file is walked, and its uid is read from the file itself, because
+			// files without a readable uid add a file name but no uid.
 			ICollection fileNames;
-			IEnumerator uids = FindDiagramsWithString(oldProjectName, out fileNames).GetEnumerator();
+			FindDiagramsWithString(oldProjectName, out fileNames);
 			IEnumerator files = fileNames.GetEnumerator();
 
-			while (files.MoveNext() && uids.MoveNext())
+			while (files.MoveNext())
 			{
 				String fileName = files.Current as String;
-				String uid = uids.Current as String;
-				IDSDiagram diagram = FindByUid(uid) as IDSDiagram;
+				String uid = PersistenceFactory.getDiagramLoader(fileName).getUid();
+				IDSDiagram diagram = uid != null ? FindByUid(uid) as IDSDiagram : null;
 				if (diagram != null)
 				{
 					// The cached loader is dropped before the file text is rewritten, so the next
@@ -1825,9 +1824,9 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 					{
 						String name = null;
 						Int32 dotIndex = -1;
-						// Only the text after the first dot is used as the folder name. For "a.b"
-						// that gives "b", but for "a.b.c" it gives "b.c".
-						if ((dotIndex = qualifiedName.IndexOf(".")) != -1)
+						// Only the text after the last dot is used as the folder name. For "a.b"
+						// that gives "b", and for "a.b.c" it gives "c".
+						if ((dotIndex = qualifiedName.LastIndexOf(".")) != -1)
 						{
 							name = qualifiedName.Substring(dotIndex + 1);
 						}
