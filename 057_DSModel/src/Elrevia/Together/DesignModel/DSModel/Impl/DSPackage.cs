@@ -408,6 +408,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl {
 			// the same name falls through to the base behaviour.
 			if("$name".Equals(propertyName) && getName() != propertyValue) {
 				string pn = name;
+				string pp = projectName;
 
 				oldPath = Path;
 				oldDataFilePath = GetDataFile();
@@ -482,6 +483,9 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl {
 					// pn holds the new name only on success, so this either keeps the new name or
 					// restores the old one, and the Uid follows it.
 					name = pn;
+					if (!result) {
+						projectName = pp;
+					}
 					Uid = getUniquePackageName(Project, getQualifiedName(), getLocation());
 					CacheManager.Instance.rehash(Id);
 					if (!result) {
@@ -940,9 +944,9 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl {
 			string childPackageName = packageChild.getName();
 
 			string newPackagePath = System.IO.Path.Combine(this.Path, childPackageName);
+			DSModelImpl.Instance.disableNotificationListener();
 			try {
 				IIdeProject prx = ProjectManagerAccess.Instance.IdeGroup.GetProject(Project);
-				DSModelImpl.Instance.disableNotificationListener();
 				if (prx != null) {
 					DSUtils.FilesAndDiagrams.ExcludeFolderFromProject(prx, oldPackagePath);
 				}
@@ -958,6 +962,8 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl {
 
 				success = true;
 			} catch (IOException) {
+			} finally {
+				DSModelImpl.Instance.enableNotificationListener();
 			}
 
 			return success;
