@@ -253,7 +253,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
                 }
             }
 
-            if (parent is FileStorage)
+            if (parent == null || parent is FileStorage)
             {
                 if (index > -1)
                 {
