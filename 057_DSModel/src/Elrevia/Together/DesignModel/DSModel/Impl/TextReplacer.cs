@@ -64,8 +64,8 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
                 lastOldName = oldProjectName;
                 projectReplacement = ":" + oldProjectName + ":";
 
-                String repl1 = part1 + oldProjectName + part1P2;
-                String repl2 = part3 + oldProjectName + part2;
+                String repl1 = part1 + Regex.Escape(oldProjectName) + part1P2;
+                String repl2 = part3 + Regex.Escape(oldProjectName) + part2;
 				regexPersistentXrefs =
 					new Regex("((" + repl1 + ")|(" + repl2 + "))", RegexOptions.Multiline | RegexOptions.Compiled | RegexOptions.CultureInvariant);
             }
