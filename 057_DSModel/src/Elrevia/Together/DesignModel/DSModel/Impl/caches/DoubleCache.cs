@@ -190,9 +190,10 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.caches
 			if (item != null)
 			{
 				System.String uin = item.uid;
-				// Removing a null uid key from a Hashtable throws, so this relies on items found
-				// by id carrying a uid.
-				htByUin.Remove(uin);
+				// Removing a null uid key from a Hashtable throws, so items without a uid skip
+				// this step.
+				if (uin != null)
+					htByUin.Remove(uin);
 			}
 			htById.Remove((int) id);
 		}
