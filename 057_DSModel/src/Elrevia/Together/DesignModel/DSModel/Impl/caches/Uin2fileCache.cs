@@ -63,7 +63,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.caches
             }
             if (cache[proName] != null)
             {
-                ((Hashtable)cache[proName]).Clear();
+                cache.Remove(proName);
             }
         }
 
