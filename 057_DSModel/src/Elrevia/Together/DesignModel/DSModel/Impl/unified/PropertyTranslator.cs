@@ -427,7 +427,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.unified {
         private class MetaclassInternalizer: TranslatorService {
             public String[] translate(String inName, String inValue) {
                 String[] translation = new String[2] {inName, inValue};
-                String newValue = (String)_mochoToDef[inValue];
+                String newValue = (inValue == null)? null: (String)_mochoToDef[inValue];
                 if (newValue != null) {
                     translation[1] = newValue;
                 }
