@@ -229,12 +229,12 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.unified
 					loadDiagramNodes();
 					loadElements(getViewNode());
 				}
+				// Runs only after loading completed, so stale children are judged against a full
+				// set of marks.
+				postLoad();
 			}
 			finally
 			{
-				// Runs even when loading throws; stale children are then judged against whatever
-				// was marked before the failure.
-				postLoad();
 				/* Release the document if it was loaded for zero purpose... */
 				releaseDocument();
 				m_postLoadElements = null;
@@ -466,8 +466,8 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.unified
 							string cqn = DSUtils.PathConversion.packagePathToQualifiedName(path, ref projRelPath, out isSrcDiagram);
 							if (cqn.Length > 0)
 							{
-								// The "lib"/"src" choice follows isSrcDiagram inverted, as the
-								// call passes it.
+								// isSrcDiagram receives packagePathToQualifiedName's isLibrary flag, so
+								// true gives "lib", as in buildProjectPUIN below.
 								_uid = UniqueNameUtil.buildPackagePUIN(projRelPath, cqn, isSrcDiagram ? "lib" : "src");
 							}
 							else
