@@ -57,7 +57,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.unified
 
         /// <summary>
         /// Writes the whole diagram into the document and saves it. Any failure is logged and
-        /// swallowed, so the caller is not told whether the file was written.
+        /// rethrown, so the caller is told when the file was not written.
         /// </summary>
         public void SaveDiagram()
         {
@@ -87,6 +87,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.unified
             catch (Exception e)
             {
                 GlobalLog.Instance.TraceException("DSModel/DiagramSaver", this, e);
+                throw;
             }
             finally
             {
