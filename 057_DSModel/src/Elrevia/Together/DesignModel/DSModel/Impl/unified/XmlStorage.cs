@@ -156,8 +156,8 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.unified
 			try
 			{
             // The proxy is looked up again by file name at save time, not taken from the cached
-            // field. Any exception, including an unloaded document, is swallowed, so true can be
-            // returned even when nothing was written.
+            // field. Any exception, including an unloaded document, is caught and false is
+            // returned.
             FileProxy fp = FileRegistry.Instance.getFileProxy(_fileName);
             TextWriter writer = null;
             try
@@ -181,7 +181,9 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.unified
 			}
 			}
 			catch(Exception)
-			{}
+			{
+				retVal = false;
+			}
 			return retVal;
 		}
 
