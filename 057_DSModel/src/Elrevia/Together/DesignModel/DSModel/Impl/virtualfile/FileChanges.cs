@@ -89,9 +89,10 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.virtualfile
 			m_aModifiedDataFiles.Remove(proxy);
 			// A file created and deleted before the next Clear cancels out and is never reported
 			// as deleted.
-			if (m_aNewDataFiles.Contains(proxy))
+			if (m_aNewDataFiles.Contains(proxy) || m_aNewFromFsDataFiles.Contains(proxy))
 			{
 				m_aNewDataFiles.Remove(proxy);
+				m_aNewFromFsDataFiles.Remove(proxy);
 			}
 			else
 			{
