@@ -520,8 +520,8 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.virtualfile {
 			// Throws a NullReferenceException if BeginWrite did not start a buffer.
 			setContent(writeBuffer.ToString());
 			writeBuffer = null;
-			// Notifications are re-enabled afterwards only if they were already disabled when this
-			// method started.
+			// Notifications are re-enabled afterwards only if they were not already disabled when
+			// this method started.
 			bool notificationListenerIsDisable = NotificationListener.Instance.isProtected(FilePath);
 			try {
 				if (!isModelChangedNotification()) {
@@ -531,7 +531,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.virtualfile {
 				}
 			}
 			finally {
-                if (notificationListenerIsDisable) {
+                if (!notificationListenerIsDisable) {
 					NotificationListener.Instance.removeProtected(FilePath);
 				}
 			}
