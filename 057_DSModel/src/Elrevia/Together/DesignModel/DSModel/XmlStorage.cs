@@ -29,6 +29,8 @@ namespace Elrevia.Together.DesignModel.DSModel
 					m_XMLDocument.Load(m_fileName);
 				}
 				catch(XmlException xe) {}
+				catch(FileNotFoundException fnfe) {}
+				catch(DirectoryNotFoundException dnfe) {}
 			}
 			else
 				createXmlFile();
