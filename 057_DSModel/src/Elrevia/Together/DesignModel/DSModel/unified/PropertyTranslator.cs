@@ -376,7 +376,7 @@ namespace Elrevia.Together.DesignModel.DSModel.unified
 					string[] result = new string[]{inName, inValue};
 					// Unknown kinds and null are passed through unchanged; a null key would make
 					// the Hashtable lookup throw.
-					string mappedValue = (string)mapExternalize[inValue];
+					string mappedValue = (inValue == null) ? null : (string)mapExternalize[inValue];
 
 					if (mappedValue != null)
 						{
