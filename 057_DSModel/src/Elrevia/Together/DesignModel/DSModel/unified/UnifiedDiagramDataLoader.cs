@@ -116,9 +116,10 @@ namespace Elrevia.Together.DesignModel.DSModel.unified
 
 			LoadDiagramProperties();
 			LoadDiagramNodes();
-			// Throws when getViewNode returns null, because LoadDiagramContent reads its children
-			// without a check.
-			LoadDiagramContent(getViewNode());
+			// Without a view node there are no references to load.
+			XmlNode view = getViewNode();
+			if (view != null)
+				LoadDiagramContent(view);
 			}
 
 		private void LoadDiagramProperties()
