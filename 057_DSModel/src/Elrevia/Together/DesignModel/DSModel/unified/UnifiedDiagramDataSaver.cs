@@ -84,14 +84,14 @@ namespace Elrevia.Together.DesignModel.DSModel.unified
 			try{
 			trace(">>> ENTER DIAGRAM SAVE: "+XMLDocument.BaseURI);
 			// Clears the existing document, so every save rewrites the whole content. Any
-			// exception is swallowed, and a failed save leaves no sign.
+			// exception is passed on to the caller.
 			getXmlDocument().DocumentElement.RemoveAll();
 			XmlNode viewParentNode = getViewParentNode();
 			CreateView(viewParentNode);
 			CreateLinkNodes(viewParentNode);
 			Save();
 			trace("<<< EXIT DIAGRAM SAVE: "+XMLDocument.BaseURI);
-			}catch(Exception){}
+			}catch(Exception){throw;}
 			}
 
 		private XmlNode getViewParentNode()
@@ -246,9 +246,9 @@ namespace Elrevia.Together.DesignModel.DSModel.unified
 					{
 					IDSDiagramElement childElement = linkNode.getChildElementAt(i);
 					trace("createLinkNode: link has child "+childElement.FQName);
-					// Children of a link without participants produce nothing, because node
-					// writing happens only in CreateDiagramNode.
-					createLinkNode(newDiagramNode, childElement);
+					// Children of a link without participants are written as nodes by
+					// CreateDiagramNode.
+					CreateDiagramNode(newDiagramNode, childElement);
 					}
 				}
 			return nParticipants;
