@@ -54,10 +54,10 @@ internal abstract class ReferenceRewriter {
         if (cachedQName != qname) {
             cachedQName = qname;
             qnameToken = ":" + qname + ":";
-            // qname is spliced into the pattern unescaped, so dots and other regex characters in
-            // it act as pattern syntax.
-            String pRelationAndCrossRef = relationPrefix + qname + relationSuffix;
-            String pPackageRef = packagePrefix + qname + packageSuffix;
+            // qname is escaped before it is spliced into the pattern, so dots and other regex
+            // characters in it match literally.
+            String pRelationAndCrossRef = relationPrefix + Regex.Escape(qname) + relationSuffix;
+            String pPackageRef = packagePrefix + Regex.Escape(qname) + packageSuffix;
             String patternString = "((" + pRelationAndCrossRef + ")|(" + pPackageRef + "))";
         
             referencePattern = new Regex (patternString, RegexOptions.Multiline | RegexOptions.Compiled | RegexOptions.CultureInvariant);
@@ -101,7 +101,7 @@ internal abstract class ReferenceRewriter {
             outStream.Write(buffer.ToString());
         }
         catch (IOException) {
-            return;
+            throw;
         }
         finally {
             if (outStream != null) {
