@@ -125,15 +125,15 @@ internal class StoredDiagram : DiagramElementBase, IDSDiagram, IDSElement
         this.FileName = newName;
         string virtualFileName = FilesAndDiagrams.GetDiagramDataFile(this);
         string fileName = Path.GetFileName(virtualFileName);
-        // An existing target still lets the move below run, but the result is reported as failure
-        // and the name is rolled back.
+        // An existing target skips the move below; the result is reported as failure and the name
+        // is rolled back.
         if (File.Exists(virtualFileName))
         {
             renamed = false;
         }
         try
         {
-            if (File.Exists(oldDataFile))
+            if (renamed && File.Exists(oldDataFile))
             {
                 try
                 {
