@@ -267,7 +267,7 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Properties.Inp
 
                 // set type
                 if (changeType && entity.setPropertyValue("$typeName",
-                    testField.Type.GetText()) == null)
+                    testField.Type.GetText(), template) == null)
                 {
                     return false;
                 }
@@ -276,7 +276,7 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Properties.Inp
                 if (testField.InitialValue != null)
                 {
                     if (entity.setPropertyValue("$InitialValue",
-                        testField.InitialValue.GetText()) == null)
+                        testField.InitialValue.GetText(), template) == null)
                     {
                         return false;
                     }
@@ -288,7 +288,7 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Properties.Inp
                     if (changeType && (detail == DiagramDetail.Design ||
                         detail == DiagramDetail.Implementation))
                     {
-                        entity.setPropertyValue("$InitialValue", "");
+                        entity.setPropertyValue("$InitialValue", "", template);
                     }
                 }
 
