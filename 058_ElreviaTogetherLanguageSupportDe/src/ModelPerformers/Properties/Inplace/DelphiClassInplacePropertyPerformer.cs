@@ -84,7 +84,7 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Properties.Inp
                 }
                 propValue = InplaceUtils.CutStereotype(propValue);
             }
-            // Visibility is cut but never checked or set here, so it has no effect on the class.
+            // Visibility is cut but not checked here; SetValue stores it.
             string visibility = GetVisibility(propValue);
             if (visibility != null)
             {
@@ -120,7 +120,11 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Properties.Inp
             string visibility = GetVisibility(propValue);
             if (visibility != null)
             {
-                // The visibility found in the text is dropped, not stored.
+                // The visibility found in the text is stored on the entity.
+                if (entity.setPropertyValue("@visibility", visibility, template) == null)
+                {
+                    return null;
+                }
                 propValue = CutVisibility(propValue);
 
             }
