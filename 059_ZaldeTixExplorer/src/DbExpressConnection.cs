@@ -211,17 +211,17 @@ namespace ZaldeTix.Explorer
             int tempHandle;
             int ret = 0;
 
-            // The driver is loaded once per object. The handle is stored before ret is checked, so
-            // it is kept even when InitDriver reports failure.
+            // The driver is loaded once per object. The handle is stored only after InitDriver
+            // reports success, so a failed init is tried again on the next call.
             if (m_nIsqlDriver < 0)
             {
                 // Init driver
                 ret = DbExpressAccess.InitDriver(m_DriverName, m_DbxLibary, m_entryPoint, m_vendorLib, m_resFile, &tempHandle);
-                m_nIsqlDriver = tempHandle;
                 if (ret != 0)
                 {
                     throw new BdpException(BdpResources.GetString("DbxInitFailed"));
                 }
+                m_nIsqlDriver = tempHandle;
             }
 
             if (m_nIsqlConn < 0)
@@ -300,19 +300,19 @@ namespace ZaldeTix.Explorer
         /// Receives the text after "name=" and cuts it at the ';' that ends the value. A ';' counts
         /// as part of the value when no '=' follows it before the next ';'. Example:
         /// "x;y;UserName=u" gives endPos 1, the loop moves it to 3 and stops at '=', so the result
-        /// is "x;y". When no '=' is left at all, the whole remainder is returned as it is.
+        /// is "x;y". When no '=' is left at all, the whole remainder is returned without a trailing ';'.
         /// </summary>
         string parseConnOption(string subStr)
         {
             int endPos = subStr.IndexOf(";");
-            if (endPos > 0)
+            if (endPos >= 0)
             {
                 // Check to see if any '=' chars remain, after removing 
                 // this ';' splitting character
                 if (subStr.IndexOf("=") < 0)
                 {
-                    // return unmodified, if a value has a ';' char inside it.
-                    return subStr;
+                    // return without a trailing ';', if a value has a ';' char inside it.
+                    return subStr.EndsWith(";") ? subStr.Substring(0, subStr.Length - 1) : subStr;
                 }
                 int subIndx = endPos + 1;
                 // If the declared length ended before a terminating ';'
@@ -400,9 +400,8 @@ namespace ZaldeTix.Explorer
             option = getOption("QualifyNames", options);
             if (option != null)
             {
-                // Only the key's presence matters here. Any value, even "False", turns qualifying
-                // on.
-                m_QualifyObjectNames = true;
+                // Any value other than "False", in any case, turns qualifying on.
+                m_QualifyObjectNames = String.Compare(option.Trim(), "False", true) != 0;
             }
 
             option = getOption("ErrorResFile", options);
@@ -464,9 +463,8 @@ namespace ZaldeTix.Explorer
             }
             if (ret == 0)
             {
-                // Passes an empty host name, so Connect sets no hostname option for the new
-                // database.
-                ret = Connect(m_DriverName, m_DbxLibary, m_entryPoint, m_vendorLib, database, userName, passWord, "", m_resFile);
+                // Passes the stored host name, so the new database is on the same host.
+                ret = Connect(m_DriverName, m_DbxLibary, m_entryPoint, m_vendorLib, database, userName, passWord, m_hostName, m_resFile);
             }
             return ret;
         }
@@ -677,15 +675,10 @@ namespace ZaldeTix.Explorer
             int trnid;
             int ret = DbExpressAccess.ISQLConnection_beginTransaction(m_nIsqlConn, ilTransID, Isolation, &trnid);
 
-            // The result is 0 whether or not the driver started a transaction. On failure the
-            // previous transaction handle is kept.
+            // The driver result is returned. On failure the previous transaction handle is kept.
             if (ret == 0)
             {
                 m_nTransHandle = trnid;
-            }
-            else
-            {
-                ret = 0;
             }
             return ret;
         }
