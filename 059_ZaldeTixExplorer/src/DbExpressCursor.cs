@@ -73,7 +73,7 @@ namespace ZaldeTix.Explorer
 		    int iCursorID = -1;
 
         int lRetCode = DbExpressAccess.ISQLCommand_getNextCursor(m_objCommand.CommandHandle, &iCursorID) ;
-		    if (lRetCode == 0 &&  m_cursorID >= 0)
+		    if (lRetCode == 0 &&  iCursorID >= 0)
 		    { 
 			    DbExpressCursor cur = new DbExpressCursor(m_objCommand, iCursorID) ;
 			    // The new handle is added as an int, while Execute adds cursor objects, so Cursors
@@ -112,6 +112,7 @@ namespace ZaldeTix.Explorer
 				    // Releasing a plain statement's cursor also closes its command and frees its
 				    // parameter buffers.
 				    m_objCommand.Close() ;
+				    GC.SuppressFinalize(this) ;
 			    }
 		    }
 
