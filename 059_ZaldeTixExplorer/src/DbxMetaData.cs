@@ -217,6 +217,7 @@ namespace ZaldeTix.Explorer
 						Value = caseSensitive;
 						break;
 
+					case MetaDataProps.IdentifierDelimiter:
 					case MetaDataProps.QuoteCharacter:
 						Value = m_quoteCharacter;
 						break;
