@@ -57,9 +57,9 @@ namespace ZaldeTix.Explorer
         public static extern int ISQLConnection_rollback(int iConnHandle, int iTransId, int TranID);
         [DllImport("bdpdbx25.dll", EntryPoint="ISQLConnection_getSQLCommand")]
         public static extern unsafe int ISQLConnection_getSQLCommand(int iConnHandle, int* piCommandHandle);
-        [DllImport("bdpdbx25.dll", CharSet=CharSet.Unicode, EntryPoint="ISQLCursor_getErrorMessage")]
+        [DllImport("bdpdbx25.dll", CharSet=CharSet.Unicode, EntryPoint="ISQLConnection_getErrorMessage")]
         public static extern int ISQLConnection_getErrorMessage(int iHandle, StringBuilder pError);
-        [DllImport("bdpdbx25.dll", EntryPoint="ISQLCursor_getErrorMessageLen")]
+        [DllImport("bdpdbx25.dll", EntryPoint="ISQLConnection_getErrorMessageLen")]
         public static extern unsafe int ISQLConnection_getErrorMessageLen(int iHandle, short* puErrorLen);
         [DllImport("bdpdbx25.dll", CharSet=CharSet.Unicode, EntryPoint="ISQLConnection_getStringOption")]
         public static extern unsafe int ISQLConnection_getStringOption(int iConnHandle, int eOption, StringBuilder Value, int iMaxLength, short* piLength);
