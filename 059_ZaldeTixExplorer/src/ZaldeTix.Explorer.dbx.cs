@@ -206,7 +206,7 @@ namespace ZaldeTix.Explorer {
 							if (szVal == "")
 								oValue = Convert.ToDecimal(0);
 							else
-								oValue = Convert.ToDecimal(szVal);
+								oValue = Convert.ToDecimal(szVal, System.Globalization.CultureInfo.InvariantCulture);
 							IsNull = 0;
 						}
 						break;
