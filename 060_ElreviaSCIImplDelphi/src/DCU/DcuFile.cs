@@ -427,9 +427,10 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
 
 		object com.elrevia.tg.sci.SciObject.getUserProperty(object key)
 		{
-			// UserData is always null here, so getting or setting a user property throws a null
-			// reference exception.
-			return this.AsSciObject.UserData[key];
+			// UserData is always null here, so getting a user property yields null, while setting
+			// one throws a null reference exception.
+			SciUserData userData = this.AsSciObject.UserData;
+			return userData == null ? null : userData[key];
 		}
 
 		com.elrevia.tg.sci.SciObject com.elrevia.tg.sci.SciObject.replace(com.elrevia.tg.sci.SciObject newObject)
