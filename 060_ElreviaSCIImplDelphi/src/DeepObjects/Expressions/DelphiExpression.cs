@@ -700,9 +700,12 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
     /// </summary>
     /// <see>com.elrevia.tg.sci.SciObject.getUserProperty</see>
     System.Object com.elrevia.tg.sci.SciObject.getUserProperty(System.Object key) {
-      // UserData is always null here, so reading or writing a user property through the Java-style
-      // interface fails with a null dereference.
-      return (System.Object)this.AsSciObject.UserData[key];
+      // UserData is always null here, so reading a user property through the Java-style interface
+      // yields null, while writing one fails with a null dereference.
+      SciUserData userData = this.AsSciObject.UserData;
+      if (userData==null)
+        return null;
+      return (System.Object)userData[key];
     }
 
     /// <summary>
