@@ -38,11 +38,10 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 		{
 			get{
 				// A flag passed in from the parser wins; otherwise the answer is worked out once
-				// and kept as false.
+				// and kept.
 				if (isPropertyAccess) return true;
 				if (isPropertyCalulated) return false;
-				// The flag is set before the check, so a later read returns false even when this
-				// read returned true.
+				// The flag is set before the check; a true answer is kept in isPropertyAccess.
 				isPropertyCalulated = true;
 				SciExpression expr = ImplUtils.GetNthExpression(AsSciExpression.Operands, 0);
 				if (null == expr) return false;
@@ -52,7 +51,8 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 					if (element == null) return false;
 					// Only a target that resolves to a property counts as property access; any
 					// other form is reported as not a property.
-					return (element.Kind == SciElementKind.Property);
+					isPropertyAccess = (element.Kind == SciElementKind.Property);
+					return isPropertyAccess;
 				}
 				return false;// We don't know what it is..
 			}
