@@ -34,14 +34,14 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 			{
 				if (null == parametersList)
 				{
+					SciExpression function = AsSciFunctionCallExpression.Function;
 					// A right part that is itself a call supplies its own argument list. Otherwise
 					// the call forwards the containing function's parameters, as a bare inherited
 					// call does.
 					if (null != rightPartExpression && rightPartExpression is SciFunctionCallExpression)
 					{
 						// This relies on rightPartExpression having been built by the Function
-						// getter; if ParameterList is read first, the field is still null and the
-						// containing function's parameters are used.
+						// getter, which is run above before the field is read.
 						parametersList = (rightPartExpression as SciFunctionCallExpression).ParameterList;
 					}
 					else
