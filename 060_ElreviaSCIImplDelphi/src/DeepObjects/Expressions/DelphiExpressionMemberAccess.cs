@@ -37,6 +37,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 		{
 		    this.targetExpressionNode  = targetExpressionNode;
 		    this.indicesExpressionNode = indicesExpressionNode;
+		    this.memberExpressionNode  = indicesExpressionNode;
 		}
 
 	    #region SciMemberAccessExpression Members
