@@ -15,7 +15,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 	internal class DelphiExpressionNew : DelphiExpressionBase, SciNewExpression, com.elrevia.tg.sci.SciNewExpression
 	{
 	    /// <summary>
-	    /// isArray is never set to true here, so IsArray always reports false.
+	    /// isArray is set to true by the array-element-type constructor.
 	    /// </summary>
 	    private bool                        isArray = false;
 	    private IDelphiSymType              arrayElementType;
@@ -33,6 +33,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
         : base(node, context)
 	    {
             this.arrayElementType      = arrayElementType;
+            this.isArray               = true;
             this.paramNode             = paramNode;
             this._kind                 = SciExpressionKind.NewArray;
 	    }
