@@ -153,14 +153,14 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements {
       SciParameter p = AsSciCatchBlockStatement.Parameter;
       if (p != null) {
         SciType t = ((SciVariable)p).Type;
-        // Only the type reference matching referencedElement is reported, yet the base call visits
-        // everything, not just matches.
+        // Only the type reference matching referencedElement is reported, and the body's
+        // references go through the same filter.
         SciElement element = ((SciReference)t).ReferencedElement;
         if (element == referencedElement) {
           visitor((SciReference)t);
         }
       }
-      base.VisitReferences(visitor);
+      base.VisitReferences(new VisitorReferenceFilter(visitor, referencedElement).OnReference);
     }
 
     #endregion
