@@ -84,7 +84,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 
 		public override void VisitExpressions(SciExpressionVisitor visitor)
 		{
-			VisitorWithCheck.VisitExpressions(AsSciParametrizedStatement.ParameterObject as SciExpressionList, visitor);
+			VisitorWithCheck.Accept(AsSciParametrizedStatement.ParameterObject as SciExpression, visitor);
 
 			VisitorWithCheck.VisitExpressions(AsSciParametrizedStatement.BodyStatement, visitor);
 		}
