@@ -109,18 +109,20 @@ namespace Elrevia.SCI.Impl.Delphi
             {
                 SciClass c = stack.Pop();
                 if (c == this) return false;
-                // Ancestors already pushed are not expanded again, which bounds the walk on shared
+                // Ancestors already expanded are not expanded again, which bounds the walk on shared
                 // ancestors.
                 if (!safe_classes.Contains(c))
+                {
+                    safe_classes.Add(c);
                     foreach(SciInheritance parent in c.Inheritances)
                     {
                         SciClass parentref = parent.ReferencedElement as SciClass;
                         if (parentref != null)
                         {
                             stack.Push(parentref);
-                            safe_classes.Add(parentref);
                         }
                     }
+                }
             }
 
             return base.CanPasteInheritance(obj, anchor, before, isImplements);
