@@ -467,12 +467,12 @@ namespace Elrevia.SCI.Impl.Delphi
         {
           string methodName = br.Node.NameOf(m.name);
           // The prefix is taken before the base rename, and it has no trailing dot. Any
-          // implementation whose name starts with it case-insensitively gets the new name spliced
-          // in front of the remainder, for example prefix "TA", "TA.Run" with new name "TB" gives
-          // "TB.Run".
-          if (String.Compare(methodName, 0, prefix, 0, prefix.Length, true) == 0)
+          // implementation whose name starts with it plus "." case-insensitively gets its last
+          // class segment replaced by the new name, for example prefix "TA", "TA.Run" with new
+          // name "TB" gives "TB.Run".
+          if (String.Compare(methodName, 0, prefix + ".", 0, prefix.Length + 1, true) == 0)
           {
-            methodName = new_name + methodName.Substring(prefix.Length);
+            methodName = prefix.Substring(0, prefix.Length - oldName.Length) + new_name + methodName.Substring(prefix.Length);
             file.project.Helper.Write.SetName(ph.Convert(m), methodName, fu);
           }
         }
@@ -654,8 +654,11 @@ namespace Elrevia.SCI.Impl.Delphi
         }
 
         // now synchronize all reference pointers!
-        new ReferenceUpdater().SynchronizeReferences(copy, toPaste); 
-        toPaste.FixAdded();
+        if (toPaste != null)
+        {
+          new ReferenceUpdater().SynchronizeReferences(copy, toPaste); 
+          toPaste.FixAdded();
+        }
         return toPaste;
       }
       else
