@@ -188,14 +188,14 @@ namespace Elrevia.SCI.Impl.Delphi
         }
 
         /// <summary>
-        /// Unlike TransformToFunction, the node is cast straight to MethodNode without unwrapping
-        /// the FakeNode.
+        /// Like TransformToFunction, the FakeNode is unwrapped before the inner node is cast to
+        /// MethodNode.
         /// </summary>
         void IProcFuncTransformable.TransformToProcedure() 
         {
             using(IFileUpdater fu = file.GetUpdater())
             {
-                MethodNode n = (MethodNode)fu.Get(this);
+                MethodNode n = (MethodNode)((FakeNode)NewParserHelper.Convert(fu.Get(this))).innerNode;
                 NewNodeHelper.TransformHeading(n, "procedure", null, fu);
                 fu.AddToAdjustList(this);
                 FixChanged();
