@@ -418,9 +418,16 @@ namespace Elrevia.SCI.Impl.Delphi
 							break;
 						}
 				}
-				// Runs at most twice: once for the first uses list and once for the implementation
-				// list. The list is a left-nested chain of comma nodes, so it is walked from the
-				// right and invalid entries are skipped.
+				// Runs at most twice: the implementation list is walked before the interface list,
+				// so that the final reverse puts the interface entries first. Each list is a
+				// left-nested chain of comma nodes, so it is walked from the right and invalid
+				// entries are skipped.
+				if (i_uses != null)
+				{
+					Elrevia.Delphi.Node first_uses = cf_uses;
+					cf_uses = i_uses;
+					i_uses = first_uses;
+				}
 				for (int counter = 0; counter < 2 && cf_uses != null; cf_uses = i_uses, counter++)
 				{
 					while (cf_uses.kind == Kind.Comma)
@@ -620,6 +627,8 @@ namespace Elrevia.SCI.Impl.Delphi
 				Elrevia.Delphi.Node node = NewParserHelper.Convert(o);
 				// This is an iterator, so the node is converted only when enumeration starts, not
 				// when the method is called.
+				if (node.GenericParms == null)
+					yield break;
 				foreach (Elrevia.Delphi.Node param in (IEnumerable)node.GenericParms)
 					yield return NewParserHelper.Convert(param);
 			}
@@ -678,8 +687,9 @@ namespace Elrevia.SCI.Impl.Delphi
 						PropertyNode prop = (PropertyNode)node;
 						// A property that declares add or remove specifiers is reported as an
 						// event, not as a property.
-						if (prop.specifiers.addIdent != null
-							|| prop.specifiers.removeIdent != null)
+						if (prop.specifiers != null
+							&& (prop.specifiers.addIdent != null
+							|| prop.specifiers.removeIdent != null))
 							return SciElementKind.Event;
 						return SciElementKind.Property;
 
