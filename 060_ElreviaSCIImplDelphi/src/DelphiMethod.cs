@@ -664,10 +664,9 @@ using Elrevia.Delphi;
           MethodNode method = (MethodNode) NewParserHelper.Convert(upd.Get(this));
           int sig_start = method.returnType.returnType.startLoc;
           int sig_end = method.returnType.returnType.endLoc;
-          // The new return-type text is spliced from the declaration after the reference was
-          // replaced, but nd still holds pre-replace offsets, so the tail slice starts at
-          // nd.endLoc of the old text; e.g. type "TList<TFoo>" with "TFoo" renamed to "TBar"
-          // yields "TList<TBar>" only when the old and new names have equal length.
+          // The new return-type text is spliced from the declaration's text with the reference
+          // swapped for newName; the updater applies its replaces only when it is disposed, so
+          // text, nd and the signature offsets all belong to the text before the rename.
           string new_signature = text.Substring(sig_start, nd.startLoc - sig_start) + newName + text.Substring(nd.endLoc, sig_end - nd.endLoc);
           MethodNode impl = GetImplementation();
           if (impl != null)
@@ -1014,7 +1013,7 @@ using Elrevia.Delphi;
             if (impl.parms == null || impl == nd || impl.parms.kind == Node.Kind.Unknown) //Inner function vs empty params.
               return;
             string src = obj.GetTextToPaste(SciElementKind.Other);
-            INode destinationNode = upd.Get(Owner);
+            INode destinationNode = (INode)NewParserHelper.Convert(impl);
             INode anchor = null;
             if (pos >= 0) {
               IEnumerable parms = File.Helper.ChildPerformer.Parameters(destinationNode);
