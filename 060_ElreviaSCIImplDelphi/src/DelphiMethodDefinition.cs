@@ -226,7 +226,10 @@ namespace Elrevia.SCI.Impl.Delphi
                 // Only the first namespace declaration in the file is used; null if none exists.
                 foreach (SciObject obj in ((Elrevia.SCI.SciScope)this.file).DeclaredElements)
                     if (obj is SciNamespaceDeclaration)
-                        return GetMember(DefinitionNode, (SciNamespaceDeclaration)obj);
+                    {
+                        MethodNode node = DefinitionNode;
+                        return node == null ? null : GetMember(node, (SciNamespaceDeclaration)obj);
+                    }
                 return (Elrevia.SCI.SciMember)null;
             }
         }
