@@ -230,7 +230,7 @@ namespace Elrevia.SCI.Impl.Delphi
       {
         if( elem is SciClass )
         {
-          return cls;
+          return (SciClass)elem;
         }
           
       }
