@@ -216,7 +216,7 @@ namespace Elrevia.SCI.Impl.Delphi
                             // A new member is not generated when either accessor lives in a parent
                             // implementation or both files are generic platform files, unless
                             // forcePaste is set.
-                            if (srcAcc.inParentImplementation() || destAcc.inParentImplementation() || ((src.file.platformFile is DelphiGenericFactory.PlatformFileImpl) && (file.platformFile is DelphiGenericFactory.PlatformFileImpl)))
+                            if (srcAcc.inParentImplementation() || (destAcc != null && destAcc.inParentImplementation()) || ((src.file.platformFile is DelphiGenericFactory.PlatformFileImpl) && (file.platformFile is DelphiGenericFactory.PlatformFileImpl)))
                                 memberText = null;
                         }
                         if (memberText != null)
