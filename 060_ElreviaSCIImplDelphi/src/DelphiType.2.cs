@@ -347,8 +347,8 @@ namespace Elrevia.SCI.Impl.Delphi
 	internal abstract class DelphiInlineReferenceType : DelphiType
 	{
 		/// <summary>
-		/// Built lazily by ReferencedElement; GetQualifiedText reads it directly, so it expects
-		/// ReferencedElement to have been read first.
+		/// Built lazily by ReferencedElement; GetQualifiedText goes through ReferencedElement to
+		/// obtain it.
 		/// </summary>
 		internal SciElement cashed_class;
 
@@ -378,7 +378,7 @@ namespace Elrevia.SCI.Impl.Delphi
 			{
 				return replace_element;
 			}
-			return cashed_class.QualifiedName;
+			return ReferencedElement.QualifiedName;
 		}
 
 		public override SciElement ReferencedElement
