@@ -336,8 +336,8 @@ namespace Elrevia.SCI.Impl.Delphi
 		
 		public override string GetCanonicalText()
 		{
-			// Returns the text const rather than an empty string.
-			return "const";
+			// Returns an empty string.
+			return String.Empty;
 		}
 
 		public override string GetQualifiedText( String replace_element ) {
@@ -517,14 +517,13 @@ namespace Elrevia.SCI.Impl.Delphi
 				return NewResolver.Resolve( file.project,node,this );
 			}
 			set {
-				// This type is read-only through the reference API, even though
-				// CanSetReferencedElement returns true.
+				// This type is read-only through the reference API.
 				throw new NotSupportedException();
 			}
 		}
 
 		public override bool CanSetReferencedElement( SciElement element ) {
-			return true;
+			return false;
 		}
 		
 		public override string ReferenceText {
