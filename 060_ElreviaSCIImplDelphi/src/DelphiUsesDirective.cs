@@ -260,6 +260,7 @@ namespace Elrevia.SCI.Impl.Delphi
 					// For "Name in 'file'" only the unit name is replaced; the file part stays
 					// unchanged.
 					this.referenceText = value;
+					this.cashed_referenced_file = null;
 					Node node = this.DirectiveNode;
 					if (node.kind == Node.Kind.In)
 					{
