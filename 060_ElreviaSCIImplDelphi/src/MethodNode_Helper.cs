@@ -76,7 +76,7 @@ namespace Elrevia.SCI.Impl.Delphi
 					}
 					genericTypeList.Append(":>");
 				}
-				decl = ((Unresolved)aktHead).name + genericTypeList.ToString() + decl + ".";
+				decl = ((Unresolved)aktHead).name + genericTypeList.ToString() + "." + decl;
 			}
 			decl += ((Unresolved)impl).name;
 			return decl;
