@@ -54,6 +54,7 @@ namespace Elrevia.SCI.Impl.Delphi.ParserImpl {
 					if (c == 0xe3 && buf[i + 1] == 0x80 && buf[i + 2] == 0x80)
 					{
 						c = 0xd2;
+						i += 2;
 					}
 					else
 					{
