@@ -30,11 +30,7 @@ namespace Elrevia.Vcl.Design.AddConn
     /// </summary>
     public class TNewConnectionForm : Elrevia.Vcl.Forms.TForm
 	{
-        /// <summary>
-        /// Passed as the first argument to HelpCommand, where the other forms in this library pass
-        /// 1.
-        /// </summary>
-        private const int HELP_COMMAND = 258;
+        private const int HELP_CONTEXT = 1;
 
         public TButton HelpBtn;
         public TButton OKBtn;
@@ -48,7 +44,7 @@ namespace Elrevia.Vcl.Design.AddConn
 		public void HelpBtnClick(object Sender) 
         { 
             {
-                Elrevia.Vcl.Forms.Unit.Application.HelpCommand(HELP_COMMAND , (int)this.HelpContext);
+                Elrevia.Vcl.Forms.Unit.Application.HelpCommand(HELP_CONTEXT, (int)this.HelpContext);
             }
         }
 		/// <summary>
