@@ -219,12 +219,14 @@ namespace Elrevia.Vcl.Design.DBConnEd
   }
 
   /// <summary>
-  /// Saves the grid for the selected connection. This expects a selection, because ItemIndex is
-  /// used directly as an index.
+  /// Saves the grid for the selected connection. With no selection there is nothing to save, so
+  /// it returns at once.
   /// </summary>
   public void OKBtnClick (System.Object Sender) {
     System.String OldConnection;
 
+    if (ConnectionList.ItemIndex < 0)
+      return;
     FConnectionAdmin.ModifyConnection(ConnectionList.Items[ConnectionList.ItemIndex], ConnectionValues.Strings);
     OldConnection = SelectedConnection;
     if ((object)SQLConnection != null) {
