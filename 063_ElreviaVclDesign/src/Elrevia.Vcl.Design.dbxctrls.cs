@@ -512,10 +512,10 @@ namespace Elrevia.Vcl.Design
 			string result;
 			TSQLDataSet sd;
 			sd = Item as TSQLDataSet;
-			// cSqlCommandTypes is indexed one below the CommandType ordinal, so the array starts
-			// at the command type whose ordinal is 1. The `as` cast gives null for a
+			// cSqlCommandTypes is indexed by the CommandType ordinal, so the array starts
+			// at the command type whose ordinal is 0. The `as` cast gives null for a
 			// TCustomSQLDataSet item that is not a TSQLDataSet.
-			result = this.CaptionFor(Elrevia.Vcl.Design.Units.DbxCtrlsReg.cSqlCommandTypes[(int)(sd.CommandType) - 1], this.UniqueName(), "");
+			result = this.CaptionFor(Elrevia.Vcl.Design.Units.DbxCtrlsReg.cSqlCommandTypes[(int)(sd.CommandType)], this.UniqueName(), "");
 			return result;
 		}
 		
