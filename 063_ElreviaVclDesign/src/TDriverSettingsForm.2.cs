@@ -3,7 +3,7 @@ namespace Elrevia.Vcl.Design
     /// <summary>
     /// Driver settings dialog form; only its type is declared here.
     /// </summary>
-    public class TDriverSettingsForm : Elrevia.Vcl.TForm
+    public partial class TDriverSettingsForm : Elrevia.Vcl.TForm
     {
     }
 }
