@@ -169,11 +169,14 @@ namespace Elrevia.Vcl.Design
                 if ((NewIndex >= 0) && (NewIndex < this.DstList.Items.Count))
                 {
                     this.DstList.Items.BeginUpdate();
-                    // Swaps only the strings, not the attached objects, so objects stay at their
-                    // original positions.
+                    // Swaps the strings together with their attached objects, so each field keeps
+                    // its object.
                     string Source = this.DstList.Items.get_Strings(NewIndex);
+                    object SourceObject = this.DstList.Items.get_Objects(NewIndex);
                     this.DstList.Items.set_Strings(NewIndex, this.DstList.Items.get_Strings(FirstSelection));
+                    this.DstList.Items.set_Objects(NewIndex, this.DstList.Items.get_Objects(FirstSelection));
                     this.DstList.Items.set_Strings(FirstSelection, Source);
+                    this.DstList.Items.set_Objects(FirstSelection, SourceObject);
                     // Selection follows the moved item so repeated Up or Down clicks keep moving
                     // the same field.
                     this.SetItem(this.DstList, NewIndex);
