@@ -3,7 +3,7 @@ namespace Elrevia.Vcl.Design
     /// <summary>
     /// New connection dialog form; only its type is declared here.
     /// </summary>
-    public class TNewConnectionForm : Elrevia.Vcl.TForm
+    public partial class TNewConnectionForm : Elrevia.Vcl.TForm
     {
     }
 }
