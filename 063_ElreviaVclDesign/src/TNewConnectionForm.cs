@@ -39,8 +39,8 @@ namespace Elrevia.Vcl.Design
 
         public void HelpBtnClick(object Sender)
         {
-            // Uses a different help command from the other dialogs in this group.
-            Elrevia.Vcl.Units.Forms.Application.HelpCommand(0x102, this.HelpContext);
+            // Shows the help topic for this dialog's help context.
+            Elrevia.Vcl.Units.Forms.Application.HelpCommand(1, this.HelpContext);
         }
     }
 }
