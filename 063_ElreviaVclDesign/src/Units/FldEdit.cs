@@ -53,7 +53,7 @@ namespace Elrevia.Vcl.Design.Units
           string Name = DstList.Items.get_Strings(I);
           if (Remove)
           {
-            if (Name[0].ToString() == QuoteChar)
+            if (!string.IsNullOrEmpty(Name) && Name[0].ToString() == QuoteChar)
             {
               DstList.Items.set_Strings(I, Name.Substring(1, Math.Max(0, (Name == null ? 0 : Name.Length) - 2)));
             }
