@@ -33,7 +33,7 @@ namespace com.tormera.modules.impl.ocl
 		
 		private uk.ac.kent.cs.ocl20.synthesis.ModelImplementationAdapter myImplAdapter;
 
-		private static readonly System.String AnaliseFailMessage;
+		private static readonly System.String AnaliseFailMessage = "The expression could not be parsed.";
 
 		public ElreviaOCLProcessor() 
             : base(ModelAccess.getInstance())
