@@ -168,9 +168,9 @@ namespace com.tormera.modules.impl.ocl.gdmBridge
 				if( "Category_Link".Equals(metaInfo.TheMetaCategory) ){
 					openApi.Model.Elements.Entity toEntity ;
 					if( isReversed ){
-						toEntity = (openApi.Model.Elements.Entity)((openApi.Model.Elements.Link)propertyEntity).Source ;
+						toEntity = ((openApi.Model.Elements.Link)propertyEntity).Source as openApi.Model.Elements.Entity ;
 					}else{
-						toEntity = (openApi.Model.Elements.Entity)((openApi.Model.Elements.Link)propertyEntity).Destination ;
+						toEntity = ((openApi.Model.Elements.Link)propertyEntity).Destination as openApi.Model.Elements.Entity ;
 					}
 					if( toEntity != null){
 						return new LinkPropertyImpl( propertyEntity, toEntity, processor, isReversed ) ;
