@@ -94,10 +94,10 @@ namespace com.tormera.modules.impl.ocl.gdmBridge
     
 		public virtual bool OclModelElement_oclIsKindOf(System.Object o1,System.Object o2)
 		{
-			// True when o2's runtime type is the same as, or derives from, o1's runtime type.
+			// True when o1's runtime type is the same as, or derives from, o2's runtime type.
 			System.Type t1 = o1.GetType() ;
 			System.Type t2 = o2.GetType() ;
-			return t1.IsAssignableFrom( t2 ) ;
+			return t2.IsAssignableFrom( t1 ) ;
 		}
     
 		/// <summary>
