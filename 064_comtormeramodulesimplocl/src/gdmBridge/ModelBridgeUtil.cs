@@ -11,9 +11,9 @@ namespace com.tormera.modules.impl.ocl.gdmBridge
 		public const string STEREOTYPE_ENUMERATION = "enumeration";
 
 		/// <summary>
-		/// These are matched as exact strings, so "1" or "0..*" counts as multiple.
+		/// These are matched as exact strings, so "0..*" counts as multiple.
 		/// </summary>
-		private static readonly string[] UNITARY_MULTIPLICITIES = new string[]{ "0..1", "1..1" };
+		private static readonly string[] UNITARY_MULTIPLICITIES = new string[]{ "0..1", "1..1", "1" };
 		/// <summary> Returns true if the multiplicity is not multiple.
 		/// </summary>
 		/// <param name="multiplicity">The multiplicity definition.
