@@ -567,7 +567,7 @@ protected internal void set_Standalone([In] string Value) {
 protected internal void set_Version([In] string Value) {
 	if (CLRDocument.FirstChild is System.Xml.XmlDeclaration) {
 		System.Xml.XmlDeclaration xd = (System.Xml.XmlDeclaration) CLRDocument.FirstChild;
-		if (string.IsNullOrEmpty(xd.Value) && string.IsNullOrEmpty(xd.Standalone) && string.IsNullOrEmpty(xd.Encoding)) 
+		if (string.IsNullOrEmpty(Value) && string.IsNullOrEmpty(xd.Standalone) && string.IsNullOrEmpty(xd.Encoding)) 
 			CLRDocument.RemoveChild(CLRDocument.FirstChild);
  	} else if (!string.IsNullOrEmpty(Value)) 
 		CLRDocument.InsertBefore(CLRDocument.CreateXmlDeclaration(Value, "", ""), CLRDocument.FirstChild);
