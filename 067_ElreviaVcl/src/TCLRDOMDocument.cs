@@ -85,9 +85,13 @@ namespace Elrevia.Vcl
         
         protected internal IDOMDocumentType get_doctype()
         {
-            // Wraps the DocumentType even when it is null, so callers get a wrapper object rather
-            // than nil for a document without a DOCTYPE.
-            IDOMDocumentType result = new TCLRDOMDocumentType(CLRDocument.DocumentType);
+            // Wraps the DocumentType only when present, so callers get nil for a document without
+            // a DOCTYPE.
+            IDOMDocumentType result = null;
+            if (CLRDocument.DocumentType != null)
+            {
+                result = new TCLRDOMDocumentType(CLRDocument.DocumentType);
+            }
             return result;
         }
         
