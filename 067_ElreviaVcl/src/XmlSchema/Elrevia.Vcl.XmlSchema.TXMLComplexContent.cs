@@ -176,9 +176,15 @@ public class TXMLComplexContent : TXMLSchemaNode, IXMLComplexContent, IXMLNode, 
 		{
 			if (CompositorNode != null)
 			{
-				// Only a compositor attached to a parent's child list is removed; one without a
-				// parent node is just dropped from the cache.
-				if (CompositorNode.ParentNode != null)
+				// A group reference is removed from this node's children, leaving the referenced
+				// group as it is. Otherwise only a compositor attached to a parent's child list is
+				// removed; one without a parent node is just dropped from the cache.
+				if (FGroupRef != null)
+				{
+					ChildNodes.Remove(FGroupRef);
+					FGroupRef = null;
+				}
+				else if (CompositorNode.ParentNode != null)
 				{
 					CompositorNode.ParentNode.ChildNodes.Remove(CompositorNode);
 				}
