@@ -376,9 +376,9 @@ namespace Elrevia.Together.DiagramExtensions.Export.File
 			// longer side fits MAXIMUM_PIXEL. For example, a 20000x5000 diagram at slider 0 goes
 			// to 10000 at 1 and 5000 at 2. Setting scaleBar.Value raises ValueChanged, which
 			// unchecks autoscale and runs refreshPreview again.
-			while (Math.Max(newSize.Width, newSize.Height) > MAXIMUM_PIXEL)
+			while (Math.Max(newSize.Width, newSize.Height) > MAXIMUM_PIXEL && scaleBar.Value < scaleBar.Maximum)
 			{
-				scaleBar.Value = scaleBar.Value + scaleBar.TickFrequency;
+				scaleBar.Value = Math.Min(scaleBar.Maximum, scaleBar.Value + scaleBar.TickFrequency);
 				scale = (float)(1/Math.Pow(2, scaleBar.Value));
 				newSize = ZoomHelper.roundScale(size, scale);
 				alreadyShown = true;
@@ -595,7 +595,7 @@ namespace Elrevia.Together.DiagramExtensions.Export.File
 			// saveBt
 			// 
 			resources.ApplyResources(this.saveBt, "saveBt");
-			this.saveBt.DialogResult = System.Windows.Forms.DialogResult.OK;
+			this.saveBt.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.saveBt.Name = "saveBt";
 			this.saveBt.Click += new System.EventHandler(this.saveBt_Click);
 			// 
@@ -938,6 +938,7 @@ namespace Elrevia.Together.DiagramExtensions.Export.File
 				/// SAVE HERE
 				if (SaveAsDialog()) 
 				{
+					this.DialogResult = System.Windows.Forms.DialogResult.OK;
 					Close();
 				}
 			}
