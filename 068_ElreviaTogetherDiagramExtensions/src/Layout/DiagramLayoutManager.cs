@@ -195,6 +195,8 @@ namespace Elrevia.Together.DiagramExtensions.Layout
 
 		private void addEventsRecursively(IDiagramElement m_curEvent, LinkedHashtable m_continueHash, LinkedHashtable events)
 		{
+			object curCategory = events[m_curEvent];
+			events.Remove(m_curEvent);
 			foreach (IDiagramElement parent in getImmediateParents(m_curEvent))
 			{
 				// Only parents still pending are visited; a parent already moved or not part of
@@ -206,8 +208,7 @@ namespace Elrevia.Together.DiagramExtensions.Layout
 			}
 
 			// Add happens after the parents so they precede this element in the result.
-			m_continueHash.Add(m_curEvent, events[m_curEvent]);
-			events.Remove(m_curEvent);
+			m_continueHash.Add(m_curEvent, curCategory);
 		}
 		
 		protected virtual void elementsChangedInt(IDiagramEvent diagEvent)
