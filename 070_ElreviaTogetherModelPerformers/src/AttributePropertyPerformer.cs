@@ -224,8 +224,7 @@ namespace Elrevia.Together.ModelPerformers
 						bRetVal = true;
 						break;
 					case "TypeRefElement":
-						// Returns false even when the reference is changed, since bRetVal is never
-						// set in this case.
+						// Returns true only when the reference is changed.
 						int id = -1;
 						try
 						{
@@ -244,6 +243,7 @@ namespace Elrevia.Together.ModelPerformers
 								if (refSciElement != null && refSciElement is SciType)
 								{
 									((SCI.SciReference)field.Type).ReferencedElement = refSciElement;
+									bRetVal = true;
 								}
 							}
 						}
