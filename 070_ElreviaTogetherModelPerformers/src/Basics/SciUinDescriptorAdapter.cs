@@ -275,7 +275,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
 	public override Boolean Equals(Object another)
 	{
 		// Two descriptors are equal only when they have the same link flag, the very same element
-		// instance and equal metaclasses. The supplier and parent uin are not compared.
+		// and supplier instances and equal metaclasses. The parent uin is not compared.
 		Boolean bRes = another is SciUinDescriptorAdapter;
 		if (bRes)
 		{
@@ -285,6 +285,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
 			SciElement objAnother = (SciElement) ((SciUinDescriptorAdapter)another).getIdentityObject();
 
 			bRes &= Object.ReferenceEquals(objThis, objAnother);
+			bRes &= Object.ReferenceEquals(supplierInstance, ((SciUinDescriptorAdapter)another).supplierInstance);
             bRes &= getMetaclass().Equals(((SciUinDescriptorAdapter)another).getMetaclass());
 		}
 		return bRes;
