@@ -2023,7 +2023,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
                         }
                         else
                         {
-                            newLinkSpecifiers.Add(entity);
+                            newLinkSpecifiers.Add(MakeDestinationSpecifier(((SciElement)newLinkClass).QualifiedName, null));
                         }
                     }
                 }
@@ -2774,7 +2774,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
                     newAlias.NamespaceOrTypeName = namespace_;
 
                     SciAliasDirective newAlias_ = file.Paste(newAlias, null, false) as SciAliasDirective;
-                    if (newAlias_ != null)
+                    if (newAlias_ == null)
                     {
                         result = false;
                     }
@@ -2802,7 +2802,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
                     newUsesDir.Text = namespace_;
 
                     SciUsesDirective scidir = file.Paste(newUsesDir, null, false) as SciUsesDirective;
-                    if (scidir != null)
+                    if (scidir == null)
                     {
                         result = false;
                     }
@@ -2813,7 +2813,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
                     newUsingDir.ReferenceText = namespace_;
 
                     SciUsingDirective scidir = file.Paste(newUsingDir, null, false) as SciUsingDirective;
-                    if (scidir != null)
+                    if (scidir == null)
                     {
                         result = false;
                     }
