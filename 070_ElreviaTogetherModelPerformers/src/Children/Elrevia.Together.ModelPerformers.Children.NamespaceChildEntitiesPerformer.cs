@@ -40,8 +40,8 @@ namespace Elrevia.Together.ModelPerformers.Children {
     protected override void DetectDesignDependencies(Entity entity, Hashset undSet, LinksFan links, bool onlyNew) {
       IDSDiagram defaultDiagram = GetDiagramPerformer(entity);
       if (defaultDiagram == null) return;
-      // A "Dependency Link" is accepted only if its source is the default diagram itself and it
-      // has a destination.
+      // A "Dependency Link" is accepted if it has both ends and leaves this diagram or a package;
+      // one leaving a class belongs to that class (SciChildEntitiesPerformer).
       foreach (IDSDiagramElement diaEl in defaultDiagram.GetChildElements()) {
         String metaclass = diaEl.getProperty("$metaclass");
         if ("Dependency Link".Equals(metaclass)) {
@@ -49,7 +49,7 @@ namespace Elrevia.Together.ModelPerformers.Children {
           this.ResolveLinkParticipants(diaEl);
           string source = diaEl.getSource();
           string dest = diaEl.getDestination();
-          if (source == defaultDiagram.Uid && source != null && dest != null) {
+          if (source != null && dest != null && (source == defaultDiagram.Uid || DesignModelAccess.Model.FindByUid(source) is IDSPackage)) {
             undSet.Add(new DesignUniqueNameDescriptorAdapter(diaEl));
           }
         }
