@@ -96,6 +96,7 @@ namespace Elrevia.Together.ModelPerformers.Children
 
 				if (!((srcN == null) || (dstN == null) || links.isConnected(srcN.getUniqueName().getUin(), dstN.getUniqueName().getUin())))
 				{
+					links.addLink(srcN.getUniqueName().getUin(), dstN.getUniqueName().getUin());
 					UniqueNameDescriptor undLink = SciUinDescriptorAdapter.CreateAutodependencyUNDescriptor();
 					// The cache ties the generated uin to the member that caused it, so binding
 					// can later find the source element; the return type records the method, a
@@ -117,6 +118,7 @@ namespace Elrevia.Together.ModelPerformers.Children
 					Entity dstN = SciHelperAccess.SciHelper.FindModelNode(dst) as Entity;
 					if (!((srcN == null) || (dstN == null) || links.isConnected(srcN.getUniqueName().getUin(), dstN.getUniqueName().getUin())))
 					{
+						links.addLink(srcN.getUniqueName().getUin(), dstN.getUniqueName().getUin());
 						UniqueNameDescriptor undLink = SciUinDescriptorAdapter.CreateAutodependencyUNDescriptor();
 						AutodependencyCache.putAutodependency(undLink.getUin(), child, scmOperation.ContainingClass, paramType.ReferencedElement);
 						undSet.Add(undLink);
