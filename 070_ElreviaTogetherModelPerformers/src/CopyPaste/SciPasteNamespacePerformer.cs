@@ -423,11 +423,11 @@ namespace Elrevia.Together.ModelPerformers.CopyPaste
             string npsrcuin = newpacekEntity.getPropertyValue("$name");
             string npac = newParent.getPropertyValue("$Package");
 
-            // Project name and package value go into the pattern unescaped, so any regex
-            // metacharacters in them are read as pattern syntax.
-            string pat = "(?<prefix>(.*:src:))" + psrcuin + ":(?<namespacePart>(" + pac + "))(?<suffix>(.*))";
             try
             {
+                // Project name and package value are escaped, so they are matched literally, and
+                // the package must end at a non-word character.
+                string pat = "(?<prefix>(.*:src:))" + Regex.Escape(psrcuin) + ":(?<namespacePart>(" + Regex.Escape(pac) + "))(?!\\w)(?<suffix>(.*))";
                 Regex reg = new Regex(pat);
                 Match mt = reg.Match(origUin);
                 if (mt.Success)
