@@ -202,8 +202,11 @@ namespace Elrevia.Together.ModelPerformers.CopyPaste {
       if (subject.CanMoveTo(sciContainer, null, false))
         return subject.MoveTo(sciContainer, null, false);
       if (subject.CanCut()) {
-        // After a successful cut, a refused paste returns null and the cut object is not put back
-        // here.
+        // The target is asked with a copy first, so the element is only cut when the container
+        // accepts it.
+        SciObject probeObject = subject.Copy();
+        if (probeObject == null || !sciContainer.CanPaste(probeObject, null, false))
+          return null;
         SciObject cuttedObject = subject.Cut();
         if (cuttedObject == null)
           return null;
