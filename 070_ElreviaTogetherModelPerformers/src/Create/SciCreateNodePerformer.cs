@@ -97,9 +97,9 @@ namespace Elrevia.Together.ModelPerformers.Create
 					SciElement sciParent = GetSciParent(parent);
 					SciClass p = SciUtils.MakeNewType(sciParent, GetElementKind(), template);
 					SciContainer cont = sciParent as SciContainer;
-					// Assumes the code parent is a container; a parent that is not one leaves cont
-					// null here.
-					result = cont.CanPaste(p, null, false);
+					// A code parent that is not a container leaves cont null here, and creation
+					// is refused.
+					result = cont != null && cont.CanPaste(p, null, false);
 				}
 			}
 
