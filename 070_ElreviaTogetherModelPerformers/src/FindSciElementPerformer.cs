@@ -298,7 +298,7 @@ namespace Elrevia.Together.ModelPerformers {
             UML15.Add(SciElementKind.Datatype, "Class");
             UML15.Add(SciElementKind.Exception, "Class");
             UML15.Add(SciElementKind.Reference, "Class");
-            UML15.Add(SciElementKind.Destructor, "Class");
+            UML15.Add(SciElementKind.Destructor, "Operation");
             UML15.Add(SciElementKind.Union, "Class");
         }
 }
