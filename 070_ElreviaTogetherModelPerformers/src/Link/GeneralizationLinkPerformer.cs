@@ -94,11 +94,11 @@ public class GeneralizationLinkPerformer : BasicLinkPerformer
 		{
 			return false;
 		}
-		// With a destination present, it must share a container with the link's parent and also
-		// pass the common-container test.
+		// With a destination present, it must not be the link's own class and must reside in its
+		// project.
 		if (newDest != null)
 		{
-			if (SciUtils.sameContainer(((Element)link).getParent(), newDest))
+			if (!SciUtils.sameContainer(((Element)link).getParent(), newDest))
 			{
 				return SciUtils.TargetResidesInProject(((Element)link).getParent(), newDest);
 			}
@@ -123,17 +123,8 @@ public class GeneralizationLinkPerformer : BasicLinkPerformer
 			SciElement newDestSci = SciHelperAccess.SciHelper.FindSciElement((Element)newDest);
 			SciInheritance modelElement = SciHelperAccess.SciHelper.FindSciElement((Element)link) as SciInheritance;
 			SciClass oldInheritor = modelElement.Inheritor;
-			// The old inheritance is deleted before the new one is built, so a later failure
-			// leaves the inheritor without it.
-			if (((SciObject)modelElement).CanDelete())
-			{
-				((SciObject)modelElement).Delete();
-			}
-			else
-			{
-				errorMessage = "Cannot delete old inheritance";
-				return false;
-			}
+			// The old inheritance is deleted once the new one is built and references the
+			// destination.
 			SciInheritance newInheritance = SciUtils.GetSciFactory(oldInheritor).NewInheritance();
 			if (newInheritance == null)
 			{
@@ -146,6 +137,15 @@ public class GeneralizationLinkPerformer : BasicLinkPerformer
 				return false;
 			}
 			((SciReference)newInheritance).ReferencedElement = newDestSci;
+			if (((SciObject)modelElement).CanDelete())
+			{
+				((SciObject)modelElement).Delete();
+			}
+			else
+			{
+				errorMessage = "Cannot delete old inheritance";
+				return false;
+			}
 			SciObject newContainer = null;
 			// Same kinds go to the extends list, class-to-interface to the implements list; any
 			// other pair leaves newContainer null and fails.
