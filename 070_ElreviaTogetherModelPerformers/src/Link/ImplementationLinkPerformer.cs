@@ -70,7 +70,7 @@ public class ImplementationLinkPerformer : BasicLinkPerformer
 			return false;
 		}
 		SciClass inheritor = sciObject.Inheritor;
-		if (inheritor == null || inheritor != sciObject.Inheritor)
+		if (inheritor == null || inheritor != (SciHelperAccess.SciHelper.FindSciElement((Element)newSource) as SciClass))
 		{
 			return false;
 		}
@@ -78,14 +78,13 @@ public class ImplementationLinkPerformer : BasicLinkPerformer
 		{
 			return false;
 		}
-		// Both meta infos are read from the link's source, so source and destination always hold
-		// the same meta type here.
+		// The source meta info is read from the link's source and the destination meta info from
+		// the new destination.
 		string classUin = ((PropertyMap)((global::Elrevia.Together.OpenAPI3.Model.Elements.Link)link).Source).getPropertyValue("$registrationClass");
 		MetaInfo source = ModelAccess.getInstance().getMetaInfo(classUin);
-		string classUin2 = ((PropertyMap)((global::Elrevia.Together.OpenAPI3.Model.Elements.Link)link).Source).getPropertyValue("$registrationClass");
+		string classUin2 = ((PropertyMap)newDest).getPropertyValue("$registrationClass");
 		MetaInfo destination = ModelAccess.getInstance().getMetaInfo(classUin2);
-		// A struct whose meta info says it is a struct never passes this test, because both values
-		// are equal.
+		// A struct may not be re-pointed to a class.
 		if (source.TheMetaType == "mt:Struct" && destination.TheMetaType == "mt:Class")
 		{
 			return false;
@@ -98,8 +97,8 @@ public class ImplementationLinkPerformer : BasicLinkPerformer
 	}
 
 	/// <summary>
-	/// Replaces the inheritance with one pointing at newDest. The old one is deleted first and is
-	/// not restored if a later step fails.
+	/// Replaces the inheritance with one pointing at newDest. The old one is deleted only after the
+	/// new one has been pasted.
 	/// </summary>
 	protected override bool SetParticipants(Entity link, Entity newSource, Entity newDest)
 	{
@@ -107,11 +106,7 @@ public class ImplementationLinkPerformer : BasicLinkPerformer
 		SciInheritance sciInheritance = SciHelperAccess.SciHelper.FindSciElement((Element)link) as SciInheritance;
 		SciClass sciClass = SciHelperAccess.SciHelper.FindSciElement((Element)newDest) as SciClass;
 		SciClass sciClass2 = sciInheritance.Inheritor;
-		if (((SciObject)sciInheritance).CanDelete())
-		{
-			((SciObject)sciInheritance).Delete();
-		}
-		else
+		if (!((SciObject)sciInheritance).CanDelete())
 		{
 			errorMessage = "Cannot delete old inheritance";
 			return false;
@@ -154,6 +149,7 @@ public class ImplementationLinkPerformer : BasicLinkPerformer
 				errorMessage = "Cannot paste to ExtendsList of " + sciClass2;
 				return false;
 			}
+			((SciObject)sciInheritance).Delete();
 			if (sisterInheritances != null)
 			{
 				foreach (Entity en2 in sisterInheritances)
@@ -164,7 +160,7 @@ public class ImplementationLinkPerformer : BasicLinkPerformer
 			return true;
 		}
 		// A class or struct may implement an interface; every other pair of kinds returns false
-		// after the old inheritance is already deleted.
+		// and keeps the old inheritance.
 		if (((SciElement)sciClass2).Kind == SciElementKind.Class || ((SciElement)sciClass2).Kind == SciElementKind.Struct)
 		{
 			if (((SciElement)sciClass).Kind == SciElementKind.Interface)
@@ -175,6 +171,7 @@ public class ImplementationLinkPerformer : BasicLinkPerformer
 					errorMessage = "Cannot paste to ImplementsList of " + sciClass2;
 					return false;
 				}
+				((SciObject)sciInheritance).Delete();
 				return true;
 			}
 		}
