@@ -431,6 +431,7 @@ namespace Elrevia.Together.ModelPerformers
 					case "$shortType":
 					case "ReturnTypeName":
 						((SciReference)sciOperation.ReturnType).ReferenceText = sPropValue;
+						returnValue = true;
 						break;
 					case "ReturnTypeRefElement":
 						try
