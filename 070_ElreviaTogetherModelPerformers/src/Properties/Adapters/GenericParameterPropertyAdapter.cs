@@ -57,6 +57,11 @@ namespace Elrevia.Together.ModelPerformers.Properties.Adapters
 
 		public override bool canSetConstraintText(string text)
 		{
+			if (_parameterConstraint == null)
+			{
+				return false;
+			}
+
 			// Blank constraint text means removing the constraint, so CanDelete decides.
 			if (text != null && text.Trim().Length > 0)
 			{
@@ -71,6 +76,11 @@ namespace Elrevia.Together.ModelPerformers.Properties.Adapters
 		public override bool canSetConstraintUin(string uin)
 		{
 			bool result;
+
+			if (_parameterConstraint == null)
+			{
+				return false;
+			}
 
 			// A blank uin means removing the constraint. A uin that does not resolve to an SCI
 			// element is refused.
