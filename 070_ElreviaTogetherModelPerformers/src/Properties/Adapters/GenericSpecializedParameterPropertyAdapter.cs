@@ -133,9 +133,11 @@ namespace Elrevia.Together.ModelPerformers.Properties.Adapters
 				
 				string result = null;
 
-				// Unlike canSetParameterValue, this does not check for a non-type value before
-				// reading ReferencedElement.
+				// As in canSetParameterValue, a value that is not a type reference yields null.
 				SciType sciType = _templateParameter.Value as SciType;
+				if(sciType == null) {
+					return result;
+				}
 				SciElement sciElement = sciType.ReferencedElement;
 				Entity entity = SciHelperAccess.SciHelper.FindModelNode(sciElement) as Entity;
 				
