@@ -189,10 +189,12 @@ namespace Elrevia.Together.ModelPerformers.Properties
 							paramValues);
 							
 							// The field type is retargeted only when a matching instantiation was
-							// produced. isOk stays false even so, so this branch always returns
-							// null.
+							// produced, and only then does this branch report success.
 							if (tmpl != null)
+							{
 							    (sciField.Type as SciReference).ReferencedElement = tmpl;
+							    isOk = true;
+							}
 							
 						}
 						break;
