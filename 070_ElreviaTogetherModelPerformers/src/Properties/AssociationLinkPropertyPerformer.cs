@@ -198,8 +198,8 @@ namespace Elrevia.Together.ModelPerformers.Properties
 		protected override bool CanSetValue(Element element, string propName, string propValue, Element template)
 		{
 			bool result = true;
-			// Trimming throws on a null propValue.
-			int valueLength = propValue.Trim().Length;
+			// A null propValue counts as empty.
+			int valueLength = (propValue == null) ? 0 : propValue.Trim().Length;
 
 			if ("@link".Equals(propName))
 			{
@@ -212,7 +212,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
 		protected override Property SetValue(Element element, string propName, string propValue, Element template)
 		{
 			bool isOk = false;
-			string value = propValue.Trim();
+			string value = (propValue == null) ? null : propValue.Trim();
 			SciElement sciElement = SciHelperAccess.SciHelper.FindSciElement(element);
 
 			if (sciElement == null)
@@ -287,10 +287,12 @@ namespace Elrevia.Together.ModelPerformers.Properties
 							SciTemplateInstantiation tmpl = null;
 							tmpl = SciUtils.Generics.InstantiateTemplateClass(sciTemplateInstantiation.InstantiatedTemplate, sciField.ContainingClass as SciTemplate, paramValues);
 							
-							// Even after retargeting, isOk is still false, so this branch returns
-							// null.
+							// Retargeting the field type marks the change as done.
 							if (tmpl != null)
+							{
 							    (sciField.Type as SciReference).ReferencedElement = tmpl;
+							    isOk = true;
+							}
 							
 						}
 						break;
