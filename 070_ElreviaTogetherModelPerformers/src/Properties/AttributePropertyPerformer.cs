@@ -293,7 +293,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
 						{
 							sciGenericClass = ((SciReference)(field.Type)).ReferencedElement;
 							
-							if (!(sciGenericClass is SciTemplateInstantiation))
+							if (!(sciGenericClass is SciTemplateInstantiation) || ((SciTemplateInstantiation)sciGenericClass).InstantiatedTemplate.QualifiedName != "System.Nullable<1>")
 								/* it must be a template instantiation of class Nullable at this stage */
 								break;
 
