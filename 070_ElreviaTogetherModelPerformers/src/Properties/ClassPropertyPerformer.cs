@@ -99,7 +99,11 @@ namespace Elrevia.Together.ModelPerformers.Properties
 							SciClass referenced = ((SciReference)(it.Current as SciInheritance)).ReferencedElement as SciClass;
 							if (null != referenced)
 							{
-								Element elem = SciHelper.FindModelNode(referenced);
+								Element elem;
+								if (referenced is SciTemplateInstantiation)
+									elem = SciHelper.FindModelNode(((SciTemplateInstantiation)referenced).InstantiatedTemplate);
+								else
+									elem = SciHelper.FindModelNode(referenced);
 								if (elem != null)
 									result = elem.getUniqueName().getID().ToString();
 							}
@@ -351,7 +355,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
                     }               
                 }
 				
-				if (propName == null || "$generic_parameters" == propName)
+				if ((propName == null || "$generic_parameters" == propName) && partialClass is SciTemplate)
 				{
 					/* generic parameters should be enumerated here, 
 				 	*  as there is no opposite of retrieveGenericParameters(). */
