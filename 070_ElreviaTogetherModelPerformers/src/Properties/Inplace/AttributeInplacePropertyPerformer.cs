@@ -238,18 +238,18 @@ namespace Elrevia.Together.ModelPerformers.Properties.Inplace {
 					if ( entity.setPropertyValue(PROP_NAME, testField.Name, template) == null ) return false;
 
 					// set type informations
-					if ( changeType && entity.setPropertyValue("$typeName", testField.Type.GetText()) == null ) return false;
+					if ( changeType && entity.setPropertyValue("$typeName", testField.Type.GetText(), template) == null ) return false;
 
 					// handle the initial value
 					if ( testField.InitialValue != null ) {
-						if ( entity.setPropertyValue(PROP_INITIALVALUE, testField.InitialValue.GetText()) == null ) return false;
+						if ( entity.setPropertyValue(PROP_INITIALVALUE, testField.InitialValue.GetText(), template) == null ) return false;
 					}
 					else {
 						if ( changeType ) {			// default format
 							if ( detail == DiagramDetail.DECLARATION || detail == DiagramDetail.DEFINITION ) {
 								// A declaration with an explicit type and no initializer clears
 								// the initial value when the diagram shows types.
-								entity.setPropertyValue(PROP_INITIALVALUE, "");
+								entity.setPropertyValue(PROP_INITIALVALUE, "", template);
 							}
 						}
 					}
