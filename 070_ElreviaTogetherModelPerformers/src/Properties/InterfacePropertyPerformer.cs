@@ -187,8 +187,8 @@ namespace Elrevia.Together.ModelPerformers.Properties
             }
             catch (Exception ex)
             {
-                // After an exception, ok keeps its earlier value, which may be true, so an adapter
-                // can still be returned even though the store failed.
+                // After an exception, ok is set to false, so no adapter is returned for a failed store.
+                ok = false;
                 GlobalLog.Instance.TraceException("ModelPerformers", this, ex);
             }
             if (!ok)
@@ -227,7 +227,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
                             propList.Add(new PropertyAdapter("$Extends", inhrtEnt.getUniqueName().getID() + "", null));
                     }
                 }
-                if (propName == null || propName == "$generic_parameters")
+                if ((propName == null || propName == "$generic_parameters") && cElem is SciTemplate)
                     retrieveGenericParameters((SciTemplate)cElem, propList);
 
                 if (propName == null || propName=="$file")
