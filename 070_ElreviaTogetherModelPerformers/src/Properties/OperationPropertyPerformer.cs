@@ -285,7 +285,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
 						else
 						{
 							SciElement returnType = ((SciFunction)method).ReturnType.ReferencedElement;
-							if (returnType is SciTemplateInstantiation)
+							if (returnType is SciTemplateInstantiation && ((SciTemplateInstantiation)returnType).InstantiatedTemplate.QualifiedName == "System.Nullable<1>")
 							{
 								// Clearing nullability replaces the return type with the first
 								// type argument of the instantiation, so "int?" becomes "int".
