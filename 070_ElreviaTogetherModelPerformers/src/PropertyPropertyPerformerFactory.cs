@@ -276,10 +276,11 @@ namespace Elrevia.Together.ModelPerformers
 							break;
 						}
 						SciElement refElement = CMUtil.FindCodeElement(me);
-						// A type reference that resolves reports false even when it was assigned.
+						// A type reference that resolves reports true once it is assigned.
 						if (refElement != null && refElement is SciType)
 						{
 							((SciReference)member.Type).ReferencedElement = refElement;
+							retValue = true;
 						}
 						break;
 				    default:
