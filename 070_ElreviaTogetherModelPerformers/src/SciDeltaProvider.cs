@@ -71,7 +71,7 @@ namespace Elrevia.Together.ModelPerformers
 			}
 			
 			// otherwise the delta will contain all elements of the SCI model
-			SciModelAccess.Model.FireChangeEvent();
+			if (SciModelAccess.Model != null) SciModelAccess.Model.FireChangeEvent();
 			
 			// Reset and clear together leave an empty, unfrozen delta; clear also empties
 			// UinTable.
