@@ -89,9 +89,9 @@ public class SciElementPerformer : Performer {
             //Try just to use name
 
             IEnumerator iter = SciModelAccess.Model.Projects().GetEnumerator();
-            // The loop ends as soon as find sets an element, even one with no base, so a later
-            // project is never tried after such a partial hit.
-            while (element == null && iter.MoveNext())
+            // The loop goes on while find has not set both an element and a base, so a later
+            // project is still tried after a partial hit.
+            while ((element == null || relativeBase == null) && iter.MoveNext())
             {
                 SciProject child = (SciProject)iter.Current;
                 if (!find(child, unqualifiedUin, out element, out relativeBase))
@@ -113,8 +113,8 @@ public class SciElementPerformer : Performer {
         }
 
         // When find returned false, element may still be set while relativeBase is null; this
-        // branch then dereferences relativeBase.
-        if (element != null)
+        // branch runs only when both are set.
+        if (element != null && relativeBase != null)
         {
             String containerUin;
             // An empty qualified name marks the root namespace, which maps to the project's model
