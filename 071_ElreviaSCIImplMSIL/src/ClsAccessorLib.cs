@@ -570,9 +570,8 @@ bool com.elrevia.tg.sci.SciElement.canSetName(string name)
 }
 bool com.elrevia.tg.sci.SciElement.isPropertyReadable(int property)
 {
-	// Unlike hasProperty, there is no null check here, so the call throws when SciProperties is
-	// null, as it always is for this class.
-	return AsSciElement.SciProperties.Readable((Elrevia.SCI.SciProperty) property);
+	// SciProperties is null for this parameter, so the check returns false.
+	return AsSciElement.SciProperties != null && AsSciElement.SciProperties.Readable((Elrevia.SCI.SciProperty) property);
 }
 int com.elrevia.tg.sci.SciElement.getKind()
 {
@@ -592,7 +591,7 @@ string com.elrevia.tg.sci.SciElement.getDeclarationText()
 }
 bool com.elrevia.tg.sci.SciElement.canSetProperty(int property, bool value)
 {
-	return AsSciElement.SciProperties.CanSet((Elrevia.SCI.SciProperty) property, value);
+	return AsSciElement.SciProperties != null && AsSciElement.SciProperties.CanSet((Elrevia.SCI.SciProperty) property, value);
 }
 void com.elrevia.tg.sci.SciElement.visitReferences(com.elrevia.tg.sci.visitor.SciReferenceVisitor visitor, bool inDeclarationsOnly)
 {
