@@ -41,15 +41,12 @@ namespace Elrevia.SCI.Impl.MSIL {
 								&& !ClsProjectLibrary.IsVisibleOutsideAssembly(interfaces[i])) 
 								continue;
 							// sufficient check because of duplicates coming in as complete separate interface from base classes
-							// (Mono's runtime crashes mapping its core library's abstract Type and
-							// MethodInfo onto their COM interfaces, so abstract classes are not mapped)
-							if (!t.IsInterface && !t.IsAbstract) 
+							if (!t.IsInterface) 
 							{
-								// GetInterfaceMap reports the type that provides the interface; if
-								// it is a base type, the interface is inherited and is listed on
-								// that base class instead, avoiding duplicates.
-								InterfaceMapping mapping = t.GetInterfaceMap(interfaces[i]);
-								if (mapping.TargetType != t)
+								// If the base type already implements the interface, it is
+								// inherited and is listed on that base class instead, avoiding
+								// duplicates.
+								if (t.BaseType != null && interfaces[i].IsAssignableFrom(t.BaseType))
 									continue;
 							}
 							array.Add(new ClsInheritanceLib(this, interfaces[i]));
