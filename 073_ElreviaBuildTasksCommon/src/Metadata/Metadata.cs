@@ -625,7 +625,7 @@ namespace Elrevia.Build.Tasks.Common.Metadata {
             {
                 foreach (Option child in o.Option1)
                 {
-                    options.Add(child.Name, child);
+                    HashOption(child);
                     child.Parent = o;
                 }
             }
