@@ -118,10 +118,13 @@ namespace Elrevia.Build.Tasks.Common {
                             string resourceName = (string)fi.GetValue(null);
                             AssemblyName anName = new AssemblyName(assembly.FullName);
                             // Unlike the single-type overload, this lowercases the resource name.
-                            // Every matching task is loaded, so a tool already in the cache makes
-                            // AddMetadata throw.
+                            // Every matching task is loaded; a tool already in the cache makes
+                            // AddMetadata throw, and that task is skipped.
                             resourceName = String.Format("{0}.{1}", anName.Name, resourceName.ToLower());
-                            LoadFromResource(assembly, resourceName);
+                            try {
+                                LoadFromResource(assembly, resourceName);
+                            } catch (ArgumentException) {
+                            }
                         }
                     }
                 }
