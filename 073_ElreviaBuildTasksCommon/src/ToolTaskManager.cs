@@ -115,11 +115,13 @@ namespace Elrevia.Build.Tasks.Common
         Type[] types = assembly.GetTypes();
         foreach (Type type in types)
         {
-          if (type.IsClass && type.IsPublic && type.IsSubclassOf(typeof(TaskFactory)))
+          if (type.IsClass && type.IsPublic && !type.IsAbstract && type.IsSubclassOf(typeof(TaskFactory)))
           {
             System.Reflection.ConstructorInfo c = type.GetConstructor(System.Type.EmptyTypes);
             // A class with no parameterless constructor makes GetConstructor return null, and the
-            // Invoke call then throws.
+            // class is then skipped.
+            if (c == null)
+              continue;
             TaskFactory task = c.Invoke(null) as TaskFactory;
             RegisterFactory(task);
           }
