@@ -140,7 +140,7 @@ namespace Elrevia.Build.Tasks.Delphi {
 
             // Item specs are joined by single spaces without quoting, e.g. "App.dpr Unit1.pas". No
             // items give an empty string.
-            foreach (ITaskItem i in inputs) {
+            foreach (ITaskItem i in inputs ?? new ITaskItem[0]) {
                 if (input_files.Length > 0) { input_files += " "; }
                 input_files += i.ItemSpec;
             }
