@@ -9,6 +9,7 @@ internal class
 
 {
 	private ClsAccessor accessor;
+	private System.Collections.Hashtable userProperties = new System.Collections.Hashtable();
 	/// <summary>
 	/// The accessor is never checked for null; a null one makes Owner return null and makes Type,
 	/// Positions, ContainingScope, ContainingFile, Project and Language throw.
@@ -304,8 +305,8 @@ internal class
 	}
 
 	/// <summary>
-	/// UserData is always null, so getUserProperty and setUserProperty throw NullReferenceException
-	/// when they index it.
+	/// UserData is always null; getUserProperty and setUserProperty keep their values in a table of
+	/// their own.
 	/// </summary>
 	Elrevia.SCI.SciUserData Elrevia.SCI.SciObject.UserData
 	{
@@ -506,7 +507,7 @@ internal class
 
 	object com.tormera.openapi.sci.SciObject.getUserProperty(object key)
 	{
-		return this.AsObject().UserData[key];
+		return this.userProperties[key];
 	}
 
 	com.tormera.openapi.sci.SciObject com.tormera.openapi.sci.SciObject.replace(com.tormera.openapi.sci.SciObject newObject)
@@ -531,7 +532,7 @@ internal class
 
 	void com.tormera.openapi.sci.SciObject.setUserProperty(object key, object value)
 	{
-		this.AsObject().UserData[key] = value;
+		this.userProperties[key] = value;
 	}
 
 	bool com.tormera.openapi.sci.SciObject.canReplace(com.tormera.openapi.sci.SciObject newObject)
