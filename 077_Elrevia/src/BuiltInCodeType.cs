@@ -23,7 +23,9 @@ internal class BuiltInCodeType : EnvDTE.CodeType, EnvDTE.CodeElement {
 		typeNames.Add("Char", "Char");
 		typeNames.Add("Decimal", "Decimal");
 		typeNames.Add("Long", "Int64");
+		typeNames.Add("Int64", "Int64");
 		typeNames.Add("Short", "Int16");
+		typeNames.Add("Int16", "Int16");
 		typeNames.Add("Single", "Single");
 		typeNames.Add("Double", "Double");
 	}
