@@ -150,6 +150,8 @@
             break;            
           }
         }
+        if (ep.GetText(1).IndexOf("}")>=0)
+          ep.CharRight(1);
         
         oldEnd = ep;        
         oldStart.CreateEditPoint().ReplaceText(oldEnd, text, 0);
@@ -266,9 +268,9 @@
         string text = startPoint.CreateEditPoint().GetText(endPoint);
         string nH = SourceCodeHelper.NormalizeNewlines(SourceCodeHelper.StripComments(text)); 
         int methodHeaderStart = SourceCodeHelper.SkipLeadingAttributes(nH, searchMods);
-        // Searches forward from the header start, so a ':' appearing anywhere after the modifiers
-        // is taken as the separator.
-        int doppelpunkt = nH.IndexOf(':', methodHeaderStart);
+        // Searches forward from the closing ')' of the parameter list, so only a ':' after the
+        // parameters is taken as the separator.
+        int doppelpunkt = nH.IndexOf(':', Math.Max(GetSciTextPositionsPList(nH).EndOffset, methodHeaderStart));
         if (doppelpunkt < 0) {
           if (value.Length != 0) {            
             int okigaisu = nH.IndexOf('{', methodHeaderStart);
