@@ -84,7 +84,7 @@ internal class CatchBlock :  StatementBase2, SciCatchBlockStatement, com.tormera
 				visitor.Invoke((SciReference)type);
 			}
 		}
-		base.VisitReferences(visitor);
+		base.VisitReferences(new SciReferenceVisitor(new ReferenceFilter(visitor, referencedElement).Visit));
 	}
 	
 	// wrappers
