@@ -151,9 +151,9 @@ internal class ClassCodeEditor : ICodeModelEditor {
                 ;
 
             int iStart = pos;
-            // The name ends at whitespace, at ':' or at '{', so generic or base-list text that
-            // follows is not part of it.
-            for (; !Char.IsWhiteSpace(text2, pos) && text2[pos] != ':' && text2[pos] != '{'; pos++)
+            // The name ends at whitespace, at ':', at '{' or at '<', so generic or base-list text
+            // that follows is not part of it.
+            for (; !Char.IsWhiteSpace(text2, pos) && text2[pos] != ':' && text2[pos] != '{' && text2[pos] != '<'; pos++)
                 ;
 
             var iEnd = pos - 1;
@@ -305,9 +305,9 @@ internal class ClassCodeEditor : ICodeModelEditor {
         int colonIndex = nocomments.IndexOf(':', iClassNameStartPos, iCurClassNameEndPos - iClassNameStartPos);
         if (colonIndex < 0)
             return String.Empty;
-        // The slice is taken from the original text t, not from the stripped one, so any comments
-        // inside the base list are returned too.
-        return t.Substring(colonIndex + 1, iCurClassNameEndPos - colonIndex - 1);
+        // The slice is taken from the original text t with newlines normalized, not from the
+        // stripped one, so any comments inside the base list are returned too.
+        return SourceCodeHelper.NormalizeNewlines(t).Substring(colonIndex + 1, iCurClassNameEndPos - colonIndex - 1);
     }
 
     public void RemoveInheritance(CodeType where, string what) {
@@ -326,7 +326,7 @@ internal class ClassCodeEditor : ICodeModelEditor {
             int colonIndex = nocomments.IndexOf(':', iClassNameStartPos, iCurClassNameEndPos - iClassNameStartPos);
             if (colonIndex < 0)
                 return;
-            string inheritances = t.Substring(colonIndex + 1, iCurClassNameEndPos - colonIndex - 1);
+            string inheritances = SourceCodeHelper.NormalizeNewlines(t).Substring(colonIndex + 1, iCurClassNameEndPos - colonIndex - 1);
             string noWhites = SourceCodeHelper.StripComments(SourceCodeHelper.NormalizeNewlines(inheritances));
 
             // coms holds the boundaries of the base list entries: 0, each comma offset, and the
@@ -380,7 +380,7 @@ internal class ClassCodeEditor : ICodeModelEditor {
 
             // When the match is the first entry, the comma after it is removed as well. For later
             // entries the range already begins at the comma before them.
-            if (first == 0) {
+            if (first == 0 && last != 0) {
                 int lc = noWhites.IndexOf(',', last, noWhites.Length - last);
                 if (lc >= 0)
                     last = lc + 1;
