@@ -149,6 +149,32 @@ namespace Elrevia.Tests.P053
             Assert.Equal(10, b.getDescriptor().getX());
         }
 
+        // Two links join A and B: deleting one leaves them neighbours, deleting both parts them.
+        [Fact]
+        public void DeletingOneOfTwoParallelLinksKeepsTheNodesNeighbours()
+        {
+            Graph graph = TwoNodes(out Vertex a, out Vertex b, out Edge e);
+            Edge second = LayoutAccess.getLayoutFactoryManager().getGraphElementFactory().createEdge(graph.getIdGenerator().getWhiteId(), a, b);
+            graph.addEdge(second);
+            graph.deleteStar(e.getId(), null);
+            Assert.True(graph.getIncidentVertices(a.getId()).contains(b));
+            graph.deleteStar(second.getId(), null);
+            Assert.False(graph.getIncidentVertices(a.getId()).contains(b));
+        }
+
+        // A bent link's bounds are those of its route, whatever rectangle they are written into.
+        [Fact]
+        public void ALinksBoundsAreThoseOfItsRoute()
+        {
+            Graph graph = TwoNodes(out Vertex a, out Vertex b, out Edge e);
+            GraphElementFactory f = LayoutAccess.getLayoutFactoryManager().getGraphElementFactory();
+            java.util.List body = new java.util.ArrayList();
+            body.add(f.createEdgeSegmentLine(new java.awt.Point(50, 25), new java.awt.Point(150, 25)));
+            body.add(f.createEdgeSegmentLine(new java.awt.Point(150, 25), new java.awt.Point(150, 225)));
+            e.getBody().reset(body);
+            Assert.Equal(new java.awt.Rectangle(50, 25, 100, 200), e.getBody().getBoundsTo(null));
+        }
+
         class Permit : CrossPermitter { public bool permitCrossing(Line l1, Line l2) { return true; } }
 
         // The legacy layouter's geometry: crossing points, and which elements may lie together.
