@@ -385,7 +385,7 @@ internal class StoredDiagram : DiagramElementBase, IDSDiagram, IDSElement
     }
 
     /// <summary>
-    /// filetoo also clears the flag on the file proxy, using the stored data file or, if unset, the
+    /// filetoo also sets the flag on the file proxy, using the stored data file or, if unset, the
     /// derived path.
     /// </summary>
     public void setDirty(bool flag, bool filetoo)
@@ -401,7 +401,7 @@ internal class StoredDiagram : DiagramElementBase, IDSDiagram, IDSElement
             FileProxy fileProxy = FileRegistry.Instance.getFileProxy(str);
             if (fileProxy != null)
             {
-                fileProxy._2(false);
+                fileProxy._2(flag);
             }
         }
     }
