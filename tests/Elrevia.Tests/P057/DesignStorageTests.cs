@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.IO;
 using Elrevia.Studio.ToolsAPI;
+using Elrevia.Together.InternalAPI.Util.Persistence;
+using Elrevia.Together.OpenAPI3.IDECore;
 using Elrevia.Tests.P081;
 using Elrevia.Together.DesignModel.DSModel;
 using Elrevia.Together.DesignModel.DSModel.Impl;
@@ -58,6 +60,9 @@ namespace Elrevia.Tests.P057
                 Assert.Same(package, model.FindByUid(package.Uid));
                 IDSDiagramElement node = package.CreateNode("Class", package);
                 node.setProperty("stereotype", "storage-test");
+                // an element made with no parent belongs to the package itself
+                IDSDiagramElement top = package.CreateNode("Class", null);
+                Assert.True(new ArrayList(package.GetChildElements()).Contains(top));
                 model.SaveStorageFile(package);
 
                 string dataFile = package.GetDataFile();
@@ -66,7 +71,29 @@ namespace Elrevia.Tests.P057
                 string text = File.ReadAllText(dataFile);
                 Assert.Contains("<node uin=\"" + node.Uid + "\">", text);
                 Assert.Contains("<property name=\"stereotype\" value=\"storage-test\" />", text);
+                Assert.Contains("<node uin=\"" + top.Uid + "\">", text);
                 Assert.False(package.isDirty());
+            }
+            finally
+            {
+                CloseSolution();
+            }
+        }
+
+        [Fact]
+        public void APackageThreeLevelsDeepIsLoadedFromItsFolder()
+        {
+            IDSModel model = DesignModelAccess.Model;
+            OpenSolution();
+            try
+            {
+                string folder = Path.Combine(IdeCoreAccess.ProjectManager.GetLibrarySupportFolderPath("P057Branch"), "a", "b", "c");
+                Directory.CreateDirectory(folder);
+                string puin = UniqueNameUtil.buildPackagePUIN("P057Branch", "a.b.c", "lib");
+                model.LoadDiagramBranch(puin, false);
+                IDSPackage package = model.FindByUid(puin) as IDSPackage;
+                Assert.NotNull(package);
+                Assert.Equal(folder, package.Path.TrimEnd(Path.DirectorySeparatorChar));
             }
             finally
             {
