@@ -169,8 +169,7 @@ namespace Elrevia.Vcl.Design.FldEdit
         
         /// <summary>
         /// Swaps the first selected item in DstList with its neighbour; nothing happens at either
-        /// end of the list. Only the strings are swapped, the attached objects stay at their
-        /// positions.
+        /// end of the list. Each string keeps its attached object.
         /// </summary>
         internal void MoveSelectedUpDown( bool Up) 
         { 
@@ -190,9 +189,7 @@ namespace Elrevia.Vcl.Design.FldEdit
                 if ( ( I>=0 ) && ( I < DstList.Items.Count ) ) 
                 { 
                     DstList.Items.BeginUpdate() ; 
-                    String Temp = DstList.Items[ I ] ; 
-                    DstList.Items[ I ] = DstList.Items[ Index ] ; 
-                    DstList.Items[ Index ] = Temp ; 
+                    DstList.Items.Exchange( I, Index ) ; 
                     SetItem(DstList, I) ; 
                     DstList.Items.EndUpdate() ; 
                 }
