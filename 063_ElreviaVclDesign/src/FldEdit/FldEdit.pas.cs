@@ -67,7 +67,7 @@ namespace Elrevia.Vcl.Design.FldEdit
                     if (FromDB)
                     {
                         // Remove quotes: "ItemName" becomes ItemName
-                        if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(s[0].ToString(), QuoteChar) == 0)
+                        if (s.Length > 0 && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(s[0].ToString(), QuoteChar) == 0)
                         {
                             // Keeps the characters from position 2 for Length-2 characters,
                             // dropping the first and last; "\"Name\"" (6 chars) yields "Name".
