@@ -68,7 +68,9 @@ internal WordBool do_load(XmlReader reader) {
 
 protected internal IDOMDocumentType get_doctype() {
 	IDOMDocumentType Result;
-	Result = new TCLRDOMDocumentType(CLRDocument.DocumentType) as IDOMDocumentType;
+	Result = null;
+	if (CLRDocument.DocumentType != null) 
+		Result = new TCLRDOMDocumentType(CLRDocument.DocumentType) as IDOMDocumentType;
 	return Result;
 }
 
