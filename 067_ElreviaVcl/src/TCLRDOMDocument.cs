@@ -705,8 +705,8 @@ namespace Elrevia.Vcl
             {
                 XmlDeclaration Decl = (XmlDeclaration) CLRDocument.FirstChild;
                 // Value is not assigned to an existing declaration; it is only removed, and only
-                // when its value, standalone and encoding are all empty.
-                if (string.IsNullOrEmpty(Decl.Value) && (string.IsNullOrEmpty(Decl.Standalone) && 
+                // when Value, its standalone and its encoding are all empty.
+                if (string.IsNullOrEmpty(Value) && (string.IsNullOrEmpty(Decl.Standalone) && 
                         string.IsNullOrEmpty(Decl.Encoding)))
                 {
                     CLRDocument.RemoveChild(CLRDocument.FirstChild);
