@@ -59,6 +59,17 @@ namespace Elrevia.Tests.P067
         }
 
         [Fact]
+        public void ADocumentWithoutDoctypeReadsItAsNilAndAnEmptyVersionDropsTheDeclaration()
+        {
+            IDOMDocument doc = Load("<?xml version=\"1.0\"?>" + Catalog);
+            Assert.Null(doc.doctype);
+            IDOMXMLProlog prolog = (IDOMXMLProlog)doc;
+            Assert.Equal("1.0", prolog.Version);
+            prolog.Version = "";
+            Assert.Null(prolog.Version);
+        }
+
+        [Fact]
         public void ABadDocumentReportsItsParseError()
         {
             IDOMDocument doc = NewDocument();
