@@ -26,6 +26,16 @@ namespace Elrevia.Tests.P009
         }
 
         [Fact]
+        public void TheDbxBridgeReadsEachOptionUpToItsSemicolon()
+        {
+            var Dbx = new ZaldeTix.Explorer.DbExpressConnection();
+            Dbx.SetOptions("DriverName=MySQL;QualifyNames=False;VendorLib=libmysql.dll;");
+            Assert.Equal("MySQL", Dbx.DriverName);
+            Assert.Equal("libmysql.dll", Dbx.VendorLib);
+            Assert.False(Dbx.QualifyObjectNames);
+        }
+
+        [Fact]
         public void WithoutAnAssemblyOrADriverClassInItOpeningIsRefused()
         {
             BdpConnection NoAssembly = Connection("Provider=DbExpress;Database=elrevia", "");
