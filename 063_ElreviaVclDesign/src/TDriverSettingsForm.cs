@@ -11,7 +11,7 @@ namespace Elrevia.Vcl.Design
     /// Read-only list of installed drivers with their library and vendor library names.
     /// </summary>
     [TUnitName("Elrevia.Vcl.Design.DBDrvEd")]
-    public class TDriverSettingsForm : TForm
+    public partial class TDriverSettingsForm : TForm
     {
         // Fields
         public TButton OKBtn;
