@@ -11,7 +11,7 @@ namespace Elrevia.Vcl.Design
     /// Prompt for a new connection's name and its driver.
     /// </summary>
     [TUnitName("Elrevia.Vcl.Design.AddConn")]
-    public class TNewConnectionForm : TForm
+    public partial class TNewConnectionForm : TForm
     {
         // Fields
         public TButton HelpBtn;
