@@ -72,7 +72,7 @@ public class GeneralizationLinkPerformer : BasicLinkPerformer
 			return false;
 		}
 		SciClass inheritor = sciInheritance.Inheritor;
-		if (inheritor == null || inheritor != sciInheritance.Inheritor)
+		if (inheritor == null || inheritor != (SciHelperAccess.SciHelper.FindSciElement((Element)newSource) as SciClass))
 		{
 			return false;
 		}
