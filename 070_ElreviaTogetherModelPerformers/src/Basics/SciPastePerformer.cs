@@ -151,11 +151,11 @@ namespace Elrevia.Together.ModelPerformers.Basics
         if (sciSourceElement != null)
         {
           SciObject sciNewElement = null;
-          // The copy or cut is taken from the source code before the parent is asked whether it
-          // accepts the result, so a refusal here leaves the source untouched only for copies.
+          // A cut is taken only when the parent accepts a copy, so a refusal leaves the source
+          // untouched.
           if (Buffer.IsCopied)
             sciNewElement = sciSourceElement.Copy();
-          else
+          else if (sciParentContainer.CanPaste(sciSourceElement.Copy(), null, false))
             sciNewElement = sciSourceElement.Cut();
 
           if (sciNewElement != null && sciParentContainer.CanPaste(sciNewElement, null, false))
