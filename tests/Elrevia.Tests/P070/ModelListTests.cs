@@ -96,5 +96,42 @@ namespace Elrevia.Tests.P070
             Assert.Contains("  Interface ISolid", lines);
             Assert.Equal("   Generalization Link IShape -> IShape", lines[lines.IndexOf("  Interface ISolid") + 1]);
         }
+
+        static Entity Child(Entity parent, string metaclass, string name)
+        {
+            for (EntityEnumeration children = parent.childEntities(); children.hasMoreElements(); )
+            {
+                Entity child = children.next();
+                if (child.getUniqueName().getMetaclass() == metaclass && child.getUniqueName().getName() == name)
+                    return child;
+            }
+            return null;
+        }
+
+        /// <summary>A link's end moved on a diagram (085's setParticipants, through 070's link performers):
+        /// the class's base and interface are replaced in the code; a new source that is not the link's class is refused.</summary>
+        [Fact]
+        public void AGeneralizationAndAnImplementationAreReconnectedInTheCode()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "P070-" + System.Guid.NewGuid().ToString("N"), "P070Links");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "Code.cs"), "namespace Zoo { class Animal { } class Pet { } class Dog : Animal, ITame { } interface ITame { } interface IWild { } }");
+            Elrevia.SCI.Initializer.IDERegister();
+            IOTAProject otaProject = IdeHost.Jobs030.OpenProject(folder, OTAIDEPersonalities.sCSharpPersonality);
+            ((IdeHost.OTAService)ElreviaIDE.OTAService).Notify(otaProject.FileName, OTAFileNotification.ofnFileOpened);
+            ModelAccess.getInstance().updateElement(ModelAccess.getInstance());
+            Entity zoo = Child(Child(ModelAccess.getInstance(), "Project", "P070Links"), "Package", "Zoo");
+            Entity dog = Child(zoo, "Class", "Dog"), pet = Child(zoo, "Class", "Pet"), wild = Child(zoo, "Interface", "IWild");
+            Entity generalization = Child(dog, "Generalization Link", "Animal");
+            Entity implementation = Child(dog, "Implementation Link", "ITame");
+            var dogCode = (Elrevia.SCI.SciClass)Elrevia.Together.OpenAPI3.SCI.SciHelperAccess.SciHelper.FindSciElement(dog);
+
+            Assert.False(generalization.canSetParticipants(pet, Child(zoo, "Class", "Animal")));
+            Assert.False(implementation.canSetParticipants(pet, wild));
+            Assert.True(generalization.setParticipants(dog, pet));
+            Assert.Equal("Zoo.Pet", dogCode.ExtendsList.Text);
+            Assert.True(implementation.setParticipants(dog, wild));
+            Assert.Equal("Zoo.IWild", dogCode.ImplementsList.Text);
+        }
     }
 }
