@@ -118,8 +118,8 @@ namespace Elrevia.Together.ModelPerformers
 		protected override bool DoCanSetValue(string sPropertyName, String sPropValue, Element objElement)
 		{
 			bool bRetVal = true;
-			// Throws when the value is null.
-			int lth = sPropValue.Trim().Length;
+			// A null value counts as empty.
+			int lth = (sPropValue == null) ? 0 : sPropValue.Trim().Length;
 			if ("@link".Equals(sPropertyName))
 			{
 				// Only @link rejects a blank value; every other property accepts anything.
@@ -131,8 +131,8 @@ namespace Elrevia.Together.ModelPerformers
 		protected override bool DoSetValue(string sPropName, string sPropValue, Element objElement)
 		{
 			bool bRetVal = false;
-			// Values are trimmed before storing; a null value throws here.
-			String value = sPropValue.Trim();
+			// Values are trimmed before storing; a null value stays null.
+			String value = (sPropValue == null) ? null : sPropValue.Trim();
 			SciElement participant = SciUtils.FindCodeParticipant(objElement, "Client");
 			if (participant == null)
 			{

@@ -134,9 +134,8 @@ namespace Elrevia.Together.ModelPerformers.Properties
 		protected override Property SetValue(Element element, string propName, string propValue, Element template)
 		{
 			bool isOk = false;
-			// Trimming throws on a null value before the try block, so a null propValue is not
-			// logged.
-			string value = propValue.Trim();
+			// A null propValue stays null.
+			string value = (propValue == null) ? null : propValue.Trim();
 			SciElement sciElement = SciHelperAccess.SciHelper.FindSciElement(element);
 
 			if (sciElement == null)
