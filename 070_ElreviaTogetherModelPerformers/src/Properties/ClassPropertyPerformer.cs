@@ -119,7 +119,11 @@ namespace Elrevia.Together.ModelPerformers.Properties
 							SciClass referenced = ((SciReference)(it.Current as SciInheritance)).ReferencedElement as SciClass;
 							if (null != referenced)
 							{
-								Element elem = SciHelper.FindModelNode(referenced);
+								Element elem;
+								if (referenced is SciTemplateInstantiation)
+									elem = SciHelper.FindModelNode(((SciTemplateInstantiation)referenced).InstantiatedTemplate);
+								else
+									elem = SciHelper.FindModelNode(referenced);
 								if (elem != null)
 									result = elem.getUniqueName().getID().ToString();
 							}

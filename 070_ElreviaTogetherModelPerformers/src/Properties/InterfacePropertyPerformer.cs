@@ -81,6 +81,8 @@ namespace Elrevia.Together.ModelPerformers.Properties
                             // If the first inheritance refers to something that is not a class,
                             // the result is null and later entries are not tried.
                             SciClass extSci = inhrt.ReferencedElement as SciClass;
+                            if (extSci is SciTemplateInstantiation)
+                                extSci = ((SciTemplateInstantiation)extSci).InstantiatedTemplate as SciClass;
                             if (extSci != null)
                             {
                                 Element inhrtEnt = (Element)SciHelperAccess.SciHelper.FindModelNode(extSci);
@@ -220,6 +222,8 @@ namespace Elrevia.Together.ModelPerformers.Properties
                         // A referenced element that is not a class, or that has no model node, is
                         // skipped without any notice.
                         extSci = (iter.Current as SciInheritance).ReferencedElement as SciClass;
+                        if (extSci is SciTemplateInstantiation)
+                            extSci = ((SciTemplateInstantiation)extSci).InstantiatedTemplate as SciClass;
                         if(extSci == null)
                             continue;
                         Element inhrtEnt = (Element)SciHelperAccess.SciHelper.FindModelNode(extSci);
