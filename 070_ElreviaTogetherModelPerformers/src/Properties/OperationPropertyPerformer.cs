@@ -351,7 +351,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
 						list.Add(new ParamsPropertyAdapter(it.Current as SciParameter, element));
 				}
 				//fill the type parameters
-				if (propName == null || propName == "$generic_parameters")
+				if ((propName == null || propName == "$generic_parameters") && method is SciTemplate)
 				{
 					retrieveGenericParameters((SciTemplate)method, list);
 				}
