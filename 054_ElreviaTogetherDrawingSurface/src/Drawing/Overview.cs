@@ -99,7 +99,7 @@ namespace Elrevia.Together.DrawingSurface.Drawing
 		/// </summary>
 		public void setHidden() {
 			hidden = true;
-			Location = new global::System.Drawing.Point(Parent.Right - HiddenSize.Width,Parent.Bottom - HiddenSize.Height);
+			Location = new global::System.Drawing.Point(Parent.ClientRectangle.Right - HiddenSize.Width,Parent.ClientRectangle.Bottom - HiddenSize.Height);
 			buffer = null;
 			Invalidate();
 		}
@@ -115,7 +115,7 @@ namespace Elrevia.Together.DrawingSurface.Drawing
 			hidden = false;
 			calcMinSize();
 			calcAspectRatio();
-			InternalSetShown( new global::System.Drawing.Point(Parent.Right - this.Width, Parent.Bottom - this.Height));
+			InternalSetShown( new global::System.Drawing.Point(Parent.ClientRectangle.Right - this.Width, Parent.ClientRectangle.Bottom - this.Height));
 			// Erases a stale XOR view rectangle before the repaint.
 			InternalSetHidden();
 			Invalidate();
@@ -677,21 +677,21 @@ namespace Elrevia.Together.DrawingSurface.Drawing
 				newLocation.Y = 10;
 			}
 			// windoow too wide/small
-			if (Parent.Right - newLocation.X < minShownSize.Width) {
-				newLocation.X = Parent.Right - minShownSize.Width;
+			if (Parent.ClientRectangle.Right - newLocation.X < minShownSize.Width) {
+				newLocation.X = Parent.ClientRectangle.Right - minShownSize.Width;
 			}
 			// window too heigh
-			if (Parent.Bottom - newLocation.Y < minShownSize.Height) {
-				newLocation.Y = Parent.Bottom - minShownSize.Height;
+			if (Parent.ClientRectangle.Bottom - newLocation.Y < minShownSize.Height) {
+				newLocation.Y = Parent.ClientRectangle.Bottom - minShownSize.Height;
 			}
 			// Adjust koords to Window
-			float adjWidth = Parent.Right - newLocation.X - marginLeft - marginRight;
-			float adjHeight = Parent.Bottom - newLocation.Y - marginTop - marginBottom;
+			float adjWidth = Parent.ClientRectangle.Right - newLocation.X - marginLeft - marginRight;
+			float adjHeight = Parent.ClientRectangle.Bottom - newLocation.Y - marginTop - marginBottom;
 			if (adjHeight > adjWidth*aspectRatio) {
-				newLocation.Y = (int)(Parent.Bottom - adjWidth*aspectRatio) - marginTop - marginBottom;
+				newLocation.Y = (int)(Parent.ClientRectangle.Bottom - adjWidth*aspectRatio) - marginTop - marginBottom;
 			}
 			else if (adjHeight < adjWidth*aspectRatio) {
-				newLocation.X = (int)(Parent.Right - adjHeight/aspectRatio) - marginLeft - marginRight;
+				newLocation.X = (int)(Parent.ClientRectangle.Right - adjHeight/aspectRatio) - marginLeft - marginRight;
 			}
 		}
 		/// <summary>
@@ -737,7 +737,7 @@ namespace Elrevia.Together.DrawingSurface.Drawing
 		private void InternalSetShown (global::System.Drawing.Point newLocation) {
 			calcMinLocationSize(ref newLocation);
 			Location = newLocation;
-			Size = new global::System.Drawing.Size(Parent.Right - this.Location.X, Parent.Bottom - this.Location.Y);
+			Size = new global::System.Drawing.Size(Parent.ClientRectangle.Right - this.Location.X, Parent.ClientRectangle.Bottom - this.Location.Y);
 		}
 		public string Caption {
 			set {
