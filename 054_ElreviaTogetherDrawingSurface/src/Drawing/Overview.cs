@@ -189,7 +189,7 @@ namespace Elrevia.Together.DrawingSurface.Drawing
 				// converted back into a drawing offset.
 				calcRatio();
 				global::System.Drawing.PointF offset = ZoomHelper.scale(new global::System.Drawing.PointF(viewFrame.X - marginLeft, viewFrame.Y - marginTop), 1.0f / zoomScale);
-				drawingView.DrawingOffset = new global::System.Drawing.Point((int)offset.X,(int)offset.Y);
+				drawingView.DrawingOffset = new global::System.Drawing.Point((int)offset.X + drawingView.DrawingBounds.Location.X,(int)offset.Y + drawingView.DrawingBounds.Location.Y);
 				// The dotted frame is erased before the view rectangle is redrawn in its new
 				// place.
 				InternalRemoveRectangle();
