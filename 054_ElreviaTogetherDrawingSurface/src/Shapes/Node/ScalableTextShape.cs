@@ -57,7 +57,7 @@ namespace Elrevia.Together.DrawingSurface.Shapes.Node {
             if (myVertPos < 0.0f) myVertPos = 0.0f;
             myHorzPos += 0.2f;//small compensation factor
             myVertPos -= 0.5f;//small compensation factor
-            g.DrawString(Text, useFont, new SolidBrush(Style.ForegroundColor), Location.X + myHorzPos,
+            g.DrawString(Text, useFont, new SolidBrush(TextColor), Location.X + myHorzPos,
                          Location.Y + myVertPos);
             useFont.Dispose();
         }
