@@ -98,6 +98,10 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Diagram.Shapes
 					{
 						borderPen.DashPattern = Style.LinePattern;
 					}
+					else
+					{
+						borderPen.DashStyle = Style.LineStyle;
+					}
 
 					// The same 60 degree slant as the widener, here over the full label height, so
 					// the drawn edge fits the reserved space.
