@@ -598,12 +598,11 @@ namespace Elrevia.Together.DiagramCore
     /// <param name="ey">End point. Ending of the arc -> absolute coordinates.</param>
     public virtual void DrawXORArc(Pen pen, Rectangle r, int sx, int sy, int ex, int ey)
     {
-      // Only the bounding rectangle is translated here.
+      // The bounding rectangle and the start and end points are translated alike.
       int tx = (int) g.Transform.OffsetX;
       int ty = (int) g.Transform.OffsetY;
       r.Offset(tx, ty);
-      // The start and end points are passed as given by the caller.
-      Win32Drawing.Arc(pen, g, r.Left, r.Top, r.Right, r.Bottom, sx, sy, ex, ey);
+      Win32Drawing.Arc(pen, g, r.Left, r.Top, r.Right, r.Bottom, sx + tx, sy + ty, ex + tx, ey + ty);
     }
 
     /// <summary>
