@@ -625,8 +625,7 @@ namespace Elrevia.Together.DiagramCore
     }
 
     /// <summary>
-    /// Only the bounding rectangle is scaled. The start and end values sx, sy, ex, ey are passed to
-    /// the base unchanged.
+    /// The bounding rectangle and the start and end points sx, sy, ex, ey are all scaled.
     /// </summary>
     public override void DrawXORArc(System.Drawing.Pen pen, System.Drawing.Rectangle r, int sx, int sy, int ex, int ey)
     {
@@ -634,7 +633,11 @@ namespace Elrevia.Together.DiagramCore
         System.Drawing.Rectangle s =
             Elrevia.Together.DiagramBasics.Util.ZoomHelper.roundScale(r, _zoomFactor);
 
-        base.DrawXORArc(pen, s, sx, sy, ex, ey);
+        System.Drawing.Point ps =
+            Elrevia.Together.DiagramBasics.Util.ZoomHelper.roundScale(new System.Drawing.Point(sx, sy), _zoomFactor);
+        System.Drawing.Point pe =
+            Elrevia.Together.DiagramBasics.Util.ZoomHelper.roundScale(new System.Drawing.Point(ex, ey), _zoomFactor);
+        base.DrawXORArc(pen, s, ps.X, ps.Y, pe.X, pe.Y);
     }
 
     public override void FillXORRectangle(System.Drawing.Color color, System.Drawing.Rectangle r)
