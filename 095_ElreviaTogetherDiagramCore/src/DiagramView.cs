@@ -652,8 +652,8 @@ namespace Elrevia.Together.DiagramCore
 		/// the location of the 2 scrollbars
 		/// </summary>
 		protected override void OnSizeChanged(EventArgs evt) {
-			vScrollBar.Bounds = new Rectangle(Bounds.Right - 16, 0, 16, Bounds.Height - BottomRightAreaSize.Height);
-			hScrollBar.Bounds = new Rectangle(0, Bounds.Bottom - 16, Bounds.Width - BottomRightAreaSize.Width, 16);
+			vScrollBar.Bounds = new Rectangle(ClientRectangle.Right - 16, 0, 16, ClientRectangle.Height - BottomRightAreaSize.Height);
+			hScrollBar.Bounds = new Rectangle(0, ClientRectangle.Bottom - 16, ClientRectangle.Width - BottomRightAreaSize.Width, 16);
 			updateScrollable();
 		}
 		/// <summary>

@@ -90,7 +90,7 @@ namespace Elrevia.Together.DiagramCore {
         public void setHidden() {
             hidden = true;
             // Dropping the bitmap forces a fresh thumbnail the next time the overview is shown.
-            Location = new Point(Parent.Right - HIDDEN_WIDTH, Parent.Bottom - HIDDEN_HEIGHT);
+            Location = new Point(Parent.ClientRectangle.Right - HIDDEN_WIDTH, Parent.ClientRectangle.Bottom - HIDDEN_HEIGHT);
             diagramImage = null;
             Invalidate();
         }
@@ -106,7 +106,7 @@ namespace Elrevia.Together.DiagramCore {
             hidden = false;
             updateMinSize();
             updateAspectRatio();
-            setLocation(new Point(Parent.Right - Width, Parent.Bottom - Height));
+            setLocation(new Point(Parent.ClientRectangle.Right - Width, Parent.ClientRectangle.Bottom - Height));
             removeXOR();
             Invalidate();
         }
@@ -318,23 +318,23 @@ namespace Elrevia.Together.DiagramCore {
                 location.X = 10;
             if (location.Y < 10)
                 location.Y = 10;
-            if (Parent.Right - location.X < minSize.Width)
-                location.X = Parent.Right - minSize.Width;
-            if (Parent.Bottom - location.Y < minSize.Height)
-                location.Y = Parent.Bottom - minSize.Height;
+            if (Parent.ClientRectangle.Right - location.X < minSize.Width)
+                location.X = Parent.ClientRectangle.Right - minSize.Width;
+            if (Parent.ClientRectangle.Bottom - location.Y < minSize.Height)
+                location.Y = Parent.ClientRectangle.Bottom - minSize.Height;
 
             // fit aspectRatio (keep width, cut height)
-            float width = Parent.Right - location.X - leftOffset - rightOffset;
-            float height = Parent.Bottom - location.Y - topOffset - bottomOffset;
+            float width = Parent.ClientRectangle.Right - location.X - leftOffset - rightOffset;
+            float height = Parent.ClientRectangle.Bottom - location.Y - topOffset - bottomOffset;
 
             // With aspectRatio 0.5 and a width of 200, the height becomes 100 and Y moves
             // accordingly.
             if (height > width * aspectRatio) {
                 // smaller width or larger height -> cut height
-                location.Y = (int)(Parent.Bottom - width * aspectRatio) - topOffset - bottomOffset;
+                location.Y = (int)(Parent.ClientRectangle.Bottom - width * aspectRatio) - topOffset - bottomOffset;
             } else if (height < width * aspectRatio) {
                 // larger width or smaller height -> cut width
-                location.X = (int)(Parent.Right - height / aspectRatio) - leftOffset - rightOffset;
+                location.X = (int)(Parent.ClientRectangle.Right - height / aspectRatio) - leftOffset - rightOffset;
             }
         }
         private void init() {
@@ -350,7 +350,7 @@ namespace Elrevia.Together.DiagramCore {
         private void setLocation(Point location) {
             checkPosition(ref location);
             Location = location;
-            Size = new Size(Parent.Right - Location.X, Parent.Bottom - Location.Y);
+            Size = new Size(Parent.ClientRectangle.Right - Location.X, Parent.ClientRectangle.Bottom - Location.Y);
         }
         #endregion
     }
