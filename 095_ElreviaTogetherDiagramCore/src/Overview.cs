@@ -222,6 +222,7 @@ namespace Elrevia.Together.DiagramCore {
                 Pen pen = new Pen(Color.Black);
                 pen.DashStyle = DashStyle.Dot;
                 g.DrawRectangle(pen, imagePos.X - 1, imagePos.Y - 1, imagePos.Width + 2, imagePos.Height + 2);
+                highlightImage = false;
                 // The XOR handle is drawn after the image; drawing it earlier would let the image
                 // overwrite it.
                 if (!resize) {// do not draw visible rectangle while resizing
