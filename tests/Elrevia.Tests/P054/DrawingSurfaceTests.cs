@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Drawing;
 using Elrevia.Together.DrawingSurface;
+using Elrevia.Together.DrawingSurface.Drawing;
 using Elrevia.Together.DrawingSurface.Shapes.Link;
 using Elrevia.Together.DrawingSurface.Util;
 using Xunit;
@@ -19,6 +20,22 @@ namespace Elrevia.Tests.P054
 
             Assert.Equal(2, link.splitSegment(100, 50));
             Assert.Equal(new[] { new Point(0, 0), new Point(100, 0), new Point(100, 50), new Point(100, 100) }, link.getPointArray());
+        }
+
+        [Fact]
+        public void AFilledTriangleArrowHeadIsDrawnFilledAndAsWideAsItsSize()
+        {
+            AbstractAutomaticLinkDecoration arrow = (AbstractAutomaticLinkDecoration)new LinkShapeStyle().createAutomaticPointer(false, LinkShapeStyle.POINTER_FILLEDTRIANGLE);
+            arrow.setCenter(20, 20);
+            Bitmap image = new Bitmap(40, 40);
+            using (Graphics g = Graphics.FromImage(image))
+            {
+                g.Clear(Color.White);
+                arrow.paint(new SimpleGraphics(g), Color.Black);
+            }
+
+            Assert.Equal(Color.Black.ToArgb(), image.GetPixel(20, 18).ToArgb());
+            Assert.Equal(new Size(12, 8), arrow.getOriginalSize());
         }
 
         [Fact]
