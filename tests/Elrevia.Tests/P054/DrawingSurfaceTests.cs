@@ -2,7 +2,9 @@ using System.Collections;
 using System.Drawing;
 using Elrevia.Together.DrawingSurface;
 using Elrevia.Together.DrawingSurface.Drawing;
+using Elrevia.Together.DrawingSurface.Shapes;
 using Elrevia.Together.DrawingSurface.Shapes.Link;
+using Elrevia.Together.DrawingSurface.Shapes.Node;
 using Elrevia.Together.DrawingSurface.Util;
 using Xunit;
 
@@ -36,6 +38,22 @@ namespace Elrevia.Tests.P054
 
             Assert.Equal(Color.Black.ToArgb(), image.GetPixel(20, 18).ToArgb());
             Assert.Equal(new Size(12, 8), arrow.getOriginalSize());
+        }
+
+        [Fact]
+        public void ANodeInsideAScrolledListIsVisibleOnlyWithinTheList()
+        {
+            ScrollableShape list = new ScrollableShape();
+            list.Size = new Size(100, 50);
+            ContainerNodeShape node = new ContainerNodeShape();
+            node.Style = StyleFactory.Instance.createInnerNodeStyle();
+            list.ContentContainer.add(node);
+            ContainerNodeShape child = new ContainerNodeShape();
+            child.Style = StyleFactory.Instance.createInnerNodeStyle();
+            node.DefaultContainer.add(child);
+            child.Size = new Size(100, 200);
+
+            Assert.Equal(new Rectangle(0, 0, 100, 50), node.getVisibleBounds(node.DefaultContainer));
         }
 
         [Fact]
