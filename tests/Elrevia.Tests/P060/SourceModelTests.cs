@@ -65,6 +65,26 @@ namespace Elrevia.Tests.P060
             Assert.Contains("TCircle = class(TFigure)", File.ReadAllText(Path.Combine(folder, "Circles.pas")));
         }
 
+        // A class's rename rewrites its own implementations' qualifiers only: not those of a class
+        // whose name starts with the same letters, and a nested class keeps its owner's name; a
+        // function's return type is rewritten whatever the new name's length.
+        [Fact]
+        public void SciRenameOfAPascalClassOrNestedMethodRewritesOnlyItsOwnImplementations()
+        {
+            string folder = Folder();
+            string boats = Path.Combine(folder, "Boats.pas");
+            File.WriteAllText(boats, "unit Boats;\n\ninterface\n\ntype\n  TBoat = class\n  public\n    procedure Sail;\n  end;\n\n  TBoatYard = class\n  public\n    type\n      TDock = class\n      public\n        procedure Moor;\n      end;\n    function First: TBoat;\n  end;\n\nimplementation\n\nprocedure TBoat.Sail;\nbegin\nend;\n\nprocedure TBoatYard.TDock.Moor;\nbegin\nend;\n\nfunction TBoatYard.First: TBoat;\nbegin\n  Result := nil;\nend;\n\nend.\n");
+
+            Run(IdeHost.Jobs077.SciRename, "Boats.TBoat", "TVessel", folder);
+            Run(IdeHost.Jobs077.SciRename, "Boats.TBoatYard.TDock", "TPier", folder);
+            Run(IdeHost.Jobs077.SciRename, "Boats.TBoatYard.TPier.Moor()", "Tie", folder);
+
+            string text = File.ReadAllText(boats).Replace("\r", "");
+            Assert.Contains("procedure TVessel.Sail;", text);
+            Assert.Contains("function TBoatYard.First: TVessel;", text);
+            Assert.Contains("procedure TBoatYard.TPier.Tie;", text);
+        }
+
         // sci-move of a Pascal class: its text, to the ';' of its declaration, is copied through the
         // generic factory's scratch unit with its routines, and pasted into the target unit.
         [Fact]
