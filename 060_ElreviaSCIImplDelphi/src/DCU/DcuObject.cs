@@ -101,8 +101,8 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
 
 		Elrevia.SCI.SciUserData Elrevia.SCI.SciObject.UserData
 		{
-			// No user data is kept, so both Java-style user-property calls below dereference null
-			// and throw.
+			// No user data is kept: a Java-style user-property read below yields null, a write
+			// throws.
 			get { return null; }
 		}
 
@@ -153,7 +153,8 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
 
 		object com.elrevia.tg.sci.SciObject.getUserProperty(object key)
 		{
-			return this.AsSciObject.UserData[key];
+			Elrevia.SCI.SciUserData userData = this.AsSciObject.UserData;
+			return userData == null ? null : userData[key];
 		}
 
 		com.elrevia.tg.sci.SciObject com.elrevia.tg.sci.SciObject.replace(com.elrevia.tg.sci.SciObject newObject)
