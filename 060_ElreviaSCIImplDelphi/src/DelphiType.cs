@@ -536,7 +536,7 @@ namespace Elrevia.SCI.Impl.Delphi
 		}
 		
 		public override bool CanSetReferenceText( string text ) {
-			return CanSetText( text );
+			return false;
 		}
 
 	}
