@@ -21,6 +21,10 @@ namespace Elrevia.Tests.P071
 
     internal class HiddenSample { }
 
+    public class DisposableSample : IDisposable { public void Dispose() { } }
+
+    public abstract class ClonableSample : DisposableSample, ICloneable { public abstract object Clone(); }
+
     public class MsilLibraryTests
     {
         // As the msil-list job: the start's package entry (035) registers the model and the
@@ -77,6 +81,10 @@ namespace Elrevia.Tests.P071
             SciVariable limit = (SciVariable)Member(sample, "Limit");
             Assert.Equal(3, ((SciConstantExpression)limit.InitialValue).Value);
             Assert.True(((SciElement)limit).SciProperties[SciProperty.Const]);
+
+            // an interface the base class implements is listed on the base class only
+            SciClass clonable = library.FindClass("Elrevia.Tests.P071.ClonableSample");
+            Assert.Equal("System.ICloneable", clonable.ImplementsList.Inheritences.Cast<SciInheritance>().Single().ReferenceText);
         }
 
         // The modeling layer reads the same library through the J#-style interfaces.
