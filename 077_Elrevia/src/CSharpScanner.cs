@@ -248,9 +248,10 @@
       int okigaisu = nH.IndexOf('{', methodHeaderStart);
       if (okigaisu < 0)
         return "";
-      // Searches back from the body brace, so only a ':' between the parameter list and '{' counts
-      // as the initializer separator.
-      int doppelpunkt = nH.LastIndexOf(':', okigaisu);
+      // Searches from the closing ')' of the parameter list to the body brace, so only a ':'
+      // between the parameter list and '{' counts as the initializer separator.
+      int afterParams = Math.Max(GetSciTextPositionsPList(nH).EndOffset, methodHeaderStart);
+      int doppelpunkt = nH.IndexOf(':', afterParams, okigaisu - afterParams);
       if (doppelpunkt < 0)
         return "";
       // The text between ':' and '{' is returned as is, including surrounding whitespace, e.g. "
