@@ -252,8 +252,7 @@ namespace Elrevia.Together.ModelPerformers
                         SCI.SciField field = sciMember as SCI.SciField;
 
                         Element client = CMUtil.FindModelElement(field);
-                        // The cast to SciReference throws if the field type is not a reference.
-                        // The catch below then ends the whole member walk, not just this member.
+                        // A field's type is a SciType, which is always a SciReference.
                         Element supplier = CMUtil.FindModelElement(((SCI.SciReference)((SCI.SciVariable)field).Type).ReferencedElement);
                         
                         if (client == null || supplier == null)

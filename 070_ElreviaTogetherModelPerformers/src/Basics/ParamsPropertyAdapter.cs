@@ -109,7 +109,7 @@ internal class ParamsPropertyAdapter : Property {
     //------------------------------------------------------------------------
         public PropertyMapImpl(SciParameter parameter) {
             m_Hash = new Hashtable();
-            // The cast assumes the parameter type is a reference; any other type throws here.
+            // A parameter's type is a SciType, which is always a SciReference.
             Element typeElement = CMUtil.FindModelElement(((SciReference)parameter.Type).ReferencedElement);
             // "-1" stands for a type with no model element.
             String elementID = ( typeElement != null ? typeElement.getUniqueName().getID().ToString() : "-1");

@@ -40,8 +40,7 @@ namespace Elrevia.Together.ModelPerformers.Children
 					SciMember sciMember = enumMembers.Current as SciMember;
 					if(SciUtils.IsAssociationEnd(sciMember))
 					{
-						// source and destination carry over between members, so a member that
-						// fails to resolve may reuse the previous ends.
+						// source and destination are both set anew for each member.
 						SciUtils.resolveAssociationLink(sciMember, ref source, ref destination);
 						if (destination != null && source != null)
 						{

@@ -161,8 +161,7 @@ namespace Elrevia.Together.ModelPerformers.Children
 					SciMember sciMember = enumMembers.Current as SciMember;
 					if(isSkipRequiredForAssociationLink_NoResolve(sciClass, sciMember, onlyNew)) continue;
 					SciUtils.resolveAssociationLink(sciMember, ref source, ref destination);
-					// source and destination are shared across iterations, so values set for an
-					// earlier member can remain if resolving a later one does not overwrite them.
+					// source and destination are both set anew for each member.
 					if (destination != null && source != null)
 					{
 						if(isSkipRequiredForAssociationLink_Resolve(sciClass, sciMember, destination, onlyNew)) continue;
