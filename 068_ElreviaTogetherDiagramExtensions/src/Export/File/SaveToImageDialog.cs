@@ -375,10 +375,11 @@ namespace Elrevia.Together.DiagramExtensions.Export.File
 			// Each step raises the slider by TickFrequency and halves the preview again until its
 			// longer side fits MAXIMUM_PIXEL. For example, a 20000x5000 diagram at slider 0 goes
 			// to 10000 at 1 and 5000 at 2. Setting scaleBar.Value raises ValueChanged, which
-			// unchecks autoscale and runs refreshPreview again.
+			// unchecks autoscale and runs refreshPreview again. The steps stop at the slider's
+			// maximum, where the preview may still be larger.
 			while (Math.Max(newSize.Width, newSize.Height) > MAXIMUM_PIXEL && scaleBar.Value < scaleBar.Maximum)
 			{
-				scaleBar.Value = Math.Min(scaleBar.Maximum, scaleBar.Value + scaleBar.TickFrequency);
+				scaleBar.Value = scaleBar.Value + scaleBar.TickFrequency;
 				scale = (float)(1/Math.Pow(2, scaleBar.Value));
 				newSize = ZoomHelper.roundScale(size, scale);
 				alreadyShown = true;
