@@ -25,8 +25,8 @@ namespace com.tormera.modules.impl.nlayout.graph.edge {
 			if (s == null || s.getType() != 5) return false;
 			com.tormera.modules.nlayout.graph.edge.EdgeSegmentLine line = (com.tormera.modules.nlayout.graph.edge.EdgeSegmentLine)s;
 
-			// The found line now ends at the bend point, and the new line runs from the bend point
-			// to the old out point, so the chain of segments stays connected.
+			// The found line now starts at the bend point, and the new line before it runs from the
+			// old out point to the bend point, so the chain of segments stays connected.
 			com.tormera.modules.nlayout.graph.edge.EdgeSegmentLine newLine = new EdgeSegmentLineImpl(new java.awt.Point(line.getOutPoint()), new java.awt.Point(bendPoint));
 			line.setOutPoint(bendPoint);
 			body.addSegment(i, newLine);
