@@ -155,6 +155,9 @@ namespace Elrevia.Together.DrawingSurface.Shapes.Link {
 		/// </param>
 		public  void  setFilled(bool filled) {
 			myFilled = filled;
+			// A filled decoration is filled in its pen color, which setColor then keeps.
+			if (myFilled == true)
+				myBrush = new SolidBrush(myPen.Color);
 		}
 		
 		

@@ -56,8 +56,8 @@ namespace Elrevia.Together.DrawingSurface.Shapes.Link {
 			myAngle = arrowAngle;
 			myOuterRadius = outerRadius;
 			myInnerRadius = innerRadius;
-			// Filled arrows later take the pen color in setColor; unfilled arrows paint with
-			// myWhiteBrush instead.
+			// Filled arrows take the pen color in setFilled and setColor; unfilled arrows paint
+			// with myWhiteBrush instead.
 			setFillColor(Color.White);
 		}
 		
