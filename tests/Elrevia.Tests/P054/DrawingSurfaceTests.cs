@@ -36,7 +36,7 @@ namespace Elrevia.Tests.P054
                 arrow.paint(new SimpleGraphics(g), Color.Black);
             }
 
-            Assert.Equal(Color.Black.ToArgb(), image.GetPixel(20, 18).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), image.GetPixel(18, 19).ToArgb());
             Assert.Equal(new Size(12, 8), arrow.getOriginalSize());
         }
 
