@@ -629,7 +629,7 @@ using Elrevia.Delphi;
 
     void IProcFuncTransformable.TransformToProcedure() {
       using (IFileUpdater upd = file.GetUpdater()) {
-        MethodNode nd = (MethodNode) upd.Get(this);
+        MethodNode nd = (MethodNode) NewParserHelper.Convert(upd.Get(this));
         MethodNode impl = GetImplementation();
         NewNodeHelper.TransformHeading(nd, "procedure", null, upd);
         if (impl != null && nd != impl) {
