@@ -42,6 +42,7 @@ namespace Elrevia.Together.ModelPerformers.Children {
         Entity participant2Node=SciHelperAccess.SciHelper.FindModelNode(participant2) as Entity;
         if (participant1Node!=null && participant2Node!=null) {
           if (!links.isConnected(participant1Node.getUniqueName().getUin(), participant2Node.getUniqueName().getUin())) {
+            links.addLink(participant1Node.getUniqueName().getUin(), participant2Node.getUniqueName().getUin());
             UniqueNameDescriptor dependencyUND=SciUinDescriptorAdapter.CreateAutodependencyUNDescriptor();
             // For the return type the delegate itself is stored as the source element; for
             // parameters the parameter is stored instead.
@@ -62,6 +63,7 @@ namespace Elrevia.Together.ModelPerformers.Children {
           Entity participant2Node = SciHelperAccess.SciHelper.FindModelNode(participant2) as Entity;
           if (participant1Node!=null && participant2Node!=null) {
             if (!links.isConnected(participant1Node.getUniqueName().getUin(), participant2Node.getUniqueName().getUin())) {
+              links.addLink(participant1Node.getUniqueName().getUin(), participant2Node.getUniqueName().getUin());
               UniqueNameDescriptor dependencyUND=SciUinDescriptorAdapter.CreateAutodependencyUNDescriptor();
               AutodependencyCache.putAutodependency(dependencyUND.getUin(), par, deputat, type.ReferencedElement);
               undSet.Add(dependencyUND);
