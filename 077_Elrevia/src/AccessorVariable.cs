@@ -9,7 +9,7 @@ internal class
 
 {
 	private ClsAccessor accessor;
-	private System.Collections.Hashtable userProperties = new System.Collections.Hashtable();
+	private ClsUserData userData;
 	/// <summary>
 	/// The accessor is never checked for null; a null one makes Owner return null and makes Type,
 	/// Positions, ContainingScope, ContainingFile, Project and Language throw.
@@ -305,14 +305,15 @@ internal class
 	}
 
 	/// <summary>
-	/// UserData is always null; getUserProperty and setUserProperty keep their values in a table of
-	/// their own.
+	/// UserData is created on first access, so getUserProperty and setUserProperty can index it.
 	/// </summary>
 	Elrevia.SCI.SciUserData Elrevia.SCI.SciObject.UserData
 	{
 		get
 		{
-			return null;
+			if (userData == null)
+				userData = new ClsUserData();
+			return userData;
 		}
 	}
 
@@ -507,7 +508,7 @@ internal class
 
 	object com.tormera.openapi.sci.SciObject.getUserProperty(object key)
 	{
-		return this.userProperties[key];
+		return this.AsObject().UserData[key];
 	}
 
 	com.tormera.openapi.sci.SciObject com.tormera.openapi.sci.SciObject.replace(com.tormera.openapi.sci.SciObject newObject)
@@ -532,7 +533,7 @@ internal class
 
 	void com.tormera.openapi.sci.SciObject.setUserProperty(object key, object value)
 	{
-		this.userProperties[key] = value;
+		this.AsObject().UserData[key] = value;
 	}
 
 	bool com.tormera.openapi.sci.SciObject.canReplace(com.tormera.openapi.sci.SciObject newObject)
