@@ -206,8 +206,8 @@ class SystemUnit : CompilerUnitType {
    }
    
    object OnLow(Node parameters) {
-      // When the argument folds to a constant Int32 or Int64, the result is the minimum of that width.
-      // The node's type bounds are consulted only when the argument is not such a constant.
+      // When the argument folds to a constant Int32 or Int64, the result is the minimum of that
+      // width. The node's type bounds are consulted only when the argument is not such a constant.
       object value = ValueFromParameters(parameters);
       if (value is Int32) {
          return -2147483648;
