@@ -116,46 +116,18 @@ namespace Elrevia.Together.InternalAPI.Util {
 		/// Returns an enumerator over the entries in the order they were added.
 		/// </summary>
 		public override IDictionaryEnumerator GetEnumerator() {
-			return new OrderedEnumerator(this);
+			System.Collections.Specialized.OrderedDictionary ordered = new System.Collections.Specialized.OrderedDictionary();
+			foreach (Object key in keys) {
+				ordered.Add(key, base[key]);
+			}
+			return ordered.GetEnumerator();
 		}
 		/// <summary>
 		/// Copies the entries to <code>array</code> in the order they were added.
 		/// </summary>
 		public override void CopyTo(Array array, int arrayIndex) {
-			DictionaryEntry[] entries = new DictionaryEntry[keys.Count];
-			int i = 0;
 			foreach (Object key in keys) {
-				entries[i++] = new DictionaryEntry(key, base[key]);
-			}
-			Array.Copy(entries, 0, array, arrayIndex, entries.Length);
-		}
-		/// <summary>
-		/// Enumerates the entries of a <code>LinkedHashtable</code> in key order.
-		/// </summary>
-		private class OrderedEnumerator : IDictionaryEnumerator {
-			private LinkedHashtable table;
-			private IEnumerator keyEnum;
-			public OrderedEnumerator(LinkedHashtable table) {
-				this.table = table;
-				keyEnum = table.keys.GetEnumerator();
-			}
-			public DictionaryEntry Entry {
-				get { return new DictionaryEntry(keyEnum.Current, table[keyEnum.Current]); }
-			}
-			public Object Key {
-				get { return keyEnum.Current; }
-			}
-			public Object Value {
-				get { return table[keyEnum.Current]; }
-			}
-			public Object Current {
-				get { return Entry; }
-			}
-			public bool MoveNext() {
-				return keyEnum.MoveNext();
-			}
-			public void Reset() {
-				keyEnum.Reset();
+				array.SetValue(new DictionaryEntry(key, base[key]), arrayIndex++);
 			}
 		}
 	} // end of class LinkedHashtable
