@@ -66,8 +66,8 @@ using Elrevia.Together.InternalAPI.UI.PropertySheet;
     protected override void WndProc(ref Message m) {
       if(m.Msg == 0x004E) { //WM_NOTIFY
         try {
-          // The header layout must match the native notification header: handle, then a pointer-sized
-          // id, then a 32-bit code; reordering the struct fields breaks the read.
+          // The header layout must match the native notification header: handle, then a
+          // pointer-sized id, then a 32-bit code; reordering the struct fields breaks the read.
           NotifyHeader nmhdr = (NotifyHeader)m.GetLParam(typeof(NotifyHeader));
           // Any failure while reading the header or running save handlers is swallowed, so
           // base.WndProc below always runs.

@@ -302,8 +302,8 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
 		{
 			bool reselect = false;
 
-			// A node removed from the tree has no owning tree view; a removed range anchor is dropped so
-			// Shift does not extend from a detached node.
+			// A node removed from the tree has no owning tree view; a removed range anchor is
+			// dropped so Shift does not extend from a detached node.
 			if (null != m_lastNode && null == m_lastNode.TreeView)
 			{
 				m_lastNode = null;
