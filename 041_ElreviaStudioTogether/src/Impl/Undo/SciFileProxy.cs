@@ -31,7 +31,8 @@ namespace Elrevia.Studio.Together.Impl.Undo
 
         public string GetContent() {
             SciFile f = this.GetSciFile();
-            // Returns null when the file is no longer in the model, because FindFile may return null.
+            // Returns null when the file is no longer in the model, because FindFile may return
+            // null.
             if (f == null) {
                 return null;
             }
