@@ -69,7 +69,7 @@ namespace Elrevia.Together.InternalAPI.UI.Properties
 		}
 
 		/// <summary>
-		/// Removes the given category from the category table.
+		/// Removes the given category's properties from this holder.
 		/// </summary>
 		public void RemoveProperties(string category)
 		{
