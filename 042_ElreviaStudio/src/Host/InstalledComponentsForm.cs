@@ -3097,10 +3097,10 @@ namespace Elrevia.Studio.Host
 					foreach (string filename in openFileDialogVclComps.FileNames)
 					{
 						// A file that is already listed is re-checked rather than added again.
-						object index = netComponentHashes[filename];
-						if (index != null)
+						object entry = netComponentHashes[filename];
+						if (entry != null)
 						{
-							listBoxPackages.SetItemChecked(listBoxPackages.Items.IndexOf(index), true);
+							listBoxPackages.SetItemChecked(listBoxPackages.Items.IndexOf(entry), true);
 						}
 						else
 						{
