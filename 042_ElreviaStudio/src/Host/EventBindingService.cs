@@ -607,7 +607,7 @@ namespace Elrevia.Studio.Host
 			/// <summary>
 			/// Decrements the shared count for the name, for example from 2 to 1. The entry is
 			/// dropped from this component's list whatever the remaining count.
-			/// Returns 0 when the component has no list.
+			/// Returns 0 when the component or the method has no list.
 			/// </summary>
 			public int Release(Object component, String methodName, EventDescriptor eventDescriptor)
 			{
