@@ -287,24 +287,7 @@ using GRectangle = com.tormera.modules.impl.nlayout.alg.legacy.geometry.GRectang
 			{
 				icon.setX((startPoint.x + nextPoint.x) / 2);
 				icon.setY((startPoint.y + nextPoint.y) / 2);
-				if (transponated)
-				{
-					if ((previousIcon != null) || (centerIcon != null))
-					{
-						icon.transponate();
-						if (previousIcon != null)
-						{
-							previousIcon.transponate();
-						}
-						if (centerIcon != null)
-						{
-							centerIcon.transponate();
-						}
-						startPoint.transponate();
-						nextPoint.transponate();
-						vertex.transponate();
-					}
-				}
+				transponateBack(icon, previousIcon, centerIcon, startPoint, nextPoint, vertex);
 				return ;
 			}
 			int side;
@@ -654,8 +637,13 @@ using GRectangle = com.tormera.modules.impl.nlayout.alg.legacy.geometry.GRectang
 				default :
 					throw new java.lang.RuntimeException("ICPL004");
 			}
-			// This undoes the swap made before placement and must mirror it exactly. If any object
-			// were left out, it would stay in transponated coordinates for later passes.
+			transponateBack(icon, previousIcon, centerIcon, startPoint, nextPoint, vertex);
+		}
+
+		// This undoes the swap made before placement and must mirror it exactly. If any object
+		// were left out, it would stay in transponated coordinates for later passes.
+		private void transponateBack(Icon icon, Icon previousIcon, Icon centerIcon, Point startPoint, Point nextPoint, Vertex vertex)
+		{
 			if (transponated)
 			{
 				if ((previousIcon != null) || (centerIcon != null))
