@@ -205,8 +205,9 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.auto
                     throw new ExpandHorizontalPipeException(this.fromMinY - this.pipeStart.y);
                 if (this.pipeStart.y > this.fromMaxY)
                     throw new ExpandHorizontalPipeException(this.pipeStart.y - this.fromMaxY);
-                // The x window narrows as the bends move sideways. The pipe must stay strictly
-                // between the left and right shape or bend.
+                // The x window is taken afresh on each pass from the two shapes and the bends'
+                // current places. The pipe must stay strictly between the left and right shape or
+                // bend.
                 this.maxLeftX = Math.Max(baseMaxLeftX, this.p1.x >= this.p2.x ? this.targetBend.x : this.sourceBend.x);
                 this.minRightX = Math.Min(baseMinRightX, this.p1.x >= this.p2.x ? this.sourceBend.x : this.targetBend.x);
                 if (Math.Min(this.pipeStart.x, this.pipeEnd.x) < this.maxLeftX || Math.Max(this.pipeStart.x, this.pipeEnd.x) > this.minRightX)
