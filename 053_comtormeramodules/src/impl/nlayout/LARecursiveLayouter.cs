@@ -452,9 +452,10 @@ namespace com.tormera.modules.impl.nlayout
             GraphUtil graphUtil = LayoutAccess.getUtilManager().getGraphUtil();
             if (hasElementsToSave())
             {
-                // When the saved elements have different parents, they are dropped and the run
-                // continues as a normal layout. When they share a parent that is not the root,
-                // that parent becomes CKP, so only its children are laid out.
+                // When the saved elements have different parents, or none of them is in the graph,
+                // they are dropped and the run continues as a normal layout. When they share a
+                // parent that is not the root, that parent becomes CKP, so only its children are
+                // laid out.
                 Vertex commonParent = null;
                 for (int index = 0; index < this.elementsToSave.size(); index++)
                 {
@@ -471,7 +472,11 @@ namespace com.tormera.modules.impl.nlayout
                         break;
                     }
                 }
-                if (!commonParent.getId().Equals(this.graph.getId()))
+                if (commonParent == null)
+                {
+                    this.elementsToSave = null;
+                }
+                else if (!commonParent.getId().Equals(this.graph.getId()))
                 {
                     this.CKP = commonParent;
                 }
