@@ -1013,7 +1013,7 @@ using Elrevia.Delphi;
             if (impl.parms == null || impl == nd || impl.parms.kind == Node.Kind.Unknown) //Inner function vs empty params.
               return;
             string src = obj.GetTextToPaste(SciElementKind.Other);
-            INode destinationNode = (INode)NewParserHelper.Convert(impl);
+            INode destinationNode = NewParserHelper.Convert(impl);
             INode anchor = null;
             if (pos >= 0) {
               IEnumerable parms = File.Helper.ChildPerformer.Parameters(destinationNode);
