@@ -94,15 +94,11 @@ public class GeneralizationLinkPerformer : BasicLinkPerformer
 		{
 			return false;
 		}
-		// With a destination present, it must not be the link's own class and must reside in its
-		// project.
+		// With a destination present (never the link's own class, refused above), it must reside in
+		// its project.
 		if (newDest != null)
 		{
-			if (!SciUtils.sameContainer(((Element)link).getParent(), newDest))
-			{
-				return SciUtils.TargetResidesInProject(((Element)link).getParent(), newDest);
-			}
-			return false;
+			return SciUtils.TargetResidesInProject(((Element)link).getParent(), newDest);
 		}
 		return true;
 	}
