@@ -68,10 +68,10 @@ namespace Elrevia.Together.ModelPerformers
 				// Unsubscribing first keeps the change event fired next from reaching
 				// processSciChange.
 				SciModelAccess.Model.Changed -= scihandler;
+
+				// otherwise the delta will contain all elements of the SCI model
+				SciModelAccess.Model.FireChangeEvent();
 			}
-			
-			// otherwise the delta will contain all elements of the SCI model
-			if (SciModelAccess.Model != null) SciModelAccess.Model.FireChangeEvent();
 			
 			// Reset and clear together leave an empty, unfrozen delta; clear also empties
 			// UinTable.
