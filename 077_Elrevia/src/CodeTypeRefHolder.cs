@@ -344,7 +344,7 @@ internal partial class CodeTypeRefHolder : SciType, SciReference, SciObject, Jav
                     // Only VB maps primitive kinds to built-in SCI elements. For C#, they go on to
                     // the CodeType lookup below.
                     if( "vbnet".Equals( elementSite.Language ) )
-                        return GetElementSite().FindSciElement( new BuiltInCodeType( GetCodeTypeRef().CodeType ), true );
+                        return GetElementSite().FindSciElement( new BuiltInCodeType( typeRef.CodeType ), true );
                     break;
                 default:
                     return null;
