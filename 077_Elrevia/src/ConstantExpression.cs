@@ -63,9 +63,9 @@ class ConstantExpression : ExpressionBase, SciConstantExpression, SciExpression,
             {
                 return this.GetIntegerTypeName((ulong)value);
             }
-            // This unboxing cast succeeds only when value is a boxed long. A boxed int or any
-            // other integral type throws InvalidCastException.
-            long number = (long)value;
+            // The value is converted to long, which can hold any integral type other than
+            // ulong.
+            long number = Convert.ToInt64(value);
             if (number >= 0)
             {
                 return this.GetIntegerTypeName((ulong)number);
