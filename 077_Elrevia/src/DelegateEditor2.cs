@@ -98,9 +98,17 @@ internal class DelegateEditor2 : IDelegateEditor {
 
 			int p;
 			p = VbCodeText.SkipModifiers(strText, new System.Collections.ArrayList());
-			// Unlike the getter, there is no check for a missing '(', so that case is not handled
-			// here.
+			// When there is no '(', a new parameter list is inserted before the " As " clause or
+			// at the end of the declaration.
 			int start = strText.IndexOf('(', p);
+			if (start < 0) {
+				int asPos = strText.ToLower().IndexOf(" as ", p);
+				int insertAt = asPos >= 0 ? asPos : strText.TrimEnd(' ', '\n', '\t').Length;
+				EnvDTE.EditPoint ins = startPoint.CreateEditPoint();
+				ins.CharRight(insertAt);
+				ins.Insert("(" + value + ")");
+				return;
+			}
 			int end = SourceCodeHelper.FindMatchingBracket(strText, start, '(', ')');
 			start++;
 
