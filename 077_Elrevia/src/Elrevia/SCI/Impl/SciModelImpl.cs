@@ -468,6 +468,10 @@ namespace Elrevia.SCI.Impl
                 foreach(VFS.PlatformReference r in p.PlatformProject.References)
                 {
                     VFS.PlatformProject dest = r.Destination;
+                    if (dest == null)
+                    {
+                        continue;
+                    }
                     if (projects[dest] == project)
                     {
                         result.Add(p);
