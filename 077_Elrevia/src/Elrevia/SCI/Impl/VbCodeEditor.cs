@@ -45,7 +45,7 @@ namespace Elrevia.SCI.Impl
             sciPropertyValues.Add(SciProperty.Private,"private");
             sciPropertyValues.Add(SciProperty.Default,"notinheritable");
             sciPropertyValues.Add(SciProperty.New,"shadows");
-            sciPropertyValues.Add(SciProperty.Sealed,"mustinherit");
+            sciPropertyValues.Add(SciProperty.Sealed,"notinheritable");
             sciPropertyValues.Add(SciProperty.Internal,"friend");
             sciPropertyValues.Add(SciProperty.Public,"public");
         }
@@ -236,7 +236,7 @@ namespace Elrevia.SCI.Impl
 			EditSuppression.BeginEdit(where.ProjectItem);
 			try {
 				// Only the last segment of a qualified name is matched, so "A.B.C" is searched as
-				// "C", and as a substring of each listed type.
+				// "C", and compared with the last segment of each listed type.
 				what = what.Substring(what.LastIndexOf('.') + 1);
 
 				TextPoint sp = where.StartPoint;
@@ -251,7 +251,13 @@ namespace Elrevia.SCI.Impl
 						VbCodeText.InheritsClause span = (VbCodeText.InheritsClause)data;
 						for(int cou2 = 0; cou2 < span.GetItems().Count; ++cou2) {
 							VbCodeText.TextSpan data2 = (VbCodeText.TextSpan)span.GetItems()[cou2];
-							if(str.Substring(data2.GetStart(), data2.GetEnd() - data2.GetStart()).IndexOf(what) >= 0) //it contains our element
+							string itemName = str.Substring(data2.GetStart(), data2.GetEnd() - data2.GetStart());
+							if(itemName.IndexOf('(') >= 0) {
+								itemName = itemName.Substring(0, itemName.IndexOf('('));
+							}
+							itemName = itemName.Trim();
+							itemName = itemName.Substring(itemName.LastIndexOf('.') + 1);
+							if(String.Compare(itemName, what, true) == 0) //it is our element
 							{
 								EditPoint artificialEditPoint = sp.CreateEditPoint();
 								// When the clause lists only this type, the clause goes away. If a
