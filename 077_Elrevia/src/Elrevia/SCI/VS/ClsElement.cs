@@ -443,13 +443,14 @@ namespace Elrevia.SCI.VS
 			// Returns UNDEFINED_VALUE when there is no code element or reading its name throws.
 			if (name == null)
 				return UNDEFINED_VALUE;
-			// Everything up to and including the first '@' is dropped, e.g. "x@2" gives "2".
+			// A leading '@' is dropped, e.g. "@class" gives "class"; otherwise everything from the
+			// first '@' on is dropped, e.g. "x@2" gives "x".
 			int idx = name.IndexOf('@');
 
 			// strip out any @2, @3 etc
 			if (-1 != idx)
 			{
-				name = name.Substring(idx + 1);
+				name = 0 == idx ? name.Substring(1) : name.Substring(0, idx);
 			}
 
 			return name.Trim();
