@@ -246,12 +246,18 @@ public class ClsInheritanceList:
             etr.Reset();
             while(etr.MoveNext())
             {
-                start = text.IndexOf(',', start) + 1;
+                int comma = text.IndexOf(',', start);
+                if(comma < 0)
+                {
+                    start = text.Length + 1;
+                    break;
+                }
+                start = comma + 1;
             }
 
             if(isImplementation)
             {
-                return text.Substring(start);
+                return start > text.Length ? string.Empty : text.Substring(start);
             }
             else
             {
