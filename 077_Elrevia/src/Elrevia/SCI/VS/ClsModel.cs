@@ -199,6 +199,7 @@ namespace Elrevia.SCI.VS
         public void ReferenceChanged(Project project, Reference pReference) 
         {
             m_projectItemHelper.OnReferenceRemoved(project, pReference);
+            m_projectItemHelper.OnReferenceAdded(project, pReference);
         }
         
         public bool ReferenceRemoved(Project project, Reference pReference) 
