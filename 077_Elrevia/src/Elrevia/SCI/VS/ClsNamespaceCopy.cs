@@ -245,7 +245,7 @@ namespace Elrevia.SCI.VS
 			{
 				// The lookup only checks that the generated namespace exists; on failure the new
 				// files are marked dirty and null is returned.
-				ClsNamespace.FindCodeNamespaceInProject(newQualifiedName, (ClsProject)((ClsObject)ReferencedNamespace).GetElementSite());
+				ClsNamespace.FindCodeNamespaceInProject(newQualifiedName, (ClsProject)((ClsObject)targetContainer).GetElementSite());
 			}
 			catch(Exception)
 			{
