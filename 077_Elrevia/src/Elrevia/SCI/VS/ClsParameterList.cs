@@ -172,12 +172,14 @@ namespace Elrevia.SCI.VS
 			// The code change is made first, then the cached list is updated to match, then the
 			// owner is told of the change.
 			ClsParameter pastedParameter = paste (objectToPaste, getPosition (anchorToPaste, before));
+			if (pastedParameter == null)
+				return null;
 
-			addPastedParameter (objectToPaste, anchorToPaste, before);
+			addPastedParameter (pastedParameter, anchorToPaste, before);
 			
 			this.OwnerProject ().FixElementChange(this.Owner ());
-			// Returns the object that was passed in, not the value paste returned.
-			return objectToPaste;
+			// Returns the value paste returned.
+			return pastedParameter;
 		}
 
 		bool SciContainer.CanPaste (SciObject obj, SciObject anchor, bool before)
@@ -249,13 +251,22 @@ namespace Elrevia.SCI.VS
 
 		private Object getPosition (ClsParameter ClsAnchor, bool before)
 		{
-			// Position 0 means the start of the list for a missing anchor or a before-paste;
-			// otherwise the anchor's code element is the position.
+			// Position 0 means the start of the list; otherwise the new parameter follows the
+			// code element given as the position.
 			if (ClsAnchor == null)
-				return 0;
+			{
+				if (before || this.clsparameters.Count == 0)
+					return 0;
+				return ((ClsObject)this.clsparameters[this.clsparameters.Count - 1]).GetCodeElement ();
+			}
 
 			if (before)
-				return 0; 
+			{
+				int index = this.clsparameters.IndexOf (ClsAnchor);
+				if (index <= 0)
+					return 0;
+				return ((ClsObject)this.clsparameters[index - 1]).GetCodeElement ();
+			}
 
 			return ((ClsObject)ClsAnchor).GetCodeElement ();
 		}
