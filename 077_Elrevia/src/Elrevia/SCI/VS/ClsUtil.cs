@@ -1331,7 +1331,7 @@ namespace Elrevia.SCI.VS
 					return "";
 
 				// VB returns Nothing for every non-void type.
-				return "Return Nothing;";
+				return "Return Nothing";
 			}
 
 			// Languages other than csharp and vbnet produce null, not a statement.
