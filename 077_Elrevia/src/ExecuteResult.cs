@@ -217,8 +217,11 @@ class FreeNodeTrackingSequence : SwitchSection, IFreeNodeRecorder
 		// other holder classes.
 		base.VisitChildren(visitor);
 
-		foreach (SyntaxNode node in recordedFreeNodes)
-			visitor(node);
+		if (recordedFreeNodes != null)
+		{
+			foreach (SyntaxNode node in recordedFreeNodes)
+				visitor(node);
+		}
 	}
 }
 
