@@ -113,13 +113,13 @@ internal class FlowChangeStatement : StatementBase, SciFlowChangeStatement, glob
 
     private SciStatement GetBreakTarget()
     {
-        // Returns the ParentStatement of the nearest enclosing loop or switch, or null if there is
+        // Returns the nearest enclosing loop or switch, or null if there is
         // none.
         SciStatement enclosing = FindLoopOrSwitch(this);
         if(enclosing == null) return null;
         StatementBase enclosingBase = enclosing as StatementBase;
         if(enclosingBase == null) return null;
-        return enclosingBase.ParentStatement();
+        return enclosing;
     }
 
     private SciStatement GetContinueTarget()
