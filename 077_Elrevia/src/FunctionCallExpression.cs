@@ -334,8 +334,8 @@ class FunctionCallExpression : ExpressionBase, SciFunctionCallExpression, com.to
         {
             get
             {
-                // UserData is null, so the Java getUserProperty and setUserProperty wrappers below
-                // will dereference null.
+                // UserData is null, so the Java setUserProperty wrapper below will dereference
+                // null, and getUserProperty returns null.
                 return null;
             }
         }
@@ -460,7 +460,8 @@ class FunctionCallExpression : ExpressionBase, SciFunctionCallExpression, com.to
         
         object com.tormera.openapi.sci.SciObject.getUserProperty (object key)
         {
-            return this.AsObject().UserData[key];
+            SciUserData userData = this.AsObject().UserData;
+            return userData == null ? null : userData[key];
         }
         
         com.tormera.openapi.sci.SciObject com.tormera.openapi.sci.SciObject.replace (com.tormera.openapi.sci.SciObject newObject)
