@@ -18,12 +18,15 @@ internal class GotoStatement : Statement {
 		this.CaseValue = constantExpression;
 	}
 	/// <summary>
-	/// Only Label is walked, so a goto case value is never visited.
+	/// Label and, for a goto case, the case value are walked.
 	/// </summary>
 	internal override void VisitChildren(NodeVisitor visitor) {
 		base.VisitChildren(visitor);
 		if (Label != null) {
 			visitor(Label);
+		}
+		if (CaseValue != null) {
+			visitor(CaseValue);
 		}
 	}
 }
