@@ -197,7 +197,7 @@ internal abstract partial class LibraryProjectBase : IDependencyProject, Elrevia
             // With a non-empty parent, "Direct" keeps only names whose last dot sits just after
             // the parent prefix. For example, the parent "A" keeps "A.B" but not "A.B.C".
             if (namespaceQualifiedName.Length > 0) {
-                if (name.StartsWith(namespaceQualifiedName)) {
+                if (name.StartsWith(namespaceQualifiedName + ".")) {
                     if (walkKind == Elrevia.SCI.VS.LIB.WalkKind.NoRecursively) {
                         if (name.LastIndexOf(".") != namespaceQualifiedName.Length) {
                             continue;
@@ -364,6 +364,14 @@ internal abstract partial class LibraryProjectBase : IDependencyProject, Elrevia
         }
         // Not throwing on a miss, so an unknown name gives null after the expectation is logged.
         System.Type type = ReferencedAssembly.GetType(qualifiedName, false);
+        // Nested types use '+' in reflection names, so the trailing dots are tried as nesting
+        // separators one at a time, for example "N.Outer.In" as "N.Outer+In".
+        string reflectedName = qualifiedName;
+        int dot;
+        while (type == null && (dot = reflectedName.LastIndexOf('.')) != -1) {
+            reflectedName = reflectedName.Substring(0, dot) + "+" + reflectedName.Substring(dot + 1);
+            type = ReferencedAssembly.GetType(reflectedName, false);
+        }
         if (!ContractChecks.Expect(type != null)) {
             return null;
         }
