@@ -13,6 +13,9 @@ internal class NamespaceCache {
 
     internal void RefreshNamespace(string name) {
         Elrevia.SCI.VS.ClsNamespace ns = this.GetNamespace(name);
+        if (ns == null) {
+            return;
+        }
         this.Remove(name);
         // SavePreviousQualifiedName is read after the old entry is removed, so the entry is stored
         // again under the namespace's current qualified name.
