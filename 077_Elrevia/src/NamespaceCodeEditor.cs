@@ -126,7 +126,7 @@ internal class NamespaceCodeEditor : ICodeNamespaceEditor {
     public CodeElement AddDelegate(CodeNamespace cn, string name, bool isProcedure) {
         EditSuppression.BeginEdit(cn.ProjectItem);
         try {
-            return (CodeElement) cn.AddDelegate(name, vsCMTypeRef.vsCMTypeRefVoid, 0, vsCMAccess.vsCMAccessDefault);
+            return (CodeElement) cn.AddDelegate(name, isProcedure ? vsCMTypeRef.vsCMTypeRefVoid : vsCMTypeRef.vsCMTypeRefInt, 0, vsCMAccess.vsCMAccessDefault);
         }
         finally {
             EditSuppression.Resume();
