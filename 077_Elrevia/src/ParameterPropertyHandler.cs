@@ -44,14 +44,21 @@ internal class ParameterPropertyHandler : IParameterEditor{
 
 			// start1 lies just after " as "; end1 is at the default '=' or at the end of the
 			// trimmed text.
-			int start1 = strText.ToLower().IndexOf(" as ") + " as ".Length;
+			int asPos = strText.ToLower().IndexOf(" as ");
 			int end1 = strText.IndexOf('=');
 			if (end1 < 0) {
 				end1 = strText.TrimEnd(' ', '\n', '\t').Length;
 			}
 			EnvDTE.EditPoint ep = startPoint.CreateEditPoint();
-			ep.CharRight(start1);
-			ep.ReplaceText(end1 - start1, value, 0);
+			if (asPos < 0) {
+				int nameEnd = strText.Substring(0, end1).TrimEnd(' ', '\n', '\t').Length;
+				ep.CharRight(nameEnd);
+				ep.Insert(" As " + value);
+			} else {
+				int start1 = asPos + " as ".Length;
+				ep.CharRight(start1);
+				ep.ReplaceText(end1 - start1, value, 0);
+			}
 
 			if (brackets!=null) {
 				brackets.DeleteRange();
