@@ -60,7 +60,10 @@ partial class ProjectSyncHandler {
     internal void OnTextPointChanged(EnvDTE.TextPoint startPoint, EnvDTE.TextPoint endPoint,
             int number) {
         // Notify the manager
-        HandleItemChanged(startPoint.Parent.Parent.ProjectItem);
+        ProjectItem changedItem = startPoint.Parent.Parent.ProjectItem;
+        if (changedItem != null) {
+            HandleItemChanged(changedItem);
+        }
     }
 
     internal void OnItemModified(ProjectItem projectItem) {
