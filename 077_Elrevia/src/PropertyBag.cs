@@ -14,9 +14,8 @@ internal class PropertyBag : Elrevia.SCI.SciProperties {
             case Elrevia.SCI.SciProperty.Protected:
                 return owner.GetClrType().IsNestedFamily;
             case Elrevia.SCI.SciProperty.Internal:
-                // IsNotPublic is also true for every nested type, whatever its declared
-                // accessibility.
-                return owner.GetClrType().IsNotPublic;
+                // IsNotPublic covers top-level types only; a nested internal type is IsNestedAssembly.
+                return owner.GetClrType().IsNotPublic || owner.GetClrType().IsNestedAssembly;
             case Elrevia.SCI.SciProperty.Private:
                 return owner.GetClrType().IsNestedPrivate;
             case Elrevia.SCI.SciProperty.Abstract:
