@@ -430,9 +430,9 @@ internal class PropertyModifierEditor : IPropertyEditor
 
                 // When '[' has whitespace before it, newStart is moved back to just after the last
                 // non-whitespace character, which is the end of the name.
-                if (Char.IsWhiteSpace(cleanedText, newStart)) //if ([start is preceded by whitespace): goto previous non-whitespace 
+                if (Char.IsWhiteSpace(cleanedText, newStart - 1)) //if ([start is preceded by whitespace): goto previous non-whitespace 
                 {
-                    for(; newStart > attributesEnd; newStart--)
+                    for(newStart--; newStart > attributesEnd; newStart--)
                     {
                         if (!Char.IsWhiteSpace(cleanedText, newStart))
                         {
