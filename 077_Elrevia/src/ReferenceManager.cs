@@ -137,9 +137,10 @@ internal class ReferenceManager
 	/// </summary>
 	public IEnumerable GetProjectDependencies( SciProject module )
 	{
-		// A module that isn't an IDependencyProject becomes null here, and the next line then
-		// throws.
+		// A module that isn't an IDependencyProject becomes null here and has no dependencies.
 		IDependencyProject project = module as IDependencyProject;		// For now, only visible modules can depend on others
+		if ( null == project )
+			return new ArrayList();
 		return project.GetDependencies();
 	}
 
