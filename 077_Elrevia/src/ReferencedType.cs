@@ -179,7 +179,7 @@ internal class ReferencedType
    }
 
     bool Elrevia.SCI.SciType.CanSetText ( string text )
-    => ( ( Elrevia.SCI.SciObject ) ownerObject ) . ReadOnly && false ;
+    => ownerObject != null && ( ( Elrevia.SCI.SciObject ) ownerObject ) . ReadOnly && false ;
 
     void Elrevia.SCI.SciType.SetText ( string text )
     {
