@@ -55,7 +55,7 @@ internal class SourceCodeHelper {
                     state = 1;
                     result.Append(' ');
                 } else {
-                    state = 4;
+                    state = ch == '*' ? 5 : 4;
                     result.Append(' ');
                 }
                 break;
@@ -151,8 +151,8 @@ internal class SourceCodeHelper {
     }
     /// <summary>
     /// Inserts the modifier after any modifiers that come before it in the list, to keep the list
-    /// order. The offset comes from comment-stripped text but is applied to the raw header, so the
-    /// two match only when no comment changes the length.
+    /// order. The offset comes from comment-stripped text, which keeps every character of the
+    /// header at its place.
     /// </summary>
     internal static void AddModifier(EnvDTE.CodeElement element, string modifier, System.Collections.ArrayList modifiers) {
         EditSuppression.BeginEdit(element.ProjectItem);
@@ -160,7 +160,7 @@ internal class SourceCodeHelper {
             EnvDTE.TextPoint start = element.GetStartPoint(EnvDTE.vsCMPart.vsCMPartHeader);
             EnvDTE.TextPoint end = element.GetEndPoint(EnvDTE.vsCMPart.vsCMPartHeader);
             string text = start.CreateEditPoint().GetText(end);
-            string code = NormalizeNewlines(StripComments(text));
+            string code = StripComments(NormalizeNewlines(text));
             int offset = SkipLeadingAttributes(code, modifiers);
             int insertAt = offset;
             System.Collections.ArrayList preceding = new System.Collections.ArrayList();
@@ -201,7 +201,7 @@ internal class SourceCodeHelper {
             EnvDTE.TextPoint end = element.GetEndPoint(EnvDTE.vsCMPart.vsCMPartHeader);
             string text = start.CreateEditPoint().GetText(end);
             string original = NormalizeNewlines(text);
-            string code = NormalizeNewlines(StripComments(text));
+            string code = StripComments(original);
             int offset = SkipLeadingAttributes(code, new System.Collections.ArrayList());
             int paren = code.IndexOf('(', offset);
             if (paren < 0) {
@@ -299,7 +299,7 @@ internal class SourceCodeHelper {
             }
         }
         used.Sort();
-        for (slot = first; slot <= used.Count + 1; slot++) {
+        for (slot = first; slot <= first + used.Count; slot++) {
             if (!used.Contains(slot)) {
                 return slot;
             }
