@@ -59,7 +59,7 @@ internal class SystemTypeReference :
     void SciType.SetText(string text) {
     }
     bool SciType.isVoid() {
-        return base.GetSite().QuailifiedNameOf(this.referencedType).Equals(
+        return ToDottedName(this.referencedType).Equals(
             "System.Void");
     }
     bool SciType.isArray() {
