@@ -5,6 +5,7 @@
 internal class TextExpression : Elrevia.SCI.SciExpression, Elrevia.SCI.SciObject, com.tormera.openapi.sci.SciExpression, com.tormera.openapi.sci.SciObject {
     private string text;
     private string language;
+    private Elrevia.SCI.SciUserData userData;
     internal TextExpression(string text, string lang) {
         this.text = text;
         language = lang;
@@ -85,7 +86,10 @@ internal class TextExpression : Elrevia.SCI.SciExpression, Elrevia.SCI.SciObject
     }
     Elrevia.SCI.SciUserData Elrevia.SCI.SciObject.UserData {
         get {
-            return null;
+            if (userData == null) {
+                userData = new Elrevia.SCI.VS.ClsUserData();
+            }
+            return userData;
         }
     }
     Elrevia.SCI.SciObject Elrevia.SCI.SciObject.Copy() {
@@ -149,9 +153,6 @@ internal class TextExpression : Elrevia.SCI.SciExpression, Elrevia.SCI.SciObject
     com.tormera.openapi.sci.SciFile com.tormera.openapi.sci.SciObject.getContainingFile() {
         return (com.tormera.openapi.sci.SciFile)this.AsObject().ContainingFile;
     }
-    /// <summary>
-    /// UserData is null, so this indexer access throws.
-    /// </summary>
     object com.tormera.openapi.sci.SciObject.getUserProperty(object key) {
         return this.AsObject().UserData[key];
     }
