@@ -274,10 +274,10 @@ internal class MemberTextTransformer
 	{
 		String newSign = SourceCodeHelper.StripComments(signature);
 		int index = newSign.IndexOf('{');
-		// The accessor regexes require whitespace before "get" or "set", then whitespace, ';' or
-		// '{' after it. This keeps names such as "target" from matching.
-		bool hasGetter = System.Text.RegularExpressions.Regex.IsMatch(newSign, "\\sget(\\s|;|\\{)");
-		bool hasSetter = System.Text.RegularExpressions.Regex.IsMatch(newSign, "\\sset(\\s|;|\\{)");
+		// The accessor regexes require whitespace, '{', ';' or '}' before "get" or "set", then
+		// whitespace, ';' or '{' after it. This keeps names such as "target" from matching.
+		bool hasGetter = System.Text.RegularExpressions.Regex.IsMatch(newSign, "[\\s{;}]get(\\s|;|\\{)");
+		bool hasSetter = System.Text.RegularExpressions.Regex.IsMatch(newSign, "[\\s{;}]set(\\s|;|\\{)");
 
 		if (index < 0) {
 			return signature;
@@ -386,12 +386,12 @@ internal class MemberTextTransformer
 		// comments before the accessor block would shift the cut point.
 		String newSign = SourceCodeHelper.StripComments(signature);
 		int index1 = newSign.IndexOf('{');
-		bool hasGetter = System.Text.RegularExpressions.Regex.IsMatch(newSign, "\\sget(\\s|;|\\{)");
-		bool hasSetter = System.Text.RegularExpressions.Regex.IsMatch(newSign, "\\sset(\\s|;|\\{)");
+		bool hasGetter = System.Text.RegularExpressions.Regex.IsMatch(newSign, "[\\s{;}]get(\\s|;|\\{)");
+		bool hasSetter = System.Text.RegularExpressions.Regex.IsMatch(newSign, "[\\s{;}]set(\\s|;|\\{)");
 		// These two checks match an accessor written as a bare "get;" or "set;". Only those
 		// declarations are given bodies here.
-		bool acessorNotSpecified1 = System.Text.RegularExpressions.Regex.IsMatch(newSign, "\\sget\\s*\\;");
-		bool acessorNotSpecified2 = System.Text.RegularExpressions.Regex.IsMatch(newSign, "\\sset\\s*\\;");
+		bool acessorNotSpecified1 = System.Text.RegularExpressions.Regex.IsMatch(newSign, "[\\s{;}]get\\s*\\;");
+		bool acessorNotSpecified2 = System.Text.RegularExpressions.Regex.IsMatch(newSign, "[\\s{;}]set\\s*\\;");
 
 		// The text is left as is when there is no accessor block, or when neither accessor is
 		// bare. In that case the accessors are assumed to already have bodies.
