@@ -59,7 +59,7 @@ class VbElementAdder : IFileCodeModelEditor
         else
             s1 = name.Substring(s2.Length + 1);
 
-        AddCodeAndGetLast(fcm.Parent, "Namespace " + s1 + "\r\nEnd Namespace");
+        AddCodeAndGetLast(fcm.Parent, "Namespace " + s1 + "\r\nEnd Namespace\r\n");
 
         EnvDTE.CodeElement ce = ElementLookup.FindCodeElement(name, fcm.CodeElements, false, null);
 
@@ -93,7 +93,7 @@ class VbElementAdder : IFileCodeModelEditor
     /// </summary>
     public EnvDTE.CodeClass AddModule(EnvDTE.FileCodeModel fcm, string name)
     {
-        EnvDTE.CodeElement ce = AddCodeAndGetLast(fcm.Parent, "Module " + name + "\r\nEnd Module");
+        EnvDTE.CodeElement ce = AddCodeAndGetLast(fcm.Parent, "Module " + name + "\r\nEnd Module\r\n");
         return (EnvDTE.CodeClass)ce;
     }
 
