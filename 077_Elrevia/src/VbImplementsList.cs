@@ -200,7 +200,8 @@ internal class VbImplementsList : SciInterfaceMemberList, SciContainer
 			EditPoint ep = ptlStart.CreateEditPoint();
 			// Appends the clause at the end of the first line.
 			ep.CharRight(kLinePos);
-			ep.Insert(" implements " + value);
+			if (!value.Equals(string.Empty))
+				ep.Insert(" implements " + value);
 		} 
 		else if (value.Equals(string.Empty)) 
 		{
