@@ -26,10 +26,18 @@ class VbMethodEditor : IMethodEditor
 		textPoint1.CreateEditPoint();
 		int i1 = text2.TrimEnd(new char[] { ' ', '\n', '\t'}).Length;
 
-		// The search for " as " starts after the last closing bracket, so an " As " inside the
-		// parameter list is never taken for the return type. With no bracket the search starts at
-		// zero.
-		int i2 = text2.LastIndexOf(")");
+		// The search for " as " starts after the bracket that closes the parameter list, so an
+		// " As " inside the parameter list is never taken for the return type. With no parameter
+		// list the search starts at zero.
+		int i2 = text2.IndexOf('(');
+		if (i2 >= 0 && i2 < text2.IndexOf(" as "))
+		{
+			i2 = SourceCodeHelper.FindMatchingBracket(text2, i2, '(', ')');
+		}
+		else
+		{
+			i2 = -1;
+		}
 		int i3 = text2.IndexOf(" as ", i2 < 0 ? 0 : i2);
 		if (i3 < 0)
 		{
@@ -123,8 +131,8 @@ class VbMethodEditor : IMethodEditor
 	}
 
 	/// <summary>
-	/// Handles the return type of an event-like header. Here the last " as " in the whole header is
-	/// used, with no bracket matching.
+	/// Handles the return type of an event-like header. Here the last " as " after the parameter
+	/// list, if any, is used.
 	/// </summary>
 	public void SciMethodSetReturnTypeTextEvent(CodeFunction codeFunction, string value)
 	{
@@ -144,7 +152,20 @@ class VbMethodEditor : IMethodEditor
 				i1 = i2;
 			}
 
+			int i3 = text2.IndexOf('(');
+			if (i3 >= 0 && i3 < text2.IndexOf(" as "))
+			{
+				i3 = SourceCodeHelper.FindMatchingBracket(text2, i3, '(', ')');
+			}
+			else
+			{
+				i3 = -1;
+			}
 			int i4 = text2.ToLower().LastIndexOf(" as ");
+			if (i4 < i3)
+			{
+				i4 = -1;
+			}
 			if (i4 >= 0)
 			{
 				i4 += " as ".Length;
@@ -394,8 +415,8 @@ class VbMethodEditor : IMethodEditor
 			string text1 = textPoint1.CreateEditPoint().GetText(textPoint2);
 			string text2 = VbCodeText.StripComments(SourceCodeHelper.NormalizeNewlines(text1));
 			// The insertion point runs from the first "(" to the bracket that closes the list. For
-			// a Function, the search is limited to before the last " as ", so the bracket of an
-			// array return type is not used.
+			// a Function, that bracket is found by matching, so the bracket of an array return type
+			// is not used.
 			int i1 = text2.ToLower().IndexOf("(") + "(".Length;
 
 			int i2;
@@ -405,12 +426,7 @@ class VbMethodEditor : IMethodEditor
 			}
 			else
 			{
-				int i3 = text2.LastIndexOf(" as ");
-				if (i3 < 0)
-				{
-					i3 = text2.Length;
-				}
-				i2 = text2.LastIndexOf(")", i3);
+				i2 = SourceCodeHelper.FindMatchingBracket(text2, i1 - 1, '(', ')');
 			}
 			EditPoint editPoint1 = textPoint1.CreateEditPoint();
 			editPoint1.CharRight(i2);
