@@ -573,12 +573,12 @@ class InheritanceLink : SciInheritance, SciElement, SciReference, SciObject, com
 
 	bool com.tormera.openapi.sci.SciElement.isPropertyWritable(int property)
 	{
-		return toCom_SciElement_internal.SciProperties.Writable((SciProperty)property);
+		return toCom_SciElement_internal.SciProperties != null && toCom_SciElement_internal.SciProperties.Writable((SciProperty)property);
 	}
 
 	bool com.tormera.openapi.sci.SciElement.hasProperty(int property)
 	{
-		return toCom_SciElement_internal.SciProperties[(SciProperty)property];
+		return toCom_SciElement_internal.SciProperties != null && toCom_SciElement_internal.SciProperties[(SciProperty)property];
 	}
 
 	void com.tormera.openapi.sci.SciElement.setName(string name)
@@ -593,7 +593,7 @@ class InheritanceLink : SciInheritance, SciElement, SciReference, SciObject, com
 
 	bool com.tormera.openapi.sci.SciElement.isPropertyReadable(int property)
 	{
-		return toCom_SciElement_internal.SciProperties.Readable((SciProperty)property);
+		return toCom_SciElement_internal.SciProperties != null && toCom_SciElement_internal.SciProperties.Readable((SciProperty)property);
 	}
 
 	int com.tormera.openapi.sci.SciElement.getKind()
@@ -619,7 +619,7 @@ class InheritanceLink : SciInheritance, SciElement, SciReference, SciObject, com
 
 	bool com.tormera.openapi.sci.SciElement.canSetProperty(int property, bool value)
 	{
-		return toCom_SciElement_internal.SciProperties.CanSet((SciProperty)property, value);
+		return toCom_SciElement_internal.SciProperties != null && toCom_SciElement_internal.SciProperties.CanSet((SciProperty)property, value);
 	}
 
 	void com.tormera.openapi.sci.SciElement.visitReferences(com.tormera.openapi.sci.visitor.SciReferenceVisitor visitor, bool inDeclarationsOnly)
