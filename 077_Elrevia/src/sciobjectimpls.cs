@@ -47,6 +47,9 @@ internal class XmlTag: SciTag, SciObject, openapi.sci.SciTag, openapi.sci.SciObj
             // An XmlNode's name cannot be changed in place, so a new element with the new name is
             // created and swapped into the old one's position.
             var newNode = parent.GetDocument().CreateElement(value);
+            if (node.Attributes != null)
+                foreach (XmlAttribute attr in node.Attributes)
+                    newNode.Attributes.Append((XmlAttribute)attr.Clone());
             parentNode.ReplaceChild(newNode, node);
             // The field must point at the new element before anything else runs, or later reads,
             // writes and Delete would act on the detached node.
