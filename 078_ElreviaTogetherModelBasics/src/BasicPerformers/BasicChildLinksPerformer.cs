@@ -114,11 +114,11 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
                 // unresolved.
                 int id = -1;
 
-                // If there is no cache entry, the raw participant uid is passed to findElement.
-                // Unresolved cache entries instead go through the uin derived from that uid.
+                // If there is no cache entry, the uin derived from the participant uid is passed to findElement.
+                // Unresolved cache entries also go through the uin derived from that uid.
                 if (dsElement == null)
                 {
-                    Element element = ModelAccess.getInstance().findElement(participantUid);
+                    Element element = ModelAccess.getInstance().findElement(DSUtils.getUin(participantUid));
                     if (element != null)
                         id = element.getUniqueName().getID();
                 }
