@@ -71,7 +71,7 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
             // The source metaclass must accept this link kind, and the parent must not be
             // read-only. A null destination skips the checks that follow, so a link with no end
             // yet can pass.
-            bool res = CanCreate(parent) && srcInfo.canBeLinkSource(childMetaclass);
+            bool res = srcInfo != null && CanCreate(parent) && srcInfo.canBeLinkSource(childMetaclass);
             if (res && destination != null)
             {
                 res = srcInfo.canBeLinked(childMetaclass, destination.getPropertyValue("$registrationClass"));
