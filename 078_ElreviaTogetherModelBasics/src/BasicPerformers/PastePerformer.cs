@@ -198,7 +198,8 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
 						// re-pointed after every copy exists.
 						buffer.addOutgoingLink(entity.getUniqueName().getID());
 					}
-					((Element)template).setObjectPropertyValue("parent_was_copied", bool.TrueString);
+					if (template != null)
+						((Element)template).setObjectPropertyValue("parent_was_copied", bool.TrueString);
 					Reference newRef = ModelAccess.getInstance().getCopyHelper().CopyTo(elements[i], container, buffer, template) as Reference;
 					
 					if (newRef != null)
