@@ -233,13 +233,15 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers.Adapters
             }
         }
 		public  String getPropertyValue (String propertyName) {
-            // The Dictionary indexer throws KeyNotFoundException for an unknown name, so the null
-            // check only covers a stored null.
-            Property p = this.dict[propertyName];
+            // An unknown name, like a stored null, gives null.
+            Property p;
+            this.dict.TryGetValue(propertyName, out p);
 			return p == null ? null : p.getValue();
 		}
 		public  Property getProperty (String propertyName) {
-			return this.dict[propertyName];
+			Property p;
+			this.dict.TryGetValue(propertyName, out p);
+			return p;
 		}
 		public  bool hasProperty (String propertyName) {
 			return false;
