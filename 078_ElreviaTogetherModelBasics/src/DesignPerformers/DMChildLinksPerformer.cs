@@ -29,7 +29,7 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers {
 				ResolveLinkParticipants( childElement );
 				// This loop runs at most once. The while is used so that break can exit early on
 				// any missing piece.
-				while (childElement.getParticipants().getCount() > 1) {
+				while (childElement.getParticipants().getCount() > 0) {
 					ArrayList al = childElement.getParticipants().getParticipants("Supplier");
 					if (al.Count < 1) {
 						break;
