@@ -19,7 +19,7 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers
 		/// </summary>
 		private void ModelChangedHandler( IDSDelta delta )
 		{
-			if (!Attached) return;
+			if (!Attached || getDelta() == null) return;
 			
 			try
 			{
