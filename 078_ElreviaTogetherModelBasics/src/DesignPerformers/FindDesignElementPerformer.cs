@@ -66,7 +66,7 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers
 						// not by the diagram.
 						if ( dsparent is IDSDiagram && dsparent.getProperty( "$defaultDiagram" ) != null )
 						{
-							parentModelElement = ModelAccess.getInstance().findElement(diagramElement.getSource());
+							parentModelElement = ModelAccess.getInstance().findElement( DSUtils.UinHelper.getUin( diagramElement.getSource() ) );
 						}
 					}
 
