@@ -13,11 +13,11 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers.Package
       string theMetaclass = ModelAccess.getInstance().getMetaInfo(regClass).TheMetaclass; //target element metaclass
 
       IDSPackage parentDS = DesignModelAccess.Model.FindByUid(parent.getUniqueName().getUin()) as IDSPackage;
-      if (parent != null)
+      if (parent != null && parentDS != null)
       {
         string name = null; //name
         string uin = null; //default UIN
-        // parentDS must not be null here; only parent is checked above.
+        // parentDS is not null here; both parent and parentDS are checked above.
         string projName = parentDS.Project;
         // uin is always null here, so the lookup never finds a package and a new one is always
         // created with a null name and UIN.
