@@ -11,13 +11,15 @@ namespace Elrevia.SCI.Impl.Common {
       switch(sk) {
         case SciElementKind.Method:
           string name1=h.Characteristics.GetName(n);
+          int count1=AlgUtil.Count(h.ChildPerformer.GenericParameters(n));
+          string generic1=count1>0 ? "<"+count1+">" : string.Empty;
           string ps=parametersSignature(n, s, h);
           SciPropertiesAsFlags pf=(SciPropertiesAsFlags)h.Characteristics.GetProperties(n);
           if ((pf&SciPropertiesAsFlags.Clr_Static)!=0) {
-            return name1+'('+ps+')'+"static";
+            return name1+generic1+'('+ps+')'+"static";
           }
           else {
-            return name1+'('+ps+')';
+            return name1+generic1+'('+ps+')';
           }
         case SciElementKind.Constructor:
         case SciElementKind.Destructor:
