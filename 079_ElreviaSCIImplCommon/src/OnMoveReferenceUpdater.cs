@@ -103,10 +103,10 @@ namespace Elrevia.SCI.Impl.Common {
       SciElement result = null;
 
       // Climbs nested references (such as type arguments) to the first non-reference owner, which
-      // is the declaring element. The test is on sciReference rather than elem, so an inheritance
-      // stops at the starting reference itself.
+      // is the declaring element. An inheritance met on the way, including the starting reference
+      // itself, stops the climb and is the result.
       for (SciReference elem = sciReference; elem != null; elem = (SciReference) elem.Owner) {
-        if (sciReference is SciInheritance) {
+        if (elem is SciInheritance) {
           result = (SciElement) elem;
           break;
         }
@@ -134,7 +134,12 @@ namespace Elrevia.SCI.Impl.Common {
 
         if (o is SciTemplateInstantiation) {
           foreach (SciTemplateSpecializedParameter p in ((SciTemplateInstantiation) o).SpecializedParameters) {
-            SciElement v = ((SciReference) p.Value).ReferencedElement;
+            SciType pt = (SciType) p.Value;
+            while (pt != null && pt.Kind == SciTypeKind.Array) {
+              pt = pt.BaseType;
+            }
+            SciReference pr = pt as SciReference;
+            SciElement v = (pr != null) ? pr.ReferencedElement : null;
 
             if (v != null && IsContainRef(v)) {
               return true;
