@@ -117,9 +117,19 @@ namespace Elrevia.SCI.Impl.Common.Source
 
 		string Elrevia.SCI.SciClass.Namespace
 		{
-			// Assumes the owner is a SourceNamespaceDeclaration. For a nested class the cast
-			// throws InvalidCastException.
-			get{return ((SourceNamespaceDeclaration)Owner).GetNamespace().QualifiedName;}
+			// Walks up the owners to the enclosing SourceNamespaceDeclaration, so a nested class
+			// reports the namespace of its outer class. Null when no declaration is found.
+			get
+			{
+				object parent = this.Owner;
+				while (!(parent is SourceNamespaceDeclaration))
+				{
+					if (parent == null)
+						return null;
+					parent = ((SourceObjectBase)parent).Owner;
+				}
+				return ((SourceNamespaceDeclaration)parent).GetNamespace().QualifiedName;
+			}
 		}
 
 		bool Elrevia.SCI.SciClass.IsSingleParted
