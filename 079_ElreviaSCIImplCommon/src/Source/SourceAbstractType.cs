@@ -250,6 +250,8 @@ namespace Elrevia.SCI.Impl.Common.Source {
           case SourceTypeKind.Nulable:
             return file.Helper.Characteristics.GetTypeBase(node);
           case SourceTypeKind.ParametrizedType:
+            if (ReferenceEquals(child, memberAccess))
+              return file.Helper.Characteristics.GetTypeMemberAcess(node);
             int index = parameters.IndexOf(child);
             IEnumerable args = file.Helper.ChildPerformer.TypeParameters(node);
             // IndexOf uses reference identity, so the child must be the same instance stored in
