@@ -85,6 +85,10 @@ namespace Elrevia.SCI.Impl.Common.Source
 
 				// This path runs only when before is false, because the before branch always
 				// returns.
+				// A negative start offset means obj has no place in the text.
+				if(src.StartOffset<0)
+					return null;
+
 				int ccj=-1;
 				for(i=0;i<coments.Count;i++)
 				{
