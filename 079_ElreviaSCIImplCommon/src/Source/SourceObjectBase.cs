@@ -114,7 +114,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 		/// </summary>
 		internal bool CanCut()
 		{
-			if (Copy() == null) return false;
+			if (AsSciObject.Copy() == null) return false;
 			return CanDelete();
 		}		
 
