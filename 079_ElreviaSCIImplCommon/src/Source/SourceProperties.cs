@@ -89,7 +89,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 			if (property == SciProperty.ReadOnly)
 			{
 				// not settable
-				return value;
+				return !value;
 			}
 
 			if (SourceElement.HaveProperty(element.modifiers, property) == value)
