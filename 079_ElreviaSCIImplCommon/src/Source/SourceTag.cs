@@ -172,8 +172,9 @@ namespace Elrevia.SCI.Impl.Common.Source
 				XmlDocument d = parent.GetXmlDocument ();
 				XmlNode n = GetNode (d);
 				XmlDocumentFragment df = d.CreateDocumentFragment();
-				df.InnerText = value;
-				n = n.ParentNode.ReplaceChild (df, n);
+				df.InnerXml = value;
+				n.ParentNode.ReplaceChild (df, n);
+				n = GetNode (d);
 				tagName = n.Name;
 				tagValue = n.InnerText;
 				parent.synhronize (d);
