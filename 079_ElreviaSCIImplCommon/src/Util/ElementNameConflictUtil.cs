@@ -68,6 +68,7 @@ namespace Elrevia.SCI.Impl.Common.Util {
                 // parameters and 2 added, they are named param3 and param4.
                 int offset = paramList.Count+1;
                 SciParameter newParam = element.file.project.GetFactory().NewParameter();
+                newParam.Type = ((SciObject)container).Project.GetGenericFactory().NewType(paramType);
                 
                 for (int i = 0; i < nbParam; i++) {
                     newParam.Name = "param"+(offset+i);
