@@ -147,6 +147,9 @@ namespace ZaldeTix
             Object O = this.FDbxReader;
             Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref O);
             this.FDbxReader = O as TDBXReader;
+            if ((this.FCommandBehavior & CommandBehavior.CloseConnection) == CommandBehavior.CloseConnection
+                && this.FDbConnection != null)
+                this.FDbConnection.Close();
         }
 
         public override String GetDataTypeName(Int32 Ordinal)
@@ -513,7 +516,10 @@ namespace ZaldeTix
         /// </summary>
         public override Boolean NextResult()
         {
-            this.Close();
+            this.FPeekAheadRead = false;
+            Object O = this.FDbxReader;
+            Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref O);
+            this.FDbxReader = O as TDBXReader;
             this.FDbxReader = this.FDbxCommand.GetNextReader();
             Boolean Result = this.FDbxReader != null;
             return Result;
