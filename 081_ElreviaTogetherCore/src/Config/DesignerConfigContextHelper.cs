@@ -82,8 +82,9 @@ namespace Elrevia.Together.Core.Config
 				if (project != null)
 				{
 					// The diagram is always replaced when a project is chosen. If the project has
-					// no default class diagram, the setter ignores the null and the previous
-					// diagram context is kept.
+					// no default class diagram, the diagram context is cleared and filled again
+					// from the project on next access.
+					m_diagramDesignerConfigContextInfo = null;
 					SetProjectDesignerConfigContextInfo(project);
 					//Ignore the diagram file
 					//Use the default class diagram if any
@@ -101,9 +102,14 @@ namespace Elrevia.Together.Core.Config
 		internal bool ChooseDiagram()
 		{
 			bool result = false;
-			// This can throw if no project could be chosen automatically, because
-			// ProjectDesignerConfigContextInfo may return null.
-			Entity project = ProjectDesignerConfigContextInfo.ModelElement;
+			// No project could be chosen automatically when
+			// ProjectDesignerConfigContextInfo returns null.
+			DesignerConfigContextInfo projectInfo = ProjectDesignerConfigContextInfo;
+			if (projectInfo == null)
+			{
+				return result;
+			}
+			Entity project = projectInfo.ModelElement;
 			DiagramChooser dlg = new DiagramChooser(project);
 			if (DialogResult.OK == dlg.ShowDialog())
 			{
