@@ -104,6 +104,10 @@ namespace Elrevia.Together.Core.Registrator
 			{
 				// The first match is the item registered earliest under that exact key.
 				result = items[0];
+				if ( result is RegistryPair )
+				{
+					result = ((RegistryPair)result).Item;
+				}
 			}
 			return result;
 		}
