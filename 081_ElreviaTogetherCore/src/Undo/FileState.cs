@@ -68,10 +68,10 @@ namespace Elrevia.Together.Core.Undo {
 					return extraFileContent;
 				}
 									
-				// Target can still be collected between IsAlive and this read, so null is
-				// possible.
-				if (fileContentCachedRef != null && fileContentCachedRef.IsAlive) {
-					return fileContentCachedRef.Target as String;
+				// Target is read once, so a collected text falls back to the service cache.
+				String cachedContent = fileContentCachedRef != null ? fileContentCachedRef.Target as String : null;
+				if (cachedContent != null) {
+					return cachedContent;
 				}
 				else if (dataIndex > 0) {
 					String content = undoService.Read(dataPointer, dataIndex);
