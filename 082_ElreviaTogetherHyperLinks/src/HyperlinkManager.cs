@@ -885,7 +885,7 @@ namespace Elrevia.Together.HyperLinks
 				{
 					string rootStr = HyperlinkManager.GetProjectFolder(ModelSearchHelper.GetEntity(context.Subject));
 					IUrlItem urlItem = HyperlinkManager.CreateAbsFileUrlItem(rootStr, Url);
-					if (urlItem != null)
+					if (urlItem != null && urlItem.Url != Url)
 					{
 						urlItem.GoTo(context);
 					}
