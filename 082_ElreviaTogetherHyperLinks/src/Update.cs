@@ -164,7 +164,7 @@ namespace Elrevia.Together.HyperLinks
 					Entity content = enumeration.next();
 					// This recursion goes through every nested interface, class and package,
 					// however deep.
-					HandleRenamed(null, content);
+					HandleRenamed((PropertyChangedDetail)null, content);
 				}
 			}
 		}
