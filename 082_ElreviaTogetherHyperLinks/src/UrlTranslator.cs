@@ -68,7 +68,7 @@ namespace Elrevia.Together.HyperLinks {
 			try {
 				// examine the url
 				String regExpURL =
-							"^(?<proto>\\w+)://model:project::(?<projectname>\\w+)/(?<uin>[^?]+)(\\?(?<view>[\\w\\d\\-:]+))?";
+							"^(?<proto>\\w+)://model:project::(?<projectname>\\w*)/(?<uin>[^?]+)(\\?(?<view>[\\w\\d\\-:]+))?";
 				Regex regExp = new Regex(regExpURL);
 				Match matches = regExp.Match(url);
 
