@@ -13,7 +13,7 @@ using System.Windows.Forms;
 using Elrevia.Vcl.NetActivator;
 
 namespace Elrevia.Vcl.NetActivator {
-  public class TNetObjectActivator  {
+  public partial class TNetObjectActivator  {
     
     [return: TAliasType(typeof(TClass))]
     public System.Type ClassType() {
@@ -133,7 +133,7 @@ namespace Elrevia.Vcl.NetActivator {
       [MethodImpl(MethodImplOptions.Synchronized)] remove { if((object)get_OnActivate() == (object)value) set_OnActivate(null); } }
   }
   
-  public class TNetControlActivator : IDisposable {
+  public partial class TNetControlActivator : IDisposable {
     
     [return: TAliasType(typeof(TClass))]
     public System.Type ClassType() {
