@@ -89,6 +89,11 @@ namespace Elrevia.Vcl.NetControlContainer
 			{
 				if (AControl != null)
 				{
+					if ((object) FControl != null)
+					{
+						this.UnhookNetEvents(FControl);
+						this.UnhookWndProc();
+					}
 					FControl = AControl;
 					// Guards the two SetBounds calls, so the Resize override does not push this
 					// control's size back to the hosted control halfway through.
