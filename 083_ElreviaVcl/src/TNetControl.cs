@@ -27,7 +27,7 @@ namespace Elrevia.Vcl
             {
                 // Only empty text is replaced with the component name, so text that is already set
                 // is kept.
-                if ((System.String.CompareOrdinal(this.Control.Text, "") == 0))
+                if ((this.Control != null) && (System.String.CompareOrdinal(this.Control.Text, "") == 0))
                 {
                     this.Control.Text = this.Name;
                 }
