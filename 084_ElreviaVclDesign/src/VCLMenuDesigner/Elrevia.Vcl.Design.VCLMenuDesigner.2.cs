@@ -656,7 +656,7 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
     }
     public void HideAll ( )
     {
-      Visible = false;
+      if (  Visible  ) Visible = false;
       // ForEachSubMenuDesigner never passes this designer to the event, so Visible is cleared on
       // the line before.
       ForEachSubMenuDesigner ( new TDesignerEvent ( HideDesigner ) ) ;
