@@ -134,7 +134,7 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
             underlineTop = 0;
             underlineWidth = 0;
             int index = FindMnemonicIndex(caption);
-            if (index != 0 && caption[index - 1] == '&')
+            if (index != 0 && index < caption.Length && caption[index - 1] == '&')
             {
                 string before = caption.Substring(0, index - 1);
                 string after = caption.Substring(index);
