@@ -11,7 +11,7 @@ public abstract partial class TCallback : ICallback {
 	internal int callbackId;
 	internal ISiteDesigner siteDesigner;
 	/// <summary>
-	/// A new callback has ID 0 until RegisterCallback assigns its position.
+	/// A new callback has ID 0 until RegisterCallback assigns it one.
 	/// </summary>
 	public TCallback() {
 		callbackId = 0;
@@ -169,6 +169,7 @@ public class TContainerRepaintCallback : TCallback {
 }
 public abstract partial class TContainerControl : IContainerControl, ISize {
 	internal IInterfaceList callbacks;
+	private int nextCallbackId;
 	public TContainerControl() {
 		callbacks = (new TInterfaceList()) as IInterfaceList;
 	}
@@ -191,11 +192,12 @@ public abstract partial class TContainerControl : IContainerControl, ISize {
 	[Browsable(false)]
 	public int Height { get { return GetHeight(); } set { SetHeight(value); } }
 	/// <summary>
-	/// The ID is the list position at the moment of registration, so the first callback gets 0, the
-	/// second 1 and so on. UnRegisterCallback later finds the entry by this ID, not by reference.
+	/// The ID comes from a counter that grows with every registration, so the first callback gets 0,
+	/// the second 1 and so on, and IDs are not reused. UnRegisterCallback later finds the entry by
+	/// this ID, not by reference.
 	/// </summary>
 	public void RegisterCallback(ICallback Callback) {
-		Callback.ID = callbacks.GetCount();
+		Callback.ID = nextCallbackId++;
 		callbacks.Add(Callback);
 	}
 	/// <summary>
