@@ -379,7 +379,9 @@ namespace Elrevia.Vcl.Design.VCLMenuEditor
                 // Selection moves to the previous item. For example, deleting index 3 of 5 selects
                 // index 2.
                 LIndex--;
-                if (LIndex < Item.Designer.Items.Count() - 1)
+                if (LIndex < 0)
+                    LIndex = 0;
+                if (LIndex < Item.Designer.Items.Count())
                     Item.Designer.SelectedItem = Item.Designer.Items[LIndex];
                 else
                     Item.Designer.SelectedItem = null;
