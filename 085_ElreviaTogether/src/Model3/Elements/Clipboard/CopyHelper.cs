@@ -541,7 +541,7 @@ namespace Elrevia.Together.Model3.Elements.Clipboard
                         Entity linkClazz = ((ModelImpl)m).findElement(p[0].Descriptor.getUin(), true) as Entity;
                         if (linkClazz != null)
                         {
-                            if (src.isDeleted())
+                            if (!src.isDeleted())
                             {
                                 src.MarkAsDeleted();
                             }
