@@ -1092,7 +1092,9 @@ namespace Elrevia.Together.Model3.Elements
                                     }
                                     else
                                     {
-                                        bd.delete();
+                                        GlobalLog.Instance.Trace(5, "Info", "Model", this,
+                                          "fetch_3() child uin registered under another parent",
+                                          descriptor.getUin());
                                     }
                                 }
                             }
