@@ -106,10 +106,8 @@ namespace Elrevia.Together.Model3.Elements
 						
 						case MODEL_EVENTS.DisposePersistence:
 							model.ClearAllProvidersAfterClear();
-							// The listener is removed from model events before the model is
-							// replaced, so events are not handled until the next startup
-							// subscription. It is removed by Id, which is ToString().
-							NotificationDispatcher.Instance.UnsubscribeToCategory(EVENT_CATEGORY.EVTCTG_Model, this.Id);
+							// The listener stays subscribed to model events, so the next
+							// InitializePersistence is handled.
 							// A new empty model is put in place after unloading, so Instance never
 							// returns an unloaded model.
 							createModel();
