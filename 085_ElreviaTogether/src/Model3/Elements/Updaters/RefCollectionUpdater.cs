@@ -25,11 +25,13 @@ namespace Elrevia.Together.Model3.Elements.Updaters {
         /// </summary>
         /// <param name="objClient"></param>
         public static void Update(ReferenceCollectionImpl objClient) {
-            // Any exception is swallowed, so a failed update leaves no trace for the caller and
-            // the commit is skipped.
+            // Errors are swallowed; commit happens only after a successful update, else the open
+            // transaction is rolled back.
+            bool started = false;
             try {
                 // Wirklich nur bei Erfolg
                 if (objClient.ModelRef.BeginTransaction()) {
+                    started = true;
                     RefCollectionUpdater updater = new RefCollectionUpdater(objClient);
                     updater.Process();
 
@@ -42,9 +44,13 @@ namespace Elrevia.Together.Model3.Elements.Updaters {
                         }
                     }
 
+                    started = false;
                     objClient.ModelRef.CommitTransaction();
                 }
             } catch (Exception) {
+                if (started) {
+                    objClient.ModelRef.RollbackTransaction();
+                }
             }
         }
 
