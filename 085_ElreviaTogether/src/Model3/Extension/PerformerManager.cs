@@ -42,8 +42,8 @@ namespace Elrevia.Together.Model3.Extension
 			if ( nCategory == TgEventOpenAPIConstants.LOADERCATEGORY ) 
 			{
 				int nMessage = objEvent.Message;
-				// Load and unload are handled the same way. Registration only adds entries, so
-				// each reload appends another copy of every provider's factories to the lists.
+				// Load and unload are handled the same way. Each reload rebuilds the factory
+				// lists from the providers that are currently loaded.
 				switch( nMessage )
 				{
 					case TgEventOpenAPIConstants.LD_LOADED:
@@ -430,6 +430,8 @@ namespace Elrevia.Together.Model3.Extension
 	
 		private void ReloadProviders()
 		{
+			performerFactoryCache.Clear();
+			ClearCaches();
 			IEnumerator objProviders = Elrevia.Together.OpenAPI3.ModuleManager.ModuleManagerAccess.Manager.GetLoadedProviders( "Module.ExtType.Model" );
 			if (objProviders != null)
 			{
