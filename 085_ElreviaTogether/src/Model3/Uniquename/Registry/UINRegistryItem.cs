@@ -251,9 +251,10 @@ namespace Elrevia.Together.Model3.Uniquename.Registry
                 while (uinOrder.MoveNext())
                 {
                     string uin = (string)uinOrder.Current;
-                    // A uin with no matching child gives null. That null is added to the new order
-                    // and still counts.
+                    // A uin with no matching child is skipped and does not count.
                     IUINRegistryItem child = (IUINRegistryItem)tmpChildById[uin];
+                    if (child == null)
+                        continue;
                     reorderred.Add(child);
                     childItems.Remove(child);
                     reorderredCount++;
