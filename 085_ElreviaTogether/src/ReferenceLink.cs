@@ -237,6 +237,7 @@ internal class ReferenceLink : ElementAccess, Reference, Link {
         }
         catch (Exception) {
             this._6().RollbackTransaction();
+            deleted = false;
         }
 
         if (!deleted) return wasDeleted;
@@ -307,6 +308,7 @@ internal class ReferenceLink : ElementAccess, Reference, Link {
             this._6().CommitTransaction();
         } catch (Exception) {
             this._6().RollbackTransaction();
+            moved = false;
         }
         return moved;
     }
