@@ -75,7 +75,7 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.ModelPerformers {
 					if (m_alwaysWriteDsPropertyFlag) {
 						foreach (IDSProperty property in dsElement.GetProperties(InnerPropertyName)) {
 							String value=property.Value;
-							if (oldBasesList.Contains(value)) {
+							if ((value!=null) && oldBasesList.Contains(value)) {
 								value=oldBasesList[value] as String;
 								property.Value=value;
 							}
