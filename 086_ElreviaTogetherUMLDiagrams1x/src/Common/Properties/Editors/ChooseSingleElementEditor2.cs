@@ -51,6 +51,7 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Properties.Editors
 				}
 				catch( VetoException )
 				{
+					ok = false;
 				}
 			}
 
