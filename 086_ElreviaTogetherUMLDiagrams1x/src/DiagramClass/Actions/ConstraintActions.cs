@@ -139,7 +139,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Actions
                         if (childEntity.getUniqueName().getMetaclass() == "ConstraintLink")
                         {
                             count++;
-                            if (((Link)childEntity).Destination != null && ((Link)childEntity).Destination == data.ConstraintEntity)
+                            if (((Link)childEntity).Destination != null && ((Link)childEntity).Destination == subject)
                             {
                                 constraintLink = childEntity;
                             }
