@@ -172,8 +172,10 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Shapes	{
             this.showCircle = showCircle;
             
  			NameLabelShape.Visible = !this.showCircle;
-			interfaceMark.Visible = !this.showCircle;
-			extendsBox.Visible = !this.showCircle;
+			if (interfaceMark != null)
+				interfaceMark.Visible = !this.showCircle;
+			if (extendsBox != null)
+				extendsBox.Visible = !this.showCircle;
 			StereotypeShape.Visible = !this.showCircle;
             if (CompartmentsShape != null) {
 			    CompartmentsShape.Visible = !this.showCircle;
@@ -196,7 +198,8 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Shapes	{
 			bool viewExtends = ViewmapUtil.getPropertyAsBool(Diagram.getOption("UML.ShowReferencedClassNames"));
 			// With the option off the text is set empty rather than hidden, so getLabelCollection
 			// adds an empty string.
-			extendsBox.Text = viewExtends ? getExtendsList() : "";
+			if (extendsBox != null)
+				extendsBox.Text = viewExtends ? getExtendsList() : "";
 
 			bool showCircle = IsCircle;
 			// Only toggles on a real change, so the saved rectangle size is not overwritten with
@@ -217,7 +220,8 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Shapes	{
         public override StringCollection getLabelCollection()
         {
             StringCollection strings = base.getLabelCollection();
-            strings.Add(extendsBox.Text);
+            if (extendsBox != null)
+                strings.Add(extendsBox.Text);
             return strings;
         }
         /// <summary>
