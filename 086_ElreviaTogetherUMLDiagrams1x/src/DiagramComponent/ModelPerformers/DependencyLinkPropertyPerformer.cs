@@ -42,12 +42,13 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramComponent.ModelPerformers
 
                 try
                 {
-                    // Assumes the parent is a Container; a veto leaves the result true, so it does
-                    // not block the change.
+                    // Assumes the parent is a Container; a veto sets the result to false, so it
+                    // blocks the change.
                     retVal = ((Container)parent).canCreateChildEntity(linkEntity.getUniqueName().getMetaclass(), template);
                 }
                 catch (VetoException)
                 {
+                    retVal = false;
                 }
             }
             return retVal;
