@@ -1,6 +1,7 @@
 namespace Elrevia.Together.UMLDiagrams1x.DiagramUseCase.ModelPerformers {
 
 using System;
+using System.Collections.Generic;
 
 using Elrevia.Together.ModelBasics.DesignPerformers;
 
@@ -32,11 +33,18 @@ public class ExtendsLinkCreatePerformer : DMCreateLinkPerformer {
   }
 
   /// <summary>
-  /// Returns true if the chain starting at dst reaches src. At each use case it follows only the
-  /// first Extends Link child, so it checks a single path. For example, with B extending C and C
+  /// Returns true if the chain starting at dst reaches src. At each use case it follows every
+  /// Extends Link child, visiting each use case once. For example, with B extending C and C
   /// extending A, a new link from A to B is refused.
   /// </summary>
   private bool validateExistingExtendsLinksInUseCase(Entity src, Entity dst) {
+    return validateExistingExtendsLinksInUseCase(src, dst, new HashSet<Entity>());
+  }
+
+  private bool validateExistingExtendsLinksInUseCase(Entity src, Entity dst, HashSet<Entity> visited) {
+    if (!visited.Add(dst)) {
+      return false;
+    }
     EntityEnumeration childEnum = dst.childEntities();
     while (childEnum.hasMoreElements()) {
       Entity elt = childEnum.next();
@@ -47,7 +55,9 @@ public class ExtendsLinkCreatePerformer : DMCreateLinkPerformer {
         };
         // If a link has no entity destination, nextUC is null, and the recursive call would
         // dereference it.
-        return validateExistingExtendsLinksInUseCase(src, nextUC);
+        if (validateExistingExtendsLinksInUseCase(src, nextUC, visited)) {
+          return true;
+        }
       }
     }
     return false;
