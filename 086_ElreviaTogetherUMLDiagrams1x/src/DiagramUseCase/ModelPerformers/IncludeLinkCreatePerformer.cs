@@ -1,6 +1,7 @@
 namespace Elrevia.Together.UMLDiagrams1x.DiagramUseCase.ModelPerformers{
 
 using System;
+using System.Collections.Generic;
 
 using Elrevia.Together.ModelBasics.DesignPerformers;
 
@@ -32,10 +33,17 @@ public class IncludeLinkCreatePerformer : DMCreateLinkPerformer {
   }
 
   /// <summary>
-  /// Returns true if the chain starting at dst reaches src. At each use case it follows only the
-  /// first Includes Link child, so it checks a single path.
+  /// Returns true if the chain starting at dst reaches src. At each use case it follows every
+  /// Includes Link child, visiting each use case once.
   /// </summary>
   private bool validateExistingIncludesLinksInUseCase(Entity src, Entity dst) {
+    return validateExistingIncludesLinksInUseCase(src, dst, new HashSet<Entity>());
+  }
+
+  private bool validateExistingIncludesLinksInUseCase(Entity src, Entity dst, HashSet<Entity> visited) {
+    if (!visited.Add(dst)) {
+      return false;
+    }
     EntityEnumeration childEnum = dst.childEntities();
     while (childEnum.hasMoreElements()) {
       Entity elt = childEnum.next();
@@ -44,7 +52,9 @@ public class IncludeLinkCreatePerformer : DMCreateLinkPerformer {
         if (src == nextUC) {
           return true;
         };
-        return validateExistingIncludesLinksInUseCase(src, nextUC);
+        if (validateExistingIncludesLinksInUseCase(src, nextUC, visited)) {
+          return true;
+        }
       }
     }
     return false;
