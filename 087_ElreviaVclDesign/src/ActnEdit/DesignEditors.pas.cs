@@ -554,7 +554,7 @@ namespace Elrevia.Vcl.Design.ColEdit
 		{
 			string Result = Info.FCaption;
 			// An empty caption is shown using the dialog's default text.
-			if (Result == "")
+			if (string.IsNullOrEmpty(Result))
 				Result = DefaultText;
 			string fmt = "%d - %s";
 			// The number shown is the entry's zero-based position in InfoList. For example, an
