@@ -148,7 +148,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
         public void ListView1DragDrop(object Sender, object Source, int X, int Y) {
             TListItem item = ListView1.GetItemAt(X, Y);
             if (item != null) {
-                int target = item.Index;
+                int target = IndexOfView(item.Index);
                 // BeginUpdate stops ItemsModified from rebuilding the view between the individual
                 // Index assignments.
                 BeginUpdate();
