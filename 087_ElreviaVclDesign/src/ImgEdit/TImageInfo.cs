@@ -48,6 +48,7 @@ namespace Elrevia.Vcl.Design.ImgEdit {
         internal void SetOperation(TImageOperation Value) {
             // Setting the same value again does not call Change, so the editor does not redraw
             // needlessly.
+            FAutoOperation = false;
             if (Value != Operation) {
                 FOperation = Value;
                 Change();
