@@ -1428,9 +1428,9 @@ namespace Elrevia.Vcl.Design.ImgEdit
             else
             {
                 Mask = new TBitmap();
-                Mask.Width = base.Width;
-                Mask.Height = base.Height;
-                Mask.Canvas.StretchDraw(Elrevia.Vcl.Types.Unit.Rect(0, 0, base.Width, base.Height), Info.Mask);
+                Mask.Width = ImageBitmap.Width;
+                Mask.Height = ImageBitmap.Height;
+                Mask.Canvas.StretchDraw(R, Info.Mask);
                 ReplaceBitmap(Info.Index, ImageBitmap, Mask);
                 Mask.Free();
             }
