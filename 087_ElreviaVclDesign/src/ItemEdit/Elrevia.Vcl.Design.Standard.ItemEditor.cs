@@ -573,17 +573,23 @@ namespace Elrevia.Vcl.Design.ItemEdit
         /// <summary>
         /// Keeps the SubItems lists in step with the tree for each item/sub-item pair. An item
         /// becoming a sub-item loses its own data and sub-item entries; a sub-item becoming an item
-        /// gets a fresh TItemInfo. SubItemImages is not updated here.
+        /// gets a fresh TItemInfo. SubItemImages follows SubItems, index for index.
         /// </summary>
         private static void MoveNode(bool child, TTreeNode node, TTreeNode target)
         {
             TStrings subItems;
+            int index;
+            int image;
             if (node.Data == null && target.Data == null)
             {
                 subItems = (node.Parent.Data as TItemInfo).SubItems;
-                subItems.Delete(subItems.IndexOfObject(node));
+                index = subItems.IndexOfObject(node);
+                image = (int)(node.Parent.Data as TItemInfo).SubItemImages[index];
+                subItems.Delete(index);
+                (node.Parent.Data as TItemInfo).SubItemImages.Delete(index);
                 node.MoveTo(target, TNodeAttachMode.naAdd);
                 (target.Parent.Data as TItemInfo).SubItems.AddObject(node.Text, node);
+                (target.Parent.Data as TItemInfo).SubItemImages.Add(image);
             }
             else if (node.Data != null && target.Data != null)
             {
@@ -595,6 +601,7 @@ namespace Elrevia.Vcl.Design.ItemEdit
                     node.Data = null;
                     node.MoveTo(target, TNodeAttachMode.naAddChild);
                     (target.Data as TItemInfo).SubItems.AddObject(node.Text, node);
+                    (target.Data as TItemInfo).SubItemImages.Add(-1);
                 }
             }
             else if (node.Data != null && target.Data == null)
@@ -603,15 +610,20 @@ namespace Elrevia.Vcl.Design.ItemEdit
                 node.Data = null;
                 node.MoveTo(target, TNodeAttachMode.naAdd);
                 (target.Parent.Data as TItemInfo).SubItems.AddObject(node.Text, node);
+                (target.Parent.Data as TItemInfo).SubItemImages.Add(-1);
             }
             else if (node.Data == null && target.Data != null)
             {
                 subItems = (node.Parent.Data as TItemInfo).SubItems;
-                subItems.Delete(subItems.IndexOfObject(node));
+                index = subItems.IndexOfObject(node);
+                image = (int)(node.Parent.Data as TItemInfo).SubItemImages[index];
+                subItems.Delete(index);
+                (node.Parent.Data as TItemInfo).SubItemImages.Delete(index);
                 if (child)
                 {
                     node.MoveTo(target, TNodeAttachMode.naAddChild);
                     (target.Data as TItemInfo).SubItems.AddObject(node.Text, node);
+                    (target.Data as TItemInfo).SubItemImages.Add(image);
                 }
                 else
                 {
