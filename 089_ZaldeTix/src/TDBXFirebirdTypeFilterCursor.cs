@@ -119,7 +119,7 @@ public partial class TDBXFirebirdTypeFilterCursor : TDBXCustomMetaDataTable
         TDBXWritableValue result;
         // Ordinals at or beyond the subtype, plus the rewritten columns, come from the local row.
         // All others pass through from the cursor.
-        if (Ordinal >= FOrdinalSubType || Ordinal == FOrdinalTypeName || Ordinal == FOrdinalDefaultValue || Ordinal == FOrdinalScale || Ordinal == FOrdinalSubType || Ordinal == FOrdinalFieldType)
+        if (Ordinal >= FOrdinalSubType || Ordinal == FOrdinalTypeName || Ordinal == FOrdinalDefaultValue || Ordinal == FOrdinalScale || Ordinal == FOrdinalSubType)
         {
             result = FRow[Ordinal];
         }
