@@ -147,7 +147,7 @@ namespace ZaldeTix {
       }
 
       /** <summary>Type constructor call without args, with default arg values</summary> */
-      public virtual object __n44d8890f883820620ec58307() {
+      public override object __n44d8890f883820620ec58307() {
         // Creates the concrete reader, the same type that CreateMetaDataReader and the writer's
         // Open use.
         object result = new TDBXSybaseASAMetaDataReader();
