@@ -190,6 +190,10 @@ namespace Elrevia.Together.DiagramCore
 			{
 				addSelection( elementsToSelect );
 			}
+			else
+			{
+				fireSelectionChanged();
+			}
 		}
 
 		public  void  clearSelection()
