@@ -463,12 +463,13 @@ namespace Elrevia.Together.DiagramCore
 		}
 
 		/// <summary>
-		/// Open calls this again after the constructor has already run it, so this handler is added
-		/// to the container twice while clear removes it only once.
+		/// Open calls this again after the constructor has already run it, so the handler is
+		/// removed before it is added and stays attached to the container only once.
 		/// </summary>
 		private void updateDiagramContent()
 		{
 			this.Diagram.DiagramService = this.Diagram;
+			this.Diagram.ShapeContainer.ContentChanged -= this.Diagram.DiagramContentChanged;
 			this.Diagram.ShapeContainer.ContentChanged += this.Diagram.DiagramContentChanged;
 		}
 
