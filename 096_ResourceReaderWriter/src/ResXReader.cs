@@ -87,8 +87,10 @@ namespace ResourceReaderWriter
             this.InitData();
             if (sourcefile != null)
             {
-                FileStream source = File.OpenRead(sourcefile);
-                this.InitSource(source, usePSLReader);
+                using (FileStream source = File.OpenRead(sourcefile))
+                {
+                    this.InitSource(source, usePSLReader);
+                }
             }
         }
 
