@@ -187,7 +187,7 @@ namespace TargetBuildLib
                     byte[] retval = new byte[stream.Length];
                     stream.Seek(0, SeekOrigin.Begin);
                     stream.Read(retval, 0, (int)stream.Length);
-                    mnd.Resources[i] = new Mono.Cecil.EmbeddedResource(resname, Mono.Cecil.ManifestResourceAttributes.Public, retval);
+                    mnd.Resources[i] = new Mono.Cecil.EmbeddedResource(mnd.Resources[i].Name, Mono.Cecil.ManifestResourceAttributes.Public, retval);
                 }
             }
         }
@@ -321,8 +321,8 @@ namespace TargetBuildLib
             p.StartInfo.RedirectStandardOutput = true;
             p.StartInfo.UseShellExecute = false;
             p.Start();
-            p.WaitForExit();
             string strError = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
 
             if (strError.Contains("OK "))
                 return null;
