@@ -34,11 +34,12 @@ internal class DelegateEditor2 : IDelegateEditor {
 				int keywordEnd = VbCodeText.SkipModifiers(strText, new System.Collections.ArrayList());
 
 				int pos = strText.IndexOf('(', keywordEnd);
-				int end = SourceCodeHelper.FindMatchingBracket(strText, pos, '(', ')');
+				// Without a parameter list, the declaration's end stands for the closing parenthesis.
+				int end = pos < 0 ? delegateEnd - 1 : SourceCodeHelper.FindMatchingBracket(strText, pos, '(', ')');
 
 				// " as " is searched only after the closing parenthesis, so parameter types are
 				// not matched.
-				int start = strText.IndexOf(" as ", end);
+				int start = strText.IndexOf(" as ", pos < 0 ? keywordEnd : end);
 				if (start < 0) {
 					if (value.Length == 0) {
 						return;
