@@ -26,7 +26,7 @@ namespace Elrevia.Tests.P077
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, "A.cs"), "namespace Demo.Shapes { class Circle { double radius; double Scale(ref int n, double[] f) { return 0; } double R { get { return radius; } } } }");
             File.WriteAllText(Path.Combine(folder, "B.cs"), "namespace Demo { namespace Drawing { } }");
-            File.WriteAllText(Path.Combine(folder, "C.cs"), "namespace Demo {\r\n class Shape { }\r\n [System.Serializable]\r\n class Disc\r\n : Shape, System.IDisposable\r\n { public void Dispose() { } } }");
+            File.WriteAllText(Path.Combine(folder, "C.cs"), "namespace Demo {\r\n class Shape { }\r\n [System.Serializable]\r\n class Disc\r\n : Shape, System.IDisposable\r\n { public void Dispose() { } }\r\n class Ring : Shape { } }");
             SciModel before = SciModelAccess.Model;
             try
             {
@@ -46,6 +46,8 @@ namespace Elrevia.Tests.P077
                 Assert.Equal("Demo.Shapes.Circle.R", circle.Members.OfType<SciCompoundMember>().Single().QualifiedName);
                 // a base list after CRLF line breaks in the header (an attribute line) is read whole
                 Assert.Equal(" Shape", p.FindClass("Demo.Disc").ExtendsList.Text);
+                // a base class and no interface: the base text is the whole list
+                Assert.Equal(" Shape ", p.FindClass("Demo.Ring").ExtendsList.Text);
             }
             finally
             {
