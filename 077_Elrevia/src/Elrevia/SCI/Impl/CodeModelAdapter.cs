@@ -86,7 +86,7 @@ namespace Elrevia.SCI.Impl
             EditSuppression.BeginEdit(fcm.Parent); //lock
             try
             {
-                return fcm.AddDelegate(name, vsCMTypeRef.vsCMTypeRefVoid, 0, vsCMAccess.vsCMAccessDefault);
+                return fcm.AddDelegate(name, isProcedure ? vsCMTypeRef.vsCMTypeRefVoid : vsCMTypeRef.vsCMTypeRefInt, 0, vsCMAccess.vsCMAccessDefault);
             }
             finally
             {
