@@ -10,7 +10,7 @@ internal class PropertyBag : Elrevia.SCI.SciProperties {
         get {
             switch (property) {
             case Elrevia.SCI.SciProperty.Public:
-                return owner.GetClrType().IsPublic;
+                return owner.GetClrType().IsPublic || owner.GetClrType().IsNestedPublic;
             case Elrevia.SCI.SciProperty.Protected:
                 return owner.GetClrType().IsNestedFamily;
             case Elrevia.SCI.SciProperty.Internal:
