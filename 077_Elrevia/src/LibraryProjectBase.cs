@@ -304,7 +304,8 @@ internal abstract partial class LibraryProjectBase : IDependencyProject, Elrevia
         // the form Assembly.GetType resolves.
         System.Type type = ReferencedAssembly.GetType(qn.PreferredQualifiedName());
         if (type == null) {
-            return null;
+            // A model name alone may name a nested type with dots, which FindReflectedElement tries.
+            return qn.NativeQualifiedName() == null ? FindReflectedElement(qn.SciQualifiedName()) : null;
         }
         return WrapType(type);
     }
