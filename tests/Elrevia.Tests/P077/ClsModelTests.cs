@@ -55,6 +55,30 @@ namespace Elrevia.Tests.P077
             }
         }
 
+        // A nested type of the core library is found by its model name (dots, not '+') and,
+        // being nested public, reads public
+        [Fact]
+        public void ALibrarysNestedTypeIsFoundByItsDottedNameAndReadsPublic()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "P077Nested");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "A.cs"), "namespace Demo { class Shape { } }");
+            SciModel before = SciModelAccess.Model;
+            try
+            {
+                ClsModel.Init(new Elrevia.Automation.FolderDte());
+                SciProject p = ClsModel.Instance.AddProject(new Elrevia.Automation.FolderProject(folder));
+                SciClass folderKind = p.FindKnownClass("System.Environment.SpecialFolder");
+
+                Assert.Equal("System.Environment.SpecialFolder", folderKind.QualifiedName);
+                Assert.True(folderKind.SciProperties[SciProperty.Public]);
+            }
+            finally
+            {
+                Restore.Put(before);
+            }
+        }
+
         // As cls-list prints a constructor's call: the language helper's initializer list reads the
         // file's parse (077's parser, TreeBuilder), the call's callee and arguments come from the
         // syntax tree; a section whose condition is not defined is not read (its argument is
