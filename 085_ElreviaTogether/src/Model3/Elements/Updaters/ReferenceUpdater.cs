@@ -26,15 +26,20 @@ namespace Elrevia.Together.Model3.Elements.Updaters {
 		/// <param name="objClient"></param>
 		public static void Update(ReferenceImpl objClient){
 			// Exceptions are swallowed and the transaction is committed only when Process
-			// completes.
+			// completes, else it is rolled back.
+			bool started = false;
 			try {
 				// Wirklich nur bei Erfolg
 				if (objClient.ModelRef.BeginTransaction()) {
+					started = true;
 					ReferenceUpdater updater = new ReferenceUpdater(objClient);
 					updater.Process();										
+					started = false;
 					objClient.ModelRef.CommitTransaction();
 				}
 			}  catch (Exception)  {
+				if (started)
+					objClient.ModelRef.RollbackTransaction();
 			}
 		}	
 			

@@ -25,9 +25,11 @@ namespace Elrevia.Together.Model3.Elements.Updaters {
 		public static void Update(ReferenceImpl objClient){
 			// Same pattern as the plain reference update, plus refreshing this reference's own
 			// references before commit.
+			bool started = false;
 			try {
 				// Wirklich nur bei Erfolg
 				if (objClient.ModelRef.BeginTransaction()) {
+					started = true;
 					ReferenceUpdaterForInteraction updater = new ReferenceUpdaterForInteraction(objClient);
 					updater.Process();
 
@@ -40,9 +42,12 @@ namespace Elrevia.Together.Model3.Elements.Updaters {
 						}
 					}
 
+					started = false;
 					objClient.ModelRef.CommitTransaction();
 				}
 			}  catch (Exception)  {
+				if (started)
+					objClient.ModelRef.RollbackTransaction();
 			}
 		}	
 			

@@ -34,16 +34,22 @@ namespace Elrevia.Together.Model3.Elements.Updaters {
         /// <param name="objClient"></param>
         public static void Update(ReferenceCollectionImpl objClient) {
             // Errors are swallowed; commit happens only after a successful Process inside an
-            // opened transaction.
+            // opened transaction, else the transaction is rolled back.
+            bool started = false;
             try {
                 // Wirklich nur bei Erfolg
                 if (objClient.ModelRef.BeginTransaction()) {
+                    started = true;
                     ShortcutUpdater updater = new ShortcutUpdater(objClient);
                     updater.Process();
 
+                    started = false;
                     objClient.ModelRef.CommitTransaction();
                 }
             } catch (Exception) {
+                if (started) {
+                    objClient.ModelRef.RollbackTransaction();
+                }
             }
         }
 
