@@ -600,7 +600,9 @@ namespace Elrevia.Together.DiagramCore
 		protected override void OnDragEnter(DragEventArgs evt) {
 			// The effect is set before the tool is called, so the tool can narrow it.
 			evt.Effect = DragDropEffects.All | DragDropEffects.Scroll;
-			tool.DragEnter(transformDragEventArgs(evt));
+			DragEventArgs args = transformDragEventArgs(evt);
+			tool.DragEnter(args);
+			evt.Effect = args.Effect;
 		}
 		/// <summary>
 		/// Is called whenever a drag&drop operation is triggered
@@ -618,7 +620,9 @@ namespace Elrevia.Together.DiagramCore
 		/// Is called when a drag&drop operation is over the control
 		/// </summary>
 		protected override void OnDragOver(DragEventArgs evt) {
-			tool.DragOver(transformDragEventArgs(evt));
+			DragEventArgs args = transformDragEventArgs(evt);
+			tool.DragOver(args);
+			evt.Effect = args.Effect;
 		}
 		/// <summary>
 		/// Is called whenever a key is pushed down while the focus of this view is on
