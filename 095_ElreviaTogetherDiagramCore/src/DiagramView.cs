@@ -672,6 +672,7 @@ namespace Elrevia.Together.DiagramCore
 		}
 		protected override void OnLayout(LayoutEventArgs evt)
 		{
+			base.OnLayout(evt);
 			updateScrollable();
 		}
 		/// <summary>
