@@ -480,7 +480,9 @@ namespace Elrevia.Together.DrawingSurface.Drawing {
 		}
 		protected override void OnDragEnter(DragEventArgs evt) {		
 			evt.Effect = DragDropEffects.All;
-			tool.DragEnter(transformDragEventArgs(evt));			
+			DragEventArgs dragEventArgs = this.transformDragEventArgs(evt);
+			tool.DragEnter(dragEventArgs);
+			evt.Effect = dragEventArgs.Effect;
 		}
 		protected override void OnDragDrop(DragEventArgs evt) {
 			tool.DragDrop(transformDragEventArgs(evt));
