@@ -532,6 +532,7 @@ namespace Elrevia.Together.DrawingSurface.Drawing {
 		protected override void OnCursorChanged(EventArgs evt) {
 		}
 		protected override void OnLayout(LayoutEventArgs evt) {
+			base.OnLayout(evt);
 			this.updateScrollable();
 		}
 		
