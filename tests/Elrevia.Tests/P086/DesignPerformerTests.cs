@@ -89,6 +89,35 @@ namespace Elrevia.Tests.P086
             }
         }
 
+        static Entity UseCase(string linkMetaclass, params Entity[] targets)
+        {
+            System.Collections.ArrayList links = new System.Collections.ArrayList();
+            foreach (Entity target in targets)
+            {
+                Mock<Entity> link = new Mock<Entity>();
+                link.Setup(l => l.getUniqueName().getMetaclass()).Returns(linkMetaclass);
+                link.Setup(l => l.Destination).Returns(target);
+                links.Add(link.Object);
+            }
+            Mock<Entity> useCase = new Mock<Entity>();
+            useCase.Setup(u => u.childEntities()).Returns(() => Elrevia.Together.OpenAPI3.Model.Utils.Enums.EnumerationConverter.CreateEntityEnumeration(links));
+            return useCase.Object;
+        }
+
+        [Theory]
+        [InlineData(typeof(IncludeLinkCreatePerformer), "validateExistingIncludesLinksInUseCase", "Includes Link")]
+        [InlineData(typeof(ExtendsLinkCreatePerformer), "validateExistingExtendsLinksInUseCase", "Extends Link")]
+        public void ALoopBackToTheSourceThroughALaterLinkIsFound(Type performer, string check, string linkMetaclass)
+        {
+            // B links to C (which links nowhere) first, and back to A second: a new A -> B closes a loop
+            Entity a = UseCase(linkMetaclass);
+            Entity b = UseCase(linkMetaclass, UseCase(linkMetaclass), a);
+            System.Reflection.MethodInfo method = performer.GetMethod(check, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic,
+                null, new[] { typeof(Entity), typeof(Entity) }, null);
+            Assert.True((bool)method.Invoke(Activator.CreateInstance(performer), new object[] { a, b }));
+            Assert.False((bool)method.Invoke(Activator.CreateInstance(performer), new object[] { b, a }));
+        }
+
         [Fact]
         public void ANodeIsCreatedInTheParentsPackageBoundAndDeleted()
         {
