@@ -1080,7 +1080,7 @@ namespace Elrevia.Vcl.NetControl
 			Control = FActivator.Control;
 			// At design time, a control with no text shows the component's name, so it can be seen
 			// on the form.
-			if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0) if (string.IsNullOrEmpty(Control.Text)) Control.Text = base.Name;
+			if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0) if (Control != null && string.IsNullOrEmpty(Control.Text)) Control.Text = base.Name;
 		}
 		
 		/// <summary>
