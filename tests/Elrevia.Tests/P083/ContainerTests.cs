@@ -57,6 +57,15 @@ namespace Elrevia.Tests.P083
         }
 
         [Fact]
+        public void AtDesignTimeANetControlWhoseObjectIsNoControlHostsNothing()
+        {
+            TNetControl Net = new TNetControl((System.ComponentModel.Component)null);
+            TComponentHelper.SetDesigning(Net, true, true);
+            Assert.True(Net.Activator.Activate(typeof(Timer)));
+            Assert.Null(Net.Control);
+        }
+
+        [Fact]
         public void WithNothingHostedTheTextIsEmptyAndStateChangesStayInTheContainer()
         {
             Container Net = new Container();
