@@ -1,6 +1,10 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using Elrevia.Vcl.Design.VCLMenu;
+using Elrevia.Vcl.Design.VCLMenuDesigner;
+using Elrevia.Vcl.Design.VCLMenuEditor;
+using Moq;
 using Xunit;
 
 namespace Elrevia.Tests.P084
@@ -35,6 +39,22 @@ namespace Elrevia.Tests.P084
             string description = "Test" + Guid.NewGuid().ToString("N");
             string output = Run("menu-template " + description);
             Assert.Contains("template " + description + "\n  &File\n    &Open...\n    &Save\n    -\n    E&xit\n  &Help\n    &About...\n", output);
+        }
+
+        [Fact]
+        public void DeletingTheFirstItemSelectsTheItemThatTakesItsPlace()
+        {
+            var Designer = new Mock<IMenuDesigner>().SetupAllProperties();
+            var Items = new TDesignerItemList();
+            Designer.Setup(D => D.Items).Returns(Items);
+            var First = new Mock<IDesignerItem>().SetupAllProperties();
+            var Second = new Mock<IDesignerItem>().SetupAllProperties();
+            First.Object.Designer = Second.Object.Designer = Designer.Object;
+            Items.Add(First.Object);
+            Items.Add(Second.Object);
+            new TVCLWin32MenuEditor(null, null).Delete(First.Object);
+            Assert.Same(Second.Object, Designer.Object.SelectedItem);
+            Assert.Equal(1, Items.Count());
         }
     }
 }
