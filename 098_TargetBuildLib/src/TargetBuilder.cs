@@ -351,8 +351,9 @@ namespace TargetBuildLib
             p.StartInfo.RedirectStandardOutput = true;
             p.StartInfo.UseShellExecute = false;
             p.Start();
+            string output = p.StandardOutput.ReadToEnd();
             p.WaitForExit();
-            return p.StandardOutput.ReadToEnd();
+            return output;
         }
 
 
