@@ -1106,6 +1106,8 @@ public partial class TDBXInformixCustomMetaDataReader: TDBXBaseMetaDataReader
       Param = new TInformixParameter();
       Param.FMode = "IN";
       Token = FScanner.NextToken();
+      if (Token == -7 && Ordinal == 1)
+        break;
       if (Token == 55 || Token == 56)
       {
         Param.FMode = FScanner.Id;
