@@ -381,6 +381,8 @@ namespace ZaldeTix
 				// Mode defaults to IN; only an explicit OUT or INOUT keyword overrides it.
 				Param.FMode = In;
 				Token = FScanner.NextToken();
+				if (Token == -7 && ParamOrdinal == 1)
+					break;
 				if (Token == TokenOut || Token == TokenInout)
 				{
 					Param.FMode = FScanner.Id;
