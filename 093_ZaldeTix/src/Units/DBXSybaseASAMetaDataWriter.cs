@@ -153,7 +153,7 @@ namespace ZaldeTix {
       }
 
       /** <summary>Type constructor call without args, with default arg values</summary> */
-      public virtual object __n44d8890f883820620ec58307() {
+      public override object __n44d8890f883820620ec58307() {
         object result = new TDBXSybaseASAMetaDataWriter();
         return result;
       }
