@@ -133,7 +133,7 @@ namespace ZaldeTix
                 Instance = new MetaTDBXFirebirdMetaDataReader();
             }
 
-            public new virtual object __n44d8890f883820620ec58307()
+            public override object __n44d8890f883820620ec58307()
             {
                 object Result;
                 Result = new TDBXFirebirdMetaDataReader();

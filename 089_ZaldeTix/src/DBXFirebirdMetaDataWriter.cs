@@ -206,7 +206,7 @@ namespace ZaldeTix
                 Instance = new MetaTDBXFirebirdMetaDataWriter();
             }
 
-            public new virtual object __n44d8890f883820620ec58307()
+            public override object __n44d8890f883820620ec58307()
             {
                 object Result;
                 Result = new TDBXFirebirdMetaDataWriter();
