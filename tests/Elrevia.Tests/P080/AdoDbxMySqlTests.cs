@@ -73,6 +73,14 @@ namespace Elrevia.Tests.P080
         }
 
         [Fact]
+        public void AReaderOpenedToCloseTheConnectionClosesItWhenClosed()
+        {
+            TAdoDbxConnection Connection = Open();
+            Command(Connection, "SELECT name FROM customers").ExecuteReader(CommandBehavior.CloseConnection).Close();
+            Assert.Equal(ConnectionState.Closed, Connection.State);
+        }
+
+        [Fact]
         public void GetSchemaReadsTablesColumnsAndIndexesThroughTheMySqlMetaDataReader()
         {
             TAdoDbxConnection Connection = Open();
