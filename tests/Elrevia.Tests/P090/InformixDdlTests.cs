@@ -33,5 +33,14 @@ namespace Elrevia.Tests.P090
             Writer.MakeSqlCreate(Sql, Table, Columns);
             Assert.Equal("CREATE TABLE CUSTOMER(\n  ID INTEGER NOT NULL,\n  BALANCE MONEY(10,2));\n", Sql.ToString());
         }
+
+        [Fact]
+        public void AProcedureWithAnEmptyParameterListHasNoParameter()
+        {
+            var Params = new System.Collections.ArrayList();
+            typeof(TDBXInformixCustomMetaDataReader).GetMethod("ParseProcedure", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(new TDBXInformixCustomMetaDataReader(), new object[] { "CREATE PROCEDURE noargs() RETURNING INT; RETURN 1; END PROCEDURE", "PROCEDURE", Params });
+            Assert.Empty(Params);
+        }
     }
 }
