@@ -81,6 +81,15 @@ namespace Elrevia.Tests.P080
         }
 
         [Fact]
+        public void TheSchemaTableNamesTheOuterTableWhenTheSelectListHoldsASubqueryWithAFunctionCall()
+        {
+            TAdoDbxConnection Connection = Open();
+            using (DbDataReader Reader = Command(Connection, "SELECT name, (SELECT COUNT(*) FROM information_schema.tables) AS n FROM customers").ExecuteReader())
+                Assert.Equal("customers", Reader.GetSchemaTable().Rows[0]["BaseTableName"]);
+            Connection.Close();
+        }
+
+        [Fact]
         public void GetSchemaReadsTablesColumnsAndIndexesThroughTheMySqlMetaDataReader()
         {
             TAdoDbxConnection Connection = Open();
