@@ -593,7 +593,7 @@ namespace Elrevia.Together.HyperLinks
 			"^" +					//start of string
 			@"(?<proto>\w+)://" +	//protocol
 			@"model:project::" +	//must be 'model:project::' for elements
-			@"(?<projectname>[-\w\s\.\+\!,;\'\|\$\(\)\=\@\[\]\^_`\~\{\}\\]+)" +	// project name
+			@"(?<projectname>[-\w\s\.\+\!,;\'\|\$\(\)\=\@\[\]\^_`\~\{\}\\]*)" +	// project name
 			"/(?<uin>[^?]+)" +
 			@"(\?(?<view>[\w\d\-:]+))?" // optional view part
 			,RegexOptions.Compiled | RegexOptions.CultureInvariant
