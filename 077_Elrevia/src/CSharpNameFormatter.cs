@@ -59,7 +59,7 @@
         TextPoint startPoint = codeVariable.GetStartPoint(vsCMPart.vsCMPartHeader);
         TextPoint endPoint = codeVariable.GetEndPoint(vsCMPart.vsCMPartHeader);
         string body    = startPoint.CreateEditPoint().GetText(endPoint);
-        string trimnCommentsBody = SourceCodeHelper.NormalizeNewlines(SourceCodeHelper.StripComments(body));
+        string trimnCommentsBody = SourceCodeHelper.StripComments(SourceCodeHelper.NormalizeNewlines(body));
 			  int methodHeaderStart = SourceCodeHelper.SkipLeadingAttributes(trimnCommentsBody,searchFields);
 
 				// we don't want this to goto the 'string varname = '

@@ -59,10 +59,9 @@
         TextPoint startpoint = codeFunction.GetStartPoint(vsCMPart.vsCMPartHeader);
         TextPoint endpoint = codeFunction.GetEndPoint(vsCMPart.vsCMPartHeader);
         string header = startpoint.CreateEditPoint().GetText(endpoint);
-        string nH = SourceCodeHelper.NormalizeNewlines(SourceCodeHelper.StripComments(header));
-        // Offsets below index the comment-stripped, newline-normalized copy but are applied to the
-        // live document, so they only line up when stripping and normalizing keep the header's
-        // character count unchanged.
+        string nH = SourceCodeHelper.StripComments(SourceCodeHelper.NormalizeNewlines(header));
+        // Offsets below index the newline-normalized, comment-stripped copy, which keeps every
+        // character at its place, and are applied to the live document.
         int methodHeaderStart = SourceCodeHelper.SkipLeadingAttributes(nH, searchMods);
         int paralist = nH.IndexOf('(',methodHeaderStart);
         // For operators the code model name does not appear in the header text, so the search
@@ -169,7 +168,7 @@
         TextPoint startpoint = codeFunction.GetStartPoint(vsCMPart.vsCMPartBody);
         TextPoint endpoint = codeFunction.GetEndPoint(vsCMPart.vsCMPartBody);
         string body    = startpoint.CreateEditPoint().GetText(endpoint);
-        string trimnCommentsBody = SourceCodeHelper.NormalizeNewlines(SourceCodeHelper.StripComments(body));
+        string trimnCommentsBody = SourceCodeHelper.StripComments(SourceCodeHelper.NormalizeNewlines(body));
         // okigaisu is one past the first '{' and corkigaisu is the last '}', so only the text
         // between the accessor braces is replaced.
         int okigaisu = trimnCommentsBody.IndexOf('{') + 1;
@@ -189,7 +188,7 @@
     
     SciTextPositions GetSciTextPositionsPList(string methodText) {
       SciTextPositions ret = new SciTextPositions();
-      string CTCbody = SourceCodeHelper.NormalizeNewlines(SourceCodeHelper.StripComments(methodText));
+      string CTCbody = SourceCodeHelper.StripComments(SourceCodeHelper.NormalizeNewlines(methodText));
       int methodHeaderStart = SourceCodeHelper.SkipLeadingAttributes(CTCbody, searchMods);
       // IndexOf returns -1 when there is no '(', so StartOffset becomes 0 and the < 0 test never
       // catches that case. StartOffset points just after '('.
@@ -267,7 +266,7 @@
         TextPoint startPoint = codeFunction.GetStartPoint(vsCMPart.vsCMPartHeader);
         TextPoint endPoint = codeFunction.GetEndPoint(vsCMPart.vsCMPartHeader);
         string text = startPoint.CreateEditPoint().GetText(endPoint);
-        string nH = SourceCodeHelper.NormalizeNewlines(SourceCodeHelper.StripComments(text)); 
+        string nH = SourceCodeHelper.StripComments(SourceCodeHelper.NormalizeNewlines(text)); 
         int methodHeaderStart = SourceCodeHelper.SkipLeadingAttributes(nH, searchMods);
         // Searches forward from the closing ')' of the parameter list, so only a ':' after the
         // parameters is taken as the separator.
@@ -320,7 +319,7 @@
           TextPoint startpoint1 = codeFunction.GetStartPoint(vsCMPart.vsCMPartHeader);
           TextPoint endpoint1 = codeFunction.GetEndPoint(vsCMPart.vsCMPartHeader);
           string header1 = startpoint1.CreateEditPoint().GetText(endpoint1);
-          string ctcheader = SourceCodeHelper.NormalizeNewlines(SourceCodeHelper.StripComments(header1));
+          string ctcheader = SourceCodeHelper.StripComments(SourceCodeHelper.NormalizeNewlines(header1));
           int firstbrace = ctcheader.IndexOf("{");
           if (firstbrace >= 0) {
             EditPoint ep = startpoint1.CreateEditPoint();

@@ -26,7 +26,7 @@
         TextPoint startpoint = codeParameter.GetStartPoint(vsCMPart.vsCMPartHeader);
         TextPoint endpoint = codeParameter.GetEndPoint(vsCMPart.vsCMPartHeader);
         string body = startpoint.CreateEditPoint().GetText(endpoint);
-        string CTCbody = SourceCodeHelper.NormalizeNewlines(SourceCodeHelper.StripComments(body));
+        string CTCbody = SourceCodeHelper.StripComments(SourceCodeHelper.NormalizeNewlines(body));
 
         // Only ref and out are skipped here, so a leading params keyword stays inside the replaced
         // type span.

@@ -180,12 +180,11 @@ internal class ClassCodeEditor : ICodeModelEditor {
             TextPoint cp = codeClass.GetStartPoint(vsCMPart.vsCMPartWhole);
             TextPoint cp1 = codeClass.GetEndPoint(vsCMPart.vsCMPartWhole);
             string t = cp.CreateEditPoint().GetText(cp1);
-            string nocomments = SourceCodeHelper.NormalizeNewlines(SourceCodeHelper.StripComments(t));
+            string nocomments = SourceCodeHelper.StripComments(SourceCodeHelper.NormalizeNewlines(t));
 
 
-            // The offsets below come from comment-stripped text but are applied to the live
-            // buffer, so they only line up when the stripped text keeps the same length as the
-            // original.
+            // The offsets below come from comment-stripped text, which keeps every character at
+            // its place, and are applied to the live buffer.
             int iAccessKeywordPos = SourceCodeHelper.SkipLeadingAttributes(nocomments, _modifierKeywords);
             int iKindKeywordPos = SourceCodeHelper.SkipLeadingAttributes(nocomments.Substring(iAccessKeywordPos), _typeKeywords) +
                                   iAccessKeywordPos;

@@ -55,10 +55,9 @@ internal class PropertyModifierEditor : IPropertyEditor
             TextPoint endPoint = codeProperty.GetEndPoint(vsCMPart.vsCMPartHeader);
             string text = startPoint.CreateEditPoint().GetText(endPoint);
             
-            // Offsets are computed on the cleaned text but applied to the buffer, so they only
-            // line up when stripping comments and normalizing newlines leave the header length
-            // unchanged.
-            string cleanedText = SourceCodeHelper.NormalizeNewlines(SourceCodeHelper.StripComments(text));
+            // Offsets are computed on the cleaned text, which keeps every character at its place,
+            // and applied to the buffer.
+            string cleanedText = SourceCodeHelper.StripComments(SourceCodeHelper.NormalizeNewlines(text));
 
             int attributesEnd = SourceCodeHelper.SkipLeadingAttributes(cleanedText, allAttributes);
             
@@ -315,7 +314,7 @@ internal class PropertyModifierEditor : IPropertyEditor
         {
             var result = new Elrevia.SCI.SciTextPositions();
 
-            string cleanedText = SourceCodeHelper.NormalizeNewlines(SourceCodeHelper.StripComments(text));
+            string cleanedText = SourceCodeHelper.StripComments(SourceCodeHelper.NormalizeNewlines(text));
             int attributesEnd = SourceCodeHelper.SkipLeadingAttributes(cleanedText, PropertyModifierEditor.allAttributes);
 
             result.StartOffset = cleanedText.IndexOf('[', attributesEnd);

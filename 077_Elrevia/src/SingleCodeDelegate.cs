@@ -28,7 +28,7 @@ internal class DelegateEditor : IDelegateEditor
             TextPoint endPoint = codeDelegate.GetEndPoint(vsCMPart.vsCMPartHeader);
             string text = startPoint.CreateEditPoint().GetText(endPoint);
 
-            string cleanedText = SourceCodeHelper.NormalizeNewlines(SourceCodeHelper.StripComments(text));
+            string cleanedText = SourceCodeHelper.StripComments(SourceCodeHelper.NormalizeNewlines(text));
             int attributesEnd = SourceCodeHelper.SkipLeadingAttributes(cleanedText, allAttributes);
             int parenthesisOffset = cleanedText.IndexOf('(', attributesEnd);
             // The name is searched for backwards from '(', so the match is the delegate name and
@@ -64,7 +64,7 @@ internal class DelegateEditor : IDelegateEditor
         TextPoint endPoint = codeDelegate.GetEndPoint(vsCMPart.vsCMPartHeader);            
         string text = startPoint.CreateEditPoint().GetText(endPoint);
 
-        string cleanedText = SourceCodeHelper.NormalizeNewlines(SourceCodeHelper.StripComments(text));
+        string cleanedText = SourceCodeHelper.StripComments(SourceCodeHelper.NormalizeNewlines(text));
         int attributesEnd = SourceCodeHelper.SkipLeadingAttributes(cleanedText, allAttributes);
         // The +1 moves past '('. The text between '(' and the first ')' is taken as the list, so a
         // ')' inside a parameter default or attribute would end the list early.
@@ -90,7 +90,7 @@ internal class DelegateEditor : IDelegateEditor
             TextPoint endPoint = codeDelegate.GetEndPoint(vsCMPart.vsCMPartHeader);
             string text = startPoint.CreateEditPoint().GetText(endPoint);
 
-            string cleanedText = SourceCodeHelper.NormalizeNewlines(SourceCodeHelper.StripComments(text));
+            string cleanedText = SourceCodeHelper.StripComments(SourceCodeHelper.NormalizeNewlines(text));
             int attributesEnd = SourceCodeHelper.SkipLeadingAttributes(cleanedText, allAttributes);
             int leftParenthesis = cleanedText.IndexOf('(', attributesEnd) + 1;
             int rightParenthesis = cleanedText.IndexOf(')', leftParenthesis);
