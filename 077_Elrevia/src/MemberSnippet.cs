@@ -367,8 +367,8 @@ internal class MemberSnippet :
       case SciElementKind.Indexer :
       {
         int brace = code.IndexOf('{');
-        bool hasGet = Regex.IsMatch(code, "\\sget(\\s|;|\\{)");
-        bool hasSet = Regex.IsMatch(code, "\\sset(\\s|;|\\{)");
+        bool hasGet = Regex.IsMatch(code, "[\\s{;}]get(\\s|;|\\{)");
+        bool hasSet = Regex.IsMatch(code, "[\\s{;}]set(\\s|;|\\{)");
         if (brace < 0) {
           return text;
         }
