@@ -477,13 +477,10 @@ class PropertyModifierEditor2 : IPropertyEditor
                 EnvDTE.TextPoint end = codeProperty.GetStartPoint(vsCMPart.vsCMPartBody);
                 string s3 = start.CreateEditPoint().GetText(end);
                 string s2 = VbCodeText.StripComments( SourceCodeHelper.NormalizeNewlines(s3));
-                // The first '(' opens the parameter list. The last ')' before the final " as "
-                // closes it, so a return type with parentheses does not shift the insertion point.
+                // The first '(' opens the parameter list and its matching ')' closes it, so a
+                // return type with parentheses does not shift the insertion point.
                 int parenth1 = s2.ToLower().IndexOf("(") + "(".Length;
-                int parenth2 = s2.LastIndexOf(" as ");
-                if(parenth2 < 0)
-                    parenth2 = s2.Length;
-                int parenth3 = s2.LastIndexOf(")", parenth2);
+                int parenth3 = SourceCodeHelper.FindMatchingBracket(s2, parenth1 - 1, '(', ')');
                 EnvDTE.EditPoint e1 = start.CreateEditPoint();
                 e1.CharRight(parenth3);
                 // An empty list gets the parameter with no leading comma. Each new parameter is
