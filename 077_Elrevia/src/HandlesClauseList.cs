@@ -48,7 +48,8 @@ class HandlesClauseList: SciEventList, SciContainer
 				EnvDTE.EditPoint hp = a.CreateEditPoint();
 				hp.CharRight(f);
 				// No clause yet, so one is appended at the end of the first line.
-				hp.Insert(" handles " + value);
+				if (!value.Equals(string.Empty))
+					hp.Insert(" handles " + value);
 			}
 			else
 			{
