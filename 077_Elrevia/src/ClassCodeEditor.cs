@@ -454,10 +454,10 @@ internal class ClassCodeEditor : ICodeModelEditor {
             switch (codeClass.Kind) {
                 case vsCMElement.vsCMElementClass:
                     return
-                        (CodeElement) ((CodeClass) codeClass).AddDelegate(name, vsCMTypeRef.vsCMTypeRefVoid, -1, vsCMAccess.vsCMAccessDefault);
+                        (CodeElement) ((CodeClass) codeClass).AddDelegate(name, isProcedure ? vsCMTypeRef.vsCMTypeRefVoid : vsCMTypeRef.vsCMTypeRefInt, -1, vsCMAccess.vsCMAccessDefault);
                 case vsCMElement.vsCMElementStruct:
                     return
-                        (CodeElement) ((CodeStruct) codeClass).AddDelegate(name, vsCMTypeRef.vsCMTypeRefVoid, -1, vsCMAccess.vsCMAccessDefault);
+                        (CodeElement) ((CodeStruct) codeClass).AddDelegate(name, isProcedure ? vsCMTypeRef.vsCMTypeRefVoid : vsCMTypeRef.vsCMTypeRefInt, -1, vsCMAccess.vsCMAccessDefault);
                 default:
                     return null;
             }
