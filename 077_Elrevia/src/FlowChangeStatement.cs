@@ -113,12 +113,8 @@ internal class FlowChangeStatement : StatementBase, SciFlowChangeStatement, glob
 
     private SciStatement GetBreakTarget()
     {
-        // Returns the nearest enclosing loop or switch, or null if there is
-        // none.
+        // Returns the nearest enclosing loop or switch, or null if there is none.
         SciStatement enclosing = FindLoopOrSwitch(this);
-        if(enclosing == null) return null;
-        StatementBase enclosingBase = enclosing as StatementBase;
-        if(enclosingBase == null) return null;
         return enclosing;
     }
 
