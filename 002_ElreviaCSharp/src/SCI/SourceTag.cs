@@ -219,9 +219,11 @@ namespace Elrevia.CSharp.SCI
 				string body = this.Node.InnerXml;
 				XmlNode p = this.Node.ParentNode;
 				XmlNode newNode = this.parent.SafeXmlDocument().CreateElement(value);
-				if (this.Node.Attributes != null)
-					foreach (XmlAttribute attr in this.Node.Attributes)
+				if ( this.Node.Attributes != null ) {
+					foreach ( XmlAttribute attr in this.Node.Attributes ) {
 						newNode.Attributes.Append((XmlAttribute)attr.Clone());
+					}
+				}
 				p.ReplaceChild(newNode, this.Node);
 				// Node must point at the new element before InnerXml is written, because the old
 				// element is no longer in the document.
