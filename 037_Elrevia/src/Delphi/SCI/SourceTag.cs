@@ -222,8 +222,12 @@ namespace Elrevia.Delphi.SCI
                 XmlNode parent = Node.ParentNode;
                 XmlNode newnode = taglist.ReloadXml().CreateElement(value);
                 if (Node.Attributes != null)
+                {
                     foreach (XmlAttribute attr in Node.Attributes)
+                    {
                         newnode.Attributes.Append((XmlAttribute)attr.Clone());
+                    }
+                }
                 parent.ReplaceChild(newnode, Node);
                 Node = newnode;
                 Node.InnerXml = temp;
