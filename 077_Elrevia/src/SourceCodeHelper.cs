@@ -1,9 +1,8 @@
 internal class SourceCodeHelper {
     /// <summary>
     /// Blanks out comments with spaces and keeps every other character. The output has the same
-    /// length as the input except in two cases: an opening comment slash adds one extra space, and
-    /// a trailing lone '/' is dropped. String literals are not recognised. For example, "a//b\n"
-    /// becomes "a   \n".
+    /// length as the input, except that a trailing lone '/' is dropped. String literals are not
+    /// recognised. For example, "a//b\n" becomes "a   \n".
     /// </summary>
     internal static string StripComments(string text) {
         int state = 1;
