@@ -382,8 +382,8 @@ internal class MemberTextTransformer
 
 	private String insertMethodBody(String signature, String innerBody)
 	{
-		// Indexes come from the comment-stripped text but are applied to the original text, so
-		// comments before the accessor block would shift the cut point.
+		// Indexes come from the comment-stripped text, which keeps every character at its place,
+		// and are applied to the original text.
 		String newSign = SourceCodeHelper.StripComments(signature);
 		int index1 = newSign.IndexOf('{');
 		bool hasGetter = System.Text.RegularExpressions.Regex.IsMatch(newSign, "[\\s{;}]get(\\s|;|\\{)");
