@@ -93,7 +93,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 				return tagName;
 			}
 			// An invalid name is ignored without an error; the element is rebuilt under the new
-			// name with the old inner text.
+			// name with the old attributes and inner text.
 			set {
 				if (!CanSetName(value))
 					return;
@@ -104,6 +104,8 @@ namespace Elrevia.SCI.Impl.Common.Source
 				String c = n.InnerText;
 				XmlNode p = n.ParentNode;
 				XmlNode nn = d.CreateElement (value);
+				foreach (XmlAttribute attr in n.Attributes)
+					nn.Attributes.Append ((XmlAttribute)attr.Clone ());
 				p.ReplaceChild (nn, n);
 				nn.InnerText = c;
 				this.tagName = nn.Name;
