@@ -31,15 +31,11 @@ namespace Elrevia.Together.Core.UI.PropertyEditors {
             colorDlg.Color = System.Drawing.Color.Black;
           }
           else {
-            // A colour with no name is put into the custom colour slots as well as being set as
-            // the current colour.
+            // A colour with no name is also put into the custom colour slots.
             if (!oldColor.IsNamedColor) {
               colorDlg.CustomColors = new int[] {colorToInt(oldColor)};
-              colorDlg.Color = oldColor;
             }
-            else {
-              colorDlg.Color = oldColor;
-            }
+            colorDlg.Color = oldColor;
           }
         }
 
