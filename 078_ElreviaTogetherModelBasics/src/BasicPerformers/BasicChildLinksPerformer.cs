@@ -114,8 +114,8 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
                 // unresolved.
                 int id = -1;
 
-                // If there is no cache entry, the uin derived from the participant uid is passed to findElement.
-                // Unresolved cache entries also go through the uin derived from that uid.
+                // Without a cache entry, or with an unresolved one, the model element is looked up
+                // by the uin derived from the participant uid.
                 if (dsElement == null)
                 {
                     Element element = ModelAccess.getInstance().findElement(DSUtils.getUin(participantUid));
