@@ -784,8 +784,8 @@ namespace Elrevia.SCI.Impl.Common.Source
 			using (IFileUpdater u = GetUpdater())
 			{
 				string data = this.Helper.Write.GenerateNamespaseDeclaration(name);
-				// The namespace text is appended at the end of the file, and both the new declaration and the
-				// file are queued for re-binding when the updater is released.
+				// The namespace text is appended at the end of the file, and both the new declaration
+				// and the file are queued for re-binding when the updater is released.
 				u.Replace(this.Text.Length, this.Text.Length, data);
 				SourceNamespaceDeclaration nd = this.Helper.IElementFactory.CreateNamespaceDeclaration(name, this, null);
 				childs.Add(nd);
