@@ -17,7 +17,6 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers.Package
       {
         string name = null; //name
         string uin = null; //default UIN
-        // parentDS is not null here; both parent and parentDS are checked above.
         string projName = parentDS.Project;
         // uin is always null here, so the lookup never finds a package and a new one is always
         // created with a null name and UIN.
