@@ -14,8 +14,8 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers
 		{
 		}
 		/// <summary>
-		/// Runs on every design-model change event; while detached it does nothing, so changes made
-		/// before attach() or after release() are never recorded.
+		/// Runs on every design-model change event; while detached, or before the first
+		/// startSavingChanges(), it does nothing, so changes made then are never recorded.
 		/// </summary>
 		private void ModelChangedHandler( IDSDelta delta )
 		{
