@@ -38,8 +38,9 @@ namespace Elrevia.Together.Model3.Elements.Updaters {
 					objClient.ModelRef.CommitTransaction();
 				}
 			}  catch (Exception)  {
-				if (started)
+				if (started) {
 					objClient.ModelRef.RollbackTransaction();
+				}
 			}
 		}	
 			
