@@ -376,8 +376,8 @@ namespace Elrevia.Vcl.Design.VCLMenuEditor
             if (LIndex >= 0)
             {
                 Item.Designer.Items.Delete(LIndex);
-                // Selection moves to the previous item. For example, deleting index 3 of 5 selects
-                // index 2.
+                // Selection moves to the previous item, or to the new first item when the first is
+                // deleted. For example, deleting index 3 of 5 selects index 2.
                 LIndex--;
                 if (LIndex < 0)
                     LIndex = 0;
