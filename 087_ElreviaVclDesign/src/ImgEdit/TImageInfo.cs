@@ -46,9 +46,9 @@ namespace Elrevia.Vcl.Design.ImgEdit {
             return Owner.IndexOf(this);
         }
         internal void SetOperation(TImageOperation Value) {
+            FAutoOperation = false;
             // Setting the same value again does not call Change, so the editor does not redraw
             // needlessly.
-            FAutoOperation = false;
             if (Value != Operation) {
                 FOperation = Value;
                 Change();
