@@ -68,7 +68,8 @@ namespace Elrevia.Tests.P077
             {
                 ClsModel.Init(new Elrevia.Automation.FolderDte());
                 SciProject p = ClsModel.Instance.AddProject(new Elrevia.Automation.FolderProject(folder));
-                SciClass folderKind = p.FindKnownClass("System.Environment.SpecialFolder");
+                SciProject library = ((SciObject)p.FindKnownClass("System.Environment")).Project;
+                SciClass folderKind = library.FindClass("System.Environment.SpecialFolder");
 
                 Assert.Equal("System.Environment.SpecialFolder", folderKind.QualifiedName);
                 Assert.True(folderKind.SciProperties[SciProperty.Public]);
