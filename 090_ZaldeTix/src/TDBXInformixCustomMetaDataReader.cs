@@ -369,7 +369,7 @@ public partial class TDBXInformixCustomMetaDataReader: TDBXBaseMetaDataReader
               case 14 :
                 Types = FReader.AllDataTypes;
                 // Builds a default such as "DATETIME (value) YEAR TO DAY".
-                Literal = (ColumnType == 10 ? DatetimeTypename : IntervalTypename) + " (" + Literal + ") " + ComputeTypeQualifier();
+                Literal = (ColumnType == 14 ? IntervalTypename : Types[ColumnType].TypeName) + " (" + Literal + ") " + ComputeTypeQualifier();
                 break;
             }
           }
