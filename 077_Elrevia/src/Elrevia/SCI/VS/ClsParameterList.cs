@@ -178,7 +178,6 @@ namespace Elrevia.SCI.VS
 			addPastedParameter (pastedParameter, anchorToPaste, before);
 			
 			this.OwnerProject ().FixElementChange(this.Owner ());
-			// Returns the value paste returned.
 			return pastedParameter;
 		}
 
