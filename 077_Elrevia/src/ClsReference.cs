@@ -283,10 +283,10 @@ internal class NamespaceElement : SciElementBase, SciNamespace, SciContainer, ID
 	SciNamespace SciNamespace.ParentNamespace()
 	{
 		string qname;
-		// The parent of "A.B.C" is "A.B". A top-level name gives "", which is looked up as the
-		// global namespace.
 		if (m_qualifiedName.Length < 1)
 			return null;
+		// The parent of "A.B.C" is "A.B". A top-level name gives "", which is looked up as the
+		// global namespace.
 		int pos = m_qualifiedName.LastIndexOf(".");
 		if (-1 == pos)
 		{
