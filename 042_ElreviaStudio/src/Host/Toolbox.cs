@@ -53,6 +53,12 @@ namespace Elrevia.Studio.Host {
 
 				ToolboxItem tlb = (ToolboxItem)obj;
 				if (tlb.AssemblyName != null) {
+					string codeBase = tlb.AssemblyName.EscapedCodeBase;
+					if (codeBase == null) { 
+						codeBase = tlb.AssemblyName.FullName;
+					}
+
+					// CurrentCulture is DP-approved since these are local locations
 					// Items that compare equal always share a display name, so the hash uses it alone.
 					result = tlb.DisplayName.GetHashCode();
 				} else {
