@@ -189,7 +189,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
             }
             catch (Exception ex)
             {
-                // After an exception, ok is set to false, so no adapter is returned for a failed store.
+                // A failed store returns no adapter.
                 ok = false;
                 GlobalLog.Instance.TraceException("ModelPerformers", this, ex);
             }
