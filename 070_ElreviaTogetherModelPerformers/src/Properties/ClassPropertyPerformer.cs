@@ -97,13 +97,11 @@ namespace Elrevia.Together.ModelPerformers.Properties
 						if (it.MoveNext())
 						{
 							SciClass referenced = ((SciReference)(it.Current as SciInheritance)).ReferencedElement as SciClass;
+							if (referenced is SciTemplateInstantiation)
+								referenced = ((SciTemplateInstantiation)referenced).InstantiatedTemplate as SciClass;
 							if (null != referenced)
 							{
-								Element elem;
-								if (referenced is SciTemplateInstantiation)
-									elem = SciHelper.FindModelNode(((SciTemplateInstantiation)referenced).InstantiatedTemplate);
-								else
-									elem = SciHelper.FindModelNode(referenced);
+								Element elem = SciHelper.FindModelNode(referenced);
 								if (elem != null)
 									result = elem.getUniqueName().getID().ToString();
 							}
@@ -117,13 +115,11 @@ namespace Elrevia.Together.ModelPerformers.Properties
 						if (it.MoveNext())
 						{
 							SciClass referenced = ((SciReference)(it.Current as SciInheritance)).ReferencedElement as SciClass;
+							if (referenced is SciTemplateInstantiation)
+								referenced = ((SciTemplateInstantiation)referenced).InstantiatedTemplate as SciClass;
 							if (null != referenced)
 							{
-								Element elem;
-								if (referenced is SciTemplateInstantiation)
-									elem = SciHelper.FindModelNode(((SciTemplateInstantiation)referenced).InstantiatedTemplate);
-								else
-									elem = SciHelper.FindModelNode(referenced);
+								Element elem = SciHelper.FindModelNode(referenced);
 								if (elem != null)
 									result = elem.getUniqueName().getID().ToString();
 							}
