@@ -289,8 +289,7 @@ namespace Elrevia.Together.DiagramExtensions.Export.Printer {
 							// emptiness test runs in the diagram's own space.
 							Rectangle bounds4Zoom = ZoomHelper.roundScale(rect, 1 / Zoom);
 							// In fit-to-page mode the offset is empty, so page rects start at
-							// zero; shift them by the diagram's origin to cover the real
-							// drawing.
+							// zero; shift them by the diagram's origin to cover the real drawing.
 							if(FitToPage) {
 								Point start = d.getBounds().Location;
 								bounds4Zoom.Offset(start);
