@@ -145,8 +145,6 @@ namespace Elrevia.Together.DrawingSurface.Shapes.Link {
 			if (color == ((SolidBrush) myBrush).Color)
 				return;
 			
-			// The early return compares against the given color, and the new brush takes that
-			// same color.
 			myBrush = new SolidBrush(color);
 		}
 		
