@@ -417,7 +417,6 @@ namespace Elrevia.Together.DrawingSurface.Drawing {
 
 		/// <inheritdoc />
 		public override void DrawXORArc( Pen pen, Rectangle r, int sx, int sy, int ex, int ey ) {
-			// The rectangle and the start and end points sx, sy, ex, ey are all scaled and rounded.
 			Point s = ZoomHelper.roundScale( new Point( sx, sy ), zoom );
 			Point e = ZoomHelper.roundScale( new Point( ex, ey ), zoom );
 			base.DrawXORArc( pen, ZoomHelper.roundScale(r, zoom ) , s.X, s.Y, e.X, e.Y);
