@@ -399,7 +399,8 @@ namespace Elrevia.Together.DesignModel.DSModel
             IDSDiagram diagram = null;
 
             // A diagram yields itself and a diagram element yields its storage when that is a
-            // diagram. Any other element yields null, and IsElementReadOnly counts that as read-only.
+            // diagram. Any other element yields null, and IsElementReadOnly counts that as
+            // read-only.
             if (dsElement is IDSDiagram)
             {
                 diagram = (IDSDiagram)dsElement;
