@@ -466,8 +466,8 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.unified
 							string cqn = DSUtils.PathConversion.packagePathToQualifiedName(path, ref projRelPath, out isSrcDiagram);
 							if (cqn.Length > 0)
 							{
-								// isSrcDiagram receives packagePathToQualifiedName's isLibrary flag, so
-								// true gives "lib", as in buildProjectPUIN below.
+								// isSrcDiagram receives packagePathToQualifiedName's isLibrary
+								// flag, so true gives "lib", as in buildProjectPUIN below.
 								_uid = UniqueNameUtil.buildPackagePUIN(projRelPath, cqn, isSrcDiagram ? "lib" : "src");
 							}
 							else
