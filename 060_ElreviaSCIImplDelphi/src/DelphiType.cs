@@ -336,7 +336,6 @@ namespace Elrevia.SCI.Impl.Delphi
 		
 		public override string GetCanonicalText()
 		{
-			// Returns an empty string.
 			return String.Empty;
 		}
 
