@@ -223,7 +223,6 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
 			{
 				unchecked{SimpleEdgeBody body = ((Edge) graphElement).getBody();
 				// The map is keyed by edge id; an edge without a body maps to null.
-				// separateSceleton below is called only when there is a body.
 				this.templates.put(graphElement.getId(), body != null ? body.getTemplateTo((java.util.List) com.tormera.modules.nlayout.LayoutAccess.getUtilManager().getObjectManager().getObject(java.lang.Class.FromType(typeof(java.util.ArrayList)))) : null);
 				if (body != null)
 				{
