@@ -234,8 +234,7 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers.Adapters
         }
 		public  String getPropertyValue (String propertyName) {
             // An unknown name, like a stored null, gives null.
-            Property p;
-            this.dict.TryGetValue(propertyName, out p);
+            Property p = getProperty(propertyName);
 			return p == null ? null : p.getValue();
 		}
 		public  Property getProperty (String propertyName) {
