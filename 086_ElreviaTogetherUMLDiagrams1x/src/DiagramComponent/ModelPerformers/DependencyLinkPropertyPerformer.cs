@@ -42,8 +42,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramComponent.ModelPerformers
 
                 try
                 {
-                    // Assumes the parent is a Container; a veto sets the result to false, so it
-                    // blocks the change.
+                    // Assumes the parent is a Container.
                     retVal = ((Container)parent).canCreateChildEntity(linkEntity.getUniqueName().getMetaclass(), template);
                 }
                 catch (VetoException)
