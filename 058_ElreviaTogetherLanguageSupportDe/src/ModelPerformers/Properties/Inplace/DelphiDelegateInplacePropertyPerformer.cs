@@ -271,8 +271,6 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Properties.Inp
 
                 if(changeReturn)
                 {
-                    // This write is given the template, so during a CanSetValue test run it
-                    // touches the copy instead of the real entity.
                     if(entity.setPropertyValue("$ReturnTypeName", theDelegate.ReturnType.GetText(), template) == null)
                         return false;
                 }

@@ -233,8 +233,6 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Properties.Inp
 
                 if(changeReturn)
                 {
-                    // This write is given the template, so a validation run does not write the
-                    // real return type.
                     if(entity.setPropertyValue("$ReturnTypeName", function.ReturnType.GetText(), template) == null)
                         return false;
                 }
