@@ -120,7 +120,6 @@ namespace Elrevia.Together.LanguageSupport.Delphi.ModelPerformers.Properties.Inp
             string visibility = GetVisibility(propValue);
             if (visibility != null)
             {
-                // The visibility found in the text is stored on the entity.
                 if (entity.setPropertyValue("@visibility", visibility, template) == null)
                 {
                     return null;
