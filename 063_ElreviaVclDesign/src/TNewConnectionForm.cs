@@ -39,7 +39,6 @@ namespace Elrevia.Vcl.Design
 
         public void HelpBtnClick(object Sender)
         {
-            // Shows the help topic for this dialog's help context.
             Elrevia.Vcl.Units.Forms.Application.HelpCommand(1, this.HelpContext);
         }
     }
