@@ -300,7 +300,8 @@ namespace ZaldeTix.Explorer
         /// Receives the text after "name=" and cuts it at the ';' that ends the value. A ';' counts
         /// as part of the value when no '=' follows it before the next ';'. Example:
         /// "x;y;UserName=u" gives endPos 1, the loop moves it to 3 and stops at '=', so the result
-        /// is "x;y". When no '=' is left at all, the whole remainder is returned without a trailing ';'.
+        /// is "x;y". When no '=' is left at all, the whole remainder is returned without a trailing
+        /// ';'.
         /// </summary>
         string parseConnOption(string subStr)
         {
