@@ -165,18 +165,18 @@ namespace ZaldeTix.Units
               // group, so a FROM inside that group does not end the list.
               while (!IsTokenOrEnd(token, 2))
                 if (token == (-(6)))
+                {
+                  int depth = 1;
+                  do
                   {
-                    int depth = 1;
-                    do
-                    {
-                      token = scanner.NextToken();
-                      if (token == (-(6)))
-                        depth++;
-                      else if (token == (-(7)))
-                        depth--;
-                    }
-                    while (depth > 0 && token != (-(1)));
+                    token = scanner.NextToken();
+                    if (token == (-(6)))
+                      depth++;
+                    else if (token == (-(7)))
+                      depth--;
                   }
+                  while (depth > 0 && token != (-(1)));
+                }
                 else
                   token = scanner.NextToken();
               break;
