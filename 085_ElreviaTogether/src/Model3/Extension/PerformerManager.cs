@@ -431,7 +431,6 @@ namespace Elrevia.Together.Model3.Extension
 		private void ReloadProviders()
 		{
 			performerFactoryCache.Clear();
-			ClearCaches();
 			IEnumerator objProviders = Elrevia.Together.OpenAPI3.ModuleManager.ModuleManagerAccess.Manager.GetLoadedProviders( "Module.ExtType.Model" );
 			if (objProviders != null)
 			{
