@@ -46,7 +46,7 @@ namespace Elrevia.SCI.Impl.MSIL {
 								// If the base type already implements the interface, it is
 								// inherited and is listed on that base class instead, avoiding
 								// duplicates.
-								if (t.BaseType != null && interfaces[i].IsAssignableFrom(t.BaseType))
+								if (interfaces[i].IsAssignableFrom(t.BaseType))
 									continue;
 							}
 							array.Add(new ClsInheritanceLib(this, interfaces[i]));
