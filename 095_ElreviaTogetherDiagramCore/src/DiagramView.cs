@@ -107,8 +107,8 @@ namespace Elrevia.Together.DiagramCore
 			hScrollBar = new HScrollBar();
 
 			vScrollBar.Anchor = AnchorStyles.Right | AnchorStyles.Top | AnchorStyles.Bottom;
-			// Bounds are still the default at this point. OnSizeChanged sets them again with the
-			// same formulas.
+			// Bounds are still the default at this point. OnSizeChanged sets them again from the
+			// client rectangle.
 			vScrollBar.Bounds = new Rectangle(Bounds.Right - 16, 0, 16, Bounds.Height - BottomRightAreaSize.Height);
 			vScrollBar.LargeChange = 200;
 			vScrollBar.SmallChange = 20;
