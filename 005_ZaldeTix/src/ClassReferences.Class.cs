@@ -1,5 +1,5 @@
 // The class references named Class, which the pool and trace drivers', the ADO tables' and the
-// dynalink loader's class-reference halves (TDBXPoolDriver.cs, TDBXTraceReader.2.cs, API.cs,
+// dynalink loader's class-reference halves (TDBXPoolDriver.cs, TDBXTraceReader.ClassReference.cs, API.cs,
 // TDBXDynalinkDriverLoader.cs ...) derive from and set: each holds the type it stands
 // for, and its shared instance __DBX_CLASS__ is the one its static constructor makes, as the halves
 // do. The driver's and the loader's Create on a definition are overridden by their subclasses' halves.
