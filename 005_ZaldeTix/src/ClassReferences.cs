@@ -65,7 +65,7 @@ namespace ZaldeTix
         }
     }
 
-    // ZaldeTix.TDBXCallback dk ZaldeTix.DBXJSON.2.cs
+    // ZaldeTix.TDBXCallback dk ZaldeTix.DBXJSON.Callback.cs
     partial class TDBXCallback
     {
         public partial class dk : ClassReference
