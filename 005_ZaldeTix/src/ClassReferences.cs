@@ -413,7 +413,7 @@ namespace ZaldeTix
         }
     }
 
-    // ZaldeTix.TDBXValueType au ZaldeTix.DbxCommonDriver.2.cs
+    // ZaldeTix.TDBXValueType au ZaldeTix.DbxCommonDriver.ValueType.cs
     partial class TDBXValueType
     {
         public partial class au : ClassReference

@@ -1,4 +1,4 @@
-// Moved out of ZaldeTix.Units.ADOTypedTableStorage.cs, whose packages and package procedures tables 005's _ZaldeTix.DbxCommonDriver.cs and ZaldeTix.DbxCommonDriver.5.cs hold too.
+// Moved out of ZaldeTix.Units.ADOTypedTableStorage.cs, whose packages and package procedures tables 005's _ZaldeTix.DbxCommonDriver.cs and ZaldeTix.DbxCommonDriver.PackageProcedures.cs hold too.
 using System;
 using System.Collections;
 using System.ComponentModel;
