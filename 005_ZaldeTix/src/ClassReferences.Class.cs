@@ -239,7 +239,7 @@ namespace ZaldeTix
 namespace ZaldeTix
 {
     // The base and shared instances of 007's class-reference halves of the metadata provider and
-    // its tables, keys, indexes and columns (DBXMetaDataProvider.2.cs, TAdoMetaDataProvider.cs),
+    // its tables, keys, indexes and columns (DBXMetaDataProvider.ClassReferences.cs, TAdoMetaDataProvider.cs),
     // compiled here: the column's class reference under the name the columns' halves derive from.
     partial class TDBXMetaDataColumn
     {
