@@ -1,4 +1,4 @@
-// Moved out of ZaldeTix.ADOTypedTableStorage.2.cs, whose column constraints tables 005's ADOTypedTableStorage.OdbcColumnsAndConstraints.cs holds too.
+// Moved out of ZaldeTix.ADOTypedTableStorage.ColumnConstraintsCopy.cs, whose column constraints tables 005's ADOTypedTableStorage.OdbcColumnsAndConstraints.cs holds too.
 namespace ZaldeTix {
  using System;
  using System.Collections;
