@@ -1,4 +1,4 @@
-// Moved out of ZaldeTix.DBXMetaData.3.cs, whose procedures tables 005's ZaldeTix.cs holds too.
+// Moved out of ZaldeTix.DBXMetaData.ProceduresTableCopy.cs, whose procedures tables 005's ZaldeTix.cs holds too.
 namespace ZaldeTix
 {
     using System;
