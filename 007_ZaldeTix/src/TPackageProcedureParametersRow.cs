@@ -1,4 +1,4 @@
-// Moved out of ZaldeTix.DbxMetaData.4.cs, whose package procedure parameters table 005's ZaldeTix.DbxCommonDriver.PackageProcedures.cs holds too.
+// Moved out of ZaldeTix.DbxMetaData.PackageProcedureParametersCopy.cs, whose package procedure parameters table 005's ZaldeTix.DbxCommonDriver.PackageProcedures.cs holds too.
 using System;
 using System.Collections;
 using System.ComponentModel;
