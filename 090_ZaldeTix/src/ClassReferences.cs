@@ -1,6 +1,6 @@
 // The class references of the Informix driver and metadata factory that the units register, and the
 // static instances of the reader's and cursors' class references, which their halves
-// (TDBXInformixCustomMetaDataReader.2.cs) set but no file declares; written as 091-093's are.
+// (TDBXInformixCustomMetaDataReader.ClassReferences.cs) set but no file declares; written as 091-093's are.
 using Elrevia.Delphi;
 
 namespace ZaldeTix
