@@ -1,5 +1,5 @@
 // The DbxMySql, DBXMySqlMetaData and AdoDbxMySqlClientProvider unit classes, moved out of
-// ZaldeTix.DbxMySql.2.cs and 007's units file, so that the driver registers by name and its writer with the factory.
+// ZaldeTix.DbxMySql.MetaDataUnitsCopy.cs and 007's units file, so that the driver registers by name and its writer with the factory.
 using Elrevia.Delphi;
 using Elrevia.Vcl.Units;
 using RuntimeHelpers = System.Runtime.CompilerServices.RuntimeHelpers;
@@ -34,7 +34,7 @@ namespace ZaldeTix.Units
 		}
 	}
 
-	// Moved out of Units/ZaldeTix.DbxMySql.2.cs: the command factory it registers builds here.
+	// Moved out of Units/ZaldeTix.DbxMySql.MetaDataUnitsCopy.cs: the command factory it registers builds here.
 	public sealed class DBXMySqlReadOnlyMetaData
 	{
 		static DBXMySqlReadOnlyMetaData()
