@@ -21,77 +21,65 @@ namespace ZaldeTix
 
         private string GetHostName()
         {
-            string text1 = base["HostName"];
-            return text1;
+            return base["HostName"];
         }
 
         private string GetPassword()
         {
-            string text1 = base["Password"];
-            return text1;
+            return base["Password"];
         }
 
         private string GetUserName()
         {
-            string text1 = base["User_Name"];
-            return text1;
+            return base["User_Name"];
         }
 
         private int GetPort()
         {
             // StrToIntDef returns 0xd3 (211) for an absent or non-numeric Port, matching the "211"
             // written by Init and the DefaultValue on the property.
-            int num1 = SysUtils.StrToIntDef(base["Port"], 0xd3);
-            return num1;
+            return SysUtils.StrToIntDef(base["Port"], 0xd3);
         }
 
         private int GetBufferKBSize()
         {
             // Missing or non-numeric text gives 0x20, i.e. 32 KB.
-            int num1 = SysUtils.StrToIntDef(base["BufferKBSize"], 0x20);
-            return num1;
+            return SysUtils.StrToIntDef(base["BufferKBSize"], 0x20);
         }
 
         private string GetServerConnection()
         {
-            string text1 = base["ServerConnection"];
-            return text1;
+            return base["ServerConnection"];
         }
 
         private string GetCommunicationProtocol()
         {
-            string text1 = base["CommunicationProtocol"];
-            return text1;
+            return base["CommunicationProtocol"];
         }
 
         private string GetURLPath()
         {
-            string text1 = base["URLPath"];
-            return text1;
+            return base["URLPath"];
         }
 
         private string GetDSAuthenticationUser()
         {
-            string text1 = base["DSAuthenticationUser"];
-            return text1;
+            return base["DSAuthenticationUser"];
         }
 
         private string GetDSAuthenticationPassword()
         {
-            string text1 = base["DSAuthenticationPassword"];
-            return text1;
+            return base["DSAuthenticationPassword"];
         }
 
         private string GetConnectTimeout()
         {
-            string text1 = base["ConnectTimeout"];
-            return text1;
+            return base["ConnectTimeout"];
         }
 
         private string GetCommunicationTimeout()
         {
-            string text1 = base["CommunicationTimeout"];
-            return text1;
+            return base["CommunicationTimeout"];
         }
 
         /// <summary>
@@ -102,7 +90,6 @@ namespace ZaldeTix
         private TTransportFilterCollection GetFilters()
         {
             this.FFilters.Free();
-            TTransportFilterCollection collection2;
             string text1 = base["Filters"];
             if (Elrevia.Delphi.Units.System._string_compare(text1, SysUtils.EmptyStr) != 0)
             {
@@ -117,45 +104,38 @@ namespace ZaldeTix
             // Hooking OnChange keeps the stored JSON in step with edits made to the returned
             // collection.
             this.FFilters.set_OnChange(new Elrevia.Vcl.Classes.TNotifyEvent(this.OnFiltersChange));
-            collection2 = this.FFilters;
-            return collection2;
+            return this.FFilters;
         }
 
         private string GetDatasnapContext()
         {
-            string text1 = base["DatasnapContext"];
-            return text1;
+            return base["DatasnapContext"];
         }
 
         private string GetDSAuthenticationScheme()
         {
-            string text1 = base["DSAuthenticationScheme"];
-            return text1;
+            return base["DSAuthenticationScheme"];
         }
 
         private string GetDSProxyHost()
         {
-            string text1 = base["DSProxyHost"];
-            return text1;
+            return base["DSProxyHost"];
         }
 
         private int GetDSProxyPort()
         {
             // Missing or non-numeric text gives 0x22b8, i.e. 8888.
-            int num1 = SysUtils.StrToIntDef(base["DSProxyPort"], 0x22b8);
-            return num1;
+            return SysUtils.StrToIntDef(base["DSProxyPort"], 0x22b8);
         }
 
         private string GetDSProxyUsername()
         {
-            string text1 = base["DSProxyUsername"];
-            return text1;
+            return base["DSProxyUsername"];
         }
 
         private string GetDSProxyPassword()
         {
-            string text1 = base["DSProxyPassword"];
-            return text1;
+            return base["DSProxyPassword"];
         }
 
         private void SetPort([In] int Value)
@@ -324,8 +304,7 @@ namespace ZaldeTix
         {
             get
             {
-                string text1 = this.GetHostName();
-                return text1;
+                return this.GetHostName();
             }
             [param: In]
             set
@@ -339,8 +318,7 @@ namespace ZaldeTix
         {
             get
             {
-                string text1 = this.GetUserName();
-                return text1;
+                return this.GetUserName();
             }
             [param: In]
             set
@@ -354,8 +332,7 @@ namespace ZaldeTix
         {
             get
             {
-                string text1 = this.GetPassword();
-                return text1;
+                return this.GetPassword();
             }
             [param: In]
             set
@@ -369,8 +346,7 @@ namespace ZaldeTix
         {
             get
             {
-                int num1 = this.GetPort();
-                return num1;
+                return this.GetPort();
             }
             [param: In]
             set
@@ -384,8 +360,7 @@ namespace ZaldeTix
         {
             get
             {
-                int num1 = this.GetBufferKBSize();
-                return num1;
+                return this.GetBufferKBSize();
             }
             [param: In]
             set
@@ -399,8 +374,7 @@ namespace ZaldeTix
         {
             get
             {
-                string text1 = this.GetServerConnection();
-                return text1;
+                return this.GetServerConnection();
             }
             [param: In]
             set
@@ -414,8 +388,7 @@ namespace ZaldeTix
         {
             get
             {
-                string text1 = this.GetCommunicationProtocol();
-                return text1;
+                return this.GetCommunicationProtocol();
             }
             [param: In]
             set
@@ -429,8 +402,7 @@ namespace ZaldeTix
         {
             get
             {
-                string text1 = this.GetURLPath();
-                return text1;
+                return this.GetURLPath();
             }
             [param: In]
             set
@@ -444,8 +416,7 @@ namespace ZaldeTix
         {
             get
             {
-                string text1 = this.GetDSAuthenticationUser();
-                return text1;
+                return this.GetDSAuthenticationUser();
             }
             [param: In]
             set
@@ -459,8 +430,7 @@ namespace ZaldeTix
         {
             get
             {
-                string text1 = this.GetDSAuthenticationPassword();
-                return text1;
+                return this.GetDSAuthenticationPassword();
             }
             [param: In]
             set
@@ -474,8 +444,7 @@ namespace ZaldeTix
         {
             get
             {
-                string text1 = this.GetDSAuthenticationScheme();
-                return text1;
+                return this.GetDSAuthenticationScheme();
             }
             [param: In]
             set
@@ -489,8 +458,7 @@ namespace ZaldeTix
         {
             get
             {
-                string text1 = this.GetConnectTimeout();
-                return text1;
+                return this.GetConnectTimeout();
             }
             [param: In]
             set
@@ -504,8 +472,7 @@ namespace ZaldeTix
         {
             get
             {
-                string text1 = this.GetCommunicationTimeout();
-                return text1;
+                return this.GetCommunicationTimeout();
             }
             [param: In]
             set
@@ -519,8 +486,7 @@ namespace ZaldeTix
         {
             get
             {
-                TTransportFilterCollection collection1 = this.GetFilters();
-                return collection1;
+                return this.GetFilters();
             }
             [param: In]
             set
@@ -534,8 +500,7 @@ namespace ZaldeTix
         {
             get
             {
-                string text1 = this.GetDatasnapContext();
-                return text1;
+                return this.GetDatasnapContext();
             }
             [param: In]
             set
@@ -549,8 +514,7 @@ namespace ZaldeTix
         {
             get
             {
-                string text1 = this.GetDSProxyHost();
-                return text1;
+                return this.GetDSProxyHost();
             }
             [param: In]
             set
@@ -564,8 +528,7 @@ namespace ZaldeTix
         {
             get
             {
-                int num1 = this.GetDSProxyPort();
-                return num1;
+                return this.GetDSProxyPort();
             }
             [param: In]
             set
@@ -579,8 +542,7 @@ namespace ZaldeTix
         {
             get
             {
-                string text1 = this.GetDSProxyUsername();
-                return text1;
+                return this.GetDSProxyUsername();
             }
             [param: In]
             set
@@ -594,8 +556,7 @@ namespace ZaldeTix
         {
             get
             {
-                string text1 = this.GetDSProxyPassword();
-                return text1;
+                return this.GetDSProxyPassword();
             }
             [param: In]
             set
