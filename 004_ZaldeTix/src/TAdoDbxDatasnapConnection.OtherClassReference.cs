@@ -26,16 +26,13 @@ namespace ZaldeTix {
             /// Each overload returns a fresh connection typed as object, so callers must cast it.
             /// </summary>
             public virtual object __n44d8890f883820620ec58307() {
-                object result = new TAdoDbxDatasnapConnection();
-                return result;
+                return new TAdoDbxDatasnapConnection();
             }
             public virtual object __n44d8890f883820620ec58307([System.Runtime.InteropServices.In] string ConnectionString) {
-                object result = new TAdoDbxDatasnapConnection(ConnectionString);
-                return result;
+                return new TAdoDbxDatasnapConnection(ConnectionString);
             }
             public virtual object __n44d8890f883820620ec58307([System.Runtime.InteropServices.In] ZaldeTix.TAdoDbxProviderFactory ConnectionFactory) {
-                object result = new TAdoDbxDatasnapConnection(ConnectionFactory);
-                return result;
+                return new TAdoDbxDatasnapConnection(ConnectionFactory);
             }
         }
     }

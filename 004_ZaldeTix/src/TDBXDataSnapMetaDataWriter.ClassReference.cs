@@ -27,8 +27,7 @@ namespace ZaldeTix
 
             public virtual object __n44d8890f883820620ec58307()
             {
-                object result = new ZaldeTix.TDBXDataSnapMetaDataWriter();
-                return result;
+                return new ZaldeTix.TDBXDataSnapMetaDataWriter();
             }
         }
     }

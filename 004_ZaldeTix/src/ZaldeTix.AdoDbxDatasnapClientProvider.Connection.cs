@@ -5,8 +5,7 @@ namespace ZaldeTix
     {
         protected override string GetDriverName()
         {
-            string result = "Datasnap";
-            return result;
+            return "Datasnap";
         }
         
         public TAdoDbxDatasnapConnection() : base()

@@ -761,8 +761,7 @@ namespace ZaldeTix
 	{
 		get
 		{
-			var Result = this.IsConnectionLost();
-			return Result;
+			return this.IsConnectionLost();
 		}
 		
 	}
@@ -806,8 +805,7 @@ public abstract class TDBXConnectionHandler : ZaldeTix.TDBXCommandHandler
 	
 	internal TDBXError InvalidOperationError()
 	{
-		var Result = new TDBXError(30, "");
-		return Result;
+		return new TDBXError(30, "");
 	}
 	
 	[Browsable(false)]
@@ -815,8 +813,7 @@ public abstract class TDBXConnectionHandler : ZaldeTix.TDBXCommandHandler
 	{
 		get
 		{
-			var Result = this.GetProductName();
-			return Result;
+			return this.GetProductName();
 		}
 		
 	}
