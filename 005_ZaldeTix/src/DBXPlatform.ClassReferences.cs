@@ -30,8 +30,7 @@ namespace ZaldeTix
 
       public virtual object __n44d8890f883820620ec58307()
       {
-        object Result = new TDSInvocationMetadata();
-        return Result;
+        return new TDSInvocationMetadata();
       }
     }
 	}
@@ -61,8 +60,7 @@ namespace ZaldeTix
       /// </summary>
       public virtual object __n44d8890f883820620ec58307([In]int Value)
       {
-        object Result = new TDBXInt32Object(Value);
-        return Result;
+        return new TDBXInt32Object(Value);
       }
     }
 	}
@@ -91,8 +89,7 @@ namespace ZaldeTix
       /// </summary>
       public virtual object __n44d8890f883820620ec58307([In]String Original, [In]String Delimiters)
       {
-        object Result = new TDBXTokenizer(Original, Delimiters);
-        return Result;
+        return new TDBXTokenizer(Original, Delimiters);
       }
     }
 	}
@@ -121,8 +118,7 @@ namespace ZaldeTix
 
     public virtual object __n44d8890f883820620ec58307()
     {
-      object Result = new TFactoryObject();
-      return Result;
+      return new TFactoryObject();
     }
   }
 		#endregion "Constructor"
@@ -152,8 +148,7 @@ namespace ZaldeTix
 
     public virtual object __n44d8890f883820620ec58307()
     {
-      object Result = new TBaseTransportFactoryTools();
-      return Result;
+      return new TBaseTransportFactoryTools();
     }
   }
 		#endregion "Constructor"
@@ -189,8 +184,7 @@ namespace ZaldeTix
       /// </summary>
       public override object __Create(Elrevia.Vcl.Classes.TCollection Collection)
       {
-        object Result = new TBaseTransportFilterItem(Collection);
-        return Result;
+        return new TBaseTransportFilterItem(Collection);
       }
     }
 		#endregion Constructor
@@ -222,8 +216,7 @@ namespace ZaldeTix
 
       public virtual object __n44d8890f883820620ec58307()
       {
-        object Result = new TBaseFilterProperties();
-        return Result;
+        return new TBaseFilterProperties();
       }
 
       /// <summary>
@@ -232,8 +225,7 @@ namespace ZaldeTix
       /// </summary>
       public virtual object __n44d8890f883820620ec58307(bool OwnsObjects)
       {
-        object Result = new TBaseFilterProperties(OwnsObjects);
-        return Result;
+        return new TBaseFilterProperties(OwnsObjects);
       }
     }
 		#endregion "Constructor"
@@ -262,8 +254,7 @@ namespace ZaldeTix
 
       public virtual object __n44d8890f883820620ec58307()
       {
-        object Result = new TDBXStringStore();
-        return Result;
+        return new TDBXStringStore();
       }
     }
 		#endregion "Constructor"
@@ -294,8 +285,7 @@ namespace ZaldeTix
       /// </summary>
       public virtual object __n44d8890f883820620ec58307()
       {
-        object Result = new TDBXStringComparer();
-        return Result;
+        return new TDBXStringComparer();
       }
     }
 
@@ -326,8 +316,7 @@ namespace ZaldeTix
 
       public virtual object __n44d8890f883820620ec58307()
       {
-        object Result = new TDBXObjectStore();
-        return Result;
+        return new TDBXObjectStore();
       }
 
       /// <summary>
@@ -336,8 +325,7 @@ namespace ZaldeTix
       /// </summary>
       public virtual object __n44d8890f883820620ec58307(bool OwnsObjects)
       {
-        object Result = new TDBXObjectStore(OwnsObjects);
-        return Result;
+        return new TDBXObjectStore(OwnsObjects);
       }
     }
 		#endregion "Constructor"

@@ -35,8 +35,7 @@ namespace ZaldeTix
 			public virtual object Create()
 			{
 				// Takes no arguments; any settings must be applied after creation.
-				object result = new TDBXConsoleTraceOutput();
-				return result;
+				return new TDBXConsoleTraceOutput();
 			}
 		};
 	}

@@ -34,8 +34,7 @@ namespace ZaldeTix
 			public virtual object Create()
 			{
 				// No file is named here, so any target must be set after creation.
-				object result = new TDBXFileTraceOutput();
-				return result;
+				return new TDBXFileTraceOutput();
 			}
 		};
 	}

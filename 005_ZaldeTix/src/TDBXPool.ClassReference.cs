@@ -34,8 +34,7 @@ namespace ZaldeTix
 			/// </summary>
 			internal virtual object Create(TDBXPoolDriver Driver, TDBXConnectionBuilder ConnectionBuilder)
 			{
-				object result = new TDBXPool(Driver, ConnectionBuilder);
-				return result;
+				return new TDBXPool(Driver, ConnectionBuilder);
 			}
 		};
 	}

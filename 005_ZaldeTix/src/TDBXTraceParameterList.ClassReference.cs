@@ -46,8 +46,7 @@ namespace ZaldeTix
 			{
 				// The connection and command ids are passed through unchanged, so trace output
 				// from this list can be matched to the connection and command that own it.
-				object result = new TDBXTraceParameterList(Command, Parameters, DBXContext, Formatter, ParametersName, ConnectionId, CommandId);
-				return result;
+				return new TDBXTraceParameterList(Command, Parameters, DBXContext, Formatter, ParametersName, ConnectionId, CommandId);
 			}
 		};
 	}

@@ -38,8 +38,7 @@ namespace ZaldeTix
 			{
 				// The three ids tie the trace lines from this reader to its connection, command
 				// and reader.
-				object result = new TDBXTraceReader(DBXContext, Reader, Formatter, ConnectionId, CommandId, ReaderId);
-				return result;
+				return new TDBXTraceReader(DBXContext, Reader, Formatter, ConnectionId, CommandId, ReaderId);
 			}
 		};
 	}

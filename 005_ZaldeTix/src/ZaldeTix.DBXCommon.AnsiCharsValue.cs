@@ -49,8 +49,7 @@ namespace ZaldeTix
     {
       get
       {
-        int Result = FCount;
-        return Result;
+        return FCount;
       }
     }
 
@@ -58,8 +57,7 @@ namespace ZaldeTix
     {
       get
       {
-        char[] Result = FAnsiChars;
-        return Result;
+        return FAnsiChars;
       }
     }
 

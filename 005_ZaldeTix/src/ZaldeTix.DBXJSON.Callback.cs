@@ -130,8 +130,7 @@ namespace ZaldeTix
     /// </summary>
     protected internal virtual bool IsConnectionLost()
     {
-      bool Result = new bool();
-      return Result;
+      return new bool();
     }
 
     /// <summary>
@@ -172,8 +171,7 @@ namespace ZaldeTix
     {
       get
       {
-        bool Result = this.IsConnectionLost();
-        return Result;
+        return this.IsConnectionLost();
       }
     }
 

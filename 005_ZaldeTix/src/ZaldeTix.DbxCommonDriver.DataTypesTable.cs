@@ -57,8 +57,7 @@ namespace ZaldeTix
 			// Without this step the typed column properties of the clone would return null,
 			// because the copied columns are new objects that the fields never pointed at.
 			dataTypesTable.InitVariables();
-			System.Data.DataTable result = (System.Data.DataTable)dataTypesTable;
-			return result;
+			return dataTypesTable;
 		}
 		/// <summary>
 		/// The new row is detached; it belongs to this table's schema but is not in Rows until
@@ -66,8 +65,7 @@ namespace ZaldeTix
 		/// </summary>
 		public TDataTypesRow NewDataTypesRow()
 		{
-			TDataTypesRow result = ((TDataTypesRow)(this.NewRow()));
-			return result;
+			return ((TDataTypesRow)(this.NewRow()));
 		}
 		/// <summary>
 		/// Rows.Remove drops the row from the collection; the row must belong to this table.
@@ -82,8 +80,7 @@ namespace ZaldeTix
 		/// </summary>
 		public virtual System.Collections.IEnumerator GetEnumerator()
 		{
-			System.Collections.IEnumerator result = this.Rows.GetEnumerator();
-			return result;
+			return this.Rows.GetEnumerator();
 		}
 		public void AddDataTypesRow(TDataTypesRow Row)
 		{
@@ -132,8 +129,7 @@ namespace ZaldeTix
 		/// </summary>
 		protected override System.Data.DataTable CreateInstance()
 		{
-			System.Data.DataTable result = new TDataTypesTable();
-			return result;
+			return new TDataTypesTable();
 		}
 		/// <summary>
 		/// Makes every row created by NewRow a TDataTypesRow, which is what lets NewDataTypesRow
@@ -141,29 +137,25 @@ namespace ZaldeTix
 		/// </summary>
 		protected override System.Data.DataRow NewRowFromBuilder(System.Data.DataRowBuilder Builder)
 		{
-			System.Data.DataRow result = new TDataTypesRow(Builder);
-			return result;
+			return new TDataTypesRow(Builder);
 		}
 		/// <summary>
 		/// Reports the typed row class so DataTable creates and expects rows of that type.
 		/// </summary>
 		protected override System.Type GetRowType()
 		{
-			System.Type result = typeof(TDataTypesRow);
-			return result;
+			return typeof(TDataTypesRow);
 		}
 		/// <summary>
 		/// Index runs from zero to Count minus one; an index outside that range fails in Rows.
 		/// </summary>
 		protected TDataTypesRow GetItem(int Index)
 		{
-			TDataTypesRow result = ((TDataTypesRow)(this.Rows[Index]));
-			return result;
+			return ((TDataTypesRow)(this.Rows[Index]));
 		}
 		protected int GetCount()
 		{
-			int result = this.Rows.Count;
-			return result;
+			return this.Rows.Count;
 		}
 		/// <summary>
 		/// Builds the fixed schema of twenty-six columns in order; the order here is the column
@@ -295,8 +287,7 @@ namespace ZaldeTix
 		{
 			get
 			{
-				System.Data.DataColumn result = FColumnTypeName;
-				return result;
+				return FColumnTypeName;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -304,8 +295,7 @@ namespace ZaldeTix
 		{
 			get
 			{
-				System.Data.DataColumn result = FColumnDbxDataType;
-				return result;
+				return FColumnDbxDataType;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -313,8 +303,7 @@ namespace ZaldeTix
 		{
 			get
 			{
-				System.Data.DataColumn result = FColumnColumnSize;
-				return result;
+				return FColumnColumnSize;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -322,8 +311,7 @@ namespace ZaldeTix
 		{
 			get
 			{
-				System.Data.DataColumn result = FColumnCreateFormat;
-				return result;
+				return FColumnCreateFormat;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -331,8 +319,7 @@ namespace ZaldeTix
 		{
 			get
 			{
-				System.Data.DataColumn result = FColumnCreateParameters;
-				return result;
+				return FColumnCreateParameters;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -340,8 +327,7 @@ namespace ZaldeTix
 		{
 			get
 			{
-				System.Data.DataColumn result = FColumnDataType;
-				return result;
+				return FColumnDataType;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -349,8 +335,7 @@ namespace ZaldeTix
 		{
 			get
 			{
-				System.Data.DataColumn result = FColumnIsAutoIncrementable;
-				return result;
+				return FColumnIsAutoIncrementable;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -358,8 +343,7 @@ namespace ZaldeTix
 		{
 			get
 			{
-				System.Data.DataColumn result = FColumnIsBestMatch;
-				return result;
+				return FColumnIsBestMatch;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -367,8 +351,7 @@ namespace ZaldeTix
 		{
 			get
 			{
-				System.Data.DataColumn result = FColumnIsCaseSensitive;
-				return result;
+				return FColumnIsCaseSensitive;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -376,8 +359,7 @@ namespace ZaldeTix
 		{
 			get
 			{
-				System.Data.DataColumn result = FColumnIsFixedLength;
-				return result;
+				return FColumnIsFixedLength;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -385,8 +367,7 @@ namespace ZaldeTix
 		{
 			get
 			{
-				System.Data.DataColumn result = FColumnIsFixedPrecisionScale;
-				return result;
+				return FColumnIsFixedPrecisionScale;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -394,8 +375,7 @@ namespace ZaldeTix
 		{
 			get
 			{
-				System.Data.DataColumn result = FColumnIsLong;
-				return result;
+				return FColumnIsLong;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -403,8 +383,7 @@ namespace ZaldeTix
 		{
 			get
 			{
-				System.Data.DataColumn result = FColumnIsNullable;
-				return result;
+				return FColumnIsNullable;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -412,8 +391,7 @@ namespace ZaldeTix
 		{
 			get
 			{
-				System.Data.DataColumn result = FColumnIsSearchable;
-				return result;
+				return FColumnIsSearchable;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -421,8 +399,7 @@ namespace ZaldeTix
 		{
 			get
 			{
-				System.Data.DataColumn result = FColumnIsSearchableWithLike;
-				return result;
+				return FColumnIsSearchableWithLike;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -430,8 +407,7 @@ namespace ZaldeTix
 		{
 			get
 			{
-				System.Data.DataColumn result = FColumnIsUnsigned;
-				return result;
+				return FColumnIsUnsigned;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -439,8 +415,7 @@ namespace ZaldeTix
 		{
 			get
 			{
-				System.Data.DataColumn result = FColumnMaximumScale;
-				return result;
+				return FColumnMaximumScale;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -448,8 +423,7 @@ namespace ZaldeTix
 		{
 			get
 			{
-				System.Data.DataColumn result = FColumnMinimumScale;
-				return result;
+				return FColumnMinimumScale;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -457,8 +431,7 @@ namespace ZaldeTix
 		{
 			get
 			{
-				System.Data.DataColumn result = FColumnIsConcurrencyType;
-				return result;
+				return FColumnIsConcurrencyType;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -466,8 +439,7 @@ namespace ZaldeTix
 		{
 			get
 			{
-				System.Data.DataColumn result = FColumnMaximumVersion;
-				return result;
+				return FColumnMaximumVersion;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -475,8 +447,7 @@ namespace ZaldeTix
 		{
 			get
 			{
-				System.Data.DataColumn result = FColumnMinimumVersion;
-				return result;
+				return FColumnMinimumVersion;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -484,8 +455,7 @@ namespace ZaldeTix
 		{
 			get
 			{
-				System.Data.DataColumn result = FColumnIsLiteralSupported;
-				return result;
+				return FColumnIsLiteralSupported;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -493,8 +463,7 @@ namespace ZaldeTix
 		{
 			get
 			{
-				System.Data.DataColumn result = FColumnLiteralPrefix;
-				return result;
+				return FColumnLiteralPrefix;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -502,8 +471,7 @@ namespace ZaldeTix
 		{
 			get
 			{
-				System.Data.DataColumn result = FColumnLiteralSuffix;
-				return result;
+				return FColumnLiteralSuffix;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -511,8 +479,7 @@ namespace ZaldeTix
 		{
 			get
 			{
-				System.Data.DataColumn result = FColumnIsUnicode;
-				return result;
+				return FColumnIsUnicode;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -520,8 +487,7 @@ namespace ZaldeTix
 		{
 			get
 			{
-				System.Data.DataColumn result = FColumnProviderDbType;
-				return result;
+				return FColumnProviderDbType;
 			}
 		}
 		/// <summary>
@@ -532,8 +498,7 @@ namespace ZaldeTix
 		{
 			get
 			{
-				int result = GetCount();
-				return result;
+				return GetCount();
 			}
 		}
 		/// <summary>
@@ -545,8 +510,7 @@ namespace ZaldeTix
 		{
 			get
 			{
-				TDataTypesRow result = GetItem(Index);
-				return result;
+				return GetItem(Index);
 			}
 		}
 		/// <summary>

@@ -66,8 +66,7 @@ namespace ZaldeTix {
             // The string cast throws InvalidCastException when the cell holds DBNull. Callers
             // should check IsCatalogNameNull first. The same rule holds for the other four
             // getters.
-            string Ret = ((string)(this[this.FTablePackageProcedures.CatalogNameColumn]));
-            return Ret;
+            return ((string)(this[this.FTablePackageProcedures.CatalogNameColumn]));
         }
         
         protected internal void SetCatalogName(string NewValue) {
@@ -75,8 +74,7 @@ namespace ZaldeTix {
         }
         
         protected internal string GetSchemaName() {
-            string Ret = ((string)(this[this.FTablePackageProcedures.SchemaNameColumn]));
-            return Ret;
+            return ((string)(this[this.FTablePackageProcedures.SchemaNameColumn]));
         }
         
         protected internal void SetSchemaName(string NewValue) {
@@ -84,8 +82,7 @@ namespace ZaldeTix {
         }
         
         protected internal string GetPackageName() {
-            string Ret = ((string)(this[this.FTablePackageProcedures.PackageNameColumn]));
-            return Ret;
+            return ((string)(this[this.FTablePackageProcedures.PackageNameColumn]));
         }
         
         protected internal void SetPackageName(string NewValue) {
@@ -93,8 +90,7 @@ namespace ZaldeTix {
         }
         
         protected internal string GetProcedureName() {
-            string Ret = ((string)(this[this.FTablePackageProcedures.ProcedureNameColumn]));
-            return Ret;
+            return ((string)(this[this.FTablePackageProcedures.ProcedureNameColumn]));
         }
         
         protected internal void SetProcedureName(string NewValue) {
@@ -102,8 +98,7 @@ namespace ZaldeTix {
         }
         
         protected internal string GetProcedureType() {
-            string Ret = ((string)(this[this.FTablePackageProcedures.ProcedureTypeColumn]));
-            return Ret;
+            return ((string)(this[this.FTablePackageProcedures.ProcedureTypeColumn]));
         }
         
         protected internal void SetProcedureType(string NewValue) {
@@ -117,8 +112,7 @@ namespace ZaldeTix {
         [Browsable(false)]
         public string CatalogName {
             get {
-                string Ret = this.GetCatalogName();
-                return Ret;
+                return this.GetCatalogName();
             }
             set {
                 this.SetCatalogName(value);
@@ -128,8 +122,7 @@ namespace ZaldeTix {
         [Browsable(false)]
         public string SchemaName {
             get {
-                string Ret = this.GetSchemaName();
-                return Ret;
+                return this.GetSchemaName();
             }
             set {
                 this.SetSchemaName(value);
@@ -139,8 +132,7 @@ namespace ZaldeTix {
         [Browsable(false)]
         public string PackageName {
             get {
-                string Ret = this.GetPackageName();
-                return Ret;
+                return this.GetPackageName();
             }
             set {
                 this.SetPackageName(value);
@@ -150,8 +142,7 @@ namespace ZaldeTix {
         [Browsable(false)]
         public string ProcedureName {
             get {
-                string Ret = this.GetProcedureName();
-                return Ret;
+                return this.GetProcedureName();
             }
             set {
                 this.SetProcedureName(value);
@@ -161,8 +152,7 @@ namespace ZaldeTix {
         [Browsable(false)]
         public string ProcedureType {
             get {
-                string Ret = this.GetProcedureType();
-                return Ret;
+                return this.GetProcedureType();
             }
             set {
                 this.SetProcedureType(value);
@@ -234,8 +224,7 @@ namespace ZaldeTix {
         public TPackageProcedureParametersRow NewPackageProcedureParametersRow() {
             // The new row is detached and holds column defaults until it is passed to
             // AddPackageProcedureParametersRow.
-            TPackageProcedureParametersRow Ret = this.NewRow() as TPackageProcedureParametersRow;
-            return Ret;
+            return this.NewRow() as TPackageProcedureParametersRow;
         }
         
         public void RemovePackageProcedureParametersRow(TPackageProcedureParametersRow Row) {
@@ -249,8 +238,7 @@ namespace ZaldeTix {
         /// invalidates it.
         /// </summary>
         public virtual System.Collections.IEnumerator GetEnumerator() {
-            System.Collections.IEnumerator Ret = this.Rows.GetEnumerator();
-            return Ret;
+            return this.Rows.GetEnumerator();
         }
         
         public void AddPackageProcedureParametersRow(TPackageProcedureParametersRow Row) {
@@ -292,8 +280,7 @@ namespace ZaldeTix {
         /// instance runs the constructor and so gets the full column set.
         /// </summary>
         protected override DataTable CreateInstance() {
-            DataTable Ret = new TPackageProcedureParametersTable();
-            return Ret;
+            return new TPackageProcedureParametersTable();
         }
         
         /// <summary>
@@ -302,8 +289,7 @@ namespace ZaldeTix {
         /// NewPackageProcedureParametersRow would return null.
         /// </summary>
         protected override DataRow NewRowFromBuilder(DataRowBuilder Builder) {
-            DataRow Ret = new TPackageProcedureParametersRow(Builder);
-            return Ret;
+            return new TPackageProcedureParametersRow(Builder);
         }
         
         protected override global::System.Type GetRowType() {
@@ -316,13 +302,11 @@ namespace ZaldeTix {
         /// only for a row of another type.
         /// </summary>
         protected TPackageProcedureParametersRow GetItem(int Index) {
-            TPackageProcedureParametersRow Ret = this.Rows[Index] as TPackageProcedureParametersRow;
-            return Ret;
+            return this.Rows[Index] as TPackageProcedureParametersRow;
         }
         
         protected int GetCount() {
-            int Ret = this.Rows.Count;
-            return Ret;
+            return this.Rows.Count;
         }
         
         /// <summary>
@@ -409,144 +393,126 @@ namespace ZaldeTix {
         [Browsable(false)]
         public DataColumn CatalogNameColumn {
             get {
-                DataColumn Ret = this.FColumnCatalogName;
-                return Ret;
+                return this.FColumnCatalogName;
             }
         }
         
         [Browsable(false)]
         public DataColumn SchemaNameColumn {
             get {
-                DataColumn Ret = this.FColumnSchemaName;
-                return Ret;
+                return this.FColumnSchemaName;
             }
         }
         
         [Browsable(false)]
         public DataColumn PackageNameColumn {
             get {
-                DataColumn Ret = this.FColumnPackageName;
-                return Ret;
+                return this.FColumnPackageName;
             }
         }
         
         [Browsable(false)]
         public DataColumn ProcedureNameColumn {
             get {
-                DataColumn Ret = this.FColumnProcedureName;
-                return Ret;
+                return this.FColumnProcedureName;
             }
         }
         
         [Browsable(false)]
         public DataColumn ParameterNameColumn {
             get {
-                DataColumn Ret = this.FColumnParameterName;
-                return Ret;
+                return this.FColumnParameterName;
             }
         }
         
         [Browsable(false)]
         public DataColumn ParameterModeColumn {
             get {
-                DataColumn Ret = this.FColumnParameterMode;
-                return Ret;
+                return this.FColumnParameterMode;
             }
         }
         
         [Browsable(false)]
         public DataColumn TypeNameColumn {
             get {
-                DataColumn Ret = this.FColumnTypeName;
-                return Ret;
+                return this.FColumnTypeName;
             }
         }
         
         [Browsable(false)]
         public DataColumn PrecisionColumn {
             get {
-                DataColumn Ret = this.FColumnPrecision;
-                return Ret;
+                return this.FColumnPrecision;
             }
         }
         
         [Browsable(false)]
         public DataColumn ScaleColumn {
             get {
-                DataColumn Ret = this.FColumnScale;
-                return Ret;
+                return this.FColumnScale;
             }
         }
         
         [Browsable(false)]
         public DataColumn OrdinalColumn {
             get {
-                DataColumn Ret = this.FColumnOrdinal;
-                return Ret;
+                return this.FColumnOrdinal;
             }
         }
         
         [Browsable(false)]
         public DataColumn IsNullableColumn {
             get {
-                DataColumn Ret = this.FColumnIsNullable;
-                return Ret;
+                return this.FColumnIsNullable;
             }
         }
         
         [Browsable(false)]
         public DataColumn DbxDataTypeColumn {
             get {
-                DataColumn Ret = this.FColumnDbxDataType;
-                return Ret;
+                return this.FColumnDbxDataType;
             }
         }
         
         [Browsable(false)]
         public DataColumn IsFixedLengthColumn {
             get {
-                DataColumn Ret = this.FColumnIsFixedLength;
-                return Ret;
+                return this.FColumnIsFixedLength;
             }
         }
         
         [Browsable(false)]
         public DataColumn IsUnicodeColumn {
             get {
-                DataColumn Ret = this.FColumnIsUnicode;
-                return Ret;
+                return this.FColumnIsUnicode;
             }
         }
         
         [Browsable(false)]
         public DataColumn IsLongColumn {
             get {
-                DataColumn Ret = this.FColumnIsLong;
-                return Ret;
+                return this.FColumnIsLong;
             }
         }
         
         [Browsable(false)]
         public DataColumn IsUnsignedColumn {
             get {
-                DataColumn Ret = this.FColumnIsUnsigned;
-                return Ret;
+                return this.FColumnIsUnsigned;
             }
         }
         
         [Browsable(false)]
         public int Count {
             get {
-                int Ret = this.GetCount();
-                return Ret;
+                return this.GetCount();
             }
         }
 
         [Browsable(false)]
         public TPackageProcedureParametersRow this[int Index] {
             get {
-                TPackageProcedureParametersRow Ret = this.GetItem(Index);
-                return Ret;
+                return this.GetItem(Index);
             }
         }
     }

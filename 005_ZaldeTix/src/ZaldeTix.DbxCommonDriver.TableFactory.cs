@@ -16,8 +16,7 @@ namespace ZaldeTix
         {
             // The declared return type is the general table, so callers depend only on TDBXTable
             // and not on the data-table-backed class.
-            TDBXTable Result = new TDBXDataTableTable();
-            return Result;
+            return new TDBXDataTableTable();
         }
 
         #region Delphi Class boilerplate

@@ -30,32 +30,27 @@ namespace ZaldeTix
         /// </summary>
         internal bool IsNullable()
         {
-            var result = ((this.GetFlags() & 1) != 0);
-            return result;
+            return ((this.GetFlags() & 1) != 0);
         }
 
         internal bool IsReadOnly()
         {
-            var result = ((this.GetFlags() & 2) != 0);
-            return result;
+            return ((this.GetFlags() & 2) != 0);
         }
 
         internal bool IsSearchable()
         {
-            var result = ((this.GetFlags() & 4) != 0);
-            return result;
+            return ((this.GetFlags() & 4) != 0);
         }
 
         internal bool IsAutoIncrement()
         {
-            var result = ((this.GetFlags() & 8) != 0);
-            return result;
+            return ((this.GetFlags() & 8) != 0);
         }
 
         internal bool IsReadOnlyType()
         {
-            var result = ((this.GetFlags() & 32) != 0);
-            return result;
+            return ((this.GetFlags() & 32) != 0);
         }
 
         /// <summary>
@@ -214,87 +209,73 @@ namespace ZaldeTix
 
         protected internal virtual int GetParameterDirection()
         {
-            var result = this.FParameterDirection;
-            return result;
+            return this.FParameterDirection;
         }
 
         protected internal virtual string GetName()
         {
-            var result = this.FName;
-            return result;
+            return this.FName;
         }
 
         protected internal virtual string GetDisplayName()
         {
-            var result = this.FCaption;
-            return result;
+            return this.FCaption;
         }
 
         protected internal virtual int GetOrdinal()
         {
-            var result = this.FOrdinal;
-            return result;
+            return this.FOrdinal;
         }
 
         protected internal virtual int GetDataType()
         {
-            var result = this.FDataType;
-            return result;
+            return this.FDataType;
         }
 
         protected internal virtual int GetSubType()
         {
-            var result = this.FSubType;
-            return result;
+            return this.FSubType;
         }
 
         protected internal virtual long GetPrecision()
         {
-            var result = this.FPrecision;
-            return result;
+            return this.FPrecision;
         }
 
         protected internal virtual int GetScale()
         {
-            var result = this.FScale;
-            return result;
+            return this.FScale;
         }
 
         protected internal virtual int GetChildPosition()
         {
-            var result = this.FChildPosition;
-            return result;
+            return this.FChildPosition;
         }
 
         protected internal virtual int GetFlags()
         {
-            var result = this.FFlags;
-            return result;
+            return this.FFlags;
         }
 
         protected internal virtual long GetSize()
         {
-            var result = this.FSize;
-            return result;
+            return this.FSize;
         }
 
         protected internal virtual LongBool GetHidden()
         {
             // LongBool true is stored as -1, so a set hidden bit gives -1 and a clear one gives 0.
-            var result = (LongBool)(-((this.GetFlags() & 64) != 0 ? 1 : 0));
-            return result;
+            return (LongBool)(-((this.GetFlags() & 64) != 0 ? 1 : 0));
         }
 
         protected internal virtual bool GetValueParameter()
         {
-            var result = ((this.GetFlags() & 256) != 0);
-            return result;
+            return ((this.GetFlags() & 256) != 0);
         }
 
         protected internal virtual bool GetLiteral()
         {
-            var result = ((this.GetFlags() & 512) != 0);
-            return result;
+            return ((this.GetFlags() & 512) != 0);
         }
 
         /// <summary>
@@ -325,8 +306,7 @@ namespace ZaldeTix
         {
             get
             {
-                var result = this.FDBXContext;
-                return result;
+                return this.FDBXContext;
             }
         }
 
@@ -509,8 +489,7 @@ namespace ZaldeTix
         {
             get
             {
-                var result = this.FName;
-                return result;
+                return this.FName;
             }
 
             [param: In]
@@ -525,8 +504,7 @@ namespace ZaldeTix
         {
             get
             {
-                var result = this.FCaption;
-                return result;
+                return this.FCaption;
             }
 
             [param: In]
@@ -541,8 +519,7 @@ namespace ZaldeTix
         {
             get
             {
-                var result = this.GetDataType();
-                return result;
+                return this.GetDataType();
             }
 
             [param: In]
@@ -557,8 +534,7 @@ namespace ZaldeTix
         {
             get
             {
-                var result = this.GetOrdinal();
-                return result;
+                return this.GetOrdinal();
             }
 
             [param: In]
@@ -573,8 +549,7 @@ namespace ZaldeTix
         {
             get
             {
-                var result = this.GetSubType();
-                return result;
+                return this.GetSubType();
             }
 
             [param: In]
@@ -589,8 +564,7 @@ namespace ZaldeTix
         {
             get
             {
-                var result = this.GetPrecision();
-                return result;
+                return this.GetPrecision();
             }
 
             [param: In]
@@ -605,8 +579,7 @@ namespace ZaldeTix
         {
             get
             {
-                var result = this.GetScale();
-                return result;
+                return this.GetScale();
             }
 
             [param: In]
@@ -621,8 +594,7 @@ namespace ZaldeTix
         {
             get
             {
-                var result = this.GetChildPosition();
-                return result;
+                return this.GetChildPosition();
             }
 
             [param: In]
@@ -637,8 +609,7 @@ namespace ZaldeTix
         {
             get
             {
-                var result = this.GetFlags();
-                return result;
+                return this.GetFlags();
             }
 
             [param: In]
@@ -653,8 +624,7 @@ namespace ZaldeTix
         {
             get
             {
-                var result = this.GetSize();
-                return result;
+                return this.GetSize();
             }
 
             [param: In]
@@ -669,8 +639,7 @@ namespace ZaldeTix
         {
             get
             {
-                var result = this.IsNullable();
-                return result;
+                return this.IsNullable();
             }
 
             [param: In]
@@ -689,8 +658,7 @@ namespace ZaldeTix
         {
             get
             {
-                var result = this.IsReadOnly();
-                return result;
+                return this.IsReadOnly();
             }
         }
 
@@ -699,8 +667,7 @@ namespace ZaldeTix
         {
             get
             {
-                var result = this.IsSearchable();
-                return result;
+                return this.IsSearchable();
             }
         }
 
@@ -709,8 +676,7 @@ namespace ZaldeTix
         {
             get
             {
-                var result = this.IsAutoIncrement();
-                return result;
+                return this.IsAutoIncrement();
             }
         }
 
@@ -719,8 +685,7 @@ namespace ZaldeTix
         {
             get
             {
-                var result = this.GetHidden();
-                return result;
+                return this.GetHidden();
             }
 
             [param: In]
@@ -735,8 +700,7 @@ namespace ZaldeTix
         {
             get
             {
-                var result = this.GetParameterDirection();
-                return result;
+                return this.GetParameterDirection();
             }
 
             [param: In]
@@ -751,8 +715,7 @@ namespace ZaldeTix
         {
             get
             {
-                var result = this.GetValueParameter();
-                return result;
+                return this.GetValueParameter();
             }
 
             [param: In]
@@ -767,8 +730,7 @@ namespace ZaldeTix
         {
             get
             {
-                var result = this.GetLiteral();
-                return result;
+                return this.GetLiteral();
             }
 
             [param: In]
@@ -786,64 +748,55 @@ namespace ZaldeTix
         [return: TAliasTypeAttribute(typeof(ClassReference))]
         public ClassReference ClassType()
         {
-            var result = TObjectHelper.ClassType(this);
-            return result;
+            return TObjectHelper.ClassType(this);
         }
 
         [TMethodAttribute(4)]
         public static string ClassName(au Self)
         {
-            var result = TObjectHelper.ClassName((ClassReference)Self);
-            return result;
+            return TObjectHelper.ClassName((ClassReference)Self);
         }
 
         [TMethodAttribute(4)]
         public static bool ClassNameIs(au Self, [In]string Name)
         {
-            var result = TObjectHelper.ClassNameIs((ClassReference)Self, Name);
-            return result;
+            return TObjectHelper.ClassNameIs((ClassReference)Self, Name);
         }
 
         [TMethodAttribute(4)]
         [return: TAliasTypeAttribute(typeof(ClassReference))]
         public static ClassReference ClassParent(au Self)
         {
-            var result = TObjectHelper.ClassParent((ClassReference)Self);
-            return result;
+            return TObjectHelper.ClassParent((ClassReference)Self);
         }
 
         [TMethodAttribute(4)]
         public static Type ClassInfo(au Self)
         {
-            var result = TObjectHelper.ClassInfo((ClassReference)Self);
-            return result;
+            return TObjectHelper.ClassInfo((ClassReference)Self);
         }
 
         [TMethodAttribute(4)]
         public static bool InheritsFrom(au Self, ClassReference AClass)
         {
-            var result = TObjectHelper.InheritsFrom((ClassReference)Self, AClass);
-            return result;
+            return TObjectHelper.InheritsFrom((ClassReference)Self, AClass);
         }
 
         [TMethodAttribute(4)]
         public static System.Reflection.MemberInfo MethodAddress(au Self, [In]string AName)
         {
-            var result = TObjectHelper.MethodAddress((ClassReference)Self, AName);
-            return result;
+            return TObjectHelper.MethodAddress((ClassReference)Self, AName);
         }
 
         [TMethodAttribute(4)]
         public static string MethodName(au Self, System.Reflection.MemberInfo ACode)
         {
-            var result = TObjectHelper.MethodName((ClassReference)Self, ACode);
-            return result;
+            return TObjectHelper.MethodName((ClassReference)Self, ACode);
         }
 
         public object FieldAddress([In]string AName)
         {
-            var result = TObjectHelper.FieldAddress(this, AName);
-            return result;
+            return TObjectHelper.FieldAddress(this, AName);
         }
 
         public void Dispatch(ref object Message)
