@@ -30,8 +30,7 @@ namespace ZaldeTix
       /// Returns a new base provider as object; callers cast it to the provider type.
       /// </summary>
       public virtual object CreateInstance() {
-        object _result = new TDBXMetaDataProvider();
-        return _result;
+        return new TDBXMetaDataProvider();
       }
     }
   }
@@ -62,8 +61,7 @@ namespace ZaldeTix
       /// Returns an empty table description to be filled in by the caller.
       /// </summary>
       public virtual object CreateInstance() {
-        object _result = new TDBXMetaDataTable();
-        return _result;
+        return new TDBXMetaDataTable();
       }
     }
   }
@@ -94,8 +92,7 @@ namespace ZaldeTix
       /// Parameterless overload for a foreign key whose tables and columns are set afterwards.
       /// </summary>
       public virtual object CreateInstance() {
-        object _result = new TDBXMetaDataForeignKey();
-        return _result;
+        return new TDBXMetaDataForeignKey();
       }
       
       /// <summary>
@@ -108,8 +105,7 @@ namespace ZaldeTix
         if( References != null )
           References = ( string[] )References.Clone();
         // References keeps the caller's order, as the constructor receives it.
-        object _result = new TDBXMetaDataForeignKey( InForeignTableName, InPrimaryTableName, InForeignKeyName, References );
-        return _result;
+        return new TDBXMetaDataForeignKey( InForeignTableName, InPrimaryTableName, InForeignKeyName, References );
       }
     }
   }
@@ -139,8 +135,7 @@ namespace ZaldeTix
       /// Parameterless overload for an index whose table and columns are set afterwards.
       /// </summary>
       public virtual object CreateInstance() {
-        object _result = new TDBXMetaDataIndex();
-        return _result;
+        return new TDBXMetaDataIndex();
       }
       
       /// <summary>
@@ -152,8 +147,7 @@ namespace ZaldeTix
         if( Columns != null )
           Columns = ( string[] )Columns.Clone();
         // Column order is kept, as the constructor receives it.
-        object _result = new TDBXMetaDataIndex( InTableName, InIndexName, Columns );
-        return _result;
+        return new TDBXMetaDataIndex( InTableName, InIndexName, Columns );
       }
     }
   }
@@ -185,8 +179,7 @@ namespace ZaldeTix
       /// the class reference.
       /// </summary>
       public virtual object CreateInstance( TDBXMetaDataWriter Writer ) {
-        object _result = new TDBXSqlExecution( Writer );
-        return _result;
+        return new TDBXSqlExecution( Writer );
       }
     }
   }
@@ -221,8 +214,7 @@ namespace ZaldeTix
       /// Fixed-size types take only a name; the type sets its own size.
       /// </summary>
       public virtual object CreateInstance( string InName ) {
-        object _result = new TDBXSingleColumn( InName );
-        return _result;
+        return new TDBXSingleColumn( InName );
       }
     }
   }
@@ -254,8 +246,7 @@ namespace ZaldeTix
       /// Fixed-size column type, so only the name is needed.
       /// </summary>
       public virtual object CreateInstance( string InName ) {
-        object _result = new TDBXUInt64Column( InName );
-        return _result;
+        return new TDBXUInt64Column( InName );
       }
     }
   }
@@ -287,8 +278,7 @@ namespace ZaldeTix
       /// Fixed-size column type, so only the name is needed.
       /// </summary>
       public virtual object CreateInstance( string InName ) {
-        object _result = new TDBXUInt8Column( InName );
-        return _result;
+        return new TDBXUInt8Column( InName );
       }
     }
   }
@@ -320,8 +310,7 @@ namespace ZaldeTix
       /// Takes only a name, like the fixed-size column types.
       /// </summary>
       public virtual object CreateInstance( string InName ) {
-        object _result = new TDBXObjectColumn( InName );
-        return _result;
+        return new TDBXObjectColumn( InName );
       }
     }
   }
@@ -354,8 +343,7 @@ namespace ZaldeTix
       /// check here.
       /// </summary>
       public virtual object CreateInstance( string Name, int InPrecision ) {
-        object _result = new TDBXUnicodeCharColumn( Name, InPrecision );
-        return _result;
+        return new TDBXUnicodeCharColumn( Name, InPrecision );
       }
     }
   }
@@ -387,8 +375,7 @@ namespace ZaldeTix
       /// The precision is passed on unchanged; zero or negative values are not checked here.
       /// </summary>
       public virtual object CreateInstance( string InName, int InPrecision ) {
-        object _result = new TDBXUnicodeVarCharColumn( InName, InPrecision );
-        return _result;
+        return new TDBXUnicodeVarCharColumn( InName, InPrecision );
       }
     }
   }
@@ -420,8 +407,7 @@ namespace ZaldeTix
       /// The precision is passed on unchanged, with no range check here.
       /// </summary>
       public virtual object CreateInstance( string InName, int InPrecision ) {
-        object _result = new TDBXVarBinaryColumn( InName, InPrecision );
-        return _result;
+        return new TDBXVarBinaryColumn( InName, InPrecision );
       }
     }
   }
@@ -453,8 +439,7 @@ namespace ZaldeTix
       /// The precision is passed on unchanged, with no range check here.
       /// </summary>
       public virtual object CreateInstance( string Name, int InPrecision ) {
-        object _result = new TDBXWideVarCharColumn( Name, InPrecision );
-        return _result;
+        return new TDBXWideVarCharColumn( Name, InPrecision );
       }
     }
   }
@@ -486,8 +471,7 @@ namespace ZaldeTix
       /// No precision is taken here, unlike the char and varchar column types.
       /// </summary>
       public virtual object CreateInstance( string Name ) {
-        object _result = new TDBXUnicodeLongColumn( Name );
-        return _result;
+        return new TDBXUnicodeLongColumn( Name );
       }
     }
   }
@@ -519,8 +503,7 @@ namespace ZaldeTix
       /// Fixed-size column type, so only the name is needed.
       /// </summary>
       public virtual object CreateInstance( string InName ) {
-        object _result = new TDBXTimeColumn( InName );
-        return _result;
+        return new TDBXTimeColumn( InName );
       }
     }
   }
@@ -552,8 +535,7 @@ namespace ZaldeTix
       /// Fixed-size column type, so only the name is needed.
       /// </summary>
       public virtual object CreateInstance( string InName ) {
-        object _result = new TDBXTimestampColumn( InName );
-        return _result;
+        return new TDBXTimestampColumn( InName );
       }
     }
   }
@@ -585,8 +567,7 @@ namespace ZaldeTix
       /// Fixed-size column type, so only the name is needed.
       /// </summary>
       public virtual object CreateInstance( string InName ) {
-        object _result = new TDBXUInt16Column( InName );
-        return _result;
+        return new TDBXUInt16Column( InName );
       }
     }
   }
@@ -618,8 +599,7 @@ namespace ZaldeTix
       /// Fixed-size column type, so only the name is needed.
       /// </summary>
       public virtual object CreateInstance( string InName ) {
-        object _result = new TDBXUInt32Column( InName );
-        return _result;
+        return new TDBXUInt32Column( InName );
       }
     }
   }
