@@ -72,8 +72,7 @@ namespace ZaldeTix {
                 FCatalog = null;
                 FSchema = null;
                 FTable = null;
-                bool Result = base.Next();
-                return Result;
+                return base.Next();
             }
             
             internal bool IsNull(int Ordinal) {
