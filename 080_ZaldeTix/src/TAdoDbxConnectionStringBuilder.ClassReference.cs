@@ -31,8 +31,7 @@ namespace ZaldeTix
             }
             public virtual object Create()
             {
-                object Result = new TAdoDbxConnectionStringBuilder ();
-                return Result;
+                return new TAdoDbxConnectionStringBuilder ();
             }
         } // __Delphi__Constructors__
     } // TAdoDbxConnectionStringBuilder

@@ -30,8 +30,7 @@ namespace ZaldeTix
             }
             public virtual object Create()
             {
-                object Result = new TAdoDbxMetaDataColumnNames ();
-                return Result;
+                return new TAdoDbxMetaDataColumnNames ();
             }
         } // __Delphi__Constructors__
     } // TAdoDbxMetaDataColumnNames

@@ -33,8 +33,7 @@ namespace ZaldeTix
             /// </summary>
             internal virtual object Create(TDBXTransaction DbxTransaction, TAdoDbxConnection Connection, IsolationLevel Isolation)
             {
-                object Result = new TAdoDbxTransaction (DbxTransaction, Connection, Isolation);
-                return Result;
+                return new TAdoDbxTransaction (DbxTransaction, Connection, Isolation);
             }
         } // __Delphi__Constructors__
     } // TAdoDbxTransaction
