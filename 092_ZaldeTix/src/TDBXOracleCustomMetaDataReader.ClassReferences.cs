@@ -38,8 +38,7 @@ public partial class TDBXOracleCustomMetaDataReader : TDBXBaseMetaDataReader {
     /// Virtual constructor with no arguments.
     /// </summary>
     public virtual object __n44d8890f883820620ec58307() {
-      object Result = new TDBXOracleCustomMetaDataReader();
-      return Result;
+      return new TDBXOracleCustomMetaDataReader();
     }
   }
 
@@ -71,8 +70,7 @@ public partial class TDBXOracleCustomMetaDataReader : TDBXBaseMetaDataReader {
       /// unchanged.
       /// </summary>
       protected internal virtual object __n44d8890f883820620ec58307([In]TDBXOracleCustomMetaDataReader Provider, [In]TDBXValueType[] Columns, [In]TDBXTable Cursor) {
-        object Result = new TDBXOracleCustomMetaDataReader.TDBXOracleColumnsCursor(Provider, Columns, Cursor);
-        return Result;
+        return new TDBXOracleCustomMetaDataReader.TDBXOracleColumnsCursor(Provider, Columns, Cursor);
       }
     }
   }
@@ -103,8 +101,7 @@ public partial class TDBXOracleCustomMetaDataReader : TDBXBaseMetaDataReader {
       /// Creates the index cursor from the same three arguments as the column cursor.
       /// </summary>
       protected internal virtual object __n44d8890f883820620ec58307([In]TDBXOracleCustomMetaDataReader Provider, [In]TDBXValueType[] Columns, [In]TDBXTable Cursor) {
-        object Result = new TDBXOracleCustomMetaDataReader.TDBXOracleIndexColumnsCursor(Provider, Columns, Cursor);
-        return Result;
+        return new TDBXOracleCustomMetaDataReader.TDBXOracleIndexColumnsCursor(Provider, Columns, Cursor);
       }
     }
   }

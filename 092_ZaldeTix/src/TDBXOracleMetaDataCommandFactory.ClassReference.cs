@@ -37,8 +37,7 @@ public partial class TDBXOracleMetaDataCommandFactory : TDBXMetaDataCommandFacto
     /// Virtual constructor with no arguments.
     /// </summary>
     public virtual object __n44d8890f883820620ec58307() {
-      object Result = new TDBXOracleMetaDataCommandFactory();
-      return Result;
+      return new TDBXOracleMetaDataCommandFactory();
     }
   }
 }

@@ -35,8 +35,7 @@ public partial class TDBXOracleMetaDataReader : TDBXOracleCustomMetaDataReader {
     /// Virtual constructor with no arguments.
     /// </summary>
     public virtual object __n44d8890f883820620ec58307() {
-      object Result = new TDBXOracleMetaDataReader();
-      return Result;
+      return new TDBXOracleMetaDataReader();
     }
   }
 }

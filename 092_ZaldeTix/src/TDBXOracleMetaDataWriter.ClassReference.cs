@@ -36,8 +36,7 @@ public partial class TDBXOracleMetaDataWriter : TDBXBaseMetaDataWriter {
     /// Virtual constructor with no arguments.
     /// </summary>
     public virtual object __n44d8890f883820620ec58307() {
-      object Result = new TDBXOracleMetaDataWriter();
-      return Result;
+      return new TDBXOracleMetaDataWriter();
     }
   }
 }
