@@ -59,80 +59,66 @@ namespace ZaldeTix {
         }
 
         protected internal override string GetProductName() {
-            string result = "Sybase SQL Server";
-            return result;
+            return "Sybase SQL Server";
         }
 
         protected internal override string GetTableType() {
             // This code must match the type values tested in the tables and columns queries.
-            string result = "U";
-            return result;
+            return "U";
         }
 
         protected internal override string GetViewType() {
             // Must match the type = 'V' test in the views query and the CASE in the tables query.
-            string result = "V";
-            return result;
+            return "V";
         }
 
         protected internal override string GetSystemTableType() {
             // Must match the 'S' entries in the object type lists of the queries.
-            string result = "S";
-            return result;
+            return "S";
         }
 
         protected internal override bool IsLowerCaseIdentifiersSupported() {
-            bool result = true;
-            return result;
+            return true;
         }
 
         protected internal override bool IsUpperCaseIdentifiersSupported() {
-            bool result = true;
-            return result;
+            return true;
         }
 
         protected internal override bool IsNestedTransactionsSupported() {
-            bool result = true;
-            return result;
+            return true;
         }
 
         protected internal override string GetSqlIdentifierQuoteChar() {
             // An empty string means no identifier quote character is supplied. The three methods
             // that follow return empty strings as well.
-            string result = "";
-            return result;
+            return "";
         }
 
         protected internal override string GetSqlProcedureQuoteChar() {
-            string result = "";
-            return result;
+            return "";
         }
 
         protected internal override string GetSqlIdentifierQuotePrefix() {
-            string result = "";
-            return result;
+            return "";
         }
 
         protected internal override string GetSqlIdentifierQuoteSuffix() {
-            string result = "";
-            return result;
+            return "";
         }
 
         protected internal override bool IsSetRowSizeSupported() {
-            bool result = true;
-            return result;
+            return true;
         }
 
         protected internal override bool IsParameterMetadataSupported() {
-            bool result = true;
-            return result;
+            return true;
         }
 
         protected internal override string GetSqlForSchemas() {
             // DISTINCT collapses the many objects per owner into one row per database and owner
             // pair. The type list here is broader than the one used by the tables query.
-            string result = "SELECT DISTINCT DB_NAME(), USER_NAME(uid) FROM  dbo.sysobjects WHERE type IN ('U', 'V', 'S', 'P', 'FN', 'IF', 'TF') ORDER BY 1, 2";
-            return result;
+            return "SELECT DISTINCT DB_NAME(), USER_NAME(uid) FROM  dbo.sysobjects WHERE type IN ('U', 'V', 'S', 'P', 'FN', 'IF', 'TF') ORDER BY 1, 2";
         }
 
         protected internal override string GetSqlForTables() {
@@ -141,15 +127,13 @@ namespace ZaldeTix {
             // under the same name. The :TABLES, :VIEWS and :SYSTEM_TABLES parameters select type
             // codes. These are expected to be the values from GetTableType, GetViewType and
             // GetSystemTableType, and the CASE labels depend on those same three codes.
-            string result = "SELECT DB_NAME(), USER_NAME(uid), name, CASE WHEN type='U' THEN 'TABLE' WHEN type='V' THEN 'VIEW' ELSE 'SYSTEM TABLE' END FROM  dbo.sysobjects WHERE type IN ('U', 'V', 'S')  AND (DB_NAME() = :CATALOG_NAME OR (:CATALOG_NAME IS NULL)) AND (USER_NAME(uid) = :SCHEMA_NAME OR (:SCHEMA_NAME IS NULL)) AND (name = :TABLE_NAME OR (:TABLE_NAME IS NULL))  AND  (type = :TABLES OR type = :VIEWS OR type = :SYSTEM_TABLES) ORDER BY 1, 2, 3";
-            return result;
+            return "SELECT DB_NAME(), USER_NAME(uid), name, CASE WHEN type='U' THEN 'TABLE' WHEN type='V' THEN 'VIEW' ELSE 'SYSTEM TABLE' END FROM  dbo.sysobjects WHERE type IN ('U', 'V', 'S')  AND (DB_NAME() = :CATALOG_NAME OR (:CATALOG_NAME IS NULL)) AND (USER_NAME(uid) = :SCHEMA_NAME OR (:SCHEMA_NAME IS NULL)) AND (name = :TABLE_NAME OR (:TABLE_NAME IS NULL))  AND  (type = :TABLES OR type = :VIEWS OR type = :SYSTEM_TABLES) ORDER BY 1, 2, 3";
         }
 
         protected internal override string GetSqlForViews() {
             // A view's definition may span several syscomments rows. ORDER BY 5 (colid) keeps
             // those pieces in order within each view.
-            string result = "SELECT DB_NAME(), USER_NAME(uid), name, text, colid AS SOURCE_LINE_NUMBER FROM dbo.sysobjects o, dbo.syscomments c WHERE o.id = c.id AND type = 'V'  AND (DB_NAME() = :CATALOG_NAME OR (:CATALOG_NAME IS NULL)) AND (USER_NAME(uid) = :SCHEMA_NAME OR (:SCHEMA_NAME IS NULL)) AND (name = :VIEW_NAME OR (:VIEW_NAME IS NULL)) ORDER BY 1,2,3,5";
-            return result;
+            return "SELECT DB_NAME(), USER_NAME(uid), name, text, colid AS SOURCE_LINE_NUMBER FROM dbo.sysobjects o, dbo.syscomments c WHERE o.id = c.id AND type = 'V'  AND (DB_NAME() = :CATALOG_NAME OR (:CATALOG_NAME IS NULL)) AND (USER_NAME(uid) = :SCHEMA_NAME OR (:SCHEMA_NAME IS NULL)) AND (name = :VIEW_NAME OR (:VIEW_NAME IS NULL)) ORDER BY 1,2,3,5";
         }
 
         protected internal override string GetSqlForColumns() {
@@ -159,16 +143,14 @@ namespace ZaldeTix {
             // a default get NULL through the LEFT OUTER JOIN. 'float' is reported as 'double
             // precision' so it matches the name used in GetDataTypeDescriptions. COALESCE falls
             // back to the length when prec is NULL.
-            string result = "SELECT DB_NAME(), USER_NAME(o.uid), o.name, c.name, CASE WHEN t.name='float' THEN 'double precision' ELSE t.name END, COALESCE(c.prec,c.length), c.scale, c.colid, CASE WHEN com.text LIKE 'DEFAULT  %' THEN SUBSTRING(com.text,10,CHAR_LENGTH(com.text)-9) ELSE com.text END, c.status & 8, c.status & 128, NULL FROM dbo.sysobjects o INNER JOIN dbo.syscolumns c ON o.id=c.id INNER JOIN dbo.systypes t ON c.usertype = t.usertype LEFT OUTER JOIN dbo.syscomments com ON cdefault=com.id WHERE o.type IN ('U','V','S')  AND (DB_NAME() = :CATALOG_NAME OR (:CATALOG_NAME IS NULL)) AND (USER_NAME(o.uid) = :SCHEMA_NAME OR (:SCHEMA_NAME IS NULL)) AND (o.name = :TABLE_NAME OR (:TABLE_NAME IS NULL)) ORDER BY 1, 2, 3, c.colid";
-            return result;
+            return "SELECT DB_NAME(), USER_NAME(o.uid), o.name, c.name, CASE WHEN t.name='float' THEN 'double precision' ELSE t.name END, COALESCE(c.prec,c.length), c.scale, c.colid, CASE WHEN com.text LIKE 'DEFAULT  %' THEN SUBSTRING(com.text,10,CHAR_LENGTH(com.text)-9) ELSE com.text END, c.status & 8, c.status & 128, NULL FROM dbo.sysobjects o INNER JOIN dbo.syscolumns c ON o.id=c.id INNER JOIN dbo.systypes t ON c.usertype = t.usertype LEFT OUTER JOIN dbo.syscomments com ON cdefault=com.id WHERE o.type IN ('U','V','S')  AND (DB_NAME() = :CATALOG_NAME OR (:CATALOG_NAME IS NULL)) AND (USER_NAME(o.uid) = :SCHEMA_NAME OR (:SCHEMA_NAME IS NULL)) AND (o.name = :TABLE_NAME OR (:TABLE_NAME IS NULL)) ORDER BY 1, 2, 3, c.colid";
         }
 
         protected internal override string GetSqlForIndexes() {
             // keycnt <> 0 drops sysindexes rows that carry no key columns. The fifth column
             // repeats the index name only when bit 2 of status is set, and otherwise returns NULL.
             // The trailing constant 1 fills a fixed column for every row.
-            string result = "SELECT DB_NAME(), USER_NAME(o.uid), o.name, i.name, CASE WHEN status&2 > 0 THEN i.name ELSE NULL END, status&2048, status&2, 1 FROM dbo.sysobjects o, dbo.sysindexes i WHERE o.type IN ('U','S') AND i.id = o.id and keycnt <> 0  AND (DB_NAME() = :CATALOG_NAME or (:CATALOG_NAME IS NULL)) AND (USER_NAME(o.uid) = :SCHEMA_NAME OR (:SCHEMA_NAME IS NULL)) AND (o.name = :TABLE_NAME OR (:TABLE_NAME IS NULL)) ORDER BY 1, 2, 3, 4";
-            return result;
+            return "SELECT DB_NAME(), USER_NAME(o.uid), o.name, i.name, CASE WHEN status&2 > 0 THEN i.name ELSE NULL END, status&2048, status&2, 1 FROM dbo.sysobjects o, dbo.sysindexes i WHERE o.type IN ('U','S') AND i.id = o.id and keycnt <> 0  AND (DB_NAME() = :CATALOG_NAME or (:CATALOG_NAME IS NULL)) AND (USER_NAME(o.uid) = :SCHEMA_NAME OR (:SCHEMA_NAME IS NULL)) AND (o.name = :TABLE_NAME OR (:TABLE_NAME IS NULL)) ORDER BY 1, 2, 3, 4";
         }
 
         protected internal override string GetSqlForIndexColumns() {
@@ -178,15 +160,13 @@ namespace ZaldeTix {
             // from keycnt. For example, keycnt 3 on indid 2 yields positions 1 and 2, and on indid
             // 1 yields 1, 2 and 3. index_col and index_colorder then resolve each position to a
             // column name and its order, and ORDER BY 6 keeps key columns in position order.
-            string result = "SELECT DB_NAME(), USER_NAME(o.uid), o.name, i.name, index_col(o.name, i.indid, cn.id, o.uid), cn.id, CASE WHEN index_colorder(o.name, i.indid, cn.id, o.uid) = 'ASC' THEN 1 ELSE 0 END FROM dbo.sysobjects o, dbo.sysindexes i, dbo.sysobjects cn WHERE o.type IN ('U','S') AND i.id = o.id AND cn.id > 0 AND cn.id <= i.keycnt - CASE WHEN i.indid=1 THEN 0 ELSE 1 END  AND (DB_NAME() = :CATALOG_NAME OR (:CATALOG_NAME IS NULL)) AND (USER_NAME(o.uid) = :SCHEMA_NAME OR (:SCHEMA_NAME IS NULL)) AND (o.name = :TABLE_NAME OR (:TABLE_NAME IS NULL)) AND (i.name = :INDEX_NAME OR (:INDEX_NAME IS NULL)) ORDER BY 1, 2, 3, 4, 6";
-            return result;
+            return "SELECT DB_NAME(), USER_NAME(o.uid), o.name, i.name, index_col(o.name, i.indid, cn.id, o.uid), cn.id, CASE WHEN index_colorder(o.name, i.indid, cn.id, o.uid) = 'ASC' THEN 1 ELSE 0 END FROM dbo.sysobjects o, dbo.sysindexes i, dbo.sysobjects cn WHERE o.type IN ('U','S') AND i.id = o.id AND cn.id > 0 AND cn.id <= i.keycnt - CASE WHEN i.indid=1 THEN 0 ELSE 1 END  AND (DB_NAME() = :CATALOG_NAME OR (:CATALOG_NAME IS NULL)) AND (USER_NAME(o.uid) = :SCHEMA_NAME OR (:SCHEMA_NAME IS NULL)) AND (o.name = :TABLE_NAME OR (:TABLE_NAME IS NULL)) AND (i.name = :INDEX_NAME OR (:INDEX_NAME IS NULL)) ORDER BY 1, 2, 3, 4, 6";
         }
 
         protected internal override string GetSqlForForeignKeys() {
             // Lists one row per foreign key constraint, with names taken from the constraint
             // object fk and the referencing table ft.
-            string result = "SELECT DB_NAME(), USER_NAME(ft.uid), ft.name, fk.name FROM dbo.sysreferences r, dbo.sysobjects fk, dbo.sysobjects ft WHERE r.tableid=ft.id AND r.constrid=fk.id  AND (DB_NAME() = :CATALOG_NAME OR (:CATALOG_NAME IS NULL)) AND (USER_NAME(ft.uid) = :SCHEMA_NAME OR (:SCHEMA_NAME IS NULL)) AND (ft.name = :TABLE_NAME OR (:TABLE_NAME IS NULL)) ORDER BY 1, 2, 3, 4";
-            return result;
+            return "SELECT DB_NAME(), USER_NAME(ft.uid), ft.name, fk.name FROM dbo.sysreferences r, dbo.sysobjects fk, dbo.sysobjects ft WHERE r.tableid=ft.id AND r.constrid=fk.id  AND (DB_NAME() = :CATALOG_NAME OR (:CATALOG_NAME IS NULL)) AND (USER_NAME(ft.uid) = :SCHEMA_NAME OR (:SCHEMA_NAME IS NULL)) AND (ft.name = :TABLE_NAME OR (:TABLE_NAME IS NULL)) ORDER BY 1, 2, 3, 4";
         }
 
         protected internal override string GetSqlForForeignKeyColumns() {
@@ -195,8 +175,7 @@ namespace ZaldeTix {
             // than a lookup. The WHERE clause and ORDER BY must stay identical to
             // GetSqlForForeignKeyColumnsPart2 so that rows of the two result sets line up one to
             // one.
-            string result = "SELECT DB_NAME(), USER_NAME(ft.uid), ft.name, fk.name, NULL, DB_NAME(), USER_NAME(pt.uid), pt.name, pi.name, NULL, r.keycnt,    CASE WHEN r.fokey1=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=ft.id AND c.colid=r.fokey1) END,    CASE WHEN r.fokey2=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=ft.id AND c.colid=r.fokey2) END,    CASE WHEN r.fokey3=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=ft.id AND c.colid=r.fokey3) END,    CASE WHEN r.fokey4=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=ft.id AND c.colid=r.fokey4) END,    CASE WHEN r.fokey5=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=ft.id AND c.colid=r.fokey5) END,    CASE WHEN r.fokey6=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=ft.id AND c.colid=r.fokey6) END,    CASE WHEN r.fokey7=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=ft.id AND c.colid=r.fokey7) END,    CASE WHEN r.fokey8=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=ft.id AND c.colid=r.fokey8) END,    CASE WHEN r.fokey9=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=ft.id AND c.colid=r.fokey9) END,    CASE WHEN r.fokey10=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=ft.id AND c.colid=r.fokey10) END,    CASE WHEN r.fokey11=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=ft.id AND c.colid=r.fokey11) END,    CASE WHEN r.fokey12=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=ft.id AND c.colid=r.fokey12) END,    CASE WHEN r.fokey13=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=ft.id AND c.colid=r.fokey13) END,    CASE WHEN r.fokey14=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=ft.id AND c.colid=r.fokey14) END,    CASE WHEN r.fokey15=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=ft.id AND c.colid=r.fokey15) END,    CASE WHEN r.fokey16=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=ft.id AND c.colid=r.fokey16) END FROM dbo.sysreferences r, dbo.sysobjects fk, dbo.sysobjects ft, dbo.sysobjects pt, dbo.sysindexes pi WHERE r.tableid=ft.id AND r.constrid=fk.id AND r.reftabid=pt.id AND r.reftabid=pi.id AND r.indexid=pi.indid  AND (DB_NAME() = :CATALOG_NAME OR (:CATALOG_NAME IS NULL)) AND (USER_NAME(ft.uid) = :SCHEMA_NAME OR (:SCHEMA_NAME IS NULL)) AND (ft.name = :TABLE_NAME OR (:TABLE_NAME IS NULL)) AND (fk.name = :FOREIGN_KEY_NAME OR (:FOREIGN_KEY_NAME IS NULL))  AND (DB_NAME() = :PRIMARY_CATALOG_NAME OR (:PRIMARY_CATALOG_NAME IS NULL)) AND (USER_NAME(pt.uid) = :PRIMARY_SCHEMA_NAME OR (:PRIMARY_SCHEMA_NAME IS NULL)) AND (pt.name = :PRIMARY_TABLE_NAME OR (:PRIMARY_TABLE_NAME IS NULL)) AND (pi.name = :PRIMARY_KEY_NAME OR (:PRIMARY_KEY_NAME IS NULL)) ORDER BY 1, 2, 3, 4";
-            return result;
+            return "SELECT DB_NAME(), USER_NAME(ft.uid), ft.name, fk.name, NULL, DB_NAME(), USER_NAME(pt.uid), pt.name, pi.name, NULL, r.keycnt,    CASE WHEN r.fokey1=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=ft.id AND c.colid=r.fokey1) END,    CASE WHEN r.fokey2=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=ft.id AND c.colid=r.fokey2) END,    CASE WHEN r.fokey3=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=ft.id AND c.colid=r.fokey3) END,    CASE WHEN r.fokey4=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=ft.id AND c.colid=r.fokey4) END,    CASE WHEN r.fokey5=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=ft.id AND c.colid=r.fokey5) END,    CASE WHEN r.fokey6=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=ft.id AND c.colid=r.fokey6) END,    CASE WHEN r.fokey7=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=ft.id AND c.colid=r.fokey7) END,    CASE WHEN r.fokey8=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=ft.id AND c.colid=r.fokey8) END,    CASE WHEN r.fokey9=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=ft.id AND c.colid=r.fokey9) END,    CASE WHEN r.fokey10=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=ft.id AND c.colid=r.fokey10) END,    CASE WHEN r.fokey11=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=ft.id AND c.colid=r.fokey11) END,    CASE WHEN r.fokey12=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=ft.id AND c.colid=r.fokey12) END,    CASE WHEN r.fokey13=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=ft.id AND c.colid=r.fokey13) END,    CASE WHEN r.fokey14=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=ft.id AND c.colid=r.fokey14) END,    CASE WHEN r.fokey15=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=ft.id AND c.colid=r.fokey15) END,    CASE WHEN r.fokey16=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=ft.id AND c.colid=r.fokey16) END FROM dbo.sysreferences r, dbo.sysobjects fk, dbo.sysobjects ft, dbo.sysobjects pt, dbo.sysindexes pi WHERE r.tableid=ft.id AND r.constrid=fk.id AND r.reftabid=pt.id AND r.reftabid=pi.id AND r.indexid=pi.indid  AND (DB_NAME() = :CATALOG_NAME OR (:CATALOG_NAME IS NULL)) AND (USER_NAME(ft.uid) = :SCHEMA_NAME OR (:SCHEMA_NAME IS NULL)) AND (ft.name = :TABLE_NAME OR (:TABLE_NAME IS NULL)) AND (fk.name = :FOREIGN_KEY_NAME OR (:FOREIGN_KEY_NAME IS NULL))  AND (DB_NAME() = :PRIMARY_CATALOG_NAME OR (:PRIMARY_CATALOG_NAME IS NULL)) AND (USER_NAME(pt.uid) = :PRIMARY_SCHEMA_NAME OR (:PRIMARY_SCHEMA_NAME IS NULL)) AND (pt.name = :PRIMARY_TABLE_NAME OR (:PRIMARY_TABLE_NAME IS NULL)) AND (pi.name = :PRIMARY_KEY_NAME OR (:PRIMARY_KEY_NAME IS NULL)) ORDER BY 1, 2, 3, 4";
         }
 
         /// <summary>
@@ -206,46 +185,40 @@ namespace ZaldeTix {
         /// one of them breaks that pairing.
         /// </summary>
         protected internal override string GetSqlForForeignKeyColumnsPart2() {
-            string result = "SELECT DB_NAME(), USER_NAME(ft.uid), ft.name, fk.name, NULL, DB_NAME(), USER_NAME(pt.uid), pt.name, pi.name, NULL, r.keycnt,    CASE WHEN r.refkey1=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=pt.id AND c.colid=r.refkey1) END,    CASE WHEN r.refkey2=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=pt.id AND c.colid=r.refkey2) END,    CASE WHEN r.refkey3=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=pt.id AND c.colid=r.refkey3) END,    CASE WHEN r.refkey4=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=pt.id AND c.colid=r.refkey4) END,    CASE WHEN r.refkey5=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=pt.id AND c.colid=r.refkey5) END,    CASE WHEN r.refkey6=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=pt.id AND c.colid=r.refkey6) END,    CASE WHEN r.refkey7=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=pt.id AND c.colid=r.refkey7) END,    CASE WHEN r.refkey8=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=pt.id AND c.colid=r.refkey8) END,    CASE WHEN r.refkey9=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=pt.id AND c.colid=r.refkey9) END,    CASE WHEN r.refkey10=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=pt.id AND c.colid=r.refkey10) END,    CASE WHEN r.refkey11=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=pt.id AND c.colid=r.refkey11) END,    CASE WHEN r.refkey12=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=pt.id AND c.colid=r.refkey12) END,    CASE WHEN r.refkey13=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=pt.id AND c.colid=r.refkey13) END,    CASE WHEN r.refkey14=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=pt.id AND c.colid=r.refkey14) END,    CASE WHEN r.refkey15=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=pt.id AND c.colid=r.refkey15) END,    CASE WHEN r.refkey16=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=pt.id AND c.colid=r.refkey16) END FROM dbo.sysreferences r, dbo.sysobjects fk, dbo.sysobjects ft, dbo.sysobjects pt, dbo.sysindexes pi WHERE r.tableid=ft.id AND r.constrid=fk.id AND r.reftabid=pt.id AND r.reftabid=pi.id AND r.indexid=pi.indid  AND (DB_NAME() = :CATALOG_NAME OR (:CATALOG_NAME IS NULL)) AND (USER_NAME(ft.uid) = :SCHEMA_NAME OR (:SCHEMA_NAME IS NULL)) AND (ft.name = :TABLE_NAME OR (:TABLE_NAME IS NULL)) AND (fk.name = :FOREIGN_KEY_NAME OR (:FOREIGN_KEY_NAME IS NULL))  AND (DB_NAME() = :PRIMARY_CATALOG_NAME OR (:PRIMARY_CATALOG_NAME IS NULL)) AND (USER_NAME(pt.uid) = :PRIMARY_SCHEMA_NAME OR (:PRIMARY_SCHEMA_NAME IS NULL)) AND (pt.name = :PRIMARY_TABLE_NAME OR (:PRIMARY_TABLE_NAME IS NULL)) AND (pi.name = :PRIMARY_KEY_NAME OR (:PRIMARY_KEY_NAME IS NULL)) ORDER BY 1, 2, 3, 4";
-            return result;
+            return "SELECT DB_NAME(), USER_NAME(ft.uid), ft.name, fk.name, NULL, DB_NAME(), USER_NAME(pt.uid), pt.name, pi.name, NULL, r.keycnt,    CASE WHEN r.refkey1=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=pt.id AND c.colid=r.refkey1) END,    CASE WHEN r.refkey2=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=pt.id AND c.colid=r.refkey2) END,    CASE WHEN r.refkey3=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=pt.id AND c.colid=r.refkey3) END,    CASE WHEN r.refkey4=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=pt.id AND c.colid=r.refkey4) END,    CASE WHEN r.refkey5=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=pt.id AND c.colid=r.refkey5) END,    CASE WHEN r.refkey6=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=pt.id AND c.colid=r.refkey6) END,    CASE WHEN r.refkey7=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=pt.id AND c.colid=r.refkey7) END,    CASE WHEN r.refkey8=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=pt.id AND c.colid=r.refkey8) END,    CASE WHEN r.refkey9=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=pt.id AND c.colid=r.refkey9) END,    CASE WHEN r.refkey10=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=pt.id AND c.colid=r.refkey10) END,    CASE WHEN r.refkey11=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=pt.id AND c.colid=r.refkey11) END,    CASE WHEN r.refkey12=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=pt.id AND c.colid=r.refkey12) END,    CASE WHEN r.refkey13=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=pt.id AND c.colid=r.refkey13) END,    CASE WHEN r.refkey14=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=pt.id AND c.colid=r.refkey14) END,    CASE WHEN r.refkey15=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=pt.id AND c.colid=r.refkey15) END,    CASE WHEN r.refkey16=0 THEN NULL ELSE (SELECT c.name from dbo.syscolumns c where c.id=pt.id AND c.colid=r.refkey16) END FROM dbo.sysreferences r, dbo.sysobjects fk, dbo.sysobjects ft, dbo.sysobjects pt, dbo.sysindexes pi WHERE r.tableid=ft.id AND r.constrid=fk.id AND r.reftabid=pt.id AND r.reftabid=pi.id AND r.indexid=pi.indid  AND (DB_NAME() = :CATALOG_NAME OR (:CATALOG_NAME IS NULL)) AND (USER_NAME(ft.uid) = :SCHEMA_NAME OR (:SCHEMA_NAME IS NULL)) AND (ft.name = :TABLE_NAME OR (:TABLE_NAME IS NULL)) AND (fk.name = :FOREIGN_KEY_NAME OR (:FOREIGN_KEY_NAME IS NULL))  AND (DB_NAME() = :PRIMARY_CATALOG_NAME OR (:PRIMARY_CATALOG_NAME IS NULL)) AND (USER_NAME(pt.uid) = :PRIMARY_SCHEMA_NAME OR (:PRIMARY_SCHEMA_NAME IS NULL)) AND (pt.name = :PRIMARY_TABLE_NAME OR (:PRIMARY_TABLE_NAME IS NULL)) AND (pi.name = :PRIMARY_KEY_NAME OR (:PRIMARY_KEY_NAME IS NULL)) ORDER BY 1, 2, 3, 4";
         }
 
         protected internal override string GetSqlForProcedures() {
             // The PROCEDURE_TYPE filter repeats the CASE expression from the select list, so both
             // must change together. Only 'F' is labelled FUNCTION; 'P' and 'XP' are both reported
             // as PROCEDURE.
-            string result = "SELECT DB_NAME(), USER_NAME(uid), name, CASE WHEN type='F' THEN 'FUNCTION' ELSE 'PROCEDURE' END FROM dbo.sysobjects WHERE type in ('P', 'F', 'XP')  AND (DB_NAME() = :CATALOG_NAME OR (:CATALOG_NAME IS NULL)) AND (USER_NAME(uid) = :SCHEMA_NAME OR (:SCHEMA_NAME IS NULL)) AND (name = :PROCEDURE_NAME OR (:PROCEDURE_NAME IS NULL)) AND (CASE WHEN type='F' THEN 'FUNCTION' ELSE 'PROCEDURE' END = :PROCEDURE_TYPE OR (:PROCEDURE_TYPE IS NULL)) ORDER BY 1,2,3";
-            return result;
+            return "SELECT DB_NAME(), USER_NAME(uid), name, CASE WHEN type='F' THEN 'FUNCTION' ELSE 'PROCEDURE' END FROM dbo.sysobjects WHERE type in ('P', 'F', 'XP')  AND (DB_NAME() = :CATALOG_NAME OR (:CATALOG_NAME IS NULL)) AND (USER_NAME(uid) = :SCHEMA_NAME OR (:SCHEMA_NAME IS NULL)) AND (name = :PROCEDURE_NAME OR (:PROCEDURE_NAME IS NULL)) AND (CASE WHEN type='F' THEN 'FUNCTION' ELSE 'PROCEDURE' END = :PROCEDURE_TYPE OR (:PROCEDURE_TYPE IS NULL)) ORDER BY 1,2,3";
         }
 
         protected internal override string GetSqlForProcedureSources() {
             // Source text is stored in syscomments as several rows per object. Ordering by colid
             // reassembles the text in sequence, and the same value is returned as
             // SOURCE_LINE_NUMBER.
-            string result = "SELECT DB_NAME(), USER_NAME(uid), name, CASE WHEN type='F' THEN 'FUNCTION' ELSE 'PROCEDURE' END, text, NULL, colid AS SOURCE_LINE_NUMBER FROM dbo.sysobjects o, dbo.syscomments c WHERE o.id = c.id AND type IN ('P','F','XP')  AND (DB_NAME() = :CATALOG_NAME OR (:CATALOG_NAME IS NULL)) AND (USER_NAME(o.uid) = :SCHEMA_NAME OR (:SCHEMA_NAME IS NULL)) AND (o.name = :PROCEDURE_NAME OR (:PROCEDURE_NAME IS NULL)) ORDER BY 1,2,3,colid";
-            return result;
+            return "SELECT DB_NAME(), USER_NAME(uid), name, CASE WHEN type='F' THEN 'FUNCTION' ELSE 'PROCEDURE' END, text, NULL, colid AS SOURCE_LINE_NUMBER FROM dbo.sysobjects o, dbo.syscomments c WHERE o.id = c.id AND type IN ('P','F','XP')  AND (DB_NAME() = :CATALOG_NAME OR (:CATALOG_NAME IS NULL)) AND (USER_NAME(o.uid) = :SCHEMA_NAME OR (:SCHEMA_NAME IS NULL)) AND (o.name = :PROCEDURE_NAME OR (:PROCEDURE_NAME IS NULL)) ORDER BY 1,2,3,colid";
         }
 
         protected internal override string GetSqlForProcedureParameters() {
             // A status2 value of 2 is reported as 'OUT' and every other value as 'IN'. The float
             // renaming matches the columns query, and ORDER BY c.colid keeps parameters in
             // declaration order.
-            string result = "SELECT DB_NAME(), USER_NAME(o.uid), o.name, c.name, case c.status2 when 2 then 'OUT' else 'IN' end, CASE WHEN t.name='float' THEN 'double precision' ELSE t.name END, COALESCE(c.prec,c.length), c.scale, c.colid, 1 FROM dbo.sysobjects o, dbo.syscolumns c, dbo.systypes t WHERE o.id = c.id AND o.type IN ('P','F','XP') AND t.usertype = c.usertype  AND (DB_NAME() = :CATALOG_NAME OR (:CATALOG_NAME IS NULL)) AND (USER_NAME(o.uid) = :SCHEMA_NAME OR (:SCHEMA_NAME IS NULL)) AND (o.name = :PROCEDURE_NAME OR (:PROCEDURE_NAME IS NULL)) AND (c.name = :PARAMETER_NAME OR (:PARAMETER_NAME IS NULL)) ORDER BY 1,2,3,c.colid";
-            return result;
+            return "SELECT DB_NAME(), USER_NAME(o.uid), o.name, c.name, case c.status2 when 2 then 'OUT' else 'IN' end, CASE WHEN t.name='float' THEN 'double precision' ELSE t.name END, COALESCE(c.prec,c.length), c.scale, c.colid, 1 FROM dbo.sysobjects o, dbo.syscolumns c, dbo.systypes t WHERE o.id = c.id AND o.type IN ('P','F','XP') AND t.usertype = c.usertype  AND (DB_NAME() = :CATALOG_NAME OR (:CATALOG_NAME IS NULL)) AND (USER_NAME(o.uid) = :SCHEMA_NAME OR (:SCHEMA_NAME IS NULL)) AND (o.name = :PROCEDURE_NAME OR (:PROCEDURE_NAME IS NULL)) AND (c.name = :PARAMETER_NAME OR (:PARAMETER_NAME IS NULL)) ORDER BY 1,2,3,c.colid";
         }
 
         protected internal override string GetSqlForUsers() {
             // Users and roles are both read from sysusers and are told apart only by the suid
             // ranges in these two WHERE clauses.
-            string result = "SELECT name FROM dbo.sysusers WHERE uid > 0 AND suid >= -1";
-            return result;
+            return "SELECT name FROM dbo.sysusers WHERE uid > 0 AND suid >= -1";
         }
 
         protected internal override string GetSqlForRoles() {
             // Roles are the rows whose suid falls below -10, a range disjoint from the users
             // query.
-            string result = "SELECT name FROM dbo.sysusers WHERE suid < -10";
-            return result;
+            return "SELECT name FROM dbo.sysusers WHERE suid < -10";
         }
 
         /// <summary>
