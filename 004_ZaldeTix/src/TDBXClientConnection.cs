@@ -172,12 +172,12 @@ namespace ZaldeTix
         // Reply fields are expected in a fixed order: the handle (token 4), then the product name
         // (13). An older server may stop there, so the version is read only if one more field with
         // code 13 follows.
-        FDbxReader.Next(4);
+        FDbxReader.Next(TDBXTokens.ArrayStartToken);
         this.FConnectionHandle = FDbxReader.ReadInt();
-        FDbxReader.Next(13);
+        FDbxReader.Next(TDBXTokens.ValueSeparatorToken);
         FProductName = FDbxReader.ReadString();
         Current = FDbxReader.Next();
-        if (Current == 13)
+        if (Current == TDBXTokens.ValueSeparatorToken)
         {
           this.FProtocolVersion = FDbxReader.ReadInt();
         }
@@ -327,7 +327,7 @@ namespace ZaldeTix
         {
           FDbxWriter.WriteVendorProperty(Name);
           FDbxReader.NextResultObjectStart();
-          FDbxReader.Next(4);
+          FDbxReader.Next(TDBXTokens.ArrayStartToken);
           result = FDbxReader.ReadString();
           FDbxReader.SkipToEndOfObject();
           FVendorProps.Add(Name + "=" + result);

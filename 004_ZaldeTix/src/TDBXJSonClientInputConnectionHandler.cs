@@ -140,38 +140,38 @@ namespace ZaldeTix
 			// result; each is served in turn until a reply whose code is 2 ends the loop.
 			do
 			{
-				FDbxStreamReader.Next(2);
-				FDbxStreamReader.Next(10);
+				FDbxStreamReader.Next(TDBXTokens.ObjectStartToken);
+				FDbxStreamReader.Next(TDBXTokens.StringStartToken);
 				code = FDbxStreamReader.ReadStringCode();
 				switch (code)
 				{
-					case 22:
+					case TDBXStringCodes.MoreBlob:
 						HandleParameterMoreBlobRequest(parameters);
 						break;
-					case 16:
+					case TDBXStringCodes.Next:
 						HandleParameterNextRequest(Message);
 						break;
-					case 3:
+					case TDBXStringCodes.Error:
 						FDbxStreamReader.ReadErrorBody();
 						break;
-					case 25:
+					case TDBXStringCodes.Callback:
 						HandleCallbackRequest(parameters);
 						break;
-					case 26:
+					case TDBXStringCodes.Metadata:
 						HandleMetadataData();
 						break;
 				}
 			}
 			while (FDbxStreamReader.StringCode != 2);
-			FDbxStreamReader.Next(12);
-			FDbxStreamReader.Next(4);
+			FDbxStreamReader.Next(TDBXTokens.NameSeparatorToken);
+			FDbxStreamReader.Next(TDBXTokens.ArrayStartToken);
 			TDBXReader tdbxReader = default(TDBXReader);
 			tdbxReader = null;
 			parameterOrdinal = -1;
 			lastReaderOrdinal = -1;
 			// Without a result object the rest of the reply is skipped and ReturnReader stays
 			// null.
-			if (FDbxStreamReader.Next() == 2)
+			if (FDbxStreamReader.Next() == TDBXTokens.ObjectStartToken)
 			{
 				try
 				{
@@ -186,31 +186,31 @@ namespace ZaldeTix
 						}
 						else
 						{
-							FDbxStreamReader.Next(2);
+							FDbxStreamReader.Next(TDBXTokens.ObjectStartToken);
 						}
-						FDbxStreamReader.Next(10);
+						FDbxStreamReader.Next(TDBXTokens.StringStartToken);
 						code = FDbxStreamReader.ReadStringCode();
 						switch (code)
 						{
-							case 17:
-								FDbxStreamReader.Next(12);
-								FDbxStreamReader.Next(4);
+							case TDBXStringCodes.Handle:
+								FDbxStreamReader.Next(TDBXTokens.NameSeparatorToken);
+								FDbxStreamReader.Next(TDBXTokens.ArrayStartToken);
 								Message.CommandHandle = FDbxStreamReader.ReadInt();
 								FDbxStreamReader.SkipToEndOfObject();
 								break;
-							case 14:
-								FDbxStreamReader.Next(12);
-								FDbxStreamReader.Next(4);
+							case TDBXStringCodes.Session:
+								FDbxStreamReader.Next(TDBXTokens.NameSeparatorToken);
+								FDbxStreamReader.Next(TDBXTokens.ArrayStartToken);
 								FDbxStreamReader.ReadBoolean();
-								FDbxStreamReader.Next(13);
+								FDbxStreamReader.Next(TDBXTokens.ValueSeparatorToken);
 								Message.IsolationLevel = FDbxStreamReader.ReadInt();
-								FDbxStreamReader.Next(13);
+								FDbxStreamReader.Next(TDBXTokens.ValueSeparatorToken);
 								FDbxStreamReader.ReadString();
 								FDbxStreamReader.SkipToEndOfObject();
 								break;
-							case 12:
-								FDbxStreamReader.Next(12);
-								FDbxStreamReader.Next(4);
+							case TDBXStringCodes.Table:
+								FDbxStreamReader.Next(TDBXTokens.NameSeparatorToken);
+								FDbxStreamReader.Next(TDBXTokens.ArrayStartToken);
 								// With no parameter row or no parameters, a reader result is the
 								// command's own return reader rather than a table parameter.
 								if ((parameters == null) || (Message.Row == null) || (parameters.Count < 1))
@@ -244,18 +244,18 @@ namespace ZaldeTix
 									}
 								}
 								break;
-							case 11:
-								FDbxStreamReader.Next(12);
-								FDbxStreamReader.Next(4);
+							case TDBXStringCodes.Rows:
+								FDbxStreamReader.Next(TDBXTokens.NameSeparatorToken);
+								FDbxStreamReader.Next(TDBXTokens.ArrayStartToken);
 								Message.RowsAffected = FDbxStreamReader.ReadLong();
 								FDbxStreamReader.SkipToEndOfObject();
 								break;
-							case 19:
+							case TDBXStringCodes.Parameters:
 								ReadParameters(Message);
 								break;
-							case 15:
-								FDbxStreamReader.Next(12);
-								FDbxStreamReader.Next(4);
+							case TDBXStringCodes.Data:
+								FDbxStreamReader.Next(TDBXTokens.NameSeparatorToken);
+								FDbxStreamReader.Next(TDBXTokens.ArrayStartToken);
 								jSONRow = Message.Row as TDBXJSonRow;
 								rowBuffer = (jSONRow != null) ? jSONRow.RowBuffer : null;
 								if (rowBuffer == null)
@@ -290,7 +290,7 @@ namespace ZaldeTix
 								FDbxStreamReader.SkipToEndOfObject();
 								break;
 						}
-					}while(FDbxStreamReader.Next() == 13);
+					}while(FDbxStreamReader.Next() == TDBXTokens.ValueSeparatorToken);
 
 				}
 				finally
@@ -366,7 +366,7 @@ namespace ZaldeTix
 			int last = default(int);
 
 			FDbxStreamReader.NextResultObjectStart();
-			FDbxStreamReader.Next(4);
+			FDbxStreamReader.Next(TDBXTokens.ArrayStartToken);
 			hasReader = FDbxStreamReader.ReadBoolean();
 			FDbxStreamReader.NextValueSeparator();
 			Message.RowsAffected = FDbxStreamReader.ReadLong();
@@ -379,11 +379,11 @@ namespace ZaldeTix
 			// not negative; otherwise NextResult is cleared.
 			if (hasReader && last > -1)
 			{
-				FDbxStreamReader.Next(2);
-				FDbxStreamReader.Next(10);
+				FDbxStreamReader.Next(TDBXTokens.ObjectStartToken);
+				FDbxStreamReader.Next(TDBXTokens.StringStartToken);
 				FDbxStreamReader.ReadStringCode();
-				FDbxStreamReader.Next(12);
-				FDbxStreamReader.Next(4);
+				FDbxStreamReader.Next(TDBXTokens.NameSeparatorToken);
+				FDbxStreamReader.Next(TDBXTokens.ArrayStartToken);
 				Message.NextResult = ReadDBXReader();
 			}
 			else
@@ -403,36 +403,36 @@ namespace ZaldeTix
 			// Command handle, parameter metadata and the entry handled by code 18 may arrive in
 			// any order; code 18's values are read only to advance the stream.
 			FDbxStreamReader.NextResultObjectStart();
-			FDbxStreamReader.Next(4);
+			FDbxStreamReader.Next(TDBXTokens.ArrayStartToken);
 			try
 			{
 				do
 				{
-					FDbxStreamReader.Next(2);
-					FDbxStreamReader.Next(10);
+					FDbxStreamReader.Next(TDBXTokens.ObjectStartToken);
+					FDbxStreamReader.Next(TDBXTokens.StringStartToken);
 					code = FDbxStreamReader.ReadStringCode();
 					switch (code)
 					{
-						case 18:
-							FDbxStreamReader.Next(12);
-							FDbxStreamReader.Next(4);
+						case TDBXStringCodes.Fields:
+							FDbxStreamReader.Next(TDBXTokens.NameSeparatorToken);
+							FDbxStreamReader.Next(TDBXTokens.ArrayStartToken);
 							FDbxStreamReader.ReadInt();
 							FDbxStreamReader.NextValueSeparator();
 							FDbxStreamReader.ReadBoolean();
 							FDbxStreamReader.SkipToEndOfObject();
 							break;
-						case 17:
-							FDbxStreamReader.Next(12);
-							FDbxStreamReader.Next(4);
+						case TDBXStringCodes.Handle:
+							FDbxStreamReader.Next(TDBXTokens.NameSeparatorToken);
+							FDbxStreamReader.Next(TDBXTokens.ArrayStartToken);
 							Message.CommandHandle = FDbxStreamReader.ReadInt();
 							FDbxStreamReader.SkipToEndOfObject();
 							break;
-						case 19:
+						case TDBXStringCodes.Parameters:
 							ReadParameters(Message);
 							break;
 					}
 				}
-				while (FDbxStreamReader.Next() == 13);
+				while (FDbxStreamReader.Next() == TDBXTokens.ValueSeparatorToken);
 			}
 			finally
 			{
@@ -466,8 +466,8 @@ namespace ZaldeTix
 			int vectorParameterPosition = default(int);
 			// Of the request's fields only the parameter ordinal and the table-parameter position
 			// are used; the others are read to keep the stream aligned.
-			FDbxStreamReader.Next(12);
-			FDbxStreamReader.Next(4);
+			FDbxStreamReader.Next(TDBXTokens.NameSeparatorToken);
+			FDbxStreamReader.Next(TDBXTokens.ArrayStartToken);
 			FDbxStreamReader.ReadInt();
 			FDbxStreamReader.NextValueSeparator();
 			FDbxStreamReader.ReadInt();
@@ -524,8 +524,8 @@ namespace ZaldeTix
 			TDBXParameter param = default(TDBXParameter);
 			int parameterOrdinal = default(int);
 			byte[] @data = default(byte[]);
-			FDbxStreamReader.Next(12);
-			FDbxStreamReader.Next(4);
+			FDbxStreamReader.Next(TDBXTokens.NameSeparatorToken);
+			FDbxStreamReader.Next(TDBXTokens.ArrayStartToken);
 			dataLength = FDbxStreamReader.ReadInt();
 			FDbxStreamReader.NextValueSeparator();
 			// A negative length gives an empty buffer instead of an invalid array size.
@@ -592,8 +592,8 @@ namespace ZaldeTix
 			TDBXActiveTableReaderItem targetItem = default(TDBXActiveTableReaderItem);
 			int targetOrdinal = default(int);
 
-			FDbxStreamReader.Next(12);
-			FDbxStreamReader.Next(4);
+			FDbxStreamReader.Next(TDBXTokens.NameSeparatorToken);
+			FDbxStreamReader.Next(TDBXTokens.ArrayStartToken);
 			targetOrdinal = FDbxStreamReader.ReadInt();
 			FDbxStreamReader.NextValueSeparator();
 			FDbxStreamReader.ReadLong();

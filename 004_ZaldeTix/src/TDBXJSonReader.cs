@@ -159,20 +159,20 @@ namespace ZaldeTix
             int num1;
             int num2;
             bool flag1 = false;
-            this.FDbxReader.Next(2);
-            this.FDbxReader.Next(10);
+            this.FDbxReader.Next(TDBXTokens.ObjectStartToken);
+            this.FDbxReader.Next(TDBXTokens.StringStartToken);
             num2 = this.FDbxReader.ReadStringCode();
-            if (num2 != 15)
+            if (num2 != TDBXStringCodes.Data)
             {
-                if (num2 == 3)
+                if (num2 == TDBXStringCodes.Error)
                 {
                     this.FDbxReader.ReadErrorBody();
                 }
             }
             else
             {
-                this.FDbxReader.Next(12);
-                this.FDbxReader.Next(4);
+                this.FDbxReader.Next(TDBXTokens.NameSeparatorToken);
+                this.FDbxReader.Next(TDBXTokens.ArrayStartToken);
                 num1 = this.FDbxReader.ReadInt();
                 // The sign of the byte count marks the last block. For example, -120 means 120
                 // bytes and no further blocks, and 0 means an empty final block.
@@ -195,7 +195,7 @@ namespace ZaldeTix
                     {
                         this.FDbxRowBuffer.Growbuf(num1 - length1);
                     }
-                    this.FDbxReader.Next(13);
+                    this.FDbxReader.Next(TDBXTokens.ValueSeparatorToken);
                     this.FDbxReader.ReadDataBytes(this.FDbxRowBuffer.Buffer, 0, num1);
                     flag1 = true;
                 }

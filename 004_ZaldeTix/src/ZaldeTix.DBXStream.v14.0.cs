@@ -106,7 +106,7 @@ public class TDBXRowBlobStreamReader : ZaldeTix.TDBXStreamReader
             // negative is seen here on the next read and raises the closed-command error above.
             FDbxStreamWriter.WriteClientMoreBlobObject(FCommandHandle[0], FRowHandle, FBlobHandle, FRow, FOrdinal, FParameterBuffer);
             FDbxStreamReader.NextResultObjectStart();
-            FDbxStreamReader.Next(4);
+            FDbxStreamReader.Next(TDBXTokens.ArrayStartToken);
         }
         else
         {
@@ -114,13 +114,13 @@ public class TDBXRowBlobStreamReader : ZaldeTix.TDBXStreamReader
         }
         // These Next calls must match the reply layout token by token; the count is read only
         // after them.
-        FDbxStreamReader.Next(2);
-        FDbxStreamReader.Next(10);
+        FDbxStreamReader.Next(TDBXTokens.ObjectStartToken);
+        FDbxStreamReader.Next(TDBXTokens.StringStartToken);
         FDbxStreamReader.ReadStringCode();
-        FDbxStreamReader.Next(12);
-        FDbxStreamReader.Next(4);
+        FDbxStreamReader.Next(TDBXTokens.NameSeparatorToken);
+        FDbxStreamReader.Next(TDBXTokens.ArrayStartToken);
         DataBytes = FDbxStreamReader.ReadInt();
-        FDbxStreamReader.Next(13);
+        FDbxStreamReader.Next(TDBXTokens.ValueSeparatorToken);
         // A zero or negative count marks the last chunk; its magnitude is the byte count. For
         // example -300 means 300 final bytes and no further requests.
         if(DataBytes <= 0)

@@ -101,30 +101,30 @@ namespace ZaldeTix
 		{
 			switch(this.FDbxStreamReader.ReadStringCode())
 			{
-				case 13:
+				case TDBXStringCodes.Columns:
 					{
-						this.FDbxStreamReader.Next(12);
-						this.FDbxStreamReader.Next(4);
+						this.FDbxStreamReader.Next(TDBXTokens.NameSeparatorToken);
+						this.FDbxStreamReader.Next(TDBXTokens.ArrayStartToken);
 						var columnCount = (int)(this.FDbxStreamReader.ReadInt());
 						row1 = this.CreateJSonRow(tableHandle, false);
 						row1.BcdFormat = bcdFormat;
 						valueList = this.ReadValueTypes(context, row1, columnCount, dbxFlags);
 					}
 					break;
-				case 18:
+				case TDBXStringCodes.Fields:
 					{
-						this.FDbxStreamReader.Next(12);
-						this.FDbxStreamReader.Next(4);
+						this.FDbxStreamReader.Next(TDBXTokens.NameSeparatorToken);
+						this.FDbxStreamReader.Next(TDBXTokens.ArrayStartToken);
 						tableHandle = (int)(this.FDbxStreamReader.ReadInt());
-						this.FDbxStreamReader.Next(13);
+						this.FDbxStreamReader.Next(TDBXTokens.ValueSeparatorToken);
 						fromCursor = (bool)(this.FDbxStreamReader.ReadBoolean());
-						if (this.FDbxStreamReader.Next() == 13)
+						if (this.FDbxStreamReader.Next() == TDBXTokens.ValueSeparatorToken)
 						{
 							rowCount = (int)(this.FDbxStreamReader.ReadInt());
-							if (this.FDbxStreamReader.Next() == 13)
+							if (this.FDbxStreamReader.Next() == TDBXTokens.ValueSeparatorToken)
 							{
 								bcdFormat = (int)(this.FDbxStreamReader.ReadInt());
-								if (this.FDbxStreamReader.Next() == 13)
+								if (this.FDbxStreamReader.Next() == TDBXTokens.ValueSeparatorToken)
 								{
 									dbxFlags = (bool)(this.FDbxStreamReader.ReadBoolean());
 								}
@@ -154,10 +154,10 @@ namespace ZaldeTix
 	{
 		TJSONObject Result = null;
 		
-		this.FDbxStreamReader.Next(12);
-		this.FDbxStreamReader.Next(4);
+		this.FDbxStreamReader.Next(TDBXTokens.NameSeparatorToken);
+		this.FDbxStreamReader.Next(TDBXTokens.ArrayStartToken);
 		var result = (int)(this.FDbxStreamReader.ReadInt());
-		this.FDbxStreamReader.Next(13);
+		this.FDbxStreamReader.Next(TDBXTokens.ValueSeparatorToken);
 		byte[] bytes = new byte[result < 0 ? 0 : result];
 		this.FDbxStreamReader.ReadDataBytes(bytes, 0, result);
 		this.FDbxStreamReader.SkipToEndOfObject();
@@ -178,23 +178,23 @@ namespace ZaldeTix
 	public TJSONValue ReadCallbackData()
 	{
 		TJSONValue Result = null;
-		this.FDbxStreamReader.Next(2);
-		this.FDbxStreamReader.Next(10);
+		this.FDbxStreamReader.Next(TDBXTokens.ObjectStartToken);
+		this.FDbxStreamReader.Next(TDBXTokens.StringStartToken);
 		switch(this.FDbxStreamReader.ReadStringCode())
 		{
-			case 3:
+			case TDBXStringCodes.Error:
 				this.FDbxStreamReader.ReadErrorBody();
 				break;
-			case 15:
+			case TDBXStringCodes.Data:
 				break;
 			default:
 				throw new TDBXError(32, Elrevia.Delphi.Units.System.LoadResString(typeof(global::ZaldeTix.Units.DBXClientResStrs), "ZaldeTix.DBXClientResStrs:SInvalidCallbackMessageFormat"));
 				
 		}
-		this.FDbxStreamReader.Next(12);
-		this.FDbxStreamReader.Next(4);
+		this.FDbxStreamReader.Next(TDBXTokens.NameSeparatorToken);
+		this.FDbxStreamReader.Next(TDBXTokens.ArrayStartToken);
 		var ByteCount = (int)(this.FDbxStreamReader.ReadInt());
-		this.FDbxStreamReader.Next(13);
+		this.FDbxStreamReader.Next(TDBXTokens.ValueSeparatorToken);
 		byte[] Bytes = new byte[ByteCount < 0 ? 0 : ByteCount];
 		this.FDbxStreamReader.ReadDataBytes(Bytes, 0, ByteCount);
 		this.FDbxStreamReader.SkipToEndOfObject();
@@ -369,7 +369,7 @@ namespace ZaldeTix
 	public ZaldeTix.TDBXParameter ReadParameter()
 	{
 		var Param = new TDBXParameter(this.DBXContext);
-		this.FDbxStreamReader.Next(4);
+		this.FDbxStreamReader.Next(TDBXTokens.ArrayStartToken);
 		Param.DataType = (int)(this.FDbxStreamReader.ReadInt());
 		this.FDbxStreamReader.NextValueSeparator();
 		Param.SubType = (int)(this.FDbxStreamReader.ReadInt());
@@ -401,7 +401,7 @@ namespace ZaldeTix
 					break;
 			}
 		}
-		if (this.FDbxStreamReader.Next() == 13)
+		if (this.FDbxStreamReader.Next() == TDBXTokens.ValueSeparatorToken)
 		{
 			Param.ValueTypeFlags = (int)(this.FDbxStreamReader.ReadInt());
 			if (Param.Literal)
@@ -424,8 +424,8 @@ namespace ZaldeTix
 		{
 			Params = Message.ExplicitParameters;
 		}
-		this.FDbxStreamReader.Next(12);
-		this.FDbxStreamReader.Next(4);
+		this.FDbxStreamReader.Next(TDBXTokens.NameSeparatorToken);
+		this.FDbxStreamReader.Next(TDBXTokens.ArrayStartToken);
 		try
 		{
 			int Index, Count;
@@ -438,7 +438,7 @@ namespace ZaldeTix
 				{
 					Params.Count = len;
 				}
-				if (this.FDbxStreamReader.Next() == 13)
+				if (this.FDbxStreamReader.Next() == TDBXTokens.ValueSeparatorToken)
 				{
 					Index = 0;
 					Count = len - 1;
@@ -652,24 +652,24 @@ namespace ZaldeTix
 				size++;
 				do
 				{
-					Reader.Next(13);
-					Reader.Next(4);
+					Reader.Next(TDBXTokens.ValueSeparatorToken);
+					Reader.Next(TDBXTokens.ArrayStartToken);
 					valueType = new TDBXValueType(Context);
 					valueType.Ordinal = Ordinal;
 					valueType.Name = (string)(Reader.ReadString());
-					Reader.Next(13);
+					Reader.Next(TDBXTokens.ValueSeparatorToken);
 					DataType = (int)(Reader.ReadInt());
 					valueType.DataType = DataType;
-					Reader.Next(13);
+					Reader.Next(TDBXTokens.ValueSeparatorToken);
 					SubType = (int)(Reader.ReadInt());
 					valueType.SubType = SubType;
-					Reader.Next(13);
+					Reader.Next(TDBXTokens.ValueSeparatorToken);
 					valueType.Precision = (long)(Reader.ReadInt());
-					Reader.Next(13);
+					Reader.Next(TDBXTokens.ValueSeparatorToken);
 					valueType.Scale = (int)(Reader.ReadInt());
-					Reader.Next(13);
+					Reader.Next(TDBXTokens.ValueSeparatorToken);
 					valueType.Size = (long)(Reader.ReadInt());
-					Reader.Next(13);
+					Reader.Next(TDBXTokens.ValueSeparatorToken);
 					ScaleOrFlags = (int)(Reader.ReadInt());
 					if (UseDbxFlags)
 					{
