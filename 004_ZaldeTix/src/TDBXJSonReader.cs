@@ -65,14 +65,12 @@ namespace ZaldeTix
         /// </summary>
         public bool ReadFirstData()
         {
-            bool flag2;
             if (!this.FInitialized)
             {
                 this.FInitialized = true;
                 return this.ReadData();
             }
-            flag2 = false;
-            return flag2;
+            return false;
         }
 
         protected override void DerivedClose()
@@ -90,7 +88,6 @@ namespace ZaldeTix
 
         protected override bool DerivedNext()
         {
-            bool flag2;
             if (this.FPosition < 0L)
             {
                 this.FPosition = 0L;
@@ -105,8 +102,7 @@ namespace ZaldeTix
             // made.
             if (this.FReadLastBuffer)
             {
-                flag2 = false;
-                return flag2;
+                return false;
             }
             if (this.FDbxRowBuffer.Client)
             {
@@ -130,8 +126,7 @@ namespace ZaldeTix
 
         protected override int GetRowHandle()
         {
-            int num1 = this.FRowHandle;
-            return num1;
+            return this.FRowHandle;
         }
 
         protected override TDBXByteReader GetByteReader()
@@ -140,14 +135,12 @@ namespace ZaldeTix
             {
                 this.FByteReader = new TDBXJSonByteReader(base.DBXContext, base.RowHandle, this, this.FDbxReader, this.FDbxWriter, this.FDbxRowBuffer);
             }
-            TDBXByteReader reader1 = this.FByteReader;
-            return reader1;
+            return this.FByteReader;
         }
 
         protected override bool IsUpdateable()
         {
-            bool flag1 = this.FUpdateable;
-            return flag1;
+            return this.FUpdateable;
         }
 
         /// <summary>
