@@ -149,15 +149,15 @@ namespace ZaldeTix
         /// </summary>
         internal bool ReadData()
         {
-            int num1;
-            int num2;
-            bool flag1 = false;
+            int byteCount;
+            int code;
+            bool dataRead = false;
             this.FDbxReader.Next(TDBXTokens.ObjectStartToken);
             this.FDbxReader.Next(TDBXTokens.StringStartToken);
-            num2 = this.FDbxReader.ReadStringCode();
-            if (num2 != TDBXStringCodes.Data)
+            code = this.FDbxReader.ReadStringCode();
+            if (code != TDBXStringCodes.Data)
             {
-                if (num2 == TDBXStringCodes.Error)
+                if (code == TDBXStringCodes.Error)
                 {
                     this.FDbxReader.ReadErrorBody();
                 }
@@ -166,38 +166,38 @@ namespace ZaldeTix
             {
                 this.FDbxReader.Next(TDBXTokens.NameSeparatorToken);
                 this.FDbxReader.Next(TDBXTokens.ArrayStartToken);
-                num1 = this.FDbxReader.ReadInt();
+                byteCount = this.FDbxReader.ReadInt();
                 // The sign of the byte count marks the last block. For example, -120 means 120
                 // bytes and no further blocks, and 0 means an empty final block.
-                if (num1 > 0)
+                if (byteCount > 0)
                 {
                     this.FReadLastBuffer = false;
                 }
                 else
                 {
                     this.FReadLastBuffer = true;
-                    num1 = -num1;
+                    byteCount = -byteCount;
                 }
-                if (num1 != 0)
+                if (byteCount != 0)
                 {
-                    byte[] buffer1 = this.FDbxRowBuffer.Buffer;
-                    int length1 = (buffer1 != null) ? buffer1.Length : 0;
+                    byte[] buffer = this.FDbxRowBuffer.Buffer;
+                    int bufferLength = (buffer != null) ? buffer.Length : 0;
                     // The buffer grows only by the shortfall. For example, a 100-byte buffer and a
                     // 120-byte block grow it by 20.
-                    if (length1 < num1)
+                    if (bufferLength < byteCount)
                     {
-                        this.FDbxRowBuffer.Growbuf(num1 - length1);
+                        this.FDbxRowBuffer.Growbuf(byteCount - bufferLength);
                     }
                     this.FDbxReader.Next(TDBXTokens.ValueSeparatorToken);
-                    this.FDbxReader.ReadDataBytes(this.FDbxRowBuffer.Buffer, 0, num1);
-                    flag1 = true;
+                    this.FDbxReader.ReadDataBytes(this.FDbxRowBuffer.Buffer, 0, byteCount);
+                    dataRead = true;
                 }
                 // ReadSize is set even when it is 0, so DerivedNext sees an empty block as having
                 // no rows.
-                this.FDbxRowBuffer.ReadSize = num1;
+                this.FDbxRowBuffer.ReadSize = byteCount;
             }
             this.FDbxReader.SkipToEndOfObject();
-            return flag1;
+            return dataRead;
         }
 
         static TDBXJSonReader()
