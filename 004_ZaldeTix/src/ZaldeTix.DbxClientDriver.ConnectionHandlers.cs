@@ -105,7 +105,7 @@ namespace ZaldeTix
 					{
 						this.FDbxStreamReader.Next(TDBXTokens.NameSeparatorToken);
 						this.FDbxStreamReader.Next(TDBXTokens.ArrayStartToken);
-						var columnCount = (int)(this.FDbxStreamReader.ReadInt());
+						var columnCount = this.FDbxStreamReader.ReadInt();
 						row1 = this.CreateJSonRow(tableHandle, false);
 						row1.BcdFormat = bcdFormat;
 						valueList = this.ReadValueTypes(context, row1, columnCount, dbxFlags);
@@ -115,18 +115,18 @@ namespace ZaldeTix
 					{
 						this.FDbxStreamReader.Next(TDBXTokens.NameSeparatorToken);
 						this.FDbxStreamReader.Next(TDBXTokens.ArrayStartToken);
-						tableHandle = (int)(this.FDbxStreamReader.ReadInt());
+						tableHandle = this.FDbxStreamReader.ReadInt();
 						this.FDbxStreamReader.Next(TDBXTokens.ValueSeparatorToken);
-						fromCursor = (bool)(this.FDbxStreamReader.ReadBoolean());
+						fromCursor = this.FDbxStreamReader.ReadBoolean();
 						if (this.FDbxStreamReader.Next() == TDBXTokens.ValueSeparatorToken)
 						{
-							rowCount = (int)(this.FDbxStreamReader.ReadInt());
+							rowCount = this.FDbxStreamReader.ReadInt();
 							if (this.FDbxStreamReader.Next() == TDBXTokens.ValueSeparatorToken)
 							{
-								bcdFormat = (int)(this.FDbxStreamReader.ReadInt());
+								bcdFormat = this.FDbxStreamReader.ReadInt();
 								if (this.FDbxStreamReader.Next() == TDBXTokens.ValueSeparatorToken)
 								{
-									dbxFlags = (bool)(this.FDbxStreamReader.ReadBoolean());
+									dbxFlags = this.FDbxStreamReader.ReadBoolean();
 								}
 							}
 						}
@@ -156,7 +156,7 @@ namespace ZaldeTix
 		
 		this.FDbxStreamReader.Next(TDBXTokens.NameSeparatorToken);
 		this.FDbxStreamReader.Next(TDBXTokens.ArrayStartToken);
-		var result = (int)(this.FDbxStreamReader.ReadInt());
+		var result = this.FDbxStreamReader.ReadInt();
 		this.FDbxStreamReader.Next(TDBXTokens.ValueSeparatorToken);
 		byte[] bytes = new byte[result < 0 ? 0 : result];
 		this.FDbxStreamReader.ReadDataBytes(bytes, 0, result);
@@ -193,7 +193,7 @@ namespace ZaldeTix
 		}
 		this.FDbxStreamReader.Next(TDBXTokens.NameSeparatorToken);
 		this.FDbxStreamReader.Next(TDBXTokens.ArrayStartToken);
-		var ByteCount = (int)(this.FDbxStreamReader.ReadInt());
+		var ByteCount = this.FDbxStreamReader.ReadInt();
 		this.FDbxStreamReader.Next(TDBXTokens.ValueSeparatorToken);
 		byte[] Bytes = new byte[ByteCount < 0 ? 0 : ByteCount];
 		this.FDbxStreamReader.ReadDataBytes(Bytes, 0, ByteCount);
@@ -370,21 +370,21 @@ namespace ZaldeTix
 	{
 		var Param = new TDBXParameter(this.DBXContext);
 		this.FDbxStreamReader.Next(TDBXTokens.ArrayStartToken);
-		Param.DataType = (int)(this.FDbxStreamReader.ReadInt());
+		Param.DataType = this.FDbxStreamReader.ReadInt();
 		this.FDbxStreamReader.NextValueSeparator();
-		Param.SubType = (int)(this.FDbxStreamReader.ReadInt());
+		Param.SubType = this.FDbxStreamReader.ReadInt();
 		this.FDbxStreamReader.NextValueSeparator();
-		Param.ParameterDirection = (int)(this.FDbxStreamReader.ReadInt());
+		Param.ParameterDirection = this.FDbxStreamReader.ReadInt();
 		this.FDbxStreamReader.NextValueSeparator();
-		Param.Precision = (long)(this.FDbxStreamReader.ReadLong());
+		Param.Precision = this.FDbxStreamReader.ReadLong();
 		this.FDbxStreamReader.NextValueSeparator();
-		Param.Scale = (int)(this.FDbxStreamReader.ReadInt());
+		Param.Scale = this.FDbxStreamReader.ReadInt();
 		this.FDbxStreamReader.NextValueSeparator();
-		Param.Name = (string)(this.FDbxStreamReader.ReadString());
+		Param.Name = this.FDbxStreamReader.ReadString();
 		this.FDbxStreamReader.NextValueSeparator();
-		Param.ChildPosition = (int)(this.FDbxStreamReader.ReadInt());
+		Param.ChildPosition = this.FDbxStreamReader.ReadInt();
 		this.FDbxStreamReader.NextValueSeparator();
-		Param.Size = (long)(this.FDbxStreamReader.ReadInt());
+		Param.Size = this.FDbxStreamReader.ReadInt();
 		if (Param.Size == 0)
 		{
 			switch(Param.DataType)
@@ -403,11 +403,11 @@ namespace ZaldeTix
 		}
 		if (this.FDbxStreamReader.Next() == TDBXTokens.ValueSeparatorToken)
 		{
-			Param.ValueTypeFlags = (int)(this.FDbxStreamReader.ReadInt());
+			Param.ValueTypeFlags = this.FDbxStreamReader.ReadInt();
 			if (Param.Literal)
 			{
 				this.FDbxStreamReader.NextValueSeparator();
-				Param.Value.SetWideString((string)(this.FDbxStreamReader.ReadString()));
+				Param.Value.SetWideString(this.FDbxStreamReader.ReadString());
 			}
 			this.FDbxStreamReader.SkipToEndOfArray();
 		}
@@ -429,7 +429,7 @@ namespace ZaldeTix
 		try
 		{
 			int Index, Count;
-			var len = (int)(this.FDbxStreamReader.ReadInt());
+			var len = this.FDbxStreamReader.ReadInt();
 			if (len > 0)
 			{
 				int initialCount;
@@ -656,21 +656,21 @@ namespace ZaldeTix
 					Reader.Next(TDBXTokens.ArrayStartToken);
 					valueType = new TDBXValueType(Context);
 					valueType.Ordinal = Ordinal;
-					valueType.Name = (string)(Reader.ReadString());
+					valueType.Name = Reader.ReadString();
 					Reader.Next(TDBXTokens.ValueSeparatorToken);
-					DataType = (int)(Reader.ReadInt());
+					DataType = Reader.ReadInt();
 					valueType.DataType = DataType;
 					Reader.Next(TDBXTokens.ValueSeparatorToken);
-					SubType = (int)(Reader.ReadInt());
+					SubType = Reader.ReadInt();
 					valueType.SubType = SubType;
 					Reader.Next(TDBXTokens.ValueSeparatorToken);
-					valueType.Precision = (long)(Reader.ReadInt());
+					valueType.Precision = Reader.ReadInt();
 					Reader.Next(TDBXTokens.ValueSeparatorToken);
-					valueType.Scale = (int)(Reader.ReadInt());
+					valueType.Scale = Reader.ReadInt();
 					Reader.Next(TDBXTokens.ValueSeparatorToken);
-					valueType.Size = (long)(Reader.ReadInt());
+					valueType.Size = Reader.ReadInt();
 					Reader.Next(TDBXTokens.ValueSeparatorToken);
-					ScaleOrFlags = (int)(Reader.ReadInt());
+					ScaleOrFlags = Reader.ReadInt();
 					if (UseDbxFlags)
 					{
 						valueType.ValueTypeFlags = ScaleOrFlags;
@@ -698,7 +698,7 @@ namespace ZaldeTix
 					}
 					if (Reader.Next() != 5)
 					{
-						valueType.ParameterDirection = (int)(Reader.ReadInt());
+						valueType.ParameterDirection = Reader.ReadInt();
 						Reader.SkipToEndOfArray();
 					}
 					valueList[Ordinal] = ZaldeTix.TDBXValue.CreateValue(Context, valueType, Row, true);
