@@ -36,34 +36,34 @@ namespace ZaldeTix {
 			// Every caption is looked up from the resource strings at call time. A descriptor
 			// therefore carries the caption for the culture in effect when the method ran, not
 			// when it is displayed.
-			Result[0] = CreateValueType ("TypeName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STypeName")), (int)(26));
-			Result[1] = CreateValueType ("DbxDataType", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SDbxDataType")), (int)(6));
-			Result[2] = CreateValueType ("ColumnSize", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SColumnSize")), (int)(18));
-			Result[3] = CreateValueType ("CreateFormat", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCreateFormat")), (int)(26));
-			Result[4] = CreateValueType ("CreateParameters", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCreateParameters")), (int)(26));
-			Result[5] = CreateValueType ("DataType", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SDataType")), (int)(26));
-			Result[6] = CreateValueType ("IsAutoIncrementable", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsAutoIncrementable")), (int)(4));
-			Result[7] = CreateValueType ("IsBestMatch", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsBestMatch")), (int)(4));
-			Result[8] = CreateValueType ("IsCaseSensitive", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsCaseSensitive")), (int)(4));
-			Result[9] = CreateValueType ("IsFixedLength", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsFixedLength")), (int)(4));
-			Result[10] = CreateValueType ("IsFixedPrecisionScale", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsFixedPrecisionScale")), (int)(4));
-			Result[11] = CreateValueType ("IsLong", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsLong")), (int)(4));
-			Result[12] = CreateValueType ("IsNullable", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsNullable")), (int)(4));
-			Result[13] = CreateValueType ("IsSearchable", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsSearchable")), (int)(4));
-			Result[14] = CreateValueType ("IsSearchableWithLike", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsSearchableWithLike")), (int)(4));
-			Result[15] = CreateValueType ("IsUnsigned", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsUnsigned")), (int)(4));
-			Result[16] = CreateValueType ("MaximumScale", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SMaximumScale")), (int)(5));
-			Result[17] = CreateValueType ("MinimumScale", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SMinimumScale")), (int)(5));
-			Result[18] = CreateValueType ("IsConcurrencyType", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsConcurrencyType")), (int)(4));
-			Result[19] = CreateValueType ("MaximumVersion", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SMaximumVersion")), (int)(26));
-			Result[20] = CreateValueType ("MinimumVersion", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SMinimumVersion")), (int)(26));
-			Result[21] = CreateValueType ("IsLiteralSupported", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsLiteralSupported")), (int)(4));
-			Result[22] = CreateValueType ("LiteralPrefix", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SLiteralPrefix")), (int)(26));
-			Result[23] = CreateValueType ("LiteralSuffix", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SLiteralSuffix")), (int)(26));
-			Result[24] = CreateValueType ("IsUnicode", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsUnicode")), (int)(4));
+			Result[0] = CreateValueType ("TypeName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STypeName"), TDBXDataTypes.WideStringType);
+			Result[1] = CreateValueType ("DbxDataType", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SDbxDataType"), TDBXDataTypes.Int32Type);
+			Result[2] = CreateValueType ("ColumnSize", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SColumnSize"), TDBXDataTypes.Int64Type);
+			Result[3] = CreateValueType ("CreateFormat", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCreateFormat"), TDBXDataTypes.WideStringType);
+			Result[4] = CreateValueType ("CreateParameters", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCreateParameters"), TDBXDataTypes.WideStringType);
+			Result[5] = CreateValueType ("DataType", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SDataType"), TDBXDataTypes.WideStringType);
+			Result[6] = CreateValueType ("IsAutoIncrementable", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsAutoIncrementable"), TDBXDataTypes.BooleanType);
+			Result[7] = CreateValueType ("IsBestMatch", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsBestMatch"), TDBXDataTypes.BooleanType);
+			Result[8] = CreateValueType ("IsCaseSensitive", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsCaseSensitive"), TDBXDataTypes.BooleanType);
+			Result[9] = CreateValueType ("IsFixedLength", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsFixedLength"), TDBXDataTypes.BooleanType);
+			Result[10] = CreateValueType ("IsFixedPrecisionScale", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsFixedPrecisionScale"), TDBXDataTypes.BooleanType);
+			Result[11] = CreateValueType ("IsLong", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsLong"), TDBXDataTypes.BooleanType);
+			Result[12] = CreateValueType ("IsNullable", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsNullable"), TDBXDataTypes.BooleanType);
+			Result[13] = CreateValueType ("IsSearchable", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsSearchable"), TDBXDataTypes.BooleanType);
+			Result[14] = CreateValueType ("IsSearchableWithLike", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsSearchableWithLike"), TDBXDataTypes.BooleanType);
+			Result[15] = CreateValueType ("IsUnsigned", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsUnsigned"), TDBXDataTypes.BooleanType);
+			Result[16] = CreateValueType ("MaximumScale", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SMaximumScale"), TDBXDataTypes.Int16Type);
+			Result[17] = CreateValueType ("MinimumScale", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SMinimumScale"), TDBXDataTypes.Int16Type);
+			Result[18] = CreateValueType ("IsConcurrencyType", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsConcurrencyType"), TDBXDataTypes.BooleanType);
+			Result[19] = CreateValueType ("MaximumVersion", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SMaximumVersion"), TDBXDataTypes.WideStringType);
+			Result[20] = CreateValueType ("MinimumVersion", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SMinimumVersion"), TDBXDataTypes.WideStringType);
+			Result[21] = CreateValueType ("IsLiteralSupported", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsLiteralSupported"), TDBXDataTypes.BooleanType);
+			Result[22] = CreateValueType ("LiteralPrefix", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SLiteralPrefix"), TDBXDataTypes.WideStringType);
+			Result[23] = CreateValueType ("LiteralSuffix", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SLiteralSuffix"), TDBXDataTypes.WideStringType);
+			Result[24] = CreateValueType ("IsUnicode", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsUnicode"), TDBXDataTypes.BooleanType);
 			// ProviderDbType is the only hidden column in this collection. It goes through the
 			// four-argument overload and so does not get Nullable set to true.
-			Result[25] = CreateValueType ("ProviderDbType", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SProviderDbType")), (int)(6), (bool) (true));
+			Result[25] = CreateValueType ("ProviderDbType", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SProviderDbType"), TDBXDataTypes.Int32Type, true);
 			return Result;
 		}
 		
@@ -73,7 +73,7 @@ namespace ZaldeTix {
 		/// </summary>
 		static public TDBXValueType[] CreateCatalogsColumns () {
 			TDBXValueType[] Result = new TDBXValueType[1];
-			Result[0] = CreateValueType ("CatalogName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName")), (int)(26));
+			Result[0] = CreateValueType ("CatalogName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName"), TDBXDataTypes.WideStringType);
 			return Result;
 		}
 		
@@ -83,8 +83,8 @@ namespace ZaldeTix {
 		/// </summary>
 		static public TDBXValueType[] CreateSchemasColumns () {
 			TDBXValueType[] Result = new TDBXValueType[2];
-			Result[0] = CreateValueType ("CatalogName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName")), (int)(26));
-			Result[1] = CreateValueType ("SchemaName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName")), (int)(26));
+			Result[0] = CreateValueType ("CatalogName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName"), TDBXDataTypes.WideStringType);
+			Result[1] = CreateValueType ("SchemaName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName"), TDBXDataTypes.WideStringType);
 			return Result;
 		}
 		
@@ -94,10 +94,10 @@ namespace ZaldeTix {
 		/// </summary>
 		static public TDBXValueType[] CreateTablesColumns () {
 			TDBXValueType[] Result = new TDBXValueType[4];
-			Result[0] = CreateValueType ("CatalogName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName")), (int)(26));
-			Result[1] = CreateValueType ("SchemaName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName")), (int)(26));
-			Result[2] = CreateValueType ("TableName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STableName")), (int)(26));
-			Result[3] = CreateValueType ("TableType", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STableType")), (int)(26));
+			Result[0] = CreateValueType ("CatalogName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName"), TDBXDataTypes.WideStringType);
+			Result[1] = CreateValueType ("SchemaName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName"), TDBXDataTypes.WideStringType);
+			Result[2] = CreateValueType ("TableName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STableName"), TDBXDataTypes.WideStringType);
+			Result[3] = CreateValueType ("TableType", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STableType"), TDBXDataTypes.WideStringType);
 			return Result;
 		}
 		
@@ -106,10 +106,10 @@ namespace ZaldeTix {
 		/// </summary>
 		static public TDBXValueType[] CreateViewsColumns () {
 			TDBXValueType[] Result = new TDBXValueType[4];
-			Result[0] = CreateValueType ("CatalogName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName")), (int)(26));
-			Result[1] = CreateValueType ("SchemaName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName")), (int)(26));
-			Result[2] = CreateValueType ("ViewName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SViewName")), (int)(26));
-			Result[3] = CreateValueType ("Definition", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SDefinition")), (int)(26));
+			Result[0] = CreateValueType ("CatalogName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName"), TDBXDataTypes.WideStringType);
+			Result[1] = CreateValueType ("SchemaName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName"), TDBXDataTypes.WideStringType);
+			Result[2] = CreateValueType ("ViewName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SViewName"), TDBXDataTypes.WideStringType);
+			Result[3] = CreateValueType ("Definition", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SDefinition"), TDBXDataTypes.WideStringType);
 			return Result;
 		}
 		
@@ -119,12 +119,12 @@ namespace ZaldeTix {
 		/// </summary>
 		static public TDBXValueType[] CreateSynonymsColumns () {
 			TDBXValueType[] Result = new TDBXValueType[6];
-			Result[0] = CreateValueType ("CatalogName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName")), (int)(26));
-			Result[1] = CreateValueType ("SchemaName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName")), (int)(26));
-			Result[2] = CreateValueType ("SynonymName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSynonymName")), (int)(26));
-			Result[3] = CreateValueType ("TableCatalogName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STableCatalogName")), (int)(26));
-			Result[4] = CreateValueType ("TableSchemaName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STableSchemaName")), (int)(26));
-			Result[5] = CreateValueType ("TableName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STableName")), (int)(26));
+			Result[0] = CreateValueType ("CatalogName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName"), TDBXDataTypes.WideStringType);
+			Result[1] = CreateValueType ("SchemaName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName"), TDBXDataTypes.WideStringType);
+			Result[2] = CreateValueType ("SynonymName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSynonymName"), TDBXDataTypes.WideStringType);
+			Result[3] = CreateValueType ("TableCatalogName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STableCatalogName"), TDBXDataTypes.WideStringType);
+			Result[4] = CreateValueType ("TableSchemaName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STableSchemaName"), TDBXDataTypes.WideStringType);
+			Result[5] = CreateValueType ("TableName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STableName"), TDBXDataTypes.WideStringType);
 			return Result;
 		}
 		
@@ -135,24 +135,24 @@ namespace ZaldeTix {
 		/// </summary>
 		static public TDBXValueType[] CreateColumnsColumns () {
 			TDBXValueType[] Result = new TDBXValueType[17];
-			Result[0] = CreateValueType ("CatalogName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName")), (int)(26));
-			Result[1] = CreateValueType ("SchemaName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName")), (int)(26));
-			Result[2] = CreateValueType ("TableName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STableName")), (int)(26));
-			Result[3] = CreateValueType ("ColumnName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SColumnName")), (int)(26));
-			Result[4] = CreateValueType ("TypeName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STypeName")), (int)(26));
-			Result[5] = CreateValueType ("Precision", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SPrecision")), (int)(6));
-			Result[6] = CreateValueType ("Scale", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SScale")), (int)(6));
-			Result[7] = CreateValueType ("Ordinal", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SOrdinal")), (int)(6));
-			Result[8] = CreateValueType ("DefaultValue", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SDefaultValue")), (int)(26));
-			Result[9] = CreateValueType ("IsNullable", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsNullable")), (int)(4));
-			Result[10] = CreateValueType ("IsAutoIncrement", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsAutoIncrement")), (int)(4));
+			Result[0] = CreateValueType ("CatalogName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName"), TDBXDataTypes.WideStringType);
+			Result[1] = CreateValueType ("SchemaName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName"), TDBXDataTypes.WideStringType);
+			Result[2] = CreateValueType ("TableName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STableName"), TDBXDataTypes.WideStringType);
+			Result[3] = CreateValueType ("ColumnName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SColumnName"), TDBXDataTypes.WideStringType);
+			Result[4] = CreateValueType ("TypeName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STypeName"), TDBXDataTypes.WideStringType);
+			Result[5] = CreateValueType ("Precision", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SPrecision"), TDBXDataTypes.Int32Type);
+			Result[6] = CreateValueType ("Scale", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SScale"), TDBXDataTypes.Int32Type);
+			Result[7] = CreateValueType ("Ordinal", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SOrdinal"), TDBXDataTypes.Int32Type);
+			Result[8] = CreateValueType ("DefaultValue", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SDefaultValue"), TDBXDataTypes.WideStringType);
+			Result[9] = CreateValueType ("IsNullable", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsNullable"), TDBXDataTypes.BooleanType);
+			Result[10] = CreateValueType ("IsAutoIncrement", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsAutoIncrement"), TDBXDataTypes.BooleanType);
 			// From here to the end of this method every column is hidden.
-			Result[11] = CreateValueType ("MaxInline", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SMaxInline")), (int)(6), (bool) (true));
-			Result[12] = CreateValueType ("DbxDataType", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SDbxDataType")), (int)(6), (bool) (true));
-			Result[13] = CreateValueType ("IsFixedLength", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsFixedLength")), (int)(4), (bool) (true));
-			Result[14] = CreateValueType ("IsUnicode", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsUnicode")), (int)(4), (bool) (true));
-			Result[15] = CreateValueType ("IsLong", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsLong")), (int)(4), (bool) (true));
-			Result[16] = CreateValueType ("IsUnsigned", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsUnsigned")), (int)(4), (bool) (true));
+			Result[11] = CreateValueType ("MaxInline", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SMaxInline"), TDBXDataTypes.Int32Type, true);
+			Result[12] = CreateValueType ("DbxDataType", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SDbxDataType"), TDBXDataTypes.Int32Type, true);
+			Result[13] = CreateValueType ("IsFixedLength", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsFixedLength"), TDBXDataTypes.BooleanType, true);
+			Result[14] = CreateValueType ("IsUnicode", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsUnicode"), TDBXDataTypes.BooleanType, true);
+			Result[15] = CreateValueType ("IsLong", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsLong"), TDBXDataTypes.BooleanType, true);
+			Result[16] = CreateValueType ("IsUnsigned", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsUnsigned"), TDBXDataTypes.BooleanType, true);
 			return Result;
 		}
 		
@@ -162,11 +162,11 @@ namespace ZaldeTix {
 		/// </summary>
 		static public TDBXValueType[] CreateColumnConstraintsColumns () {
 			TDBXValueType[] Result = new TDBXValueType[5];
-			Result[0] = CreateValueType ("CatalogName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName")), (int)(26));
-			Result[1] = CreateValueType ("SchemaName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName")), (int)(26));
-			Result[2] = CreateValueType ("TableName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STableName")), (int)(26));
-			Result[3] = CreateValueType ("ConstraintName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SConstraintName")), (int)(26));
-			Result[4] = CreateValueType ("ColumnName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SColumnName")), (int)(26));
+			Result[0] = CreateValueType ("CatalogName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName"), TDBXDataTypes.WideStringType);
+			Result[1] = CreateValueType ("SchemaName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName"), TDBXDataTypes.WideStringType);
+			Result[2] = CreateValueType ("TableName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STableName"), TDBXDataTypes.WideStringType);
+			Result[3] = CreateValueType ("ConstraintName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SConstraintName"), TDBXDataTypes.WideStringType);
+			Result[4] = CreateValueType ("ColumnName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SColumnName"), TDBXDataTypes.WideStringType);
 			return Result;
 		}
 		
@@ -176,16 +176,16 @@ namespace ZaldeTix {
 		/// </summary>
 		static public TDBXValueType[] CreateIndexesColumns () {
 			TDBXValueType[] Result = new TDBXValueType[8];
-			Result[0] = CreateValueType ("CatalogName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName")), (int)(26));
-			Result[1] = CreateValueType ("SchemaName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName")), (int)(26));
-			Result[2] = CreateValueType ("TableName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STableName")), (int)(26));
-			Result[3] = CreateValueType ("IndexName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIndexName")), (int)(26));
+			Result[0] = CreateValueType ("CatalogName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName"), TDBXDataTypes.WideStringType);
+			Result[1] = CreateValueType ("SchemaName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName"), TDBXDataTypes.WideStringType);
+			Result[2] = CreateValueType ("TableName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STableName"), TDBXDataTypes.WideStringType);
+			Result[3] = CreateValueType ("IndexName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIndexName"), TDBXDataTypes.WideStringType);
 			// Hidden, so this column does not get Nullable set to true.
-			Result[4] = CreateValueType ("ConstraintName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SConstraintName")), (int)(26), (bool) (true));
-			Result[5] = CreateValueType ("IsPrimary", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsPrimary")), (int)(4));
-			Result[6] = CreateValueType ("IsUnique", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsUnique")), (int)(4));
+			Result[4] = CreateValueType ("ConstraintName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SConstraintName"), TDBXDataTypes.WideStringType, true);
+			Result[5] = CreateValueType ("IsPrimary", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsPrimary"), TDBXDataTypes.BooleanType);
+			Result[6] = CreateValueType ("IsUnique", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsUnique"), TDBXDataTypes.BooleanType);
 			// IsAscending is hidden here but visible in the index-columns collection.
-			Result[7] = CreateValueType ("IsAscending", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsAscending")), (int)(4), (bool) (true));
+			Result[7] = CreateValueType ("IsAscending", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsAscending"), TDBXDataTypes.BooleanType, true);
 			return Result;
 		}
 		
@@ -195,13 +195,13 @@ namespace ZaldeTix {
 		/// </summary>
 		static public TDBXValueType[] CreateIndexColumnsColumns () {
 			TDBXValueType[] Result = new TDBXValueType[7];
-			Result[0] = CreateValueType ("CatalogName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName")), (int)(26));
-			Result[1] = CreateValueType ("SchemaName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName")), (int)(26));
-			Result[2] = CreateValueType ("TableName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STableName")), (int)(26));
-			Result[3] = CreateValueType ("IndexName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIndexName")), (int)(26));
-			Result[4] = CreateValueType ("ColumnName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SColumnName")), (int)(26));
-			Result[5] = CreateValueType ("Ordinal", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SOrdinal")), (int)(6));
-			Result[6] = CreateValueType ("IsAscending", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsAscending")), (int)(4));
+			Result[0] = CreateValueType ("CatalogName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName"), TDBXDataTypes.WideStringType);
+			Result[1] = CreateValueType ("SchemaName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName"), TDBXDataTypes.WideStringType);
+			Result[2] = CreateValueType ("TableName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STableName"), TDBXDataTypes.WideStringType);
+			Result[3] = CreateValueType ("IndexName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIndexName"), TDBXDataTypes.WideStringType);
+			Result[4] = CreateValueType ("ColumnName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SColumnName"), TDBXDataTypes.WideStringType);
+			Result[5] = CreateValueType ("Ordinal", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SOrdinal"), TDBXDataTypes.Int32Type);
+			Result[6] = CreateValueType ("IsAscending", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsAscending"), TDBXDataTypes.BooleanType);
 			return Result;
 		}
 		
@@ -210,10 +210,10 @@ namespace ZaldeTix {
 		/// </summary>
 		static public TDBXValueType[] CreateForeignKeysColumns () {
 			TDBXValueType[] Result = new TDBXValueType[4];
-			Result[0] = CreateValueType ("CatalogName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName")), (int)(26));
-			Result[1] = CreateValueType ("SchemaName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName")), (int)(26));
-			Result[2] = CreateValueType ("TableName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STableName")), (int)(26));
-			Result[3] = CreateValueType ("ForeignKeyName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SForeignKeyName")), (int)(26));
+			Result[0] = CreateValueType ("CatalogName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName"), TDBXDataTypes.WideStringType);
+			Result[1] = CreateValueType ("SchemaName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName"), TDBXDataTypes.WideStringType);
+			Result[2] = CreateValueType ("TableName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STableName"), TDBXDataTypes.WideStringType);
+			Result[3] = CreateValueType ("ForeignKeyName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SForeignKeyName"), TDBXDataTypes.WideStringType);
 			return Result;
 		}
 		
@@ -223,17 +223,17 @@ namespace ZaldeTix {
 		/// </summary>
 		static public TDBXValueType[] CreateForeignKeyColumnsColumns () {
 			TDBXValueType[] Result = new TDBXValueType[11];
-			Result[0] = CreateValueType ("CatalogName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName")), (int)(26));
-			Result[1] = CreateValueType ("SchemaName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName")), (int)(26));
-			Result[2] = CreateValueType ("TableName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STableName")), (int)(26));
-			Result[3] = CreateValueType ("ForeignKeyName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SForeignKeyName")), (int)(26));
-			Result[4] = CreateValueType ("ColumnName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SColumnName")), (int)(26));
-			Result[5] = CreateValueType ("PrimaryCatalogName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SPrimaryCatalogName")), (int)(26));
-			Result[6] = CreateValueType ("PrimarySchemaName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SPrimarySchemaName")), (int)(26));
-			Result[7] = CreateValueType ("PrimaryTableName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SPrimaryTableName")), (int)(26));
-			Result[8] = CreateValueType ("PrimaryKeyName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SPrimaryKeyName")), (int)(26));
-			Result[9] = CreateValueType ("PrimaryColumnName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SPrimaryColumnName")), (int)(26));
-			Result[10] = CreateValueType ("Ordinal", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SOrdinal")), (int)(6));
+			Result[0] = CreateValueType ("CatalogName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName"), TDBXDataTypes.WideStringType);
+			Result[1] = CreateValueType ("SchemaName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName"), TDBXDataTypes.WideStringType);
+			Result[2] = CreateValueType ("TableName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STableName"), TDBXDataTypes.WideStringType);
+			Result[3] = CreateValueType ("ForeignKeyName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SForeignKeyName"), TDBXDataTypes.WideStringType);
+			Result[4] = CreateValueType ("ColumnName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SColumnName"), TDBXDataTypes.WideStringType);
+			Result[5] = CreateValueType ("PrimaryCatalogName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SPrimaryCatalogName"), TDBXDataTypes.WideStringType);
+			Result[6] = CreateValueType ("PrimarySchemaName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SPrimarySchemaName"), TDBXDataTypes.WideStringType);
+			Result[7] = CreateValueType ("PrimaryTableName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SPrimaryTableName"), TDBXDataTypes.WideStringType);
+			Result[8] = CreateValueType ("PrimaryKeyName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SPrimaryKeyName"), TDBXDataTypes.WideStringType);
+			Result[9] = CreateValueType ("PrimaryColumnName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SPrimaryColumnName"), TDBXDataTypes.WideStringType);
+			Result[10] = CreateValueType ("Ordinal", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SOrdinal"), TDBXDataTypes.Int32Type);
 			return Result;
 		}
 		
@@ -243,10 +243,10 @@ namespace ZaldeTix {
 		/// </summary>
 		static public TDBXValueType[] CreateProceduresColumns () {
 			TDBXValueType[] Result = new TDBXValueType[4];
-			Result[0] = CreateValueType ("CatalogName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName")), (int)(26));
-			Result[1] = CreateValueType ("SchemaName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName")), (int)(26));
-			Result[2] = CreateValueType ("ProcedureName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SProcedureName")), (int)(26));
-			Result[3] = CreateValueType ("ProcedureType", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SProcedureType")), (int)(26));
+			Result[0] = CreateValueType ("CatalogName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName"), TDBXDataTypes.WideStringType);
+			Result[1] = CreateValueType ("SchemaName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName"), TDBXDataTypes.WideStringType);
+			Result[2] = CreateValueType ("ProcedureName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SProcedureName"), TDBXDataTypes.WideStringType);
+			Result[3] = CreateValueType ("ProcedureType", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SProcedureType"), TDBXDataTypes.WideStringType);
 			return Result;
 		}
 		
@@ -256,12 +256,12 @@ namespace ZaldeTix {
 		/// </summary>
 		static public TDBXValueType[] CreateProcedureSourcesColumns () {
 			TDBXValueType[] Result = new TDBXValueType[6];
-			Result[0] = CreateValueType ("CatalogName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName")), (int)(26));
-			Result[1] = CreateValueType ("SchemaName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName")), (int)(26));
-			Result[2] = CreateValueType ("ProcedureName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SProcedureName")), (int)(26));
-			Result[3] = CreateValueType ("ProcedureType", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SProcedureType")), (int)(26));
-			Result[4] = CreateValueType ("Definition", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SDefinition")), (int)(26));
-			Result[5] = CreateValueType ("ExternalDefinition", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SExternalDefinition")), (int)(26));
+			Result[0] = CreateValueType ("CatalogName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName"), TDBXDataTypes.WideStringType);
+			Result[1] = CreateValueType ("SchemaName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName"), TDBXDataTypes.WideStringType);
+			Result[2] = CreateValueType ("ProcedureName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SProcedureName"), TDBXDataTypes.WideStringType);
+			Result[3] = CreateValueType ("ProcedureType", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SProcedureType"), TDBXDataTypes.WideStringType);
+			Result[4] = CreateValueType ("Definition", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SDefinition"), TDBXDataTypes.WideStringType);
+			Result[5] = CreateValueType ("ExternalDefinition", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SExternalDefinition"), TDBXDataTypes.WideStringType);
 			return Result;
 		}
 		
@@ -270,22 +270,22 @@ namespace ZaldeTix {
 		/// </summary>
 		static public TDBXValueType[] CreateProcedureParametersColumns () {
 			TDBXValueType[] Result = new TDBXValueType[15];
-			Result[0] = CreateValueType ("CatalogName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName")), (int)(26));
-			Result[1] = CreateValueType ("SchemaName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName")), (int)(26));
-			Result[2] = CreateValueType ("ProcedureName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SProcedureName")), (int)(26));
-			Result[3] = CreateValueType ("ParameterName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SParameterName")), (int)(26));
-			Result[4] = CreateValueType ("ParameterMode", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SParameterMode")), (int)(26));
-			Result[5] = CreateValueType ("TypeName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STypeName")), (int)(26));
-			Result[6] = CreateValueType ("Precision", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SPrecision")), (int)(6));
-			Result[7] = CreateValueType ("Scale", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SScale")), (int)(6));
-			Result[8] = CreateValueType ("Ordinal", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SOrdinal")), (int)(6));
-			Result[9] = CreateValueType ("IsNullable", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsNullable")), (int)(4));
+			Result[0] = CreateValueType ("CatalogName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName"), TDBXDataTypes.WideStringType);
+			Result[1] = CreateValueType ("SchemaName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName"), TDBXDataTypes.WideStringType);
+			Result[2] = CreateValueType ("ProcedureName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SProcedureName"), TDBXDataTypes.WideStringType);
+			Result[3] = CreateValueType ("ParameterName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SParameterName"), TDBXDataTypes.WideStringType);
+			Result[4] = CreateValueType ("ParameterMode", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SParameterMode"), TDBXDataTypes.WideStringType);
+			Result[5] = CreateValueType ("TypeName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STypeName"), TDBXDataTypes.WideStringType);
+			Result[6] = CreateValueType ("Precision", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SPrecision"), TDBXDataTypes.Int32Type);
+			Result[7] = CreateValueType ("Scale", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SScale"), TDBXDataTypes.Int32Type);
+			Result[8] = CreateValueType ("Ordinal", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SOrdinal"), TDBXDataTypes.Int32Type);
+			Result[9] = CreateValueType ("IsNullable", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsNullable"), TDBXDataTypes.BooleanType);
 			// From here to the end of this method every column is hidden.
-			Result[10] = CreateValueType ("DbxDataType", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SDbxDataType")), (int)(6), (bool) (true));
-			Result[11] = CreateValueType ("IsFixedLength", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsFixedLength")), (int)(4), (bool) (true));
-			Result[12] = CreateValueType ("IsUnicode", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsUnicode")), (int)(4), (bool) (true));
-			Result[13] = CreateValueType ("IsLong", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsLong")), (int)(4), (bool) (true));
-			Result[14] = CreateValueType ("IsUnsigned", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsUnsigned")), (int)(4), (bool) (true));
+			Result[10] = CreateValueType ("DbxDataType", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SDbxDataType"), TDBXDataTypes.Int32Type, true);
+			Result[11] = CreateValueType ("IsFixedLength", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsFixedLength"), TDBXDataTypes.BooleanType, true);
+			Result[12] = CreateValueType ("IsUnicode", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsUnicode"), TDBXDataTypes.BooleanType, true);
+			Result[13] = CreateValueType ("IsLong", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsLong"), TDBXDataTypes.BooleanType, true);
+			Result[14] = CreateValueType ("IsUnsigned", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsUnsigned"), TDBXDataTypes.BooleanType, true);
 			return Result;
 		}
 		
@@ -294,9 +294,9 @@ namespace ZaldeTix {
 		/// </summary>
 		static public TDBXValueType[] CreatePackagesColumns () {
 			TDBXValueType[] Result = new TDBXValueType[3];
-			Result[0] = CreateValueType ("CatalogName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName")), (int)(26));
-			Result[1] = CreateValueType ("SchemaName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName")), (int)(26));
-			Result[2] = CreateValueType ("PackageName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SPackageName")), (int)(26));
+			Result[0] = CreateValueType ("CatalogName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName"), TDBXDataTypes.WideStringType);
+			Result[1] = CreateValueType ("SchemaName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName"), TDBXDataTypes.WideStringType);
+			Result[2] = CreateValueType ("PackageName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SPackageName"), TDBXDataTypes.WideStringType);
 			return Result;
 		}
 		
@@ -305,11 +305,11 @@ namespace ZaldeTix {
 		/// </summary>
 		static public TDBXValueType[] CreatePackageProceduresColumns () {
 			TDBXValueType[] Result = new TDBXValueType[5];
-			Result[0] = CreateValueType ("CatalogName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName")), (int)(26));
-			Result[1] = CreateValueType ("SchemaName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName")), (int)(26));
-			Result[2] = CreateValueType ("PackageName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SPackageName")), (int)(26));
-			Result[3] = CreateValueType ("ProcedureName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SProcedureName")), (int)(26));
-			Result[4] = CreateValueType ("ProcedureType", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SProcedureType")), (int)(26));
+			Result[0] = CreateValueType ("CatalogName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName"), TDBXDataTypes.WideStringType);
+			Result[1] = CreateValueType ("SchemaName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName"), TDBXDataTypes.WideStringType);
+			Result[2] = CreateValueType ("PackageName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SPackageName"), TDBXDataTypes.WideStringType);
+			Result[3] = CreateValueType ("ProcedureName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SProcedureName"), TDBXDataTypes.WideStringType);
+			Result[4] = CreateValueType ("ProcedureType", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SProcedureType"), TDBXDataTypes.WideStringType);
 			return Result;
 		}
 		
@@ -319,23 +319,23 @@ namespace ZaldeTix {
 		/// </summary>
 		static public TDBXValueType[] CreatePackageProcedureParametersColumns () {
 			TDBXValueType[] Result = new TDBXValueType[16];
-			Result[0] = CreateValueType ("CatalogName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName")), (int)(26));
-			Result[1] = CreateValueType ("SchemaName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName")), (int)(26));
-			Result[2] = CreateValueType ("PackageName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SPackageName")), (int)(26));
-			Result[3] = CreateValueType ("ProcedureName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SProcedureName")), (int)(26));
-			Result[4] = CreateValueType ("ParameterName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SParameterName")), (int)(26));
-			Result[5] = CreateValueType ("ParameterMode", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SParameterMode")), (int)(26));
-			Result[6] = CreateValueType ("TypeName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STypeName")), (int)(26));
-			Result[7] = CreateValueType ("Precision", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SPrecision")), (int)(6));
-			Result[8] = CreateValueType ("Scale", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SScale")), (int)(6));
-			Result[9] = CreateValueType ("Ordinal", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SOrdinal")), (int)(6));
-			Result[10] = CreateValueType ("IsNullable", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsNullable")), (int)(4));
+			Result[0] = CreateValueType ("CatalogName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName"), TDBXDataTypes.WideStringType);
+			Result[1] = CreateValueType ("SchemaName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName"), TDBXDataTypes.WideStringType);
+			Result[2] = CreateValueType ("PackageName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SPackageName"), TDBXDataTypes.WideStringType);
+			Result[3] = CreateValueType ("ProcedureName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SProcedureName"), TDBXDataTypes.WideStringType);
+			Result[4] = CreateValueType ("ParameterName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SParameterName"), TDBXDataTypes.WideStringType);
+			Result[5] = CreateValueType ("ParameterMode", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SParameterMode"), TDBXDataTypes.WideStringType);
+			Result[6] = CreateValueType ("TypeName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STypeName"), TDBXDataTypes.WideStringType);
+			Result[7] = CreateValueType ("Precision", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SPrecision"), TDBXDataTypes.Int32Type);
+			Result[8] = CreateValueType ("Scale", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SScale"), TDBXDataTypes.Int32Type);
+			Result[9] = CreateValueType ("Ordinal", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SOrdinal"), TDBXDataTypes.Int32Type);
+			Result[10] = CreateValueType ("IsNullable", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsNullable"), TDBXDataTypes.BooleanType);
 			// From here to the end of this method every column is hidden.
-			Result[11] = CreateValueType ("DbxDataType", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SDbxDataType")), (int)(6), (bool) (true));
-			Result[12] = CreateValueType ("IsFixedLength", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsFixedLength")), (int)(4), (bool) (true));
-			Result[13] = CreateValueType ("IsUnicode", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsUnicode")), (int)(4), (bool) (true));
-			Result[14] = CreateValueType ("IsLong", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsLong")), (int)(4), (bool) (true));
-			Result[15] = CreateValueType ("IsUnsigned", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsUnsigned")), (int)(4), (bool) (true));
+			Result[11] = CreateValueType ("DbxDataType", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SDbxDataType"), TDBXDataTypes.Int32Type, true);
+			Result[12] = CreateValueType ("IsFixedLength", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsFixedLength"), TDBXDataTypes.BooleanType, true);
+			Result[13] = CreateValueType ("IsUnicode", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsUnicode"), TDBXDataTypes.BooleanType, true);
+			Result[14] = CreateValueType ("IsLong", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsLong"), TDBXDataTypes.BooleanType, true);
+			Result[15] = CreateValueType ("IsUnsigned", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsUnsigned"), TDBXDataTypes.BooleanType, true);
 			return Result;
 		}
 		
@@ -344,10 +344,10 @@ namespace ZaldeTix {
 		/// </summary>
 		static public TDBXValueType[] CreatePackageSourcesColumns () {
 			TDBXValueType[] Result = new TDBXValueType[4];
-			Result[0] = CreateValueType ("CatalogName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName")), (int)(26));
-			Result[1] = CreateValueType ("SchemaName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName")), (int)(26));
-			Result[2] = CreateValueType ("PackageName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SPackageName")), (int)(26));
-			Result[3] = CreateValueType ("Definition", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SDefinition")), (int)(26));
+			Result[0] = CreateValueType ("CatalogName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName"), TDBXDataTypes.WideStringType);
+			Result[1] = CreateValueType ("SchemaName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName"), TDBXDataTypes.WideStringType);
+			Result[2] = CreateValueType ("PackageName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SPackageName"), TDBXDataTypes.WideStringType);
+			Result[3] = CreateValueType ("Definition", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SDefinition"), TDBXDataTypes.WideStringType);
 			return Result;
 		}
 		
@@ -356,7 +356,7 @@ namespace ZaldeTix {
 		/// </summary>
 		static public TDBXValueType[] CreateUsersColumns () {
 			TDBXValueType[] Result = new TDBXValueType[1];
-			Result[0] = CreateValueType ("UserName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUserName")), (int)(26));
+			Result[0] = CreateValueType ("UserName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUserName"), TDBXDataTypes.WideStringType);
 			return Result;
 		}
 		
@@ -365,7 +365,7 @@ namespace ZaldeTix {
 		/// </summary>
 		static public TDBXValueType[] CreateRolesColumns () {
 			TDBXValueType[] Result = new TDBXValueType[1];
-			Result[0] = CreateValueType ("RoleName", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SRoleName")), (int)(26));
+			Result[0] = CreateValueType ("RoleName", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SRoleName"), TDBXDataTypes.WideStringType);
 			return Result;
 		}
 		
@@ -374,7 +374,7 @@ namespace ZaldeTix {
 		/// </summary>
 		static public TDBXValueType[] CreateReservedWordsColumns () {
 			TDBXValueType[] Result = new TDBXValueType[1];
-			Result[0] = CreateValueType ("ReservedWord", (string) (Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SReservedWord")), (int)(26));
+			Result[0] = CreateValueType ("ReservedWord", Elrevia.Delphi.Units.System.GetResourceString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SReservedWord"), TDBXDataTypes.WideStringType);
 			return Result;
 		}
 		
