@@ -41,7 +41,7 @@ namespace ZaldeTix
 		{
 			// The table name is set before the columns exist; copies made through CreateInstance
 			// get the same name from this constructor.
-			this.TableName = ((string)("DataTypes"));
+			this.TableName = "DataTypes";
 			// InitClass runs between BeginInit and EndInit so the columns are added as one
 			// initialization step on the new table.
 			BeginInit();
@@ -92,33 +92,33 @@ namespace ZaldeTix
 		/// </summary>
 		public void AddDataTypesRow(string TypeName, int DbxDataType, long ColumnSize, string CreateFormat, string CreateParameters, string DataType, bool IsAutoIncrementable, bool IsBestMatch, bool IsCaseSensitive, bool IsFixedLength, bool IsFixedPrecisionScale, bool IsLong, bool IsNullable, bool IsSearchable, bool IsSearchableWithLike, bool IsUnsigned, short MaximumScale, short MinimumScale, bool IsConcurrencyType, string MaximumVersion, string MinimumVersion, bool IsLiteralSupported, string LiteralPrefix, string LiteralSuffix, bool IsUnicode, int ProviderDbType)
 		{
-			TDataTypesRow row = ((TDataTypesRow)(this.NewDataTypesRow()));
-			row.TypeName = ((string)(TypeName));
-			row.DbxDataType = ((int)(DbxDataType));
-			row.ColumnSize = ((long)(ColumnSize));
-			row.CreateFormat = ((string)(CreateFormat));
-			row.CreateParameters = ((string)(CreateParameters));
-			row.DataType = ((string)(DataType));
-			row.IsAutoIncrementable = ((bool)(IsAutoIncrementable));
-			row.IsBestMatch = ((bool)(IsBestMatch));
-			row.IsCaseSensitive = ((bool)(IsCaseSensitive));
-			row.IsFixedLength = ((bool)(IsFixedLength));
-			row.IsFixedPrecisionScale = ((bool)(IsFixedPrecisionScale));
-			row.IsLong = ((bool)(IsLong));
-			row.IsNullable = ((bool)(IsNullable));
-			row.IsSearchable = ((bool)(IsSearchable));
-			row.IsSearchableWithLike = ((bool)(IsSearchableWithLike));
-			row.IsUnsigned = ((bool)(IsUnsigned));
-			row.MaximumScale = ((short)(MaximumScale));
-			row.MinimumScale = ((short)(MinimumScale));
-			row.IsConcurrencyType = ((bool)(IsConcurrencyType));
-			row.MaximumVersion = ((string)(MaximumVersion));
-			row.MinimumVersion = ((string)(MinimumVersion));
-			row.IsLiteralSupported = ((bool)(IsLiteralSupported));
-			row.LiteralPrefix = ((string)(LiteralPrefix));
-			row.LiteralSuffix = ((string)(LiteralSuffix));
-			row.IsUnicode = ((bool)(IsUnicode));
-			row.ProviderDbType = ((int)(ProviderDbType));
+			TDataTypesRow row = this.NewDataTypesRow();
+			row.TypeName = TypeName;
+			row.DbxDataType = DbxDataType;
+			row.ColumnSize = ColumnSize;
+			row.CreateFormat = CreateFormat;
+			row.CreateParameters = CreateParameters;
+			row.DataType = DataType;
+			row.IsAutoIncrementable = IsAutoIncrementable;
+			row.IsBestMatch = IsBestMatch;
+			row.IsCaseSensitive = IsCaseSensitive;
+			row.IsFixedLength = IsFixedLength;
+			row.IsFixedPrecisionScale = IsFixedPrecisionScale;
+			row.IsLong = IsLong;
+			row.IsNullable = IsNullable;
+			row.IsSearchable = IsSearchable;
+			row.IsSearchableWithLike = IsSearchableWithLike;
+			row.IsUnsigned = IsUnsigned;
+			row.MaximumScale = MaximumScale;
+			row.MinimumScale = MinimumScale;
+			row.IsConcurrencyType = IsConcurrencyType;
+			row.MaximumVersion = MaximumVersion;
+			row.MinimumVersion = MinimumVersion;
+			row.IsLiteralSupported = IsLiteralSupported;
+			row.LiteralPrefix = LiteralPrefix;
+			row.LiteralSuffix = LiteralSuffix;
+			row.IsUnicode = IsUnicode;
+			row.ProviderDbType = ProviderDbType;
 			// Adding goes through the typed overload so both add paths share the same Rows.Add
 			// call.
 			this.AddDataTypesRow(row);
@@ -166,82 +166,82 @@ namespace ZaldeTix
 			// Each caption is looked up from the resource strings at build time, so captions
 			// follow the resources in effect when the table is created, not when it is shown.
 			FColumnTypeName = new System.Data.DataColumn("TypeName", typeof(string));
-			FColumnTypeName.Caption = ((string)(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STypeName")));
+			FColumnTypeName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STypeName");
 			Columns.Add(FColumnTypeName);
 			FColumnDbxDataType = new System.Data.DataColumn("DbxDataType", typeof(int));
-			FColumnDbxDataType.Caption = ((string)(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SDbxDataType")));
+			FColumnDbxDataType.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SDbxDataType");
 			Columns.Add(FColumnDbxDataType);
 			FColumnColumnSize = new System.Data.DataColumn("ColumnSize", typeof(long));
-			FColumnColumnSize.Caption = ((string)(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SColumnSize")));
+			FColumnColumnSize.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SColumnSize");
 			Columns.Add(FColumnColumnSize);
 			FColumnCreateFormat = new System.Data.DataColumn("CreateFormat", typeof(string));
-			FColumnCreateFormat.Caption = ((string)(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCreateFormat")));
+			FColumnCreateFormat.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCreateFormat");
 			Columns.Add(FColumnCreateFormat);
 			FColumnCreateParameters = new System.Data.DataColumn("CreateParameters", typeof(string));
-			FColumnCreateParameters.Caption = ((string)(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCreateParameters")));
+			FColumnCreateParameters.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCreateParameters");
 			Columns.Add(FColumnCreateParameters);
 			FColumnDataType = new System.Data.DataColumn("DataType", typeof(string));
-			FColumnDataType.Caption = ((string)(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SDataType")));
+			FColumnDataType.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SDataType");
 			Columns.Add(FColumnDataType);
 			FColumnIsAutoIncrementable = new System.Data.DataColumn("IsAutoIncrementable", typeof(bool));
-			FColumnIsAutoIncrementable.Caption = ((string)(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsAutoIncrementable")));
+			FColumnIsAutoIncrementable.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsAutoIncrementable");
 			Columns.Add(FColumnIsAutoIncrementable);
 			FColumnIsBestMatch = new System.Data.DataColumn("IsBestMatch", typeof(bool));
-			FColumnIsBestMatch.Caption = ((string)(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsBestMatch")));
+			FColumnIsBestMatch.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsBestMatch");
 			Columns.Add(FColumnIsBestMatch);
 			FColumnIsCaseSensitive = new System.Data.DataColumn("IsCaseSensitive", typeof(bool));
-			FColumnIsCaseSensitive.Caption = ((string)(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsCaseSensitive")));
+			FColumnIsCaseSensitive.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsCaseSensitive");
 			Columns.Add(FColumnIsCaseSensitive);
 			FColumnIsFixedLength = new System.Data.DataColumn("IsFixedLength", typeof(bool));
-			FColumnIsFixedLength.Caption = ((string)(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsFixedLength")));
+			FColumnIsFixedLength.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsFixedLength");
 			Columns.Add(FColumnIsFixedLength);
 			FColumnIsFixedPrecisionScale = new System.Data.DataColumn("IsFixedPrecisionScale", typeof(bool));
-			FColumnIsFixedPrecisionScale.Caption = ((string)(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsFixedPrecisionScale")));
+			FColumnIsFixedPrecisionScale.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsFixedPrecisionScale");
 			Columns.Add(FColumnIsFixedPrecisionScale);
 			FColumnIsLong = new System.Data.DataColumn("IsLong", typeof(bool));
-			FColumnIsLong.Caption = ((string)(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsLong")));
+			FColumnIsLong.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsLong");
 			Columns.Add(FColumnIsLong);
 			FColumnIsNullable = new System.Data.DataColumn("IsNullable", typeof(bool));
-			FColumnIsNullable.Caption = ((string)(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsNullable")));
+			FColumnIsNullable.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsNullable");
 			Columns.Add(FColumnIsNullable);
 			FColumnIsSearchable = new System.Data.DataColumn("IsSearchable", typeof(bool));
-			FColumnIsSearchable.Caption = ((string)(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsSearchable")));
+			FColumnIsSearchable.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsSearchable");
 			Columns.Add(FColumnIsSearchable);
 			FColumnIsSearchableWithLike = new System.Data.DataColumn("IsSearchableWithLike", typeof(bool));
-			FColumnIsSearchableWithLike.Caption = ((string)(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsSearchableWithLike")));
+			FColumnIsSearchableWithLike.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsSearchableWithLike");
 			Columns.Add(FColumnIsSearchableWithLike);
 			FColumnIsUnsigned = new System.Data.DataColumn("IsUnsigned", typeof(bool));
-			FColumnIsUnsigned.Caption = ((string)(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsUnsigned")));
+			FColumnIsUnsigned.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsUnsigned");
 			Columns.Add(FColumnIsUnsigned);
 			FColumnMaximumScale = new System.Data.DataColumn("MaximumScale", typeof(short));
-			FColumnMaximumScale.Caption = ((string)(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SMaximumScale")));
+			FColumnMaximumScale.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SMaximumScale");
 			Columns.Add(FColumnMaximumScale);
 			FColumnMinimumScale = new System.Data.DataColumn("MinimumScale", typeof(short));
-			FColumnMinimumScale.Caption = ((string)(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SMinimumScale")));
+			FColumnMinimumScale.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SMinimumScale");
 			Columns.Add(FColumnMinimumScale);
 			FColumnIsConcurrencyType = new System.Data.DataColumn("IsConcurrencyType", typeof(bool));
-			FColumnIsConcurrencyType.Caption = ((string)(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsConcurrencyType")));
+			FColumnIsConcurrencyType.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsConcurrencyType");
 			Columns.Add(FColumnIsConcurrencyType);
 			FColumnMaximumVersion = new System.Data.DataColumn("MaximumVersion", typeof(string));
-			FColumnMaximumVersion.Caption = ((string)(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SMaximumVersion")));
+			FColumnMaximumVersion.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SMaximumVersion");
 			Columns.Add(FColumnMaximumVersion);
 			FColumnMinimumVersion = new System.Data.DataColumn("MinimumVersion", typeof(string));
-			FColumnMinimumVersion.Caption = ((string)(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SMinimumVersion")));
+			FColumnMinimumVersion.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SMinimumVersion");
 			Columns.Add(FColumnMinimumVersion);
 			FColumnIsLiteralSupported = new System.Data.DataColumn("IsLiteralSupported", typeof(bool));
-			FColumnIsLiteralSupported.Caption = ((string)(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsLiteralSupported")));
+			FColumnIsLiteralSupported.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsLiteralSupported");
 			Columns.Add(FColumnIsLiteralSupported);
 			FColumnLiteralPrefix = new System.Data.DataColumn("LiteralPrefix", typeof(string));
-			FColumnLiteralPrefix.Caption = ((string)(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SLiteralPrefix")));
+			FColumnLiteralPrefix.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SLiteralPrefix");
 			Columns.Add(FColumnLiteralPrefix);
 			FColumnLiteralSuffix = new System.Data.DataColumn("LiteralSuffix", typeof(string));
-			FColumnLiteralSuffix.Caption = ((string)(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SLiteralSuffix")));
+			FColumnLiteralSuffix.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SLiteralSuffix");
 			Columns.Add(FColumnLiteralSuffix);
 			FColumnIsUnicode = new System.Data.DataColumn("IsUnicode", typeof(bool));
-			FColumnIsUnicode.Caption = ((string)(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsUnicode")));
+			FColumnIsUnicode.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsUnicode");
 			Columns.Add(FColumnIsUnicode);
 			FColumnProviderDbType = new System.Data.DataColumn("ProviderDbType", typeof(int));
-			FColumnProviderDbType.Caption = ((string)(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SProviderDbType")));
+			FColumnProviderDbType.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SProviderDbType");
 			Columns.Add(FColumnProviderDbType);
 		}
 		/// <summary>
@@ -251,32 +251,32 @@ namespace ZaldeTix
 		/// </summary>
 		internal void InitVariables()
 		{
-			FColumnTypeName = Columns[((string)(((string)("TypeName"))))];
-			FColumnDbxDataType = Columns[((string)(((string)("DbxDataType"))))];
-			FColumnColumnSize = Columns[((string)(((string)("ColumnSize"))))];
-			FColumnCreateFormat = Columns[((string)(((string)("CreateFormat"))))];
-			FColumnCreateParameters = Columns[((string)(((string)("CreateParameters"))))];
-			FColumnDataType = Columns[((string)(((string)("DataType"))))];
-			FColumnIsAutoIncrementable = Columns[((string)(((string)("IsAutoIncrementable"))))];
-			FColumnIsBestMatch = Columns[((string)(((string)("IsBestMatch"))))];
-			FColumnIsCaseSensitive = Columns[((string)(((string)("IsCaseSensitive"))))];
-			FColumnIsFixedLength = Columns[((string)(((string)("IsFixedLength"))))];
-			FColumnIsFixedPrecisionScale = Columns[((string)(((string)("IsFixedPrecisionScale"))))];
-			FColumnIsLong = Columns[((string)(((string)("IsLong"))))];
-			FColumnIsNullable = Columns[((string)(((string)("IsNullable"))))];
-			FColumnIsSearchable = Columns[((string)(((string)("IsSearchable"))))];
-			FColumnIsSearchableWithLike = Columns[((string)(((string)("IsSearchableWithLike"))))];
-			FColumnIsUnsigned = Columns[((string)(((string)("IsUnsigned"))))];
-			FColumnMaximumScale = Columns[((string)(((string)("MaximumScale"))))];
-			FColumnMinimumScale = Columns[((string)(((string)("MinimumScale"))))];
-			FColumnIsConcurrencyType = Columns[((string)(((string)("IsConcurrencyType"))))];
-			FColumnMaximumVersion = Columns[((string)(((string)("MaximumVersion"))))];
-			FColumnMinimumVersion = Columns[((string)(((string)("MinimumVersion"))))];
-			FColumnIsLiteralSupported = Columns[((string)(((string)("IsLiteralSupported"))))];
-			FColumnLiteralPrefix = Columns[((string)(((string)("LiteralPrefix"))))];
-			FColumnLiteralSuffix = Columns[((string)(((string)("LiteralSuffix"))))];
-			FColumnIsUnicode = Columns[((string)(((string)("IsUnicode"))))];
-			FColumnProviderDbType = Columns[((string)(((string)("ProviderDbType"))))];
+			FColumnTypeName = Columns["TypeName"];
+			FColumnDbxDataType = Columns["DbxDataType"];
+			FColumnColumnSize = Columns["ColumnSize"];
+			FColumnCreateFormat = Columns["CreateFormat"];
+			FColumnCreateParameters = Columns["CreateParameters"];
+			FColumnDataType = Columns["DataType"];
+			FColumnIsAutoIncrementable = Columns["IsAutoIncrementable"];
+			FColumnIsBestMatch = Columns["IsBestMatch"];
+			FColumnIsCaseSensitive = Columns["IsCaseSensitive"];
+			FColumnIsFixedLength = Columns["IsFixedLength"];
+			FColumnIsFixedPrecisionScale = Columns["IsFixedPrecisionScale"];
+			FColumnIsLong = Columns["IsLong"];
+			FColumnIsNullable = Columns["IsNullable"];
+			FColumnIsSearchable = Columns["IsSearchable"];
+			FColumnIsSearchableWithLike = Columns["IsSearchableWithLike"];
+			FColumnIsUnsigned = Columns["IsUnsigned"];
+			FColumnMaximumScale = Columns["MaximumScale"];
+			FColumnMinimumScale = Columns["MinimumScale"];
+			FColumnIsConcurrencyType = Columns["IsConcurrencyType"];
+			FColumnMaximumVersion = Columns["MaximumVersion"];
+			FColumnMinimumVersion = Columns["MinimumVersion"];
+			FColumnIsLiteralSupported = Columns["IsLiteralSupported"];
+			FColumnLiteralPrefix = Columns["LiteralPrefix"];
+			FColumnLiteralSuffix = Columns["LiteralSuffix"];
+			FColumnIsUnicode = Columns["IsUnicode"];
+			FColumnProviderDbType = Columns["ProviderDbType"];
 		}
 		/// <summary>
 		/// The column properties are hidden from designers and return the fields set by InitClass
