@@ -185,7 +185,7 @@ namespace ZaldeTix
         }
     }
 
-    // ZaldeTix.TDBXErrorCodes dr ZaldeTix.DBXCommon3.cs
+    // ZaldeTix.TDBXErrorCodes dr ZaldeTix.DBXCommon.ErrorCodes.cs
     partial class TDBXErrorCodes
     {
         public partial class dr : ClassReference
@@ -377,7 +377,7 @@ namespace ZaldeTix
         }
     }
 
-    // ZaldeTix.TDBXSubDataTypes dp ZaldeTix.DBXCommon2.cs
+    // ZaldeTix.TDBXSubDataTypes dp ZaldeTix.DBXCommon.SubDataTypes.cs
     partial class TDBXSubDataTypes
     {
         public partial class dp : ClassReference
