@@ -1,5 +1,5 @@
 // The static instances of the ASE reader's, cursor's, writer's and factory's class references,
-// which their halves (Units/DdbxSybaseASE.cs) set and read but no file declares, and the class
+// which their halves (Units/DbxSybaseASE.cs) set and read but no file declares, and the class
 // references of the driver and writer that the units register; written as 091-093's are.
 using Elrevia.Delphi;
 
