@@ -23,7 +23,7 @@ namespace ZaldeTix
         [Elrevia.Delphi.TMethodAttribute(4u)]
         public static void RegisterWriter(na Self, string DialectName, [Elrevia.Delphi.TAliasTypeAttribute(typeof(ClassReference))] ClassReference WriterClass)
         {
-            FProviderRegistry.AddObject(DialectName, (System.Object) new o(WriterClass));
+            FProviderRegistry.AddObject(DialectName, (System.Object) new TWriterClassEntry(WriterClass));
             TClassRegistry registry = ZaldeTix.TClassRegistry.GetClassRegistry(null);
             string name = "ZaldeTix." + Elrevia.Delphi.TObjectHelper.ClassName(WriterClass);
             if ( !registry.HasClass(name) )
@@ -75,7 +75,7 @@ namespace ZaldeTix
                 throw new TDBXError(NoMetaDataProviderErrorCode, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SNoMetadataProvider"), new object []{DialectName}) + "  Add driver unit to your uses (DbxInterBase or DbxDb2 or DbxMsSql or DBXMySQL or DbxOracle or DbxSybaseASA or DbxSybaseASE)");
             }
             
-            o Box = (o)(System.Object)((TStrings)FProviderRegistry).get_Objects(Index);
+            TWriterClassEntry Box = (TWriterClassEntry)(System.Object)((TStrings)FProviderRegistry).get_Objects(Index);
             // The instance comes from the class registry under the writer's prefixed class name.
             // RegisterWriter must therefore have added it there, and UnRegisterWriter must not
             // have removed it.

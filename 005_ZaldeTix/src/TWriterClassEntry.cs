@@ -3,7 +3,7 @@ namespace ZaldeTix
     using System;
     using Elrevia.Delphi;
 
-    internal partial class o
+    internal partial class TWriterClassEntry
     {
         internal ClassReference FClass;
 
@@ -11,7 +11,7 @@ namespace ZaldeTix
         /// The class is stored as given. A null class is not checked at this point, and it would
         /// fail later when CreateWriter reads its class name.
         /// </summary>
-        internal o([Elrevia.Delphi.TAliasTypeAttribute(typeof(ClassReference))] ClassReference WriterClass)
+        internal TWriterClassEntry([Elrevia.Delphi.TAliasTypeAttribute(typeof(ClassReference))] ClassReference WriterClass)
         {
             FClass = WriterClass;
         }
@@ -96,7 +96,7 @@ namespace ZaldeTix
         /// used. That is the same initializer the factory class triggers, so both types see the
         /// same unit state.
         /// </summary>
-        static o()
+        static TWriterClassEntry()
         {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXMetaDataWriterFactory).TypeHandle);
         }
