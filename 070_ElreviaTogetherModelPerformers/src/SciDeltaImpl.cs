@@ -128,7 +128,6 @@ namespace Elrevia.Together.ModelPerformers
 			int modelNodeId = -1;
 			if ((modelNodeId = getModelNodeId(sciContainer)) != -1)
 			{
-				// fix for issue 501994
                 Element modelNode = ModelAccess.getInstance().findElement(modelNodeId);
 				string containerUin = null;
                 if (modelNode != null)
@@ -167,7 +166,6 @@ namespace Elrevia.Together.ModelPerformers
                         linkUin = SciHelperAccess.SciHelper.getLinkUin(sciContainer);
                     }
                     // constant fix for renamed elements inside files (garletor order of files)
-                    // fix for issue 504352, 504359
                     string oldName = sciDelta.GetOldQualifiedName(sciContainer);
                     string metaclass, project, file, memberName;
                     UniqueNameUtil.convertUin2Qualified(linkUin, out project, out file,
