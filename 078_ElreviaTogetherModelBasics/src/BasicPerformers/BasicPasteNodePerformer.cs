@@ -64,7 +64,6 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
 					// need the same profile; two non-design entities pass, ignoring profile.
 					if (canPaste)
 					{
-						//CR 14209 incorrect paste behaviour
 						//design entities cannot exist in non-design entities and vice-versa                         
 						bool pasteIsDM = ProjectUtils.IsDesignProject(element);         
 						bool containerIsDM = ProjectUtils.IsDesignProject(container) ;

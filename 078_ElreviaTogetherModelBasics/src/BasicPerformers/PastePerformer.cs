@@ -303,7 +303,7 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
 		#endregion
 
 
-		#region helpers for JIRA QUALITY-23772
+		#region helpers for removing property values
 		/// <summary>
 		/// Removes property values that should be set again later pasting an element.
 		/// </summary>

@@ -41,7 +41,6 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
             if (elementProperties == null)
                 return null;
 
-            // CR 5200041
             string[] stereotypes = elementProperties["$ExtStereotype"] as string[];
             if (stereotypes == null)
             {
