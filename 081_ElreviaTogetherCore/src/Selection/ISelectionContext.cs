@@ -21,10 +21,8 @@ namespace Elrevia.Together.Core.Selection
         /// </summary>
         SelectionContextOrigin ContextOrigin       {get;}
         
-        // TEC355:
         string              DiagramMetaclass       {get;}
 
-        // TEC753 (see SCP49 742686):
         int                 ContainerId            {get;}
     }
 }

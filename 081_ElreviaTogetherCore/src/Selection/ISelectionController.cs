@@ -15,7 +15,6 @@ namespace Elrevia.Together.Core.Selection
         /// </summary>
         ISelectionContext   getCurrentContext();
 
-        // TEC355:
         ISelectionContext   getContext(string sWindowID);
     }
 }
