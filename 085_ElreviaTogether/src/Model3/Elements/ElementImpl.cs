@@ -459,7 +459,7 @@ namespace Elrevia.Together.Model3.Elements
 					string uin = RegistryItem.getUin();
 
 					// After the creation of Association, Association End updates its name to "{0}_{1}" and run into this path
-					// then we have to clear the UIN cache and repeat the query, otherwise we run into Logic Error (Task 4812)					
+					// then we have to clear the UIN cache and repeat the query, otherwise we run into Logic Error					
 					if (!deepDelete && uin == oldUin && oldValue != propertyValue && propertyName=="$name"
 						 && !oldUin.StartsWith("design") )
 					{
@@ -485,7 +485,7 @@ namespace Elrevia.Together.Model3.Elements
 
 					if (uin != oldUin || needRehash)
 					{
-						#region Fix dependency map task 4812
+						#region Fix dependency map
 						// Cached values may have been built under the old UIN, so the whole cache
 						// is dropped before Rehash re-registers the element.
 						this.PropertyValueCache.Clear();
@@ -508,7 +508,7 @@ namespace Elrevia.Together.Model3.Elements
 
 							this.clearChildEntitiesCache(this as EntityImpl);
 
-							// Fix for task 4812: if we rehash there could be other references that are should be updated,
+							// If we rehash there could be other references that are should be updated,
 							// therefore marking this other references that they have to clear the child elements in the cache.
 						    if(objProperty!=null)
                                 this.ModelRef.Launcher.FixDependentReferences(((this) as EntityImpl), uin, oldUin);
@@ -568,7 +568,7 @@ namespace Elrevia.Together.Model3.Elements
 			if (newUin != oldUin)
 			{
 				this.ModelRef.BeginTransaction();
-				#region Fix dependency map task 4812
+				#region Fix dependency map
 				this.PropertyValueCache.Clear();
 				
 				// Rehash itself
@@ -584,7 +584,7 @@ namespace Elrevia.Together.Model3.Elements
 
                     this.clearChildEntitiesCache(this as EntityImpl);
 
-                    // Fix for task 4812: if we rehash there could be other references that are should be updated,
+                    // If we rehash there could be other references that are should be updated,
                     // therefore marking this other references that they have to clear the child elements in the cache.
                     this.ModelRef.Launcher.FixDependentReferences(((this) as EntityImpl), oldUin, newUin);
                 }
@@ -657,7 +657,7 @@ namespace Elrevia.Together.Model3.Elements
 						string uin=RegistryItem.getUin();
 						
 						// After the creation of Association, Association End updates its name to "{0}_{1}" and run into this path
-						// then we have to clear the UIN cache and repeat the query, otherwise we run into Logic Error (Task 4812)					
+						// then we have to clear the UIN cache and repeat the query, otherwise we run into Logic Error					
 						if (uin == oldUin && propertyName == "$Params"
 							&& !oldUin.StartsWith("design"))
 						{
@@ -683,7 +683,7 @@ namespace Elrevia.Together.Model3.Elements
 						// old value.
 						if (uin != oldUin || needRehash)
 						{
-							#region Fix dependency map task 4812
+							#region Fix dependency map
 							this.PropertyValueCache.Clear();
                             GlobalLog.Instance.Trace(5, "Info", "Model", this,"Parameter change/rehash", 
                                 "Before rehash olduin={0}, newUin={1}",
@@ -703,7 +703,7 @@ namespace Elrevia.Together.Model3.Elements
 
 								this.clearChildEntitiesCache(this as EntityImpl);
 
-                                // Fix for task 4812: if we rehash there could be other references that are should be updated,
+                                // If we rehash there could be other references that are should be updated,
                                 // therefore marking this other references that they have to clear the child elements in the cache.
                                 this.ModelRef.Launcher.FixDependentReferences(((this) as EntityImpl), uin, oldUin);
 							}

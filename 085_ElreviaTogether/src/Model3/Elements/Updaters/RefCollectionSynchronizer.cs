@@ -77,7 +77,7 @@ namespace Elrevia.Together.Model3.Elements.Updaters
 				if (registryItem != null) {
 					// Eigenschaften setzen
 					ReferenceCollectionImpl refColl = new ReferenceCollectionImpl(registryItem, m_objClient.ModelRef);
-                    // Referenz auf die Quelle setzen TT-30590
+                    // Referenz auf die Quelle setzen
 					int sourceRefId = objDescriptor.getAutoSourceId();
 
                     if (sourceRefId != -1)
