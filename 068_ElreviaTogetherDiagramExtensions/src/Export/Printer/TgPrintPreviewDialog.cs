@@ -990,7 +990,7 @@ namespace Elrevia.Together.DiagramExtensions.Export.Printer
       /// <param name="e"></param>
       private void previewBox_Invalidated(object sender, System.Windows.Forms.InvalidateEventArgs e)
       {
-         // ::BUGZILLA #2361:: Windows 2000: Print Preview does not always appear in Front
+         // Windows 2000: Print Preview does not always appear in Front
          Activate();
       }
 
@@ -1084,7 +1084,7 @@ namespace Elrevia.Together.DiagramExtensions.Export.Printer
          {
             try
             {
-               //::BUGZILLA #2413:: Black squares in screen of Print Prewiew with large zoom
+               //Black squares in screen of Print Prewiew with large zoom
                if(Zoom <= this.oldZoom)
                {
                   base.OnPaint(e);
