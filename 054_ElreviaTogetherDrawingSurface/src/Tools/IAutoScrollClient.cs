@@ -1,32 +1,21 @@
 using System.Drawing;
+using Elrevia.Together.DrawingSurface;
 
 namespace Elrevia.Together.DrawingSurface.Tools
 {
-	/// <summary>
-	/// Interface of objects that requests auto scrolling. For example the selection tool should implement it.
-	/// </summary>
-	public interface IAutoScrollClient
-	{
-		
-		/// <summary>
-		/// the drawing view for scrolling.
-		/// </summary>
-		IDrawingView DrawingView
-		{
-			get;
-		}
+    /// <summary>
+    /// This interface should be implemented by tools that allow figure dragging, to give
+    /// the drawingView the chance to autoscroll while dragging
+    /// </summary>
+    public interface IAutoScrollClient
+    {
+        /// <summary>
+        /// Called when the view scrolls during a drag, so the tool can move its feedback by the
+        /// same delta.
+        /// </summary>
+        void OnScroll(Point lastPoint, Point delata);
 
-		/// <summary>
-		/// obtains the current location which caused scrolling, can be used for any related calculations like selecting objects  - will be called as endless loop - to avoid locking issues
-		/// </summary>
-		Point LastActualPoint
-		{
-			get;
-		}
-
-		/// <summary>
-		/// called after the view has been scrolled by the given delta from the given location.
-		/// </summary>
-		void OnScroll(Point location, Point delta);
-	}
+        IDrawingView DrawingView{get;}
+        Point LastActualPoint{get;}
+    }
 }
