@@ -320,12 +320,12 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama
 			{
 				Layered link_up = (Layered) upper.get(i);
 				positionRepresentativePoint(link_up, head, true);
-				int brzdbla = BoxInfo.getPointCoordinate(head, v);
-				int brzdbla1 = findPosAux(link_up);
+				int headPos = BoxInfo.getPointCoordinate(head, v);
+				int upperStart = findPosAux(link_up);
 				// This is twice the distance from the representative point to the nearer side of
 				// the vertex, and it is the room for spreading parallel edges. For a bend findDist
 				// is 0, so the room is 0 and the edges do not spread.
-				int brzdblapoloviny = Math.Min(brzdbla - brzdbla1, brzdbla1 + findDist(link_up) - brzdbla) * 2;
+				int upperRoom = Math.Min(headPos - upperStart, upperStart + findDist(link_up) - headPos) * 2;
 
 				List low = (List) this.dataOwner.myLayeredToLowerNeighbours.get(link_up);
 				if (low == null) continue;
@@ -334,9 +334,9 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama
 					Layered link_low = (Layered) low.get(j);
 
 					positionRepresentativePoint(link_low, tail, false);
-					int cuk = BoxInfo.getPointCoordinate(tail, v);
-					int cuk1 = findPosAux(link_low);
-					int cukpoloviny = Math.Min(cuk - cuk1, cuk1 + findDist(link_low) - cuk) * 2;
+					int tailPos = BoxInfo.getPointCoordinate(tail, v);
+					int lowerStart = findPosAux(link_low);
+					int lowerRoom = Math.Min(tailPos - lowerStart, lowerStart + findDist(link_low) - tailPos) * 2;
 
 					Point line_head = findyminy(upper, i, true, head, tail);
 					Point line_tail = this.findyminy(lower, link_low.getNoAtLayer(), false, (line_head != null ? line_head : head), tail);
@@ -348,16 +348,16 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama
 
 					// There is always at least one edge here, since a bend supplies its own edge
 					// and two linked vertices have at least one edge between them.
-					int adelt = brzdblapoloviny / edges.size();
-					int ccukdelt = cukpoloviny / edges.size();
+					int upperDelta = upperRoom / edges.size();
+					int lowerDelta = lowerRoom / edges.size();
 
 					for (int k = 0; k < edges.size(); k++)
 					{
 						Edge e = (Edge) edges.get(k);
 						// Offsets alternate around the centre: k = 0, 1, 2, 3, 4 gives 0, +d, -d,
 						// +2d, -2d.
-						int dx = (k + 1) / 2 * adelt * ((k + 1) % 2 != 0 ? -1 : 1);
-						int dy = (k + 1) / 2 * ccukdelt * ((k + 1) % 2 != 0 ? -1 : 1);
+						int dx = (k + 1) / 2 * upperDelta * ((k + 1) % 2 != 0 ? -1 : 1);
+						int dy = (k + 1) / 2 * lowerDelta * ((k + 1) % 2 != 0 ? -1 : 1);
 						processEdge(e, link_up, link_low, line_head, line_tail, dx, dy);
 					}
 				}
@@ -877,8 +877,8 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama
 
 				// After each move the neighbours on both sides are pushed apart, so the minimum
 				// distances hold before the next vertex is placed.
-				uprawlyatUp(layer, j);
-				uprawlyatDown(layer, j);
+				shiftFollowingApart(layer, j);
+				shiftPrecedingApart(layer, j);
 			}
 		}
 
@@ -887,7 +887,7 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama
 		/// </summary>
 		/// <param name="layer">list of layer representative vertices</param>
 		/// <param name="ind">index in layer to perform expansion shift</param>
-		private void uprawlyatUp(List layer, int ind)
+		private void shiftFollowingApart(List layer, int ind)
 		{
 			for (int i = ind + 1; i < layer.size(); i++)
 			{
@@ -915,7 +915,7 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama
 		/// </summary>
 		/// <param name="layer">list of layer representative vertices</param>
 		/// <param name="ind">index in layer to perform expansion shift</param>
-		private void uprawlyatDown(List layer, int ind)
+		private void shiftPrecedingApart(List layer, int ind)
 		{
 			for (int i = ind - 1; i >= 0; i--)
 			{
