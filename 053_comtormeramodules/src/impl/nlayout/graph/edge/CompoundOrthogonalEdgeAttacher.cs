@@ -431,7 +431,7 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
 						// Without a common free place, the lower end of the shared range is added
 						// as an obstacle. The one-bend search on the start's right side then stays
 						// clear of it.
-						addCoordinateTo(upstairs, getOktavaScope(com.ms.vjsharp.util.Utilities.floatToInt(scopeIntersection.getMin())));
+						addCoordinateTo(upstairs, getPooledInteger(com.ms.vjsharp.util.Utilities.floatToInt(scopeIntersection.getMin())));
 					}
 				}
 				LoggingCenter.appendToBuffer("\n.. create body with one bend. ", myLog);
@@ -524,7 +524,7 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
 				// and link is placed failty
 				if (contentLength >= 18)
 				{
-					result = getOktavaScope(begin.getValue() + 9 * increment);
+					result = getPooledInteger(begin.getValue() + 9 * increment);
 					break;
 				}
 				else if (contentLength > possibleLength)
@@ -546,7 +546,7 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
 				com.tormera.modules.nlayout.util.MutableInteger begin = (com.tormera.modules.nlayout.util.MutableInteger) upstairsAndScope.get(possibleIndex);
 				// For example, a widest gap of 11 starting at 50 while scanning forward gives 50 +
 				// 5 = 55. When scanning backward, the same gap gives 45.
-				result = getOktavaScope(begin.getValue() + possibleLength / 2 * increment);
+				result = getPooledInteger(begin.getValue() + possibleLength / 2 * increment);
 			}
 			LoggingCenter.appendToBuffer("\t <-- [out] result = ", result, myLog);
 			return result;
@@ -580,8 +580,8 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
 					break;
 				}
 			}
-			addCoordinateTo(forSearch, getOktavaScope(com.ms.vjsharp.util.Utilities.floatToInt(scope.getMin())));
-			addCoordinateTo(forSearch, getOktavaScope(com.ms.vjsharp.util.Utilities.floatToInt(scope.getMax())));
+			addCoordinateTo(forSearch, getPooledInteger(com.ms.vjsharp.util.Utilities.floatToInt(scope.getMin())));
+			addCoordinateTo(forSearch, getPooledInteger(com.ms.vjsharp.util.Utilities.floatToInt(scope.getMax())));
 			printList(".. in scope: ", forSearch, null);
 			int scopeCenter = com.ms.vjsharp.util.Utilities.floatToInt(scope.getCenter());
 			LoggingCenter.appendToBuffer(".. scopeCenter = " + scopeCenter, myLog);
@@ -623,7 +623,7 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
 				int end = ((com.tormera.modules.nlayout.util.MutableInteger) forSearch.get(finalIndex + 1)).getValue();
 				int distFromCenter = (end - begin);
 				// The midpoint rounds up for odd gaps: begin 10 and end 21 give 10 + 5 + 1 = 16.
-				com.tormera.modules.nlayout.util.MutableInteger result = getOktavaScope(begin + distFromCenter / 2 + distFromCenter % 2);
+				com.tormera.modules.nlayout.util.MutableInteger result = getPooledInteger(begin + distFromCenter / 2 + distFromCenter % 2);
 				LoggingCenter.appendToBuffer("\t <-- [out] coordinate = ", result, myLog);
 				return result;
 			}
@@ -682,12 +682,12 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
 				{
 					continue;
 				}
-				addCoordinateTo(result, getOktavaScope(com.tormera.modules.nlayout.geometry.BoxInfo.getPointCoordinate(incidence, addValueX)));
+				addCoordinateTo(result, getPooledInteger(com.tormera.modules.nlayout.geometry.BoxInfo.getPointCoordinate(incidence, addValueX)));
 			}
 			com.tormera.modules.nlayout.geometry.LineSegment apprCoord = com.tormera.modules.nlayout.geometry.BoxInfo.getSideLineTo(approximation, atSide, (com.tormera.modules.nlayout.geometry.LineSegment) myObjectManager.getObject(java.lang.Class.FromType(typeof(com.tormera.modules.nlayout.geometry.LineSegment)), myBorrowedObjects));
 			// The two side ends bound every gap, so the list is never empty.
-			addCoordinateTo(result, getOktavaScope(com.ms.vjsharp.util.Utilities.floatToInt(apprCoord.getMin())));
-			addCoordinateTo(result, getOktavaScope(com.ms.vjsharp.util.Utilities.floatToInt(apprCoord.getMax())));
+			addCoordinateTo(result, getPooledInteger(com.ms.vjsharp.util.Utilities.floatToInt(apprCoord.getMin())));
+			addCoordinateTo(result, getPooledInteger(com.ms.vjsharp.util.Utilities.floatToInt(apprCoord.getMax())));
 			
 			return result;
 		}
@@ -702,7 +702,7 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
 		/// </param>
 		/// <returns> always not null
 		/// </returns>
-		private com.tormera.modules.nlayout.util.MutableInteger getOktavaScope(int coordinate)
+		private com.tormera.modules.nlayout.util.MutableInteger getPooledInteger(int coordinate)
 		{
 			// The object comes from the pool and is borrowed per call. Each coordinate gets its
 			// own instance, so changing one value does not change another list entry.
