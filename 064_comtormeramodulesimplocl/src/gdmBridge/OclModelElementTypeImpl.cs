@@ -160,9 +160,9 @@ namespace com.tormera.modules.impl.ocl.gdmBridge {
 					// Each child is tried as a property, then as an operation, then as a model
 					// element. The first one the factory builds is used. A later property with the
 					// same name replaces an earlier one.
-					uk.ac.kent.cs.ocl20.semantics.bridge.Property hroop = processor.getBridgeFactory().buildProperty(ent);
-					if (hroop != null) {
-						properties.put(hroop.getName(), hroop);
+					uk.ac.kent.cs.ocl20.semantics.bridge.Property prop = processor.getBridgeFactory().buildProperty(ent);
+					if (prop != null) {
+						properties.put(prop.getName(), prop);
 					}
 					else {
 						uk.ac.kent.cs.ocl20.semantics.bridge.Operation op = processor.getBridgeFactory().buildOperation(ent);
