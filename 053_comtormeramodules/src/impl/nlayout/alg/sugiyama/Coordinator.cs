@@ -240,20 +240,19 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama
 		/// <param name="fill">defines direction</param>
 		private void siftBendes(Bend b, List dest, bool fill)
 		{
-			bool INDICATOR_2 = true;
 			// вертикальные логические координаты или горизонтальные?
 			bool v = this.isVertHierarchical();
 
 			Point bend = dataOwner.getPoint();
 			// pos is written to the primary axis (the one crossing the layers) and auxPos to the
 			// axis along the layer; XOR with true picks the opposite axis of v.
-			BoxInfo.setPointCoordinate(bend, b.getPos(), v ^ INDICATOR_2);
+			BoxInfo.setPointCoordinate(bend, b.getPos(), !v);
 			BoxInfo.setPointCoordinate(bend, b.getAuxPos(), v);
 			dest.add(bend);
 			if (b.getSize() != 0)
 			{
 				Point size = dataOwner.getPoint();
-				BoxInfo.setPointCoordinate(size, b.getPos() + b.getSize(), v ^ INDICATOR_2);
+				BoxInfo.setPointCoordinate(size, b.getPos() + b.getSize(), !v);
 				BoxInfo.setPointCoordinate(size, b.getAuxPos(), v);
 				if (fill)
 				{
@@ -426,14 +425,13 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama
 		/// <param name="delta">difference between X or Y (of next rp) and rp</param>
 		private void addBend(Edge e, List newStruct, int k, Point rp, int delta)
 		{
-			bool INDICATOR_2 = true;
 			// A null point means no bend is needed at this layer.
 			if (null == rp) return;
 			// вертикальные логические координаты или горизонтальные?
 			bool isVert = this.isVertHierarchical();
 			// The value -77 is passed through unchanged to the bend factory.
 			Bend bend = dataOwner.getBend(-77, e, k);
-			bend.setPos(BoxInfo.getPointCoordinate(rp, isVert ^ INDICATOR_2));
+			bend.setPos(BoxInfo.getPointCoordinate(rp, !isVert));
 			bend.setAuxPos(BoxInfo.getPointCoordinate(rp, isVert) + delta);
 			bend.setSize(0);
 			newStruct.add(k, bend);
@@ -561,7 +559,6 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama
 		/// <param name="fill">defines which end is taken</param>
 		private void positionRepresentativePoint(Layered layered, Point dest, bool fill)
 		{
-			bool INDICATOR_2 = true;
 			// вертикальные логические координаты или горизонтальные?
 			bool v = this.isVertHierarchical();
 			if (layered.isBend())
@@ -569,12 +566,12 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama
 				Bend b = (Bend) layered;
 				BoxInfo.setPointCoordinate(dest, b.getAuxPos(), v);
 				// fill picks the far end of a bend (pos + size), or the near end when false.
-				BoxInfo.setPointCoordinate(dest, b.getPos() + (!fill ? 0 : b.getSize()), v ^ INDICATOR_2);
+				BoxInfo.setPointCoordinate(dest, b.getPos() + (!fill ? 0 : b.getSize()), !v);
 			}
 			else
 			{
 				Vertex.Descriptor dp = ((Vert) layered).getVertexRO().getDescriptor();
-				if (this.isVertHier == INDICATOR_2)
+				if (this.isVertHier)
 				{
 					// With a vertical hierarchy the point is the centre of the bottom side (fill)
 					// or of the top side; otherwise it is the centre of the right or left side.
@@ -613,7 +610,6 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama
 		/// </summary>
 		public virtual void packCCs(List layeredCCs, List bounds)
 		{
-			bool INDICATOR_2 = true;
 
 			java.awt.Dimension[] dims = new java.awt.Dimension[bounds.size()];
 			for (int i = 0; i < bounds.size(); i++)
@@ -651,7 +647,7 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama
 							Bend bend = (Bend) layered;
 							// With a vertical hierarchy auxPos is X and pos is Y; otherwise it is
 							// the other way round.
-							if (this.isVertHierarchical() == INDICATOR_2)
+							if (this.isVertHierarchical())
 							{
 								bend.setAuxPos(bend.getAuxPos() + deltaX);
 								bend.setPos(bend.getPos() + deltaY);
@@ -998,11 +994,10 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama
 		/// <param name="layered">new location for <code>Rectangle</code> instance</param>
 		private void locateRectangleByLayered(Rectangle dest, Layered layered)
 		{
-			bool INDICATOR_2 = true;
 			if (layered.isBend())
 			{
 				Bend bend = (Bend) layered;
-				if (isVertHierarchical() == INDICATOR_2)
+				if (isVertHierarchical())
 				{
 					dest.setBounds(bend.getAuxPos(), bend.getPos(), 0, bend.getSize());
 				}
@@ -1029,11 +1024,10 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama
 		/// <param name="layered">specified <code>Vertex</code> or <code>Bend</code> (<code>Layered</code> representatives)</param>
 		private void locateRectAndAddLayered(Rectangle dest, Layered layered)
 		{
-			bool INDICATOR_2 = true;
 			if (layered.isBend())
 			{
 				Bend bend = (Bend) layered;
-				if (isVertHierarchical() == INDICATOR_2)
+				if (isVertHierarchical())
 				{
 					dest.add(bend.getAuxPos(), bend.getPos());
 					dest.add(bend.getAuxPos(), bend.getPos() + bend.getSize());
@@ -1089,7 +1083,6 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama
 		/// <returns>size (determines width or height of the <code>Layered</code>)</returns>
 		private int findSize(Layered layered, bool secondary)
 		{
-			bool INDICATOR_2 = true;
 
 			if (layered.isBend())
 			{
@@ -1101,7 +1094,7 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama
 			int add = !secondary ? 0 : vert.getLoopOffset();
 			// For a vertical hierarchy the size across the layer is the height; otherwise it is
 			// the width.
-			return isVertHierarchical() != INDICATOR_2 ? vert_d.getWidth() + add : vert_d.getHeight() + add;
+			return !isVertHierarchical() ? vert_d.getWidth() + add : vert_d.getHeight() + add;
 		}
 
 		/// <summary>
@@ -1111,14 +1104,13 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama
 		/// <returns>size along the layer, 0 for bends</returns>
 		private int findDist(Layered layered)
 		{
-			bool INDICATOR_2 = true;
 			if (layered.isBend())
 			{
 				return 0;
 			}
 			Vert vert = (Vert) layered;
 			Vertex.Descriptor dp = vert.getVertexRO().getDescriptor();
-			return isVertHierarchical() != INDICATOR_2 ? dp.getHeight() + vert.getLoopOffset() : dp.getWidth() + vert.getLoopOffset();
+			return !isVertHierarchical() ? dp.getHeight() + vert.getLoopOffset() : dp.getWidth() + vert.getLoopOffset();
 		}
 
 		/// <summary>
@@ -1128,14 +1120,13 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama
 		/// <returns>position the layered vertex at layered graph</returns>
 		private int findPos(Layered layered)
 		{
-			bool INDICATOR_2 = true;
 			if (layered.isBend())
 			{
 				return ((Bend) layered).getPos();
 			}
 
 			Vertex.Descriptor dp = ((Vert) layered).getVertexRO().getDescriptor();
-			return isVertHierarchical() != INDICATOR_2 ? dp.getX() : dp.getY();
+			return !isVertHierarchical() ? dp.getX() : dp.getY();
 		}
 
 		/// <summary>
@@ -1145,7 +1136,6 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama
 		/// <returns>position the layered vertex at layered graph</returns>
 		private int findPosAux(Layered layered)
 		{
-			bool INDICATOR_2 = true;
 
 			if (layered.isBend())
 			{
@@ -1153,7 +1143,7 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama
 			}
 
 			Vertex.Descriptor dp = ((Vert) layered).getVertexRO().getDescriptor();
-			return isVertHierarchical() != INDICATOR_2 ? dp.getY() : dp.getX();
+			return !isVertHierarchical() ? dp.getY() : dp.getX();
 		}
 
 		/// <summary>
@@ -1163,7 +1153,6 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama
 		/// <param name="pos">set position for vertice at axis</param>
 		private void positionAtAuxAxis(Layered layered, int pos)
 		{
-			bool INDICATOR_2 = true;
 			if (layered.isBend())
 			{
 				((Bend) layered).setAuxPos(pos);
@@ -1171,7 +1160,7 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama
 			else
 			{
 				Vertex.Descriptor dp = ((Vert) layered).getVertexRO().getDescriptor();
-				if (isVertHierarchical() == INDICATOR_2)
+				if (isVertHierarchical())
 				{
 					dp.setX(pos);
 				}
@@ -1190,9 +1179,8 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama
 		/// <param name="pos">integer number, providing either X or Y coordinate</param>
 		private void equal2(Vertex.Descriptor dp, int pos)
 		{
-			bool INDICATOR_2 = true;
 
-			if (isVertHierarchical() == INDICATOR_2)
+			if (isVertHierarchical())
 			{
 				dp.setY(pos);
 			}
@@ -1205,8 +1193,7 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama
 		/// <returns>if <code>true</code>, the hierarchical edges are drawn vertically.</returns>
 		private bool isVertHierarchical()
 		{
-			bool INDICATOR_2 = true;
-			return isVertHier == INDICATOR_2;
+			return isVertHier;
 		}
 	}
 
