@@ -599,8 +599,7 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama
 			// Lyings are counted before the bounds are taken, since getBoundsOfCC uses them to
 			// widen layers.
 			positionLyings(layeredCC);
-			Rectangle commonBounds = getBoundsOfCC(layeredCC);
-			return commonBounds;
+			return getBoundsOfCC(layeredCC);
 		}
 
 		/// <summary>
