@@ -69,8 +69,7 @@ namespace com.tormera.modules.impl.ocl.gdmBridge {
 		}
 		
 		public override System.String getFullName(System.String sep) {
-			System.String package_Renamed = this.getQualifiedName().Replace(".", sep);
-			return package_Renamed;
+			return this.getQualifiedName().Replace(".", sep);
 		}
 		
 		public override java.lang.Boolean conformsTo(uk.ac.kent.cs.ocl20.semantics.bridge.Classifier c) {
