@@ -946,8 +946,7 @@ namespace Elrevia.Together.Model3.Elements
 		#region Shadow member function
 		protected virtual bool DoIsDeleted()
 		{
-			bool isDeleted = m_blnDeleted;
-			return isDeleted;
+			return m_blnDeleted;
 		}
 
 		protected virtual bool DoCanDelete()
@@ -1044,8 +1043,7 @@ namespace Elrevia.Together.Model3.Elements
 
 		internal virtual bool DoIsCut()
 		{
-			bool result=this.m_isCut ;
-			return result;
+			return this.m_isCut;
 		}
 
 		internal PropertyEnumeration getCollectedProperties()
