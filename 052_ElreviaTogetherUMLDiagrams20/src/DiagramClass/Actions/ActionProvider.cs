@@ -17,159 +17,159 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
       // Declares the "$diagram.class20.elements" group that the "…_in_package" actions name as
       // their descriptor group. It is added before those actions so the group exists when they are
       // registered.
-      this.AddActionGroup((IActionGroup)new ActionGroup("$diagram.class20.elements", 20, true, this.ResProvider.GetString("menu_text_diagram.class20.elements"), "$diagram.elements"));
+      this.AddActionGroup(new ActionGroup("$diagram.class20.elements", 20, true, this.ResProvider.GetString("menu_text_diagram.class20.elements"), "$diagram.elements"));
       // The "_in_package" actions list no Diagrams, only Namespace20 and Project subjects. They
       // are offered on a package or the project itself, not on an open diagram.
-      this.AddAction((IAction)this.CreateClassInPackageWithQueryAction());
-      this.AddAction((IAction)this.CreateInterfaceInPackageWithQueryAction());
-      this.AddAction((IAction)this.CreateEnumerationInPackageWithQueryAction());
-      this.AddAction((IAction)this.CreateDataTypeInPackageWithQueryAction());
-      this.AddAction((IAction)this.CreateInstanceSpecificationInPackageWithQueryAction());
-      this.AddAction((IAction)this.CreateAssociationClassInPackageWithQueryAction());
+      this.AddAction(this.CreateClassInPackageWithQueryAction());
+      this.AddAction(this.CreateInterfaceInPackageWithQueryAction());
+      this.AddAction(this.CreateEnumerationInPackageWithQueryAction());
+      this.AddAction(this.CreateDataTypeInPackageWithQueryAction());
+      this.AddAction(this.CreateInstanceSpecificationInPackageWithQueryAction());
+      this.AddAction(this.CreateAssociationClassInPackageWithQueryAction());
       // The "_toolbox" variants appear only in the diagram toolbox. Unlike the menu variants, they
       // also list Namespace20 as a subject, so they can be placed onto a package shape.
-      this.AddAction((IAction)this.CreateClassQuickAction());
-      this.AddAction((IAction)this.CreateInterfaceQuickAction());
-      this.AddAction((IAction)this.CreateEnumerationQuickAction());
-      this.AddAction((IAction)this.CreateDataTypeQuickAction());
-      this.AddAction((IAction)this.CreateInstanceSpecificationQuickAction());
-      this.AddAction((IAction)this.CreateAssociationClassQuickAction());
-      this.AddAction((IAction)this.CreatePackageAction());
-      this.AddAction((IAction)this.CreateClassWithQueryAction());
-      this.AddAction((IAction)this.CreateInterfaceWithQueryAction());
-      this.AddAction((IAction)this.CreateEnumerationWithQueryAction());
-      this.AddAction((IAction)this.CreateEnumerationLiteralQuickAction());
-      this.AddAction((IAction)this.CreateDataTypeWithQueryAction());
-      this.AddAction((IAction)this.CreateInstanceSpecificationWithQueryAction());
-      this.AddAction((IAction)this.CreateSlotAction());
-      this.AddAction((IAction)this.CreateAttributeQuickAction());
-      this.AddAction((IAction)this.CreateOperationQuickAction());
-      this.AddAction((IAction)this.CreateConstructorQuickAction());
-      this.AddAction((IAction)this.CreateClassDiagramAction());
-      this.AddAction((IAction)this.CreateAssociationClassWithQueryAction());
-      this.AddAction((IAction)this.CreateAssociationEndQuickAction());
+      this.AddAction(this.CreateClassQuickAction());
+      this.AddAction(this.CreateInterfaceQuickAction());
+      this.AddAction(this.CreateEnumerationQuickAction());
+      this.AddAction(this.CreateDataTypeQuickAction());
+      this.AddAction(this.CreateInstanceSpecificationQuickAction());
+      this.AddAction(this.CreateAssociationClassQuickAction());
+      this.AddAction(this.CreatePackageAction());
+      this.AddAction(this.CreateClassWithQueryAction());
+      this.AddAction(this.CreateInterfaceWithQueryAction());
+      this.AddAction(this.CreateEnumerationWithQueryAction());
+      this.AddAction(this.CreateEnumerationLiteralQuickAction());
+      this.AddAction(this.CreateDataTypeWithQueryAction());
+      this.AddAction(this.CreateInstanceSpecificationWithQueryAction());
+      this.AddAction(this.CreateSlotAction());
+      this.AddAction(this.CreateAttributeQuickAction());
+      this.AddAction(this.CreateOperationQuickAction());
+      this.AddAction(this.CreateConstructorQuickAction());
+      this.AddAction(this.CreateClassDiagramAction());
+      this.AddAction(this.CreateAssociationClassWithQueryAction());
+      this.AddAction(this.CreateAssociationEndQuickAction());
       // The UML 2.0 link actions that this provider, the use case, deployment and component
       // providers place on their tool bars by action infos (which give them their diagrams).
       this.AddAction(this.CreateLinkAction("$create_generalization_link_20", 40, "Generalization20"));
       this.AddAction(this.CreateLinkAction("$create_association_link_20", 60, "KernelAssociation20"));
       this.AddAction(this.CreateLinkAction("$create_dependency_link_20", 75, "Dependency20"));
       this.AddAction(this.CreateLinkAction("$create_realization_link_20", 120, "Realization20"));
-      this.AddAction((IAction)this.CreatePropertyAction());
-      this.AddAction((IAction)this.AddPropertyQuickAction());
-      this.AddAction((IAction)this.AddOperationQuickAction());
-      this.AddAction((IAction)this.AddConstructorQuickAction());
-      this.AddAction((IAction)this.AddClassQuickAction());
-      this.AddAction((IAction)this.AddInterfaceQuickAction());
+      this.AddAction(this.CreatePropertyAction());
+      this.AddAction(this.AddPropertyQuickAction());
+      this.AddAction(this.AddOperationQuickAction());
+      this.AddAction(this.AddConstructorQuickAction());
+      this.AddAction(this.AddClassQuickAction());
+      this.AddAction(this.AddInterfaceQuickAction());
       // The port action is created elsewhere. These two registrations only attach it to Class20
       // inside each diagram type. Its toolbox placement is registered further down.
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_port_20", new string[] { "rc:design:Class20" }, new string[] { "rc:Design Class Diagram 20" }));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_port_20", new string[] { "rc:design:Class20" }, new string[] { "rc:Design Package Diagram 20" }));
+      this.AddActionInfo(new ActionInfo("$create_port_20", new string[] { "rc:design:Class20" }, new string[] { "rc:Design Class Diagram 20" }));
+      this.AddActionInfo(new ActionInfo("$create_port_20", new string[] { "rc:design:Class20" }, new string[] { "rc:Design Package Diagram 20" }));
       // Each id list below is a static array shared by reference. Several fields are aliases of
       // one array, so editing an alias's contents edits every command that uses it.
-      this.AddActionInfo((IActionInfo)new ActionInfo("$cut", (ICollection)ActionProvider.CUT_IDS, (ICollection)null));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$copy", (ICollection)ActionProvider.COPY_IDS, (ICollection)null));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$paste", (ICollection)ActionProvider.PASTE_IDS, (ICollection)null));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$delete", (ICollection)ActionProvider.DELETE_IDS, (ICollection)null));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$delete_from_view", (ICollection)ActionProvider.DELETE_FROM_VIEW_IDS, (ICollection)null));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$paste_shortcut", "rc:Design Class Diagram 20"));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$paste_shortcut", "rc:Design Package Diagram 20"));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_note", new string[] { "rc:Design Class Diagram 20" }, new string[] { "rc:Design Class Diagram 20" }));
+      this.AddActionInfo(new ActionInfo("$cut", ActionProvider.CUT_IDS, null));
+      this.AddActionInfo(new ActionInfo("$copy", ActionProvider.COPY_IDS, null));
+      this.AddActionInfo(new ActionInfo("$paste", ActionProvider.PASTE_IDS, null));
+      this.AddActionInfo(new ActionInfo("$delete", ActionProvider.DELETE_IDS, null));
+      this.AddActionInfo(new ActionInfo("$delete_from_view", ActionProvider.DELETE_FROM_VIEW_IDS, null));
+      this.AddActionInfo(new ActionInfo("$paste_shortcut", "rc:Design Class Diagram 20"));
+      this.AddActionInfo(new ActionInfo("$paste_shortcut", "rc:Design Package Diagram 20"));
+      this.AddActionInfo(new ActionInfo("$create_note", new string[] { "rc:Design Class Diagram 20" }, new string[] { "rc:Design Class Diagram 20" }));
       // A null first argument leaves the note link without a subject element, scoped only by the
       // diagram id.
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_note_link", null, new string[] { "rc:Design Class Diagram 20" }));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_note", new string[] { "rc:Design Package Diagram 20" }, new string[] { "rc:Design Package Diagram 20" }));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_note_link", null, new string[] { "rc:Design Package Diagram 20" }));
+      this.AddActionInfo(new ActionInfo("$create_note_link", null, new string[] { "rc:Design Class Diagram 20" }));
+      this.AddActionInfo(new ActionInfo("$create_note", new string[] { "rc:Design Package Diagram 20" }, new string[] { "rc:Design Package Diagram 20" }));
+      this.AddActionInfo(new ActionInfo("$create_note_link", null, new string[] { "rc:Design Package Diagram 20" }));
       // Notes and constraints can also be created on a package node, without a diagram scope.
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_note", "rc:design:Namespace20"));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_constraint", new string[] { "rc:Design Class Diagram 20" }, new string[] { "rc:Design Class Diagram 20" }));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_constraint_link", null, new string[] { "rc:Design Class Diagram 20" }));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_constraint", new string[] { "rc:Design Package Diagram 20" }, new string[] { "rc:Design Package Diagram 20" }));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_constraint_link", null, new string[] { "rc:Design Package Diagram 20" }));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_constraint", "rc:design:Namespace20"));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$add_as_shortcut", (ICollection)ActionProvider.ADD_AS_SHORTCUT_IDS, (ICollection)null));
+      this.AddActionInfo(new ActionInfo("$create_note", "rc:design:Namespace20"));
+      this.AddActionInfo(new ActionInfo("$create_constraint", new string[] { "rc:Design Class Diagram 20" }, new string[] { "rc:Design Class Diagram 20" }));
+      this.AddActionInfo(new ActionInfo("$create_constraint_link", null, new string[] { "rc:Design Class Diagram 20" }));
+      this.AddActionInfo(new ActionInfo("$create_constraint", new string[] { "rc:Design Package Diagram 20" }, new string[] { "rc:Design Package Diagram 20" }));
+      this.AddActionInfo(new ActionInfo("$create_constraint_link", null, new string[] { "rc:Design Package Diagram 20" }));
+      this.AddActionInfo(new ActionInfo("$create_constraint", "rc:design:Namespace20"));
+      this.AddActionInfo(new ActionInfo("$add_as_shortcut", ActionProvider.ADD_AS_SHORTCUT_IDS, null));
       // Navigate-to-element reuses the add-as-shortcut list, which is itself the delete-from-view
       // list. Changing that array changes all three commands.
-      this.AddActionInfo((IActionInfo)new ActionInfo("$navigate_to_element", (ICollection)ActionProvider.ADD_AS_SHORTCUT_IDS, (ICollection)null));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$open_diagram", (ICollection)ActionProvider.OPEN_DIAGRAM_IDS, (ICollection)null));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$show_elements_on_diagram", (ICollection)ActionProvider.SHOW_ELEMENTS_IDS, (ICollection)null));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$rename_element", (ICollection)ActionProvider.RENAME_ELEMENT_IDS, (ICollection)null));
+      this.AddActionInfo(new ActionInfo("$navigate_to_element", ActionProvider.ADD_AS_SHORTCUT_IDS, null));
+      this.AddActionInfo(new ActionInfo("$open_diagram", ActionProvider.OPEN_DIAGRAM_IDS, null));
+      this.AddActionInfo(new ActionInfo("$show_elements_on_diagram", ActionProvider.SHOW_ELEMENTS_IDS, null));
+      this.AddActionInfo(new ActionInfo("$rename_element", ActionProvider.RENAME_ELEMENT_IDS, null));
       // Renaming the diagram is registered only for the class diagram. Updating and select-all
       // below are registered for both types.
-      this.AddActionInfo((IActionInfo)new ActionInfo("$rename_diagram", "rc:Design Class Diagram 20"));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$update_diagram", "rc:Design Class Diagram 20"));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$update_diagram", "rc:Design Package Diagram 20"));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$edit_custom_properties", (ICollection)ActionProvider.EDIT_CUSTOM_PROPERTIES_IDS, (ICollection)null));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$edit_constraints", (ICollection)ActionProvider.EDIT_CONSTRAINTS_IDS, (ICollection)null));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$select_element_in_model_view", (ICollection)ActionProvider.SELECT_IN_MV_IDS, (ICollection)null));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$select_all", "rc:Design Class Diagram 20"));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$select_all", "rc:Design Package Diagram 20"));
+      this.AddActionInfo(new ActionInfo("$rename_diagram", "rc:Design Class Diagram 20"));
+      this.AddActionInfo(new ActionInfo("$update_diagram", "rc:Design Class Diagram 20"));
+      this.AddActionInfo(new ActionInfo("$update_diagram", "rc:Design Package Diagram 20"));
+      this.AddActionInfo(new ActionInfo("$edit_custom_properties", ActionProvider.EDIT_CUSTOM_PROPERTIES_IDS, null));
+      this.AddActionInfo(new ActionInfo("$edit_constraints", ActionProvider.EDIT_CONSTRAINTS_IDS, null));
+      this.AddActionInfo(new ActionInfo("$select_element_in_model_view", ActionProvider.SELECT_IN_MV_IDS, null));
+      this.AddActionInfo(new ActionInfo("$select_all", "rc:Design Class Diagram 20"));
+      this.AddActionInfo(new ActionInfo("$select_all", "rc:Design Package Diagram 20"));
       // Hide and show-hide use the overload without a null second collection. Their lists differ:
       // hide uses MAP_REMOVE_IDS, show-hide uses DELETE_IDS.
-      this.AddActionInfo((IActionInfo)new ActionInfo("$hide", ActionProvider.MAP_REMOVE_IDS));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$show_hide", ActionProvider.SHOW_HIDE_IDS));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$hyperlinks", (ICollection)ActionProvider.HYPERLINK_NODE_IDS, (ICollection)null));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$hyperlinks.dynamic", (ICollection)ActionProvider.HYPERLINK_NODE_IDS, (ICollection)null));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$hyperlink_to_new_diagram", (ICollection)ActionProvider.HYPERLINK_NODE_IDS, (ICollection)null));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$optimize_selected_size", ActionProvider.OPTIMIZE_SELECTED_IDS));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$do_route_sel_links", ActionProvider.ROUTE_SELECTED_IDS));
+      this.AddActionInfo(new ActionInfo("$hide", ActionProvider.MAP_REMOVE_IDS));
+      this.AddActionInfo(new ActionInfo("$show_hide", ActionProvider.SHOW_HIDE_IDS));
+      this.AddActionInfo(new ActionInfo("$hyperlinks", ActionProvider.HYPERLINK_NODE_IDS, null));
+      this.AddActionInfo(new ActionInfo("$hyperlinks.dynamic", ActionProvider.HYPERLINK_NODE_IDS, null));
+      this.AddActionInfo(new ActionInfo("$hyperlink_to_new_diagram", ActionProvider.HYPERLINK_NODE_IDS, null));
+      this.AddActionInfo(new ActionInfo("$optimize_selected_size", ActionProvider.OPTIMIZE_SELECTED_IDS));
+      this.AddActionInfo(new ActionInfo("$do_route_sel_links", ActionProvider.ROUTE_SELECTED_IDS));
       // The connector aspect of an association class is the only element given routing and
       // link-point deletion here. Every other link type in this provider is left out.
-      this.AddActionInfo((IActionInfo)new ActionInfo("$do_route_link", ActionProvider.DO_ROUTE_LINK_IDS));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$delete_link_point", ActionProvider.DO_ROUTE_LINK_IDS));
+      this.AddActionInfo(new ActionInfo("$do_route_link", ActionProvider.DO_ROUTE_LINK_IDS));
+      this.AddActionInfo(new ActionInfo("$delete_link_point", ActionProvider.DO_ROUTE_LINK_IDS));
       // Interactions can be created from classes, association classes and interfaces. They cannot
       // be created from enumerations or data types.
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_interaction_20", "rc:design:Class20"));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_interaction_20", "rc:design:AssociationClass20"));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_interaction_20", "rc:design:Interface20"));
+      this.AddActionInfo(new ActionInfo("$create_interaction_20", "rc:design:Class20"));
+      this.AddActionInfo(new ActionInfo("$create_interaction_20", "rc:design:AssociationClass20"));
+      this.AddActionInfo(new ActionInfo("$create_interaction_20", "rc:design:Interface20"));
       // One descriptor instance is shared by the class diagram and package diagram entries. Both
       // toolboxes therefore show the package tool in the same slot. A new descriptor is built for
       // each distinct order value.
       ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.basic.create_new", 10);
-      IUIDescriptorInfo descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "rc:Design Class Diagram 20", (IActionUIDescriptorEx)descriptor);
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_package_20", descriptorInfo));
-      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "rc:Design Package Diagram 20", (IActionUIDescriptorEx)descriptor);
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_package_20", descriptorInfo));
+      IUIDescriptorInfo descriptorInfo = new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "rc:Design Class Diagram 20", descriptor);
+      this.AddActionInfo(new ActionInfo("$create_package_20", descriptorInfo));
+      descriptorInfo = new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "rc:Design Package Diagram 20", descriptor);
+      this.AddActionInfo(new ActionInfo("$create_package_20", descriptorInfo));
       // The create_new order values 10, 30, 45 and 50 interleave with the toolbox node tools.
       // Those tools use 15 for class, 20 for interface, 25 for association class, 27 for
       // enumeration, 28 for data type and 35 for instance specification. Renumbering any of them
       // moves the tool relative to the rest.
       descriptor = new ActionUIDescriptor("$diagram.basic.create_new", 30);
-      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "rc:Design Class Diagram 20", (IActionUIDescriptorEx)descriptor);
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_port_20", descriptorInfo));
-      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "rc:Design Package Diagram 20", (IActionUIDescriptorEx)descriptor);
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_port_20", descriptorInfo));
+      descriptorInfo = new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "rc:Design Class Diagram 20", descriptor);
+      this.AddActionInfo(new ActionInfo("$create_port_20", descriptorInfo));
+      descriptorInfo = new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "rc:Design Package Diagram 20", descriptor);
+      this.AddActionInfo(new ActionInfo("$create_port_20", descriptorInfo));
       descriptor = new ActionUIDescriptor("$diagram.basic.create_new", 45);
-      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "rc:Design Class Diagram 20", (IActionUIDescriptorEx)descriptor);
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_provided_interface_link_20", descriptorInfo));
-      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "rc:Design Package Diagram 20", (IActionUIDescriptorEx)descriptor);
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_provided_interface_link_20", descriptorInfo));
+      descriptorInfo = new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "rc:Design Class Diagram 20", descriptor);
+      this.AddActionInfo(new ActionInfo("$create_provided_interface_link_20", descriptorInfo));
+      descriptorInfo = new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "rc:Design Package Diagram 20", descriptor);
+      this.AddActionInfo(new ActionInfo("$create_provided_interface_link_20", descriptorInfo));
       descriptor = new ActionUIDescriptor("$diagram.basic.create_new", 50);
-      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "rc:Design Class Diagram 20", (IActionUIDescriptorEx)descriptor);
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_required_interface_link_20", descriptorInfo));
-      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "rc:Design Package Diagram 20", (IActionUIDescriptorEx)descriptor);
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_required_interface_link_20", descriptorInfo));
+      descriptorInfo = new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "rc:Design Class Diagram 20", descriptor);
+      this.AddActionInfo(new ActionInfo("$create_required_interface_link_20", descriptorInfo));
+      descriptorInfo = new UIDescriptorInfo(DescriptorInfoType.Descriptor, ActionUseArea.InDiagramToolBar, "rc:Design Package Diagram 20", descriptor);
+      this.AddActionInfo(new ActionInfo("$create_required_interface_link_20", descriptorInfo));
       // The link tools use ToolbarInGroup with a bare order value instead of a shared descriptor.
       // The values 40, 60 and 75 set their order against the other link tools.
-      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "rc:Design Class Diagram 20", 40);
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_generalization_link_20", descriptorInfo));
-      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "rc:Design Package Diagram 20", 40);
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_generalization_link_20", descriptorInfo));
-      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "rc:Design Class Diagram 20", 60);
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_association_link_20", descriptorInfo));
-      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "rc:Design Package Diagram 20", 60);
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_association_link_20", descriptorInfo));
-      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "rc:Design Class Diagram 20", 75);
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_dependency_link_20", descriptorInfo));
-      descriptorInfo = (IUIDescriptorInfo)new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "rc:Design Package Diagram 20", 75);
-      this.AddActionInfo((IActionInfo)new ActionInfo("$create_dependency_link_20", descriptorInfo));
+      descriptorInfo = new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "rc:Design Class Diagram 20", 40);
+      this.AddActionInfo(new ActionInfo("$create_generalization_link_20", descriptorInfo));
+      descriptorInfo = new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "rc:Design Package Diagram 20", 40);
+      this.AddActionInfo(new ActionInfo("$create_generalization_link_20", descriptorInfo));
+      descriptorInfo = new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "rc:Design Class Diagram 20", 60);
+      this.AddActionInfo(new ActionInfo("$create_association_link_20", descriptorInfo));
+      descriptorInfo = new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "rc:Design Package Diagram 20", 60);
+      this.AddActionInfo(new ActionInfo("$create_association_link_20", descriptorInfo));
+      descriptorInfo = new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "rc:Design Class Diagram 20", 75);
+      this.AddActionInfo(new ActionInfo("$create_dependency_link_20", descriptorInfo));
+      descriptorInfo = new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "rc:Design Package Diagram 20", 75);
+      this.AddActionInfo(new ActionInfo("$create_dependency_link_20", descriptorInfo));
       // Alignment registration comes from the base class. It takes the raw id array rather than an
       // ActionInfo.
       this.RegisterAlignmentActions(ActionProvider.ALIGNMENT_GROUP_IDS);
       // Partial layout and inner-substructure layout both alias ALIGNMENT_GROUP_IDS. The three
       // commands always apply to the same element set.
-      this.AddActionInfo((IActionInfo)new ActionInfo("$do_partial_layout", (ICollection)ActionProvider.PARTIAL_LAYOUT_GROUP_IDS, (ICollection)null));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$layout_inner_substructure", (ICollection)ActionProvider.INNER_LAYOUT_GROUP_IDS, (ICollection)null));
-      this.AddActionInfo((IActionInfo)new ActionInfo("$arrange_links", (ICollection)ActionProvider.ARRANGE_LINK_IDS, (ICollection)null));
+      this.AddActionInfo(new ActionInfo("$do_partial_layout", ActionProvider.PARTIAL_LAYOUT_GROUP_IDS, null));
+      this.AddActionInfo(new ActionInfo("$layout_inner_substructure", ActionProvider.INNER_LAYOUT_GROUP_IDS, null));
+      this.AddActionInfo(new ActionInfo("$arrange_links", ActionProvider.ARRANGE_LINK_IDS, null));
     }
     /// <summary>
     /// Creates a package (Namespace20) under the "uml20" profile. It is reachable from the context
@@ -179,21 +179,21 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
       // The third constructor argument is passed unchanged to the descriptor. The same value
       // recurs on every action that creates the same element kind.
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 165, 131141);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_package_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_package_20", ActionKind.NodeOriented, actionUIDescriptor);
       actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
       actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
       actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
-      actionInitializer.Diagrams.Add((object)"rc:Design Class Diagram 20");
-      actionInitializer.Diagrams.Add((object)"rc:Design Package Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:Design Class Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:Design Package Diagram 20");
-      actionInitializer.Subjects.Add((object)"Project");
-      actionInitializer.Subjects.Add((object)"rc:design:Namespace20");
+      actionInitializer.Diagrams.Add("rc:Design Class Diagram 20");
+      actionInitializer.Diagrams.Add("rc:Design Package Diagram 20");
+      actionInitializer.Subjects.Add("rc:Design Class Diagram 20");
+      actionInitializer.Subjects.Add("rc:Design Package Diagram 20");
+      actionInitializer.Subjects.Add("Project");
+      actionInitializer.Subjects.Add("rc:design:Namespace20");
       // The trailing true is passed to CreateUmlNodeAction the same way by every node action in
       // this provider. The slot and association-class actions use other action types and do not
       // take it.
       CreateUmlNodeAction createUmlNodeAction = new CreateUmlNodeAction(actionInitializer, "rc:design:Namespace20", "uml20", true);
-      return (IAction)createUmlNodeAction;
+      return createUmlNodeAction;
     }
     /// <summary>
     /// Menu-only class creation inside a selected package or the project, grouped under the class20
@@ -201,17 +201,17 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction CreateClassInPackageWithQueryAction() {
       ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.class20.elements", 135, 131148);
-      CreateUmlNodeAction action = new CreateUmlNodeAction(new AbstractAction.ActionInitializer("$create_class_20_in_package", ActionKind.NodeOriented, (IActionUIDescriptorEx)descriptor) { 
+      CreateUmlNodeAction action = new CreateUmlNodeAction(new AbstractAction.ActionInitializer("$create_class_20_in_package", ActionKind.NodeOriented, descriptor) { 
         UseAreas = {
           ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu,
           ActionUseArea.InMainMenu
         }, 
         Subjects = {
-          (object)"rc:design:Namespace20",
-          (object)"Project"
+          "rc:design:Namespace20",
+          "Project"
         }
       }, "rc:design:Class20", "uml20", true);
-      return (IAction)action;
+      return action;
     }
     /// <summary>
     /// Creates a class on an open diagram. Selecting a class or association class also qualifies as
@@ -219,23 +219,23 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction CreateClassWithQueryAction() {
       ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.basic.create_new", 135, 131148);
-      CreateUmlNodeAction action = new CreateUmlNodeAction(new AbstractAction.ActionInitializer("$create_class_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)descriptor) { 
+      CreateUmlNodeAction action = new CreateUmlNodeAction(new AbstractAction.ActionInitializer("$create_class_20", ActionKind.NodeOriented, descriptor) { 
         UseAreas = {
           ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu,
           ActionUseArea.InMainMenu
         }, 
         Diagrams = {
-          (object)"rc:Design Class Diagram 20",
-          (object)"rc:Design Package Diagram 20"
+          "rc:Design Class Diagram 20",
+          "rc:Design Package Diagram 20"
         }, 
         Subjects = {
-          (object)"rc:Design Class Diagram 20",
-          (object)"rc:Design Package Diagram 20",
-          (object)"rc:design:Class20",
-          (object)"rc:design:AssociationClass20"
+          "rc:Design Class Diagram 20",
+          "rc:Design Package Diagram 20",
+          "rc:design:Class20",
+          "rc:design:AssociationClass20"
         }
       }, "rc:design:Class20", "uml20", true);
-      return (IAction)action;
+      return action;
     }
     /// <summary>
     /// Toolbox class tool. It has the same subjects as the menu variant plus Namespace20, so it can
@@ -243,17 +243,17 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction CreateClassQuickAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 15, 131148);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_class_20_toolbox", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_class_20_toolbox", ActionKind.NodeOriented, actionUIDescriptor);
       actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
-      actionInitializer.Diagrams.Add((object)"rc:Design Class Diagram 20");
-      actionInitializer.Diagrams.Add((object)"rc:Design Package Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:Design Class Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:Design Package Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:design:Class20");
-      actionInitializer.Subjects.Add((object)"rc:design:AssociationClass20");
-      actionInitializer.Subjects.Add((object)"rc:design:Namespace20");
+      actionInitializer.Diagrams.Add("rc:Design Class Diagram 20");
+      actionInitializer.Diagrams.Add("rc:Design Package Diagram 20");
+      actionInitializer.Subjects.Add("rc:Design Class Diagram 20");
+      actionInitializer.Subjects.Add("rc:Design Package Diagram 20");
+      actionInitializer.Subjects.Add("rc:design:Class20");
+      actionInitializer.Subjects.Add("rc:design:AssociationClass20");
+      actionInitializer.Subjects.Add("rc:design:Namespace20");
       CreateUmlNodeAction action = new CreateUmlNodeAction(actionInitializer, "rc:design:Class20", "uml20", true);
-      return (IAction)action;
+      return action;
     }
     /// <summary>
     /// Interfaces go through CreateInterfaceAction, which takes no element id or profile arguments,
@@ -261,41 +261,41 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction CreateInterfaceInPackageWithQueryAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.class20.elements", 140, 196684);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_interface_20_in_package", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_interface_20_in_package", ActionKind.NodeOriented, actionUIDescriptor);
       actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
       actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
-      actionInitializer.Subjects.Add((object)"rc:design:Namespace20");
-      actionInitializer.Subjects.Add((object)"Project");
+      actionInitializer.Subjects.Add("rc:design:Namespace20");
+      actionInitializer.Subjects.Add("Project");
       CreateInterfaceAction createInterfaceAction = new CreateInterfaceAction(actionInitializer);
-      return (IAction)createInterfaceAction;
+      return createInterfaceAction;
     }
     private IAction CreateInterfaceWithQueryAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 140, 196684);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_interface_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_interface_20", ActionKind.NodeOriented, actionUIDescriptor);
       actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
       actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
-      actionInitializer.Diagrams.Add((object)"rc:Design Class Diagram 20");
-      actionInitializer.Diagrams.Add((object)"rc:Design Package Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:Design Class Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:Design Package Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:design:Class20");
-      actionInitializer.Subjects.Add((object)"rc:design:AssociationClass20");
+      actionInitializer.Diagrams.Add("rc:Design Class Diagram 20");
+      actionInitializer.Diagrams.Add("rc:Design Package Diagram 20");
+      actionInitializer.Subjects.Add("rc:Design Class Diagram 20");
+      actionInitializer.Subjects.Add("rc:Design Package Diagram 20");
+      actionInitializer.Subjects.Add("rc:design:Class20");
+      actionInitializer.Subjects.Add("rc:design:AssociationClass20");
       CreateInterfaceAction createInterfaceAction = new CreateInterfaceAction(actionInitializer);
-      return (IAction)createInterfaceAction;
+      return createInterfaceAction;
     }
     private IAction CreateInterfaceQuickAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 20, 196684);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_interface_20_toolbox", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_interface_20_toolbox", ActionKind.NodeOriented, actionUIDescriptor);
       actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
-      actionInitializer.Diagrams.Add((object)"rc:Design Class Diagram 20");
-      actionInitializer.Diagrams.Add((object)"rc:Design Package Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:Design Class Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:Design Package Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:design:Class20");
-      actionInitializer.Subjects.Add((object)"rc:design:AssociationClass20");
-      actionInitializer.Subjects.Add((object)"rc:design:Namespace20");
+      actionInitializer.Diagrams.Add("rc:Design Class Diagram 20");
+      actionInitializer.Diagrams.Add("rc:Design Package Diagram 20");
+      actionInitializer.Subjects.Add("rc:Design Class Diagram 20");
+      actionInitializer.Subjects.Add("rc:Design Package Diagram 20");
+      actionInitializer.Subjects.Add("rc:design:Class20");
+      actionInitializer.Subjects.Add("rc:design:AssociationClass20");
+      actionInitializer.Subjects.Add("rc:design:Namespace20");
       CreateInterfaceAction createInterfaceAction = new CreateInterfaceAction(actionInitializer);
-      return (IAction)createInterfaceAction;
+      return createInterfaceAction;
     }
     /// <summary>
     /// Attributes can be added to classes, interfaces, association classes and "DataType".
@@ -303,30 +303,30 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction CreateAttributeQuickAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 110, 131159);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_attribute_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_attribute_20", ActionKind.NodeOriented, actionUIDescriptor);
       actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
       actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
-      actionInitializer.Subjects.Add((object)"rc:design:Class20");
-      actionInitializer.Subjects.Add((object)"rc:design:Interface20");
-      actionInitializer.Subjects.Add((object)"DataType");
-      actionInitializer.Subjects.Add((object)"rc:design:AssociationClass20");
+      actionInitializer.Subjects.Add("rc:design:Class20");
+      actionInitializer.Subjects.Add("rc:design:Interface20");
+      actionInitializer.Subjects.Add("DataType");
+      actionInitializer.Subjects.Add("rc:design:AssociationClass20");
       CreateAttribute20Action createAttribute20Action = new CreateAttribute20Action(actionInitializer, "rc:design:Attribute20");
-      return (IAction)createAttribute20Action;
+      return createAttribute20Action;
     }
     /// <summary>
     /// Has the same subject set as the attribute action, but creates an Operation20 member.
     /// </summary>
     private IAction CreateOperationQuickAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 115, 131149);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_operation_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_operation_20", ActionKind.NodeOriented, actionUIDescriptor);
       actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
       actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
-      actionInitializer.Subjects.Add((object)"rc:design:Class20");
-      actionInitializer.Subjects.Add((object)"rc:design:Interface20");
-      actionInitializer.Subjects.Add((object)"DataType");
-      actionInitializer.Subjects.Add((object)"rc:design:AssociationClass20");
+      actionInitializer.Subjects.Add("rc:design:Class20");
+      actionInitializer.Subjects.Add("rc:design:Interface20");
+      actionInitializer.Subjects.Add("DataType");
+      actionInitializer.Subjects.Add("rc:design:AssociationClass20");
       CreateOperation20Action createOperation20Action = new CreateOperation20Action(actionInitializer, "rc:design:Operation20");
-      return (IAction)createOperation20Action;
+      return createOperation20Action;
     }
     /// <summary>
     /// Constructors reuse the operation action class with the Constructor20 id. They are offered
@@ -336,16 +336,16 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction CreateConstructorQuickAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 117);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_constructor_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
-      actionUIDescriptor.SetUIResourceText(ActionUIResource.ButtonText, (object)"text_create_constructor", this.ResProvider);
-      actionUIDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, (object)"text_create_constructor", this.ResProvider);
-      actionUIDescriptor.SetUIResourceText(ActionUIResource.Description, (object)"description_create_constructor", this.ResProvider);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_constructor_20", ActionKind.NodeOriented, actionUIDescriptor);
+      actionUIDescriptor.SetUIResourceText(ActionUIResource.ButtonText, "text_create_constructor", this.ResProvider);
+      actionUIDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_constructor", this.ResProvider);
+      actionUIDescriptor.SetUIResourceText(ActionUIResource.Description, "description_create_constructor", this.ResProvider);
       actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
       actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
-      actionInitializer.Subjects.Add((object)"rc:design:Class20");
-      actionInitializer.Subjects.Add((object)"rc:design:AssociationClass20");
+      actionInitializer.Subjects.Add("rc:design:Class20");
+      actionInitializer.Subjects.Add("rc:design:AssociationClass20");
       CreateOperation20Action createOperation20Action = new CreateOperation20Action(actionInitializer, "rc:design:Constructor20");
-      return (IAction)createOperation20Action;
+      return createOperation20Action;
     }
     /// <summary>
     /// Enumerations use the plain element id "Enumeration" with no "rc:design:" prefix. Every list
@@ -353,43 +353,43 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction CreateEnumerationWithQueryAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 150, 131150);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_enumeration_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_enumeration_20", ActionKind.NodeOriented, actionUIDescriptor);
       actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
       actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
-      actionInitializer.Diagrams.Add((object)"rc:Design Class Diagram 20");
-      actionInitializer.Diagrams.Add((object)"rc:Design Package Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:Design Class Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:Design Package Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:design:Class20");
-      actionInitializer.Subjects.Add((object)"rc:design:AssociationClass20");
-      actionInitializer.Subjects.Add((object)"rc:design:Interface20");
+      actionInitializer.Diagrams.Add("rc:Design Class Diagram 20");
+      actionInitializer.Diagrams.Add("rc:Design Package Diagram 20");
+      actionInitializer.Subjects.Add("rc:Design Class Diagram 20");
+      actionInitializer.Subjects.Add("rc:Design Package Diagram 20");
+      actionInitializer.Subjects.Add("rc:design:Class20");
+      actionInitializer.Subjects.Add("rc:design:AssociationClass20");
+      actionInitializer.Subjects.Add("rc:design:Interface20");
       CreateUmlNodeAction createUmlNodeAction = new CreateUmlNodeAction(actionInitializer, "Enumeration", "uml20", true);
-      return (IAction)createUmlNodeAction;
+      return createUmlNodeAction;
     }
     private IAction CreateEnumerationQuickAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 27, 131150);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_enumeration_20_toolbox", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_enumeration_20_toolbox", ActionKind.NodeOriented, actionUIDescriptor);
       actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
-      actionInitializer.Diagrams.Add((object)"rc:Design Class Diagram 20");
-      actionInitializer.Diagrams.Add((object)"rc:Design Package Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:Design Class Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:Design Package Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:design:Class20");
-      actionInitializer.Subjects.Add((object)"rc:design:AssociationClass20");
-      actionInitializer.Subjects.Add((object)"rc:design:Interface20");
-      actionInitializer.Subjects.Add((object)"rc:design:Namespace20");
+      actionInitializer.Diagrams.Add("rc:Design Class Diagram 20");
+      actionInitializer.Diagrams.Add("rc:Design Package Diagram 20");
+      actionInitializer.Subjects.Add("rc:Design Class Diagram 20");
+      actionInitializer.Subjects.Add("rc:Design Package Diagram 20");
+      actionInitializer.Subjects.Add("rc:design:Class20");
+      actionInitializer.Subjects.Add("rc:design:AssociationClass20");
+      actionInitializer.Subjects.Add("rc:design:Interface20");
+      actionInitializer.Subjects.Add("rc:design:Namespace20");
       CreateUmlNodeAction createUmlNodeAction = new CreateUmlNodeAction(actionInitializer, "Enumeration", "uml20", true);
-      return (IAction)createUmlNodeAction;
+      return createUmlNodeAction;
     }
     private IAction CreateEnumerationInPackageWithQueryAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.class20.elements", 150, 131150);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_enumeration_20_in_package", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_enumeration_20_in_package", ActionKind.NodeOriented, actionUIDescriptor);
       actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
       actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
-      actionInitializer.Subjects.Add((object)"rc:design:Namespace20");
-      actionInitializer.Subjects.Add((object)"Project");
+      actionInitializer.Subjects.Add("rc:design:Namespace20");
+      actionInitializer.Subjects.Add("Project");
       CreateUmlNodeAction createUmlNodeAction = new CreateUmlNodeAction(actionInitializer, "Enumeration", "uml20", true);
-      return (IAction)createUmlNodeAction;
+      return createUmlNodeAction;
     }
     /// <summary>
     /// Literals reuse the attribute action with the "EnumerationLiteral" id. They are offered only
@@ -397,60 +397,60 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction CreateEnumerationLiteralQuickAction() {
       ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.basic.create_new", 111, 131159);
-      AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_enumeration_literal_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)descriptor) { 
+      AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_enumeration_literal_20", ActionKind.NodeOriented, descriptor) { 
         UseAreas = {
           ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu,
           ActionUseArea.InMainMenu
         }, 
         Subjects = {
-          (object)"Enumeration"
+          "Enumeration"
         }
       };
       CreateAttribute20Action action = new CreateAttribute20Action(initializer, "EnumerationLiteral");
-      return (IAction)action;
+      return action;
     }
     /// <summary>
     /// Data types have no third descriptor argument, unlike class, interface and enumeration.
     /// </summary>
     private IAction CreateDataTypeWithQueryAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 153);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_datatype_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_datatype_20", ActionKind.NodeOriented, actionUIDescriptor);
       actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
       actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
-      actionInitializer.Diagrams.Add((object)"rc:Design Class Diagram 20");
-      actionInitializer.Diagrams.Add((object)"rc:Design Package Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:Design Class Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:Design Package Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:design:Class20");
-      actionInitializer.Subjects.Add((object)"rc:design:AssociationClass20");
-      actionInitializer.Subjects.Add((object)"rc:design:Interface20");
+      actionInitializer.Diagrams.Add("rc:Design Class Diagram 20");
+      actionInitializer.Diagrams.Add("rc:Design Package Diagram 20");
+      actionInitializer.Subjects.Add("rc:Design Class Diagram 20");
+      actionInitializer.Subjects.Add("rc:Design Package Diagram 20");
+      actionInitializer.Subjects.Add("rc:design:Class20");
+      actionInitializer.Subjects.Add("rc:design:AssociationClass20");
+      actionInitializer.Subjects.Add("rc:design:Interface20");
       CreateUmlNodeAction createUmlNodeAction = new CreateUmlNodeAction(actionInitializer, "DataType", "uml20", true);
-      return (IAction)createUmlNodeAction;
+      return createUmlNodeAction;
     }
     private IAction CreateDataTypeQuickAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 28);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_datatype_20_toolbox", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_datatype_20_toolbox", ActionKind.NodeOriented, actionUIDescriptor);
       actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
-      actionInitializer.Diagrams.Add((object)"rc:Design Class Diagram 20");
-      actionInitializer.Diagrams.Add((object)"rc:Design Package Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:Design Class Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:Design Package Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:design:Namespace20");
-      actionInitializer.Subjects.Add((object)"rc:design:Class20");
-      actionInitializer.Subjects.Add((object)"rc:design:AssociationClass20");
-      actionInitializer.Subjects.Add((object)"rc:design:Interface20");
+      actionInitializer.Diagrams.Add("rc:Design Class Diagram 20");
+      actionInitializer.Diagrams.Add("rc:Design Package Diagram 20");
+      actionInitializer.Subjects.Add("rc:Design Class Diagram 20");
+      actionInitializer.Subjects.Add("rc:Design Package Diagram 20");
+      actionInitializer.Subjects.Add("rc:design:Namespace20");
+      actionInitializer.Subjects.Add("rc:design:Class20");
+      actionInitializer.Subjects.Add("rc:design:AssociationClass20");
+      actionInitializer.Subjects.Add("rc:design:Interface20");
       CreateUmlNodeAction createUmlNodeAction = new CreateUmlNodeAction(actionInitializer, "DataType", "uml20", true);
-      return (IAction)createUmlNodeAction;
+      return createUmlNodeAction;
     }
     private IAction CreateDataTypeInPackageWithQueryAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.class20.elements", 153);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_datatype_20_in_package", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_datatype_20_in_package", ActionKind.NodeOriented, actionUIDescriptor);
       actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
       actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
-      actionInitializer.Subjects.Add((object)"rc:design:Namespace20");
-      actionInitializer.Subjects.Add((object)"Project");
+      actionInitializer.Subjects.Add("rc:design:Namespace20");
+      actionInitializer.Subjects.Add("Project");
       CreateUmlNodeAction createUmlNodeAction = new CreateUmlNodeAction(actionInitializer, "DataType", "uml20", true);
-      return (IAction)createUmlNodeAction;
+      return createUmlNodeAction;
     }
     /// <summary>
     /// Instance specifications are offered only on the diagrams themselves, not on classes. Their
@@ -458,37 +458,37 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction CreateInstanceSpecificationWithQueryAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 960);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_instance_specification_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_instance_specification_20", ActionKind.NodeOriented, actionUIDescriptor);
       actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
       actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
-      actionInitializer.Diagrams.Add((object)"rc:Design Class Diagram 20");
-      actionInitializer.Diagrams.Add((object)"rc:Design Package Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:Design Class Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:Design Package Diagram 20");
+      actionInitializer.Diagrams.Add("rc:Design Class Diagram 20");
+      actionInitializer.Diagrams.Add("rc:Design Package Diagram 20");
+      actionInitializer.Subjects.Add("rc:Design Class Diagram 20");
+      actionInitializer.Subjects.Add("rc:Design Package Diagram 20");
       CreateUmlNodeAction createUmlNodeAction = new CreateUmlNodeAction(actionInitializer, "InstanceSpecification20", "uml20", true);
-      return (IAction)createUmlNodeAction;
+      return createUmlNodeAction;
     }
     private IAction CreateInstanceSpecificationQuickAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 35);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_instance_specification_20_toolbox", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_instance_specification_20_toolbox", ActionKind.NodeOriented, actionUIDescriptor);
       actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
-      actionInitializer.Diagrams.Add((object)"rc:Design Class Diagram 20");
-      actionInitializer.Diagrams.Add((object)"rc:Design Package Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:Design Class Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:Design Package Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:design:Namespace20");
+      actionInitializer.Diagrams.Add("rc:Design Class Diagram 20");
+      actionInitializer.Diagrams.Add("rc:Design Package Diagram 20");
+      actionInitializer.Subjects.Add("rc:Design Class Diagram 20");
+      actionInitializer.Subjects.Add("rc:Design Package Diagram 20");
+      actionInitializer.Subjects.Add("rc:design:Namespace20");
       CreateUmlNodeAction createUmlNodeAction = new CreateUmlNodeAction(actionInitializer, "InstanceSpecification20", "uml20", true);
-      return (IAction)createUmlNodeAction;
+      return createUmlNodeAction;
     }
     private IAction CreateInstanceSpecificationInPackageWithQueryAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.class20.elements", 960);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_instance_specification_20_in_package", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_instance_specification_20_in_package", ActionKind.NodeOriented, actionUIDescriptor);
       actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
       actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
-      actionInitializer.Subjects.Add((object)"rc:design:Namespace20");
-      actionInitializer.Subjects.Add((object)"Project");
+      actionInitializer.Subjects.Add("rc:design:Namespace20");
+      actionInitializer.Subjects.Add("Project");
       CreateUmlNodeAction createUmlNodeAction = new CreateUmlNodeAction(actionInitializer, "InstanceSpecification20", "uml20", true);
-      return (IAction)createUmlNodeAction;
+      return createUmlNodeAction;
     }
     /// <summary>
     /// Slots are created with the base node action, without a profile argument. The only subject is
@@ -496,12 +496,12 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction CreateSlotAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 142);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_slot_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_slot_20", ActionKind.NodeOriented, actionUIDescriptor);
       actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
       actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
-      actionInitializer.Subjects.Add((object)"InstanceSpecification20");
+      actionInitializer.Subjects.Add("InstanceSpecification20");
       BaseCreateNodeAction createSlotAction = new BaseCreateNodeAction(actionInitializer, "Slot20");
-      return (IAction)createSlotAction;
+      return createSlotAction;
     }
     /// <summary>
     /// An association class is registered with three ids: the node, its link aspect and its
@@ -510,37 +510,37 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction CreateAssociationClassWithQueryAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 142);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_association_class_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_association_class_20", ActionKind.NodeOriented, actionUIDescriptor);
       actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
       actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
-      actionInitializer.Diagrams.Add((object)"rc:Design Class Diagram 20");
-      actionInitializer.Diagrams.Add((object)"rc:Design Package Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:Design Class Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:Design Package Diagram 20");
+      actionInitializer.Diagrams.Add("rc:Design Class Diagram 20");
+      actionInitializer.Diagrams.Add("rc:Design Package Diagram 20");
+      actionInitializer.Subjects.Add("rc:Design Class Diagram 20");
+      actionInitializer.Subjects.Add("rc:Design Package Diagram 20");
       CreateAssociationClassAction createAssociationClassAction = new CreateAssociationClassAction(actionInitializer, "rc:design:AssociationClass20", "rc:design:AssociationClassLinkAspect20", "rc:design:AssociationClassConnectorAspect20", "uml20");
-      return (IAction)createAssociationClassAction;
+      return createAssociationClassAction;
     }
     private IAction CreateAssociationClassQuickAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 25);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_association_class_20_toolbox", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_association_class_20_toolbox", ActionKind.NodeOriented, actionUIDescriptor);
       actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
-      actionInitializer.Diagrams.Add((object)"rc:Design Class Diagram 20");
-      actionInitializer.Diagrams.Add((object)"rc:Design Package Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:Design Class Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:Design Package Diagram 20");
-      actionInitializer.Subjects.Add((object)"rc:design:Namespace20");
+      actionInitializer.Diagrams.Add("rc:Design Class Diagram 20");
+      actionInitializer.Diagrams.Add("rc:Design Package Diagram 20");
+      actionInitializer.Subjects.Add("rc:Design Class Diagram 20");
+      actionInitializer.Subjects.Add("rc:Design Package Diagram 20");
+      actionInitializer.Subjects.Add("rc:design:Namespace20");
       CreateAssociationClassAction createAssociationClassAction = new CreateAssociationClassAction(actionInitializer, "rc:design:AssociationClass20", "rc:design:AssociationClassLinkAspect20", "rc:design:AssociationClassConnectorAspect20", "uml20");
-      return (IAction)createAssociationClassAction;
+      return createAssociationClassAction;
     }
     private IAction CreateAssociationClassInPackageWithQueryAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.class20.elements", 142);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_association_class_20_in_package", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_association_class_20_in_package", ActionKind.NodeOriented, actionUIDescriptor);
       actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
       actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
-      actionInitializer.Subjects.Add((object)"rc:design:Namespace20");
-      actionInitializer.Subjects.Add((object)"Project");
+      actionInitializer.Subjects.Add("rc:design:Namespace20");
+      actionInitializer.Subjects.Add("Project");
       CreateAssociationClassAction createAssociationClassAction = new CreateAssociationClassAction(actionInitializer, "rc:design:AssociationClass20", "rc:design:AssociationClassLinkAspect20", "rc:design:AssociationClassConnectorAspect20", "uml20");
-      return (IAction)createAssociationClassAction;
+      return createAssociationClassAction;
     }
     /// <summary>
     /// This is a Linking action, not a Normal one. It is toolbox-only and creates a link of type
@@ -548,12 +548,12 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction CreateAssociationEndQuickAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$create", 70);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_association_end_20", ActionKind.LinkOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_association_end_20", ActionKind.LinkOriented, actionUIDescriptor);
       actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
-      actionInitializer.Diagrams.Add((object)"rc:Design Class Diagram 20");
-      actionInitializer.Diagrams.Add((object)"rc:Design Package Diagram 20");
+      actionInitializer.Diagrams.Add("rc:Design Class Diagram 20");
+      actionInitializer.Diagrams.Add("rc:Design Package Diagram 20");
       BaseCreateLinkAction createAssociationEndAction = new BaseCreateLinkAction(actionInitializer, "rc:design:association_end_20");
-      return (IAction)createAssociationEndAction;
+      return createAssociationEndAction;
     }
     /// <summary>
     /// A tool bar link action of the 2.0 diagrams: a link of the metaclass between the two elements
@@ -561,9 +561,9 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction CreateLinkAction(string id, int priority, string metaclass) {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", priority);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer(id, ActionKind.LinkOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer(id, ActionKind.LinkOriented, actionUIDescriptor);
       actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
-      return (IAction)new BaseCreateLinkAction(actionInitializer, metaclass);
+      return new BaseCreateLinkAction(actionInitializer, metaclass);
     }
     /// <summary>
     /// Shown on the frame toolbar as well as the menus. It creates a class diagram under a package,
@@ -571,15 +571,15 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction CreateClassDiagramAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_other_diagram", 50);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_class_diagram_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_class_diagram_20", ActionKind.NodeOriented, actionUIDescriptor);
       actionInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
       actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
       actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
-      actionInitializer.Subjects.Add((object)"rc:design:Namespace20");
-      actionInitializer.Subjects.Add((object)"rc:Design Package Diagram 20");
-      actionInitializer.Subjects.Add((object)"Project");
+      actionInitializer.Subjects.Add("rc:design:Namespace20");
+      actionInitializer.Subjects.Add("rc:Design Package Diagram 20");
+      actionInitializer.Subjects.Add("Project");
       CreateUml20DiagramAction createUml20DiagramAction = new CreateUml20DiagramAction(actionInitializer, "rc:Design Class Diagram 20");
-      return (IAction)createUml20DiagramAction;
+      return createUml20DiagramAction;
     }
     /// <summary>
     /// Uses the 1.x attribute action from the UMLDiagrams1x namespace, with the 2.0 attribute id.
@@ -587,11 +587,11 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction CreatePropertyAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 200);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_property_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$create_property_20", ActionKind.NodeOriented, actionUIDescriptor);
       actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
       actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
       UMLDiagrams1x.DiagramClass.Actions.CreateAttributeAction createPropertyAction = new UMLDiagrams1x.DiagramClass.Actions.CreateAttributeAction(actionInitializer, "rc:design:Attribute20");
-      return (IAction)createPropertyAction;
+      return createPropertyAction;
     }
     /// <summary>
     /// The "insert" actions are offered when an existing member is selected, not the owning
@@ -600,25 +600,25 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction AddOperationQuickAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.insert", 1, 131149);
-      actionUIDescriptor.SetUIResourceText(ActionUIResource.ButtonText, (object)"text_add_operation", this.ResProvider);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$add_operation_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionUIDescriptor.SetUIResourceText(ActionUIResource.ButtonText, "text_add_operation", this.ResProvider);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$add_operation_20", ActionKind.NodeOriented, actionUIDescriptor);
       actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
       actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
-      actionInitializer.Subjects.Add((object)"rc:design:Operation20");
-      actionInitializer.Subjects.Add((object)"rc:design:Attribute20");
-      actionInitializer.Subjects.Add((object)"rc:design:Constructor20");
+      actionInitializer.Subjects.Add("rc:design:Operation20");
+      actionInitializer.Subjects.Add("rc:design:Attribute20");
+      actionInitializer.Subjects.Add("rc:design:Constructor20");
       BaseCreateMemberAction addOperationAction = new BaseCreateMemberAction(actionInitializer, "rc:design:Operation20");
-      return (IAction)addOperationAction;
+      return addOperationAction;
     }
     private IAction AddConstructorQuickAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.insert", 2, 45);
-      actionUIDescriptor.SetUIResourceText(ActionUIResource.ButtonText, (object)"text_add_constructor", this.ResProvider);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$add_constructor_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionUIDescriptor.SetUIResourceText(ActionUIResource.ButtonText, "text_add_constructor", this.ResProvider);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$add_constructor_20", ActionKind.NodeOriented, actionUIDescriptor);
       actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
       actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
-      actionInitializer.Subjects.Add((object)"rc:design:Constructor20");
+      actionInitializer.Subjects.Add("rc:design:Constructor20");
       BaseCreateMemberAction addConstructorAction = new BaseCreateMemberAction(actionInitializer, "rc:design:Constructor20");
-      return (IAction)addConstructorAction;
+      return addConstructorAction;
     }
     /// <summary>
     /// Insertion uses InsertAttributeAction, while the other insert entries use
@@ -626,42 +626,42 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Actions {
     /// </summary>
     private IAction AddPropertyQuickAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.insert", 3, 131159);
-      actionUIDescriptor.SetUIResourceText(ActionUIResource.ButtonText, (object)"text_add_attribute", this.ResProvider);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$add_attribute_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionUIDescriptor.SetUIResourceText(ActionUIResource.ButtonText, "text_add_attribute", this.ResProvider);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$add_attribute_20", ActionKind.NodeOriented, actionUIDescriptor);
       actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
       actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
-      actionInitializer.Subjects.Add((object)"rc:design:Attribute20");
-      actionInitializer.Subjects.Add((object)"rc:design:Operation20");
-      actionInitializer.Subjects.Add((object)"rc:design:Constructor20");
+      actionInitializer.Subjects.Add("rc:design:Attribute20");
+      actionInitializer.Subjects.Add("rc:design:Operation20");
+      actionInitializer.Subjects.Add("rc:design:Constructor20");
       InsertAttributeAction addPropertyAction = new InsertAttributeAction(actionInitializer, "rc:design:Attribute20");
-      return (IAction)addPropertyAction;
+      return addPropertyAction;
     }
     /// <summary>
     /// Although its subjects are members, this entry creates a Class20 through the member action.
     /// </summary>
     private IAction AddClassQuickAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.insert", 3, 131148);
-      actionUIDescriptor.SetUIResourceText(ActionUIResource.ButtonText, (object)"text_add_class", this.ResProvider);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$add_class_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionUIDescriptor.SetUIResourceText(ActionUIResource.ButtonText, "text_add_class", this.ResProvider);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$add_class_20", ActionKind.NodeOriented, actionUIDescriptor);
       actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
       actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
-      actionInitializer.Subjects.Add((object)"rc:design:Attribute20");
-      actionInitializer.Subjects.Add((object)"rc:design:Operation20");
-      actionInitializer.Subjects.Add((object)"rc:design:Constructor20");
+      actionInitializer.Subjects.Add("rc:design:Attribute20");
+      actionInitializer.Subjects.Add("rc:design:Operation20");
+      actionInitializer.Subjects.Add("rc:design:Constructor20");
       BaseCreateMemberAction addClassAction = new BaseCreateMemberAction(actionInitializer, "rc:design:Class20");
-      return (IAction)addClassAction;
+      return addClassAction;
     }
     private IAction AddInterfaceQuickAction() {
       ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.insert", 3, 196684);
-      actionUIDescriptor.SetUIResourceText(ActionUIResource.ButtonText, (object)"text_add_interface", this.ResProvider);
-      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$add_interface_20", ActionKind.NodeOriented, (IActionUIDescriptorEx)actionUIDescriptor);
+      actionUIDescriptor.SetUIResourceText(ActionUIResource.ButtonText, "text_add_interface", this.ResProvider);
+      AbstractAction.ActionInitializer actionInitializer = new AbstractAction.ActionInitializer("$add_interface_20", ActionKind.NodeOriented, actionUIDescriptor);
       actionInitializer.UseAreas.Add(ActionUseArea.InMainMenu);
       actionInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
-      actionInitializer.Subjects.Add((object)"rc:design:Attribute20");
-      actionInitializer.Subjects.Add((object)"rc:design:Operation20");
-      actionInitializer.Subjects.Add((object)"rc:design:Constructor20");
+      actionInitializer.Subjects.Add("rc:design:Attribute20");
+      actionInitializer.Subjects.Add("rc:design:Operation20");
+      actionInitializer.Subjects.Add("rc:design:Constructor20");
       BaseCreateMemberAction addInterfaceAction = new BaseCreateMemberAction(actionInitializer, "rc:design:Interface20");
-      return (IAction)addInterfaceAction;
+      return addInterfaceAction;
     }
     /// <summary>
     /// Cut covers the node and member kinds and the class diagram, but no link kinds. The package
