@@ -45,17 +45,17 @@ namespace com.tormera.modules.impl.nlayout
 		
 		private void  appedReshapeInfo(com.tormera.modules.nlayout.graph.InfoStore reshapes, com.tormera.modules.nlayout.graph.GraphSubset changedSubgraph)
 		{
-			LoggingCenter.appendToBuffer((Object) "init", (Object) LoggingCenter.getPoints(), logBuffer);
-			LoggingCenter.appendToBuffer((Object) "<-- reshaped elements = ", (Object) reshapes, logBuffer);
+			LoggingCenter.appendToBuffer("init", LoggingCenter.getPoints(), logBuffer);
+			LoggingCenter.appendToBuffer("<-- reshaped elements = ", reshapes, logBuffer);
 			
 			GraphUtil gu = LayoutAccess.getUtilManager().getGraphUtil();
 			
 			// Work on a sorted copy, because entries are removed from the store inside the loop.
 			java.util.List vertInfos = createList();
 			CollectionUtil.appendToList(vertInfos, reshapes.vertexInfos());
-			LoggingCenter.appendToBuffer((Object) "unsorted vert infos: ", (Object) ((logBuffer != null)?CollectionUtil.printList(vertInfos, ObjectPrinter.IdedElementPrinter.getPrinter()):""), logBuffer);
+			LoggingCenter.appendToBuffer("unsorted vert infos: ", ((logBuffer != null)?CollectionUtil.printList(vertInfos, ObjectPrinter.IdedElementPrinter.getPrinter()):""), logBuffer);
 			gu.orderVertices(vertInfos, true);
-			LoggingCenter.appendToBuffer((Object) "->sorted vert infos: ", (Object) ((logBuffer != null)?CollectionUtil.printList(vertInfos, ObjectPrinter.IdedElementPrinter.getPrinter()):""), logBuffer);
+			LoggingCenter.appendToBuffer("->sorted vert infos: ", ((logBuffer != null)?CollectionUtil.printList(vertInfos, ObjectPrinter.IdedElementPrinter.getPrinter()):""), logBuffer);
 			java.awt.Point parallelTranslVector = (java.awt.Point) om.getObject(java.lang.Class.FromType(typeof(java.awt.Point)), localOMCash);
 			VertexUtil vu = VertexUtil.getVertexUtil();
 			for (int i = 0; i < vertInfos.size(); i++)
@@ -91,10 +91,10 @@ namespace com.tormera.modules.impl.nlayout
 					bool posIsValid = vertInfo.positionIsValid();
 					bool shapeIsCorrect = !changedShape(vert.getDescriptor(), vertInfo);
 					bool overlapsOthers = vertInfoOverlapsOthers(id);
-					LoggingCenter.appendToBuffer((Object) "\tvert id = ", (Object) id, logBuffer);
-					LoggingCenter.appendToBuffer((Object) ("is valid = " + posIsValid.ToString().ToLowerInvariant()), logBuffer);
-					LoggingCenter.appendToBuffer((Object) ("shape is correct = " + shapeIsCorrect.ToString().ToLowerInvariant()), logBuffer);
-					LoggingCenter.appendToBuffer((Object) ("avoid overlapping  = " + overlapsOthers.ToString().ToLowerInvariant()), logBuffer);
+					LoggingCenter.appendToBuffer("\tvert id = ", id, logBuffer);
+					LoggingCenter.appendToBuffer(("is valid = " + posIsValid.ToString().ToLowerInvariant()), logBuffer);
+					LoggingCenter.appendToBuffer(("shape is correct = " + shapeIsCorrect.ToString().ToLowerInvariant()), logBuffer);
+					LoggingCenter.appendToBuffer(("avoid overlapping  = " + overlapsOthers.ToString().ToLowerInvariant()), logBuffer);
 					
 					// An invalid position is still accepted when the vertex moves by the same
 					// vector as a translation set that already holds its parent. This too depends
@@ -122,14 +122,14 @@ namespace com.tormera.modules.impl.nlayout
 							parallelTranslVector.move(xCDiff, yCDiff);
 							java.util.Map s = scanParallelTranslSets(parallelTranslVector);
 							s.put(vert.getId(), vert);
-							LoggingCenter.appendToBuffer((Object) "--> p t with vector", (Object) parallelTranslVector, logBuffer);
+							LoggingCenter.appendToBuffer("--> p t with vector", parallelTranslVector, logBuffer);
 						}
 						else
 						{
 							// A request with no change is dropped from the request store. This is
 							// safe because the loop walks the copied list, not the store.
 							reshapes.removeVertexInfo(id);
-							LoggingCenter.appendToBuffer((Object) "--> removed", logBuffer);
+							LoggingCenter.appendToBuffer("--> removed", logBuffer);
 						}
 					}
 					else
@@ -140,11 +140,11 @@ namespace com.tormera.modules.impl.nlayout
 						if (posIsValid)
 						{
 							addAsDirectReshape(vertInfo);
-							LoggingCenter.appendToBuffer((Object) "--> add to direct reshape ", logBuffer);
+							LoggingCenter.appendToBuffer("--> add to direct reshape ", logBuffer);
 						}
 						else
 						{
-							LoggingCenter.appendToBuffer((Object) "--> add to delayed reshape ", logBuffer);
+							LoggingCenter.appendToBuffer("--> add to delayed reshape ", logBuffer);
 							if (delayedReshapesBuffer == null)
 							{
 								delayedReshapesBuffer = createList();
@@ -295,7 +295,7 @@ namespace com.tormera.modules.impl.nlayout
 				edgeIds.add(eInfo.getId());
 			}
 			
-			LoggingCenter.appendToBuffer((Object) "[init result]: edge ids to ignore ", (Object) edgeIds, logBuffer);
+			LoggingCenter.appendToBuffer("[init result]: edge ids to ignore ", edgeIds, logBuffer);
 		}
 		
 		private bool correctAffixedState(Vertex.Info vertInfo, Vertex vert)
@@ -389,7 +389,7 @@ namespace com.tormera.modules.impl.nlayout
 			for (int i = 0; i < idsList.size(); i++)
 			{
 				Vertex.Info info = (Vertex.Info) idsList.get(i);
-				if (((object) info.getId()).Equals(id))
+				if ((info.getId()).Equals(id))
 				{
 					return true;
 				}
@@ -446,21 +446,21 @@ namespace com.tormera.modules.impl.nlayout
 			// Then the delayed reshapes, whose validity depended on that movement, and their own
 			// translations. Edges come last, once all vertex positions are final.
 			logBuffer = LoggingCenter.createBuffer(LoggingCenter.getInteractiveLogger(), 0);
-			LoggingCenter.appendToBuffer((Object) LoggingCenter.getStartSimbol(), (Object) "multiple reshape", logBuffer);
-			LoggingCenter.appendToBuffer((Object) LoggingCenter.getStartSimbol(), logBuffer);
+			LoggingCenter.appendToBuffer(LoggingCenter.getStartSimbol(), "multiple reshape", logBuffer);
+			LoggingCenter.appendToBuffer(LoggingCenter.getStartSimbol(), logBuffer);
 			try
 			{
 				com.tormera.modules.nlayout.graph.GraphSubset changedSubgraph = (com.tormera.modules.nlayout.graph.GraphSubset) om.getObject(java.lang.Class.FromType(typeof(com.tormera.modules.impl.nlayout.graph.GraphSubsetImpl)), localOMCash);
 				appedReshapeInfo(request, changedSubgraph);
-				LoggingCenter.appendToBuffer((Object) "strict reshaping", (Object) LoggingCenter.getPoints(), logBuffer);
+				LoggingCenter.appendToBuffer("strict reshaping", LoggingCenter.getPoints(), logBuffer);
 				strictRishapeVertices(strictReshapesBaseBuffer, changedSubgraph);
-				LoggingCenter.appendToBuffer((Object) "strict p.translation", (Object) LoggingCenter.getPoints(), logBuffer);
+				LoggingCenter.appendToBuffer("strict p.translation", LoggingCenter.getPoints(), logBuffer);
 				correctSAFFirst(changedSubgraph);
-				LoggingCenter.appendToBuffer((Object) "delayed reshaping", (Object) LoggingCenter.getPoints(), logBuffer);
+				LoggingCenter.appendToBuffer("delayed reshaping", LoggingCenter.getPoints(), logBuffer);
 				strictRishapeVertices(delayedReshapesBuffer, changedSubgraph);
-				LoggingCenter.appendToBuffer((Object) "delayed p.translation", (Object) LoggingCenter.getPoints(), logBuffer);
+				LoggingCenter.appendToBuffer("delayed p.translation", LoggingCenter.getPoints(), logBuffer);
 				correctSAFFirst(changedSubgraph);
-				LoggingCenter.appendToBuffer((Object) "\nedge reshaping", (Object) LoggingCenter.getPoints(), logBuffer);
+				LoggingCenter.appendToBuffer("\nedge reshaping", LoggingCenter.getPoints(), logBuffer);
 				reshapeEdges(changedSubgraph);
 				// On an exception, tabularResponse stays as it was before this call.
 				tabularResponse = new com.tormera.modules.impl.nlayout.graph.InfoStoreImpl();
@@ -468,8 +468,8 @@ namespace com.tormera.modules.impl.nlayout
 			}
 			finally
 			{
-				LoggingCenter.appendToBuffer((Object) "---> Respone = ", (Object) tabularResponse, logBuffer);
-				LoggingCenter.appendToBuffer((Object) LoggingCenter.getEndSymbol(), logBuffer);
+				LoggingCenter.appendToBuffer("---> Respone = ", tabularResponse, logBuffer);
+				LoggingCenter.appendToBuffer(LoggingCenter.getEndSymbol(), logBuffer);
 				LoggingCenter.getInteractiveLogger().log(0, LoggingCenter.clearBuffer(logBuffer));
 				destroy();
 			}
@@ -481,9 +481,9 @@ namespace com.tormera.modules.impl.nlayout
 			{
 				return ;
 			}
-			LoggingCenter.appendToBuffer((Object) "unsorted edges : ", (Object) ((logBuffer != null)?CollectionUtil.printList(edgeReshapeBuffer, ObjectPrinter.IdedElementPrinter.getPrinter()):""), logBuffer);
+			LoggingCenter.appendToBuffer("unsorted edges : ", ((logBuffer != null)?CollectionUtil.printList(edgeReshapeBuffer, ObjectPrinter.IdedElementPrinter.getPrinter()):""), logBuffer);
 			LayoutAccess.getUtilManager().getGraphUtil().orderEdges(edgeReshapeBuffer, true);
-			LoggingCenter.appendToBuffer((Object) "=>sorted edges : ", (Object) ((logBuffer != null)?CollectionUtil.printList(edgeReshapeBuffer, ObjectPrinter.IdedElementPrinter.getPrinter()):""), logBuffer);
+			LoggingCenter.appendToBuffer("=>sorted edges : ", ((logBuffer != null)?CollectionUtil.printList(edgeReshapeBuffer, ObjectPrinter.IdedElementPrinter.getPrinter()):""), logBuffer);
 			EdgeHelper edgeHelper = HelperService.getEdgeHelper();
 			
 			MutableBoolean shouldUpdate = (MutableBoolean)(om.getObject(java.lang.Class.FromType(typeof(MutableBoolean)), localOMCash));
@@ -502,13 +502,13 @@ namespace com.tormera.modules.impl.nlayout
 				// count changed and no full update will place them anyway.
 				int delegatedLabels = correctedEdge.getLabels() != null?(correctedEdge.getLabels().size()):0;
 				
-				LoggingCenter.appendToBuffer((Object) "\n cur info = ", (Object) anEdgeInfo, logBuffer);
+				LoggingCenter.appendToBuffer("\n cur info = ", anEdgeInfo, logBuffer);
 				shouldUpdate.setValue(false);
 				
 				correctedEdge = edgeHelper.scanEdgeLocationParametersFromInfo(graph, anEdgeInfo, (reshapeInstructions != null)?((ReshapeInstructions.Edge) reshapeInstructions.get(anEdgeInfo.getId())):null, shouldUpdate);
 				
-				LoggingCenter.appendToBuffer((Object) "edge [scanned]= ", (Object) correctedEdge, logBuffer);
-				LoggingCenter.appendToBuffer((Object) "should cause update : ", (Object) shouldUpdate, logBuffer);
+				LoggingCenter.appendToBuffer("edge [scanned]= ", correctedEdge, logBuffer);
+				LoggingCenter.appendToBuffer("should cause update : ", shouldUpdate, logBuffer);
 				int actLabels = correctedEdge.getLabels() != null?(correctedEdge.getLabels().size()):0;
 				
 				edgeHelper.validateEdge(correctedEdge, shouldUpdate);
@@ -516,7 +516,7 @@ namespace com.tormera.modules.impl.nlayout
 				{
 					correctedEdge.positionLabels();
 				}
-				LoggingCenter.appendToBuffer((Object) "validated edge = ", (Object) correctedEdge, logBuffer);
+				LoggingCenter.appendToBuffer("validated edge = ", correctedEdge, logBuffer);
 				// An edge that needs an update cascades to what depends on it. Other edges are
 				// only recorded as changed.
 				if (shouldUpdate.getValue())
@@ -547,14 +547,14 @@ namespace com.tormera.modules.impl.nlayout
 				
 				java.util.Map correspondingSet = (java.util.Map) parallelTranslSets.get(i);
 				java.awt.Point translationVector = (java.awt.Point) parallelTranslVectors.get(i);
-				LoggingCenter.appendToBuffer((Object) "movement = ", (Object) translationVector, logBuffer);
-				LoggingCenter.appendToBuffer((Object) "elements to be moved : ", (Object) ((logBuffer != null)?CollectionUtil.printIterator(correspondingSet.values().iterator(), null):null), logBuffer);
+				LoggingCenter.appendToBuffer("movement = ", translationVector, logBuffer);
+				LoggingCenter.appendToBuffer("elements to be moved : ", ((logBuffer != null)?CollectionUtil.printIterator(correspondingSet.values().iterator(), null):null), logBuffer);
 				gu.applyParallelTranslation(correspondingSet.values().iterator(), translationVector.x, translationVector.y);
 				
 				// Cascades skip edgeIds, which hold the edges already moved with their sets.
 				com.tormera.modules.impl.nlayout.graph.CascadeUpdater.update(correspondingSet.values().iterator(), edgeIds, changedSubgraph);
 				
-				LoggingCenter.appendToBuffer((Object) "constrainted's validation ", (Object) LoggingCenter.getPoints(), logBuffer);
+				LoggingCenter.appendToBuffer("constrainted's validation ", LoggingCenter.getPoints(), logBuffer);
 				java.util.Iterator vals = correspondingSet.values().iterator();
 				
 				while (vals.hasNext())
@@ -579,7 +579,7 @@ namespace com.tormera.modules.impl.nlayout
 					int oldX = correctedVertex.getDescriptor().getX();
 					int oldY = correctedVertex.getDescriptor().getY();
 					
-					LoggingCenter.appendToBuffer((Object) " vert id = ", (Object) correctedVertex.getId(), logBuffer);
+					LoggingCenter.appendToBuffer(" vert id = ", correctedVertex.getId(), logBuffer);
 					pu.positionSideAffixedVertex(correctedVertex, graph, false, changedSubgraph);
 					
 					// A further cascade is only needed when the side-affixed vertex actually had
@@ -589,7 +589,7 @@ namespace com.tormera.modules.impl.nlayout
 						com.tormera.modules.impl.nlayout.graph.CascadeUpdater.update(correctedVertex, null, changedSubgraph);
 					}
 					
-					LoggingCenter.appendToBuffer((Object) ("(" + oldX + "," + oldY + ") -> (" + correctedVertex.getDescriptor().getX() + "," + correctedVertex.getDescriptor().getY() + ")"), logBuffer);
+					LoggingCenter.appendToBuffer(("(" + oldX + "," + oldY + ") -> (" + correctedVertex.getDescriptor().getX() + "," + correctedVertex.getDescriptor().getY() + ")"), logBuffer);
 				}
 			}
 			
@@ -615,7 +615,7 @@ namespace com.tormera.modules.impl.nlayout
 			for (int i = 0; i < vertexInfos.size(); i++)
 			{
 				Vertex.Info vertexInfo = (Vertex.Info) vertexInfos.get(i);
-				LoggingCenter.appendToBuffer((Object) "vertex id = ", (Object) vertexInfo.getId(), logBuffer);
+				LoggingCenter.appendToBuffer("vertex id = ", vertexInfo.getId(), logBuffer);
 				
 				Vertex toCorrect = graph.getVertex(vertexInfo.getId());
 				
@@ -634,7 +634,7 @@ namespace com.tormera.modules.impl.nlayout
 					parentSALastMovementVectors.add(saChild.getPositionTo((java.awt.Point) om.getObject(java.lang.Class.FromType(typeof(java.awt.Point)), localOMCash)));
 				}
 				
-				LoggingCenter.appendToBuffer((Object) "[sa-children]:", (Object) ((logBuffer != null)?CollectionUtil.printList(parentSAChildren, ObjectPrinter.IdedElementPrinter.getPrinter()):null), logBuffer);
+				LoggingCenter.appendToBuffer("[sa-children]:", ((logBuffer != null)?CollectionUtil.printList(parentSAChildren, ObjectPrinter.IdedElementPrinter.getPrinter()):null), logBuffer);
 				
 				// The old bounds must be read before the request is applied. Loop refitting,
 				// stretching and the rigid-edge moves all measure from them.
@@ -689,8 +689,8 @@ namespace com.tormera.modules.impl.nlayout
 						continue;
 					}
 					
-					LoggingCenter.appendToBuffer((Object) "[sa-rigid group]", (Object) ((logBuffer != null)?CollectionUtil.printIterator(saRigidGroup.values().iterator(), ObjectPrinter.IdedElementPrinter.getPrinter()):null), logBuffer);
-					LoggingCenter.appendToBuffer((Object) "[move vertex for sa-rigid group]", (Object) moveVect, logBuffer);
+					LoggingCenter.appendToBuffer("[sa-rigid group]", ((logBuffer != null)?CollectionUtil.printIterator(saRigidGroup.values().iterator(), ObjectPrinter.IdedElementPrinter.getPrinter()):null), logBuffer);
+					LoggingCenter.appendToBuffer("[move vertex for sa-rigid group]", moveVect, logBuffer);
 					
 					java.util.Map parallelSet = scanParallelTranslSets(moveVect);
 					parallelSet.putAll(saRigidGroup);
@@ -707,7 +707,7 @@ namespace com.tormera.modules.impl.nlayout
 				java.awt.Point nearestCornerP = (java.awt.Point) om.getObject(java.lang.Class.FromType(typeof(java.awt.Point)), localOMCash);
 				nearestCornerP.move(newPBounds.x + afterCBound.width - oldBounds.width, newPBounds.y + afterCBound.height - oldBounds.height);
 				
-				LoggingCenter.appendToBuffer((Object) "[native rigids]", (Object) LoggingCenter.getPoints(), logBuffer);
+				LoggingCenter.appendToBuffer("[native rigids]", LoggingCenter.getPoints(), logBuffer);
 				
 				java.awt.Point retMovVector = (java.awt.Point) om.getObject(java.lang.Class.FromType(typeof(java.awt.Point)), localOMCash);
 				
@@ -723,11 +723,11 @@ namespace com.tormera.modules.impl.nlayout
 						continue;
 					}
 					
-					LoggingCenter.appendToBuffer((Object) "\nedge id = ", (Object) anEdge.getId(), logBuffer);
+					LoggingCenter.appendToBuffer("\nedge id = ", anEdge.getId(), logBuffer);
 					
 					java.awt.Point attachment = !startVertEdge?anEdge.getBody().getEndAttach():anEdge.getBody().getStartAttach();
 					
-					LoggingCenter.appendToBuffer((Object) "attach = ", (Object) attachment, logBuffer);
+					LoggingCenter.appendToBuffer("attach = ", attachment, logBuffer);
 					if (attachment == null)
 					{
 						continue;
@@ -740,7 +740,7 @@ namespace com.tormera.modules.impl.nlayout
 					{
 						nexPointsSide = 18;
 					}
-					LoggingCenter.appendToBuffer((Object) "side = ", (Object) BoxInfo.getSideName(nexPointsSide), logBuffer);
+					LoggingCenter.appendToBuffer("side = ", BoxInfo.getSideName(nexPointsSide), logBuffer);
 					
 					bool coordinateIndex = BoxInfo.getSideConstantCoordinate(nexPointsSide);
 					retMovVector.move(0, 0);
@@ -751,10 +751,10 @@ namespace com.tormera.modules.impl.nlayout
 					BoxInfo.setPointCoordinate(retMovVector, b, coordinateIndex);
 					LineSegment affxLinePart = BoxInfo.getSideLineTo(afterCBound, nexPointsSide, (LineSegment) om.getObject(java.lang.Class.FromType(typeof(LineSegment)), localOMCash));
 					int p = BoxInfo.getPointCoordinate(attachment, !coordinateIndex);
-					int betweenInt = Utilities.floatToInt(Math.Max(Math.Min((float) p, affxLinePart.getMax()), affxLinePart.getMin()));
+					int betweenInt = Utilities.floatToInt(Math.Max(Math.Min(p, affxLinePart.getMax()), affxLinePart.getMin()));
 					BoxInfo.setPointCoordinate(retMovVector, betweenInt - p, !coordinateIndex);
 					
-					LoggingCenter.appendToBuffer((Object) "move vector  = ", (Object) retMovVector, logBuffer);
+					LoggingCenter.appendToBuffer("move vector  = ", retMovVector, logBuffer);
 					// A zero vector would only add empty work to the translation sets.
 					if (retMovVector.x == 0 && retMovVector.y == 0)
 					{

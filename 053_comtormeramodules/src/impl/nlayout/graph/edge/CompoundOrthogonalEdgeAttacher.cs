@@ -212,7 +212,7 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
 			
 			// rotPoint is the common minimum corner of both boxes, taken before any transform.
 			// rotate and mirror both use it as their pivot.
-			rotPoint = getPointFromOM((int) System.Math.Min(myStartApproximation.x, myEndApproximation.x), (int) System.Math.Min(myStartApproximation.y, myEndApproximation.y));
+			rotPoint = getPointFromOM(System.Math.Min(myStartApproximation.x, myEndApproximation.x), System.Math.Min(myStartApproximation.y, myEndApproximation.y));
 			LoggingCenter.appendToBuffer(".. turnPoint = ", rotPoint, myLog);
 			
 			// If neither projection overlaps, the boxes sit diagonally to each other, and the

@@ -32,7 +32,7 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
       ObjectManager objectManager = LayoutAccess.getUtilManager().getObjectManager();
       if (objectManager.classIsGuarded(Class.FromType(typeof (SimpleOrthogonalAttacher.LineDetails))))
         return;
-      objectManager.registerGuardian((ObjectManager.Guardian) SimpleOrthogonalAttacher.LineDetails.GUARDIAN, Class.FromType(typeof (SimpleOrthogonalAttacher.LineDetails)));
+      objectManager.registerGuardian(SimpleOrthogonalAttacher.LineDetails.GUARDIAN, Class.FromType(typeof (SimpleOrthogonalAttacher.LineDetails)));
     }
 
     /// <summary>
@@ -44,7 +44,7 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
       SimpleOrthogonalAttacher orthogonalAttacher = this;
       if (edge == null)
         return;
-      List list1 = (List) null;
+      List list1 = null;
       if (false == edge.isSemi())
       {
         EdgesUtil.getEdgeAttacher(true).attach(edge);
@@ -71,9 +71,9 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
       List list2 = orthogonalAttacher.calculateOrthogonalBodyStruct(edge, edgeSegmentLine, lineDetails);
       // The boxes and line details go back to the pool before the null check, so they are returned
       // on every path.
-      objectManager.addObject((object) startBox);
-      objectManager.addObject((object) endBox);
-      objectManager.addObject((object) lineDetails);
+      objectManager.addObject(startBox);
+      objectManager.addObject(endBox);
+      objectManager.addObject(lineDetails);
       if (list2 == null)
         return;
       edge.getBody().reset(list2);
@@ -124,20 +124,20 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
       Vertex.Constraints constraints = vertex.getDescriptor().getConstraints();
       // Only constraint 8 is carried over to the fresh constraints while the default body is
       // built.
-      vertex.getDescriptor().setConstraints((Vertex.Constraints) new VertexImpl.ConstraintsImpl());
-      ((ConstraintSet) vertex.getDescriptor().getConstraints()).setConstraint(8, constraints.getBoolConstraint(8));
-      Edge copy = (Edge) new EdgeImpl((GraphElementId) null, (GraphElement) (!edgesStartIsVertex ? rigidPortVertex : vertex), (GraphElement) (!edgesStartIsVertex ? vertex : rigidPortVertex), (Edge.Constraints) (object) edge.getDescriptor().getConstraints().getCopy(), (List) null);
+      vertex.getDescriptor().setConstraints(new VertexImpl.ConstraintsImpl());
+      (vertex.getDescriptor().getConstraints()).setConstraint(8, constraints.getBoolConstraint(8));
+      Edge copy = new EdgeImpl(null, (!edgesStartIsVertex ? rigidPortVertex : vertex), (!edgesStartIsVertex ? vertex : rigidPortVertex), (Edge.Constraints) (object) edge.getDescriptor().getConstraints().getCopy(), null);
       parentGraph.addDummyEdge(copy);
       copy.calculateDefaultBody();
       List structureCopy = copy.getBody().getStructureCopy();
       vertex.getDescriptor().setConstraints(constraints);
-      parentGraph.deleteStar(rigidPortVertex.getId(), (List) null);
+      parentGraph.deleteStar(rigidPortVertex.getId(), null);
       return structureCopy;
     }
 
     private List calculateFullSemiEdgeBodyStruct(Edge edge)
     {
-      return (List) null;
+      return null;
     }
 
     /// <summary>
@@ -156,9 +156,9 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
         if (point == null)
           point = pt;
       }
-      VertexImpl vertexImpl = new VertexImpl((GraphElementId) null, new Point(point), new Dimension(0, 0));
+      VertexImpl vertexImpl = new VertexImpl(null, new Point(point), new Dimension(0, 0));
       vertexImpl.setParent(semiEdge.getParent());
-      return (Vertex) vertexImpl;
+      return vertexImpl;
     }
 
     /// <summary>
@@ -171,7 +171,7 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
       for (int index = 0; index < orthogonalBody.getSegmentsAmount(); ++index)
       {
         EdgeSegment edgeSegment = orthogonalBody.getSegmentWithNo(index);
-        if (edgeSegment != null && edgeSegment.getType() == (sbyte) 5)
+        if (edgeSegment != null && edgeSegment.getType() == 5)
         {
           EdgeSegmentLine edgeSegmentLine = (EdgeSegmentLine) edgeSegment;
           if (false == OrthogonalEdgeRepresentationUtil.segmentIsVertical(edgeSegmentLine) && false == OrthogonalEdgeRepresentationUtil.segmentIsHorizontal(edgeSegmentLine))
@@ -185,61 +185,61 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
     {
       bool flag1 = true;
       StringBuffer stringBuffer = LoggingCenter.createBuffer(LoggingCenter.getOrthogonalAttachLogger(), 0);
-      LoggingCenter.appendToBuffer((object) LoggingCenter.getStartSimbol(), (object) "calculate orthogonal body ", stringBuffer);
-      LoggingCenter.appendToBuffer((object) LoggingCenter.getStartSimbol(), stringBuffer);
-      LoggingCenter.appendToBuffer((object) "[in] --> edge = ", (object) edge, stringBuffer);
-      LoggingCenter.appendToBuffer((object) "[in] --> guideLine = ", (object) guideLine, stringBuffer);
-      LoggingCenter.appendToBuffer((object) "[in] --> lineDetails = ", (object) lineDetails, stringBuffer);
+      LoggingCenter.appendToBuffer(LoggingCenter.getStartSimbol(), "calculate orthogonal body ", stringBuffer);
+      LoggingCenter.appendToBuffer(LoggingCenter.getStartSimbol(), stringBuffer);
+      LoggingCenter.appendToBuffer("[in] --> edge = ", edge, stringBuffer);
+      LoggingCenter.appendToBuffer("[in] --> guideLine = ", guideLine, stringBuffer);
+      LoggingCenter.appendToBuffer("[in] --> lineDetails = ", lineDetails, stringBuffer);
       ArrayList arrayList = new ArrayList();
       // Invalid input yields an empty list, not null, so the caller still resets the body.
       if (guideLine == null || false == guideLine.isValid() || (lineDetails == null || false == lineDetails.isValid()))
-        return (List) arrayList;
-      bool flag2 = edge.startIsVertex() && ((Vertex) edge.getStart()).getDescriptor().getConstraints().getBoolConstraint((sbyte) 8);
-      bool flag3 = edge.endIsVertex() && ((Vertex) edge.getEnd()).getDescriptor().getConstraints().getBoolConstraint((sbyte) 8);
-      LoggingCenter.appendToBuffer((object) new StringBuffer().append(".. startIsCircularVertex = ").append(flag2).ToString(), stringBuffer);
-      LoggingCenter.appendToBuffer((object) new StringBuffer().append(".. endIsCircularVertex = ").append(flag3).ToString(), stringBuffer);
+        return arrayList;
+      bool flag2 = edge.startIsVertex() && ((Vertex) edge.getStart()).getDescriptor().getConstraints().getBoolConstraint(8);
+      bool flag3 = edge.endIsVertex() && ((Vertex) edge.getEnd()).getDescriptor().getConstraints().getBoolConstraint(8);
+      LoggingCenter.appendToBuffer(new StringBuffer().append(".. startIsCircularVertex = ").append(flag2).ToString(), stringBuffer);
+      LoggingCenter.appendToBuffer(new StringBuffer().append(".. endIsCircularVertex = ").append(flag3).ToString(), stringBuffer);
       Point outPoint = guideLine.getOutPoint();
       Point inPoint = guideLine.getInPoint();
       // An already axis-aligned guide line is returned unchanged as the sole segment.
       if (OrthogonalEdgeRepresentationUtil.segmentIsVertical(guideLine) || OrthogonalEdgeRepresentationUtil.segmentIsHorizontal(guideLine))
       {
-        arrayList.add((object) guideLine);
-        return (List) arrayList;
+        arrayList.add(guideLine);
+        return arrayList;
       }
       int sideConstantCoordinateValue1 = BoxInfo.getSideConstantCoordinateValue(lineDetails.getStartBox(), lineDetails.getStartAttachSide());
       int sideConstantCoordinateValue2 = BoxInfo.getSideConstantCoordinateValue(lineDetails.getEndBox(), lineDetails.getEndAttachSide());
-      LoggingCenter.appendToBuffer((object) new StringBuffer().append(".. startAttachSideMainCoord = ").append(sideConstantCoordinateValue1).ToString(), stringBuffer);
-      LoggingCenter.appendToBuffer((object) new StringBuffer().append(".. endAttachSideMainCoord = ").append(sideConstantCoordinateValue2).ToString(), stringBuffer);
+      LoggingCenter.appendToBuffer(new StringBuffer().append(".. startAttachSideMainCoord = ").append(sideConstantCoordinateValue1).ToString(), stringBuffer);
+      LoggingCenter.appendToBuffer(new StringBuffer().append(".. endAttachSideMainCoord = ").append(sideConstantCoordinateValue2).ToString(), stringBuffer);
       ObjectManager objectManager = LayoutAccess.getUtilManager().getObjectManager();
       LineSegment lineSegment = (LineSegment) objectManager.getObject(Class.FromType(typeof (LineSegment)));
       // With constraint 8 set, the port is moved onto the middle of the attach side: the side's
       // fixed coordinate plus the side segment's centre on the other axis.
       if (flag2)
       {
-        bool sideConstantCoordinate = BoxInfo.getSideConstantCoordinate((sbyte) lineDetails.getStartAttachSide());
+        bool sideConstantCoordinate = BoxInfo.getSideConstantCoordinate(lineDetails.getStartAttachSide());
         BoxInfo.getSideLineTo(lineDetails.getStartBox(), lineDetails.getStartAttachSide(), lineSegment);
         BoxInfo.setPointCoordinate(outPoint, sideConstantCoordinateValue1, sideConstantCoordinate);
         // XOR with true flips the axis flag, giving the coordinate that runs along the side.
         BoxInfo.setPointCoordinate(outPoint, Utilities.floatToInt(lineSegment.getCenter()), sideConstantCoordinate ^ flag1);
-        LoggingCenter.appendToBuffer((object) ".. startPort (coorcted with circular vert)= ", (object) outPoint, stringBuffer);
+        LoggingCenter.appendToBuffer(".. startPort (coorcted with circular vert)= ", outPoint, stringBuffer);
       }
       if (flag3)
       {
-        bool sideConstantCoordinate = BoxInfo.getSideConstantCoordinate((sbyte) lineDetails.getEndAttachSide());
+        bool sideConstantCoordinate = BoxInfo.getSideConstantCoordinate(lineDetails.getEndAttachSide());
         BoxInfo.getSideLineTo(lineDetails.getEndBox(), lineDetails.getEndAttachSide(), lineSegment);
         BoxInfo.setPointCoordinate(inPoint, sideConstantCoordinateValue2, sideConstantCoordinate);
         BoxInfo.setPointCoordinate(inPoint, Utilities.floatToInt(lineSegment.getCenter()), sideConstantCoordinate ^ flag1);
-        LoggingCenter.appendToBuffer((object) ".. endPort (coorcted with circular vert)= ", (object) inPoint, stringBuffer);
+        LoggingCenter.appendToBuffer(".. endPort (coorcted with circular vert)= ", inPoint, stringBuffer);
       }
       sbyte startAttachSide = lineDetails.getStartAttachSide();
       sbyte endAttachSide = lineDetails.getEndAttachSide();
       if (BoxInfo.sideIsVertical(startAttachSide) == BoxInfo.sideIsVertical(endAttachSide))
       {
-        LoggingCenter.appendToBuffer((object) ".... create body with two bends (verticality is the same) ", stringBuffer);
+        LoggingCenter.appendToBuffer(".... create body with two bends (verticality is the same) ", stringBuffer);
         // Two bends meet at the midpoint between the side coordinates, e.g. sides at x=100 and
         // x=300 give a vertical run at x=200.
         int num = (sideConstantCoordinateValue1 + sideConstantCoordinateValue2) / 2;
-        LoggingCenter.appendToBuffer((object) new StringBuffer().append(".. midMainCoord = ").append(num).ToString(), stringBuffer);
+        LoggingCenter.appendToBuffer(new StringBuffer().append(".. midMainCoord = ").append(num).ToString(), stringBuffer);
         Point point1;
         Point point2;
         if (BoxInfo.sideIsVertical(lineDetails.getStartAttachSide()))
@@ -252,29 +252,29 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
           point1 = new Point(outPoint.x, num);
           point2 = new Point(inPoint.x, num);
         }
-        LoggingCenter.appendToBuffer((object) ".. firstAddedPoint = ", (object) point1, stringBuffer);
-        LoggingCenter.appendToBuffer((object) ".. secondAddedPoint = ", (object) point2, stringBuffer);
-        arrayList.add((object) new EdgeSegmentLineImpl(new Point(outPoint), point1));
-        arrayList.add((object) new EdgeSegmentLineImpl(new Point(point1), point2));
-        arrayList.add((object) new EdgeSegmentLineImpl(new Point(point2), new Point(inPoint)));
+        LoggingCenter.appendToBuffer(".. firstAddedPoint = ", point1, stringBuffer);
+        LoggingCenter.appendToBuffer(".. secondAddedPoint = ", point2, stringBuffer);
+        arrayList.add(new EdgeSegmentLineImpl(new Point(outPoint), point1));
+        arrayList.add(new EdgeSegmentLineImpl(new Point(point1), point2));
+        arrayList.add(new EdgeSegmentLineImpl(new Point(point2), new Point(inPoint)));
       }
       else
       {
-        LoggingCenter.appendToBuffer((object) ".... create body with one bend (verticality is different) ", stringBuffer);
+        LoggingCenter.appendToBuffer(".... create body with one bend (verticality is different) ", stringBuffer);
         Point point;
         // One bend: leave horizontally from a vertical side, so the corner takes the end's x and
         // the start's y.
-        if (BoxInfo.sideIsVertical((sbyte) startAttachSide))
+        if (BoxInfo.sideIsVertical(startAttachSide))
           point = new Point(inPoint.x, outPoint.y);
         else
           point = new Point(outPoint.x, inPoint.y);
-        LoggingCenter.appendToBuffer((object) ".. theOnlyBend = ", (object) point, stringBuffer);
-        arrayList.add((object) new EdgeSegmentLineImpl(new Point(outPoint), point));
-        arrayList.add((object) new EdgeSegmentLineImpl(new Point(point), new Point(inPoint)));
+        LoggingCenter.appendToBuffer(".. theOnlyBend = ", point, stringBuffer);
+        arrayList.add(new EdgeSegmentLineImpl(new Point(outPoint), point));
+        arrayList.add(new EdgeSegmentLineImpl(new Point(point), new Point(inPoint)));
       }
-      LoggingCenter.appendToBuffer((object) "[out] <-- orthogonalBody = ", (object) arrayList, stringBuffer);
+      LoggingCenter.appendToBuffer("[out] <-- orthogonalBody = ", arrayList, stringBuffer);
       LoggingCenter.getOrthogonalAttachLogger().log(0, LoggingCenter.clearBuffer(stringBuffer));
-      return (List) arrayList;
+      return arrayList;
     }
 
     [JavaFlags(8)]
@@ -296,7 +296,7 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
       private EdgeSegmentLine initialGuideLine_;
       private sbyte startAttachSide_;
       private sbyte endAttachSide_;
-      public static readonly ObjectManager.Guardian GUARDIAN = (ObjectManager.Guardian) new SimpleOrthogonalAttacher.LineDetails.LineDetailsGuardian();
+      public static readonly ObjectManager.Guardian GUARDIAN = new SimpleOrthogonalAttacher.LineDetails.LineDetailsGuardian();
 
       public LineDetails()
       {
@@ -318,13 +318,13 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
         SimpleOrthogonalAttacher.LineDetails lineDetails = this;
         Point intersection = lineDetails.getIntersection(true);
         this.startAttachSide_ = lineDetails.calculateAttachSide(this.startBox_, intersection);
-        if ((int) this.startAttachSide_ == 77)
-          this.startAttachSide_ = (sbyte) 18;
+        if (this.startAttachSide_ == 77)
+          this.startAttachSide_ = 18;
         Point point = lineDetails.getIntersection(false);
         this.endAttachSide_ = lineDetails.calculateAttachSide(this.endBox_, point);
-        if ((int) this.endAttachSide_ != 77)
+        if (this.endAttachSide_ != 77)
           return;
-        this.endAttachSide_ = (sbyte) 18;
+        this.endAttachSide_ = 18;
       }
 
       private Point getIntersection(bool forStart)
@@ -337,15 +337,15 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
         // The guide line is stretched by 20% past each end, from -0.2 to 1.2, so it reaches the
         // box edges even when its ends lie inside or short of the boxes.
         double precisionRatio = 0.2;
-        GraphicalUtil.inPoint((Point) this.initialGuideLine_.getOutPoint(), (Point) this.initialGuideLine_.getInPoint(), -precisionRatio, point1);
-        GraphicalUtil.inPoint((Point) this.initialGuideLine_.getOutPoint(), (Point) this.initialGuideLine_.getInPoint(), 1.0 + precisionRatio, point2);
+        GraphicalUtil.inPoint(this.initialGuideLine_.getOutPoint(), this.initialGuideLine_.getInPoint(), -precisionRatio, point1);
+        GraphicalUtil.inPoint(this.initialGuideLine_.getOutPoint(), this.initialGuideLine_.getInPoint(), 1.0 + precisionRatio, point2);
         planeLine.setGeneratrixPoints(point1, point2);
         List list = (List) objectManager.getObject(Class.FromType(typeof (ArrayList)));
         planeLine.getIntersectionsWithRect(rectangle, list);
         try
         {
           if (com.tormera.modules.impl.nlayout.util.CollectionUtil.listIsEmpty(list))
-            return (Point) null;
+            return null;
           if (1 == list.size())
             return (Point) list.@get(0);
           Point ptA1 = (Point) list.@get(0);
@@ -357,32 +357,32 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
         }
         finally
         {
-          objectManager.addObject((object) list);
-          objectManager.addObject((object) point1);
-          objectManager.addObject((object) point2);
-          objectManager.addObject((object) planeLine);
+          objectManager.addObject(list);
+          objectManager.addObject(point1);
+          objectManager.addObject(point2);
+          objectManager.addObject(planeLine);
         }
       }
 
       private sbyte calculateAttachSide(Rectangle shape, Point intersection)
       {
         if (shape == null || intersection == null)
-          return (sbyte) 18;
+          return 18;
         // An exact corner hit gets its own code (12 for top corners, 16 for bottom ones) before
         // ordinary side lookup.
         if (intersection.x == shape.x || intersection.x == shape.x + shape.width)
         {
           if (intersection.y == shape.y)
-            return (sbyte) 12;
+            return 12;
           if (intersection.y == shape.y + shape.height)
-            return (sbyte) 16;
+            return 16;
         }
         sbyte pointBelongsSide = BoxInfo.getSidePointBelongs(shape, intersection);
-        if ((int) pointBelongsSide != 77)
+        if (pointBelongsSide != 77)
           return pointBelongsSide;
         // A second lookup with tolerance 4 catches points just off a side.
-        sbyte pointBelongsSide2 = BoxInfo.getSidePointBelongs(shape, intersection, (sbyte) 4);
-        return (int) pointBelongsSide2 == 77 ? (sbyte) 18 : pointBelongsSide2;
+        sbyte pointBelongsSide2 = BoxInfo.getSidePointBelongs(shape, intersection, 4);
+        return pointBelongsSide2 == 77 ? (sbyte) 18 : pointBelongsSide2;
       }
 
       public virtual sbyte getStartAttachSide()
@@ -419,20 +419,20 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
       {
         ObjectManager objectManager = LayoutAccess.getUtilManager().getObjectManager();
         StringBuffer stringBuffer = (StringBuffer) objectManager.getObject(Class.FromType(typeof (StringBuffer)));
-        stringBuffer.append("\n\tstart box: ").append((object) this.startBox_);
-        stringBuffer.append("\n\tend box: ").append((object) this.endBox_);
-        stringBuffer.append("\n\tattach sides (start, end): ").append(BoxInfo.getSideName((sbyte) this.startAttachSide_));
-        stringBuffer.append(",  ").append(BoxInfo.getSideName((sbyte) this.endAttachSide_));
-        stringBuffer.append("\n\tguideLine: ").append((object) this.initialGuideLine_).append("\n");
+        stringBuffer.append("\n\tstart box: ").append(this.startBox_);
+        stringBuffer.append("\n\tend box: ").append(this.endBox_);
+        stringBuffer.append("\n\tattach sides (start, end): ").append(BoxInfo.getSideName(this.startAttachSide_));
+        stringBuffer.append(",  ").append(BoxInfo.getSideName(this.endAttachSide_));
+        stringBuffer.append("\n\tguideLine: ").append(this.initialGuideLine_).append("\n");
         string str = stringBuffer.ToString();
-        objectManager.addObject((object) stringBuffer);
+        objectManager.addObject(stringBuffer);
         return str;
       }
 
       [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;"), JavaFlags(4227077)]
       public virtual object MemberwiseClone()
       {
-        ObjectImpl.clone((object) this);
+        ObjectImpl.clone(this);
         return base.MemberwiseClone();
       }
 
@@ -449,13 +449,13 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
           lineDetails.startBox_ = null;
           lineDetails.endBox_ = null;
           lineDetails.initialGuideLine_ = null;
-          lineDetails.startAttachSide_ = (sbyte) 77;
-          lineDetails.endAttachSide_ = (sbyte) 77;
+          lineDetails.startAttachSide_ = 77;
+          lineDetails.endAttachSide_ = 77;
         }
 
         public virtual object create()
         {
-          return (object) new SimpleOrthogonalAttacher.LineDetails();
+          return new SimpleOrthogonalAttacher.LineDetails();
         }
 
         public LineDetailsGuardian()
@@ -465,14 +465,14 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
         [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;"), JavaFlags(4227077)]
         public virtual object MemberwiseClone()
         {
-          ObjectImpl.clone((object) this);
+          ObjectImpl.clone(this);
           return base.MemberwiseClone();
         }
 
         [JavaFlags(4227073)]
         public override string ToString()
         {
-          return ObjectImpl.jloToString((object) this);
+          return ObjectImpl.jloToString(this);
         }
       }
 	}
