@@ -23,11 +23,11 @@ namespace com.tormera.modules.impl.ocl.gdmBridge {
 			uk.ac.kent.cs.ocl20.semantics.model.types.TypeFactory tyfact = proc.getTypeFactory();
 			// "=" and "<>" take this type as their argument, so comparisons between instances of
 			// the same model class type-check.
-			thisOperations.add(bridge.buildOperation((uk.ac.kent.cs.ocl20.semantics.bridge.Classifier) tyfact.buildBooleanType(), "=", new uk.ac.kent.cs.ocl20.semantics.bridge.Classifier[]{this}));
-			thisOperations.add(bridge.buildOperation((uk.ac.kent.cs.ocl20.semantics.bridge.Classifier) tyfact.buildBooleanType(), "<>", new uk.ac.kent.cs.ocl20.semantics.bridge.Classifier[]{this}));
+			thisOperations.add(bridge.buildOperation(tyfact.buildBooleanType(), "=", new uk.ac.kent.cs.ocl20.semantics.bridge.Classifier[]{this}));
+			thisOperations.add(bridge.buildOperation(tyfact.buildBooleanType(), "<>", new uk.ac.kent.cs.ocl20.semantics.bridge.Classifier[]{this}));
 			
 			//Make every ModelElementType able do all what OCLAny do.
-			java.util.List oclAnyOperations = ((uk.ac.kent.cs.ocl20.semantics.bridge.Classifier) ((uk.ac.kent.cs.ocl20.standard.types.TypeFactoryImpl) tyfact).OCLANY_TYPE).getOperations();
+			java.util.List oclAnyOperations = ((uk.ac.kent.cs.ocl20.standard.types.TypeFactoryImpl) tyfact).OCLANY_TYPE.getOperations();
 			// The OclAny operations come after "=" and "<>", so those two appear first in the
 			// list.
 			thisOperations.addAll(oclAnyOperations);
@@ -56,14 +56,14 @@ namespace com.tormera.modules.impl.ocl.gdmBridge {
 		
 		public override System.String getName() {
 			if (name == null) {
-				name = com.ms.vjsharp.lang.StringImpl.replace(((Elrevia.Together.OpenAPI3.Model.Elements.PropertyMap) entity).getPropertyValue("$name"), ' ', '_');
+				name = com.ms.vjsharp.lang.StringImpl.replace(entity.getPropertyValue("$name"), ' ', '_');
 			}
 			return name;
 		}
 		
 		private System.String getQualifiedName() {
 			if (fullName == null) {
-				fullName = com.ms.vjsharp.lang.StringImpl.replace(((Elrevia.Together.OpenAPI3.Model.Elements.PropertyMap) entity).getPropertyValue("$qualified_name"), ' ', '_');
+				fullName = com.ms.vjsharp.lang.StringImpl.replace(entity.getPropertyValue("$qualified_name"), ' ', '_');
 			}
 			return fullName;
 		}
@@ -94,7 +94,7 @@ namespace com.tormera.modules.impl.ocl.gdmBridge {
 		}
 		
 		public override object accept(uk.ac.kent.cs.ocl20.semantics.SemanticsVisitor v, object obj) {
-			return v.visit((uk.ac.kent.cs.ocl20.semantics.bridge.OclModelElementType) this, obj);
+			return v.visit(this, obj);
 		}
 		
 		public override System.String ToString() {
@@ -127,11 +127,11 @@ namespace com.tormera.modules.impl.ocl.gdmBridge {
 			Elrevia.Together.OpenAPI3.Model.Elements.Entity[] incomingLinks = modelAccess.GetIncomingLinks(this.entity);
 	
 			for (int i = 0; i < incomingLinks.Length; i++) {
-				System.String entityType = ((Elrevia.Together.OpenAPI3.Model.Elements.Element) incomingLinks[i]).getUniqueName().getMetaclass();
+				System.String entityType = incomingLinks[i].getUniqueName().getMetaclass();
 				// An incoming association end means this class takes part in an association. The
 				// ends on the far side become navigable properties here.
 				if ("AssociationEnd".Equals(entityType)) {
-					Elrevia.Together.OpenAPI3.Model.Elements.Entity source = (Elrevia.Together.OpenAPI3.Model.Elements.Entity) ((Elrevia.Together.OpenAPI3.Model.Elements.Link) incomingLinks[i]).Source;
+					Elrevia.Together.OpenAPI3.Model.Elements.Entity source = (Elrevia.Together.OpenAPI3.Model.Elements.Entity) incomingLinks[i].Source;
 					buildPropertyFromSourceLink(source);
 					getPropertyFromAssocClass(source);
 				}
@@ -145,15 +145,15 @@ namespace com.tormera.modules.impl.ocl.gdmBridge {
 			}
 			
 			//Now for children.
-			Elrevia.Together.OpenAPI3.Model.Enums.EntityEnumeration allChildren = ((Elrevia.Together.OpenAPI3.Model.Elements.Container) entity).childEntities();
+			Elrevia.Together.OpenAPI3.Model.Enums.EntityEnumeration allChildren = entity.childEntities();
 			
 			while (allChildren.hasMoreElements()) {
 				Elrevia.Together.OpenAPI3.Model.Elements.Entity ent = allChildren.next();
-				System.String entityType = ((Elrevia.Together.OpenAPI3.Model.Elements.Element) ent).getUniqueName().getMetaclass();
+				System.String entityType = ent.getUniqueName().getMetaclass();
 				// The connector aspect's destination is handled like an association, so its
 				// opposite ends become properties.
 				if (com.ms.vjsharp.lang.StringImpl.equals("AssociationClassConnectorAspect", entityType)) {
-					buildPropertyFromSourceLink((Elrevia.Together.OpenAPI3.Model.Elements.Entity) ((Elrevia.Together.OpenAPI3.Model.Elements.Link) ent).Destination);
+					buildPropertyFromSourceLink((Elrevia.Together.OpenAPI3.Model.Elements.Entity) ent.Destination);
 				}
 				else {
 					// Each child is tried as a property, then as an operation, then as a model
@@ -180,12 +180,12 @@ namespace com.tormera.modules.impl.ocl.gdmBridge {
 		}
 		
 		private void  buildPropertyFromSourceLink(Elrevia.Together.OpenAPI3.Model.Elements.Entity source) {
-			Elrevia.Together.OpenAPI3.Model.Enums.EntityEnumeration otherAssoc = ((Elrevia.Together.OpenAPI3.Model.Elements.Container) source).childEntities();
+			Elrevia.Together.OpenAPI3.Model.Enums.EntityEnumeration otherAssoc = source.childEntities();
 			while (otherAssoc.hasMoreElements()) {
 				Elrevia.Together.OpenAPI3.Model.Elements.Entity e = otherAssoc.next();
 				// Skips children that are not association ends, ends without a destination, and
 				// the end that points back to this entity. Only the opposite ends remain.
-				if (!"AssociationEnd".Equals(((Elrevia.Together.OpenAPI3.Model.Elements.Element) e).getUniqueName().getMetaclass()) || ((Elrevia.Together.OpenAPI3.Model.Elements.Link) e).Destination == null || ((Elrevia.Together.OpenAPI3.Model.Elements.Link) e).Destination.getUniqueName().getID() == ((Elrevia.Together.OpenAPI3.Model.Elements.Element) entity).getUniqueName().getID())
+				if (!"AssociationEnd".Equals(e.getUniqueName().getMetaclass()) || e.Destination == null || e.Destination.getUniqueName().getID() == entity.getUniqueName().getID())
 					continue;
 				uk.ac.kent.cs.ocl20.semantics.bridge.Property prop = processor.getBridgeFactory().buildProperty(e);
 				if (prop != null) {
@@ -197,9 +197,9 @@ namespace com.tormera.modules.impl.ocl.gdmBridge {
 		private void  getPropertyFromAssocClass(Elrevia.Together.OpenAPI3.Model.Elements.Entity source) {
 			Elrevia.Together.OpenAPI3.Model.Elements.Entity[] links = Elrevia.Together.OpenAPI3.Model.Elements.ModelAccess.getInstance().GetIncomingLinks(source);
 			for (int i = 0; i < links.Length; i++) {
-				System.String metaclass = ((Elrevia.Together.OpenAPI3.Model.Elements.Element) links[i]).getUniqueName().getMetaclass();
+				System.String metaclass = links[i].getUniqueName().getMetaclass();
 				if ("AssociationClassConnectorAspect".Equals(metaclass)) {
-					uk.ac.kent.cs.ocl20.semantics.bridge.Property prop = processor.getBridgeFactory().buildProperty(((Elrevia.Together.OpenAPI3.Model.Elements.Link) links[i]).Source);
+					uk.ac.kent.cs.ocl20.semantics.bridge.Property prop = processor.getBridgeFactory().buildProperty(links[i].Source);
 					if (prop != null) {
 						properties.put(prop.getName(), prop);
 						// Only the first association class connector that yields a property is
