@@ -39,7 +39,7 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
 			{
 				if (template != null)
 				{
-					Reference pRef = ((Element)template).getObjectPropertyValue("ParentReference") as Reference;
+					Reference pRef = template.getObjectPropertyValue("ParentReference") as Reference;
 					// A template whose parent reference is a plain reference pointing at a
 					// collection cannot take a move, and the whole set is refused before any
 					// element is checked.
@@ -83,7 +83,7 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
 			
 			// When the template has SkipLocation set to true, or a subclass asks to skip, the
 			// elements keep their positions and no new locations or link points are computed.
-			bool bIsDiagramOperation = (template != null) && bool.TrueString.Equals(((Element)template).getObjectPropertyValue("SkipLocation"));
+			bool bIsDiagramOperation = (template != null) && bool.TrueString.Equals(template.getObjectPropertyValue("SkipLocation"));
 			bIsDiagramOperation = bIsDiagramOperation || SkipSetLocation(elements);
 			// The base point is taken before any move, while elements are still at their old
 			// locations; multi-element moves then keep their relative offsets around it.
@@ -183,7 +183,7 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
 			
 			ExpandElements(ref elements);
 			
-			bool bIsDiagramOperation = (template != null) && bool.TrueString.Equals(((Element)template).getObjectPropertyValue("SkipLocation"));
+			bool bIsDiagramOperation = (template != null) && bool.TrueString.Equals(template.getObjectPropertyValue("SkipLocation"));
 			bIsDiagramOperation = bIsDiagramOperation || SkipSetLocation(elements);
 			Point basePoint = DMPerformerUtil.CalculateBasePoint(elements);
 			
@@ -199,7 +199,7 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
 						buffer.addOutgoingLink(entity.getUniqueName().getID());
 					}
 					if (template != null)
-						((Element)template).setObjectPropertyValue("parent_was_copied", bool.TrueString);
+						template.setObjectPropertyValue("parent_was_copied", bool.TrueString);
 					Reference newRef = ModelAccess.getInstance().getCopyHelper().CopyTo(elements[i], container, buffer, template) as Reference;
 					
 					if (newRef != null)
@@ -260,7 +260,7 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
 				int refId = buffer.getShortcutAt(i);
 				
 				Reference shortcut = ModelAccess.getInstance().findElement(refId) as Reference;
-				int oldId = ((Element)shortcut.getEntity()).getUniqueName().getID();
+				int oldId = shortcut.getEntity().getUniqueName().getID();
 				int newEntityID = buffer.getCreatedId(oldId);
 				
 				// A negative created ID means the shortcut's target was not copied, so the
@@ -278,13 +278,13 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
 			Hashset allrefs = new Hashset();
 			foreach(Reference rootRef in topRefs)
 			{
-				CollectElements((Reference)rootRef, alllinks, allrefs);
+				CollectElements(rootRef, alllinks, allrefs);
 			}
 			foreach(Reference link in alllinks)
 			{
 				// Only links whose source and destination were both moved get their points
 				// shifted; links that leave the moved set stay as they are.
-				if (allrefs.Contains(((Link)link).Source) && allrefs.Contains(((Link)link).Destination))
+				if (allrefs.Contains(link.Source) && allrefs.Contains(link.Destination))
 				{
 					DMPerformerUtil.AdjustLinkPoints(link, template, basePoint);
 				}
@@ -322,7 +322,7 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
 				property = properties.next();
 				// Clears bounds on every property reference, then recurses into child references,
 				// so the whole moved subtree loses its old bounds.
-				property.setPropertyValue("bounds", (string)null);
+				property.setPropertyValue("bounds", null);
 			}
 			// remove property values from linked elements
 			ReferenceEnumeration refEnum = reference.references();
@@ -372,7 +372,7 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
 
 			// The new link's parent ID lets the old participants be resolved relative to where the
 			// copy now lives.
-			int parentID = ((Element)((Element)newLink).getParent()).getUniqueName().getID();
+			int parentID = newLink.getParent().getUniqueName().getID();
 
 			int oldclientId = -1;
 			int oldsupplierId = -1;
@@ -392,7 +392,7 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
 
 				try
 				{
-					((Link)newLink).setParticipants(client, supplier);
+					newLink.setParticipants(client, supplier);
 				}
 				catch (VetoException e)
 				{
@@ -414,8 +414,8 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
 		{
 			// Default storage reads the ends from Source and Destination; subclasses override this
 			// for other conventions.
-			clientId = ((Link)link).Source.getUniqueName().getID();
-			supplierId = ((Link)link).Destination.getUniqueName().getID();
+			clientId = link.Source.getUniqueName().getID();
+			supplierId = link.Destination.getUniqueName().getID();
 		}
 		#endregion
 
@@ -471,7 +471,7 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
 			{
 				Entity child = ModelSearchHelper.GetEntity(element);
 				
-				if (!bool.TrueString.Equals(((PropertyMap)child).getPropertyValue("$isSourceCode")))
+				if (!bool.TrueString.Equals(child.getPropertyValue("$isSourceCode")))
 				{
 					continue;
 				}
@@ -502,9 +502,9 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
 										
 										// Walks up from the link's source; the link is taken when
 										// the source is nested anywhere inside the child.
-										for (Entity entity1 = sourceElement.getParent(); entity1 != null; entity1 = ((Element)entity1).getParent())
+										for (Entity entity1 = sourceElement.getParent(); entity1 != null; entity1 = entity1.getParent())
 										{
-											if (((Element)child).getUniqueName().getID() == ((Element)entity1).getUniqueName().getID())
+											if (child.getUniqueName().getID() == entity1.getUniqueName().getID())
 											{
 												links.Add(e);
 												break;
@@ -527,9 +527,9 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
 				{
 					// Links already on the target diagram are skipped, so the same link is not
 					// moved twice.
-					if ((IDSElement)element.Parent != (IDSElement)targetDSDiagram)
+					if (element.Parent != targetDSDiagram)
 					{
-						Elrevia.Together.DesignModel.DSModel.DSUtils.Move.MoveElement((IDSElement)element, (IDSElement)targetDSDiagram, null, null, false);
+						Elrevia.Together.DesignModel.DSModel.DSUtils.Move.MoveElement(element, targetDSDiagram, null, null, false);
 					}
 				}
 			}
@@ -548,8 +548,8 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
 				Entity entity = ModelSearchHelper.GetEntity(elements[i]);
 				// Association class link aspects and elements without $isSourceCode keep their
 				// original order; all others are sorted by position and put in front.
-				if ("AssociationClassLinkAspect".Equals(((Element)entity).getUniqueName().getMetaclass())
-					|| !((PropertyMap)entity).hasProperty("$isSourceCode"))
+				if ("AssociationClassLinkAspect".Equals(entity.getUniqueName().getMetaclass())
+					|| !entity.hasProperty("$isSourceCode"))
 				{
 					all.Add(elements[i]);
 				}
@@ -595,7 +595,7 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
 			while (rEnum.hasMoreElements())
 			{
 				Reference oldChild = rEnum.next();
-				int oldChildID = ((Element)oldChild.getEntity()).getUniqueName().getID();
+				int oldChildID = oldChild.getEntity().getUniqueName().getID();
 				// Only children whose entities were copied are recreated, and each child is filled
 				// in recursively with the same buffer.
 				int newChildID = buffer.getCreatedId(oldChildID);
