@@ -369,7 +369,7 @@ namespace Elrevia.Together.Model3.Elements
 			// removed whenever the property is set or added.
 			if (!contains) 
 			{
-				val = ((IModelEx)m_objModel).Launcher.GetPropertyValue((Element)this, propertyName);
+				val = m_objModel.Launcher.GetPropertyValue(this, propertyName);
 
 				// Avoid creating too many objects by caching the properties here
 				PropertyValueCache.SetValue(propertyName, val);
@@ -1088,13 +1088,13 @@ namespace Elrevia.Together.Model3.Elements
 						EntityImpl etemp = (EntityImpl)entities.next();
 
 						ElementImpl topAss = etemp.Source as ElementImpl;
-						if(topAss!=null && (object)topAss==entity)
+						if(topAss!=null && topAss==entity)
 						{
                             etemp.ResetDependentElement();
 						}
 						
 						ElementImpl bottomAss = etemp.Destination as ElementImpl;
-						if(bottomAss!=null && (object)bottomAss==entity)
+						if(bottomAss!=null && bottomAss==entity)
 						{
                             etemp.ResetDependentElement();
 						}
