@@ -307,7 +307,7 @@ namespace Elrevia.Together.DiagramExtensions.Export.Printer
 					else 
 					{
 						// (2)- scale is already applied and does not needed to be present in location 
-						Point p = ((IDrawing)page.Diagram).getBounds().Location;
+						Point p = page.Diagram.getBounds().Location;
 						p =  ZoomHelper.roundScale(p, page.PageZoom);
 						po.GraphicsOrigin = new Point(-p.X, -p.Y);				
 					}
@@ -325,7 +325,7 @@ namespace Elrevia.Together.DiagramExtensions.Export.Printer
 					}
 					// The preview paints without restricting to the visible clip.
 					if(!pb.Printing) po.UseVisibleClip=false;
-					((IDrawing)page.Diagram).paint( e.Graphics, po, null );
+					page.Diagram.paint( e.Graphics, po, null );
 				}
 				else{
 					// page empty and not to print
