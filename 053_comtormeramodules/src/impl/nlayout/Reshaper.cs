@@ -389,7 +389,7 @@ namespace com.tormera.modules.impl.nlayout
 			for (int i = 0; i < idsList.size(); i++)
 			{
 				Vertex.Info info = (Vertex.Info) idsList.get(i);
-				if ((info.getId()).Equals(id))
+				if (info.getId().Equals(id))
 				{
 					return true;
 				}

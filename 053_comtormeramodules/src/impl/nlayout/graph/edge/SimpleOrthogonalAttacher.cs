@@ -125,7 +125,7 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
       // Only constraint 8 is carried over to the fresh constraints while the default body is
       // built.
       vertex.getDescriptor().setConstraints(new VertexImpl.ConstraintsImpl());
-      (vertex.getDescriptor().getConstraints()).setConstraint(8, constraints.getBoolConstraint(8));
+      vertex.getDescriptor().getConstraints().setConstraint(8, constraints.getBoolConstraint(8));
       Edge copy = new EdgeImpl(null, (!edgesStartIsVertex ? rigidPortVertex : vertex), (!edgesStartIsVertex ? vertex : rigidPortVertex), (Edge.Constraints) (object) edge.getDescriptor().getConstraints().getCopy(), null);
       parentGraph.addDummyEdge(copy);
       copy.calculateDefaultBody();
