@@ -1,5 +1,6 @@
 using Elrevia.Together.Diagram.Basics.Diagram;
 using Elrevia.Together.Diagram.Layout.stub;
+using Elrevia.Together.DrawingSurface;
 using Elrevia.Together.DrawingSurface.Util;
 using Elrevia.Together.InternalAPI.Diagnostics;
 using System;
@@ -38,12 +39,12 @@ namespace Elrevia.Together.DiagramExtensions.Layout
 				myRulesLookupTable.Add(new Rule(true, 327680), new ProcessElements(selectedGroupUpdatedInt));
 				myRulesLookupTable.Add(new Rule(false, 73728), new ProcessElements(onAdd));
 				myRulesLookupTable.Add(new Rule(true, 294912), new ProcessElements(selectedGroupReshapedIntSetDefaultPos));
-				myRulesLookupTable.Add(new Rule(false, 32768), new ProcessElements(onlyInInnerImageDesigner));
+				myRulesLookupTable.Add(new Rule(false, ExtendedEventCategory.ADDED_LAYOUT_REQUIRED), new ProcessElements(onlyInInnerImageDesigner));
 				myRulesLookupTable.Add(new Rule(true, 262146), new ProcessElements(selectedGroupUpdatedInt));
 				myRulesLookupTable.Add(new Rule(true, 262145), new ProcessElements(selectedGroupUpdatedInt));
-				myRulesLookupTable.Add(new Rule(false, 2), new ProcessElements(selectedGroupReshapedIntDontSetDefaultPos));
-				myRulesLookupTable.Add(new Rule(false, 1), new ProcessElements(selectedGroupReshapedIntSetDefaultPos));
-				myRulesLookupTable.Add(new Rule(false, 4096), new ProcessElements(selectedGroupInnerLayoutInt));
+				myRulesLookupTable.Add(new Rule(false, EventCategory.SIZE), new ProcessElements(selectedGroupReshapedIntDontSetDefaultPos));
+				myRulesLookupTable.Add(new Rule(false, EventCategory.LOCATION), new ProcessElements(selectedGroupReshapedIntSetDefaultPos));
+				myRulesLookupTable.Add(new Rule(false, EventCategory.INNER_LAYOUT), new ProcessElements(selectedGroupInnerLayoutInt));
 			}
 			return myRulesLookupTable;
 		}
@@ -118,25 +119,25 @@ namespace Elrevia.Together.DiagramExtensions.Layout
 		private static string eventTypeToString(int eventType)
 		{
 			Hashtable allTypes = new Hashtable();
-			allTypes[1] = "LOCATION";
-			allTypes[2] = "SIZE";
-			allTypes[4] = "STYLE";
-			allTypes[8] = "ADD";
-			allTypes[16] = "REMOVE";
-			allTypes[24] = "ADD_REMOVE";
-			allTypes[32] = "LAYOUT_REQUEST";
-			allTypes[64] = "VISIBLE";
-			allTypes[128] = "INVISIBLE";
-			allTypes[256] = "VIEW";
-			allTypes[512] = "LINK_P_CHANGED";
-			allTypes[2048] = "REMOVED";
-			allTypes[4096] = "INNER_LAYOUT";
-			allTypes[8192] = "EXT_ADDED";
-			allTypes[16384] = "EXT_REMOVED";
-			allTypes[32768] = "EXT_ADDED_LR";
-			allTypes[65536] = "EXT_SHOWN";
-			allTypes[131072] = "EXT_HIDDEN";
-			allTypes[262144] = "MOVABLE_LINK_LABEL";
+			allTypes[EventCategory.LOCATION] = "LOCATION";
+			allTypes[EventCategory.SIZE] = "SIZE";
+			allTypes[EventCategory.STYLE] = "STYLE";
+			allTypes[EventCategory.ADD] = "ADD";
+			allTypes[EventCategory.REMOVE] = "REMOVE";
+			allTypes[EventCategory.ADD_REMOVE] = "ADD_REMOVE";
+			allTypes[EventCategory.LAYOUT_REQUEST] = "LAYOUT_REQUEST";
+			allTypes[EventCategory.VISIBLE] = "VISIBLE";
+			allTypes[EventCategory.INVISIBLE] = "INVISIBLE";
+			allTypes[EventCategory.VIEW] = "VIEW";
+			allTypes[EventCategory.LINK_PARTICIPANT_CHANGED] = "LINK_P_CHANGED";
+			allTypes[EventCategory.REMOVED] = "REMOVED";
+			allTypes[EventCategory.INNER_LAYOUT] = "INNER_LAYOUT";
+			allTypes[ExtendedEventCategory.ADDED] = "EXT_ADDED";
+			allTypes[ExtendedEventCategory.REMOVED] = "EXT_REMOVED";
+			allTypes[ExtendedEventCategory.ADDED_LAYOUT_REQUIRED] = "EXT_ADDED_LR";
+			allTypes[ExtendedEventCategory.SHOWN] = "EXT_SHOWN";
+			allTypes[ExtendedEventCategory.HIDDEN] = "EXT_HIDDEN";
+			allTypes[ExtendedEventCategory.MOVABLE_LINK_LABEL] = "MOVABLE_LINK_LABEL";
 			string ret = "";
 			foreach (int type in allTypes.Keys)
 			{
