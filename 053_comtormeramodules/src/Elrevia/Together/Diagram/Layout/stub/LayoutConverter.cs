@@ -71,7 +71,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
                 // same object to the engine for every edge it reshapes.
                 this.edgeReshapeInstructions = com.tormera.modules.nlayout.LayoutAccess.getLayoutFactoryManager().getEventFactory().
                                createEdgeReshapeInstructions();
-                ((com.tormera.modules.nlayout.util.ConstraintSet) this.edgeReshapeInstructions).setConstraint(1, true);
+                this.edgeReshapeInstructions.setConstraint(1, true);
             }
         }
 
@@ -96,7 +96,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
         {
             LayoutConverter currentObject = this;
             if (this.ignoredElements.Contains
-                (((Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement) node).getRegistrationClass()))
+                (node.getRegistrationClass()))
             {
                 return pt;
             }
@@ -105,7 +105,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
             {
                 return pt;
             }
-            ((com.tormera.modules.nlayout.graph.Vertex.Descriptor) vertexInfo).setPosition(Util.convert(pt));
+            vertexInfo.setPosition(Util.convert(pt));
             this.layoutManager.sideAffixedVertexPositionPredictionUtil(vertexInfo);
             return new System.Drawing.Point(vertexInfo.getX(), vertexInfo.getY());
         }
@@ -121,9 +121,9 @@ namespace Elrevia.Together.Diagram.Layout.stub
             bool applyDefaultBody)
         {
             LayoutConverter currentObject = this;
-            if (((Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement) link).ElementEntity == null ||
+            if (link.ElementEntity == null ||
                 this.ignoredElements.Contains
-                    (((Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement) link).getRegistrationClass()))
+                    (link.getRegistrationClass()))
             {
                 return null;
             }
@@ -254,7 +254,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
             com.tormera.modules.nlayout.graph.InfoStore selectedGroupReshaped = this.layoutManager.selectedGroupReshaped(
                                                                                         infoStore, null);
             currentObject.ApplyInfoStore(selectedGroupReshaped,
-                (java.util.Hashtable) null, false);
+                null, false);
         }
 
         /// <summary>
@@ -301,7 +301,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
                 }
                 // The inheritance link table is cleaned for ignored elements as well as for
                 // elements without info, so that only live links are restyled later.
-                if (((System.Collections.Hashtable) this.inheritanceLinks).Contains(diagramElement))
+                if (this.inheritanceLinks.Contains(diagramElement))
                 {
                     this.inheritanceLinks.Remove(diagramElement);
                 }
@@ -316,10 +316,10 @@ namespace Elrevia.Together.Diagram.Layout.stub
                     {
                         Elrevia.Together.Diagram.Basics.Diagram.IDiagramNode diagramNode =
                             (Elrevia.Together.Diagram.Basics.Diagram.IDiagramNode) diagramElement;
-                        if (((Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement) diagramNode).ElementContainer !=
+                        if (diagramNode.ElementContainer !=
                             null)
                         {
-                            System.Collections.IEnumerator enumerator2 = ((Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement) diagramNode).ElementContainer.getDiagramElementContainers().GetEnumerator();
+                            System.Collections.IEnumerator enumerator2 = diagramNode.ElementContainer.getDiagramElementContainers().GetEnumerator();
                             while (enumerator2.MoveNext())
                             {
                                 Elrevia.Together.Diagram.Basics.Diagram.ILayoutableDiagramElementContainer
@@ -356,7 +356,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
             LayoutConverter currentObject = this;
             com.tormera.modules.nlayout.graph.InfoStore infoStore = currentObject.CreateInfoStore(updatedElements, false, true,
                 false,
-                (java.util.Hashtable) null);
+                null);
             this.layoutManager.selectedGroupUpdated(infoStore);
         }
 
@@ -377,7 +377,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
                 {
                     Elrevia.Together.Diagram.Basics.Diagram.IDiagramLink diagramLink =
                         (Elrevia.Together.Diagram.Basics.Diagram.IDiagramLink) enumerator.Current;
-                    if (this.ignoredElements.Contains(((Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement) diagramLink).getRegistrationClass()))
+                    if (this.ignoredElements.Contains(diagramLink.getRegistrationClass()))
                     {
                         continue;
                     }
@@ -398,7 +398,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
                 infoStore = this.layoutManager.orderEdges(null, false);
             }
             currentObject.ApplyInfoStore(infoStore,
-                (java.util.Hashtable) null, false);
+                null, false);
         }
 
         /// <summary>
@@ -421,7 +421,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
                     continue;
                 Elrevia.Together.Diagram.Basics.Diagram.IDiagramNode diagramNode =
                     (Elrevia.Together.Diagram.Basics.Diagram.IDiagramNode) diagramElement;
-                if (this.ignoredElements.Contains(((Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement) diagramNode).
+                if (this.ignoredElements.Contains(diagramNode.
                                          getRegistrationClass()))
                 {
                     continue;
@@ -435,7 +435,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
                 // sent to the engine.
                 System.Collections.ICollection referencedPropertyElements =
                     Elrevia.Together.Diagram.Basics.Diagram.Util.DEUtil.GetReferencedPropertyElements(
-                        (Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement) diagramNode);
+                        diagramNode);
                 System.Collections.IEnumerator enumerator2 = referencedPropertyElements.GetEnumerator();
                 while (enumerator2.MoveNext())
                 {
@@ -459,10 +459,10 @@ namespace Elrevia.Together.Diagram.Layout.stub
             com.tormera.modules.nlayout.graph.InfoStore infoStore =
                 currentObject.layoutManager.doPartialLayout(arrayList2);
             currentObject.ApplyInfoStore(infoStore,
-                (java.util.Hashtable) null, false);
+                null, false);
             // Runs after the result is applied, so that the fixed state used during this layout is
             // relaxed only for later requests.
-            currentObject.ReleaseFixedVertices(((java.util.AbstractList) arrayList).iterator());
+            currentObject.ReleaseFixedVertices(arrayList.iterator());
         }
 
         /// <summary>
@@ -498,7 +498,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
             com.tormera.modules.nlayout.graph.InfoStore infoStore =
                 currentObject.layoutManager.doLayout(layoutRequest);
             currentObject.ApplyInfoStore(infoStore,
-                (java.util.Hashtable) null, false);
+                null, false);
             // Every known vertex, nodes and containers alike, is passed through
             // ReleaseFixedVertices after a full layout.
             currentObject.ReleaseFixedVertices(
@@ -522,7 +522,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
                         (com.tormera.modules.nlayout.graph.Vertex.Info) graphElement;
                     if (vertexInfo.getConstraints().getBoolConstraint(1))
                     {
-                        ((com.tormera.modules.nlayout.util.ConstraintSet) vertexInfo.getConstraints()).
+                        vertexInfo.getConstraints().
                            setConstraint(3, 4.0f);
                     }
                 }
@@ -542,7 +542,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
             com.tormera.modules.nlayout.graph.InfoStore infoStore = com.tormera.modules.nlayout.LayoutAccess.
                                                                             getLayoutFactoryManager().
                                                                             getGraphElementFactory().createInfoStore();
-            System.Collections.IDictionaryEnumerator enumerator = ((System.Collections.Hashtable) this.inheritanceLinks).
+            System.Collections.IDictionaryEnumerator enumerator = this.inheritanceLinks.
                                                                      GetEnumerator();
             while (enumerator.MoveNext())
             {
@@ -556,7 +556,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
                 }
                 com.tormera.modules.nlayout.graph.Edge.Constraints constraints = edgeInfo.getConstraints();
                 com.tormera.modules.nlayout.util.ConstraintSet constraintSet1 =
-                    (com.tormera.modules.nlayout.util.ConstraintSet) constraints;
+                    constraints;
                 constraintSet1.setConstraint(1, this.inheritanceLinksRectilinear);
                 constraintSet1.setConstraint(64, this.inheritanceLinksRectilinear ^ flag);
                 java.util.List list = new java.util.ArrayList();
@@ -596,7 +596,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
                 this.layoutManager.selectedGroupReshaped(
                     infoStore, null);
             layoutConverter.ApplyInfoStore(infoStore2,
-                (java.util.Hashtable) null, false);
+                null, false);
         }
 
         /// <summary>
@@ -622,7 +622,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
             com.tormera.modules.nlayout.graph.InfoStore infoStore2 =
                 this.layoutManager.doInnerLayout(layoutRequest);
             layoutConverter.ApplyInfoStore(infoStore2,
-                (java.util.Hashtable) null, false);
+                null, false);
         }
 
         /// <summary>
@@ -772,7 +772,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
                 Elrevia.Together.Diagram.Basics.Diagram.IDiagramNode diagramNode =
                     (Elrevia.Together.Diagram.Basics.Diagram.IDiagramNode) enumerator.Current;
                 System.Collections.IEnumerator enumerator2 =
-                    ((Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement) diagramNode).
+                    diagramNode.
                        ElementContainer.getDiagramElementContainers().GetEnumerator();
                 while (enumerator2.MoveNext())
                 {
@@ -818,26 +818,26 @@ namespace Elrevia.Together.Diagram.Layout.stub
                 {
                     Elrevia.Together.Diagram.Basics.Diagram.IDiagramNode diagramNode =
                         (Elrevia.Together.Diagram.Basics.Diagram.IDiagramNode) obj;
-                    if (!this.ignoredElements.Contains(((Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement) diagramNode).
+                    if (!this.ignoredElements.Contains(diagramNode.
                                               getRegistrationClass()))
                     {
                         // A node that is a referenced property of a link is sent as part of that
                         // link's edge rather than as a vertex. It is skipped entirely when the
                         // link has no edge info yet.
-                        if (((Elrevia.Together.OpenAPI3.Model.Elements.PropertyMap) ((Elrevia.Together.
+                        if ((((Elrevia.Together.
                                                                                           Diagram.Basics.Diagram.
                                                                                           IDiagramElement)
                                                                                          diagramNode).
                                 ElementReference).hasProperty("referenced_property") == true &&
                             Elrevia.Together.Diagram.Basics.Diagram.Util.DEUtil.GetParentOfReferencedPropertyElement(
-                                (Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement) diagramNode) is
+                                diagramNode) is
                             Elrevia.Together.Diagram.Basics.Diagram.IDiagramLink)
                         {
                             Elrevia.Together.Diagram.Basics.Diagram.IDiagramLink diagramLink =
                                 (Elrevia.Together.Diagram.Basics.Diagram.IDiagramLink)
                                 Elrevia.Together.Diagram.Basics.Diagram.Util.DEUtil.
                                    GetParentOfReferencedPropertyElement(
-                                       (Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement) diagramNode);
+                                       diagramNode);
                             if (!currentObject.elementToInfo.containsKey(diagramLink))
                             {
                                 continue;
@@ -910,7 +910,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
                                 infoStore.addVertexInfo(
                                     vertexInfo);
                                 System.Collections.IEnumerator enumerator2 =
-                                    ((Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement) diagramNode).
+                                    diagramNode.
                                        ElementContainer.getDiagramElementContainers().GetEnumerator();
                                 while (enumerator2.MoveNext())
                                 {
@@ -955,7 +955,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
                     {
                         Elrevia.Together.Diagram.Basics.Diagram.IDiagramLink diagramLink2 =
                             (Elrevia.Together.Diagram.Basics.Diagram.IDiagramLink) obj;
-                        if (!this.ignoredElements.Contains(((Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement) diagramLink2).
+                        if (!this.ignoredElements.Contains(diagramLink2.
                                                   getRegistrationClass()))
                         {
                             // All current label shapes of the link are recorded as owned, so
@@ -1059,7 +1059,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
             currentObject.elementToInfo.put(diagramNode, vertexInfo);
             vertexInfo.setConstraints(constraints);
             bool flag1 = currentObject.ApplyBounds(vertexInfo, diagramNode);
-            if (((Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement) diagramNode).ElementContainer != null)
+            if (diagramNode.ElementContainer != null)
             {
                 System.Collections.IEnumerator enumerator = ((Elrevia.Together.Diagram.Basics.Diagram.
                                                                   IDiagramElement) diagramNode).ElementContainer.
@@ -1130,7 +1130,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
             currentObject.idToElement.put(vertexInfo.getId(), shapeContainer);
             com.tormera.modules.nlayout.graph.Vertex.Constraints constraints = vertexInfo.getConstraints();
             com.tormera.modules.nlayout.util.ConstraintSet constraintSet =
-                (com.tormera.modules.nlayout.util.ConstraintSet) constraints;
+                constraints;
             constraintSet.setConstraint(4, true);
             constraintSet.setConstraint(32, true);
             list.add(vertexInfo);
@@ -1148,7 +1148,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
             Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement diagramElement)
         {
             Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement parent =
-                (Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement) diagramElement.Parent;
+                diagramElement.Parent;
             if (parent.Parent == null)
             {
                 Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement
@@ -1212,9 +1212,9 @@ namespace Elrevia.Together.Diagram.Layout.stub
                     Elrevia.Together.Diagram.Basics.Diagram.IDiagramNode nodeView =
                         (Elrevia.Together.Diagram.Basics.Diagram.IDiagramNode) myParent;
                     Elrevia.Together.DrawingSurface.ILayoutableShapeContainer realContainerView =
-                        ((Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement) nodeView).ElementContainer.
+                        nodeView.ElementContainer.
                            getDiagramElementContainer(
-                               (Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement) diagramNode).ShapeContainer;
+                               diagramNode).ShapeContainer;
                     // A virtual container is not a vertex of its own, so the child hangs directly
                     // under the node's vertex. A real container gets its own vertex, created on
                     // demand, and becomes the parent.
@@ -1259,7 +1259,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
             currentObject.idToElement.put(vertexInfo.getId(), diagramNode);
             com.tormera.modules.nlayout.graph.Vertex.Constraints constraints = vertexInfo.getConstraints();
             com.tormera.modules.nlayout.util.ConstraintSet constraintSet1 =
-                (com.tormera.modules.nlayout.util.ConstraintSet) constraints;
+                constraints;
             // Constraint 4 is cleared here and set again at the end of this method from constraint
             // 2. Only the side-affixed kinds below set constraint 2, so only those end with 4 set.
             constraintSet1.setConstraint(4, false);
@@ -1285,7 +1285,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
             }
             else
             {
-                string metaclass = ((Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement) diagramNode).
+                string metaclass = diagramNode.
                                       getMetaclass();
                 // Parameter nodes, pins, ports, and entry or exit points set constraint 2 with a
                 // float for constraint 1: 0.5 for most of them and 1.0 for pins. Pseudo-states and
@@ -1314,7 +1314,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
                 else if (com.ms.vjsharp.lang.StringImpl.equals(metaclass, "PseudoState20"))
                 {
                     string value = ((Elrevia.Together.OpenAPI3.Model.Elements.PropertyMap)
-                                    ((Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement) diagramNode).
+                                    diagramNode.
                                        ElementEntity).getPropertyValue("@$kind");
                     if ("entryPoint".Equals(value) ||
                         "exitPoint".Equals(value))
@@ -1327,7 +1327,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
                 else if (com.ms.vjsharp.lang.StringImpl.equals(metaclass, "ConnectionPointReference"))
                 {
                     string propertyValue = ((Elrevia.Together.OpenAPI3.Model.Elements.PropertyMap)
-                                            ((Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement) diagramNode).
+                                            diagramNode.
                                                ElementEntity).getPropertyValue("@referenced_pseudostate_kind");
                     if ("entryPoint".Equals(propertyValue) ||
                         "exitPoint".Equals(propertyValue))
@@ -1408,7 +1408,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
             edgeInfo.setStartElementId(graphElementInfo1.getId());
             edgeInfo.setEndElementId(graphElementInfo2.getId());
             currentObject.FillEdgeInfo(diagramLink, edgeInfo, true);
-            if (currentObject.inheritanceRegistrationClasses.Contains(((Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement) diagramLink).getRegistrationClass()) == true)
+            if (currentObject.inheritanceRegistrationClasses.Contains(diagramLink.getRegistrationClass()) == true)
             {
                 currentObject.inheritanceLinks.Add(diagramLink);
                 if (currentObject.inheritanceLinksRectilinear)
@@ -1416,7 +1416,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
                     com.tormera.modules.nlayout.graph.Edge.Constraints constraints =
                         edgeInfo.getConstraints();
                     com.tormera.modules.nlayout.util.ConstraintSet constraintSet =
-                        (com.tormera.modules.nlayout.util.ConstraintSet) constraints;
+                        constraints;
                     constraintSet.setConstraint(1, true);
                     constraintSet.setConstraint(64, false);
                 }
@@ -1459,7 +1459,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
             }
             java.awt.Rectangle rectangle = Util.convert(layoutItem.getBounds());
             rectangle.grow(layoutItem.getShapeMargin(), layoutItem.getShapeMargin());
-            ((com.tormera.modules.nlayout.graph.Vertex.Descriptor) vertexInfo).setPosition(
+            vertexInfo.setPosition(
                 rectangle.getLocation());
             vertexInfo.setWidth(rectangle.width);
             vertexInfo.setHeight(rectangle.height);
@@ -1467,7 +1467,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
             if (attachmentShouldBeLayouted)
             {
                 com.tormera.modules.nlayout.util.ConstraintSet constraintSet =
-                    (com.tormera.modules.nlayout.util.ConstraintSet) constraints;
+                    constraints;
                 // Constraint 3 is only ever set to 8.0 here, and only when the attachment should
                 // be laid out; otherwise any earlier value stays.
                 constraintSet.setConstraint(3, 8.0f);
@@ -1478,10 +1478,10 @@ namespace Elrevia.Together.Diagram.Layout.stub
             com.tormera.modules.nlayout.graph.Vertex.Info vertexInfo)
         {
             vertexInfo.setArea(null);
-            java.awt.Rectangle rectangle = Util.convert(((Elrevia.Together.DrawingSurface.IShapeCollection) shapeContainer).getBounds());
-            ((com.tormera.modules.nlayout.graph.Vertex.Descriptor) vertexInfo).setPosition(
+            java.awt.Rectangle rectangle = Util.convert(shapeContainer.getBounds());
+            vertexInfo.setPosition(
                 rectangle.getLocation());
-            ((com.tormera.modules.nlayout.graph.Vertex.Descriptor) vertexInfo).setSize(
+            vertexInfo.setSize(
                 rectangle.getSize());
         }
 
@@ -1583,7 +1583,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
             }
             com.tormera.modules.nlayout.graph.Edge.Constraints constraints = edgeInfo.getConstraints();
             com.tormera.modules.nlayout.util.ConstraintSet constraintSet1 =
-                (com.tormera.modules.nlayout.util.ConstraintSet) constraints;
+                constraints;
             constraintSet1.setConstraint(128,
                 attachmentShouldBeLayouted);
             if (linkShape.LinkStyle.AutomaticStartDecoration != null)
@@ -1671,68 +1671,68 @@ namespace Elrevia.Together.Diagram.Layout.stub
                 if (linkLabelInfo.getLabel().UserLocation)
                 {
                     com.tormera.modules.nlayout.util.ConstraintSet constraintSet2 =
-                        (com.tormera.modules.nlayout.util.ConstraintSet) constraints2;
+                        constraints2;
                     constraintSet2.setConstraint(1, 8.0f);
                 }
                 else
                 {
                     com.tormera.modules.nlayout.util.ConstraintSet constraintSet3 =
-                        (com.tormera.modules.nlayout.util.ConstraintSet) constraints2;
+                        constraints2;
                     constraintSet3.setConstraint(1, 4.0f);
                 }
                 switch (linkLabelInfo.getPosition())
                 {
                     case 0:
                         com.tormera.modules.nlayout.util.ConstraintSet constraintSet4 =
-                            (com.tormera.modules.nlayout.util.ConstraintSet) constraints2;
+                            constraints2;
                         constraintSet4.setConstraint(0, 3.0f);
                         com.tormera.modules.nlayout.util.ConstraintSet constraintSet5 =
-                            (com.tormera.modules.nlayout.util.ConstraintSet) constraints2;
+                            constraints2;
                         constraintSet5.setConstraint(4, true);
                         break;
 
                     case 1:
                         com.tormera.modules.nlayout.util.ConstraintSet constraintSet6 =
-                            (com.tormera.modules.nlayout.util.ConstraintSet) constraints2;
+                            constraints2;
                         constraintSet6.setConstraint(0, 3.0f);
                         com.tormera.modules.nlayout.util.ConstraintSet constraintSet7 =
-                            (com.tormera.modules.nlayout.util.ConstraintSet) constraints2;
+                            constraints2;
                         constraintSet7.setConstraint(4, false);
                         break;
 
                     case 2:
                         com.tormera.modules.nlayout.util.ConstraintSet constraintSet8 =
-                            (com.tormera.modules.nlayout.util.ConstraintSet) constraints2;
+                            constraints2;
                         constraintSet8.setConstraint(0, 16.0f);
                         com.tormera.modules.nlayout.util.ConstraintSet constraintSet9 =
-                            (com.tormera.modules.nlayout.util.ConstraintSet) constraints2;
+                            constraints2;
                         constraintSet9.setConstraint(4, true);
                         break;
 
                     case 3:
                         com.tormera.modules.nlayout.util.ConstraintSet constraintSet10 =
-                            (com.tormera.modules.nlayout.util.ConstraintSet) constraints2;
+                            constraints2;
                         constraintSet10.setConstraint(0, 16.0f);
                         com.tormera.modules.nlayout.util.ConstraintSet constraintSet11 =
-                            (com.tormera.modules.nlayout.util.ConstraintSet) constraints2;
+                            constraints2;
                         constraintSet11.setConstraint(4, false);
                         break;
 
                     case 4:
                         com.tormera.modules.nlayout.util.ConstraintSet constraintSet12 =
-                            (com.tormera.modules.nlayout.util.ConstraintSet) constraints2;
+                            constraints2;
                         constraintSet12.setConstraint(0, 6.0f);
                         com.tormera.modules.nlayout.util.ConstraintSet constraintSet13 =
-                            (com.tormera.modules.nlayout.util.ConstraintSet) constraints2;
+                            constraints2;
                         constraintSet13.setConstraint(4, true);
                         break;
 
                     case 5:
                         com.tormera.modules.nlayout.util.ConstraintSet constraintSet14 =
-                            (com.tormera.modules.nlayout.util.ConstraintSet) constraints2;
+                            constraints2;
                         constraintSet14.setConstraint(0, 6.0f);
                         com.tormera.modules.nlayout.util.ConstraintSet constraintSet15 =
-                            (com.tormera.modules.nlayout.util.ConstraintSet) constraints2;
+                            constraints2;
                         constraintSet15.setConstraint(4, false);
                         break;
                 }
@@ -1751,12 +1751,12 @@ namespace Elrevia.Together.Diagram.Layout.stub
         {
             int num = 0;
             int length = edgeInfo.getBody().size() - 1;
-            ((Elrevia.Together.DrawingSurface.IShape) diagramLink).willChange();
-            ((Elrevia.Together.DrawingSurface.IShape) diagramLink).EventsLocked = true;
+            diagramLink.willChange();
+            diagramLink.EventsLocked = true;
             Elrevia.Together.DrawingSurface.Shapes.Link.ILinkShape linkShape = diagramLink.LinkShape;
             if (linkShape == null)
             {
-                ((Elrevia.Together.DrawingSurface.IShape) diagramLink).EventsLocked = false;
+                diagramLink.EventsLocked = false;
                 return false;
             }
             if (edgeInfo.getBody().size() == 0)
@@ -1769,10 +1769,10 @@ namespace Elrevia.Together.Diagram.Layout.stub
                                                                                 append(
                                                                                     edgeInfo.ToString()).append(
                                                                                     ", dstLink: ").append(
-                                                                                        ((System.Object)diagramLink).
+                                                                                        diagramLink.
                                                                                             ToString()).append(
                                                                                             "link src=").append(
-                                                                                                ((System.Object) diagramLink.
+                                                                                                (diagramLink.
                                                                                                                     Source.
                                                                                                                     ElementEntity).
                                                                                                     ToString()).append(
@@ -1785,7 +1785,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
                                                                                                                     ElementEntity).
                                                                                                                 ToString()).
                                                                                                         ToString());
-                ((Elrevia.Together.DrawingSurface.IShape) diagramLink).EventsLocked = false;
+                diagramLink.EventsLocked = false;
                 return false;
             }
             // Leading and trailing boxes are consumed in the order FillEdgeInfo wrote them. Box
@@ -1888,8 +1888,8 @@ namespace Elrevia.Together.Diagram.Layout.stub
                     }
                 }
             }
-            ((Elrevia.Together.DrawingSurface.IShape) diagramLink).EventsLocked = false;
-            ((Elrevia.Together.DrawingSurface.IShape) diagramLink).changed(512);
+            diagramLink.EventsLocked = false;
+            diagramLink.changed(512);
             return true;
         }
 
@@ -1918,7 +1918,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
                     com.tormera.modules.nlayout.graph.edge.Label.Descriptor descriptor =
                         infoLabel.getDescriptor();
                     com.tormera.modules.nlayout.util.ConstraintSet constraintSet =
-                        (com.tormera.modules.nlayout.util.ConstraintSet) descriptor.getConstraints();
+                        descriptor.getConstraints();
                     constraintSet.setConstraint(1, 4.0f);
                 }
             }
