@@ -83,28 +83,28 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Shapes
 			{
 			// A separate container holds ports so they sit on the outline rather than inside a
 			// compartment.
-			SimpleLayoutableShapeContainer simpleLayoutableShapeContainer = new SimpleLayoutableShapeContainer((ContainerNodeShape)this, (IShapeLayout)null, true, true, true, true);
+			SimpleLayoutableShapeContainer simpleLayoutableShapeContainer = new SimpleLayoutableShapeContainer(this, null, true, true, true, true);
 			this.container=simpleLayoutableShapeContainer;
-			this.addShapeContainer((ILayoutableShapeContainer)this.container);
-			this.registerDiagramElementContainer((ILayoutableShapeContainer)this.container);
+			this.addShapeContainer(this.container);
+			this.registerDiagramElementContainer(this.container);
 			this.initExtendsBox();
 			this.initImplementsBox();
-			((IShapeContainer)DefaultContainer).add((IShape)this.StereotypeShape);
-			((IShapeContainer)DefaultContainer).add((IShape)this.NameLabelShape);
+			DefaultContainer.add(this.StereotypeShape);
+			DefaultContainer.add(this.NameLabelShape);
 			// The second argument is the compartment's kind; the label text comes from resources.
-			CompartmentShape compShape1 = new CompartmentShape((IDiagramElement)this, "Attribute");
-			((ExpandableShape)compShape1).LabelShape.Text = ResourcesAccess.ResManager.CallerResourceProvider().GetString("ClassShape20.Attributes");
+			CompartmentShape compShape1 = new CompartmentShape(this, "Attribute");
+			compShape1.LabelShape.Text = ResourcesAccess.ResManager.CallerResourceProvider().GetString("ClassShape20.Attributes");
 
-			((IShapeContainer)DefaultContainer).add((IShape)compShape1);
-			CompartmentShape compShape2 = new CompartmentShape((IDiagramElement)this, "Operation");
-			((ExpandableShape)compShape2).LabelShape.Text = ResourcesAccess.ResManager.CallerResourceProvider().GetString("ClassShape20.Operations");
-			((IShapeContainer)DefaultContainer).add((IShape)compShape2);
-			CompartmentShape compShape3 = new CompartmentShape((IDiagramElement)this, "Class");
-			((ExpandableShape)compShape3).LabelShape.Text = ResourcesAccess.ResManager.CallerResourceProvider().GetString("ClassShape20.Classifiers");
-			((IShapeContainer)DefaultContainer).add((IShape)compShape3);
-			CompartmentShape compShape4 = new CompartmentShape((IDiagramElement)this, "Interface");
-			((ExpandableShape)compShape4).LabelShape.Text = ResourcesAccess.ResManager.CallerResourceProvider().GetString("ClassShape20.Interfaces");
-			((IShapeContainer)DefaultContainer).add((IShape)compShape4);
+			DefaultContainer.add(compShape1);
+			CompartmentShape compShape2 = new CompartmentShape(this, "Operation");
+			compShape2.LabelShape.Text = ResourcesAccess.ResManager.CallerResourceProvider().GetString("ClassShape20.Operations");
+			DefaultContainer.add(compShape2);
+			CompartmentShape compShape3 = new CompartmentShape(this, "Class");
+			compShape3.LabelShape.Text = ResourcesAccess.ResManager.CallerResourceProvider().GetString("ClassShape20.Classifiers");
+			DefaultContainer.add(compShape3);
+			CompartmentShape compShape4 = new CompartmentShape(this, "Interface");
+			compShape4.LabelShape.Text = ResourcesAccess.ResManager.CallerResourceProvider().GetString("ClassShape20.Interfaces");
+			DefaultContainer.add(compShape4);
 			registerCompartment(compShape1, "rc:design:Attribute20");
 			registerCompartment(compShape2, "rc:design:Operation20");
 			// Constructors go into the operation compartment, so one compartment lists both.
@@ -125,7 +125,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Shapes
 			/// </summary>
 			public override Point getChildOffset(OpenAPIElements.Reference child)
 			{
-			string metaclass = ((OpenAPIElements.Element)child).getUniqueName().getMetaclass();
+			string metaclass = child.getUniqueName().getMetaclass();
 			if ("Port20".Equals(metaclass))
 			{
 			return this.Location;
@@ -141,7 +141,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Shapes
 			{
 			if ("Port20".Equals(diagElem.getMetaclass()))
 			{
-			container.add((IShape)diagElem);
+			container.add(diagElem);
 			return (true);
 			}
 			return (base.addDiagramElement(diagElem));
@@ -157,7 +157,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Shapes
 			bool flag = false;
 			if ("Port20".Equals(diagElem.getMetaclass()))
 			{
-				flag = container.remove((IShape)diagElem);
+				flag = container.remove(diagElem);
 			}
 			if (!flag)
 			{
@@ -232,17 +232,17 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Shapes
 			TextShape textShape = new TextShape();
 			this.textShape=textShape;
 			this.textShape.UsePreferredHeightAsMinimum = true;
-			this.textShape.Style = (ShapeStyle)new SpecificMarkStyle();
+			this.textShape.Style = new SpecificMarkStyle();
 			this.textShape.Alignment = TextShape.CENTER_ALIGNMENT;
-			((IShapeContainer)this.DefaultContainer).add((IShape)this.textShape);
-			((IShapeContainer)this.DefaultContainer).add((IShape)this.StereotypeShape);
-			((IShapeContainer)this.DefaultContainer).add((IShape)this.NameLabelShape);
-			CompartmentShape compShape1 = new CompartmentShape((IDiagramElement)this, "Attribute");
-			((ExpandableShape)compShape1).LabelShape.Text = ResourcesAccess.ResManager.CallerResourceProvider().GetString("ClassShape20.Attributes");
-			((IShapeContainer)this.DefaultContainer).add((IShape)compShape1);
-			CompartmentShape compShape2 = new CompartmentShape((IDiagramElement)this, "Operation");
-			((ExpandableShape)compShape2).LabelShape.Text = ResourcesAccess.ResManager.CallerResourceProvider().GetString("ClassShape20.Operations");
-			((IShapeContainer)this.DefaultContainer).add((IShape)compShape2);
+			this.DefaultContainer.add(this.textShape);
+			this.DefaultContainer.add(this.StereotypeShape);
+			this.DefaultContainer.add(this.NameLabelShape);
+			CompartmentShape compShape1 = new CompartmentShape(this, "Attribute");
+			compShape1.LabelShape.Text = ResourcesAccess.ResManager.CallerResourceProvider().GetString("ClassShape20.Attributes");
+			this.DefaultContainer.add(compShape1);
+			CompartmentShape compShape2 = new CompartmentShape(this, "Operation");
+			compShape2.LabelShape.Text = ResourcesAccess.ResManager.CallerResourceProvider().GetString("ClassShape20.Operations");
+			this.DefaultContainer.add(compShape2);
 			this.registerCompartment(compShape1, "rc:design:Attribute20");
 			this.registerCompartment(compShape2, "rc:design:Operation20");
 			this.registerCompartment(compShape2, "rc:design:Constructor20");
@@ -266,81 +266,81 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Shapes
         {
             this.addViewmap(new object[2]
 			{
-                 "rc:Design Class Diagram 20", (object) new DiagramViewmap()
+                 "rc:Design Class Diagram 20", new DiagramViewmap()
             });
             this.addViewmap(new object[2]
 			{
-			    "rc:design:Class20", (object) new ClassViewmap20()
+			    "rc:design:Class20", new ClassViewmap20()
 			});
             this.addViewmap(new object[2]
 			{
-				"rc:design:Interface20", (object) new InterfaceViewmap20()
+				"rc:design:Interface20", new InterfaceViewmap20()
 			});
             this.addViewmap(new object[2]
 			{
-				"rc:design:Attribute20", (object) new DesignAttributeViewmap()
+				"rc:design:Attribute20", new DesignAttributeViewmap()
 			});
             this.addViewmap(new object[2]
 			{
-				"rc:design:Operation20", (object) new DesignOperationViewmap()
+				"rc:design:Operation20", new DesignOperationViewmap()
 			});
 
             this.addViewmap(new object[2]
 			{
-				"rc:design:Constructor20", (object) new DesignOperationViewmap()
+				"rc:design:Constructor20", new DesignOperationViewmap()
 			});
             //Namespace
             this.addViewmap(new object[2]
 		{
-			"rc:design:Namespace20",(object) new PackageViewmap20()
+			"rc:design:Namespace20",new PackageViewmap20()
 		});
 
             //Enumeration
             this.addViewmap(new object[2]
 			{
-				"Enumeration", (object) new EnumerationViewmap()
+				"Enumeration", new EnumerationViewmap()
 			});
 
             //EnumerationLiteral
             this.addViewmap(new object[2]
 			{
-				"EnumerationLiteral", (object) new EnumLiteralViewmap()
+				"EnumerationLiteral", new EnumLiteralViewmap()
 			});
 
             this.addViewmap(new object[2]
 			{
-				"DataType", (object) new DataTypeViewmap20()
+				"DataType", new DataTypeViewmap20()
 			});
 
             this.addViewmap(new object[2]
 			{
-				"rc:design:AssociationClassLinkAspect20", (object) new AssociationClassLinkAspectViewmap()
+				"rc:design:AssociationClassLinkAspect20", new AssociationClassLinkAspectViewmap()
 			});
             this.addViewmap(new object[2]
 			{
-				"rc:design:AssociationClass20", (object) new ClassViewmap20()
+				"rc:design:AssociationClass20", new ClassViewmap20()
 			});
 
 
             // The connector between an association class and its link is drawn as a note link.
             this.addViewmap(new object[2]
 			{
-				"rc:design:AssociationClassConnectorAspect20", (object) new NoteLinkViewmap()
+				"rc:design:AssociationClassConnectorAspect20", new NoteLinkViewmap()
 			});
             this.addViewmap(new object[2]
 			{
-				  "rc:design:association_end_20", (object) new AssociationEndLinkViewmap()
+				  "rc:design:association_end_20", new AssociationEndLinkViewmap()
 			});
 
             this.addViewmap(new object[2]
 			{
-				"InstantiatesLink20", (object) new DependencyLinkViewmap()
+				"InstantiatesLink20", new DependencyLinkViewmap()
 			});
             // Satellite viewmaps are registered under a node or link key and draw labels such as
             // the name next to that element.
             this.addSatelliteViewmap(new object[3]
 			{
-				"$name","rc:design:AssociationClassLinkAspect20",(object) new AssociationClassNameSatelliteViewmap("$name")
+				"$name","rc:design:AssociationClassLinkAspect20",new AssociationClassNameSatelliteViewmap("$name")
 			});
 
             // Association end and instantiation links take their label satellites from their own
@@ -349,7 +349,7 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramClass.Shapes
             Elrevia.Together.Diagram.Basics.Diagram.Util.ViewmapRegistrationUtil.addSatelliteViewmaps(this, "InstantiatesLink20", DependencyLinkViewmap.getSatelliteViewmapDescriptors());
             this.addSatelliteViewmap(new object[3]
 			{
-				"$name", "rc:design:Interface20", (object) new InterfaceNameSatelliteViewmap("$name")
+				"$name", "rc:design:Interface20", new InterfaceNameSatelliteViewmap("$name")
 			});
         }
 
