@@ -44,13 +44,13 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Utils
             Elrevia.Together.OpenAPI3.Resources.IResProvider rp = Elrevia.Together.OpenAPI3.Resources.ResourcesAccess
                                                                .ResManager.CallerResourceProvider();
             
-            string s =  Elrevia.Together.InternalAPI.Util.InplaceUtils.GetVisibilitySign(((PropertyMap)elem).getPropertyValue("@visibility")).Trim();
-			bool b = Boolean.TrueString.Equals(((PropertyMap)elem).getPropertyValue("@isDerived"));
-			string n = ((PropertyMap)elem).getPropertyValue("$name");
-			string t = ((PropertyMap)elem).getPropertyValue("$typeName");
-			string c = ((PropertyMap)elem).getPropertyValue("@multiplicity");
-			string v = ((PropertyMap)elem).getPropertyValue("$InitialValue");
-			string aggKind = ((PropertyMap)elem).getPropertyValue("@aggregationKind");
+            string s =  Elrevia.Together.InternalAPI.Util.InplaceUtils.GetVisibilitySign(elem.getPropertyValue("@visibility")).Trim();
+			bool b = Boolean.TrueString.Equals(elem.getPropertyValue("@isDerived"));
+			string n = elem.getPropertyValue("$name");
+			string t = elem.getPropertyValue("$typeName");
+			string c = elem.getPropertyValue("@multiplicity");
+			string v = elem.getPropertyValue("$InitialValue");
+			string aggKind = elem.getPropertyValue("@aggregationKind");
 			// Only the composite and shared kinds produce text. Any other value, and a missing
 			// property, add nothing to the braces.
 			string agg; if(aggKind==null) agg = null;
@@ -60,12 +60,12 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Utils
 			case "$aggregationShared": agg = rp.GetString("aggregation.shared"); break;
 			default : agg = null; break;
 			}
-			string red = ((PropertyMap)elem).getPropertyValue("@redefines");
-			string sub = ((PropertyMap)elem).getPropertyValue("@subsets");
-			bool ro = Boolean.TrueString.Equals( ((PropertyMap)elem).getPropertyValue("$ReadOnly") );
-			bool union = Boolean.TrueString.Equals( ((PropertyMap)elem).getPropertyValue("@isDerivedUnion") );
-			bool ordered = Boolean.TrueString.Equals( ((PropertyMap)elem).getPropertyValue("@isOrdered") );
-			bool unique = Boolean.TrueString.Equals( ((PropertyMap)elem).getPropertyValue("@isUnique") );
+			string red = elem.getPropertyValue("@redefines");
+			string sub = elem.getPropertyValue("@subsets");
+			bool ro = Boolean.TrueString.Equals( elem.getPropertyValue("$ReadOnly") );
+			bool union = Boolean.TrueString.Equals( elem.getPropertyValue("@isDerivedUnion") );
+			bool ordered = Boolean.TrueString.Equals( elem.getPropertyValue("@isOrdered") );
+			bool unique = Boolean.TrueString.Equals( elem.getPropertyValue("@isUnique") );
 			// Aggregation, redefines and subsets use their own value as the flag. The four boolean
 			// options use " " as the flag, so they show only when they are true.
 			string[] prop = new string[]{agg, red, sub, ro?" ":null, union?" ":null, ordered?" ":null, unique?" ":null};
@@ -100,9 +100,9 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Utils
             Elrevia.Together.OpenAPI3.Resources.IResProvider rp = Elrevia.Together.OpenAPI3.Resources.ResourcesAccess
                                                                .ResManager.CallerResourceProvider();
             
-            string ca = ((PropertyMap)elem).getPropertyValue(client ? "@clientCardinality" : "@supplierCardinality");
-			bool o = Boolean.TrueString.Equals( ((PropertyMap)elem).getPropertyValue(client ? "@clientIsOrdered" : "@supplierIsOrdered") );
-			bool u = Boolean.TrueString.Equals( ((PropertyMap)elem).getPropertyValue(client ? "@clientIsUnique" : "@supplierIsUnique") );
+            string ca = elem.getPropertyValue(client ? "@clientCardinality" : "@supplierCardinality");
+			bool o = Boolean.TrueString.Equals( elem.getPropertyValue(client ? "@clientIsOrdered" : "@supplierIsOrdered") );
+			bool u = Boolean.TrueString.Equals( elem.getPropertyValue(client ? "@clientIsUnique" : "@supplierIsUnique") );
 			string[] prop = new string[]{o?" ":null, u?" ":null};
 			string[] name = new string[]{"", ""};
 			string[] value = new string[]{rp.GetString("AssociationLinkShape20.Ordered"), rp.GetString("AssociationLinkShape20.Unique")};
@@ -125,9 +125,9 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Utils
             Elrevia.Together.OpenAPI3.Resources.IResProvider rp = Elrevia.Together.OpenAPI3.Resources.ResourcesAccess
                                                                .ResManager.CallerResourceProvider();
             
-			string red = ((PropertyMap)elem).getPropertyValue(client ? "@clientRedefines" : "@supplierRedefines");
-			string sub = ((PropertyMap)elem).getPropertyValue(client ? "@clientSubsets" : "@supplierSubsets");
-			bool union = Boolean.TrueString.Equals(((PropertyMap)elem).getPropertyValue(client ? "@clientIsDerivedUnion" : "@supplierIsDerivedUnion"));
+			string red = elem.getPropertyValue(client ? "@clientRedefines" : "@supplierRedefines");
+			string sub = elem.getPropertyValue(client ? "@clientSubsets" : "@supplierSubsets");
+			bool union = Boolean.TrueString.Equals(elem.getPropertyValue(client ? "@clientIsDerivedUnion" : "@supplierIsDerivedUnion"));
 			string[] prop = new string[]{red, sub, union?" ":null};
 			string[] name = new string[]{rp.GetString("AssociationLinkShape20.Redefines") + " ",
 											rp.GetString("AssociationLinkShape20.Subsets") + " ",
@@ -145,10 +145,10 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Utils
             Elrevia.Together.OpenAPI3.Resources.IResProvider rp = Elrevia.Together.OpenAPI3.Resources.ResourcesAccess
                                                                .ResManager.CallerResourceProvider();
             
-			bool b = Boolean.TrueString.Equals( ((PropertyMap)elem).getPropertyValue(client ? "@clientIsDerived" : "@supplierIsDerived") );
-			string n = ((PropertyMap)elem).getPropertyValue(client ? "@clientRole" : "@supplierRole");
+			bool b = Boolean.TrueString.Equals( elem.getPropertyValue(client ? "@clientIsDerived" : "@supplierIsDerived") );
+			string n = elem.getPropertyValue(client ? "@clientRole" : "@supplierRole");
 
-			string s = Elrevia.Together.InternalAPI.Util.InplaceUtils.GetVisibilitySign(((PropertyMap)elem).getPropertyValue(client ? "@clientVisibility" : "@supplierVisibility")).Trim();
+			string s = Elrevia.Together.InternalAPI.Util.InplaceUtils.GetVisibilitySign(elem.getPropertyValue(client ? "@clientVisibility" : "@supplierVisibility")).Trim();
 			// The " " flag makes the visibility sign appear whenever it is non-empty, whatever the
 			// other parts are.
 			string[] prop = new string[]{" ", b?" ":null, n};
@@ -161,11 +161,11 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Utils
 		//------------------------------------------------------------
 		public static string createPortLabel(Element elem)
 		{
-			string n = ((PropertyMap)elem).getPropertyValue("$name");
+			string n = elem.getPropertyValue("$name");
 			if(n != null) n = n.Trim();
-			string t = ((PropertyMap)elem).getPropertyValue("$elementType");
+			string t = elem.getPropertyValue("$elementType");
 			if(t != null) t = t.Trim();
-			string c = ((PropertyMap)elem).getPropertyValue("@multiplicity");
+			string c = elem.getPropertyValue("@multiplicity");
 			if(c != null) c = c.Trim();
 
 			string[] prop = new string[]{n, t, c};
@@ -182,11 +182,11 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Utils
             Elrevia.Together.OpenAPI3.Resources.IResProvider rp = Elrevia.Together.OpenAPI3.Resources.ResourcesAccess
                                                                 .ResManager.CallerResourceProvider();
             
-            string n = ((PropertyMap)elem).getPropertyValue("$name");
-			string t = ((PropertyMap)elem).getPropertyValue("$elementType");
-			string c = ((PropertyMap)elem).getPropertyValue("@multiplicity");
-			bool o = Boolean.TrueString.Equals( ((PropertyMap)elem).getPropertyValue("@isOrdered") );
-			bool u = Boolean.TrueString.Equals( ((PropertyMap)elem).getPropertyValue("@isUnique") );
+            string n = elem.getPropertyValue("$name");
+			string t = elem.getPropertyValue("$elementType");
+			string c = elem.getPropertyValue("@multiplicity");
+			bool o = Boolean.TrueString.Equals( elem.getPropertyValue("@isOrdered") );
+			bool u = Boolean.TrueString.Equals( elem.getPropertyValue("@isUnique") );
 
 			string[] prop11 = new string[]{o?" ":null, u?" ":null};
 			string[] name11 = new string[]{"", ""};
@@ -232,7 +232,7 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Utils
             {
                 return "";
             }
-            return LINKABLE_PROPERTY_PREFIX + ((Element)Elrevia.Together.OpenAPI3.Model.Utils.ModelSearchHelper.GetEntity(element)).getUniqueName().getID();
+            return LINKABLE_PROPERTY_PREFIX + Elrevia.Together.OpenAPI3.Model.Utils.ModelSearchHelper.GetEntity(element).getUniqueName().getID();
         }
     
 
@@ -244,7 +244,7 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Utils
         public static string ConvertToInternalForm(ElementEnumeration elements)
         {
             StringBuilder result = new StringBuilder();
-            while (((Enumeration)elements).hasMoreElements())
+            while (elements.hasMoreElements())
             {
                 result.Append(ConvertToInternalForm(elements.next())+",");
             }
@@ -264,7 +264,7 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Utils
             StringBuilder result = new StringBuilder();
             foreach (Entity ent in links)
             {
-                result.Append(ConvertToInternalForm(((Link)ent).Destination) + ",");
+                result.Append(ConvertToInternalForm(ent.Destination) + ",");
             }
             if (result.Length > 0)
             {
@@ -435,7 +435,7 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Utils
             // Returns null if either argument is null. Both entities must have a parent.
             if (referencedType != null && entity != null)
             {
-                Entity p = ((Entity)entity.getParent()); 
+                Entity p = entity.getParent(); 
                 string parentNamespace = null;
                 string pmeta = p.getUniqueName().getMetaclass();
                 // A member whose parent is a package or the project takes its namespace from its
@@ -452,7 +452,7 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Utils
                 string referencedTypeQName = referencedType.getPropertyValue("$qualified_name");
 
 
-                string referencedTypeParentMetaclass = ((Entity)referencedType.getParent()).getUniqueName().getMetaclass();
+                string referencedTypeParentMetaclass = referencedType.getParent().getUniqueName().getMetaclass();
                 if (parentNamespace == referencedTypeNamespace
                     && (referencedTypeParentMetaclass == "Package" || referencedTypeParentMetaclass == "Project"))
                 {
@@ -535,7 +535,7 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Utils
             Elrevia.Together.InternalAPI.Util.MetaInfoUtils.GetMetaType(root);
 
             // Refresh child elements - to update their meta type associations
-            EntityEnumeration children = ((Container)root).children();
+            EntityEnumeration children = root.children();
             while (children.hasMoreElements())
             {
                 Entity child = children.next();
@@ -562,14 +562,14 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Utils
                 return false;
             }
             bool result = false;
-            EntityEnumeration children = ((Container)parent).children();
+            EntityEnumeration children = parent.children();
             while (children.hasMoreElements())
             {
                 Entity child = children.next();
                 string name = child.getUniqueName().getMetaclass();
                 if (linkMetaclass == name)
                 {
-                    if ( ((Link)child).Source == source && ((Link)child).Destination == destination)
+                    if ( child.Source == source && child.Destination == destination)
                     {
                         result = true;
                         break;
@@ -588,7 +588,7 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Utils
         public static Entity FindChildLink(Entity parent, string regClass)
         {
             Entity linkToRemove = null;
-            EntityEnumeration children = ((Container)parent).children();
+            EntityEnumeration children = parent.children();
             while (children.hasMoreElements())
             {
                 Entity child = children.next();
@@ -610,7 +610,7 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Utils
         public static Entity[] FindChildLinks(Entity parent, string regClass)
         {
             System.Collections.ArrayList result = new System.Collections.ArrayList();
-            EntityEnumeration children = ((Container)parent).children();
+            EntityEnumeration children = parent.children();
             while (children.hasMoreElements())
             {
                 Entity child = children.next();
@@ -629,7 +629,7 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Utils
         /// <param name="metaclass">Metaclass</param>
         public static void DeleteChildLinks(Entity parent, string metaclass)
         {
-            EntityEnumeration children = ((Container)parent).children();
+            EntityEnumeration children = parent.children();
             while (children.hasMoreElements())
             {
                 Entity child = children.next();
@@ -655,7 +655,7 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Utils
 
         public static void DeleteChildLinks(Entity parent, string metaclass, int skippedId)
         {
-            EntityEnumeration children = ((Container)parent).children();
+            EntityEnumeration children = parent.children();
             while (children.hasMoreElements())
             {
                 Entity child = children.next();
