@@ -44,7 +44,7 @@ public class ImplementationLinkPerformer : BasicLinkPerformer
 		{
 			// Non-class references give a null destination; template instantiations are unwrapped
 			// to the template below.
-			SciElement referencedElement = ((SciReference)(SciInheritance)sciElement).ReferencedElement as SciClass;
+			SciElement referencedElement = ((SciInheritance)sciElement).ReferencedElement as SciClass;
 			if (referencedElement != null)
 			{
 				while (referencedElement is SciTemplateInstantiation)
@@ -59,30 +59,30 @@ public class ImplementationLinkPerformer : BasicLinkPerformer
 
 	protected override bool CanSetParticipants(Entity link, Entity newSource, Entity newDest)
 	{
-		SciInheritance sciObject = SciHelperAccess.SciHelper.FindSciElement((Element)link) as SciInheritance;
-		SciClass newDestSci = SciHelperAccess.SciHelper.FindSciElement((Element)newDest) as SciClass;
+		SciInheritance sciObject = SciHelperAccess.SciHelper.FindSciElement(link) as SciInheritance;
+		SciClass newDestSci = SciHelperAccess.SciHelper.FindSciElement(newDest) as SciClass;
 		if (newDestSci == null || sciObject == null)
 		{
 			return false;
 		}
-		if (SciUtils.sameContainer(((Element)link).getParent(), (Element)newDest))
+		if (SciUtils.sameContainer(link.getParent(), newDest))
 		{
 			return false;
 		}
 		SciClass inheritor = sciObject.Inheritor;
-		if (inheritor == null || inheritor != (SciHelperAccess.SciHelper.FindSciElement((Element)newSource) as SciClass))
+		if (inheritor == null || inheritor != (SciHelperAccess.SciHelper.FindSciElement(newSource) as SciClass))
 		{
 			return false;
 		}
-		if (((SciElement)newDestSci).Kind != SciElementKind.Class && ((SciElement)newDestSci).Kind != SciElementKind.Interface)
+		if (newDestSci.Kind != SciElementKind.Class && newDestSci.Kind != SciElementKind.Interface)
 		{
 			return false;
 		}
 		// The source meta info is read from the link's source and the destination meta info from
 		// the new destination.
-		string classUin = ((PropertyMap)((global::Elrevia.Together.OpenAPI3.Model.Elements.Link)link).Source).getPropertyValue("$registrationClass");
+		string classUin = (((global::Elrevia.Together.OpenAPI3.Model.Elements.Link)link).Source).getPropertyValue("$registrationClass");
 		MetaInfo source = ModelAccess.getInstance().getMetaInfo(classUin);
-		string classUin2 = ((PropertyMap)newDest).getPropertyValue("$registrationClass");
+		string classUin2 = newDest.getPropertyValue("$registrationClass");
 		MetaInfo destination = ModelAccess.getInstance().getMetaInfo(classUin2);
 		// A struct may not be re-pointed to a class.
 		if (source.TheMetaType == "mt:Struct" && destination.TheMetaType == "mt:Class")
@@ -93,7 +93,7 @@ public class ImplementationLinkPerformer : BasicLinkPerformer
 		{
 			return false;
 		}
-		return SciUtils.TargetResidesInProject(((Element)link).getParent(), newDest);
+		return SciUtils.TargetResidesInProject(link.getParent(), newDest);
 	}
 
 	/// <summary>
@@ -103,10 +103,10 @@ public class ImplementationLinkPerformer : BasicLinkPerformer
 	protected override bool SetParticipants(Entity link, Entity newSource, Entity newDest)
 	{
 		errorMessage = null;
-		SciInheritance sciInheritance = SciHelperAccess.SciHelper.FindSciElement((Element)link) as SciInheritance;
-		SciClass sciClass = SciHelperAccess.SciHelper.FindSciElement((Element)newDest) as SciClass;
+		SciInheritance sciInheritance = SciHelperAccess.SciHelper.FindSciElement(link) as SciInheritance;
+		SciClass sciClass = SciHelperAccess.SciHelper.FindSciElement(newDest) as SciClass;
 		SciClass sciClass2 = sciInheritance.Inheritor;
-		if (!((SciObject)sciInheritance).CanDelete())
+		if (!sciInheritance.CanDelete())
 		{
 			errorMessage = "Cannot delete old inheritance";
 			return false;
@@ -117,24 +117,24 @@ public class ImplementationLinkPerformer : BasicLinkPerformer
 			errorMessage = "Cannot create new inheritance";
 			return false;
 		}
-		if (!((SciReference)val).CanSetReferencedElement((SciElement)sciClass))
+		if (!val.CanSetReferencedElement(sciClass))
 		{
 			errorMessage = "Cannot use given destination as ReferencedElement: " + sciClass;
 			return false;
 		}
-		((SciReference)val).ReferencedElement = (SciElement)sciClass;
+		val.ReferencedElement = sciClass;
 		// Class to class turns the link into an extends entry; the new source's existing
 		// generalization links are dropped only after the paste succeeds.
-		if (((SciElement)sciClass2).Kind == SciElementKind.Class && ((SciElement)sciClass).Kind == SciElementKind.Class)
+		if (sciClass2.Kind == SciElementKind.Class && sciClass.Kind == SciElementKind.Class)
 		{
 			ArrayList sisterInheritances = null;
 			// Generalization children are collected before pasting so that links added by the
 			// paste are not removed.
-			EntityEnumeration linksEnumeration = ((Container)newSource).childEntities();
+			EntityEnumeration linksEnumeration = newSource.childEntities();
 			while (linksEnumeration.hasMoreElements())
 			{
 				Entity en = linksEnumeration.next();
-				if (!((Element)en).isDeleted() && "Generalization Link" == ((Element)en).getUniqueName().getMetaclass())
+				if (!en.isDeleted() && "Generalization Link" == en.getUniqueName().getMetaclass())
 				{
 					if (sisterInheritances == null)
 					{
@@ -143,35 +143,35 @@ public class ImplementationLinkPerformer : BasicLinkPerformer
 					sisterInheritances.Add(en);
 				}
 			}
-			SciObject obj = ((SciContainer)sciClass2.ExtendsList).Paste((SciObject)val, (SciObject)null, false);
+			SciObject obj = sciClass2.ExtendsList.Paste(val, null, false);
 			if (obj == null)
 			{
 				errorMessage = "Cannot paste to ExtendsList of " + sciClass2;
 				return false;
 			}
-			((SciObject)sciInheritance).Delete();
+			sciInheritance.Delete();
 			if (sisterInheritances != null)
 			{
 				foreach (Entity en2 in sisterInheritances)
 				{
-					((Element)en2).delete();
+					en2.delete();
 				}
 			}
 			return true;
 		}
 		// A class or struct may implement an interface; every other pair of kinds returns false
 		// and keeps the old inheritance.
-		if (((SciElement)sciClass2).Kind == SciElementKind.Class || ((SciElement)sciClass2).Kind == SciElementKind.Struct)
+		if (sciClass2.Kind == SciElementKind.Class || sciClass2.Kind == SciElementKind.Struct)
 		{
-			if (((SciElement)sciClass).Kind == SciElementKind.Interface)
+			if (sciClass.Kind == SciElementKind.Interface)
 			{
-				SciObject testVal = ((SciContainer)sciClass2.ImplementsList).Paste((SciObject)val, (SciObject)null, false);
+				SciObject testVal = sciClass2.ImplementsList.Paste(val, null, false);
 				if (testVal == null)
 				{
 					errorMessage = "Cannot paste to ImplementsList of " + sciClass2;
 					return false;
 				}
-				((SciObject)sciInheritance).Delete();
+				sciInheritance.Delete();
 				return true;
 			}
 		}
