@@ -8,7 +8,7 @@ using uk.ac.kent.cs.ocl20;
 namespace com.tormera.modules.impl.ocl.gdmBridge{[com.ms.vjsharp.cor.JavaInterfaces("1;uk/ac/kent/cs/ocl20/semantics/bridge/Enumeration_;")]public class EnumerationImpl:uk.ac.kent.cs.ocl20.semantics.bridge.DataTypeImpl,uk.ac.kent.cs.ocl20.semantics.bridge.Enumeration_{private uk.ac.kent.cs.ocl20.semantics.bridge.OclModelElementType modelElement;private java.util.Map literals;
 #region Constructors
 public EnumerationImpl(Elrevia.Together.OpenAPI3.Model.Elements.Entity entity,uk.ac.kent.cs.ocl20.OclProcessor processor):
-		this((uk.ac.kent.cs.ocl20.semantics.bridge.OclModelElementType)new com.tormera.modules.impl.ocl.gdmBridge.OclModelElementTypeImpl(entity,processor),processor)
+		this(new com.tormera.modules.impl.ocl.gdmBridge.OclModelElementTypeImpl(entity,processor),processor)
 {
 }
 
@@ -23,20 +23,20 @@ impl=processor.getBridgeFactory();
 type=processor.getTypeFactory();
 // Registers equality, inequality and the OclAny type tests directly on the type, so they are found
 // before the model element is consulted.
-base.getOperations().add((object)impl.buildOperation((uk.ac.kent.cs.ocl20.semantics.bridge.Classifier)type.buildBooleanType(),"=",new uk.ac.kent.cs.ocl20.semantics.bridge.Classifier[]{this}));
-base.getOperations().add((object)impl.buildOperation((uk.ac.kent.cs.ocl20.semantics.bridge.Classifier)type.buildBooleanType(),"<>",new uk.ac.kent.cs.ocl20.semantics.bridge.Classifier[]{this}));
+base.getOperations().add(impl.buildOperation(type.buildBooleanType(),"=",new uk.ac.kent.cs.ocl20.semantics.bridge.Classifier[]{this}));
+base.getOperations().add(impl.buildOperation(type.buildBooleanType(),"<>",new uk.ac.kent.cs.ocl20.semantics.bridge.Classifier[]{this}));
 // Also allows comparison with any value, not only with the same enumeration.
-base.getOperations().add((object)impl.buildOperation((uk.ac.kent.cs.ocl20.semantics.bridge.Classifier)type.buildBooleanType(),"=",new uk.ac.kent.cs.ocl20.semantics.bridge.Classifier[]{type.buildOclAnyType()}));
-base.getOperations().add((object)impl.buildOperation((uk.ac.kent.cs.ocl20.semantics.bridge.Classifier)type.buildBooleanType(),"<>",new uk.ac.kent.cs.ocl20.semantics.bridge.Classifier[]{type.buildOclAnyType()}));
-base.getOperations().add((object)impl.buildOperation((uk.ac.kent.cs.ocl20.semantics.bridge.Classifier)type.buildBooleanType(),"oclIsNew",new uk.ac.kent.cs.ocl20.semantics.bridge.Classifier[0]));
-base.getOperations().add((object)impl.buildOperation((uk.ac.kent.cs.ocl20.semantics.bridge.Classifier)type.buildBooleanType(),"oclIsUndefined",new uk.ac.kent.cs.ocl20.semantics.bridge.Classifier[0]));
-base.getOperations().add((object)impl.buildOperation((uk.ac.kent.cs.ocl20.semantics.bridge.Classifier)type.buildBooleanType(),"oclIsTypeOf",new uk.ac.kent.cs.ocl20.semantics.bridge.Classifier[]{type.buildClassifier()}));
-base.getOperations().add((object)impl.buildOperation((uk.ac.kent.cs.ocl20.semantics.bridge.Classifier)type.buildBooleanType(),"oclIsKindOf",new uk.ac.kent.cs.ocl20.semantics.bridge.Classifier[]{type.buildClassifier()}));
+base.getOperations().add(impl.buildOperation(type.buildBooleanType(),"=",new uk.ac.kent.cs.ocl20.semantics.bridge.Classifier[]{type.buildOclAnyType()}));
+base.getOperations().add(impl.buildOperation(type.buildBooleanType(),"<>",new uk.ac.kent.cs.ocl20.semantics.bridge.Classifier[]{type.buildOclAnyType()}));
+base.getOperations().add(impl.buildOperation(type.buildBooleanType(),"oclIsNew",new uk.ac.kent.cs.ocl20.semantics.bridge.Classifier[0]));
+base.getOperations().add(impl.buildOperation(type.buildBooleanType(),"oclIsUndefined",new uk.ac.kent.cs.ocl20.semantics.bridge.Classifier[0]));
+base.getOperations().add(impl.buildOperation(type.buildBooleanType(),"oclIsTypeOf",new uk.ac.kent.cs.ocl20.semantics.bridge.Classifier[]{type.buildClassifier()}));
+base.getOperations().add(impl.buildOperation(type.buildBooleanType(),"oclIsKindOf",new uk.ac.kent.cs.ocl20.semantics.bridge.Classifier[]{type.buildClassifier()}));
 }
 #endregion
 #region Methods
 public override string getName(){
-return ((uk.ac.kent.cs.ocl20.semantics.bridge.ModelElement)this.modelElement).getName();
+return this.modelElement.getName();
 }
 
 /// <summary>
@@ -47,7 +47,7 @@ public override java.lang.Boolean conformsTo(uk.ac.kent.cs.ocl20.semantics.bridg
 if(t2 is uk.ac.kent.cs.ocl20.semantics.bridge.Enumeration_){
 string s1;
 s1=this.getName();
-if(s1!=null&&com.ms.vjsharp.lang.StringImpl.equals(s1,((uk.ac.kent.cs.ocl20.semantics.bridge.ModelElement)t2).getName())){
+if(s1!=null&&com.ms.vjsharp.lang.StringImpl.equals(s1,t2.getName())){
 return java.lang.Boolean.TRUE;
 }
 }
@@ -60,7 +60,7 @@ return java.lang.Boolean.FALSE;
 public virtual java.util.List getLiteral(){
 java.util.List betterEnumLiterals;
 betterEnumLiterals=new java.util.ArrayList();
-betterEnumLiterals.addAll((java.util.Collection)this.literals.values());
+betterEnumLiterals.addAll(this.literals.values());
 return betterEnumLiterals;
 }
 /// <summary>
@@ -74,27 +74,27 @@ public virtual void setLiteral(java.util.List literal){
 /// @return an EnumLiteral representing the enumeration literal or null.</summary>
 public virtual uk.ac.kent.cs.ocl20.semantics.bridge.EnumLiteral lookupEnumLiteral(string name){
 // Misses are cached as null too, so each name is looked up in the model element at most once.
-if(!this.literals.containsKey((object)name)){
+if(!this.literals.containsKey(name)){
 uk.ac.kent.cs.ocl20.semantics.bridge.Property property;
-property=((uk.ac.kent.cs.ocl20.semantics.bridge.Classifier)this.modelElement).lookupProperty(name);
-if((object)property!=null){
+property=this.modelElement.lookupProperty(name);
+if(property!=null){
 uk.ac.kent.cs.ocl20.semantics.bridge.EnumLiteral betterEnumLiteral;
-betterEnumLiteral=this.processor.getBridgeFactory().buildEnumLiteral((object)property);
+betterEnumLiteral=this.processor.getBridgeFactory().buildEnumLiteral(property);
 // Sets the owning enumeration so the literal can refer back to this type.
-betterEnumLiteral.setEnumeration((uk.ac.kent.cs.ocl20.semantics.bridge.Enumeration_)this);
-this.literals.put((object)name,(object)betterEnumLiteral);
+betterEnumLiteral.setEnumeration(this);
+this.literals.put(name,betterEnumLiteral);
 }else{
-this.literals.put((object)name,(object)null);
+this.literals.put(name,null);
 }
 }
-return(uk.ac.kent.cs.ocl20.semantics.bridge.EnumLiteral)this.literals.get((object)name);
+return(uk.ac.kent.cs.ocl20.semantics.bridge.EnumLiteral)this.literals.get(name);
 }
 ///<summary>
 /// Returns a clone of this object.
 /// @return a clone of this object.</summary>
 public override object MemberwiseClone(){
 // The copy wraps a clone of the model element and starts with an empty literal cache.
-return(object)new EnumerationImpl((uk.ac.kent.cs.ocl20.semantics.bridge.OclModelElementType)this.modelElement.MemberwiseClone(),this.processor);
+return new EnumerationImpl((uk.ac.kent.cs.ocl20.semantics.bridge.OclModelElementType)this.modelElement.MemberwiseClone(),this.processor);
 }
 ///<summary>
 /// Retrieve the operation of name name and the provided types if it exists.
@@ -105,8 +105,8 @@ public override uk.ac.kent.cs.ocl20.semantics.bridge.Operation lookupOperation(s
 uk.ac.kent.cs.ocl20.semantics.bridge.Operation result;
 result=base.lookupOperation(name,types);
 // The built-in operations come first; the model element's operations are only a fallback.
-if((object)result==null){
-result=((uk.ac.kent.cs.ocl20.semantics.bridge.Classifier)this.modelElement).lookupOperation(name,types);
+if(result==null){
+result=this.modelElement.lookupOperation(name,types);
 }
 return result;
 }
@@ -119,11 +119,11 @@ return this.lookupProperty(name);
 }
 
 public override uk.ac.kent.cs.ocl20.semantics.bridge.Property lookupProperty(string name){
-return((uk.ac.kent.cs.ocl20.semantics.bridge.Classifier)this.modelElement).lookupProperty(name);
+return this.modelElement.lookupProperty(name);
 }
 
 public override object accept(uk.ac.kent.cs.ocl20.semantics.SemanticsVisitor v,object obj){
-return v.visit((uk.ac.kent.cs.ocl20.semantics.bridge.Enumeration_)this,obj);
+return v.visit(this,obj);
 }
 #endregion
 }}
