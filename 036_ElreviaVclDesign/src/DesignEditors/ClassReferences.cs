@@ -11,10 +11,10 @@ namespace Elrevia.Vcl.Design.DesignEditors
     public partial class TPropertyEditor
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new class __n669fd21aba9707c2e809415d : TBasePropertyEditor.bt
+        public new class PropertyEditorClassRef : TBasePropertyEditor.bt
         {
-            public static new __n669fd21aba9707c2e809415d __nb235c1e93c71e7796b98d39c = new __n669fd21aba9707c2e809415d();
-            public __n669fd21aba9707c2e809415d()
+            public static new PropertyEditorClassRef __nb235c1e93c71e7796b98d39c = new PropertyEditorClassRef();
+            public PropertyEditorClassRef()
             {
                 FInstanceTypeHandle = typeof(TPropertyEditor).TypeHandle;
                 FClassParent = TBasePropertyEditor.bt.__nb235c1e93c71e7796b98d39c;
@@ -29,13 +29,13 @@ namespace Elrevia.Vcl.Design.DesignEditors
     public partial class TOrdinalProperty
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new class ClassRef : TPropertyEditor.__n669fd21aba9707c2e809415d
+        public new class ClassRef : TPropertyEditor.PropertyEditorClassRef
         {
             public static new ClassRef __nb235c1e93c71e7796b98d39c = new ClassRef();
             public ClassRef()
             {
                 FInstanceTypeHandle = typeof(TOrdinalProperty).TypeHandle;
-                FClassParent = TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -101,13 +101,13 @@ namespace Elrevia.Vcl.Design.DesignEditors
     public partial class TFloatProperty
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new class co : TPropertyEditor.__n669fd21aba9707c2e809415d
+        public new class co : TPropertyEditor.PropertyEditorClassRef
         {
             public static co zx = new co();
             public co()
             {
                 FInstanceTypeHandle = typeof(TFloatProperty).TypeHandle;
-                FClassParent = TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -119,13 +119,13 @@ namespace Elrevia.Vcl.Design.DesignEditors
     public partial class TStringProperty
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new class cp : TPropertyEditor.__n669fd21aba9707c2e809415d
+        public new class cp : TPropertyEditor.PropertyEditorClassRef
         {
             public static cp zy = new cp();
             public cp()
             {
                 FInstanceTypeHandle = typeof(TStringProperty).TypeHandle;
-                FClassParent = TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -155,13 +155,13 @@ namespace Elrevia.Vcl.Design.DesignEditors
     public partial class TClassProperty
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new class ct : TPropertyEditor.__n669fd21aba9707c2e809415d
+        public new class ct : TPropertyEditor.PropertyEditorClassRef
         {
             public static ct aac = new ct();
             public ct()
             {
                 FInstanceTypeHandle = typeof(TClassProperty).TypeHandle;
-                FClassParent = TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -173,13 +173,13 @@ namespace Elrevia.Vcl.Design.DesignEditors
     public partial class TMethodProperty
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new class db : TPropertyEditor.__n669fd21aba9707c2e809415d
+        public new class db : TPropertyEditor.PropertyEditorClassRef
         {
             public static db aai = new db();
             public db()
             {
                 FInstanceTypeHandle = typeof(TMethodProperty).TypeHandle;
-                FClassParent = TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -191,13 +191,13 @@ namespace Elrevia.Vcl.Design.DesignEditors
     public partial class TVariantProperty
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new class dc : TPropertyEditor.__n669fd21aba9707c2e809415d
+        public new class dc : TPropertyEditor.PropertyEditorClassRef
         {
             public static dc aaj = new dc();
             public dc()
             {
                 FInstanceTypeHandle = typeof(TVariantProperty).TypeHandle;
-                FClassParent = TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -227,13 +227,13 @@ namespace Elrevia.Vcl.Design.DesignEditors
     public partial class TComponentProperty
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new class ClassRef : TPropertyEditor.__n669fd21aba9707c2e809415d
+        public new class ClassRef : TPropertyEditor.PropertyEditorClassRef
         {
             public static new ClassRef __nb235c1e93c71e7796b98d39c = new ClassRef();
             public ClassRef()
             {
                 FInstanceTypeHandle = typeof(TComponentProperty).TypeHandle;
-                FClassParent = TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -245,13 +245,13 @@ namespace Elrevia.Vcl.Design.DesignEditors
     public partial class TInt64Property
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new class dg : TPropertyEditor.__n669fd21aba9707c2e809415d
+        public new class dg : TPropertyEditor.PropertyEditorClassRef
         {
             public static dg aan = new dg();
             public dg()
             {
                 FInstanceTypeHandle = typeof(TInt64Property).TypeHandle;
-                FClassParent = TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -353,13 +353,13 @@ namespace Elrevia.Vcl.Design.DesignEditors
     public partial class TDateTimeProperty
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new class dp : TPropertyEditor.__n669fd21aba9707c2e809415d
+        public new class dp : TPropertyEditor.PropertyEditorClassRef
         {
             public static dp aav = new dp();
             public dp()
             {
                 FInstanceTypeHandle = typeof(TDateTimeProperty).TypeHandle;
-                FClassParent = TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -390,13 +390,13 @@ namespace Elrevia.Vcl.Design.DesignEditors
     {
         /// <summary>The date editor's class reference, as 087's standard page registers it.</summary>
         [CLSCompliant(false), ComVisible(false)]
-        public new class __n87b88a71ba3acdef2234534e : TPropertyEditor.__n669fd21aba9707c2e809415d
+        public new class __n87b88a71ba3acdef2234534e : TPropertyEditor.PropertyEditorClassRef
         {
             public static __n87b88a71ba3acdef2234534e __nb235c1e93c71e7796b98d39c = new __n87b88a71ba3acdef2234534e();
             public __n87b88a71ba3acdef2234534e()
             {
                 FInstanceTypeHandle = typeof(TDateProperty).TypeHandle;
-                FClassParent = TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -409,13 +409,13 @@ namespace Elrevia.Vcl.Design.DesignEditors
     {
         /// <summary>The time editor's class reference, as 087's standard page registers it.</summary>
         [CLSCompliant(false), ComVisible(false)]
-        public new class __na50d9ac3e1eeac0a1c34083c : TPropertyEditor.__n669fd21aba9707c2e809415d
+        public new class __na50d9ac3e1eeac0a1c34083c : TPropertyEditor.PropertyEditorClassRef
         {
             public static __na50d9ac3e1eeac0a1c34083c __nb235c1e93c71e7796b98d39c = new __na50d9ac3e1eeac0a1c34083c();
             public __na50d9ac3e1eeac0a1c34083c()
             {
                 FInstanceTypeHandle = typeof(TTimeProperty).TypeHandle;
-                FClassParent = TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {

@@ -107,11 +107,11 @@ namespace Elrevia.Vcl.Design.Win31Reg {
 
     public partial class TTabPageNameProperty : TPropertyEditor {
         [CLSCompliant(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public class h : Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.__n669fd21aba9707c2e809415d {
+        public class h : Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.PropertyEditorClassRef {
             public static h p;
             public h() {
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.Design.Win31Reg.TTabPageNameProperty).TypeHandle;
-                this.FClassParent = Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
+                this.FClassParent = Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
             }
             /// <summary>
             /// Publishes the single metaclass instance in p before the outer class is initialized;
@@ -133,11 +133,11 @@ namespace Elrevia.Vcl.Design.Win31Reg {
 
     public partial class TTabPageListProperty : TPropertyEditor {
         [CLSCompliant(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public class i : Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.__n669fd21aba9707c2e809415d {
+        public class i : Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.PropertyEditorClassRef {
             public static i q;
             public i() {
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.Design.Win31Reg.TTabPageListProperty).TypeHandle;
-                this.FClassParent = Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
+                this.FClassParent = Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
             }
             static i() {
                 Elrevia.Vcl.Design.Win31Reg.TTabPageListProperty.i.q = new i();
@@ -174,11 +174,11 @@ namespace Elrevia.Vcl.Design.Win31Reg {
 namespace Elrevia.Vcl.Design.NoteBReg {
     public partial class TPageNameProperty : TPropertyEditor {
         [CLSCompliant(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public class e : Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.__n669fd21aba9707c2e809415d {
+        public class e : Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.PropertyEditorClassRef {
             public static e m;
             public e() {
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.Design.NoteBReg.TPageNameProperty).TypeHandle;
-                this.FClassParent = Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
+                this.FClassParent = Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
             }
             static e() {
                 Elrevia.Vcl.Design.NoteBReg.TPageNameProperty.e.m = new e();
@@ -192,11 +192,11 @@ namespace Elrevia.Vcl.Design.NoteBReg {
 
     public partial class TPageListProperty : TPropertyEditor {
         [CLSCompliant(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public class f : Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.__n669fd21aba9707c2e809415d {
+        public class f : Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.PropertyEditorClassRef {
             public static f n;
             public f() {
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.Design.NoteBReg.TPageListProperty).TypeHandle;
-                this.FClassParent = Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
+                this.FClassParent = Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
             }
             static f() {
                 Elrevia.Vcl.Design.NoteBReg.TPageListProperty.f.n = new f();

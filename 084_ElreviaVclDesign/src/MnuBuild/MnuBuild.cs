@@ -134,7 +134,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
   {
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public partial class MenuItemPropertyEditorClass : Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.__n669fd21aba9707c2e809415d
+    public partial class MenuItemPropertyEditorClass : Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.PropertyEditorClassRef
     {
       /// <summary>
       /// Class metadata for the menu item property editor, parented to TPropertyEditor's class
@@ -143,7 +143,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
       public MenuItemPropertyEditorClass()
       {
         FInstanceTypeHandle = typeof(TMenuItemProperty).TypeHandle;
-        FClassParent = Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
+        FClassParent = Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
       }
 
       /// <summary>

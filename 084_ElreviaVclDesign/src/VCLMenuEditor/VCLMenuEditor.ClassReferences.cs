@@ -12,13 +12,13 @@ namespace Elrevia.Vcl.Design.VCLMenuEditor
   public partial class TVCLWin32MenuItemProperty
   {
     [CLSCompliant(false), ComVisible(false)]
-    public class Win32MenuItemPropertyFactory : TPropertyEditor.__n669fd21aba9707c2e809415d
+    public class Win32MenuItemPropertyFactory : TPropertyEditor.PropertyEditorClassRef
     {
       public static Win32MenuItemPropertyFactory Instance = new Win32MenuItemPropertyFactory();
       public Win32MenuItemPropertyFactory()
       {
         FInstanceTypeHandle = typeof(TVCLWin32MenuItemProperty).TypeHandle;
-        FClassParent = TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
+        FClassParent = TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
       }
       public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
       {

@@ -44,13 +44,13 @@ namespace Elrevia.Vcl.Design.PicEdit
     partial class TPictureProperty
     {
         [System.CLSCompliant(false), ComVisible(false)]
-        public new class at : TPropertyEditor.__n669fd21aba9707c2e809415d
+        public new class at : TPropertyEditor.PropertyEditorClassRef
         {
             public static at fz = new at();
             public at()
             {
                 FInstanceTypeHandle = typeof(TPictureProperty).TypeHandle;
-                FClassParent = TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
