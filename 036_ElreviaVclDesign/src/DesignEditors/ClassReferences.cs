@@ -281,10 +281,10 @@ namespace Elrevia.Vcl.Design.DesignEditors
     public partial class TDefaultEditor
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new class __nf1fa68e3a089feab30addd2b : TComponentEditor.ClassRef
+        public new class DefaultEditorClassRef : TComponentEditor.ClassRef
         {
-            public static new __nf1fa68e3a089feab30addd2b __nb235c1e93c71e7796b98d39c = new __nf1fa68e3a089feab30addd2b();
-            public __nf1fa68e3a089feab30addd2b()
+            public static new DefaultEditorClassRef __nb235c1e93c71e7796b98d39c = new DefaultEditorClassRef();
+            public DefaultEditorClassRef()
             {
                 FInstanceTypeHandle = typeof(TDefaultEditor).TypeHandle;
                 FClassParent = TComponentEditor.ClassRef.__nb235c1e93c71e7796b98d39c;

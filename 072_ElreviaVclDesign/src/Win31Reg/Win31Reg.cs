@@ -151,11 +151,11 @@ namespace Elrevia.Vcl.Design.Win31Reg {
 
     public partial class TTabbedNotebookEditor : TDefaultEditor {
         [CLSCompliant(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public class j : Elrevia.Vcl.Design.DesignEditors.TDefaultEditor.__nf1fa68e3a089feab30addd2b {
+        public class j : Elrevia.Vcl.Design.DesignEditors.TDefaultEditor.DefaultEditorClassRef {
             public static j r;
             public j() {
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.Design.Win31Reg.TTabbedNotebookEditor).TypeHandle;
-                this.FClassParent = Elrevia.Vcl.Design.DesignEditors.TDefaultEditor.__nf1fa68e3a089feab30addd2b.__nb235c1e93c71e7796b98d39c;
+                this.FClassParent = Elrevia.Vcl.Design.DesignEditors.TDefaultEditor.DefaultEditorClassRef.__nb235c1e93c71e7796b98d39c;
             }
             static j() {
                 Elrevia.Vcl.Design.Win31Reg.TTabbedNotebookEditor.j.r = new j();
@@ -210,11 +210,11 @@ namespace Elrevia.Vcl.Design.NoteBReg {
 
     public partial class TNotebookEditor : TDefaultEditor {
         [CLSCompliant(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public class g : Elrevia.Vcl.Design.DesignEditors.TDefaultEditor.__nf1fa68e3a089feab30addd2b {
+        public class g : Elrevia.Vcl.Design.DesignEditors.TDefaultEditor.DefaultEditorClassRef {
             public static g o;
             public g() {
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.Design.NoteBReg.TNotebookEditor).TypeHandle;
-                this.FClassParent = Elrevia.Vcl.Design.DesignEditors.TDefaultEditor.__nf1fa68e3a089feab30addd2b.__nb235c1e93c71e7796b98d39c;
+                this.FClassParent = Elrevia.Vcl.Design.DesignEditors.TDefaultEditor.DefaultEditorClassRef.__nb235c1e93c71e7796b98d39c;
             }
             static g() {
                 Elrevia.Vcl.Design.NoteBReg.TNotebookEditor.g.o = new g();

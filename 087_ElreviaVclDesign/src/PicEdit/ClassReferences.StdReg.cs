@@ -10,13 +10,13 @@ namespace Elrevia.Vcl.Design.PicEdit
     partial class TGraphicEditor
     {
         [System.CLSCompliant(false), ComVisible(false)]
-        public new class av : TDefaultEditor.__nf1fa68e3a089feab30addd2b
+        public new class av : TDefaultEditor.DefaultEditorClassRef
         {
             public static av gb = new av();
             public av()
             {
                 FInstanceTypeHandle = typeof(TGraphicEditor).TypeHandle;
-                FClassParent = TDefaultEditor.__nf1fa68e3a089feab30addd2b.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TDefaultEditor.DefaultEditorClassRef.__nb235c1e93c71e7796b98d39c;
             }
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AComponent, IDesigner ADesigner)
             {

@@ -10,13 +10,13 @@ namespace Elrevia.Vcl.Design.StdReg
     partial class TPageControlEditor
     {
         [System.CLSCompliant(false), ComVisible(false)]
-        public new class aw : TDefaultEditor.__nf1fa68e3a089feab30addd2b
+        public new class aw : TDefaultEditor.DefaultEditorClassRef
         {
             public static aw gc = new aw();
             public aw()
             {
                 FInstanceTypeHandle = typeof(TPageControlEditor).TypeHandle;
-                FClassParent = TDefaultEditor.__nf1fa68e3a089feab30addd2b.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TDefaultEditor.DefaultEditorClassRef.__nb235c1e93c71e7796b98d39c;
             }
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AComponent, IDesigner ADesigner)
             {
@@ -44,13 +44,13 @@ namespace Elrevia.Vcl.Design.StdReg
     partial class TAnimateEditor
     {
         [System.CLSCompliant(false), ComVisible(false)]
-        public new class ay : TDefaultEditor.__nf1fa68e3a089feab30addd2b
+        public new class ay : TDefaultEditor.DefaultEditorClassRef
         {
             public static ay ge = new ay();
             public ay()
             {
                 FInstanceTypeHandle = typeof(TAnimateEditor).TypeHandle;
-                FClassParent = TDefaultEditor.__nf1fa68e3a089feab30addd2b.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TDefaultEditor.DefaultEditorClassRef.__nb235c1e93c71e7796b98d39c;
             }
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AComponent, IDesigner ADesigner)
             {
@@ -61,13 +61,13 @@ namespace Elrevia.Vcl.Design.StdReg
     partial class TToolBarEditor
     {
         [System.CLSCompliant(false), ComVisible(false)]
-        public new class az : TDefaultEditor.__nf1fa68e3a089feab30addd2b
+        public new class az : TDefaultEditor.DefaultEditorClassRef
         {
             public static az gf = new az();
             public az()
             {
                 FInstanceTypeHandle = typeof(TToolBarEditor).TypeHandle;
-                FClassParent = TDefaultEditor.__nf1fa68e3a089feab30addd2b.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TDefaultEditor.DefaultEditorClassRef.__nb235c1e93c71e7796b98d39c;
             }
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AComponent, IDesigner ADesigner)
             {
@@ -163,13 +163,13 @@ namespace Elrevia.Vcl.Design.StdReg
     partial class TMaskCompEditor
     {
         [System.CLSCompliant(false), ComVisible(false)]
-        public new class bf : TDefaultEditor.__nf1fa68e3a089feab30addd2b
+        public new class bf : TDefaultEditor.DefaultEditorClassRef
         {
             public static bf gl = new bf();
             public bf()
             {
                 FInstanceTypeHandle = typeof(TMaskCompEditor).TypeHandle;
-                FClassParent = TDefaultEditor.__nf1fa68e3a089feab30addd2b.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TDefaultEditor.DefaultEditorClassRef.__nb235c1e93c71e7796b98d39c;
             }
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AComponent, IDesigner ADesigner)
             {
