@@ -390,10 +390,10 @@ namespace Elrevia.Vcl.Design.DesignEditors
     {
         /// <summary>The date editor's class reference, as 087's standard page registers it.</summary>
         [CLSCompliant(false), ComVisible(false)]
-        public new class __n87b88a71ba3acdef2234534e : TPropertyEditor.PropertyEditorClassRef
+        public new class DatePropertyClassRef : TPropertyEditor.PropertyEditorClassRef
         {
-            public static __n87b88a71ba3acdef2234534e __nb235c1e93c71e7796b98d39c = new __n87b88a71ba3acdef2234534e();
-            public __n87b88a71ba3acdef2234534e()
+            public static DatePropertyClassRef __nb235c1e93c71e7796b98d39c = new DatePropertyClassRef();
+            public DatePropertyClassRef()
             {
                 FInstanceTypeHandle = typeof(TDateProperty).TypeHandle;
                 FClassParent = TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
