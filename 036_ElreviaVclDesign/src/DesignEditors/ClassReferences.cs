@@ -409,10 +409,10 @@ namespace Elrevia.Vcl.Design.DesignEditors
     {
         /// <summary>The time editor's class reference, as 087's standard page registers it.</summary>
         [CLSCompliant(false), ComVisible(false)]
-        public new class __na50d9ac3e1eeac0a1c34083c : TPropertyEditor.PropertyEditorClassRef
+        public new class TimePropertyClassRef : TPropertyEditor.PropertyEditorClassRef
         {
-            public static __na50d9ac3e1eeac0a1c34083c __nb235c1e93c71e7796b98d39c = new __na50d9ac3e1eeac0a1c34083c();
-            public __na50d9ac3e1eeac0a1c34083c()
+            public static TimePropertyClassRef __nb235c1e93c71e7796b98d39c = new TimePropertyClassRef();
+            public TimePropertyClassRef()
             {
                 FInstanceTypeHandle = typeof(TTimeProperty).TypeHandle;
                 FClassParent = TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;

@@ -232,7 +232,7 @@ namespace Elrevia.Vcl.Design.StdReg
 			// properties keep their default editor.
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Controls.TWinControl), Elrevia.Vcl.ComCtrls.TCoolBand.ov.ctp, "Control", Elrevia.Vcl.Design.StdReg.TBandControlProperty.bm.gs);
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Controls.TDate), null, "", Elrevia.Vcl.Design.DesignEditors.TDateProperty.DatePropertyClassRef.__nb235c1e93c71e7796b98d39c);
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Controls.TTime), null, "", Elrevia.Vcl.Design.DesignEditors.TTimeProperty.__na50d9ac3e1eeac0a1c34083c.__nb235c1e93c71e7796b98d39c);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Controls.TTime), null, "", Elrevia.Vcl.Design.DesignEditors.TTimeProperty.TimePropertyClassRef.__nb235c1e93c71e7796b98d39c);
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Controls.TWinControl), Elrevia.Vcl.ComCtrls.TPageScroller.pf.ctz, "Control", Elrevia.Vcl.Design.StdReg.TPageScrollerControlProperty.bn.gt);
 			// Category on contained actions gets its own editor. Category names that the action
 			// list code builds are keyed through ActionCategoryKey.
