@@ -191,10 +191,10 @@ namespace Elrevia.Vcl.Design.VCLEditors
     {
         /// <summary>The media player's file name editor's class reference, as 087's system page registers it.</summary>
         [CLSCompliant(false), ComVisible(false)]
-        public new class __n88660ad403c65c3256538b19 : TStringProperty.cp
+        public new class MPFilenamePropertyClassRef : TStringProperty.cp
         {
-            public static __n88660ad403c65c3256538b19 __nb235c1e93c71e7796b98d39c = new __n88660ad403c65c3256538b19();
-            public __n88660ad403c65c3256538b19()
+            public static MPFilenamePropertyClassRef __nb235c1e93c71e7796b98d39c = new MPFilenamePropertyClassRef();
+            public MPFilenamePropertyClassRef()
             {
                 FInstanceTypeHandle = typeof(TMPFilenameProperty).TypeHandle;
                 FClassParent = TStringProperty.cp.zy;
