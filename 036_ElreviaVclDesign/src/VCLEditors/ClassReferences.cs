@@ -210,10 +210,10 @@ namespace Elrevia.Vcl.Design.VCLEditors
     {
         /// <summary>The brush style editor's class reference, as 087's standard page registers it.</summary>
         [CLSCompliant(false), ComVisible(false)]
-        public new class __n1c1fd991550bbcc3a1f86d9e : TEnumProperty.cn
+        public new class BrushStylePropertyClassRef : TEnumProperty.cn
         {
-            public static __n1c1fd991550bbcc3a1f86d9e __nb235c1e93c71e7796b98d39c = new __n1c1fd991550bbcc3a1f86d9e();
-            public __n1c1fd991550bbcc3a1f86d9e()
+            public static BrushStylePropertyClassRef __nb235c1e93c71e7796b98d39c = new BrushStylePropertyClassRef();
+            public BrushStylePropertyClassRef()
             {
                 FInstanceTypeHandle = typeof(TBrushStyleProperty).TypeHandle;
                 FClassParent = TEnumProperty.cn.zw;

@@ -214,7 +214,7 @@ namespace Elrevia.Vcl.Design.StdReg
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Classes.TCollection), null, "", Elrevia.Vcl.Design.ColnEdit.TCollectionProperty.x.fe);
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Graphics.TPicture), null, "", Elrevia.Vcl.Design.PicEdit.TPictureProperty.at.fz);
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Graphics.TGraphic), null, "", Elrevia.Vcl.Design.PicEdit.TGraphicProperty.au.ga);
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Graphics.TBrushStyle), null, "", Elrevia.Vcl.Design.VCLEditors.TBrushStyleProperty.__n1c1fd991550bbcc3a1f86d9e.__nb235c1e93c71e7796b98d39c);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Graphics.TBrushStyle), null, "", Elrevia.Vcl.Design.VCLEditors.TBrushStyleProperty.BrushStylePropertyClassRef.__nb235c1e93c71e7796b98d39c);
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Graphics.TPenStyle), null, "", Elrevia.Vcl.Design.VCLEditors.TPenStyleProperty.__ndc3212f443e50599beea4bf3.__nb235c1e93c71e7796b98d39c);
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.MaskUtils.TEditMask), null, "", Elrevia.Vcl.Design.MaskProp.TMaskProperty.aa.fh);
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.MaskUtils.TMaskedText), null, "", Elrevia.Vcl.Design.MaskText.TMaskTextProperty.ac.fj);
