@@ -229,10 +229,10 @@ namespace Elrevia.Vcl.Design.VCLEditors
     {
         /// <summary>The pen style editor's class reference, as 087's standard page registers it.</summary>
         [CLSCompliant(false), ComVisible(false)]
-        public new class __ndc3212f443e50599beea4bf3 : TEnumProperty.cn
+        public new class PenStylePropertyClassRef : TEnumProperty.cn
         {
-            public static __ndc3212f443e50599beea4bf3 __nb235c1e93c71e7796b98d39c = new __ndc3212f443e50599beea4bf3();
-            public __ndc3212f443e50599beea4bf3()
+            public static PenStylePropertyClassRef __nb235c1e93c71e7796b98d39c = new PenStylePropertyClassRef();
+            public PenStylePropertyClassRef()
             {
                 FInstanceTypeHandle = typeof(TPenStyleProperty).TypeHandle;
                 FClassParent = TEnumProperty.cn.zw;

@@ -215,7 +215,7 @@ namespace Elrevia.Vcl.Design.StdReg
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Graphics.TPicture), null, "", Elrevia.Vcl.Design.PicEdit.TPictureProperty.at.fz);
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Graphics.TGraphic), null, "", Elrevia.Vcl.Design.PicEdit.TGraphicProperty.au.ga);
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Graphics.TBrushStyle), null, "", Elrevia.Vcl.Design.VCLEditors.TBrushStyleProperty.BrushStylePropertyClassRef.__nb235c1e93c71e7796b98d39c);
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Graphics.TPenStyle), null, "", Elrevia.Vcl.Design.VCLEditors.TPenStyleProperty.__ndc3212f443e50599beea4bf3.__nb235c1e93c71e7796b98d39c);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Graphics.TPenStyle), null, "", Elrevia.Vcl.Design.VCLEditors.TPenStyleProperty.PenStylePropertyClassRef.__nb235c1e93c71e7796b98d39c);
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.MaskUtils.TEditMask), null, "", Elrevia.Vcl.Design.MaskProp.TMaskProperty.aa.fh);
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.MaskUtils.TMaskedText), null, "", Elrevia.Vcl.Design.MaskText.TMaskTextProperty.ac.fj);
 			// A non-null owner class and a property name narrow the registration to that one
