@@ -10,10 +10,10 @@ namespace Elrevia.Vcl.Design.DesignWindows
     public partial class TDesignWindow
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __ne082d2a01f6ee9d69a09e310 : TForm.gn
+        public class DesignWindowClassRef : TForm.gn
         {
-            public static readonly __ne082d2a01f6ee9d69a09e310 __nb235c1e93c71e7796b98d39c = new __ne082d2a01f6ee9d69a09e310();
-            public __ne082d2a01f6ee9d69a09e310()
+            public static readonly DesignWindowClassRef __nb235c1e93c71e7796b98d39c = new DesignWindowClassRef();
+            public DesignWindowClassRef()
             {
                 FInstanceTypeHandle = typeof(TDesignWindow).TypeHandle;
                 FClassParent = TForm.gn.cln;

@@ -27,7 +27,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
   {
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public partial class MenuBuilderClass : Elrevia.Vcl.Design.DesignWindows.TDesignWindow.__ne082d2a01f6ee9d69a09e310
+    public partial class MenuBuilderClass : Elrevia.Vcl.Design.DesignWindows.TDesignWindow.DesignWindowClassRef
     {
       /// <summary>
       /// Class metadata for the menu builder window. Its parent is the design window's class info,
@@ -36,7 +36,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
       public MenuBuilderClass()
       {
         FInstanceTypeHandle = typeof(TMenuBuilder).TypeHandle;
-        FClassParent = Elrevia.Vcl.Design.DesignWindows.TDesignWindow.__ne082d2a01f6ee9d69a09e310.__nb235c1e93c71e7796b98d39c;
+        FClassParent = Elrevia.Vcl.Design.DesignWindows.TDesignWindow.DesignWindowClassRef.__nb235c1e93c71e7796b98d39c;
       }
 
       /// <summary>

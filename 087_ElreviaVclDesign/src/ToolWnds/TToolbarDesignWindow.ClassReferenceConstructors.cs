@@ -3,7 +3,7 @@ namespace Elrevia.Vcl.Design.ToolWnds {
 
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public partial class p : Elrevia.Vcl.Design.DesignWindows.TDesignWindow.__ne082d2a01f6ee9d69a09e310 {
+        public partial class p : Elrevia.Vcl.Design.DesignWindows.TDesignWindow.DesignWindowClassRef {
 
             /// <summary>
             /// Class reference for TToolbarDesignWindow; TActionListDesigner and TCollectionEditor
@@ -11,7 +11,7 @@ namespace Elrevia.Vcl.Design.ToolWnds {
             /// </summary>
             public p() {
                 FInstanceTypeHandle = typeof(TToolbarDesignWindow).TypeHandle;
-                FClassParent = Elrevia.Vcl.Design.DesignWindows.TDesignWindow.__ne082d2a01f6ee9d69a09e310.__nb235c1e93c71e7796b98d39c;
+                FClassParent = Elrevia.Vcl.Design.DesignWindows.TDesignWindow.DesignWindowClassRef.__nb235c1e93c71e7796b98d39c;
             }
 
             static p() {
