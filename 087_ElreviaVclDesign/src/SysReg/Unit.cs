@@ -70,10 +70,10 @@ namespace Elrevia.Vcl.Design.SysReg
 			// The filter editor is bound only to string properties named "Filter" on the open
 			// dialog class. The save dialog and both picture dialogs have no binding of their own
 			// here, so whether they get this editor depends on the designer matching subclasses.
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), (Elrevia.Delphi.ClassReference)Elrevia.Vcl.Dialogs.TOpenDialog.ka.cox, "Filter", (Elrevia.Vcl.Design.DesignIntf.TBasePropertyEditor.bt)Elrevia.Vcl.Design.FiltEdit.TFilterProperty.ap.fw);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.Dialogs.TOpenDialog.ka.cox, "Filter", Elrevia.Vcl.Design.FiltEdit.TFilterProperty.ap.fw);
 			// The media file name editor applies to the "Filename" string property of the media
 			// player and no other class.
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), (Elrevia.Delphi.ClassReference)Elrevia.Vcl.MPlayer.TMediaPlayer.MetaInstance, "Filename", (Elrevia.Vcl.Design.DesignIntf.TBasePropertyEditor.bt)Elrevia.Vcl.Design.VCLEditors.TMPFilenameProperty.MPFilenamePropertyClassRef.__nb235c1e93c71e7796b98d39c);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.MPlayer.TMediaPlayer.MetaInstance, "Filename", Elrevia.Vcl.Design.VCLEditors.TMPFilenameProperty.MPFilenamePropertyClassRef.__nb235c1e93c71e7796b98d39c);
 			// All six category calls use the same localizable category name, so these texts are
 			// offered for translation together. A misspelt property name in these arrays does not
 			// fail to compile.
