@@ -57,11 +57,9 @@ namespace Elrevia.Vcl.Design.Interop
         {
             get
             {
-                IntPtr Result;
                 // The handle is widened through long before becoming an IntPtr, so the value keeps
                 // its full width in a 64-bit process as well as a 32-bit one.
-                Result = ((IntPtr)((long)(FControl.Handle)));
-                return Result;
+                return ((IntPtr)((long)(FControl.Handle)));
             }
         }
         
@@ -86,9 +84,7 @@ namespace Elrevia.Vcl.Design.Interop
         
         IntPtr IInteropWindow.PreProcessMessage(IntPtr hwnd, int msg, IntPtr lparam, IntPtr wparam)
         {
-            IntPtr Result;
-            Result = this.PreProcessMessage(hwnd, msg, lparam, wparam);
-            return Result;
+            return this.PreProcessMessage(hwnd, msg, lparam, wparam);
         }
         
         protected internal bool GetLocation(out int left, out int top)
@@ -144,9 +140,7 @@ namespace Elrevia.Vcl.Design.Interop
         
         bool IInteropWindow.SetFocus()
         {
-            bool Result;
-            Result = this.SetFocus();
-            return Result;
+            return this.SetFocus();
         }
         
         protected internal void SetLocation(int left, int top)
@@ -177,11 +171,9 @@ namespace Elrevia.Vcl.Design.Interop
         {
             get
             {
-                bool Result;
                 // Every instance reports itself as a VCL control, since it always wraps a
                 // TWinControl.
-                Result = true;
-                return Result;
+                return true;
             }
         }
         
@@ -206,9 +198,7 @@ namespace Elrevia.Vcl.Design.Interop
             
             public virtual object CreateInstance([System.Runtime.InteropServices.In()] TWinControl AControl)
             {
-                object Result;
-                Result = new TInteropWindow(AControl);
-                return Result;
+                return new TInteropWindow(AControl);
             }
         }
         
@@ -234,73 +224,55 @@ namespace Elrevia.Vcl.Design.Interop
         [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(ClassReference))]
         public ClassReference ClassType()
         {
-            ClassReference Result;
-            Result = TObjectHelper.ClassType(this);
-            return Result;
+            return TObjectHelper.ClassType(this);
         }
         
         [Elrevia.Delphi.TMethodAttribute(4)]
         public static string ClassName(InteropWindowClass Self)
         {
-            string Result;
-            Result = TObjectHelper.ClassName(Self);
-            return Result;
+            return TObjectHelper.ClassName(Self);
         }
         
         [Elrevia.Delphi.TMethodAttribute(4)]
         public static bool ClassNameIs(InteropWindowClass Self, [System.Runtime.InteropServices.In()] string Name)
         {
-            bool Result;
-            Result = TObjectHelper.ClassNameIs(Self, Name);
-            return Result;
+            return TObjectHelper.ClassNameIs(Self, Name);
         }
         
         [Elrevia.Delphi.TMethodAttribute(4)]
         [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(ClassReference))]
         public static ClassReference ClassParent(InteropWindowClass Self)
         {
-            ClassReference Result;
-            Result = TObjectHelper.ClassParent(Self);
-            return Result;
+            return TObjectHelper.ClassParent(Self);
         }
         
         [Elrevia.Delphi.TMethodAttribute(4)]
         public static System.Type ClassInfo(InteropWindowClass Self)
         {
-            System.Type Result;
-            Result = TObjectHelper.ClassInfo(Self);
-            return Result;
+            return TObjectHelper.ClassInfo(Self);
         }
         
         [Elrevia.Delphi.TMethodAttribute(4)]
         public static bool InheritsFrom(InteropWindowClass Self, ClassReference AClass)
         {
-            bool Result;
-            Result = TObjectHelper.InheritsFrom(Self, AClass);
-            return Result;
+            return TObjectHelper.InheritsFrom(Self, AClass);
         }
         
         [Elrevia.Delphi.TMethodAttribute(4)]
         public static System.Reflection.MemberInfo MethodAddress(InteropWindowClass Self, [System.Runtime.InteropServices.In()] string AName)
         {
-            System.Reflection.MemberInfo Result;
-            Result = TObjectHelper.MethodAddress(Self, AName);
-            return Result;
+            return TObjectHelper.MethodAddress(Self, AName);
         }
         
         [Elrevia.Delphi.TMethodAttribute(4)]
         public static string MethodName(InteropWindowClass Self, System.Reflection.MemberInfo ACode)
         {
-            string Result;
-            Result = TObjectHelper.MethodName(Self, ACode);
-            return Result;
+            return TObjectHelper.MethodName(Self, ACode);
         }
         
         public System.Object FieldAddress([System.Runtime.InteropServices.In()] string AName)
         {
-            System.Object Result;
-            Result = TObjectHelper.FieldAddress(this, AName);
-            return Result;
+            return TObjectHelper.FieldAddress(this, AName);
         }
         
         public void Dispatch(ref System.Object Message)

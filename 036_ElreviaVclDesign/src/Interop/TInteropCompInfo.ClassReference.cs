@@ -39,8 +39,7 @@ namespace Elrevia.Vcl.Design.Interop
 			/// </summary>
 			public virtual object __n44d8890f883820620ec58307([In] ICompInfo ACompInfo)
 			{
-				object result = new TInteropCompInfo(ACompInfo);
-				return result;
+				return new TInteropCompInfo(ACompInfo);
 			}
 
 		}

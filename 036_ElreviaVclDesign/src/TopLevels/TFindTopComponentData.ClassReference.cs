@@ -40,8 +40,7 @@ namespace Elrevia.Vcl.Design.TopLevels
 			/// </summary>
 			public virtual object __n44d8890f883820620ec58307()
 			{
-				object result = new TFindTopComponentData();
-				return result;
+				return new TFindTopComponentData();
 			}
 
 		}

@@ -39,8 +39,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 			/// </summary>
 			public override object __n44d8890f883820620ec58307([System.Runtime.InteropServices.In] IDesignEnvironment AEnvironment)
 			{
-				object result = new TVCLFormDesigner(AEnvironment);
-				return result;
+				return new TVCLFormDesigner(AEnvironment);
 			}
 
 		}
