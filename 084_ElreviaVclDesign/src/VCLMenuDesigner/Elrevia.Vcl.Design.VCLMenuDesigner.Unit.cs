@@ -44,7 +44,7 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
         public const byte SiteBottomBorder = 0;
         public const byte SiteRightBorder = 6;
         /// <summary>
-        /// Pixels the mouse must move from the press point before a drag starts. See IsPointNear.
+        /// Pixels the mouse must move from the press point before a drag starts. See IsPointBeyondThreshold.
         /// </summary>
         public const byte DragDropThreshold = 3;
         /// <summary>
@@ -563,11 +563,11 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
         }
         
         /// <summary>
-        /// Despite the name, this returns true when the point lies outside the open square of
+        /// True when the point lies outside the open square of
         /// half-size threshold around the origin. With threshold 3 and an origin at (10,10), the
         /// point (12,12) gives false and (13,10) gives true.
         /// </summary>
-        internal static bool IsPointNear(Elrevia.Vcl.Types.TPoint origin, Elrevia.Vcl.Types.TPoint point, int threshold)
+        internal static bool IsPointBeyondThreshold(Elrevia.Vcl.Types.TPoint origin, Elrevia.Vcl.Types.TPoint point, int threshold)
         {
             bool result;
             if (origin.X - threshold < point.X && point.X < origin.X + threshold && origin.Y - threshold < point.Y && point.Y < origin.Y + threshold)
