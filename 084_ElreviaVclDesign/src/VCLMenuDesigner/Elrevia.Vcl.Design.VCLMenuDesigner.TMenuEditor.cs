@@ -169,7 +169,7 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
 					{
 						// The test uses a distance of 3 pixels from the press point; OnBeginDrag
 						// may veto, which cancels tracking entirely.
-						if (Unit.IsPointBeyondThreshold( dragStartPoint, cursorPosition, 3) == TRUE)
+						if (Unit.IsPointBeyondThreshold( dragStartPoint, cursorPosition, Unit.DragDropThreshold) == TRUE)
 						{
 							accept = true;
 							Designer.OnBeginDrag(pendingItem, ref accept);
