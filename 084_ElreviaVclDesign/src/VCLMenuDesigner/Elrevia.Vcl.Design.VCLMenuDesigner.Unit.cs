@@ -21,15 +21,15 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
         /// These system colour values are kept as stored. Painting code reads them as shared static
         /// fields, so changing one changes every designer that uses it.
         /// </summary>
-        public static Elrevia.Vcl.Graphics.TColor BackgroundColor = unchecked((Elrevia.Vcl.Graphics.TColor)(-16777212));
-        public static Elrevia.Vcl.Graphics.TColor TextColor = unchecked((Elrevia.Vcl.Graphics.TColor)(-16777209));
-        public static Elrevia.Vcl.Graphics.TColor SelectedBackgroundColor = unchecked((Elrevia.Vcl.Graphics.TColor)(-16777187));
-        public static Elrevia.Vcl.Graphics.TColor SelectedTextColor = unchecked((Elrevia.Vcl.Graphics.TColor)(-16777202));
-        public static Elrevia.Vcl.Graphics.TColor BorderColor = unchecked((Elrevia.Vcl.Graphics.TColor)(-16777201));
-        public static Elrevia.Vcl.Graphics.TColor SiteBackgroundColor = unchecked((Elrevia.Vcl.Graphics.TColor)(-16777186));
-        public static Elrevia.Vcl.Graphics.TColor EmptyTextColor = (Elrevia.Vcl.Graphics.TColor)8421504;
-        public static Elrevia.Vcl.Graphics.TColor DraggingBackgroundColor = unchecked((Elrevia.Vcl.Graphics.TColor)(-16777205));
-        public static Elrevia.Vcl.Graphics.TColor DraggingTextColor = unchecked((Elrevia.Vcl.Graphics.TColor)(-16777197));
+        public static Elrevia.Vcl.Graphics.TColor BackgroundColor = Elrevia.Vcl.Graphics.Unit.clMenu;
+        public static Elrevia.Vcl.Graphics.TColor TextColor = Elrevia.Vcl.Graphics.Unit.clMenuText;
+        public static Elrevia.Vcl.Graphics.TColor SelectedBackgroundColor = Elrevia.Vcl.Graphics.Unit.clMenuHighlight;
+        public static Elrevia.Vcl.Graphics.TColor SelectedTextColor = Elrevia.Vcl.Graphics.Unit.clHighlightText;
+        public static Elrevia.Vcl.Graphics.TColor BorderColor = Elrevia.Vcl.Graphics.Unit.clBtnFace;
+        public static Elrevia.Vcl.Graphics.TColor SiteBackgroundColor = Elrevia.Vcl.Graphics.Unit.clMenuBar;
+        public static Elrevia.Vcl.Graphics.TColor EmptyTextColor = Elrevia.Vcl.Graphics.Unit.clGray;
+        public static Elrevia.Vcl.Graphics.TColor DraggingBackgroundColor = Elrevia.Vcl.Graphics.Unit.clInactiveBorder;
+        public static Elrevia.Vcl.Graphics.TColor DraggingTextColor = Elrevia.Vcl.Graphics.Unit.clInactiveCaptionText;
         /// <summary>
         /// Item size and border layout, in pixels. The byte type limits each value to 0 to 255.
         /// </summary>
