@@ -127,11 +127,11 @@ namespace Elrevia.Vcl.Design.MnuBuild
             TColor color;
             if (selected)
             {
-                color = unchecked((TColor) (-16777203));
+                color = Elrevia.Vcl.Graphics.Unit.clHighlight;
             }
             else
             {
-                color = unchecked((TColor) (-16777212));
+                color = Elrevia.Vcl.Graphics.Unit.clMenu;
             }
             if (color != Brush.Color) {
                 Canvas.Brush.Color = color;
@@ -251,7 +251,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
                     textRect.Right = textRect.Left + ShortCutExtent + 1;
                     textRect.Top = 2; textRect.Bottom = ClientHeight + 1;
                     fontColor = Canvas.Font.Color;
-                    Canvas.Font.Color = unchecked((TColor) 16777215);
+                    Canvas.Font.Color = Elrevia.Vcl.Graphics.Unit.clWhite;
                     Elrevia.Vcl.Windows.Unit.DrawText(Canvas.Handle, text, text?.Length ?? 0, ref textRect, format);
                     Canvas.Font.Color = fontColor;
                     // SetBkMode returns the previous mode, so bkMode still holds the value to
@@ -288,7 +288,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
                         textRect.Right = textRect.Left + CaptionExtent + 1;
                     }
                     fontColor = Canvas.Font.Color;
-                    Canvas.Font.Color = unchecked((TColor) 16777215);
+                    Canvas.Font.Color = Elrevia.Vcl.Graphics.Unit.clWhite;
                     Elrevia.Vcl.Windows.Unit.DrawText(Canvas.Handle, MenuItem.Caption,
                                   (caption = MenuItem.Caption)?.Length ?? 0, ref textRect, format);
                     Canvas.Font.Color = fontColor;
@@ -317,10 +317,10 @@ namespace Elrevia.Vcl.Design.MnuBuild
             // or when selected, a single line in the current pen is drawn.
             if ((Unit.MenuEditor.StateFlags & TStateFlags.sfChicago) != 0 && !(Selected))
             {
-                Canvas.Pen.Color = unchecked((TColor) 8421504);
+                Canvas.Pen.Color = Elrevia.Vcl.Graphics.Unit.clGray;
                 Canvas.MoveTo(0, ClientHeight / 2);
                 Canvas.LineTo(ClientWidth, ClientHeight / 2);
-                Canvas.Pen.Color = unchecked((TColor) 16777215);
+                Canvas.Pen.Color = Elrevia.Vcl.Graphics.Unit.clWhite;
                 Canvas.MoveTo(ClientWidth, ClientHeight / 2 + 1);
                 Canvas.LineTo(0, ClientHeight / 2 + 1);
             }
@@ -382,11 +382,11 @@ namespace Elrevia.Vcl.Design.MnuBuild
             TColor textColor;
             if (MenuItem != null)
             {
-                textColor = unchecked((TColor) (-16777209));
+                textColor = Elrevia.Vcl.Graphics.Unit.clMenuText;
                 // The brush value checked here is the selection colour set by ApplySelectionColor,
                 // so selected items get the matching text colour.
-                if ((int) Canvas.Brush.Color == -16777203) { textColor = unchecked((TColor) (-16777202)); }
-                if (!(MenuItem.Enabled)) { textColor = unchecked((TColor) (-16777199)); }
+                if ((int) Canvas.Brush.Color == (int) Elrevia.Vcl.Graphics.Unit.clHighlight) { textColor = Elrevia.Vcl.Graphics.Unit.clHighlightText; }
+                if (!(MenuItem.Enabled)) { textColor = Elrevia.Vcl.Graphics.Unit.clGrayText; }
                 Canvas.Font.Color = textColor;
                 EraseBackground(this);
                 // A caption of exactly "-" marks a separator. It replaces all other drawing,
@@ -464,7 +464,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
             }
             base.ParentFont = true;
             base.Visible = true;
-            Canvas.Brush.Color = unchecked((TColor) (-16777212));
+            Canvas.Brush.Color = Elrevia.Vcl.Graphics.Unit.clMenu;
             Brush.Color = Canvas.Brush.Color;
             if ((Unit.MenuEditor.StateFlags & TStateFlags.sfChicago) != 0)
             {
