@@ -54,9 +54,9 @@ namespace Elrevia.Vcl.Design.VCLEditors
 			// The outer square is outlined in the background colour so only the framed inner
 			// sample stands out.
 			ACanvas.Pen.Color = ACanvas.Brush.Color;
-			ACanvas.Brush.Color = unchecked((TColor)(-16777211));
+			ACanvas.Brush.Color = Elrevia.Vcl.Graphics.Unit.clWindow;
 			ACanvas.Rectangle(ARect.Left, ARect.Top, x1, ARect.Bottom);
-			ACanvas.Pen.Color = unchecked((TColor)(-16777208));
+			ACanvas.Pen.Color = Elrevia.Vcl.Graphics.Unit.clWindowText;
 			// The style comes from the enum name in Value through the property's type info, so the
 			// list text and the sample always agree.
 			ACanvas.Brush.Style = (TBrushStyle)(byte)global::Elrevia.Vcl.TypInfo.Unit.GetEnumValue(global::Elrevia.Vcl.TypInfo.TPropInfoHelper.PropType(GetPropInfo()), Value);
@@ -64,11 +64,11 @@ namespace Elrevia.Vcl.Design.VCLEditors
 			// colour, giving an empty box.
 			if (ACanvas.Brush.Style == TBrushStyle.bsClear)
 			{
-				ACanvas.Brush.Color = unchecked((TColor)(-16777211));
+				ACanvas.Brush.Color = Elrevia.Vcl.Graphics.Unit.clWindow;
 				ACanvas.Brush.Style = TBrushStyle.bsSolid;
 			}
 			else
-				ACanvas.Brush.Color = unchecked((TColor)(-16777208));
+				ACanvas.Brush.Color = Elrevia.Vcl.Graphics.Unit.clWindowText;
 
 			ACanvas.Rectangle((ARect.Left + 1), (ARect.Top + 1), (x1 - 1), (ARect.Bottom - 1));
 			// Brush colour, brush style and pen colour are restored so the caller's canvas is left

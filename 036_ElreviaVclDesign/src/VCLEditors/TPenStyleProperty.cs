@@ -55,10 +55,10 @@ namespace Elrevia.Vcl.Design.VCLEditors
 			TPenStyle x5 = ACanvas.Pen.Style;
 			ACanvas.Pen.Color = ACanvas.Brush.Color;
 			ACanvas.Rectangle(ARect.Left, ARect.Top, x1, ARect.Bottom);
-			ACanvas.Pen.Color = unchecked((TColor)(-16777208));
-			ACanvas.Brush.Color = unchecked((TColor)(-16777211));
+			ACanvas.Pen.Color = Elrevia.Vcl.Graphics.Unit.clWindowText;
+			ACanvas.Brush.Color = Elrevia.Vcl.Graphics.Unit.clWindow;
 			ACanvas.Rectangle((ARect.Left + 1), (ARect.Top + 1), (x1 - 1), (ARect.Bottom - 1));
-			ACanvas.Pen.Color = unchecked((TColor)(-16777208));
+			ACanvas.Pen.Color = Elrevia.Vcl.Graphics.Unit.clWindowText;
 			// The pen style is set from the enum name, so each list item shows its own dash
 			// pattern.
 			ACanvas.Pen.Style = (TPenStyle)(byte)global::Elrevia.Vcl.TypInfo.Unit.GetEnumValue(global::Elrevia.Vcl.TypInfo.TPropInfoHelper.PropType(GetPropInfo()), Value);
