@@ -10,7 +10,7 @@ namespace Elrevia.Vcl.ComCtrls
 	/// stream and writes the bytes the rich edit gives it. The base converter passes them through
 	/// unchanged (rich text or plain text as they are); a converter for another format overrides
 	/// both and is registered for its file extension (TCustomRichEdit.RegisterConversionFormat).
-	/// No per-unit file held it (the flat ComCtrls.2.cs holds an empty one).
+	/// No per-unit file held it (the flat ComCtrls.ToolBarFlatCopy.cs holds an empty one).
 	/// </summary>
 	public class TConversion
 	{

@@ -6,7 +6,7 @@ using Elrevia.Vcl.CaptionedDockTree;
 namespace Elrevia.Vcl.DockTabSet
 {
 	/// <summary>
-	/// What no file held of the tabbed dock tree (its constructors are in DockTabSet.2.cs), written
+	/// What no file held of the tabbed dock tree (its constructors are in DockTabSet.Constructors.cs), written
 	/// from its callers: the unit makes its class reference (um, cze its one instance) the Controls
 	/// unit's default dock tree class, and a dock tab set registers itself through
 	/// IAlternateDockHost as the host its dock site's clients can be pinned away to.

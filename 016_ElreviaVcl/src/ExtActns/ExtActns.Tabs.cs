@@ -4,7 +4,7 @@ namespace Elrevia.Vcl.ExtActns
 {
     /// <summary>
     /// Asked by a tab action before it moves to a tab (no file held it; written from its caller in
-    /// ExtActns.2.cs): clearing Enabled keeps the action from moving to that tab.
+    /// ExtActns.TabAndPictureActions.cs): clearing Enabled keeps the action from moving to that tab.
     /// </summary>
     public delegate void TValidateTabEvent(object Sender, TCustomTabControl TabControl, ref bool Enabled);
 

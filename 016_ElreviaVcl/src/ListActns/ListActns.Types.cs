@@ -14,7 +14,7 @@ namespace Elrevia.Vcl.ListActns
     /// <summary>Orders the items at two positions of a list, as TListCompareEvent orders two items.</summary>
     public delegate int TListItemsCompare(TListControlItems List, int Index1, int Index2);
 
-    // The class-reference alias of TListControlItem: moved out of the flat Elrevia.Vcl.7.cs.
+    // The class-reference alias of TListControlItem: moved out of the flat Elrevia.Vcl.ClassReferencesFlatCopy.cs.
     [TClassRef(typeof(TListControlItem))]
     public class TListControlItemClass : TAliasTypeBase
     {

@@ -2,7 +2,7 @@ using Elrevia.Vcl.Controls;
 
 namespace Elrevia.Vcl.StdCtrls
 {
-    /// <summary>The static text's state under the names its members use (StdCtrls.2.cs).</summary>
+    /// <summary>The static text's state under the names its members use (StdCtrls.StaticText.cs).</summary>
     public partial class TCustomStaticText
     {
         internal Elrevia.Vcl.Classes.TAlignment FAlignment;
