@@ -71,7 +71,7 @@ namespace Elrevia.Vcl.ExtActns
 				else if (Wrap && !GoForward && tabControl.TabIndex == 0)
 					tabControl.TabIndex = tabControl.Tabs.Count - 1;
 				else
-					tabControl.TabIndex = tabControl.TabIndex + dw.a[GoForward ? 1 : 0];
+					tabControl.TabIndex = tabControl.TabIndex + TabStep.ByDirection[GoForward ? 1 : 0];
 			}
 			if (FAfterTabChange != null)
 				FAfterTabChange(this);

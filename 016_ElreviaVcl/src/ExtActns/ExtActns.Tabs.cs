@@ -9,8 +9,8 @@ namespace Elrevia.Vcl.ExtActns
     public delegate void TValidateTabEvent(object Sender, TCustomTabControl TabControl, ref bool Enabled);
 
     /// <summary>The tab index step of a tab action by direction: back -1, forward +1.</summary>
-    internal static class dw
+    internal static class TabStep
     {
-        internal static readonly int[] a = { -1, 1 };
+        internal static readonly int[] ByDirection = { -1, 1 };
     }
 }
