@@ -26,11 +26,11 @@ namespace Elrevia.Vcl.Controls
 		/// </summary>
 		protected internal virtual void AdjustDockRect(TRect ARect)
 		{
-			int num = ((ARect.Left <= DragPos.X) && (ARect.Right >= DragPos.X)) ? 0 : SmallerMagnitude(ARect.Left - DragPos.X, ARect.Right - DragPos.X);
-			int num2 = ((ARect.Top <= DragPos.Y) && (ARect.Bottom >= DragPos.Y)) ? 0 : SmallerMagnitude(ARect.Top - DragPos.Y, ARect.Bottom - DragPos.Y);
-			if (num != 0 || num2 != 0)
+			int DeltaX = ((ARect.Left <= DragPos.X) && (ARect.Right >= DragPos.X)) ? 0 : SmallerMagnitude(ARect.Left - DragPos.X, ARect.Right - DragPos.X);
+			int DeltaY = ((ARect.Top <= DragPos.Y) && (ARect.Bottom >= DragPos.Y)) ? 0 : SmallerMagnitude(ARect.Top - DragPos.Y, ARect.Bottom - DragPos.Y);
+			if (DeltaX != 0 || DeltaY != 0)
 			{
-				Elrevia.Vcl.Types.Unit.OffsetRect(ref FDockRect, -num, -num2);
+				Elrevia.Vcl.Types.Unit.OffsetRect(ref FDockRect, -DeltaX, -DeltaY);
 			}
 		}
 
