@@ -52,26 +52,26 @@ namespace Elrevia.Vcl.ComCtrls
 
 		/// <summary>
 		/// BeginUpdate and EndUpdate only count up and down. Every call must be paired, often with
-		/// try/finally, because while brb is nonzero ReadBands, UpdateBand, RefreshBands,
+		/// try/finally, because while FUpdateCount is nonzero ReadBands, UpdateBand, RefreshBands,
 		/// ControlChange and AlignControls do nothing.
 		/// </summary>
 		internal void BeginUpdate()
 		{
-			brb++;
+			FUpdateCount++;
 		}
 
 		/// <summary>
-		/// Copies the user bitmap into bqt, the copy handed to the native bands, and tells each
+		/// Copies the user bitmap into FNativeBitmap, the copy handed to the native bands, and tells each
 		/// band its parent bitmap changed.
 		/// </summary>
 		internal void BitmapChanged(object Sender)
 		{
-			bqt.Assign(bqq);
-			if (!bqt.Empty)
+			FNativeBitmap.Assign(FBitmap);
+			if (!FNativeBitmap.Empty)
 			{
-				bqt.HandleType = TBitmapHandleType.bmDDB;
+				FNativeBitmap.HandleType = TBitmapHandleType.bmDDB;
 			}
-			for (int i = 0; i < bqn.Count; i++)
+			for (int i = 0; i < FBands.Count; i++)
 			{
 				Bands[i].ParentBitmapChanged();
 			}
@@ -83,7 +83,7 @@ namespace Elrevia.Vcl.ComCtrls
 
 		internal void EndUpdate()
 		{
-			brb--;
+			FUpdateCount--;
 		}
 
 		/// <summary>
@@ -125,7 +125,7 @@ namespace Elrevia.Vcl.ComCtrls
 		/// <summary>
 		/// Returns a new font handle made from the system caption font at normal weight (400). If
 		/// the system metrics call fails, the stock object is used instead. The caller owns the
-		/// returned handle; CreateWnd and CMWinIniChange hand it to bqr.
+		/// returned handle; CreateWnd and CMWinIniChange hand it to FCaptionFont.
 		/// </summary>
 		[return: HFONT]
 		internal uint GetCaptionFont()
@@ -161,7 +161,7 @@ namespace Elrevia.Vcl.ComCtrls
 		}
 
 		/// <summary>
-		/// Returns the text height of bqr in pixels, or 0 when there is no handle or the metrics
+		/// Returns the text height of FCaptionFont in pixels, or 0 when there is no handle or the metrics
 		/// call fails.
 		/// </summary>
 		internal int GetCaptionFontHeight()
@@ -174,7 +174,7 @@ namespace Elrevia.Vcl.ComCtrls
 				try
 				{
 					tControlCanvas.Control = this;
-					tControlCanvas.Font = bqr;
+					tControlCanvas.Font = FCaptionFont;
 					Elrevia.Vcl.Windows.tagTEXTMETRIC lptm;
 					if (Elrevia.Vcl.Windows.Unit.GetTextMetrics(tControlCanvas.Handle, out lptm))
 					{
@@ -225,7 +225,7 @@ namespace Elrevia.Vcl.ComCtrls
 						hasCaption = true;
 						if (Vertical)
 						{
-							size = bqs;
+							size = FCaptionFontHeight;
 						}
 						else
 						{
@@ -233,7 +233,7 @@ namespace Elrevia.Vcl.ComCtrls
 							try
 							{
 								tControlCanvas.Control = this;
-								tControlCanvas.Font = bqr;
+								tControlCanvas.Font = FCaptionFont;
 								size = tControlCanvas.TextWidth(useString);
 							}
 							finally
@@ -254,16 +254,16 @@ namespace Elrevia.Vcl.ComCtrls
 					// Adds one row height for each visible band that starts a row. A band starts a
 					// row when its stored position is 0, when it has Break set, or when ReadBands
 					// set the high bit of bqm because it wrapped.
-					if (bqw != null)
+					if (FImages != null)
 					{
 						hasCaption = true;
 						if (Vertical)
 						{
-							size += bqw.Height;
+							size += FImages.Height;
 						}
 						else
 						{
-							size += bqw.Width;
+							size += FImages.Width;
 						}
 					}
 					else if (!hasCaption)
@@ -295,7 +295,7 @@ namespace Elrevia.Vcl.ComCtrls
 		internal int GetRowHeight(int index)
 		{
 			int result = 0;
-			int lastIndex = bqn.Count - 1;
+			int lastIndex = FBands.Count - 1;
 			if (FixedSize)
 			{
 				index = 0;
@@ -305,7 +305,7 @@ namespace Elrevia.Vcl.ComCtrls
 				int i = index;
 				while (i < lastIndex)
 				{
-					if (((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0 || bqn[i + 1].Visible) && (bqn[i + 1].Break || (bqn[i + 1].bqm & int.MinValue) != 0))
+					if (((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0 || FBands[i + 1].Visible) && (FBands[i + 1].Break || (FBands[i + 1].bqm & int.MinValue) != 0))
 					{
 						break;
 					}
@@ -314,7 +314,7 @@ namespace Elrevia.Vcl.ComCtrls
 				lastIndex = i;
 				while (index > 0)
 				{
-					if (((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0 || bqn[index].Visible) && (bqn[index].Break || (bqn[index].bqm & int.MinValue) != 0))
+					if (((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0 || FBands[index].Visible) && (FBands[index].Break || (FBands[index].bqm & int.MinValue) != 0))
 					{
 						break;
 					}
@@ -323,7 +323,7 @@ namespace Elrevia.Vcl.ComCtrls
 			}
 			for (int i = index; i <= lastIndex; i++)
 			{
-				TCoolBand tCoolBand = bqn[i];
+				TCoolBand tCoolBand = FBands[i];
 				if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0 || tCoolBand.Visible)
 				{
 					int height;
@@ -372,7 +372,7 @@ namespace Elrevia.Vcl.ComCtrls
 								try
 								{
 									tControlCanvas.Control = this;
-									tControlCanvas.Font = bqr;
+									tControlCanvas.Font = FCaptionFont;
 									captionHeight = tControlCanvas.TextWidth(useString);
 								}
 								finally
@@ -382,7 +382,7 @@ namespace Elrevia.Vcl.ComCtrls
 							}
 							else
 							{
-								captionHeight = bqs;
+								captionHeight = FCaptionFontHeight;
 							}
 						}
 						else
@@ -394,16 +394,16 @@ namespace Elrevia.Vcl.ComCtrls
 							height = captionHeight;
 						}
 					}
-					if (bqw != null && tCoolBand.ImageIndex >= 0)
+					if (FImages != null && tCoolBand.ImageIndex >= 0)
 					{
 						int imageHeight;
 						if (Vertical)
 						{
-							imageHeight = bqw.Height;
+							imageHeight = FImages.Height;
 						}
 						else
 						{
-							imageHeight = bqw.Width;
+							imageHeight = FImages.Width;
 						}
 						if (imageHeight > height)
 						{
@@ -511,46 +511,46 @@ namespace Elrevia.Vcl.ComCtrls
 
 		internal void SetBands(TCoolBands u)
 		{
-			bqn.Assign(u);
+			FBands.Assign(u);
 		}
 
 		internal void SetBandBorderStyle(TBorderStyle u)
 		{
-			if (bqo != u)
+			if (FBandBorderStyle != u)
 			{
-				bqo = u;
+				FBandBorderStyle = u;
 				RecreateWnd();
 			}
 		}
 
 		internal void SetBandMaximize(TCoolBandMaximize u)
 		{
-			if (bqp != u)
+			if (FBandMaximize != u)
 			{
-				bqp = u;
+				FBandMaximize = u;
 				RecreateWnd();
 			}
 		}
 
 		internal void SetBitmap(TBitmap u)
 		{
-			bqq.Assign(u);
+			FBitmap.Assign(u);
 		}
 
 		internal void SetFixedSize(bool u)
 		{
-			if (bqu != u)
+			if (FFixedSize != u)
 			{
-				bqu = u;
+				FFixedSize = u;
 				RecreateWnd();
 			}
 		}
 
 		internal void SetFixedOrder(bool u)
 		{
-			if (bqv != u)
+			if (FFixedOrder != u)
 			{
-				bqv = u;
+				FFixedOrder = u;
 				RecreateWnd();
 			}
 		}
@@ -585,16 +585,16 @@ namespace Elrevia.Vcl.ComCtrls
 		/// </summary>
 		internal void SetImages(TCustomImageList u)
 		{
-			if (bqw != null)
+			if (FImages != null)
 			{
-				bqw.UnRegisterChanges(bqx);
+				FImages.UnRegisterChanges(FImageChangeLink);
 			}
-			bqw = u;
-			if (bqw != null)
+			FImages = u;
+			if (FImages != null)
 			{
-				bqw.RegisterChanges(bqx);
-				bqw.FreeNotification(this);
-				SetImageList(bqw.Handle);
+				FImages.RegisterChanges(FImageChangeLink);
+				FImages.FreeNotification(this);
+				SetImageList(FImages.Handle);
 			}
 			else
 			{
@@ -604,9 +604,9 @@ namespace Elrevia.Vcl.ComCtrls
 
 		internal void SetShowText(bool u)
 		{
-			if (bqy != u)
+			if (FShowText != u)
 			{
-				bqy = u;
+				FShowText = u;
 				if ((TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == 0)
 				{
 					RefreshBands();
@@ -620,9 +620,9 @@ namespace Elrevia.Vcl.ComCtrls
 		/// </summary>
 		internal void SetVertical(bool u)
 		{
-			if (bqz != u)
+			if (FVertical != u)
 			{
-				bqz = u;
+				FVertical = u;
 				RecreateWnd();
 				if ((TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == 0 && base.HandleAllocated())
 				{
@@ -666,7 +666,7 @@ namespace Elrevia.Vcl.ComCtrls
 			structure2 = (tagREBARBANDINFO)handler;
 			if (found != 0 && structure2.wID != 0)
 			{
-				v = bqn.FCoolBandHashTable[structure2.wID] as TCoolBand;
+				v = FBands.FCoolBandHashTable[structure2.wID] as TCoolBand;
 			}
 			else
 			{
@@ -677,13 +677,13 @@ namespace Elrevia.Vcl.ComCtrls
 
 		/// <summary>
 		/// Copies the native control's band layout back into Bands and returns true if any band's
-		/// Break, Index or Width changed. It does nothing while brb is nonzero, so layout pushed
+		/// Break, Index or Width changed. It does nothing while FUpdateCount is nonzero, so layout pushed
 		/// from inside a BeginUpdate/EndUpdate pair is never read back halfway.
 		/// </summary>
 		internal bool ReadBands()
 		{
 			bool result = false;
-			if (base.HandleAllocated() && brb == 0)
+			if (base.HandleAllocated() && FUpdateCount == 0)
 			{
 				tagREBARBANDINFO structure = default(tagREBARBANDINFO);
 				TRect bandRect = default(TRect);
@@ -713,9 +713,9 @@ namespace Elrevia.Vcl.ComCtrls
 						clientSize = (uint)ClientWidth;
 					}
 					uint rowWidth = 0u;
-					// bqn.brf is the native band count saved by RefreshBands. It must be refreshed
+					// FBands.brf is the native band count saved by RefreshBands. It must be refreshed
 					// after every rebuild, or this loop reads too few or too many native bands.
-					for (; bandIndex < bqn.brf && index < bqn.Count; bandIndex++, index++)
+					for (; bandIndex < FBands.brf && index < FBands.Count; bandIndex++, index++)
 					{
 						object handler = structure;
 						int found = Perform((uint)Unit.r, (int)bandIndex, ref handler);
@@ -726,12 +726,12 @@ namespace Elrevia.Vcl.ComCtrls
 							{
 								// Outside design mode, hidden bands have no native band, so index
 								// skips over them to stay in step with bandIndex.
-								while (index < bqn.Count && !bqn[index].Visible)
+								while (index < FBands.Count && !FBands[index].Visible)
 								{
 									index++;
 								}
 							}
-							TCoolBand tCoolBand = bqn.FCoolBandHashTable[structure.wID] as TCoolBand;
+							TCoolBand tCoolBand = FBands.FCoolBandHashTable[structure.wID] as TCoolBand;
 							object rectHandler = bandRect;
 							int hasRect = Perform(1033u, (int)bandIndex, ref rectHandler);
 							bandRect = (TRect)rectHandler;
@@ -775,7 +775,7 @@ namespace Elrevia.Vcl.ComCtrls
 								// act as a swap, which keeps the collection free of duplicate
 								// positions.
 								tCoolBand.Break = isBreak;
-								bqn[index].Index = tCoolBand.Index;
+								FBands[index].Index = tCoolBand.Index;
 								tCoolBand.Index = index;
 								tCoolBand.Width = bandWidth;
 							}
@@ -847,7 +847,7 @@ namespace Elrevia.Vcl.ComCtrls
 					structure.fMask = 459u;
 					if (tCoolBand.ParentBitmap)
 					{
-						structure.hbmBack = bqt.Handle;
+						structure.hbmBack = FNativeBitmap.Handle;
 					}
 					else
 					{
@@ -920,11 +920,11 @@ namespace Elrevia.Vcl.ComCtrls
 
 		/// <summary>
 		/// Resends one band at its stored native position (low bits of bqm). It is a no-op while
-		/// brb is nonzero or before a handle exists.
+		/// FUpdateCount is nonzero or before a handle exists.
 		/// </summary>
 		internal void UpdateBand(int index)
 		{
-			if (base.HandleAllocated() && brb == 0)
+			if (base.HandleAllocated() && FUpdateCount == 0)
 			{
 				UpdateItem(Unit.q, index, Bands[index].bqm & int.MaxValue);
 			}
@@ -932,11 +932,11 @@ namespace Elrevia.Vcl.ComCtrls
 
 		/// <summary>
 		/// Deletes every native band and inserts them again from Bands, then rereads the layout. It
-		/// is skipped while brb is nonzero or before a handle exists.
+		/// is skipped while FUpdateCount is nonzero or before a handle exists.
 		/// </summary>
 		internal void RefreshBands()
 		{
-			if (base.HandleAllocated() && brb == 0)
+			if (base.HandleAllocated() && FUpdateCount == 0)
 			{
 				BeginUpdate();
 				// The desktop is locked against redraw during the rebuild to avoid flicker. It is
@@ -966,9 +966,9 @@ namespace Elrevia.Vcl.ComCtrls
 						}
 					}
 					// The native bands were recreated, so the image list is sent again.
-					if (bqw != null)
+					if (FImages != null)
 					{
-						SetImageList(bqw.Handle);
+						SetImageList(FImages.Handle);
 					}
 					// The window is invalidated only when fewer bands came back, because the area
 					// left over by removed bands would not be repainted otherwise.
@@ -987,7 +987,7 @@ namespace Elrevia.Vcl.ComCtrls
 				}
 				// This count must be read after EndUpdate and before ReadBands, which loops over
 				// it.
-				bqn.brf = (uint)Perform(1036u, 0, 0);
+				FBands.brf = (uint)Perform(1036u, 0, 0);
 				ReadBands();
 				if (AutoSize)
 				{
@@ -1036,7 +1036,7 @@ namespace Elrevia.Vcl.ComCtrls
 			TCoolBand band = default(TCoolBand);
 			if ((InternalHitTest(Elrevia.Vcl.Windows.Unit.SmallPointToPoint(Message.Pos), ref band) & 3) == 0)
 			{
-				bra = Message.Pos;
+				FMouseDownPos = Message.Pos;
 			}
 			base.WMLButtonDown(ref Message);
 		}
@@ -1049,7 +1049,7 @@ namespace Elrevia.Vcl.ComCtrls
 		[MessageMethod(514)]
 		public virtual void WMLButtonUp(ref TWMMouse Message)
 		{
-			if (((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0 && BandMaximize != TCoolBandMaximize.bmNone) || bra.X < Message.XPos - 1 || bra.X > Message.XPos + 1 || bra.Y < Message.YPos - 1 || bra.Y > Message.YPos + 1)
+			if (((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0 && BandMaximize != TCoolBandMaximize.bmNone) || FMouseDownPos.X < Message.XPos - 1 || FMouseDownPos.X > Message.XPos + 1 || FMouseDownPos.Y < Message.YPos - 1 || FMouseDownPos.Y > Message.YPos + 1)
 			{
 				base.WMLButtonUp(ref Message);
 			}
@@ -1120,9 +1120,9 @@ namespace Elrevia.Vcl.ComCtrls
 		public virtual void CMColorChanged(ref TMessage Message)
 		{
 			base.CMColorChanged(ref Message);
-			if (bqn != null)
+			if (FBands != null)
 			{
-				for (int i = 0; i < bqn.Count; i++)
+				for (int i = 0; i < FBands.Count; i++)
 				{
 					Bands[i].ParentColorChanged();
 				}
@@ -1221,8 +1221,8 @@ namespace Elrevia.Vcl.ComCtrls
 		public virtual void CMWinIniChange(ref TWMWinIniChange Message)
 		{
 			base.CMWinIniChange(ref Message);
-			bqr.Handle = GetCaptionFont();
-			bqs = GetCaptionFontHeight();
+			FCaptionFont.Handle = GetCaptionFont();
+			FCaptionFontHeight = GetCaptionFontHeight();
 		}
 
 		/// <summary>
@@ -1231,7 +1231,7 @@ namespace Elrevia.Vcl.ComCtrls
 		/// </summary>
 		protected internal override void ControlChange(bool Inserting, TControl Child)
 		{
-			if (brb == 0 && (TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == 0 && Child is TWinControl)
+			if (FUpdateCount == 0 && (TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == 0 && Child is TWinControl)
 			{
 				TCoolBand tCoolBand;
 				if (Inserting)
@@ -1254,19 +1254,19 @@ namespace Elrevia.Vcl.ComCtrls
 		/// </summary>
 		protected internal override void AlignControls(TControl AControl, ref TRect Rect)
 		{
-			if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDestroying) == 0 && brb == 0 && ((AControl == null && Bands.Count > 0) || AControl is TWinControl))
+			if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDestroying) == 0 && FUpdateCount == 0 && ((AControl == null && Bands.Count > 0) || AControl is TWinControl))
 			{
 				ReadBands();
 				if (AControl == null)
 				{
-					for (int i = 0; i < bqn.Count; i++)
+					for (int i = 0; i < FBands.Count; i++)
 					{
-						ResizeBand(bqn[i]);
+						ResizeBand(FBands[i]);
 					}
 				}
 				else
 				{
-					ResizeBand(bqn.FindBand(AControl as TWinControl));
+					ResizeBand(FBands.FindBand(AControl as TWinControl));
 				}
 			}
 		}
@@ -1278,7 +1278,7 @@ namespace Elrevia.Vcl.ComCtrls
 		protected internal override bool CanAutoSize(ref int NewWidth, ref int NewHeight)
 		{
 			bool result = false;
-			if (base.HandleAllocated() && IsAutoSized() && (bqn.Count > 0 || (TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0))
+			if (base.HandleAllocated() && IsAutoSized() && (FBands.Count > 0 || (TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0))
 			{
 				TAlign align = Align;
 				if (Vertical && (align == TAlign.alNone || align == TAlign.alLeft || align == TAlign.alRight))
@@ -1308,9 +1308,9 @@ namespace Elrevia.Vcl.ComCtrls
 					parentForm.Designer.Modified();
 				}
 			}
-			if (brc != null)
+			if (FOnChange != null)
 			{
-				brc(this);
+				FOnChange(this);
 			}
 		}
 
@@ -1322,7 +1322,7 @@ namespace Elrevia.Vcl.ComCtrls
 		{
 			base.CreateParams(ref Params);
 			CreateSubClass(ref Params, "ReBarWindow32");
-			Params.Style |= 78u | Unit.R[(int)bqo] | Unit.S[bqv ? 1 : 0] | Unit.T[bqu ? 1 : 0] | Unit.U[bqz ? 1 : 0];
+			Params.Style |= 78u | Unit.R[(int)FBandBorderStyle] | Unit.S[FFixedOrder ? 1 : 0] | Unit.T[FFixedSize ? 1 : 0] | Unit.U[FVertical ? 1 : 0];
 			if (BandMaximize == TCoolBandMaximize.bmDblClick)
 			{
 				Params.Style |= 32768u;
@@ -1337,8 +1337,8 @@ namespace Elrevia.Vcl.ComCtrls
 		protected internal override void CreateWnd()
 		{
 			base.CreateWnd();
-			bqr.Handle = GetCaptionFont();
-			bqs = GetCaptionFontHeight();
+			FCaptionFont.Handle = GetCaptionFont();
+			FCaptionFontHeight = GetCaptionFontHeight();
 			if ((TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == 0)
 			{
 				RefreshBands();
@@ -1348,9 +1348,9 @@ namespace Elrevia.Vcl.ComCtrls
 		[return: HPALETTE]
 		protected internal override uint GetPalette()
 		{
-			if (!bqt.Empty)
+			if (!FNativeBitmap.Empty)
 			{
-				return bqt.Palette;
+				return FNativeBitmap.Palette;
 			}
 			return base.GetPalette();
 		}
@@ -1390,7 +1390,7 @@ namespace Elrevia.Vcl.ComCtrls
 			}
 			else
 			{
-				if (Equals(AComponent, bqw))
+				if (Equals(AComponent, FImages))
 				{
 					Images = null;
 				}
@@ -1457,22 +1457,22 @@ namespace Elrevia.Vcl.ComCtrls
 		{
 			Unit.CheckCommonControl(1024);
 			ControlStyle = (TControlStyle.csAcceptsControls | TControlStyle.csCaptureMouse | TControlStyle.csClickEvents | TControlStyle.csOpaque | TControlStyle.csDoubleClicks);
-			bqy = true;
+			FShowText = true;
 			Width = 150;
 			Height = 75;
 			Align = TAlign.alTop;
 			ParentColor = true;
 			ParentFont = true;
-			bqo = TBorderStyle.bsSingle;
-			bqp = TCoolBandMaximize.bmClick;
-			bqq = new TBitmap();
-			// Bitmap changes flow through BitmapChanged into bqt and the bands.
-			bqq.set_OnChange((TNotifyEvent)BitmapChanged);
-			bqr = new TFont();
-			bqt = new TBitmap();
-			bqn = new TCoolBands(this);
-			bqx = new TChangeLink();
-			bqx.set_OnChange((TNotifyEvent)ImageListChange);
+			FBandBorderStyle = TBorderStyle.bsSingle;
+			FBandMaximize = TCoolBandMaximize.bmClick;
+			FBitmap = new TBitmap();
+			// Bitmap changes flow through BitmapChanged into FNativeBitmap and the bands.
+			FBitmap.set_OnChange((TNotifyEvent)BitmapChanged);
+			FCaptionFont = new TFont();
+			FNativeBitmap = new TBitmap();
+			FBands = new TCoolBands(this);
+			FImageChangeLink = new TChangeLink();
+			FImageChangeLink.set_OnChange((TNotifyEvent)ImageListChange);
 		}
 
 		/// <summary>
@@ -1483,11 +1483,11 @@ namespace Elrevia.Vcl.ComCtrls
 		{
 			if (!Disposed_)
 			{
-				bqn.Free();
-				bqx.Free();
-				bqt.Free();
-				bqr.Free();
-				bqq.Free();
+				FBands.Free();
+				FImageChangeLink.Free();
+				FNativeBitmap.Free();
+				FCaptionFont.Free();
+				FBitmap.Free();
 				base.Dispose();
 				Disposed_ = true;
 			}
@@ -1546,7 +1546,7 @@ namespace Elrevia.Vcl.ComCtrls
 		{
 			get
 			{
-				return bqo;
+				return FBandBorderStyle;
 			}
 			set
 			{
@@ -1560,7 +1560,7 @@ namespace Elrevia.Vcl.ComCtrls
 		{
 			get
 			{
-				return bqp;
+				return FBandMaximize;
 			}
 			set
 			{
@@ -1573,7 +1573,7 @@ namespace Elrevia.Vcl.ComCtrls
 		{
 			get
 			{
-				return bqn;
+				return FBands;
 			}
 			set
 			{
@@ -1758,7 +1758,7 @@ namespace Elrevia.Vcl.ComCtrls
 		{
 			get
 			{
-				return bqu;
+				return FFixedSize;
 			}
 			set
 			{
@@ -1772,7 +1772,7 @@ namespace Elrevia.Vcl.ComCtrls
 		{
 			get
 			{
-				return bqv;
+				return FFixedOrder;
 			}
 			set
 			{
@@ -1800,7 +1800,7 @@ namespace Elrevia.Vcl.ComCtrls
 		{
 			get
 			{
-				return bqw;
+				return FImages;
 			}
 			set
 			{
@@ -1855,7 +1855,7 @@ namespace Elrevia.Vcl.ComCtrls
 		{
 			get
 			{
-				return bqq;
+				return FBitmap;
 			}
 			set
 			{
@@ -1897,7 +1897,7 @@ namespace Elrevia.Vcl.ComCtrls
 		{
 			get
 			{
-				return bqy;
+				return FShowText;
 			}
 			set
 			{
@@ -1911,7 +1911,7 @@ namespace Elrevia.Vcl.ComCtrls
 		{
 			get
 			{
-				return bqz;
+				return FVertical;
 			}
 			set
 			{
@@ -1937,13 +1937,13 @@ namespace Elrevia.Vcl.ComCtrls
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnChange()
 		{
-			return brc;
+			return FOnChange;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnChange(TNotifyEvent Value)
 		{
-			brc = Value;
+			FOnChange = Value;
 		}
 
 		/// <summary>
@@ -2437,9 +2437,9 @@ namespace Elrevia.Vcl.ComCtrls
 		{
 			int height = 0;
 			int rows = 0;
-			for (int i = 0; i < coolBar.bqn.Count; i++)
+			for (int i = 0; i < coolBar.FBands.Count; i++)
 			{
-				TCoolBand tCoolBand = coolBar.bqn[i];
+				TCoolBand tCoolBand = coolBar.FBands[i];
 				// At design time hidden bands count too, matching how they are inserted natively.
 				if ((TComponentHelper.get_ComponentState(coolBar) & TComponentState.csDesigning) != 0 || tCoolBand.Visible)
 				{

@@ -9,8 +9,8 @@ using Elrevia.Vcl.Forms;
 namespace Elrevia.Vcl.ComCtrls
 {
     /// <summary>
-    /// The cool bar's, its band's and its bands collection's fields under the hashed names their
-    /// members use, their class references, and the hashed members they call one another by,
+    /// The cool bar's fields, its band's and its bands collection's fields under the hashed names
+    /// their members use, their class references, and the hashed members they call one another by,
     /// written from them (each field is read and set by the property or handler beside its name).
     /// </summary>
     public partial class TCoolBar
@@ -21,22 +21,22 @@ namespace Elrevia.Vcl.ComCtrls
             public TCoolBand Band;
         }
 
-        internal TCoolBands bqn;              // Bands
-        internal TBorderStyle bqo;            // BandBorderStyle
-        internal TCoolBandMaximize bqp;       // BandMaximize
-        internal TBitmap bqq;                 // Bitmap
-        internal TFont bqr;                   // the caption font (the system's)
-        internal int bqs;                     // the caption font's height
-        internal TBitmap bqt;                 // the bitmap handed to the native bar
-        internal bool bqu;                    // FixedSize
-        internal bool bqv;                    // FixedOrder
-        internal TCustomImageList bqw;        // Images
-        internal TChangeLink bqx;             // the image list's change link
-        internal bool bqy;                    // ShowText
-        internal bool bqz;                    // Vertical
-        internal TSmallPoint bra;             // where the left button went down
-        internal int brb;                     // BeginUpdate depth
-        internal TNotifyEvent brc;            // OnChange
+        internal TCoolBands FBands;                   // Bands
+        internal TBorderStyle FBandBorderStyle;       // BandBorderStyle
+        internal TCoolBandMaximize FBandMaximize;     // BandMaximize
+        internal TBitmap FBitmap;                     // Bitmap
+        internal TFont FCaptionFont;                  // the caption font (the system's)
+        internal int FCaptionFontHeight;              // the caption font's height
+        internal TBitmap FNativeBitmap;               // the bitmap handed to the native bar
+        internal bool FFixedSize;                     // FixedSize
+        internal bool FFixedOrder;                    // FixedOrder
+        internal TCustomImageList FImages;            // Images
+        internal TChangeLink FImageChangeLink;        // the image list's change link
+        internal bool FShowText;                      // ShowText
+        internal bool FVertical;                      // Vertical
+        internal TSmallPoint FMouseDownPos;           // where the left button went down
+        internal int FUpdateCount;                    // BeginUpdate depth
+        internal TNotifyEvent FOnChange;              // OnChange
 
         /// <summary>A band's height: the height of the row it is in.</summary>
         internal int a(int index) { return GetRowHeight(index); }

@@ -25,7 +25,7 @@ namespace Elrevia.Tests.P016
         {
             TCoolBar Bar = (TCoolBar)FormatterServices.GetUninitializedObject(typeof(TCoolBar));
             TCoolBands List = new TCoolBands(Bar);
-            Set(Bar, "bqn", List);
+            Set(Bar, "FBands", List);
             foreach (object[] B in Bands)
             {
                 TCoolBand Band = (TCoolBand)List.Add();
@@ -52,10 +52,10 @@ namespace Elrevia.Tests.P016
             Assert.Equal(44, RowHeight(B, 0));                  // 40 + 4
             Assert.Equal(44, RowHeight(B, 1));
             Assert.Equal(34, RowHeight(B, 3));                  // the hidden 50 does not count
-            Set(B, "bqz", true);                                // vertical: the horizontal-only band hides
+            Set(B, "FVertical", true);                                // vertical: the horizontal-only band hides
             Assert.Equal(29, RowHeight(B, 0));
-            Set(B, "bqz", false);
-            Set(B, "bqu", true);                                // fixed size: one row
+            Set(B, "FVertical", false);
+            Set(B, "FFixedSize", true);                                // fixed size: one row
             Assert.Equal(44, RowHeight(B, 3));
         }
     }
