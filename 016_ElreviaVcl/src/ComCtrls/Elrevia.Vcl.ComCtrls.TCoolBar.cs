@@ -436,7 +436,7 @@ namespace Elrevia.Vcl.ComCtrls
 				BeginUpdate();
 				int minWidth;
 				int minHeight;
-				bool flag;
+				bool changed;
 				// The assignments run inside BeginUpdate so that band property setters don't
 				// reread or resend the layout halfway. The single Bands.Update and ReadBands
 				// happen after EndUpdate.
@@ -459,11 +459,11 @@ namespace Elrevia.Vcl.ComCtrls
 					minHeight = width;
 					if (minWidth == lp.Band.Width && minHeight == lp.Band.MinHeight && IsBandCurrent(this, ref lp))
 					{
-						flag = false;
+						changed = false;
 					}
 					else
 					{
-						flag = true;
+						changed = true;
 						// Same rule as the gripper test in GetCaptionSize: bands without a gripper
 						// need 4 fewer pixels.
 						if (lp.Band.FixedSize || (FixedOrder && (lp.Band.bqm & int.MaxValue) == 0))
@@ -478,7 +478,7 @@ namespace Elrevia.Vcl.ComCtrls
 				{
 					EndUpdate();
 				}
-				if (flag)
+				if (changed)
 				{
 					Bands.UpdateItem(lp.Band);
 					ReadBands();
@@ -801,11 +801,11 @@ namespace Elrevia.Vcl.ComCtrls
 			if (base.HandleAllocated())
 			{
 				TCoolBand tCoolBand = Bands[index];
-				bool flag;
+				bool wasFocused;
 				if (tCoolBand.Control != null)
 				{
 					TWinControl control = tCoolBand.Control;
-					flag = control.Focused();
+					wasFocused = control.Focused();
 					BeginUpdate();
 					try
 					{
@@ -821,7 +821,7 @@ namespace Elrevia.Vcl.ComCtrls
 				}
 				else
 				{
-					flag = false;
+					wasFocused = false;
 				}
 				if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0 || tCoolBand.Visible)
 				{
@@ -878,19 +878,19 @@ namespace Elrevia.Vcl.ComCtrls
 					}
 					structure.cyMinChild = (uint)tCoolBand.MinHeight;
 					structure.fMask |= 48u;
-					bool flag2;
+					bool showDisplayName;
 					if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0 || tCoolBand.Control != null || !string.IsNullOrEmpty(tCoolBand.Text))
 					{
-						flag2 = false;
+						showDisplayName = false;
 					}
 					else
 					{
-						flag2 = true;
+						showDisplayName = true;
 					}
-					if (ShowText | flag2)
+					if (ShowText | showDisplayName)
 					{
 						string lpText;
-						if (flag2)
+						if (showDisplayName)
 						{
 							lpText = tCoolBand.DisplayName;
 						}
@@ -905,7 +905,7 @@ namespace Elrevia.Vcl.ComCtrls
 					int num = Perform((uint)message, position, ref handler);
 					structure = (tagREBARBANDINFO)handler;
 					result = num != 0;
-					if (flag)
+					if (wasFocused)
 					{
 						TWinControl control2 = tCoolBand.Control;
 						if (control2.Handle != 0)
@@ -941,7 +941,7 @@ namespace Elrevia.Vcl.ComCtrls
 				BeginUpdate();
 				// The desktop is locked against redraw during the rebuild to avoid flicker. It is
 				// only unlocked if the lock succeeded.
-				bool flag = (int)Elrevia.Vcl.Windows.Unit.LockWindowUpdate(Elrevia.Vcl.Windows.Unit.GetDesktopWindow()) != 0;
+				bool locked = (int)Elrevia.Vcl.Windows.Unit.LockWindowUpdate(Elrevia.Vcl.Windows.Unit.GetDesktopWindow()) != 0;
 				try
 				{
 					int oldCount = Perform(1036u, 0, 0);
@@ -979,7 +979,7 @@ namespace Elrevia.Vcl.ComCtrls
 				}
 				finally
 				{
-					if (flag)
+					if (locked)
 					{
 						Elrevia.Vcl.Windows.Unit.LockWindowUpdate(0u);
 					}
