@@ -62,22 +62,21 @@ namespace Elrevia.Vcl.Buttons
             // Ungrouped buttons (index 0) and unparented buttons never affect siblings.
             if (FGroupIndex != 0 && (Parent != null))
             {
-                int num = 0;
-                int num1 = Parent.ControlCount - 1;
-                int num2 = num;
-                if (num1 >= num2)
+                int stop = Parent.ControlCount - 1;
+                int i = 0;
+                if (stop >= i)
                 {
                     // The loop runs over every control of the parent, including this one.
                     // ButtonPressed ignores its own sender, so the loop must not skip or reorder
                     // controls on that account.
-                    num1++;
+                    stop++;
                     do
                     {
-                        if ((Parent.get_Controls(num2) as TSpeedButton) != null)
-                            (Parent.get_Controls(num2) as TSpeedButton).ButtonPressed(FGroupIndex, this);
-                        num2++;
+                        if ((Parent.get_Controls(i) as TSpeedButton) != null)
+                            (Parent.get_Controls(i) as TSpeedButton).ButtonPressed(FGroupIndex, this);
+                        i++;
                     }
-                    while (num2 != num1);
+                    while (i != stop);
                 }
             }
         }
