@@ -37,7 +37,7 @@ namespace Elrevia.Vcl.ComCtrls
             int left = Control.Left;
             // This is the attach message carrying the control's handle. The difference values
             // below are measured across this call, so nothing may reorder it.
-            Windows.Unit.SendMessage(Handle, 1129, (int)Control.Handle, (int)0);
+            Windows.Unit.SendMessage(Handle, CommCtrl.Unit.UDM_SETBUDDY, (int)Control.Handle, 0);
             int diff;
             int diff2;
             diff = width - Control.Width;
@@ -72,7 +72,7 @@ namespace Elrevia.Vcl.ComCtrls
             if (FAssociate != null)
             {
                 if (HandleAllocated())
-                    Windows.Unit.SendMessage(Handle, 1129, 0, (int)0);
+                    Windows.Unit.SendMessage(Handle, CommCtrl.Unit.UDM_SETBUDDY, 0, 0);
                 FAssociate = null;
             }
             // The associate must be a sibling under the same parent and must not be one of the
@@ -86,7 +86,7 @@ namespace Elrevia.Vcl.ComCtrls
                     if (HandleAllocated())
                     {
                         UpdateControlPos(Value);
-                        Windows.Unit.SendMessage(Handle, 1129, (int)Value.Handle, (int)0);
+                        Windows.Unit.SendMessage(Handle, CommCtrl.Unit.UDM_SETBUDDY, (int)Value.Handle, 0);
                     }
                     FAssociate = Value;
                     // The text is written with plain IntToStr, so it never shows digit grouping,
@@ -103,7 +103,7 @@ namespace Elrevia.Vcl.ComCtrls
             {
                 // The window is the source of truth once it exists. Its reply is truncated to 16
                 // bits and cached so the field stays current after the window is destroyed.
-                result = unchecked((short)Windows.Unit.SendMessage(Handle, 1128, (int)0, (int)0));
+                result = unchecked((short)Windows.Unit.SendMessage(Handle, CommCtrl.Unit.UDM_GETPOS, 0, 0));
                 FPosition = result;
             }
             else
@@ -117,7 +117,7 @@ namespace Elrevia.Vcl.ComCtrls
             {
                 FMin = Value;
                 if (HandleAllocated())
-                    Windows.Unit.SendMessage(Handle, 1125, (int)((byte)0), (int)Windows.Unit.MakeLong((ushort)FMax, (ushort)FMin));
+                    Windows.Unit.SendMessage(Handle, CommCtrl.Unit.UDM_SETRANGE, 0, (int)Windows.Unit.MakeLong((ushort)FMax, (ushort)FMin));
             }
         }
         
@@ -127,7 +127,7 @@ namespace Elrevia.Vcl.ComCtrls
             {
                 FMax = Value;
                 if (HandleAllocated())
-                    Windows.Unit.SendMessage(Handle, 1125, (int)((byte)0), (int)Windows.Unit.MakeLong((ushort)FMax, (ushort)FMin));
+                    Windows.Unit.SendMessage(Handle, CommCtrl.Unit.UDM_SETRANGE, 0, (int)Windows.Unit.MakeLong((ushort)FMax, (ushort)FMin));
             }
         }
         
@@ -143,10 +143,10 @@ namespace Elrevia.Vcl.ComCtrls
                     object tmpacc0 = acc[0];
                     // The current acceleration entry is read back first, so only its increment
                     // changes and its timing is kept.
-                    res = Messages.Unit.SendGetStructMessage(Handle, 1132, (int)1, ref tmpacc0, false);
+                    res = Messages.Unit.SendGetStructMessage(Handle, CommCtrl.Unit.UDM_GETACCEL, 1, ref tmpacc0, false);
                     acc[0] = (_UDACCEL)tmpacc0;
                     acc[0].nInc = (uint)Value;
-                    Messages.Unit.SendStructMessage(Handle, 1131, 1, acc[0]);
+                    Messages.Unit.SendStructMessage(Handle, CommCtrl.Unit.UDM_SETACCEL, 1, acc[0]);
                 }
             }
         }
@@ -162,7 +162,7 @@ namespace Elrevia.Vcl.ComCtrls
                         if (FAssociate is TCustomEdit)
                             ((TCustomEdit)FAssociate).Text = Elrevia.Vcl.Units.SysUtils.IntToStr((int)FPosition);
                     if (HandleAllocated())
-                        Windows.Unit.SendMessage(Handle, 1127, (int)0, (int)Windows.Unit.MakeLong((ushort)FPosition, (ushort)0));
+                        Windows.Unit.SendMessage(Handle, CommCtrl.Unit.UDM_SETPOS, 0, (int)Windows.Unit.MakeLong((ushort)FPosition, (ushort)0));
                 }
         }
         
@@ -175,7 +175,7 @@ namespace Elrevia.Vcl.ComCtrls
                 // recreated, and the associate is detached first, because CreateWnd attaches it
                 // again.
                 if (HandleAllocated())
-                    Windows.Unit.SendMessage(Handle, 1129, (int)0, (int)0);
+                    Windows.Unit.SendMessage(Handle, CommCtrl.Unit.UDM_SETBUDDY, 0, 0);
                 RecreateWnd();
             }
         }
@@ -188,7 +188,7 @@ namespace Elrevia.Vcl.ComCtrls
                 if ((TComponentHelper.get_ComponentState(this) & (TComponentState.csLoading | TComponentState.csUpdating)) == 0)
                     SetBounds(Left, Top, Height, Width);
                 if (HandleAllocated())
-                    Windows.Unit.SendMessage(Handle, 1129, (int)0, (int)0);
+                    Windows.Unit.SendMessage(Handle, CommCtrl.Unit.UDM_SETBUDDY, 0, 0);
                 RecreateWnd();
             }
         }
@@ -199,7 +199,7 @@ namespace Elrevia.Vcl.ComCtrls
             {
                 FArrowKeys = Value;
                 if (HandleAllocated())
-                    Windows.Unit.SendMessage(Handle, 1129, (int)0, (int)0);
+                    Windows.Unit.SendMessage(Handle, CommCtrl.Unit.UDM_SETBUDDY, 0, 0);
                 RecreateWnd();
             }
         }
@@ -210,7 +210,7 @@ namespace Elrevia.Vcl.ComCtrls
             {
                 FThousands = Value;
                 if (HandleAllocated())
-                    Windows.Unit.SendMessage(Handle, 1129, (int)0, (int)0);
+                    Windows.Unit.SendMessage(Handle, CommCtrl.Unit.UDM_SETBUDDY, 0, 0);
                 RecreateWnd();
             }
         }
@@ -221,7 +221,7 @@ namespace Elrevia.Vcl.ComCtrls
             {
                 FWrap = Value;
                 if (HandleAllocated())
-                    Windows.Unit.SendMessage(Handle, 1129, (int)0, (int)0);
+                    Windows.Unit.SendMessage(Handle, CommCtrl.Unit.UDM_SETBUDDY, 0, 0);
                 RecreateWnd();
             }
         }
@@ -379,18 +379,18 @@ namespace Elrevia.Vcl.ComCtrls
             if (FAssociate != null)
             {
                 UpdateControlPos(FAssociate);
-                Windows.Unit.SendMessage(Handle, 1129, (int)FAssociate.Handle, (int)0);
+                Windows.Unit.SendMessage(Handle, CommCtrl.Unit.UDM_SETBUDDY, (int)FAssociate.Handle, 0);
             }
             Width = w;
             // Range, position and increment are pushed after every window creation. Between
             // windows, the fields hold the only copy of these values.
-            Windows.Unit.SendMessage(Handle, 1125, (int)((byte)0), (int)Windows.Unit.MakeLong((ushort)FMax, (ushort)FMin));
-            Windows.Unit.SendMessage(Handle, 1127, (int)0, (int)Windows.Unit.MakeLong((ushort)FPosition, (ushort)0));
+            Windows.Unit.SendMessage(Handle, CommCtrl.Unit.UDM_SETRANGE, 0, (int)Windows.Unit.MakeLong((ushort)FMax, (ushort)FMin));
+            Windows.Unit.SendMessage(Handle, CommCtrl.Unit.UDM_SETPOS, 0, (int)Windows.Unit.MakeLong((ushort)FPosition, (ushort)0));
             object tmpacc0 = acc[0];
-            res = Messages.Unit.SendGetStructMessage(Handle, 1132, (int)1, ref tmpacc0, false);
+            res = Messages.Unit.SendGetStructMessage(Handle, CommCtrl.Unit.UDM_GETACCEL, 1, ref tmpacc0, false);
             acc[0] = (_UDACCEL)tmpacc0;
             acc[0].nInc = (uint)FIncrement;
-            Messages.Unit.SendStructMessage(Handle, 1131, 1, acc[0]);
+            Messages.Unit.SendStructMessage(Handle, CommCtrl.Unit.UDM_SETACCEL, 1, acc[0]);
         }
         
         protected internal override void Notification(Component AComponent, TOperation Operation)
@@ -402,7 +402,7 @@ namespace Elrevia.Vcl.ComCtrls
                 if (object.Equals((object)AComponent, (object)FAssociate))
                 {
                     if (HandleAllocated())
-                        Windows.Unit.SendMessage(Handle, 1129, (int)0, (int)0);
+                        Windows.Unit.SendMessage(Handle, CommCtrl.Unit.UDM_SETBUDDY, 0, 0);
                     FAssociate = null;
                 }
         }
