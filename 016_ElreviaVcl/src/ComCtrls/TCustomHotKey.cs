@@ -22,47 +22,47 @@ namespace Elrevia.Vcl.ComCtrls
 		/// </summary>
 		internal void AdjustHeight()
 		{
-            uint dc = Elrevia.Vcl.Windows.Unit.GetDC((uint)(0));
+            uint dc = Elrevia.Vcl.Windows.Unit.GetDC(0);
             int extra = default(int);
             uint saveFont = default(uint);
             tagTEXTMETRIC systemMetrics = default(tagTEXTMETRIC);
             // The screen DC's metrics are read before the control font is selected; both sets are
             // needed for the older sizing rule below.
-            Elrevia.Vcl.Windows.Unit.GetTextMetrics((uint)(dc), out systemMetrics);
-            saveFont = (uint)Elrevia.Vcl.Windows.Unit.SelectObject((uint)(dc), (uint)(this.Font.Handle));
+            Elrevia.Vcl.Windows.Unit.GetTextMetrics(dc, out systemMetrics);
+            saveFont = Elrevia.Vcl.Windows.Unit.SelectObject(dc, (uint)(this.Font.Handle));
             tagTEXTMETRIC metrics = default(tagTEXTMETRIC);
-            Elrevia.Vcl.Windows.Unit.GetTextMetrics((uint)(dc), out metrics);
+            Elrevia.Vcl.Windows.Unit.GetTextMetrics(dc, out metrics);
             // The previous font goes back into the screen DC before release, so the shared DC is
             // left as it was found.
-            Elrevia.Vcl.Windows.Unit.SelectObject((uint)(dc), (uint)(saveFont));
-            Elrevia.Vcl.Windows.Unit.ReleaseDC((uint)(0U), (uint)(dc));
+            Elrevia.Vcl.Windows.Unit.SelectObject(dc, saveFont);
+            Elrevia.Vcl.Windows.Unit.ReleaseDC(0U, dc);
             if (Elrevia.Vcl.Controls.Unit.NewStyleControls)
             {
                 if (this.Ctl3D)
                 {
-                    extra = ((int)(8));
+                    extra = 8;
                 }
                 else
                 {
-                    extra = ((int)(6));
+                    extra = 6;
                 }
                 // The border allowance is a multiple of system metric 6, so it follows the system
                 // border size: 8 units with Ctl3D, 6 without.
-                extra *= Elrevia.Vcl.Windows.Unit.GetSystemMetrics((int)((int)6));
+                extra *= Elrevia.Vcl.Windows.Unit.GetSystemMetrics(Elrevia.Vcl.Windows.Unit.SM_CYBORDER);
             }
             else
             {
                 // Older style takes the smaller of the system and control font heights. For
                 // example, heights of 16 and 13 with metric 6 equal to 1 give 13 / 4 + 4 = 3 + 4 =
                 // 7.
-                extra = ((int)(systemMetrics.tmHeight));
+                extra = systemMetrics.tmHeight;
                 if (extra > metrics.tmHeight)
                 {
-                    extra = ((int)(metrics.tmHeight));
+                    extra = metrics.tmHeight;
                 }
-                extra = ((int)(((int)((int)(extra / ((int)4)))) + ((int)((int)((int)(Elrevia.Vcl.Windows.Unit.GetSystemMetrics((int)((int)6))) << ((int)2))))));
+                extra = extra / 4 + (Elrevia.Vcl.Windows.Unit.GetSystemMetrics(Elrevia.Vcl.Windows.Unit.SM_CYBORDER) << 2);
             }
-            this.Height = ((int)((int)((int)(metrics.tmHeight) + (int)(extra))));
+            this.Height = metrics.tmHeight + extra;
 		}
 
 		internal void SetInvalidKeys(THKInvalidKeys value)
@@ -131,15 +131,15 @@ namespace Elrevia.Vcl.ComCtrls
 			{
 				// Shift, Ctrl and Alt add 8192, 16384 and 32768 to the key code. For example, key
 				// 65 with Ctrl and Alt gives 65 + 16384 + 32768 = 49217.
-				shortCut = (TShortCut)((ushort)((int)(((int)((ushort)shortCut))) + (int)8192));
+				shortCut = (TShortCut)((ushort)((ushort)shortCut + 8192));
 			}
 			if ((int)(bos & THKModifiers.hkCtrl) != 0)
 			{
-				shortCut = (TShortCut)((ushort)((int)(((int)((ushort)shortCut))) + (int)16384));
+				shortCut = (TShortCut)((ushort)((ushort)shortCut + 16384));
 			}
 			if ((int)(bos & THKModifiers.hkAlt) != 0)
 			{
-				shortCut = (TShortCut)((ushort)((int)(((int)((ushort)shortCut))) + (int)32768));
+				shortCut = (TShortCut)((ushort)((ushort)shortCut + 32768));
 			}
 			return shortCut;
 		}
@@ -176,7 +176,7 @@ namespace Elrevia.Vcl.ComCtrls
 			Message = message as Elrevia.Vcl.Messages.TWMCommand;
 			// Only notification code 768 from the control raises OnChange. All other codes go to
 			// the default handling alone.
-			if ((int)Message.NotifyCode == (int)768)
+			if (Message.NotifyCode == 768)
 			{
 				if (bov != null)
 				{
@@ -286,8 +286,8 @@ namespace Elrevia.Vcl.ComCtrls
 
 		public TCustomHotKey(Component AOwner) : base(AOwner)
 		{
-			this.Width = (int)121;
-			this.Height = (int)25;
+			this.Width = 121;
+			this.Height = 25;
 			this.TabStop = true;
 			this.ParentColor = false;
 			// AutoSize starts true by setting the field directly, so UpdateHeight does not run
