@@ -43,7 +43,7 @@ public partial class TCoolBand : TCollectionItem
 	/// </summary>
 	internal TCoolBar GetCoolBar()
 	{
-	return ((this.Collection as TCoolBands).brd);
+	return ((this.Collection as TCoolBands).FCoolBar);
 	}
 
 	internal bool IsColorStored()
@@ -57,19 +57,19 @@ public partial class TCoolBand : TCollectionItem
 	}
 
 	/// <summary>
-	/// Keeps bql in step with the band's own bitmap. When the band inherits its bitmap, bql is
-	/// emptied. When it does not, bql copies bqi and is switched to a DDB handle, but only if the
+	/// Keeps FNativeBitmap in step with the band's own bitmap. When the band inherits its bitmap, FNativeBitmap is
+	/// emptied. When it does not, FNativeBitmap copies FBitmap and is switched to a DDB handle, but only if the
 	/// copy is non-empty.
 	/// </summary>
 	internal void BitmapChanged(Object Sender)
 	{
 		if (!this.ParentBitmap)
 		{
-			{ this.bql.Assign((bqi)); if (!this.bql.Empty) this.bql.HandleType = TBitmapHandleType.bmDDB; };
+			{ this.FNativeBitmap.Assign((FBitmap)); if (!this.FNativeBitmap.Empty) this.FNativeBitmap.HandleType = TBitmapHandleType.bmDDB; };
 		}
 		else
 		{
-			{ this.bql.Assign(null); };
+			{ this.FNativeBitmap.Assign(null); };
 		}
 		base.Changed(false);
 	}
@@ -197,7 +197,7 @@ public partial class TCoolBand : TCollectionItem
 		/// </summary>
 		internal void SetControl(TWinControl Value)
 		{
-			if (!(Equals(this.bqf, Value)))
+			if (!(Equals(this.FControl, Value)))
 			{
 				TWinControl oldControl;
 				if (Value != null)
@@ -209,10 +209,10 @@ public partial class TCoolBand : TCollectionItem
 						band.SetControl(null);
 					}
 				}
-				// The old control is kept so the message can go to it only after bqf points at the
+				// The old control is kept so the message can go to it only after FControl points at the
 				// new value and Changed(true) has run.
-				oldControl = this.bqf;
-				this.bqf = Value;
+				oldControl = this.FControl;
+				this.FControl = Value;
 				if (Value != null)
 				{
 					{ Value.FreeNotification((this.GetCoolBar())); };
@@ -241,13 +241,13 @@ public partial class TCoolBand : TCollectionItem
 			}
 		}
 		/// <summary>
-		/// FParentBitmap is cleared before the Assign. BitmapChanged is wired to bqi.OnChange in
-		/// the constructor, and it must see the band as owning its bitmap, or it would clear bql
+		/// FParentBitmap is cleared before the Assign. BitmapChanged is wired to FBitmap.OnChange in
+		/// the constructor, and it must see the band as owning its bitmap, or it would clear FNativeBitmap
 		/// instead of copying into it.
 		/// </summary>
 		internal void SetBitmap(TBitmap Value)
 		{
-			{ this.FParentBitmap = false; this.bqi.Assign(Value); { base.Changed(true); }; };
+			{ this.FParentBitmap = false; this.FBitmap.Assign(Value); { base.Changed(true); }; };
 		}
 		internal void SetText([In]string Value)
 		{
@@ -294,14 +294,14 @@ public partial class TCoolBand : TCollectionItem
 			{ this.BitmapChanged(this); };
 		}
 		/// <summary>
-		/// The bre flag on the collection is held true while defaults are set, and cleared before
+		/// The FUpdateSuppressed flag on the collection is held true while defaults are set, and cleared before
 		/// Update. Defaults: Width 40, MinHeight 25, Break, FixedBackground, ParentColor and
 		/// ParentBitmap all on.
 		/// </summary>
 		public TCoolBand(TCollection Collection)
 			: base(Collection)
 		{
-			(Collection as TCoolBands).bre = true;
+			(Collection as TCoolBands).FUpdateSuppressed = true;
 			this.FWidth = 40;
 			this.FBreak = true;
 			this.FColor = (TColor)(-16777201);
@@ -310,13 +310,13 @@ public partial class TCoolBand : TCollectionItem
 			this.FMinHeight = 25;
 			this.FParentColor = true;
 			this.FParentBitmap = true;
-			{ this.bqi = new TBitmap(); this.bqi.OnChange += new TNotifyEvent(this.BitmapChanged); };
+			{ this.FBitmap = new TBitmap(); this.FBitmap.OnChange += new TNotifyEvent(this.BitmapChanged); };
 			this.FVisible = true;
-			{ this.bql = new TBitmap(); };
+			{ this.FNativeBitmap = new TBitmap(); };
 			{
 				(Collection as TCoolBands).FCoolBandHashTable.Add((this.GetHashCode()), this);
 			};
-			(Collection as TCoolBands).bre = false;
+			(Collection as TCoolBands).FUpdateSuppressed = false;
 			{ (Collection as TCoolBands).UpdateItem(null); };
 			{ this.ParentColorChanged(); };
 			{ this.ParentBitmapChanged(); };
@@ -331,10 +331,10 @@ public partial class TCoolBand : TCollectionItem
 			TWinControl oldControl;
 			if (!this.Disposed_)
 			{
-				this.bql.Free();
-				this.bqi.Free();
+				this.FNativeBitmap.Free();
+				this.FBitmap.Free();
 				oldControl = this.Control;
-				this.bqf = null;
+				this.FControl = null;
 				{
 					(this.Collection as TCoolBands).FCoolBandHashTable.Remove((this.GetHashCode()));
 				};
@@ -394,7 +394,7 @@ public partial class TCoolBand : TCollectionItem
 		get
 		{
 		TBitmap result;
-			result = this.bqi;
+			result = this.FBitmap;
 		return result;
 		}
 		set
@@ -473,7 +473,7 @@ public partial class TCoolBand : TCollectionItem
 		get
 		{
 		TWinControl result;
-			result = this.bqf;
+			result = this.FControl;
 		return result;
 		}
 	}

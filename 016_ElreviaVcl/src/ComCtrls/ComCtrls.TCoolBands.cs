@@ -31,9 +31,9 @@ namespace Elrevia.Vcl.ComCtrls
 	{
 		public TCoolBands(TCoolBar CoolBar) : base(TCoolBand.ov.ctp)
 		{
-			brd = CoolBar;
+			FCoolBar = CoolBar;
 			FCoolBandHashTable = new Hashtable();
-			bre = false;
+			FUpdateSuppressed = false;
 		}
 
 
@@ -78,7 +78,7 @@ namespace Elrevia.Vcl.ComCtrls
 			for (int Self = 0, Result_ = base.Count - 1; Self <= Result_; Self++)
 			{
 				result = base.GetItem(Self) as TCoolBand;
-				if (object.Equals(result.bqf, AControl)) return result;
+				if (object.Equals(result.FControl, AControl)) return result;
 			}
 
 
@@ -89,7 +89,7 @@ namespace Elrevia.Vcl.ComCtrls
 
 		protected override MarshalByRefObject GetOwner()
 		{
-			return brd;
+			return FCoolBar;
 		}
 
 
@@ -99,12 +99,12 @@ namespace Elrevia.Vcl.ComCtrls
 		/// </summary>
 		protected override void Update(TCollectionItem Item)
 		{
-			if (!bre)
+			if (!FUpdateSuppressed)
 			{
 				if (Item != null)
-					brd.c(Item.Index);
+					FCoolBar.c(Item.Index);
 				else
-					brd.i();
+					FCoolBar.i();
 			}
 		}
 
@@ -116,7 +116,7 @@ namespace Elrevia.Vcl.ComCtrls
 		{
 			int I;
 			bool result = false;
-			for (I = Count - 1; I >= 0; I--) if (!this[I].bql.Empty)
+			for (I = Count - 1; I >= 0; I--) if (!this[I].FNativeBitmap.Empty)
 				{
 					result = true;
 					break;
@@ -152,7 +152,7 @@ namespace Elrevia.Vcl.ComCtrls
 		}
 
 
-		[Browsable(false)] public TCoolBar CoolBar { get { return brd; } }
+		[Browsable(false)] public TCoolBar CoolBar { get { return FCoolBar; } }
 		[Browsable(false)] [IndexerName("Items")] public new TCoolBand this[int Index] { get { return GetBand(Index); } set { SetBand(Index, value); } }
 
 

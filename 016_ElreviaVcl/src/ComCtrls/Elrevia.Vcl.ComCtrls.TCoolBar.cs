@@ -253,7 +253,7 @@ namespace Elrevia.Vcl.ComCtrls
 					}
 					// Adds one row height for each visible band that starts a row. A band starts a
 					// row when its stored position is 0, when it has Break set, or when ReadBands
-					// set the high bit of bqm because it wrapped.
+					// set the high bit of FNativePosition because it wrapped.
 					if (FImages != null)
 					{
 						hasCaption = true;
@@ -277,8 +277,8 @@ namespace Elrevia.Vcl.ComCtrls
 				}
 				// The gripper space is left out only for fixed-size bands, and for bands locked in
 				// place under FixedOrder. Under FixedOrder only the first native position (low
-				// bits of bqm equal 0) is locked.
-				if ((!FixedOrder || (band.bqm & int.MaxValue) > 0) && !band.FixedSize)
+				// bits of FNativePosition equal 0) is locked.
+				if ((!FixedOrder || (band.FNativePosition & int.MaxValue) > 0) && !band.FixedSize)
 				{
 					size += 4;
 					size += 5;
@@ -305,7 +305,7 @@ namespace Elrevia.Vcl.ComCtrls
 				int i = index;
 				while (i < lastIndex)
 				{
-					if (((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0 || FBands[i + 1].Visible) && (FBands[i + 1].Break || (FBands[i + 1].bqm & int.MinValue) != 0))
+					if (((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0 || FBands[i + 1].Visible) && (FBands[i + 1].Break || (FBands[i + 1].FNativePosition & int.MinValue) != 0))
 					{
 						break;
 					}
@@ -314,7 +314,7 @@ namespace Elrevia.Vcl.ComCtrls
 				lastIndex = i;
 				while (index > 0)
 				{
-					if (((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0 || FBands[index].Visible) && (FBands[index].Break || (FBands[index].bqm & int.MinValue) != 0))
+					if (((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0 || FBands[index].Visible) && (FBands[index].Break || (FBands[index].FNativePosition & int.MinValue) != 0))
 					{
 						break;
 					}
@@ -466,7 +466,7 @@ namespace Elrevia.Vcl.ComCtrls
 						changed = true;
 						// Same rule as the gripper test in GetCaptionSize: bands without a gripper
 						// need 4 fewer pixels.
-						if (lp.Band.FixedSize || (FixedOrder && (lp.Band.bqm & int.MaxValue) == 0))
+						if (lp.Band.FixedSize || (FixedOrder && (lp.Band.FNativePosition & int.MaxValue) == 0))
 						{
 							minWidth -= 4;
 						}
@@ -713,9 +713,9 @@ namespace Elrevia.Vcl.ComCtrls
 						clientSize = (uint)ClientWidth;
 					}
 					uint rowWidth = 0u;
-					// FBands.brf is the native band count saved by RefreshBands. It must be refreshed
+					// FBands.FNativeCount is the native band count saved by RefreshBands. It must be refreshed
 					// after every rebuild, or this loop reads too few or too many native bands.
-					for (; bandIndex < FBands.brf && index < FBands.Count; bandIndex++, index++)
+					for (; bandIndex < FBands.FNativeCount && index < FBands.Count; bandIndex++, index++)
 					{
 						object handler = structure;
 						int found = Perform((uint)Unit.r, (int)bandIndex, ref handler);
@@ -744,7 +744,7 @@ namespace Elrevia.Vcl.ComCtrls
 							// rowWidth adds up band widths plus borders along the current row.
 							// When it passes the client extent, the band is taken to have wrapped.
 							// Example: client 200, single border 2, widths 80, 70, 60 give 80,
-							// 152, then 214. The third band gets the high bit in bqm, and rowWidth
+							// 152, then 214. The third band gets the high bit in FNativePosition, and rowWidth
 							// restarts at 60.
 							if (isBreak || bandIndex == 0)
 							{
@@ -761,11 +761,11 @@ namespace Elrevia.Vcl.ComCtrls
 								// in the native control. GetRowHeight, GetRowsHeight, UpdateBand
 								// and IsBandCurrent all read this layout, so it must stay the
 								// same.
-								tCoolBand.bqm = int.MinValue | (int)bandIndex;
+								tCoolBand.FNativePosition = int.MinValue | (int)bandIndex;
 							}
 							else
 							{
-								tCoolBand.bqm = (int)bandIndex;
+								tCoolBand.FNativePosition = (int)bandIndex;
 							}
 							if (tCoolBand.Break != isBreak || tCoolBand.Index != index || tCoolBand.Width != bandWidth)
 							{
@@ -851,7 +851,7 @@ namespace Elrevia.Vcl.ComCtrls
 					}
 					else
 					{
-						structure.hbmBack = tCoolBand.bql.Handle;
+						structure.hbmBack = tCoolBand.FNativeBitmap.Handle;
 					}
 					structure.iImage = tCoolBand.ImageIndex;
 					if (tCoolBand.Control != null && (tCoolBand.Control.Visible || (TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0))
@@ -919,14 +919,14 @@ namespace Elrevia.Vcl.ComCtrls
 		}
 
 		/// <summary>
-		/// Resends one band at its stored native position (low bits of bqm). It is a no-op while
+		/// Resends one band at its stored native position (low bits of FNativePosition). It is a no-op while
 		/// FUpdateCount is nonzero or before a handle exists.
 		/// </summary>
 		internal void UpdateBand(int index)
 		{
 			if (base.HandleAllocated() && FUpdateCount == 0)
 			{
-				UpdateItem(Unit.q, index, Bands[index].bqm & int.MaxValue);
+				UpdateItem(Unit.q, index, Bands[index].FNativePosition & int.MaxValue);
 			}
 		}
 
@@ -987,7 +987,7 @@ namespace Elrevia.Vcl.ComCtrls
 				}
 				// This count must be read after EndUpdate and before ReadBands, which loops over
 				// it.
-				FBands.brf = (uint)Perform(1036u, 0, 0);
+				FBands.FNativeCount = (uint)Perform(1036u, 0, 0);
 				ReadBands();
 				if (AutoSize)
 				{
@@ -1369,7 +1369,7 @@ namespace Elrevia.Vcl.ComCtrls
 		}
 
 		/// <summary>
-		/// On removal of a band's control, only that band's bqf is cleared and the band stays.
+		/// On removal of a band's control, only that band's FControl is cleared and the band stays.
 		/// Removal of the image list clears Images.
 		/// </summary>
 		protected internal override void Notification(Component AComponent, TOperation Operation)
@@ -1385,7 +1385,7 @@ namespace Elrevia.Vcl.ComCtrls
 				TCoolBand tCoolBand = Bands.FindBand(tWinControl as TControl);
 				if (tCoolBand != null)
 				{
-					tCoolBand.bqf = null;
+					tCoolBand.FControl = null;
 				}
 			}
 			else
@@ -2423,7 +2423,7 @@ namespace Elrevia.Vcl.ComCtrls
 			if (v.Band.Control.HandleAllocated())
 			{
 				object handler = structure;
-				int num = coolBar.Perform((uint)Unit.r, v.Band.bqm & int.MaxValue, ref handler);
+				int num = coolBar.Perform((uint)Unit.r, v.Band.FNativePosition & int.MaxValue, ref handler);
 				structure = (tagREBARBANDINFO)handler;
 				if (num != 0 && structure.hwndChild == v.Band.Control.Handle)
 				{
@@ -2443,7 +2443,7 @@ namespace Elrevia.Vcl.ComCtrls
 				// At design time hidden bands count too, matching how they are inserted natively.
 				if ((TComponentHelper.get_ComponentState(coolBar) & TComponentState.csDesigning) != 0 || tCoolBand.Visible)
 				{
-					if ((tCoolBand.bqm & int.MaxValue) == 0 || tCoolBand.Break || (tCoolBand.bqm & int.MinValue) != 0)
+					if ((tCoolBand.FNativePosition & int.MaxValue) == 0 || tCoolBand.Break || (tCoolBand.FNativePosition & int.MinValue) != 0)
 					{
 						rows++;
 						height += coolBar.GetRowHeight(i);

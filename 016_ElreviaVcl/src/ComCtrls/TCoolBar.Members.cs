@@ -9,9 +9,9 @@ using Elrevia.Vcl.Forms;
 namespace Elrevia.Vcl.ComCtrls
 {
     /// <summary>
-    /// The cool bar's fields, its band's and its bands collection's fields under the hashed names
-    /// their members use, their class references, and the hashed members they call one another by,
-    /// written from them (each field is read and set by the property or handler beside its name).
+    /// The cool bar's, its band's and its bands collection's fields, their class references, and
+    /// the hashed members they call one another by, written from them (each field is read and set
+    /// by the property or handler beside its name).
     /// </summary>
     public partial class TCoolBar
     {
@@ -48,10 +48,10 @@ namespace Elrevia.Vcl.ComCtrls
 
     public partial class TCoolBand
     {
-        internal TWinControl bqf;             // Control
-        internal TBitmap bqi;                 // Bitmap
-        internal TBitmap bql;                 // the bitmap handed to the native band
-        internal int bqm;                     // the native band's position (high bit: it wrapped)
+        internal TWinControl FControl;                // Control
+        internal TBitmap FBitmap;                     // Bitmap
+        internal TBitmap FNativeBitmap;               // the bitmap handed to the native band
+        internal int FNativePosition;                 // the native band's position (high bit: it wrapped)
 
         internal void a(TWinControl Value) { SetControl(Value); }
 
@@ -67,10 +67,10 @@ namespace Elrevia.Vcl.ComCtrls
 
     public partial class TCoolBands
     {
-        internal TCoolBar brd;                // CoolBar
+        internal TCoolBar FCoolBar;                   // CoolBar
         internal Hashtable FCoolBandHashTable;
-        internal bool bre;                    // changes are not told to the bar
-        internal uint brf;                    // the native bar's band count, read after a rebuild
+        internal bool FUpdateSuppressed;              // changes are not told to the bar
+        internal uint FNativeCount;                   // the native bar's band count, read after a rebuild
 
         /// <summary>Update for the band and the bar (Update itself is protected, as 019's TCollection declares it).</summary>
         internal void UpdateItem(TCollectionItem Item) { Update(Item); }

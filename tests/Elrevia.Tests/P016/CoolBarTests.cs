@@ -34,7 +34,7 @@ namespace Elrevia.Tests.P016
                 Band.Visible = (bool)B[2];
                 Band.HorizontalOnly = (bool)B[3];
                 Band.BorderStyle = Elrevia.Vcl.Forms.TBorderStyle.bsSingle;
-                Set(Band, "bqf", new Elrevia.Vcl.Controls.TWinControl(null));   // its control, without the bar's window
+                Set(Band, "FControl", new Elrevia.Vcl.Controls.TWinControl(null));   // its control, without the bar's window
             }
             return Bar;
         }
