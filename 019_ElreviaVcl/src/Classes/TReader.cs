@@ -59,12 +59,12 @@ namespace Elrevia.Vcl.Classes {
 
     [MethodImplAttribute(MethodImplOptions.Synchronized)]
     public TAncestorNotFoundEvent get_OnAncestorNotFound() {
-      return this.sm;
+      return this.FOnAncestorNotFound;
     }
 
     [MethodImplAttribute(MethodImplOptions.Synchronized)]
     public void set_OnAncestorNotFound(TAncestorNotFoundEvent Value) {
-      this.sm = Value;
+      this.FOnAncestorNotFound = Value;
     }
     //property OnCreateComponent: TCreateComponentEvent read FOnCreateComponent write FOnCreateComponent;
     [BrowsableAttribute(false)]
@@ -83,12 +83,12 @@ namespace Elrevia.Vcl.Classes {
 
     [MethodImplAttribute(MethodImplOptions.Synchronized)]
     public TCreateComponentEvent get_OnCreateComponent() {
-      return this.sp;
+      return this.FOnCreateComponent;
     }
 
     [MethodImplAttribute(MethodImplOptions.Synchronized)]
     public void set_OnCreateComponent(TCreateComponentEvent Value) {
-      this.sp = Value;
+      this.FOnCreateComponent = Value;
     }
     //property OnError: TReaderError read FOnError write FOnError;
     [BrowsableAttribute(false)]
@@ -131,12 +131,12 @@ namespace Elrevia.Vcl.Classes {
 
     [MethodImplAttribute(MethodImplOptions.Synchronized)]
     public TFindComponentClassEvent get_OnFindComponentClass() {
-      return this.so;
+      return this.FOnFindComponentClass;
     }
 
     [MethodImplAttribute(MethodImplOptions.Synchronized)]
     public void set_OnFindComponentClass(TFindComponentClassEvent Value) {
-      this.so = Value;
+      this.FOnFindComponentClass = Value;
     }
     //property OnFindComponentInstance: TFindComponentInstanceEvent read FOnFindComponentInstance write FOnFindComponentInstance;
     [BrowsableAttribute(false)]
@@ -489,8 +489,8 @@ namespace Elrevia.Vcl.Classes {
       // EStreamError is raised with the name.
       if (sb != null) result = TComponentHelper.FindComponent(sb, name);
       if ((object)result == null) {
-        if (sm != null) {
-          sm(this, name, ComponentClass, ref result);
+        if (FOnAncestorNotFound != null) {
+          FOnAncestorNotFound(this, name, ComponentClass, ref result);
         }
         if ((object)result == null) {
           throw EStreamError.CreateFmt(
@@ -509,8 +509,8 @@ namespace Elrevia.Vcl.Classes {
       }
       // The OnFindComponentClass handler gets the last word and may replace a class that was
       // already found.
-      if ((object)so != null) {
-        so(this, className, ref result);
+      if ((object)FOnFindComponentClass != null) {
+        FOnFindComponentClass(this, className, ref result);
       }
       // A null class, or one that does not inherit from Component, is passed by name to Unit.a.
       if ((object)result == null || !TObjectHelper.InheritsFrom(result, DelphiUnit.__nd4cd7ea24a2e75b168225417(typeof(System.ComponentModel.Component).TypeHandle))) {
@@ -562,7 +562,7 @@ namespace Elrevia.Vcl.Classes {
     }
     protected internal void ReadProperty(System.MarshalByRefObject AInstance)
     {
-      bt context = default(bt);
+      ReadPropertyContext context = default(ReadPropertyContext);
       int start;
       int position;
       int pathLength;
@@ -642,7 +642,7 @@ namespace Elrevia.Vcl.Classes {
     protected internal void ReadPropValue(System.MarshalByRefObject Instance,
       System.Reflection.MemberInfo PropInfo)
     {
-      bu context = default(bu);
+      ReadPropValueContext context = default(ReadPropValueContext);
       context.PropInfo = PropInfo;
       context.Instance = Instance;
       // A property that cannot be written is still allowed if it holds a Component styled
@@ -711,7 +711,7 @@ namespace Elrevia.Vcl.Classes {
         case TypInfo.TTypeKind.tkMethod:
           if (NextValue() == TValueType.vaNil) {
             ReadValue();
-            TypInfo.Unit.SetMethodProp((object)context.Instance, context.PropInfo, bv.a);
+            TypInfo.Unit.SetMethodProp((object)context.Instance, context.PropInfo, NilMethod.Value);
           } else {
             method = FindMethodInstance(Root, ReadIdent());
             // If no method is found, the event property keeps its current value.
@@ -1237,7 +1237,7 @@ namespace Elrevia.Vcl.Classes {
     }
     public System.ComponentModel.Component ReadComponent(System.ComponentModel.Component Component)
     {
-      bw context = default(bw);
+      ReadComponentContext context = default(ReadComponentContext);
       int childPos = 0;
       context.Component = Component;
       // The component header is the optional flag prefix, then the class name, then the component
@@ -1751,7 +1751,7 @@ namespace Elrevia.Vcl.Classes {
     }
     public void CopyValue(TWriter Writer)
     {
-      bz context = default(bz);
+      CopyValueContext context = default(CopyValueContext);
       context.Writer = Writer;
       switch (NextValue()) {
         case TValueType.vaNull:
@@ -1863,13 +1863,13 @@ namespace Elrevia.Vcl.Classes {
           break;
       }
     }
-    private static void AddSubComponentsToLoaded([In]TReader reader, [In]ref bw context, System.ComponentModel.Component component)
+    private static void AddSubComponentsToLoaded([In]TReader reader, [In]ref ReadComponentContext context, System.ComponentModel.Component component)
     {
       for (int i = 0; i <= ((context.SubComponents != null) ? context.SubComponents.Length : 0) - 1; i++) {
         reader.FLoaded.Add(context.SubComponents[i]);
       }
     }
-    private static void CollectSubComponents([In]ref bw context, System.ComponentModel.Component component)
+    private static void CollectSubComponents([In]ref ReadComponentContext context, System.ComponentModel.Component component)
     {
       for (int i = 0; i <= TComponentHelper.get_ComponentCount(component) - 1; i++) {
         if ((TComponentHelper.get_FComponentStyle(TComponentHelper.get_Components(component, i)) & TComponentStyle.csSubComponent) != 0) {
@@ -1881,7 +1881,7 @@ namespace Elrevia.Vcl.Classes {
         }
       }
     }
-    private static void SetSubComponentState([In]ref bw context, TComponentState state, [DefaultParameterValue(true)] bool include)
+    private static void SetSubComponentState([In]ref ReadComponentContext context, TComponentState state, [DefaultParameterValue(true)] bool include)
     {
       for (int i = 0; i <= ((context.SubComponents != null) ? context.SubComponents.Length : 0) - 1; i++) {
         if (include) {
@@ -1891,7 +1891,7 @@ namespace Elrevia.Vcl.Classes {
         }
       }
     }
-    private static bool ComponentCreated([In]ref bw context)
+    private static bool ComponentCreated([In]ref ReadComponentContext context)
     {
       return (context.Flags & TFilerFlags.ffInherited) == 0 && (object)context.Component == null;
     }
@@ -1899,22 +1899,22 @@ namespace Elrevia.Vcl.Classes {
     /// Frees only a component that was created here. It then skips the rest of that component's
     /// body. Reading goes on only if OnError reports the error as handled.
     /// </summary>
-    private static bool Recover([In]TReader reader, [In]ref bw context, ref System.ComponentModel.Component component, Exception error)
+    private static bool Recover([In]TReader reader, [In]ref ReadComponentContext context, ref System.ComponentModel.Component component, Exception error)
     {
       if (ComponentCreated(ref context)) TObjectHelper.Free((object)component);
       component = null;
       reader.SkipComponent(false);
       return reader.Error(error.Message);
     }
-    private static void CreateComponentInstance([In]ref bw context, [In]TReader reader)
+    private static void CreateComponentInstance([In]ref ReadComponentContext context, [In]TReader reader)
     {
       try {
         TClassReference componentClass = reader.FindComponentClass(context.CompClass);
         context.Result = null;
         // The OnCreateComponent handler may supply the instance. Construction is used only when it
         // leaves Result null.
-        if ((object)reader.sp != null) {
-          reader.sp(reader, componentClass, ref context.Result);
+        if ((object)reader.FOnCreateComponent != null) {
+          reader.FOnCreateComponent(reader, componentClass, ref context.Result);
         }
         if ((object)context.Result == null) {
           try {
@@ -1937,7 +1937,7 @@ namespace Elrevia.Vcl.Classes {
         DelphiUnit.__n27183e02080b4dd4d85181a9 = null;
       }
     }
-    private static void SetCompName([In]TReader reader, [In]ref bw context)
+    private static void SetCompName([In]TReader reader, [In]ref ReadComponentContext context)
     {
       try {
         ((context.Result as bn) ?? DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)context.Result, typeof(TComponentHelper)) as bn).SetParentComponent(reader.Parent);
@@ -1953,7 +1953,7 @@ namespace Elrevia.Vcl.Classes {
         DelphiUnit.__n27183e02080b4dd4d85181a9 = null;
       }
     }
-    private static void FindExistingComponent([In]TReader reader, [In]ref bw context)
+    private static void FindExistingComponent([In]TReader reader, [In]ref ReadComponentContext context)
     {
       try {
         context.Result = reader.FindAncestorComponent(context.CompName, reader.FindComponentClass(context.CompClass));
@@ -1967,7 +1967,7 @@ namespace Elrevia.Vcl.Classes {
         DelphiUnit.__n27183e02080b4dd4d85181a9 = null;
       }
     }
-    private static void RaisePropertyException([In]ref bt context, Exception error)
+    private static void RaisePropertyException([In]ref ReadPropertyContext context, Exception error)
     {
       string name = "";
       // The message names the component, or uses the class name when the instance is not a
@@ -2003,11 +2003,11 @@ namespace Elrevia.Vcl.Classes {
     {
       reader.FFixups.Add(new TPropFixup(instance, reader.Root, propInfo, "", ident));
     }
-    private static void ReadVariantProp([In]TReader reader, [In]ref bu context)
+    private static void ReadVariantProp([In]TReader reader, [In]ref ReadPropValueContext context)
     {
       TypInfo.Unit.SetVariantProp((object)context.Instance, context.PropInfo, reader.ReadVariant());
     }
-    private static void ReadInterfaceProp([In]ref bu context, [In]TReader reader)
+    private static void ReadInterfaceProp([In]ref ReadPropValueContext context, [In]TReader reader)
     {
       // A nil interface value is skipped and the property is not changed.
       if (reader.NextValue() == TValueType.vaNil) {
@@ -2057,7 +2057,7 @@ namespace Elrevia.Vcl.Classes {
       }
       reader.ReadListEnd();
     }
-    private static void CopySetBody([In]TReader reader, [In]ref bz context)
+    private static void CopySetBody([In]TReader reader, [In]ref CopyValueContext context)
     {
       context.Writer.WriteValue(reader.ReadValue());
       string name;
@@ -2066,7 +2066,7 @@ namespace Elrevia.Vcl.Classes {
         context.Writer.WriteStr(name);
       } while (DelphiUnit.__n5c13c701d68c16d38d30a747(name, "") != 0);
     }
-    private static void CopyList([In]TReader reader, [In]ref bz context)
+    private static void CopyList([In]TReader reader, [In]ref CopyValueContext context)
     {
       // Copies the opening marker (vaList or vaCollection), every element, and the end marker.
       context.Writer.WriteValue(reader.ReadValue());
@@ -2076,7 +2076,7 @@ namespace Elrevia.Vcl.Classes {
       reader.ReadListEnd();
       context.Writer.WriteListEnd();
     }
-    private static void CopyBytes([In]ref bz context, [In]TReader reader, int count)
+    private static void CopyBytes([In]ref CopyValueContext context, [In]TReader reader, int count)
     {
       byte[] buffer = new byte[8192];
       for (; count > IntPtr.Size; count -= IntPtr.Size) {
@@ -2088,7 +2088,7 @@ namespace Elrevia.Vcl.Classes {
         context.Writer.Write(buffer, count);
       }
     }
-    private static void CopyBinary([In]TReader reader, [In]ref bz context, int elementSize)
+    private static void CopyBinary([In]TReader reader, [In]ref CopyValueContext context, int elementSize)
     {
       context.Writer.WriteValue(reader.ReadValue());
       int count = 0;

@@ -5,19 +5,19 @@ namespace Elrevia.Vcl.Classes {
 	// The locals that the Classes unit's methods share with the helpers they call (by ref).
 
 	/// <summary>ReadProperty: the instance and the dotted property path read.</summary>
-	internal struct bt {
+	internal struct ReadPropertyContext {
 		internal System.MarshalByRefObject AInstance;
 		internal string PropPath;
 	}
 
 	/// <summary>ReadPropValue: the instance and the property being read.</summary>
-	internal struct bu {
+	internal struct ReadPropValueContext {
 		internal System.MarshalByRefObject Instance;
 		internal System.Reflection.MemberInfo PropInfo;
 	}
 
 	/// <summary>ReadComponent: the header read and the component made or found.</summary>
-	internal struct bw {
+	internal struct ReadComponentContext {
 		internal System.ComponentModel.Component Component;
 		internal TFilerFlags Flags;
 		internal string CompClass;
@@ -27,12 +27,12 @@ namespace Elrevia.Vcl.Classes {
 	}
 
 	/// <summary>TRegGroups.GroupWith: the group class asked for.</summary>
-	internal struct bm {
+	internal struct GroupWithContext {
 		internal Elrevia.Delphi.ClassReference AGroupClass;
 	}
 
 	/// <summary>CopyValue: the writer the values are copied to.</summary>
-	internal struct bz {
+	internal struct CopyValueContext {
 		internal TWriter Writer;
 	}
 
@@ -44,13 +44,13 @@ namespace Elrevia.Vcl.Classes {
 namespace Elrevia.Vcl.Classes {
 	public partial class TReader {
 		// The handlers of OnAncestorNotFound, OnFindComponentClass and OnCreateComponent.
-		internal TAncestorNotFoundEvent sm;
-		internal TFindComponentClassEvent so;
-		internal TCreateComponentEvent sp;
+		internal TAncestorNotFoundEvent FOnAncestorNotFound;
+		internal TFindComponentClassEvent FOnFindComponentClass;
+		internal TCreateComponentEvent FOnCreateComponent;
 	}
 
 	// The nil method a method property is set to by a nil value.
-	internal static class bv {
-		internal static readonly Elrevia.Delphi.TMethod a = default(Elrevia.Delphi.TMethod);
+	internal static class NilMethod {
+		internal static readonly Elrevia.Delphi.TMethod Value = default(Elrevia.Delphi.TMethod);
 	}
 }

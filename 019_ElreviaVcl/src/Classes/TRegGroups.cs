@@ -62,7 +62,7 @@ namespace Elrevia.Vcl.Classes {
             return LResult;
         }
         public void GroupWith([Elrevia.Delphi.TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.ClassReference AClass, [Elrevia.Delphi.TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.ClassReference AGroupClass) {
-            bm LInfo;
+            GroupWithContext LInfo;
             LInfo.AGroupClass = AGroupClass;
             // When no group fits the target class, one is started for it and looked up again; if
             // it still cannot be found, an unknown-group error is raised.
@@ -157,7 +157,7 @@ namespace Elrevia.Vcl.Classes {
         public object FieldAddress([System.Runtime.InteropServices.In] string AName) => Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
         public void Dispatch(ref object Message) => Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
         static TRegGroups() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
-        private static void RaiseUnknownGroup([System.Runtime.InteropServices.In] ref bm AInfo) {
+        private static void RaiseUnknownGroup([System.Runtime.InteropServices.In] ref GroupWithContext AInfo) {
             // The format takes one argument, the group class name.
             string LFormat = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SUnknownGroup");
             object[] LArgs = new object[1];
