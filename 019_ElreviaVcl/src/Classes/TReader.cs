@@ -326,22 +326,22 @@ namespace Elrevia.Vcl.Classes {
       }
     }
     /// <summary>
-    /// Makes sure at least count unread bytes sit in ry starting at rz. The first refill moves the
-    /// leftover bytes to the front of ry. ry grows to exactly count only when ry itself is still
-    /// too short. Example: with 3 bytes left, count 10 and ry of length 8, the refill can fill at
-    /// most 8 bytes, so ry is grown to 10 and refilled a second time to read the last 2.
+    /// Makes sure at least count unread bytes sit in FBuffer starting at FBufPos. The first refill moves the
+    /// leftover bytes to the front of FBuffer. FBuffer grows to exactly count only when FBuffer itself is still
+    /// too short. Example: with 3 bytes left, count 10 and FBuffer of length 8, the refill can fill at
+    /// most 8 bytes, so FBuffer is grown to 10 and refilled a second time to read the last 2.
     /// </summary>
     internal void EnsureBuffer(int count) {
       int remaining;
-      remaining = base.b - rz;
+      remaining = base.FBufEnd - FBufPos;
       if (remaining < count) {
         this.RefillBuffer(remaining);
-        if (((ry != null) ? ry.Length : 0) < count) {
+        if (((FBuffer != null) ? FBuffer.Length : 0) < count) {
           // This check runs before the allocation, so a length read from the data can never make
-          // ry bigger than the bytes that are really left.
+          // FBuffer bigger than the bytes that are really left.
           this.CheckAvailable(count);
           TReader reader = this;
-          byte[] oldBuffer = reader.ry;
+          byte[] oldBuffer = reader.FBuffer;
           int newLength = count;
           if (count < 0) {
             newLength = 0;
@@ -352,20 +352,20 @@ namespace Elrevia.Vcl.Classes {
             if ((copyLength = oldBuffer.Length) > count) copyLength = count;
             if (copyLength > 0) Array.Copy(oldBuffer, newBuffer, copyLength);
           }
-          reader.ry = newBuffer;
-          // Keeps everything already buffered, because rz is 0 after the first refill.
-          this.RefillBuffer(base.b);
+          reader.FBuffer = newBuffer;
+          // Keeps everything already buffered, because FBufPos is 0 after the first refill.
+          this.RefillBuffer(base.FBufEnd);
         }
         // Reached when the data ends before count bytes arrive.
-        if (base.b - rz < count) {
+        if (base.FBufEnd - FBufPos < count) {
           throw new EReadError(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SReadError"));
         }
       }
     }
     private void CheckAvailable(int count) {
-      // count must lie between 0 and (base.a.Size - base.a.Position) + (base.b - rz). Example:
-      // Size 1000, Position 600, base.b 512 and rz 500 allow at most 412.
-      if (count < 0 || count > base.a.Size - base.a.Position + (base.b - rz)) {
+      // count must lie between 0 and (base.FStream.Size - base.FStream.Position) + (base.FBufEnd - FBufPos). Example:
+      // Size 1000, Position 600, base.FBufEnd 512 and FBufPos 500 allow at most 412.
+      if (count < 0 || count > base.FStream.Size - base.FStream.Position + (base.FBufEnd - FBufPos)) {
         throw new EReadError(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SReadError"));
       }
     }
@@ -403,27 +403,27 @@ namespace Elrevia.Vcl.Classes {
       }
     }
     internal int GetPosition() {
-      // Gives the logical offset: bytes read into ry but not yet used are taken off. Example:
-      // base.a.Position 4096, base.b 4096 and rz 100 give 100.
-      return (int)(base.a.Position - (base.b - rz));
+      // Gives the logical offset: bytes read into FBuffer but not yet used are taken off. Example:
+      // base.FStream.Position 4096, base.FBufEnd 4096 and FBufPos 100 give 100.
+      return (int)(base.FStream.Position - (base.FBufEnd - FBufPos));
     }
     /// <summary>
-    /// Copies the last keep bytes of the filled region to the front of ry, then reads into the
+    /// Copies the last keep bytes of the filled region to the front of FBuffer, then reads into the
     /// space behind them.
     /// </summary>
     internal void RefillBuffer([DefaultParameterValue(0)] int keep) {
       if (keep > 0) {
-        Array.Copy(ry, base.b - keep, ry, 0, keep);
+        Array.Copy(FBuffer, base.FBufEnd - keep, FBuffer, 0, keep);
       }
-      base.b = base.a.Read(ref ry, keep, ((ry != null) ? ry.Length : 0) - keep);
+      base.FBufEnd = base.FStream.Read(ref FBuffer, keep, ((FBuffer != null) ? FBuffer.Length : 0) - keep);
       // Throws when the read itself returns nothing, even if keep bytes are still held. This also
       // stops the Read loop at the end of the data.
-      if (base.b == 0) {
+      if (base.FBufEnd == 0) {
         throw new EReadError(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SReadError"));
       }
-      // After this, base.b counts the kept bytes plus the new ones, and rz starts over at 0.
-      base.b += keep;
-      rz = 0;
+      // After this, base.FBufEnd counts the kept bytes plus the new ones, and FBufPos starts over at 0.
+      base.FBufEnd += keep;
+      FBufPos = 0;
     }
     internal void ReadDataInner(System.ComponentModel.Component instance) {
       // The properties list comes first, then the child components list. Each ends with its own
@@ -485,9 +485,9 @@ namespace Elrevia.Vcl.Classes {
       System.ComponentModel.Component result;
       string name = Name;
       result = null;
-      // Looks in sb first, then asks the OnAncestorNotFound handler. If both find nothing,
+      // Looks in FLookupRoot first, then asks the OnAncestorNotFound handler. If both find nothing,
       // EStreamError is raised with the name.
-      if (sb != null) result = TComponentHelper.FindComponent(sb, name);
+      if (FLookupRoot != null) result = TComponentHelper.FindComponent(FLookupRoot, name);
       if ((object)result == null) {
         if (FOnAncestorNotFound != null) {
           FOnAncestorNotFound(this, name, ComponentClass, ref result);
@@ -504,8 +504,8 @@ namespace Elrevia.Vcl.Classes {
     {
       TClassReference result;
       result = this.FindFieldClass(Root, className);
-      if ((object)result == null && sb != null && (object)sb != Root) {
-        result = this.FindFieldClass(sb, className);
+      if ((object)result == null && FLookupRoot != null && (object)FLookupRoot != Root) {
+        result = this.FindFieldClass(FLookupRoot, className);
       }
       // The OnFindComponentClass handler gets the last word and may replace a class that was
       // already found.
@@ -799,9 +799,9 @@ namespace Elrevia.Vcl.Classes {
     protected internal void SetPosition(int Value)
     {
       // Setting both to 0 makes the next Read or EnsureBuffer refill from the new position.
-      base.a.Position = Value;
-      rz = 0;
-      base.b = 0;
+      base.FStream.Position = Value;
+      FBufPos = 0;
+      base.FBufEnd = 0;
     }
     /// <summary>
     /// Skips in chunks of up to 256 bytes. A Count of 0 or less does nothing.
@@ -858,9 +858,9 @@ namespace Elrevia.Vcl.Classes {
     public virtual void Dispose()
     {
       if (!this.Disposed_) {
-        // Moves base.a back by the bytes that were read into ry but not used. base.a then sits
+        // Moves base.FStream back by the bytes that were read into FBuffer but not used. base.FStream then sits
         // just after the last byte used. Disposed_ makes a second call do nothing.
-        base.a.Seek(rz - base.b, TSeekOrigin.soCurrent);
+        base.FStream.Seek(FBufPos - base.FBufEnd, TSeekOrigin.soCurrent);
         this.Disposed_ = true;
       }
     }
@@ -875,7 +875,7 @@ namespace Elrevia.Vcl.Classes {
       if (ReadValue() != Value) {
         // Steps back over the marker that did not match, so SkipValue skips the whole value before
         // Unit.a is called.
-        rz = rz - 1;
+        FBufPos = FBufPos - 1;
         this.SkipValue();
         Unit.a();
       }
@@ -898,7 +898,7 @@ namespace Elrevia.Vcl.Classes {
       if (Elrevia.Vcl.Units.SysUtils.SameText(Name, FPropName) && ReadData != null) {
         // The layout is vaBinary, a 4-byte length, then that many bytes.
         if (ReadValue() != TValueType.vaBinary) {
-          rz = rz - 1;
+          FBufPos = FBufPos - 1;
           this.SkipValue();
           FCanHandleExceptions = true;
           Unit.a();
@@ -922,10 +922,10 @@ namespace Elrevia.Vcl.Classes {
     }
     public bool EndOfList()
     {
-      // Looks at the next value without using it: ReadValue moves rz on by one, and the next line
+      // Looks at the next value without using it: ReadValue moves FBufPos on by one, and the next line
       // takes that back.
       bool result = this.ReadValue() == TValueType.vaNull;
-      rz = rz - 1;
+      FBufPos = FBufPos - 1;
       return result;
     }
     public void EndReferences()
@@ -946,17 +946,17 @@ namespace Elrevia.Vcl.Classes {
     }
     public override void FlushBuffer()
     {
-      // Position is computed from rz and base.b, so it must be read before they are set to zero.
-      base.a.Position = Position;
-      rz = 0;
-      base.b = 0;
+      // Position is computed from FBufPos and base.FBufEnd, so it must be read before they are set to zero.
+      base.FStream.Position = Position;
+      FBufPos = 0;
+      base.FBufEnd = 0;
     }
     public TValueType NextValue()
     {
       TValueType valueType;
       valueType = this.ReadValue();
-      // Moves rz back one step after ReadValue, so the next ReadValue sees the same marker again.
-      this.rz = this.rz - 1;
+      // Moves FBufPos back one step after ReadValue, so the next ReadValue sees the same marker again.
+      this.FBufPos = this.FBufPos - 1;
       return valueType;
     }
     public void Read(ref byte[] Buffer, int Offset, int Count)
@@ -966,18 +966,18 @@ namespace Elrevia.Vcl.Classes {
       int available = default;
       if (Count > 0) {
         do {
-          available = base.b - this.rz;
+          available = base.FBufEnd - this.FBufPos;
           if (available <= 0) {
             this.RefillBuffer(0);
-            available = base.b;
+            available = base.FBufEnd;
           }
           if (available > Count) {
             available = Count;
           }
-          System.Array.Copy(this.ry, this.rz, Buffer, Offset, available);
+          System.Array.Copy(this.FBuffer, this.FBufPos, Buffer, Offset, available);
           Count = Count - available;
           Offset = Offset + available;
-          this.rz = this.rz + available;
+          this.FBufPos = this.FBufPos + available;
         } while (!(Count <= 0));
       }
     }
@@ -990,9 +990,9 @@ namespace Elrevia.Vcl.Classes {
       Buffer = 0;
       this.EnsureBuffer(Count);
       if (Count >= 1) {
-        Buffer = ry[rz];
+        Buffer = FBuffer[FBufPos];
       }
-      rz = rz + Count;
+      FBufPos = FBufPos + Count;
     }
     public void Read(ref char Buffer, [DefaultParameterValue(2)] int Count)
     {
@@ -1000,58 +1000,58 @@ namespace Elrevia.Vcl.Classes {
       this.EnsureBuffer(Count);
       // One byte gives a single-byte character. Two bytes give a little-endian UTF-16 unit.
       if (Count == 1) {
-        Buffer = (char)(ry[rz]);
+        Buffer = (char)(FBuffer[FBufPos]);
       } else {
         if (Count >= 2) {
-          Buffer = (char)(ry[rz] | (ry[rz + 1] << 8));
+          Buffer = (char)(FBuffer[FBufPos] | (FBuffer[FBufPos + 1] << 8));
         }
       }
-      rz = rz + Count;
+      FBufPos = FBufPos + Count;
     }
     public void Read(ref Elrevia.Delphi.AnsiChar Buffer, [DefaultParameterValue(1)] int Count)
     {
       Buffer = (Elrevia.Delphi.AnsiChar)0;
       this.EnsureBuffer(Count);
       if (Count >= 1) {
-        Buffer = (Elrevia.Delphi.AnsiChar)(ry[rz]);
+        Buffer = (Elrevia.Delphi.AnsiChar)(FBuffer[FBufPos]);
       }
-      rz = rz + Count;
+      FBufPos = FBufPos + Count;
     }
     public void Read(ref sbyte Buffer, [DefaultParameterValue(1)] int Count)
     {
       Buffer = 0;
       this.EnsureBuffer(Count);
       if (Count > 0) {
-        Buffer = (sbyte)(ry[rz]);
+        Buffer = (sbyte)(FBuffer[FBufPos]);
         if (Count > 1) {
-          Buffer = (sbyte)(Buffer | ((sbyte)(ry[rz + 1] << 8)));
+          Buffer = (sbyte)(Buffer | ((sbyte)(FBuffer[FBufPos + 1] << 8)));
         }
       }
-      rz = rz + Count;
+      FBufPos = FBufPos + Count;
     }
     public void Read(ref short Buffer, [DefaultParameterValue(2)] int Count)
     {
       Buffer = 0;
       this.EnsureBuffer(Count);
       if (Count > 0) {
-        Buffer = (short)(ry[rz]);
+        Buffer = (short)(FBuffer[FBufPos]);
         if (Count > 1) {
-          Buffer = (short)(Buffer | (ry[rz + 1] << 8));
+          Buffer = (short)(Buffer | (FBuffer[FBufPos + 1] << 8));
         }
       }
-      rz = rz + Count;
+      FBufPos = FBufPos + Count;
     }
     public void Read(ref ushort Buffer, [DefaultParameterValue(2)] int Count)
     {
       Buffer = (ushort)0;
       this.EnsureBuffer(Count);
       if (Count > 0) {
-        Buffer = (ushort)(ry[rz]);
+        Buffer = (ushort)(FBuffer[FBufPos]);
         if (Count > 1) {
-          Buffer = (ushort)(Buffer | (ry[rz + 1] << 8));
+          Buffer = (ushort)(Buffer | (FBuffer[FBufPos + 1] << 8));
         }
       }
-      rz = rz + Count;
+      FBufPos = FBufPos + Count;
     }
     public void Read(ref int Buffer, [DefaultParameterValue(4)] int Count)
     {
@@ -1060,57 +1060,57 @@ namespace Elrevia.Vcl.Classes {
       if (Count > 0) {
         // Bytes are put together little-endian: 0x34 then 0x12 gives 0x1234. A Count of 0 leaves
         // 0.
-        Buffer = ry[rz];
+        Buffer = FBuffer[FBufPos];
         if (Count > 1) {
-          Buffer = Buffer | (ry[rz + 1] << 8);
+          Buffer = Buffer | (FBuffer[FBufPos + 1] << 8);
           if (Count > 2) {
-            Buffer = Buffer | (ry[rz + 2] << 16);
+            Buffer = Buffer | (FBuffer[FBufPos + 2] << 16);
             if (Count > 3) {
-              Buffer = Buffer | (ry[rz + 3] << 24);
+              Buffer = Buffer | (FBuffer[FBufPos + 3] << 24);
             }
           }
         }
       }
-      rz = rz + Count;
+      FBufPos = FBufPos + Count;
     }
     public void Read(ref uint Buffer, [DefaultParameterValue(4)] int Count)
     {
       Buffer = (uint)0;
       this.EnsureBuffer(Count);
       if (Count > 0) {
-        Buffer = (uint)(ry[rz]);
+        Buffer = (uint)(FBuffer[FBufPos]);
         if (Count > 1) {
-          Buffer = Buffer | (uint)(ry[rz + 1] << 8);
+          Buffer = Buffer | (uint)(FBuffer[FBufPos + 1] << 8);
           if (Count > 2) {
-            Buffer = Buffer | (uint)(ry[rz + 2] << 16);
+            Buffer = Buffer | (uint)(FBuffer[FBufPos + 2] << 16);
             if (Count > 3) {
-              Buffer = Buffer | (uint)(ry[rz + 3] << 24);
+              Buffer = Buffer | (uint)(FBuffer[FBufPos + 3] << 24);
             }
           }
         }
       }
-      rz = rz + Count;
+      FBufPos = FBufPos + Count;
     }
     public void Read(ref long Buffer, [DefaultParameterValue(8)] int Count)
     {
       Buffer = (long)0;
       this.EnsureBuffer(Count);
       if (Count > 0) {
-        Buffer = (long)(ry[rz]);
+        Buffer = (long)(FBuffer[FBufPos]);
         if (Count > 1) {
-          Buffer = Buffer | ((long)(ry[rz + 1]) << 8);
+          Buffer = Buffer | ((long)(FBuffer[FBufPos + 1]) << 8);
           if (Count > 2) {
-            Buffer = Buffer | ((long)(ry[rz + 2]) << 16);
+            Buffer = Buffer | ((long)(FBuffer[FBufPos + 2]) << 16);
             if (Count > 3) {
-              Buffer = Buffer | ((long)(ry[rz + 3]) << 24);
+              Buffer = Buffer | ((long)(FBuffer[FBufPos + 3]) << 24);
               if (Count > 4) {
-                Buffer = Buffer | ((long)(ry[rz + 4]) << 32);
+                Buffer = Buffer | ((long)(FBuffer[FBufPos + 4]) << 32);
                 if (Count > 5) {
-                  Buffer = Buffer | ((long)(ry[rz + 5]) << 40);
+                  Buffer = Buffer | ((long)(FBuffer[FBufPos + 5]) << 40);
                   if (Count > 6) {
-                    Buffer = Buffer | ((long)(ry[rz + 6]) << 48);
+                    Buffer = Buffer | ((long)(FBuffer[FBufPos + 6]) << 48);
                     if (Count > 7) {
-                      Buffer = Buffer | ((long)(ry[rz + 7]) << 56);
+                      Buffer = Buffer | ((long)(FBuffer[FBufPos + 7]) << 56);
                     }
                   }
                 }
@@ -1119,28 +1119,28 @@ namespace Elrevia.Vcl.Classes {
           }
         }
       }
-      rz = rz + Count;
+      FBufPos = FBufPos + Count;
     }
     public void Read(ref ulong Buffer, [DefaultParameterValue(8)] int Count)
     {
       Buffer = (ulong)0;
       this.EnsureBuffer(Count);
       if (Count > 0) {
-        Buffer = (ulong)(ry[rz]);
+        Buffer = (ulong)(FBuffer[FBufPos]);
         if (Count > 1) {
-          Buffer = Buffer | ((ulong)(ry[rz + 1]) << 8);
+          Buffer = Buffer | ((ulong)(FBuffer[FBufPos + 1]) << 8);
           if (Count > 2) {
-            Buffer = Buffer | ((ulong)(ry[rz + 2]) << 16);
+            Buffer = Buffer | ((ulong)(FBuffer[FBufPos + 2]) << 16);
             if (Count > 3) {
-              Buffer = Buffer | ((ulong)(ry[rz + 3]) << 24);
+              Buffer = Buffer | ((ulong)(FBuffer[FBufPos + 3]) << 24);
               if (Count > 4) {
-                Buffer = Buffer | ((ulong)(ry[rz + 4]) << 32);
+                Buffer = Buffer | ((ulong)(FBuffer[FBufPos + 4]) << 32);
                 if (Count > 5) {
-                  Buffer = Buffer | ((ulong)(ry[rz + 5]) << 40);
+                  Buffer = Buffer | ((ulong)(FBuffer[FBufPos + 5]) << 40);
                   if (Count > 6) {
-                    Buffer = Buffer | ((ulong)(ry[rz + 6]) << 48);
+                    Buffer = Buffer | ((ulong)(FBuffer[FBufPos + 6]) << 48);
                     if (Count > 7) {
-                      Buffer = Buffer | ((ulong)(ry[rz + 7]) << 56);
+                      Buffer = Buffer | ((ulong)(FBuffer[FBufPos + 7]) << 56);
                     }
                   }
                 }
@@ -1149,16 +1149,16 @@ namespace Elrevia.Vcl.Classes {
           }
         }
       }
-      rz = rz + Count;
+      FBufPos = FBufPos + Count;
     }
     public void Read(ref float Buffer, [DefaultParameterValue(4)] int Count)
     {
       Buffer = 0.0f;
       this.EnsureBuffer(Count);
       if (Count >= 4) {
-        Buffer = System.BitConverter.ToSingle(ry, rz);
+        Buffer = System.BitConverter.ToSingle(FBuffer, FBufPos);
       }
-      rz = rz + Count;
+      FBufPos = FBufPos + Count;
     }
     public void Read(ref double Buffer, [DefaultParameterValue(8)] int Count)
     {
@@ -1167,20 +1167,20 @@ namespace Elrevia.Vcl.Classes {
       this.EnsureBuffer(Count);
       // A 10-byte extended value is converted to double and any extra bytes are skipped. With 8
       // bytes it is read as a double. With 4 bytes it is read as a float and widened. Fewer bytes
-      // give 0, but rz still moves on by Count.
+      // give 0, but FBufPos still moves on by Count.
       if (Count >= 10) {
         this.Read(ref extendedBytes, 10);
         Buffer = DelphiUnit.ExtendedAsBytesToDouble(extendedBytes);
-        rz = rz + (Count - 10);
+        FBufPos = FBufPos + (Count - 10);
       } else {
         if (Count >= 8) {
-          Buffer = System.BitConverter.ToDouble(ry, rz);
+          Buffer = System.BitConverter.ToDouble(FBuffer, FBufPos);
         } else {
           if (Count >= 4) {
-            Buffer = System.BitConverter.ToSingle(ry, rz);
+            Buffer = System.BitConverter.ToSingle(FBuffer, FBufPos);
           }
         }
-        rz = rz + Count;
+        FBufPos = FBufPos + Count;
       }
     }
     public bool ReadBoolean()
@@ -1246,7 +1246,7 @@ namespace Elrevia.Vcl.Classes {
       context.CompClass = this.ReadStr();
       context.CompName = this.ReadStr();
       System.ComponentModel.Component oldParent = Parent;
-      System.ComponentModel.Component oldLookupRoot = sb;
+      System.ComponentModel.Component oldLookupRoot = FLookupRoot;
       try {
         context.Result = context.Component;
         if ((object)context.Result == null) {
@@ -1276,9 +1276,9 @@ namespace Elrevia.Vcl.Classes {
               return context.Result;
             }
             if ((TComponentHelper.get_ComponentState(context.Result) & TComponentState.csInline) != 0) {
-              // Stored in sb, which FindAncestorComponent and FindComponentClass search next. The
+              // Stored in FLookupRoot, which FindAncestorComponent and FindComponentClass search next. The
               // finally block restores the old value.
-              this.sb = context.Result;
+              this.FLookupRoot = context.Result;
             }
             TComponentHelper.SetComponentState(context.Result, TComponentHelper.get_ComponentState(context.Result) | TComponentState.csReading);
             SetSubComponentState(ref context, TComponentState.csReading, true);
@@ -1312,7 +1312,7 @@ namespace Elrevia.Vcl.Classes {
       }
       finally {
         Parent = oldParent;
-        sb = oldLookupRoot;
+        FLookupRoot = oldLookupRoot;
       }
       return context.Result;
     }
@@ -1449,18 +1449,18 @@ namespace Elrevia.Vcl.Classes {
         case TValueType.vaInt8:
           this.EnsureBuffer(1);
           // The sbyte cast keeps the sign: byte 0xFF gives -1.
-          result = (sbyte)(ry[rz]);
-          rz += 1;
+          result = (sbyte)(FBuffer[FBufPos]);
+          FBufPos += 1;
           break;
         case TValueType.vaInt16:
           this.EnsureBuffer(2);
-          result = (int)(System.BitConverter.ToInt16(ry, rz));
-          rz += 2;
+          result = (int)(System.BitConverter.ToInt16(FBuffer, FBufPos));
+          FBufPos += 2;
           break;
         case TValueType.vaInt32:
           this.EnsureBuffer(4);
-          result = System.BitConverter.ToInt32(ry, rz);
-          rz = rz + 4;
+          result = System.BitConverter.ToInt32(FBuffer, FBufPos);
+          FBufPos = FBufPos + 4;
           break;
         default:
           Unit.a();
@@ -1535,26 +1535,26 @@ namespace Elrevia.Vcl.Classes {
               (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)result, typeof(TComponentHelper)) as bn).set_Name(FindUniqueName(this.ReadStr()));
             }
           }
-          this.sa = result;
+          this.FRoot = result;
           this.FClassFinder = new TClassFinder(TObjectHelper.ClassType((object)result), true);
           try {
-            this.sb = result;
+            this.FLookupRoot = result;
             globalLoaded = Unit.aia;
             // If Unit.aia already holds a list, it is used and this call neither calls Loaded nor
             // frees it. Only a list created here gets those steps.
             if (globalLoaded != null) FLoaded = globalLoaded;
             else FLoaded = new TList();
             try {
-              if (this.FLoaded.IndexOf(this.sa) < 0) this.FLoaded.Add(this.sa);
-              this.FOwner = this.sa;
-              state = TComponentHelper.get_ComponentState(this.sa);
+              if (this.FLoaded.IndexOf(this.FRoot) < 0) this.FLoaded.Add(this.FRoot);
+              this.FOwner = this.FRoot;
+              state = TComponentHelper.get_ComponentState(this.FRoot);
               state |= TComponentState.csLoading;
               state |= TComponentState.csReading;
-              TComponentHelper.SetComponentState(this.sa, state);
-              ((this.sa as bn) ?? DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)this.sa, typeof(TComponentHelper)) as bn).ReadState(this);
-              state = TComponentHelper.get_ComponentState(this.sa);
+              TComponentHelper.SetComponentState(this.FRoot, state);
+              ((this.FRoot as bn) ?? DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)this.FRoot, typeof(TComponentHelper)) as bn).ReadState(this);
+              state = TComponentHelper.get_ComponentState(this.FRoot);
               state = state & ~TComponentState.csReading;
-              TComponentHelper.SetComponentState(this.sa, state);
+              TComponentHelper.SetComponentState(this.FRoot, state);
               if (globalLoaded == null) {
                 for (int i = 0; i <= this.FLoaded.Count - 1; i++) {
                   (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)(this.FLoaded[i] as System.ComponentModel.Component), typeof(TComponentHelper)) as bn).Loaded();
@@ -1617,8 +1617,8 @@ namespace Elrevia.Vcl.Classes {
       // end marker in set bodies.
       this.Read(ref length, 1);
       this.EnsureBuffer((int)length);
-      result = DelphiUnit.AnsiEncoding.GetString(ry, rz, length);
-      rz = rz + length;
+      result = DelphiUnit.AnsiEncoding.GetString(FBuffer, FBufPos, length);
+      FBufPos = FBufPos + length;
       return result;
     }
     public string ReadString()
@@ -1645,8 +1645,8 @@ namespace Elrevia.Vcl.Classes {
             break;
         }
         this.EnsureBuffer(length);
-        result = DelphiUnit.AnsiEncoding.GetString(ry, rz, length);
-        rz = rz + length;
+        result = DelphiUnit.AnsiEncoding.GetString(FBuffer, FBufPos, length);
+        FBufPos = FBufPos + length;
       }
       return result;
     }
@@ -1668,17 +1668,17 @@ namespace Elrevia.Vcl.Classes {
             this.EnsureBuffer(length << 1);
             builder = new System.Text.StringBuilder();
             for (int i = 0; i <= length - 1; i++) {
-              offset = rz + (i << 1);
-              builder.Append((char)(ry[offset] | ry[offset + 1] << 8));
+              offset = FBufPos + (i << 1);
+              builder.Append((char)(FBuffer[offset] | FBuffer[offset + 1] << 8));
             }
             result = builder.ToString();
-            rz = rz + (length << 1);
+            FBufPos = FBufPos + (length << 1);
             break;
           case TValueType.vaUTF8String:
             Read(ref length, 4);
             this.EnsureBuffer(length);
-            result = System.Text.Encoding.UTF8.GetString(ry, rz, length);
-            rz += length;
+            result = System.Text.Encoding.UTF8.GetString(FBuffer, FBufPos, length);
+            FBufPos += length;
             break;
           default:
             Unit.a();
@@ -1690,8 +1690,8 @@ namespace Elrevia.Vcl.Classes {
     public TValueType ReadValue()
     {
       this.EnsureBuffer(1);
-      TValueType valueType = (TValueType)(ry[rz]);
-      rz = rz + 1;
+      TValueType valueType = (TValueType)(FBuffer[FBufPos]);
+      FBufPos = FBufPos + 1;
       return valueType;
     }
     [return: Variant]

@@ -9,22 +9,22 @@ namespace Elrevia.Vcl.Classes {
 	/// </summary>
 	public abstract class TFiler : System.MarshalByRefObject, IDisposable {
 		// The stream; for the reader its buffer, the count of bytes in it and the read position.
-		internal TStream a;
-		internal byte[] ry;
-		internal int b;
-		internal int rz;
+		internal TStream FStream;
+		internal byte[] FBuffer;
+		internal int FBufEnd;
+		internal int FBufPos;
 		// The root being read or written and the root whose components names are looked up in.
-		internal System.ComponentModel.Component sa;
-		internal System.ComponentModel.Component sb;
+		internal System.ComponentModel.Component FRoot;
+		internal System.ComponentModel.Component FLookupRoot;
 		internal System.MarshalByRefObject FAncestor;
 
 		public TFiler(TStream Stream, int BufSize) {
-			a = Stream;
-			ry = new byte[BufSize];
+			FStream = Stream;
+			FBuffer = new byte[BufSize];
 		}
 
-		public System.ComponentModel.Component Root { get { return sa; } set { sa = value; } }
-		public System.ComponentModel.Component LookupRoot { get { return sb; } }
+		public System.ComponentModel.Component Root { get { return FRoot; } set { FRoot = value; } }
+		public System.ComponentModel.Component LookupRoot { get { return FLookupRoot; } }
 		public System.MarshalByRefObject Ancestor { get { return FAncestor; } set { FAncestor = value; } }
 
 		/// <summary>
@@ -70,13 +70,13 @@ namespace Elrevia.Vcl.Classes {
 		}
 
 		/// <summary>Where the next write goes: its stream's position, as it keeps no buffer.</summary>
-		public int Position { get { return (int) a.Position; } set { a.Position = value; } }
+		public int Position { get { return (int) FStream.Position; } set { FStream.Position = value; } }
 
 		public void WriteSignature() {
-			a.WriteBuffer(Encoding.ASCII.GetBytes("TPF0"), 4);
+			FStream.WriteBuffer(Encoding.ASCII.GetBytes("TPF0"), 4);
 		}
 
-		internal void WriteByte(byte Value) { a.WriteBuffer(Value, 1); }
+		internal void WriteByte(byte Value) { FStream.WriteBuffer(Value, 1); }
 
 		public void WriteValue(TValueType Value) { WriteByte((byte) Value); }
 
@@ -91,28 +91,28 @@ namespace Elrevia.Vcl.Classes {
 			byte[] Bytes = Encoding.ASCII.GetBytes(Value);
 			int Length = System.Math.Min(Bytes.Length, 255);
 			WriteByte((byte) Length);
-			a.WriteBuffer(Bytes, Length);
+			FStream.WriteBuffer(Bytes, Length);
 		}
 
 		public void WriteInteger(long Value) {
-			if (Value >= sbyte.MinValue && Value <= sbyte.MaxValue) { WriteValue(TValueType.vaInt8); a.WriteBuffer(Value, 1); }
-			else if (Value >= short.MinValue && Value <= short.MaxValue) { WriteValue(TValueType.vaInt16); a.WriteBuffer(Value, 2); }
-			else if (Value >= int.MinValue && Value <= int.MaxValue) { WriteValue(TValueType.vaInt32); a.WriteBuffer(Value, 4); }
-			else { WriteValue(TValueType.vaInt64); a.WriteBuffer(Value, 8); }
+			if (Value >= sbyte.MinValue && Value <= sbyte.MaxValue) { WriteValue(TValueType.vaInt8); FStream.WriteBuffer(Value, 1); }
+			else if (Value >= short.MinValue && Value <= short.MaxValue) { WriteValue(TValueType.vaInt16); FStream.WriteBuffer(Value, 2); }
+			else if (Value >= int.MinValue && Value <= int.MaxValue) { WriteValue(TValueType.vaInt32); FStream.WriteBuffer(Value, 4); }
+			else { WriteValue(TValueType.vaInt64); FStream.WriteBuffer(Value, 8); }
 		}
 
 		public void WriteBoolean(bool Value) { WriteValue(Value ? TValueType.vaTrue : TValueType.vaFalse); }
 
-		public void WriteFloat(double Value) { WriteValue(TValueType.vaDouble); a.WriteBuffer(Value, 8); }
+		public void WriteFloat(double Value) { WriteValue(TValueType.vaDouble); FStream.WriteBuffer(Value, 8); }
 
-		public void WriteSingle(float Value) { WriteValue(TValueType.vaSingle); a.WriteBuffer(BitConverter.GetBytes(Value), 4); }
+		public void WriteSingle(float Value) { WriteValue(TValueType.vaSingle); FStream.WriteBuffer(BitConverter.GetBytes(Value), 4); }
 
 		/// <summary>
 		/// Currency is held as a 64-bit integer of ten-thousandths.
 		/// </summary>
-		public void WriteCurrency(decimal Value) { WriteValue(TValueType.vaCurrency); a.WriteBuffer(decimal.ToOACurrency(Value), 8); }
+		public void WriteCurrency(decimal Value) { WriteValue(TValueType.vaCurrency); FStream.WriteBuffer(decimal.ToOACurrency(Value), 8); }
 
-		public void WriteDate(double Value) { WriteValue(TValueType.vaDate); a.WriteBuffer(Value, 8); }
+		public void WriteDate(double Value) { WriteValue(TValueType.vaDate); FStream.WriteBuffer(Value, 8); }
 
 		/// <summary>
 		/// True, False, nil and Null have value types of their own; any other identifier is
@@ -140,26 +140,26 @@ namespace Elrevia.Vcl.Classes {
 			}
 			else {
 				WriteValue(Ascii ? TValueType.vaLString : TValueType.vaUTF8String);
-				a.WriteBuffer(Bytes.Length, 4);
+				FStream.WriteBuffer(Bytes.Length, 4);
 			}
-			a.WriteBuffer(Bytes, Bytes.Length);
+			FStream.WriteBuffer(Bytes, Bytes.Length);
 		}
 
-		public void WriteInt64(long Value) { WriteValue(TValueType.vaInt64); a.WriteBuffer(Value, 8); }
+		public void WriteInt64(long Value) { WriteValue(TValueType.vaInt64); FStream.WriteBuffer(Value, 8); }
 
 		public void WriteDouble(double Value) { WriteFloat(Value); }
 
 		// Raw bytes, with no value type (CopyValue copies a value's body this way).
-		public void Write(byte[] Buffer, int Count) { a.WriteBuffer(Buffer, Count); }
-		public void Write(int Value, int Count) { a.WriteBuffer(Value, Count); }
+		public void Write(byte[] Buffer, int Count) { FStream.WriteBuffer(Buffer, Count); }
+		public void Write(int Value, int Count) { FStream.WriteBuffer(Value, Count); }
 
 		/// <summary>
 		/// Writes Root and the components it owns: the signature, then Root through its own
 		/// WriteState.
 		/// </summary>
 		public void WriteRootComponent(System.ComponentModel.Component Root) {
-			sa = Root;
-			sb = Root;
+			FRoot = Root;
+			FLookupRoot = Root;
 			WriteSignature();
 			WriteComponent(Root);
 		}
@@ -184,7 +184,7 @@ namespace Elrevia.Vcl.Classes {
 			WriteStr(TComponentHelper.get_Name(Instance) ?? "");
 			WriteProperties(Instance);
 			WriteListEnd();
-			((Instance as IVclComponent) ?? (IVclComponent)Elrevia.Delphi.Units.System.GetHelperInterface(Instance, typeof(TComponentHelper))).GetChildren(WriteComponent, sa);
+			((Instance as IVclComponent) ?? (IVclComponent)Elrevia.Delphi.Units.System.GetHelperInterface(Instance, typeof(TComponentHelper))).GetChildren(WriteComponent, FRoot);
 			WriteListEnd();
 		}
 
@@ -215,7 +215,7 @@ namespace Elrevia.Vcl.Classes {
 				// when that is not the root being written (the reader resolves it globally).
 				System.ComponentModel.Component Owner = TComponentHelper.get_Owner((System.ComponentModel.Component) Value);
 				WriteStr(Name);
-				WriteIdent((Owner == null || Owner == sb || Value == sb ? "" : TComponentHelper.get_Name(Owner) + ".") + TComponentHelper.get_Name((System.ComponentModel.Component) Value));
+				WriteIdent((Owner == null || Owner == FLookupRoot || Value == FLookupRoot ? "" : TComponentHelper.get_Name(Owner) + ".") + TComponentHelper.get_Name((System.ComponentModel.Component) Value));
 				return;
 			}
 			if (Value is TCollection) {
@@ -250,8 +250,8 @@ namespace Elrevia.Vcl.Classes {
 
 		public void WriteBinary(byte[] Data, int Count) {
 			WriteValue(TValueType.vaBinary);
-			a.WriteBuffer(Count, 4);
-			a.WriteBuffer(Data, Count);
+			FStream.WriteBuffer(Count, 4);
+			FStream.WriteBuffer(Data, Count);
 		}
 	}
 }
