@@ -57,7 +57,7 @@ namespace Elrevia.Vcl.Classes {
 		public override long Seek(long Offset, TSeekOrigin Origin)  //Seek
 {
 			// Origin is mapped to the CLR seek origin through a table indexed by the enum value.
-			return (FHandle.Seek(Offset, Elrevia.Vcl.Classes.Unit.aie[(int) Origin]));
+			return (FHandle.Seek(Offset, Elrevia.Vcl.Classes.Unit.SeekOrigins[(int) Origin]));
 		}
 
 		[Browsable(false)] public System.IO.Stream Handle {

@@ -71,7 +71,7 @@ namespace Elrevia.Vcl.Classes {
 			SetItemName(c);
 			Notify(c, TCollectionNotification.cnAdded);
 			Changed();
-			Unit.a(this, c, TOperation.opInsert);
+			Unit.NotifyDesigner(this, c, TOperation.opInsert);
 		}
 
 		internal void InternalRemove(TCollectionItem c)  //InternalRemove
@@ -83,7 +83,7 @@ namespace Elrevia.Vcl.Classes {
 			// The back-reference is cleared before the change notice, so Update sees the item as
 			// already detached.
 			c.FCollection = null;
-			Unit.a(this, c, TOperation.opRemove);
+			Unit.NotifyDesigner(this, c, TOperation.opRemove);
 			Changed();
 		}
 
@@ -192,7 +192,7 @@ namespace Elrevia.Vcl.Classes {
 			TPersistentHelper.Create(this);
 			tg = ItemClass;
 			FItems = new TList();
-			Unit.a(this, this, TOperation.opInsert);
+			Unit.NotifyDesigner(this, this, TOperation.opInsert);
 		}
 
 		/// <summary>
@@ -207,7 +207,7 @@ namespace Elrevia.Vcl.Classes {
 				// during destruction.
 				FUpdateCount = 1;
 				Clear();
-				Unit.a(this, this, TOperation.opRemove);
+				Unit.NotifyDesigner(this, this, TOperation.opRemove);
 				Disposed_ = true;
 			}
 		}

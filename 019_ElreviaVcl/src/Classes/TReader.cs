@@ -310,11 +310,11 @@ namespace Elrevia.Vcl.Classes {
             if (reference == null && FOnFindComponentInstance != null) {
               FOnFindComponentInstance(this, name, ref reference);
             }
-            Unit.a(FFixups[i] as TPropFixup);
-            // An unresolved reference that MakeGlobalReference accepts moves to Unit.aif. Its slot
+            Unit.CheckFixup(FFixups[i] as TPropFixup);
+            // An unresolved reference that MakeGlobalReference accepts moves to Unit.GlobalFixups. Its slot
             // is cleared, so this list no longer holds that fixup.
             if (reference == null && fixup.MakeGlobalReference()) {
-              Unit.aif.Add(FFixups[i]);
+              Unit.GlobalFixups.Add(FFixups[i]);
               FFixups[i] = null;
             } else {
               fixup.ResolveReference(reference);
@@ -514,7 +514,7 @@ namespace Elrevia.Vcl.Classes {
       }
       // A null class, or one that does not inherit from Component, is passed by name to Unit.a.
       if ((object)result == null || !TObjectHelper.InheritsFrom(result, DelphiUnit.__nd4cd7ea24a2e75b168225417(typeof(System.ComponentModel.Component).TypeHandle))) {
-        Unit.a(className);
+        Unit.ClassNotFound(className);
       }
       return result;
     }
@@ -548,7 +548,7 @@ namespace Elrevia.Vcl.Classes {
       if (FOnFindMethod != null) {
         FOnFindMethod(this, MethodName, ref method, ref notFound);
       }
-      if (notFound) Unit.a();
+      if (notFound) Unit.PropValueError();
       return method;
     }
     protected internal virtual void SetName(System.ComponentModel.Component Component,
@@ -651,7 +651,7 @@ namespace Elrevia.Vcl.Classes {
         if (TypInfo.TTypeInfoHelper.Kind(TypInfo.TPropInfoHelper.PropType(context.PropInfo)) != TypInfo.TTypeKind.tkClass
           || !(TypInfo.Unit.GetObjectProp((object)context.Instance, context.PropInfo, (TClassReference)null) is System.ComponentModel.Component)
           || (TComponentHelper.get_ComponentStyle(TypInfo.Unit.GetObjectProp((object)context.Instance, context.PropInfo, (TClassReference)null) as System.ComponentModel.Component) & TComponentStyle.csSubComponent) == 0) {
-          Unit.b(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SReadOnlyProperty"));
+          Unit.ReadError(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SReadOnlyProperty"));
         }
       }
       System.Type propType = TypInfo.TPropInfoHelper.PropType(context.PropInfo);
@@ -742,7 +742,7 @@ namespace Elrevia.Vcl.Classes {
     protected internal void PropertyError([In]string Name)
     {
       SkipValue();
-      Unit.c(Name);
+      Unit.PropertyNotFound(Name);
     }
     protected internal void ReadData(System.ComponentModel.Component Instance)
     {
@@ -780,7 +780,7 @@ namespace Elrevia.Vcl.Classes {
       try {
         valueType = this.ReadValue();
         if (valueType != TValueType.vaSet) {
-          Unit.a();
+          Unit.PropValueError();
         }
         result = "";
         do {
@@ -877,7 +877,7 @@ namespace Elrevia.Vcl.Classes {
         // Unit.a is called.
         FBufPos = FBufPos - 1;
         this.SkipValue();
-        Unit.a();
+        Unit.PropValueError();
       }
     }
     public override void DefineProperty([In]string Name,
@@ -901,7 +901,7 @@ namespace Elrevia.Vcl.Classes {
           FBufPos = FBufPos - 1;
           this.SkipValue();
           FCanHandleExceptions = true;
-          Unit.a();
+          Unit.PropValueError();
         }
         stream = new TMemoryStream();
         try {
@@ -1196,13 +1196,13 @@ namespace Elrevia.Vcl.Classes {
     public Elrevia.Delphi.AnsiChar ReadAnsiChar()
     {
       string text = this.ReadString();
-      if (((text != null) ? text.Length : 0) > 1) Unit.a();
+      if (((text != null) ? text.Length : 0) > 1) Unit.PropValueError();
       return (Elrevia.Delphi.AnsiChar)(byte)(text[0]);
     }
     public char ReadWideChar()
     {
       string text = this.ReadString();
-      if (((text != null) ? text.Length : 0) > 1) Unit.a();
+      if (((text != null) ? text.Length : 0) > 1) Unit.PropValueError();
       return text[0];
     }
     public void ReadCollection(TCollection Collection)
@@ -1437,7 +1437,7 @@ namespace Elrevia.Vcl.Classes {
           result = "Null";
           break;
         default:
-          Unit.a();
+          Unit.PropValueError();
           break;
       }
       return result;
@@ -1463,7 +1463,7 @@ namespace Elrevia.Vcl.Classes {
           FBufPos = FBufPos + 4;
           break;
         default:
-          Unit.a();
+          Unit.PropValueError();
           result = 0;
           break;
       }
@@ -1539,8 +1539,8 @@ namespace Elrevia.Vcl.Classes {
           this.FClassFinder = new TClassFinder(TObjectHelper.ClassType((object)result), true);
           try {
             this.FLookupRoot = result;
-            globalLoaded = Unit.aia;
-            // If Unit.aia already holds a list, it is used and this call neither calls Loaded nor
+            globalLoaded = Unit.GlobalLoaded;
+            // If Unit.GlobalLoaded already holds a list, it is used and this call neither calls Loaded nor
             // frees it. Only a list created here gets those steps.
             if (globalLoaded != null) FLoaded = globalLoaded;
             else FLoaded = new TList();
@@ -1607,7 +1607,7 @@ namespace Elrevia.Vcl.Classes {
       int signature = default;
       this.Read(ref signature, 4);
       // The first four bytes are read as a little-endian int and must equal this constant.
-      if (signature != 0x30465054) Unit.b(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidImage"));
+      if (signature != 0x30465054) Unit.ReadError(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidImage"));
     }
     public string ReadStr()
     {
@@ -1641,7 +1641,7 @@ namespace Elrevia.Vcl.Classes {
             Read(ref length, 4);
             break;
           default:
-            Unit.a();
+            Unit.PropValueError();
             break;
         }
         this.EnsureBuffer(length);
@@ -1681,7 +1681,7 @@ namespace Elrevia.Vcl.Classes {
             FBufPos += length;
             break;
           default:
-            Unit.a();
+            Unit.PropValueError();
             break;
         }
       }
@@ -1986,7 +1986,7 @@ namespace Elrevia.Vcl.Classes {
     {
       // The value is skipped first so the stream stays aligned before the error is raised.
       reader.SkipValue();
-      Unit.b(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidPropertyPath"));
+      Unit.ReadError(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidPropertyPath"));
     }
     private static void SetIntIdent(System.MarshalByRefObject instance, System.Reflection.MemberInfo propInfo, [In]string ident)
     {
@@ -1996,7 +1996,7 @@ namespace Elrevia.Vcl.Classes {
       if ((object)identToInt != null && identToInt(ident, ref value)) {
         TypInfo.Unit.SetOrdProp((object)instance, propInfo, value);
       } else {
-        Unit.a();
+        Unit.PropValueError();
       }
     }
     private static void SetObjectIdent([In]TReader reader, System.MarshalByRefObject instance, System.Reflection.MemberInfo propInfo, [In]string ident)

@@ -9,12 +9,12 @@ namespace Elrevia.Vcl.Classes {
 		public static int CurrentGroup = -1;
 
 		public static Elrevia.Delphi.ClassReference ClassGroupOf(Elrevia.Delphi.ClassReference AClass) {
-			ahy.Lock();
+			RegGroups.Lock();
 			try {
-				TRegGroup Group = ahy.FindGroup(AClass);
+				TRegGroup Group = RegGroups.FindGroup(AClass);
 				return Group == null ? null : Elrevia.Delphi.Units.System.GetMetaFromObject(Group.FGroupClasses[0]);
 			} finally {
-				ahy.Unlock();
+				RegGroups.Unlock();
 			}
 		}
 

@@ -4,7 +4,7 @@ namespace Elrevia.Vcl.Classes {
 
 	/// <summary>
 	/// Loading several roots as one (a designer reading a form with its inherited and linked
-	/// forms): the components every reader loads meanwhile are kept in one list (aia, which
+	/// forms): the components every reader loads meanwhile are kept in one list (GlobalLoaded, which
 	/// TReader.ReadRootComponent fills instead of calling Loaded itself) and told Loaded together.
 	/// Also the fixups still waiting for a root, the format of a stored form, and a form
 	/// resource as text.
@@ -13,25 +13,25 @@ namespace Elrevia.Vcl.Classes {
 		static readonly Stack<TList> GlobalLists = new Stack<TList>();
 
 		public static void BeginGlobalLoading() {
-			GlobalLists.Push(aia);
-			aia = new TList();
+			GlobalLists.Push(GlobalLoaded);
+			GlobalLoaded = new TList();
 		}
 
 		public static void NotifyGlobalLoading() {
-			TList G = aia;
+			TList G = GlobalLoaded;
 			for (int I = 0; I < G.Count; I++)
 				(DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)(G[I] as System.ComponentModel.Component), typeof(TComponentHelper)) as IVclComponent).Loaded();
 		}
 
 		public static void EndGlobalLoading() {
-			aia.Free();
-			aia = GlobalLists.Pop();
+			GlobalLoaded.Free();
+			GlobalLoaded = GlobalLists.Pop();
 		}
 
 		/// <summary>The names of the roots that fixups of Root's components still wait for.</summary>
 		public static void GetFixupReferenceNames(System.ComponentModel.Component Root, TStrings Names) {
-			for (int I = 0; I < aif.Count; I++) {
-				TPropFixup Fixup = aif[I] as TPropFixup;
+			for (int I = 0; I < GlobalFixups.Count; I++) {
+				TPropFixup Fixup = GlobalFixups[I] as TPropFixup;
 				if (Fixup.FInstanceRoot == Root && Names.IndexOf(Fixup.FRootName) < 0) Names.Add(Fixup.FRootName);
 			}
 		}

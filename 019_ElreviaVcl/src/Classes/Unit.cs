@@ -12,49 +12,49 @@ namespace Elrevia.Vcl.Classes {
 	[TUnitName("Elrevia.Vcl.Classes")]
 	public partial class Unit {
 		// TSeekOrigin mapped to System.IO.SeekOrigin, by ordinal.
-		internal static readonly SeekOrigin[] aie = { SeekOrigin.Begin, SeekOrigin.Current, SeekOrigin.End };
+		internal static readonly SeekOrigin[] SeekOrigins = { SeekOrigin.Begin, SeekOrigin.Current, SeekOrigin.End };
 
 		// The registered classes in their groups (RegisterClass, GetClass, FindClass).
-		internal static readonly TRegGroups ahy = new TRegGroups();
+		internal static readonly TRegGroups RegGroups = new TRegGroups();
 		// Fixups left unresolved by a load that may be resolved once their root is loaded.
-		internal static readonly TList aif = new TList();
+		internal static readonly TList GlobalFixups = new TList();
 		// The components loaded by the outermost ReadRootComponent in progress, or null.
-		internal static TList aia;
+		internal static TList GlobalLoaded;
 		public static readonly System.Threading.ReaderWriterLock GlobalNameSpace = new System.Threading.ReaderWriterLock();
 
 		// Raises the reader's error for a value it cannot take.
-		internal static void a() {
-			b(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidPropertyValue"));
+		internal static void PropValueError() {
+			ReadError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidPropertyValue"));
 		}
 
-		internal static void a(string ClassName) {
+		internal static void ClassNotFound(string ClassName) {
 			throw new EClassNotFound(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SClassNotFound"), new object[] { ClassName }));
 		}
 
 		// A fixup list holds only fixups.
-		internal static void a(TPropFixup Fixup) {
-			if (Fixup == null) a();
+		internal static void CheckFixup(TPropFixup Fixup) {
+			if (Fixup == null) PropValueError();
 		}
 
 		// Tells the designer of the collection's owner that an item was added or removed.
-		internal static void a(TCollection Collection, object Item, TOperation Operation) {
+		internal static void NotifyDesigner(TCollection Collection, object Item, TOperation Operation) {
 			IDesignerNotify Designer = TPersistentHelper.GetRootDesigner(Collection);
 			if (Designer != null) Designer.Notification(Item as System.MarshalByRefObject, Operation);
 		}
 
-		internal static void b(string Message) {
+		internal static void ReadError(string Message) {
 			throw new EReadError(Message);
 		}
 
-		internal static void c(string Name) {
-			b(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SUnknownProperty"), new object[] { Name }));
+		internal static void PropertyNotFound(string Name) {
+			ReadError(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SUnknownProperty"), new object[] { Name }));
 		}
 
 		public static void RegisterClass(Elrevia.Delphi.ClassReference AClass) {
-			ahy.Lock();
+			RegGroups.Lock();
 			// A class registered again is left as it is; another class under its name is refused.
-			try { if (!object.Equals(ahy.GetClass(Elrevia.Delphi.TObjectHelper.ClassName(AClass)), AClass)) ahy.RegisterClass(AClass); }
-			finally { ahy.Unlock(); }
+			try { if (!object.Equals(RegGroups.GetClass(Elrevia.Delphi.TObjectHelper.ClassName(AClass)), AClass)) RegGroups.RegisterClass(AClass); }
+			finally { RegGroups.Unlock(); }
 		}
 
 		/// <summary>Registers each class of AClasses (084's menu templates and their manager, before their file is read).</summary>
@@ -64,20 +64,20 @@ namespace Elrevia.Vcl.Classes {
 		}
 
 		public static void UnRegisterClass(Elrevia.Delphi.ClassReference AClass) {
-			ahy.Lock();
-			try { ahy.UnregisterClass(AClass); }
-			finally { ahy.Unlock(); }
+			RegGroups.Lock();
+			try { RegGroups.UnregisterClass(AClass); }
+			finally { RegGroups.Unlock(); }
 		}
 
 		public static Elrevia.Delphi.ClassReference GetClass(string AClassName) {
-			ahy.Lock();
-			try { return ahy.GetClass(AClassName); }
-			finally { ahy.Unlock(); }
+			RegGroups.Lock();
+			try { return RegGroups.GetClass(AClassName); }
+			finally { RegGroups.Unlock(); }
 		}
 
 		public static Elrevia.Delphi.ClassReference FindClass(string ClassName) {
 			Elrevia.Delphi.ClassReference Result = GetClass(ClassName);
-			if (Result == null) a(ClassName);
+			if (Result == null) ClassNotFound(ClassName);
 			return Result;
 		}
 
@@ -103,21 +103,21 @@ namespace Elrevia.Vcl.Classes {
 		/// Resolves the global fixups whose target has been loaded since; the others stay.
 		/// </summary>
 		public static void GlobalFixupReferences() {
-			for (int I = aif.Count - 1; I >= 0; --I) {
-				TPropFixup Fixup = aif[I] as TPropFixup;
+			for (int I = GlobalFixups.Count - 1; I >= 0; --I) {
+				TPropFixup Fixup = GlobalFixups[I] as TPropFixup;
 				System.ComponentModel.Component Root = FindGlobalComponent(Fixup.FRootName);
 				object Reference = Root == null ? null : FindNestedComponent(Root, Fixup.FName);
 				if (Reference != null) {
 					Fixup.ResolveReference(Reference);
-					aif.Delete(I);
+					GlobalFixups.Delete(I);
 				}
 			}
 		}
 
 		public static void RemoveFixupReferences(System.ComponentModel.Component Root, string RootName) {
-			for (int I = aif.Count - 1; I >= 0; --I) {
-				TPropFixup Fixup = aif[I] as TPropFixup;
-				if ((Root == null || Fixup.FInstanceRoot == Root) && (RootName == "" || Fixup.FRootName == RootName)) aif.Delete(I);
+			for (int I = GlobalFixups.Count - 1; I >= 0; --I) {
+				TPropFixup Fixup = GlobalFixups[I] as TPropFixup;
+				if ((Root == null || Fixup.FInstanceRoot == Root) && (RootName == "" || Fixup.FRootName == RootName)) GlobalFixups.Delete(I);
 			}
 		}
 
@@ -126,34 +126,34 @@ namespace Elrevia.Vcl.Classes {
 		/// there is none), so a class group activated for one framework finds them.
 		/// </summary>
 		public static void GroupDescendentsWith(Elrevia.Delphi.ClassReference AClass, Elrevia.Delphi.ClassReference AClassGroup) {
-			ahy.Lock();
+			RegGroups.Lock();
 			try {
-				ahy.GroupWith(AClass, AClassGroup);
+				RegGroups.GroupWith(AClass, AClassGroup);
 			} finally {
-				ahy.Unlock();
+				RegGroups.Unlock();
 			}
 		}
 
 		/// <summary>Starts a registration group headed by AClass (none when it heads one already).</summary>
 		public static void StartClassGroup(Elrevia.Delphi.ClassReference AClass) {
-			ahy.Lock();
+			RegGroups.Lock();
 			try {
-				ahy.StartGroup(AClass);
+				RegGroups.StartGroup(AClass);
 			} finally {
-				ahy.Unlock();
+				RegGroups.Unlock();
 			}
 		}
 
 		/// <summary>Makes the groups that hold AClass the ones class look-ups search; gives back the
 		/// class activated before, which its callers activate again when done.</summary>
 		public static Elrevia.Delphi.ClassReference ActivateClassGroup(Elrevia.Delphi.ClassReference AClass) {
-			ahy.Lock();
+			RegGroups.Lock();
 			try {
-				Elrevia.Delphi.ClassReference Result = ahy.ActiveClass;
-				ahy.Activate(AClass);
+				Elrevia.Delphi.ClassReference Result = RegGroups.ActiveClass;
+				RegGroups.Activate(AClass);
 				return Result;
 			} finally {
-				ahy.Unlock();
+				RegGroups.Unlock();
 			}
 		}
 

@@ -32,7 +32,7 @@ namespace Elrevia.Vcl.Classes
     /// <summary>
     /// Collects every registered group that contains AClass, in registration order. If
     /// AIncludeActiveGroups is set, it then adds every active group. A null AClass falls back to
-    /// Unit.ahy.ActiveClass. Every entry of Unit.ahy.FGroups must be a TRegGroup, because any other
+    /// Unit.RegGroups.ActiveClass. Every entry of Unit.RegGroups.FGroups must be a TRegGroup, because any other
     /// entry becomes null in the cast and throws on the next call.
     /// </summary>
     public TClassFinder([DefaultParameterValue(null), TAliasType(typeof(TPersistentClass))] TClassReference AClass, 
@@ -40,14 +40,14 @@ namespace Elrevia.Vcl.Classes
     {
       this.FGroups = new TList();
       // The finally block pairs Unlock with this Lock even when InGroup throws.
-      Unit.ahy.Lock();
+      Unit.RegGroups.Lock();
       try
       {
         if ((object) AClass == null)
-          AClass = Unit.ahy.ActiveClass;
-        for (int i = 0; i <= Unit.ahy.FGroups.Count - 1; i++)
+          AClass = Unit.RegGroups.ActiveClass;
+        for (int i = 0; i <= Unit.RegGroups.FGroups.Count - 1; i++)
         {
-          TRegGroup tRegGroup = Unit.ahy.FGroups[i] as TRegGroup;
+          TRegGroup tRegGroup = Unit.RegGroups.FGroups[i] as TRegGroup;
           if (tRegGroup.InGroup(AClass))
             this.FGroups.Add(tRegGroup);
         }
@@ -55,9 +55,9 @@ namespace Elrevia.Vcl.Classes
         {
           // A group that contains AClass was already added above, so only the other active
           // groups are added here.
-          for (int i = 0; i <= Unit.ahy.FGroups.Count - 1; i++)
+          for (int i = 0; i <= Unit.RegGroups.FGroups.Count - 1; i++)
           {
-            TRegGroup tRegGroup2 = Unit.ahy.FGroups[i] as TRegGroup;
+            TRegGroup tRegGroup2 = Unit.RegGroups.FGroups[i] as TRegGroup;
             if (tRegGroup2.Active && !tRegGroup2.InGroup(AClass))
               this.FGroups.Add(tRegGroup2);
           }
@@ -65,7 +65,7 @@ namespace Elrevia.Vcl.Classes
       }
       finally
       {
-        Unit.ahy.Unlock();
+        Unit.RegGroups.Unlock();
       }
     }
 
@@ -73,7 +73,7 @@ namespace Elrevia.Vcl.Classes
     public TClassReference GetClass([In] string AClassName)
     {
       TClassReference tPersistentClass = null;
-      Unit.ahy.Lock();
+      Unit.RegGroups.Lock();
       try
       {
         for (int i = 0; i <= this.FGroups.Count - 1; i++)
@@ -89,14 +89,14 @@ namespace Elrevia.Vcl.Classes
       }
       finally
       {
-        Unit.ahy.Unlock();
+        Unit.RegGroups.Unlock();
       }
       return tPersistentClass;
     }
 
     public void GetClasses(TGetClass Proc)
     {
-      Unit.ahy.Lock();
+      Unit.RegGroups.Lock();
       try
       {
         for (int i = 0; i <= this.FGroups.Count - 1; i++)
@@ -107,7 +107,7 @@ namespace Elrevia.Vcl.Classes
       }
       finally
       {
-        Unit.ahy.Unlock();
+        Unit.RegGroups.Unlock();
       }
     }
 
