@@ -86,7 +86,7 @@ namespace Elrevia.Vcl.ClrXmlDom
 		{
 			// SplitText leaves the text up to offset in this node and returns a new node with the
 			// rest. That new node is wrapped, so callers get a DOM node, not a framework node.
-			return Unit.a(((System.Xml.XmlText) this.CLRNode).SplitText(offset)) as Elrevia.Vcl.XmlDom.IDOMText;
+			return Unit.AsDOMNode(((System.Xml.XmlText) this.CLRNode).SplitText(offset)) as Elrevia.Vcl.XmlDom.IDOMText;
 		}
 
         IDOMText IDOMText.splitText(int offset)
@@ -807,7 +807,7 @@ namespace Elrevia.Vcl.ClrXmlDom
 		protected internal IDOMAttr getAttributeNode([In] string name)
 		{
 			IDOMAttr result;
-			result = Unit.a(CLRElement.GetAttributeNode(name)) as Elrevia.Vcl.XmlDom.IDOMAttr;
+			result = Unit.AsDOMNode(CLRElement.GetAttributeNode(name)) as Elrevia.Vcl.XmlDom.IDOMAttr;
 			return result;
 		}
         IDOMAttr IDOMElement.getAttributeNode(string name)
@@ -820,7 +820,7 @@ namespace Elrevia.Vcl.ClrXmlDom
 			IDOMAttr result;
 			// The DOM attribute is unwrapped to its framework XmlAttribute before it is attached.
 			// The result is the wrapped attribute it replaced, or null if there was none.
-			result = Unit.a(CLRElement.SetAttributeNode((XmlAttribute) Unit.a(newAttr))) as Elrevia.Vcl.XmlDom.IDOMAttr;
+			result = Unit.AsDOMNode(CLRElement.SetAttributeNode((XmlAttribute) Unit.FromIDOMNode(newAttr))) as Elrevia.Vcl.XmlDom.IDOMAttr;
 			return result;
 		}
         IDOMAttr IDOMElement.setAttributeNode(IDOMAttr newAttr)
@@ -833,7 +833,7 @@ namespace Elrevia.Vcl.ClrXmlDom
 			IDOMAttr result;
 			// The argument is unwrapped the same way as in setAttributeNode. The removed attribute
 			// is wrapped again before it is returned.
-			result = Unit.a(CLRElement.RemoveAttributeNode((XmlAttribute) Unit.a(oldAttr))) as Elrevia.Vcl.XmlDom.IDOMAttr;
+			result = Unit.AsDOMNode(CLRElement.RemoveAttributeNode((XmlAttribute) Unit.FromIDOMNode(oldAttr))) as Elrevia.Vcl.XmlDom.IDOMAttr;
 			return result;
 		}
         IDOMAttr IDOMElement.removeAttributeNode(IDOMAttr oldAttr)
@@ -844,7 +844,7 @@ namespace Elrevia.Vcl.ClrXmlDom
 		protected internal IDOMNodeList getElementsByTagName([In] string name)
 		{
 			IDOMNodeList result;
-			result = Unit.a(CLRElement.GetElementsByTagName(name));
+			result = Unit.AsNodeList(CLRElement.GetElementsByTagName(name));
 			return result;
 		}
         IDOMNodeList IDOMElement.getElementsByTagName(string name)
@@ -921,7 +921,7 @@ namespace Elrevia.Vcl.ClrXmlDom
 			// The lookup passes the local name first and the namespace second. That is the
 			// framework's parameter order, which is the reverse of the DOM order in this method's
 			// signature. The result is null when no attribute matches.
-			result = Unit.a(CLRElement.Attributes.GetNamedItem(localName, namespaceURI)) as Elrevia.Vcl.XmlDom.IDOMAttr;
+			result = Unit.AsDOMNode(CLRElement.Attributes.GetNamedItem(localName, namespaceURI)) as Elrevia.Vcl.XmlDom.IDOMAttr;
 			return result;
 		}
         IDOMAttr IDOMElement.getAttributeNodeNS(string namespaceURI, string localName)
@@ -948,7 +948,7 @@ namespace Elrevia.Vcl.ClrXmlDom
 			IDOMNodeList result;
 			// The argument order is reversed here as well: the local name comes first and the
 			// namespace URI second.
-			result = Unit.a(CLRElement.GetElementsByTagName(localName, namespaceURI));
+			result = Unit.AsNodeList(CLRElement.GetElementsByTagName(localName, namespaceURI));
 			return result;
 		}
         IDOMNodeList IDOMElement.getElementsByTagNameNS(string namespaceURI, string localName)

@@ -60,14 +60,6 @@ namespace Elrevia.Vcl.ClrXmlDom
         {
             return ANamedNodeMap == null ? null : new TCLRDOMNamedNodeMap(ANamedNodeMap);
         }
-
-        public static IDOMNode a(XmlNode ANode) => AsDOMNode(ANode);
-
-        public static XmlNode a(IDOMNode ANode) => FromIDOMNode(ANode);
-
-        public static IDOMNodeList a(XmlNodeList ANodeList) => AsNodeList(ANodeList);
-
-        public static IDOMNamedNodeMap a(XmlNamedNodeMap ANamedNodeMap) => AsNamedNodeMap(ANamedNodeMap);
     }
 
     /// <summary>

@@ -59,7 +59,7 @@ namespace Elrevia.Vcl.ClrXmlDom
 
         protected internal IDOMNode get_parentNode()
         {
-            return Elrevia.Vcl.ClrXmlDom.Unit.a(CLRNode.ParentNode);
+            return Elrevia.Vcl.ClrXmlDom.Unit.AsDOMNode(CLRNode.ParentNode);
         }
 
         protected internal IDOMNodeList get_childNodes()
@@ -67,28 +67,28 @@ namespace Elrevia.Vcl.ClrXmlDom
             // The wrapper is built once and reused. XmlNode.ChildNodes is a live list, so later
             // child changes still show through it.
             if (FChildNodes == null)
-                FChildNodes = Elrevia.Vcl.ClrXmlDom.Unit.a(CLRNode.ChildNodes);
+                FChildNodes = Elrevia.Vcl.ClrXmlDom.Unit.AsNodeList(CLRNode.ChildNodes);
             return FChildNodes;
         }
 
         protected internal IDOMNode get_firstChild()
         {
-            return Elrevia.Vcl.ClrXmlDom.Unit.a(CLRNode.FirstChild);
+            return Elrevia.Vcl.ClrXmlDom.Unit.AsDOMNode(CLRNode.FirstChild);
         }
 
         protected internal IDOMNode get_lastChild()
         {
-            return Elrevia.Vcl.ClrXmlDom.Unit.a(CLRNode.LastChild);
+            return Elrevia.Vcl.ClrXmlDom.Unit.AsDOMNode(CLRNode.LastChild);
         }
 
         protected internal IDOMNode get_previousSibling()
         {
-            return Elrevia.Vcl.ClrXmlDom.Unit.a(CLRNode.PreviousSibling);
+            return Elrevia.Vcl.ClrXmlDom.Unit.AsDOMNode(CLRNode.PreviousSibling);
         }
 
         protected internal IDOMNode get_nextSibling()
         {
-            return Elrevia.Vcl.ClrXmlDom.Unit.a(CLRNode.NextSibling);
+            return Elrevia.Vcl.ClrXmlDom.Unit.AsDOMNode(CLRNode.NextSibling);
         }
 
         protected internal IDOMNamedNodeMap get_attributes()
@@ -96,7 +96,7 @@ namespace Elrevia.Vcl.ClrXmlDom
             // Only the first wrapper is cached. Nodes whose Attributes is null, such as text
             // nodes, get null back on every call.
             if ((FAttributes == null) && (CLRNode.Attributes != null))
-                FAttributes = Elrevia.Vcl.ClrXmlDom.Unit.a((System.Xml.XmlNamedNodeMap)CLRNode.Attributes);
+                FAttributes = Elrevia.Vcl.ClrXmlDom.Unit.AsNamedNodeMap(CLRNode.Attributes);
             return FAttributes;
         }
 
@@ -126,7 +126,7 @@ namespace Elrevia.Vcl.ClrXmlDom
 
         protected internal IDOMNode insertBefore([In] IDOMNode newChild, [In] IDOMNode refChild)
         {
-            return Elrevia.Vcl.ClrXmlDom.Unit.a(CLRNode.InsertBefore(Elrevia.Vcl.ClrXmlDom.Unit.a(newChild), Elrevia.Vcl.ClrXmlDom.Unit.a(refChild)));
+            return Elrevia.Vcl.ClrXmlDom.Unit.AsDOMNode(CLRNode.InsertBefore(Elrevia.Vcl.ClrXmlDom.Unit.FromIDOMNode(newChild), Elrevia.Vcl.ClrXmlDom.Unit.FromIDOMNode(refChild)));
         }
 
         IDOMNode IDOMNode.insertBefore(IDOMNode newChild, IDOMNode refChild)
@@ -136,7 +136,7 @@ namespace Elrevia.Vcl.ClrXmlDom
 
         protected internal IDOMNode replaceChild([In] IDOMNode newChild, [In] IDOMNode oldChild)
         {
-            return Elrevia.Vcl.ClrXmlDom.Unit.a(CLRNode.ReplaceChild(Elrevia.Vcl.ClrXmlDom.Unit.a(newChild), Elrevia.Vcl.ClrXmlDom.Unit.a(oldChild)));
+            return Elrevia.Vcl.ClrXmlDom.Unit.AsDOMNode(CLRNode.ReplaceChild(Elrevia.Vcl.ClrXmlDom.Unit.FromIDOMNode(newChild), Elrevia.Vcl.ClrXmlDom.Unit.FromIDOMNode(oldChild)));
         }
 
         IDOMNode IDOMNode.replaceChild(IDOMNode newChild, IDOMNode oldChild)
@@ -146,7 +146,7 @@ namespace Elrevia.Vcl.ClrXmlDom
 
         protected internal IDOMNode removeChild([In] IDOMNode childNode)
         {
-            return Elrevia.Vcl.ClrXmlDom.Unit.a(CLRNode.RemoveChild(Elrevia.Vcl.ClrXmlDom.Unit.a(childNode)));
+            return Elrevia.Vcl.ClrXmlDom.Unit.AsDOMNode(CLRNode.RemoveChild(Elrevia.Vcl.ClrXmlDom.Unit.FromIDOMNode(childNode)));
         }
 
         IDOMNode IDOMNode.removeChild(IDOMNode childNode)
@@ -156,7 +156,7 @@ namespace Elrevia.Vcl.ClrXmlDom
 
         protected internal IDOMNode appendChild([In] IDOMNode newChild)
         {
-            System.Xml.XmlNode n = Elrevia.Vcl.ClrXmlDom.Unit.a(newChild);
+            System.Xml.XmlNode n = Elrevia.Vcl.ClrXmlDom.Unit.FromIDOMNode(newChild);
             System.Xml.XmlNode c = CLRNode.AppendChild(n);
             // If the runtime hands back the same node that was appended, the caller's own wrapper
             // is returned, so reference comparisons on it still hold. Any other returned node gets
@@ -164,7 +164,7 @@ namespace Elrevia.Vcl.ClrXmlDom
             if (object.Equals(c, n))
                 return newChild;
             else
-                return Elrevia.Vcl.ClrXmlDom.Unit.a(c);
+                return Elrevia.Vcl.ClrXmlDom.Unit.AsDOMNode(c);
         }
 
         IDOMNode IDOMNode.appendChild(IDOMNode newChild)
@@ -187,7 +187,7 @@ namespace Elrevia.Vcl.ClrXmlDom
         protected internal IDOMNode cloneNode(Elrevia.Delphi.WordBool deep)
         {
             // Any nonzero WordBool counts as true here, so both 1 and -1 request a deep clone.
-            return Elrevia.Vcl.ClrXmlDom.Unit.a(CLRNode.CloneNode(((uint)((int)deep) != 0)));
+            return Elrevia.Vcl.ClrXmlDom.Unit.AsDOMNode(CLRNode.CloneNode(((uint)((int)deep) != 0)));
         }
 
         IDOMNode IDOMNode.cloneNode(Elrevia.Delphi.WordBool deep)
@@ -231,7 +231,7 @@ namespace Elrevia.Vcl.ClrXmlDom
         {
             System.Xml.Xsl.XslTransform t = new System.Xml.Xsl.XslTransform();
             // Load receives null if the converted stylesheet is not IXPathNavigable.
-            t.Load(Elrevia.Vcl.ClrXmlDom.Unit.a(stylesheet) as System.Xml.XPath.IXPathNavigable);
+            t.Load(Elrevia.Vcl.ClrXmlDom.Unit.FromIDOMNode(stylesheet) as System.Xml.XPath.IXPathNavigable);
             System.IO.TextWriter o = new System.IO.StringWriter();
             // A null argument list means no XSLT parameters are passed. The result text is
             // collected in memory and returned through output.
@@ -242,7 +242,7 @@ namespace Elrevia.Vcl.ClrXmlDom
         protected internal void transformNode([In] IDOMNode stylesheet, [In] IDOMDocument output)
         {
             System.Xml.Xsl.XslTransform t = new System.Xml.Xsl.XslTransform();
-            t.Load(Elrevia.Vcl.ClrXmlDom.Unit.a(stylesheet) as System.Xml.XPath.IXPathNavigable);
+            t.Load(Elrevia.Vcl.ClrXmlDom.Unit.FromIDOMNode(stylesheet) as System.Xml.XPath.IXPathNavigable);
             System.IO.MemoryStream o = new System.IO.MemoryStream();
             t.Transform(CLRNode as System.Xml.XPath.IXPathNavigable, null, o);
             // The transform leaves the stream positioned at its end. Rewinding to 0 lets
@@ -263,7 +263,7 @@ namespace Elrevia.Vcl.ClrXmlDom
             // SelectSingleNode returns null when nothing matches, and that null is passed back as
             // is.
             if (r != null)
-                return Elrevia.Vcl.ClrXmlDom.Unit.a(r);
+                return Elrevia.Vcl.ClrXmlDom.Unit.AsDOMNode(r);
             else
                 return null;
         }
@@ -279,7 +279,7 @@ namespace Elrevia.Vcl.ClrXmlDom
             // A non-null result is wrapped even when empty, so callers see length 0 rather than
             // null.
             if (r != null)
-                return Elrevia.Vcl.ClrXmlDom.Unit.a(r);
+                return Elrevia.Vcl.ClrXmlDom.Unit.AsNodeList(r);
             else
                 return null;
         }
@@ -630,7 +630,7 @@ namespace Elrevia.Vcl.ClrXmlDom
         protected internal IDOMNode get_item(int index)
         {
             // XmlNodeList.Item yields null for an index outside 0..Count-1.
-            return Elrevia.Vcl.ClrXmlDom.Unit.a(CLRNodeList.Item(index));
+            return Elrevia.Vcl.ClrXmlDom.Unit.AsDOMNode(CLRNodeList.Item(index));
         }
 
         protected internal int get_length()
@@ -662,7 +662,7 @@ namespace Elrevia.Vcl.ClrXmlDom
         internal System.Xml.XmlNamedNodeMap FNamedNodeMap;
         protected internal IDOMNode get_item(int index)
         {
-            return Elrevia.Vcl.ClrXmlDom.Unit.a(CLRNamedNodeMap.Item(index));
+            return Elrevia.Vcl.ClrXmlDom.Unit.AsDOMNode(CLRNamedNodeMap.Item(index));
         }
 
         protected internal int get_length()
@@ -672,7 +672,7 @@ namespace Elrevia.Vcl.ClrXmlDom
 
         protected internal IDOMNode getNamedItem([In] string name)
         {
-            return Elrevia.Vcl.ClrXmlDom.Unit.a(CLRNamedNodeMap.GetNamedItem(name));
+            return Elrevia.Vcl.ClrXmlDom.Unit.AsDOMNode(CLRNamedNodeMap.GetNamedItem(name));
         }
 
         IDOMNode IDOMNamedNodeMap.getNamedItem(string name)
@@ -682,7 +682,7 @@ namespace Elrevia.Vcl.ClrXmlDom
 
         protected internal IDOMNode setNamedItem([In] IDOMNode newItem)
         {
-            return Elrevia.Vcl.ClrXmlDom.Unit.a(CLRNamedNodeMap.SetNamedItem(Elrevia.Vcl.ClrXmlDom.Unit.a(newItem)));
+            return Elrevia.Vcl.ClrXmlDom.Unit.AsDOMNode(CLRNamedNodeMap.SetNamedItem(Elrevia.Vcl.ClrXmlDom.Unit.FromIDOMNode(newItem)));
         }
 
         IDOMNode IDOMNamedNodeMap.setNamedItem(IDOMNode newItem)
@@ -692,7 +692,7 @@ namespace Elrevia.Vcl.ClrXmlDom
 
         protected internal IDOMNode removeNamedItem([In] string name)
         {
-            return Elrevia.Vcl.ClrXmlDom.Unit.a(CLRNamedNodeMap.RemoveNamedItem(name));
+            return Elrevia.Vcl.ClrXmlDom.Unit.AsDOMNode(CLRNamedNodeMap.RemoveNamedItem(name));
         }
 
         IDOMNode IDOMNamedNodeMap.removeNamedItem(string name)
@@ -705,7 +705,7 @@ namespace Elrevia.Vcl.ClrXmlDom
             // The DOM order is (namespaceURI, localName), but XmlNamedNodeMap takes (localName,
             // namespaceURI), so the arguments are swapped on purpose. Keep that order here and in
             // removeNamedItemNS.
-            return Elrevia.Vcl.ClrXmlDom.Unit.a(CLRNamedNodeMap.GetNamedItem(localName, namespaceURI));
+            return Elrevia.Vcl.ClrXmlDom.Unit.AsDOMNode(CLRNamedNodeMap.GetNamedItem(localName, namespaceURI));
         }
 
         IDOMNode IDOMNamedNodeMap.getNamedItemNS(string namespaceURI, string localName)
@@ -716,7 +716,7 @@ namespace Elrevia.Vcl.ClrXmlDom
         protected internal IDOMNode setNamedItemNS([In] IDOMNode arg)
         {
             // Namespaced and plain set both go through the same SetNamedItem call.
-            return Elrevia.Vcl.ClrXmlDom.Unit.a(CLRNamedNodeMap.SetNamedItem(Elrevia.Vcl.ClrXmlDom.Unit.a(arg)));
+            return Elrevia.Vcl.ClrXmlDom.Unit.AsDOMNode(CLRNamedNodeMap.SetNamedItem(Elrevia.Vcl.ClrXmlDom.Unit.FromIDOMNode(arg)));
         }
 
         IDOMNode IDOMNamedNodeMap.setNamedItemNS(IDOMNode arg)
@@ -728,7 +728,7 @@ namespace Elrevia.Vcl.ClrXmlDom
         {
             // The arguments are swapped to match XmlNamedNodeMap's (localName, namespaceURI)
             // order, as in getNamedItemNS.
-            return Elrevia.Vcl.ClrXmlDom.Unit.a(CLRNamedNodeMap.RemoveNamedItem(localName, namespaceURI));
+            return Elrevia.Vcl.ClrXmlDom.Unit.AsDOMNode(CLRNamedNodeMap.RemoveNamedItem(localName, namespaceURI));
         }
 
         IDOMNode IDOMNamedNodeMap.removeNamedItemNS(string namespaceURI, string localName)
