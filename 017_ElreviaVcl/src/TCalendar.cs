@@ -23,11 +23,11 @@ namespace Elrevia.Vcl
         [CLSCompliant(false)]
         public class CalendarFactory : TCustomGrid.ro
         {
-            public static CalendarFactory ah;
+            public static CalendarFactory Instance;
 
             static CalendarFactory()
             {
-                ah = new CalendarFactory();
+                Instance = new CalendarFactory();
                 RuntimeHelpers.RunClassConstructor(typeof(TCalendar).TypeHandle);
             }
 

@@ -10,10 +10,10 @@ namespace Elrevia.Vcl {
 		/// </summary>
 		[CLSCompliant(false), ComVisible(false)]
 		public class DirectoryOutlineFactory : Elrevia.Vcl.Grids.TCustomGrid.ro {
-			public static DirectoryOutlineFactory aa;
+			public static DirectoryOutlineFactory Instance;
 
 			static DirectoryOutlineFactory() {
-				aa = new DirectoryOutlineFactory();
+				Instance = new DirectoryOutlineFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TDirectoryOutline).TypeHandle);
 			}
 

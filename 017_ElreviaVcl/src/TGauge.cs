@@ -138,11 +138,11 @@ namespace Elrevia.Vcl
         [ComVisible(false)]
         public class GaugeFactory : TGraphicControl.ie
         {
-            public static GaugeFactory ac;
+            public static GaugeFactory Instance;
 
             static GaugeFactory()
             {
-                ac = new GaugeFactory();
+                Instance = new GaugeFactory();
                 RuntimeHelpers.RunClassConstructor(typeof(TGauge).TypeHandle);
             }
 

@@ -68,11 +68,11 @@ namespace Elrevia.Vcl
         [CLSCompliant(false), ComVisible(false)]
         public class SpinButtonFactory : TWinControl.ga
         {
-            public static SpinButtonFactory ae;
+            public static SpinButtonFactory Instance;
 
             static SpinButtonFactory()
             {
-                ae = new SpinButtonFactory();
+                Instance = new SpinButtonFactory();
                 RuntimeHelpers.RunClassConstructor(typeof(TSpinButton).TypeHandle);
             }
 

@@ -111,11 +111,11 @@ namespace Elrevia.Vcl
         [CLSCompliant(false), ComVisible(false)]
         public class SpinEditFactory : TCustomEdit.ks
         {
-            public static SpinEditFactory ag;
+            public static SpinEditFactory Instance;
 
             static SpinEditFactory()
             {
-                ag = new SpinEditFactory();
+                Instance = new SpinEditFactory();
                 RuntimeHelpers.RunClassConstructor(typeof(TSpinEdit).TypeHandle);
             }
 

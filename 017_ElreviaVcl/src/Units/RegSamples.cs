@@ -35,12 +35,12 @@ namespace Elrevia.Vcl.Units {
 		/// </summary>
 		public static void Register() { 
 			string pageName = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof (RegSamples), sSamplesPalettePage);
-			DelphiClassRef[] componentClasses = {  Elrevia.Vcl.TSpinButton.SpinButtonFactory.ae,
-												Elrevia.Vcl.TSpinEdit.SpinEditFactory.ag,
-												Elrevia.Vcl.TCalendar.CalendarFactory.ah,
+			DelphiClassRef[] componentClasses = {  Elrevia.Vcl.TSpinButton.SpinButtonFactory.Instance,
+												Elrevia.Vcl.TSpinEdit.SpinEditFactory.Instance,
+												Elrevia.Vcl.TCalendar.CalendarFactory.Instance,
 												Elrevia.Vcl.ColorGrd.TColorGrid.ColorGridClassRef.__nb235c1e93c71e7796b98d39c,
-												Elrevia.Vcl.TGauge.GaugeFactory.ac,
-												Elrevia.Vcl.TDirectoryOutline.DirectoryOutlineFactory.aa,
+												Elrevia.Vcl.TGauge.GaugeFactory.Instance,
+												Elrevia.Vcl.TDirectoryOutline.DirectoryOutlineFactory.Instance,
 												Elrevia.Vcl.TCollapsePanel.CollapsePanelClass.Instance2 };
 			Elrevia.Vcl.Classes.Unit.RegisterComponents(pageName, componentClasses);
 		}
