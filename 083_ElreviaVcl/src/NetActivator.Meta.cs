@@ -10,9 +10,9 @@ namespace Elrevia.Vcl
     {
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class g : ClassReference
+        public class MetaTNetObjectActivator : ClassReference
         {
-            public g()
+            public MetaTNetObjectActivator()
             {
                 this.FInstanceTypeHandle = typeof(TNetObjectActivator).TypeHandle;
             }
@@ -23,9 +23,9 @@ namespace Elrevia.Vcl
     {
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class f : ClassReference
+        public class MetaTNetControlActivator : ClassReference
         {
-            public f()
+            public MetaTNetControlActivator()
             {
                 this.FInstanceTypeHandle = typeof(TNetControlActivator).TypeHandle;
             }

@@ -183,44 +183,44 @@ namespace Elrevia.Vcl
         }
 
         [TMethodAttribute(0x4)]
-        public static string ClassName(TNetControlActivator.f Self)
+        public static string ClassName(TNetControlActivator.MetaTNetControlActivator Self)
         {
             return TObjectHelper.ClassName(Self);
         }
 
         [TMethodAttribute(0x4)]
-        public static bool ClassNameIs(TNetControlActivator.f Self, [In] string Name)
+        public static bool ClassNameIs(TNetControlActivator.MetaTNetControlActivator Self, [In] string Name)
         {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
 
         [TMethodAttribute(0x4)]
         [return: TAliasTypeAttribute(typeof(ClassReference))]
-        public static ClassReference ClassParent(TNetControlActivator.f Self)
+        public static ClassReference ClassParent(TNetControlActivator.MetaTNetControlActivator Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
 
         [TMethodAttribute(0x4)]
-        public static Type ClassInfo(TNetControlActivator.f Self)
+        public static Type ClassInfo(TNetControlActivator.MetaTNetControlActivator Self)
         {
             return TObjectHelper.ClassInfo(Self);
         }
 
         [TMethodAttribute(0x4)]
-        public static bool InheritsFrom(TNetControlActivator.f Self, ClassReference AClass)
+        public static bool InheritsFrom(TNetControlActivator.MetaTNetControlActivator Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
 
         [TMethodAttribute(0x4)]
-        public static System.Reflection.MemberInfo MethodAddress(TNetControlActivator.f Self, [In] string AName)
+        public static System.Reflection.MemberInfo MethodAddress(TNetControlActivator.MetaTNetControlActivator Self, [In] string AName)
         {
             return TObjectHelper.MethodAddress(Self, AName);
         }
 
         [TMethodAttribute(0x4)]
-        public static string MethodName(TNetControlActivator.f Self, System.Reflection.MemberInfo ACode)
+        public static string MethodName(TNetControlActivator.MetaTNetControlActivator Self, System.Reflection.MemberInfo ACode)
         {
             return TObjectHelper.MethodName(Self, ACode);
         }

@@ -13,20 +13,20 @@ namespace Elrevia.Vcl
     {
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class MetaTNetControlWrapper : TNetControl.h
+        public class MetaTNetControlWrapper : TNetControl.MetaTNetControl
         {
-            public static MetaTNetControlWrapper n;
+            public static MetaTNetControlWrapper Instance;
             public MetaTNetControlWrapper()
             {
                 this.FInstanceTypeHandle = typeof(TNetControlWrapper).TypeHandle;
                 // The parent link points at the TNetControl metaclass, in step with the class
                 // inheritance.
-                this.FClassParent = TNetControl.h.ab;
+                this.FClassParent = TNetControl.MetaTNetControl.Instance;
             }
 
             static MetaTNetControlWrapper()
             {
-                n = new TNetControlWrapper.MetaTNetControlWrapper();
+                Instance = new TNetControlWrapper.MetaTNetControlWrapper();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TNetControlWrapper).TypeHandle);
             }
 

@@ -19,7 +19,7 @@ namespace Elrevia.Vcl
         [ComVisible(false)]
         public class MetaTNetControlData : ClassReference
         {
-            public static MetaTNetControlData m;
+            public static MetaTNetControlData Instance;
             public MetaTNetControlData()
             {
                 this.FInstanceTypeHandle = typeof(TNetControlData).TypeHandle;
@@ -29,7 +29,7 @@ namespace Elrevia.Vcl
             {
                 // The single metaclass instance is assigned first, and then the class's own static
                 // setup is forced to run.
-                m = new TNetControlData.MetaTNetControlData();
+                Instance = new TNetControlData.MetaTNetControlData();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TNetControlData).TypeHandle);
             }
 

@@ -169,44 +169,44 @@ namespace Elrevia.Vcl
         }
 
         [TMethodAttribute(0x4)]
-        public static string ClassName(TNetObjectActivator.g Self)
+        public static string ClassName(TNetObjectActivator.MetaTNetObjectActivator Self)
         {
             return TObjectHelper.ClassName(Self);
         }
 
         [TMethodAttribute(0x4)]
-        public static bool ClassNameIs(TNetObjectActivator.g Self, [In] string Name)
+        public static bool ClassNameIs(TNetObjectActivator.MetaTNetObjectActivator Self, [In] string Name)
         {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
 
         [TMethodAttribute(0x4)]
         [return: TAliasTypeAttribute(typeof(ClassReference))]
-        public static ClassReference ClassParent(TNetObjectActivator.g Self)
+        public static ClassReference ClassParent(TNetObjectActivator.MetaTNetObjectActivator Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
 
         [TMethodAttribute(0x4)]
-        public static Type ClassInfo(TNetObjectActivator.g Self)
+        public static Type ClassInfo(TNetObjectActivator.MetaTNetObjectActivator Self)
         {
             return TObjectHelper.ClassInfo(Self);
         }
 
         [TMethodAttribute(0x4)]
-        public static bool InheritsFrom(TNetObjectActivator.g Self, ClassReference AClass)
+        public static bool InheritsFrom(TNetObjectActivator.MetaTNetObjectActivator Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
 
         [TMethodAttribute(0x4)]
-        public static System.Reflection.MemberInfo MethodAddress(TNetObjectActivator.g Self, [In] string AName)
+        public static System.Reflection.MemberInfo MethodAddress(TNetObjectActivator.MetaTNetObjectActivator Self, [In] string AName)
         {
             return TObjectHelper.MethodAddress(Self, AName);
         }
 
         [TMethodAttribute(0x4)]
-        public static string MethodName(TNetObjectActivator.g Self, System.Reflection.MemberInfo ACode)
+        public static string MethodName(TNetObjectActivator.MetaTNetObjectActivator Self, System.Reflection.MemberInfo ACode)
         {
             return TObjectHelper.MethodName(Self, ACode);
         }

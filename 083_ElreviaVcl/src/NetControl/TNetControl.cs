@@ -16,23 +16,23 @@ namespace Elrevia.Vcl.NetControl
 
 		// Class
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-		public partial class h : Elrevia.Vcl.NetControlContainer.TNetControlContainer.g
+		public partial class MetaTNetControl : Elrevia.Vcl.NetControlContainer.TNetControlContainer.MetaTNetControlContainer
 		{
-			public static TNetControl.h ab;
+			public static TNetControl.MetaTNetControl Instance;
 			// Constructor
-			public h()
+			public MetaTNetControl()
 			{
 				FInstanceTypeHandle = typeof(TNetControl).TypeHandle;
 				// Parent is the container's descriptor, so class-inheritance queries on
 				// TNetControl pass through TNetControlContainer.
-				FClassParent = Elrevia.Vcl.NetControlContainer.TNetControlContainer.g.aa;
+				FClassParent = Elrevia.Vcl.NetControlContainer.TNetControlContainer.MetaTNetControlContainer.Instance;
 			}
 
-			static h()
+			static MetaTNetControl()
 			{
 				// The descriptor is stored before the TNetControl class constructor is forced to
 				// run.
-				ab = new TNetControl.h();
+				Instance = new TNetControl.MetaTNetControl();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TNetControl).TypeHandle);
 			}
 

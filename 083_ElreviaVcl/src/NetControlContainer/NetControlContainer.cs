@@ -16,21 +16,21 @@ namespace Elrevia.Vcl.NetControlContainer
 
 		// Class
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-		public partial class f : Elrevia.Delphi.ClassReference
+		public partial class MetaTWndProcHook : Elrevia.Delphi.ClassReference
 		{
-			public static TWndProcHook.f z;
+			public static TWndProcHook.MetaTWndProcHook Instance;
 			// Constructor
-			public f()
+			public MetaTWndProcHook()
 			{
 				// TWndProcHook's descriptor takes no owner, so its factory below has no arguments.
 				FInstanceTypeHandle = typeof(TWndProcHook).TypeHandle;
 			}
 
-			static f()
+			static MetaTWndProcHook()
 			{
 				// Assigned first so the forced class constructor on the next line can already see
 				// this descriptor.
-				z = new TWndProcHook.f();
+				Instance = new TWndProcHook.MetaTWndProcHook();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TWndProcHook).TypeHandle);
 			}
 
@@ -52,11 +52,11 @@ namespace Elrevia.Vcl.NetControlContainer
 
 		// Class
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-		public partial class g : Elrevia.Vcl.Controls.TWinControl.ga
+		public partial class MetaTNetControlContainer : Elrevia.Vcl.Controls.TWinControl.ga
 		{
-			public static TNetControlContainer.g aa;
+			public static TNetControlContainer.MetaTNetControlContainer Instance;
 			// Constructor
-			public g()
+			public MetaTNetControlContainer()
 			{
 				FInstanceTypeHandle = typeof(TNetControlContainer).TypeHandle;
 				// The parent link points at the base control descriptor, which makes
@@ -64,9 +64,9 @@ namespace Elrevia.Vcl.NetControlContainer
 				FClassParent = Elrevia.Vcl.Controls.TWinControl.ga.cla;
 			}
 
-			static g()
+			static MetaTNetControlContainer()
 			{
-				aa = new TNetControlContainer.g();
+				Instance = new TNetControlContainer.MetaTNetControlContainer();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TNetControlContainer).TypeHandle);
 			}
 

@@ -18,32 +18,32 @@ namespace Elrevia.Vcl.NetControlContainer {
        return TObjectHelper.ClassType(this);
     }
     
-    public static string ClassName(TWndProcHook.f Self) {
+    public static string ClassName(TWndProcHook.MetaTWndProcHook Self) {
        return TObjectHelper.ClassName(Self);
     }
     
-    public static bool ClassNameIs(TWndProcHook.f Self, [In] string Name) {
+    public static bool ClassNameIs(TWndProcHook.MetaTWndProcHook Self, [In] string Name) {
        return TObjectHelper.ClassNameIs(Self, Name);
     }
     
     [return: TAliasType(typeof(TClass))]
-    public static ClassReference ClassParent(TWndProcHook.f Self) {
+    public static ClassReference ClassParent(TWndProcHook.MetaTWndProcHook Self) {
        return TObjectHelper.ClassParent(Self);
     }
     
-    public static System.Type ClassInfo(TWndProcHook.f Self) {
+    public static System.Type ClassInfo(TWndProcHook.MetaTWndProcHook Self) {
        return TObjectHelper.ClassInfo(Self);
     }
     
-    public static bool InheritsFrom(TWndProcHook.f Self, ClassReference AClass) {
+    public static bool InheritsFrom(TWndProcHook.MetaTWndProcHook Self, ClassReference AClass) {
        return TObjectHelper.InheritsFrom(Self, AClass);
     }
     
-    public static MemberInfo MethodAddress(TWndProcHook.f Self, [In] string AName) {
+    public static MemberInfo MethodAddress(TWndProcHook.MetaTWndProcHook Self, [In] string AName) {
        return TObjectHelper.MethodAddress(Self, AName);
     }
     
-    public static string MethodName(TWndProcHook.f Self, System.Reflection.MemberInfo ACode) {
+    public static string MethodName(TWndProcHook.MetaTWndProcHook Self, System.Reflection.MemberInfo ACode) {
        return TObjectHelper.MethodName(Self, ACode);
     }
     
