@@ -15,16 +15,16 @@ namespace Elrevia.Vcl.DfmConvert
     {
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class @a : ClassReference
+        public class MetaTConvert : ClassReference
         {
-            internal static @a b;
-            public @a()
+            internal static MetaTConvert Instance;
+            public MetaTConvert()
             {
                 FInstanceTypeHandle = typeof(TConvert).TypeHandle;
             }
-            static @a()
+            static MetaTConvert()
             {
-                b = new @a();
+                Instance = new MetaTConvert();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TConvert).TypeHandle);
             }
             virtual public object __n44d8890f883820620ec58307()
