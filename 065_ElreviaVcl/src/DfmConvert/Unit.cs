@@ -19,9 +19,9 @@ namespace Elrevia.Vcl.DfmConvert
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Classes.Unit).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
             // Unit initialization body; it is currently empty.
-            c();
+            Initialization();
         }
-        public static void c()
+        public static void Initialization()
         {
         }
     }
