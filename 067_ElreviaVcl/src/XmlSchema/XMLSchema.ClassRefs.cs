@@ -11,9 +11,9 @@ namespace Elrevia.Vcl.XmlSchema
         /// per direction and creates its translator through it.
         /// </summary>
         [CLSCompliant(false), ComVisible(false)]
-        public class cx : ClassReference
+        public class MetaTXMLSchemaTranslator : ClassReference
         {
-            public cx()
+            public MetaTXMLSchemaTranslator()
             {
                 FInstanceTypeHandle = typeof(TXMLSchemaTranslator).TypeHandle;
             }
@@ -31,9 +31,9 @@ namespace Elrevia.Vcl.XmlSchema
         /// The class reference of TXMLSchemaTranslatorFactory, which its class methods take as Self.
         /// </summary>
         [CLSCompliant(false), ComVisible(false)]
-        public class cy : ClassReference
+        public class MetaTXMLSchemaTranslatorFactory : ClassReference
         {
-            public cy()
+            public MetaTXMLSchemaTranslatorFactory()
             {
                 FInstanceTypeHandle = typeof(TXMLSchemaTranslatorFactory).TypeHandle;
             }

@@ -38,17 +38,17 @@ namespace Elrevia.Vcl.XmlSchema
         public void Free() { TObjectHelper.Free(this); }
         [return: TAliasType(typeof(TClass))]
         public ClassReference ClassType() { return TObjectHelper.ClassType(this); }
-        public static string ClassName(cx Self) { return TObjectHelper.ClassName(Self); }
-        public static bool ClassNameIs(cx Self, [In] string Name) { return
+        public static string ClassName(MetaTXMLSchemaTranslator Self) { return TObjectHelper.ClassName(Self); }
+        public static bool ClassNameIs(MetaTXMLSchemaTranslator Self, [In] string Name) { return
         TObjectHelper.ClassNameIs(Self, Name); }
         [return: TAliasType(typeof(TClass))]
-        public static ClassReference ClassParent(cx Self) { return TObjectHelper.ClassParent(Self); }
-        public static Type ClassInfo(cx Self) { return TObjectHelper.ClassInfo(Self); }
-        public static bool InheritsFrom(cx Self,
+        public static ClassReference ClassParent(MetaTXMLSchemaTranslator Self) { return TObjectHelper.ClassParent(Self); }
+        public static Type ClassInfo(MetaTXMLSchemaTranslator Self) { return TObjectHelper.ClassInfo(Self); }
+        public static bool InheritsFrom(MetaTXMLSchemaTranslator Self,
         ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
-        public static System.Reflection.MemberInfo MethodAddress(cx Self, [In] string AName)
+        public static System.Reflection.MemberInfo MethodAddress(MetaTXMLSchemaTranslator Self, [In] string AName)
         { return TObjectHelper.MethodAddress(Self, AName); }
-        public static string MethodName(cx Self, System.Reflection.MemberInfo ACode) { return TObjectHelper.MethodName(Self, ACode); }
+        public static string MethodName(MetaTXMLSchemaTranslator Self, System.Reflection.MemberInfo ACode) { return TObjectHelper.MethodName(Self, ACode); }
         public object FieldAddress([In] string AName) { return TObjectHelper.FieldAddress(this, AName); }
         public void Dispatch(ref object Message) { TObjectHelper.Dispatch(this, ref Message); }
         /// <summary>
@@ -63,14 +63,14 @@ namespace Elrevia.Vcl.XmlSchema
     public class TSchemaTranslatorClass : TAliasTypeBase
     {
         public TSchemaTranslatorClass() { }
-        public Type GetOriginalType() { return typeof(TXMLSchemaTranslator.cx); }
+        public Type GetOriginalType() { return typeof(TXMLSchemaTranslator.MetaTXMLSchemaTranslator); }
     }
     public partial class TXMLSchemaTranslatorFactory : IXMLSchemaTranslatorFactory
     {
         internal string description;
         internal string extension;
-        internal TXMLSchemaTranslator.cx importClass;
-        internal TXMLSchemaTranslator.cx exportClass;
+        internal TXMLSchemaTranslator.MetaTXMLSchemaTranslator importClass;
+        internal TXMLSchemaTranslator.MetaTXMLSchemaTranslator exportClass;
         protected internal virtual bool CanExportFile([In] string FileName)
         {
             // The match needs both a case-insensitive extension equality and a non-null export
@@ -110,8 +110,8 @@ namespace Elrevia.Vcl.XmlSchema
         /// case-insensitively against the file's extension, dot included.
         /// </summary>
         public TXMLSchemaTranslatorFactory([TAliasType(typeof(TSchemaTranslatorClass))]
-        TXMLSchemaTranslator.cx ImportClass, [TAliasType(typeof(TSchemaTranslatorClass))]
-        TXMLSchemaTranslator.cx ExportClass, [In] string Extension, [In] string Description)
+        TXMLSchemaTranslator.MetaTXMLSchemaTranslator ImportClass, [TAliasType(typeof(TSchemaTranslatorClass))]
+        TXMLSchemaTranslator.MetaTXMLSchemaTranslator ExportClass, [In] string Extension, [In] string Description)
         {
             importClass = ImportClass;
             exportClass = ExportClass;
@@ -121,17 +121,17 @@ namespace Elrevia.Vcl.XmlSchema
         public void Free() { TObjectHelper.Free(this); }
         [return: TAliasType(typeof(TClass))]
         public ClassReference ClassType() { return TObjectHelper.ClassType(this); }
-        public static string ClassName(cy Self) { return TObjectHelper.ClassName(Self); }
-        public static bool ClassNameIs(cy Self, [In] string Name) { return
+        public static string ClassName(MetaTXMLSchemaTranslatorFactory Self) { return TObjectHelper.ClassName(Self); }
+        public static bool ClassNameIs(MetaTXMLSchemaTranslatorFactory Self, [In] string Name) { return
         TObjectHelper.ClassNameIs(Self, Name); }
         [return: TAliasType(typeof(TClass))]
-        public static ClassReference ClassParent(cy Self) { return TObjectHelper.ClassParent(Self); }
-        public static Type ClassInfo(cy Self) { return TObjectHelper.ClassInfo(Self); }
-        public static bool InheritsFrom(cy Self,
+        public static ClassReference ClassParent(MetaTXMLSchemaTranslatorFactory Self) { return TObjectHelper.ClassParent(Self); }
+        public static Type ClassInfo(MetaTXMLSchemaTranslatorFactory Self) { return TObjectHelper.ClassInfo(Self); }
+        public static bool InheritsFrom(MetaTXMLSchemaTranslatorFactory Self,
         ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
-        public static System.Reflection.MemberInfo MethodAddress(cy Self, [In] string AName)
+        public static System.Reflection.MemberInfo MethodAddress(MetaTXMLSchemaTranslatorFactory Self, [In] string AName)
         { return TObjectHelper.MethodAddress(Self, AName); }
-        public static string MethodName(cy Self, System.Reflection.MemberInfo ACode) { return TObjectHelper.MethodName(Self, ACode); }
+        public static string MethodName(MetaTXMLSchemaTranslatorFactory Self, System.Reflection.MemberInfo ACode) { return TObjectHelper.MethodName(Self, ACode); }
         public object FieldAddress([In] string AName) { return TObjectHelper.FieldAddress(this, AName); }
         public void Dispatch(ref object Message) { TObjectHelper.Dispatch(this, ref Message); }
         /// <summary>
