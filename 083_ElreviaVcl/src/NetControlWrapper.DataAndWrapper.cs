@@ -100,8 +100,7 @@ namespace Elrevia.Vcl
             // activation; ActivateControl does nothing once the activator is active, so repeated
             // reads are cheap.
             this.ActivateControl();
-            System.Windows.Forms.Control _result = base.GetControl();
-            return _result;
+            return base.GetControl();
         }
         public TNetControlWrapper(System.ComponentModel.Component AOwner)
             : base(AOwner)
@@ -164,8 +163,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                Elrevia.Vcl.TNetControlData _result = this.FControlData;
-                return _result;
+                return this.FControlData;
             }
         }
         static TNetControlWrapper()

@@ -22,22 +22,19 @@ namespace Elrevia.Vcl
         protected internal bool Disposed_;
         internal bool GetActive()
         {
-            bool active = this.FObjActivator.Active;
-            return active;
+            return this.FObjActivator.Active;
         }
 
         internal System.Windows.Forms.Control GetControl()
         {
             // Gives null when nothing is active or when the active object is not a Control, so
             // Active can be true while Control is null.
-            System.Windows.Forms.Control ret = this.FObjActivator.Obj as System.Windows.Forms.Control;
-            return ret;
+            return this.FObjActivator.Obj as System.Windows.Forms.Control;
         }
 
         internal object GetOwner()
         {
-            object owner = this.FObjActivator.Owner;
-            return owner;
+            return this.FObjActivator.Owner;
         }
 
         /// <summary>
@@ -78,14 +75,12 @@ namespace Elrevia.Vcl
         /// </summary>
         public bool Activate(System.Windows.Forms.Control AControl)
         {
-            bool ret = this.FObjActivator.Activate((object)AControl);
-            return ret;
+            return this.FObjActivator.Activate((object)AControl);
         }
 
         public bool Activate(Type AControlType)
         {
-            bool ret = this.FObjActivator.Activate(AControlType);
-            return ret;
+            return this.FObjActivator.Activate(AControlType);
         }
 
         /// <summary>
@@ -93,8 +88,7 @@ namespace Elrevia.Vcl
         /// </summary>
         public bool Activate([In] string AAssemblyName, [In] string AControlName)
         {
-            bool ret = this.FObjActivator.Activate(AAssemblyName, AControlName);
-            return ret;
+            return this.FObjActivator.Activate(AAssemblyName, AControlName);
         }
 
         /// <summary>
@@ -110,8 +104,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                object ret = this.GetOwner();
-                return ret;
+                return this.GetOwner();
             }
         }
 
@@ -120,8 +113,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                System.Windows.Forms.Control ret = this.GetControl();
-                return ret;
+                return this.GetControl();
             }
         }
 
@@ -130,16 +122,14 @@ namespace Elrevia.Vcl
         {
             get
             {
-                bool ret = this.GetActive();
-                return ret;
+                return this.GetActive();
             }
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnActivate()
         {
-            TNotifyEvent onActivate = this.FOnActivate;
-            return onActivate;
+            return this.FOnActivate;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]

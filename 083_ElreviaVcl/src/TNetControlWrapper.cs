@@ -36,20 +36,17 @@ namespace Elrevia.Vcl
             /// </summary>
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
             {
-                object tNetControlWrapper = System.Activator.CreateInstance(typeof(TNetControlWrapper), new object[] { AOwner });
-                return tNetControlWrapper;
+                return System.Activator.CreateInstance(typeof(TNetControlWrapper), new object[] { AOwner });
             }
 
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner, TWinControl AParent)
             {
-                object tNetControlWrapper = System.Activator.CreateInstance(typeof(TNetControlWrapper), new object[] { AOwner, AParent });
-                return tNetControlWrapper;
+                return System.Activator.CreateInstance(typeof(TNetControlWrapper), new object[] { AOwner, AParent });
             }
 
             public override object __n44d8890f883820620ec58307(TWinControl AOwnerAndParent)
             {
-                object tNetControlWrapper = System.Activator.CreateInstance(typeof(TNetControlWrapper), new object[] { AOwnerAndParent });
-                return tNetControlWrapper;
+                return System.Activator.CreateInstance(typeof(TNetControlWrapper), new object[] { AOwnerAndParent });
             }
         }
     }

@@ -35,8 +35,7 @@ namespace Elrevia.Vcl
 
             public virtual object __n44d8890f883820620ec58307()
             {
-                object tNetControlData = new TNetControlData();
-                return tNetControlData;
+                return new TNetControlData();
             }
         }
     }

@@ -23,8 +23,7 @@ namespace Elrevia.Vcl
         /// </summary>
         internal bool GetActive()
         {
-            bool result = this.FObj != null;
-            return result;
+            return this.FObj != null;
         }
 
         public TNetObjectActivator(object AOwner)
@@ -96,8 +95,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                object owner = this.FOwner;
-                return owner;
+                return this.FOwner;
             }
         }
 
@@ -106,8 +104,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                object obj = this.FObj;
-                return obj;
+                return this.FObj;
             }
         }
 
@@ -116,16 +113,14 @@ namespace Elrevia.Vcl
         {
             get
             {
-                bool active = this.GetActive();
-                return active;
+                return this.GetActive();
             }
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnActivate()
         {
-            TNotifyEvent onActivate = this.FOnActivate;
-            return onActivate;
+            return this.FOnActivate;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
