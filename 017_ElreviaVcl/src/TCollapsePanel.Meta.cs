@@ -40,8 +40,7 @@ namespace Elrevia.Vcl
 			}
 			public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
 			{
-				object result = new TCollapsePanel(AOwner);
-				return result;
+				return new TCollapsePanel(AOwner);
 			}
 		}
 		#endregion

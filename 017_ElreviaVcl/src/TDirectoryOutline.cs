@@ -540,8 +540,7 @@ namespace Elrevia.Vcl {
 		#region Property Lines
 		#region Get Accessor: get_Lines
 		public TStrings get_Lines() {
-			TStrings Result = base.Lines;
-			return Result;
+			return base.Lines;
 		}
 		#endregion
 				
@@ -556,8 +555,7 @@ namespace Elrevia.Vcl {
 		/// Lines are always rebuilt from disk, so they are never streamed.
 		/// </summary>
 		public bool stored_Lines() {
-			bool Result = false;
-			return Result;
+			return false;
 		}
 		#endregion
 		
@@ -579,8 +577,7 @@ namespace Elrevia.Vcl {
 		#region Property Anchors
 		#region Get Accessor: get_Anchors
 		public TAnchors get_Anchors() {
-			TAnchors Result = base.Anchors;
-			return Result;
+			return base.Anchors;
 		}
 		#endregion
 				
@@ -592,8 +589,7 @@ namespace Elrevia.Vcl {
 				
 		#region Method stored_Anchors
 		public bool stored_Anchors() {
-			bool Result = base.stored_Anchors();
-			return Result;
+			return base.stored_Anchors();
 		}
 		#endregion
 		
@@ -611,8 +607,7 @@ namespace Elrevia.Vcl {
 		#region Property Color
 		#region Get Accessor: get_Color
 		public TColor get_Color() {
-			TColor Result = base.Color;
-			return Result;
+			return base.Color;
 		}
 		#endregion
 				
@@ -624,8 +619,7 @@ namespace Elrevia.Vcl {
 				
 		#region Method stored_Color
 		public bool stored_Color() {
-			bool Result = base.stored_Color();
-			return Result;
+			return base.stored_Color();
 		}
 		#endregion
 		
@@ -643,8 +637,7 @@ namespace Elrevia.Vcl {
 		#region Property Ctl3D
 		#region Get Accessor: get_Ctl3D
 		public bool get_Ctl3D() {
-			bool Result = base.Ctl3D;
-			return Result;
+			return base.Ctl3D;
 		}
 		#endregion
 				
@@ -656,8 +649,7 @@ namespace Elrevia.Vcl {
 				
 		#region Method stored_Ctl3D
 		public bool stored_Ctl3D() {
-			bool Result = base.stored_Ctl3D();
-			return Result;
+			return base.stored_Ctl3D();
 		}
 		#endregion
 		
@@ -693,8 +685,7 @@ namespace Elrevia.Vcl {
 		#region Property Enabled
 		#region Get Accessor: get_Enabled
 		public bool get_Enabled() {
-			bool Result = base.Enabled;
-			return Result;
+			return base.Enabled;
 		}
 		#endregion
 				
@@ -706,8 +697,7 @@ namespace Elrevia.Vcl {
 				
 		#region Method stored_Enabled
 		public bool stored_Enabled() {
-			bool Result = base.stored_Enabled();
-			return Result;
+			return base.stored_Enabled();
 		}
 		#endregion
 		
@@ -716,8 +706,7 @@ namespace Elrevia.Vcl {
 		#region Property Font
 		#region Get Accessor: get_Font
 		public TFont get_Font() {
-			TFont Result = base.Font;
-			return Result;
+			return base.Font;
 		}
 		#endregion
 				
@@ -729,8 +718,7 @@ namespace Elrevia.Vcl {
 				
 		#region Method stored_Font
 		public bool stored_Font() {
-			bool Result = base.stored_Font();
-			return Result;
+			return base.stored_Font();
 		}
 		#endregion
 		
@@ -792,8 +780,7 @@ namespace Elrevia.Vcl {
 		#region Property PictureClosed
 		#region Get Accessor: get_PictureClosed
 		public TBitmap get_PictureClosed() {
-			TBitmap Result = base.get_PictureClosed();
-			return Result;
+			return base.get_PictureClosed();
 		}
 		#endregion
 				
@@ -805,8 +792,7 @@ namespace Elrevia.Vcl {
 				
 		#region Method stored_PictureClosed
 		public bool stored_PictureClosed() {
-			bool Result = base.stored_PictureClosed();
-			return Result;
+			return base.stored_PictureClosed();
 		}
 		#endregion
 		
@@ -815,8 +801,7 @@ namespace Elrevia.Vcl {
 		#region Property PictureLeaf
 		#region Get Accessor: get_PictureLeaf
 		public TBitmap get_PictureLeaf() {
-			TBitmap Result = base.get_PictureLeaf();
-			return Result;
+			return base.get_PictureLeaf();
 		}
 		#endregion
 				
@@ -828,8 +813,7 @@ namespace Elrevia.Vcl {
 				
 		#region Method stored_PictureLeaf
 		public bool stored_PictureLeaf() {
-			bool Result = base.stored_PictureLeaf();
-			return Result;
+			return base.stored_PictureLeaf();
 		}
 		#endregion
 		
@@ -838,8 +822,7 @@ namespace Elrevia.Vcl {
 		#region Property PictureOpen
 		#region Get Accessor: get_PictureOpen
 		public TBitmap get_PictureOpen() {
-			TBitmap Result = base.get_PictureOpen();
-			return Result;
+			return base.get_PictureOpen();
 		}
 		#endregion
 				
@@ -851,8 +834,7 @@ namespace Elrevia.Vcl {
 				
 		#region Method stored_PictureOpen
 		public bool stored_PictureOpen() {
-			bool Result = base.stored_PictureOpen();
-			return Result;
+			return base.stored_PictureOpen();
 		}
 		#endregion
 		
@@ -887,8 +869,7 @@ namespace Elrevia.Vcl {
 		#region Property ShowHint
 		#region Get Accessor: get_ShowHint
 		public bool get_ShowHint() {
-			bool Result = base.ShowHint;
-			return Result;
+			return base.ShowHint;
 		}
 		#endregion
 				
@@ -900,8 +881,7 @@ namespace Elrevia.Vcl {
 				
 		#region Method stored_ShowHint
 		public bool stored_ShowHint() {
-			bool Result = base.stored_ShowHint();
-			return Result;
+			return base.stored_ShowHint();
 		}
 		#endregion
 		
@@ -937,8 +917,7 @@ namespace Elrevia.Vcl {
 		#region Property Visible
 		#region Get Accessor: get_Visible
 		public bool get_Visible() {
-			bool Result = base.Visible;
-			return Result;
+			return base.Visible;
 		}
 		#endregion
 				
@@ -950,8 +929,7 @@ namespace Elrevia.Vcl {
 				
 		#region Method stored_Visible
 		public bool stored_Visible() {
-			bool Result = base.stored_Visible();
-			return Result;
+			return base.stored_Visible();
 		}
 		#endregion
 		
@@ -964,8 +942,7 @@ namespace Elrevia.Vcl {
 		#region Event OnChange
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnChange() {
-			TNotifyEvent Result = FOnChange;
-			return Result;
+			return FOnChange;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnChange(TNotifyEvent Value) {
@@ -989,8 +966,7 @@ namespace Elrevia.Vcl {
 		#region Event OnClick
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnClick() {
-			TNotifyEvent Result = base.get_OnClick();
-			return Result;
+			return base.get_OnClick();
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnClick(TNotifyEvent Value) {
@@ -998,16 +974,14 @@ namespace Elrevia.Vcl {
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public bool stored_OnClick() {
-			bool Result = base.stored_OnClick();
-			return Result;
+			return base.stored_OnClick();
 		}
 		#endregion
 
 		#region Event OnCollapse
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public Elrevia.Vcl.Outline.EOutlineChange get_OnCollapse() {
-			Elrevia.Vcl.Outline.EOutlineChange Result = base.get_OnCollapse();
-			return Result;
+			return base.get_OnCollapse();
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnCollapse(Elrevia.Vcl.Outline.EOutlineChange Value) {
@@ -1018,8 +992,7 @@ namespace Elrevia.Vcl {
 		#region Event OnDblClick
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnDblClick() {
-			TNotifyEvent Result = base.get_OnDblClick();
-			return Result;
+			return base.get_OnDblClick();
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnDblClick(TNotifyEvent Value) {
@@ -1030,8 +1003,7 @@ namespace Elrevia.Vcl {
 		#region Event OnDragDrop
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TDragDropEvent get_OnDragDrop() {
-			TDragDropEvent Result = base.get_OnDragDrop();
-			return Result;
+			return base.get_OnDragDrop();
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnDragDrop(TDragDropEvent Value) {
@@ -1042,8 +1014,7 @@ namespace Elrevia.Vcl {
 		#region Event OnDragOver
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TDragOverEvent get_OnDragOver() {
-			TDragOverEvent Result = base.get_OnDragOver();
-			return Result;
+			return base.get_OnDragOver();
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnDragOver(TDragOverEvent Value) {
@@ -1054,8 +1025,7 @@ namespace Elrevia.Vcl {
 		#region Event OnDrawItem
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TDrawItemEvent get_OnDrawItem() {
-			TDrawItemEvent Result = base.get_OnDrawItem();
-			return Result;
+			return base.get_OnDrawItem();
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnDrawItem(TDrawItemEvent Value) {
@@ -1066,8 +1036,7 @@ namespace Elrevia.Vcl {
 		#region Event OnEndDock
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TEndDragEvent get_OnEndDock() {
-			TEndDragEvent Result = base.get_OnEndDock();
-			return Result;
+			return base.get_OnEndDock();
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnEndDock(TEndDragEvent Value) {
@@ -1078,8 +1047,7 @@ namespace Elrevia.Vcl {
 		#region Event OnEndDrag
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TEndDragEvent get_OnEndDrag() {
-			TEndDragEvent Result = base.get_OnEndDrag();
-			return Result;
+			return base.get_OnEndDrag();
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnEndDrag(TEndDragEvent Value) {
@@ -1090,8 +1058,7 @@ namespace Elrevia.Vcl {
 		#region Event OnEnter
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnEnter() {
-			TNotifyEvent Result = base.get_OnEnter();
-			return Result;
+			return base.get_OnEnter();
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnEnter(TNotifyEvent Value) {
@@ -1102,8 +1069,7 @@ namespace Elrevia.Vcl {
 		#region Event OnExit
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnExit() {
-			TNotifyEvent Result = base.get_OnExit();
-			return Result;
+			return base.get_OnExit();
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnExit(TNotifyEvent Value) {
@@ -1114,8 +1080,7 @@ namespace Elrevia.Vcl {
 		#region Event OnExpand
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public Elrevia.Vcl.Outline.EOutlineChange get_OnExpand() {
-			Elrevia.Vcl.Outline.EOutlineChange Result = base.get_OnExpand();
-			return Result;
+			return base.get_OnExpand();
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnExpand(Elrevia.Vcl.Outline.EOutlineChange Value) {
@@ -1126,8 +1091,7 @@ namespace Elrevia.Vcl {
 		#region Event OnKeyDown
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TKeyEvent get_OnKeyDown() {
-			TKeyEvent Result = base.get_OnKeyDown();
-			return Result;
+			return base.get_OnKeyDown();
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnKeyDown(TKeyEvent Value) {
@@ -1138,8 +1102,7 @@ namespace Elrevia.Vcl {
 		#region Event OnKeyPress
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TKeyPressEvent get_OnKeyPress() {
-			TKeyPressEvent Result = base.get_OnKeyPress();
-			return Result;
+			return base.get_OnKeyPress();
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnKeyPress(TKeyPressEvent Value) {
@@ -1150,8 +1113,7 @@ namespace Elrevia.Vcl {
 		#region Event OnKeyUp
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TKeyEvent get_OnKeyUp() {
-			TKeyEvent Result = base.get_OnKeyUp();
-			return Result;
+			return base.get_OnKeyUp();
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnKeyUp(TKeyEvent Value) {
@@ -1162,8 +1124,7 @@ namespace Elrevia.Vcl {
 		#region Event OnMouseDown
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TMouseEvent get_OnMouseDown() {
-			TMouseEvent Result = base.get_OnMouseDown();
-			return Result;
+			return base.get_OnMouseDown();
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnMouseDown(TMouseEvent Value) {
@@ -1174,8 +1135,7 @@ namespace Elrevia.Vcl {
 		#region Event OnMouseMove
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TMouseMoveEvent get_OnMouseMove() {
-			TMouseMoveEvent Result = base.get_OnMouseMove();
-			return Result;
+			return base.get_OnMouseMove();
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnMouseMove(TMouseMoveEvent Value) {
@@ -1186,8 +1146,7 @@ namespace Elrevia.Vcl {
 		#region Event OnMouseUp
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TMouseEvent get_OnMouseUp() {
-			TMouseEvent Result = base.get_OnMouseUp();
-			return Result;
+			return base.get_OnMouseUp();
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnMouseUp(TMouseEvent Value) {
@@ -1198,8 +1157,7 @@ namespace Elrevia.Vcl {
 		#region Event OnStartDock
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TStartDockEvent get_OnStartDock() {
-			TStartDockEvent Result = base.get_OnStartDock();
-			return Result;
+			return base.get_OnStartDock();
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnStartDock(TStartDockEvent Value) {
@@ -1210,8 +1168,7 @@ namespace Elrevia.Vcl {
 		#region Event OnStartDrag
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TStartDragEvent get_OnStartDrag() {
-			TStartDragEvent Result = base.get_OnStartDrag();
-			return Result;
+			return base.get_OnStartDrag();
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnStartDrag(TStartDragEvent Value) {

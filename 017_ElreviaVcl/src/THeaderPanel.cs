@@ -36,8 +36,7 @@ namespace Elrevia.Vcl {
 			}
 		}
 		internal int GetHeight() { 
-            int result = FPanel.Height;
-			return result;
+            return FPanel.Height;
 		}
 		/// <summary>
 		/// The panel is resized and repainted only when the height really changes, so setting the
@@ -66,8 +65,7 @@ namespace Elrevia.Vcl {
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (THeaderPanel).TypeHandle);
 			}
 			public virtual object CreateInstance(Component AOwner) { 
-				object result = new THeaderPanel(AOwner);
-				return result;
+				return new THeaderPanel(AOwner);
 			}
 			protected internal virtual void UpdateRegistry(bool Register, [System.Runtime.InteropServices.In]string ClassID, [System.Runtime.InteropServices.In]string ProgID) { 
 				TComponentHelper.UpdateRegistry(this, Register, ClassID, ProgID);
@@ -143,8 +141,7 @@ namespace Elrevia.Vcl {
 		/// </summary>
 		[return:TComponentName]
 		protected internal string GetName() { 
-            string result = TComponentHelper.GetName(this);
-			return result;
+            return TComponentHelper.GetName(this);
 		}
 	
 		[System.Runtime.CompilerServices.SpecialName]
@@ -165,14 +162,12 @@ namespace Elrevia.Vcl {
 			SetName(NewName);
 		}
 		public bool stored_Name() { 
-            bool result = TComponentHelper.stored_Name(this);
-			return result;
+            return TComponentHelper.stored_Name(this);
 		}
 		
 		[return:Variant]
 		protected internal object GetTag() { 
-            object result = TComponentHelper.GetTag(this);
-			return result;
+            return TComponentHelper.GetTag(this);
 		}
 		[Browsable(true)]
 		[Variant]
@@ -212,29 +207,25 @@ namespace Elrevia.Vcl {
 			this.GetChildren(Proc, Root);
 		}
 		protected internal virtual System.ComponentModel.Component GetChildOwner() { 
-            System.ComponentModel.Component result = TComponentHelper.GetChildOwner(this);
-			return result;
+            return TComponentHelper.GetChildOwner(this);
 		}
 		System.ComponentModel.Component IVclComponent.GetChildOwner() { 
 			return this.GetChildOwner();
 		}
 		protected internal virtual System.ComponentModel.Component GetChildParent() { 
-            System.ComponentModel.Component result = TComponentHelper.GetChildParent(this);
-			return result;
+            return TComponentHelper.GetChildParent(this);
 		}
 		System.ComponentModel.Component IVclComponent.GetChildParent() { 
 			return this.GetChildParent();
 		}
 		protected internal virtual System.MarshalByRefObject GetOwner() { 
-            System.MarshalByRefObject result = TComponentHelper.GetOwner(this);
-			return result;
+            return TComponentHelper.GetOwner(this);
 		}
 		System.MarshalByRefObject IPersistentHelper.GetOwner() { 
 			return this.GetOwner();
 		}
 		protected internal TComponentSite GetSiteObject() { 
-            TComponentSite result = TComponentHelper.GetSiteObject(this);
-			return result;
+            return TComponentHelper.GetSiteObject(this);
 		}
 		protected internal void HandleDisposed(object Sender, EventArgs Args) { 
 			TComponentHelper.HandleDisposed(this, Sender, Args);
@@ -328,12 +319,10 @@ namespace Elrevia.Vcl {
 			TComponentHelper.Destroying(this);
 		}
 		public virtual bool ExecuteAction(TBasicAction Action) { 
-            bool result = TComponentHelper.ExecuteAction(this, Action);
-			return result;
+            return TComponentHelper.ExecuteAction(this, Action);
 		}
 		public System.ComponentModel.Component FindComponent([System.Runtime.InteropServices.In]string AName) { 
-            System.ComponentModel.Component result = TComponentHelper.FindComponent(this, AName);
-			return result;
+            return TComponentHelper.FindComponent(this, AName);
 		}
 		public void FreeNotification(System.ComponentModel.Component AComponent) { 
 			TComponentHelper.FreeNotification(this, AComponent);
@@ -342,20 +331,16 @@ namespace Elrevia.Vcl {
 			TComponentHelper.RemoveFreeNotification(this, AComponent);
 		}
 		public TComponentEnumerator GetEnumerator() { 
-			TComponentEnumerator result = TComponentHelper.GetEnumerator(this);
-			return result;
+			return TComponentHelper.GetEnumerator(this);
 		}
 		public virtual System.ComponentModel.Component GetParentComponent() { 
-            System.ComponentModel.Component result = TComponentHelper.GetParentComponent(this);
-			return result;
+            return TComponentHelper.GetParentComponent(this);
 		}
 		public virtual string GetNamePath() { 
-            string result = TComponentHelper.GetNamePath(this);
-			return result;
+            return TComponentHelper.GetNamePath(this);
 		}
 		public virtual bool HasParent() { 
-            bool result = TComponentHelper.HasParent(this);
-			return result;
+            return TComponentHelper.HasParent(this);
 		}
 		public void InsertComponent(System.ComponentModel.Component AComponent) { 
 			TComponentHelper.InsertComponent(this, AComponent);
@@ -370,16 +355,13 @@ namespace Elrevia.Vcl {
 			TComponentHelper.SetSubComponent(this, IsSubComponent);
 		}
 		public virtual bool UpdateAction(TBasicAction Action) { 
-            bool result = TComponentHelper.UpdateAction(this, Action);
-			return result;
+            return TComponentHelper.UpdateAction(this, Action);
 		}
 		public bool IsImplementorOf([System.Runtime.InteropServices.In] Object I) { 
-            bool result = TComponentHelper.IsImplementorOf(this, I);
-			return result;
+            return TComponentHelper.IsImplementorOf(this, I);
 		}
 		public bool ReferenceInterface([System.Runtime.InteropServices.In] Object I, TOperation Operation) { 
-            bool result = TComponentHelper.ReferenceInterface(this, I, Operation);
-			return result;
+            return TComponentHelper.ReferenceInterface(this, I, Operation);
 		}
 		public static void ChangeComponentName(System.ComponentModel.Component Instance, [System.Runtime.InteropServices.In]string NewName) { 
 			TComponentHelper.ChangeComponentName(Instance, NewName);
@@ -397,59 +379,49 @@ namespace Elrevia.Vcl {
 			TPersistentHelper.Assign(this, Source);
 		}
 		public virtual IDesignerNotify GetRootDesigner() { 
-            IDesignerNotify result = TPersistentHelper.GetRootDesigner(this);
-			return result;
+            return TPersistentHelper.GetRootDesigner(this);
 		}
 		public void Free() { 
 			TObjectHelper.Free(this);
 		}
 		[return:TAliasType(typeof(DelphiClassRef))]
 		public DelphiClassRef ClassType() { 
-            DelphiClassRef result = TObjectHelper.ClassType(this);
-			return result;
+            return TObjectHelper.ClassType(this);
 		}
 		/// <summary>
 		/// These class-level queries take the class reference as Self rather than an instance.
 		/// </summary>
 		[TMethod(4)]
 		public static string ClassName(HeaderPanelClass Self) { 
-            string result = TObjectHelper.ClassName(Self);
-			return result;
+            return TObjectHelper.ClassName(Self);
 		}
 		[TMethod(4)]
 		public static bool ClassNameIs(HeaderPanelClass Self, [System.Runtime.InteropServices.In]string Name) { 
-            bool result = TObjectHelper.ClassNameIs(Self, Name);
-			return result;
+            return TObjectHelper.ClassNameIs(Self, Name);
 		}
 		[TMethod(4)]
 		[return:TAliasType(typeof(DelphiClassRef))]
 		public static DelphiClassRef ClassParent(HeaderPanelClass Self) { 
-            DelphiClassRef result = TObjectHelper.ClassParent(Self);
-			return result;
+            return TObjectHelper.ClassParent(Self);
 		}
 		[TMethod(4)]
 		public static System.Type ClassInfo(HeaderPanelClass Self) { 
-            System.Type result = TObjectHelper.ClassInfo(Self);
-			return result;
+            return TObjectHelper.ClassInfo(Self);
 		}
 		[TMethod(4)]
 		public static bool InheritsFrom(HeaderPanelClass Self, DelphiClassRef AClass) { 
-            bool result = TObjectHelper.InheritsFrom(Self, AClass);
-			return result;
+            return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		[TMethod(4)]
 		public static System.Reflection.MemberInfo MethodAddress(HeaderPanelClass Self, [System.Runtime.InteropServices.In]string AName) { 
-            System.Reflection.MemberInfo result = TObjectHelper.MethodAddress(Self, AName);
-			return result;
+            return TObjectHelper.MethodAddress(Self, AName);
 		}
 		[TMethod(4)]
 		public static string MethodName(HeaderPanelClass Self, System.Reflection.MemberInfo ACode) { 
-            string result = TObjectHelper.MethodName(Self, ACode);
-			return result;
+            return TObjectHelper.MethodName(Self, ACode);
 		}
 		public object FieldAddress([System.Runtime.InteropServices.In]string AName) { 
-            object result = TObjectHelper.FieldAddress(this, AName);
-			return result;
+            return TObjectHelper.FieldAddress(this, AName);
 		}
 		public void Dispatch(ref object Message) { 
 			TObjectHelper.Dispatch(this, ref Message);

@@ -8,8 +8,7 @@ namespace Elrevia.Vcl.Units {
 		/// </summary>
 		public static bool SameLetter(char Letter1, char Letter2) 
 		{
-            bool result = Elrevia.Delphi.Units.System.UpCase(Letter1) == Elrevia.Delphi.Units.System.UpCase(Letter2);
-			return result;
+            return Elrevia.Delphi.Units.System.UpCase(Letter1) == Elrevia.Delphi.Units.System.UpCase(Letter2);
 		}
 		/// <summary>
 		/// Runs the class constructors of the units this one depends on before InitializeUnit, so

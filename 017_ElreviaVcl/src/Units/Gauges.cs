@@ -7,8 +7,7 @@ namespace Elrevia.Vcl.Units {
 		/// give 200 * 0.25 = 50.
 		/// </summary>
 		internal static int SolveForX(int Y, int Z) { 
-            int result = (int)Elrevia.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(Z * (Y * 0.01));
-			return result;
+            return (int)Elrevia.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(Z * (Y * 0.01));
 		}
 		/// <summary>
 		/// Returns what percentage X is of Z, rounded by the System helper. For example, X = 50 and
