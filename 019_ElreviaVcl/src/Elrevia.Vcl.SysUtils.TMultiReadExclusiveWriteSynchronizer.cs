@@ -24,8 +24,7 @@ namespace Elrevia.Vcl.SysUtils
 		{
 			// WriterSeqNum moves up each time a writer lock is taken, so comparing two readings
 			// shows whether any write happened between them.
-			int result = FReaderWriterLock.WriterSeqNum;
-			return result;
+			return FReaderWriterLock.WriterSeqNum;
 		}
 	
 		
@@ -52,8 +51,7 @@ namespace Elrevia.Vcl.SysUtils
 			FReaderWriterLock.AcquireWriterLock(-1);
 			// With an infinite wait this is true after a normal return, since a failed acquire
 			// throws instead of returning.
-			bool result = FReaderWriterLock.IsWriterLockHeld;
-			return result;
+			return FReaderWriterLock.IsWriterLockHeld;
 		}
 		
 		public void EndWrite()
@@ -98,8 +96,7 @@ namespace Elrevia.Vcl.SysUtils
 		[return: TAliasType(typeof(TClass))]
 		public static ClassReference ClassParent(MetaClass Self)
 		{
-			ClassReference result = TObjectHelper.ClassParent(Self);
-			return result;
+			return TObjectHelper.ClassParent(Self);
 		}
 		
 		[TMethod(4u)]

@@ -14,8 +14,7 @@ namespace Elrevia.Vcl
 		{
 			// LParam must point to a live NMLINK; each call copies it, so edits to the result
 			// never reach the message.
-			tagLITEM result = ((tagNMLINK)Marshal.PtrToStructure((System.IntPtr)OriginalMessage.LParam, typeof(tagNMLINK))).item;
-			return result;
+			return ((tagNMLINK)Marshal.PtrToStructure((System.IntPtr)OriginalMessage.LParam, typeof(tagNMLINK))).item;
 		}
 
 		[Browsable(false)]
@@ -23,8 +22,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				tagLITEM result = GetLItem();
-				return result;
+				return GetLItem();
 			}
 		}
 

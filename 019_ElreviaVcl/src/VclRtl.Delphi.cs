@@ -107,8 +107,7 @@ namespace Elrevia.Vcl
 	{
 		public System.ComponentModel.Component GetCurrent()
 		{
-			System.ComponentModel.Component Result = TComponentHelper.get_Components(FComponent, FIndex);
-			return Result;
+			return TComponentHelper.get_Components(FComponent, FIndex);
 		}
 
 		public bool MoveNext()
@@ -128,8 +127,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				System.ComponentModel.Component Result = GetCurrent();
-				return Result;
+				return GetCurrent();
 			}
 		}
 
@@ -141,64 +139,55 @@ namespace Elrevia.Vcl
 		[return: TAliasType(typeof(TClass))]
 		public TClass ClassType()
 		{
-			TClass Result = TObjectHelper.ClassType(this);
-			return Result;
+			return TObjectHelper.ClassType(this);
 		}
 
 		[TMethod(4u)]
 		public static string ClassName(TComponentEnumerator.MetaClass Self)
 		{
-			string Result = TObjectHelper.ClassName((TClass)Self);
-			return Result;
+			return TObjectHelper.ClassName((TClass)Self);
 		}
 
 		[TMethod(4u)]
 		public static bool ClassNameIs(TComponentEnumerator.MetaClass Self, [In] string Name)
 		{
-			bool Result = TObjectHelper.ClassNameIs((TClass)Self, Name);
-			return Result;
+			return TObjectHelper.ClassNameIs((TClass)Self, Name);
 		}
 
 		[TMethod(4u)]
 		[return: TAliasType(typeof(TClass))]
 		public static TClass ClassParent(TComponentEnumerator.MetaClass Self)
 		{
-			TClass Result = TObjectHelper.ClassParent((TClass)Self);
-			return Result;
+			return TObjectHelper.ClassParent((TClass)Self);
 		}
 
 		[TMethod(4u)]
 		public static System.Type ClassInfo(TComponentEnumerator.MetaClass Self)
 		{
-			System.Type Result = TObjectHelper.ClassInfo((TClass)Self);
-			return Result;
+			return TObjectHelper.ClassInfo((TClass)Self);
 		}
 
 		[TMethod(4u)]
 		public static bool InheritsFrom(TComponentEnumerator.MetaClass Self, TClass AClass)
 		{
-			bool Result = TObjectHelper.InheritsFrom((TClass)Self, AClass);
-			return Result;
+			return TObjectHelper.InheritsFrom((TClass)Self, AClass);
 		}
 
 		[TMethod(4u)]
 		public static System.Reflection.MemberInfo MethodAddress(TComponentEnumerator.MetaClass Self, [In] string AName)
 		{
-			System.Reflection.MemberInfo Result = TObjectHelper.MethodAddress((TClass)Self, AName);
-			return Result;
+			return TObjectHelper.MethodAddress((TClass)Self, AName);
 		}
 
 		[TMethod(4u)]
 		public static string MethodName(TComponentEnumerator.MetaClass Self, System.Reflection.MemberInfo ACode)
 		{
-			string Result = TObjectHelper.MethodName((TClass)Self, ACode);
-			return Result;
+			return TObjectHelper.MethodName((TClass)Self, ACode);
 		}
 
 		public object FieldAddress([In] string AName)
 		{
-			object Result = TObjectHelper.FieldAddress(this, AName);
-			return Result;
+			return TObjectHelper.FieldAddress(this, AName);
 		}
 
 		public void Dispatch(ref object Message)

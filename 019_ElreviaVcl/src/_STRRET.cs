@@ -17,8 +17,7 @@ namespace Elrevia.Vcl
          {
             {
                // uType is kept in pReserved and only its low 32 bits are returned.
-               uint i = (uint)((IntPtr)pReserved).ToInt64();
-               return i;
+               return (uint)((IntPtr)pReserved).ToInt64();
             }
          }
 
@@ -90,8 +89,7 @@ namespace Elrevia.Vcl
             {
                ushort i = cStr[0];
                ushort l = cStr[1];
-               uint n = i | (uint)l << 16;
-               return n;
+               return i | (uint)l << 16;
             }
          }
 

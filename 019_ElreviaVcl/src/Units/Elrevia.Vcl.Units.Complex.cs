@@ -30,260 +30,218 @@ namespace Elrevia.Vcl.Units
 
         public static bool IsNan([In] TComplex AValue)
         {
-            bool Result = AValue.IsNaN();
-            return Result;
+            return AValue.IsNaN();
         }
 
         public static bool IsInfinite([In] TComplex AValue)
         {
-            bool Result = AValue.IsInfinite();
-            return Result;
+            return AValue.IsInfinite();
         }
 
         public static bool SameValue([In] TComplex Left, [In] TComplex Right)
         {
             // Equality is exactly what TComplex's == operator defines; no tolerance is added here.
-            bool Result = Left == Right;
-            return Result;
+            return Left == Right;
         }
 
         public static bool IsZero([In] TComplex AValue)
         {
-            bool Result = AValue.IsZero();
-            return Result;
+            return AValue.IsZero();
         }
 
         public static double Abs([In] TComplex AValue)
         {
-            double Result = TComplex.Abs(AValue);
-            return Result;
+            return TComplex.Abs(AValue);
         }
 
         public static double AbsSqr([In] TComplex AValue)
         {
-            double Result = TComplex.AbsSqr(AValue);
-            return Result;
+            return TComplex.AbsSqr(AValue);
         }
 
         public static double Angle([In] TComplex AValue)
         {
             // The result is whatever TComplex.Phase returns; no range is imposed here.
-            double Result = AValue.Phase();
-            return Result;
+            return AValue.Phase();
         }
 
         public static double Frac([In] TComplex AValue)
         {
             // Works on the double given by TComplex's explicit conversion, so the result is real,
             // not complex. Delphi's Frac keeps the sign; for example, -2.75 gives -0.75.
-            double Result = Elrevia.Delphi.Units.System.Frac((double) ((double) AValue));
-            return Result;
+            return Elrevia.Delphi.Units.System.Frac((double) ((double) AValue));
         }
 
         public static double Int([In] TComplex AValue)
         {
             // Uses the same conversion as Frac. Delphi's Int truncates toward zero and returns a
             // double; for example, -2.75 gives -2.0.
-            double Result = Elrevia.Delphi.Units.System.Int((double) ((double) AValue));
-            return Result;
+            return Elrevia.Delphi.Units.System.Int((double) ((double) AValue));
         }
 
         public static TComplex Sign([In] TComplex AValue)
         {
-            TComplex Result = TComplex.Sign(AValue);
-            return Result;
+            return TComplex.Sign(AValue);
         }
 
         public static TComplex Exp([In] TComplex AValue)
         {
-            TComplex Result = TComplex.Exp(AValue);
-            return Result;
+            return TComplex.Exp(AValue);
         }
 
         public static TComplex Ln([In] TComplex AValue)
         {
-            TComplex Result = TComplex.Ln(AValue);
-            return Result;
+            return TComplex.Ln(AValue);
         }
 
         public static TComplex Log10([In] TComplex AValue)
         {
-            TComplex Result = TComplex.Log10(AValue);
-            return Result;
+            return TComplex.Log10(AValue);
         }
 
         public static TComplex Log2([In] TComplex AValue)
         {
-            TComplex Result = TComplex.Log2(AValue);
-            return Result;
+            return TComplex.Log2(AValue);
         }
 
         public static TComplex LogN([In] TComplex AValue, [In] double X)
         {
-            TComplex Result = TComplex.LogN(AValue, X);
-            return Result;
+            return TComplex.LogN(AValue, X);
         }
 
         public static TComplex Sqr([In] TComplex AValue)
         {
-            TComplex Result = TComplex.Sqr(AValue);
-            return Result;
+            return TComplex.Sqr(AValue);
         }
 
         public static TComplex Sqrt([In] TComplex AValue)
         {
-            TComplex Result = TComplex.Sqrt(AValue);
-            return Result;
+            return TComplex.Sqrt(AValue);
         }
 
         public static TComplex Power([In] TComplex AValue, [In] TComplex APower)
         {
-            TComplex Result = TComplex.Power(AValue, APower);
-            return Result;
+            return TComplex.Power(AValue, APower);
         }
 
         public static TComplex Cos([In] TComplex AValue)
         {
-            TComplex Result = TComplex.Cos(AValue);
-            return Result;
+            return TComplex.Cos(AValue);
         }
 
         public static TComplex Sin([In] TComplex AValue)
         {
-            TComplex Result = TComplex.Sin(AValue);
-            return Result;
+            return TComplex.Sin(AValue);
         }
 
         public static TComplex Tan([In] TComplex AValue)
         {
-            TComplex Result = TComplex.Tan(AValue);
-            return Result;
+            return TComplex.Tan(AValue);
         }
 
         public static TComplex Cot([In] TComplex AValue)
         {
-            TComplex Result = TComplex.Cot(AValue);
-            return Result;
+            return TComplex.Cot(AValue);
         }
 
         public static TComplex Csc([In] TComplex AValue)
         {
-            TComplex Result = TComplex.Csc(AValue);
-            return Result;
+            return TComplex.Csc(AValue);
         }
 
         public static TComplex Sec([In] TComplex AValue)
         {
-            TComplex Result = TComplex.Sec(AValue);
-            return Result;
+            return TComplex.Sec(AValue);
         }
 
         public static TComplex ArcCos([In] TComplex AValue)
         {
-            TComplex Result = TComplex.ArcCos(AValue);
-            return Result;
+            return TComplex.ArcCos(AValue);
         }
 
         public static TComplex ArcSin([In] TComplex AValue)
         {
-            TComplex Result = TComplex.ArcSin(AValue);
-            return Result;
+            return TComplex.ArcSin(AValue);
         }
 
         public static TComplex ArcTan([In] TComplex AValue)
         {
-            TComplex Result = TComplex.ArcTan(AValue);
-            return Result;
+            return TComplex.ArcTan(AValue);
         }
 
         public static TComplex ArcCot([In] TComplex AValue)
         {
-            TComplex Result = TComplex.ArcCot(AValue);
-            return Result;
+            return TComplex.ArcCot(AValue);
         }
 
         public static TComplex ArcCsc([In] TComplex AValue)
         {
-            TComplex Result = TComplex.ArcCsc(AValue);
-            return Result;
+            return TComplex.ArcCsc(AValue);
         }
 
         public static TComplex ArcSec([In] TComplex AValue)
         {
-            TComplex Result = TComplex.ArcSec(AValue);
-            return Result;
+            return TComplex.ArcSec(AValue);
         }
 
         public static TComplex CosH([In] TComplex AValue)
         {
-            TComplex Result = TComplex.CosH(AValue);
-            return Result;
+            return TComplex.CosH(AValue);
         }
 
         public static TComplex SinH([In] TComplex AValue)
         {
-            TComplex Result = TComplex.SinH(AValue);
-            return Result;
+            return TComplex.SinH(AValue);
         }
 
         public static TComplex TanH([In] TComplex AValue)
         {
-            TComplex Result = TComplex.TanH(AValue);
-            return Result;
+            return TComplex.TanH(AValue);
         }
 
         public static TComplex CotH([In] TComplex AValue)
         {
-            TComplex Result = TComplex.CotH(AValue);
-            return Result;
+            return TComplex.CotH(AValue);
         }
 
         public static TComplex CscH([In] TComplex AValue)
         {
-            TComplex Result = TComplex.CscH(AValue);
-            return Result;
+            return TComplex.CscH(AValue);
         }
 
         public static TComplex SecH([In] TComplex AValue)
         {
-            TComplex Result = TComplex.SecH(AValue);
-            return Result;
+            return TComplex.SecH(AValue);
         }
 
         public static TComplex ArcCosH([In] TComplex AValue)
         {
-            TComplex Result = TComplex.ArcCosH(AValue);
-            return Result;
+            return TComplex.ArcCosH(AValue);
         }
 
         public static TComplex ArcSinH([In] TComplex AValue)
         {
-            TComplex Result = TComplex.ArcSinH(AValue);
-            return Result;
+            return TComplex.ArcSinH(AValue);
         }
 
         public static TComplex ArcTanH([In] TComplex AValue)
         {
-            TComplex Result = TComplex.ArcTanH(AValue);
-            return Result;
+            return TComplex.ArcTanH(AValue);
         }
 
         public static TComplex ArcCotH([In] TComplex AValue)
         {
-            TComplex Result = TComplex.ArcCotH(AValue);
-            return Result;
+            return TComplex.ArcCotH(AValue);
         }
 
         public static TComplex ArcCscH([In] TComplex AValue)
         {
-            TComplex Result = TComplex.ArcCscH(AValue);
-            return Result;
+            return TComplex.ArcCscH(AValue);
         }
 
         public static TComplex ArcSecH([In] TComplex AValue)
         {
-            TComplex Result = TComplex.ArcSecH(AValue);
-            return Result;
+            return TComplex.ArcSecH(AValue);
         }
 
         /// <summary>
@@ -292,20 +250,17 @@ namespace Elrevia.Vcl.Units
         /// </summary>
         public static TComplex Cotan([In] TComplex AValue)
         {
-            TComplex Result = Elrevia.Vcl.Units.Complex.Cot(AValue);
-            return Result;
+            return Elrevia.Vcl.Units.Complex.Cot(AValue);
         }
 
         public static TComplex Secant([In] TComplex AValue)
         {
-            TComplex Result = Elrevia.Vcl.Units.Complex.Sec(AValue);
-            return Result;
+            return Elrevia.Vcl.Units.Complex.Sec(AValue);
         }
 
         public static TComplex Cosecant([In] TComplex AValue)
         {
-            TComplex Result = Elrevia.Vcl.Units.Complex.Csc(AValue);
-            return Result;
+            return Elrevia.Vcl.Units.Complex.Csc(AValue);
         }
 
         public static void atz()
