@@ -229,7 +229,7 @@ namespace Elrevia.Vcl
 					FInstanceTypeHandle = typeof (TGrpButtonItems).TypeHandle;
 
 					// Initialize the fields inherited from Elrevia.Vcl.Classes.TCollection
-					FClassParent = TCollection.MetaTCollection.acm;
+					FClassParent = TCollection.MetaTCollection.Instance;
 				}
 
 			    /// <summary>

@@ -184,7 +184,7 @@ namespace Elrevia.Vcl.CategoryButtons
       public MetaTButtonCategories()
       {
         FInstanceTypeHandle = typeof(TButtonCategories).TypeHandle;
-        FClassParent = Elrevia.Vcl.Classes.TCollection.MetaTCollection.acm;
+        FClassParent = Elrevia.Vcl.Classes.TCollection.MetaTCollection.Instance;
       }
 
       public static MetaTButtonCategories Instance = new MetaTButtonCategories();

@@ -132,7 +132,7 @@ namespace Elrevia.Vcl.ComCtrls
 			public ox()
 			{
 				FInstanceTypeHandle = typeof(TCoolBands).TypeHandle;
-				FClassParent = TCollection.MetaTCollection.acm;
+				FClassParent = TCollection.MetaTCollection.Instance;
 			}
 
 

@@ -90,7 +90,7 @@ namespace Elrevia.Vcl.ComCtrls {
 			
       public ns() {
         FInstanceTypeHandle = typeof(THeaderSections).TypeHandle;
-        FClassParent = TCollection.MetaTCollection.acm;
+        FClassParent = TCollection.MetaTCollection.Instance;
       }
 
       /// <summary>

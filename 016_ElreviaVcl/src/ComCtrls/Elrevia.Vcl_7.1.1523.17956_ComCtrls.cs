@@ -258,7 +258,7 @@ namespace Elrevia.Vcl.ComCtrls
             public my()
             {
                 FInstanceTypeHandle = typeof(TListColumns).TypeHandle;
-                FClassParent = TCollection.MetaTCollection.acm;
+                FClassParent = TCollection.MetaTCollection.Instance;
             }
 
             static my()

@@ -112,7 +112,7 @@ namespace Elrevia.Vcl.ComCtrls
 		public no()
 		{
 			FInstanceTypeHandle = typeof(TStatusPanels).TypeHandle;
-			FClassParent = TCollection.MetaTCollection.acm;
+			FClassParent = TCollection.MetaTCollection.Instance;
 		}
 		
 		static no() { csk = new no(); RuntimeHelpers.RunClassConstructor(typeof(TStatusPanels).TypeHandle); }

@@ -31,7 +31,7 @@ namespace Elrevia.Vcl.Graphics
 			public fs()
 			{
 				FInstanceTypeHandle = typeof(TBrushRecall).TypeHandle;
-				FClassParent = TRecall.MetaTRecall.adm;
+				FClassParent = TRecall.MetaTRecall.Instance;
 			}
 
 			/// <summary>

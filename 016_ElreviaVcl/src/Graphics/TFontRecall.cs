@@ -31,7 +31,7 @@ namespace Elrevia.Vcl.Graphics
 			public fq()
 			{
 				FInstanceTypeHandle = typeof(TFontRecall).TypeHandle;
-				FClassParent = TRecall.MetaTRecall.adm;
+				FClassParent = TRecall.MetaTRecall.Instance;
 			}
 
 			/// <summary>

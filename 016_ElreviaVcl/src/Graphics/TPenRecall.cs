@@ -31,7 +31,7 @@ namespace Elrevia.Vcl.Graphics
 			public fr()
 			{
 				FInstanceTypeHandle = typeof(TPenRecall).TypeHandle;
-				FClassParent = TRecall.MetaTRecall.adm;
+				FClassParent = TRecall.MetaTRecall.Instance;
 			}
 
 			/// <summary>

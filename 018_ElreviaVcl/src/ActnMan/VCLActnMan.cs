@@ -65,7 +65,7 @@ namespace Elrevia.Vcl.ActnMan
             public al()
             {
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.ActnMan.TActionClient).TypeHandle;
-                this.FClassParent = Elrevia.Vcl.Classes.TCollectionItem.MetaTCollectionItem.acn;
+                this.FClassParent = Elrevia.Vcl.Classes.TCollectionItem.MetaTCollectionItem.Instance;
             }
 
             static al()
@@ -191,7 +191,7 @@ namespace Elrevia.Vcl.ActnMan
             {
                 // Descends directly from the collection item descriptor, not from TActionClient's.
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.ActnMan.TActionListItem).TypeHandle;
-                this.FClassParent = Elrevia.Vcl.Classes.TCollectionItem.MetaTCollectionItem.acn;
+                this.FClassParent = Elrevia.Vcl.Classes.TCollectionItem.MetaTCollectionItem.Instance;
             }
 
             static au()

@@ -42,7 +42,7 @@ namespace Elrevia.Vcl.Classes
 		[System.CLSCompliant(false)]
 		public partial class MetaTStream : Elrevia.Delphi.ClassReference
 		{
-			internal static MetaTStream acd = new MetaTStream();
+			internal static MetaTStream Instance = new MetaTStream();
 			public MetaTStream() { FInstanceTypeHandle = typeof(TStream).TypeHandle; }
 			// TStream is abstract: creating it fails; the stream class references override this.
 			public virtual object __Create() { return System.Activator.CreateInstance(typeof(TStream)); }
@@ -70,7 +70,7 @@ namespace Elrevia.Vcl.Classes
 	{
 		public partial class MetaTCollection
 		{
-			public static MetaTCollection acm;
+			public static MetaTCollection Instance;
 		}
 	}
 
@@ -78,7 +78,7 @@ namespace Elrevia.Vcl.Classes
 	{
 		public partial class MetaTCollectionItem
 		{
-			public static MetaTCollectionItem acn;
+			public static MetaTCollectionItem Instance;
 		}
 	}
 }
@@ -89,7 +89,7 @@ namespace Elrevia.Vcl.Classes
 	{
 		public partial class MetaEStreamError
 		{
-			internal static MetaEStreamError abz;
+			internal static MetaEStreamError Instance;
 		}
 	}
 
@@ -97,7 +97,7 @@ namespace Elrevia.Vcl.Classes
 	{
 		public partial class MetaEFilerError
 		{
-			internal static MetaEFilerError aby;
+			internal static MetaEFilerError Instance;
 		}
 	}
 }
@@ -108,7 +108,7 @@ namespace Elrevia.Vcl.Classes
 	{
 		public partial class MetaEComponentError
 		{
-			internal static MetaEComponentError acw;
+			internal static MetaEComponentError Instance;
 		}
 	}
 
@@ -139,7 +139,7 @@ namespace Elrevia.Vcl.Classes
 	{
 		public partial class MetaTBits
 		{
-			internal static MetaTBits adj;
+			internal static MetaTBits Instance;
 		}
 	}
 
@@ -147,7 +147,7 @@ namespace Elrevia.Vcl.Classes
 	{
 		public partial class MetaTAtomicValues
 		{
-			internal static MetaTAtomicValues adk;
+			internal static MetaTAtomicValues Instance;
 		}
 	}
 
@@ -155,7 +155,7 @@ namespace Elrevia.Vcl.Classes
 	{
 		protected internal partial class MetaTValue
 		{
-			internal static MetaTValue adl;
+			internal static MetaTValue Instance;
 		}
 	}
 
@@ -163,7 +163,7 @@ namespace Elrevia.Vcl.Classes
 	{
 		public partial class MetaTThreadList
 		{
-			internal static MetaTThreadList aca;
+			internal static MetaTThreadList Instance;
 		}
 	}
 
@@ -182,7 +182,7 @@ namespace Elrevia.Vcl.Classes
 	{
 		public partial class MetaTRecall
 		{
-			public static MetaTRecall adm;
+			public static MetaTRecall Instance;
 		}
 	}
 }
@@ -193,7 +193,7 @@ namespace Elrevia.Vcl.Classes
 	{
 		public partial class MetaEFileStreamError
 		{
-			internal static MetaEFileStreamError acx;
+			internal static MetaEFileStreamError Instance;
 		}
 	}
 
@@ -201,7 +201,7 @@ namespace Elrevia.Vcl.Classes
 	{
 		public partial class MetaEFCreateError
 		{
-			internal static MetaEFCreateError acy;
+			internal static MetaEFCreateError Instance;
 		}
 	}
 
@@ -209,7 +209,7 @@ namespace Elrevia.Vcl.Classes
 	{
 		public partial class MetaEClassNotFound
 		{
-			internal static MetaEClassNotFound acu;
+			internal static MetaEClassNotFound Instance;
 		}
 	}
 
@@ -217,7 +217,7 @@ namespace Elrevia.Vcl.Classes
 	{
 		public partial class MetaEInvalidImage
 		{
-			internal static MetaEInvalidImage acv;
+			internal static MetaEInvalidImage Instance;
 		}
 	}
 
@@ -225,7 +225,7 @@ namespace Elrevia.Vcl.Classes
 	{
 		protected internal partial class MetaTPropFixup
 		{
-			internal static MetaTPropFixup acs;
+			internal static MetaTPropFixup Instance;
 		}
 	}
 
@@ -233,7 +233,7 @@ namespace Elrevia.Vcl.Classes
 	{
 		protected internal partial class MetaTPropIntfFixup
 		{
-			internal static MetaTPropIntfFixup act;
+			internal static MetaTPropIntfFixup Instance;
 		}
 	}
 }
@@ -244,7 +244,7 @@ namespace Elrevia.Vcl.Classes
 	{
 		public partial class MetaTCLRStreamWrapper
 		{
-			internal static MetaTCLRStreamWrapper acr;
+			internal static MetaTCLRStreamWrapper Instance;
 		}
 	}
 
@@ -252,7 +252,7 @@ namespace Elrevia.Vcl.Classes
 	{
 		public partial class MetaTFileStream
 		{
-			internal static MetaTFileStream acq;
+			internal static MetaTFileStream Instance;
 		}
 	}
 
@@ -260,7 +260,7 @@ namespace Elrevia.Vcl.Classes
 	{
 		public partial class MetaTCustomMemoryStream
 		{
-			internal static MetaTCustomMemoryStream acp;
+			internal static MetaTCustomMemoryStream Instance;
 		}
 	}
 
@@ -268,7 +268,7 @@ namespace Elrevia.Vcl.Classes
 	{
 		public partial class MetaTMemoryStream
 		{
-			internal static MetaTMemoryStream aco;
+			internal static MetaTMemoryStream Instance;
 		}
 	}
 
@@ -276,7 +276,7 @@ namespace Elrevia.Vcl.Classes
 	{
 		protected internal partial class MetaTIntConst
 		{
-			internal static MetaTIntConst acl;
+			internal static MetaTIntConst Instance;
 		}
 	}
 }

@@ -47,7 +47,7 @@ namespace Elrevia.Vcl.Classes
                 this.FInstanceTypeHandle = typeof(TOwnedCollection).TypeHandle;
                 // Links this class reference to the TCollection one, so walking parents follows
                 // the same chain as the class hierarchy.
-                this.FClassParent = TCollection.MetaTCollection.acm;
+                this.FClassParent = TCollection.MetaTCollection.Instance;
             }
             
             static MetaTOwnedCollection()

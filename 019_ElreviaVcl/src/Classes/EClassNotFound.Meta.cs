@@ -19,13 +19,13 @@ public partial class EClassNotFound : EFilerError
         public MetaEClassNotFound()
         {
             FInstanceTypeHandle = typeof(EClassNotFound).TypeHandle;
-            FClassParent = EFilerError.MetaEFilerError.aby;
+            FClassParent = EFilerError.MetaEFilerError.Instance;
         }
         static MetaEClassNotFound()
         {
             // Stored before forcing the error type's static constructor, so static setup there can
             // use it.
-            acu = new EClassNotFound.MetaEClassNotFound();
+            Instance = new EClassNotFound.MetaEClassNotFound();
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EClassNotFound).TypeHandle);
         }
         /// <summary>

@@ -23,7 +23,7 @@ public partial class EComponentError : System.Exception
         {
             // The shared instance is set before the error type's static constructor is forced to
             // run.
-            acw = new EComponentError.MetaEComponentError();
+            Instance = new EComponentError.MetaEComponentError();
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EComponentError).TypeHandle);
         }
         /// <summary>

@@ -19,12 +19,12 @@ public partial class EFCreateError : EFileStreamError
         public MetaEFCreateError()
         {
             FInstanceTypeHandle = typeof(EFCreateError).TypeHandle;
-            FClassParent = EFileStreamError.MetaEFileStreamError.acx;
+            FClassParent = EFileStreamError.MetaEFileStreamError.Instance;
         }
         static MetaEFCreateError()
         {
             // The shared instance is set before forcing the error type's static constructor.
-            acy = new EFCreateError.MetaEFCreateError();
+            Instance = new EFCreateError.MetaEFCreateError();
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EFCreateError).TypeHandle);
         }
         /// <summary>

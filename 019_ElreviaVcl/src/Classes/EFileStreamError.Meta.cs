@@ -19,13 +19,13 @@ public partial class EFileStreamError : EStreamError
         public MetaEFileStreamError()
         {
             FInstanceTypeHandle = typeof(EFileStreamError).TypeHandle;
-            FClassParent = EStreamError.MetaEStreamError.abz;
+            FClassParent = EStreamError.MetaEStreamError.Instance;
         }
         static MetaEFileStreamError()
         {
             // The file create error metaclass uses this field as its parent, so it is set before
             // the static constructor runs.
-            acx = new EFileStreamError.MetaEFileStreamError();
+            Instance = new EFileStreamError.MetaEFileStreamError();
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EFileStreamError).TypeHandle);
         }
         /// <summary>

@@ -19,13 +19,13 @@ public partial class EFilerError : EStreamError
         public MetaEFilerError()
         {
             FInstanceTypeHandle = typeof(EFilerError).TypeHandle;
-            FClassParent = EStreamError.MetaEStreamError.abz;
+            FClassParent = EStreamError.MetaEStreamError.Instance;
         }
         static MetaEFilerError()
         {
             // The single shared instance is stored before the instance class constructor runs, so
             // static setup in that class can already find it.
-            aby = new EFilerError.MetaEFilerError();
+            Instance = new EFilerError.MetaEFilerError();
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EFilerError).TypeHandle);
         }
         public override object __Create()

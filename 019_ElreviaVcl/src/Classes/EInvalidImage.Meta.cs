@@ -19,13 +19,13 @@ public partial class EInvalidImage : EFilerError
         public MetaEInvalidImage()
         {
             FInstanceTypeHandle = typeof(EInvalidImage).TypeHandle;
-            FClassParent = EFilerError.MetaEFilerError.aby;
+            FClassParent = EFilerError.MetaEFilerError.Instance;
         }
         static MetaEInvalidImage()
         {
             // The shared instance is published before the error type's static constructor is
             // forced.
-            acv = new EInvalidImage.MetaEInvalidImage();
+            Instance = new EInvalidImage.MetaEInvalidImage();
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EInvalidImage).TypeHandle);
         }
         /// <summary>

@@ -24,7 +24,7 @@ public partial class EStreamError : System.Exception
         {
             // Derived error metaclasses read this field as their parent, so it must be set before
             // they are built.
-            abz = new EStreamError.MetaEStreamError();
+            Instance = new EStreamError.MetaEStreamError();
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EStreamError).TypeHandle);
         }
         /// <summary>

@@ -446,7 +446,7 @@ namespace Elrevia.Vcl.Classes
 			{
 				// An empty name is allowed. Any other name must be a valid identifier.
 				if (Elrevia.Delphi.Units.System.WStrCmp(NewName, "") != 0 && !Elrevia.Vcl.Units.SysUtils.IsValidIdent(NewName, false))
-					throw EComponentError.CreateFmt(EComponentError.MetaEComponentError.acw, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidName"), new object[] { NewName });
+					throw EComponentError.CreateFmt(EComponentError.MetaEComponentError.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidName"), new object[] { NewName });
 				// The owner checks for duplicates among its children. Without an owner, only the
 				// component itself is asked, with a null component.
 				if (get_Owner(Self) != null)
@@ -490,7 +490,7 @@ namespace Elrevia.Vcl.Classes
 			// the names differ only by case. FindComponent returns null for an empty name, so
 			// renaming to "" never fails here.
 			if (AComponent != null && !Elrevia.Vcl.Units.SysUtils.SameText(CurName, NewName) && object.Equals(get_Owner(AComponent), Self) && FindComponent(Self, NewName) != null)
-				throw EComponentError.CreateFmt(EComponentError.MetaEComponentError.acw, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SDuplicateName"), new object[] { NewName });
+				throw EComponentError.CreateFmt(EComponentError.MetaEComponentError.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SDuplicateName"), new object[] { NewName });
 			// At design time the check is passed up the owner chain.
 			if ((get_ComponentState(Self) & TComponentState.csDesigning) != 0 && get_Owner(Self) != null)
 				(Elrevia.Delphi.Units.System.GetHelperInterface(get_Owner(Self), typeof(TComponentHelper)) as IVclComponent).ValidateRename(AComponent, CurName, NewName);

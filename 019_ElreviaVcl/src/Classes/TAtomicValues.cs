@@ -23,7 +23,7 @@ public partial class TAtomicValues
         {
             // The shared instance is published before the type's static constructor is forced to
             // run.
-            adk = new TAtomicValues.MetaTAtomicValues();
+            Instance = new TAtomicValues.MetaTAtomicValues();
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TAtomicValues).TypeHandle);
         }
         /// <summary>

@@ -23,7 +23,7 @@ public partial class TBits
         {
             // The shared instance is stored before the bit set type's static constructor is
             // forced.
-            adj = new TBits.MetaTBits();
+            Instance = new TBits.MetaTBits();
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TBits).TypeHandle);
         }
         /// <summary>

@@ -19,13 +19,13 @@ public partial class TCLRStreamWrapper : TStream, System.IDisposable
         public MetaTCLRStreamWrapper()
         {
             FInstanceTypeHandle = typeof(TCLRStreamWrapper).TypeHandle;
-            FClassParent = TStream.MetaTStream.acd;
+            FClassParent = TStream.MetaTStream.Instance;
         }
         static MetaTCLRStreamWrapper()
         {
             // Published before forcing the wrapper type's static constructor, so that code can
             // reach it.
-            acr = new TCLRStreamWrapper.MetaTCLRStreamWrapper();
+            Instance = new TCLRStreamWrapper.MetaTCLRStreamWrapper();
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TCLRStreamWrapper).TypeHandle);
         }
         /// <summary>

@@ -24,7 +24,7 @@ public partial class TCollection : System.MarshalByRefObject, IDesignCollection,
         {
             // The shared instance exists before the collection's static constructor is forced to
             // run.
-            acm = new TCollection.MetaTCollection();
+            Instance = new TCollection.MetaTCollection();
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TCollection).TypeHandle);
         }
         /// <summary>

@@ -198,7 +198,7 @@ namespace Elrevia.Vcl.Classes {
 		/// <summary>
 		/// For a descendant that names no item class: its items are plain TCollectionItems.
 		/// </summary>
-		protected TCollection() : this(TCollectionItem.MetaTCollectionItem.acn) {
+		protected TCollection() : this(TCollectionItem.MetaTCollectionItem.Instance) {
 		}
 
 		public virtual void Dispose() {  //Destroy

@@ -24,7 +24,7 @@ public partial class TCollectionItem : System.MarshalByRefObject, IDesignCollect
         static MetaTCollectionItem()
         {
             // The shared instance is set before forcing the item type's static constructor.
-            acn = new TCollectionItem.MetaTCollectionItem();
+            Instance = new TCollectionItem.MetaTCollectionItem();
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TCollectionItem).TypeHandle);
         }
         /// <summary>

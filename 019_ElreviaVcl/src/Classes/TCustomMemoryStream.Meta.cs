@@ -19,13 +19,13 @@ public abstract partial class TCustomMemoryStream : TStream
         public MetaTCustomMemoryStream()
         {
             FInstanceTypeHandle = typeof(TCustomMemoryStream).TypeHandle;
-            FClassParent = TStream.MetaTStream.acd;
+            FClassParent = TStream.MetaTStream.Instance;
         }
         static MetaTCustomMemoryStream()
         {
             // The shared instance is published before the stream type's static constructor is
             // forced.
-            acp = new TCustomMemoryStream.MetaTCustomMemoryStream();
+            Instance = new TCustomMemoryStream.MetaTCustomMemoryStream();
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TCustomMemoryStream).TypeHandle);
         }
         /// <summary>

@@ -19,13 +19,13 @@ public partial class TFileStream : TCLRStreamWrapper
         public MetaTFileStream()
         {
             FInstanceTypeHandle = typeof(TFileStream).TypeHandle;
-            FClassParent = TCLRStreamWrapper.MetaTCLRStreamWrapper.acr;
+            FClassParent = TCLRStreamWrapper.MetaTCLRStreamWrapper.Instance;
         }
         static MetaTFileStream()
         {
             // The shared instance is set before the file stream type's static constructor is
             // forced.
-            acq = new TFileStream.MetaTFileStream();
+            Instance = new TFileStream.MetaTFileStream();
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TFileStream).TypeHandle);
         }
         /// <summary>

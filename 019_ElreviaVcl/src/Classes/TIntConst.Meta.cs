@@ -24,7 +24,7 @@ internal partial class TIntConst
         {
             // Stored before forcing the type's static constructor, so that constructor can see the
             // shared instance.
-            acl = new TIntConst.MetaTIntConst();
+            Instance = new TIntConst.MetaTIntConst();
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TIntConst).TypeHandle);
         }
         /// <summary>

@@ -19,13 +19,13 @@ public partial class TMemoryStream : TCustomMemoryStream
         public MetaTMemoryStream()
         {
             FInstanceTypeHandle = typeof(TMemoryStream).TypeHandle;
-            FClassParent = TCustomMemoryStream.MetaTCustomMemoryStream.acp;
+            FClassParent = TCustomMemoryStream.MetaTCustomMemoryStream.Instance;
         }
         static MetaTMemoryStream()
         {
             // Set before forcing the static constructor of the stream type, so that code can use
             // the shared instance.
-            aco = new TMemoryStream.MetaTMemoryStream();
+            Instance = new TMemoryStream.MetaTMemoryStream();
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TMemoryStream).TypeHandle);
         }
         /// <summary>

@@ -22,7 +22,7 @@ internal partial class TPropFixup
         static MetaTPropFixup()
         {
             // The shared instance is stored before the fixup type's static constructor is forced.
-            acs = new TPropFixup.MetaTPropFixup();
+            Instance = new TPropFixup.MetaTPropFixup();
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPropFixup).TypeHandle);
         }
         /// <summary>

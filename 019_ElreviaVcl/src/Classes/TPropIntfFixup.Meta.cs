@@ -19,13 +19,13 @@ internal partial class TPropIntfFixup : TPropFixup
         public MetaTPropIntfFixup()
         {
             FInstanceTypeHandle = typeof(TPropIntfFixup).TypeHandle;
-            FClassParent = TPropFixup.MetaTPropFixup.acs;
+            FClassParent = TPropFixup.MetaTPropFixup.Instance;
         }
         static MetaTPropIntfFixup()
         {
             // The shared instance is set before the interface fixup type's static constructor is
             // forced.
-            act = new TPropIntfFixup.MetaTPropIntfFixup();
+            Instance = new TPropIntfFixup.MetaTPropIntfFixup();
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPropIntfFixup).TypeHandle);
         }
         /// <summary>

@@ -22,7 +22,7 @@ public partial class TRecall : System.IDisposable
         static MetaTRecall()
         {
             // The shared instance is stored before forcing the type's static constructor.
-            adm = new TRecall.MetaTRecall();
+            Instance = new TRecall.MetaTRecall();
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRecall).TypeHandle);
         }
         /// <summary>

@@ -162,7 +162,7 @@ namespace Elrevia.Vcl.Classes {
             string LFormat = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SUnknownGroup");
             object[] LArgs = new object[1];
             LArgs[0] = Elrevia.Delphi.TObjectHelper.ClassName(AInfo.AGroupClass);
-            throw EStreamError.CreateFmt(EFilerError.MetaEFilerError.aby, LFormat, LArgs);
+            throw EStreamError.CreateFmt(EFilerError.MetaEFilerError.Instance, LFormat, LArgs);
         }
     }
 }

@@ -24,7 +24,7 @@ public partial class TThreadList
         {
             // The shared instance is set first, then the list type's static constructor is forced
             // so it has run before any creation.
-            aca = new TThreadList.MetaTThreadList();
+            Instance = new TThreadList.MetaTThreadList();
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TThreadList).TypeHandle);
         }
         /// <summary>

@@ -22,7 +22,7 @@ internal partial class TValue
         static MetaTValue()
         {
             // The shared instance is set before the value type's static constructor is forced.
-            adl = new TValue.MetaTValue();
+            Instance = new TValue.MetaTValue();
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TValue).TypeHandle);
         }
         /// <summary>
