@@ -126,7 +126,7 @@ namespace Elrevia.Vcl.Classes
 	public partial class TCollection
 	{
 		// The class of the items that Add creates.
-		internal TCollectionItem.MetaTCollectionItem tg;
+		internal TCollectionItem.MetaTCollectionItem FItemClass;
 	}
 }
 

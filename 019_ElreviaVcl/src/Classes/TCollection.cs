@@ -190,7 +190,7 @@ namespace Elrevia.Vcl.Classes {
 		public TCollection([Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Vcl.Classes.TCollectionItemClass))] TCollectionItem.MetaTCollectionItem ItemClass)  //Create
 {
 			TPersistentHelper.Create(this);
-			tg = ItemClass;
+			FItemClass = ItemClass;
 			FItems = new TList();
 			Unit.NotifyDesigner(this, this, TOperation.opInsert);
 		}
@@ -331,7 +331,7 @@ namespace Elrevia.Vcl.Classes {
 
 		[Browsable(false)] [TAliasTypeAttribute(typeof(TCollectionItemClass))] public Elrevia.Vcl.Classes.TCollectionItem.MetaTCollectionItem ItemClass {
 			[return: TAliasTypeAttribute(typeof(TCollectionItemClass))] get {
-				return tg;
+				return FItemClass;
 			}
 		}
 
