@@ -61,7 +61,7 @@ namespace Elrevia.Vcl.Classes {
 {
 			// Only instances of the configured item class may join, so mixed item types are
 			// rejected before any state changes.
-			if (!tg.InstanceType().IsInstanceOfType(c)) TList.Error(TList.MetaTList.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidProperty"), 0);
+			if (!FItemClass.InstanceType().IsInstanceOfType(c)) TList.Error(TList.MetaTList.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidProperty"), 0);
 			FItems.Add(c);
 			c.FCollection = this;
 			// The ID is taken before SetItemName and Notify run, so overrides of either already
@@ -220,7 +220,7 @@ namespace Elrevia.Vcl.Classes {
 			TCollectionItem Result;
 			// Creating the item runs its constructor, which already adds it to this collection
 			// through SetCollection.
-			Result = tg.__Create(this) as TCollectionItem;
+			Result = FItemClass.__Create(this) as TCollectionItem;
 			Added(ref Result);
 			return Result;
 		}
