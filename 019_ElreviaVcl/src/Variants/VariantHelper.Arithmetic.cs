@@ -62,7 +62,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.CheckFinite(-Elrevia.Vcl.Variants.@VariantHelper.f(value)));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.CheckFinite(-Elrevia.Vcl.Variants.@VariantHelper.AsDouble(value)));
         }
         catch (Exception ex)
         {
@@ -71,7 +71,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
             Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             try
             {
-                result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit((byte) checked(-Elrevia.Vcl.Variants.@VariantHelper.BoolToInt(Elrevia.Vcl.Variants.@VariantHelper.i(value))));
+                result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit((byte) checked(-Elrevia.Vcl.Variants.@VariantHelper.BoolToInt(Elrevia.Vcl.Variants.@VariantHelper.AsBoolean(value))));
             }
             catch (Exception innerEx)
             {
@@ -101,14 +101,14 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         // example 9223372036854775808 becomes -9.223372036854775808E18, at double precision.
         if (Elrevia.Vcl.Variants.@VariantHelper.op_GreaterThan(value, Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(long.MaxValue)))
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.CheckFinite(-Elrevia.Vcl.Variants.@VariantHelper.f(value)));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.CheckFinite(-Elrevia.Vcl.Variants.@VariantHelper.AsDouble(value)));
         }
         else
         {
             // Negating long.MinValue under checked throws OverflowException, because
             // +9223372036854775808 does not fit in a long. This method has no catch, so that
             // exception reaches the caller.
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(checked(-Elrevia.Vcl.Variants.@VariantHelper.o(value)));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(checked(-Elrevia.Vcl.Variants.@VariantHelper.AsInt64(value)));
         }
         return result;
     }
@@ -123,7 +123,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.h(left) + Elrevia.Vcl.Variants.@VariantHelper.h(right));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.AsString(left) + Elrevia.Vcl.Variants.@VariantHelper.AsString(right));
         }
         catch (Exception ex)
         {
@@ -147,7 +147,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.CheckFinite(Elrevia.Vcl.Variants.@VariantHelper.f(left) + Elrevia.Vcl.Variants.@VariantHelper.f(right)));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.CheckFinite(Elrevia.Vcl.Variants.@VariantHelper.AsDouble(left) + Elrevia.Vcl.Variants.@VariantHelper.AsDouble(right)));
         }
         catch (Exception ex)
         {
@@ -192,7 +192,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.j(left) + Elrevia.Vcl.Variants.@VariantHelper.j(right));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.AsDecimal(left) + Elrevia.Vcl.Variants.@VariantHelper.AsDecimal(right));
         }
         catch (Exception ex)
         {
@@ -215,7 +215,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(checked(Elrevia.Vcl.Variants.@VariantHelper.o(left) + Elrevia.Vcl.Variants.@VariantHelper.o(right)));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(checked(Elrevia.Vcl.Variants.@VariantHelper.AsInt64(left) + Elrevia.Vcl.Variants.@VariantHelper.AsInt64(right)));
         }
         catch (Exception ex)
         {
@@ -238,7 +238,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(checked(Elrevia.Vcl.Variants.@VariantHelper.p(left) + Elrevia.Vcl.Variants.@VariantHelper.p(right)));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(checked(Elrevia.Vcl.Variants.@VariantHelper.AsUInt64(left) + Elrevia.Vcl.Variants.@VariantHelper.AsUInt64(right)));
         }
         catch (Exception ex)
         {
@@ -261,7 +261,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(checked(Elrevia.Vcl.Variants.@VariantHelper.d(left) + Elrevia.Vcl.Variants.@VariantHelper.d(right)));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(checked(Elrevia.Vcl.Variants.@VariantHelper.AsInt32(left) + Elrevia.Vcl.Variants.@VariantHelper.AsInt32(right)));
         }
         catch (Exception ex)
         {
@@ -284,7 +284,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(checked(Elrevia.Vcl.Variants.@VariantHelper.n(left) + Elrevia.Vcl.Variants.@VariantHelper.n(right)));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(checked(Elrevia.Vcl.Variants.@VariantHelper.AsUInt32(left) + Elrevia.Vcl.Variants.@VariantHelper.AsUInt32(right)));
         }
         catch (Exception ex)
         {
@@ -307,7 +307,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.CheckFinite(Elrevia.Vcl.Variants.@VariantHelper.f(left) - Elrevia.Vcl.Variants.@VariantHelper.f(right)));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.CheckFinite(Elrevia.Vcl.Variants.@VariantHelper.AsDouble(left) - Elrevia.Vcl.Variants.@VariantHelper.AsDouble(right)));
         }
         catch (Exception ex)
         {
@@ -330,7 +330,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.j(left) - Elrevia.Vcl.Variants.@VariantHelper.j(right));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.AsDecimal(left) - Elrevia.Vcl.Variants.@VariantHelper.AsDecimal(right));
         }
         catch (Exception ex)
         {
@@ -352,7 +352,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(checked(Elrevia.Vcl.Variants.@VariantHelper.o(left) - Elrevia.Vcl.Variants.@VariantHelper.o(right)));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(checked(Elrevia.Vcl.Variants.@VariantHelper.AsInt64(left) - Elrevia.Vcl.Variants.@VariantHelper.AsInt64(right)));
         }
         catch (Exception ex)
         {
@@ -375,7 +375,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(checked(Elrevia.Vcl.Variants.@VariantHelper.p(left) - Elrevia.Vcl.Variants.@VariantHelper.p(right)));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(checked(Elrevia.Vcl.Variants.@VariantHelper.AsUInt64(left) - Elrevia.Vcl.Variants.@VariantHelper.AsUInt64(right)));
         }
         catch (Exception ex)
         {
@@ -394,7 +394,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(checked(Elrevia.Vcl.Variants.@VariantHelper.d(left) - Elrevia.Vcl.Variants.@VariantHelper.d(right)));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(checked(Elrevia.Vcl.Variants.@VariantHelper.AsInt32(left) - Elrevia.Vcl.Variants.@VariantHelper.AsInt32(right)));
         }
         catch (Exception ex)
         {
@@ -417,7 +417,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(checked(Elrevia.Vcl.Variants.@VariantHelper.n(left) - Elrevia.Vcl.Variants.@VariantHelper.n(right)));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(checked(Elrevia.Vcl.Variants.@VariantHelper.AsUInt32(left) - Elrevia.Vcl.Variants.@VariantHelper.AsUInt32(right)));
         }
         catch (Exception ex)
         {
@@ -440,7 +440,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.CheckFinite(Elrevia.Vcl.Variants.@VariantHelper.f(left) * Elrevia.Vcl.Variants.@VariantHelper.f(right)));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.CheckFinite(Elrevia.Vcl.Variants.@VariantHelper.AsDouble(left) * Elrevia.Vcl.Variants.@VariantHelper.AsDouble(right)));
         }
         catch (Exception ex)
         {
@@ -463,7 +463,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.j(left) * Elrevia.Vcl.Variants.@VariantHelper.j(right));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.AsDecimal(left) * Elrevia.Vcl.Variants.@VariantHelper.AsDecimal(right));
         }
         catch (Exception ex)
         {
@@ -486,7 +486,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(checked(Elrevia.Vcl.Variants.@VariantHelper.o(left) * Elrevia.Vcl.Variants.@VariantHelper.o(right)));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(checked(Elrevia.Vcl.Variants.@VariantHelper.AsInt64(left) * Elrevia.Vcl.Variants.@VariantHelper.AsInt64(right)));
         }
         catch (Exception ex)
         {
@@ -505,7 +505,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(checked(Elrevia.Vcl.Variants.@VariantHelper.p(left) * Elrevia.Vcl.Variants.@VariantHelper.p(right)));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(checked(Elrevia.Vcl.Variants.@VariantHelper.AsUInt64(left) * Elrevia.Vcl.Variants.@VariantHelper.AsUInt64(right)));
         }
         catch (Exception ex)
         {
@@ -527,7 +527,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(checked(Elrevia.Vcl.Variants.@VariantHelper.d(left) * Elrevia.Vcl.Variants.@VariantHelper.d(right)));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(checked(Elrevia.Vcl.Variants.@VariantHelper.AsInt32(left) * Elrevia.Vcl.Variants.@VariantHelper.AsInt32(right)));
         }
         catch (Exception ex)
         {
@@ -546,7 +546,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(checked(Elrevia.Vcl.Variants.@VariantHelper.n(left) * Elrevia.Vcl.Variants.@VariantHelper.n(right)));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(checked(Elrevia.Vcl.Variants.@VariantHelper.AsUInt32(left) * Elrevia.Vcl.Variants.@VariantHelper.AsUInt32(right)));
         }
         catch (Exception ex)
         {
@@ -570,7 +570,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            divisor = Elrevia.Vcl.Variants.@VariantHelper.f(right);
+            divisor = Elrevia.Vcl.Variants.@VariantHelper.AsDouble(right);
             // Double division by zero does not throw; it gives Infinity or NaN. Without this check
             // a zero divisor would only surface as CheckFinite's OverflowException. Both 0.0 and
             // -0.0 compare equal to zero here.
@@ -578,7 +578,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
             {
                 Elrevia.Vcl.Variants.@VariantHelper.@VarDivideByZeroError();
             }
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.CheckFinite(Elrevia.Vcl.Variants.@VariantHelper.f(left) / divisor));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.CheckFinite(Elrevia.Vcl.Variants.@VariantHelper.AsDouble(left) / divisor));
         }
         catch (Exception ex)
         {
@@ -602,7 +602,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.j(left) / Elrevia.Vcl.Variants.@VariantHelper.j(right));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.AsDecimal(left) / Elrevia.Vcl.Variants.@VariantHelper.AsDecimal(right));
         }
         catch (Exception ex)
         {
@@ -625,7 +625,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.CheckFinite(Elrevia.Vcl.Variants.@VariantHelper.CheckFinite((double) Elrevia.Vcl.Variants.@VariantHelper.o(left)) / Elrevia.Vcl.Variants.@VariantHelper.CheckFinite((double) Elrevia.Vcl.Variants.@VariantHelper.o(right))));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.CheckFinite(Elrevia.Vcl.Variants.@VariantHelper.CheckFinite((double) Elrevia.Vcl.Variants.@VariantHelper.AsInt64(left)) / Elrevia.Vcl.Variants.@VariantHelper.CheckFinite((double) Elrevia.Vcl.Variants.@VariantHelper.AsInt64(right))));
         }
         catch (Exception ex)
         {
@@ -644,7 +644,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.CheckFinite(Elrevia.Vcl.Variants.@VariantHelper.CheckFinite((double) Elrevia.Vcl.Variants.@VariantHelper.p(left)) / Elrevia.Vcl.Variants.@VariantHelper.CheckFinite((double) Elrevia.Vcl.Variants.@VariantHelper.p(right))));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.CheckFinite(Elrevia.Vcl.Variants.@VariantHelper.CheckFinite((double) Elrevia.Vcl.Variants.@VariantHelper.AsUInt64(left)) / Elrevia.Vcl.Variants.@VariantHelper.CheckFinite((double) Elrevia.Vcl.Variants.@VariantHelper.AsUInt64(right))));
         }
         catch (Exception ex)
         {
@@ -668,7 +668,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.CheckFinite((double) Elrevia.Vcl.Variants.@VariantHelper.d(left) / (double) Elrevia.Vcl.Variants.@VariantHelper.d(right)));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.CheckFinite((double) Elrevia.Vcl.Variants.@VariantHelper.AsInt32(left) / (double) Elrevia.Vcl.Variants.@VariantHelper.AsInt32(right)));
         }
         catch (Exception ex)
         {
@@ -691,7 +691,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.CheckFinite((double) Elrevia.Vcl.Variants.@VariantHelper.n(left) / (double) Elrevia.Vcl.Variants.@VariantHelper.n(right)));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.CheckFinite((double) Elrevia.Vcl.Variants.@VariantHelper.AsUInt32(left) / (double) Elrevia.Vcl.Variants.@VariantHelper.AsUInt32(right)));
         }
         catch (Exception ex)
         {
@@ -715,12 +715,12 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            divisor = Elrevia.Vcl.Variants.@VariantHelper.f(right);
+            divisor = Elrevia.Vcl.Variants.@VariantHelper.AsDouble(right);
             if (divisor == 0f)
             {
                 Elrevia.Vcl.Variants.@VariantHelper.@VarDivideByZeroError();
             }
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(Elrevia.Vcl.Variants.@VariantHelper.f(left) / divisor));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(Elrevia.Vcl.Variants.@VariantHelper.AsDouble(left) / divisor));
         }
         catch (Exception ex)
         {
@@ -744,7 +744,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(decimal.Truncate(Elrevia.Vcl.Variants.@VariantHelper.j(left) / Elrevia.Vcl.Variants.@VariantHelper.j(right)));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(decimal.Truncate(Elrevia.Vcl.Variants.@VariantHelper.AsDecimal(left) / Elrevia.Vcl.Variants.@VariantHelper.AsDecimal(right)));
         }
         catch (Exception ex)
         {
@@ -767,7 +767,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.o(left) / Elrevia.Vcl.Variants.@VariantHelper.o(right));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.AsInt64(left) / Elrevia.Vcl.Variants.@VariantHelper.AsInt64(right));
         }
         catch (Exception ex)
         {
@@ -786,7 +786,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.p(left) / Elrevia.Vcl.Variants.@VariantHelper.p(right));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.AsUInt64(left) / Elrevia.Vcl.Variants.@VariantHelper.AsUInt64(right));
         }
         catch (Exception ex)
         {
@@ -809,7 +809,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.d(left) / Elrevia.Vcl.Variants.@VariantHelper.d(right));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.AsInt32(left) / Elrevia.Vcl.Variants.@VariantHelper.AsInt32(right));
         }
         catch (Exception ex)
         {
@@ -832,7 +832,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.n(left) / Elrevia.Vcl.Variants.@VariantHelper.n(right));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.AsUInt32(left) / Elrevia.Vcl.Variants.@VariantHelper.AsUInt32(right));
         }
         catch (Exception ex)
         {
@@ -855,7 +855,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            divisor = Elrevia.Vcl.Variants.@VariantHelper.f(right);
+            divisor = Elrevia.Vcl.Variants.@VariantHelper.AsDouble(right);
             if (divisor == 0f)
             {
                 Elrevia.Vcl.Variants.@VariantHelper.@VarDivideByZeroError();
@@ -863,7 +863,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
             // IEEERemainder rounds the quotient to the nearest integer rather than truncating it.
             // For example IEEERemainder(5, 3) = 5 - 3 * 2 = -1, whereas 5 % 3 = 2, and the result
             // can differ in sign from the left operand.
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(global::System.@Math.@IEEERemainder(Elrevia.Vcl.Variants.@VariantHelper.f(left), divisor));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(global::System.@Math.@IEEERemainder(Elrevia.Vcl.Variants.@VariantHelper.AsDouble(left), divisor));
         }
         catch (Exception ex)
         {
@@ -887,7 +887,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.j(left) % Elrevia.Vcl.Variants.@VariantHelper.j(right));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.AsDecimal(left) % Elrevia.Vcl.Variants.@VariantHelper.AsDecimal(right));
         }
         catch (Exception ex)
         {
@@ -906,7 +906,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.o(left) % Elrevia.Vcl.Variants.@VariantHelper.o(right));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.AsInt64(left) % Elrevia.Vcl.Variants.@VariantHelper.AsInt64(right));
         }
         catch (Exception ex)
         {
@@ -925,7 +925,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.p(left) % Elrevia.Vcl.Variants.@VariantHelper.p(right));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.AsUInt64(left) % Elrevia.Vcl.Variants.@VariantHelper.AsUInt64(right));
         }
         catch (Exception ex)
         {
@@ -948,7 +948,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.d(left) % Elrevia.Vcl.Variants.@VariantHelper.d(right));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.AsInt32(left) % Elrevia.Vcl.Variants.@VariantHelper.AsInt32(right));
         }
         catch (Exception ex)
         {
@@ -970,7 +970,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.n(left) % Elrevia.Vcl.Variants.@VariantHelper.n(right));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Vcl.Variants.@VariantHelper.AsUInt32(left) % Elrevia.Vcl.Variants.@VariantHelper.AsUInt32(right));
         }
         catch (Exception ex)
         {
@@ -992,7 +992,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(!Elrevia.Vcl.Variants.@VariantHelper.i(value));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(!Elrevia.Vcl.Variants.@VariantHelper.AsBoolean(value));
         }
         catch (Exception ex)
         {
@@ -1016,7 +1016,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         object result;
         try
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(~Elrevia.Vcl.Variants.@VariantHelper.o(value));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(~Elrevia.Vcl.Variants.@VariantHelper.AsInt64(value));
         }
         catch (Exception ex)
         {
@@ -1044,12 +1044,12 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
                 case 2:
                 {
                     // Cast back to short, so ~0 gives -1 and the result stays 16 bits wide.
-                    result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit((short) ~Elrevia.Vcl.Variants.@VariantHelper.c(value));
+                    result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit((short) ~Elrevia.Vcl.Variants.@VariantHelper.AsInt16(value));
                 }
                     break;
                 case 3:
                 {
-                    result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(~Elrevia.Vcl.Variants.@VariantHelper.d(value));
+                    result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(~Elrevia.Vcl.Variants.@VariantHelper.AsInt32(value));
                 }
                     break;
                 default:
@@ -1058,7 +1058,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
                     {
                         // The complement is taken at 32 bits and cut to a byte. For example ~5u =
                         // 0xFFFFFFFA, which becomes 0xFA = 250.
-                        result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit((byte) ~(uint) Elrevia.Vcl.Variants.@VariantHelper.l(value));
+                        result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit((byte) ~(uint) Elrevia.Vcl.Variants.@VariantHelper.AsByte(value));
                     }
                     else
                     {

@@ -18,7 +18,7 @@ namespace Elrevia.Vcl.Variants {
         private static object NotUInt64([In, Variant] object value) {
             object result;
             try {
-                result = op_Implicit(~p(value));
+                result = op_Implicit(~AsUInt64(value));
             }
             catch (System.Exception unhandledErrorException1) {
                 // A non-Exception object thrown by other runtime code arrives wrapped in
@@ -49,17 +49,17 @@ namespace Elrevia.Vcl.Variants {
                     case 17:
                         // Casting to byte keeps the low 8 bits of the complement, so the result
                         // carries an unsigned 8-bit value.
-                        result = op_Implicit((byte)~l(value));
+                        result = op_Implicit((byte)~AsByte(value));
                         break;
                     case 18:
                         // The value is widened to uint before ~, so the complement is computed in
                         // 32 bits, and the cast to ushort keeps the low 16 bits. For 5 that gives
                         // 0xFFFFFFFA, then 0xFFFA, which is 65530.
-                        result = op_Implicit((ushort)~(uint)m(value));
+                        result = op_Implicit((ushort)~(uint)AsUInt16(value));
                         break;
                     case 19:
                         // Unlike the two cases above, this complement is not narrowed afterwards.
-                        result = op_Implicit(~n(value));
+                        result = op_Implicit(~AsUInt32(value));
                         break;
                     default:
                         result = NotUInt64(value);
@@ -89,7 +89,7 @@ namespace Elrevia.Vcl.Variants {
             try {
                 // && short-circuits, so when the left side is false the right operand is never
                 // converted. A right operand that would fail is therefore not reported.
-                result = op_Implicit(i(left) && i(right));
+                result = op_Implicit(AsBoolean(left) && AsBoolean(right));
             }
             catch (System.Exception unhandledErrorException3) {
                 // Unlike the numeric stages, the terminal stages store the exception as caught,
@@ -113,7 +113,7 @@ namespace Elrevia.Vcl.Variants {
         private static object AndInt64([In, Variant] object left, [In, Variant] object right) {
             object result;
             try {
-                result = op_Implicit(o(left) & o(right));
+                result = op_Implicit(AsInt64(left) & AsInt64(right));
             }
             catch (System.Exception unhandledErrorException4) {
                 object errorValue4 = unhandledErrorException4;
@@ -134,7 +134,7 @@ namespace Elrevia.Vcl.Variants {
         private static object AndInt32([In, Variant] object left, [In, Variant] object right) {
             object result;
             try {
-                result = op_Implicit(d(left) & d(right));
+                result = op_Implicit(AsInt32(left) & AsInt32(right));
             }
             catch (System.Exception unhandledErrorException5) {
                 object errorValue5 = unhandledErrorException5;
@@ -155,7 +155,7 @@ namespace Elrevia.Vcl.Variants {
         private static object AndUInt64([In, Variant] object left, [In, Variant] object right) {
             object result;
             try {
-                result = op_Implicit(p(left) & p(right));
+                result = op_Implicit(AsUInt64(left) & AsUInt64(right));
             }
             catch (System.Exception unhandledErrorException6) {
                 object errorValue6 = unhandledErrorException6;
@@ -178,7 +178,7 @@ namespace Elrevia.Vcl.Variants {
         private static object AndUInt32([In, Variant] object left, [In, Variant] object right) {
             object result;
             try {
-                result = op_Implicit(n(left) & n(right));
+                result = op_Implicit(AsUInt32(left) & AsUInt32(right));
             }
             catch (System.Exception unhandledErrorException7) {
                 object errorValue7 = unhandledErrorException7;
@@ -201,7 +201,7 @@ namespace Elrevia.Vcl.Variants {
             try {
                 // || short-circuits, so when the left side is true the right operand is never
                 // converted.
-                result = op_Implicit(i(left) || i(right));
+                result = op_Implicit(AsBoolean(left) || AsBoolean(right));
             }
             catch (System.Exception unhandledErrorException8) {
                 Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = unhandledErrorException8;
@@ -220,7 +220,7 @@ namespace Elrevia.Vcl.Variants {
         private static object OrInt64([In, Variant] object left, [In, Variant] object right) {
             object result;
             try {
-                result = op_Implicit(o(left) | o(right));
+                result = op_Implicit(AsInt64(left) | AsInt64(right));
             }
             catch (System.Exception unhandledErrorException9) {
                 object errorValue9 = unhandledErrorException9;
@@ -241,7 +241,7 @@ namespace Elrevia.Vcl.Variants {
         private static object OrInt32([In, Variant] object left, [In, Variant] object right) {
             object result;
             try {
-                result = op_Implicit(d(left) | d(right));
+                result = op_Implicit(AsInt32(left) | AsInt32(right));
             }
             catch (System.Exception unhandledErrorException10) {
                 object errorValue10 = unhandledErrorException10;
@@ -262,7 +262,7 @@ namespace Elrevia.Vcl.Variants {
         private static object OrUInt64([In, Variant] object left, [In, Variant] object right) {
             object result;
             try {
-                result = op_Implicit(p(left) | p(right));
+                result = op_Implicit(AsUInt64(left) | AsUInt64(right));
             }
             catch (System.Exception unhandledErrorException11) {
                 object errorValue11 = unhandledErrorException11;
@@ -284,7 +284,7 @@ namespace Elrevia.Vcl.Variants {
         private static object OrUInt32([In, Variant] object left, [In, Variant] object right) {
             object result;
             try {
-                result = op_Implicit(n(left) | n(right));
+                result = op_Implicit(AsUInt32(left) | AsUInt32(right));
             }
             catch (System.Exception unhandledErrorException12) {
                 object errorValue12 = unhandledErrorException12;
@@ -307,7 +307,7 @@ namespace Elrevia.Vcl.Variants {
             try {
                 // ^ evaluates both operands, so a failed conversion of either one reaches the
                 // error report.
-                result = op_Implicit(i(left) ^ i(right));
+                result = op_Implicit(AsBoolean(left) ^ AsBoolean(right));
             }
             catch (System.Exception unhandledErrorException13) {
                 Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = unhandledErrorException13;
@@ -326,7 +326,7 @@ namespace Elrevia.Vcl.Variants {
         private static object XorInt64([In, Variant] object left, [In, Variant] object right) {
             object result;
             try {
-                result = op_Implicit(o(left) ^ o(right));
+                result = op_Implicit(AsInt64(left) ^ AsInt64(right));
             }
             catch (System.Exception unhandledErrorException14) {
                 object errorValue14 = unhandledErrorException14;
@@ -347,7 +347,7 @@ namespace Elrevia.Vcl.Variants {
         private static object XorInt32([In, Variant] object left, [In, Variant] object right) {
             object result;
             try {
-                result = op_Implicit(d(left) ^ d(right));
+                result = op_Implicit(AsInt32(left) ^ AsInt32(right));
             }
             catch (System.Exception unhandledErrorException15) {
                 object errorValue15 = unhandledErrorException15;
@@ -368,7 +368,7 @@ namespace Elrevia.Vcl.Variants {
         private static object XorUInt64([In, Variant] object left, [In, Variant] object right) {
             object result;
             try {
-                result = op_Implicit(p(left) ^ p(right));
+                result = op_Implicit(AsUInt64(left) ^ AsUInt64(right));
             }
             catch (System.Exception unhandledErrorException16) {
                 object errorValue16 = unhandledErrorException16;
@@ -390,7 +390,7 @@ namespace Elrevia.Vcl.Variants {
         private static object XorUInt32([In, Variant] object left, [In, Variant] object right) {
             object result;
             try {
-                result = op_Implicit(n(left) ^ n(right));
+                result = op_Implicit(AsUInt32(left) ^ AsUInt32(right));
             }
             catch (System.Exception unhandledErrorException17) {
                 object errorValue17 = unhandledErrorException17;
@@ -412,7 +412,7 @@ namespace Elrevia.Vcl.Variants {
         private static object ShiftLeftInt64([In, Variant] object left, [In, Variant] object right) {
             object result;
             try {
-                result = op_Implicit(o(left) << d(right));
+                result = op_Implicit(AsInt64(left) << AsInt32(right));
             }
             catch (System.Exception unhandledErrorException18) {
                 Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = unhandledErrorException18;
@@ -431,7 +431,7 @@ namespace Elrevia.Vcl.Variants {
         private static object ShiftLeftInt32([In, Variant] object left, [In, Variant] object right) {
             object result;
             try {
-                result = op_Implicit(d(left) << d(right));
+                result = op_Implicit(AsInt32(left) << AsInt32(right));
             }
             catch (System.Exception unhandledErrorException19) {
                 object errorValue19 = unhandledErrorException19;
@@ -454,7 +454,7 @@ namespace Elrevia.Vcl.Variants {
             try {
                 // The left value is cast to long, so the shift works on a signed 64-bit value and
                 // the count is masked to its low 6 bits. A count of 65 shifts by 1.
-                result = op_Implicit((long)p(left) << d(right));
+                result = op_Implicit((long)AsUInt64(left) << AsInt32(right));
             }
             catch (System.Exception unhandledErrorException20) {
                 object errorValue20 = unhandledErrorException20;
@@ -476,7 +476,7 @@ namespace Elrevia.Vcl.Variants {
         private static object ShiftLeftUInt32([In, Variant] object left, [In, Variant] object right) {
             object result;
             try {
-                result = op_Implicit(n(left) << d(right));
+                result = op_Implicit(AsUInt32(left) << AsInt32(right));
             }
             catch (System.Exception unhandledErrorException21) {
                 object errorValue21 = unhandledErrorException21;
@@ -502,7 +502,7 @@ namespace Elrevia.Vcl.Variants {
                 // the sign bit, and the cast back to long keeps the bits. For -8 shifted by 1 the
                 // result is 0x7FFFFFFFFFFFFFFC, a large positive number, not -4. With a 64-bit
                 // left operand C# uses only the low 6 bits of the count.
-                result = op_Implicit((long)((ulong)o(left) >> d(right)));
+                result = op_Implicit((long)((ulong)AsInt64(left) >> AsInt32(right)));
             }
             catch (System.Exception unhandledErrorException22) {
                 Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = unhandledErrorException22;
@@ -521,7 +521,7 @@ namespace Elrevia.Vcl.Variants {
                 // This is the same zero-filling shift in 32 bits, with the count masked to its low
                 // 5 bits. So -8 shifted by 1 gives 0x7FFFFFFC, which is 2147483644, and a count of
                 // 33 shifts by 1.
-                result = op_Implicit((int)((uint)d(left) >> d(right)));
+                result = op_Implicit((int)((uint)AsInt32(left) >> AsInt32(right)));
             }
             catch (System.Exception unhandledErrorException23) {
                 object errorValue23 = unhandledErrorException23;
@@ -542,7 +542,7 @@ namespace Elrevia.Vcl.Variants {
         private static object ShiftRightUInt64([In, Variant] object left, [In, Variant] object right) {
             object result;
             try {
-                result = op_Implicit((long)(p(left) >> d(right)));
+                result = op_Implicit((long)(AsUInt64(left) >> AsInt32(right)));
             }
             catch (System.Exception unhandledErrorException24) {
                 object errorValue24 = unhandledErrorException24;
@@ -564,7 +564,7 @@ namespace Elrevia.Vcl.Variants {
         private static object ShiftRightUInt32([In, Variant] object left, [In, Variant] object right) {
             object result;
             try {
-                result = op_Implicit(n(left) >> d(right));
+                result = op_Implicit(AsUInt32(left) >> AsInt32(right));
             }
             catch (System.Exception unhandledErrorException25) {
                 object errorValue25 = unhandledErrorException25;
@@ -586,7 +586,7 @@ namespace Elrevia.Vcl.Variants {
         private static bool EqualVariant([In, Variant] object left, [In, Variant] object right) {
             bool result;
             try {
-                result = ((bool)(Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(h(left), h(right)) == 0));
+                result = ((bool)(Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(AsString(left), AsString(right)) == 0));
             }
             catch (System.Exception unhandledErrorException26) {
                 Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = unhandledErrorException26;
@@ -606,7 +606,7 @@ namespace Elrevia.Vcl.Variants {
         private static bool EqualDouble([In, Variant] object left, [In, Variant] object right) {
             bool result;
             try {
-                result = ((bool)(f(left) == f(right)));
+                result = ((bool)(AsDouble(left) == AsDouble(right)));
             }
             catch (System.Exception unhandledErrorException27) {
                 object errorValue27 = unhandledErrorException27;
@@ -626,7 +626,7 @@ namespace Elrevia.Vcl.Variants {
         private static bool EqualDecimal([In, Variant] object left, [In, Variant] object right) {
             bool result;
             try {
-                result = ((bool)(j(left) == j(right)));
+                result = ((bool)(AsDecimal(left) == AsDecimal(right)));
             }
             catch (System.Exception unhandledErrorException28) {
                 object errorValue28 = unhandledErrorException28;
@@ -647,7 +647,7 @@ namespace Elrevia.Vcl.Variants {
         private static bool EqualInt64([In, Variant] object left, [In, Variant] object right) {
             bool result;
             try {
-                result = ((bool)(o(left) == o(right)));
+                result = ((bool)(AsInt64(left) == AsInt64(right)));
             }
             catch (System.Exception unhandledErrorException29) {
                 object errorValue29 = unhandledErrorException29;
@@ -668,7 +668,7 @@ namespace Elrevia.Vcl.Variants {
         private static bool EqualUInt64([In, Variant] object left, [In, Variant] object right) {
             bool result;
             try {
-                result = ((bool)(p(left) == p(right)));
+                result = ((bool)(AsUInt64(left) == AsUInt64(right)));
             }
             catch (System.Exception unhandledErrorException30) {
                 object errorValue30 = unhandledErrorException30;
@@ -689,7 +689,7 @@ namespace Elrevia.Vcl.Variants {
         private static bool EqualInt32([In, Variant] object left, [In, Variant] object right) {
             bool result;
             try {
-                result = ((bool)(d(left) == d(right)));
+                result = ((bool)(AsInt32(left) == AsInt32(right)));
             }
             catch (System.Exception unhandledErrorException31) {
                 object errorValue31 = unhandledErrorException31;
@@ -710,7 +710,7 @@ namespace Elrevia.Vcl.Variants {
         private static bool EqualUInt32([In, Variant] object left, [In, Variant] object right) {
             bool result;
             try {
-                result = ((bool)(n(left) == n(right)));
+                result = ((bool)(AsUInt32(left) == AsUInt32(right)));
             }
             catch (System.Exception unhandledErrorException32) {
                 object errorValue32 = unhandledErrorException32;
@@ -730,7 +730,7 @@ namespace Elrevia.Vcl.Variants {
         private static bool NotEqualVariant([In, Variant] object left, [In, Variant] object right) {
             bool result;
             try {
-                result = ((bool)(Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(h(left), h(right)) != 0));
+                result = ((bool)(Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(AsString(left), AsString(right)) != 0));
             }
             catch (System.Exception unhandledErrorException33) {
                 Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = unhandledErrorException33;
@@ -750,7 +750,7 @@ namespace Elrevia.Vcl.Variants {
         private static bool NotEqualDouble([In, Variant] object left, [In, Variant] object right) {
             bool result;
             try {
-                result = ((bool)(f(left) != f(right)));
+                result = ((bool)(AsDouble(left) != AsDouble(right)));
             }
             catch (System.Exception unhandledErrorException34) {
                 object errorValue34 = unhandledErrorException34;
@@ -770,7 +770,7 @@ namespace Elrevia.Vcl.Variants {
         private static bool NotEqualDecimal([In, Variant] object left, [In, Variant] object right) {
             bool result;
             try {
-                result = ((bool)(j(left) != j(right)));
+                result = ((bool)(AsDecimal(left) != AsDecimal(right)));
             }
             catch (System.Exception unhandledErrorException35) {
                 object errorValue35 = unhandledErrorException35;
@@ -787,7 +787,7 @@ namespace Elrevia.Vcl.Variants {
         private static bool NotEqualInt64([In, Variant] object left, [In, Variant] object right) {
             bool result;
             try {
-                result = ((bool)(o(left) != o(right)));
+                result = ((bool)(AsInt64(left) != AsInt64(right)));
             }
             catch (System.Exception unhandledErrorException36) {
                 object errorValue36 = unhandledErrorException36;
@@ -807,7 +807,7 @@ namespace Elrevia.Vcl.Variants {
         private static bool NotEqualUInt64([In, Variant] object left, [In, Variant] object right) {
             bool result;
             try {
-                result = ((bool)(p(left) != p(right)));
+                result = ((bool)(AsUInt64(left) != AsUInt64(right)));
             }
             catch (System.Exception unhandledErrorException37) {
                 object errorValue37 = unhandledErrorException37;
@@ -828,7 +828,7 @@ namespace Elrevia.Vcl.Variants {
         private static bool NotEqualInt32([In, Variant] object left, [In, Variant] object right) {
             bool result;
             try {
-                result = ((bool)(d(left) != d(right)));
+                result = ((bool)(AsInt32(left) != AsInt32(right)));
             }
             catch (System.Exception unhandledErrorException38) {
                 object errorValue38 = unhandledErrorException38;
@@ -849,7 +849,7 @@ namespace Elrevia.Vcl.Variants {
         private static bool NotEqualUInt32([In, Variant] object left, [In, Variant] object right) {
             bool result;
             try {
-                result = ((bool)(n(left) != n(right)));
+                result = ((bool)(AsUInt32(left) != AsUInt32(right)));
             }
             catch (System.Exception unhandledErrorException39) {
                 object errorValue39 = unhandledErrorException39;
@@ -869,7 +869,7 @@ namespace Elrevia.Vcl.Variants {
         private static bool LessThanVariant([In, Variant] object left, [In, Variant] object right) {
             bool result;
             try {
-                result = ((bool)(Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(h(left), h(right)) < 0));
+                result = ((bool)(Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(AsString(left), AsString(right)) < 0));
             }
             catch (System.Exception unhandledErrorException40) {
                 Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = unhandledErrorException40;
@@ -886,7 +886,7 @@ namespace Elrevia.Vcl.Variants {
         private static bool LessThanDouble([In, Variant] object left, [In, Variant] object right) {
             bool result;
             try {
-                result = ((bool)(f(left) < f(right)));
+                result = ((bool)(AsDouble(left) < AsDouble(right)));
             }
             catch (System.Exception unhandledErrorException41) {
                 object errorValue41 = unhandledErrorException41;
@@ -903,7 +903,7 @@ namespace Elrevia.Vcl.Variants {
         private static bool LessThanDecimal([In, Variant] object left, [In, Variant] object right) {
             bool result;
             try {
-                result = ((bool)(j(left) < j(right)));
+                result = ((bool)(AsDecimal(left) < AsDecimal(right)));
             }
             catch (System.Exception unhandledErrorException42) {
                 object errorValue42 = unhandledErrorException42;
@@ -922,7 +922,7 @@ namespace Elrevia.Vcl.Variants {
         private static bool LessThanInt64([In, Variant] object left, [In, Variant] object right) {
             bool result;
             try {
-                result = ((bool)(o(left) < o(right)));
+                result = ((bool)(AsInt64(left) < AsInt64(right)));
             }
             catch (System.Exception unhandledErrorException43) {
                 object errorValue43 = unhandledErrorException43;
@@ -942,7 +942,7 @@ namespace Elrevia.Vcl.Variants {
         private static bool LessThanUInt64([In, Variant] object left, [In, Variant] object right) {
             bool result;
             try {
-                result = ((bool)(p(left) < p(right)));
+                result = ((bool)(AsUInt64(left) < AsUInt64(right)));
             }
             catch (System.Exception unhandledErrorException44) {
                 object errorValue44 = unhandledErrorException44;
@@ -963,7 +963,7 @@ namespace Elrevia.Vcl.Variants {
         private static bool LessThanInt32([In, Variant] object left, [In, Variant] object right) {
             bool result;
             try {
-                result = ((bool)(d(left) < d(right)));
+                result = ((bool)(AsInt32(left) < AsInt32(right)));
             }
             catch (System.Exception unhandledErrorException45) {
                 object errorValue45 = unhandledErrorException45;
@@ -984,7 +984,7 @@ namespace Elrevia.Vcl.Variants {
         private static bool LessThanUInt32([In, Variant] object left, [In, Variant] object right) {
             bool result;
             try {
-                result = ((bool)(n(left) < n(right)));
+                result = ((bool)(AsUInt32(left) < AsUInt32(right)));
             }
             catch (System.Exception unhandledErrorException46) {
                 object errorValue46 = unhandledErrorException46;

@@ -160,23 +160,23 @@ namespace Elrevia.Vcl.Variants
         private static int BoolToInt(bool AValue) { return AValue ? -1 : 0; }
 
         // A variant as each simple type.
-        private static bool i(object AValue) { return AValue is string ? Elrevia.Vcl.Units.SysUtils.StrToBool((string)AValue) : global::System.Convert.ToBoolean(Numeric(AValue)); }
-        private static char q(object AValue) { return AValue is string && ((string)AValue).Length == 1 ? ((string)AValue)[0] : global::System.Convert.ToChar(Numeric(AValue)); }
-        private static sbyte k(object AValue) { return global::System.Convert.ToSByte(Numeric(AValue), CultureInfo.CurrentCulture); }
-        private static byte l(object AValue) { return global::System.Convert.ToByte(Numeric(AValue), CultureInfo.CurrentCulture); }
-        private static short c(object AValue) { return global::System.Convert.ToInt16(Numeric(AValue), CultureInfo.CurrentCulture); }
-        private static ushort m(object AValue) { return global::System.Convert.ToUInt16(Numeric(AValue), CultureInfo.CurrentCulture); }
-        private static int d(object AValue) { return global::System.Convert.ToInt32(Numeric(AValue), CultureInfo.CurrentCulture); }
-        private static uint n(object AValue) { return global::System.Convert.ToUInt32(Numeric(AValue), CultureInfo.CurrentCulture); }
-        private static long o(object AValue) { return global::System.Convert.ToInt64(Numeric(AValue), CultureInfo.CurrentCulture); }
-        private static ulong p(object AValue) { return global::System.Convert.ToUInt64(Numeric(AValue), CultureInfo.CurrentCulture); }
-        private static float e(object AValue) { return global::System.Convert.ToSingle(Numeric(AValue), CultureInfo.CurrentCulture); }
-        private static double f(object AValue) { return global::System.Convert.ToDouble(Numeric(AValue), CultureInfo.CurrentCulture); }
-        private static decimal j(object AValue) { return global::System.Convert.ToDecimal(Numeric(AValue), CultureInfo.CurrentCulture); }
-        private static DateTime g(object AValue) { return AValue is TDateTime ? (DateTime)(TDateTime)AValue : global::System.Convert.ToDateTime(AValue, CultureInfo.CurrentCulture); }
-        private static string h(object AValue) { return global::System.Convert.ToString(AValue, CultureInfo.CurrentCulture); }
-        private static Currency r(object AValue) { return (Currency)j(AValue); }
-        private static TDateTime s(object AValue) { return AValue is string ? TDateTime.Parse((string)AValue) : AValue is DateTime ? (TDateTime)(DateTime)AValue : (TDateTime)f(AValue); }
+        private static bool AsBoolean(object AValue) { return AValue is string ? Elrevia.Vcl.Units.SysUtils.StrToBool((string)AValue) : global::System.Convert.ToBoolean(Numeric(AValue)); }
+        private static char AsChar(object AValue) { return AValue is string && ((string)AValue).Length == 1 ? ((string)AValue)[0] : global::System.Convert.ToChar(Numeric(AValue)); }
+        private static sbyte AsSByte(object AValue) { return global::System.Convert.ToSByte(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static byte AsByte(object AValue) { return global::System.Convert.ToByte(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static short AsInt16(object AValue) { return global::System.Convert.ToInt16(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static ushort AsUInt16(object AValue) { return global::System.Convert.ToUInt16(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static int AsInt32(object AValue) { return global::System.Convert.ToInt32(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static uint AsUInt32(object AValue) { return global::System.Convert.ToUInt32(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static long AsInt64(object AValue) { return global::System.Convert.ToInt64(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static ulong AsUInt64(object AValue) { return global::System.Convert.ToUInt64(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static float AsSingle(object AValue) { return global::System.Convert.ToSingle(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static double AsDouble(object AValue) { return global::System.Convert.ToDouble(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static decimal AsDecimal(object AValue) { return global::System.Convert.ToDecimal(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static DateTime AsDateTime(object AValue) { return AValue is TDateTime ? (DateTime)(TDateTime)AValue : global::System.Convert.ToDateTime(AValue, CultureInfo.CurrentCulture); }
+        private static string AsString(object AValue) { return global::System.Convert.ToString(AValue, CultureInfo.CurrentCulture); }
+        private static Currency AsCurrency(object AValue) { return (Currency)AsDecimal(AValue); }
+        private static TDateTime AsTDateTime(object AValue) { return AValue is string ? TDateTime.Parse((string)AValue) : AValue is DateTime ? (TDateTime)(DateTime)AValue : (TDateTime)AsDouble(AValue); }
 
         /// <summary>
         /// Any other type: the value converts itself, or is made from it.
@@ -191,7 +191,7 @@ namespace Elrevia.Vcl.Variants
         /// </summary>
         private static object c(object AValue, Type ASystemType)
         {
-            return CopyAsSystemType(h(AValue), ASystemType, false);
+            return CopyAsSystemType(AsString(AValue), ASystemType, false);
         }
 
         /// <summary>
@@ -205,7 +205,7 @@ namespace Elrevia.Vcl.Variants
             if (L == TSimpleType.stStr && R == TSimpleType.stStr)
                 return Math.Sign(string.CompareOrdinal(ALeft.ToString(), ARight.ToString()));
             if (L != TSimpleType.stObj && R != TSimpleType.stObj && L > TSimpleType.stNul && R > TSimpleType.stNul)
-                return f(ALeft).CompareTo(f(ARight));
+                return AsDouble(ALeft).CompareTo(AsDouble(ARight));
             if (ALeft is IComparable && ALeft.GetType() == ARight?.GetType())
                 return Math.Sign(((IComparable)ALeft).CompareTo(ARight));
             return Equals(ALeft, ARight) ? 0 : -2;

@@ -16,7 +16,7 @@ namespace Elrevia.Vcl.Variants {
     private static bool CompareLessEq([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(h(L), h(R)) <= 0;
+        __Result = Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(AsString(L), AsString(R)) <= 0;
       } catch (System.Exception E) {
         // The caught exception is held in this unit field only while the handler runs and is
         // cleared afterwards. Every fallback in this file follows the same set-then-clear pattern.
@@ -38,7 +38,7 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpLessEq1([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = f(L) <= f(R);
+        __Result = AsDouble(L) <= AsDouble(R);
       } catch (System.Exception W) {
         // The raised object may not derive from Exception; in that case the runtime wraps it. This
         // unwraps it, so the stored object is the one actually raised.
@@ -56,7 +56,7 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpLessEq2([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = o(L) <= o(R);
+        __Result = AsInt64(L) <= AsInt64(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
         Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
@@ -70,7 +70,7 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpLessEq3([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = p(L) <= p(R);
+        __Result = AsUInt64(L) <= AsUInt64(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
         Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
@@ -84,7 +84,7 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpLessEq4([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = j(L) <= j(R);
+        __Result = AsDecimal(L) <= AsDecimal(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
         Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
@@ -100,7 +100,7 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpLessEq5([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = r(L) <= r(R);
+        __Result = AsCurrency(L) <= AsCurrency(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
         Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
@@ -116,7 +116,7 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpLessEq6([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = d(L) <= d(R);
+        __Result = AsInt32(L) <= AsInt32(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
         Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
@@ -135,7 +135,7 @@ namespace Elrevia.Vcl.Variants {
     private static bool CompareGreater([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(h(L), h(R)) > 0;
+        __Result = Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(AsString(L), AsString(R)) > 0;
       } catch (System.Exception E) {
         Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
         UnhandledOperationException(E, "GreaterThan", L, R);
@@ -152,7 +152,7 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpGreater1([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = f(L) > f(R);
+        __Result = AsDouble(L) > AsDouble(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
         Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
@@ -166,7 +166,7 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpGreater2([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = o(L) > o(R);
+        __Result = AsInt64(L) > AsInt64(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
         Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
@@ -180,7 +180,7 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpGreater3([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = p(L) > p(R);
+        __Result = AsUInt64(L) > AsUInt64(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
         Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
@@ -194,7 +194,7 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpGreater4([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = j(L) > j(R);
+        __Result = AsDecimal(L) > AsDecimal(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
         Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
@@ -208,7 +208,7 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpGreater5([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = r(L) > r(R);
+        __Result = AsCurrency(L) > AsCurrency(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
         Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
@@ -222,7 +222,7 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpGreater6([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = d(L) > d(R);
+        __Result = AsInt32(L) > AsInt32(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
         Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
@@ -240,7 +240,7 @@ namespace Elrevia.Vcl.Variants {
     private static bool CompareGreaterEq([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(h(L), h(R)) >= 0;
+        __Result = Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(AsString(L), AsString(R)) >= 0;
       } catch (System.Exception E) {
         Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
         UnhandledOperationException(E, "GreaterThanOrEqual", L, R);
@@ -257,7 +257,7 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpGreaterEq1([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = f(L) >= f(R);
+        __Result = AsDouble(L) >= AsDouble(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
         Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
@@ -271,7 +271,7 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpGreaterEq2([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = o(L) >= o(R);
+        __Result = AsInt64(L) >= AsInt64(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
         Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
@@ -285,7 +285,7 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpGreaterEq3([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = p(L) >= p(R);
+        __Result = AsUInt64(L) >= AsUInt64(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
         Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
@@ -299,7 +299,7 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpGreaterEq4([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = j(L) >= j(R);
+        __Result = AsDecimal(L) >= AsDecimal(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
         Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
@@ -313,7 +313,7 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpGreaterEq5([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = r(L) >= r(R);
+        __Result = AsCurrency(L) >= AsCurrency(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
         Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
@@ -327,7 +327,7 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpGreaterEq6([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = d(L) >= d(R);
+        __Result = AsInt32(L) >= AsInt32(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
         Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;

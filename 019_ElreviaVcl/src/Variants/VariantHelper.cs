@@ -532,55 +532,55 @@ namespace Elrevia.Vcl.Variants
                                     Result = Null();
                                     break;
                                 case TypeCode.Boolean:
-                                    Result = op_Implicit(i(AValue));
+                                    Result = op_Implicit(AsBoolean(AValue));
                                     break;
                                 case TypeCode.Char:
-                                    Result = op_Implicit(q(AValue));
+                                    Result = op_Implicit(AsChar(AValue));
                                     break;
                                 case TypeCode.SByte:
-                                    Result = op_Implicit(k(AValue));
+                                    Result = op_Implicit(AsSByte(AValue));
                                     break;
                                 case TypeCode.Byte:
-                                    Result = op_Implicit(l(AValue));
+                                    Result = op_Implicit(AsByte(AValue));
                                     break;
                                 case TypeCode.Int16:
-                                    Result = op_Implicit(c(AValue));
+                                    Result = op_Implicit(AsInt16(AValue));
                                     break;
                                 case TypeCode.UInt16:
-                                    Result = op_Implicit(m(AValue));
+                                    Result = op_Implicit(AsUInt16(AValue));
                                     break;
                                 case TypeCode.Int32:
-                                    Result = op_Implicit(d(AValue));
+                                    Result = op_Implicit(AsInt32(AValue));
                                     break;
                                 case TypeCode.UInt32:
-                                    Result = op_Implicit(n(AValue));
+                                    Result = op_Implicit(AsUInt32(AValue));
                                     break;
                                 case TypeCode.Int64:
-                                    Result = op_Implicit(o(AValue));
+                                    Result = op_Implicit(AsInt64(AValue));
                                     break;
                                 case TypeCode.UInt64:
-                                    Result = op_Implicit(p(AValue));
+                                    Result = op_Implicit(AsUInt64(AValue));
                                     break;
                                 case TypeCode.Single:
-                                    Result = op_Implicit(e(AValue));
+                                    Result = op_Implicit(AsSingle(AValue));
                                     break;
                                 case TypeCode.Double:
-                                    Result = op_Implicit(f(AValue));
+                                    Result = op_Implicit(AsDouble(AValue));
                                     break;
                                 case TypeCode.Decimal:
-                                    Result = op_Implicit(j(AValue));
+                                    Result = op_Implicit(AsDecimal(AValue));
                                     break;
                                 case TypeCode.DateTime:
-                                    Result = op_Implicit(g(AValue));
+                                    Result = op_Implicit(AsDateTime(AValue));
                                     break;
                                 case TypeCode.String:
-                                    Result = op_Implicit(h(AValue));
+                                    Result = op_Implicit(AsString(AValue));
                                     break;
                                 default:
                                     if (ASystemType.Equals(typeof(Currency)))
-                                        Result = op_Implicit(r(AValue));
+                                        Result = op_Implicit(AsCurrency(AValue));
                                     else if (ASystemType.Equals(typeof(TDateTime)))
-                                        Result = op_Implicit(s(AValue));
+                                        Result = op_Implicit(AsTDateTime(AValue));
                                     else
                                         Result = a(AValue, ASystemType);
                                     break;
@@ -630,7 +630,7 @@ namespace Elrevia.Vcl.Variants
                 case TSimpleType.stEmp:
                     break;
                 default:
-                    Result = h(AValue);
+                    Result = AsString(AValue);
                     break;
             }
             
