@@ -3,8 +3,8 @@ using Elrevia.Studio.ToolsAPI;
 
 namespace Elrevia.Studio.Interop
 {
-	// A second declaration of the interface that Elrevia.Studio.Interop.UIServiceAndInteropInterfaces.cs declares with its COM
-	// identity; that one is built.
+	// A second declaration of the interface that Elrevia.Studio.Interop.UIServiceAndInteropInterfaces.cs
+	// declares with its COM identity; that one is built.
 #if false
 	public interface IInteropMenuCommand
 	{
