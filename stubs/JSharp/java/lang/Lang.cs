@@ -125,10 +125,7 @@ namespace java.lang
             if (double.IsNegativeInfinity(d)) return "-Infinity";
             double a = global::System.Math.Abs(d);
             if (a != 0 && (a < 1e-3 || a >= 1e7))
-            {
-                string s = d.ToString("0.0################E0", CultureInfo.InvariantCulture);
-                return s;
-            }
+                return d.ToString("0.0################E0", CultureInfo.InvariantCulture);
             string r = d.ToString("R", CultureInfo.InvariantCulture);
             return r.IndexOf('.') < 0 ? r + ".0" : r;
         }
