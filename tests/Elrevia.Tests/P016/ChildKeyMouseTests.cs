@@ -14,8 +14,7 @@ namespace Elrevia.Tests.P016
         static object Call(object Target, string Name, object Message)
         {
             object[] Args = { Message };
-            object Result = Target.GetType().GetMethod(Name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Target, Args);
-            return Result;
+            return Target.GetType().GetMethod(Name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Target, Args);
         }
 
         // A form with KeyPreview sees a child's character first; clearing it consumes it (the
