@@ -121,7 +121,7 @@ namespace IdeHost
                     continue;
                 BaseImportStruct chosen = import.get_ImportInfo();
                 Console.WriteLine("chosen: {0}", chosen == null ? "none" : chosen.UnitName + "." + chosen.TypeName);
-                ((IButtonControl)(chosen == null ? import.CancelButton : import.AcceptButton)).PerformClick();
+                (chosen == null ? import.CancelButton : import.AcceptButton).PerformClick();
                 return;
             }
         }

@@ -100,7 +100,7 @@ namespace IdeHost
             IInteropModuleService modules = (IInteropModuleService)ElreviaIDE.GetService(typeof(IInteropModuleService));
             IOTAProject project = (IOTAProject)modules.CreateModule(new DotNetProject(Path.GetFullPath(args[0])));
             host.CreateProject(project);
-            IWebApplication web = (IWebApplication)((IOTAServiceProvider)project).ServiceContainer.GetService(typeof(IWebApplication));
+            IWebApplication web = (IWebApplication)project.ServiceContainer.GetService(typeof(IWebApplication));
             List(web.RootProjectItem, "");
             Configuration configuration = web.OpenWebConfiguration(true);
             foreach (KeyValueConfigurationElement setting in configuration.AppSettings.Settings)

@@ -91,7 +91,7 @@ namespace IdeHost
                 if (edits.TryGetValue(name, out value))
                     try
                     {
-                        if (((PropertyMap)type).canSetPropertyValue(name, value))
+                        if (type.canSetPropertyValue(name, value))
                             property.Value = value;
                     }
                     catch (VetoException) { Console.WriteLine("{0}={1}: refused", name, value); }

@@ -70,7 +70,7 @@ namespace IdeHost
                     Application.Idle -= idle;
                     name[0].Text = args[1];
                     ((CheckBox)preview[0]).Checked = true;
-                    ((IButtonControl)form.AcceptButton).PerformClick();
+                    form.AcceptButton.PerformClick();
                     return;
                 }
             };

@@ -183,7 +183,7 @@ namespace IdeHost
                 Entity child = children.next();
                 if (child.getUniqueName().getMetaclass() == "SemanticLink")
                     Console.WriteLine("semantic link: {0} at {1} -> {2}", child.getPropertyValue("@originalName"), child.getPropertyValue("@index"),
-                        ((Link)child).Destination == null ? "none" : ((Entity)((Link)child).Destination).getPropertyValue("$name"));
+                        child.Destination == null ? "none" : ((Entity)child.Destination).getPropertyValue("$name"));
                 else if (child.getUniqueName().getMetaclass() == "ValueSpecification")
                     Console.WriteLine("stored: {0}", child.getPropertyValue("@body"));
             }

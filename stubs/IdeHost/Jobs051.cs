@@ -302,7 +302,7 @@ namespace IdeHost
                 foreach (TreeNode node in tree.Nodes)
                     last = PrintTree(node, "  ") ?? last;
                 tree.SelectedNode = last;
-                ((IButtonControl)chooser.AcceptButton).PerformClick();
+                chooser.AcceptButton.PerformClick();
             };
             chooser.Shown += shown;
             object chosen = type.GetMethod("Choose").Invoke(chooser, new object[] { null });

@@ -87,7 +87,7 @@ namespace IdeHost
                 if (name == editName)
                     try
                     {
-                        if (((PropertyMap)entity).canSetPropertyValue(name, editValue))
+                        if (entity.canSetPropertyValue(name, editValue))
                             property.Value = editValue;
                     }
                     catch (VetoException) { Console.WriteLine("{0}={1}: refused", name, editValue); }

@@ -84,7 +84,7 @@ namespace IdeHost
         static void ReadBack(Entity context, string text, object self)
         {
             OclStore.Names.Enqueue("c" + OclStore.Created);
-            Entity constraint = ((Element)context).getParent().createChildEntity("Constraint", null);
+            Entity constraint = context.getParent().createChildEntity("Constraint", null);
             OclStore.Names.Enqueue("c" + OclStore.Created);
             constraint.createChildEntity("ValueSpecification", null);
             OclStore.Names.Enqueue("c" + OclStore.Created);
@@ -95,7 +95,7 @@ namespace IdeHost
             Header header = HeaderRegistry.getInstance().getValidHeader(constraint);
             if (header == null)
             {
-                Console.WriteLine("read back: no header for a constraint in a {0}", ((Element)constraint).getParent().getUniqueName().getMetaclass());
+                Console.WriteLine("read back: no header for a constraint in a {0}", constraint.getParent().getUniqueName().getMetaclass());
                 return;
             }
             string body = MetaInfo.getConstraintText(constraint);

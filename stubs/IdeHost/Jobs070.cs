@@ -135,7 +135,7 @@ namespace IdeHost
             {
                 Entity child = children.next();
                 count++;
-                Element destination = child is Link ? ((Link)child).Destination : null;
+                Element destination = child is Link ? child.Destination : null;
                 Console.WriteLine("{0}{1} {2}{3}", indent, child.getUniqueName().getMetaclass(), child.getUniqueName().getName(),
                     destination == null ? "" : " -> " + destination.getUniqueName().getName());
                 count += List(child.childEntities(), indent + "  ");

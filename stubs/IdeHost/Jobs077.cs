@@ -46,7 +46,7 @@ namespace IdeHost
                 Console.WriteLine("{0}namespace {1}", indent, ns.QualifiedName);
                 foreach (SciClass cls in ns.Classes)
                 {
-                    Console.WriteLine("{0}  {1} {2}", indent, ((SciElement)cls).Kind.ToString().ToLower(), cls.QualifiedName);
+                    Console.WriteLine("{0}  {1} {2}", indent, cls.Kind.ToString().ToLower(), cls.QualifiedName);
                     if (cls is SciDelegate)
                         foreach (SciParameter parameter in ((SciDelegate)cls).ParameterList.Parameters)
                             Console.WriteLine("{0}    parameter {1}", indent, parameter.Name);
@@ -56,7 +56,7 @@ namespace IdeHost
                     {
                         Console.WriteLine("{0}    method {1}", indent, method.QualifiedName);
                         // a constructor's base(...) or this(...), as the language helper reads it from the file's parse
-                        SciExpressionList initializer = method.Kind == SciElementKind.Constructor ? ((SciObject)method).Project.GetLanguageHelper().GetConstructorInitializerList(method) : null;
+                        SciExpressionList initializer = method.Kind == SciElementKind.Constructor ? method.Project.GetLanguageHelper().GetConstructorInitializerList(method) : null;
                         if (initializer != null)
                             foreach (SciExpression call in initializer.Expressions)
                                 if (call is SciFunctionCallExpression)
@@ -98,7 +98,7 @@ namespace IdeHost
             SciElement element = Find(args[0]);
             SciContainer target = null;
             foreach (SciProject p in SciModelAccess.Model.Projects())
-                target = target ?? (SciContainer)p.FindNamespace(args[1]);
+                target = target ?? p.FindNamespace(args[1]);
             if (element == null || target == null || !element.CanMoveTo(target, null, false))
                 return Refuse(args[0], element, "moved to " + args[1]);
             return Done("moved to", element.MoveTo(target, null, false));
@@ -145,7 +145,7 @@ namespace IdeHost
         static int Refuse(string qualifiedName, SciElement element, string what)
         {
             Console.WriteLine("{0} can't be {1}{2}", qualifiedName, what,
-                element == null ? ": no such class or member" : ((SciObject)element).ReadOnly ? ": it is read-only" : "");
+                element == null ? ": no such class or member" : element.ReadOnly ? ": it is read-only" : "");
             return 1;
         }
 

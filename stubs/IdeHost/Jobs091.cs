@@ -162,7 +162,7 @@ namespace IdeHost
                 using (var Reader = Command(Connection, "SELECT id, name FROM customers WHERE id >= @id ORDER BY id", "id", 2).ExecuteReader())
                     while (Reader.Read())
                         Console.WriteLine("reader: {0}={1}, {2}={3}", Reader.GetName(0), Reader.GetValue(0), Reader.GetName(1), Reader.GetValue(1));
-                var Adapter = (System.Data.Common.DbDataAdapter)ZaldeTix.TAdoDbxProviderFactory.Instance.CreateDataAdapter();
+                var Adapter = ZaldeTix.TAdoDbxProviderFactory.Instance.CreateDataAdapter();
                 Adapter.SelectCommand = Command(Connection, "SELECT id, name, balance FROM customers ORDER BY id");
                 var Builder = ZaldeTix.TAdoDbxProviderFactory.Instance.CreateCommandBuilder();
                 Builder.DataAdapter = Adapter;

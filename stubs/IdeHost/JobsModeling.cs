@@ -292,7 +292,7 @@ namespace IdeHost
                 ((OTAService)Elrevia.Studio.ToolsAPI.ElreviaIDE.OTAService).Notify(project.FileName, Elrevia.Studio.ToolsAPI.OTAFileNotification.ofnFileOpened);
                 var projects = Elrevia.Together.OpenAPI3.IDECore.Project.ProjectManagerAccess.Instance;
                 projects.AddProjectSupport(projects.IdeGroup.GetProject(System.IO.Path.GetFileNameWithoutExtension(project.FileName)));
-                CreatePackage.Project = (VFS.PlatformProject)projects.IdeGroup.GetProject(System.IO.Path.GetFileNameWithoutExtension(project.FileName));
+                CreatePackage.Project = projects.IdeGroup.GetProject(System.IO.Path.GetFileNameWithoutExtension(project.FileName));
             }
             NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Model, new PrintingListener());
             var command = new AddPackage();
