@@ -206,7 +206,7 @@ public class FolderItem : global::EnvDTE.ProjectItem
 	global::System.String global::EnvDTE.ProjectItem.get_FileNames(global::System.Int16 @index) { return path; }
 	global::System.Int16 global::EnvDTE.ProjectItem.FileCount { get { return 1; } }
 	global::System.String global::EnvDTE.ProjectItem.Name { get { return global::System.IO.Path.GetFileName(path); } set { throw new NotImplementedException(); } }
-	global::EnvDTE.ProjectItems global::EnvDTE.ProjectItem.Collection { get { return (global::EnvDTE.ProjectItems)project.Items; } }
+	global::EnvDTE.ProjectItems global::EnvDTE.ProjectItem.Collection { get { return project.Items; } }
 	global::EnvDTE.Properties global::EnvDTE.ProjectItem.Properties { get { throw new NotImplementedException(); } }
 	global::EnvDTE.DTE global::EnvDTE.ProjectItem.DTE { get { throw new NotImplementedException(); } }
 	global::System.String global::EnvDTE.ProjectItem.Kind { get { return "{6BB5F8EE-4483-11D3-8BCF-00C04F8EC28C}"; } }
