@@ -82,8 +82,8 @@ namespace Elrevia.Tests.P002
             Directory.CreateDirectory(Path.GetDirectoryName(other));
             File.WriteAllText(other, "namespace Shop { class Scale { double Weight(int factor, string unit) { return factor; } } }");
             SciProject project = Open("P002Decl", "namespace Shop { class Calc { int Triple(int x) { return x * 3; } } }");
-            Assert.Equal("int Triple(int x)", ((SciElement)project.FindClass("Shop.Calc").Members.Cast<SciMember>().Single()).DeclarationText);
-            Assert.Equal("double Weight(int factor, string unit)", ((SciElement)project.FindClass("Shop.Scale").Members.Cast<SciMember>().Single()).DeclarationText);
+            Assert.Equal("int Triple(int x)", project.FindClass("Shop.Calc").Members.Cast<SciMember>().Single().DeclarationText);
+            Assert.Equal("double Weight(int factor, string unit)", project.FindClass("Shop.Scale").Members.Cast<SciMember>().Single().DeclarationText);
         }
 
         [Fact]

@@ -52,7 +52,7 @@ namespace Elrevia.Tests.P011
 
             host.CreateProject(project);
 
-            IWebApplication web = (IWebApplication)((IOTAServiceProvider)project).ServiceContainer.GetService(typeof(IWebApplication));
+            IWebApplication web = (IWebApplication)project.ServiceContainer.GetService(typeof(IWebApplication));
             Assert.IsAssignableFrom<IFolderProjectItem>(web.GetProjectItemFromUrl("~/Controls"));
             Assert.Equal("Web", web.OpenWebConfiguration(true).AppSettings.Settings["Title"].Value);
             Directory.Delete(folder, true);

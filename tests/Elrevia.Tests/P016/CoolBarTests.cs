@@ -28,7 +28,7 @@ namespace Elrevia.Tests.P016
             Set(Bar, "FBands", List);
             foreach (object[] B in Bands)
             {
-                TCoolBand Band = (TCoolBand)List.Add();
+                TCoolBand Band = List.Add();
                 Band.MinHeight = (int)B[0];
                 Band.Break = (bool)B[1];
                 Band.Visible = (bool)B[2];

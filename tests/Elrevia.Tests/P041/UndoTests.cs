@@ -39,7 +39,7 @@ namespace Elrevia.Tests.P041
             IIdeProjectManager manager = ProjectManagerAccess.Instance;
             manager.AddProjectSupport(manager.IdeGroup.GetProject(name));
 
-            var command = new CreateFile { Project = (VFS.PlatformProject)manager.IdeGroup.GetProject(name), Path = Path.Combine(folder, "B.cs") };
+            var command = new CreateFile { Project = manager.IdeGroup.GetProject(name), Path = Path.Combine(folder, "B.cs") };
             CommandProcessorAccess.CommandProcessor.ExecuteUndoableCommand(command);
             Assert.True(File.Exists(command.Path));
 

@@ -95,7 +95,7 @@ namespace Elrevia.Tests.P053
             java.util.Map names = new java.util.HashMap();
             LayoutManager manager = IdeHost.Jobs053.LoadGraph(file, names);
             var b = (Vertex.Info)names.get("B");
-            ((Vertex.Descriptor)b).setPosition(80, 50);
+            b.setPosition(80, 50);
             InfoStore placed = LayoutAccess.getLayoutFactoryManager().getGraphElementFactory().createInfoStore();
             placed.addVertexInfo(b);
             manager.selectedGroupUpdated(placed);
@@ -131,7 +131,7 @@ namespace Elrevia.Tests.P053
             body.add(f.createEdgeSegmentLine(new java.awt.Point(100, 25), new java.awt.Point(100, 225)));
             body.add(f.createEdgeSegmentLine(new java.awt.Point(100, 225), new java.awt.Point(50, 225)));
             e.getBody().reset(body);
-            ((com.tormera.modules.nlayout.util.ConstraintSet)e.getDescriptor().getConstraints()).setConstraint(128, true);
+            e.getDescriptor().getConstraints().setConstraint(128, true);
             LayoutAccess.getUtilManager().getGraphUtil().moveWithSuccessors(graph, b.getId(), new java.awt.Point(300, 200), null);
             java.awt.Point end = e.getBody().getLastCoreSegment().getInPoint();
             Assert.True(end.x >= 300 && end.x <= 350 && end.y >= 200 && end.y <= 250, end.ToString());

@@ -103,7 +103,7 @@ namespace Elrevia.Tests.P064
             Run(out result, "context Person inv: true", "--class", "Person", "age:Integer");
             OclExpressionCS expression = new OclExpressionCSImpl(null, "context Person inv: true");
             var type = (ModelEntityHolder)((ClassifierContextDecl)new ElreviaOCLProcessor().analyse(expression)[0]).getReferredClassifier();
-            Entity project = ((Element)type.getOwnedElement()).getParent();
+            Entity project = type.getOwnedElement().getParent();
             IdeHost.Jobs064.OclStore.Names.Enqueue("inProject");
             Entity constraint = project.createChildEntity("Constraint", null);
             IdeHost.Jobs064.OclStore.Names.Enqueue("link");

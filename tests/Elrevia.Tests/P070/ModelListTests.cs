@@ -61,7 +61,7 @@ namespace Elrevia.Tests.P070
             for (EntityEnumeration children = entity.childEntities(); children.hasMoreElements(); )
             {
                 Entity child = children.next();
-                Element destination = child is Link ? ((Link)child).Destination : null;
+                Element destination = child is Link ? child.Destination : null;
                 lines.Add(indent + child.getUniqueName().getMetaclass() + " " + child.getUniqueName().getName() + (destination == null ? "" : " -> " + destination.getUniqueName().getName()));
                 List(child, indent + " ", lines);
             }

@@ -25,7 +25,7 @@ namespace Elrevia.Tests.P070
             ((IdeHost.OTAService)ElreviaIDE.OTAService).Notify(otaProject.FileName, OTAFileNotification.ofnFileOpened);
             SciProject project = SciModelAccess.Model.Projects().Cast<SciProject>().Last(p => p.Name == "P070Types");
 
-            SciClass created = (SciClass)((SciContainer)project.RootNamespace).Paste(project.GetFactory().NewClass(SciElementKind.Class), null, false);
+            SciClass created = (SciClass)project.RootNamespace.Paste(project.GetFactory().NewClass(SciElementKind.Class), null, false);
 
             Assert.Equal("Class1", created.Name);
             Assert.Equal("Class1.cs", Path.GetFileName(created.ContainingFile.Name));

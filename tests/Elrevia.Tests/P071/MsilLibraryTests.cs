@@ -76,11 +76,11 @@ namespace Elrevia.Tests.P071
 
             SciCompoundMember changed = (SciCompoundMember)Member(sample, "Changed");
             Assert.Equal("Event_Add Event_Remove", string.Join(" ", changed.Accessors.Cast<SciElement>().Select(a => a.Kind)));
-            Assert.Equal("Elrevia.Tests.P071.Sample<1>.Item[System.String]", ((SciElement)Member(sample, "Item")).QualifiedName);
+            Assert.Equal("Elrevia.Tests.P071.Sample<1>.Item[System.String]", Member(sample, "Item").QualifiedName);
 
             SciVariable limit = (SciVariable)Member(sample, "Limit");
             Assert.Equal(3, ((SciConstantExpression)limit.InitialValue).Value);
-            Assert.True(((SciElement)limit).SciProperties[SciProperty.Const]);
+            Assert.True(limit.SciProperties[SciProperty.Const]);
 
             // an interface the base class implements is listed on the base class only
             SciClass clonable = library.FindClass("Elrevia.Tests.P071.ClonableSample");

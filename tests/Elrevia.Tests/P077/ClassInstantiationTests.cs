@@ -21,7 +21,7 @@ namespace Elrevia.Tests.P077
             SciClass sample = library.FindClass("Elrevia.Tests.P071.Sample<1>");
 
             SciClass instance = (SciClass)InstantiationUtil.CreateDefaultInstantiation(sample, library);
-            Assert.Equal("Elrevia.Tests.P071.Sample<System.Object>", ((SciElement)instance).QualifiedName);
+            Assert.Equal("Elrevia.Tests.P071.Sample<System.Object>", instance.QualifiedName);
             Assert.Same(sample, InstantiationUtil.GetRealTemplate(instance));
             SciTemplateSpecializedParameter t = ((SciTemplateInstantiation)instance).SpecializedParameters.Cast<SciTemplateSpecializedParameter>().Single();
             Assert.Equal("T", t.Name);
@@ -29,7 +29,7 @@ namespace Elrevia.Tests.P077
 
             SciFunction put = (SciFunction)instance.Members.Cast<SciMember>().First(m => m.Signature == "Put(T)");
             Assert.Same(instance, ((SciMember)put).ContainingClass);
-            Assert.Equal("Elrevia.Tests.P071.Sample<System.Object>.Put(T)", ((SciElement)put).QualifiedName);
+            Assert.Equal("Elrevia.Tests.P071.Sample<System.Object>.Put(T)", put.QualifiedName);
         }
 
         // A class nested in a generic one is instantiated inside its parent's default
@@ -45,7 +45,7 @@ namespace Elrevia.Tests.P077
 
             SciElement instance = InstantiationUtil.CreateDefaultInstantiation(inner, library);
             Assert.Equal("Elrevia.Tests.P071.Sample<System.Object>.Inner<System.Object>", instance.QualifiedName);
-            Assert.Equal("Elrevia.Tests.P071.Sample<System.Object>", ((SciElement)((SciClass)instance).ContainingClass).QualifiedName);
+            Assert.Equal("Elrevia.Tests.P071.Sample<System.Object>", ((SciClass)instance).ContainingClass.QualifiedName);
             Assert.Same(inner, InstantiationUtil.GetRealTemplate(instance));
         }
     }

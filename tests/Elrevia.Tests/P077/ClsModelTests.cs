@@ -68,7 +68,7 @@ namespace Elrevia.Tests.P077
             {
                 ClsModel.Init(new Elrevia.Automation.FolderDte());
                 SciProject p = ClsModel.Instance.AddProject(new Elrevia.Automation.FolderProject(folder));
-                SciProject library = ((SciObject)p.FindKnownClass("System.Environment")).Project;
+                SciProject library = p.FindKnownClass("System.Environment").Project;
                 SciClass folderKind = library.FindClass("System.Environment.SpecialFolder");
 
                 Assert.Equal("System.Environment.SpecialFolder", folderKind.QualifiedName);

@@ -16,9 +16,9 @@ namespace Elrevia.Tests.P077
             Elrevia.SCI.Initializer.IDERegister();
             SciProject library = SciModelImpl.Instance.AddProject(new VFS.PlatformProjectMSILImpl("066_VFS", typeof(VFS.PlatformProject).Assembly.Location));
             SciElement constants = library.FindClass("VFS.Constants");
-            Assert.True(((SciObject)constants).ReadOnly);
+            Assert.True(constants.ReadOnly);
             Assert.False(constants.CanSetName("Names"));
-            Assert.False(constants.CanMoveTo((SciContainer)library.RootNamespace, null, false));
+            Assert.False(constants.CanMoveTo(library.RootNamespace, null, false));
             Assert.Equal("VFS.Constants", constants.QualifiedName);
         }
     }
