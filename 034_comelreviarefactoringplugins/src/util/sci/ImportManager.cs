@@ -56,7 +56,7 @@ namespace com.elrevia.refactoring.plugins.util.sci
     {
       System.String shortName = (System.String)myNameToClassMapping.get(cls);
       // The namespaces were stored as the language of the collected scope requires.
-      if (shortName == null && myNamespaces.contains((System.Object)(myCaseSensitive?SciTools.getNamespaceToImport(cls):SciTools.getNamespaceToImport(cls).ToLower()))) 
+      if (shortName == null && myNamespaces.contains(myCaseSensitive?SciTools.getNamespaceToImport(cls):SciTools.getNamespaceToImport(cls).ToLower())) 
       {
         shortName = SciTools.getFullClassName(cls);
       }
