@@ -14,19 +14,19 @@ namespace com.elrevia.refactoring.plugins.searcher.selection
 	/// </summary>
 	public class SelectedStatementsSearcher
 	{
-		private SciElement ok;
-		private SciClass ol;
-		private SciObjectList om;
+		private SciElement containingElement;
+		private SciClass containingClass;
+		private SciObjectList selectedObjects;
 		
-		private SciCodeBlock oo;
-		private SciRoutine oq;
+		private SciCodeBlock containingBlock;
+		private SciRoutine containingRoutine;
 		
-		private int os;
-		private int b;
+		private int selectionStart;
+		private int selectionEnd;
 		
 		public SelectedStatementsSearcher()
 		{
-			this.om = new SciObjectList();
+			this.selectedObjects = new SciObjectList();
 		}
 		
 		/// <summary>
@@ -35,8 +35,8 @@ namespace com.elrevia.refactoring.plugins.searcher.selection
 		/// </summary>
 		public virtual void  advanced_search(SciFile file, int selStart, int selEnd)
 		{
-			this.os = selStart;
-			this.b = selEnd;
+			this.selectionStart = selStart;
+			this.selectionEnd = selEnd;
 			if (file == null)
 			{
 				throw new XBadSelectionException(this, com.elrevia.refactoring.service.I18n.getInstance().loadString("SelectedStatementsSearcher.NonProjectFile"));
@@ -85,9 +85,9 @@ namespace com.elrevia.refactoring.plugins.searcher.selection
 				scope = scope.getContainingScope();
 				parent = scope is SciCodeBlock?((SciCodeBlock) scope).getOwner():null;
 			}
-			this.ok = (SciElement) obj;
-			this.oq = this.ok is SciRoutine?(SciRoutine) this.ok:null;
-			this.oo = block;
+			this.containingElement = (SciElement) obj;
+			this.containingRoutine = this.containingElement is SciRoutine?(SciRoutine) this.containingElement:null;
+			this.containingBlock = block;
 			scope = block;
 			// A class part stands for its class, so the loop stops there and uses the
 			// corresponding class.
@@ -100,7 +100,7 @@ namespace com.elrevia.refactoring.plugins.searcher.selection
 				}
 				scope = scope.getContainingScope();
 			}
-			this.ol = (SciClass) scope;
+			this.containingClass = (SciClass) scope;
 			SciStatement sciStatement;
 			SciStatementEnumeration stt = block.statements();
 			while (stt.hasMoreElements())
@@ -137,20 +137,20 @@ namespace com.elrevia.refactoring.plugins.searcher.selection
 						sciStatement = (SciStatement) block.getOwner();
 						break;
 					}
-				this.om.add(sciStatement);
+				this.selectedObjects.add(sciStatement);
 			}
 			// If no statement of the block overlaps, the statement that owns the block is used,
 			// when there is one.
-			if (this.om.isEmpty() && block.getOwner() is SciStatement)
+			if (this.selectedObjects.isEmpty() && block.getOwner() is SciStatement)
 			{
-				this.om.add(block.getOwner());
+				this.selectedObjects.add(block.getOwner());
 			}
 			// Start and end are widened or narrowed to the first and last statement found, so the
 			// getters report statement bounds, not the raw selection.
-			if (!this.om.isEmpty())
+			if (!this.selectedObjects.isEmpty())
 			{
-				this.os = this.om.get(0).getPositions().getStartOffset();
-				this.b = this.om.get(this.om.size() - 1).getPositions().getEndOffset();
+				this.selectionStart = this.selectedObjects.get(0).getPositions().getStartOffset();
+				this.selectionEnd = this.selectedObjects.get(this.selectedObjects.size() - 1).getPositions().getEndOffset();
 			}
 			else
 			{
@@ -196,15 +196,15 @@ namespace com.elrevia.refactoring.plugins.searcher.selection
 			{
 				throw new XBadSelectionException(this, com.elrevia.refactoring.service.I18n.getInstance().loadString("SelectedStatementsSearcher.NonProjectFile"));
 			}
-			this.ol = EditorSearcher.getInstance().findClass(file, selStart, selEnd);
-			if (this.ol == null)
+			this.containingClass = EditorSearcher.getInstance().findClass(file, selStart, selEnd);
+			if (this.containingClass == null)
 			{
 				throw new XBadSelectionException(this);
 			}
 			Visitor visitor = new Visitor(this, selStart, selEnd);
 			try
 			{
-				visitor.processClass(this.ol);
+				visitor.processClass(this.containingClass);
 			}
 			catch (SequentialVisitor.StopException sex)
 				
@@ -214,11 +214,11 @@ namespace com.elrevia.refactoring.plugins.searcher.selection
 				// routine the visitor entered.
 				if (cargo is SciObjectList)
 				{
-					this.om = (SciObjectList) cargo;
-					om = CommentProcessor.addComments(om, file, selStart, selEnd);
-					this.ok = visitor.lastProcessedElement;
-					this.oo = visitor.lastProcessedCodeBlock;
-					this.oq = visitor.lastProcessedRoutine;
+					this.selectedObjects = (SciObjectList) cargo;
+					selectedObjects = CommentProcessor.addComments(selectedObjects, file, selStart, selEnd);
+					this.containingElement = visitor.lastProcessedElement;
+					this.containingBlock = visitor.lastProcessedCodeBlock;
+					this.containingRoutine = visitor.lastProcessedRoutine;
 				}
 				else if (cargo is System.String)
 				{
@@ -227,7 +227,7 @@ namespace com.elrevia.refactoring.plugins.searcher.selection
 			}
 			// A walk that finishes without stopping, or stops without cargo, leaves the list empty
 			// and is reported as no statements.
-			if (this.om.isEmpty())
+			if (this.selectedObjects.isEmpty())
 			{
 				throw new XBadSelectionException(this, com.elrevia.refactoring.service.I18n.getInstance().loadString("SelectedStatementsSearcher.NoStatesments"));
 			}
@@ -235,37 +235,37 @@ namespace com.elrevia.refactoring.plugins.searcher.selection
 		
 		public virtual SciClass getContainingClass()
 		{
-			return this.ol;
+			return this.containingClass;
 		}
 		
 		public virtual SciElement getContainingElement()
 		{
-			return this.ok;
+			return this.containingElement;
 		}
 		
 		public virtual SciRoutine getContainingRoutine()
 		{
-			return this.oq;
+			return this.containingRoutine;
 		}
 		
 		public virtual SciObjectList getObjects()
 		{
-			return this.om;
+			return this.selectedObjects;
 		}
 		
 		public virtual SciCodeBlock getContainingBlock()
 		{
-			return this.oo;
+			return this.containingBlock;
 		}
 		
 		public virtual int getSelectionStart()
 		{
-			return this.os;
+			return this.selectionStart;
 		}
 		
 		public virtual int getSelectionEnd()
 		{
-			return this.b;
+			return this.selectionEnd;
 		}
 
         /// <summary>
