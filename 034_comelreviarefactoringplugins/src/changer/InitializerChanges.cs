@@ -8,8 +8,8 @@ namespace com.elrevia.refactoring.plugins.changer {
 		public InitializerChanges(com.elrevia.tg.sci.SciAttribute field) {
 			{
 				// The field must be stored before init() runs, because init() may call back into
-				// overrides that read ch.
-				this.ch = field;
+				// overrides that read field.
+				this.field = field;
 				this.init();
 			}
 		}
@@ -26,7 +26,7 @@ namespace com.elrevia.refactoring.plugins.changer {
                 // Reads the original initializer text straight from the containing file's text
                 // between the start and end offsets. If initialized() returned INVALID_POSITIONS,
                 // those offsets go to substring as they are.
-                return com.ms.vjsharp.lang.StringImpl.substring(((com.elrevia.tg.sci.SciObject) ((com.elrevia.tg.sci.SciObject) ch).getContainingFile()).getText(), pos.getStartOffset(), pos.getEndOffset());
+                return com.ms.vjsharp.lang.StringImpl.substring(((com.elrevia.tg.sci.SciObject) ((com.elrevia.tg.sci.SciObject) field).getContainingFile()).getText(), pos.getStartOffset(), pos.getEndOffset());
 			}
 		}
 		
@@ -48,7 +48,7 @@ namespace com.elrevia.refactoring.plugins.changer {
 		/// positions object.
 		/// </summary>
 		private com.elrevia.tg.sci.SciTextPositions initialized() {
-			com.elrevia.tg.sci.SciTextPositions pos = ((com.elrevia.tg.sci.SciObject) ((com.elrevia.tg.sci.SciVariable) ch).getInitialValue()).getPositions();
+			com.elrevia.tg.sci.SciTextPositions pos = ((com.elrevia.tg.sci.SciObject) ((com.elrevia.tg.sci.SciVariable) field).getInitialValue()).getPositions();
 			if ((object) pos == null) {
 				com.elrevia.refactoring.api.Logger.getLogger().severe("Null positions returned for initial value!");
 				return BaseChanges.INVALID_POSITIONS;
@@ -70,8 +70,8 @@ namespace com.elrevia.refactoring.plugins.changer {
 					// Builds the expression from the text through the project's factory. If
 					// creation fails, the error is only logged and the old initializer stays in
 					// place.
-					com.elrevia.tg.sci.SciExpression newExpr = ((com.elrevia.tg.sci.SciObject) ch).getProject().getGenericFactory().newExpression(newText.ToString());
-					((com.elrevia.tg.sci.SciVariable) ch).setInitialValue(newExpr);
+					com.elrevia.tg.sci.SciExpression newExpr = ((com.elrevia.tg.sci.SciObject) field).getProject().getGenericFactory().newExpression(newText.ToString());
+					((com.elrevia.tg.sci.SciVariable) field).setInitialValue(newExpr);
 				}
 				catch (com.elrevia.tg.sci.SciGenericFactoryException e) {
 					com.elrevia.refactoring.api.Logger.getLogger().severe((java.lang.Throwable) e);
@@ -86,7 +86,7 @@ namespace com.elrevia.refactoring.plugins.changer {
 		public override com.elrevia.tg.sci.SciObject getBase() {
 			InitializerChanges tmpThis = this;
 			{
-				return tmpThis.ch;
+				return tmpThis.field;
 			}
 		}
 		
@@ -101,6 +101,6 @@ namespace com.elrevia.refactoring.plugins.changer {
 			}
 		}
 		
-		private com.elrevia.tg.sci.SciAttribute ch;
+		private com.elrevia.tg.sci.SciAttribute field;
 	}
 }
