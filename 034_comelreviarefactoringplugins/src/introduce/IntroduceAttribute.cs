@@ -63,20 +63,20 @@ namespace com.elrevia.refactoring.plugins.introduce
             [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 			private IntroduceAttribute outerInstanse;
 			
-			public readonly RefactoringInvocationContext sl;
+			public readonly RefactoringInvocationContext context;
 			
 			/// <summary> Performs Introduce attribute </summary>
 			public override void  actionPerformed()
 			{
 				// The selection bounds are read when the action runs, not when it is created,
 				// using the context captured in the constructor.
-				IntroduceAttributeParameters parameters = new IntroduceAttributeParameters(sl.getFile(), sl.getSelectionStart(), sl.getSelectionEnd());
+				IntroduceAttributeParameters parameters = new IntroduceAttributeParameters(context.getFile(), context.getSelectionStart(), context.getSelectionEnd());
 				outerInstanse.run(new IntroduceAttributeWorker(parameters));
 			}
 			public ActionImpl(IntroduceAttribute introduceAttribute, System.String dummy0, RefactoringInvocationContext c):base(dummy0)
 			{
 				outerInstanse = introduceAttribute;
-				sl = c;
+				context = c;
 			}
 		}
 	}
