@@ -106,7 +106,7 @@ namespace com.elrevia.refactoring.plugins.util.sci
 		{
 			private CrossRef _crossRef;
 			
-			public readonly SciMember tm;
+			public readonly SciMember client;
 			
 			public virtual System.Object visitReference(SciReference ref_Renamed)
 			{
@@ -114,14 +114,14 @@ namespace com.elrevia.refactoring.plugins.util.sci
 				// References to non-members or unresolved references are ignored.
 				if (referenced != null && (referenced is SciMember))
 				{
-					_crossRef.processMemRef(tm, ref_Renamed, (SciMember) referenced);
+					_crossRef.processMemRef(client, ref_Renamed, (SciMember) referenced);
 				}
 				return null;
 			}
-			public ClientReferenceVisitor(CrossRef enclosingInstance, SciMember tm)
+			public ClientReferenceVisitor(CrossRef enclosingInstance, SciMember client)
 			{
 				this._crossRef = enclosingInstance;
-				this.tm = tm;
+				this.client = client;
 			}
 		}
 
