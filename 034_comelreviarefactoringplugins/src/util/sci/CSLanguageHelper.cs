@@ -9,7 +9,7 @@ namespace com.elrevia.refactoring.plugins.util.sci
 {
     public class CSLanguageHelper : com.elrevia.refactoring.plugins.util.sci.NetLanguageHelper
     {
-        private com.elrevia.sci.csharp.SciSymTable qv;
+        private com.elrevia.sci.csharp.SciSymTable symTable;
 
         public override bool canOverride(com.elrevia.tg.sci.SciMember member)
         {
@@ -211,7 +211,7 @@ namespace com.elrevia.refactoring.plugins.util.sci
             com.elrevia.tg.sci.SciElement sx = null;
             // Names are resolved against the private symbol table, which returns null for objects,
             // constructors and instantiations and gives only inner classes.
-            com.elrevia.sci.csharp.resolution.Resolution resolution = NamespaceOrTypeNameResolver.resolve(new StringWraper(name), scope, this.qv);
+            com.elrevia.sci.csharp.resolution.Resolution resolution = NamespaceOrTypeNameResolver.resolve(new StringWraper(name), scope, this.symTable);
             switch (resolution.getClassification())
             {
             case 3:
@@ -262,7 +262,7 @@ namespace com.elrevia.refactoring.plugins.util.sci
 
         public CSLanguageHelper()
         {
-            this.qv = new com.elrevia.refactoring.plugins.util.sci.CSLanguageHelper.SciSymTableImpl();
+            this.symTable = new com.elrevia.refactoring.plugins.util.sci.CSLanguageHelper.SciSymTableImpl();
         }
 
         private class SciSymTableImpl : com.elrevia.sci.csharp.SciSymTable
