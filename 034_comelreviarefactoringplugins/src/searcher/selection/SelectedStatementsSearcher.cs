@@ -118,7 +118,7 @@ namespace com.elrevia.refactoring.plugins.searcher.selection
 					
 					// For an if statement, a then or else branch that fully covers the selection
 					// is taken instead of the whole if.
-					case 1: 
+					case SciStatementKind.IF: 
 						SciIfStatement ifStmt = (SciIfStatement) sciStatement;
 						sciStatement = ifStmt.getThenStatement();
 						if (!advanced_checkStatement(sciStatement, selStart, selEnd))
@@ -131,9 +131,9 @@ namespace com.elrevia.refactoring.plugins.searcher.selection
 						}
 						break;
 					
-					// For kinds 7 and 23 the block's owner statement is taken instead.
-					case 7: 
-					case 23: 
+					// For case and default statements the block's owner statement is taken instead.
+					case SciStatementKind.CASE: 
+					case SciStatementKind.DEFAULT: 
 						sciStatement = (SciStatement) block.getOwner();
 						break;
 					}
@@ -402,20 +402,20 @@ namespace com.elrevia.refactoring.plugins.searcher.selection
                 switch (kind)
                 {
 
-                    case 7:
+                    case SciStatementKind.CASE:
                         throw new StopException(com.elrevia.refactoring.service.I18n.getInstance().loadString("SelectedStatementsSearcher.CASE"));
 
-                    case 23:
+                    case SciStatementKind.DEFAULT:
                         throw new StopException(com.elrevia.refactoring.service.I18n.getInstance().loadString("SelectedStatementsSearcher.DEFAULT"));
                 }
 
                 switch (kind)
                 {
 
-                    case 9:
+                    case SciStatementKind.BREAK:
                         throw new StopException(com.elrevia.refactoring.service.I18n.getInstance().loadString("SelectedStatementsSearcher.BREAK"));
 
-                    case 11:
+                    case SciStatementKind.RETURN:
                         throw new StopException(com.elrevia.refactoring.service.I18n.getInstance().loadString("SelectedStatementsSearcher.RETURN"));
                 }
             }
