@@ -76,8 +76,8 @@ namespace com.elrevia.refactoring.plugins.delete
                 __enclosing.run(new DeleteWorker(info));
             }
 
-            public DeleteAction(SafeDelete enclosing, String dummy0, DeleteParameters info)
-                : base(dummy0)
+            public DeleteAction(SafeDelete enclosing, String text, DeleteParameters info)
+                : base(text)
             {
                 InitBlock(enclosing);
                 this.info = info;

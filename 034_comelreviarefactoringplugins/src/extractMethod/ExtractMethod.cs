@@ -58,8 +58,8 @@ namespace com.elrevia.refactoring.plugins.extractMethod
                 __enclosing.run(new ExtractMethodWorker(new ExtractMethodParameters(param.getFile(), param.getSelectionStart(), param.getSelectionEnd())));
             }
 
-            public ExtractMethodAction(ExtractMethod enclosing, String dummy0, RefactoringInvocationContext param)
-                : base(dummy0)
+            public ExtractMethodAction(ExtractMethod enclosing, String text, RefactoringInvocationContext param)
+                : base(text)
             {
                 InitBlock(enclosing);
                 this.param = param;

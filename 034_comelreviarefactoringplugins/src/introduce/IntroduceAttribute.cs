@@ -73,7 +73,7 @@ namespace com.elrevia.refactoring.plugins.introduce
 				IntroduceAttributeParameters parameters = new IntroduceAttributeParameters(context.getFile(), context.getSelectionStart(), context.getSelectionEnd());
 				outerInstanse.run(new IntroduceAttributeWorker(parameters));
 			}
-			public ActionImpl(IntroduceAttribute introduceAttribute, System.String dummy0, RefactoringInvocationContext c):base(dummy0)
+			public ActionImpl(IntroduceAttribute introduceAttribute, System.String text, RefactoringInvocationContext c):base(text)
 			{
 				outerInstanse = introduceAttribute;
 				context = c;

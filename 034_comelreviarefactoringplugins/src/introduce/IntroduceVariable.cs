@@ -39,7 +39,7 @@ namespace com.elrevia.refactoring.plugins.introduce
 				this.refactoring.run(new IntroduceVariableWorker(p));
 			}
 			
-			public IntroduceVariableAction(IntroduceVariable enclosingInstance, string dummy0, RefactoringInvocationContext context) : base(dummy0)
+			public IntroduceVariableAction(IntroduceVariable enclosingInstance, string text, RefactoringInvocationContext context) : base(text)
 			{
 				this.refactoring = enclosingInstance;
 				this.context = context;
