@@ -207,7 +207,7 @@ namespace IdeHost
             }
             if (action is R.introduce.IntroduceAttribute.ActionImpl)
             {
-                RefactoringInvocationContext c = ((R.introduce.IntroduceAttribute.ActionImpl)action).sl;
+                RefactoringInvocationContext c = ((R.introduce.IntroduceAttribute.ActionImpl)action).context;
                 return new R.introduce.IntroduceAttributeWorker(new R.introduce.IntroduceAttributeParameters(c.getFile(), c.getSelectionStart(), c.getSelectionEnd()));
             }
             throw new NotSupportedException(action.GetType().FullName);
