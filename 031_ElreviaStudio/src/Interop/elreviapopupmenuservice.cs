@@ -335,14 +335,14 @@ namespace Elrevia.Studio.Interop
 		/// </summary>
 		private class StandardMenuCommandImpl : MenuCommand
 		{
-			private StatusEventHandler e;
+			private StatusEventHandler statusHandler;
 			public StandardMenuCommandImpl(EventHandler handler, StatusEventHandler statusHandler, CommandID id) : base (handler, id) 
 			{
-				e = statusHandler;
+				this.statusHandler = statusHandler;
 			}
 			public override bool Enabled
 			{
-				get {return e(this, EventArgs.Empty);}
+				get {return statusHandler(this, EventArgs.Empty);}
 				// Ignored, so callers cannot override the computed status.
 				set {}
 			}
