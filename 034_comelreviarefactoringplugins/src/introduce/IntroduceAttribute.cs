@@ -61,7 +61,7 @@ namespace com.elrevia.refactoring.plugins.introduce
 		{
 			
             [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-			private IntroduceAttribute outerInstanse;
+			private IntroduceAttribute enclosingInstance;
 			
 			public readonly RefactoringInvocationContext context;
 			
@@ -71,11 +71,11 @@ namespace com.elrevia.refactoring.plugins.introduce
 				// The selection bounds are read when the action runs, not when it is created,
 				// using the context captured in the constructor.
 				IntroduceAttributeParameters parameters = new IntroduceAttributeParameters(context.getFile(), context.getSelectionStart(), context.getSelectionEnd());
-				outerInstanse.run(new IntroduceAttributeWorker(parameters));
+				enclosingInstance.run(new IntroduceAttributeWorker(parameters));
 			}
 			public ActionImpl(IntroduceAttribute introduceAttribute, System.String text, RefactoringInvocationContext c):base(text)
 			{
-				outerInstanse = introduceAttribute;
+				enclosingInstance = introduceAttribute;
 				context = c;
 			}
 		}
