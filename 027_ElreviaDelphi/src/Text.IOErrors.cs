@@ -3,8 +3,7 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using b = Elrevia.Delphi.ClassReference;
-using ax = Elrevia.Delphi.ERuntimeError.MetaERuntimeError;
+using MetaERuntimeError = Elrevia.Delphi.ERuntimeError.MetaERuntimeError;
 namespace Elrevia.Delphi {
     [TUnitName("Elrevia.Delphi.System")]
     public class EInvalidFilename : ERuntimeError {
@@ -32,22 +31,22 @@ namespace Elrevia.Delphi {
         /// </summary>
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class bb : ax {
+        public class MetaEInvalidFilename : MetaERuntimeError {
             
-            public static bb dj = new bb();
+            public static MetaEInvalidFilename dj = new MetaEInvalidFilename();
             
-            public bb() {
+            public MetaEInvalidFilename() {
                 // Ties this class reference to the exception type it describes. FClassParent links
-                // it to ax.Instance as its parent reference.
+                // it to MetaERuntimeError.Instance as its parent reference.
                 FInstanceTypeHandle = typeof(EInvalidFilename).TypeHandle;
-                FClassParent = ax.Instance;
+                FClassParent = MetaERuntimeError.Instance;
             }
             
             /// <summary>
             /// Makes sure the exception's own static constructor, and so the unit's, has run before
             /// the class reference is used.
             /// </summary>
-            static bb() {
+            static MetaEInvalidFilename() {
                 RuntimeHelpers.RunClassConstructor(typeof(EInvalidFilename).TypeHandle);
             }
             
@@ -90,16 +89,16 @@ namespace Elrevia.Delphi {
         /// </summary>
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class bc : ax {
+        public class MetaETooManyOpenFiles : MetaERuntimeError {
             
-            public static bc dk = new bc();
+            public static MetaETooManyOpenFiles dk = new MetaETooManyOpenFiles();
             
-            public bc() {
+            public MetaETooManyOpenFiles() {
                 FInstanceTypeHandle = typeof(ETooManyOpenFiles).TypeHandle;
-                FClassParent = ax.Instance;
+                FClassParent = MetaERuntimeError.Instance;
             }
             
-            static bc() {
+            static MetaETooManyOpenFiles() {
                 RuntimeHelpers.RunClassConstructor(typeof(ETooManyOpenFiles).TypeHandle);
             }
             
@@ -141,16 +140,16 @@ namespace Elrevia.Delphi {
         /// </summary>
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class bd : ax {
+        public class MetaEAccessDenied : MetaERuntimeError {
             
-            public static bd dl = new bd();
+            public static MetaEAccessDenied dl = new MetaEAccessDenied();
             
-            public bd() {
+            public MetaEAccessDenied() {
                 FInstanceTypeHandle = typeof(EAccessDenied).TypeHandle;
-                FClassParent = ax.Instance;
+                FClassParent = MetaERuntimeError.Instance;
             }
             
-            static bd() {
+            static MetaEAccessDenied() {
                 RuntimeHelpers.RunClassConstructor(typeof(EAccessDenied).TypeHandle);
             }
             
@@ -192,16 +191,16 @@ namespace Elrevia.Delphi {
         /// </summary>
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class be : ax {
+        public class MetaEEndOfFile : MetaERuntimeError {
             
-            public static be dm = new be();
+            public static MetaEEndOfFile dm = new MetaEEndOfFile();
             
-            public be() {
+            public MetaEEndOfFile() {
                 FInstanceTypeHandle = typeof(EEndOfFile).TypeHandle;
-                FClassParent = ax.Instance;
+                FClassParent = MetaERuntimeError.Instance;
             }
             
-            static be() {
+            static MetaEEndOfFile() {
                 RuntimeHelpers.RunClassConstructor(typeof(EEndOfFile).TypeHandle);
             }
             
@@ -243,16 +242,16 @@ namespace Elrevia.Delphi {
         /// </summary>
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class bf : ax {
+        public class MetaEDiskFull : MetaERuntimeError {
             
-            public static bf dn = new bf();
+            public static MetaEDiskFull dn = new MetaEDiskFull();
             
-            public bf() {
+            public MetaEDiskFull() {
                 FInstanceTypeHandle = typeof(EDiskFull).TypeHandle;
-                FClassParent = ax.Instance;
+                FClassParent = MetaERuntimeError.Instance;
             }
             
-            static bf() {
+            static MetaEDiskFull() {
                 RuntimeHelpers.RunClassConstructor(typeof(EDiskFull).TypeHandle);
             }
             
@@ -294,16 +293,16 @@ namespace Elrevia.Delphi {
         /// </summary>
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class bg : ax {
+        public class MetaEInvalidInput : MetaERuntimeError {
             
-            public static bg dp = new bg();
+            public static MetaEInvalidInput dp = new MetaEInvalidInput();
             
-            public bg() {
+            public MetaEInvalidInput() {
                 FInstanceTypeHandle = typeof(EInvalidInput).TypeHandle;
-                FClassParent = ax.Instance;
+                FClassParent = MetaERuntimeError.Instance;
             }
             
-            static bg() {
+            static MetaEInvalidInput() {
                 RuntimeHelpers.RunClassConstructor(typeof(EInvalidInput).TypeHandle);
             }
             
@@ -344,21 +343,21 @@ namespace Elrevia.Delphi {
         }
         
         /// <summary>
-        /// Class reference for EClassDelegatorError. Unlike the file exceptions it derives from b
+        /// Class reference for EClassDelegatorError. Unlike the file exceptions it derives from ClassReference
         /// and sets no FClassParent, because this exception derives directly from global::System.Exception,
         /// not ERuntimeError.
         /// </summary>
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class bh : b {
+        public class MetaEClassDelegatorError : ClassReference {
             
-            public static bh dq = new bh();
+            public static MetaEClassDelegatorError dq = new MetaEClassDelegatorError();
             
-            public bh() {
+            public MetaEClassDelegatorError() {
                 FInstanceTypeHandle = typeof(EClassDelegatorError).TypeHandle;
             }
             
-            static bh() {
+            static MetaEClassDelegatorError() {
                 RuntimeHelpers.RunClassConstructor(typeof(EClassDelegatorError).TypeHandle);
             }
             
@@ -383,7 +382,7 @@ namespace Elrevia.Delphi {
     /// Text device factory backed by StreamReader and StreamWriter. The four mode constants share
     /// their high bits, and the low two bits tell the modes apart.
     /// </summary>
-    internal class g : ITextDeviceFactory {
+    internal class StreamTextDeviceFactory : ITextDeviceFactory {
         
         private const ushort ModeClosed = 0xD7B0;
         private const ushort ModeInput = 0xD7B1;
@@ -394,11 +393,11 @@ namespace Elrevia.Delphi {
         /// Runs the unit's class constructor first, because Open reads
         /// Elrevia.Delphi.Units.System.AnsiEncoding.
         /// </summary>
-        static g() {
+        static StreamTextDeviceFactory() {
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
         }
         
-        public g() {
+        public StreamTextDeviceFactory() {
         }
         
         /// <summary>
@@ -466,51 +465,51 @@ namespace Elrevia.Delphi {
             TObjectHelper.Free(this);
         }
         
-        [return: TAliasType(typeof(b))]
-        public b ClassType() {
-            b result = TObjectHelper.ClassType(this);
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType() {
+            ClassReference result = TObjectHelper.ClassType(this);
             return result;
         }
         
         [TMethodAttribute(4u)]
-        public static string ClassName(bi Self) {
+        public static string ClassName(MetaStreamTextDeviceFactory Self) {
             string result = TObjectHelper.ClassName(Self);
             return result;
         }
         
         [TMethodAttribute(4u)]
-        public static bool ClassNameIs(bi Self, [In] string Name) {
+        public static bool ClassNameIs(MetaStreamTextDeviceFactory Self, [In] string Name) {
             bool result = TObjectHelper.ClassNameIs(Self, Name);
             return result;
         }
         
         [TMethodAttribute(4u)]
-        [return: TAliasType(typeof(b))]
-        public static b ClassParent(bi Self) {
-            b result = TObjectHelper.ClassParent(Self);
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(MetaStreamTextDeviceFactory Self) {
+            ClassReference result = TObjectHelper.ClassParent(Self);
             return result;
         }
         
         [TMethodAttribute(4u)]
-        public static Type ClassInfo(bi Self) {
+        public static Type ClassInfo(MetaStreamTextDeviceFactory Self) {
             Type result = TObjectHelper.ClassInfo(Self);
             return result;
         }
         
         [TMethodAttribute(4u)]
-        public static bool InheritsFrom(bi Self, b AClass) {
+        public static bool InheritsFrom(MetaStreamTextDeviceFactory Self, ClassReference AClass) {
             bool result = TObjectHelper.InheritsFrom(Self, AClass);
             return result;
         }
         
         [TMethodAttribute(4u)]
-        public static MemberInfo MethodAddress(bi Self, [In] string AName) {
+        public static MemberInfo MethodAddress(MetaStreamTextDeviceFactory Self, [In] string AName) {
             MemberInfo result = TObjectHelper.MethodAddress(Self, AName);
             return result;
         }
         
         [TMethodAttribute(4u)]
-        public static string MethodName(bi Self, MemberInfo ACode) {
+        public static string MethodName(MetaStreamTextDeviceFactory Self, MemberInfo ACode) {
             string result = TObjectHelper.MethodName(Self, ACode);
             return result;
         }
@@ -525,25 +524,25 @@ namespace Elrevia.Delphi {
         }
         
         /// <summary>
-        /// Class reference for g. It has only a parameterless bq because g has only a parameterless
+        /// Class reference for StreamTextDeviceFactory. It has only a parameterless bq because StreamTextDeviceFactory has only a parameterless
         /// constructor.
         /// </summary>
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class bi : b {
+        public class MetaStreamTextDeviceFactory : ClassReference {
             
-            public static bi dr = new bi();
+            public static MetaStreamTextDeviceFactory dr = new MetaStreamTextDeviceFactory();
             
-            public bi() {
-                FInstanceTypeHandle = typeof(g).TypeHandle;
+            public MetaStreamTextDeviceFactory() {
+                FInstanceTypeHandle = typeof(StreamTextDeviceFactory).TypeHandle;
             }
             
-            static bi() {
-                RuntimeHelpers.RunClassConstructor(typeof(g).TypeHandle);
+            static MetaStreamTextDeviceFactory() {
+                RuntimeHelpers.RunClassConstructor(typeof(StreamTextDeviceFactory).TypeHandle);
             }
             
             public virtual object bq() {
-                object result = new g();
+                object result = new StreamTextDeviceFactory();
                 return result;
             }
         }

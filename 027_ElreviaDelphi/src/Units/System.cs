@@ -863,7 +863,7 @@ public static partial class System
         T.Filename = AFileName;
         // Mode 0 is what Text's read and write checks take for a file that is not open.
         T.Mode = 0;
-        T.Factory = new g();
+        T.Factory = new StreamTextDeviceFactory();
     }
 
     /// <summary>
