@@ -51,18 +51,15 @@ namespace Elrevia.Delphi {
             }
             
             public virtual object bq() {
-                object result = new EInvalidFilename();
-                return result;
+                return new EInvalidFilename();
             }
             
             public virtual object bq(string message) {
-                object result = new EInvalidFilename(message);
-                return result;
+                return new EInvalidFilename(message);
             }
             
             public virtual object bq(string message, global::System.Exception innerException) {
-                object result = new EInvalidFilename(message, innerException);
-                return result;
+                return new EInvalidFilename(message, innerException);
             }
         }
     }
@@ -103,18 +100,15 @@ namespace Elrevia.Delphi {
             }
             
             public virtual object bq() {
-                object result = new ETooManyOpenFiles();
-                return result;
+                return new ETooManyOpenFiles();
             }
             
             public virtual object bq(string message) {
-                object result = new ETooManyOpenFiles(message);
-                return result;
+                return new ETooManyOpenFiles(message);
             }
             
             public virtual object bq(string message, global::System.Exception innerException) {
-                object result = new ETooManyOpenFiles(message, innerException);
-                return result;
+                return new ETooManyOpenFiles(message, innerException);
             }
         }
     }
@@ -154,18 +148,15 @@ namespace Elrevia.Delphi {
             }
             
             public virtual object bq() {
-                object result = new EAccessDenied();
-                return result;
+                return new EAccessDenied();
             }
             
             public virtual object bq(string message) {
-                object result = new EAccessDenied(message);
-                return result;
+                return new EAccessDenied(message);
             }
             
             public virtual object bq(string message, global::System.Exception innerException) {
-                object result = new EAccessDenied(message, innerException);
-                return result;
+                return new EAccessDenied(message, innerException);
             }
         }
     }
@@ -205,18 +196,15 @@ namespace Elrevia.Delphi {
             }
             
             public virtual object bq() {
-                object result = new EEndOfFile();
-                return result;
+                return new EEndOfFile();
             }
             
             public virtual object bq(string message) {
-                object result = new EEndOfFile(message);
-                return result;
+                return new EEndOfFile(message);
             }
             
             public virtual object bq(string message, global::System.Exception innerException) {
-                object result = new EEndOfFile(message, innerException);
-                return result;
+                return new EEndOfFile(message, innerException);
             }
         }
     }
@@ -256,18 +244,15 @@ namespace Elrevia.Delphi {
             }
             
             public virtual object bq() {
-                object result = new EDiskFull();
-                return result;
+                return new EDiskFull();
             }
             
             public virtual object bq(string message) {
-                object result = new EDiskFull(message);
-                return result;
+                return new EDiskFull(message);
             }
             
             public virtual object bq(string message, global::System.Exception innerException) {
-                object result = new EDiskFull(message, innerException);
-                return result;
+                return new EDiskFull(message, innerException);
             }
         }
     }
@@ -307,18 +292,15 @@ namespace Elrevia.Delphi {
             }
             
             public virtual object bq() {
-                object result = new EInvalidInput();
-                return result;
+                return new EInvalidInput();
             }
             
             public virtual object bq(string message) {
-                object result = new EInvalidInput(message);
-                return result;
+                return new EInvalidInput(message);
             }
             
             public virtual object bq(string message, global::System.Exception innerException) {
-                object result = new EInvalidInput(message, innerException);
-                return result;
+                return new EInvalidInput(message, innerException);
             }
         }
     }
@@ -362,18 +344,15 @@ namespace Elrevia.Delphi {
             }
             
             public virtual object bq() {
-                object result = new EClassDelegatorError();
-                return result;
+                return new EClassDelegatorError();
             }
             
             public virtual object bq(string message) {
-                object result = new EClassDelegatorError(message);
-                return result;
+                return new EClassDelegatorError(message);
             }
             
             public virtual object bq(string message, global::System.Exception innerException) {
-                object result = new EClassDelegatorError(message, innerException);
-                return result;
+                return new EClassDelegatorError(message, innerException);
             }
         }
     }
@@ -444,11 +423,11 @@ namespace Elrevia.Delphi {
             // The casts assume Reader and Writer hold the StreamReader and StreamWriter that Open
             // created. Anything else throws InvalidCastException before the fields are cleared.
             if (t.Reader != null) {
-                ((StreamReader)(object)(t.Reader)).BaseStream.Close();
+                ((StreamReader)t.Reader).BaseStream.Close();
             }
             if (t.Writer != null) {
-                ((StreamWriter)(object)(t.Writer)).Flush();
-                ((StreamWriter)(object)(t.Writer)).BaseStream.Close();
+                ((StreamWriter)t.Writer).Flush();
+                ((StreamWriter)t.Writer).BaseStream.Close();
             }
             t.Reader = null;
             t.Writer = null;
@@ -467,56 +446,47 @@ namespace Elrevia.Delphi {
         
         [return: TAliasType(typeof(ClassReference))]
         public ClassReference ClassType() {
-            ClassReference result = TObjectHelper.ClassType(this);
-            return result;
+            return TObjectHelper.ClassType(this);
         }
         
         [TMethodAttribute(4u)]
         public static string ClassName(MetaStreamTextDeviceFactory Self) {
-            string result = TObjectHelper.ClassName(Self);
-            return result;
+            return TObjectHelper.ClassName(Self);
         }
         
         [TMethodAttribute(4u)]
         public static bool ClassNameIs(MetaStreamTextDeviceFactory Self, [In] string Name) {
-            bool result = TObjectHelper.ClassNameIs(Self, Name);
-            return result;
+            return TObjectHelper.ClassNameIs(Self, Name);
         }
         
         [TMethodAttribute(4u)]
         [return: TAliasType(typeof(ClassReference))]
         public static ClassReference ClassParent(MetaStreamTextDeviceFactory Self) {
-            ClassReference result = TObjectHelper.ClassParent(Self);
-            return result;
+            return TObjectHelper.ClassParent(Self);
         }
         
         [TMethodAttribute(4u)]
         public static Type ClassInfo(MetaStreamTextDeviceFactory Self) {
-            Type result = TObjectHelper.ClassInfo(Self);
-            return result;
+            return TObjectHelper.ClassInfo(Self);
         }
         
         [TMethodAttribute(4u)]
         public static bool InheritsFrom(MetaStreamTextDeviceFactory Self, ClassReference AClass) {
-            bool result = TObjectHelper.InheritsFrom(Self, AClass);
-            return result;
+            return TObjectHelper.InheritsFrom(Self, AClass);
         }
         
         [TMethodAttribute(4u)]
         public static MemberInfo MethodAddress(MetaStreamTextDeviceFactory Self, [In] string AName) {
-            MemberInfo result = TObjectHelper.MethodAddress(Self, AName);
-            return result;
+            return TObjectHelper.MethodAddress(Self, AName);
         }
         
         [TMethodAttribute(4u)]
         public static string MethodName(MetaStreamTextDeviceFactory Self, MemberInfo ACode) {
-            string result = TObjectHelper.MethodName(Self, ACode);
-            return result;
+            return TObjectHelper.MethodName(Self, ACode);
         }
         
         public object FieldAddress([In] string AName) {
-            object result = TObjectHelper.FieldAddress(this, AName);
-            return result;
+            return TObjectHelper.FieldAddress(this, AName);
         }
         
         public void Dispatch(ref object Message) {
@@ -542,8 +512,7 @@ namespace Elrevia.Delphi {
             }
             
             public virtual object bq() {
-                object result = new StreamTextDeviceFactory();
-                return result;
+                return new StreamTextDeviceFactory();
             }
         }
     }
