@@ -18,7 +18,7 @@ namespace Elrevia.CSharp.SCI {
 
     internal static SourceModel model = null;
     internal ArrayList/*<SourceProject>*/ projects;
-    private SciChangeHandler h;
+    private SciChangeHandler changed;
 
     internal SourceModel() : base(null, null, null) {
       // The most recently constructed instance becomes the shared model that namespaces report
@@ -107,7 +107,7 @@ namespace Elrevia.CSharp.SCI {
       Update(null, changes, false);
 
       Hashtable changedProj = new Hashtable();
-      if (h != null && changes.Count > 0) {
+      if (changed != null && changes.Count > 0) {
         ArrayList deltas = new ArrayList();
         foreach (SourceElementChange change in changes) {
           switch (change.kind) {
@@ -129,7 +129,7 @@ namespace Elrevia.CSharp.SCI {
           deltas.Add(delta);
         }
         if (deltas.Count > 0)
-          h(deltas);
+          changed(deltas);
       }
 
       // Projects just reported as Added are skipped here; only projects already known before this
@@ -145,10 +145,10 @@ namespace Elrevia.CSharp.SCI {
     internal void ProjectChanged(SourceProject project, IList changes) {
       if (project.PlatformProject != null)
         project.pendingChanges.AddRange(changes);
-      if (h != null && changes.Count > 0) {
+      if (changed != null && changes.Count > 0) {
         ArrayList deltas = new ArrayList();
         deltas.Add(new SourceProjectChange(SciChangeKind.Changed, project, new SourceDelta(changes)));
-        h(deltas);
+        changed(deltas);
       }
     }
 
@@ -198,9 +198,9 @@ namespace Elrevia.CSharp.SCI {
     /// </summary>
     public event SciChangeHandler Changed {
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)] 
-      add { h += value; }
+      add { changed += value; }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)] 
-      remove { h -= value; }
+      remove { changed -= value; }
     }
 
     public IEnumerable GetDependencies(SciProject project) {
