@@ -609,7 +609,7 @@ public class TDBXJSonRow : TDBXStreamerRow, IDisposable
 
     protected override void SetAnsiChars(TDBXAnsiStringValue DbxValue, AnsiString Value)
     {
-        if (!FDbxRowBuffer.WriteString(Elrevia.Delphi.Units.System.__n295aa26e710f203661a48328(Value.Data)))
+        if (!FDbxRowBuffer.WriteString(Elrevia.Delphi.Units.System.AnsiBytesToString(Value.Data)))
             ProcessStringOverFlow(DbxValue);
     }
 
@@ -745,7 +745,7 @@ public class TDBXJSonRow : TDBXStreamerRow, IDisposable
 
     protected override void SetAnsiMemo(TDBXAnsiMemoValue DbxValue, AnsiString Value)
     {
-        if (!FDbxRowBuffer.WriteString(Elrevia.Delphi.Units.System.__n295aa26e710f203661a48328(Value.Data)))
+        if (!FDbxRowBuffer.WriteString(Elrevia.Delphi.Units.System.AnsiBytesToString(Value.Data)))
             ProcessStringOverFlow((TDBXByteArrayValue) DbxValue);
     }
 

@@ -590,7 +590,7 @@ namespace ZaldeTix
                 // be reached by id.
                 for (Loc_i = __temp_7; Loc_i <= __temp_8; Loc_i++)
                 {
-                    if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GetFilter(Loc_i).Id(), Id) == 0)
+                    if (Elrevia.Delphi.Units.System.CompareStr(GetFilter(Loc_i).Id(), Id) == 0)
                     {
                         return GetFilter(Loc_i);
                     }
@@ -831,7 +831,7 @@ namespace ZaldeTix
         protected internal virtual void SetFilterId([In] string FilterId)
         {
             // Setting the same id again keeps the current filter and its settings.
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FilterId, FFilterId) != 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(FilterId, FFilterId) != 0)
             {
                 // The old filter is freed before the new one is created, so the item never holds
                 // two filters.

@@ -738,7 +738,7 @@ namespace ZaldeTix
             if ( ! FProductVersionInitialized)
             {
                 string s = FDriverDelegate.DriverProperties["ProductVersion"];
-                if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(s, "") != 0)
+                if (Elrevia.Delphi.Units.System.CompareStr(s, "") != 0)
                 {
                     FProductVersion = s;
                 }
@@ -773,10 +773,10 @@ namespace ZaldeTix
                 // driver's "ProductName", then the vendor property, then the connection's
                 // "DriverName".
                 string name = FDriverDelegate.DriverProperties["ProductName"];
-                if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(name, "") == 0)
+                if (Elrevia.Delphi.Units.System.CompareStr(name, "") == 0)
                 {
                     name = GetVendorProperty("ProductName");
-                    if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(name, "") == 0)
+                    if (Elrevia.Delphi.Units.System.CompareStr(name, "") == 0)
                     {
                         name = FConnectionProperties["DriverName"];
                     }
@@ -1042,7 +1042,7 @@ namespace ZaldeTix
             TDBXCommand Result = DerivedCreateCommand();
             if (DatabaseMetaData != null && DatabaseMetaData.SupportsRowSetSize)
             {
-                if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this["RowSetSize"], "") != 0)
+                if (Elrevia.Delphi.Units.System.CompareStr(this["RowSetSize"], "") != 0)
                 {
                     // StrToInt raises an error on text that is not a whole number, so a malformed
                     // RowSetSize property makes command creation fail.
@@ -1110,7 +1110,7 @@ namespace ZaldeTix
         {
             // The built-in metadata command names are listed only for "Dbx.MetaData". The driver
             // hook is called for every command type, including that one.
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(CommandType, "Dbx.MetaData") == 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(CommandType, "Dbx.MetaData") == 0)
             {
                 List.Add("GetDatabase");
                 List.Add("GetTables");

@@ -146,13 +146,13 @@ namespace ZaldeTix
     public static AnsiString ToAnsiString([In]StringBuilder Value)
     {
       AnsiString Result;
-      Result.Data = Elrevia.Delphi.Units.System.__nb13b4484d67b9c3774c37499(Value.ToString());
+      Result.Data = Elrevia.Delphi.Units.System.StringToAnsiBytes(Value.ToString());
       return Result;
     }
 
     public static void CopyStringBuilder([In]StringBuilder Value, ref AnsiString Dest)
     {
-      Dest.Data = Elrevia.Delphi.Units.System.__nb13b4484d67b9c3774c37499(Value.ToString());
+      Dest.Data = Elrevia.Delphi.Units.System.StringToAnsiBytes(Value.ToString());
     }
 
     /// <summary>
@@ -173,7 +173,7 @@ namespace ZaldeTix
 
     public static void CopyStringToBuilder([In]AnsiString Source, int AnsiStringBuilderSize, ref StringBuilder Value)
     {
-      Value = new StringBuilder(Elrevia.Delphi.Units.System.__n295aa26e710f203661a48328(Source.Data));
+      Value = new StringBuilder(Elrevia.Delphi.Units.System.AnsiBytesToString(Source.Data));
     }
 
     public static int GetWideStringBuilderLength([In]StringBuilder Value)
@@ -247,7 +247,7 @@ namespace ZaldeTix
     public static AnsiString CreateAnsiString([In]char[] Source, int Count)
     {
       AnsiString Result;
-      Result.Data = Elrevia.Delphi.Units.System.__nb13b4484d67b9c3774c37499(new string(Source, 0, Count));
+      Result.Data = Elrevia.Delphi.Units.System.StringToAnsiBytes(new string(Source, 0, Count));
       return Result;
     }
 

@@ -27,7 +27,7 @@ namespace ZaldeTix {
             // matching ordinal wins.
             for (int LIndex = 0; LIndex < LCount; LIndex++) {
                 // A result of 0 from the comparison means the names are equal.
-                if ((Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(LColumns[LIndex].Name, ColumnName) == 0)) {
+                if ((Elrevia.Delphi.Units.System.CompareStr(LColumns[LIndex].Name, ColumnName) == 0)) {
                     return LIndex;
                 }
             }

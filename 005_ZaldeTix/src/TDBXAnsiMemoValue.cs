@@ -85,13 +85,13 @@ namespace ZaldeTix
 
 		protected internal override string GetAsString()
 		{
-			return Elrevia.Delphi.Units.System.__n295aa26e710f203661a48328(GetAnsiString().Data);
+			return Elrevia.Delphi.Units.System.AnsiBytesToString(GetAnsiString().Data);
 		}
 
 		protected internal override void SetAsString([In] string Value)
 		{
 			AnsiString ansiValue;
-			ansiValue.Data = Elrevia.Delphi.Units.System.__nb13b4484d67b9c3774c37499(Value);
+			ansiValue.Data = Elrevia.Delphi.Units.System.StringToAnsiBytes(Value);
 			SetAnsiString(ansiValue);
 		}
 

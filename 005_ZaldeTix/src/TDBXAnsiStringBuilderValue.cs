@@ -74,7 +74,7 @@ namespace ZaldeTix
 				{
 					StringBuilder LStringBuilder;
 					LStringBuilder = this.FStringBuilder;
-					this.FString.Data = Elrevia.Delphi.Units.System.__nb13b4484d67b9c3774c37499(LStringBuilder.ToString());
+					this.FString.Data = Elrevia.Delphi.Units.System.StringToAnsiBytes(LStringBuilder.ToString());
 				}
 				this.FGeneration = this.FDbxRow.Generation;
 			}
@@ -102,7 +102,7 @@ namespace ZaldeTix
 				else
 				{
 					LStringBuilder = this.FStringBuilder;
-					this.FString.Data = Elrevia.Delphi.Units.System.__nb13b4484d67b9c3774c37499(LStringBuilder.ToString());
+					this.FString.Data = Elrevia.Delphi.Units.System.StringToAnsiBytes(LStringBuilder.ToString());
 				}
 				this.FGeneration = this.FDbxRow.Generation;
 			}

@@ -87,7 +87,7 @@ namespace ZaldeTix {
 	
 	protected internal override string GetAsString()
 	{
-		string result = Elrevia.Delphi.Units.System.__n295aa26e710f203661a48328(GetAnsiString().Data);
+		string result = Elrevia.Delphi.Units.System.AnsiBytesToString(GetAnsiString().Data);
 		return result;
 	}
 	
@@ -103,38 +103,38 @@ namespace ZaldeTix {
 	{
 		// Non-numeric text yields 0. The narrowing cast keeps only the low bits, so "300" becomes
 		// 44 as a byte.
-		byte result = (byte)(SysUtils.StrToIntDef(Elrevia.Delphi.Units.System.__n295aa26e710f203661a48328(GetAnsiString().Data), 0));
+		byte result = (byte)(SysUtils.StrToIntDef(Elrevia.Delphi.Units.System.AnsiBytesToString(GetAnsiString().Data), 0));
 		return result;
 	}
 	
 	protected internal override sbyte GetAsInt8()
 	{
-		sbyte result = (sbyte)(SysUtils.StrToIntDef(Elrevia.Delphi.Units.System.__n295aa26e710f203661a48328(GetAnsiString().Data), 0));
+		sbyte result = (sbyte)(SysUtils.StrToIntDef(Elrevia.Delphi.Units.System.AnsiBytesToString(GetAnsiString().Data), 0));
 		return result;
 	}
 	
 	protected internal override ushort GetAsUInt16()
 	{
-		ushort result = (ushort)(SysUtils.StrToIntDef(Elrevia.Delphi.Units.System.__n295aa26e710f203661a48328(GetAnsiString().Data), 0));
+		ushort result = (ushort)(SysUtils.StrToIntDef(Elrevia.Delphi.Units.System.AnsiBytesToString(GetAnsiString().Data), 0));
 		return result;
 	}
 	
 	protected internal override short GetAsInt16()
 	{
-		short result = (short)(SysUtils.StrToIntDef(Elrevia.Delphi.Units.System.__n295aa26e710f203661a48328(GetAnsiString().Data), 0));
+		short result = (short)(SysUtils.StrToIntDef(Elrevia.Delphi.Units.System.AnsiBytesToString(GetAnsiString().Data), 0));
 		return result;
 	}
 	
 	protected internal override int GetAsInt32()
 	{
-		int result = SysUtils.StrToIntDef(Elrevia.Delphi.Units.System.__n295aa26e710f203661a48328(GetAnsiString().Data), 0);
+		int result = SysUtils.StrToIntDef(Elrevia.Delphi.Units.System.AnsiBytesToString(GetAnsiString().Data), 0);
 		return result;
 	}
 	
 	protected internal override long GetAsInt64()
 	{
 		// Uses the 64-bit parser, so values beyond the int range are not cut to 32 bits.
-		long result = SysUtils.StrToInt64Def(Elrevia.Delphi.Units.System.__n295aa26e710f203661a48328(GetAnsiString().Data), 0);
+		long result = SysUtils.StrToInt64Def(Elrevia.Delphi.Units.System.AnsiBytesToString(GetAnsiString().Data), 0);
 		return result;
 	}
 	
@@ -143,14 +143,14 @@ namespace ZaldeTix {
 		float result;
 		// Unparseable text yields 0. Text beyond float range, such as "1e39", becomes infinity
 		// after the cast and raises OverflowException.
-		float SingleValue = (float)SysUtils.StrToFloatDef(Elrevia.Delphi.Units.System.__n295aa26e710f203661a48328(GetAnsiString().Data), 0);
+		float SingleValue = (float)SysUtils.StrToFloatDef(Elrevia.Delphi.Units.System.AnsiBytesToString(GetAnsiString().Data), 0);
 		result = ((System.Single.IsInfinity(SingleValue) || System.Single.IsNaN(SingleValue)) ? throw new System.OverflowException() : SingleValue);
 		return result;
 	}
 	
 	protected internal override double GetAsDouble()
 	{
-		double result = SysUtils.StrToFloatDef(Elrevia.Delphi.Units.System.__n295aa26e710f203661a48328(GetAnsiString().Data), 0);
+		double result = SysUtils.StrToFloatDef(Elrevia.Delphi.Units.System.AnsiBytesToString(GetAnsiString().Data), 0);
 		return result;
 	}
 	
@@ -161,7 +161,7 @@ namespace ZaldeTix {
 		TBcd result = default(TBcd);
 		result.__Initialize__();
 		TDBXBcdValue TemporaryDBXValue = new TDBXBcdValue(null);
-		ZaldeTix.Units.DBXCommon.GetDefaultDBXFormatter().StringToBcd(Elrevia.Delphi.Units.System.__n295aa26e710f203661a48328(GetAnsiString().Data), TemporaryDBXValue);
+		ZaldeTix.Units.DBXCommon.GetDefaultDBXFormatter().StringToBcd(Elrevia.Delphi.Units.System.AnsiBytesToString(GetAnsiString().Data), TemporaryDBXValue);
 		result = TemporaryDBXValue.GetBcd();
 		result.__nc8d204cec111633a37a5c28c();
 		object FreedObject = TemporaryDBXValue;
@@ -175,7 +175,7 @@ namespace ZaldeTix {
 		int result;
 		// Same temporary-value pattern as BCD; the date is read out before the temporary is freed.
 		TDBXDateValue TemporaryDBXValue = new TDBXDateValue(null);
-		ZaldeTix.Units.DBXCommon.GetDefaultDBXFormatter().StringToDate(Elrevia.Delphi.Units.System.__n295aa26e710f203661a48328(GetAnsiString().Data), TemporaryDBXValue);
+		ZaldeTix.Units.DBXCommon.GetDefaultDBXFormatter().StringToDate(Elrevia.Delphi.Units.System.AnsiBytesToString(GetAnsiString().Data), TemporaryDBXValue);
 		result = TemporaryDBXValue.GetDate();
 		object FreedObject = TemporaryDBXValue;
 		SysUtils.FreeAndNil(ref FreedObject);
@@ -188,7 +188,7 @@ namespace ZaldeTix {
 		int result;
 		// Same temporary-value pattern as BCD; the time is read out before the temporary is freed.
 		TDBXTimeValue TemporaryDBXValue = new TDBXTimeValue(null);
-		ZaldeTix.Units.DBXCommon.GetDefaultDBXFormatter().StringToTime(Elrevia.Delphi.Units.System.__n295aa26e710f203661a48328(GetAnsiString().Data), TemporaryDBXValue);
+		ZaldeTix.Units.DBXCommon.GetDefaultDBXFormatter().StringToTime(Elrevia.Delphi.Units.System.AnsiBytesToString(GetAnsiString().Data), TemporaryDBXValue);
 		result = TemporaryDBXValue.GetTime();
 		object FreedObject = TemporaryDBXValue;
 		SysUtils.FreeAndNil(ref FreedObject);
@@ -202,7 +202,7 @@ namespace ZaldeTix {
 		// Same temporary-value pattern as BCD; the timestamp is read out before the temporary is
 		// freed.
 		TDBXTimeStampValue TemporaryDBXValue = new TDBXTimeStampValue(null);
-		ZaldeTix.Units.DBXCommon.GetDefaultDBXFormatter().StringToTimestamp(Elrevia.Delphi.Units.System.__n295aa26e710f203661a48328(GetAnsiString().Data), TemporaryDBXValue);
+		ZaldeTix.Units.DBXCommon.GetDefaultDBXFormatter().StringToTimestamp(Elrevia.Delphi.Units.System.AnsiBytesToString(GetAnsiString().Data), TemporaryDBXValue);
 		result = TemporaryDBXValue.GetTimeStamp();
 		object FreedObject = TemporaryDBXValue;
 		SysUtils.FreeAndNil(ref FreedObject);
@@ -213,7 +213,7 @@ namespace ZaldeTix {
 	protected internal override void SetAsString([In]string Value)
 	{
 		AnsiString AnsiValue;
-		AnsiValue.Data = Elrevia.Delphi.Units.System.__nb13b4484d67b9c3774c37499(Value);
+		AnsiValue.Data = Elrevia.Delphi.Units.System.StringToAnsiBytes(Value);
 		SetAnsiString(AnsiValue);
 	}
 	
@@ -221,63 +221,63 @@ namespace ZaldeTix {
 	{
 		AnsiString AnsiValue;
 		// BoolToStr with true produces the word form rather than a numeric one.
-		AnsiValue.Data = Elrevia.Delphi.Units.System.__nb13b4484d67b9c3774c37499(SysUtils.BoolToStr(Value, true));
+		AnsiValue.Data = Elrevia.Delphi.Units.System.StringToAnsiBytes(SysUtils.BoolToStr(Value, true));
 		SetAnsiString(AnsiValue);
 	}
 	
 	protected internal override void SetAsUInt8([In]byte Value)
 	{
 		AnsiString AnsiValue;
-		AnsiValue.Data = Elrevia.Delphi.Units.System.__nb13b4484d67b9c3774c37499(SysUtils.IntToStr((int)Value));
+		AnsiValue.Data = Elrevia.Delphi.Units.System.StringToAnsiBytes(SysUtils.IntToStr((int)Value));
 		SetAnsiString(AnsiValue);
 	}
 	
 	protected internal override void SetAsInt8([In]sbyte Value)
 	{
 		AnsiString AnsiValue;
-		AnsiValue.Data = Elrevia.Delphi.Units.System.__nb13b4484d67b9c3774c37499(SysUtils.IntToStr((int)Value));
+		AnsiValue.Data = Elrevia.Delphi.Units.System.StringToAnsiBytes(SysUtils.IntToStr((int)Value));
 		SetAnsiString(AnsiValue);
 	}
 	
 	protected internal override void SetAsUInt16([In]ushort Value)
 	{
 		AnsiString AnsiValue;
-		AnsiValue.Data = Elrevia.Delphi.Units.System.__nb13b4484d67b9c3774c37499(SysUtils.IntToStr((int)Value));
+		AnsiValue.Data = Elrevia.Delphi.Units.System.StringToAnsiBytes(SysUtils.IntToStr((int)Value));
 		SetAnsiString(AnsiValue);
 	}
 	
 	protected internal override void SetAsInt16([In]short Value)
 	{
 		AnsiString AnsiValue;
-		AnsiValue.Data = Elrevia.Delphi.Units.System.__nb13b4484d67b9c3774c37499(SysUtils.IntToStr((int)Value));
+		AnsiValue.Data = Elrevia.Delphi.Units.System.StringToAnsiBytes(SysUtils.IntToStr((int)Value));
 		SetAnsiString(AnsiValue);
 	}
 	
 	protected internal override void SetAsInt32([In]int Value)
 	{
 		AnsiString AnsiValue;
-		AnsiValue.Data = Elrevia.Delphi.Units.System.__nb13b4484d67b9c3774c37499(SysUtils.IntToStr(Value));
+		AnsiValue.Data = Elrevia.Delphi.Units.System.StringToAnsiBytes(SysUtils.IntToStr(Value));
 		SetAnsiString(AnsiValue);
 	}
 	
 	protected internal override void SetAsInt64([In]long Value)
 	{
 		AnsiString AnsiValue;
-		AnsiValue.Data = Elrevia.Delphi.Units.System.__nb13b4484d67b9c3774c37499(SysUtils.IntToStr(Value));
+		AnsiValue.Data = Elrevia.Delphi.Units.System.StringToAnsiBytes(SysUtils.IntToStr(Value));
 		SetAnsiString(AnsiValue);
 	}
 	
 	protected internal override void SetAsSingle([In]float Value)
 	{
 		AnsiString AnsiValue;
-		AnsiValue.Data = Elrevia.Delphi.Units.System.__nb13b4484d67b9c3774c37499(SysUtils.FloatToStr((double)Value));
+		AnsiValue.Data = Elrevia.Delphi.Units.System.StringToAnsiBytes(SysUtils.FloatToStr((double)Value));
 		SetAnsiString(AnsiValue);
 	}
 	
 	protected internal override void SetAsDouble([In]double Value)
 	{
 		AnsiString AnsiValue;
-		AnsiValue.Data = Elrevia.Delphi.Units.System.__nb13b4484d67b9c3774c37499(SysUtils.FloatToStr(Value));
+		AnsiValue.Data = Elrevia.Delphi.Units.System.StringToAnsiBytes(SysUtils.FloatToStr(Value));
 		SetAnsiString(AnsiValue);
 	}
 	
@@ -288,7 +288,7 @@ namespace ZaldeTix {
 		TDBXBcdValue TemporaryDBXValue = new TDBXBcdValue(null);
 		TemporaryDBXValue.SetBcd(Value);
 		AnsiString AnsiValue;
-		AnsiValue.Data = Elrevia.Delphi.Units.System.__nb13b4484d67b9c3774c37499(ZaldeTix.Units.DBXCommon.GetDefaultDBXFormatter().BcdToString(TemporaryDBXValue));
+		AnsiValue.Data = Elrevia.Delphi.Units.System.StringToAnsiBytes(ZaldeTix.Units.DBXCommon.GetDefaultDBXFormatter().BcdToString(TemporaryDBXValue));
 		SetAnsiString(AnsiValue);
 		object FreedObject = TemporaryDBXValue;
 		SysUtils.FreeAndNil(ref FreedObject);
@@ -300,7 +300,7 @@ namespace ZaldeTix {
 		TDBXDateValue TemporaryDBXValue = new TDBXDateValue(null);
 		TemporaryDBXValue.SetDate(Value);
 		AnsiString AnsiValue;
-		AnsiValue.Data = Elrevia.Delphi.Units.System.__nb13b4484d67b9c3774c37499(ZaldeTix.Units.DBXCommon.GetDefaultDBXFormatter().DateToString(TemporaryDBXValue));
+		AnsiValue.Data = Elrevia.Delphi.Units.System.StringToAnsiBytes(ZaldeTix.Units.DBXCommon.GetDefaultDBXFormatter().DateToString(TemporaryDBXValue));
 		SetAnsiString(AnsiValue);
 		object FreedObject = TemporaryDBXValue;
 		SysUtils.FreeAndNil(ref FreedObject);
@@ -312,7 +312,7 @@ namespace ZaldeTix {
 		TDBXTimeValue TemporaryDBXValue = new TDBXTimeValue(null);
 		TemporaryDBXValue.SetTime(Value);
 		AnsiString AnsiValue;
-		AnsiValue.Data = Elrevia.Delphi.Units.System.__nb13b4484d67b9c3774c37499(ZaldeTix.Units.DBXCommon.GetDefaultDBXFormatter().TimeToString(TemporaryDBXValue));
+		AnsiValue.Data = Elrevia.Delphi.Units.System.StringToAnsiBytes(ZaldeTix.Units.DBXCommon.GetDefaultDBXFormatter().TimeToString(TemporaryDBXValue));
 		SetAnsiString(AnsiValue);
 		object FreedObject = TemporaryDBXValue;
 		SysUtils.FreeAndNil(ref FreedObject);
@@ -324,7 +324,7 @@ namespace ZaldeTix {
 		TDBXTimeStampValue TemporaryDBXValue = new TDBXTimeStampValue(null);
 		TemporaryDBXValue.SetTimeStamp(Value);
 		AnsiString AnsiValue;
-		AnsiValue.Data = Elrevia.Delphi.Units.System.__nb13b4484d67b9c3774c37499(ZaldeTix.Units.DBXCommon.GetDefaultDBXFormatter().TimestampToString(TemporaryDBXValue));
+		AnsiValue.Data = Elrevia.Delphi.Units.System.StringToAnsiBytes(ZaldeTix.Units.DBXCommon.GetDefaultDBXFormatter().TimestampToString(TemporaryDBXValue));
 		SetAnsiString(AnsiValue);
 		object FreedObject = TemporaryDBXValue;
 		SysUtils.FreeAndNil(ref FreedObject);

@@ -154,7 +154,7 @@ namespace ZaldeTix
 		{
 			// Changing the type closes an open command, which also frees the parameter list and
 			// clears the prepared flag; setting the same value does nothing.
-			if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FCommandType, CommandType) != 0)
+			if (Elrevia.Delphi.Units.System.CompareStr(FCommandType, CommandType) != 0)
 			{
 				if (FOpen)
 				{
@@ -183,7 +183,7 @@ namespace ZaldeTix
 			// The command is closed only when it is open, prepared, has parameters and the text
 			// really changes. In every case the prepared flag is cleared, so the next execution
 			// with parameters prepares again.
-			if (FOpen && FPrepared && FParameters != null && FParameters.Count > 0 && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FText, Value) != 0)
+			if (FOpen && FPrepared && FParameters != null && FParameters.Count > 0 && Elrevia.Delphi.Units.System.CompareStr(FText, Value) != 0)
 			{
 				Close();
 			}
@@ -328,7 +328,7 @@ namespace ZaldeTix
 
 			// Empty text is reported through the context before anything opens; if the handler
 			// returns, execution goes on.
-			if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FText, "") == 0)
+			if (Elrevia.Delphi.Units.System.CompareStr(FText, "") == 0)
 			{
 				FDBXContext.Error(30, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SNoStatementToExecute"));
 			}
@@ -349,7 +349,7 @@ namespace ZaldeTix
 
 		public virtual void ExecuteUpdate()
 		{
-			if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FText, "") == 0)
+			if (Elrevia.Delphi.Units.System.CompareStr(FText, "") == 0)
 			{
 				FDBXContext.Error(30, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SNoStatementToExecute"));
 			}

@@ -80,7 +80,7 @@ namespace ZaldeTix
                             }
                             // Copies the text before ':' unchanged, then skips past the
                             // identifier.
-                            Buffer.Append(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Command.Text, SelectPosition, EndMarkerAtPosition - SelectPosition));
+                            Buffer.Append(Elrevia.Delphi.Units.System.Copy(Command.Text, SelectPosition, EndMarkerAtPosition - SelectPosition));
                             SelectPosition = FScanner.NextIndex + 1;
                             ParameterIndex = FindParameterByName(FScanner.Id, ParameterNames);
                             bool IsNullReplaced = false;
@@ -96,7 +96,7 @@ namespace ZaldeTix
                                     FScanner.NextToken();
                                     SelectPosition = FScanner.NextIndex + 1;
                                     IsNullReplaced = true;
-                                    if ( Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ParameterValues[ParameterIndex], (string)null) == 0 )
+                                    if ( Elrevia.Delphi.Units.System.CompareStr(ParameterValues[ParameterIndex], (string)null) == 0 )
                                     {
                                         Buffer.Append("1=1");
                                     }
@@ -134,7 +134,7 @@ namespace ZaldeTix
             {
                 // Appends the rest of the text after the last marker. The length is computed as
                 // total length minus SelectPosition plus one.
-                Buffer.Append(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Command.Text, SelectPosition, (Command.Text?.Length ?? 0) - SelectPosition + 1));
+                Buffer.Append(Elrevia.Delphi.Units.System.Copy(Command.Text, SelectPosition, (Command.Text?.Length ?? 0) - SelectPosition + 1));
                 Command.Text = Buffer.ToString();
                 TDBXParameterList ParameterList = Command.Parameters;
                 // Existing parameters are cleared, so only the rebuilt ordinal list is bound.
@@ -154,13 +154,13 @@ namespace ZaldeTix
                     }
                     // With RemoveIsNull set, a null value still bound by a placeholder is sent as
                     // "A". Any IS NULL test on it has already been folded away above.
-                    if ( RemoveIsNull && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ParameterValues[ParameterIndex], (string)null) == 0 )
+                    if ( RemoveIsNull && Elrevia.Delphi.Units.System.CompareStr(ParameterValues[ParameterIndex], (string)null) == 0 )
                     {
                         // HACK: Remove IS NULL.
                         ParameterValues[ParameterIndex] = "A";
                     }
                     
-                    if ( Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ParameterValues[ParameterIndex], (string)null) == 0 )
+                    if ( Elrevia.Delphi.Units.System.CompareStr(ParameterValues[ParameterIndex], (string)null) == 0 )
                     {
                         Parameter.Value.SetNull();
                     }
@@ -168,7 +168,7 @@ namespace ZaldeTix
                     {
                         ZaldeTix.TDBXWritableValue Value = Parameter.Value;
                         Elrevia.Delphi.AnsiString AnsiValue;
-                        AnsiValue.Data = Elrevia.Delphi.Units.System.__nb13b4484d67b9c3774c37499(ParameterValues[ParameterIndex]);
+                        AnsiValue.Data = Elrevia.Delphi.Units.System.StringToAnsiBytes(ParameterValues[ParameterIndex]);
                         Value.SetAnsiString(AnsiValue);
                     }
                     else
@@ -197,7 +197,7 @@ namespace ZaldeTix
             bool Break = false;
             while (!Break && Result >= 0)
             {
-                if ( Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ParameterNames[Result], ParameterName) == 0 )
+                if ( Elrevia.Delphi.Units.System.CompareStr(ParameterNames[Result], ParameterName) == 0 )
                 {
                     Break = true;
                 }

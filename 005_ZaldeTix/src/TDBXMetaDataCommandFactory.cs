@@ -40,7 +40,7 @@ namespace ZaldeTix
             TDBXMetaDataReader MetaDataReader = default(TDBXMetaDataReader);
             TDBXDataExpressProviderContext ProviderContext = default(TDBXDataExpressProviderContext);
             string P = GetProductName();
-            if ( Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(P, "") == 0 || Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(P, Connection.ProductName) == 0 )
+            if ( Elrevia.Delphi.Units.System.CompareStr(P, "") == 0 || Elrevia.Delphi.Units.System.CompareStr(P, Connection.ProductName) == 0 )
             {
                 // Temporarily supporting plugins that don't also
                 // have a .Net driver, so only allow 
@@ -57,7 +57,7 @@ namespace ZaldeTix
                     ProviderContext.UseAnsiStrings = ZaldeTix.TDBXProviderContext.UseAnsiString(MetaDataReader.ProductName);
                     // Every product except BlackfishSQL gets IS NULL rewriting on named parameters
                     // in metadata queries.
-                    if ( Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(MetaDataReader.ProductName, "BlackfishSQL") != 0 )
+                    if ( Elrevia.Delphi.Units.System.CompareStr(MetaDataReader.ProductName, "BlackfishSQL") != 0 )
                     {
                         ProviderContext.RemoveIsNull = true;
                     }

@@ -49,7 +49,7 @@ using ZaldeTix.Units;
 		protected internal override void DerivedGetCommands([In] string CommandType, [In] TStrings List) {
 			// GetPools is offered only for the "Dbx.Pool" command type; other types only get the
 			// base commands.
-			if(Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(CommandType, "Dbx.Pool") == 0) {
+			if(Elrevia.Delphi.Units.System.CompareStr(CommandType, "Dbx.Pool") == 0) {
 				List.Add("GetPools");
 			}
 			// inherited DerivedGetCommands;

@@ -184,7 +184,7 @@ namespace ZaldeTix {
             bool Result;
             // The value is true for any decimal whose text form differs from "0". For example,
             // "0.5" and "-1" both give true.
-            Result = Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Elrevia.Vcl.Units.FMTBcd.BcdToStr(GetBcd()), "0") != 0;
+            Result = Elrevia.Delphi.Units.System.CompareStr(Elrevia.Vcl.Units.FMTBcd.BcdToStr(GetBcd()), "0") != 0;
             return Result;
         }
         

@@ -91,7 +91,7 @@ namespace ZaldeTix
       {
         FDbxRow.GetAnsiChars(this, ref FAnsiChars, ref FCount, ref FIsNull);
         FGeneration = FDbxRow.Generation;
-        FString.Data = Elrevia.Delphi.Units.System.__nb13b4484d67b9c3774c37499(new System.String(FAnsiChars, 0, FCount));
+        FString.Data = Elrevia.Delphi.Units.System.StringToAnsiBytes(new System.String(FAnsiChars, 0, FCount));
       }
       Result = (int)FIsNull != 0;
       return Result;
@@ -125,7 +125,7 @@ namespace ZaldeTix
         }
         else
         {
-          FString.Data = Elrevia.Delphi.Units.System.__nb13b4484d67b9c3774c37499(new System.String(FAnsiChars, 0, FCount));
+          FString.Data = Elrevia.Delphi.Units.System.StringToAnsiBytes(new System.String(FAnsiChars, 0, FCount));
         }
       }
       Result = FString;
@@ -229,7 +229,7 @@ namespace ZaldeTix
       }
       // FString is rebuilt from the new bytes so that getters see them. The stamped generation
       // stops a reload from overwriting them.
-      FString.Data = Elrevia.Delphi.Units.System.__nb13b4484d67b9c3774c37499(new System.String(FAnsiChars, 0, FCount));
+      FString.Data = Elrevia.Delphi.Units.System.StringToAnsiBytes(new System.String(FAnsiChars, 0, FCount));
     }
     /// <summary>
     /// Runs the DBXCommon unit's class constructor before this class is used.

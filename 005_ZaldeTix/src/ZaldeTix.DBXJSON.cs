@@ -160,9 +160,9 @@ namespace ZaldeTix
             for (I = 0; I <= Size() - 1; I++)
             {
                 // This is a linear scan in insertion order, so with duplicate names the first
-                // match wins. A zero result from __n5c13c701d68c16d38d30a747 counts as a match.
+                // match wins. A zero result from CompareStr counts as a match.
                 V = (FMembers[I] as TJSONPair);
-                if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(V.JsonString.Value(), PairName) == 0)
+                if (Elrevia.Delphi.Units.System.CompareStr(V.JsonString.Value(), PairName) == 0)
                 {
                     Result = V;
                     return Result;
@@ -264,7 +264,7 @@ namespace ZaldeTix
             for (I = 0; I <= Size() - 1; I++)
             {
                 V = (FMembers[I] as TJSONPair);
-                if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(V.JsonString.Value(), PairName) == 0)
+                if (Elrevia.Delphi.Units.System.CompareStr(V.JsonString.Value(), PairName) == 0)
                 {
                     // Only the first matching pair is removed. It is returned without being freed.
                     FMembers.RemoveAt(I);

@@ -385,7 +385,7 @@ namespace ZaldeTix
 						break;
 					}
 				}
-				return Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(FOriginal, start, FNextPos-start);
+				return Elrevia.Delphi.Units.System.Copy(FOriginal, start, FNextPos-start);
 			}
 		}
 		

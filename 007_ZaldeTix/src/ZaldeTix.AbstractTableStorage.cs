@@ -34,7 +34,7 @@ public class TAbstractTableStorage : TDBXDefaultTableStorage {
       {
         // Column names are compared through a helper that returns 0 on a match; the first match
         // wins if two names collide.
-        if(0 == Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Local_Columns[Index].ColumnName, ColumnName))
+        if(0 == Elrevia.Delphi.Units.System.CompareStr(Local_Columns[Index].ColumnName, ColumnName))
         {
           result = Index;
           break;

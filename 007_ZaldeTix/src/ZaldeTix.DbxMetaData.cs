@@ -390,7 +390,7 @@ namespace ZaldeTix {
                 // statements run inside the loop.
                 this.ToMemoryStorage(Indeces);
                 for (bool More = Indeces.First(); More; More = Indeces.Next()) {
-                    if ((!(ZaldeTix.Units.DBXPlatform.StringIsNil(IndexName)) && ((Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(IndexName, Indeces.IndexName) == 0)?(1):(0)) > 0)) {
+                    if ((!(ZaldeTix.Units.DBXPlatform.StringIsNil(IndexName)) && ((Elrevia.Delphi.Units.System.CompareStr(IndexName, Indeces.IndexName) == 0)?(1):(0)) > 0)) {
                         string Sql = this.MakeDropIndexSql(Indeces);
                         this.Execute(Sql);
                         Dropped = true;
@@ -441,7 +441,7 @@ namespace ZaldeTix {
                     for (bool More = ForeignKeys.First(); More; More = ForeignKeys.Next()) {
                         // A nil name passes here for each row, but the outer check has already
                         // limited that case to a single row.
-                        if ((ZaldeTix.Units.DBXPlatform.StringIsNil(ForeignKey) || ((Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ForeignKey, ForeignKeys.ForeignKeyName) == 0)?(1):(0)) > 0)) {
+                        if ((ZaldeTix.Units.DBXPlatform.StringIsNil(ForeignKey) || ((Elrevia.Delphi.Units.System.CompareStr(ForeignKey, ForeignKeys.ForeignKeyName) == 0)?(1):(0)) > 0)) {
                             string Sql = this.MakeDropForeignKeySql(ForeignKeys);
                             this.Execute(Sql);
                             Dropped = true;

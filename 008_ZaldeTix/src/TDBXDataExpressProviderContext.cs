@@ -78,7 +78,7 @@ namespace ZaldeTix
                             }
                             // Copies the text between the previous parameter and the ':' of this
                             // one.
-                            newSQL = newSQL.Append(global::Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Command.Text, prevPos, i - prevPos));
+                            newSQL = newSQL.Append(global::Elrevia.Delphi.Units.System.Copy(Command.Text, prevPos, i - prevPos));
                             prevPos = FScanner.NextIndex + 1;
                             // Throws if the name is not in ParameterNames, so every marker must
                             // have a matching name.
@@ -95,7 +95,7 @@ namespace ZaldeTix
                                     // the constant condition.
                                     prevPos = FScanner.NextIndex + 1;
                                     nullTest = true;
-                                    if (global::Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ParameterValues[ParameterIndex], (global::System.String)null) == 0)
+                                    if (global::Elrevia.Delphi.Units.System.CompareStr(ParameterValues[ParameterIndex], (global::System.String)null) == 0)
                                         newSQL.Append("1=1");
                                     else
                                         newSQL.Append("1=2");
@@ -121,7 +121,7 @@ namespace ZaldeTix
             {
                 // Appends the tail after the last parameter; for text of length 10 and prevPos 8
                 // this copies 3 characters.
-                newSQL = newSQL.Append(global::Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Command.Text, prevPos, (((Command.Text == null)) ? (0) : (Command.Text.Length)) - prevPos + 1));
+                newSQL = newSQL.Append(global::Elrevia.Delphi.Units.System.Copy(Command.Text, prevPos, (((Command.Text == null)) ? (0) : (Command.Text.Length)) - prevPos + 1));
                 Command.Text = newSQL.ToString();
                 prms = Command.Parameters;
                 prms.ClearParameters();
@@ -139,9 +139,9 @@ namespace ZaldeTix
                     }
                     // With RemoveIsNull a null value is replaced by "A" before binding, so the
                     // parameter is always bound as a string rather than as null.
-                    if (RemoveIsNull && (global::Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ParameterValues[ParameterIndex], (global::System.String)null) == 0))
+                    if (RemoveIsNull && (global::Elrevia.Delphi.Units.System.CompareStr(ParameterValues[ParameterIndex], (global::System.String)null) == 0))
                         ParameterValues[ParameterIndex] = "A";
-                    if (global::Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ParameterValues[ParameterIndex], (global::System.String)null) == 0)
+                    if (global::Elrevia.Delphi.Units.System.CompareStr(ParameterValues[ParameterIndex], (global::System.String)null) == 0)
                         parameter.Value.SetNull();
                     else if (UseAnsiStrings)
                         parameter.Value.SetAnsiString(ParameterValues[ParameterIndex]);
@@ -168,7 +168,7 @@ namespace ZaldeTix
                     found = false;
                     while (!found && (Result >= 0))
                     {
-                        if (global::Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ParameterNames[Result], ParameterName) == 0)
+                        if (global::Elrevia.Delphi.Units.System.CompareStr(ParameterNames[Result], ParameterName) == 0)
                             found = true;
                         else
                             --Result;

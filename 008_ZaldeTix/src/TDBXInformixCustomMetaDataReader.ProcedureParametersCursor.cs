@@ -97,7 +97,7 @@ namespace ZaldeTix
 						FParameter = (FParams[FParameterIndex] as TDBXInformixCustomMetaDataReader.TDBXInformixParameter);
 						// A null or empty filter matches every parameter; otherwise the comparison
 						// used here decides the match.
-						if (DBXPlatformUtil.StringIsNil(FParameterName) || Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FParameterName, FParameter.FName) == 0)
+						if (DBXPlatformUtil.StringIsNil(FParameterName) || Elrevia.Delphi.Units.System.CompareStr(FParameterName, FParameter.FName) == 0)
 						{
 							return true;
 						}

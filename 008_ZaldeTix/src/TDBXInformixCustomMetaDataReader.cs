@@ -225,7 +225,7 @@ namespace ZaldeTix
 			base.SetContext(Context);
 			// Identifiers are quoted with a double quote only when the vendor property equals
 			// "true" under the comparison used here; otherwise the quote string is empty.
-			FQuoteChar = DBXPlatformUtil.C_Conditional(Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Context.GetVendorProperty(QuoteCharacterEnabled), "true") == 0, "\"", "");
+			FQuoteChar = DBXPlatformUtil.C_Conditional(Elrevia.Delphi.Units.System.CompareStr(Context.GetVendorProperty(QuoteCharacterEnabled), "true") == 0, "\"", "");
 		}
 
 		protected internal override string GetSqlIdentifierQuotePrefix()

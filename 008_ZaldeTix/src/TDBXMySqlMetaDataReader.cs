@@ -119,7 +119,7 @@ namespace ZaldeTix
             // Version strings are compared in the zero-padded "05.00.0000" form; servers before
             // 5.0 have no information schema, so the plain SHOW command is used instead and the
             // filter parameters other than the table name have no effect there.
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.Version, "05.00.0000") >= 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(this.Version, "05.00.0000") >= 0)
             {
                 // The server has no schema level under a catalog, so TABLE_SCHEMA is returned as
                 // the catalog and the schema column is always NULL. The clause "1=1 OR
@@ -136,7 +136,7 @@ namespace ZaldeTix
 
         protected internal override string GetSqlForViews()
         {
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.Version, "05.00.0000") >= 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(this.Version, "05.00.0000") >= 0)
             {
                 return "SELECT TABLE_SCHEMA, NULL, TABLE_NAME, VIEW_DEFINITION FROM INFORMATION_SCHEMA.VIEWS WHERE (TABLE_SCHEMA = :CATALOG_NAME OR (:CATALOG_NAME IS NULL)) AND (1=1 OR :SCHEMA_NAME IS NULL) AND (TABLE_NAME = :VIEW_NAME OR (:VIEW_NAME IS NULL)) ORDER BY 1,2,3";
             }
@@ -150,7 +150,7 @@ namespace ZaldeTix
 
         protected internal override string GetSqlForColumns()
         {
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.Version, "05.00.0000") >= 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(this.Version, "05.00.0000") >= 0)
             {
                 // Character and temporal defaults other than CURRENT_TIMESTAMP are wrapped in
                 // single quotes so they read as literals; numeric defaults and CURRENT_TIMESTAMP
@@ -169,7 +169,7 @@ namespace ZaldeTix
 
         protected internal override string GetSqlForIndexes()
         {
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.Version, "05.00.0000") >= 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(this.Version, "05.00.0000") >= 0)
             {
                 // Grouping by schema, table and index name folds the per-column rows of STATISTICS
                 // into one row per index. An index is primary only when its name is 'PRIMARY', and
@@ -185,7 +185,7 @@ namespace ZaldeTix
 
         protected internal override string GetSqlForIndexColumns()
         {
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.Version, "05.00.0000") >= 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(this.Version, "05.00.0000") >= 0)
             {
                 // COLLATION 'A' marks an ascending column, so any other collation reads as false;
                 // the rows are ordered by position within each index.
@@ -199,7 +199,7 @@ namespace ZaldeTix
 
         protected internal override string GetSqlForForeignKeys()
         {
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.Version, "05.00.0000") >= 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(this.Version, "05.00.0000") >= 0)
             {
                 // A non-null POSITION_IN_UNIQUE_CONSTRAINT limits rows to foreign keys, and
                 // grouping collapses a multi-column key to one row.
@@ -216,7 +216,7 @@ namespace ZaldeTix
             // The foreign-key column query needs server version 05.00.0006 or later, not
             // 05.00.0000 like the foreign-key list; between those versions this falls back to SHOW
             // CREATE TABLE while GetSqlForForeignKeys already uses the information schema.
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.Version, "05.00.0006") >= 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(this.Version, "05.00.0006") >= 0)
             {
                 // The referenced key name is always reported as 'PRIMARY', so the
                 // :PRIMARY_KEY_NAME filter matches every row when it is 'PRIMARY' or null and
@@ -232,7 +232,7 @@ namespace ZaldeTix
 
         protected internal override string GetSqlForProcedures()
         {
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.Version, "05.00.0006") >= 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(this.Version, "05.00.0006") >= 0)
             {
                 return "SELECT ROUTINE_SCHEMA, NULL, ROUTINE_NAME, ROUTINE_TYPE FROM INFORMATION_SCHEMA.ROUTINES WHERE (ROUTINE_SCHEMA = :CATALOG_NAME OR (:CATALOG_NAME IS NULL)) AND (1=1 OR (:SCHEMA_NAME IS NULL)) AND (ROUTINE_NAME = :PROCEDURE_NAME OR (:PROCEDURE_NAME IS NULL)) AND (ROUTINE_TYPE = :PROCEDURE_TYPE OR (:PROCEDURE_TYPE IS NULL)) ORDER BY 1, 2, 3";
             }
@@ -256,7 +256,7 @@ namespace ZaldeTix
 
         protected internal override string GetSqlForUsers()
         {
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.Version, "05.00.0000") >= 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(this.Version, "05.00.0000") >= 0)
             {
                 // Reading MYSQL.USER needs privileges on that system table, and the query returns
                 // nothing for older servers.

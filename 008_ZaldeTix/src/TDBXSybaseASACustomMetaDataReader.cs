@@ -89,7 +89,7 @@ namespace ZaldeTix
                         FIndexId = ((TDBXDefaultRowStorage)FCursor).GetAsInt64(11);
                     // Rows must arrive grouped by schema, table and index for the count to work; a
                     // change in any of them restarts the ordinal at 1.
-                    if ((global::Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FSchemaName, FPrevSchemaName) == 0) && (global::Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FTableName, FPrevTableName) == 0) && (FIndexId == FPrevIndexId))
+                    if ((global::Elrevia.Delphi.Units.System.CompareStr(FSchemaName, FPrevSchemaName) == 0) && (global::Elrevia.Delphi.Units.System.CompareStr(FTableName, FPrevTableName) == 0) && (FIndexId == FPrevIndexId))
                         FRunningOrdinal += 1;
                     else
                         FRunningOrdinal = 1;

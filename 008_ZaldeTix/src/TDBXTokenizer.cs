@@ -83,7 +83,7 @@ namespace ZaldeTix
 				// FNextPos now sits on the delimiter or one past the end, so the length is
 				// FNextPos - Start. For "ab,c": Start = 1, FNextPos = 3, giving "ab". The
 				// delimiter is skipped by the next call.
-				Result = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(FOriginal, Start, FNextPos - Start);
+				Result = Elrevia.Delphi.Units.System.Copy(FOriginal, Start, FNextPos - Start);
 			}
 			return Result;
 		}

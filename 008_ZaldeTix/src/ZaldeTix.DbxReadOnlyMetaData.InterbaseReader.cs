@@ -110,10 +110,10 @@ namespace ZaldeTix
       base.SetContext(Context);
       // A case-insensitive comparison with "true" is used, so a missing or other value leaves the
       // default character set non-Unicode.
-      FDefaultCharSetIsUnicode = Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Context.GetVendorProperty(DefaultCharsetIsUnicode), "true") == 0;
+      FDefaultCharSetIsUnicode = Elrevia.Delphi.Units.System.CompareStr(Context.GetVendorProperty(DefaultCharsetIsUnicode), "true") == 0;
       // The identifier quote is a double quote only when the vendor property is "true". Otherwise
       // it is empty and identifiers go unquoted.
-      FQuoteChar = DBXPlatform.C_Conditional(Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Context.GetVendorProperty(QuoteCharacterEnabled), "true") == 0, "\"", "");
+      FQuoteChar = DBXPlatform.C_Conditional(Elrevia.Delphi.Units.System.CompareStr(Context.GetVendorProperty(QuoteCharacterEnabled), "true") == 0, "\"", "");
     }
 
     /* Returns whether the default character set for text columns is Unicode. */
@@ -434,7 +434,7 @@ namespace ZaldeTix
             // Drops the "DEFAULT " prefix and keeps the rest, so "DEFAULT 0" gives "0". The start
             // index is the prefix length plus one because the Delphi copy helper counts from 1.
             // The count is the remaining length, so no trailing characters are lost.
-            Result = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Result, DefaultStringStart.Length + 1, Result.Length - DefaultStringStart.Length);
+            Result = Elrevia.Delphi.Units.System.Copy(Result, DefaultStringStart.Length + 1, Result.Length - DefaultStringStart.Length);
           }
         }
         return Result;

@@ -37,7 +37,7 @@ namespace ZaldeTix {
 						// Stepping one past the found quote makes the copied piece end with that
 						// quote, and the QuoteChar appended next doubles it.
 						QuoteIndex = (QuoteIndex) + (1);
-						Buffer.Append(DelphiSystem.__n96faef23f3f411bd0cf79c45 (UnquotedIdentifier, ((StartOfId) + (1)), ((QuoteIndex) - (StartOfId))));
+						Buffer.Append(DelphiSystem.Copy (UnquotedIdentifier, ((StartOfId) + (1)), ((QuoteIndex) - (StartOfId))));
 						Buffer.Append(QuoteChar);
 						StartOfId = QuoteIndex;
 						QuoteIndex = UnquotedIdentifier.IndexOf(QuoteChar, StartOfId);
@@ -45,7 +45,7 @@ namespace ZaldeTix {
 				}
 				// StartOfId is zero-based and is passed plus one; this copies everything after the
 				// last doubled quote.
-				Buffer.Append(DelphiSystem.__n96faef23f3f411bd0cf79c45 (UnquotedIdentifier, ((StartOfId) + (1)), (((UnquotedIdentifier != null) ? UnquotedIdentifier.Length : 0) - (StartOfId))));
+				Buffer.Append(DelphiSystem.Copy (UnquotedIdentifier, ((StartOfId) + (1)), (((UnquotedIdentifier != null) ? UnquotedIdentifier.Length : 0) - (StartOfId))));
 				Buffer.Append(QuoteChar);
 			}
 			result = Buffer.ToString();
@@ -63,9 +63,9 @@ namespace ZaldeTix {
 			// Prefix/suffix quoting is tried before QuoteChar quoting; only the outer quote
 			// lengths are stripped, so [ab] gives ab.
 			if ((((QuotePrefix != null) ? QuotePrefix.Length : 0) > (0)) && s.StartsWith(QuotePrefix) && s.EndsWith(QuoteSuffix)) {
-				s = DelphiSystem.__n96faef23f3f411bd0cf79c45 (s, ((((QuotePrefix != null) ? QuotePrefix.Length : 0)) + (1)), (((s != null) ? s.Length : 0) - (((((QuoteSuffix != null) ? QuoteSuffix.Length : 0)) + (((QuotePrefix != null) ? QuotePrefix.Length : 0))))));
+				s = DelphiSystem.Copy (s, ((((QuotePrefix != null) ? QuotePrefix.Length : 0)) + (1)), (((s != null) ? s.Length : 0) - (((((QuoteSuffix != null) ? QuoteSuffix.Length : 0)) + (((QuotePrefix != null) ? QuotePrefix.Length : 0))))));
 			} else if ((((QuoteChar != null) ? QuoteChar.Length : 0) > (0)) && s.StartsWith(QuoteChar) && s.EndsWith(QuoteChar)) {
-				s = DelphiSystem.__n96faef23f3f411bd0cf79c45 (s, ((QuoteChar.Length) + (1)), (((s != null) ? s.Length : 0) - ((QuoteChar.Length) + (QuoteChar.Length))));
+				s = DelphiSystem.Copy (s, ((QuoteChar.Length) + (1)), (((s != null) ? s.Length : 0) - ((QuoteChar.Length) + (QuoteChar.Length))));
 				// Doubled quote characters inside the name collapse back to one, so a""b becomes
 				// a"b.
 				string QuoteString = QuoteChar + QuoteChar;
@@ -76,7 +76,7 @@ namespace ZaldeTix {
 					Temp = 0;
 					if ((Index) >= (0)) {
 						do {
-							Buffer.Append(DelphiSystem.__n96faef23f3f411bd0cf79c45 (s, ((Temp) + (1)), ((Index) - (Temp))));
+							Buffer.Append(DelphiSystem.Copy (s, ((Temp) + (1)), ((Index) - (Temp))));
 							Buffer.Append(QuoteChar);
 							// Temp jumps past both characters of the pair, so a run of four quotes
 							// gives two, not one.
@@ -84,7 +84,7 @@ namespace ZaldeTix {
 							Index = s.IndexOf(QuoteString, Temp);
 						} while (((Index) >= (0)));
 					}
-					Buffer.Append(DelphiSystem.__n96faef23f3f411bd0cf79c45 (s, ((Temp) + (1)), (((s != null) ? s.Length : 0) - (Temp))));
+					Buffer.Append(DelphiSystem.Copy (s, ((Temp) + (1)), (((s != null) ? s.Length : 0) - (Temp))));
 					s = Buffer.ToString();
 					object __tempVar0 = Buffer;
 					SysUtils.FreeAndNil(ref __tempVar0);
@@ -252,7 +252,7 @@ namespace ZaldeTix {
 		
 		public bool IsKeyword([In] string Keyword) {
 			bool result;
-			if ((FWasId) && (DelphiSystem.__n5c13c701d68c16d38d30a747 (Keyword, Id) == (0))) {
+			if ((FWasId) && (DelphiSystem.CompareStr (Keyword, Id) == (0))) {
 				result = true;
 			} else {
 				result = false;
@@ -265,7 +265,7 @@ namespace ZaldeTix {
 			// The identifier text is built once per token and cached; ResetId clears it to null
 			// for the next token.
 			if (DBXPlatformUtil.StringIsNil(FId)) {
-				FId = DelphiSystem.__n96faef23f3f411bd0cf79c45 (FQuery, ((FStartOfId) + (1)), ((FEndOfId) - (FStartOfId)));
+				FId = DelphiSystem.Copy (FQuery, ((FStartOfId) + (1)), ((FEndOfId) - (FStartOfId)));
 				// Quoted names are returned without their quotes and with doubled quotes
 				// collapsed.
 				if (FWasQuoted) {

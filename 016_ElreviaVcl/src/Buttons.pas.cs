@@ -248,7 +248,7 @@ public partial class TBitBtn : TCustomButton {
           const int csLoading = 1;
           Default = (Value == TBitBtnKind.bkOK) || (Value == TBitBtnKind.bkYes);
           Cancel = (Value == TBitBtnKind.bkCancel) || (Value == TBitBtnKind.bkNo);
-          if (((0 != (((int)TComponentHelper.get_ComponentState(this)) & csLoading)) && ( 0 == Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747( Caption, "" ) )) || ((0 == (((int)TComponentHelper.get_ComponentState(this)) & csLoading))))
+          if (((0 != (((int)TComponentHelper.get_ComponentState(this)) & csLoading)) && ( 0 == Elrevia.Delphi.Units.System.CompareStr( Caption, "" ) )) || ((0 == (((int)TComponentHelper.get_ComponentState(this)) & csLoading))))
           {
             if (Value != TBitBtnKind.bkCustom)
             {

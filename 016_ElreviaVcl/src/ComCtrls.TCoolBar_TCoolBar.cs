@@ -166,7 +166,7 @@ namespace Elrevia.Vcl
 				{
 					// In design mode a band with no control and an empty Text is measured by its
 					// DisplayName, so an empty band still takes space in the designer.
-					System.Boolean useDisplayName = ((System.Int32)TComponentHelper.get_ComponentState(this) & (System.Int32)TComponentState.csDesigning) != 0 && Band.Control == null && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Band.Text, "") == 0;
+					System.Boolean useDisplayName = ((System.Int32)TComponentHelper.get_ComponentState(this) & (System.Int32)TComponentState.csDesigning) != 0 && Band.Control == null && Elrevia.Delphi.Units.System.CompareStr(Band.Text, "") == 0;
 					if (ShowText | useDisplayName)
 					{
 						TControlCanvas canvas;
@@ -179,7 +179,7 @@ namespace Elrevia.Vcl
 						{
 							caption = Band.Text;
 						}
-						if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(caption, "") != 0)
+						if (Elrevia.Delphi.Units.System.CompareStr(caption, "") != 0)
 						{
 							hasCaption = true;
 							if (Vertical)
@@ -310,7 +310,7 @@ namespace Elrevia.Vcl
 						bandHeight = 0;
 					}
 					System.Int32 textSize;
-					System.Boolean useDisplayName = ((System.Int32)TComponentHelper.get_ComponentState(this) & (System.Int32)TComponentState.csDesigning) != 0 && band.Control == null && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(band.Text, "") == 0;
+					System.Boolean useDisplayName = ((System.Int32)TComponentHelper.get_ComponentState(this) & (System.Int32)TComponentState.csDesigning) != 0 && band.Control == null && Elrevia.Delphi.Units.System.CompareStr(band.Text, "") == 0;
 					if (ShowText | useDisplayName)
 					{
 						System.String caption;
@@ -322,7 +322,7 @@ namespace Elrevia.Vcl
 						{
 							caption = band.Text;
 						}
-						if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(caption, "") != 0)
+						if (Elrevia.Delphi.Units.System.CompareStr(caption, "") != 0)
 						{
 							// The axes swap against GetCaptionSize: here vertical bars measure
 							// caption width across the bar, and horizontal ones use the font

@@ -44,7 +44,7 @@ namespace Elrevia.Vcl
 			{
 				// The copy routine takes a 1-based start, hence the + 1: for GetSelStart() = 2 and
 				// GetSelLength() = 3 it copies characters 3 to 5 of Text.
-				Result = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(this.Text, this.GetSelStart() + 1, this.GetSelLength());
+				Result = Elrevia.Delphi.Units.System.Copy(this.Text, this.GetSelStart() + 1, this.GetSelLength());
 			}
 			return Result;
 		}

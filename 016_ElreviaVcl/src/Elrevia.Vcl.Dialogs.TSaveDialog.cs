@@ -38,7 +38,7 @@ namespace Elrevia.Vcl
 			bool result;
 			// Any assigned OnIncludeItem, OnClose or OnShow handler, or a Template not equal to
 			// the empty string, forces the inherited path, even on Windows 6 or later.
-			if ((global::Elrevia.Vcl.Units.SysUtils.Win32MajorVersion >= 6) && ((global::Elrevia.Vcl.Units.Dialogs.UseLatestCommonDialogs) && ((global::Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Template, "") == 0) && ((FOnIncludeItem == null) && ((FOnClose == null) && (FOnShow == null))))))
+			if ((global::Elrevia.Vcl.Units.SysUtils.Win32MajorVersion >= 6) && ((global::Elrevia.Vcl.Units.Dialogs.UseLatestCommonDialogs) && ((global::Elrevia.Delphi.Units.System.CompareStr(Template, "") == 0) && ((FOnIncludeItem == null) && ((FOnClose == null) && (FOnShow == null))))))
 			{
 				dialogWrapper = new SaveDialogExecutor(this);
 				// The wrapper is freed in finally, so it is released even when Execute throws.

@@ -111,7 +111,7 @@ namespace Elrevia.Vcl
             }
             // Whether to clear Text is decided before base.SetName runs, and Text is cleared only
             // after it, so the rename cannot change that decision.
-            if ((((int)TComponentHelper.get_ComponentState(this) & 16) == 0) || (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Text, "") != 0))
+            if ((((int)TComponentHelper.get_ComponentState(this) & 16) == 0) || (Elrevia.Delphi.Units.System.CompareStr(Text, "") != 0))
             {
                 num = 0;
             }

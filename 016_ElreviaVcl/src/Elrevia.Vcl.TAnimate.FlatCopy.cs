@@ -185,11 +185,11 @@ namespace Elrevia.Vcl
             {
                 Result = Elrevia.Vcl.hk.CommonAVIId[(System.Int32)(this.FCommonAVI)];
             }
-            else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.FFileName, (System.String)"") != 0)
+            else if (Elrevia.Delphi.Units.System.CompareStr(this.FFileName, (System.String)"") != 0)
             {
                 Result = this.FFileName;
             }
-            else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.FResName, (System.String)"") != 0)
+            else if (Elrevia.Delphi.Units.System.CompareStr(this.FResName, (System.String)"") != 0)
             {
                 Result = this.FResName;
             }
@@ -303,7 +303,7 @@ namespace Elrevia.Vcl
                     this.FResId = 0;
                     // An empty name closes the clip. Any other name goes through Reset, which
                     // closes the clip and then reopens it by seeking to frame 1.
-                    if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.FFileName, (System.String)"") == 0)
+                    if (Elrevia.Delphi.Units.System.CompareStr(this.FFileName, (System.String)"") == 0)
                     {
                         this.SetOpen(false);
                     }
@@ -440,7 +440,7 @@ namespace Elrevia.Vcl
                 this.FResId = Value;
                 // A rebuild is needed only when switching away from a common clip or a file, and
                 // only below the version threshold.
-                this.FRecreateNeeded = (this.FCommonAVI != Elrevia.Vcl.TCommonAVI.aviNone || Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.FFileName, (System.String)"") != 0) && Elrevia.Vcl.Units.ComCtrls.GetComCtlVersion() < 262215;
+                this.FRecreateNeeded = (this.FCommonAVI != Elrevia.Vcl.TCommonAVI.aviNone || Elrevia.Delphi.Units.System.CompareStr(this.FFileName, (System.String)"") != 0) && Elrevia.Vcl.Units.ComCtrls.GetComCtlVersion() < 262215;
                 this.FCommonAVI = Elrevia.Vcl.TCommonAVI.aviNone;
                 this.FFileName = "";
                 this.FResName = "";
@@ -461,17 +461,17 @@ namespace Elrevia.Vcl
         internal void SetResName(string Value)
         {
             // Unlike SetFileName, this comparison is exact and case-sensitive.
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.FResName, Value) != 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(this.FResName, Value) != 0)
             {
                 this.FResName = Value;
                 // The rebuild condition is evaluated before the other source fields are cleared on
                 // the next lines.
-                this.FRecreateNeeded = this.FCommonAVI != Elrevia.Vcl.TCommonAVI.aviNone || (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.FFileName, (System.String)"") != 0 && Elrevia.Vcl.Units.ComCtrls.GetComCtlVersion() < 262215);
+                this.FRecreateNeeded = this.FCommonAVI != Elrevia.Vcl.TCommonAVI.aviNone || (Elrevia.Delphi.Units.System.CompareStr(this.FFileName, (System.String)"") != 0 && Elrevia.Vcl.Units.ComCtrls.GetComCtlVersion() < 262215);
                 this.FCommonAVI = TCommonAVI.aviNone;
                 this.FFileName = "";
                 this.FResId = 0;
                 // An empty name closes the clip. Any other name reopens through Reset.
-                if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Value, (System.String)"") == 0)
+                if (Elrevia.Delphi.Units.System.CompareStr(Value, (System.String)"") == 0)
                 {
                     this.SetOpen(false);
                 }

@@ -27,7 +27,7 @@ namespace Elrevia.Vcl
             TStream Result = null;
             // The file takes priority, opened for reading with the share mode held in
             // OpenReadShareDenyNone.
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Self.FFileName, (System.String)"") != 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(Self.FFileName, (System.String)"") != 0)
             {
                 Result = new TFileStream(Self.FFileName, OpenReadShareDenyNone);
             }
@@ -36,7 +36,7 @@ namespace Elrevia.Vcl
                 // Resources are looked up in the same module used for the open, under the resource
                 // type "AVI".
                 System.Int32 Instance = Self.GetActualResHandle();
-                if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Self.FResName, (System.String)"") != 0)
+                if (Elrevia.Delphi.Units.System.CompareStr(Self.FResName, (System.String)"") != 0)
                 {
                     Result = new TResourceStream(Instance, Self.FResName, (System.String)("AVI"));
                 }

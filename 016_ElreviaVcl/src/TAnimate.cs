@@ -96,10 +96,10 @@ namespace Elrevia.Vcl
 		  if (FCommonAVI != TCommonAVI.aviNone)
 		    Result = hi.CommonAVIId[(int) FCommonAVI];
 		  else
-		    if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FFileName, "") != 0)
+		    if (Elrevia.Delphi.Units.System.CompareStr(FFileName, "") != 0)
 		      Result = FFileName;
 		    else
-		      if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FResName, "") != 0)
+		      if (Elrevia.Delphi.Units.System.CompareStr(FResName, "") != 0)
 		        Result = FResName;
 		      else
 		        Result = FResId;
@@ -179,7 +179,7 @@ namespace Elrevia.Vcl
 		      FResId = Convert.ToInt32(0);
 		      // An empty name just closes the clip. Any other name goes through Reset, which
 		      // closes the clip and then seeks to frame 1, and that seek reopens the new source.
-		      if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FFileName, "") == 0)
+		      if (Elrevia.Delphi.Units.System.CompareStr(FFileName, "") == 0)
 		        SetOpen(false);
 		      else
 		        Reset();
@@ -276,7 +276,7 @@ namespace Elrevia.Vcl
 		    FResId = Value;
 		    // Recreation is needed only on older common-controls builds, and only when a stock
 		    // clip or a file was the previous source.
-		    FRecreateNeeded = !(FCommonAVI == TCommonAVI.aviNone && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FFileName, "") == 0 || Elrevia.Vcl.Units.ComCtrls.GetComCtlVersion() >= 262215);
+		    FRecreateNeeded = !(FCommonAVI == TCommonAVI.aviNone && Elrevia.Delphi.Units.System.CompareStr(FFileName, "") == 0 || Elrevia.Vcl.Units.ComCtrls.GetComCtlVersion() >= 262215);
 		    FCommonAVI = TCommonAVI.aviNone;
 		    FFileName = "";
 		    FResName = "";
@@ -289,14 +289,14 @@ namespace Elrevia.Vcl
 
 		internal void SetResName(string Value)
 		{
-		  if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FResName, Value) != 0)
+		  if (Elrevia.Delphi.Units.System.CompareStr(FResName, Value) != 0)
 		  {
 		    FResName = Value;
-		    FRecreateNeeded = !(FCommonAVI == TCommonAVI.aviNone && (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FFileName, "") == 0 || Elrevia.Vcl.Units.ComCtrls.GetComCtlVersion() >= 262215));
+		    FRecreateNeeded = !(FCommonAVI == TCommonAVI.aviNone && (Elrevia.Delphi.Units.System.CompareStr(FFileName, "") == 0 || Elrevia.Vcl.Units.ComCtrls.GetComCtlVersion() >= 262215));
 		    FCommonAVI = TCommonAVI.aviNone;
 		    FFileName = "";
 		    FResId = Convert.ToInt32(0);
-		    if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Value, "") == 0)
+		    if (Elrevia.Delphi.Units.System.CompareStr(Value, "") == 0)
 		      SetOpen(false);
 		    else
 		      Reset();
@@ -1212,14 +1212,14 @@ namespace Elrevia.Vcl
 		private static TStream CreateAviStream([In] TAnimate Self)
 		{
 		  TStream Result;
-		  if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Self.FFileName, "") != 0)
+		  if (Elrevia.Delphi.Units.System.CompareStr(Self.FFileName, "") != 0)
 		    Result = new TFileStream(Self.FFileName, (ushort) (fmOpenRead | fmShareDenyNone));
 		  else
 		  {
 		    nint Instance;
 		    object Value;
 		    Instance = Self.GetActualResHandle();
-		    if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Self.FResName, "") != 0)
+		    if (Elrevia.Delphi.Units.System.CompareStr(Self.FResName, "") != 0)
 		      Result = new TResourceStream(Instance, Self.FResName, "AVI");
 		    else
 		    {

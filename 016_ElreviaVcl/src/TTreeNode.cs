@@ -307,7 +307,7 @@ namespace Elrevia.Vcl {
     
     internal bool IsEqual(TTreeNode Node) {
       bool Result;
-      if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Text, Node.Text) != 0 || !System.Object.Equals(Data, Node.Data)) {
+      if (Elrevia.Delphi.Units.System.CompareStr(Text, Node.Text) != 0 || !System.Object.Equals(Data, Node.Data)) {
         Result = false;
       }
       else {
@@ -466,7 +466,7 @@ namespace Elrevia.Vcl {
     
     internal void SetText([System.Runtime.InteropServices.In] string S) {
       tagTVITEM Item = new tagTVITEM();
-      if (!Deleting && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(S, Text) != 0) {
+      if (!Deleting && Elrevia.Delphi.Units.System.CompareStr(S, Text) != 0) {
         FText = S;
         Item.mask = 1;
         Item.hItem = ItemId;

@@ -72,7 +72,7 @@ namespace Elrevia.Vcl
 			{
 				string text = Self.EditList.EditText;
 				Self.EditList.RestoreContents();
-				result = System.Convert.ToBoolean(Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(text, Self.EditList.EditText));
+				result = System.Convert.ToBoolean(Elrevia.Delphi.Units.System.CompareStr(text, Self.EditList.EditText));
 				if (result)
 				{
 					Self.EditList.SelectAll();
@@ -451,7 +451,7 @@ namespace Elrevia.Vcl
 					tItemProp = FStrings.FindItemProp(ARow - FixedRows, false);
 				}
 				string KeyDesc;
-				if (tItemProp != null && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(tItemProp.KeyDesc, "") != 0)
+				if (tItemProp != null && Elrevia.Delphi.Units.System.CompareStr(tItemProp.KeyDesc, "") != 0)
 				{
 					KeyDesc = tItemProp.KeyDesc;
 				}
@@ -536,7 +536,7 @@ namespace Elrevia.Vcl
 					int num2 = Elrevia.Delphi.Units.System.Pos("=", result);
 					if (num2 > 0)
 					{
-						Elrevia.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref result, 1, num2);
+						Elrevia.Delphi.Units.System.Delete(ref result, 1, num2);
 					}
 				}
 			}
@@ -624,7 +624,7 @@ namespace Elrevia.Vcl
 		protected internal bool GetPickList(Elrevia.Vcl.TStrings Values, [DefaultParameterValue(true)] bool ClearFirst)
 		{
 			bool result;
-			if (FOnGetPickList != null && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(get_Keys(Row), "") != 0)
+			if (FOnGetPickList != null && Elrevia.Delphi.Units.System.CompareStr(get_Keys(Row), "") != 0)
 			{
 				Values.BeginUpdate();
 				try
@@ -661,7 +661,7 @@ namespace Elrevia.Vcl
 		/// </summary>
 		protected internal bool IsEmptyRow()
 		{
-			int result = ((Row - FixedRows < Strings.Count && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this[0, Row], "") == 0 && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this[1, Row], "") == 0) ? 1 : 0);
+			int result = ((Row - FixedRows < Strings.Count && Elrevia.Delphi.Units.System.CompareStr(this[0, Row], "") == 0 && Elrevia.Delphi.Units.System.CompareStr(this[1, Row], "") == 0) ? 1 : 0);
 			return System.Convert.ToBoolean(result);
 		}
 
@@ -811,17 +811,17 @@ namespace Elrevia.Vcl
 				// Typing into the blank row shown for an empty list creates a real line first.
 				// FCountSave is updated afterwards, so this one added line does not by itself
 				// trigger a Refresh.
-				if (ARow - FixedRows >= Strings.Count && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Value, "") != 0)
+				if (ARow - FixedRows >= Strings.Count && Elrevia.Delphi.Units.System.CompareStr(Value, "") != 0)
 				{
 					Strings.Append("");
 					FCountSave = ((Elrevia.Vcl.TStrings)FStrings).Count;
 				}
-				if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Value, this[ACol, ARow]) != 0)
+				if (Elrevia.Delphi.Units.System.CompareStr(Value, this[ACol, ARow]) != 0)
 				{
 					// A key that KeyIsValid rejects is held back the first time it is entered. If
 					// the same text is entered again immediately, FDupKeySave matches and the
 					// write goes through. Any other accepted write clears the saved key.
-					if (ACol == 0 && !FStrings.KeyIsValid(Value, false) && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FDupKeySave, Value) != 0)
+					if (ACol == 0 && !FStrings.KeyIsValid(Value, false) && Elrevia.Delphi.Units.System.CompareStr(FDupKeySave, Value) != 0)
 					{
 						FDupKeySave = Value;
 					}
@@ -854,7 +854,7 @@ namespace Elrevia.Vcl
 		/// </summary>
 		protected internal bool TitleCaptionsStored()
 		{
-			bool result = System.Convert.ToBoolean(Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(get_TitleCaptions().Text, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SKeyCaption") + "\r\n" + Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SValueCaption") + "\r\n") != 0 ? 1 : 0);
+			bool result = System.Convert.ToBoolean(Elrevia.Delphi.Units.System.CompareStr(get_TitleCaptions().Text, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SKeyCaption") + "\r\n" + Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SValueCaption") + "\r\n") != 0 ? 1 : 0);
 			return result;
 		}
 

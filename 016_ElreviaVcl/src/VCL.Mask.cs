@@ -55,7 +55,7 @@ namespace Elrevia.Vcl
                         // case conversion can be applied, and the result is read back as its first
                         // character.
                         TempStr = " " ;
-                        Elrevia.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref TempStr, 0, NewChar);
+                        Elrevia.Delphi.Units.System.SetStringChar(ref TempStr, 0, NewChar);
                         if (Units.Windows.IsCharAlpha(NewChar) == false)
                         {
                             DoInputChar = false;
@@ -89,7 +89,7 @@ namespace Elrevia.Vcl
                         if (Units.Windows.IsCharAlpha(NewChar) == true)
                         {
                             TempStr = " " ;
-                            Elrevia.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref TempStr, 0, NewChar);
+                            Elrevia.Delphi.Units.System.SetStringChar(ref TempStr, 0, NewChar);
                             if ((CurDirective & TMaskDirectives.mdUppercase) != 0)
                             {
                                 TempStr = Units.SysUtils.WideUpperCase(TempStr);
@@ -115,7 +115,7 @@ namespace Elrevia.Vcl
         {
             bool InputChar = true;
             // With no mask, every character is accepted unchanged.
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(EditMask, ""  ) != 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(EditMask, ""  ) != 0)
             {
                 InputChar = false;
 
@@ -193,7 +193,7 @@ namespace Elrevia.Vcl
                         }
                         else if ((CharType == TMaskCharType.mcMaskChar) || (CharType == TMaskCharType.mcIntlMaskChar))
                         {
-                            Elrevia.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref Value, DestIndex - 1, FMaskBlank);
+                            Elrevia.Delphi.Units.System.SetStringChar(ref Value, DestIndex - 1, FMaskBlank);
                             DestIndex++;
                         }
                         if (DestIndex >= EndIndex)
@@ -220,7 +220,7 @@ namespace Elrevia.Vcl
 
             int InputString = Offset;
             // Empty input leaves Value untouched and returns Offset.
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewValue, ""  ) != 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(NewValue, ""  ) != 0)
             {
                 Incr = 1;
                 string MaskInput = NewValue;
@@ -248,11 +248,11 @@ namespace Elrevia.Vcl
                             // it.
                             if (((InCharType == TMaskCharType.mcLiteralChar) || (InCharType == TMaskCharType.mcIntlLiteralChar)) && UpdateChar != MaskInput[Incr - 1])
                             {
-                                MaskInput = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(MaskInput, 1, Incr - 1) + Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b(UpdateChar) + Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(MaskInput, Incr, MaskInput?.Length ?? 0);
+                                MaskInput = Elrevia.Delphi.Units.System.Copy(MaskInput, 1, Incr - 1) + Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b(UpdateChar) + Elrevia.Delphi.Units.System.Copy(MaskInput, Incr, MaskInput?.Length ?? 0);
                             }
                             else
                             {
-                                Elrevia.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref MaskInput, Incr - 1, UpdateChar);
+                                Elrevia.Delphi.Units.System.SetStringChar(ref MaskInput, Incr - 1, UpdateChar);
                             }
                             Incr++;
                         }
@@ -267,12 +267,12 @@ namespace Elrevia.Vcl
                     // input is cut off so the text never grows past FMaxChars.
                     if ((Offset + (MaskInput?.Length ?? 0)) < FMaxChars)
                     {
-                        Value = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Value, 1, Offset) + MaskInput + Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Value, Offset + (MaskInput?.Length ?? 0) + 1, FMaxChars - (Offset + (MaskInput?.Length ?? 0)));
+                        Value = Elrevia.Delphi.Units.System.Copy(Value, 1, Offset) + MaskInput + Elrevia.Delphi.Units.System.Copy(Value, Offset + (MaskInput?.Length ?? 0) + 1, FMaxChars - (Offset + (MaskInput?.Length ?? 0)));
                     }
                     else
                     {
                         MaskOffset = Offset;
-                        Value = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Value, 1, Offset) + Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(MaskInput, 1, FMaxChars - MaskOffset);
+                        Value = Elrevia.Delphi.Units.System.Copy(Value, 1, Offset) + Elrevia.Delphi.Units.System.Copy(MaskInput, 1, FMaxChars - MaskOffset);
                     }
                     InputString = Incr + Offset - 1;
                 }
@@ -317,7 +317,7 @@ namespace Elrevia.Vcl
                 {
                     // Incr is the 1-based index of the next character to keep; the literal there
                     // is cut out, so Incr only moves on at mask slots.
-                    Value = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Value, 1, Incr - 1) + Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Value, Incr + 1, (Value?.Length ?? 0) - Incr);
+                    Value = Elrevia.Delphi.Units.System.Copy(Value, 1, Incr - 1) + Elrevia.Delphi.Units.System.Copy(Value, Incr + 1, (Value?.Length ?? 0) - Incr);
                 }
                 if ((CharType == TMaskCharType.mcMaskChar) || (CharType == TMaskCharType.mcIntlMaskChar))
                 {
@@ -345,7 +345,7 @@ namespace Elrevia.Vcl
                 }
                 if (Incr != 1)
                 {
-                    Value = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Value, Incr, (Value?.Length ?? 0) - Incr + 1);
+                    Value = Elrevia.Delphi.Units.System.Copy(Value, Incr, (Value?.Length ?? 0) - Incr + 1);
                 }
             }
             else
@@ -383,7 +383,7 @@ namespace Elrevia.Vcl
                     I = I_;
                     if (Value[I - 1] == FMaskBlank)
                     {
-                        Elrevia.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref Value, I - 1, ' ');
+                        Elrevia.Delphi.Units.System.SetStringChar(ref Value, I - 1, ' ');
                     }
                     if (I > CharCount)
                     {
@@ -432,7 +432,7 @@ namespace Elrevia.Vcl
 
         internal bool GetMasked()
         {
-            bool GetMasked = Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(EditMask, ""  ) != 0;
+            bool GetMasked = Elrevia.Delphi.Units.System.CompareStr(EditMask, ""  ) != 0;
             return GetMasked;
         }
 
@@ -519,7 +519,7 @@ namespace Elrevia.Vcl
         {
             // The text is only written when it differs, which avoids needless change notifications
             // and caret resets.
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GetEditText(), Value) != 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(GetEditText(), Value) != 0)
             {
                 SetTextBuf(Value);
                 CheckCursor();
@@ -601,7 +601,7 @@ namespace Elrevia.Vcl
                     // range is cut out and written back over the selection with EM_REPLACESEL, so
                     // the text length stays the same.
                     DeleteSelection(ref TempStr, iTemp1, iTemp2 - iTemp1);
-                    TempStr = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(TempStr, iTemp1 + 1, iTemp2 - iTemp1);
+                    TempStr = Elrevia.Delphi.Units.System.Copy(TempStr, iTemp1 + 1, iTemp2 - iTemp1);
                     Units.Messages.SendTextMessage(Handle, 194, IntPtr.Zero, TempStr);
                     // After a single-character delete the caret goes one step back from the
                     // selection start; after a wider delete it goes to the next edit slot.
@@ -1135,7 +1135,7 @@ namespace Elrevia.Vcl
                     continue;
                 }
                 // Empty text skips the check for each slot, so an empty value passes.
-                if (CharType == TMaskCharType.mcMaskChar && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Value, ""  ) != 0)
+                if (CharType == TMaskCharType.mcMaskChar && Elrevia.Delphi.Units.System.CompareStr(Value, ""  ) != 0)
                 {
                     if ((Value[I - 1] == FMaskBlank) || (Value[I - 1] == ' ' && EditMask[CurPos - 1] != 'C'))
                     {

@@ -68,7 +68,7 @@ namespace Elrevia.Vcl.StdCtrls {
     }
     
     internal void SetTextHint([In] string Value) {
-      if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FTextHint, Value) != 0) {
+      if (Elrevia.Delphi.Units.System.CompareStr(FTextHint, Value) != 0) {
         FTextHint = Value;
         // While loading, the hint is only stored. DoSetTextHint also does nothing until a handle
         // exists.
@@ -259,7 +259,7 @@ namespace Elrevia.Vcl.StdCtrls {
     {
       string TempRetVal = "";
       if ( FStyle < TComboBoxStyle.csDropDownList ) {
-        TempRetVal = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(this.Text, this.GetSelStart() + 1, this.GetSelLength());
+        TempRetVal = Elrevia.Delphi.Units.System.Copy(this.Text, this.GetSelStart() + 1, this.GetSelLength());
       }
       return TempRetVal;
     }
@@ -288,15 +288,15 @@ namespace Elrevia.Vcl.StdCtrls {
               DeleteSelection(this, (UInt32)StartPos, (UInt32)EndPos);
             } else if ( (Style < TComboBoxStyle.csDropDownList) && !string.IsNullOrEmpty(Text) ) {
               St = Text;
-              S = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(St, 1, StartPos - 1);
+              S = Elrevia.Delphi.Units.System.Copy(St, 1, StartPos - 1);
               Windows.SendMessage(Handle, GlobalTypes.CB_SETCURSEL, (int)(-1), 0);
-              Text = string.Concat(S, Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(St, EndPos + 1, int.MaxValue));
+              Text = string.Concat(S, Elrevia.Delphi.Units.System.Copy(St, EndPos + 1, int.MaxValue));
               // The lParam packs the selection start in the low word and the end in the high word.
               // Equal halves leave a bare caret at StartPos - 1, just after the kept text.
               Windows.SendMessage(Handle, GlobalTypes.CB_SETEDITSEL, 0, (int)((ushort)(StartPos - 1) | (ushort)(StartPos - 1) << 16));
               FFilter = Text;
             } else {
-              Elrevia.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref FFilter, FFilter == null ? 0 : FFilter.Length, 1);
+              Elrevia.Delphi.Units.System.Delete(ref FFilter, FFilter == null ? 0 : FFilter.Length, 1);
             }
             // Swallow the backspace so the native control does not delete a second character.
             // Change is raised by hand because the text was changed here.
@@ -327,7 +327,7 @@ namespace Elrevia.Vcl.StdCtrls {
             if (HasSelection(this, ref StartPos, ref EndPos)) {
               // With a highlighted completion, the filter is cut at the selection start before the
               // key is added, so the key replaces the completion.
-              S = string.Concat(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(FFilter, 1, StartPos), Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b(Key));
+              S = string.Concat(Elrevia.Delphi.Units.System.Copy(FFilter, 1, StartPos), Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b(Key));
             } else {
               S = string.Concat(FFilter, Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b(Key));
             }
@@ -373,7 +373,7 @@ namespace Elrevia.Vcl.StdCtrls {
           if ( Style < TComboBoxStyle.csDropDownList ) {
             // The typed prefix is kept as typed and only the rest comes from the matched item.
             // CB_FINDSTRING matches prefixes without regard to case.
-            Text = string.Concat(AnItem, Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(this.Items.get_Strings(I), AnItem.Length + 1, int.MaxValue));
+            Text = string.Concat(AnItem, Elrevia.Delphi.Units.System.Copy(this.Items.get_Strings(I), AnItem.Length + 1, int.MaxValue));
             string NewText = Text;
             // This highlights the completed tail so the next keystroke overwrites it. Typing "ap"
             // against "apple" gives the text "apple" and a selection from 2 to 5.
@@ -572,7 +572,7 @@ namespace Elrevia.Vcl.StdCtrls {
     private static void DeleteSelection([In] TCustomComboBox Self, [In] UInt32 StartPos, [In] UInt32 EndPos) {
       string St = Self.Text;
       // CB_GETEDITSEL positions are zero-based, hence the +1.
-      Elrevia.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref St, (int)StartPos + 1, (int)(EndPos - StartPos));
+      Elrevia.Delphi.Units.System.Delete(ref St, (int)StartPos + 1, (int)(EndPos - StartPos));
       // Clear the list selection before writing Text, so the edited text is not bound to a list
       // item.
       Windows.SendMessage(Self.Handle, GlobalTypes.CB_SETCURSEL, (int)(-1), 0);

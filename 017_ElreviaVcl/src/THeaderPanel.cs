@@ -21,7 +21,7 @@ namespace Elrevia.Vcl {
 			int startIndex = 2;
 			string result;
 			string text = FPanel.Caption;
-			result = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(caption, startIndex, (text?.Length ?? 0) - 1);
+			result = Elrevia.Delphi.Units.System.Copy(caption, startIndex, (text?.Length ?? 0) - 1);
 			return result;
 		}
 		/// <summary>
@@ -31,7 +31,7 @@ namespace Elrevia.Vcl {
 		/// </summary>
 		internal void SetCaption([System.Runtime.InteropServices.In] [TCaption]string Value) { 
 			string caption = " " + Value;
-			if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(caption, FPanel.Caption) != 0) {
+			if (Elrevia.Delphi.Units.System.CompareStr(caption, FPanel.Caption) != 0) {
 				FPanel.Caption = caption;
 			}
 		}

@@ -859,16 +859,16 @@ namespace Elrevia.Vcl
         {
           Parse_Error(AText, LRest, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SCouldNotParsePlus"));
         }
-        LText = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(LRest, 2, System.Int32.MaxValue);
+        LText = Elrevia.Delphi.Units.System.Copy(LRest, 2, System.Int32.MaxValue);
         StripSpaces(LText, out LRest);
         if (SymbolBeforeImaginary)
         {
           // Symbol is matched without regard to case, so "I" is accepted when Symbol is "i".
-          if (System.String.Compare(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(LRest, 1, (Symbol != null) ? Symbol.Length : 0), Symbol, true) != 0)
+          if (System.String.Compare(Elrevia.Delphi.Units.System.Copy(LRest, 1, (Symbol != null) ? Symbol.Length : 0), Symbol, true) != 0)
           {
             Parse_Error(AText, LRest, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SCouldNotParseSymbol"), new System.Object[]{Symbol}));
           }
-          LText = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(LRest, ((Symbol != null) ? Symbol.Length : 0) + 1, System.Int32.MaxValue);
+          LText = Elrevia.Delphi.Units.System.Copy(LRest, ((Symbol != null) ? Symbol.Length : 0) + 1, System.Int32.MaxValue);
           StripSpaces(LText, out LRest);
         }
         if (!TryGetReal(LRest, out LText, out LImaginary))
@@ -880,15 +880,15 @@ namespace Elrevia.Vcl
         if (!SymbolBeforeImaginary)
         {
           StripSpaces(LText, out LRest);
-          if (System.String.Compare(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(LRest, 1, (Symbol != null) ? Symbol.Length : 0), Symbol, true) != 0)
+          if (System.String.Compare(Elrevia.Delphi.Units.System.Copy(LRest, 1, (Symbol != null) ? Symbol.Length : 0), Symbol, true) != 0)
           {
             Parse_Error(AText, LRest, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SCouldNotParseSymbol"), new System.Object[]{Symbol}));
           }
-          LText = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(LRest, ((Symbol != null) ? Symbol.Length : 0) + 1, System.Int32.MaxValue);
+          LText = Elrevia.Delphi.Units.System.Copy(LRest, ((Symbol != null) ? Symbol.Length : 0) + 1, System.Int32.MaxValue);
         }
         StripSpaces(LText, out LRest);
         // Any text left after the symbol is an error.
-        if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(LRest, "") != 0)
+        if (Elrevia.Delphi.Units.System.CompareStr(LRest, "") != 0)
         {
           Parse_Error(AText, LRest, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SUnexpectedChars"));
         }
@@ -1459,8 +1459,8 @@ namespace Elrevia.Vcl
       ANumber = Elrevia.Delphi.Units.System.__nc2c159e84b433db553fafc5e(AText, ref LCode);
       if (LCode != 0)
       {
-        ARest = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AText, LCode, System.Int32.MaxValue);
-        ANumber = Elrevia.Delphi.Units.System.__nc2c159e84b433db553fafc5e(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AText, 1, LCode - 1), ref LCode);
+        ARest = Elrevia.Delphi.Units.System.Copy(AText, LCode, System.Int32.MaxValue);
+        ANumber = Elrevia.Delphi.Units.System.__nc2c159e84b433db553fafc5e(Elrevia.Delphi.Units.System.Copy(AText, 1, LCode - 1), ref LCode);
         if (LCode != 0)
         {
           Result = false;
@@ -1474,16 +1474,16 @@ namespace Elrevia.Vcl
       System.Int32 I = 1;
       System.Boolean Result = default(System.Boolean);
       ARest = "";
-      if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(AText, "") != 0)
+      if (Elrevia.Delphi.Units.System.CompareStr(AText, "") != 0)
       {
         while (I <= AText.Length && AText[I - 1] == ' ')
         {
           I = I + 1;
         }
-        ARest = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AText, I, System.Int32.MaxValue);
+        ARest = Elrevia.Delphi.Units.System.Copy(AText, I, System.Int32.MaxValue);
       }
       // The result tells the caller whether anything remains after the spaces.
-      Result = Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ARest, "") != 0;
+      Result = Elrevia.Delphi.Units.System.CompareStr(ARest, "") != 0;
       return Result;
     }
     
@@ -1491,7 +1491,7 @@ namespace Elrevia.Vcl
     {
       // The text is split at input length minus left-over length, with a null counted as length 0.
       // For example, 4 characters with 1 left over split after 3.
-      throw ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.MetaEConvertError.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SErrorSuffix"), new System.Object[]{AMessage, Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AText, 1, (AText != null ? AText.Length : 0) - (ALeftOver != null ? ALeftOver.Length : 0)), Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AText, (AText != null ? AText.Length : 0) - (ALeftOver != null ? ALeftOver.Length : 0) + 1, System.Int32.MaxValue)});
+      throw ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.MetaEConvertError.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SErrorSuffix"), new System.Object[]{AMessage, Elrevia.Delphi.Units.System.Copy(AText, 1, (AText != null ? AText.Length : 0) - (ALeftOver != null ? ALeftOver.Length : 0)), Elrevia.Delphi.Units.System.Copy(AText, (AText != null ? AText.Length : 0) - (ALeftOver != null ? ALeftOver.Length : 0) + 1, System.Int32.MaxValue)});
     }
   }
 }

@@ -259,7 +259,7 @@ internal  bool  IsEqual(TOutlineNode  Value)
 	bool  Result = false;
 	
 	// Equal only when text, Data and ExpandCount all match. Value must not be null.
-	Result = Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.Text, Value.Text) == 0 && object.Equals(this.Data, Value.Data) && this.ExpandCount == Value.ExpandCount;
+	Result = Elrevia.Delphi.Units.System.CompareStr(this.Text, Value.Text) == 0 && object.Equals(this.Data, Value.Data) && this.ExpandCount == Value.ExpandCount;
 	return Result;
 }
 
@@ -610,7 +610,7 @@ protected internal  int  GetTextItem(string  Value)
 	int Result = 0;
 	int LIndex, LResult;
 	
-	if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Value, this.Text) == 0)
+	if (Elrevia.Delphi.Units.System.CompareStr(Value, this.Text) == 0)
 		LResult = this.Index;
 	else {
 		LResult = 0;

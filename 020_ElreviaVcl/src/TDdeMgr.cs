@@ -126,7 +126,7 @@ public partial class TDdeMgr : System.ComponentModel.Component, System.IDisposab
     // starts.
     int P = Elrevia.Delphi.Units.System.Pos(".", FAppName);
     if (P!=0) {
-       Elrevia.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref FAppName, P, FAppName.Length);
+       Elrevia.Delphi.Units.System.Delete(ref FAppName, P, FAppName.Length);
     }
     FHszApp = DDEml.DdeCreateStringHandleA((uint)DdeInstId, FAppName, 1004);
     DDEml.DdeNameService((uint)DdeInstId, FHszApp, System.IntPtr.Zero, 1u);

@@ -327,7 +327,7 @@ namespace Elrevia.Vcl.FileCtrl
                     // is kept.
                     num2 = 0;
                     num3 = 0;
-                    Elrevia.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref dir, 1, SysUtils.ExtractFileDrive(dir)?.Length ?? 0);
+                    Elrevia.Delphi.Units.System.Delete(ref dir, 1, SysUtils.ExtractFileDrive(dir)?.Length ?? 0);
                     while (num3 != (Index + 1))
                     {
                         num2++;
@@ -336,7 +336,7 @@ namespace Elrevia.Vcl.FileCtrl
                         if (dir[num2 - 1] == '\\')
                             num3++;
                     }
-                    str = SysUtils.ExtractFileDrive(this.Directory) + Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(dir, 1, num2 - 1);
+                    str = SysUtils.ExtractFileDrive(this.Directory) + Elrevia.Delphi.Units.System.Copy(dir, 1, num2 - 1);
                 }
             }
             return str;
@@ -364,7 +364,7 @@ namespace Elrevia.Vcl.FileCtrl
                 {
                     do
                     {
-                        if ((((F.Attr & 0x10) == 0x10) && (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(F.Name, ".") != 0)) && (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(F.Name, "..") != 0))
+                        if ((((F.Attr & 0x10) == 0x10) && (Elrevia.Delphi.Units.System.CompareStr(F.Name, ".") != 0)) && (Elrevia.Delphi.Units.System.CompareStr(F.Name, "..") != 0))
                         {
                             DirectoryList.Add(F.Name);
                             num2++;
@@ -422,7 +422,7 @@ namespace Elrevia.Vcl.FileCtrl
                     org = this.Directory;
                     num7 = rootPathName.Length + 1;
                     src = this.Directory;
-                    org = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(org, num7, src?.Length ?? 0);
+                    org = Elrevia.Delphi.Units.System.Copy(org, num7, src?.Length ?? 0);
                 }
                 else
                     org = this.Directory;
@@ -441,10 +441,10 @@ namespace Elrevia.Vcl.FileCtrl
                         {
                             do
                             {
-                                src = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(org, 1, num3 - 1);
+                                src = Elrevia.Delphi.Units.System.Copy(org, 1, num3 - 1);
                                 if (num5 == 0)
                                     src = src + @"\";
-                                Elrevia.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref org, 1, num3);
+                                Elrevia.Delphi.Units.System.Delete(ref org, 1, num3);
                                 this.Items.AddObject(src, this.OpenedBMP);
                                 num5++;
                                 num3 = SysUtils.AnsiPos(@"\", org);

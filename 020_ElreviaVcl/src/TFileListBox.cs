@@ -69,7 +69,7 @@ namespace Elrevia.Vcl
 		internal bool IsMaskStored()
 		{
 			// The mask is stored only when it differs from the default "*.*".
-			bool result = Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747("*.*", this.FMask) != 0;
+			bool result = Elrevia.Delphi.Units.System.CompareStr("*.*", this.FMask) != 0;
 			return result;
 		}
 
@@ -91,7 +91,7 @@ namespace Elrevia.Vcl
 			{
 				((TControl) (this.FFileEdit)).FreeNotification(this);
 				// The edit box shows the selected name if there is one, and the mask otherwise.
-				if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.GetFileName(), "") != 0) 
+				if (Elrevia.Delphi.Units.System.CompareStr(this.GetFileName(), "") != 0) 
 				{
 					this.FFileEdit.Text = this.GetFileName();
 				}
@@ -138,7 +138,7 @@ namespace Elrevia.Vcl
 
 		internal void SetMask([In]string NewMask)
 		{
-			if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.FMask, NewMask) != 0) 
+			if (Elrevia.Delphi.Units.System.CompareStr(this.FMask, NewMask) != 0) 
 			{
 				this.FMask = NewMask;
 				this.ReadFileNames();
@@ -306,11 +306,11 @@ namespace Elrevia.Vcl
 						Pos = Elrevia.Vcl.Units.StrUtils.PosEx(";", this.get_Mask(), StartPos + 1) - 1;
 						if (Pos >= 0) 
 						{
-							LMask = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(this.get_Mask(), StartPos + 1, Pos - StartPos);
+							LMask = Elrevia.Delphi.Units.System.Copy(this.get_Mask(), StartPos + 1, Pos - StartPos);
 						}
 						else
 						{
-							LMask = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(this.get_Mask(), StartPos + 1, LLMask);
+							LMask = Elrevia.Delphi.Units.System.Copy(this.get_Mask(), StartPos + 1, LLMask);
 						}
 
 						if (Elrevia.Vcl.Units.SysUtils.FindFirst(LMask, Attrs, ref SR) == 0) 
@@ -340,7 +340,7 @@ namespace Elrevia.Vcl
 										// get the program bitmap.
 										S = Elrevia.Vcl.Units.SysUtils.AnsiLowerCase(Elrevia.Vcl.Units.SysUtils.ExtractFileExt(SR.Name));
 										Bitmap = this.UnknownBMP;
-										if ((Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(S, ".exe") == 0) || ((Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(S, ".com") == 0) || ((Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(S, ".bat") == 0) || ((Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(S, ".pif") == 0))))) 
+										if ((Elrevia.Delphi.Units.System.CompareStr(S, ".exe") == 0) || ((Elrevia.Delphi.Units.System.CompareStr(S, ".com") == 0) || ((Elrevia.Delphi.Units.System.CompareStr(S, ".bat") == 0) || ((Elrevia.Delphi.Units.System.CompareStr(S, ".pif") == 0))))) 
 										{
 											Bitmap = this.ExeBMP;
 										}
@@ -447,7 +447,7 @@ namespace Elrevia.Vcl
 		protected internal virtual string GetFilePath()
 		{
 			string result = "";
-			if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.GetFileName(), "") != 0) 
+			if (Elrevia.Delphi.Units.System.CompareStr(this.GetFileName(), "") != 0) 
 			{
 				result = Elrevia.Vcl.Units.FileCtrl.SlashSep(this.FDirectory, this.GetFileName());
 			}
@@ -549,7 +549,7 @@ namespace Elrevia.Vcl
 						this.SetFileName(NewMask);
 						if (Elrevia.Vcl.Units.SysUtils.FileExists(NewMask)) 
 						{
-							if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.GetFileName(), "") == 0) 
+							if (Elrevia.Delphi.Units.System.CompareStr(this.GetFileName(), "") == 0) 
 							{
 								this.SetMask(NewMask);
 								this.SetFileName(NewMask);

@@ -185,7 +185,7 @@ namespace Elrevia.Vcl.Design
 			this.page = APage;
 			// An empty page name is replaced by the localized general page, so Page is never empty
 			// after this constructor.
-			if (0 == global::Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.page, "")) {
+			if (0 == global::Elrevia.Delphi.Units.System.CompareStr(this.page, "")) {
 				this.page = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ComponentReg), "Elrevia.Vcl.Design.ComponentReg:sGeneralPage");
 			}
 			// Units are registered for the package and for every assembly it references.
@@ -237,7 +237,7 @@ namespace Elrevia.Vcl.Design
 					if (PaletteServices != null)
 					{
 						IOTAComponentPaletteItem PaletteItem = (IOTAComponentPaletteItem)PaletteServices.BaseGroup.FindItemByName(Elrevia.Delphi.TObjectHelper.ClassName(acm), true);
-						if (PaletteItem != null && 0 != global::Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(PaletteItem.PackageName, ""))
+						if (PaletteItem != null && 0 != global::Elrevia.Delphi.Units.System.CompareStr(PaletteItem.PackageName, ""))
 						{
 							EFilerError.FilerErrorCode CreateFmtCode = EFilerError.FilerErrorCode.__nb235c1e93c71e7796b98d39c;
 							string fmt = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ComponentReg), "Elrevia.Vcl.Design.ComponentReg:sDuplicateComponentClass");
@@ -523,7 +523,7 @@ namespace Elrevia.Vcl.Design
 						// Only public types whose namespace ends in ".Units" are recorded. The
 						// first type seen with a given name keeps its entry, and later duplicates
 						// are ignored.
-						if (Types[TypeIterator].IsPublic && 0 == global::Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(global::Elrevia.Vcl.Units.SysUtils.ExtractFileExt(Types[TypeIterator].Namespace), ".Units") && !UnitList.PackageUnitList.ContainsKey(Types[TypeIterator].Name))
+						if (Types[TypeIterator].IsPublic && 0 == global::Elrevia.Delphi.Units.System.CompareStr(global::Elrevia.Vcl.Units.SysUtils.ExtractFileExt(Types[TypeIterator].Namespace), ".Units") && !UnitList.PackageUnitList.ContainsKey(Types[TypeIterator].Name))
 						{
 							UnitList.PackageUnitList.Add(Types[TypeIterator].Name, PackageAssembly.Location);
 						}

@@ -802,7 +802,7 @@ namespace Elrevia.Vcl.Design {
 				// The property lookup runs only when this comparison on ParentProperty returns
 				// non-zero. The base ParentProperty below returns String.Empty, so subclasses
 				// override it to name the property that links a new item to its parent.
-				if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.ParentProperty(), String.Empty) != 0) {
+				if (Elrevia.Delphi.Units.System.CompareStr(this.ParentProperty(), String.Empty) != 0) {
 					// Looks up that property on AClass's type info, filtered by the type-kind set
 					// passed here. A null result means AClass has no such property, and the drop
 					// is refused.

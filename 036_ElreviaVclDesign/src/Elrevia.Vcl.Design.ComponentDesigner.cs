@@ -729,7 +729,7 @@ namespace Elrevia.Vcl.Design
                 for (int i = 0; i < TComponentHelper.get_ComponentCount(InvalidRec.Root); i++)
                 {
                     Component = TComponentHelper.get_Components(InvalidRec.Root, i);
-                    if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(TComponentHelper.get_Name(Component), "") == 0 && IsBlankNameInheritenceException(Component) == false)
+                    if (Elrevia.Delphi.Units.System.CompareStr(TComponentHelper.get_Name(Component), "") == 0 && IsBlankNameInheritenceException(Component) == false)
                     {
                         throw new Exception(SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sBlankName"),
                             new object[] { TComponentHelper.get_Name(InvalidRec.Root) }));
@@ -751,7 +751,7 @@ namespace Elrevia.Vcl.Design
         {
             SetCreateInfo(AAncestorClassName);
             Component Result = CreateRootInstance(AClassName);
-            TComponentHelper.ChangeComponentName(FRoot, Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AClassName, 2, 255));
+            TComponentHelper.ChangeComponentName(FRoot, Elrevia.Delphi.Units.System.Copy(AClassName, 2, 255));
             return Result;
         }
 
@@ -822,7 +822,7 @@ namespace Elrevia.Vcl.Design
                 }
                 else
                 {
-                    BaseClass = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Parent)), 2, 255);
+                    BaseClass = Elrevia.Delphi.Units.System.Copy(TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Parent)), 2, 255);
                 }
                 switch (InheritenceRecovery(TComponentHelper.get_Name(Parent), BaseClass, ref Name, NestListTemp.CommaText, IsNested))
                 {
@@ -1072,12 +1072,12 @@ namespace Elrevia.Vcl.Design
                     TRenameItem R = FRenames[i];
                     if (IsEventOfComponent(R.Source, Event.Name) == true)
                     {
-                        Event.Name = R.Target + Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Event.Name, (R.Source != null ? R.Source.Length : 0) + 1, int.MaxValue);
+                        Event.Name = R.Target + Elrevia.Delphi.Units.System.Copy(Event.Name, (R.Source != null ? R.Source.Length : 0) + 1, int.MaxValue);
                         break;
                     }
                 }
                 Event.Name = UniqueMethodName(this, Event.Name);
-                if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Event.OriginalName, Event.Name) != 0)
+                if (Elrevia.Delphi.Units.System.CompareStr(Event.OriginalName, Event.Name) != 0)
                 {
                     FRenames.Add(Event.OriginalName, Event.Name);
                 }
@@ -2291,7 +2291,7 @@ namespace Elrevia.Vcl.Design
 
         protected internal void SetSelection([In] string Name)
         {
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Name, TComponentHelper.get_Name(FRoot)) == 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(Name, TComponentHelper.get_Name(FRoot)) == 0)
             {
                 SelectComponent(FRoot, false);
             }
@@ -2729,7 +2729,7 @@ namespace Elrevia.Vcl.Design
         protected internal TMethod CreateMethod([In] string Name, [In] IEventInfo AEventInfo)
         {
             TMethod Result = new TMethod();
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Name, "") != 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(Name, "") != 0)
             {
                 Module.ValidateEdit();
                 Module.CreateMethod(Name, AEventInfo);
@@ -2957,13 +2957,13 @@ namespace Elrevia.Vcl.Design
                 }
                 else
                 {
-                    R1 = ((IComponentDesigner)Designer).FindRoot(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Name, 1, P - 1));
+                    R1 = ((IComponentDesigner)Designer).FindRoot(Elrevia.Delphi.Units.System.Copy(Name, 1, P - 1));
                     R = null;
                     if (R1 != null)
                     {
                         R = R1.Root;
                     }
-                    FirstPart = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Name, P + (TypInfo.DotSep != null ? TypInfo.DotSep.Length : 0), int.MaxValue);
+                    FirstPart = Elrevia.Delphi.Units.System.Copy(Name, P + (TypInfo.DotSep != null ? TypInfo.DotSep.Length : 0), int.MaxValue);
                 }
                 Result = null;
                 if (R != null)
@@ -3031,12 +3031,12 @@ namespace Elrevia.Vcl.Design
             string Result = (Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(Instance, typeof(TPersistentHelper)) as IPersistentPath).GetNamePath();
             if (Elrevia.Delphi.Units.System.Pos(".", Result) != 0)
             {
-                Instance = GetComponent(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Result, 1, Elrevia.Delphi.Units.System.Pos(".", Result) - 1));
+                Instance = GetComponent(Elrevia.Delphi.Units.System.Copy(Result, 1, Elrevia.Delphi.Units.System.Pos(".", Result) - 1));
                 if (Instance == null)
                 {
                     return Result;
                 }
-                Elrevia.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref Result, 1, Elrevia.Delphi.Units.System.Pos(".", Result) - 1);
+                Elrevia.Delphi.Units.System.Delete(ref Result, 1, Elrevia.Delphi.Units.System.Pos(".", Result) - 1);
             }
             else
             {
@@ -3060,7 +3060,7 @@ namespace Elrevia.Vcl.Design
         /// </summary>
         protected internal bool MethodFromAncestor([In] TMethod Method)
         {
-            bool Result = Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(
+            bool Result = Elrevia.Delphi.Units.System.CompareStr(
                 TObjectHelper.MethodName(TObjectHelper.ClassParent(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(FRoot)), Method.Code), "") != 0;
             return Result;
         }
@@ -3321,7 +3321,7 @@ namespace Elrevia.Vcl.Design
             string Suffix;
             if ((ClassName != null ? ClassName.Length : 0) > 1 && ClassName[0] == 'T')
             {
-                Suffix = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(ClassName, 2, 255);
+                Suffix = Elrevia.Delphi.Units.System.Copy(ClassName, 2, 255);
             }
             else
             {
@@ -3458,7 +3458,7 @@ namespace Elrevia.Vcl.Design
             if (AComponent != null && TComponentHelper.get_Owner(AComponent) != null && !Equals(AComponent, FRoot) && !Equals(TComponentHelper.get_Owner(AComponent), Root))
             {
                 if ((TComponentHelper.get_ComponentState(AComponent) & (TComponentState.csAncestor | TComponentState.csDestroying)) == TComponentState.csAncestor &&
-                    Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(CurName, "") != 0 && FIgnoreRename == false && FRevertingComponent == false &&
+                    Elrevia.Delphi.Units.System.CompareStr(CurName, "") != 0 && FIgnoreRename == false && FRevertingComponent == false &&
                     ModifiableFrame(TComponentHelper.get_Owner(AComponent)))
                 {
                     throw new Exception(SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sRenamingAncestor"),
@@ -3475,7 +3475,7 @@ namespace Elrevia.Vcl.Design
                         throw new Exception(SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sComponentAlreadyExists"),
                             new object[] { NewName }));
                     }
-                    if ((TComponentHelper.get_ComponentState(AComponent) & TComponentState.csAncestor) != 0 && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(CurName, "") != 0 &&
+                    if ((TComponentHelper.get_ComponentState(AComponent) & TComponentState.csAncestor) != 0 && Elrevia.Delphi.Units.System.CompareStr(CurName, "") != 0 &&
                         FIgnoreRename == false && FRevertingComponent == false)
                     {
                         throw new Exception(SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sRenamingAncestor"),
@@ -3490,7 +3490,7 @@ namespace Elrevia.Vcl.Design
                     {
                         // The module source is renamed only for non-inherited components owned
                         // directly by the root, or when the new name is empty.
-                        if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewName, "") == 0 ||
+                        if (Elrevia.Delphi.Units.System.CompareStr(NewName, "") == 0 ||
                             (FIgnoreRename == false && TComponentHelper.get_Owner(AComponent) != null && Equals(TComponentHelper.get_Owner(AComponent), FRoot)))
                         {
                             ICompInfo CompInfo = new TCompInfo((IInternalRoot)(object)this, AComponent);
@@ -3510,7 +3510,7 @@ namespace Elrevia.Vcl.Design
                 {
                     RenameRoot(this, CurName, NewName);
                 }
-                if ((TComponentHelper.get_ComponentState(FRoot) & TComponentState.csLoading) == 0 && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewName, "") != 0)
+                if ((TComponentHelper.get_ComponentState(FRoot) & TComponentState.csLoading) == 0 && Elrevia.Delphi.Units.System.CompareStr(NewName, "") != 0)
                 {
                     if (Equals(AComponent, Root) || (AComponent != null && TComponentHelper.get_Owner(AComponent) != null))
                     {
@@ -4277,7 +4277,7 @@ namespace Elrevia.Vcl.Design
         private static string MakeClassName([In] string Name)
         {
             string Result = "";
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Name, "") != 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(Name, "") != 0)
             {
                 Result = "T" + Name;
             }
@@ -4360,7 +4360,7 @@ namespace Elrevia.Vcl.Design
                     if ((TComponentHelper.get_ComponentState(Child) & TComponentState.csInline) != 0)
                     {
                         Result = GetIndexedComponentName(Child, ref Index);
-                        if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Result, "") != 0)
+                        if (Elrevia.Delphi.Units.System.CompareStr(Result, "") != 0)
                         {
                             Result = string.Concat(TComponentHelper.get_Name(Child), TypInfo.DotSep, Result);
                             break;
@@ -4389,7 +4389,7 @@ namespace Elrevia.Vcl.Design
                     if ((TComponentHelper.get_ComponentState(Child) & TComponentState.csInline) != 0)
                     {
                         Result = GetIndexedComponentType(Child, ref Index);
-                        if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Result, "") != 0)
+                        if (Elrevia.Delphi.Units.System.CompareStr(Result, "") != 0)
                         {
                             break;
                         }
@@ -4642,7 +4642,7 @@ namespace Elrevia.Vcl.Design
                 for (int I = 0; I < Self.FMethodsList.Count; I++)
                 {
                     Method = Self.FModule.GetMethod(Self.FMethodsList.get_Strings(I));
-                    if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Method, "") != 0)
+                    if (Elrevia.Delphi.Units.System.CompareStr(Method, "") != 0)
                     {
                         byte[] B = System.Text.Encoding.UTF8.GetBytes(Method);
                         W.Write(B, B != null ? B.Length : 0);
@@ -4671,9 +4671,9 @@ namespace Elrevia.Vcl.Design
         private static string StripClassPrefix([In] string ClassName)
         {
             string Result;
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ClassName, "") != 0 && ClassName[0] == 'T')
+            if (Elrevia.Delphi.Units.System.CompareStr(ClassName, "") != 0 && ClassName[0] == 'T')
             {
-                Result = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(ClassName, 2, int.MaxValue);
+                Result = Elrevia.Delphi.Units.System.Copy(ClassName, 2, int.MaxValue);
             }
             else
             {
@@ -4881,7 +4881,7 @@ namespace Elrevia.Vcl.Design
         {
             Component Child;
             string Name = TComponentHelper.get_Name(Component);
-            if (SendComponent && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Name, "") != 0 &&
+            if (SendComponent && Elrevia.Delphi.Units.System.CompareStr(Name, "") != 0 &&
                 d.ComponentClass.InstanceType().IsInstanceOfType(Component))
             {
                 d.Proc(Name);
@@ -4890,7 +4890,7 @@ namespace Elrevia.Vcl.Design
             {
                 Child = TComponentHelper.get_Components(Component, i);
                 Name = TComponentHelper.get_Name(Child);
-                if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Name, "") != 0 && d.ComponentClass.InstanceType().IsInstanceOfType(Child))
+                if (Elrevia.Delphi.Units.System.CompareStr(Name, "") != 0 && d.ComponentClass.InstanceType().IsInstanceOfType(Child))
                 {
                     d.Proc(string.Concat(Prefix, Name));
                 }
@@ -5003,7 +5003,7 @@ namespace Elrevia.Vcl.Design
                         {
                             DeleteList.Add(Component);
                             string NonAncestors = ComponentDesigner.GetNonAncestorNames(Component);
-                            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NonAncestors, "") != 0)
+                            if (Elrevia.Delphi.Units.System.CompareStr(NonAncestors, "") != 0)
                             {
                                 switch (Self.NonAncestorDeleteWarning(TComponentHelper.get_Name(Component), NonAncestors))
                                 {
@@ -5067,7 +5067,7 @@ namespace Elrevia.Vcl.Design
         /// </summary>
         private static void RenameRoot(TComponentRoot Self, [In] string CurName, [In] string NewName)
         {
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewName, "") == 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(NewName, "") == 0)
             {
                 throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sRootMustHaveName"));
             }

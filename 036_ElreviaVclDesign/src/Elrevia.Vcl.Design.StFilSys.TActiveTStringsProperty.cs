@@ -142,7 +142,7 @@ namespace Elrevia.Vcl.Design
             // When neither name matched, c stays null and no rename happens. Otherwise the list
             // entry at index yg and the module file name are both updated, so the two stay in
             // agreement.
-            if ((Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(c, "") != 0))
+            if ((Elrevia.Delphi.Units.System.CompareStr(c, "") != 0))
             {
                 ((TStrings)(Elrevia.Vcl.Design.Units.StFilSys.StringsFileSystem.wn)).set_Strings(yg, c);
                 // Assumes a module is attached; ye is used here without a null check.

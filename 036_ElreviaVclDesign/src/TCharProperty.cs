@@ -44,7 +44,7 @@ namespace Elrevia.Vcl.Design
 			}
 			else if (Value[0] == '#')
 			{
-				num1 = SysUtils.StrToInt(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Value, 2, int.MaxValue));
+				num1 = SysUtils.StrToInt(Elrevia.Delphi.Units.System.Copy(Value, 2, int.MaxValue));
 			}
 			else
 			{

@@ -65,7 +65,7 @@ namespace Elrevia.Vcl.Design
                 Result = (Component as TCustomForm).Caption;
                 // A form with an empty caption gets the SNoCaption text formatted with its class
                 // name, so the host never shows a blank title.
-                if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Result, "") == 0)
+                if (Elrevia.Delphi.Units.System.CompareStr(Result, "") == 0)
                     Result = SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.Interop), "Elrevia.Vcl.Design.Interop:SNoCaption"), new object[] {TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Component))});
             }
             else

@@ -2746,7 +2746,7 @@ namespace Elrevia.Vcl.Design
             bool helpFound = false;
             helpContext = 0;
             string helpFile = "";
-            if (!helpFound || Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(helpFile, "") == 0)
+            if (!helpFound || Elrevia.Delphi.Units.System.CompareStr(helpFile, "") == 0)
             {
                 throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.VclFormDesigner), "Elrevia.Vcl.Design.VclFormDesigner:sNoHelpFile"));
             }

@@ -98,7 +98,7 @@ namespace Elrevia.Vcl.Design
         {
             // Saves pending edits of the previously shown connection before the values grid is
             // reloaded for the new selection.
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.FModifiedConnection, "") != 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(this.FModifiedConnection, "") != 0)
             {
                 this.FConnectionAdmin.ModifyConnection(this.FModifiedConnection, this.ConnectionValues.Strings);
             }
@@ -197,7 +197,7 @@ namespace Elrevia.Vcl.Design
         {
             string NewConnectionName = this.SelectedConnection;
             // Cancelling or entering an empty name leaves the connection unchanged.
-            if (Dialogs.InputQuery(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.DBConnEd), "Elrevia.Vcl.Design.DBConnEd:SRenameConnection"), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.DBConnEd), "Elrevia.Vcl.Design.DBConnEd:SNewName"), ref NewConnectionName) && (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(NewConnectionName, "") != 0))
+            if (Dialogs.InputQuery(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.DBConnEd), "Elrevia.Vcl.Design.DBConnEd:SRenameConnection"), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.DBConnEd), "Elrevia.Vcl.Design.DBConnEd:SNewName"), ref NewConnectionName) && (Elrevia.Delphi.Units.System.CompareStr(NewConnectionName, "") != 0))
             {
                 this.FConnectionAdmin.RenameConnection(this.SelectedConnection, NewConnectionName);
                 this.RefreshConnectionList(NewConnectionName);
@@ -244,7 +244,7 @@ namespace Elrevia.Vcl.Design
             {
                 // Clearing ParamsLoaded lets the parameters be reloaded from the file just saved.
                 this.FSQLConnection.ParamsLoaded = false;
-                if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.FSQLConnection.ConnectionName, "") == 0)
+                if (Elrevia.Delphi.Units.System.CompareStr(this.FSQLConnection.ConnectionName, "") == 0)
                 {
                     this.FSQLConnection.ConnectionName = Source;
                     this.FSQLConnection.LoadParamsFromIniFile("");
@@ -252,7 +252,7 @@ namespace Elrevia.Vcl.Design
                 else
                 {
                     this.FSQLConnection.LoadParamsFromIniFile("");
-                    if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.FSQLConnection.ConnectionName, Source) != 0)
+                    if (Elrevia.Delphi.Units.System.CompareStr(this.FSQLConnection.ConnectionName, Source) != 0)
                     {
                         // Resetting to empty first makes the new name a real change even if the
                         // setter skips identical values.
@@ -307,7 +307,7 @@ namespace Elrevia.Vcl.Design
             }
             // Preselects the connection the component already uses; names are compared ignoring
             // case.
-            if ((this.FSQLConnection != null) && (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.FSQLConnection.ConnectionName, "") != 0))
+            if ((this.FSQLConnection != null) && (Elrevia.Delphi.Units.System.CompareStr(this.FSQLConnection.ConnectionName, "") != 0))
             {
                 int Count = this.ConnectionList.Items.Count;
                 for (int Index = 0; Index < Count; Index++)
@@ -347,7 +347,7 @@ namespace Elrevia.Vcl.Design
             this.FSQLConnection = Connection;
             // Same preselection as FormShow, for when the connection is assigned after the list is
             // filled.
-            if ((this.FSQLConnection != null) && (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.FSQLConnection.ConnectionName, "") != 0))
+            if ((this.FSQLConnection != null) && (Elrevia.Delphi.Units.System.CompareStr(this.FSQLConnection.ConnectionName, "") != 0))
             {
                 int Count = this.ConnectionList.Items.Count;
                 for (int Index = 0; Index < Count; Index++)

@@ -231,7 +231,7 @@ namespace ZaldeTix
                 DBMetaData.QuotePrefix, DBMetaData.QuoteSuffix, this.FDbxCommand.Text);
 
             DataTable IndexData = null;
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Names.TableName, null) != 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(Names.TableName, null) != 0)
             {
                 // Schema lookups go through GetClonedConnectionIfNeeded rather than the reader's
                 // own connection.
@@ -291,7 +291,7 @@ namespace ZaldeTix
                 {
                     foreach (DataRow IndexColumnRow in IndexData.Rows)
                     {
-                        if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ValueType.Name, IndexColumnRow["ColumnName"].ToString()) == 0)
+                        if (Elrevia.Delphi.Units.System.CompareStr(ValueType.Name, IndexColumnRow["ColumnName"].ToString()) == 0)
                         {
                             Row[SchemaTableColumn.IsKey] = true;
                             break;

@@ -297,7 +297,7 @@ namespace ZaldeTix
                   else if (Parameter.SubType == 22)
                   {
                     AnsiString ansiText = new AnsiString();
-                    ansiText.Data = Elrevia.Delphi.Units.System.__nb13b4484d67b9c3774c37499(newValue.ToString());
+                    ansiText.Data = Elrevia.Delphi.Units.System.StringToAnsiBytes(newValue.ToString());
                     ParameterValue.SetAnsiString(ansiText);
                   }
                   else if (Parameter.SubType == 32)
@@ -308,7 +308,7 @@ namespace ZaldeTix
                   {
                     AnsiString ansiText = new AnsiString();
                     byte[] ansiBytes;
-                    ansiText.Data = Elrevia.Delphi.Units.System.__nb13b4484d67b9c3774c37499(newValue.ToString());
+                    ansiText.Data = Elrevia.Delphi.Units.System.StringToAnsiBytes(newValue.ToString());
                     ansiBytes = TDBXPlatform.AnsiStrToBytes(ansiText);
                     ParameterValue.SetDynamicBytes(0, ansiBytes, 0, (long)((ansiBytes != null) ? ansiBytes.Length : 0));
                   }

@@ -135,7 +135,7 @@ namespace ZaldeTix
 			string ColumnType = this.FindCastType(Column);
 			// If the new type has no cast form or has the same cast form as the old one, the bare
 			// column name is enough.
-			if (DBXPlatform.StringIsNil(ColumnType) || Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ColumnType, OriginalType) == 0)
+			if (DBXPlatform.StringIsNil(ColumnType) || Elrevia.Delphi.Units.System.CompareStr(ColumnType, OriginalType) == 0)
 			{
 				MakeSqlIdentifier(Buffer, OriginalRow[3].GetWideString(null));
 			}
@@ -144,7 +144,7 @@ namespace ZaldeTix
 				string TrimmedType = Column[4].AsString;
 				// For year columns the cast result is wrapped as year(MAKEDATE(CAST(col AS
 				// ...),1)), which turns a number into day 1 of that year and then keeps its year.
-				if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(TrimmedType, "year") == 0)
+				if (Elrevia.Delphi.Units.System.CompareStr(TrimmedType, "year") == 0)
 				{
 					Buffer.Append("year");
 					Buffer.Append('(');
@@ -159,7 +159,7 @@ namespace ZaldeTix
 				Buffer.Append(' ');
 				Buffer.Append(ColumnType);
 				Buffer.Append(')');
-				if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(TrimmedType, "year") == 0)
+				if (Elrevia.Delphi.Units.System.CompareStr(TrimmedType, "year") == 0)
 				{
 					Buffer.Append(',');
 					Buffer.Append((sbyte)1);

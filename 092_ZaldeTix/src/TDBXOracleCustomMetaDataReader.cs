@@ -317,7 +317,7 @@ namespace ZaldeTix
                                     // becomes the 6-char "EMP_ID". The copy starts at the 1-based
                                     // index 2 and runs Length - 2 characters, which is why the
                                     // bracket test above requires more than 2 characters.
-                                    quotedColumnName = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(quotedColumnName, 2, (quotedColumnName?.Length ?? 0) - 1 - 1);
+                                    quotedColumnName = Elrevia.Delphi.Units.System.Copy(quotedColumnName, 2, (quotedColumnName?.Length ?? 0) - 1 - 1);
                                 }
                             }
                         }

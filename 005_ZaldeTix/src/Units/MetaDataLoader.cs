@@ -53,25 +53,25 @@ namespace ZaldeTix.Units
             // Each branch compares this value with the helper's result equal to zero, read here as
             // a match.
             string MetaData = Filters["MetaData"];
-            if (DelphiSystem.__n5c13c701d68c16d38d30a747(MetaData, "DataTypes") == 0) Result = ToStorage(new TDataTypesTable(), Reader.FetchDataTypes());
-            else if (DelphiSystem.__n5c13c701d68c16d38d30a747(MetaData, "Catalogs") == 0) Result = ToStorage(new TCatalogsTable(), Reader.FetchCatalogs());
-            else if (DelphiSystem.__n5c13c701d68c16d38d30a747(MetaData, "Schemas") == 0) Result = ToStorage(new TSchemasTable(), Reader.FetchSchemas(Filters["CatalogName"]));
-            else if (DelphiSystem.__n5c13c701d68c16d38d30a747(MetaData, "Tables") == 0) Result = ToStorage(new TTablesTable(), Reader.FetchTables(Filters["CatalogName"], Filters["SchemaName"], Filters["TableName"], Filters["TableType"]));
-            else if (DelphiSystem.__n5c13c701d68c16d38d30a747(MetaData, "Views") == 0) Result = ToStorage(new TViewsTable(), Reader.FetchViews(Filters["CatalogName"], Filters["SchemaName"], Filters["ViewName"]));
-            else if (DelphiSystem.__n5c13c701d68c16d38d30a747(MetaData, "Synonyms") == 0) Result = ToStorage(new TSynonymsTable(), Reader.FetchSynonyms(Filters["CatalogName"], Filters["SchemaName"], Filters["SynonymName"]));
-            else if (DelphiSystem.__n5c13c701d68c16d38d30a747(MetaData, "Columns") == 0) Result = ToStorage(new TColumnsTable(), Reader.FetchColumns(Filters["CatalogName"], Filters["SchemaName"], Filters["TableName"]));
-            else if (DelphiSystem.__n5c13c701d68c16d38d30a747(MetaData, "Indexes") == 0) Result = ToStorage(new TIndexesTable(), Reader.FetchIndexes(Filters["CatalogName"], Filters["SchemaName"], Filters["TableName"]));
-            else if (DelphiSystem.__n5c13c701d68c16d38d30a747(MetaData, "IndexColumns") == 0) Result = ToStorage(new TIndexColumnsTable(), Reader.FetchIndexColumns(Filters["CatalogName"], Filters["SchemaName"], Filters["TableName"], Filters["IndexName"]));
-            else if (DelphiSystem.__n5c13c701d68c16d38d30a747(MetaData, "ForeignKeys") == 0) Result = ToStorage(new TForeignKeysTable(), Reader.FetchForeignKeys(Filters["CatalogName"], Filters["SchemaName"], Filters["TableName"]));
-            else if (DelphiSystem.__n5c13c701d68c16d38d30a747(MetaData, "ForeignKeyColumns") == 0) Result = ToStorage(new TForeignKeyColumnsTable(), Reader.FetchForeignKeyColumns(Filters["CatalogName"], Filters["SchemaName"], Filters["TableName"], Filters["ForeignKeyName"], Filters["PrimaryCatalogName"], Filters["PrimarySchemaName"], Filters["PrimaryTableName"], Filters["PrimaryKeyName"]));
-            else if (DelphiSystem.__n5c13c701d68c16d38d30a747(MetaData, "Procedures") == 0) Result = ToStorage(new TProceduresTable(), Reader.FetchProcedures(Filters["CatalogName"], Filters["SchemaName"], Filters["ProcedureName"], Filters["ProcedureType"]));
-            else if (DelphiSystem.__n5c13c701d68c16d38d30a747(MetaData, "ProcedureSources") == 0) Result = ToStorage(new TProcedureSourcesTable(), Reader.FetchProcedureSources(Filters["CatalogName"], Filters["SchemaName"], Filters["ProcedureName"]));
-            else if (DelphiSystem.__n5c13c701d68c16d38d30a747(MetaData, "ProcedureParameters") == 0) Result = ToStorage(new TProcedureParametersTable(), Reader.FetchProcedureParameters(Filters["CatalogName"], Filters["SchemaName"], Filters["ProcedureName"], Filters["ParameterName"]));
-            else if (DelphiSystem.__n5c13c701d68c16d38d30a747(MetaData, "Packages") == 0) Result = ToStorage(new TPackagesTable(), Reader.FetchPackages(Filters["CatalogName"], Filters["SchemaName"], Filters["PackageName"]));
-            else if (DelphiSystem.__n5c13c701d68c16d38d30a747(MetaData, "PackageSources") == 0) Result = ToStorage(new TPackageSourcesTable(), Reader.FetchPackageSources(Filters["CatalogName"], Filters["SchemaName"], Filters["PackageName"]));
-            else if (DelphiSystem.__n5c13c701d68c16d38d30a747(MetaData, "Users") == 0) Result = ToStorage(new TUsersTable(), Reader.FetchUsers());
-            else if (DelphiSystem.__n5c13c701d68c16d38d30a747(MetaData, "Roles") == 0) Result = ToStorage(new TRolesTable(), Reader.FetchRoles());
-            else if (DelphiSystem.__n5c13c701d68c16d38d30a747(MetaData, "ReservedWords") == 0) Result = ToStorage(new TReservedWordsTable(), Reader.FetchReservedWords());
+            if (DelphiSystem.CompareStr(MetaData, "DataTypes") == 0) Result = ToStorage(new TDataTypesTable(), Reader.FetchDataTypes());
+            else if (DelphiSystem.CompareStr(MetaData, "Catalogs") == 0) Result = ToStorage(new TCatalogsTable(), Reader.FetchCatalogs());
+            else if (DelphiSystem.CompareStr(MetaData, "Schemas") == 0) Result = ToStorage(new TSchemasTable(), Reader.FetchSchemas(Filters["CatalogName"]));
+            else if (DelphiSystem.CompareStr(MetaData, "Tables") == 0) Result = ToStorage(new TTablesTable(), Reader.FetchTables(Filters["CatalogName"], Filters["SchemaName"], Filters["TableName"], Filters["TableType"]));
+            else if (DelphiSystem.CompareStr(MetaData, "Views") == 0) Result = ToStorage(new TViewsTable(), Reader.FetchViews(Filters["CatalogName"], Filters["SchemaName"], Filters["ViewName"]));
+            else if (DelphiSystem.CompareStr(MetaData, "Synonyms") == 0) Result = ToStorage(new TSynonymsTable(), Reader.FetchSynonyms(Filters["CatalogName"], Filters["SchemaName"], Filters["SynonymName"]));
+            else if (DelphiSystem.CompareStr(MetaData, "Columns") == 0) Result = ToStorage(new TColumnsTable(), Reader.FetchColumns(Filters["CatalogName"], Filters["SchemaName"], Filters["TableName"]));
+            else if (DelphiSystem.CompareStr(MetaData, "Indexes") == 0) Result = ToStorage(new TIndexesTable(), Reader.FetchIndexes(Filters["CatalogName"], Filters["SchemaName"], Filters["TableName"]));
+            else if (DelphiSystem.CompareStr(MetaData, "IndexColumns") == 0) Result = ToStorage(new TIndexColumnsTable(), Reader.FetchIndexColumns(Filters["CatalogName"], Filters["SchemaName"], Filters["TableName"], Filters["IndexName"]));
+            else if (DelphiSystem.CompareStr(MetaData, "ForeignKeys") == 0) Result = ToStorage(new TForeignKeysTable(), Reader.FetchForeignKeys(Filters["CatalogName"], Filters["SchemaName"], Filters["TableName"]));
+            else if (DelphiSystem.CompareStr(MetaData, "ForeignKeyColumns") == 0) Result = ToStorage(new TForeignKeyColumnsTable(), Reader.FetchForeignKeyColumns(Filters["CatalogName"], Filters["SchemaName"], Filters["TableName"], Filters["ForeignKeyName"], Filters["PrimaryCatalogName"], Filters["PrimarySchemaName"], Filters["PrimaryTableName"], Filters["PrimaryKeyName"]));
+            else if (DelphiSystem.CompareStr(MetaData, "Procedures") == 0) Result = ToStorage(new TProceduresTable(), Reader.FetchProcedures(Filters["CatalogName"], Filters["SchemaName"], Filters["ProcedureName"], Filters["ProcedureType"]));
+            else if (DelphiSystem.CompareStr(MetaData, "ProcedureSources") == 0) Result = ToStorage(new TProcedureSourcesTable(), Reader.FetchProcedureSources(Filters["CatalogName"], Filters["SchemaName"], Filters["ProcedureName"]));
+            else if (DelphiSystem.CompareStr(MetaData, "ProcedureParameters") == 0) Result = ToStorage(new TProcedureParametersTable(), Reader.FetchProcedureParameters(Filters["CatalogName"], Filters["SchemaName"], Filters["ProcedureName"], Filters["ParameterName"]));
+            else if (DelphiSystem.CompareStr(MetaData, "Packages") == 0) Result = ToStorage(new TPackagesTable(), Reader.FetchPackages(Filters["CatalogName"], Filters["SchemaName"], Filters["PackageName"]));
+            else if (DelphiSystem.CompareStr(MetaData, "PackageSources") == 0) Result = ToStorage(new TPackageSourcesTable(), Reader.FetchPackageSources(Filters["CatalogName"], Filters["SchemaName"], Filters["PackageName"]));
+            else if (DelphiSystem.CompareStr(MetaData, "Users") == 0) Result = ToStorage(new TUsersTable(), Reader.FetchUsers());
+            else if (DelphiSystem.CompareStr(MetaData, "Roles") == 0) Result = ToStorage(new TRolesTable(), Reader.FetchRoles());
+            else if (DelphiSystem.CompareStr(MetaData, "ReservedWords") == 0) Result = ToStorage(new TReservedWordsTable(), Reader.FetchReservedWords());
             else Result = null;
             // Result is null when no collection name matched.
             return Result;
@@ -84,11 +84,11 @@ namespace ZaldeTix.Units
         {
             TDBXTable Result;
             string MetaData = Filters["MetaData"];
-            if (DelphiSystem.__n5c13c701d68c16d38d30a747(MetaData, "Tables") == 0) Result = ToStorage(new TOdbcTablesTable(), Reader.FetchTables(Filters["CatalogName"], Filters["SchemaName"], Filters["TableName"], Filters["TableType"]));
-            else if (DelphiSystem.__n5c13c701d68c16d38d30a747(MetaData, "Synonyms") == 0) Result = ToStorage(new TOdbcSynonymsTable(), Reader.FetchSynonyms(Filters["CatalogName"], Filters["SchemaName"], Filters["SynonymName"]));
-            else if (DelphiSystem.__n5c13c701d68c16d38d30a747(MetaData, "Columns") == 0) Result = ToStorage(new TOdbcColumnsTable(), Reader.FetchColumns(Filters["CatalogName"], Filters["SchemaName"], Filters["TableName"]));
-            else if (DelphiSystem.__n5c13c701d68c16d38d30a747(MetaData, "Procedures") == 0) Result = ToStorage(new TOdbcProceduresTable(), Reader.FetchProcedures(Filters["CatalogName"], Filters["SchemaName"], Filters["ProcedureName"], Filters["ProcedureType"]));
-            else if (DelphiSystem.__n5c13c701d68c16d38d30a747(MetaData, "ProcedureParameters") == 0) Result = ToStorage(new TOdbcProcedureParametersTable(), Reader.FetchProcedureParameters(Filters["CatalogName"], Filters["SchemaName"], Filters["ProcedureName"], Filters["ParameterName"]));
+            if (DelphiSystem.CompareStr(MetaData, "Tables") == 0) Result = ToStorage(new TOdbcTablesTable(), Reader.FetchTables(Filters["CatalogName"], Filters["SchemaName"], Filters["TableName"], Filters["TableType"]));
+            else if (DelphiSystem.CompareStr(MetaData, "Synonyms") == 0) Result = ToStorage(new TOdbcSynonymsTable(), Reader.FetchSynonyms(Filters["CatalogName"], Filters["SchemaName"], Filters["SynonymName"]));
+            else if (DelphiSystem.CompareStr(MetaData, "Columns") == 0) Result = ToStorage(new TOdbcColumnsTable(), Reader.FetchColumns(Filters["CatalogName"], Filters["SchemaName"], Filters["TableName"]));
+            else if (DelphiSystem.CompareStr(MetaData, "Procedures") == 0) Result = ToStorage(new TOdbcProceduresTable(), Reader.FetchProcedures(Filters["CatalogName"], Filters["SchemaName"], Filters["ProcedureName"], Filters["ProcedureType"]));
+            else if (DelphiSystem.CompareStr(MetaData, "ProcedureParameters") == 0) Result = ToStorage(new TOdbcProcedureParametersTable(), Reader.FetchProcedureParameters(Filters["CatalogName"], Filters["SchemaName"], Filters["ProcedureName"], Filters["ParameterName"]));
             else Result = null;
             // Result is null for any collection outside the five above.
             return Result;
@@ -105,7 +105,7 @@ namespace ZaldeTix.Units
             if (Item != null && Item.Table != null) Key = Item.Table.TableName;
             else Key = null;
             // Entered when Key is null or compares equal to null through the helper.
-            if (DelphiSystem.__n5c13c701d68c16d38d30a747(Key, null) == 0)
+            if (DelphiSystem.CompareStr(Key, null) == 0)
             {
                 // Item itself is not checked here, so a null Item reaches GetType at this line.
                 string ItemClassName = Item.GetType().Name;

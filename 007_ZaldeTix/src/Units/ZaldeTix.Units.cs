@@ -154,81 +154,81 @@ public sealed class MetaDataLoader
         string collectionName = ((ZaldeTix.TDBXStringStore)Filters).get_Strings("MetaData");
         // Each branch pairs one typed table with the matching reader fetch. Adding a collection
         // means adding it here and in ToCollectionIndex, or it is fetched but indexed as 0.
-        if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(collectionName, "DataTypes") == 0)
+        if (Elrevia.Delphi.Units.System.CompareStr(collectionName, "DataTypes") == 0)
         {
             storage = ToStorage(new ZaldeTix.TDataTypesTable(), Reader.FetchDataTypes());
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(collectionName, "Catalogs") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(collectionName, "Catalogs") == 0)
         {
             storage = ToStorage(new ZaldeTix.TCatalogsTable(), Reader.FetchCatalogs());
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(collectionName, "Schemas") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(collectionName, "Schemas") == 0)
         {
             storage = ToStorage(new ZaldeTix.TSchemasTable(), Reader.FetchSchemas(((ZaldeTix.TDBXStringStore)Filters).get_Strings("CatalogName")));
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(collectionName, "Tables") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(collectionName, "Tables") == 0)
         {
             storage = ToStorage(new ZaldeTix.TTablesTable(), Reader.FetchTables(((ZaldeTix.TDBXStringStore)Filters).get_Strings("CatalogName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("SchemaName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("TableName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("TableType")));
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(collectionName, "Views") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(collectionName, "Views") == 0)
         {
             storage = ToStorage(new ZaldeTix.TViewsTable(), Reader.FetchViews(((ZaldeTix.TDBXStringStore)Filters).get_Strings("CatalogName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("SchemaName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("ViewName")));
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(collectionName, "Synonyms") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(collectionName, "Synonyms") == 0)
         {
             storage = ToStorage(new ZaldeTix.TSynonymsTable(), Reader.FetchSynonyms(((ZaldeTix.TDBXStringStore)Filters).get_Strings("CatalogName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("SchemaName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("SynonymName")));
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(collectionName, "Columns") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(collectionName, "Columns") == 0)
         {
             storage = ToStorage(new ZaldeTix.TColumnsTable(), Reader.FetchColumns(((ZaldeTix.TDBXStringStore)Filters).get_Strings("CatalogName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("SchemaName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("TableName")));
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(collectionName, "Indexes") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(collectionName, "Indexes") == 0)
         {
             storage = ToStorage(new ZaldeTix.TIndexesTable(), Reader.FetchIndexes(((ZaldeTix.TDBXStringStore)Filters).get_Strings("CatalogName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("SchemaName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("TableName")));
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(collectionName, "IndexColumns") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(collectionName, "IndexColumns") == 0)
         {
             storage = ToStorage(new ZaldeTix.TIndexColumnsTable(), Reader.FetchIndexColumns(((ZaldeTix.TDBXStringStore)Filters).get_Strings("CatalogName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("SchemaName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("TableName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("IndexName")));
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(collectionName, "ForeignKeys") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(collectionName, "ForeignKeys") == 0)
         {
             storage = ToStorage(new ZaldeTix.TForeignKeysTable(), Reader.FetchForeignKeys(((ZaldeTix.TDBXStringStore)Filters).get_Strings("CatalogName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("SchemaName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("TableName")));
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(collectionName, "ForeignKeyColumns") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(collectionName, "ForeignKeyColumns") == 0)
         {
             // The foreign key columns request takes eight restrictions, four for the referencing
             // side and four for the referenced primary side, in this order.
             storage = ToStorage(new ZaldeTix.TForeignKeyColumnsTable(), Reader.FetchForeignKeyColumns(((ZaldeTix.TDBXStringStore)Filters).get_Strings("CatalogName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("SchemaName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("TableName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("ForeignKeyName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("PrimaryCatalogName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("PrimarySchemaName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("PrimaryTableName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("PrimaryKeyName")));
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(collectionName, "Procedures") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(collectionName, "Procedures") == 0)
         {
             storage = ToStorage(new ZaldeTix.TProceduresTable(), Reader.FetchProcedures(((ZaldeTix.TDBXStringStore)Filters).get_Strings("CatalogName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("SchemaName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("ProcedureName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("ProcedureType")));
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(collectionName, "ProcedureSources") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(collectionName, "ProcedureSources") == 0)
         {
             storage = ToStorage(new ZaldeTix.TProcedureSourcesTable(), Reader.FetchProcedureSources(((ZaldeTix.TDBXStringStore)Filters).get_Strings("CatalogName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("SchemaName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("ProcedureName")));
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(collectionName, "ProcedureParameters") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(collectionName, "ProcedureParameters") == 0)
         {
             storage = ToStorage(new ZaldeTix.TProcedureParametersTable(), Reader.FetchProcedureParameters(((ZaldeTix.TDBXStringStore)Filters).get_Strings("CatalogName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("SchemaName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("ProcedureName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("ParameterName")));
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(collectionName, "Packages") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(collectionName, "Packages") == 0)
         {
             storage = ToStorage(new ZaldeTix.TPackagesTable(), Reader.FetchPackages(((ZaldeTix.TDBXStringStore)Filters).get_Strings("CatalogName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("SchemaName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("PackageName")));
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(collectionName, "PackageSources") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(collectionName, "PackageSources") == 0)
         {
             storage = ToStorage(new ZaldeTix.TPackageSourcesTable(), Reader.FetchPackageSources(((ZaldeTix.TDBXStringStore)Filters).get_Strings("CatalogName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("SchemaName"), ((ZaldeTix.TDBXStringStore)Filters).get_Strings("PackageName")));
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(collectionName, "Users") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(collectionName, "Users") == 0)
         {
             storage = ToStorage(new ZaldeTix.TUsersTable(), Reader.FetchUsers());
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(collectionName, "Roles") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(collectionName, "Roles") == 0)
         {
             storage = ToStorage(new ZaldeTix.TRolesTable(), Reader.FetchRoles());
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(collectionName, "ReservedWords") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(collectionName, "ReservedWords") == 0)
         {
             storage = ToStorage(new ZaldeTix.TReservedWordsTable(), Reader.FetchReservedWords());
         }
@@ -247,82 +247,82 @@ public sealed class MetaDataLoader
     internal static int ToCollectionIndex([System.Runtime.InteropServices.In]string CollectionName)
     {
         int index;
-        if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(CollectionName, "DataTypes") == 0)
+        if (Elrevia.Delphi.Units.System.CompareStr(CollectionName, "DataTypes") == 0)
         {
             index = 1;
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(CollectionName, "Catalogs") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(CollectionName, "Catalogs") == 0)
         {
             index = 2;
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(CollectionName, "Schemas") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(CollectionName, "Schemas") == 0)
         {
             index = 3;
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(CollectionName, "Tables") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(CollectionName, "Tables") == 0)
         {
             index = 4;
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(CollectionName, "Views") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(CollectionName, "Views") == 0)
         {
             index = 5;
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(CollectionName, "Synonyms") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(CollectionName, "Synonyms") == 0)
         {
             index = 6;
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(CollectionName, "Columns") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(CollectionName, "Columns") == 0)
         {
             index = 7;
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(CollectionName, "Indexes") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(CollectionName, "Indexes") == 0)
         {
             // The numbering skips 8, and 17 and 18 after Packages, so these indexes cannot be
             // recomputed from list position; they must stay in step with the values the readers
             // and storages expect.
             index = 9;
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(CollectionName, "IndexColumns") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(CollectionName, "IndexColumns") == 0)
         {
             index = 10;
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(CollectionName, "ForeignKeys") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(CollectionName, "ForeignKeys") == 0)
         {
             index = 11;
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(CollectionName, "ForeignKeyColumns") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(CollectionName, "ForeignKeyColumns") == 0)
         {
             index = 12;
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(CollectionName, "Procedures") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(CollectionName, "Procedures") == 0)
         {
             index = 13;
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(CollectionName, "ProcedureSources") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(CollectionName, "ProcedureSources") == 0)
         {
             index = 14;
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(CollectionName, "ProcedureParameters") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(CollectionName, "ProcedureParameters") == 0)
         {
             index = 15;
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(CollectionName, "Packages") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(CollectionName, "Packages") == 0)
         {
             index = 16;
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(CollectionName, "PackageSources") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(CollectionName, "PackageSources") == 0)
         {
             index = 19;
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(CollectionName, "Users") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(CollectionName, "Users") == 0)
         {
             index = 20;
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(CollectionName, "Roles") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(CollectionName, "Roles") == 0)
         {
             index = 21;
         }
-        else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(CollectionName, "ReservedWords") == 0)
+        else if (Elrevia.Delphi.Units.System.CompareStr(CollectionName, "ReservedWords") == 0)
         {
             index = 22;
         }
@@ -352,7 +352,7 @@ public sealed class MetaDataLoader
         // When the row has no table, or the table has no name, the collection name falls back to
         // the row class name with a trailing "Row" removed; for example a class named TablesRow
         // yields "Tables".
-        if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(collectionName, null) == 0)
+        if (Elrevia.Delphi.Units.System.CompareStr(collectionName, null) == 0)
         {
             // This fallback dereferences Item, so a null Item reaches here and fails rather than
             // producing an index of 0.

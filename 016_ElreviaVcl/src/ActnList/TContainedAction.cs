@@ -27,7 +27,7 @@ namespace Elrevia.Vcl.ActnList
         {
             // A nonzero result is taken as "strings differ", so the list is told of a change only
             // for a real category change.
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Value, Category) != 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(Value, Category) != 0)
             {
                 FCategory = Value;
                 if (null != ActionList)

@@ -252,7 +252,7 @@ public partial class TCoolBand : TCollectionItem
 		internal void SetText([In]string Value)
 		{
 			// Changed(true) is raised only when the comparison reports a difference.
-			if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.FText, Value) != 0)
+			if (Elrevia.Delphi.Units.System.CompareStr(this.FText, Value) != 0)
 			{
 				this.FText = Value;
 				{ base.Changed(true); };
@@ -271,7 +271,7 @@ public partial class TCoolBand : TCollectionItem
 			string displayName;
 			displayName = this.FText;
 			// An empty Text falls back to the inherited display name.
-			if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(displayName, "") == 0)
+			if (Elrevia.Delphi.Units.System.CompareStr(displayName, "") == 0)
 			{
 				displayName = base.GetDisplayName();
 			}

@@ -49,7 +49,7 @@ namespace Elrevia.Vcl.ComCtrls
 				// The selection start is zero-based, but the substring routine here takes a
 				// one-based start. For example, a selection start of 2 with length 3 on "abcdefg"
 				// gives "cde".
-				Result = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(this.Text, this.GetSelStart() + 1, this.GetSelLength());
+				Result = Elrevia.Delphi.Units.System.Copy(this.Text, this.GetSelStart() + 1, this.GetSelLength());
 			}
 			return Result;
 		}

@@ -155,11 +155,11 @@ namespace Elrevia.Vcl.ComCtrls {
             String LExt = Elrevia.Vcl.Units.SysUtils.WideLowerCase(Elrevia.Vcl.Units.SysUtils.ExtractFileExt(FileName));
             // Removes the first character of the extension, the dot, so ".rtf" is matched as
             // "rtf".
-            Elrevia.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref LExt, 1, 1);
+            Elrevia.Delphi.Units.System.Delete(ref LExt, 1, 1);
             // Falls back to the default format when no registered format has this extension.
             TConversionFormat LConversionFormat = Unit.dbm;
             for (LMax = Unit.dbn.Count - 1, LNext = 0; LNext <= LMax; LNext++) {
-                if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(((TConversionFormat)(object)Unit.dbn[LNext]).Extension, LExt) == 0) {
+                if (Elrevia.Delphi.Units.System.CompareStr(((TConversionFormat)(object)Unit.dbn[LNext]).Extension, LExt) == 0) {
                     LConversionFormat = ((TConversionFormat)(object)Unit.dbn[LNext]);
                     break;
                 }
@@ -250,10 +250,10 @@ namespace Elrevia.Vcl.ComCtrls {
         public override void SaveToFile(String FileName, Encoding Encoding) {
             int LMax, LNext;
             String LExt = Elrevia.Vcl.Units.SysUtils.WideLowerCase(Elrevia.Vcl.Units.SysUtils.ExtractFileExt(FileName));
-            Elrevia.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref LExt, 1, 1);
+            Elrevia.Delphi.Units.System.Delete(ref LExt, 1, 1);
             TConversionFormat LConversionFormat = Unit.dbm;
             for (LMax = Unit.dbn.Count - 1, LNext = 0; LNext <= LMax; LNext++) {
-                if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(((TConversionFormat)(object)Unit.dbn[LNext]).Extension, LExt) == 0) {
+                if (Elrevia.Delphi.Units.System.CompareStr(((TConversionFormat)(object)Unit.dbn[LNext]).Extension, LExt) == 0) {
                     LConversionFormat = ((TConversionFormat)(object)Unit.dbn[LNext]);
                     break;
                 }

@@ -173,9 +173,9 @@ namespace Elrevia.Vcl.ComCtrls
         {
             if (this.FCommonAVI != TCommonAVI.aviNone)
                 return (object)Elrevia.Vcl.ComCtrls.Unit.dda[(int)this.FCommonAVI];
-            else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747 (this.FFileName, "") != 0)
+            else if (Elrevia.Delphi.Units.System.CompareStr (this.FFileName, "") != 0)
                 return (object)this.FFileName;
-            else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747 (this.FResName, "") != 0)
+            else if (Elrevia.Delphi.Units.System.CompareStr (this.FResName, "") != 0)
                 return (object)this.FResName;
             else
                 return (object)this.FResId;
@@ -260,7 +260,7 @@ namespace Elrevia.Vcl.ComCtrls
                     this.FResId = 0;
                     // An empty name closes the clip; any other name reopens it at the first frame
                     // through Reset.
-                    if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747 (this.FFileName, "") == 0)
+                    if (Elrevia.Delphi.Units.System.CompareStr (this.FFileName, "") == 0)
                         this.SetOpen(false);
                     else
                         this.Reset();
@@ -363,7 +363,7 @@ namespace Elrevia.Vcl.ComCtrls
                 this.FResId = value;
                 // A recreate is skipped only when no built-in clip or file was in use, or when the
                 // common controls are version 262215 or newer.
-                this.FRecreateNeeded = !(this.FCommonAVI == TCommonAVI.aviNone && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747 (this.FFileName, "") == 0 || Elrevia.Vcl.ComCtrls.Unit.GetComCtlVersion() >= 262215);
+                this.FRecreateNeeded = !(this.FCommonAVI == TCommonAVI.aviNone && Elrevia.Delphi.Units.System.CompareStr (this.FFileName, "") == 0 || Elrevia.Vcl.ComCtrls.Unit.GetComCtlVersion() >= 262215);
                 this.FCommonAVI = TCommonAVI.aviNone;
                 this.FFileName = "";
                 this.FResName = "";
@@ -378,16 +378,16 @@ namespace Elrevia.Vcl.ComCtrls
                         string value
             )
         {
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747 (this.FResName, value) != 0)
+            if (Elrevia.Delphi.Units.System.CompareStr (this.FResName, value) != 0)
             {
                 this.FResName = value;
                 // Unlike SetResId, this requires no built-in clip as well as either no file or new
                 // common controls before skipping the recreate.
-                this.FRecreateNeeded = !(this.FCommonAVI == TCommonAVI.aviNone && (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747 (this.FFileName, "") == 0 || Elrevia.Vcl.ComCtrls.Unit.GetComCtlVersion() >= 262215));
+                this.FRecreateNeeded = !(this.FCommonAVI == TCommonAVI.aviNone && (Elrevia.Delphi.Units.System.CompareStr (this.FFileName, "") == 0 || Elrevia.Vcl.ComCtrls.Unit.GetComCtlVersion() >= 262215));
                 this.FCommonAVI = TCommonAVI.aviNone;
                 this.FFileName = "";
                 this.FResId = 0;
-                if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747 (value, "") == 0)
+                if (Elrevia.Delphi.Units.System.CompareStr (value, "") == 0)
                     this.SetOpen(false);
                 else
                     this.Reset();
@@ -726,12 +726,12 @@ namespace Elrevia.Vcl.ComCtrls
                         [System.Runtime.InteropServices.In] TAnimate animate
             )
         {
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(animate.FFileName, "") != 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(animate.FFileName, "") != 0)
                 return new TFileStream(animate.FFileName, (ushort)64);
             else
             {
                 int resHandle = animate.GetActualResHandle();
-                if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(animate.FResName, "") != 0)
+                if (Elrevia.Delphi.Units.System.CompareStr(animate.FResName, "") != 0)
                     return new TResourceStream(resHandle, animate.FResName, "AVI");
                 else
                 {

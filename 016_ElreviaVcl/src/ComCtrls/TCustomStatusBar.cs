@@ -33,9 +33,9 @@ namespace Elrevia.Vcl.ComCtrls
 		// Tabs in front of the text tell the status bar control to align it: two tabs
 		// right-justify, one tab centres, none left-justifies.
 		if (Alignment == TAlignment.taRightJustify)
-		Elrevia.Delphi.Units.System.__n82cadd7a30a501b551c24b94("\x0009\x0009", ref Text, 1);
+		Elrevia.Delphi.Units.System.Insert("\x0009\x0009", ref Text, 1);
 		 else if (Alignment == TAlignment.taCenter)
-		Elrevia.Delphi.Units.System.__n82cadd7a30a501b551c24b94("\x0009", ref Text, 1);
+		Elrevia.Delphi.Units.System.Insert("\x0009", ref Text, 1);
 	}
 
 	internal void SetPanels(TStatusPanels Value)
@@ -65,7 +65,7 @@ namespace Elrevia.Vcl.ComCtrls
 
 	internal void SetSimpleText([In] String Value)
 	{
-		if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(bhy, Value) != 0)
+		if (Elrevia.Delphi.Units.System.CompareStr(bhy, Value) != 0)
 		{
 		bhy = Value;
 		UpdateSimpleText();
@@ -137,9 +137,9 @@ namespace Elrevia.Vcl.ComCtrls
 		 else
 		switch (panel.Alignment)
 		{
-			case TAlignment.taRightJustify: Elrevia.Delphi.Units.System.__n82cadd7a30a501b551c24b94("\x0009\x0009", ref text, 1);
+			case TAlignment.taRightJustify: Elrevia.Delphi.Units.System.Insert("\x0009\x0009", ref text, 1);
 			 break;
-			case TAlignment.taCenter: Elrevia.Delphi.Units.System.__n82cadd7a30a501b551c24b94("\x0009", ref text, 1);
+			case TAlignment.taCenter: Elrevia.Delphi.Units.System.Insert("\x0009", ref text, 1);
 			 break;
 			default: break;
 		}
@@ -420,7 +420,7 @@ namespace Elrevia.Vcl.ComCtrls
 		Elrevia.Vcl.ComCtrls.Unit.a(Handle, 8193, 0, Elrevia.Vcl.Graphics.Unit.ColorToRGB(Color));
 		UpdatePanels(true, false);
 		// The simple text is sent only when it is not empty, as a new window starts with none.
-		if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(bhy, String.Empty) != 0)
+		if (Elrevia.Delphi.Units.System.CompareStr(bhy, String.Empty) != 0)
 		Elrevia.Vcl.Messages.Unit.SendTextMessage(Handle, (UInt32)(Elrevia.Vcl.ComCtrls.Unit.dbs), 255, bhy);
 		if (bhz)
 		Elrevia.Vcl.ComCtrls.Unit.a(Handle, 1033, 1, 0);

@@ -1070,7 +1070,7 @@ namespace Elrevia.Vcl.ComCtrls
         internal bool IsEqual(TTreeNode Node)
         {
             int Result;
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Text, Node.Text) != 0 || !object.Equals(Data, Node.Data))
+            if (Elrevia.Delphi.Units.System.CompareStr(Text, Node.Text) != 0 || !object.Equals(Data, Node.Data))
             {
                 Result = 0;
             } else 
@@ -1481,7 +1481,7 @@ namespace Elrevia.Vcl.ComCtrls
             var Node = default(tagTVITEM);
             if (!Deleting)
             {
-                if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Value, Text) != 0)
+                if (Elrevia.Delphi.Units.System.CompareStr(Value, Text) != 0)
                 {
                     FText = Value;
                     Node.mask = TVIF_TEXT;

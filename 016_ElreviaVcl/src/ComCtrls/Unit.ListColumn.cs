@@ -90,7 +90,7 @@ namespace Elrevia.Vcl.ComCtrls
 
         internal void SetCaption([In] String e)
         {
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FCaption, e) != 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(FCaption, e) != 0)
             {
                 FCaption = e;
                 this.DoChange();
@@ -160,7 +160,7 @@ namespace Elrevia.Vcl.ComCtrls
         {
             String Result = Caption;
             // Falls back to the default name when the caption is empty.
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Result, "") == 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(Result, "") == 0)
                 Result = base.GetDisplayName();
             return (Result);
         }

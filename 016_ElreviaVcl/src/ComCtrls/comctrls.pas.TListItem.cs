@@ -77,7 +77,7 @@ public partial class TListItem : System.MarshalByRefObject, System.IDisposable, 
     /// <summary>
     /// Two items match when their captions compare equal and their Data objects are equal.
     /// </summary>
-    internal bool IsEqual(TListItem Item) { return ( Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747( this.Caption, Item.Caption ) == 0 ) && object.Equals( this.Data, Item.Data ); }
+    internal bool IsEqual(TListItem Item) { return ( Elrevia.Delphi.Units.System.CompareStr( this.Caption, Item.Caption ) == 0 ) && object.Equals( this.Data, Item.Data ); }
     /// <summary>
     /// FChecked is always updated, so the value survives until the handle is created or while
     /// owner-data mode is on.
@@ -100,7 +100,7 @@ public partial class TListItem : System.MarshalByRefObject, System.IDisposable, 
     /// because the control holds no items of its own.
     /// </summary>
     internal void SetCaption([In] string Value) {
-        if ( Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747( Value, this.Caption ) != 0 )
+        if ( Elrevia.Delphi.Units.System.CompareStr( Value, this.Caption ) != 0 )
         {
             this.FCaption = Value;
             if ( ! this.Owner.Owner.OwnerData )

@@ -65,7 +65,7 @@ namespace Elrevia.Vcl.Controls
             Temp = Elrevia.Delphi.TObjectHelper.ClassType(Sender);
             while (Temp != null)
             {
-                if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Elrevia.Delphi.TObjectHelper.ClassName(Temp), Elrevia.Delphi.TObjectHelper.ClassName(TDragObject.gw.clw)) == 0)
+                if (Elrevia.Delphi.Units.System.CompareStr(Elrevia.Delphi.TObjectHelper.ClassName(Temp), Elrevia.Delphi.TObjectHelper.ClassName(TDragObject.gw.clw)) == 0)
                 {
                     Result = true;
                     break;

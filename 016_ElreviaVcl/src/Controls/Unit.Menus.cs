@@ -36,7 +36,7 @@ namespace Elrevia.Vcl.Controls
             {
                 return Hint;
             }
-            return Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Hint, Pos + 1, int.MaxValue);
+            return Elrevia.Delphi.Units.System.Copy(Hint, Pos + 1, int.MaxValue);
         }
         
         /// <summary>

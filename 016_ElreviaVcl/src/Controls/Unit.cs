@@ -187,7 +187,7 @@ namespace Elrevia.Vcl.Controls
             {
                 return Hint;
             }
-            return Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Hint, 1, Pos - 1);
+            return Elrevia.Delphi.Units.System.Copy(Hint, 1, Pos - 1);
         }
         
         [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="DefWindowProc")]

@@ -109,7 +109,7 @@ namespace Elrevia.Vcl.Dialogs
 				else
 					driver = driver.PadRight(length);
 				
-				global::Elrevia.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref driver, length - 1, '\0');
+				global::Elrevia.Delphi.Units.System.SetStringChar(ref driver, length - 1, '\0');
 				length = ((device?.Length ?? 0) + 1);
 				
 				if (device == null)
@@ -120,7 +120,7 @@ namespace Elrevia.Vcl.Dialogs
 				else
 					device = device.PadRight(length);
 				
-				global::Elrevia.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref device, length - 1, '\0');
+				global::Elrevia.Delphi.Units.System.SetStringChar(ref device, length - 1, '\0');
 				length = ((port?.Length ?? 0) + 1);
 				
 				if (port == null)
@@ -131,7 +131,7 @@ namespace Elrevia.Vcl.Dialogs
 				else
 					port = port.PadRight(length);
 				
-				global::Elrevia.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref port, length - 1, '\0');
+				global::Elrevia.Delphi.Units.System.SetStringChar(ref port, length - 1, '\0');
 				// Each of the three strings already ends in the terminating null set above, so
 				// this sum is the whole string area that follows the header.
 				dataSize = ((((device?.Length ?? 0) + (driver?.Length ?? 0) + (port?.Length ?? 0)) * Marshal.SystemDefaultCharSize));

@@ -57,7 +57,7 @@ namespace Elrevia.Vcl.Dialogs
 			
 			do
 			{
-				global::Elrevia.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref buffer, index + 1 - 1, (char)(index + 65));
+				global::Elrevia.Delphi.Units.System.SetStringChar(ref buffer, index + 1 - 1, (char)(index + 65));
 				index = index + 1;
 			} while (index != 26);
 			
@@ -65,7 +65,7 @@ namespace Elrevia.Vcl.Dialogs
 			
 			do
 			{
-				global::Elrevia.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref buffer, ((index + 27)) - 1, (char)(index + 97));
+				global::Elrevia.Delphi.Units.System.SetStringChar(ref buffer, ((index + 27)) - 1, (char)(index + 97));
 				index = index + 1;
 			} while (index != 26);
 			
@@ -425,7 +425,7 @@ namespace Elrevia.Vcl.Dialogs
 				dialog.Title = ATitle;
 				dialog.DefaultExt = ADefaultExt;
 				
-				if (global::Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(AFilter, "") == 0)
+				if (global::Elrevia.Delphi.Units.System.CompareStr(AFilter, "") == 0)
 					dialog.Filter = LoadConst("SDefaultFilter");
 				else
 					dialog.Filter = AFilter;

@@ -536,7 +536,7 @@ namespace Elrevia.Vcl.ExtActns
 				// caption it had until it is enabled again.
 				if (!FWrap && IsOnLastTab(this))
 				{
-					if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Caption, FLastTabCaption) != 0)
+					if (Elrevia.Delphi.Units.System.CompareStr(Caption, FLastTabCaption) != 0)
 					{
 						// The current caption is saved before showing LastTabCaption, so leaving
 						// the last tab can put it back. The guard keeps repeated updates on the

@@ -85,7 +85,7 @@ namespace Elrevia.Vcl.ExtCtrls
             // When FullRepaint is set or the caption check is nonzero, the whole panel is
             // repainted. Otherwise only the frame strips along edges that changed size are
             // invalidated.
-            if ((this.FullRepaint || (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.Caption, "") != 0)))
+            if ((this.FullRepaint || (Elrevia.Delphi.Units.System.CompareStr(this.Caption, "") != 0)))
             {
                 this.Invalidate();
             }

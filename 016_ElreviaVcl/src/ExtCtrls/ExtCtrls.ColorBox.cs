@@ -156,7 +156,7 @@ namespace Elrevia.Vcl.ExtCtrls
 			{
 				if (!Elrevia.Vcl.Classes.Unit.IntToIdent((int)color, ref name, Unit.ColorNameMap))
 				{
-					if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(colorName, 1, 2), "cl") == 0)
+					if (Elrevia.Delphi.Units.System.CompareStr(Elrevia.Delphi.Units.System.Copy(colorName, 1, 2), "cl") == 0)
 						start = 3;
 					else
 						start = 1;
@@ -173,7 +173,7 @@ namespace Elrevia.Vcl.ExtCtrls
 							char ch = colorName[i - 1];
 							// No space is added before the first character, because name is still
 							// empty there.
-							if (ch >= (char)0x0041u && ch <= (char)0x005au && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(name, "") != 0)
+							if (ch >= (char)0x0041u && ch <= (char)0x005au && Elrevia.Delphi.Units.System.CompareStr(name, "") != 0)
 								name += " ";
 							name += Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b(colorName[i - 1]);
 							if (i == count - 1)

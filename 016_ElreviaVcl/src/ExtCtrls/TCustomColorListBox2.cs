@@ -191,7 +191,7 @@ namespace Elrevia.Vcl.ExtCtrls {
                 // A colour with a known identifier keeps that name. Otherwise a name is built from
                 // the string.
                 if (!Elrevia.Vcl.Classes.Unit.IntToIdent((int)COLOR, ref N, Unit.ColorNameMap)) {
-                    int start = (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(value, 1, 2), "cl") == 0) ? 3 : 1;
+                    int start = (Elrevia.Delphi.Units.System.CompareStr(Elrevia.Delphi.Units.System.Copy(value, 1, 2), "cl") == 0) ? 3 : 1;
                     System.Text.StringBuilder NEWNAME = new System.Text.StringBuilder((value != null) ? value.Length : 0);
                     int length = (value != null) ? value.Length : 0;
                     // A space goes before every capital letter except the first character written.

@@ -29,7 +29,7 @@ namespace Elrevia.Vcl.ExtDlgs
 			
 			// The Filter is persisted only when it differs from the default graphic filter set in
 			// the constructor.
-			return (!(Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.Filter,Vcl.Graphics.Unit.GraphicFilter(Vcl.Graphics.TGraphic.MetaTGraphic.cjp)) == 0));
+			return (!(Delphi.Units.System.CompareStr(this.Filter,Vcl.Graphics.Unit.GraphicFilter(Vcl.Graphics.TGraphic.MetaTGraphic.cjp)) == 0));
 		}
 		
 		internal void PreviewKeyPress(object sender, ref char key)
@@ -218,7 +218,7 @@ namespace Elrevia.Vcl.ExtDlgs
 			s = FileName;
 			// Work is done only when the selection really changes, because this notification can
 			// repeat for the same file.
-			if (Delphi.Units.System.__n5c13c701d68c16d38d30a747(s,savedFilename) != 0)
+			if (Delphi.Units.System.CompareStr(s,savedFilename) != 0)
 			{
 				savedFilename = s;
 				valid = Elrevia.Vcl.Units.SysUtils.FileExists(s) && ValidPicture(s);

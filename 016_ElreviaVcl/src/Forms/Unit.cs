@@ -239,7 +239,7 @@ namespace Elrevia.Vcl.Forms {
 		internal static string a(TControl control) {
 			if (control != null) {
 				do {
-					if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(control.Hint, "") == 0) control = control.Parent; else return control.Hint;
+					if (Elrevia.Delphi.Units.System.CompareStr(control.Hint, "") == 0) control = control.Parent; else return control.Hint;
 				} while (control != null);
 			}
 			return "";

@@ -958,7 +958,7 @@ namespace Elrevia.Vcl.GraphUtil
 			// Skips one character when the string starts with '#'. Pos and the substring helper
 			// are 1-based.
 			int offset = HashPrefixOffsets[(Elrevia.Delphi.Units.System.Pos("#", WebColor) == 1) ? 1 : 0];
-			return (TColor)(int)Elrevia.Vcl.Windows.Unit.RGB((byte)Elrevia.Vcl.Units.SysUtils.StrToInt("$" + Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(WebColor, 1 + offset, 2)), (byte)Elrevia.Vcl.Units.SysUtils.StrToInt("$" + Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(WebColor, 3 + offset, 2)), (byte)Elrevia.Vcl.Units.SysUtils.StrToInt("$" + Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(WebColor, 5 + offset, 2)));
+			return (TColor)(int)Elrevia.Vcl.Windows.Unit.RGB((byte)Elrevia.Vcl.Units.SysUtils.StrToInt("$" + Elrevia.Delphi.Units.System.Copy(WebColor, 1 + offset, 2)), (byte)Elrevia.Vcl.Units.SysUtils.StrToInt("$" + Elrevia.Delphi.Units.System.Copy(WebColor, 3 + offset, 2)), (byte)Elrevia.Vcl.Units.SysUtils.StrToInt("$" + Elrevia.Delphi.Units.System.Copy(WebColor, 5 + offset, 2)));
 		}
 
 		/// <summary>

@@ -443,7 +443,7 @@ namespace Elrevia.Vcl.Graphics
         [TFontName] string Value)
         {
             // An empty name is ignored, leaving the current name in place.
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Value, "") != 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(Value, "") != 0)
             {
                 TFontData NewInfo = CopyData();
                 NewInfo.Name = Value;

@@ -291,7 +291,7 @@ namespace Elrevia.Vcl.Graphics
             // The leading dot is removed from the extension before the lookup. For example, ".bmp"
             // becomes "bmp".
             string Ext = Elrevia.Vcl.Units.SysUtils.ExtractFileExt((Filename));
-            Elrevia.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref Ext, (int)1, (int)1);
+            Elrevia.Delphi.Units.System.Delete(ref Ext, (int)1, (int)1);
             GraphicClass = Unit.FileFormats.FindExt(Ext);
             if (GraphicClass == null)
                 throw EInvalidGraphic.CreateFmt(EInvalidGraphic.fh.ckh, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SUnknownExtension"), new Object[]{(Ext)});

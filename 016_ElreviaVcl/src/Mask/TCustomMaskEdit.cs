@@ -90,7 +90,7 @@ public partial class TCustomMaskEdit : TCustomEdit
 			case 'a':
 			{
 				string keyText = " ";
-				SystemUnit.__ncafe2d68e7e29d260da0ace1(ref keyText, 0, key);
+				SystemUnit.SetStringChar(ref keyText, 0, key);
 				if (Windows.Unit.IsCharAlpha(key) == 0)
 				{
 					result = false;
@@ -115,7 +115,7 @@ public partial class TCustomMaskEdit : TCustomEdit
 				if (Windows.Unit.IsCharAlpha(key) != 0)
 				{
 					string caseText = " ";
-					SystemUnit.__ncafe2d68e7e29d260da0ace1(ref caseText, 0, key);
+					SystemUnit.SetStringChar(ref caseText, 0, key);
 					if ((directives & TMaskDirectives.mdUpperCase) != 0)
 					{
 						caseText = Elrevia.Vcl.Units.SysUtils.AnsiUpperCase(caseText);
@@ -135,7 +135,7 @@ public partial class TCustomMaskEdit : TCustomEdit
 	internal bool AcceptInputChar(ref char key, int offset)
 	{
 		bool flag = true;
-		if (SystemUnit.__n5c13c701d68c16d38d30a747(EditMask, "") != 0)
+		if (SystemUnit.CompareStr(EditMask, "") != 0)
 		{
 			flag = false;
 			int num = MaskUtils.Unit.OffsetToMaskOffset(EditMask, offset);
@@ -182,7 +182,7 @@ public partial class TCustomMaskEdit : TCustomEdit
 					}
 					else if (tMaskCharType == TMaskCharType.mcMask || tMaskCharType == TMaskCharType.mcMaskOpt)
 					{
-						SystemUnit.__ncafe2d68e7e29d260da0ace1(ref value, num - 1, maskBlank);
+						SystemUnit.SetStringChar(ref value, num - 1, maskBlank);
 						num++;
 					}
 					if (num >= num2)
@@ -198,7 +198,7 @@ public partial class TCustomMaskEdit : TCustomEdit
 	internal int InsertMaskedString(ref string target, [In] string value, int offset)
 	{
 		int num = offset;
-		if (SystemUnit.__n5c13c701d68c16d38d30a747(value, "") != 0)
+		if (SystemUnit.CompareStr(value, "") != 0)
 		{
 			int num2 = 1;
 			string text = value;
@@ -219,11 +219,11 @@ public partial class TCustomMaskEdit : TCustomEdit
 						}
 						if (!isLiteral || c == text[num2 - 1])
 						{
-							SystemUnit.__ncafe2d68e7e29d260da0ace1(ref text, num2 - 1, c);
+							SystemUnit.SetStringChar(ref text, num2 - 1, c);
 						}
 						else
 						{
-							text = SystemUnit.__n96faef23f3f411bd0cf79c45(text, 1, num2 - 1) + SystemUnit.__n52585a4b315c98648166f32b(c) + SystemUnit.__n96faef23f3f411bd0cf79c45(text, num2, text?.Length ?? 0);
+							text = SystemUnit.Copy(text, 1, num2 - 1) + SystemUnit.__n52585a4b315c98648166f32b(c) + SystemUnit.Copy(text, num2, text?.Length ?? 0);
 						}
 						num2++;
 					}
@@ -235,12 +235,12 @@ public partial class TCustomMaskEdit : TCustomEdit
 				}
 				if (offset + (text?.Length ?? 0) < maxChars)
 				{
-					target = SystemUnit.__n96faef23f3f411bd0cf79c45(target, 1, offset) + text + SystemUnit.__n96faef23f3f411bd0cf79c45(target, offset + (text?.Length ?? 0) + 1, maxChars - (offset + (text?.Length ?? 0)));
+					target = SystemUnit.Copy(target, 1, offset) + text + SystemUnit.Copy(target, offset + (text?.Length ?? 0) + 1, maxChars - (offset + (text?.Length ?? 0)));
 				}
 				else
 				{
 					int num5 = offset;
-					target = SystemUnit.__n96faef23f3f411bd0cf79c45(target, 1, offset) + SystemUnit.__n96faef23f3f411bd0cf79c45(text, 1, maxChars - num5);
+					target = SystemUnit.Copy(target, 1, offset) + SystemUnit.Copy(text, 1, maxChars - num5);
 				}
 				num = num2 + offset - 1;
 			}
@@ -266,7 +266,7 @@ public partial class TCustomMaskEdit : TCustomEdit
 			TMaskCharType tMaskCharType = MaskUtils.Unit.MaskGetCharType(EditMask, i);
 			if (tMaskCharType == TMaskCharType.mcLiteral || tMaskCharType == TMaskCharType.mcIntlLiteral)
 			{
-				text = SystemUnit.__n96faef23f3f411bd0cf79c45(text, 1, num - 1) + SystemUnit.__n96faef23f3f411bd0cf79c45(text, num + 1, (text?.Length ?? 0) - num);
+				text = SystemUnit.Copy(text, 1, num - 1) + SystemUnit.Copy(text, num + 1, (text?.Length ?? 0) - num);
 			}
 			if (tMaskCharType == TMaskCharType.mcMask || tMaskCharType == TMaskCharType.mcMaskOpt)
 			{
@@ -287,7 +287,7 @@ public partial class TCustomMaskEdit : TCustomEdit
 			}
 			if (num != 1)
 			{
-				text = SystemUnit.__n96faef23f3f411bd0cf79c45(text, num, (text?.Length ?? 0) - num + 1);
+				text = SystemUnit.Copy(text, num, (text?.Length ?? 0) - num + 1);
 			}
 		}
 		else
@@ -320,7 +320,7 @@ public partial class TCustomMaskEdit : TCustomEdit
 			{
 				if (text[l - 1] == maskBlank)
 				{
-					SystemUnit.__ncafe2d68e7e29d260da0ace1(ref text, l - 1, ' ');
+					SystemUnit.SetStringChar(ref text, l - 1, ' ');
 				}
 			}
 		}
@@ -358,7 +358,7 @@ public partial class TCustomMaskEdit : TCustomEdit
 
 	internal bool GetIsMasked()
 	{
-		if (SystemUnit.__n5c13c701d68c16d38d30a747(EditMask, "") != 0)
+		if (SystemUnit.CompareStr(EditMask, "") != 0)
 		{
 			return true;
 		}
@@ -426,7 +426,7 @@ public partial class TCustomMaskEdit : TCustomEdit
 
 	internal void SetEditTextValue([In] string value)
 	{
-		if (SystemUnit.__n5c13c701d68c16d38d30a747(GetEditTextValue(), value) != 0)
+		if (SystemUnit.CompareStr(GetEditTextValue(), value) != 0)
 		{
 			SetTextBuf(value);
 			CheckCursor();
@@ -493,7 +493,7 @@ public partial class TCustomMaskEdit : TCustomEdit
 		{
 			string text = EditText;
 			BlankSelection(ref text, SelStart, SelStop - SelStart);
-			text = SystemUnit.__n96faef23f3f411bd0cf79c45(text, SelStart + 1, SelStop - SelStart);
+			text = SystemUnit.Copy(text, SelStart + 1, SelStop - SelStart);
 			Messages.Unit.SendTextMessage(Handle, 194u, 0, text);
 			if (SelStop - SelStart != 1)
 			{
@@ -990,7 +990,7 @@ public partial class TCustomMaskEdit : TCustomEdit
 			{
 				num++;
 			}
-			else if (tMaskCharType == TMaskCharType.mcMask && SystemUnit.__n5c13c701d68c16d38d30a747(Value, "") != 0)
+			else if (tMaskCharType == TMaskCharType.mcMask && SystemUnit.CompareStr(Value, "") != 0)
 			{
 				if (Value[num - 1] == maskBlank || (Value[num - 1] == ' ' && EditMask[i - 1] != 'C'))
 				{

@@ -51,7 +51,7 @@ namespace Elrevia.Vcl.Menus
 					// The item is owner-drawn when its menu is owner-drawn or has an image list,
 					// or when it carries a non-empty bitmap.
 					ownerDraw = menu != null && (menu.OwnerDraw || GetImageList() != null) || adl != null && !adl.Empty;
-					info.fType = Unit.RadioItemFlags[adf ? 1 : 0] | Unit.TypeBreakFlags[(int) ((byte) adk)] | Unit.TypeSeparatorFlags[Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(acx, "-") == 0 ? 1 : 0] | Unit.RightToLeftFlags[rightToLeft ? 1 : 0] | Unit.OwnerDrawFlags[ownerDraw ? 1 : 0];
+					info.fType = Unit.RadioItemFlags[adf ? 1 : 0] | Unit.TypeBreakFlags[(int) ((byte) adk)] | Unit.TypeSeparatorFlags[Elrevia.Delphi.Units.System.CompareStr(acx, "-") == 0 ? 1 : 0] | Unit.RightToLeftFlags[rightToLeft ? 1 : 0] | Unit.OwnerDrawFlags[ownerDraw ? 1 : 0];
 					info.fState = Unit.StateCheckedFlags[acz ? 1 : 0] | Unit.StateEnabledFlags[ada ? 1 : 0] | Unit.StateDefaultFlags[adb ? 1 : 0];
 					info.wID = Command;
 					info.hSubMenu = 0u;
@@ -76,7 +76,7 @@ namespace Elrevia.Vcl.Menus
 				}
 				else
 				{
-					flags = (int)(Unit.BreakFlags[(int) ((byte) adk)] | Unit.CheckedFlags[acz ? 1 : 0] | Unit.EnabledFlags[ada ? 1 : 0] | Unit.SeparatorFlags[Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(acx, "-") == 0 ? 1 : 0]) | Elrevia.Vcl.Windows.Unit.MF_BYPOSITION;
+					flags = (int)(Unit.BreakFlags[(int) ((byte) adk)] | Unit.CheckedFlags[acz ? 1 : 0] | Unit.EnabledFlags[ada ? 1 : 0] | Unit.SeparatorFlags[Elrevia.Delphi.Units.System.CompareStr(acx, "-") == 0 ? 1 : 0]) | Elrevia.Vcl.Windows.Unit.MF_BYPOSITION;
 					if (GetCount() > 0)
 						Elrevia.Vcl.Windows.Unit.InsertMenu(menuHandle, uint.MaxValue, (uint)(16 | flags), GetHandle(), acx);
 					else
@@ -423,14 +423,14 @@ namespace Elrevia.Vcl.Menus
 					{
 						// Separators and empty captions never take part, so they can neither use
 						// up a hotkey nor receive one.
-						if (this[index].Visible && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this[index].acx, "-") != 0 && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this[index].acx, "") != 0)
+						if (this[index].Visible && Elrevia.Delphi.Units.System.CompareStr(this[index].acx, "-") != 0 && Elrevia.Delphi.Units.System.CompareStr(this[index].acx, "") != 0)
 						{
 							hotkey = Elrevia.Vcl.Units.SysUtils.UpperCase(Unit.GetHotkey(this[index].acx));
 							// Captions with no hotkey become candidates. A caption whose existing
 							// hotkey is valid but already taken loses its marker and also becomes
 							// a candidate. A caption whose hotkey is still free keeps it and
 							// reserves that character.
-							if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(hotkey, "") == 0)
+							if (Elrevia.Delphi.Units.System.CompareStr(hotkey, "") == 0)
 								candidates.InsertObject(0, this[index].acx, this[index]);
 							else if (Elrevia.Delphi.Units.System.Pos(hotkey, Unit.ValidMenuHotkeys) != 0 && !UseHotkey(ref stuff, hotkey))
 							{
@@ -465,7 +465,7 @@ namespace Elrevia.Vcl.Menus
 								// to i.
 								while (position <= (caption?.Length ?? 0))
 								{
-									hotkey = Elrevia.Vcl.Units.SysUtils.UpperCase(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(caption, position, 1));
+									hotkey = Elrevia.Vcl.Units.SysUtils.UpperCase(Elrevia.Delphi.Units.System.Copy(caption, position, 1));
 									if (UseHotkey(ref stuff, hotkey))
 									{
 										// On far-east locales InsertHotkey is used, and with a
@@ -474,7 +474,7 @@ namespace Elrevia.Vcl.Menus
 										if (Elrevia.Vcl.Units.SysUtils.SysLocale.FarEast)
 											InsertHotkey(ref caption, hotkey, position);
 										else
-											Elrevia.Delphi.Units.System.__n82cadd7a30a501b551c24b94("&", ref caption, position);
+											Elrevia.Delphi.Units.System.Insert("&", ref caption, position);
 										stuff.LDid.AddObject(caption, stuff.LDoing.get_Objects(index));
 										// A caption that got a hotkey moves from LDoing to LDid.
 										// Deleting at the current index is safe because the walk
@@ -533,11 +533,11 @@ namespace Elrevia.Vcl.Menus
 						// On far-east locales a caption still without a marker gets the last
 						// unused character from the best attempt's pool. That character is then
 						// removed from the pool, so no two captions share it.
-						if (Elrevia.Vcl.Units.SysUtils.SysLocale.FarEast && Elrevia.Vcl.Units.SysUtils.AnsiPos("&", caption) == 0 && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(stuff.LBestAvailable, "") != 0 && Elrevia.Vcl.Units.SysUtils.AnsiPos("&", caption) == 0)
+						if (Elrevia.Vcl.Units.SysUtils.SysLocale.FarEast && Elrevia.Vcl.Units.SysUtils.AnsiPos("&", caption) == 0 && Elrevia.Delphi.Units.System.CompareStr(stuff.LBestAvailable, "") != 0 && Elrevia.Vcl.Units.SysUtils.AnsiPos("&", caption) == 0)
 						{
 							string bestAvailable = stuff.LBestAvailable;
-							InsertHotkey(ref caption, Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(bestAvailable, bestAvailable?.Length ?? 0, 1), 0);
-							Elrevia.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref stuff.LBestAvailable, stuff.LBestAvailable?.Length ?? 0, 1);
+							InsertHotkey(ref caption, Elrevia.Delphi.Units.System.Copy(bestAvailable, bestAvailable?.Length ?? 0, 1), 0);
+							Elrevia.Delphi.Units.System.Delete(ref stuff.LBestAvailable, stuff.LBestAvailable?.Length ?? 0, 1);
 						}
 
 						(stuff.LBest.get_Objects(index) as TMenuItem).acx = caption;
@@ -683,7 +683,7 @@ namespace Elrevia.Vcl.Menus
 				TCustomAction action = Sender as TCustomAction;
 				if (!CheckDefaults || !AutoCheck)
 					AutoCheck = action.AutoCheck;
-				if (!CheckDefaults || Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Caption, "") == 0)
+				if (!CheckDefaults || Elrevia.Delphi.Units.System.CompareStr(Caption, "") == 0)
 					Caption = action.Caption;
 				if (!CheckDefaults || !Checked)
 					Checked = action.Checked;
@@ -691,7 +691,7 @@ namespace Elrevia.Vcl.Menus
 					Enabled = action.Enabled;
 				if (!CheckDefaults || HelpContext == (THelpContext)0)
 					HelpContext = action.HelpContext;
-				if (!CheckDefaults || Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Hint, "") == 0)
+				if (!CheckDefaults || Elrevia.Delphi.Units.System.CompareStr(Hint, "") == 0)
 					Hint = action.Hint;
 				if (RadioItem)
 					if (!CheckDefaults || GroupIndex == 0)
@@ -800,9 +800,9 @@ namespace Elrevia.Vcl.Menus
 			// When only measuring, an empty caption or a lone '&' gets a trailing space so the
 			// computed rectangle keeps a text height.
 			if ((Flags & Elrevia.Vcl.Windows.Unit.DT_CALCRECT) != 0)
-				if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(text, "") == 0 || text[0] == '&' && (text.Length == 1 || text[1] == (char)0))
+				if (Elrevia.Delphi.Units.System.CompareStr(text, "") == 0 || text[0] == '&' && (text.Length == 1 || text[1] == (char)0))
 					text = text + " ";
-			if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(text, "-") == 0)
+			if (Elrevia.Delphi.Units.System.CompareStr(text, "-") == 0)
 			{
 				if ((Flags & Elrevia.Vcl.Windows.Unit.DT_CALCRECT) == 0)
 				{
@@ -1095,7 +1095,7 @@ namespace Elrevia.Vcl.Menus
 
 		protected internal void SetCaption([In] string Value)
 		{
-			if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(acx, Value) != 0)
+			if (Elrevia.Delphi.Units.System.CompareStr(acx, Value) != 0)
 			{
 				acx = Value;
 				MenuChanged(true);
@@ -1440,7 +1440,7 @@ namespace Elrevia.Vcl.Menus
 
 		public bool IsLine()
 		{
-			return Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(acx, "-") == 0;
+			return Elrevia.Delphi.Units.System.CompareStr(acx, "-") == 0;
 		}
 
 		public virtual void GetChildren(TGetChildProc Proc, Component Root)
@@ -2394,7 +2394,7 @@ namespace Elrevia.Vcl.Menus
 				info.Alignment = TPopupAlignment.paLeft;
 			info.GlyphRect.Left = info.ARect.Left + 1;
 			info.GlyphRect.Top = info.ARect.Top + 1;
-			if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(item.Caption, "-") == 0)
+			if (Elrevia.Delphi.Units.System.CompareStr(item.Caption, "-") == 0)
 			{
 				info.ACanvas.FillRect(info.ARect);
 				info.GlyphRect.Left = 0;
@@ -2583,7 +2583,7 @@ namespace Elrevia.Vcl.Menus
 				info.Alignment = TPopupAlignment.paLeft;
 			info.GlyphRect.Right = info.ARect.Right - 1;
 			info.GlyphRect.Top = info.ARect.Top + 1;
-			if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(item.Caption, "-") == 0)
+			if (Elrevia.Delphi.Units.System.CompareStr(item.Caption, "-") == 0)
 			{
 				info.ACanvas.FillRect(info.ARect);
 				info.GlyphRect.Left = info.GlyphRect.Right + 2;
@@ -2767,7 +2767,7 @@ namespace Elrevia.Vcl.Menus
 			int position = Elrevia.Delphi.Units.System.Pos(hotkey, stuff.LAvailable);
 			bool found = position != 0;
 			if (found)
-				Elrevia.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref stuff.LAvailable, position, 1);
+				Elrevia.Delphi.Units.System.Delete(ref stuff.LAvailable, position, 1);
 			return found;
 		}
 
@@ -2799,7 +2799,7 @@ namespace Elrevia.Vcl.Menus
 		private static void InsertHotkey(ref string caption, [In] string hotkey, int position)
 		{
 			if (position != 0)
-				Elrevia.Delphi.Units.System.__n82cadd7a30a501b551c24b94("&", ref caption, position);
+				Elrevia.Delphi.Units.System.Insert("&", ref caption, position);
 		}
 
 		[CLSCompliant(false), ComVisible(false)]

@@ -532,7 +532,7 @@ public partial class TSelectionControl : TCustomControl
             if (index >= 0 && index < FPages.Count)
             {
                 hintInfo = Message.HintInfo;
-                if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this[index].Hint, "") != 0)
+                if (Elrevia.Delphi.Units.System.CompareStr(this[index].Hint, "") != 0)
                     hintInfo.HintStr = this[index].Hint;
                 else
                     hintInfo.HintStr = this[index].Caption;

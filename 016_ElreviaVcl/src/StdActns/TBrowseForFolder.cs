@@ -77,7 +77,7 @@ namespace Elrevia.Vcl.StdActns {
                                 / 2), ((Monitor.Height 
                                 - (R.Bottom - R.Top)) 
                                 / 2), 0, 0, 5);
-                if ((Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(folder, "") != 0)) {
+                if ((Elrevia.Delphi.Units.System.CompareStr(folder, "") != 0)) {
                     // The message number depends on the system character size, so the text is sent
                     // in the width the dialog expects.
                     if ((Marshal.SystemDefaultCharSize == 1))

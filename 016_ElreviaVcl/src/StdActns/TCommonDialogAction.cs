@@ -54,7 +54,7 @@ namespace Elrevia.Vcl.StdActns
                 FDialog = (dialogClass.__n44d8890f883820620ec58307(this)) as Elrevia.Vcl.Dialogs.TCommonDialog;
                 // The component name is derived from the dialog's class name. A null class name
                 // yields a length of 0.
-                TComponentHelper.set_Name(FDialog, Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Elrevia.Vcl.Dialogs.TCommonDialog.ClassName(dialogClass),
+                TComponentHelper.set_Name(FDialog, Elrevia.Delphi.Units.System.Copy(Elrevia.Vcl.Dialogs.TCommonDialog.ClassName(dialogClass),
                   2, Elrevia.Vcl.Dialogs.TCommonDialog.ClassName(dialogClass)?.Length ?? 0));
                 // Marks the dialog as a subcomponent, so its properties are streamed as part of
                 // this action.

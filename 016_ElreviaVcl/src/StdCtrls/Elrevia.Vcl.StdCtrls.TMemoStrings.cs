@@ -21,7 +21,7 @@ namespace Elrevia.Vcl.StdCtrls {
             int Result = 0;
             // Without a window handle, a count is only taken when the window text is not empty;
             // otherwise it is 0.
-            if (a.HandleAllocated() || Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(a.WindowText, "") != 0) {
+            if (a.HandleAllocated() || Elrevia.Delphi.Units.System.CompareStr(a.WindowText, "") != 0) {
                 LBuffer = Unit.a(a.Handle, 186, 0, 0);
                 // A last line of length zero is not counted, so text that ends in a line break
                 // does not report an extra empty line.
@@ -52,7 +52,7 @@ namespace Elrevia.Vcl.StdCtrls {
             // Line breaks are made CRLF first, and the text is only sent when length or content
             // really differ, so an unchanged text triggers no update.
             string Value_0 = Elrevia.Vcl.Units.SysUtils.AdjustLineBreaks(Value, TTextLineBreakStyle.tlbsCRLF);
-            if ((Value_0 == null? 0: Value_0.Length) != a.GetTextLen() || Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Value_0, a.Text) != 0) {
+            if ((Value_0 == null? 0: Value_0.Length) != a.GetTextLen() || Elrevia.Delphi.Units.System.CompareStr(Value_0, a.Text) != 0) {
                 // A zero result from the set-text message is treated as the text being too large
                 // for the control.
                 if (Elrevia.Vcl.Messages.Unit.SendTextMessage(a.Handle, 12, 0, Value_0) == 0) throw new EInvalidOperation(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidMemoSize"));

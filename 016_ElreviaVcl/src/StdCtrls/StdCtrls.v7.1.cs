@@ -198,7 +198,7 @@ namespace Elrevia.Vcl.StdCtrls
 			// shown, gets a space added. That way the measured height stays one line instead of
 			// zero.
 			if ((Flags & 1024) != 0)
-				if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(LabelText, "") ==  0 || FShowAccelChar && LabelText[0] == '&' && (LabelText.Length == 1 || LabelText[1] == '\0'))
+				if (Elrevia.Delphi.Units.System.CompareStr(LabelText, "") ==  0 || FShowAccelChar && LabelText[0] == '&' && (LabelText.Length == 1 || LabelText[1] == '\0'))
 					LabelText += " ";
 			if (!FShowAccelChar)
 				Flags |= 2048;
@@ -237,15 +237,15 @@ namespace Elrevia.Vcl.StdCtrls
 							if (Delimiter == 0)
 								Delimiter = LabelText != null ? LabelText.Length : 0;
 							Delimiter--;
-							LabelText = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(LabelText, 1, Delimiter);
+							LabelText = Elrevia.Delphi.Units.System.Copy(LabelText, 1, Delimiter);
 							DisplayText = LabelText + "...";
 						}
-						while (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(LabelText, "") != 0);
+						while (Elrevia.Delphi.Units.System.CompareStr(LabelText, "") != 0);
 					}
 				}
 				// Once the text is trimmed away to nothing, LabelText stays empty and DisplayText
 				// is not used.
-				if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(LabelText, "") !=  0)
+				if (Elrevia.Delphi.Units.System.CompareStr(LabelText, "") !=  0)
 					LabelText = DisplayText;
 			}
 			// Disabled text is drawn twice: first offset by one pixel down and right in one

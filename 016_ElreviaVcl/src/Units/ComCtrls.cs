@@ -523,7 +523,7 @@ namespace Elrevia.Vcl.Units
         {
             Elrevia.Vcl.TConversionFormat Data;
             string LowerExt = null;
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Ext, (string) null) != 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(Ext, (string) null) != 0)
             {
                 LowerExt = Ext.ToLower();
             }

@@ -707,27 +707,27 @@ namespace Elrevia.Vcl.Units
 		public static Encoding StandardEncodingFromName(string Name)
 		{
 			Encoding encoding = null;
-			if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Name, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts), "Elrevia.Vcl.Consts:SANSIEncoding")) == 0)
+			if (Elrevia.Delphi.Units.System.CompareStr(Name, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts), "Elrevia.Vcl.Consts:SANSIEncoding")) == 0)
 			{
 				encoding = Encoding.Default;
 			}
-			else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Name, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts), "Elrevia.Vcl.Consts:SASCIIEncoding")) == 0)
+			else if (Elrevia.Delphi.Units.System.CompareStr(Name, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts), "Elrevia.Vcl.Consts:SASCIIEncoding")) == 0)
 			{
 				encoding = Encoding.ASCII;
 			}
-			else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Name, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts), "Elrevia.Vcl.Consts:SUnicodeEncoding")) == 0)
+			else if (Elrevia.Delphi.Units.System.CompareStr(Name, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts), "Elrevia.Vcl.Consts:SUnicodeEncoding")) == 0)
 			{
 				encoding = Encoding.Unicode;
 			}
-			else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Name, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts), "Elrevia.Vcl.Consts:SBigEndianEncoding")) == 0)
+			else if (Elrevia.Delphi.Units.System.CompareStr(Name, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts), "Elrevia.Vcl.Consts:SBigEndianEncoding")) == 0)
 			{
 				encoding = Encoding.BigEndianUnicode;
 			}
-			else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Name, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts), "Elrevia.Vcl.Consts:SUTF7Encoding")) == 0)
+			else if (Elrevia.Delphi.Units.System.CompareStr(Name, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts), "Elrevia.Vcl.Consts:SUTF7Encoding")) == 0)
 			{
 				encoding = Encoding.UTF7;
 			}
-			else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Name, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts), "Elrevia.Vcl.Consts:SUTF8Encoding")) == 0)
+			else if (Elrevia.Delphi.Units.System.CompareStr(Name, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts), "Elrevia.Vcl.Consts:SUTF8Encoding")) == 0)
 			{
 				encoding = Encoding.UTF8;
 			}

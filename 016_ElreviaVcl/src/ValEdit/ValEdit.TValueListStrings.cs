@@ -200,7 +200,7 @@ namespace Elrevia.Vcl.ValEdit
 			if (Elrevia.Delphi.Units.System.Pos("=", Key) != 0) throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SNoEqualsInKey"));
 			// Uniqueness is only checked when the editor asks for keyUnique, and empty keys are
 			// exempt, so many rows may have no key.
-			if (this.bxl != null && (this.bxl.KeyOptions & TKeyOptions.keyUnique) != 0 && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Key, "") != 0)
+			if (this.bxl != null && (this.bxl.KeyOptions & TKeyOptions.keyUnique) != 0 && Elrevia.Delphi.Units.System.CompareStr(Key, "") != 0)
 			{
 				int index = this.IndexOfName(Key);
 				valid = (index == -1);

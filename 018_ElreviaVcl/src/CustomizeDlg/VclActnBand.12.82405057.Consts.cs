@@ -65,7 +65,7 @@ namespace Elrevia.Vcl.BandActn
 			string className = TCustomizeDlg.ClassName((object)Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)a) as TCustomizeDlg.df);
 			int startIndex = 2;
 			string lengthSource = TCustomizeDlg.ClassName((object)Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)a) as TCustomizeDlg.df);
-			Elrevia.Vcl.Classes.TComponentHelper.set_Name(dialog, Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(className, startIndex, lengthSource?.Length ?? 0));
+			Elrevia.Vcl.Classes.TComponentHelper.set_Name(dialog, Elrevia.Delphi.Units.System.Copy(className, startIndex, lengthSource?.Length ?? 0));
 			a.SetSubComponent(true);
 		}
 		

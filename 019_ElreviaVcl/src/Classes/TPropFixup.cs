@@ -40,8 +40,8 @@ namespace Elrevia.Vcl.Classes {
 				i++;
 			}
 			if (((FName != null) ? FName.Length : 0) >= i) {
-				FRootName = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(FName, 1, i - 1);
-				FName = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(FName, i + 1, int.MaxValue);
+				FRootName = Elrevia.Delphi.Units.System.Copy(FName, 1, i - 1);
+				FName = Elrevia.Delphi.Units.System.Copy(FName, i + 1, int.MaxValue);
 				Result = true;
 			}
 			return (Result);

@@ -586,7 +586,7 @@ namespace Elrevia.Vcl.Classes {
             // to Name.
             for (; position <= pathLength && context.PropPath[position - 1] != '.'; position++) {
             }
-            FPropName = DelphiUnit.__n96faef23f3f411bd0cf79c45(context.PropPath, start, position - start);
+            FPropName = DelphiUnit.Copy(context.PropPath, start, position - start);
             if (position > pathLength) {
               break;
             }
@@ -618,7 +618,7 @@ namespace Elrevia.Vcl.Classes {
             FCanHandleExceptions = true;
             // DefineProperty and DefineBinaryProperty clear FPropName when they read the value. A
             // name that is still set means no defined property claimed it.
-            if (DelphiUnit.__n5c13c701d68c16d38d30a747(FPropName, "") != 0) {
+            if (DelphiUnit.CompareStr(FPropName, "") != 0) {
               PropertyError(FPropName);
             }
           }
@@ -678,7 +678,7 @@ namespace Elrevia.Vcl.Classes {
           break;
         case TypInfo.TTypeKind.tkLString: {
           Elrevia.Delphi.AnsiString ansiValue = default(Elrevia.Delphi.AnsiString);
-          ansiValue.Data = DelphiUnit.__nb13b4484d67b9c3774c37499(ReadString());
+          ansiValue.Data = DelphiUnit.StringToAnsiBytes(ReadString());
           TypInfo.Unit.SetAnsiStrProp((object)context.Instance, context.PropInfo, ansiValue);
           break;
         }
@@ -785,8 +785,8 @@ namespace Elrevia.Vcl.Classes {
         result = "";
         do {
           name = this.ReadStr();
-          if (DelphiUnit.__n5c13c701d68c16d38d30a747(name, "") != 0) result = result + " " + name;
-        } while (DelphiUnit.__n5c13c701d68c16d38d30a747(name, "") != 0);
+          if (DelphiUnit.CompareStr(name, "") != 0) result = result + " " + name;
+        } while (DelphiUnit.CompareStr(name, "") != 0);
       } catch (Exception error) {
         DelphiUnit.__n27183e02080b4dd4d85181a9 = (error is RuntimeWrappedException) ? ((RuntimeWrappedException)error).WrappedException : error;
         // Reads the names up to the empty terminator before rethrowing, so the next value starts
@@ -826,7 +826,7 @@ namespace Elrevia.Vcl.Classes {
       string name;
       do {
         name = this.ReadStr();
-      } while (DelphiUnit.__n5c13c701d68c16d38d30a747(name, "") != 0);
+      } while (DelphiUnit.CompareStr(name, "") != 0);
     }
     protected internal void SkipProperty()
     {
@@ -1975,7 +1975,7 @@ namespace Elrevia.Vcl.Classes {
       if ((object)context.AInstance is System.ComponentModel.Component) {
         name = TComponentHelper.get_Name((object)context.AInstance as System.ComponentModel.Component);
       }
-      if (DelphiUnit.__n5c13c701d68c16d38d30a747(name, "") == 0) {
+      if (DelphiUnit.CompareStr(name, "") == 0) {
         name = TObjectHelper.ClassName(DelphiUnit.__nef0726f7190bd53527b35cfc((object)context.AInstance));
       }
       throw EStreamError.CreateFmt(EReadError.MetaEReadError.Instance,
@@ -2064,7 +2064,7 @@ namespace Elrevia.Vcl.Classes {
       do {
         name = reader.ReadStr();
         context.Writer.WriteStr(name);
-      } while (DelphiUnit.__n5c13c701d68c16d38d30a747(name, "") != 0);
+      } while (DelphiUnit.CompareStr(name, "") != 0);
     }
     private static void CopyList([In]TReader reader, [In]ref CopyValueContext context)
     {

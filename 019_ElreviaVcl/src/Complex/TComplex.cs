@@ -341,15 +341,15 @@ namespace Elrevia.Vcl.Complex {
           RaiseParseError(AText, text, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SCouldNotParsePlus"));
         }
         // Drops the single sign character that was just checked.
-        rest = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(text, 2, int.MaxValue);
+        rest = Elrevia.Delphi.Units.System.Copy(text, 2, int.MaxValue);
         SkipSpaces(rest, out text);
         if (SymbolBeforeImaginary) {
-          if (!Elrevia.Vcl.Units.SysUtils.WideSameText(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(text, 1, (Symbol == null) ? 0 : Symbol.Length), Symbol)) {
+          if (!Elrevia.Vcl.Units.SysUtils.WideSameText(Elrevia.Delphi.Units.System.Copy(text, 1, (Symbol == null) ? 0 : Symbol.Length), Symbol)) {
             RaiseParseError(AText, text, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SCouldNotParseSymbol"), new object[] {
                 Symbol
               }));
           }
-          rest = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(text, ((Symbol == null) ? 0 : Symbol.Length) + 1, int.MaxValue);
+          rest = Elrevia.Delphi.Units.System.Copy(text, ((Symbol == null) ? 0 : Symbol.Length) + 1, int.MaxValue);
           SkipSpaces(rest, out text);
         }
         if (!ParseNumber(text, out rest, out imaginaryPart)) {
@@ -360,16 +360,16 @@ namespace Elrevia.Vcl.Complex {
         imaginaryPart = CheckFinite(imaginaryPart * sign);
         if (!SymbolBeforeImaginary) {
           SkipSpaces(rest, out text);
-          if (!Elrevia.Vcl.Units.SysUtils.WideSameText(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(text, 1, (Symbol == null) ? 0 : Symbol.Length), Symbol)) {
+          if (!Elrevia.Vcl.Units.SysUtils.WideSameText(Elrevia.Delphi.Units.System.Copy(text, 1, (Symbol == null) ? 0 : Symbol.Length), Symbol)) {
             RaiseParseError(AText, text, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SCouldNotParseSymbol"), new object[] {
                 Symbol
               }));
           }
-          rest = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(text, ((Symbol == null) ? 0 : Symbol.Length) + 1, int.MaxValue);
+          rest = Elrevia.Delphi.Units.System.Copy(text, ((Symbol == null) ? 0 : Symbol.Length) + 1, int.MaxValue);
         }
         SkipSpaces(rest, out text);
         // Anything left after the symbol and trailing spaces is rejected rather than ignored.
-        if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(text, "") != 0) {
+        if (Elrevia.Delphi.Units.System.CompareStr(text, "") != 0) {
           RaiseParseError(AText, text, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SUnexpectedChars"));
         }
         result = From(realPart, imaginaryPart);
@@ -621,8 +621,8 @@ namespace Elrevia.Vcl.Complex {
       int errorPos = 0;
       AValue = Elrevia.Delphi.Units.System.__nc2c159e84b433db553fafc5e(AText, ref errorPos);
       if (errorPos != 0) {
-        ARest = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AText, errorPos, int.MaxValue);
-        string number = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AText, 1, errorPos - 1);
+        ARest = Elrevia.Delphi.Units.System.Copy(AText, errorPos, int.MaxValue);
+        string number = Elrevia.Delphi.Units.System.Copy(AText, 1, errorPos - 1);
         AValue = Elrevia.Delphi.Units.System.__nc2c159e84b433db553fafc5e(number, ref errorPos);
         if (errorPos != 0) {
           result = false;
@@ -638,13 +638,13 @@ namespace Elrevia.Vcl.Complex {
     private static bool SkipSpaces([In] string AText, out string ARest) {
       int index = 1;
       ARest = "";
-      if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(AText, "") != 0) {
+      if (Elrevia.Delphi.Units.System.CompareStr(AText, "") != 0) {
         while (index <= AText.Length && AText[index - 1] == ' ') {
           index++;
         }
-        ARest = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AText, index, int.MaxValue);
+        ARest = Elrevia.Delphi.Units.System.Copy(AText, index, int.MaxValue);
       }
-      return Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ARest, "") != 0;
+      return Elrevia.Delphi.Units.System.CompareStr(ARest, "") != 0;
     }
 
     /// <summary>
@@ -655,8 +655,8 @@ namespace Elrevia.Vcl.Complex {
     private static void RaiseParseError([In] string AText, [In] string ARest, [In] string AMessage) {
       throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.MetaEConvertError.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SErrorSuffix"), new object[] {
           AMessage,
-          Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AText, 1, ((AText == null) ? 0 : AText.Length) - ((ARest == null) ? 0 : ARest.Length)),
-          Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AText, ((AText == null) ? 0 : AText.Length) - ((ARest == null) ? 0 : ARest.Length) + 1, int.MaxValue)
+          Elrevia.Delphi.Units.System.Copy(AText, 1, ((AText == null) ? 0 : AText.Length) - ((ARest == null) ? 0 : ARest.Length)),
+          Elrevia.Delphi.Units.System.Copy(AText, ((AText == null) ? 0 : AText.Length) - ((ARest == null) ? 0 : ARest.Length) + 1, int.MaxValue)
         });
     }
 

@@ -568,12 +568,12 @@ public class Unit
 		if (spacePos > 0)
 		{
 			double number;
-			parsed = Elrevia.Vcl.Units.SysUtils.TryStrToFloat(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AText, 1, spacePos - 1), out number);
+			parsed = Elrevia.Vcl.Units.SysUtils.TryStrToFloat(Elrevia.Delphi.Units.System.Copy(AText, 1, spacePos - 1), out number);
 			if (parsed)
 			{
-				string description = Elrevia.Vcl.Units.SysUtils.Trim(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AText, spacePos + 1, System.Int32.MaxValue));
+				string description = Elrevia.Vcl.Units.SysUtils.Trim(Elrevia.Delphi.Units.System.Copy(AText, spacePos + 1, System.Int32.MaxValue));
 				// Uses the lookup without a family, so ambiguous unit names fail to parse.
-				parsed = Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(description, "") != 0 && DescriptionToConvType(description, out AType);
+				parsed = Elrevia.Delphi.Units.System.CompareStr(description, "") != 0 && DescriptionToConvType(description, out AType);
 				if (parsed)
 				{
 					AValue = number;

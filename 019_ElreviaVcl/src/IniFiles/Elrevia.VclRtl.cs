@@ -81,7 +81,7 @@ namespace Elrevia.Vcl.Masks
 				// Escapes the literal text from j up to but not including the wildcard at i.
 				// Nothing is added when the wildcard sits right at j.
 				if (i > j)
-					str += System.Text.RegularExpressions.Regex.Escape(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(c, j + 1, i - j));
+					str += System.Text.RegularExpressions.Regex.Escape(Elrevia.Delphi.Units.System.Copy(c, j + 1, i - j));
 				switch (c[i + 1 - 1])
 				{
 					case '?':
@@ -121,7 +121,7 @@ namespace Elrevia.Vcl.Masks
 							// rejected instead of producing an unbalanced pattern.
 							if (i < 0)
 								Elrevia.Vcl.Masks.Unit.RaiseInvalidMask(c);
-							str += System.Text.RegularExpressions.Regex.Escape(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(c, j + 1, i - j));
+							str += System.Text.RegularExpressions.Regex.Escape(Elrevia.Delphi.Units.System.Copy(c, j + 1, i - j));
 							if ((c[(i + 1) - 1]) == '-')
 							{
 								// A '-' as the final character would leave a range with no upper
@@ -140,7 +140,7 @@ namespace Elrevia.Vcl.Masks
 			}
 			// Adds the escaped literal text that follows the last wildcard, if there is any.
 			if (j < len)
-				str += System.Text.RegularExpressions.Regex.Escape(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(c, j + 1, len - j));
+				str += System.Text.RegularExpressions.Regex.Escape(Elrevia.Delphi.Units.System.Copy(c, j + 1, len - j));
 			return str;
 		}
 		/// <summary>
@@ -191,7 +191,7 @@ namespace Elrevia.Vcl.Registry
 			// The empty check runs before key[0] is read, so an empty key never indexes past its
 			// end. Only a non-empty key that starts with a backslash counts as absolute.
 			// Everything else, including an empty key, is treated as relative.
-			return ((Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(key, "") != 0) && (key[0] == '\\')) ? false : true;
+			return ((Elrevia.Delphi.Units.System.CompareStr(key, "") != 0) && (key[0] == '\\')) ? false : true;
 		}
 		/// <summary>
 		/// Maps to the Windows registry value type codes: REG_SZ = 1, REG_EXPAND_SZ = 2, REG_BINARY

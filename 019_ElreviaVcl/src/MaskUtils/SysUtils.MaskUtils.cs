@@ -162,7 +162,7 @@ namespace Elrevia.Vcl.MaskUtils
 	        charType=MaskGetCharType(EditMask,maskOffset);
 	        if ((charType==TMaskCharType.mcLiteral)||(charType==TMaskCharType.mcIntlLiteral))
 	        {
-	          result=string.Concat(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(result, 1, valueOffset-1), Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b(MaskIntlLiteralToChar(EditMask[maskOffset-1])), Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(result, valueOffset, (result?.Length ?? 0)-valueOffset+1));
+	          result=string.Concat(Elrevia.Delphi.Units.System.Copy(result, 1, valueOffset-1), Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b(MaskIntlLiteralToChar(EditMask[maskOffset-1])), Elrevia.Delphi.Units.System.Copy(result, valueOffset, (result?.Length ?? 0)-valueOffset+1));
 	          valueOffset++;
 	        }
 	        else if ((charType==TMaskCharType.mcMask)||(charType==TMaskCharType.mcMaskOpt))
@@ -180,7 +180,7 @@ namespace Elrevia.Vcl.MaskUtils
 	      {
 	        charType=MaskGetCharType(EditMask,maskOffset);
 	        if ((charType==TMaskCharType.mcLiteral)||(charType==TMaskCharType.mcIntlLiteral))
-	          result=string.Concat(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(result, 1, valueOffset), Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b(MaskIntlLiteralToChar(EditMask[maskOffset-1])), Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(result, valueOffset+1, (result?.Length ?? 0)-valueOffset));
+	          result=string.Concat(Elrevia.Delphi.Units.System.Copy(result, 1, valueOffset), Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b(MaskIntlLiteralToChar(EditMask[maskOffset-1])), Elrevia.Delphi.Units.System.Copy(result, valueOffset+1, (result?.Length ?? 0)-valueOffset));
 	        else if ((charType==TMaskCharType.mcMask)||(charType==TMaskCharType.mcMaskOpt))
 	          if (valueOffset<1)
 	            result=string.Concat(Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b(Blank), result);
@@ -356,18 +356,18 @@ namespace Elrevia.Vcl.MaskUtils
 	      insertPos=StopFld-1;
 	      if ((directives&TMaskDirectives.mdReverseDir)!=0)
 	        insertPos=StartFld-1;
-	      result=Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Value, 1, insertPos);
+	      result=Elrevia.Delphi.Units.System.Copy(Value, 1, insertPos);
 	      for (i=1;i<=Len-(StopFld-StartFld);i++)
 	        result+=Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b(Blank);
-	      result+=Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Value, insertPos+1, Value?.Length ?? 0);
+	      result+=Elrevia.Delphi.Units.System.Copy(Value, insertPos+1, Value?.Length ?? 0);
 	    }
 	    else if ((StopFld-StartFld)>Len)
 	    {
 	      directives=MaskGetCurrentDirectives(EditMask,1);
 	      if ((directives&TMaskDirectives.mdReverseDir)!=0)
-	        result=string.Concat(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Value, 1, StartFld-1), Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Value, StopFld-Len, Value?.Length ?? 0));
+	        result=string.Concat(Elrevia.Delphi.Units.System.Copy(Value, 1, StartFld-1), Elrevia.Delphi.Units.System.Copy(Value, StopFld-Len, Value?.Length ?? 0));
 	      else
-	        result=string.Concat(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Value, 1, StartFld+Len-1), Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Value, StopFld, Value?.Length ?? 0));
+	        result=string.Concat(Elrevia.Delphi.Units.System.Copy(Value, 1, StartFld+Len-1), Elrevia.Delphi.Units.System.Copy(Value, StopFld, Value?.Length ?? 0));
 	    }
 	    else
 	      result=Value;
@@ -417,7 +417,7 @@ namespace Elrevia.Vcl.MaskUtils
 	    for (i=1;i<=(result?.Length ?? 0);i++)
 	    {
 	      if ((result[i-1]==' ')&&(IsLiteralChar(EditMask,i-1)==false))
-	        Elrevia.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref result, i-1, Blank);
+	        Elrevia.Delphi.Units.System.SetStringChar(ref result, i-1, Blank);
 	    }
 	    return result;
 	  }

@@ -404,12 +404,12 @@ GConvFamilyList = new bi [0];
 			AText = SysUtils.TrimLeft(AText);
 			LPos = Elrevia.Delphi.Units.System.Pos(" ", AText);
 			if (LPos > 0) {
-				Result = SysUtils.TryStrToFloat(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AText, 1, LPos - 1), out LValue);
+				Result = SysUtils.TryStrToFloat(Elrevia.Delphi.Units.System.Copy(AText, 1, LPos - 1), out LValue);
 				if (Result) {
-					LDescText = SysUtils.Trim(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AText, LPos + 1, int.MaxValue));
+					LDescText = SysUtils.Trim(Elrevia.Delphi.Units.System.Copy(AText, LPos + 1, int.MaxValue));
 					// The unit name is looked up across all families, so a name registered in two
 					// families fails to parse.
-					Result = Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(LDescText, "") != 0 && DescriptionToConvType(LDescText, out AType);
+					Result = Elrevia.Delphi.Units.System.CompareStr(LDescText, "") != 0 && DescriptionToConvType(LDescText, out AType);
 					if (Result) AValue = LValue;
 				}
 			}

@@ -586,7 +586,7 @@ namespace Elrevia.Vcl.Variants {
         private static bool EqualVariant([In, Variant] object left, [In, Variant] object right) {
             bool result;
             try {
-                result = ((bool)(Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(AsString(left), AsString(right)) == 0));
+                result = ((bool)(Elrevia.Delphi.Units.System.CompareStr(AsString(left), AsString(right)) == 0));
             }
             catch (System.Exception unhandledErrorException26) {
                 Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = unhandledErrorException26;
@@ -730,7 +730,7 @@ namespace Elrevia.Vcl.Variants {
         private static bool NotEqualVariant([In, Variant] object left, [In, Variant] object right) {
             bool result;
             try {
-                result = ((bool)(Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(AsString(left), AsString(right)) != 0));
+                result = ((bool)(Elrevia.Delphi.Units.System.CompareStr(AsString(left), AsString(right)) != 0));
             }
             catch (System.Exception unhandledErrorException33) {
                 Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = unhandledErrorException33;
@@ -869,7 +869,7 @@ namespace Elrevia.Vcl.Variants {
         private static bool LessThanVariant([In, Variant] object left, [In, Variant] object right) {
             bool result;
             try {
-                result = ((bool)(Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(AsString(left), AsString(right)) < 0));
+                result = ((bool)(Elrevia.Delphi.Units.System.CompareStr(AsString(left), AsString(right)) < 0));
             }
             catch (System.Exception unhandledErrorException40) {
                 Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = unhandledErrorException40;

@@ -16,7 +16,7 @@ namespace Elrevia.Vcl.Variants {
     private static bool CompareLessEq([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(AsString(L), AsString(R)) <= 0;
+        __Result = Elrevia.Delphi.Units.System.CompareStr(AsString(L), AsString(R)) <= 0;
       } catch (System.Exception E) {
         // The caught exception is held in this unit field only while the handler runs and is
         // cleared afterwards. Every fallback in this file follows the same set-then-clear pattern.
@@ -135,7 +135,7 @@ namespace Elrevia.Vcl.Variants {
     private static bool CompareGreater([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(AsString(L), AsString(R)) > 0;
+        __Result = Elrevia.Delphi.Units.System.CompareStr(AsString(L), AsString(R)) > 0;
       } catch (System.Exception E) {
         Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
         UnhandledOperationException(E, "GreaterThan", L, R);
@@ -240,7 +240,7 @@ namespace Elrevia.Vcl.Variants {
     private static bool CompareGreaterEq([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(AsString(L), AsString(R)) >= 0;
+        __Result = Elrevia.Delphi.Units.System.CompareStr(AsString(L), AsString(R)) >= 0;
       } catch (System.Exception E) {
         Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
         UnhandledOperationException(E, "GreaterThanOrEqual", L, R);

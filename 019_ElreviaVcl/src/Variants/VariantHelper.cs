@@ -226,7 +226,7 @@ namespace Elrevia.Vcl.Variants
                 for (int I = 0; I <= qu; I++)
                 {
                     // The loop accepts a type only when the name comparison returns 0.
-                    if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(qv[I].TypeHandle)), AClassName) == 0)
+                    if (Elrevia.Delphi.Units.System.CompareStr(Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(qv[I].TypeHandle)), AClassName) == 0)
                     {
                         ConstructorInfo Constructor = qv[I].GetConstructor(new Type[0]);
                         if (Constructor != null)

@@ -146,7 +146,7 @@ namespace Elrevia.Vcl.DdeMan
 						do
 						{
 							c = TComponentHelper.get_Components(e, f);
-							if (c is TDdeServerItem && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(TComponentHelper.get_Name(c), ItemName) == 0 && Object.Equals((c as TDdeServerItem).ServerConv, DdeConv))
+							if (c is TDdeServerItem && Elrevia.Delphi.Units.System.CompareStr(TComponentHelper.get_Name(c), ItemName) == 0 && Object.Equals((c as TDdeServerItem).ServerConv, DdeConv))
 							{
 								g = c as TDdeServerItem;
 								break;
@@ -417,7 +417,7 @@ namespace Elrevia.Vcl.DdeMan
 				do
 				{
 					c = ca[e] as TDdeSrvrItem;
-					if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(c.Item, ItemName) == 0)
+					if (Elrevia.Delphi.Units.System.CompareStr(c.Item, ItemName) == 0)
 					{
 						f = c;
 						break;

@@ -157,7 +157,7 @@ ji();
 		internal static void CutFirstDirectory([TFileName] ref string S)
 			{
 				// With no backslash left there is no directory to cut, so the result is empty.
-				if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(S, "\\") == 0)
+				if (Elrevia.Delphi.Units.System.CompareStr(S, "\\") == 0)
 					S = "";
 				else
 				{
@@ -165,24 +165,24 @@ ji();
 					if ('\\' == (char) S[0])
 					{
 						HasRoot = true;
-						Elrevia.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref S, 1, 1);
+						Elrevia.Delphi.Units.System.Delete(ref S, 1, 1);
 					}
 					else HasRoot = false;
 					// A previous cut left a "...\" prefix; removing its four characters keeps
 					// repeated cuts from stacking ellipses.
 					if ('.' == (char) S[0])
-						Elrevia.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref S, 1, 4);
+						Elrevia.Delphi.Units.System.Delete(ref S, 1, 4);
 					Elrevia.Delphi.AnsiString slashBytes = new Elrevia.Delphi.AnsiString();
 					slashBytes.Data = new byte[] {(byte)0x5C};
 					Elrevia.Delphi.AnsiString slash = slashBytes;
 					Elrevia.Delphi.AnsiString pathBytes = new Elrevia.Delphi.AnsiString();
-					pathBytes.Data = Elrevia.Delphi.Units.System.__nb13b4484d67b9c3774c37499(S);
+					pathBytes.Data = Elrevia.Delphi.Units.System.StringToAnsiBytes(S);
 					// Pos returns a 1-based index, so deleting Index characters also removes the
 					// backslash itself.
 					Index = Elrevia.Delphi.Units.System.Pos(slash, pathBytes);
 					if (Index != 0)
 					{
-						Elrevia.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref S, 1, Index);
+						Elrevia.Delphi.Units.System.Delete(ref S, 1, Index);
 						S = string.Concat("...\\", S);
 					}
 					else
@@ -205,10 +205,10 @@ ji();
 				// Dir[1] is the second character, so this catches a drive prefix such as "C:".
 				if (((Dir?.Length ?? 0) >= 2) && (Dir[1] == ':'))
 				{
-					Drive = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(
+					Drive = Elrevia.Delphi.Units.System.Copy(
 						Dir, 1, 2)
 					;
-					Elrevia.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref
+					Elrevia.Delphi.Units.System.Delete(ref
 					 Dir, 1, 2);
 				}
 				else
@@ -217,19 +217,19 @@ ji();
 				}
 				// The loop stops when the text fits or when both Dir and Drive are empty. Only the
 				// bare name then remains, and it may still be too wide.
-				while ((Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Dir, "") != 0) 
-					 || (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Drive, "") != 0))
+				while ((Elrevia.Delphi.Units.System.CompareStr(Dir, "") != 0) 
+					 || (Elrevia.Delphi.Units.System.CompareStr(Drive, "") != 0))
 					if (Canvas.TextWidth(Result) <= MaxLen) break;
 					else 
 					{
 						// After "\...\" nothing more can be cut, so the drive is dropped as well
 						// and Dir becomes "...\".
-						if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Dir, "\\...\\") == 0)
+						if (Elrevia.Delphi.Units.System.CompareStr(Dir, "\\...\\") == 0)
 						{
 							Drive = "";
 							Dir = "...\\";
 						}
-						else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Dir, "") == 0)
+						else if (Elrevia.Delphi.Units.System.CompareStr(Dir, "") == 0)
 							Drive = "";
 						else Elrevia.Vcl.FileCtrl.Unit.CutFirstDirectory(ref Dir);
 						Result = string.Concat(Drive, Dir, FName);
@@ -281,10 +281,10 @@ ji();
 				if ((object)Drive == null) Drive = string.Empty;
 				if (3 > Drive.Length) Drive = Drive.PadRight(3);
 				else Drive = Drive.Substring(0, 3);
-				Elrevia.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref Drive, (int)(0), Elrevia.Delphi.Units.System.UpCase(DriveChar));
-				Elrevia.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref Drive, (int)(1), ':');
+				Elrevia.Delphi.Units.System.SetStringChar(ref Drive, (int)(0), Elrevia.Delphi.Units.System.UpCase(DriveChar));
+				Elrevia.Delphi.Units.System.SetStringChar(ref Drive, (int)(1), ':');
 				// Builds a three-character "X:" plus terminating NUL as the local device name.
-				Elrevia.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref Drive, (int)(2), '\0');
+				Elrevia.Delphi.Units.System.SetStringChar(ref Drive, (int)(2), '\0');
 				uint L = (uint)RemoteName.Capacity;
 				if (Elrevia.Vcl.Windows.Unit.WNetGetConnection(Drive, RemoteName, ref
 				 L) == 0)

@@ -56,7 +56,7 @@ namespace Elrevia.Vcl.FileCtrl
 		/// </summary>
 		internal bool IsMaskStored()
 		{
-			return ((Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747("*.*", FMask) != 0));
+			return ((Elrevia.Delphi.Units.System.CompareStr("*.*", FMask) != 0));
 		}
 
 		/// <summary>
@@ -82,7 +82,7 @@ namespace Elrevia.Vcl.FileCtrl
 			if (FFileEdit != null)
 			{
 				FFileEdit.FreeNotification(this);
-				if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GetSelectedFileName(), "") != 0)
+				if (Elrevia.Delphi.Units.System.CompareStr(GetSelectedFileName(), "") != 0)
 				{
 					FFileEdit.Text = GetSelectedFileName();
 				}
@@ -126,7 +126,7 @@ namespace Elrevia.Vcl.FileCtrl
 
 		internal void SetMask(string value)
 		{
-			if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FMask, value) != 0)
+			if (Elrevia.Delphi.Units.System.CompareStr(FMask, value) != 0)
 			{
 				FMask = value;
 				ReadFileNames();
@@ -264,7 +264,7 @@ namespace Elrevia.Vcl.FileCtrl
 							// narrowed to that name so it appears, and then it is selected.
 							if (Elrevia.Vcl.Units.SysUtils.FileExists(filePart))
 							{
-								if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GetSelectedFileName(), "") == 0)
+								if (Elrevia.Delphi.Units.System.CompareStr(GetSelectedFileName(), "") == 0)
 								{
 									SetMask(filePart);
 									SetFileName(filePart);
@@ -822,13 +822,13 @@ namespace Elrevia.Vcl.FileCtrl
 						sepPos = ((Elrevia.Vcl.StrUtils.Unit.PosEx(";", FMask, startPos + 1)) - 1);
 						if (sepPos >= 0)
 						{
-							part = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(FMask, startPos + 1, sepPos - startPos);
+							part = Elrevia.Delphi.Units.System.Copy(FMask, startPos + 1, sepPos - startPos);
 						}
 						else
 						{
 							// Passing maskLen as the length takes everything after startPos.
 							// Asking for more characters than remain is fine here.
-							part = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(FMask, startPos + 1, maskLen);
+							part = Elrevia.Delphi.Units.System.Copy(FMask, startPos + 1, maskLen);
 						}
 						if (Elrevia.Vcl.Units.SysUtils.FindFirst(part, (int)attrs, ref searchRec) == 0)
 						{
@@ -857,7 +857,7 @@ namespace Elrevia.Vcl.FileCtrl
 										glyph = UnknownBMP;
 										// The extension was lowercased above, so ".EXE" and ".exe"
 										// get the same glyph.
-										if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ext, ".exe") == 0 || Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ext, ".com") == 0 || Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ext, ".bat") == 0 || Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ext, ".pif") == 0)
+										if (Elrevia.Delphi.Units.System.CompareStr(ext, ".exe") == 0 || Elrevia.Delphi.Units.System.CompareStr(ext, ".com") == 0 || Elrevia.Delphi.Units.System.CompareStr(ext, ".bat") == 0 || Elrevia.Delphi.Units.System.CompareStr(ext, ".pif") == 0)
 										{
 											glyph = ExeBMP;
 										}
@@ -958,7 +958,7 @@ namespace Elrevia.Vcl.FileCtrl
 		{
 			string result;
 			result = "";
-			if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GetSelectedFileName(), "") != 0)
+			if (Elrevia.Delphi.Units.System.CompareStr(GetSelectedFileName(), "") != 0)
 			{
 				result = Unit.JoinPath(FDirectory, GetSelectedFileName());
 			}

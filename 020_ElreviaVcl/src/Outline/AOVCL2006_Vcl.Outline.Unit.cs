@@ -59,7 +59,7 @@ jm();
 				{
 					Len = Text.Length;
 				};
-				Result = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Text, (
+				Result = Elrevia.Delphi.Units.System.Copy(Text, (
 					int)(uint)((int)Level + 1), (int)(Len - (long)(ulong)(Level)));
 				return Result;
 			}

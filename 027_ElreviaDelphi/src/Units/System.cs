@@ -274,7 +274,6 @@ public static partial class System
     public static int _string_compare(string S1, string S2) => CompareStr(S1, S2);
     public static int CompareString(string S1, string S2) => CompareStr(S1, S2);
     public static int CompareStrings(string S1, string S2) => CompareStr(S1, S2);
-    public static int __n5c13c701d68c16d38d30a747(string S1, string S2) => CompareStr(S1, S2);
     public static bool strEQU(string S1, string S2) => CompareStr(S1, S2) == 0;
 
     /// <summary>
@@ -329,7 +328,6 @@ public static partial class System
 
     public static string LStrCopy(string S, int Index, int Count) => Copy(S, Index, Count);
     public static string strSubscript(string S, int Index, int Count) => Copy(S, Index, Count);
-    public static string __n96faef23f3f411bd0cf79c45(string S, int Index, int Count) => Copy(S, Index, Count);
 
     /// <summary>
     /// Removes Count characters from the 1-based Index; an index outside S removes nothing.
@@ -344,12 +342,11 @@ public static partial class System
         S = S.Remove(Index - 1, Count);
     }
 
-    public static void __n69a0037439630d3c9fbaef53(ref string S, int Index, int Count) => Delete(ref S, Index, Count);
 
     /// <summary>
     /// Inserts Source before the 1-based Index of S; past the end it is appended.
     /// </summary>
-    public static void __n82cadd7a30a501b551c24b94(string Source, ref string S, int Index)
+    public static void Insert(string Source, ref string S, int Index)
     {
         S = S ?? "";
         if (Index < 1)
@@ -369,7 +366,6 @@ public static partial class System
         S = LBuilder.ToString();
     }
 
-    public static void __ncafe2d68e7e29d260da0ace1(ref string S, int Index, char Ch) => SetStringChar(ref S, Index, Ch);
 
     /// <summary>
     /// Upper case of a-z only; other characters come back unchanged.
@@ -403,9 +399,7 @@ public static partial class System
     }
 
     public static byte[] BytesOf(string S) => StringToAnsiBytes(S);
-    public static byte[] __nb13b4484d67b9c3774c37499(string S) => StringToAnsiBytes(S);
     public static string StringOf(byte[] Bytes) => AnsiBytesToString(Bytes);
-    public static string __n295aa26e710f203661a48328(byte[] Bytes) => AnsiBytesToString(Bytes);
     public static string __Assign(byte[] Bytes) => AnsiBytesToString(Bytes);
     public static byte[] __Assign(string S) => StringToAnsiBytes(S);
     public static byte[] WideBytesOf(string S) => Encoding.Unicode.GetBytes(S ?? "");

@@ -41,7 +41,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
             else if (((Value?.Length ?? 0) == 1))
                 n = ((int)(Value[0]));
             else if (((char)(Value[0] & 0xFFFF) == '#'))
-                n = Elrevia.Vcl.Units.SysUtils.StrToInt(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Value, 2, int.MaxValue));
+                n = Elrevia.Vcl.Units.SysUtils.StrToInt(Elrevia.Delphi.Units.System.Copy(Value, 2, int.MaxValue));
             else
                 throw new EPropertyError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidPropertyValue"));
             TTypeData typeData = Elrevia.Vcl.TypInfo.Unit.GetTypeData(GetPropType());

@@ -19,7 +19,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
                 // means they differ.
                 string v = GetStrValue();
                 for (int Loop = 1, _ = PropCount - 1; Loop <= _; Loop ++)
-                    if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GetStrValueAt(Loop), v) != 0)
+                    if (Elrevia.Delphi.Units.System.CompareStr(GetStrValueAt(Loop), v) != 0)
                         return false;
             }
 

@@ -57,7 +57,7 @@ namespace Elrevia.Vcl.Design.StFilSys
                     // every later one.
                     if (I > 0)
                     {
-                        Parts[LCV] = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(S, (int)(1), (int)(I - 1));
+                        Parts[LCV] = Elrevia.Delphi.Units.System.Copy(S, (int)(1), (int)(I - 1));
                     }
                     else
                     {
@@ -68,7 +68,7 @@ namespace Elrevia.Vcl.Design.StFilSys
                     // afterward.
                     if (LCV < ((((Parts != null) ? Parts.Length : 0)) - 1))
                     {
-                        Elrevia.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref S, (int)(1), (int)(I + ((Elrevia.Vcl.TypInfo.Unit.DotSep != null) ? Elrevia.Vcl.TypInfo.Unit.DotSep.Length : 0) - 1));
+                        Elrevia.Delphi.Units.System.Delete(ref S, (int)(1), (int)(I + ((Elrevia.Vcl.TypInfo.Unit.DotSep != null) ? Elrevia.Vcl.TypInfo.Unit.DotSep.Length : 0) - 1));
                     }
                 }
             }

@@ -131,7 +131,7 @@ namespace Elrevia.Vcl.Design.StFilSys
         s = Elrevia.Vcl.Units.SysUtils.Format("%s.%s.%s", new object[]{NewName, TComponentHelper.get_Name(this.og), this.oh});
       }
       // An empty name means neither name matched, and nothing is changed.
-      if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(s, "") != 0)
+      if (Elrevia.Delphi.Units.System.CompareStr(s, "") != 0)
       {
         ((TStrings)Unit.StringsFileSystem.FIDs).set_Strings(this.FID, s);
         this.oi.FileName = s;

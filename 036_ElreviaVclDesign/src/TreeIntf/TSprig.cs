@@ -58,7 +58,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
 			{
 				bool result = false;
 				System.Reflection.MemberInfo vvv;
-				if ((Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ParentProperty(), "") != 0))
+				if ((Elrevia.Delphi.Units.System.CompareStr(ParentProperty(), "") != 0))
 				{
 					// The lookup only matches tkClass properties, so a property of another kind
 					// with the same name counts as absent.

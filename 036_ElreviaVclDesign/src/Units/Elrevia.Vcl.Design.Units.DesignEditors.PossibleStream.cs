@@ -20,11 +20,11 @@ namespace Elrevia.Vcl.Design.Units
             for (i = 1; i <= last; i++)
             {
                 char c = S[i - 1];
-                if ((c == 'O' || c == 'o') && SysUtils.CompareText(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(S, i, 6), "OBJECT") == 0)
+                if ((c == 'O' || c == 'o') && SysUtils.CompareText(Elrevia.Delphi.Units.System.Copy(S, i, 6), "OBJECT") == 0)
                 {
                     return true;
                 }
-                if ((c == 'I' || c == 'i') && SysUtils.CompareText(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(S, i, 6), "INLINE") == 0)
+                if ((c == 'I' || c == 'i') && SysUtils.CompareText(Elrevia.Delphi.Units.System.Copy(S, i, 6), "INLINE") == 0)
                 {
                     return true;
                 }

@@ -29,7 +29,7 @@ namespace Elrevia.Vcl.Design.Units
 				int dotPos = Elrevia.Delphi.Units.System.Pos(TypInfo.DotSep, rest);
 				if (dotPos > 0)
 				{
-					Idents[index] = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(rest, 1, dotPos - 1);
+					Idents[index] = Elrevia.Delphi.Units.System.Copy(rest, 1, dotPos - 1);
 				}
 				else
 				{
@@ -39,7 +39,7 @@ namespace Elrevia.Vcl.Design.Units
 				if (index < count - 1)
 				{
 					int dotSepLength = TypInfo.DotSep != null ? TypInfo.DotSep.Length : 0;
-					Elrevia.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref rest, 1, dotPos + dotSepLength - 1);
+					Elrevia.Delphi.Units.System.Delete(ref rest, 1, dotPos + dotSepLength - 1);
 				}
 			}
 		}

@@ -82,7 +82,7 @@ namespace Elrevia.Vcl.Design.Units
         {
             // An empty class name, or an owner with no components, returns null without walking
             // the list.
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(className, "") != 0 && TComponentHelper.get_ComponentCount(owner) > 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(className, "") != 0 && TComponentHelper.get_ComponentCount(owner) > 0)
             {
                 int count = TComponentHelper.get_ComponentCount(owner);
                 for (int index = 0; index < count; index++)

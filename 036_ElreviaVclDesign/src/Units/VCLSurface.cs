@@ -147,7 +147,7 @@ namespace Elrevia.Vcl.Design.Units
 
 			Action = null;
 			try {
-				if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(AActionName, "") != 0) {
+				if (Elrevia.Delphi.Units.System.CompareStr(AActionName, "") != 0) {
 					Action = (TBasicAction)(object)Host.FindGlobalComponent(AActionName);
 				}
 			} catch (System.Exception E) {
@@ -219,7 +219,7 @@ namespace Elrevia.Vcl.Design.Units
 			if (i >= 0) {
 				do {
 					Target = DragTargetList.get_Items(i) as DragRoute;
-					if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ASourceName, Target.SourceName) == 0) {
+					if (Elrevia.Delphi.Units.System.CompareStr(ASourceName, Target.SourceName) == 0) {
 						TargetClass = Target.TargetClass;
 						break;
 					}

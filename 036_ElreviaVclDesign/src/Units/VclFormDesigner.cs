@@ -121,7 +121,7 @@ namespace Elrevia.Vcl.Design.Units {
 					{
 						RegIni.Free();
 					}
-					if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(S, "") != 0 && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(S, "\"\"") != 0)
+					if (Elrevia.Delphi.Units.System.CompareStr(S, "") != 0 && Elrevia.Delphi.Units.System.CompareStr(S, "\"\"") != 0)
 					{
 						// The value is comma-separated: font name, point size, then optional style
 						// words. For example, "MyFont,10,bold,ITALIC" gives Name MyFont, Size 10

@@ -716,14 +716,14 @@ namespace Elrevia.Vcl.Design.Update
 				}
 				catch (Exception ex)
 				{
-					if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(text, "") != 0)
+					if (Elrevia.Delphi.Units.System.CompareStr(text, "") != 0)
 					{
 						text = ex.Message;
 					}
 				}
 			}
 			manager.updatingComponents.Clear();
-			if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(text, "") != 0)
+			if (Elrevia.Delphi.Units.System.CompareStr(text, "") != 0)
 			{
 				throw new Exception(text);
 			}

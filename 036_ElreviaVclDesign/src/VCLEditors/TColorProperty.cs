@@ -283,7 +283,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
 							// back.
 							if (!(LIdent6 == 0))
 							{
-								LColorName8 = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(LColorName8, 1, (LIdent6 - 1));
+								LColorName8 = Elrevia.Delphi.Units.System.Copy(LColorName8, 1, (LIdent6 - 1));
 								LVars.IniFile.WriteString(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::Elrevia.Vcl.Design.VCLEditors.Unit), "Elrevia.Vcl.Design.VCLEditors:SCustomColors"), LColorName8, LVars.ColorDialog.CustomColors.get_Values(LColorName8));
 							} 
 							i7++;

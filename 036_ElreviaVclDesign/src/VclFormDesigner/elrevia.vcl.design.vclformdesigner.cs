@@ -84,7 +84,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
                     }
                     // Both an empty value and a literal pair of double quotes count as "not set",
                     // so the font keeps its construction defaults.
-                    if ((Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(value, "") != 0) && (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(value, "\"\"") != 0))
+                    if ((Elrevia.Delphi.Units.System.CompareStr(value, "") != 0) && (Elrevia.Delphi.Units.System.CompareStr(value, "\"\"") != 0))
                     {
                         list = new Elrevia.Vcl.Classes.TStringList();
                         try

@@ -60,7 +60,7 @@ namespace Elrevia.Vcl.Design.AddConn
                 {
                     // An accepted dialog still fails when the comparison on the connection name
                     // returns 0.
-                    Result = Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747((Dlg.ConnectionName.Text), "") != 0;
+                    Result = Elrevia.Delphi.Units.System.CompareStr((Dlg.ConnectionName.Text), "") != 0;
                     if (Result == true)
                     {
                         // The ref arguments change only on success; on failure the caller's values

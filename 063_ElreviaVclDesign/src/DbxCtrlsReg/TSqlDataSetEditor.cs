@@ -77,7 +77,7 @@ namespace Elrevia.Vcl.Design.DbxCtrlsReg
             // GetVerb and ExecuteVerb see index base+0 only in that case.
             int Result = default(int);
             Result = base.GetVerbCount();
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(((this.Component as Elrevia.Vcl.SqlExpr.TSQLDataSet)).CommandText, " ") > 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(((this.Component as Elrevia.Vcl.SqlExpr.TSQLDataSet)).CommandText, " ") > 0)
             {
                 Result++;
             }
@@ -102,7 +102,7 @@ namespace Elrevia.Vcl.Design.DbxCtrlsReg
             quoteChar = ((TCustomSQLDataSet) ds).GetQuoteChar();
             // Without command text no start table is passed, and the editor gets null.
             schemaName = null;
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ds.CommandText, "") != 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(ds.CommandText, "") != 0)
             {
                 schemaName = Elrevia.Vcl.DBCommon.Unit.GetTableNameFromSQL(ds.CommandText);
             }

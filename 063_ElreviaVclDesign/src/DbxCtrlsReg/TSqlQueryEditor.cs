@@ -81,7 +81,7 @@ namespace Elrevia.Vcl.Design.DbxCtrlsReg
             {
                 // Commas are stripped from CommaText before the test, so lines that hold no text
                 // do not count as SQL.
-                if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Elrevia.Vcl.Units.SysUtils.StringReplace(((this.Component as Elrevia.Vcl.SqlExpr.TSQLQuery)).SQL.CommaText, ",", "", default(TReplaceFlags)), "") != 0)
+                if (Elrevia.Delphi.Units.System.CompareStr(Elrevia.Vcl.Units.SysUtils.StringReplace(((this.Component as Elrevia.Vcl.SqlExpr.TSQLQuery)).SQL.CommaText, ",", "", default(TReplaceFlags)), "") != 0)
                 {
                     Result++;
                 }

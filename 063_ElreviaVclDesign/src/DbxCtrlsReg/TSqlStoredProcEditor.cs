@@ -77,7 +77,7 @@ namespace Elrevia.Vcl.Design.DbxCtrlsReg
             // the menu omits it in the other case.
             int Result = default(int);
             Result = base.GetVerbCount();
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(((this.Component as Elrevia.Vcl.SqlExpr.TSQLStoredProc)).StoredProcName, " ") > 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(((this.Component as Elrevia.Vcl.SqlExpr.TSQLStoredProc)).StoredProcName, " ") > 0)
             {
                 Result++;
             }

@@ -58,7 +58,7 @@ namespace Elrevia.Vcl.Design.FldEdit
         internal static void DequoteList(ref TListBox List, [In] string QuoteChar, [In] bool FromDB)
         {
             // With no quote character the list is left untouched in both directions.
-            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(QuoteChar, "") != 0)
+            if (Elrevia.Delphi.Units.System.CompareStr(QuoteChar, "") != 0)
             {
                 int Count = List.Items.Count;
                 for (int I = 0; I < Count; I++)
@@ -67,12 +67,12 @@ namespace Elrevia.Vcl.Design.FldEdit
                     if (FromDB)
                     {
                         // Remove quotes: "ItemName" becomes ItemName
-                        if (s.Length > 0 && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(s[0].ToString(), QuoteChar) == 0)
+                        if (s.Length > 0 && Elrevia.Delphi.Units.System.CompareStr(s[0].ToString(), QuoteChar) == 0)
                         {
                             // Keeps the characters from position 2 for Length-2 characters,
                             // dropping the first and last; "\"Name\"" (6 chars) yields "Name".
                             // Only the first character is checked before this.
-                            List.Items.set_Strings(I, Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(s, 2, s.Length - 2));
+                            List.Items.set_Strings(I, Elrevia.Delphi.Units.System.Copy(s, 2, s.Length - 2));
                         }
                     }
                     else
@@ -126,7 +126,7 @@ namespace Elrevia.Vcl.Design.FldEdit
                     // The incoming field list is parsed as comma text, so it is split on commas
                     // and spaces unless items are quoted.
                     Form.DstList.Items.CommaText = SQL;
-                    if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(QuoteChar, "") != 0)
+                    if (Elrevia.Delphi.Units.System.CompareStr(QuoteChar, "") != 0)
                     {
                         // Quotes are stripped before the lists are compared, so "Name" matches
                         // Name from the source list.
@@ -162,7 +162,7 @@ namespace Elrevia.Vcl.Design.FldEdit
                     result = Form.ShowModal() == 1;
                     if (result)
                     {
-                        if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(QuoteChar, "") != 0)
+                        if (Elrevia.Delphi.Units.System.CompareStr(QuoteChar, "") != 0)
                         {
                             DequoteList(ref Form.DstList, QuoteChar, false);
                             // With a quote character the result is joined with ", " after

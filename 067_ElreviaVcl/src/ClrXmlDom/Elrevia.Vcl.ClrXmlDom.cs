@@ -434,7 +434,7 @@ namespace Elrevia.Vcl.XmlDom
             {
                 do
                 {
-                    if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(VendorDesc, FVendors[n].Description()) == 0)
+                    if (Elrevia.Delphi.Units.System.CompareStr(VendorDesc, FVendors[n].Description()) == 0)
                     {
                         r = FVendors[n];
                         break;

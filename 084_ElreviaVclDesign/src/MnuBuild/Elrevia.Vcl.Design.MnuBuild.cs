@@ -32,7 +32,7 @@ namespace Elrevia.Vcl.Design.MnuBuild {
         internal static void AssertCondition([ System.Runtime.InteropServices.InAttribute()] bool condition, [ System.Runtime.InteropServices.InAttribute()] string message, [ System.Runtime.InteropServices.InAttribute()] [ System.Runtime.InteropServices.DefaultParameterValueAttribute("")] string otherMessage) {
             if (condition) {
                 ReportFailure(message);
-            } else if (__n5c13c701d68c16d38d30a747(otherMessage, "") != 0) {
+            } else if (Elrevia.Delphi.Units.System.CompareStr(otherMessage, "") != 0) {
                 ReportFailure(otherMessage);
             }
         }
@@ -85,7 +85,7 @@ namespace Elrevia.Vcl.Design.MnuBuild {
             bool result = default;
             {
             int flag = 0;
-            if (item != null && (__n5c13c701d68c16d38d30a747(item.Caption, "") == 0) && (__n5c13c701d68c16d38d30a747(item.Name, "") == 0)) {
+            if (item != null && (Elrevia.Delphi.Units.System.CompareStr(item.Caption, "") == 0) && (Elrevia.Delphi.Units.System.CompareStr(item.Name, "") == 0)) {
                 flag = 1;
             } else {
                 flag = 0;
@@ -107,17 +107,17 @@ namespace Elrevia.Vcl.Design.MnuBuild {
             string key = default;
             key = "";
             key = caption;
-            if (__n5c13c701d68c16d38d30a747(caption, "") != 0) {
+            if (Elrevia.Delphi.Units.System.CompareStr(caption, "") != 0) {
                 // Strips a trailing "..." so a caption like "Open..." is looked up under the key
                 // "Open". Indexing is 1-based, as in the copy call on the next line.
-                if (__n5c13c701d68c16d38d30a747(__n96faef23f3f411bd0cf79c45(key, (key?.Length??0) - 2, 3), "...") == 0) {
-                    key = __n96faef23f3f411bd0cf79c45(key, 1, (key?.Length??0) - 3);
+                if (Elrevia.Delphi.Units.System.CompareStr(Elrevia.Delphi.Units.System.Copy(key, (key?.Length??0) - 2, 3), "...") == 0) {
+                    key = Elrevia.Delphi.Units.System.Copy(key, 1, (key?.Length??0) - 3);
                 }
                 // Strips a trailing "(&X)" accelerator suffix, four characters, so "File(&F)" is
                 // looked up as "File". The closing ")" must be the last character.
-                if (__n5c13c701d68c16d38d30a747(__n96faef23f3f411bd0cf79c45(key, (key?.Length??0) - 3, 2), "(&") == 0) {
-                    if (__n5c13c701d68c16d38d30a747(__n96faef23f3f411bd0cf79c45(key, (key?.Length??0), 1), ")") == 0) {
-                        key = __n96faef23f3f411bd0cf79c45(key, 1, (key?.Length??0) - 4);
+                if (Elrevia.Delphi.Units.System.CompareStr(Elrevia.Delphi.Units.System.Copy(key, (key?.Length??0) - 3, 2), "(&") == 0) {
+                    if (Elrevia.Delphi.Units.System.CompareStr(Elrevia.Delphi.Units.System.Copy(key, (key?.Length??0), 1), ")") == 0) {
+                        key = Elrevia.Delphi.Units.System.Copy(key, 1, (key?.Length??0) - 4);
                     }
                 }
                 // The name table is an INI file next to the host executable with a ".DIN"
@@ -158,23 +158,23 @@ namespace Elrevia.Vcl.Design.MnuBuild {
                             // character removes two characters at once, so the trail byte is never
                             // tested as a separate character.
                             if (__n46ad78fe9814556cf167f535(Elrevia.Vcl.Units.SysUtils.LeadBytes, (byte)part[index - 1], 0x20) && (index < length)) {
-                                __n69a0037439630d3c9fbaef53(ref part, index, 2);
+                                Elrevia.Delphi.Units.System.Delete(ref part, index, 2);
                                 length -= 2;
                             } else if ((part[index - 1] < '0') || ((part[index - 1] >= ':') && ((part[index - 1] < 'A') || ((part[index - 1] >= '[') && ((part[index - 1] < 'a') || (part[index - 1] >= '{')))))) {
-                                __n69a0037439630d3c9fbaef53(ref part, index, 1);
+                                Elrevia.Delphi.Units.System.Delete(ref part, index, 1);
                                 length -= 1;
                             } else index += 1;
                         } while (!(index > length));
                     }
                     // Each pass prepends, so the name reads from the outermost menu inward. For
                     // example, "&Save" under "&File" gives "FileSave".
-                    __n82cadd7a30a501b551c24b94(part, ref result, 1);
+                    Elrevia.Delphi.Units.System.Insert(part, ref result, 1);
                     if (Elrevia.Vcl.Classes.TComponentHelper.get_Owner(item) != null) {
                         if (Elrevia.Vcl.Classes.TComponentHelper.get_Owner(item) is Elrevia.Vcl.Menus.TMenuItem) {
                             item = Elrevia.Vcl.Classes.TComponentHelper.get_Owner(item) as Elrevia.Vcl.Menus.TMenuItem;
                         } else {
                             if (Elrevia.Vcl.Classes.TComponentHelper.get_Owner(item) is Elrevia.Vcl.Menus.TPopupMenu) {
-                                __n82cadd7a30a501b551c24b94(Elrevia.Vcl.Classes.TComponentHelper.get_Name(Elrevia.Vcl.Classes.TComponentHelper.get_Owner(item)), ref result, 1);
+                                Elrevia.Delphi.Units.System.Insert(Elrevia.Vcl.Classes.TComponentHelper.get_Name(Elrevia.Vcl.Classes.TComponentHelper.get_Owner(item)), ref result, 1);
                             }
                             item = default;
                         }
@@ -185,9 +185,9 @@ namespace Elrevia.Vcl.Design.MnuBuild {
             }
             // A component name cannot be empty or start with a digit, so "N" is prepended in that
             // case. For example, "2nd" becomes "N2nd".
-            if ((__n5c13c701d68c16d38d30a747(result, "") == 0) || char.IsDigit(result[0])) {
+            if ((Elrevia.Delphi.Units.System.CompareStr(result, "") == 0) || char.IsDigit(result[0])) {
             {
-                __n82cadd7a30a501b551c24b94("N", ref result, 1);
+                Elrevia.Delphi.Units.System.Insert("N", ref result, 1);
             }
             }
             // UniqueName makes the result unique within the designer. It is skipped when no editor
@@ -203,7 +203,7 @@ namespace Elrevia.Vcl.Design.MnuBuild {
         /// non-transient, named or not.
         /// </summary>
         internal static void AssignItemName(ref OwnerHolder holder, Elrevia.Vcl.Menus.TMenuItem item) {
-            if (__n5c13c701d68c16d38d30a747(item.Name, "") == 0) {
+            if (Elrevia.Delphi.Units.System.CompareStr(item.Name, "") == 0) {
                 item.Name = GenerateItemName(holder.Owner, item);
             }
             MakeTransient(item, false);

@@ -175,7 +175,7 @@ namespace Elrevia.Tests.P027
             string S = "hello";
             SystemUnit.Delete(ref S, 1, 2);
             Assert.Equal("llo", S);
-            SystemUnit.__n82cadd7a30a501b551c24b94("&", ref S, 2);
+            SystemUnit.Insert("&", ref S, 2);
             Assert.Equal("l&lo", S);
             Assert.Equal(0, SystemUnit.CompareStr(null, ""));
         }
