@@ -104,18 +104,18 @@ namespace ZaldeTix
 		///   </returns>
 		public static TDBXCommunicationLayer CommunicationLayer([In] string Id)
 		{
-			TFactoryObject.TMetaClass layerClass = Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(FRegisteredLayers[Id]) as TFactoryObject.TMetaClass;
+			TFactoryObject.TMetaClass layerClass = Elrevia.Delphi.Units.System.ClassOfObject(FRegisteredLayers[Id]) as TFactoryObject.TMetaClass;
 			TDBXCommunicationLayer result;
 			if (layerClass != null)
 			{
 				try
 				{
 					result = (layerClass.__n44d8890f883820620ec58307() as TFactoryObject) as TDBXCommunicationLayer;
-					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+					Elrevia.Delphi.Units.System.CurrentException = null;
 				}
 				catch (System.Exception)
 				{
-					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+					Elrevia.Delphi.Units.System.CurrentException = null;
 					result = null;
 				}
 			}

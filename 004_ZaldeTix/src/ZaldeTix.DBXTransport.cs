@@ -67,7 +67,7 @@ namespace ZaldeTix
             // instead of blocking or returning 0.
             if (!FHasWriteData)
             {
-                throw new TDBXError(0, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.DBXClientResStrs), "ZaldeTix.DBXClientResStrs:SNoReadDataAvailable"));
+                throw new TDBXError(0, Elrevia.Delphi.Units.System.LoadResString(typeof(Units.DBXClientResStrs), "ZaldeTix.DBXClientResStrs:SNoReadDataAvailable"));
             }
             Int32 Result = Count;
             // A short read is allowed. For example, asking for 100 bytes with 40 pending returns
@@ -98,7 +98,7 @@ namespace ZaldeTix
             // raises an error.
             if (FHasWriteData)
             {
-                throw new TDBXError(0, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.DBXClientResStrs), "ZaldeTix.DBXClientResStrs:SNoWriteDataAvailable"));
+                throw new TDBXError(0, Elrevia.Delphi.Units.System.LoadResString(typeof(Units.DBXClientResStrs), "ZaldeTix.DBXClientResStrs:SNoWriteDataAvailable"));
             }
             // The caller's array is kept by reference, not copied, so the caller must leave it
             // unchanged until Read has drained all Count bytes.
@@ -118,7 +118,7 @@ namespace ZaldeTix
             // an error.
             if (FHasReadData)
             {
-                throw new TDBXError(0, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.DBXClientResStrs), "ZaldeTix.DBXClientResStrs:SNoWriteDataAvailable"));
+                throw new TDBXError(0, Elrevia.Delphi.Units.System.LoadResString(typeof(Units.DBXClientResStrs), "ZaldeTix.DBXClientResStrs:SNoWriteDataAvailable"));
             }
             byte[] Loc_old = FReadBuffer;
             // Write copies the caller's bytes, so the caller may reuse its buffer at once; a
@@ -140,7 +140,7 @@ namespace ZaldeTix
             // when nothing is pending.
             if (!FHasReadData)
             {
-                throw new TDBXError(0, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.DBXClientResStrs), "ZaldeTix.DBXClientResStrs:SNoReadDataAvailable"));
+                throw new TDBXError(0, Elrevia.Delphi.Units.System.LoadResString(typeof(Units.DBXClientResStrs), "ZaldeTix.DBXClientResStrs:SNoReadDataAvailable"));
             }
             Int32 Result = Count;
             // Partial reads advance FReadOffset, so repeated calls return the message in order,
@@ -849,7 +849,7 @@ namespace ZaldeTix
                 }
                 else
                 {
-                    throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIllegalArgument"));
+                    throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIllegalArgument"));
                 }
             }
         }

@@ -912,19 +912,19 @@ namespace ZaldeTix
 			FColumnCatalogName = new DataColumn("CatalogName", typeof(string));
 			// The caption is whatever the call returns for this resource key. The column's Name
 			// stays "CatalogName" regardless of the caption.
-			FColumnCatalogName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d((typeof(DBXCommonResStrs)),"ZaldeTix.DBXCommonResStrs:SCatalogName");
+			FColumnCatalogName.Caption = Elrevia.Delphi.Units.System.LoadResString((typeof(DBXCommonResStrs)),"ZaldeTix.DBXCommonResStrs:SCatalogName");
 			Columns.Add(FColumnCatalogName);
 			FColumnSchemaName = new DataColumn("SchemaName", typeof(string));
-			FColumnSchemaName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d((typeof(DBXCommonResStrs)),"ZaldeTix.DBXCommonResStrs:SSchemaName");
+			FColumnSchemaName.Caption = Elrevia.Delphi.Units.System.LoadResString((typeof(DBXCommonResStrs)),"ZaldeTix.DBXCommonResStrs:SSchemaName");
 			Columns.Add(FColumnSchemaName);
 			FColumnTableName = new DataColumn("TableName", typeof(string));
-			FColumnTableName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d((typeof(DBXCommonResStrs)),"ZaldeTix.DBXCommonResStrs:STableName");
+			FColumnTableName.Caption = Elrevia.Delphi.Units.System.LoadResString((typeof(DBXCommonResStrs)),"ZaldeTix.DBXCommonResStrs:STableName");
 			Columns.Add(FColumnTableName);
 			FColumnConstraintName = new DataColumn("ConstraintName", typeof(string));
-			FColumnConstraintName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d((typeof(DBXCommonResStrs)),"ZaldeTix.DBXCommonResStrs:SConstraintName");
+			FColumnConstraintName.Caption = Elrevia.Delphi.Units.System.LoadResString((typeof(DBXCommonResStrs)),"ZaldeTix.DBXCommonResStrs:SConstraintName");
 			Columns.Add(FColumnConstraintName);
 			FColumnColumnName = new DataColumn("ColumnName", typeof(string));
-			FColumnColumnName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d((typeof(DBXCommonResStrs)),"ZaldeTix.DBXCommonResStrs:SColumnName");
+			FColumnColumnName.Caption = Elrevia.Delphi.Units.System.LoadResString((typeof(DBXCommonResStrs)),"ZaldeTix.DBXCommonResStrs:SColumnName");
 			Columns.Add(FColumnColumnName);
 		} // InitClass
 

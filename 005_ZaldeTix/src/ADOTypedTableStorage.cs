@@ -134,22 +134,22 @@ namespace ZaldeTix
         internal void InitClass()
         {
             this.FColumnCatalogName = new System.Data.DataColumn("CatalogName", typeof(System.String));
-            this.FColumnCatalogName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName");
+            this.FColumnCatalogName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName");
             this.Columns.Add(this.FColumnCatalogName);
             this.FColumnSchemaName = new System.Data.DataColumn("SchemaName", typeof(System.String));
-            this.FColumnSchemaName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName");
+            this.FColumnSchemaName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName");
             this.Columns.Add(this.FColumnSchemaName);
             this.FColumnSynonymName = new System.Data.DataColumn("SynonymName", typeof(System.String));
-            this.FColumnSynonymName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSynonymName");
+            this.FColumnSynonymName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSynonymName");
             this.Columns.Add(this.FColumnSynonymName);
             this.FColumnTableCatalogName = new System.Data.DataColumn("TableCatalogName", typeof(System.String));
-            this.FColumnTableCatalogName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STableCatalogName");
+            this.FColumnTableCatalogName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STableCatalogName");
             this.Columns.Add(this.FColumnTableCatalogName);
             this.FColumnTableSchemaName = new System.Data.DataColumn("TableSchemaName", typeof(System.String));
-            this.FColumnTableSchemaName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STableSchemaName");
+            this.FColumnTableSchemaName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STableSchemaName");
             this.Columns.Add(this.FColumnTableSchemaName);
             this.FColumnTableName = new System.Data.DataColumn("TableName", typeof(System.String));
-            this.FColumnTableName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STableName");
+            this.FColumnTableName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STableName");
             this.Columns.Add(this.FColumnTableName);
         }
 
@@ -655,55 +655,55 @@ namespace ZaldeTix
         internal void InitClass()
         {
             this.FColumnCatalogName = new System.Data.DataColumn("CatalogName", typeof(System.String));
-            this.FColumnCatalogName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName");
+            this.FColumnCatalogName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName");
             this.Columns.Add(this.FColumnCatalogName);
             this.FColumnSchemaName = new System.Data.DataColumn("SchemaName", typeof(System.String));
-            this.FColumnSchemaName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName");
+            this.FColumnSchemaName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName");
             this.Columns.Add(this.FColumnSchemaName);
             this.FColumnTableName = new System.Data.DataColumn("TableName", typeof(System.String));
-            this.FColumnTableName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STableName");
+            this.FColumnTableName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STableName");
             this.Columns.Add(this.FColumnTableName);
             this.FColumnColumnName = new System.Data.DataColumn("ColumnName", typeof(System.String));
-            this.FColumnColumnName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SColumnName");
+            this.FColumnColumnName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SColumnName");
             this.Columns.Add(this.FColumnColumnName);
             this.FColumnTypeName = new System.Data.DataColumn("TypeName", typeof(System.String));
-            this.FColumnTypeName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STypeName");
+            this.FColumnTypeName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STypeName");
             this.Columns.Add(this.FColumnTypeName);
             this.FColumnPrecision = new System.Data.DataColumn("Precision", typeof(System.Int32));
-            this.FColumnPrecision.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SPrecision");
+            this.FColumnPrecision.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SPrecision");
             this.Columns.Add(this.FColumnPrecision);
             this.FColumnScale = new System.Data.DataColumn("Scale", typeof(System.Int32));
-            this.FColumnScale.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SScale");
+            this.FColumnScale.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SScale");
             this.Columns.Add(this.FColumnScale);
             this.FColumnOrdinal = new System.Data.DataColumn("Ordinal", typeof(System.Int32));
-            this.FColumnOrdinal.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SOrdinal");
+            this.FColumnOrdinal.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SOrdinal");
             this.Columns.Add(this.FColumnOrdinal);
             this.FColumnDefaultValue = new System.Data.DataColumn("DefaultValue", typeof(System.String));
-            this.FColumnDefaultValue.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SDefaultValue");
+            this.FColumnDefaultValue.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SDefaultValue");
             this.Columns.Add(this.FColumnDefaultValue);
             this.FColumnIsNullable = new System.Data.DataColumn("IsNullable", typeof(System.Boolean));
-            this.FColumnIsNullable.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsNullable");
+            this.FColumnIsNullable.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsNullable");
             this.Columns.Add(this.FColumnIsNullable);
             this.FColumnIsAutoIncrement = new System.Data.DataColumn("IsAutoIncrement", typeof(System.Boolean));
-            this.FColumnIsAutoIncrement.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsAutoIncrement");
+            this.FColumnIsAutoIncrement.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsAutoIncrement");
             this.Columns.Add(this.FColumnIsAutoIncrement);
             this.FColumnMaxInline = new System.Data.DataColumn("MaxInline", typeof(System.Int32));
-            this.FColumnMaxInline.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SMaxInline");
+            this.FColumnMaxInline.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SMaxInline");
             this.Columns.Add(this.FColumnMaxInline);
             this.FColumnDbxDataType = new System.Data.DataColumn("DbxDataType", typeof(System.Int32));
-            this.FColumnDbxDataType.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SDbxDataType");
+            this.FColumnDbxDataType.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SDbxDataType");
             this.Columns.Add(this.FColumnDbxDataType);
             this.FColumnIsFixedLength = new System.Data.DataColumn("IsFixedLength", typeof(System.Boolean));
-            this.FColumnIsFixedLength.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsFixedLength");
+            this.FColumnIsFixedLength.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsFixedLength");
             this.Columns.Add(this.FColumnIsFixedLength);
             this.FColumnIsUnicode = new System.Data.DataColumn("IsUnicode", typeof(System.Boolean));
-            this.FColumnIsUnicode.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsUnicode");
+            this.FColumnIsUnicode.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsUnicode");
             this.Columns.Add(this.FColumnIsUnicode);
             this.FColumnIsLong = new System.Data.DataColumn("IsLong", typeof(System.Boolean));
-            this.FColumnIsLong.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsLong");
+            this.FColumnIsLong.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsLong");
             this.Columns.Add(this.FColumnIsLong);
             this.FColumnIsUnsigned = new System.Data.DataColumn("IsUnsigned", typeof(System.Boolean));
-            this.FColumnIsUnsigned.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsUnsigned");
+            this.FColumnIsUnsigned.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsUnsigned");
             this.Columns.Add(this.FColumnIsUnsigned);
         }
 

@@ -290,7 +290,7 @@ namespace ZaldeTix
             // set on the connection sees it.
             if ( ! HasTransaction(Transaction))
             {
-                FDBXContext.Error(29, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SInvalidTransaction"));
+                FDBXContext.Error(29, Elrevia.Delphi.Units.System.LoadResString(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SInvalidTransaction"));
             }
         }
 
@@ -1470,7 +1470,7 @@ namespace ZaldeTix
                 }
                 catch (System.Exception e)
                 {
-                    Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = e;
+                    Elrevia.Delphi.Units.System.CurrentException = e;
                     // If the driver fails to create the connection, the driver just obtained is
                     // freed here before the exception is rethrown. On success, ownership of the
                     // driver passes to the connection, whose Dispose frees it.

@@ -126,7 +126,7 @@ namespace ZaldeTix
             string LibraryName = ZaldeTix.Units.DBXDynalink.SDBX_ADAPTER_NAME;
             FLibraryHandle = (IntPtr)Elrevia.Vcl.Windows.Unit.LoadLibrary(LibraryName);
             if (FLibraryHandle == IntPtr.Zero)
-                throw new TDBXError(TDBXErrorCodes.DriverInitFailed, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), ZaldeTix.Units.DBXCommonResStrs.SDriverLoadError), new object[] { LibraryName }));
+                throw new TDBXError(TDBXErrorCodes.DriverInitFailed, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), ZaldeTix.Units.DBXCommonResStrs.SDriverLoadError), new object[] { LibraryName }));
             FMethodTable = CreateMethodTable();
             FMethodTable.LoadMethods();
             Elrevia.Vcl.Classes.TStrings Properties = DriverProperties.FProperties;

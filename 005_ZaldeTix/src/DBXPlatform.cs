@@ -512,7 +512,7 @@ namespace ZaldeTix
     public static string GetClassName(object ObjectValue)
     {
       string Result;
-      Result = TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(ObjectValue));
+      Result = TObjectHelper.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(ObjectValue));
       return Result;
     }
 
@@ -605,12 +605,12 @@ namespace ZaldeTix
     /// </summary>
     internal static void UnexpectedStringOverflow([In]string Source, int WideStringBuilderSize)
     {
-      throw new Exception(SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUnexpectedStringOverflow"), new object[] {Source, SysUtils.IntToStr(WideStringBuilderSize)}));
+      throw new Exception(SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUnexpectedStringOverflow"), new object[] {Source, SysUtils.IntToStr(WideStringBuilderSize)}));
     }
 
     internal static void UnexpectedStringOverflow([In]AnsiString Source, int AnsiStringBuilderSize)
     {
-      throw new Exception(SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUnexpectedStringOverflow"), new object[] {Source, SysUtils.IntToStr(AnsiStringBuilderSize)}));
+      throw new Exception(SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUnexpectedStringOverflow"), new object[] {Source, SysUtils.IntToStr(AnsiStringBuilderSize)}));
     }
 
     public void Free()
@@ -743,7 +743,7 @@ namespace ZaldeTix
           else
           {
             Result = false;
-            Elrevia.Delphi.Units.System.__na9e2653a6652c9751c5e0669("Unexpected condition TDBXSemaphoreRequest.FCount < 1:  " + SysUtils.IntToStr(FCount), "C:\\Builds\\TP\\database\\external\\projects\\dbx\\driver\\dbxcommon\\managed\\DBXPlatform.pas", 1533);
+            Elrevia.Delphi.Units.System.Assert("Unexpected condition TDBXSemaphoreRequest.FCount < 1:  " + SysUtils.IntToStr(FCount), "C:\\Builds\\TP\\database\\external\\projects\\dbx\\driver\\dbxcommon\\managed\\DBXPlatform.pas", 1533);
           }
         }
         else

@@ -317,7 +317,7 @@ namespace ZaldeTix.Units
                 Column(TDBXPoolsTable.TotalConnections, TDBXDataTypes.Int32Type, 4),
                 Column(TDBXPoolsTable.MaxConnections, TDBXDataTypes.Int32Type, 4),
             };
-            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(Finalization));
+            Elrevia.Delphi.Units.System.AddFinalization(new Elrevia.Delphi._FinalizeHandler(Finalization));
             Initialization();
         }
 

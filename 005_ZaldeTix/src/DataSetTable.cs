@@ -49,7 +49,7 @@ namespace ZaldeTix {
                 LResult = ((int)(FTypeMap[DataType]));
             }
             else {
-                throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUnexpectedMetaDataType"));
+                throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUnexpectedMetaDataType"));
             }
             return LResult;
         }
@@ -68,7 +68,7 @@ namespace ZaldeTix {
                 LResult = ((int)(FSizeMap[DataType]));
             }
             else {
-                throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUnexpectedMetaDataType"));
+                throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUnexpectedMetaDataType"));
             }
             return LResult;
         }
@@ -150,7 +150,7 @@ namespace ZaldeTix {
                     break;
                 }
                 default: {
-                    throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUnexpectedMetaDataType"));
+                    throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUnexpectedMetaDataType"));
                 }
             }
             // Name and DisplayName become ColumnName and Caption, the reverse of CreateValueType.
@@ -227,7 +227,7 @@ namespace ZaldeTix {
                 }
                 // Char, DBNull and Empty columns have no code and abort the conversion.
                 default: {
-                    throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUnexpectedMetaDataType"));
+                    throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUnexpectedMetaDataType"));
                 }
             }
             LValueType.Name = Column.ColumnName;

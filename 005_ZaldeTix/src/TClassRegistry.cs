@@ -88,7 +88,7 @@ namespace ZaldeTix
 				// The shared registry throws here rather than free state that other code may still
 				// reach.
 				if (!FCanDestroy) {
-					throw new EClassRegistryError(TSystem.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCannotFreeClassRegistry"));
+					throw new EClassRegistryError(TSystem.LoadResString(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCannotFreeClassRegistry"));
 				}
 				object lockObject = FLock;
 				SysUtils.FreeAndNil(ref lockObject);
@@ -146,7 +146,7 @@ namespace ZaldeTix
 				// counts as a duplicate here.
 				item = FindClass(ClassName);
 				if (item != null) {
-					string message = TSystem.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SAlreadyRegistered");
+					string message = TSystem.LoadResString(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SAlreadyRegistered");
 					throw new EClassRegistryError(SysUtils.Format(message, new object[] { ClassName }));
 				}
 				packageItem = FindPackage(PackageName);
@@ -170,7 +170,7 @@ namespace ZaldeTix
 				// behind.
 				item.FClassType = packageItem.FAssembly.GetType(ClassName);
 				if (item.FClassType == null) {
-					string message = TSystem.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SInvalidClassName");
+					string message = TSystem.LoadResString(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SInvalidClassName");
 					throw new EClassRegistryError(SysUtils.Format(message, new object[] { ClassName, PackageName }));
 				}
 				// The new package goes into the list only once a class in it has resolved.
@@ -205,7 +205,7 @@ namespace ZaldeTix
 		public void RegisterClass(string ClassName, [TAliasType(typeof(ClassReference))] ClassReference ObjectClass)
 		{
 			if (ObjectClass == null) {
-				string message = TSystem.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SInvalidClassRegister");
+				string message = TSystem.LoadResString(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SInvalidClassRegister");
 				throw new EClassRegistryError(SysUtils.Format(message, new object[] { ClassName }));
 			}
 			// Called from here, GetCallingAssembly is the caller of this overload, not this
@@ -226,7 +226,7 @@ namespace ZaldeTix
 					// An entry with only a factory class may gain a direct class; a second direct
 					// class throws.
 					if (item.FObjectClass != null) {
-						string message = TSystem.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SAlreadyRegistered");
+						string message = TSystem.LoadResString(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SAlreadyRegistered");
 						throw new EClassRegistryError(SysUtils.Format(message, new object[] { ClassName }));
 					}
 					item.FObjectClass = ObjectClass;
@@ -239,7 +239,7 @@ namespace ZaldeTix
 						item.FRegistryClass = null;
 						item.FClassType = AssemblyType.GetType(ClassName);
 						if (item.FClassType == null) {
-							string message = TSystem.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SInvalidClassName");
+							string message = TSystem.LoadResString(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SInvalidClassName");
 							throw new EClassRegistryError(SysUtils.Format(message, new object[] { ClassName, AssemblyType.GetName().ToString() }));
 						}
 						FClasses.AddObject(ClassName, item);
@@ -267,7 +267,7 @@ namespace ZaldeTix
 		{
 			TClassRegistryItem item = null;
 			if (RegistryClass == null) {
-				string message = TSystem.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SInvalidClassRegister");
+				string message = TSystem.LoadResString(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SInvalidClassRegister");
 				throw new EClassRegistryError(SysUtils.Format(message, new object[] { ClassName }));
 			}
 			FLock.LockList();
@@ -277,7 +277,7 @@ namespace ZaldeTix
 					// The check is on the direct class, so an entry that already has one rejects a
 					// factory, while a second factory replaces the first.
 					if (item.FObjectClass != null) {
-						string message = TSystem.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SAlreadyRegistered");
+						string message = TSystem.LoadResString(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SAlreadyRegistered");
 						throw new EClassRegistryError(SysUtils.Format(message, new object[] { ClassName }));
 					}
 					item.FRegistryClass = RegistryClass;
@@ -292,7 +292,7 @@ namespace ZaldeTix
 						// the error message names the caller's.
 						item.FClassType = GetType().Assembly.GetType(ClassName);
 						if (item.FClassType == null) {
-							string message = TSystem.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SInvalidClassName");
+							string message = TSystem.LoadResString(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SInvalidClassName");
 							throw new EClassRegistryError(SysUtils.Format(message, new object[] { ClassName, Assembly.GetCallingAssembly().GetName().ToString() }));
 						}
 						FClasses.AddObject(ClassName, item);
@@ -352,7 +352,7 @@ namespace ZaldeTix
 			try {
 				item = FindClass(ClassName);
 				if (item == null) {
-					string message = TSystem.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SNotRegistered");
+					string message = TSystem.LoadResString(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SNotRegistered");
 					// Unknown names throw rather than return null.
 					throw new EClassRegistryError(SysUtils.Format(message, new object[] { ClassName }));
 				}

@@ -123,12 +123,12 @@ namespace ZaldeTix
 		{
 			if (FDBXContext == null)
 			{
-				TDBXError E_ = new TDBXError(27, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SNotImplemented"));
+				TDBXError E_ = new TDBXError(27, Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SNotImplemented"));
 				throw E_;
 			}
 			else
 			{
-				FDBXContext.Error(27, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SNotImplemented"));
+				FDBXContext.Error(27, Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SNotImplemented"));
 			}
 		}
 		
@@ -244,7 +244,7 @@ namespace ZaldeTix
 			{
 				if (FConnectionClosed)
 				{
-					throw new TDBXError(30, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SConnectionClosed"));
+					throw new TDBXError(30, Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SConnectionClosed"));
 				}
 				DerivedOpen();
 				FOpen = true;
@@ -316,7 +316,7 @@ namespace ZaldeTix
 			// Error handler returns without throwing.
 			if (FPrepared)
 			{
-				FDBXContext.Error(30, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SAlreadyPrepared"));
+				FDBXContext.Error(30, Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SAlreadyPrepared"));
 			}
 			DerivedPrepare();
 			FPrepared = true;
@@ -330,7 +330,7 @@ namespace ZaldeTix
 			// returns, execution goes on.
 			if (Elrevia.Delphi.Units.System.CompareStr(FText, "") == 0)
 			{
-				FDBXContext.Error(30, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SNoStatementToExecute"));
+				FDBXContext.Error(30, Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SNoStatementToExecute"));
 			}
 			CommandExecuting();
 			TDBXReader LTemp_ = DerivedExecuteQuery();
@@ -351,7 +351,7 @@ namespace ZaldeTix
 		{
 			if (Elrevia.Delphi.Units.System.CompareStr(FText, "") == 0)
 			{
-				FDBXContext.Error(30, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SNoStatementToExecute"));
+				FDBXContext.Error(30, Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SNoStatementToExecute"));
 			}
 			CommandExecuting();
 			DerivedExecuteUpdate();

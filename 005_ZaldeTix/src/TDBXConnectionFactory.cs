@@ -44,10 +44,10 @@ namespace ZaldeTix {
       catch (Exception Ex)
       {
        object E = Ex is RuntimeWrappedException ? ((RuntimeWrappedException)Ex).WrappedException : Ex;
-       Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+       Elrevia.Delphi.Units.System.CurrentException = E;
        LConnectionFactory.Free();
        OpenConnectionFactory = null;
-       Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+       Elrevia.Delphi.Units.System.CurrentException = null;
        return OpenConnectionFactory;
       }
     }
@@ -102,7 +102,7 @@ namespace ZaldeTix {
          DelegateItem = DelegateItem.FNext;
         }
         while (!(DelegateItem == null));
-       FDBXContext.Error(22, SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SInvalidDelegationDepth"), new object[] { DelegationTrace.DelimitedText }));
+       FDBXContext.Error(22, SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SInvalidDelegationDepth"), new object[] { DelegationTrace.DelimitedText }));
       }
       finally
       {
@@ -189,7 +189,7 @@ namespace ZaldeTix {
    {
     TDBXPropertiesItem LConProps = HasConnectionPropertiesItem(ConnectionName);
     if (LConProps == null)
-     FDBXContext.Error(29, SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SInvalidArgument"), new object[] { ConnectionName }));
+     FDBXContext.Error(29, SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SInvalidArgument"), new object[] { ConnectionName }));
     return LConProps;
    }
    /// <summary>
@@ -549,7 +549,7 @@ namespace ZaldeTix {
    public static void SetConnectionFactory([In] TDBXConnectionFactory ConnectionFactory)
    {
     if (ConnectionFactorySingleton != null)
-     throw new TDBXError(29, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSetSingletonOnce"));
+     throw new TDBXError(29, Elrevia.Delphi.Units.System.LoadResString(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSetSingletonOnce"));
     ConnectionFactorySingleton = ConnectionFactory;
    }
    struct LocalFileNames
@@ -644,7 +644,7 @@ namespace ZaldeTix {
         ConnectionFactorySingleton.Open();
        }
        if (ConnectionFactorySingleton == null)
-        throw new TDBXError(22, SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SConnectionFactoryInitFailed"), new object[] { LFileNames.AppDir, "\\Software\\Branetec\\QUAVABEX\\9.0\\dbExpress" }));
+        throw new TDBXError(22, SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SConnectionFactoryInitFailed"), new object[] { LFileNames.AppDir, "\\Software\\Branetec\\QUAVABEX\\9.0\\dbExpress" }));
       }
       else
        ConnectionFactorySingleton.Open();

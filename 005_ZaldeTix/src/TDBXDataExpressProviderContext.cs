@@ -300,7 +300,7 @@ namespace ZaldeTix
                 break;
                 case (int)(ZaldeTix.TDBXDataTypes.UnknownType):
                 default:
-                throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUnknownDataType"));
+                throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUnknownDataType"));
             }
             return Result;
         }

@@ -373,7 +373,7 @@ public partial class TDBXDataTableTable : TDBXADOTable
         // Post is valid only after Insert. This pairs with FailIfRowIsNew, so Insert and Post must
         // alternate.
         if(!FRowIsNew)
-          throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SInsertNotCalled"));
+          throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SInsertNotCalled"));
         // Adding the row marks it as Added, so it appears in GetInsertedRows until AcceptChanges
         // is called.
         FTable.Rows.Add(FDataTableRow.FRow);
@@ -514,7 +514,7 @@ public partial class TDBXDataTableTable : TDBXADOTable
             FTable.Columns.Add(TDBXADOTable.CreateDataColumn(Columns[index]));
           } else {
             if(!FTable.Columns[index].ColumnName.Equals(Columns[index].Name))
-              throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SMustKeepOriginalColumnOrder"));
+              throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SMustKeepOriginalColumnOrder"));
           }
         }
         FTable.EndInit();
@@ -587,7 +587,7 @@ public partial class TDBXDataTableTable : TDBXADOTable
     internal void FailIfRowIsNew() {
       
       if(FRowIsNew)
-        throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SPostNotCalled"));
+        throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SPostNotCalled"));
     }
 }
 

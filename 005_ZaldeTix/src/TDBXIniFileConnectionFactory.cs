@@ -92,7 +92,7 @@ protected internal override void LoadDrivers()
       if (DriversList.Count == 0) {
         // An empty or absent "Installed Drivers" section is reported as an error with the section
         // and file name.
-        FDBXContext.Error(22, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SNotDefinedIn"), new object[] { "Installed Drivers", FDriversFile }));
+        FDBXContext.Error(22, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SNotDefinedIn"), new object[] { "Installed Drivers", FDriversFile }));
       }
       __stop1=DriversList.Count - 1;
       __stop2=0;

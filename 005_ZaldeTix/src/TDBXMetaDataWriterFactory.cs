@@ -72,7 +72,7 @@ namespace ZaldeTix
             ZaldeTix.TDBXMetaDataWriter Result = default(ZaldeTix.TDBXMetaDataWriter);
             if ( Index < 0 )
             {
-                throw new TDBXError(NoMetaDataProviderErrorCode, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SNoMetadataProvider"), new object []{DialectName}) + "  Add driver unit to your uses (DbxInterBase or DbxDb2 or DbxMsSql or DBXMySQL or DbxOracle or DbxSybaseASA or DbxSybaseASE)");
+                throw new TDBXError(NoMetaDataProviderErrorCode, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SNoMetadataProvider"), new object []{DialectName}) + "  Add driver unit to your uses (DbxInterBase or DbxDb2 or DbxMsSql or DBXMySQL or DbxOracle or DbxSybaseASA or DbxSybaseASE)");
             }
             
             TWriterClassEntry Box = (TWriterClassEntry)(System.Object)((TStrings)FProviderRegistry).get_Objects(Index);

@@ -28,7 +28,7 @@ namespace ZaldeTix
             {
                 TDBXCommand Command = FConnection.CreateMorphCommand(this);
                 if (Command == null)
-                    throw new TDBXError(TDBXErrorCodes.NotSupported, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), ZaldeTix.Units.DBXCommonResStrs.SInvalidCommand), new object[] { GetCommandType() }));
+                    throw new TDBXError(TDBXErrorCodes.NotSupported, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), ZaldeTix.Units.DBXCommonResStrs.SInvalidCommand), new object[] { GetCommandType() }));
                 Command.FConnection = FConnection;
                 Command.FCommandType = GetCommandType();
                 Command.FText = GetText();

@@ -34,7 +34,7 @@ namespace ZaldeTix {
         /// message.
         /// </summary>
         internal void InvalidOrdinal(int Ordinal) {
-                throw new TDBXError(8, SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SInvalidOrdinal"), new object[] { Ordinal }));
+                throw new TDBXError(8, SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SInvalidOrdinal"), new object[] { Ordinal }));
         }
 
         /// <summary>

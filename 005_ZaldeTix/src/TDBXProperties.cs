@@ -144,7 +144,7 @@ namespace ZaldeTix
       // An empty value counts as missing, the same as an absent key.
       if (string.IsNullOrEmpty(Result))
       {
-        string SRequiredProperty = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SRequiredProperty");
+        string SRequiredProperty = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SRequiredProperty");
         string Msg;
         Object[] TempArray = new Object[] {Name};
         Msg = SysUtils.Format(SRequiredProperty, TempArray);

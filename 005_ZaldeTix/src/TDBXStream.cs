@@ -109,7 +109,7 @@ namespace ZaldeTix
                 // Checks that the chunk, placed at FOffset, still fits inside FBuffer before
                 // copying it out.
                 if (((FBuffer==null?0:FBuffer.Length)< (BytesRead + FOffset))) {
-                    Elrevia.Delphi.Units.System.__na9e2653a6652c9751c5e0669("Assertion failure", "C:\\Builds\\TP\\database\\external\\projects\\dbx\\driver\\dbxcommon\\managed\\DBXCommon.pas", 16280);
+                    Elrevia.Delphi.Units.System.Assert("Assertion failure", "C:\\Builds\\TP\\database\\external\\projects\\dbx\\driver\\dbxcommon\\managed\\DBXCommon.pas", 16280);
                 }
                 TmpArray = FBuffer;
                 TmpInt = FOffset;

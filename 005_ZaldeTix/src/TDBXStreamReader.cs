@@ -377,7 +377,7 @@ namespace ZaldeTix {
             // A formatter can be installed only while none exists. Any earlier call to
             // GetDefaultDBXFormatter creates the default and blocks a later install.
             if (FDBXDefaultFormatterSingleton != null) {
-                throw new TDBXError(29, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSetSingletonOnce"));
+                throw new TDBXError(29, Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSetSingletonOnce"));
             }
             // A formatter installed here is not marked as owned.
             FDBXDefaultFormatterSingleton = DBXFormatter;

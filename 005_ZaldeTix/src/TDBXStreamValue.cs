@@ -73,7 +73,7 @@ namespace ZaldeTix
 					SetOverflowBytes(tDBXLookAheadStreamReader);
 					if (FOverFlowBytes == null)
 					{
-						Elrevia.Delphi.Units.System.__na9e2653a6652c9751c5e0669("Assertion failure", "C:\\Builds\\TP\\database\\external\\projects\\dbx\\driver\\dbxcommon\\managed\\DBXCommon.pas", 15667);
+						Elrevia.Delphi.Units.System.Assert("Assertion failure", "C:\\Builds\\TP\\database\\external\\projects\\dbx\\driver\\dbxcommon\\managed\\DBXCommon.pas", 15667);
 					}
 					tDBXLookAheadStreamReader = null;
 				}

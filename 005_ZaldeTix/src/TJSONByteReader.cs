@@ -117,11 +117,11 @@ namespace ZaldeTix
 							// FRange - 1 is also rejected.
 							if ((int) (this.FOffset + 1) >= this.FRange)
 							{
-								throw new TJSONException(SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUTF8Start"), (object[]) (new object[]{new TDBXInt32Object(this.FOffset)})));
+								throw new TJSONException(SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUTF8Start"), (object[]) (new object[]{new TDBXInt32Object(this.FOffset)})));
 							}
 							if ((int) (((int) (this.FData[this.FOffset + 1]) ) & ((int) (192)) ) != (int) (128))
 							{
-								throw new TJSONException(SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUTF8UnexpectedByte"), (object[]) (new object[]{new TDBXInt32Object(2), new TDBXInt32Object(this.FOffset + 1)})));
+								throw new TJSONException(SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUTF8UnexpectedByte"), (object[]) (new object[]{new TDBXInt32Object(2), new TDBXInt32Object(this.FOffset + 1)})));
 							}
 							this.SetUtf8DataLength(6);
 							this.FUtf8length = 6;
@@ -141,15 +141,15 @@ namespace ZaldeTix
 							{
 								if ((int) (this.FOffset + 2) >= this.FRange)
 								{
-									throw new TJSONException(SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUTF8Start"), (object[]) (new object[]{new TDBXInt32Object(this.FOffset)})));
+									throw new TJSONException(SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUTF8Start"), (object[]) (new object[]{new TDBXInt32Object(this.FOffset)})));
 								}
 								if ((int) (((int) (this.FData[this.FOffset + 1]) ) & ((int) (192)) ) != (int) (128))
 								{
-									throw new TJSONException(SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUTF8UnexpectedByte"), (object[]) (new object[]{new TDBXInt32Object(3), new TDBXInt32Object(this.FOffset + 1)})));
+									throw new TJSONException(SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUTF8UnexpectedByte"), (object[]) (new object[]{new TDBXInt32Object(3), new TDBXInt32Object(this.FOffset + 1)})));
 								}
 								if ((int) (((int) (this.FData[this.FOffset + 2]) ) & ((int) (192)) ) != (int) (128))
 								{
-									throw new TJSONException(SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUTF8UnexpectedByte"), (object[]) (new object[]{new TDBXInt32Object(3), new TDBXInt32Object(this.FOffset + 2)})));
+									throw new TJSONException(SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUTF8UnexpectedByte"), (object[]) (new object[]{new TDBXInt32Object(3), new TDBXInt32Object(this.FOffset + 2)})));
 								}
 								this.SetUtf8DataLength(6);
 								this.FUtf8length = 6;
@@ -167,19 +167,19 @@ namespace ZaldeTix
 								{
 									if ((int) (this.FOffset + 3) >= this.FRange)
 									{
-										throw new TJSONException(SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUTF8Start"), (object[]) (new object[]{new TDBXInt32Object(this.FOffset)})));
+										throw new TJSONException(SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUTF8Start"), (object[]) (new object[]{new TDBXInt32Object(this.FOffset)})));
 									}
 									if ((int) (((int) (this.FData[this.FOffset + 1]) ) & ((int) (192)) ) != (int) (128))
 									{
-										throw new TJSONException(SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUTF8UnexpectedByte"), (object[]) (new object[]{new TDBXInt32Object(4), new TDBXInt32Object(this.FOffset + 1)})));
+										throw new TJSONException(SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUTF8UnexpectedByte"), (object[]) (new object[]{new TDBXInt32Object(4), new TDBXInt32Object(this.FOffset + 1)})));
 									}
 									if ((int) (((int) (this.FData[this.FOffset + 2]) ) & ((int) (192)) ) != (int) (128))
 									{
-										throw new TJSONException(SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUTF8UnexpectedByte"), (object[]) (new object[]{new TDBXInt32Object(4), new TDBXInt32Object(this.FOffset + 2)})));
+										throw new TJSONException(SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUTF8UnexpectedByte"), (object[]) (new object[]{new TDBXInt32Object(4), new TDBXInt32Object(this.FOffset + 2)})));
 									}
 									if ((int) (((int) (this.FData[this.FOffset + 3]) ) & ((int) (192)) ) != (int) (128))
 									{
-										throw new TJSONException(SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUTF8UnexpectedByte"), (object[]) (new object[]{new TDBXInt32Object(4), new TDBXInt32Object(this.FOffset + 3)})));
+										throw new TJSONException(SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUTF8UnexpectedByte"), (object[]) (new object[]{new TDBXInt32Object(4), new TDBXInt32Object(this.FOffset + 3)})));
 									}
 									LCodePoint = (long) (this.FData[this.FOffset] & 7);
 									LCodePoint = LCodePoint << 6 | (long) (this.FData[this.FOffset + 1] & 63);
@@ -213,7 +213,7 @@ namespace ZaldeTix
 								{
 									// Continuation bytes 10xxxxxx and lead bytes 11111xxx are
 									// rejected here.
-									throw new TJSONException(SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUTF8InvalidHeaderByte"), (object[]) (new object[]{new TDBXInt32Object(this.FOffset)})));
+									throw new TJSONException(SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUTF8InvalidHeaderByte"), (object[]) (new object[]{new TDBXInt32Object(this.FOffset)})));
 								}
 							}
 						}

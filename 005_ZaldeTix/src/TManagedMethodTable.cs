@@ -35,7 +35,7 @@ namespace ZaldeTix
 			IntPtr pointer = Elrevia.Vcl.Units.Windows.GetProcAddress(FLibraryHandle, MethodName);
 			if (pointer == IntPtr.Zero)
 			{
-				throw new TDBXError(22, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SDllProcLoadError"),new System.Object[]{MethodName}));
+				throw new TDBXError(22, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SDllProcLoadError"),new System.Object[]{MethodName}));
 			}
 			result = pointer;
 			return result;

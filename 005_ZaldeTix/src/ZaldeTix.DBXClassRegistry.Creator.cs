@@ -29,7 +29,7 @@ namespace ZaldeTix
             if (FRegistryClass != null) InstanceType = FRegistryClass.InstanceType();
             else if (FObjectClass != null) InstanceType = FObjectClass.InstanceType();
             if (InstanceType == null)
-                throw new EClassRegistryError(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), ZaldeTix.Units.DBXCommonResStrs.SInvalidClassName), new object[] { FClassName }));
+                throw new EClassRegistryError(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), ZaldeTix.Units.DBXCommonResStrs.SInvalidClassName), new object[] { FClassName }));
             return Activator.CreateInstance(InstanceType, true);
         }
     }

@@ -316,55 +316,55 @@ namespace ZaldeTix {
         internal void InitClass() {
             // Every column is created without AllowDBNull changes, so each one accepts nulls.
             this.FColumnCatalogName = new DataColumn("CatalogName", typeof(string));
-            this.FColumnCatalogName.Caption = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName");
+            this.FColumnCatalogName.Caption = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SCatalogName");
             this.Columns.Add(this.FColumnCatalogName);
             this.FColumnSchemaName = new DataColumn("SchemaName", typeof(string));
-            this.FColumnSchemaName.Caption = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName");
+            this.FColumnSchemaName.Caption = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SSchemaName");
             this.Columns.Add(this.FColumnSchemaName);
             this.FColumnPackageName = new DataColumn("PackageName", typeof(string));
-            this.FColumnPackageName.Caption = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SPackageName");
+            this.FColumnPackageName.Caption = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SPackageName");
             this.Columns.Add(this.FColumnPackageName);
             this.FColumnProcedureName = new DataColumn("ProcedureName", typeof(string));
-            this.FColumnProcedureName.Caption = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SProcedureName");
+            this.FColumnProcedureName.Caption = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SProcedureName");
             this.Columns.Add(this.FColumnProcedureName);
             this.FColumnParameterName = new DataColumn("ParameterName", typeof(string));
-            this.FColumnParameterName.Caption = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SParameterName");
+            this.FColumnParameterName.Caption = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SParameterName");
             this.Columns.Add(this.FColumnParameterName);
             this.FColumnParameterMode = new DataColumn("ParameterMode", typeof(string));
-            this.FColumnParameterMode.Caption = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SParameterMode");
+            this.FColumnParameterMode.Caption = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SParameterMode");
             this.Columns.Add(this.FColumnParameterMode);
             this.FColumnTypeName = new DataColumn("TypeName", typeof(string));
-            this.FColumnTypeName.Caption = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STypeName");
+            this.FColumnTypeName.Caption = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:STypeName");
             this.Columns.Add(this.FColumnTypeName);
             // Precision, Scale, Ordinal and DbxDataType are stored as 32-bit integers. Any wider
             // source value must fit in that range before it is assigned.
             this.FColumnPrecision = new DataColumn("Precision", typeof(int));
-            this.FColumnPrecision.Caption = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SPrecision");
+            this.FColumnPrecision.Caption = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SPrecision");
             this.Columns.Add(this.FColumnPrecision);
             this.FColumnScale = new DataColumn("Scale", typeof(int));
-            this.FColumnScale.Caption = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SScale");
+            this.FColumnScale.Caption = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SScale");
             this.Columns.Add(this.FColumnScale);
             this.FColumnOrdinal = new DataColumn("Ordinal", typeof(int));
-            this.FColumnOrdinal.Caption = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SOrdinal");
+            this.FColumnOrdinal.Caption = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SOrdinal");
             this.Columns.Add(this.FColumnOrdinal);
             // The boolean flag columns hold only true, false or a database null.
             this.FColumnIsNullable = new DataColumn("IsNullable", typeof(bool));
-            this.FColumnIsNullable.Caption = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsNullable");
+            this.FColumnIsNullable.Caption = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsNullable");
             this.Columns.Add(this.FColumnIsNullable);
             this.FColumnDbxDataType = new DataColumn("DbxDataType", typeof(int));
-            this.FColumnDbxDataType.Caption = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SDbxDataType");
+            this.FColumnDbxDataType.Caption = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SDbxDataType");
             this.Columns.Add(this.FColumnDbxDataType);
             this.FColumnIsFixedLength = new DataColumn("IsFixedLength", typeof(bool));
-            this.FColumnIsFixedLength.Caption = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsFixedLength");
+            this.FColumnIsFixedLength.Caption = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsFixedLength");
             this.Columns.Add(this.FColumnIsFixedLength);
             this.FColumnIsUnicode = new DataColumn("IsUnicode", typeof(bool));
-            this.FColumnIsUnicode.Caption = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsUnicode");
+            this.FColumnIsUnicode.Caption = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsUnicode");
             this.Columns.Add(this.FColumnIsUnicode);
             this.FColumnIsLong = new DataColumn("IsLong", typeof(bool));
-            this.FColumnIsLong.Caption = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsLong");
+            this.FColumnIsLong.Caption = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsLong");
             this.Columns.Add(this.FColumnIsLong);
             this.FColumnIsUnsigned = new DataColumn("IsUnsigned", typeof(bool));
-            this.FColumnIsUnsigned.Caption = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsUnsigned");
+            this.FColumnIsUnsigned.Caption = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SIsUnsigned");
             this.Columns.Add(this.FColumnIsUnsigned);
         }
         

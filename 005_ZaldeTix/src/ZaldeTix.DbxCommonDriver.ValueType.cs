@@ -288,7 +288,7 @@ namespace ZaldeTix
             {
                 // Needs a context. An instance built with the parameterless constructor has no
                 // context here.
-                this.FDBXContext.Error(9, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SReadOnlyType"), new object[] { this.FName }));
+                this.FDBXContext.Error(9, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SReadOnlyType"), new object[] { this.FName }));
             }
         }
 
@@ -481,7 +481,7 @@ namespace ZaldeTix
         /// </summary>
         public static void InvalidTypeAccess(int ExpectedDataType, int DataType)
         {
-            throw new TDBXError(7, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SInvalidTypeAccess"), new object[] { DataTypeName(ExpectedDataType), DataTypeName(DataType) }));
+            throw new TDBXError(7, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SInvalidTypeAccess"), new object[] { DataTypeName(ExpectedDataType), DataTypeName(DataType) }));
         }
 
         [System.ComponentModel.Browsable(false)]

@@ -391,7 +391,7 @@ namespace ZaldeTix{
         /// </summary>
         internal void InvalidOperation()
         {
-            this.FDBXContext.Error(100, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs),"ZaldeTix.DBXCommonResStrs:SReaderClosed"));
+            this.FDBXContext.Error(100, Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXCommonResStrs),"ZaldeTix.DBXCommonResStrs:SReaderClosed"));
         }
         protected internal TDBXClosedByteReader(TDBXContext DBXContext) : base (DBXContext)
         {

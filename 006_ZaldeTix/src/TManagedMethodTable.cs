@@ -44,7 +44,7 @@ namespace ZaldeTix
 				// the SDllProcLoadError resource string, formatted with the requested method name
 				// as its only argument.
 				int ErrorCode = 22;
-				string Message = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::ZaldeTix.Units.DBXCommon), "ZaldeTix.DBXCommon:SDllProcLoadError");
+				string Message = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::ZaldeTix.Units.DBXCommon), "ZaldeTix.DBXCommon:SDllProcLoadError");
 				object[] __dummyv1 = new object[1];
 				__dummyv1[0] = MethodName;
 				throw new global::ZaldeTix.TDBXError(ErrorCode, global::Elrevia.Vcl.Units.SysUtils.WideFormat(Message, __dummyv1));

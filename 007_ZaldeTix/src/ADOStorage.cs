@@ -169,21 +169,21 @@ namespace ZaldeTix {
         /// <summary>
         /// Creates the four string columns and caches them in fields. Columns are added in this
         /// order, so ordinal positions are CatalogName 0, SchemaName 1, TableName 2, TableType 3.
-        /// Each caption is whatever __n1ed976cf218efd4876055e6d returns for the given key, while
+        /// Each caption is whatever LoadResString returns for the given key, while
         /// the column name itself stays fixed.
         /// </summary>
         internal void InitClass() {
             this.FColumnCatalogName = new DataColumn("CatalogName", typeof(string), null, MappingType.Element);
-            this.FColumnCatalogName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName");
+            this.FColumnCatalogName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName");
             base.Columns.Add(this.FColumnCatalogName);
             this.FColumnSchemaName = new DataColumn("SchemaName", typeof(string), null, MappingType.Element);
-            this.FColumnSchemaName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName");
+            this.FColumnSchemaName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName");
             base.Columns.Add(this.FColumnSchemaName);
             this.FColumnTableName = new DataColumn("TableName", typeof(string), null, MappingType.Element);
-            this.FColumnTableName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableName");
+            this.FColumnTableName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableName");
             base.Columns.Add(this.FColumnTableName);
             this.FColumnTableType = new DataColumn("TableType", typeof(string), null, MappingType.Element);
-            this.FColumnTableType.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableType");
+            this.FColumnTableType.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableType");
             base.Columns.Add(this.FColumnTableType);
         }
 
@@ -461,20 +461,20 @@ namespace ZaldeTix {
 
         /// <summary>
         /// Column order is CatalogName, SchemaName, ViewName, Definition. Captions come from
-        /// __n1ed976cf218efd4876055e6d; the column names are fixed.
+        /// LoadResString; the column names are fixed.
         /// </summary>
         internal void InitClass() {
             this.FColumnCatalogName = new DataColumn("CatalogName", typeof(string), null, MappingType.Element);
-            this.FColumnCatalogName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName");
+            this.FColumnCatalogName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName");
             base.Columns.Add(this.FColumnCatalogName);
             this.FColumnSchemaName = new DataColumn("SchemaName", typeof(string), null, MappingType.Element);
-            this.FColumnSchemaName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName");
+            this.FColumnSchemaName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName");
             base.Columns.Add(this.FColumnSchemaName);
             this.FColumnViewName = new DataColumn("ViewName", typeof(string), null, MappingType.Element);
-            this.FColumnViewName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SViewName");
+            this.FColumnViewName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SViewName");
             base.Columns.Add(this.FColumnViewName);
             this.FColumnDefinition = new DataColumn("Definition", typeof(string), null, MappingType.Element);
-            this.FColumnDefinition.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SDefinition");
+            this.FColumnDefinition.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SDefinition");
             base.Columns.Add(this.FColumnDefinition);
         }
 
@@ -774,22 +774,22 @@ namespace ZaldeTix {
         /// </summary>
         internal void InitClass() {
             this.FColumnCatalogName = new DataColumn("CatalogName", typeof(string), null, MappingType.Element);
-            this.FColumnCatalogName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName");
+            this.FColumnCatalogName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName");
             base.Columns.Add(this.FColumnCatalogName);
             this.FColumnSchemaName = new DataColumn("SchemaName", typeof(string), null, MappingType.Element);
-            this.FColumnSchemaName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName");
+            this.FColumnSchemaName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName");
             base.Columns.Add(this.FColumnSchemaName);
             this.FColumnSynonymName = new DataColumn("SynonymName", typeof(string), null, MappingType.Element);
-            this.FColumnSynonymName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSynonymName");
+            this.FColumnSynonymName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSynonymName");
             base.Columns.Add(this.FColumnSynonymName);
             this.FColumnTableCatalogName = new DataColumn("TableCatalogName", typeof(string), null, MappingType.Element);
-            this.FColumnTableCatalogName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableCatalogName");
+            this.FColumnTableCatalogName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableCatalogName");
             base.Columns.Add(this.FColumnTableCatalogName);
             this.FColumnTableSchemaName = new DataColumn("TableSchemaName", typeof(string), null, MappingType.Element);
-            this.FColumnTableSchemaName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableSchemaName");
+            this.FColumnTableSchemaName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableSchemaName");
             base.Columns.Add(this.FColumnTableSchemaName);
             this.FColumnTableName = new DataColumn("TableName", typeof(string), null, MappingType.Element);
-            this.FColumnTableName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableName");
+            this.FColumnTableName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableName");
             base.Columns.Add(this.FColumnTableName);
         }
 

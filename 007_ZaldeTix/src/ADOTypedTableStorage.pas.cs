@@ -83,7 +83,7 @@ namespace ZaldeTix
     {
       FColumnReservedWord = new DataColumn("ReservedWord", typeof(String));
       // The caption comes from the resource key, and the column name stays "ReservedWord".
-      FColumnReservedWord.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SReservedWord");
+      FColumnReservedWord.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SReservedWord");
       Columns.Add(FColumnReservedWord);
     }
     internal void InitVariables()

@@ -124,28 +124,28 @@ namespace ZaldeTix
 			// helper by key; the column name itself stays fixed, and InitVariables and the row
 			// accessors depend on it.
 			this.FColumnCatalogName = new DataColumn("CatalogName", typeof(string));
-			this.FColumnCatalogName.Caption = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName");
+			this.FColumnCatalogName.Caption = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName");
 			this.Columns.Add(this.FColumnCatalogName);
 			this.FColumnSchemaName = new DataColumn("SchemaName", typeof(string));
-			this.FColumnSchemaName.Caption = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName");
+			this.FColumnSchemaName.Caption = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName");
 			this.Columns.Add(this.FColumnSchemaName);
 			this.FColumnTableName = new DataColumn("TableName", typeof(string));
-			this.FColumnTableName.Caption = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableName");
+			this.FColumnTableName.Caption = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableName");
 			this.Columns.Add(this.FColumnTableName);
 			this.FColumnIndexName = new DataColumn("IndexName", typeof(string));
-			this.FColumnIndexName.Caption = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIndexName");
+			this.FColumnIndexName.Caption = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIndexName");
 			this.Columns.Add(this.FColumnIndexName);
 			this.FColumnColumnName = new DataColumn("ColumnName", typeof(string));
-			this.FColumnColumnName.Caption = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SColumnName");
+			this.FColumnColumnName.Caption = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SColumnName");
 			this.Columns.Add(this.FColumnColumnName);
 			// Ordinal gives the position of the column within its index, so several rows with the
 			// same IndexName together describe one index, ordered by this value.
 			this.FColumnOrdinal = new DataColumn("Ordinal", typeof(int));
-			this.FColumnOrdinal.Caption = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SOrdinal");
+			this.FColumnOrdinal.Caption = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SOrdinal");
 			this.Columns.Add(this.FColumnOrdinal);
 			// True for an ascending sort on this index column, false for descending.
 			this.FColumnIsAscending = new DataColumn("IsAscending", typeof(bool));
-			this.FColumnIsAscending.Caption = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsAscending");
+			this.FColumnIsAscending.Caption = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsAscending");
 			this.Columns.Add(this.FColumnIsAscending);
 		}
 
@@ -582,16 +582,16 @@ namespace ZaldeTix
 		internal void InitClass()
 		{
 			this.FColumnCatalogName = new DataColumn("CatalogName", typeof(string));
-			this.FColumnCatalogName.Caption = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName");
+			this.FColumnCatalogName.Caption = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName");
 			this.Columns.Add(this.FColumnCatalogName);
 			this.FColumnSchemaName = new DataColumn("SchemaName", typeof(string));
-			this.FColumnSchemaName.Caption = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName");
+			this.FColumnSchemaName.Caption = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName");
 			this.Columns.Add(this.FColumnSchemaName);
 			this.FColumnTableName = new DataColumn("TableName", typeof(string));
-			this.FColumnTableName.Caption = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableName");
+			this.FColumnTableName.Caption = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableName");
 			this.Columns.Add(this.FColumnTableName);
 			this.FColumnForeignKeyName = new DataColumn("ForeignKeyName", typeof(string));
-			this.FColumnForeignKeyName.Caption = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SForeignKeyName");
+			this.FColumnForeignKeyName.Caption = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SForeignKeyName");
 			this.Columns.Add(this.FColumnForeignKeyName);
 		}
 

@@ -264,38 +264,38 @@ namespace ZaldeTix
             this.FColumnCatalogName = new DataColumn("CatalogName", typeof(String));
             // The caption is fetched by this resource key. A localized caption therefore changes
             // only what is displayed, never the column name.
-            this.FColumnCatalogName.Caption = ((string) (Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName")));
+            this.FColumnCatalogName.Caption = ((string) (Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName")));
             this.Columns.Add(this.FColumnCatalogName);
             this.FColumnSchemaName = new DataColumn("SchemaName", typeof(String));
-            this.FColumnSchemaName.Caption = ((string) (Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName")));
+            this.FColumnSchemaName.Caption = ((string) (Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName")));
             this.Columns.Add(this.FColumnSchemaName);
             this.FColumnTableName = new DataColumn("TableName", typeof(String));
-            this.FColumnTableName.Caption = ((string) (Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableName")));
+            this.FColumnTableName.Caption = ((string) (Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableName")));
             this.Columns.Add(this.FColumnTableName);
             this.FColumnForeignKeyName = new DataColumn("ForeignKeyName", typeof(String));
-            this.FColumnForeignKeyName.Caption = ((string) (Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SForeignKeyName")));
+            this.FColumnForeignKeyName.Caption = ((string) (Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SForeignKeyName")));
             this.Columns.Add(this.FColumnForeignKeyName);
             this.FColumnColumnName = new DataColumn("ColumnName", typeof(String));
-            this.FColumnColumnName.Caption = ((string) (Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SColumnName")));
+            this.FColumnColumnName.Caption = ((string) (Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SColumnName")));
             this.Columns.Add(this.FColumnColumnName);
             this.FColumnPrimaryCatalogName = new DataColumn("PrimaryCatalogName", typeof(String));
-            this.FColumnPrimaryCatalogName.Caption = ((string) (Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPrimaryCatalogName")));
+            this.FColumnPrimaryCatalogName.Caption = ((string) (Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPrimaryCatalogName")));
             this.Columns.Add(this.FColumnPrimaryCatalogName);
             this.FColumnPrimarySchemaName = new DataColumn("PrimarySchemaName", typeof(String));
-            this.FColumnPrimarySchemaName.Caption = ((string) (Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPrimarySchemaName")));
+            this.FColumnPrimarySchemaName.Caption = ((string) (Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPrimarySchemaName")));
             this.Columns.Add(this.FColumnPrimarySchemaName);
             this.FColumnPrimaryTableName = new DataColumn("PrimaryTableName", typeof(String));
-            this.FColumnPrimaryTableName.Caption = ((string) (Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPrimaryTableName")));
+            this.FColumnPrimaryTableName.Caption = ((string) (Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPrimaryTableName")));
             this.Columns.Add(this.FColumnPrimaryTableName);
             this.FColumnPrimaryKeyName = new DataColumn("PrimaryKeyName", typeof(String));
-            this.FColumnPrimaryKeyName.Caption = ((string) (Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPrimaryKeyName")));
+            this.FColumnPrimaryKeyName.Caption = ((string) (Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPrimaryKeyName")));
             this.Columns.Add(this.FColumnPrimaryKeyName);
             this.FColumnPrimaryColumnName = new DataColumn("PrimaryColumnName", typeof(String));
-            this.FColumnPrimaryColumnName.Caption = ((string) (Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPrimaryColumnName")));
+            this.FColumnPrimaryColumnName.Caption = ((string) (Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPrimaryColumnName")));
             this.Columns.Add(this.FColumnPrimaryColumnName);
             // Ordinal is the only int column. Every other column in this table holds strings.
             this.FColumnOrdinal = new DataColumn("Ordinal", typeof(int));
-            this.FColumnOrdinal.Caption = ((string) (Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SOrdinal")));
+            this.FColumnOrdinal.Caption = ((string) (Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SOrdinal")));
             // The order of these Add calls fixes the ordinal positions of the columns, from
             // CatalogName at 0 to Ordinal at 10.
             this.Columns.Add(this.FColumnOrdinal);

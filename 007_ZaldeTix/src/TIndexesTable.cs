@@ -91,30 +91,30 @@ namespace ZaldeTix {
    
    internal void InitClass() {
      this.FColumnCatalogName = new System.Data.DataColumn("CatalogName", typeof(string));
-     this.FColumnCatalogName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName");
+     this.FColumnCatalogName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName");
      this.Columns.Add(this.FColumnCatalogName);
      this.FColumnSchemaName = new System.Data.DataColumn("SchemaName", typeof(string));
-     this.FColumnSchemaName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName");
+     this.FColumnSchemaName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName");
      this.Columns.Add(this.FColumnSchemaName);
      this.FColumnTableName = new System.Data.DataColumn("TableName", typeof(string));
-     this.FColumnTableName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableName");
+     this.FColumnTableName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableName");
      this.Columns.Add(this.FColumnTableName);
      this.FColumnIndexName = new System.Data.DataColumn("IndexName", typeof(string));
-     this.FColumnIndexName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIndexName");
+     this.FColumnIndexName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIndexName");
      this.Columns.Add(this.FColumnIndexName);
      this.FColumnConstraintName = new System.Data.DataColumn("ConstraintName", typeof(string));
-     this.FColumnConstraintName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SConstraintName");
+     this.FColumnConstraintName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SConstraintName");
      this.Columns.Add(this.FColumnConstraintName);
      // Boolean columns: their rows can hold true, false or DBNull, and only the first two can be
      // read through the typed properties.
      this.FColumnIsPrimary = new System.Data.DataColumn("IsPrimary", typeof(bool));
-     this.FColumnIsPrimary.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsPrimary");
+     this.FColumnIsPrimary.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsPrimary");
      this.Columns.Add(this.FColumnIsPrimary);
      this.FColumnIsUnique = new System.Data.DataColumn("IsUnique", typeof(bool));
-     this.FColumnIsUnique.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsUnique");
+     this.FColumnIsUnique.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsUnique");
      this.Columns.Add(this.FColumnIsUnique);
      this.FColumnIsAscending = new System.Data.DataColumn("IsAscending", typeof(bool));
-     this.FColumnIsAscending.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsAscending");
+     this.FColumnIsAscending.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsAscending");
      this.Columns.Add(this.FColumnIsAscending);
    }
    

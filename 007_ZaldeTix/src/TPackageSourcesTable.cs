@@ -110,16 +110,16 @@ namespace ZaldeTix
       FColumnCatalogName = new DataColumn("CatalogName", typeof(String));
       // The caption comes from this call, keyed by the resource string name. Changing the key
       // changes the caption, not the column name.
-      FColumnCatalogName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName");
+      FColumnCatalogName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName");
       Columns.Add(FColumnCatalogName);
       FColumnSchemaName = new DataColumn("SchemaName", typeof(String));
-      FColumnSchemaName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName");
+      FColumnSchemaName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName");
       Columns.Add(FColumnSchemaName);
       FColumnPackageName = new DataColumn("PackageName", typeof(String));
-      FColumnPackageName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPackageName");
+      FColumnPackageName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPackageName");
       Columns.Add(FColumnPackageName);
       FColumnDefinition = new DataColumn("Definition", typeof(String));
-      FColumnDefinition.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SDefinition");
+      FColumnDefinition.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SDefinition");
       Columns.Add(FColumnDefinition);
     }
     internal void InitVariables()
@@ -425,7 +425,7 @@ namespace ZaldeTix
       FColumnUserName = new DataColumn("UserName", typeof(String));
       // The caption is looked up by the resource key and does not affect the column name
       // "UserName".
-      FColumnUserName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SUserName");
+      FColumnUserName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SUserName");
       Columns.Add(FColumnUserName);
     }
     internal void InitVariables()
@@ -596,7 +596,7 @@ namespace ZaldeTix
     {
       FColumnRoleName = new DataColumn("RoleName", typeof(String));
       // The caption comes from the resource key, and the column name stays "RoleName".
-      FColumnRoleName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SRoleName");
+      FColumnRoleName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SRoleName");
       Columns.Add(FColumnRoleName);
     }
     internal void InitVariables()

@@ -100,19 +100,19 @@ namespace ZaldeTix {
      this.FColumnCatalogName = new System.Data.DataColumn("CatalogName", typeof(string));
      // Captions come from the unit's resource strings, so they follow the UI language; the column
      // name stays fixed and is what InitVariables looks up after a clone.
-     this.FColumnCatalogName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName");
+     this.FColumnCatalogName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName");
      this.Columns.Add(this.FColumnCatalogName);
      this.FColumnSchemaName = new System.Data.DataColumn("SchemaName", typeof(string));
-     this.FColumnSchemaName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName");
+     this.FColumnSchemaName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName");
      this.Columns.Add(this.FColumnSchemaName);
      this.FColumnTableName = new System.Data.DataColumn("TableName", typeof(string));
-     this.FColumnTableName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableName");
+     this.FColumnTableName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableName");
      this.Columns.Add(this.FColumnTableName);
      this.FColumnConstraintName = new System.Data.DataColumn("ConstraintName", typeof(string));
-     this.FColumnConstraintName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SConstraintName");
+     this.FColumnConstraintName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SConstraintName");
      this.Columns.Add(this.FColumnConstraintName);
      this.FColumnColumnName = new System.Data.DataColumn("ColumnName", typeof(string));
-     this.FColumnColumnName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SColumnName");
+     this.FColumnColumnName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SColumnName");
      this.Columns.Add(this.FColumnColumnName);
    }
    

@@ -149,22 +149,22 @@ namespace ZaldeTix
         internal void InitClass()
         {
             this.FColumnCatalogName = new DataColumn("CatalogName", typeof(string));
-            this.FColumnCatalogName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader),"ZaldeTix.DBXMetaDataReader:SCatalogName");
+            this.FColumnCatalogName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader),"ZaldeTix.DBXMetaDataReader:SCatalogName");
             this.Columns.Add(this.FColumnCatalogName);
             this.FColumnSchemaName = new DataColumn("SchemaName", typeof(string));
-            this.FColumnSchemaName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader),"ZaldeTix.DBXMetaDataReader:SSchemaName");
+            this.FColumnSchemaName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader),"ZaldeTix.DBXMetaDataReader:SSchemaName");
             this.Columns.Add(this.FColumnSchemaName);
             this.FColumnProcedureName = new DataColumn("ProcedureName", typeof(string));
-            this.FColumnProcedureName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader),"ZaldeTix.DBXMetaDataReader:SProcedureName");
+            this.FColumnProcedureName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader),"ZaldeTix.DBXMetaDataReader:SProcedureName");
             this.Columns.Add(this.FColumnProcedureName);
             this.FColumnProcedureType = new DataColumn("ProcedureType", typeof(string));
-            this.FColumnProcedureType.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader),"ZaldeTix.DBXMetaDataReader:SProcedureType");
+            this.FColumnProcedureType.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader),"ZaldeTix.DBXMetaDataReader:SProcedureType");
             this.Columns.Add(this.FColumnProcedureType);
             this.FColumnDefinition = new DataColumn("Definition", typeof(string));
-            this.FColumnDefinition.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader),"ZaldeTix.DBXMetaDataReader:SDefinition");
+            this.FColumnDefinition.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader),"ZaldeTix.DBXMetaDataReader:SDefinition");
             this.Columns.Add(this.FColumnDefinition);
             this.FColumnExternalDefinition = new DataColumn("ExternalDefinition", typeof(string));
-            this.FColumnExternalDefinition.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader),"ZaldeTix.DBXMetaDataReader:SExternalDefinition");
+            this.FColumnExternalDefinition.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader),"ZaldeTix.DBXMetaDataReader:SExternalDefinition");
             this.Columns.Add(this.FColumnExternalDefinition);
         }
 

@@ -182,58 +182,58 @@ namespace ZaldeTix
       // The column name string is the identity used by InitVariables. The caption assigned next
       // does not take part in lookups.
       this.FColumnCatalogName = new System.Data.DataColumn("CatalogName", typeof(string));
-      this.FColumnCatalogName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName");
+      this.FColumnCatalogName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName");
       base.Columns.Add(this.FColumnCatalogName);
       this.FColumnSchemaName = new System.Data.DataColumn("SchemaName", typeof(string));
-      this.FColumnSchemaName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName");
+      this.FColumnSchemaName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName");
       base.Columns.Add(this.FColumnSchemaName);
       this.FColumnTableName = new System.Data.DataColumn("TableName", typeof(string));
-      this.FColumnTableName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableName");
+      this.FColumnTableName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableName");
       base.Columns.Add(this.FColumnTableName);
       this.FColumnColumnName = new System.Data.DataColumn("ColumnName", typeof(string));
-      this.FColumnColumnName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SColumnName");
+      this.FColumnColumnName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SColumnName");
       base.Columns.Add(this.FColumnColumnName);
       this.FColumnTypeName = new System.Data.DataColumn("TypeName", typeof(string));
-      this.FColumnTypeName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STypeName");
+      this.FColumnTypeName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STypeName");
       base.Columns.Add(this.FColumnTypeName);
       // Precision, Scale, Ordinal, MaxInline and DbxDataType are typed int. The typed getters
       // unbox with an int cast, so the column type and the cast must change together.
       this.FColumnPrecision = new System.Data.DataColumn("Precision", typeof(int));
-      this.FColumnPrecision.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPrecision");
+      this.FColumnPrecision.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPrecision");
       base.Columns.Add(this.FColumnPrecision);
       this.FColumnScale = new System.Data.DataColumn("Scale", typeof(int));
-      this.FColumnScale.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SScale");
+      this.FColumnScale.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SScale");
       base.Columns.Add(this.FColumnScale);
       this.FColumnOrdinal = new System.Data.DataColumn("Ordinal", typeof(int));
-      this.FColumnOrdinal.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SOrdinal");
+      this.FColumnOrdinal.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SOrdinal");
       base.Columns.Add(this.FColumnOrdinal);
       this.FColumnDefaultValue = new System.Data.DataColumn("DefaultValue", typeof(string));
-      this.FColumnDefaultValue.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SDefaultValue");
+      this.FColumnDefaultValue.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SDefaultValue");
       base.Columns.Add(this.FColumnDefaultValue);
       // The Is* flags are typed bool to match the bool casts in the row getters.
       this.FColumnIsNullable = new System.Data.DataColumn("IsNullable", typeof(bool));
-      this.FColumnIsNullable.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsNullable");
+      this.FColumnIsNullable.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsNullable");
       base.Columns.Add(this.FColumnIsNullable);
       this.FColumnIsAutoIncrement = new System.Data.DataColumn("IsAutoIncrement", typeof(bool));
-      this.FColumnIsAutoIncrement.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsAutoIncrement");
+      this.FColumnIsAutoIncrement.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsAutoIncrement");
       base.Columns.Add(this.FColumnIsAutoIncrement);
       this.FColumnMaxInline = new System.Data.DataColumn("MaxInline", typeof(int));
-      this.FColumnMaxInline.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SMaxInline");
+      this.FColumnMaxInline.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SMaxInline");
       base.Columns.Add(this.FColumnMaxInline);
       this.FColumnDbxDataType = new System.Data.DataColumn("DbxDataType", typeof(int));
-      this.FColumnDbxDataType.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SDbxDataType");
+      this.FColumnDbxDataType.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SDbxDataType");
       base.Columns.Add(this.FColumnDbxDataType);
       this.FColumnIsFixedLength = new System.Data.DataColumn("IsFixedLength", typeof(bool));
-      this.FColumnIsFixedLength.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsFixedLength");
+      this.FColumnIsFixedLength.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsFixedLength");
       base.Columns.Add(this.FColumnIsFixedLength);
       this.FColumnIsUnicode = new System.Data.DataColumn("IsUnicode", typeof(bool));
-      this.FColumnIsUnicode.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsUnicode");
+      this.FColumnIsUnicode.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsUnicode");
       base.Columns.Add(this.FColumnIsUnicode);
       this.FColumnIsLong = new System.Data.DataColumn("IsLong", typeof(bool));
-      this.FColumnIsLong.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsLong");
+      this.FColumnIsLong.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsLong");
       base.Columns.Add(this.FColumnIsLong);
       this.FColumnIsUnsigned = new System.Data.DataColumn("IsUnsigned", typeof(bool));
-      this.FColumnIsUnsigned.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsUnsigned");
+      this.FColumnIsUnsigned.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsUnsigned");
       base.Columns.Add(this.FColumnIsUnsigned);
     }
     

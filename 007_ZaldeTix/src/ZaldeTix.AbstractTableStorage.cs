@@ -78,7 +78,7 @@ public class TAbstractTableStorage : TDBXDefaultTableStorage {
         result = AbstractTableStorage.IsTrueStringValue(this.GetString(Ordinal));
         break;
       default:
-        throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+        throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
     }
     return result;
   }
@@ -107,7 +107,7 @@ public class TAbstractTableStorage : TDBXDefaultTableStorage {
         result = Convert.ToInt16(this.GetDecimal(Ordinal));
         break;
       default:
-        throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+        throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
     }
     return result;
   }
@@ -130,7 +130,7 @@ public class TAbstractTableStorage : TDBXDefaultTableStorage {
         result = Convert.ToInt32(this.GetDecimal(Ordinal));
         break;
       default:
-        throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+        throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
     }
     return result;
   }
@@ -153,7 +153,7 @@ public class TAbstractTableStorage : TDBXDefaultTableStorage {
         result = Convert.ToInt64(this.GetDecimal(Ordinal));
         break;
       default:
-        throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+        throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
     }
     return result;
   }
@@ -177,7 +177,7 @@ public class TAbstractTableStorage : TDBXDefaultTableStorage {
         result = new string(this.GetObject(Ordinal) as char[]);
         break;
       default:
-        throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+        throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
     }
     return result;
   }

@@ -158,17 +158,17 @@ namespace ZaldeTix
             // The column names given here are what InitVariables looks up by name. The captions
             // set below affect display only.
             this.FColumnCatalogName = new DataColumn("CatalogName", typeof(String));
-            this.FColumnCatalogName.Caption = ((string) (Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName")));
+            this.FColumnCatalogName.Caption = ((string) (Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName")));
             this.Columns.Add(this.FColumnCatalogName);
             this.FColumnSchemaName = new DataColumn("SchemaName", typeof(String));
-            this.FColumnSchemaName.Caption = ((string) (Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName")));
+            this.FColumnSchemaName.Caption = ((string) (Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName")));
             this.Columns.Add(this.FColumnSchemaName);
             this.FColumnProcedureName = new DataColumn("ProcedureName", typeof(String));
-            this.FColumnProcedureName.Caption = ((string) (Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SProcedureName")));
+            this.FColumnProcedureName.Caption = ((string) (Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SProcedureName")));
             this.Columns.Add(this.FColumnProcedureName);
             // ProcedureType is stored as a string, not as a number or enum.
             this.FColumnProcedureType = new DataColumn("ProcedureType", typeof(String));
-            this.FColumnProcedureType.Caption = ((string) (Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SProcedureType")));
+            this.FColumnProcedureType.Caption = ((string) (Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SProcedureType")));
             // The order of the Add calls fixes the column positions, from CatalogName at 0 to
             // ProcedureType at 3.
             this.Columns.Add(this.FColumnProcedureType);

@@ -58,7 +58,7 @@ public class TDataTableStorage : TAbstractTableStorage {
   }
   public override void InsertRow() {
     if(!this.FRowIsNew)
-      throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DataTableStorage), "ZaldeTix.DataTableStorage:SNewRowNotCalled"));
+      throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(DataTableStorage), "ZaldeTix.DataTableStorage:SNewRowNotCalled"));
     // Only the pending row is added, and only once, because the flag is cleared right after.
     this.FTable.Rows.Add(this.FRow);
     this.FRowIsNew = false;
@@ -249,7 +249,7 @@ public class TDataTableStorage : TAbstractTableStorage {
         if(i >= this.FTable.Columns.Count)
           this.FTable.Columns.Add(this.CreateDataColumn(Columns[i]));
         else if(!this.FTable.Columns[i].ColumnName.Equals(Columns[i].ColumnName))
-          throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DataTableStorage), "ZaldeTix.DataTableStorage:SMustKeepOriginalColumnOrder"));
+          throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(DataTableStorage), "ZaldeTix.DataTableStorage:SMustKeepOriginalColumnOrder"));
         ++ i;
       }
       while(!(i == Stop));
@@ -309,7 +309,7 @@ public class TDataTableStorage : TAbstractTableStorage {
   /// </summary>
   internal void FailIfRowIsNew() {
     if(this.FRowIsNew)
-      throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DataTableStorage), "ZaldeTix.DataTableStorage:SInsertRowNotCalled"));
+      throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(DataTableStorage), "ZaldeTix.DataTableStorage:SInsertRowNotCalled"));
   }
   /// <summary>
   /// Only boolean, Int16, Int32, Int64 and string descriptors can create columns; any other type
@@ -335,7 +335,7 @@ public class TDataTableStorage : TAbstractTableStorage {
         LType = typeof(System.String);
         break;
       default:
-        throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DataTableStorage), "ZaldeTix.DataTableStorage:SUnexpectedMetaDataType"));
+        throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(DataTableStorage), "ZaldeTix.DataTableStorage:SUnexpectedMetaDataType"));
     }
     {
       result = new DataColumn(Descriptor.ColumnName, LType);

@@ -1279,7 +1279,7 @@ public partial class TCatalogsTable : DataTable
         this.FColumnCatalogName = new System.Data.DataColumn("CatalogName", typeof(string));
         // Only the caption, the display text, comes from this call. Lookups always go by the
         // column name.
-        this.FColumnCatalogName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName");
+        this.FColumnCatalogName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName");
         this.Columns.Add(this.FColumnCatalogName);
     }
 
@@ -1547,10 +1547,10 @@ public partial class TSchemasTable : DataTable
     internal void InitClass()
     {
         this.FColumnCatalogName = new System.Data.DataColumn("CatalogName", typeof(string));
-        this.FColumnCatalogName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName");
+        this.FColumnCatalogName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName");
         this.Columns.Add(this.FColumnCatalogName);
         this.FColumnSchemaName = new System.Data.DataColumn("SchemaName", typeof(string));
-        this.FColumnSchemaName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName");
+        this.FColumnSchemaName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName");
         this.Columns.Add(this.FColumnSchemaName);
     }
 

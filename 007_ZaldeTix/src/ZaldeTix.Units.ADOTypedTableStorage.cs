@@ -137,13 +137,13 @@ namespace ZaldeTix{
 		internal void InitClass()
 		{
 			FColumnCatalogName = new DataColumn("CatalogName", typeof(System.String));
-			FColumnCatalogName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName");
+			FColumnCatalogName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName");
 			Columns.Add(FColumnCatalogName);
 			FColumnSchemaName = new DataColumn("SchemaName", typeof(System.String));
-			FColumnSchemaName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName");
+			FColumnSchemaName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName");
 			Columns.Add(FColumnSchemaName);
 			FColumnPackageName = new DataColumn("PackageName", typeof(System.String));
-			FColumnPackageName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPackageName");
+			FColumnPackageName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPackageName");
 			Columns.Add(FColumnPackageName);
 		}
 
@@ -471,19 +471,19 @@ namespace ZaldeTix{
 		internal void InitClass()
 		{
 			FColumnCatalogName = new DataColumn("CatalogName", typeof(System.String));
-			FColumnCatalogName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName");
+			FColumnCatalogName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName");
 			Columns.Add(FColumnCatalogName);
 			FColumnSchemaName = new DataColumn("SchemaName", typeof(System.String));
-			FColumnSchemaName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName");
+			FColumnSchemaName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName");
 			Columns.Add(FColumnSchemaName);
 			FColumnPackageName = new DataColumn("PackageName", typeof(System.String));
-			FColumnPackageName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPackageName");
+			FColumnPackageName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPackageName");
 			Columns.Add(FColumnPackageName);
 			FColumnProcedureName = new DataColumn("ProcedureName", typeof(System.String));
-			FColumnProcedureName.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SProcedureName");
+			FColumnProcedureName.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SProcedureName");
 			Columns.Add(FColumnProcedureName);
 			FColumnProcedureType = new DataColumn("ProcedureType", typeof(System.String));
-			FColumnProcedureType.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SProcedureType");
+			FColumnProcedureType.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SProcedureType");
 			Columns.Add(FColumnProcedureType);
 		}
 

@@ -256,7 +256,7 @@ namespace ZaldeTix
                     break;
                 case 0:
                 default:
-                    throw new global::System.Exception(global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::ZaldeTix.Units.DBXMetaDataCommandFactory), "ZaldeTix.DBXMetaDataCommandFactory:SUnknownDataType"));
+                    throw new global::System.Exception(global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::ZaldeTix.Units.DBXMetaDataCommandFactory), "ZaldeTix.DBXMetaDataCommandFactory:SUnknownDataType"));
             }
             return Result;
         }

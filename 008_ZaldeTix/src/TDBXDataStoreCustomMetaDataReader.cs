@@ -348,7 +348,7 @@ namespace ZaldeTix
         {
             if (Version7)
             {
-                throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXDataStoreMetaDataReader), "ZaldeTix.DBXDataStoreMetaDataReader:SCannotLoadMetaDataForJds7"));
+                throw new TDBXMetaDataError(Elrevia.Delphi.Units.System.LoadResString(typeof(DBXDataStoreMetaDataReader), "ZaldeTix.DBXDataStoreMetaDataReader:SCannotLoadMetaDataForJds7"));
             }
         }
 

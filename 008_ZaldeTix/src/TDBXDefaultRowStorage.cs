@@ -19,7 +19,7 @@ namespace ZaldeTix {
         }
         
         public override int FindOrdinal([System.Runtime.InteropServices.In] string ColumnName) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         /// <summary>
@@ -56,7 +56,7 @@ namespace ZaldeTix {
                         Target.SetString(TargetOrdinal, GetAsString(Ordinal));
                         break;
                     default:
-                        throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+                        throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
                 }
             }
         }
@@ -83,7 +83,7 @@ namespace ZaldeTix {
         }
         
         public override byte GetByte(int Ordinal) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         /// <summary>
@@ -111,14 +111,14 @@ namespace ZaldeTix {
         }
         
         public override void SetByte(int Ordinal, byte Value) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         /// <summary>
         /// Unsigned bytes come back as short so the full 0 to 255 range fits.
         /// </summary>
         public override short GetUnsignedByte(int Ordinal) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         public override short GetUnsignedByte(int Ordinal, short DefaultValue) {
@@ -138,11 +138,11 @@ namespace ZaldeTix {
         }
         
         public override void SetUnsignedByte(int Ordinal, short Value) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         public override short GetInt16(int Ordinal) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         public override short GetInt16(int Ordinal, short DefaultValue) {
@@ -162,11 +162,11 @@ namespace ZaldeTix {
         }
         
         public override void SetInt16(int Ordinal, short Value) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         public override int GetInt32(int Ordinal) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         public override int GetInt32(int Ordinal, int DefaultValue) {
@@ -186,11 +186,11 @@ namespace ZaldeTix {
         }
         
         public override void SetInt32(int Ordinal, int Value) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         public override long GetInt64(int Ordinal) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         public override long GetInt64(int Ordinal, long DefaultValue) {
@@ -210,11 +210,11 @@ namespace ZaldeTix {
         }
         
         public override void SetInt64(int Ordinal, long Value) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         public override bool GetBoolean(int Ordinal) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         public override bool GetBoolean(int Ordinal, bool DefaultValue) {
@@ -234,11 +234,11 @@ namespace ZaldeTix {
         }
         
         public override void SetBoolean(int Ordinal, bool Value) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         public override float GetFloat(int Ordinal) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         public override float GetFloat(int Ordinal, float DefaultValue) {
@@ -258,11 +258,11 @@ namespace ZaldeTix {
         }
         
         public override void SetFloat(int Ordinal, float Value) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         public override double GetDouble(int Ordinal) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         public override double GetDouble(int Ordinal, double DefaultValue) {
@@ -282,11 +282,11 @@ namespace ZaldeTix {
         }
         
         public override void SetDouble(int Ordinal, double Value) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         public override string GetString(int Ordinal) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         public override string GetString(int Ordinal, [System.Runtime.InteropServices.In] string DefaultValue) {
@@ -306,7 +306,7 @@ namespace ZaldeTix {
         }
         
         public override void SetString(int Ordinal, [System.Runtime.InteropServices.In] string Value) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         /// <summary>
@@ -314,7 +314,7 @@ namespace ZaldeTix {
         /// to the subclass.
         /// </summary>
         public override object GetDecimal(int Ordinal) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         public override object GetDecimal(int Ordinal, object DefaultValue) {
@@ -334,11 +334,11 @@ namespace ZaldeTix {
         }
         
         public override void SetDecimal(int Ordinal, object Value) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         public override object GetTimestamp(int Ordinal) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         /// <summary>
@@ -351,11 +351,11 @@ namespace ZaldeTix {
         }
         
         public override void SetTimestamp(int Ordinal, object Value) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         public override object GetStream(int Ordinal) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         public override object GetAsStream(int Ordinal) {
@@ -364,11 +364,11 @@ namespace ZaldeTix {
         }
         
         public override void SetStream(int Ordinal, object Value) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         public override byte[] GetByteArray(int Ordinal) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         public override byte[] GetAsByteArray(int Ordinal) {
@@ -377,11 +377,11 @@ namespace ZaldeTix {
         }
         
         public override void SetByteArray(int Ordinal, byte[] Value) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         public override object GetObject(int Ordinal) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         /// <summary>
@@ -400,7 +400,7 @@ namespace ZaldeTix {
         }
         
         public override void SetObject(int Ordinal, object Value) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         /// <summary>
@@ -408,47 +408,47 @@ namespace ZaldeTix {
         /// override it before any of them can work.
         /// </summary>
         public override bool IsNull(int Ordinal) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         public override void SetNull(int Ordinal) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         public override bool IsAssignedNull(int Ordinal) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         public override bool IsUnassignedNull(int Ordinal) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         protected internal override TDBXColumnDescriptor[] GetColumns() {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         protected internal override void SetColumns([System.Runtime.InteropServices.In] TDBXColumnDescriptor[] Columns) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         protected internal override string GetMetaDataCollectionName() {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         protected internal override int GetMetaDataCollectionIndex() {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         protected internal override TDBXRowStorage GetOriginalRow() {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         protected internal override void SetAssignedNull(int Ordinal) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         protected internal override void SetUnassignedNull(int Ordinal) {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.DBXPlatformUtil), "ZaldeTix.DBXPlatformUtil:SUnsupportedOperation"));
         }
         
         /// <summary>

@@ -47,11 +47,11 @@ namespace ZaldeTix
             switch (FRow)
             {
                 case 0:
-                    throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataCommand), "ZaldeTix.DBXMetaDataCommand:SBeforeRow"));
+                    throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataCommand), "ZaldeTix.DBXMetaDataCommand:SBeforeRow"));
                 case 1:
                     break;
                 default:
-                    throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataCommand), "ZaldeTix.DBXMetaDataCommand:SAfterRow"));
+                    throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataCommand), "ZaldeTix.DBXMetaDataCommand:SAfterRow"));
             }
 
             base.CheckColumn(Ordinal, ColumnType);

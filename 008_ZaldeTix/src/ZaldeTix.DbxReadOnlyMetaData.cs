@@ -284,7 +284,7 @@ namespace ZaldeTix {
 				result = (char)(0);
 			} else {
 				if ((((QuoteString != null) ? QuoteString.Length : 0) > (1))) {
-					throw new Exception(DelphiSystem.__n1ed976cf218efd4876055e6d (typeof(DBXPlatformUtil), @"ZaldeTix.DBXPlatformUtil:SIllegalArgument"));
+					throw new Exception(DelphiSystem.LoadResString (typeof(DBXPlatformUtil), @"ZaldeTix.DBXPlatformUtil:SIllegalArgument"));
 				}
 				result = QuoteString[0];
 			}

@@ -87,7 +87,7 @@ namespace ZaldeTix
             // The array length must equal the number of slots filled below. Any slot left unfilled
             // stays null and is handed back that way.
             TDBXColumnDescriptor[] columns = new TDBXColumnDescriptor[1];
-            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
+            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
             return columns;
         }
 
@@ -98,11 +98,11 @@ namespace ZaldeTix
         public static TDBXColumnDescriptor[] CreateColumnConstraintsColumns()
         {
             TDBXColumnDescriptor[] columns = new TDBXColumnDescriptor[5];
-            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
-            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
-            columns[2] = new TDBXColumnDescriptor("TableName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableName"), 0x1a);
-            columns[3] = new TDBXColumnDescriptor("ConstraintName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SConstraintName"), 0x1a);
-            columns[4] = new TDBXColumnDescriptor("ColumnName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SColumnName"), 0x1a);
+            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
+            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
+            columns[2] = new TDBXColumnDescriptor("TableName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableName"), 0x1a);
+            columns[3] = new TDBXColumnDescriptor("ConstraintName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SConstraintName"), 0x1a);
+            columns[4] = new TDBXColumnDescriptor("ColumnName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SColumnName"), 0x1a);
             return columns;
         }
 
@@ -114,28 +114,28 @@ namespace ZaldeTix
         {
             // 0x11 is 17, which matches slots 0 through 0x10.
             TDBXColumnDescriptor[] columns = new TDBXColumnDescriptor[0x11];
-            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
-            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
-            columns[2] = new TDBXColumnDescriptor("TableName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableName"), 0x1a);
-            columns[3] = new TDBXColumnDescriptor("ColumnName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SColumnName"), 0x1a);
-            columns[4] = new TDBXColumnDescriptor("TypeName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STypeName"), 0x1a);
+            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
+            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
+            columns[2] = new TDBXColumnDescriptor("TableName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableName"), 0x1a);
+            columns[3] = new TDBXColumnDescriptor("ColumnName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SColumnName"), 0x1a);
+            columns[4] = new TDBXColumnDescriptor("TypeName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STypeName"), 0x1a);
             // Precision, Scale and Ordinal use type code 6. The same names use that code in the
             // parameter layouts too.
-            columns[5] = new TDBXColumnDescriptor("Precision", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPrecision"), 6);
-            columns[6] = new TDBXColumnDescriptor("Scale", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SScale"), 6);
-            columns[7] = new TDBXColumnDescriptor("Ordinal", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SOrdinal"), 6);
-            columns[8] = new TDBXColumnDescriptor("DefaultValue", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SDefaultValue"), 0x1a);
+            columns[5] = new TDBXColumnDescriptor("Precision", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPrecision"), 6);
+            columns[6] = new TDBXColumnDescriptor("Scale", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SScale"), 6);
+            columns[7] = new TDBXColumnDescriptor("Ordinal", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SOrdinal"), 6);
+            columns[8] = new TDBXColumnDescriptor("DefaultValue", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SDefaultValue"), 0x1a);
             // IsNullable and IsAutoIncrement use type code 4, the same code the other Is flags use
             // throughout this class.
-            columns[9] = new TDBXColumnDescriptor("IsNullable", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsNullable"), 4);
-            columns[10] = new TDBXColumnDescriptor("IsAutoIncrement", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsAutoIncrement"), 4);
+            columns[9] = new TDBXColumnDescriptor("IsNullable", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsNullable"), 4);
+            columns[10] = new TDBXColumnDescriptor("IsAutoIncrement", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsAutoIncrement"), 4);
             // From here to the end of the array, each column passes the extra true argument.
-            columns[11] = new TDBXColumnDescriptor("MaxInline", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SMaxInline"), 6, true);
-            columns[12] = new TDBXColumnDescriptor("DbxDataType", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SDbxDataType"), 6, true);
-            columns[13] = new TDBXColumnDescriptor("IsFixedLength", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsFixedLength"), 4, true);
-            columns[14] = new TDBXColumnDescriptor("IsUnicode", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsUnicode"), 4, true);
-            columns[15] = new TDBXColumnDescriptor("IsLong", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsLong"), 4, true);
-            columns[0x10] = new TDBXColumnDescriptor("IsUnsigned", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsUnsigned"), 4, true);
+            columns[11] = new TDBXColumnDescriptor("MaxInline", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SMaxInline"), 6, true);
+            columns[12] = new TDBXColumnDescriptor("DbxDataType", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SDbxDataType"), 6, true);
+            columns[13] = new TDBXColumnDescriptor("IsFixedLength", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsFixedLength"), 4, true);
+            columns[14] = new TDBXColumnDescriptor("IsUnicode", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsUnicode"), 4, true);
+            columns[15] = new TDBXColumnDescriptor("IsLong", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsLong"), 4, true);
+            columns[0x10] = new TDBXColumnDescriptor("IsUnsigned", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsUnsigned"), 4, true);
             return columns;
         }
 
@@ -147,36 +147,36 @@ namespace ZaldeTix
         {
             // 0x1a is 26, which matches slots 0 through 0x19.
             TDBXColumnDescriptor[] columns = new TDBXColumnDescriptor[0x1a];
-            columns[0] = new TDBXColumnDescriptor("TypeName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STypeName"), 0x1a);
-            columns[1] = new TDBXColumnDescriptor("DbxDataType", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SDbxDataType"), 6);
+            columns[0] = new TDBXColumnDescriptor("TypeName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STypeName"), 0x1a);
+            columns[1] = new TDBXColumnDescriptor("DbxDataType", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SDbxDataType"), 6);
             // ColumnSize is the only column in this class with type code 0x12.
-            columns[2] = new TDBXColumnDescriptor("ColumnSize", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SColumnSize"), 0x12);
-            columns[3] = new TDBXColumnDescriptor("CreateFormat", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCreateFormat"), 0x1a);
-            columns[4] = new TDBXColumnDescriptor("CreateParameters", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCreateParameters"), 0x1a);
-            columns[5] = new TDBXColumnDescriptor("DataType", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SDataType"), 0x1a);
-            columns[6] = new TDBXColumnDescriptor("IsAutoIncrementable", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsAutoIncrementable"), 4);
-            columns[7] = new TDBXColumnDescriptor("IsBestMatch", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsBestMatch"), 4);
-            columns[8] = new TDBXColumnDescriptor("IsCaseSensitive", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsCaseSensitive"), 4);
-            columns[9] = new TDBXColumnDescriptor("IsFixedLength", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsFixedLength"), 4);
-            columns[10] = new TDBXColumnDescriptor("IsFixedPrecisionScale", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsFixedPrecisionScale"), 4);
-            columns[11] = new TDBXColumnDescriptor("IsLong", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsLong"), 4);
-            columns[12] = new TDBXColumnDescriptor("IsNullable", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsNullable"), 4);
-            columns[13] = new TDBXColumnDescriptor("IsSearchable", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsSearchable"), 4);
-            columns[14] = new TDBXColumnDescriptor("IsSearchableWithLike", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsSearchableWithLike"), 4);
-            columns[15] = new TDBXColumnDescriptor("IsUnsigned", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsUnsigned"), 4);
+            columns[2] = new TDBXColumnDescriptor("ColumnSize", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SColumnSize"), 0x12);
+            columns[3] = new TDBXColumnDescriptor("CreateFormat", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCreateFormat"), 0x1a);
+            columns[4] = new TDBXColumnDescriptor("CreateParameters", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCreateParameters"), 0x1a);
+            columns[5] = new TDBXColumnDescriptor("DataType", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SDataType"), 0x1a);
+            columns[6] = new TDBXColumnDescriptor("IsAutoIncrementable", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsAutoIncrementable"), 4);
+            columns[7] = new TDBXColumnDescriptor("IsBestMatch", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsBestMatch"), 4);
+            columns[8] = new TDBXColumnDescriptor("IsCaseSensitive", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsCaseSensitive"), 4);
+            columns[9] = new TDBXColumnDescriptor("IsFixedLength", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsFixedLength"), 4);
+            columns[10] = new TDBXColumnDescriptor("IsFixedPrecisionScale", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsFixedPrecisionScale"), 4);
+            columns[11] = new TDBXColumnDescriptor("IsLong", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsLong"), 4);
+            columns[12] = new TDBXColumnDescriptor("IsNullable", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsNullable"), 4);
+            columns[13] = new TDBXColumnDescriptor("IsSearchable", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsSearchable"), 4);
+            columns[14] = new TDBXColumnDescriptor("IsSearchableWithLike", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsSearchableWithLike"), 4);
+            columns[15] = new TDBXColumnDescriptor("IsUnsigned", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsUnsigned"), 4);
             // MaximumScale and MinimumScale use type code 5. Scale in the other layouts uses 6.
-            columns[0x10] = new TDBXColumnDescriptor("MaximumScale", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SMaximumScale"), 5);
-            columns[0x11] = new TDBXColumnDescriptor("MinimumScale", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SMinimumScale"), 5);
-            columns[0x12] = new TDBXColumnDescriptor("IsConcurrencyType", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsConcurrencyType"), 4);
-            columns[0x13] = new TDBXColumnDescriptor("MaximumVersion", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SMaximumVersion"), 0x1a);
+            columns[0x10] = new TDBXColumnDescriptor("MaximumScale", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SMaximumScale"), 5);
+            columns[0x11] = new TDBXColumnDescriptor("MinimumScale", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SMinimumScale"), 5);
+            columns[0x12] = new TDBXColumnDescriptor("IsConcurrencyType", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsConcurrencyType"), 4);
+            columns[0x13] = new TDBXColumnDescriptor("MaximumVersion", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SMaximumVersion"), 0x1a);
             // The index here is written in decimal. 20 equals 0x14, so it sits between 0x13 and
             // 0x15.
-            columns[20] = new TDBXColumnDescriptor("MinimumVersion", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SMinimumVersion"), 0x1a);
-            columns[0x15] = new TDBXColumnDescriptor("IsLiteralSupported", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsLiteralSupported"), 4);
-            columns[0x16] = new TDBXColumnDescriptor("LiteralPrefix", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SLiteralPrefix"), 0x1a);
-            columns[0x17] = new TDBXColumnDescriptor("LiteralSuffix", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SLiteralSuffix"), 0x1a);
-            columns[0x18] = new TDBXColumnDescriptor("IsUnicode", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsUnicode"), 4);
-            columns[0x19] = new TDBXColumnDescriptor("ProviderDbType", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SProviderDbType"), 6, true);
+            columns[20] = new TDBXColumnDescriptor("MinimumVersion", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SMinimumVersion"), 0x1a);
+            columns[0x15] = new TDBXColumnDescriptor("IsLiteralSupported", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsLiteralSupported"), 4);
+            columns[0x16] = new TDBXColumnDescriptor("LiteralPrefix", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SLiteralPrefix"), 0x1a);
+            columns[0x17] = new TDBXColumnDescriptor("LiteralSuffix", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SLiteralSuffix"), 0x1a);
+            columns[0x18] = new TDBXColumnDescriptor("IsUnicode", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsUnicode"), 4);
+            columns[0x19] = new TDBXColumnDescriptor("ProviderDbType", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SProviderDbType"), 6, true);
             return columns;
         }
 
@@ -188,17 +188,17 @@ namespace ZaldeTix
         public static TDBXColumnDescriptor[] CreateForeignKeyColumnsColumns()
         {
             TDBXColumnDescriptor[] columns = new TDBXColumnDescriptor[11];
-            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
-            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
-            columns[2] = new TDBXColumnDescriptor("TableName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableName"), 0x1a);
-            columns[3] = new TDBXColumnDescriptor("ForeignKeyName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SForeignKeyName"), 0x1a);
-            columns[4] = new TDBXColumnDescriptor("ColumnName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SColumnName"), 0x1a);
-            columns[5] = new TDBXColumnDescriptor("PrimaryCatalogName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPrimaryCatalogName"), 0x1a);
-            columns[6] = new TDBXColumnDescriptor("PrimarySchemaName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPrimarySchemaName"), 0x1a);
-            columns[7] = new TDBXColumnDescriptor("PrimaryTableName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPrimaryTableName"), 0x1a);
-            columns[8] = new TDBXColumnDescriptor("PrimaryKeyName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPrimaryKeyName"), 0x1a);
-            columns[9] = new TDBXColumnDescriptor("PrimaryColumnName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPrimaryColumnName"), 0x1a);
-            columns[10] = new TDBXColumnDescriptor("Ordinal", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SOrdinal"), 6);
+            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
+            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
+            columns[2] = new TDBXColumnDescriptor("TableName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableName"), 0x1a);
+            columns[3] = new TDBXColumnDescriptor("ForeignKeyName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SForeignKeyName"), 0x1a);
+            columns[4] = new TDBXColumnDescriptor("ColumnName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SColumnName"), 0x1a);
+            columns[5] = new TDBXColumnDescriptor("PrimaryCatalogName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPrimaryCatalogName"), 0x1a);
+            columns[6] = new TDBXColumnDescriptor("PrimarySchemaName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPrimarySchemaName"), 0x1a);
+            columns[7] = new TDBXColumnDescriptor("PrimaryTableName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPrimaryTableName"), 0x1a);
+            columns[8] = new TDBXColumnDescriptor("PrimaryKeyName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPrimaryKeyName"), 0x1a);
+            columns[9] = new TDBXColumnDescriptor("PrimaryColumnName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPrimaryColumnName"), 0x1a);
+            columns[10] = new TDBXColumnDescriptor("Ordinal", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SOrdinal"), 6);
             return columns;
         }
 
@@ -209,10 +209,10 @@ namespace ZaldeTix
         public static TDBXColumnDescriptor[] CreateForeignKeysColumns()
         {
             TDBXColumnDescriptor[] columns = new TDBXColumnDescriptor[4];
-            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
-            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
-            columns[2] = new TDBXColumnDescriptor("TableName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableName"), 0x1a);
-            columns[3] = new TDBXColumnDescriptor("ForeignKeyName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SForeignKeyName"), 0x1a);
+            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
+            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
+            columns[2] = new TDBXColumnDescriptor("TableName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableName"), 0x1a);
+            columns[3] = new TDBXColumnDescriptor("ForeignKeyName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SForeignKeyName"), 0x1a);
             return columns;
         }
 
@@ -223,13 +223,13 @@ namespace ZaldeTix
         public static TDBXColumnDescriptor[] CreateIndexColumnsColumns()
         {
             TDBXColumnDescriptor[] columns = new TDBXColumnDescriptor[7];
-            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
-            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
-            columns[2] = new TDBXColumnDescriptor("TableName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableName"), 0x1a);
-            columns[3] = new TDBXColumnDescriptor("IndexName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIndexName"), 0x1a);
-            columns[4] = new TDBXColumnDescriptor("ColumnName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SColumnName"), 0x1a);
-            columns[5] = new TDBXColumnDescriptor("Ordinal", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SOrdinal"), 6);
-            columns[6] = new TDBXColumnDescriptor("IsAscending", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsAscending"), 4);
+            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
+            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
+            columns[2] = new TDBXColumnDescriptor("TableName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableName"), 0x1a);
+            columns[3] = new TDBXColumnDescriptor("IndexName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIndexName"), 0x1a);
+            columns[4] = new TDBXColumnDescriptor("ColumnName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SColumnName"), 0x1a);
+            columns[5] = new TDBXColumnDescriptor("Ordinal", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SOrdinal"), 6);
+            columns[6] = new TDBXColumnDescriptor("IsAscending", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsAscending"), 4);
             return columns;
         }
 
@@ -240,14 +240,14 @@ namespace ZaldeTix
         public static TDBXColumnDescriptor[] CreateIndexesColumns()
         {
             TDBXColumnDescriptor[] columns = new TDBXColumnDescriptor[8];
-            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
-            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
-            columns[2] = new TDBXColumnDescriptor("TableName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableName"), 0x1a);
-            columns[3] = new TDBXColumnDescriptor("IndexName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIndexName"), 0x1a);
-            columns[4] = new TDBXColumnDescriptor("ConstraintName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SConstraintName"), 0x1a, true);
-            columns[5] = new TDBXColumnDescriptor("IsPrimary", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsPrimary"), 4);
-            columns[6] = new TDBXColumnDescriptor("IsUnique", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsUnique"), 4);
-            columns[7] = new TDBXColumnDescriptor("IsAscending", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsAscending"), 4, true);
+            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
+            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
+            columns[2] = new TDBXColumnDescriptor("TableName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableName"), 0x1a);
+            columns[3] = new TDBXColumnDescriptor("IndexName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIndexName"), 0x1a);
+            columns[4] = new TDBXColumnDescriptor("ConstraintName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SConstraintName"), 0x1a, true);
+            columns[5] = new TDBXColumnDescriptor("IsPrimary", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsPrimary"), 4);
+            columns[6] = new TDBXColumnDescriptor("IsUnique", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsUnique"), 4);
+            columns[7] = new TDBXColumnDescriptor("IsAscending", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsAscending"), 4, true);
             return columns;
         }
 
@@ -260,24 +260,24 @@ namespace ZaldeTix
         {
             // 0x10 is 16, which matches slots 0 through 15.
             TDBXColumnDescriptor[] columns = new TDBXColumnDescriptor[0x10];
-            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
-            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
-            columns[2] = new TDBXColumnDescriptor("PackageName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPackageName"), 0x1a);
-            columns[3] = new TDBXColumnDescriptor("ProcedureName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SProcedureName"), 0x1a);
-            columns[4] = new TDBXColumnDescriptor("ParameterName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SParameterName"), 0x1a);
-            columns[5] = new TDBXColumnDescriptor("ParameterMode", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SParameterMode"), 0x1a);
-            columns[6] = new TDBXColumnDescriptor("TypeName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STypeName"), 0x1a);
-            columns[7] = new TDBXColumnDescriptor("Precision", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPrecision"), 6);
-            columns[8] = new TDBXColumnDescriptor("Scale", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SScale"), 6);
-            columns[9] = new TDBXColumnDescriptor("Ordinal", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SOrdinal"), 6);
-            columns[10] = new TDBXColumnDescriptor("IsNullable", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsNullable"), 4);
+            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
+            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
+            columns[2] = new TDBXColumnDescriptor("PackageName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPackageName"), 0x1a);
+            columns[3] = new TDBXColumnDescriptor("ProcedureName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SProcedureName"), 0x1a);
+            columns[4] = new TDBXColumnDescriptor("ParameterName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SParameterName"), 0x1a);
+            columns[5] = new TDBXColumnDescriptor("ParameterMode", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SParameterMode"), 0x1a);
+            columns[6] = new TDBXColumnDescriptor("TypeName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STypeName"), 0x1a);
+            columns[7] = new TDBXColumnDescriptor("Precision", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPrecision"), 6);
+            columns[8] = new TDBXColumnDescriptor("Scale", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SScale"), 6);
+            columns[9] = new TDBXColumnDescriptor("Ordinal", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SOrdinal"), 6);
+            columns[10] = new TDBXColumnDescriptor("IsNullable", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsNullable"), 4);
             // The last five columns pass the extra true argument, as in the procedure-parameters
             // layout.
-            columns[11] = new TDBXColumnDescriptor("DbxDataType", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SDbxDataType"), 6, true);
-            columns[12] = new TDBXColumnDescriptor("IsFixedLength", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsFixedLength"), 4, true);
-            columns[13] = new TDBXColumnDescriptor("IsUnicode", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsUnicode"), 4, true);
-            columns[14] = new TDBXColumnDescriptor("IsLong", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsLong"), 4, true);
-            columns[15] = new TDBXColumnDescriptor("IsUnsigned", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsUnsigned"), 4, true);
+            columns[11] = new TDBXColumnDescriptor("DbxDataType", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SDbxDataType"), 6, true);
+            columns[12] = new TDBXColumnDescriptor("IsFixedLength", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsFixedLength"), 4, true);
+            columns[13] = new TDBXColumnDescriptor("IsUnicode", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsUnicode"), 4, true);
+            columns[14] = new TDBXColumnDescriptor("IsLong", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsLong"), 4, true);
+            columns[15] = new TDBXColumnDescriptor("IsUnsigned", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsUnsigned"), 4, true);
             return columns;
         }
 
@@ -287,20 +287,20 @@ namespace ZaldeTix
         public static TDBXColumnDescriptor[] CreatePackageProceduresColumns()
         {
             TDBXColumnDescriptor[] columns = new TDBXColumnDescriptor[5];
-            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
-            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
-            columns[2] = new TDBXColumnDescriptor("PackageName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPackageName"), 0x1a);
-            columns[3] = new TDBXColumnDescriptor("ProcedureName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SProcedureName"), 0x1a);
-            columns[4] = new TDBXColumnDescriptor("ProcedureType", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SProcedureType"), 0x1a);
+            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
+            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
+            columns[2] = new TDBXColumnDescriptor("PackageName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPackageName"), 0x1a);
+            columns[3] = new TDBXColumnDescriptor("ProcedureName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SProcedureName"), 0x1a);
+            columns[4] = new TDBXColumnDescriptor("ProcedureType", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SProcedureType"), 0x1a);
             return columns;
         }
 
         public static TDBXColumnDescriptor[] CreatePackagesColumns()
         {
             TDBXColumnDescriptor[] columns = new TDBXColumnDescriptor[3];
-            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
-            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
-            columns[2] = new TDBXColumnDescriptor("PackageName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPackageName"), 0x1a);
+            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
+            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
+            columns[2] = new TDBXColumnDescriptor("PackageName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPackageName"), 0x1a);
             return columns;
         }
 
@@ -310,10 +310,10 @@ namespace ZaldeTix
         public static TDBXColumnDescriptor[] CreatePackageSourcesColumns()
         {
             TDBXColumnDescriptor[] columns = new TDBXColumnDescriptor[4];
-            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
-            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
-            columns[2] = new TDBXColumnDescriptor("PackageName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPackageName"), 0x1a);
-            columns[3] = new TDBXColumnDescriptor("Definition", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SDefinition"), 0x1a);
+            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
+            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
+            columns[2] = new TDBXColumnDescriptor("PackageName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPackageName"), 0x1a);
+            columns[3] = new TDBXColumnDescriptor("Definition", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SDefinition"), 0x1a);
             return columns;
         }
 
@@ -323,31 +323,31 @@ namespace ZaldeTix
         public static TDBXColumnDescriptor[] CreateProcedureParametersColumns()
         {
             TDBXColumnDescriptor[] columns = new TDBXColumnDescriptor[15];
-            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
-            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
-            columns[2] = new TDBXColumnDescriptor("ProcedureName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SProcedureName"), 0x1a);
-            columns[3] = new TDBXColumnDescriptor("ParameterName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SParameterName"), 0x1a);
-            columns[4] = new TDBXColumnDescriptor("ParameterMode", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SParameterMode"), 0x1a);
-            columns[5] = new TDBXColumnDescriptor("TypeName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STypeName"), 0x1a);
-            columns[6] = new TDBXColumnDescriptor("Precision", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPrecision"), 6);
-            columns[7] = new TDBXColumnDescriptor("Scale", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SScale"), 6);
-            columns[8] = new TDBXColumnDescriptor("Ordinal", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SOrdinal"), 6);
-            columns[9] = new TDBXColumnDescriptor("IsNullable", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsNullable"), 4);
-            columns[10] = new TDBXColumnDescriptor("DbxDataType", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SDbxDataType"), 6, true);
-            columns[11] = new TDBXColumnDescriptor("IsFixedLength", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsFixedLength"), 4, true);
-            columns[12] = new TDBXColumnDescriptor("IsUnicode", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsUnicode"), 4, true);
-            columns[13] = new TDBXColumnDescriptor("IsLong", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsLong"), 4, true);
-            columns[14] = new TDBXColumnDescriptor("IsUnsigned", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsUnsigned"), 4, true);
+            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
+            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
+            columns[2] = new TDBXColumnDescriptor("ProcedureName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SProcedureName"), 0x1a);
+            columns[3] = new TDBXColumnDescriptor("ParameterName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SParameterName"), 0x1a);
+            columns[4] = new TDBXColumnDescriptor("ParameterMode", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SParameterMode"), 0x1a);
+            columns[5] = new TDBXColumnDescriptor("TypeName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STypeName"), 0x1a);
+            columns[6] = new TDBXColumnDescriptor("Precision", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SPrecision"), 6);
+            columns[7] = new TDBXColumnDescriptor("Scale", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SScale"), 6);
+            columns[8] = new TDBXColumnDescriptor("Ordinal", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SOrdinal"), 6);
+            columns[9] = new TDBXColumnDescriptor("IsNullable", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsNullable"), 4);
+            columns[10] = new TDBXColumnDescriptor("DbxDataType", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SDbxDataType"), 6, true);
+            columns[11] = new TDBXColumnDescriptor("IsFixedLength", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsFixedLength"), 4, true);
+            columns[12] = new TDBXColumnDescriptor("IsUnicode", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsUnicode"), 4, true);
+            columns[13] = new TDBXColumnDescriptor("IsLong", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsLong"), 4, true);
+            columns[14] = new TDBXColumnDescriptor("IsUnsigned", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SIsUnsigned"), 4, true);
             return columns;
         }
 
         public static TDBXColumnDescriptor[] CreateProceduresColumns()
         {
             TDBXColumnDescriptor[] columns = new TDBXColumnDescriptor[4];
-            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
-            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
-            columns[2] = new TDBXColumnDescriptor("ProcedureName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SProcedureName"), 0x1a);
-            columns[3] = new TDBXColumnDescriptor("ProcedureType", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SProcedureType"), 0x1a);
+            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
+            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
+            columns[2] = new TDBXColumnDescriptor("ProcedureName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SProcedureName"), 0x1a);
+            columns[3] = new TDBXColumnDescriptor("ProcedureType", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SProcedureType"), 0x1a);
             return columns;
         }
 
@@ -358,34 +358,34 @@ namespace ZaldeTix
         public static TDBXColumnDescriptor[] CreateProcedureSourcesColumns()
         {
             TDBXColumnDescriptor[] columns = new TDBXColumnDescriptor[6];
-            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
-            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
-            columns[2] = new TDBXColumnDescriptor("ProcedureName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SProcedureName"), 0x1a);
-            columns[3] = new TDBXColumnDescriptor("ProcedureType", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SProcedureType"), 0x1a);
-            columns[4] = new TDBXColumnDescriptor("Definition", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SDefinition"), 0x1a);
-            columns[5] = new TDBXColumnDescriptor("ExternalDefinition", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SExternalDefinition"), 0x1a);
+            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
+            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
+            columns[2] = new TDBXColumnDescriptor("ProcedureName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SProcedureName"), 0x1a);
+            columns[3] = new TDBXColumnDescriptor("ProcedureType", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SProcedureType"), 0x1a);
+            columns[4] = new TDBXColumnDescriptor("Definition", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SDefinition"), 0x1a);
+            columns[5] = new TDBXColumnDescriptor("ExternalDefinition", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SExternalDefinition"), 0x1a);
             return columns;
         }
 
         public static TDBXColumnDescriptor[] CreateReservedWordsColumns()
         {
             TDBXColumnDescriptor[] columns = new TDBXColumnDescriptor[1];
-            columns[0] = new TDBXColumnDescriptor("ReservedWord", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SReservedWord"), 0x1a);
+            columns[0] = new TDBXColumnDescriptor("ReservedWord", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SReservedWord"), 0x1a);
             return columns;
         }
 
         public static TDBXColumnDescriptor[] CreateRolesColumns()
         {
             TDBXColumnDescriptor[] columns = new TDBXColumnDescriptor[1];
-            columns[0] = new TDBXColumnDescriptor("RoleName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SRoleName"), 0x1a);
+            columns[0] = new TDBXColumnDescriptor("RoleName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SRoleName"), 0x1a);
             return columns;
         }
 
         public static TDBXColumnDescriptor[] CreateSchemasColumns()
         {
             TDBXColumnDescriptor[] columns = new TDBXColumnDescriptor[2];
-            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
-            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
+            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
+            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
             return columns;
         }
 
@@ -396,29 +396,29 @@ namespace ZaldeTix
         public static TDBXColumnDescriptor[] CreateSynonymsColumns()
         {
             TDBXColumnDescriptor[] columns = new TDBXColumnDescriptor[6];
-            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
-            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
-            columns[2] = new TDBXColumnDescriptor("SynonymName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSynonymName"), 0x1a);
-            columns[3] = new TDBXColumnDescriptor("TableCatalogName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableCatalogName"), 0x1a);
-            columns[4] = new TDBXColumnDescriptor("TableSchemaName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableSchemaName"), 0x1a);
-            columns[5] = new TDBXColumnDescriptor("TableName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableName"), 0x1a);
+            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
+            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
+            columns[2] = new TDBXColumnDescriptor("SynonymName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSynonymName"), 0x1a);
+            columns[3] = new TDBXColumnDescriptor("TableCatalogName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableCatalogName"), 0x1a);
+            columns[4] = new TDBXColumnDescriptor("TableSchemaName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableSchemaName"), 0x1a);
+            columns[5] = new TDBXColumnDescriptor("TableName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableName"), 0x1a);
             return columns;
         }
 
         public static TDBXColumnDescriptor[] CreateTablesColumns()
         {
             TDBXColumnDescriptor[] columns = new TDBXColumnDescriptor[4];
-            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
-            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
-            columns[2] = new TDBXColumnDescriptor("TableName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableName"), 0x1a);
-            columns[3] = new TDBXColumnDescriptor("TableType", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableType"), 0x1a);
+            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
+            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
+            columns[2] = new TDBXColumnDescriptor("TableName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableName"), 0x1a);
+            columns[3] = new TDBXColumnDescriptor("TableType", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:STableType"), 0x1a);
             return columns;
         }
 
         public static TDBXColumnDescriptor[] CreateUsersColumns()
         {
             TDBXColumnDescriptor[] columns = new TDBXColumnDescriptor[1];
-            columns[0] = new TDBXColumnDescriptor("UserName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SUserName"), 0x1a);
+            columns[0] = new TDBXColumnDescriptor("UserName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SUserName"), 0x1a);
             return columns;
         }
 
@@ -428,10 +428,10 @@ namespace ZaldeTix
         public static TDBXColumnDescriptor[] CreateViewsColumns()
         {
             TDBXColumnDescriptor[] columns = new TDBXColumnDescriptor[4];
-            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
-            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
-            columns[2] = new TDBXColumnDescriptor("ViewName", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SViewName"), 0x1a);
-            columns[3] = new TDBXColumnDescriptor("Definition", Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SDefinition"), 0x1a);
+            columns[0] = new TDBXColumnDescriptor("CatalogName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SCatalogName"), 0x1a);
+            columns[1] = new TDBXColumnDescriptor("SchemaName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SSchemaName"), 0x1a);
+            columns[2] = new TDBXColumnDescriptor("ViewName", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SViewName"), 0x1a);
+            columns[3] = new TDBXColumnDescriptor("Definition", Elrevia.Delphi.Units.System.LoadResString(typeof(DBXMetaDataReader), "ZaldeTix.DBXMetaDataReader:SDefinition"), 0x1a);
             return columns;
         }
 

@@ -366,25 +366,25 @@ public partial class TBitBtn : TCustomButton {
       switch ( Kind )
       {
         case TBitBtnKind.bkOK:
-          return Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d( typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SOKButton" );
+          return Elrevia.Delphi.Units.System.LoadResString( typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SOKButton" );
         case TBitBtnKind.bkCancel:
-          return Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d( typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SCancelButton" );
+          return Elrevia.Delphi.Units.System.LoadResString( typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SCancelButton" );
         case TBitBtnKind.bkHelp:
-          return Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d( typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SHelpButton" );
+          return Elrevia.Delphi.Units.System.LoadResString( typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SHelpButton" );
         case TBitBtnKind.bkYes:
-          return Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d( typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SYesButton" );
+          return Elrevia.Delphi.Units.System.LoadResString( typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SYesButton" );
         case TBitBtnKind.bkNo:
-          return Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d( typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SNoButton" );
+          return Elrevia.Delphi.Units.System.LoadResString( typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SNoButton" );
         case TBitBtnKind.bkClose:
-          return Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d( typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SCloseButton" );
+          return Elrevia.Delphi.Units.System.LoadResString( typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SCloseButton" );
         case TBitBtnKind.bkAbort:
-          return Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d( typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SAbortButton" );
+          return Elrevia.Delphi.Units.System.LoadResString( typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SAbortButton" );
         case TBitBtnKind.bkRetry:
-          return Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d( typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SRetryButton" );
+          return Elrevia.Delphi.Units.System.LoadResString( typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SRetryButton" );
         case TBitBtnKind.bkIgnore:
-          return Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d( typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SIgnoreButton" );
+          return Elrevia.Delphi.Units.System.LoadResString( typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SIgnoreButton" );
         case TBitBtnKind.bkAll:
-          return Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d( typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SAllButton" );
+          return Elrevia.Delphi.Units.System.LoadResString( typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SAllButton" );
         case TBitBtnKind.bkCustom:
           return "";
         default: break;

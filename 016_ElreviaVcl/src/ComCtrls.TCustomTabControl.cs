@@ -84,7 +84,7 @@ namespace Elrevia.Vcl
                 // Tabs on the left or right need multi-line layout, so clearing it there is
                 // refused through TabControlError before any field changes.
                 if (!Value && (TabPosition == TTabPosition.tpLeft || TabPosition == TTabPosition.tpRight))
-                    Elrevia.Vcl.Units.ComCtrls.TabControlError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.ComStrs), "Elrevia.Vcl.ComStrs:sTabMustBeMultiLine"));
+                    Elrevia.Vcl.Units.ComCtrls.TabControlError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.ComStrs), "Elrevia.Vcl.ComStrs:sTabMustBeMultiLine"));
                 FMultiLine = Value;
                 // Scrolling to the opposite side is only kept while multi-line is on, so turning
                 // multi-line off also clears it.
@@ -179,7 +179,7 @@ namespace Elrevia.Vcl
                 // rule from the other side, so neither order of assignment can produce the
                 // combination.
                 if (Value != TTabStyle.tsTabs && TabPosition != TTabPosition.tpTop)
-                    throw new EInvalidOperation(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SInvalidTabStyle"));
+                    throw new EInvalidOperation(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SInvalidTabStyle"));
                 // Only the tab style draws over the parent background.
                 ParentBackground = Value == TTabStyle.tsTabs;
                 FStyle = Value;
@@ -196,8 +196,8 @@ namespace Elrevia.Vcl
                 if (Value < 0)
                     throw EInvalidOperation.CreateFmt(
                         EInvalidOperation.__n2638342b4b50bc1af2eb73ee.__nb235c1e93c71e7796b98d39c,
-                        Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SPropertyOutOfRange"),
-                        new object[] { TControl.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TCustomTabControl.vi) });
+                        Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SPropertyOutOfRange"),
+                        new object[] { TControl.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(this) as TCustomTabControl.vi) });
                 FTabSize.Y = Value;
                 UpdateTabSize();
             }
@@ -208,7 +208,7 @@ namespace Elrevia.Vcl
             if (FTabPosition != Value)
             {
                 if (Value != TTabPosition.tpTop && Style != TTabStyle.tsTabs)
-                    throw new EInvalidOperation(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SInvalidTabPosition"));
+                    throw new EInvalidOperation(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SInvalidTabPosition"));
                 FTabPosition = Value;
                 // Moving tabs to the left or right forces multi-line on through
                 // InternalSetMultiLine. Its result is ignored here because the window is recreated
@@ -233,8 +233,8 @@ namespace Elrevia.Vcl
                 if (Value < 0)
                     throw EInvalidOperation.CreateFmt(
                         EInvalidOperation.__n2638342b4b50bc1af2eb73ee.__nb235c1e93c71e7796b98d39c,
-                        Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SPropertyOutOfRange"),
-                        new object[] { TControl.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TCustomTabControl.vi) });
+                        Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SPropertyOutOfRange"),
+                        new object[] { TControl.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(this) as TCustomTabControl.vi) });
                 // A change to or from zero width flips a creation style in CreateParams, so the
                 // window must be recreated. Between two nonzero widths, for example 80 to 100,
                 // updating the size is enough.

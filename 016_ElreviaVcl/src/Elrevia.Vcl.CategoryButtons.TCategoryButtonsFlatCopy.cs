@@ -940,7 +940,7 @@ namespace Elrevia.Vcl
 					// edge of the buffer. With buffer 30 and the cursor 15 px above the edge,
 					// Delay is 400*15/30+20 = 220 ms, so scrolling speeds up as the cursor nears
 					// the edge.
-					Delay = (int)(Elrevia.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(400d * ((double)(extent - pos) / (double)buffer)) + 20L);
+					Delay = (int)(Elrevia.Delphi.Units.System.Round(400d * ((double)(extent - pos) / (double)buffer)) + 20L);
 				}
 			}
 			return result;
@@ -978,7 +978,7 @@ namespace Elrevia.Vcl
 				{
 					// Same scale as ShouldScrollDown, measured from the top edge: pos 0 gives 20
 					// ms and pos equal to buffer gives 420 ms.
-					Delay = (int)(Elrevia.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(400d * ((double)pos / (double)buffer)) + 20L);
+					Delay = (int)(Elrevia.Delphi.Units.System.Round(400d * ((double)pos / (double)buffer)) + 20L);
 				}
 			}
 			return result;
@@ -1613,7 +1613,7 @@ namespace Elrevia.Vcl
 				}
 				// This tests the four insertion flags of the draw state. The bar is 2 pixels thick
 				// and drawn just outside the shrunk button rectangle on the marked side.
-				if ((480 & (ushort)Elrevia.Delphi.Units.System.__n6ffda8d2dab056e496fa4ef9((ulong)(ushort)State, 2, 0, 2, 0)) != 0)
+				if ((480 & (ushort)Elrevia.Delphi.Units.System.ConvertSet((ulong)(ushort)State, 2, 0, 2, 0)) != 0)
 				{
 					Canvas.Brush.Color = Elrevia.Vcl.Units.GraphUtil.GetShadowColor(frameColor, -50);
 					insertRect = Rect;

@@ -160,7 +160,7 @@ namespace Elrevia.Vcl
             catch (Exception TempException2)
             {
                 Exception RW_TempException2 = TempException2 is System.Runtime.CompilerServices.RuntimeWrappedException ? (Exception)((System.Runtime.CompilerServices.RuntimeWrappedException)TempException2).WrappedException : TempException2;
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = RW_TempException2;
+                Elrevia.Delphi.Units.System.CurrentException = RW_TempException2;
                 // On failure the stored FDateTime is pushed back to the native window so that it
                 // matches the field again. The original exception is then rethrown.
                 SetDateTime(FDateTime);
@@ -184,7 +184,7 @@ namespace Elrevia.Vcl
                 // stored value to the new window.
                 if (HandleAllocated() && !MsgSetDateTime(STValue))
                 { 
-                    throw ECommonCalendarError.CreateRes(ECommonCalendarError.ww.bdr, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.ComStrs), "Elrevia.Vcl.ComStrs:sFailSetCalDateTime"));
+                    throw ECommonCalendarError.CreateRes(ECommonCalendarError.ww.bdr, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.ComStrs), "Elrevia.Vcl.ComStrs:sFailSetCalDateTime"));
                 } /*endif*/
                 // The field is assigned only after the native call succeeds, so a failed call
                 // leaves FDateTime unchanged.
@@ -223,7 +223,7 @@ namespace Elrevia.Vcl
             {
                 Elrevia.Delphi.ClassReference ExceptClass;
                 ExceptClass = CalExceptionClass;
-                string FormatStr = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.ComStrs), "Elrevia.Vcl.ComStrs:sDateTimeMin");
+                string FormatStr = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.ComStrs), "Elrevia.Vcl.ComStrs:sDateTimeMin");
                 s = "";
                 Elrevia.Delphi.TDateTime LimitDate = FMinDate;
                 Elrevia.Vcl.Units.SysUtils.DateTimeToString(ref s, Elrevia.Vcl.Units.SysUtils.ShortDateFormat, LimitDate);
@@ -246,7 +246,7 @@ namespace Elrevia.Vcl
             // value is just stored and CreateWnd applies it later.
             if (FMultiSelect && HandleAllocated() && Elrevia.Vcl.Units.CommCtrl.MonthCal_SetMaxSelCount(CalendarHandle, (uint)Value) == false)
             { 
-                throw ECommonCalendarError.CreateRes(ECommonCalendarError.ww.bdr, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.ComStrs), "Elrevia.Vcl.ComStrs:sFailSetCalMaxSelRange"));
+                throw ECommonCalendarError.CreateRes(ECommonCalendarError.ww.bdr, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.ComStrs), "Elrevia.Vcl.ComStrs:sFailSetCalMaxSelRange"));
             }
             FMaxSelectRange = Value;
         }
@@ -260,7 +260,7 @@ namespace Elrevia.Vcl
             {
                 Elrevia.Delphi.ClassReference ExceptClass;
                 ExceptClass = CalExceptionClass;
-                string FormatStr = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.ComStrs), "Elrevia.Vcl.ComStrs:sDateTimeMax");
+                string FormatStr = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.ComStrs), "Elrevia.Vcl.ComStrs:sDateTimeMax");
                 s = "";
                 Elrevia.Delphi.TDateTime LimitDate = FMaxDate;
                 Elrevia.Vcl.Units.SysUtils.DateTimeToString(ref s, Elrevia.Vcl.Units.SysUtils.ShortDateFormat, LimitDate);
@@ -342,7 +342,7 @@ namespace Elrevia.Vcl
             // window exists.
             if (HandleAllocated() && !MsgSetRange((int)GD, GDTR))
             { 
-                throw ECommonCalendarError.CreateRes(ECommonCalendarError.ww.bdr, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.ComStrs), "Elrevia.Vcl.ComStrs:sFailSetCalMinMaxRange"));
+                throw ECommonCalendarError.CreateRes(ECommonCalendarError.ww.bdr, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.ComStrs), "Elrevia.Vcl.ComStrs:sFailSetCalMinMaxRange"));
             }
         }
 
@@ -361,7 +361,7 @@ namespace Elrevia.Vcl
             Elrevia.Vcl.Units.SysUtils.DateTimeToSystemTime(EndDate, ref STRange[1]);
             if (HandleAllocated() && Elrevia.Vcl.Units.CommCtrl.MonthCal_SetSelRange(Handle, STRange) == false)
             { 
-                throw ECommonCalendarError.CreateRes(ECommonCalendarError.ww.bdr, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.ComStrs), "Elrevia.Vcl.ComStrs:sFailsetCalSelRange"));
+                throw ECommonCalendarError.CreateRes(ECommonCalendarError.ww.bdr, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.ComStrs), "Elrevia.Vcl.ComStrs:sFailsetCalSelRange"));
             }
             // The fields are assigned only after the native call succeeds or is skipped because
             // there is no handle.
@@ -416,7 +416,7 @@ namespace Elrevia.Vcl
             {
                 Elrevia.Delphi.ClassReference ExceptClass;
                 ExceptClass = CalExceptionClass;
-                string FormatStr = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.ComStrs), "Elrevia.Vcl.ComStrs:sDateTimeMax");
+                string FormatStr = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.ComStrs), "Elrevia.Vcl.ComStrs:sDateTimeMax");
                 s = "";
                 Elrevia.Delphi.TDateTime LimitDate = FMaxDate;
                 Elrevia.Vcl.Units.SysUtils.DateTimeToString(ref s, Elrevia.Vcl.Units.SysUtils.ShortDateFormat, LimitDate);
@@ -427,7 +427,7 @@ namespace Elrevia.Vcl
             {
                 Elrevia.Delphi.ClassReference ExceptClass;
                 ExceptClass = CalExceptionClass;
-                string FormatStr = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.ComStrs), "Elrevia.Vcl.ComStrs:sDateTimeMin");
+                string FormatStr = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.ComStrs), "Elrevia.Vcl.ComStrs:sDateTimeMin");
                 s = "";
                 Elrevia.Delphi.TDateTime LimitDate = FMinDate;
                 Elrevia.Vcl.Units.SysUtils.DateTimeToString(ref s, Elrevia.Vcl.Units.SysUtils.ShortDateFormat, LimitDate);

@@ -68,9 +68,9 @@ namespace Elrevia.Vcl
 			} catch (global::System.Exception e)
 			{
 				object exception = e is global::System.Runtime.CompilerServices.RuntimeWrappedException ? ((global::System.Runtime.CompilerServices.RuntimeWrappedException) e).WrappedException : e;
-				global::Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = exception;
+				global::Elrevia.Delphi.Units.System.CurrentException = exception;
 				global::Elrevia.Vcl.Units.Forms.Application.HandleException(this);
-				global::Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+				global::Elrevia.Delphi.Units.System.CurrentException = null;
 			}
 		}
 

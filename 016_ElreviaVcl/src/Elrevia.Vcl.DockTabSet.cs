@@ -34,7 +34,7 @@ namespace Elrevia.Vcl.DockTabSet
 				FDockClients.Add(TmpDockInfo);
 			}
 			else
-				throw new ETabDockException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), "Elrevia.Vcl.DockTabSet:sOnlyWinControls"));
+				throw new ETabDockException(Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.DockTabSet:sOnlyWinControls"));
 		}
 		internal void AutoPopTimerExec(System.Object Sender)
 		{

@@ -58,7 +58,7 @@ namespace Elrevia.Vcl
             this.SetOpen(true);
             if (!this.Open)
             {
-                throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), (System.String)("Elrevia.Vcl.Consts:SCannotOpenAVI")));
+                throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), (System.String)("Elrevia.Vcl.Consts:SCannotOpenAVI")));
             }
             return;
         }
@@ -315,7 +315,7 @@ namespace Elrevia.Vcl
                 catch (System.Exception Error)
                 {
                     object E = Error is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Error).WrappedException : Error;
-                    Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+                    Elrevia.Delphi.Units.System.CurrentException = E;
                     // Puts back the previous source so the component does not keep a name that
                     // cannot be opened.
                     this.SetAnimateParams(AnimateParams);
@@ -788,7 +788,7 @@ namespace Elrevia.Vcl
             if (Elrevia.Vcl.Units.ComCtrls.GetComCtlVersion() < 262215)
             {
                 System.Object[] FormatArgs = new System.Object[3];
-                FormatArgs[0] = TControl.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as global::Elrevia.Vcl.TAnimate.xf);
+                FormatArgs[0] = TControl.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(this) as global::Elrevia.Vcl.TAnimate.xf);
                 FormatArgs[1] = Elrevia.Vcl.Units.WinUtils.HInstance();
                 FormatArgs[2] = Elrevia.Vcl.Units.Windows.GetCurrentThreadId();
                 Params.WinClassName = Elrevia.Vcl.Units.SysUtils.Format("%s.%.8X:%.8X", FormatArgs);

@@ -135,7 +135,7 @@ namespace Elrevia.Vcl
 		internal new TShortCut HotKeyToShortCut(int Value)
 		{
 			// The high byte of Value becomes the modifier set; FHotKey takes the low byte.
-			FModifiers = (THKModifiers)(byte) Elrevia.Delphi.Units.System.__n6ffda8d2dab056e496fa4ef9((ulong)(byte)((ushort)Value >> 8), 1, 0, 1, 0);
+			FModifiers = (THKModifiers)(byte) Elrevia.Delphi.Units.System.ConvertSet((ulong)(byte)((ushort)Value >> 8), 1, 0, 1, 0);
 			FHotKey = (byte)Value;
 			TShortCut shortCut = (TShortCut)FHotKey;
 			if ((FModifiers & THKModifiers.hkShift) != 0)

@@ -700,7 +700,7 @@ namespace Elrevia.Vcl {
                 // The not-found text comes from a resource string and is used as a Format pattern.
                 // It receives exactly one argument, the search text, so any placeholders in that
                 // resource must match a single argument.
-                message = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:STextNotFound");
+                message = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:STextNotFound");
                 args = new object[1];
                 args[0] = (FDialog as TFindDialog).FindText;
                 Elrevia.Vcl.Units.Dialogs.ShowMessage(Elrevia.Vcl.Units.SysUtils.Format(message, args));

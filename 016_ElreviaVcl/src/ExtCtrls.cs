@@ -323,9 +323,9 @@ namespace Elrevia.Vcl {
 					base.CNCommand(ref Message);
 			} catch(Exception E_) {
 				object ExceptionObject = E_ is RuntimeWrappedException ? ((RuntimeWrappedException)E_).WrappedException : E_;
-				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ExceptionObject;
+				Elrevia.Delphi.Units.System.CurrentException = ExceptionObject;
 				Elrevia.Vcl.Units.Forms.Application.HandleException(this);
-				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+				Elrevia.Delphi.Units.System.CurrentException = null;
 			}
 			FInClick = false;
 		}

@@ -246,7 +246,7 @@ namespace Elrevia.Vcl.Graphics
 				// Out-of-range rows fail here, before any DIB is created.
 				if ((Row < 0) || (Row >= (*Bm).bmHeight))
 				{
-					Graphics.InvalidOperation(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SScanLine"));
+					Graphics.InvalidOperation(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SScanLine"));
 				}
 				DIBNeeded();
 				// Flush pending GDI drawing so that reads and writes through the returned pointer
@@ -568,7 +568,7 @@ namespace Elrevia.Vcl.Graphics
 			catch (System.Exception E)
 			{
 				object Current = (E is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E).WrappedException : E);
-				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = Current;
+				Elrevia.Delphi.Units.System.CurrentException = Current;
 				// If the palette copy fails, the bitmap copy already made is deleted so it does
 				// not leak, then the error is rethrown.
 				Windows.DeleteObject(Data);

@@ -64,7 +64,7 @@ namespace Elrevia.Vcl
 		{
 		  SetOpen(true);
 		  if (!Open)
-		    throw ExceptionHelper.CreateRes(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SCannotOpenAVI"));
+		    throw ExceptionHelper.CreateRes(Elrevia.Delphi.Units.System.GetClassReference(typeof(System.Exception).TypeHandle), Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SCannotOpenAVI"));
 		}
 
 		internal void GetAnimateParams(ref TAnimateParams Params)
@@ -187,7 +187,7 @@ namespace Elrevia.Vcl
 		    catch (Exception E)
 		    {
 		      object RaisedObject = E is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException) E).WrappedException : E;
-		      Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = RaisedObject;
+		      Elrevia.Delphi.Units.System.CurrentException = RaisedObject;
 		      SetAnimateParams(Params);
 		      throw ;
 		    }
@@ -483,7 +483,7 @@ namespace Elrevia.Vcl
 		  // clearing them avoids a full repaint on every size change.
 		  Params.WindowClass.style = Params.WindowClass.style & 4294967292u;
 		  if (Elrevia.Vcl.Units.ComCtrls.GetComCtlVersion() < 262215)
-		    Params.WinClassName = Elrevia.Vcl.Units.SysUtils.Format("%s.%.8X:%.8X", new object[] { TControl.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TAnimate.Meta), Elrevia.Vcl.Units.WinUtils.HInstance(), Elrevia.Vcl.Units.Windows.GetCurrentThreadId() });
+		    Params.WinClassName = Elrevia.Vcl.Units.SysUtils.Format("%s.%.8X:%.8X", new object[] { TControl.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(this) as TAnimate.Meta), Elrevia.Vcl.Units.WinUtils.HInstance(), Elrevia.Vcl.Units.Windows.GetCurrentThreadId() });
 		}
 
 		[UIPermission(SecurityAction.LinkDemand, Window = UIPermissionWindow.AllWindows)]

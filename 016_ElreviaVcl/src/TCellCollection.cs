@@ -39,13 +39,13 @@ namespace Elrevia.Vcl.ExtCtrls
             switch (Index)
             {
                 case 0:
-                __result = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:sCellMember");
+                __result = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:sCellMember");
                 break;
                 case 1:
-                __result = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:sCellSizeType");
+                __result = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:sCellSizeType");
                 break;
                 case 2:
-                __result = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:sCellValue");
+                __result = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:sCellValue");
                 break;
                 default:
                 __result = "";
@@ -66,13 +66,13 @@ namespace Elrevia.Vcl.ExtCtrls
             switch (Item.SizeStyle)
             {
                 case TSizeStyle.ssAbsolute:
-                localized_name = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:sCellAbsoluteSize");
+                localized_name = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:sCellAbsoluteSize");
                 break;
                 case TSizeStyle.ssPercent:
-                localized_name = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:sCellPercentSize");
+                localized_name = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:sCellPercentSize");
                 break;
                 case TSizeStyle.ssAuto:
-                localized_name = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:sCellAutoSize");
+                localized_name = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:sCellAutoSize");
                 break;
                 default:
                 localized_name = "";
@@ -112,7 +112,7 @@ namespace Elrevia.Vcl.ExtCtrls
             // 33.5 shows as "33.50%".
             if ((Item.SizeStyle) == (TSizeStyle.ssAbsolute))
             {
-                localized_name2 = (Elrevia.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(Item.Value));
+                localized_name2 = (Elrevia.Delphi.Units.System.Round(Item.Value));
                 string valueText = System.Convert.ToString(localized_name2);
                 localized_name = valueText;
             }
@@ -124,7 +124,7 @@ namespace Elrevia.Vcl.ExtCtrls
                 }
                 else
                 {
-                    localized_name = (Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:sCellAutoSize"));
+                    localized_name = (Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:sCellAutoSize"));
                 }
             }
             __result = localized_name;

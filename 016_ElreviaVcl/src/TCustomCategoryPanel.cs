@@ -942,7 +942,7 @@ namespace Elrevia.Vcl.ExtCtrls
             }
             else if ((Elrevia.Vcl.TComponentHelper.get_ComponentState((System.ComponentModel.Component)this) & Elrevia.Vcl.TComponentState.csDestroying) == 0)
             {
-                throw new Elrevia.Vcl.EInvalidOperation(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SInvalidCategoryPanelParent"));
+                throw new Elrevia.Vcl.EInvalidOperation(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SInvalidCategoryPanelParent"));
             }
         }
         /// <summary>

@@ -273,7 +273,7 @@ namespace Elrevia.Vcl.ExtCtrls
       if (Inserting && object.Equals(Item.Parent,this) && ! ((object)Item.Control is 
         TCustomCategoryPanel))
       {
-        throw ExceptionHelper.CreateRes(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SInvalidCategoryPanelGroupChild"));
+        throw ExceptionHelper.CreateRes(Elrevia.Delphi.Units.System.GetClassReference(typeof(System.Exception).TypeHandle), Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SInvalidCategoryPanelGroupChild"));
       }
     }
 

@@ -125,9 +125,9 @@ namespace Elrevia.Vcl
 				// reported. The global slot is cleared afterwards so it does not keep the object
 				// alive.
 				object exceptionObject = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
-				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = exceptionObject;
+				Elrevia.Delphi.Units.System.CurrentException = exceptionObject;
 				Elrevia.Vcl.Units.Forms.Application.HandleException(this);
-				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+				Elrevia.Delphi.Units.System.CurrentException = null;
 				return;
 			}
 		}
@@ -2760,7 +2760,7 @@ namespace Elrevia.Vcl
 				}
 				return;
 			}
-			throw new ETreeViewError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SMultiSelectRequired"));
+			throw new ETreeViewError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SMultiSelectRequired"));
 		}
 
 		/// <summary>

@@ -198,7 +198,7 @@ namespace Elrevia.Vcl.DockTabSet
         ((TList) this.FDockClients).Add((object) dockClientInfo);
       }
       else
-        throw new ETabDockException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof (Elrevia.Vcl.Units.DockTabSet), "Elrevia.Vcl.DockTabSet:sOnlyWinControls"));
+        throw new ETabDockException(Elrevia.Delphi.Units.System.LoadResString(typeof (Elrevia.Vcl.Units.DockTabSet), "Elrevia.Vcl.DockTabSet:sOnlyWinControls"));
     }
 
     protected internal override void DockOver(TDragDockObject Source, int X, int Y, TDragState State, ref bool Accept)

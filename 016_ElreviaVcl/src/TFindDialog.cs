@@ -457,7 +457,7 @@ namespace Elrevia.Vcl
                     catch (Exception __exception)
                     {
                         object E = __exception is RuntimeWrappedException ? ((RuntimeWrappedException)__exception).WrappedException : __exception;
-                        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+                        Elrevia.Delphi.Units.System.CurrentException = E;
                         // If writing the replace text fails, only this buffer is freed here; the
                         // outer handler then frees the find buffer, so neither leaks.
                         Marshal.FreeHGlobal(tagFINDREPLACE.lpstrReplaceWith);
@@ -468,7 +468,7 @@ namespace Elrevia.Vcl
                 catch (Exception __exception)
                 {
                     object E = __exception is RuntimeWrappedException ? ((RuntimeWrappedException)__exception).WrappedException : __exception;
-                    Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+                    Elrevia.Delphi.Units.System.CurrentException = E;
                     Marshal.FreeHGlobal(tagFINDREPLACE.lpstrFindWhat);
                     tagFINDREPLACE.lpstrFindWhat = IntPtr.Zero;
                     throw;
@@ -486,7 +486,7 @@ namespace Elrevia.Vcl
                 catch (Exception __exception)
                 {
                     object E = __exception is RuntimeWrappedException ? ((RuntimeWrappedException)__exception).WrappedException : __exception;
-                    Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+                    Elrevia.Delphi.Units.System.CurrentException = E;
                     if (FResources.FFindReplacePtr != IntPtr.Zero)
                     {
                         if (tagFINDREPLACE.lpstrFindWhat != IntPtr.Zero)

@@ -105,11 +105,11 @@ namespace Elrevia.Vcl
             if (AMax < AMin)
             {
                 EInvalidOperation.__n2638342b4b50bc1af2eb73ee kind = EInvalidOperation.__n2638342b4b50bc1af2eb73ee.__nb235c1e93c71e7796b98d39c;
-                string format = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SPropertyOutOfRange");
+                string format = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SPropertyOutOfRange");
                 object[] args = new object[1];
                 // The error message names the runtime class of this instance, so a subclass
                 // reports its own name.
-                args[0] = TControl.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TProgressBar.wt);
+                args[0] = TControl.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(this) as TProgressBar.wt);
                 throw EInvalidOperation.CreateFmt(kind, format, args);
             }
             // Without 32-bit support both bounds must lie in 0..65535, because each is carried in

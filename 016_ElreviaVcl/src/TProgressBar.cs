@@ -172,8 +172,8 @@ namespace Elrevia.Vcl
             if (AMax < AMin)
             {
                 EInvalidOperation.__n2638342b4b50bc1af2eb73ee expressionInfo1 = EInvalidOperation.__n2638342b4b50bc1af2eb73ee.__nb235c1e93c71e7796b98d39c;
-                string msg = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.Consts), "Elrevia.Vcl.Consts:SPropertyOutOfRange");
-                object[] args = new object[] { TControl.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TProgressBar.wf) };
+                string msg = Elrevia.Delphi.Units.System.LoadResString(typeof(Units.Consts), "Elrevia.Vcl.Consts:SPropertyOutOfRange");
+                object[] args = new object[] { TControl.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(this) as TProgressBar.wf) };
                 throw EInvalidOperation.CreateFmt(expressionInfo1, msg, args);
             }
             // Without 32-bit range support, the control can only hold 16-bit unsigned limits. A

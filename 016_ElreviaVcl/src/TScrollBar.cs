@@ -371,7 +371,7 @@ namespace Elrevia.Vcl
         // FPageSize.
         if((AMax < AMin) || (AMax < FPageSize))
         {
-          throw new EInvalidOperation(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SScrollBarRange"));
+          throw new EInvalidOperation(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SScrollBarRange"));
         }
         // The position is clamped to the new range, not the old one, so moving Min or Max can also
         // move the position.

@@ -157,7 +157,7 @@ namespace Elrevia.Vcl
                 }
                 catch (System.Exception ex)
                 {
-                    Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ex is RuntimeWrappedException ? ((RuntimeWrappedException)ex).WrappedException : ex;
+                    Elrevia.Delphi.Units.System.CurrentException = ex is RuntimeWrappedException ? ((RuntimeWrappedException)ex).WrappedException : ex;
                     FOwnerDrawHeight = SaveHeight;
                     throw;
                 }
@@ -618,7 +618,7 @@ namespace Elrevia.Vcl
             }
             catch (System.Exception ex)
             {
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ex is RuntimeWrappedException ? ((RuntimeWrappedException)ex).WrappedException : ex;
+                Elrevia.Delphi.Units.System.CurrentException = ex is RuntimeWrappedException ? ((RuntimeWrappedException)ex).WrappedException : ex;
                 FTabHeight = SaveHeight;
                 throw;
             }
@@ -1873,7 +1873,7 @@ namespace Elrevia.Vcl
             if (Value != FTabIndex)
             {
                 if (Value < -1 || Value >= Tabs.Count)
-                    throw ExceptionHelper.CreateRes(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.Consts), "Elrevia.Vcl.Consts:SInvalidTabIndex"));
+                    throw ExceptionHelper.CreateRes(Elrevia.Delphi.Units.System.GetClassReference(typeof(System.Exception).TypeHandle), Elrevia.Delphi.Units.System.LoadResString(typeof(Units.Consts), "Elrevia.Vcl.Consts:SInvalidTabIndex"));
                 if (CanChange(Value))
                 {
                     if (Visible)

@@ -55,9 +55,9 @@ namespace Elrevia.Vcl
 			if (AMax < AMin)
 			{
 				EInvalidOperation.__n2638342b4b50bc1af2eb73ee exceptionClass = EInvalidOperation.__n2638342b4b50bc1af2eb73ee.__nb235c1e93c71e7796b98d39c;
-				string format = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SPropertyOutOfRange");
+				string format = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SPropertyOutOfRange");
 				object[] args = new object[1];
-				args[0] = TControl.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TTrackBar.ws);
+				args[0] = TControl.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(this) as TTrackBar.ws);
 				throw EInvalidOperation.CreateFmt(exceptionClass, format, args);
 			}
 			// Clamping runs before anything is stored, so FPosition stays within [FMin, FMax]

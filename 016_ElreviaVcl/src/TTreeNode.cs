@@ -207,7 +207,7 @@ namespace Elrevia.Vcl {
         Index = Index - 1;
       }
       if (Result == null) {
-        string Msg = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SListIndexError"), new object[] {
+        string Msg = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SListIndexError"), new object[] {
               Index
             });
         Elrevia.Vcl.Units.ComCtrls.TreeViewError(Msg);
@@ -283,7 +283,7 @@ namespace Elrevia.Vcl {
       // added under it.
       Owner.FNodeHashTable.Add(HItem, this);
       if (HItem == System.IntPtr.Zero) {
-        throw new EOutOfResources(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.ComStrs), "Elrevia.Vcl.ComStrs:sInsertError"));
+        throw new EOutOfResources(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.ComStrs), "Elrevia.Vcl.ComStrs:sInsertError"));
       }
       // Children are moved last to first with taAddFirst, so each lands before the one moved after
       // it and the original order is kept.

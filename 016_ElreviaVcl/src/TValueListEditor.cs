@@ -281,7 +281,7 @@ namespace Elrevia.Vcl
 		{
 			if ((Value & TGridOptions.goColMoving) != 0)
 			{
-				throw ExceptionHelper.CreateRes(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(Exception).TypeHandle), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SNoColumnMoving"));
+				throw ExceptionHelper.CreateRes(Elrevia.Delphi.Units.System.GetClassReference(typeof(Exception).TypeHandle), Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SNoColumnMoving"));
 			}
 			base.Options = Value;
 		}
@@ -428,7 +428,7 @@ namespace Elrevia.Vcl
 			catch (Exception ex)
 			{
 				object obj = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException)ex).WrappedException : ex);
-				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = obj;
+				Elrevia.Delphi.Units.System.CurrentException = obj;
 				SetFocus();
 				throw;
 			}
@@ -720,7 +720,7 @@ namespace Elrevia.Vcl
 			catch (Exception ex)
 			{
 				object obj = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException)ex).WrappedException : ex);
-				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = obj;
+				Elrevia.Delphi.Units.System.CurrentException = obj;
 				SetFocus();
 				throw;
 			}
@@ -854,7 +854,7 @@ namespace Elrevia.Vcl
 		/// </summary>
 		protected internal bool TitleCaptionsStored()
 		{
-			bool result = System.Convert.ToBoolean(Elrevia.Delphi.Units.System.CompareStr(get_TitleCaptions().Text, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SKeyCaption") + "\r\n" + Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SValueCaption") + "\r\n") != 0 ? 1 : 0);
+			bool result = System.Convert.ToBoolean(Elrevia.Delphi.Units.System.CompareStr(get_TitleCaptions().Text, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SKeyCaption") + "\r\n" + Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SValueCaption") + "\r\n") != 0 ? 1 : 0);
 			return result;
 		}
 
@@ -877,8 +877,8 @@ namespace Elrevia.Vcl
 			ControlStyle |= TControlStyle.csPannable;
 			FStrings = new Elrevia.Vcl.TValueListStrings(this);
 			FTitleCaptions = new Elrevia.Vcl.TStringList();
-			FTitleCaptions.Add(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SKeyCaption"));
-			FTitleCaptions.Add(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SValueCaption"));
+			FTitleCaptions.Add(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SKeyCaption"));
+			FTitleCaptions.Add(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SValueCaption"));
 			ColCount = 2;
 			base.RowCount = 2;
 			FixedCols = 0;

@@ -565,7 +565,7 @@ namespace Elrevia.Vcl
                 // during a data-bound set.
                 if (((FMaskState & TMaskedState.msDBSetText) == 0) && ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0) && ((TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == 0) && !Validate(TempValue, ref pos))
                 {
-                    throw EDBEditError.CreateRes(EDBEditError.aah.bhc, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.Consts), "Elrevia.Vcl.Consts:SMaskErr"));
+                    throw EDBEditError.CreateRes(EDBEditError.aah.bhc, Elrevia.Delphi.Units.System.LoadResString(typeof(Units.Consts), "Elrevia.Vcl.Consts:SMaskErr"));
                 }
                 else
                 {
@@ -1153,7 +1153,7 @@ namespace Elrevia.Vcl
         {
             Units.Windows.MessageBeep(0);
             EDBEditError.aah ErrorCode = EDBEditError.aah.bhc;
-            string ErrorFormat = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.Consts), "Elrevia.Vcl.Consts:SMaskEditErr");
+            string ErrorFormat = Elrevia.Delphi.Units.System.LoadResString(typeof(Units.Consts), "Elrevia.Vcl.Consts:SMaskEditErr");
             object[] ErrorArgs = new object[1];
             ErrorArgs[0] = EditMask;
             throw EDBEditError.CreateResFmt(ErrorCode, ErrorFormat, ErrorArgs);

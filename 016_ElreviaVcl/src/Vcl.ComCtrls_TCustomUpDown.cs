@@ -426,7 +426,7 @@ public partial class TCustomUpDown : TWinControl
                 // to a second one throws.
                 if ((Parent).get_Controls(i) is TCustomUpDown && !object.Equals((Parent).get_Controls(i), this) && object.Equals(((TCustomUpDown)(Parent).get_Controls(i)).Associate, Value))
                 {
-                    throw ExceptionHelper.CreateResFmt(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.ComStrs), "Elrevia.Vcl.ComStrs:sUDAssociated"), new object[2] {(Value).Name, (Parent).get_Controls(i).Name});
+                    throw ExceptionHelper.CreateResFmt(Elrevia.Delphi.Units.System.GetClassReference(typeof(System.Exception).TypeHandle), Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.ComStrs), "Elrevia.Vcl.ComStrs:sUDAssociated"), new object[2] {(Value).Name, (Parent).get_Controls(i).Name});
                 }
                 i = i + 1;
             }

@@ -106,7 +106,7 @@ namespace Elrevia.Vcl.StdCtrls {
     [MessageMethod(GlobalTypes.CN_DRAWITEM)]
     public virtual void CNDrawItem(ref TWMDrawItem Message) {
       tagDRAWITEMSTRUCT dis = Message.DrawItemStruct;
-      TOwnerDrawState State = (TOwnerDrawState)(ushort)Elrevia.Delphi.Units.System.__n6ffda8d2dab056e496fa4ef9((ulong)(ushort)dis.itemState, 2, 0, 2, 0);
+      TOwnerDrawState State = (TOwnerDrawState)(ushort)Elrevia.Delphi.Units.System.ConvertSet((ulong)(ushort)dis.itemState, 2, 0, 2, 0);
       // These two flags are added by separate tests on the native itemState.
       if ( ((dis.itemState & (uint)GlobalTypes.ODS_COMBOBOXEDIT) != 0) ) {
         State |= TOwnerDrawState.odComboBoxEdit;

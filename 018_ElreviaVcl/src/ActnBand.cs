@@ -568,7 +568,7 @@ namespace Elrevia.Vcl
 			Align  = Elrevia.Vcl.TAlign.alCustom;
 			AutoScroll = true;
 			ArrowSize = 2;
-			Hint = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SExpand");
+			Hint = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SExpand");
 			ArrowType = TArrowType.atChevron;
 			Direction = TScrollDirection.sdDown;
 			// The button is hidden in the designer.

@@ -88,7 +88,7 @@ namespace Elrevia.Vcl
 
 		private static string ResString(string Key)
 		{
-			return Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), Key);
+			return Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), Key);
 		}
 
 		private bool IsItemSelected(TOwnerDrawState State)

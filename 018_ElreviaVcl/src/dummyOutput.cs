@@ -81,7 +81,7 @@ namespace Elrevia.Vcl {
 			// The form has nothing to edit without an action manager, so this fails here rather
 			// than opening an empty form.
 			if ((object)FActionManager == null) {
-				throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SErrorActionManagerNotAssigned"));
+				throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SErrorActionManagerNotAssigned"));
 			}
 			if ((object)FCustomizeFrm == null) {
 				// The form is owned by this component, so when it is destroyed this component is

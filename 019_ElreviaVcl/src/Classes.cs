@@ -81,7 +81,7 @@ namespace Elrevia.Vcl
             object Temp;
             if ((Index < 0) || (Index >= Count))
             {
-                Error(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TListClass, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SListIndexError"), Index);
+                Error(Elrevia.Delphi.Units.System.ClassOfObject(this) as TListClass, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SListIndexError"), Index);
             }
 
             if (!object.Equals(Item, FList[Index]))
@@ -117,7 +117,7 @@ namespace Elrevia.Vcl
         {
             if (NewCapacity < Count)
             {
-                Error(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TListClass, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SListCapacityError"), NewCapacity);
+                Error(Elrevia.Delphi.Units.System.ClassOfObject(this) as TListClass, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SListCapacityError"), NewCapacity);
             }
 
             FList.Capacity = NewCapacity;
@@ -135,7 +135,7 @@ namespace Elrevia.Vcl
             object[] TempList;
             if (NewCount < 0)
             {
-                Error(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TListClass, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SListCountError"), NewCount);
+                Error(Elrevia.Delphi.Units.System.ClassOfObject(this) as TListClass, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SListCountError"), NewCount);
             }
 
             N = FList.Count;
@@ -352,7 +352,7 @@ namespace Elrevia.Vcl
             {
                 if ((NewIndex < 0) || (NewIndex >= Count))
                 {
-                    Error(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TListClass, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SListIndexError"), NewIndex);
+                    Error(Elrevia.Delphi.Units.System.ClassOfObject(this) as TListClass, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SListIndexError"), NewIndex);
                 }
 
                 Item = Get(CurIndex);

@@ -37,7 +37,7 @@ namespace Elrevia.Vcl
       {
         // Null after Forget, in which case the restore is skipped.
         if (FReference != null)
-          (EDelphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(FReference, typeof(TPersistentHelper)) as ad).Assign(FStorage);
+          (EDelphi.Units.System.GetClassHelper(FReference, typeof(TPersistentHelper)) as ad).Assign(FStorage);
 
         // Forget frees FStorage, so it must run after the restore that reads from it.
         Forget();
@@ -49,7 +49,7 @@ namespace Elrevia.Vcl
     {
       // Can be called again to refresh the copy; does nothing once the reference is forgotten.
       if (FReference != null)
-        (EDelphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(FStorage, typeof(TPersistentHelper)) as ad).Assign(FReference);
+        (EDelphi.Units.System.GetClassHelper(FStorage, typeof(TPersistentHelper)) as ad).Assign(FReference);
     }
 
     public void Forget()

@@ -193,7 +193,7 @@ namespace Elrevia.Vcl.SysUtils
             int Result = -1;
             // HResult is looked up as a non-public instance property. When it is not found the
             // result stays -1, which callers cannot tell apart from a real -1 code.
-            p = ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Self)).GetProperty("HResult", System.Reflection.BindingFlags.Instance |System.Reflection.BindingFlags.NonPublic);
+            p = ClassInfo(Elrevia.Delphi.Units.System.ClassOfObject(Self)).GetProperty("HResult", System.Reflection.BindingFlags.Instance |System.Reflection.BindingFlags.NonPublic);
             if (p != null)
             {
                 o = p.GetValue( Self, null);

@@ -299,7 +299,7 @@ namespace Elrevia.Vcl
 				// through TList.Error.
 				if ((Index < 0) || (Index >= LList.Count))
 				{
-					TList.Error((global::Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(LList) as TList.ia), global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SListIndexError"), Index);
+					TList.Error((global::Elrevia.Delphi.Units.System.ClassOfObject(LList) as TList.ia), global::Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SListIndexError"), Index);
 				}
 				return LList.List[Index];
 			}
@@ -357,7 +357,7 @@ namespace Elrevia.Vcl
 			{
 				if ((Index < 0) || (Index >= LList.Count))
 				{
-					TList.Error((global::Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(LList) as TList.ia), global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SListIndexError"), Index);
+					TList.Error((global::Elrevia.Delphi.Units.System.ClassOfObject(LList) as TList.ia), global::Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SListIndexError"), Index);
 				}
 				LList.List[Index] = Item;
 			}
@@ -752,7 +752,7 @@ namespace Elrevia.Vcl
 		
 		internal void Error()
 		{
-			throw new EBitsError(global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SBitsIndexError"));
+			throw new EBitsError(global::Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SBitsIndexError"));
 		}
 		
 		/// <summary>

@@ -28,7 +28,7 @@ namespace Elrevia.Vcl
 
         private static string ResString(string Ident)
         {
-            return Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.RTLConsts), Ident);
+            return Elrevia.Delphi.Units.System.LoadResString(typeof(Units.RTLConsts), Ident);
         }
 
         internal ICustomHelpViewer SelectViewer(TStringList ViewerNames)

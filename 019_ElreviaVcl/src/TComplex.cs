@@ -76,9 +76,9 @@ namespace Elrevia.Vcl
           System.Object E = Ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException : Ex;
           // The caught object is held in this runtime field only while the fallback conversion
           // runs, and is cleared after it.
-          Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+          Elrevia.Delphi.Units.System.CurrentException = E;
           Result = From(VariantHelper.op_Implicit(AObject));
-          Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+          Elrevia.Delphi.Units.System.CurrentException = null;
         }
       }
       return Result;
@@ -256,7 +256,7 @@ namespace Elrevia.Vcl
     {
       if (!Elrevia.Vcl.Units.Math.IsZero(AValue.Imaginary, 0))
       {
-        throw ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.MetaEConvertError.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SImaginaryNotZero"), new System.Object[]{AValue.ToString(null)});
+        throw ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.MetaEConvertError.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SImaginaryNotZero"), new System.Object[]{AValue.ToString(null)});
       }
     }
     
@@ -839,7 +839,7 @@ namespace Elrevia.Vcl
       // space character is skipped between tokens.
       if (!TryGetReal(LRest, out LText, out LReal))
       {
-        Parse_Error(AText, LRest, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SCouldNotParseReal"));
+        Parse_Error(AText, LRest, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SCouldNotParseReal"));
       }
       if (!StripSpaces(LText, out LRest))
       {
@@ -857,7 +857,7 @@ namespace Elrevia.Vcl
         }
         else if (LRest[0] != '+')
         {
-          Parse_Error(AText, LRest, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SCouldNotParsePlus"));
+          Parse_Error(AText, LRest, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SCouldNotParsePlus"));
         }
         LText = Elrevia.Delphi.Units.System.Copy(LRest, 2, System.Int32.MaxValue);
         StripSpaces(LText, out LRest);
@@ -866,14 +866,14 @@ namespace Elrevia.Vcl
           // Symbol is matched without regard to case, so "I" is accepted when Symbol is "i".
           if (System.String.Compare(Elrevia.Delphi.Units.System.Copy(LRest, 1, (Symbol != null) ? Symbol.Length : 0), Symbol, true) != 0)
           {
-            Parse_Error(AText, LRest, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SCouldNotParseSymbol"), new System.Object[]{Symbol}));
+            Parse_Error(AText, LRest, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SCouldNotParseSymbol"), new System.Object[]{Symbol}));
           }
           LText = Elrevia.Delphi.Units.System.Copy(LRest, ((Symbol != null) ? Symbol.Length : 0) + 1, System.Int32.MaxValue);
           StripSpaces(LText, out LRest);
         }
         if (!TryGetReal(LRest, out LText, out LImaginary))
         {
-          Parse_Error(AText, LRest, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SCouldNotParseImaginary"));
+          Parse_Error(AText, LRest, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SCouldNotParseImaginary"));
         }
         // The sign read before the imaginary number is applied to it here.
         LImaginary = double.IsFinite(exceptionParam34 = LImaginary*LMultiplier) ? exceptionParam34 : throw new System.OverflowException();
@@ -882,7 +882,7 @@ namespace Elrevia.Vcl
           StripSpaces(LText, out LRest);
           if (System.String.Compare(Elrevia.Delphi.Units.System.Copy(LRest, 1, (Symbol != null) ? Symbol.Length : 0), Symbol, true) != 0)
           {
-            Parse_Error(AText, LRest, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SCouldNotParseSymbol"), new System.Object[]{Symbol}));
+            Parse_Error(AText, LRest, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SCouldNotParseSymbol"), new System.Object[]{Symbol}));
           }
           LText = Elrevia.Delphi.Units.System.Copy(LRest, ((Symbol != null) ? Symbol.Length : 0) + 1, System.Int32.MaxValue);
         }
@@ -890,7 +890,7 @@ namespace Elrevia.Vcl
         // Any text left after the symbol is an error.
         if (Elrevia.Delphi.Units.System.CompareStr(LRest, "") != 0)
         {
-          Parse_Error(AText, LRest, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SUnexpectedChars"));
+          Parse_Error(AText, LRest, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SUnexpectedChars"));
         }
         Result = From(LReal, LImaginary);
       }
@@ -961,7 +961,7 @@ namespace Elrevia.Vcl
     public static System.Int64 op_Trunc(TComplex AValue)
     {
       System.Int64 Result = default(System.Int64);
-      Result = Elrevia.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(((System.Double)(AValue)));
+      Result = Elrevia.Delphi.Units.System.Round(((System.Double)(AValue)));
       return Result;
     }
     
@@ -1134,7 +1134,7 @@ namespace Elrevia.Vcl
       // throws, and LValue = -1 gives 2^31 − 1 and passes.
       if ((System.UInt64)(LValue + 2147483648) > (System.UInt64)4294967295)
       {
-        throw ((System.Exception)Elrevia.Delphi.Units.System.__na1153d6ed83f190856326b55());
+        throw ((System.Exception)Elrevia.Delphi.Units.System.CreateRangeError());
       }
       Result = (( System.Int32)(LValue));
       return Result;
@@ -1189,7 +1189,7 @@ namespace Elrevia.Vcl
       // As unsigned, any negative LValue exceeds 255, so one comparison covers both ends.
       if ((System.UInt32)LValue > (System.UInt32)255)
       {
-        throw ((System.Exception)Elrevia.Delphi.Units.System.__na1153d6ed83f190856326b55());
+        throw ((System.Exception)Elrevia.Delphi.Units.System.CreateRangeError());
       }
       Result = (( System.Byte)(LValue));
       return Result;
@@ -1232,7 +1232,7 @@ namespace Elrevia.Vcl
       // The offset of 32768 maps [-32768, 32767] onto [0, 65535].
       if ((System.UInt32)(LValue + 32768) > (System.UInt32)65535)
       {
-        throw ((System.Exception)Elrevia.Delphi.Units.System.__na1153d6ed83f190856326b55());
+        throw ((System.Exception)Elrevia.Delphi.Units.System.CreateRangeError());
       }
       Result = (( System.Int16)(LValue));
       return Result;
@@ -1260,7 +1260,7 @@ namespace Elrevia.Vcl
       // The offset of 128 maps [-128, 127] onto [0, 255].
       if ((System.UInt32)(LValue + 128) > (System.UInt32)255)
       {
-        throw ((System.Exception)Elrevia.Delphi.Units.System.__na1153d6ed83f190856326b55());
+        throw ((System.Exception)Elrevia.Delphi.Units.System.CreateRangeError());
       }
       Result = (( System.SByte)(LValue));
       return Result;
@@ -1385,7 +1385,7 @@ namespace Elrevia.Vcl
       // Negative values read as unsigned exceed 65535 and throw.
       if ((System.UInt32)LValue > (System.UInt32)65535)
       {
-        throw ((System.Exception)Elrevia.Delphi.Units.System.__na1153d6ed83f190856326b55());
+        throw ((System.Exception)Elrevia.Delphi.Units.System.CreateRangeError());
       }
       Result = (( System.UInt16)(LValue));
       return Result;
@@ -1400,7 +1400,7 @@ namespace Elrevia.Vcl
       LValue = ((System.Int64)(this));
       if ((System.UInt64)LValue > (System.UInt64)4294967295)
       {
-        throw ((System.Exception)Elrevia.Delphi.Units.System.__na1153d6ed83f190856326b55());
+        throw ((System.Exception)Elrevia.Delphi.Units.System.CreateRangeError());
       }
       Result = (( System.UInt32)(LValue));
       return Result;
@@ -1491,7 +1491,7 @@ namespace Elrevia.Vcl
     {
       // The text is split at input length minus left-over length, with a null counted as length 0.
       // For example, 4 characters with 1 left over split after 3.
-      throw ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.MetaEConvertError.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SErrorSuffix"), new System.Object[]{AMessage, Elrevia.Delphi.Units.System.Copy(AText, 1, (AText != null ? AText.Length : 0) - (ALeftOver != null ? ALeftOver.Length : 0)), Elrevia.Delphi.Units.System.Copy(AText, (AText != null ? AText.Length : 0) - (ALeftOver != null ? ALeftOver.Length : 0) + 1, System.Int32.MaxValue)});
+      throw ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.MetaEConvertError.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SErrorSuffix"), new System.Object[]{AMessage, Elrevia.Delphi.Units.System.Copy(AText, 1, (AText != null ? AText.Length : 0) - (ALeftOver != null ? ALeftOver.Length : 0)), Elrevia.Delphi.Units.System.Copy(AText, (AText != null ? AText.Length : 0) - (ALeftOver != null ? ALeftOver.Length : 0) + 1, System.Int32.MaxValue)});
     }
   }
 }

@@ -38,9 +38,9 @@ namespace Elrevia.Vcl
                 // the shared caption. The second draw then lands on the same spot with the same
                 // text and colour.
                 if ((FForegroundIndex == FBackgroundIndex) && FBackgroundEnabled)
-                    Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SFB");
+                    Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SFB");
                 else
-                    Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SFG");
+                    Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SFG");
 
                 // The grid has 16 squares but the palette holds 20 entries. Squares 0 to 7 map to
                 // entries 0 to 7, and squares 8 to 15 map to entries 12 to 19, skipping entries 8
@@ -73,9 +73,9 @@ namespace Elrevia.Vcl
             if (FBackgroundEnabled)
             {
                 if ((FForegroundIndex == FBackgroundIndex) && FForegroundEnabled)
-                    Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SFB");
+                    Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SFB");
                 else
-                    Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SBG");
+                    Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SBG");
 
                 if (FBackgroundIndex < 8)
                     Index = FBackgroundIndex;

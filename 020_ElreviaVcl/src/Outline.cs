@@ -337,7 +337,7 @@ internal  void  SetExpandedState(bool  Value)
 				do 
 				{
 					if (!LNode.Expanded)
-						this.Error(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SOutlineExpandError"));
+						this.Error(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SOutlineExpandError"));
 					LNode = LNode.Parent;
 				} while (!(LNode == null));
 			}
@@ -473,7 +473,7 @@ protected internal TOutlineNode  GetVisibleNode(int  TargetCount)
 				TargetCount = TargetCount - LExpandCount;
 			}
 			if (Result == null)
-				this.Error(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SOutlineIndexError"));
+				this.Error(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SOutlineIndexError"));
 		}
 	}
 	return Result;

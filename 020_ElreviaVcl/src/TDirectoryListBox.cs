@@ -43,7 +43,7 @@ namespace Elrevia.Vcl.FileCtrl
             this.Style = TListBoxStyle.lbOwnerDrawFixed;
             this.Sorted = false;
             this.ReadBitmaps();
-            Elrevia.Delphi.Units.System.__ne2d5f235f60b4e710c6a8c22(0, ref this.FDirectory);
+            Elrevia.Delphi.Units.System.GetDir(0, ref this.FDirectory);
             this.ResetItemHeight();
         }
 
@@ -116,7 +116,7 @@ namespace Elrevia.Vcl.FileCtrl
                 {
                     Elrevia.Delphi.Units.System.ChDir(Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b(NewDrive) + ":");
                     Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
-                    Elrevia.Delphi.Units.System.__ne2d5f235f60b4e710c6a8c22(0, ref this.FDirectory);
+                    Elrevia.Delphi.Units.System.GetDir(0, ref this.FDirectory);
                 }
                 if (!this.FInSetDir)
                 {
@@ -140,7 +140,7 @@ namespace Elrevia.Vcl.FileCtrl
             }
             Elrevia.Delphi.Units.System.ChDir(NewDirectory);
             Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
-            Elrevia.Delphi.Units.System.__ne2d5f235f60b4e710c6a8c22(0, ref this.FDirectory);
+            Elrevia.Delphi.Units.System.GetDir(0, ref this.FDirectory);
             // The list is rebuilt before Change, so that linked controls and handlers see the
             // finished list.
             this.BuildList();

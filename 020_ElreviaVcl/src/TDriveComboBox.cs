@@ -23,7 +23,7 @@ namespace Elrevia.Vcl
             // The bitmaps must be loaded before ResetItemHeight, which reads FloppyBMP.Height.
             this.ReadBitmaps();
             System.String drivePath = default(System.String);
-            Elrevia.Delphi.Units.System.__ne2d5f235f60b4e710c6a8c22(0, ref drivePath);
+            Elrevia.Delphi.Units.System.GetDir(0, ref drivePath);
             // The first character of the returned string becomes the starting drive.
             this.FDrive = drivePath[0];
             // A leading backslash gives no drive letter to select, so the drive is cleared to '\0'

@@ -120,7 +120,7 @@ namespace Elrevia.Vcl
 
 				Elrevia.Delphi.Units.System.ChDir(NewDirectory);
 				Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
-				Elrevia.Delphi.Units.System.__ne2d5f235f60b4e710c6a8c22(0, ref this.FDirectory);
+				Elrevia.Delphi.Units.System.GetDir(0, ref this.FDirectory);
 				this.ReadFileNames();
 			}
 
@@ -464,7 +464,7 @@ namespace Elrevia.Vcl
 		{
 			this.Width = 145;
 			this.FFileType = TFileType.ftNormal;
-			Elrevia.Delphi.Units.System.__ne2d5f235f60b4e710c6a8c22(0, ref this.FDirectory);
+			Elrevia.Delphi.Units.System.GetDir(0, ref this.FDirectory);
 			this.FMask = "*.*";
 			this.MultiSelect = false;
 			this.FLastSel = -1;
@@ -561,7 +561,7 @@ namespace Elrevia.Vcl
 							// A name without wildcards that does not exist raises
 							// EInvalidOperation. The FileExists check is relative to the current
 							// directory, which SetDirectory has just changed.
-							throw EInvalidOperation.CreateFmt(EInvalidOperation.__n2638342b4b50bc1af2eb73ee.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SInvalidFileName"), new object[] {EditText});
+							throw EInvalidOperation.CreateFmt(EInvalidOperation.__n2638342b4b50bc1af2eb73ee.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SInvalidFileName"), new object[] {EditText});
 						}
 
 					}

@@ -515,7 +515,7 @@ namespace Elrevia.Vcl
         {
             if (!MCIOpened)
             {
-                throw EMCIDeviceError.CreateRes(EMCIDeviceError.EMCIDeviceErrorClass.Instance2, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SNotOpenErr"));
+                throw EMCIDeviceError.CreateRes(EMCIDeviceError.EMCIDeviceErrorClass.Instance2, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SNotOpenErr"));
             }
         } //TMediaPlayer.CheckIfOpen
 
@@ -799,7 +799,7 @@ namespace Elrevia.Vcl
             string Result;
             StringBuilder S = new StringBuilder(4096);
             if (MMSystem.mciGetErrorString((uint) FError, S, (uint) S.Capacity) == false)
-                Result = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SMCIUnknownError");
+                Result = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SMCIUnknownError");
             else
                 Result = S.ToString();
             return Result;
@@ -1176,7 +1176,7 @@ namespace Elrevia.Vcl
         {
             if (!MCIOpened)
             {
-                throw EMCIDeviceError.CreateRes(EMCIDeviceError.EMCIDeviceErrorClass.Instance2, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SNotOpenErr"));
+                throw EMCIDeviceError.CreateRes(EMCIDeviceError.EMCIDeviceErrorClass.Instance2, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SNotOpenErr"));
             }
             if (Mode == TMPModes.mpPlaying)
             {

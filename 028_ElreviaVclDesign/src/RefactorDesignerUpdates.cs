@@ -154,7 +154,7 @@ namespace Elrevia.Vcl.Design
                                           // and have at least one more character. Throwing here,
                                           // during setup, is still able to cancel the refactoring.
                                           if ((NewName == null ? 0 : NewName.Length) < 2 || NewName[0] != 'T')
-                                             throw new RefactoringException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.Refactoring), Elrevia.Vcl.Design.Units.Refactoring.StrVCLFormsRequire));
+                                             throw new RefactoringException(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.Refactoring), Elrevia.Vcl.Design.Units.Refactoring.StrVCLFormsRequire));
                                           // Strip the leading 'T' from both names, so "TForm1"
                                           // renamed to "TMain" becomes a Name change from "Form1"
                                           // to "Main".
@@ -327,10 +327,10 @@ namespace Elrevia.Vcl.Design
       {
          if (Data.DesignerNode == null)
          {
-            Data.DesignerNode = new RefactoringNode(RefactoringIcon.Folder, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.Refactoring), Elrevia.Vcl.Design.Units.Refactoring.StrVCLDesignerUpdates), "");
+            Data.DesignerNode = new RefactoringNode(RefactoringIcon.Folder, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.Refactoring), Elrevia.Vcl.Design.Units.Refactoring.StrVCLDesignerUpdates), "");
             ((IBaseRefactoringUserInterface)Data.Args.UserInterface).AddChild(Data.Args.RootNode, Data.DesignerNode);
          }
-         string Caption = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.Refactoring), Elrevia.Vcl.Design.Units.Refactoring.StrRenamePropertyOnComp), new object[] { PropName, CompName });
+         string Caption = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.Refactoring), Elrevia.Vcl.Design.Units.Refactoring.StrRenamePropertyOnComp), new object[] { PropName, CompName });
          // The preview entry points at the current file at position 1,1 and gives no specific
          // source location.
          IRefactoringNode Node = new FileRefactoringNode(RefactoringIcon.Rename, Caption, "", Data.FileName, 1, 1);
@@ -446,7 +446,7 @@ namespace Elrevia.Vcl.Design.Units
          RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
          // Finalization is passed here as a _FinalizeHandler, which is what later frees
          // DesignerUpdater.
-         Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Elrevia.Vcl.Design.Units.Refactoring.Finalization));
+         Elrevia.Delphi.Units.System.AddFinalization(new _FinalizeHandler(Elrevia.Vcl.Design.Units.Refactoring.Finalization));
          Elrevia.Vcl.Design.Units.Refactoring.InitializeUnit();
       }
 

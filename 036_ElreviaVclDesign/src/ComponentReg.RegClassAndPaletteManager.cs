@@ -186,7 +186,7 @@ namespace Elrevia.Vcl.Design
 			// An empty page name is replaced by the localized general page, so Page is never empty
 			// after this constructor.
 			if (0 == global::Elrevia.Delphi.Units.System.CompareStr(this.page, "")) {
-				this.page = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ComponentReg), "Elrevia.Vcl.Design.ComponentReg:sGeneralPage");
+				this.page = global::Elrevia.Delphi.Units.System.LoadResString(typeof(ComponentReg), "Elrevia.Vcl.Design.ComponentReg:sGeneralPage");
 			}
 			// Units are registered for the package and for every assembly it references.
 			// RegisterAssemblyUnits skips any assembly whose full name is already recorded, so
@@ -240,7 +240,7 @@ namespace Elrevia.Vcl.Design
 						if (PaletteItem != null && 0 != global::Elrevia.Delphi.Units.System.CompareStr(PaletteItem.PackageName, ""))
 						{
 							EFilerError.FilerErrorCode CreateFmtCode = EFilerError.FilerErrorCode.__nb235c1e93c71e7796b98d39c;
-							string fmt = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ComponentReg), "Elrevia.Vcl.Design.ComponentReg:sDuplicateComponentClass");
+							string fmt = global::Elrevia.Delphi.Units.System.LoadResString(typeof(ComponentReg), "Elrevia.Vcl.Design.ComponentReg:sDuplicateComponentClass");
 							object[] args = new object[]{Elrevia.Delphi.TObjectHelper.ClassName(acm), this.PackageName, PaletteItem.PackageName};
 							throw EStreamError.CreateFmt((EStreamError.__nf2834962a92efce3e8256a4d)CreateFmtCode, fmt, args);
 						}

@@ -379,7 +379,7 @@ namespace Elrevia.Vcl.Design
 				// left without it. A null Parent skips parenting entirely.
 				if ((((comp != null) && !(Parent == null)) && !(comp is Elrevia.Vcl.TWinControl)))
 				{
-					(Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(comp, typeof(Elrevia.Vcl.TComponentHelper)) as Elrevia.Vcl.IComponentLifecycle).SetParentComponent(Parent);
+					(Elrevia.Delphi.Units.System.GetClassHelper(comp, typeof(Elrevia.Vcl.TComponentHelper)) as Elrevia.Vcl.IComponentLifecycle).SetParentComponent(Parent);
 				}
 				if ((((comp != null) && (Module != null)) && ((Module.Module != null))))
 				{
@@ -411,7 +411,7 @@ namespace Elrevia.Vcl.Design
 				// object is unwrapped so the stored exception object matches what was actually
 				// thrown.
 				exceptObject = ((e is System.Runtime.CompilerServices.RuntimeWrappedException) ? ((System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : e);
-				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = exceptObject;
+				Elrevia.Delphi.Units.System.CurrentException = exceptObject;
 				Elrevia.Delphi.TObjectHelper.Free(comp);
 				throw;
 			}

@@ -612,7 +612,7 @@ namespace Elrevia.Vcl.Design
             bool Result = true;
             for (I = 0; I <= PropCount - 1; ++ I)
             {
-                if (string.IsNullOrEmpty((DelphiSystem.__n9fc26ddb90bb0e00129ae1f8(GetComponent(I), typeof(TPersistentHelper)) as IPersistentPath).GetNamePath()))
+                if (string.IsNullOrEmpty((DelphiSystem.GetClassHelper(GetComponent(I), typeof(TPersistentHelper)) as IPersistentPath).GetNamePath()))
                 {
                     Result = false;
                     break;
@@ -657,7 +657,7 @@ namespace Elrevia.Vcl.Design
             IDesigner LDesigner = Designer;
             if (!AllNamed())
             {
-                throw new EPropertyError(DelphiSystem.__n1ed976cf218efd4876055e6d(typeof(DesignConst), "Elrevia.Vcl.Design.DesignConst:SCannotCreateName"));
+                throw new EPropertyError(DelphiSystem.LoadResString(typeof(DesignConst), "Elrevia.Vcl.Design.DesignConst:SCannotCreateName"));
             }
             LName = GetValue();
             // An empty handler, or one inherited from an ancestor, is first assigned on this form
@@ -673,7 +673,7 @@ namespace Elrevia.Vcl.Design
                 // check still stops the designer from being asked to show an unnamed method.
                 if (string.IsNullOrEmpty(LName))
                 {
-                    throw new EPropertyError(DelphiSystem.__n1ed976cf218efd4876055e6d(typeof(DesignConst), "Elrevia.Vcl.Design.DesignConst:SCannotCreateName"));
+                    throw new EPropertyError(DelphiSystem.LoadResString(typeof(DesignConst), "Elrevia.Vcl.Design.DesignConst:SCannotCreateName"));
                 }
                 SetValue(LName);
             }
@@ -743,7 +743,7 @@ namespace Elrevia.Vcl.Design
             d.CurDesigner = Designer;
             if (!AllNamed())
             {
-                throw new EPropertyError(DelphiSystem.__n1ed976cf218efd4876055e6d(typeof(DesignConst), "Elrevia.Vcl.Design.DesignConst:SCannotCreateName"));
+                throw new EPropertyError(DelphiSystem.LoadResString(typeof(DesignConst), "Elrevia.Vcl.Design.DesignConst:SCannotCreateName"));
             }
             bool LCreate;
             string LCurValue = GetValue();
@@ -826,7 +826,7 @@ namespace Elrevia.Vcl.Design
             }
             if (string.IsNullOrEmpty(S))
             {
-                throw new EPropertyError(DelphiSystem.__n1ed976cf218efd4876055e6d(typeof(DesignConst), "Elrevia.Vcl.Design.DesignConst:SCannotCreateName"));
+                throw new EPropertyError(DelphiSystem.LoadResString(typeof(DesignConst), "Elrevia.Vcl.Design.DesignConst:SCannotCreateName"));
             }
             // The event name is appended without its "On" prefix. For example, "Button1" with
             // OnClick gives "Button1Click".
@@ -971,7 +971,7 @@ namespace Elrevia.Vcl.Design
             {
                 Variants.VarClear(ref V);
             }
-            else if (0 == SysUtils.CompareText(Value, DelphiSystem.__n1ed976cf218efd4876055e6d(typeof(DesignConst), "Elrevia.Vcl.Design.DesignConst:SNull")))
+            else if (0 == SysUtils.CompareText(Value, DelphiSystem.LoadResString(typeof(DesignConst), "Elrevia.Vcl.Design.DesignConst:SNull")))
             {
                 V = Variants.Null();
             }
@@ -1159,10 +1159,10 @@ namespace Elrevia.Vcl.Design
                     Result = DesignEditors.VarTypeNames[V];
                     break;
                 case 8:
-                    Result = DelphiSystem.__n1ed976cf218efd4876055e6d(typeof(DesignConst), "Elrevia.Vcl.Design.DesignConst:SString");
+                    Result = DelphiSystem.LoadResString(typeof(DesignConst), "Elrevia.Vcl.Design.DesignConst:SString");
                     break;
                 default:
-                    Result = DelphiSystem.__n1ed976cf218efd4876055e6d(typeof(DesignConst), "Elrevia.Vcl.Design.DesignConst:SUnknown");
+                    Result = DelphiSystem.LoadResString(typeof(DesignConst), "Elrevia.Vcl.Design.DesignConst:SUnknown");
                     break;
             }
             return Result;
@@ -1186,7 +1186,7 @@ namespace Elrevia.Vcl.Design
                     Proc(DesignEditors.VarTypeNames[I]);
                 }
             }
-            Proc(DelphiSystem.__n1ed976cf218efd4876055e6d(typeof(DesignConst), "Elrevia.Vcl.Design.DesignConst:SString"));
+            Proc(DelphiSystem.LoadResString(typeof(DesignConst), "Elrevia.Vcl.Design.DesignConst:SString"));
         }
         
         /// <summary>
@@ -1205,7 +1205,7 @@ namespace Elrevia.Vcl.Design
             // A type name that is neither in the table nor SString is rejected with an exception.
             if (NewType == -1)
             {
-                throw new Exception(DelphiSystem.__n1ed976cf218efd4876055e6d(typeof(DesignConst), "Elrevia.Vcl.Design.DesignConst:SUnknownType"));
+                throw new Exception(DelphiSystem.LoadResString(typeof(DesignConst), "Elrevia.Vcl.Design.DesignConst:SUnknownType"));
             }
             switch (NewType)
             {
@@ -1279,7 +1279,7 @@ namespace Elrevia.Vcl.Design
                 }
             }
             // SString maps to code 8 only when no table entry matched first.
-            if ((Result == -1) && ((d.Value ?? string.Empty) == (DelphiSystem.__n1ed976cf218efd4876055e6d(typeof(DesignConst), "Elrevia.Vcl.Design.DesignConst:SString") ?? string.Empty)))
+            if ((Result == -1) && ((d.Value ?? string.Empty) == (DelphiSystem.LoadResString(typeof(DesignConst), "Elrevia.Vcl.Design.DesignConst:SString") ?? string.Empty)))
             {
                 Result = 8;
             }
@@ -1439,14 +1439,14 @@ namespace Elrevia.Vcl.Design
                     // property keeps its old value.
                     if (LComponent.GetType().GetInterface(LInterfaceType.Name) == null)
                     {
-                        throw new EPropertyError(DelphiSystem.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SInvalidPropertyValue"));
+                        throw new EPropertyError(DelphiSystem.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SInvalidPropertyValue"));
                     }
                 }
                 else
                 {
                     // An unknown component name, or a property without a type, is rejected in the
                     // same way as a component that lacks the interface.
-                    throw new EPropertyError(DelphiSystem.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SInvalidPropertyValue"));
+                    throw new EPropertyError(DelphiSystem.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SInvalidPropertyValue"));
                 }
             }
             SetIntfValue(LComponent);

@@ -61,7 +61,7 @@ namespace Elrevia.Vcl.Design
         protected internal string GetClassName()
         {
             string Result = default(string);
-            Result = TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Persistent));
+            Result = TObjectHelper.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(Persistent));
             return Result;
         }
         string IInteropDesignObject.GetClassName()
@@ -113,7 +113,7 @@ namespace Elrevia.Vcl.Design
             // The object is cast to IPersistentObject before GetNamePath is called; it goes
             // through the TPersistentHelper conversion so objects that are not components also get
             // a path.
-            Result = (Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(Persistent, typeof(TPersistentHelper)) as Elrevia.Vcl.IPersistentObject).GetNamePath();
+            Result = (Elrevia.Delphi.Units.System.GetClassHelper(Persistent, typeof(TPersistentHelper)) as Elrevia.Vcl.IPersistentObject).GetNamePath();
             return Result;
         }
         string IInteropDesignObject.GetNamePath()

@@ -114,7 +114,7 @@ namespace Elrevia.Vcl.Design
                 TMethod Method = TypInfo.GetMethodProp(Obj, Prop);
                 if (Method.Code != null)
                 {
-                    string Name = TObjectHelper.MethodName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(FRoot), Method.Code);
+                    string Name = TObjectHelper.MethodName(Elrevia.Delphi.Units.System.ClassOfObject(FRoot), Method.Code);
                     if (!string.IsNullOrEmpty(Name) && FMethodsList.IndexOf(Name) < 0)
                     {
                         FMethodsList.Add(Name);
@@ -204,8 +204,8 @@ namespace Elrevia.Vcl.Design
                         // refused.
                         if ((TComponentHelper.get_ComponentStyle(Result) & TComponentStyle.csInheritable) == 0 && RootUpdateManager.HasDescendents)
                         {
-                            throw new Exception(SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sCannotInherit"),
-                                new object[] { TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Result)) }));
+                            throw new Exception(SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sCannotInherit"),
+                                new object[] { TObjectHelper.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(Result)) }));
                         }
                         IItem Item2 = Surface.ItemFor(Result);
                         IInternalItem ParentParent = (IInternalItem)(object)Item2.Parent;
@@ -263,8 +263,8 @@ namespace Elrevia.Vcl.Design
                                 }
                             }
                         }
-                        (Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(Result, typeof(TComponentHelper)) as INamedComponent).Name =
-                            UniqueName(TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Result)));
+                        (Elrevia.Delphi.Units.System.GetClassHelper(Result, typeof(TComponentHelper)) as INamedComponent).Name =
+                            UniqueName(TObjectHelper.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(Result)));
                         // A rect of 9 pixels or less in both directions counts as a click, not a
                         // drag. The component then keeps its own size, or gets 100 by 40 when its
                         // own size is that small too. CreateComponentPos always passes a 1x1 rect,
@@ -455,7 +455,7 @@ namespace Elrevia.Vcl.Design
             {
                 if (Proxies.IsProxyClass(TObjectHelper.ClassType(Component)))
                 {
-                    IInternalRoot r = (IInternalRoot)(object)FDesigner.OpenRootClass(TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Component)));
+                    IInternalRoot r = (IInternalRoot)(object)FDesigner.OpenRootClass(TObjectHelper.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(Component)));
                     if (r != null)
                     {
                         Ancestor = r.Root;
@@ -600,7 +600,7 @@ namespace Elrevia.Vcl.Design
                 if (Result == null)
                 {
                     throw EStreamError.CreateFmt((EStreamError.__nf2834962a92efce3e8256a4d)EClassNotFound.ClassNotFoundRef.__nb235c1e93c71e7796b98d39c,
-                                                 Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SAncestorNotFound"),
+                                                 Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SAncestorNotFound"),
                                                  new object[] { AncestorClassName });
                 }
             }
@@ -719,11 +719,11 @@ namespace Elrevia.Vcl.Design
                 {
                     if (InvalidRec.InvalidComponents.Count == 1)
                     {
-                        RaiseInvalidInheritance(ref InvalidRec, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sCannotInheritFrom"));
+                        RaiseInvalidInheritance(ref InvalidRec, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sCannotInheritFrom"));
                     }
                     else
                     {
-                        RaiseInvalidInheritance(ref InvalidRec, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sCannotInheritFroms"));
+                        RaiseInvalidInheritance(ref InvalidRec, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sCannotInheritFroms"));
                     }
                 }
                 for (int i = 0; i < TComponentHelper.get_ComponentCount(InvalidRec.Root); i++)
@@ -731,7 +731,7 @@ namespace Elrevia.Vcl.Design
                     Component = TComponentHelper.get_Components(InvalidRec.Root, i);
                     if (Elrevia.Delphi.Units.System.CompareStr(TComponentHelper.get_Name(Component), "") == 0 && IsBlankNameInheritenceException(Component) == false)
                     {
-                        throw new Exception(SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sBlankName"),
+                        throw new Exception(SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sBlankName"),
                             new object[] { TComponentHelper.get_Name(InvalidRec.Root) }));
                     }
                 }
@@ -809,7 +809,7 @@ namespace Elrevia.Vcl.Design
                 {
                     Component C = TComponentHelper.get_Components(Parent, i);
                     if ((TComponentHelper.get_ComponentState(C) & TComponentState.csAncestor) != 0 &&
-                        TObjectHelper.InheritsFrom(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(C), ComponentClass))
+                        TObjectHelper.InheritsFrom(Elrevia.Delphi.Units.System.ClassOfObject(C), ComponentClass))
                     {
                         NestListTemp.Add(TComponentHelper.get_Name(C));
                     }
@@ -822,7 +822,7 @@ namespace Elrevia.Vcl.Design
                 }
                 else
                 {
-                    BaseClass = Elrevia.Delphi.Units.System.Copy(TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Parent)), 2, 255);
+                    BaseClass = Elrevia.Delphi.Units.System.Copy(TObjectHelper.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(Parent)), 2, 255);
                 }
                 switch (InheritenceRecovery(TComponentHelper.get_Name(Parent), BaseClass, ref Name, NestListTemp.CommaText, IsNested))
                 {
@@ -835,8 +835,8 @@ namespace Elrevia.Vcl.Design
                         break;
                     case TRecoveryResult.rrCreate:
                         Component = Classes.CreateDesignComponent(ComponentClass, Parent, false, false, false);
-                        (Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(Component, typeof(TComponentHelper)) as INamedComponent).SetParentComponent(Reader.Parent);
-                        (Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(Component, typeof(TComponentHelper)) as INamedComponent).Name = Name;
+                        (Elrevia.Delphi.Units.System.GetClassHelper(Component, typeof(TComponentHelper)) as INamedComponent).SetParentComponent(Reader.Parent);
+                        (Elrevia.Delphi.Units.System.GetClassHelper(Component, typeof(TComponentHelper)) as INamedComponent).Name = Name;
                         break;
                 }
             }
@@ -945,7 +945,7 @@ namespace Elrevia.Vcl.Design
                     }
                     else
                     {
-                        throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sCannotPasteForm"));
+                        throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sCannotPasteForm"));
                     }
                 }
             }
@@ -958,12 +958,12 @@ namespace Elrevia.Vcl.Design
         /// </summary>
         internal void AddClassProps(TList ClassList, object Obj)
         {
-            if (Obj != null && (object)TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Obj)) != null)
+            if (Obj != null && (object)TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassOfObject(Obj)) != null)
             {
-                int Count = TypInfo.GetTypeData(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Obj))).PropCount();
+                int Count = TypInfo.GetTypeData(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassOfObject(Obj))).PropCount();
                 if (Count > 0)
                 {
-                    System.Reflection.MemberInfo[] PropList = TypInfo.GetPropInfos(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Obj)));
+                    System.Reflection.MemberInfo[] PropList = TypInfo.GetPropInfos(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassOfObject(Obj)));
                     for (int Index = 0; Index < Count; Index++)
                     {
                         System.Reflection.MemberInfo each = PropList[Index];
@@ -1098,7 +1098,7 @@ namespace Elrevia.Vcl.Design
                 Event = FEvents[Index];
                 if (NewEvents.IndexOf(Event.Name) < 0)
                 {
-                    Event.NewValue = TObjectHelper.MethodAddress(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(FRoot), Event.OriginalName);
+                    Event.NewValue = TObjectHelper.MethodAddress(Elrevia.Delphi.Units.System.ClassOfObject(FRoot), Event.OriginalName);
                     Proxies.DestroySubClassMethod(FRoot, Event.Value);
                 }
             }
@@ -1122,7 +1122,7 @@ namespace Elrevia.Vcl.Design
             if (Equals(Reader.Root, FRoot) && TComponentHelper.FindComponent(FRoot, Name) != null)
             {
                 string OldName = Name;
-                Name = UniqueName(TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Component)));
+                Name = UniqueName(TObjectHelper.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(Component)));
                 FRenames.Add(OldName, Name);
             }
         }
@@ -1159,13 +1159,13 @@ namespace Elrevia.Vcl.Design
             {
                 if (FInUndo == false && ComponentDesigner.IsNoIconComponent(Component))
                 {
-                    throw new Exception(SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sPasteError"),
-                        new object[] { TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Component)) }));
+                    throw new Exception(SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sPasteError"),
+                        new object[] { TObjectHelper.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(Component)) }));
                 }
                 if (RootUpdateManager.HasDescendents && (TComponentHelper.get_ComponentStyle(Component) & TComponentStyle.csInheritable) == 0)
                 {
-                    throw new Exception(SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sCannotInheritControl"),
-                        new object[] { TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Component)) }));
+                    throw new Exception(SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sCannotInheritControl"),
+                        new object[] { TObjectHelper.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(Component)) }));
                 }
                 ValidateComponent(Component);
             }
@@ -1916,7 +1916,7 @@ namespace Elrevia.Vcl.Design
             FFileName = SysUtils.ChangeFileExt(NewFileName, saveExt);
             if (FRoot != null)
             {
-                Proxies.RenameSubClass(FRoot, TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(FRoot)), FModule.GetModuleName());
+                Proxies.RenameSubClass(FRoot, TObjectHelper.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(FRoot)), FModule.GetModuleName());
             }
         }
 
@@ -2014,7 +2014,7 @@ namespace Elrevia.Vcl.Design
             string Result;
             if (Component != null && (TComponentHelper.get_ComponentState(Component) & TComponentState.csAncestor) == 0)
             {
-                Result = TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Component));
+                Result = TObjectHelper.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(Component));
             }
             else
             {
@@ -2088,7 +2088,7 @@ namespace Elrevia.Vcl.Design
             }
             else
             {
-                Result = TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(FRoot));
+                Result = TObjectHelper.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(FRoot));
             }
             return Result;
         }
@@ -2190,7 +2190,7 @@ namespace Elrevia.Vcl.Design
                         while (UnitList.IndexOf(CompClass) < 0)
                         {
                             UnitList.Add(CompClass);
-                            if (Equals(CompClass, Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(Component).TypeHandle)))
+                            if (Equals(CompClass, Elrevia.Delphi.Units.System.GetClassReference(typeof(Component).TypeHandle)))
                             {
                                 break;
                             }
@@ -2205,7 +2205,7 @@ namespace Elrevia.Vcl.Design
                     }
                     for (int Index = UnitList.Count - 1; Index >= 0; Index--)
                     {
-                        Proc(TypInfo.GetTypeData(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(UnitList.get_Items(Index)))).UnitName());
+                        Proc(TypInfo.GetTypeData(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassOfObject(UnitList.get_Items(Index)))).UnitName());
                     }
                 }
                 finally
@@ -2253,7 +2253,7 @@ namespace Elrevia.Vcl.Design
             bool Result;
             if (Component != null)
             {
-                (Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(Component, typeof(TComponentHelper)) as INamedComponent).Name = NewName;
+                (Elrevia.Delphi.Units.System.GetClassHelper(Component, typeof(TComponentHelper)) as INamedComponent).Name = NewName;
                 Result = true;
             }
             else
@@ -2265,7 +2265,7 @@ namespace Elrevia.Vcl.Design
 
         protected internal void RenameRootMethod([In] string CurName, [In] string NewName)
         {
-            System.Reflection.MemberInfo Method = TObjectHelper.MethodAddress(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(FRoot), CurName);
+            System.Reflection.MemberInfo Method = TObjectHelper.MethodAddress(Elrevia.Delphi.Units.System.ClassOfObject(FRoot), CurName);
             if (Method != null)
             {
                 Proxies.RenameSubClassMethod(FRoot, Method, NewName);
@@ -2285,7 +2285,7 @@ namespace Elrevia.Vcl.Design
 
         protected internal void SetRootName([In] string AName)
         {
-            (Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(FRoot, typeof(TComponentHelper)) as INamedComponent).Name = AName;
+            (Elrevia.Delphi.Units.System.GetClassHelper(FRoot, typeof(TComponentHelper)) as INamedComponent).Name = AName;
             Modified();
         }
 
@@ -2753,7 +2753,7 @@ namespace Elrevia.Vcl.Design
             string Result;
             if (Method.Code != null && Equals(Method.Data, FRoot))
             {
-                Result = TObjectHelper.MethodName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(FRoot), Method.Code);
+                Result = TObjectHelper.MethodName(Elrevia.Delphi.Units.System.ClassOfObject(FRoot), Method.Code);
             }
             else
             {
@@ -3005,10 +3005,10 @@ namespace Elrevia.Vcl.Design
                 Owner = TComponentHelper.get_Owner(Component);
                 if (!Equals(Component, FRoot) && Owner != null && !Equals(Owner, Root))
                 {
-                    string NamePath = (Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(Owner, typeof(TComponentHelper)) as IPersistentPath).GetNamePath();
+                    string NamePath = (Elrevia.Delphi.Units.System.GetClassHelper(Owner, typeof(TComponentHelper)) as IPersistentPath).GetNamePath();
                     if ((NamePath != null ? NamePath.Length : 0) > 0)
                     {
-                        Result = string.Concat((Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(Owner, typeof(TComponentHelper)) as IPersistentPath).GetNamePath(), TypInfo.DotSep, Result);
+                        Result = string.Concat((Elrevia.Delphi.Units.System.GetClassHelper(Owner, typeof(TComponentHelper)) as IPersistentPath).GetNamePath(), TypInfo.DotSep, Result);
                     }
                 }
             }
@@ -3028,7 +3028,7 @@ namespace Elrevia.Vcl.Design
         /// </summary>
         protected internal string GetObjectName(System.MarshalByRefObject Instance)
         {
-            string Result = (Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(Instance, typeof(TPersistentHelper)) as IPersistentPath).GetNamePath();
+            string Result = (Elrevia.Delphi.Units.System.GetClassHelper(Instance, typeof(TPersistentHelper)) as IPersistentPath).GetNamePath();
             if (Elrevia.Delphi.Units.System.Pos(".", Result) != 0)
             {
                 Instance = GetComponent(Elrevia.Delphi.Units.System.Copy(Result, 1, Elrevia.Delphi.Units.System.Pos(".", Result) - 1));
@@ -3061,7 +3061,7 @@ namespace Elrevia.Vcl.Design
         protected internal bool MethodFromAncestor([In] TMethod Method)
         {
             bool Result = Elrevia.Delphi.Units.System.CompareStr(
-                TObjectHelper.MethodName(TObjectHelper.ClassParent(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(FRoot)), Method.Code), "") != 0;
+                TObjectHelper.MethodName(TObjectHelper.ClassParent(Elrevia.Delphi.Units.System.ClassOfObject(FRoot)), Method.Code), "") != 0;
             return Result;
         }
 
@@ -3197,7 +3197,7 @@ namespace Elrevia.Vcl.Design
                 return;
             if (IsSourceReadOnly())
             {
-                throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sCantDeleteComponent"));
+                throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sCantDeleteComponent"));
             }
             System.MarshalByRefObject F;
             bool All = true;
@@ -3461,7 +3461,7 @@ namespace Elrevia.Vcl.Design
                     Elrevia.Delphi.Units.System.CompareStr(CurName, "") != 0 && FIgnoreRename == false && FRevertingComponent == false &&
                     ModifiableFrame(TComponentHelper.get_Owner(AComponent)))
                 {
-                    throw new Exception(SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sRenamingAncestor"),
+                    throw new Exception(SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sRenamingAncestor"),
                         new object[] { CurName }));
                 }
             }
@@ -3472,18 +3472,18 @@ namespace Elrevia.Vcl.Design
                 {
                     if (FRootUpdateManager != null && SysUtils.CompareText(CurName, NewName) != 0 && FRootUpdateManager.NameExists(NewName))
                     {
-                        throw new Exception(SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sComponentAlreadyExists"),
+                        throw new Exception(SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sComponentAlreadyExists"),
                             new object[] { NewName }));
                     }
                     if ((TComponentHelper.get_ComponentState(AComponent) & TComponentState.csAncestor) != 0 && Elrevia.Delphi.Units.System.CompareStr(CurName, "") != 0 &&
                         FIgnoreRename == false && FRevertingComponent == false)
                     {
-                        throw new Exception(SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sRenamingAncestor"),
+                        throw new Exception(SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sRenamingAncestor"),
                             new object[] { CurName }));
                     }
                     if (SysUtils.CompareText(NewName, "OWNER") == 0)
                     {
-                        throw new Exception(SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sComponentAlreadyExists"),
+                        throw new Exception(SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sComponentAlreadyExists"),
                             new object[] { NewName }));
                     }
                     if ((TComponentHelper.get_ComponentState(AComponent) & TComponentState.csAncestor) == 0)
@@ -3650,7 +3650,7 @@ namespace Elrevia.Vcl.Design
         {
             if (Module.ReadOnly)
             {
-                throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sReadOnlySource"));
+                throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sReadOnlySource"));
             }
             Module.ValidateEdit();
         }
@@ -4209,7 +4209,7 @@ namespace Elrevia.Vcl.Design
         /// </summary>
         private static void ClearComponentLinks(TComponentRoot Self, Component Component, Component Dependent)
         {
-            System.Reflection.MemberInfo[] PropList = TypInfo.GetPropList(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Component)), TTypeKinds.tkClass, true);
+            System.Reflection.MemberInfo[] PropList = TypInfo.GetPropList(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassOfObject(Component)), TTypeKinds.tkClass, true);
             int PropCount = PropList != null ? PropList.Length : 0;
             for (int Index = 0; Index < PropCount; Index++)
             {
@@ -4377,7 +4377,7 @@ namespace Elrevia.Vcl.Design
             string Result;
             if (Index < TComponentHelper.get_ComponentCount(Component))
             {
-                Result = TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(TComponentHelper.get_Components(Component, Index)));
+                Result = TObjectHelper.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(TComponentHelper.get_Components(Component, Index)));
             }
             else
             {
@@ -4413,7 +4413,7 @@ namespace Elrevia.Vcl.Design
                     return Module.BaseClass;
                 }
             }
-            throw new Exception(SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sRootClassNotFound"),
+            throw new Exception(SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sRootClassNotFound"),
                 new object[] { Self.FRootBaseClass }));
         }
 
@@ -4425,7 +4425,7 @@ namespace Elrevia.Vcl.Design
         private static bool IterateObjectMethods(TComponentRoot Self, ref IterateFuncHolder d, object Obj)
         {
             bool Result = false;
-            System.Reflection.MemberInfo[] PropList = TypInfo.GetPropList(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Obj)), TTypeKinds.tkMethod | TTypeKinds.tkClass, true);
+            System.Reflection.MemberInfo[] PropList = TypInfo.GetPropList(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassOfObject(Obj)), TTypeKinds.tkMethod | TTypeKinds.tkClass, true);
             int PropCount = PropList != null ? PropList.Length : 0;
             object Child;
             if (PropCount > 0)
@@ -4438,7 +4438,7 @@ namespace Elrevia.Vcl.Design
                         Result = d.Func(Obj, Info);
                     }
                     else if (TObjectHelper.InheritsFrom(TypInfo.GetTypeData(TPropInfoHelper.PropType(Info)).ClassType(),
-                                                        Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.MarshalByRefObject).TypeHandle)))
+                                                        Elrevia.Delphi.Units.System.GetClassReference(typeof(System.MarshalByRefObject).TypeHandle)))
                     {
                         Child = TypInfo.GetObjectProp(Obj, PropList[Index], (ClassReference)null);
                         if (Child != null && !(Child is Component))
@@ -4582,7 +4582,7 @@ namespace Elrevia.Vcl.Design
         {
             string Result = EventName;
             int Index = 1;
-            while (TObjectHelper.MethodAddress(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Self.FRoot), Result) != null)
+            while (TObjectHelper.MethodAddress(Elrevia.Delphi.Units.System.ClassOfObject(Self.FRoot), Result) != null)
             {
                 ++Index;
                 Result = SysUtils.Format("%s%d", new object[] { EventName, Index });
@@ -4694,7 +4694,7 @@ namespace Elrevia.Vcl.Design
                 Component Linked;
                 Component OwnRoot;
                 object Child;
-                System.Reflection.MemberInfo[] PropList = TypInfo.GetPropList(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Component)), TTypeKinds.tkClass, true);
+                System.Reflection.MemberInfo[] PropList = TypInfo.GetPropList(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassOfObject(Component)), TTypeKinds.tkClass, true);
                 int PropCount = PropList != null ? PropList.Length : 0;
                 if (PropCount > 0)
                 {
@@ -4732,7 +4732,7 @@ namespace Elrevia.Vcl.Design
                 }
                 if (Equals(Component, Self.FRoot) == false && Proxies.IsProxyClass(TObjectHelper.ClassType(Component)))
                 {
-                    TComponentRoot FrameRoot = Self.GetComponentRootFor(StripClassPrefix(TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Component))));
+                    TComponentRoot FrameRoot = Self.GetComponentRootFor(StripClassPrefix(TObjectHelper.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(Component))));
                     if (FrameRoot != null)
                     {
                         Self.Dependencies.Add(FrameRoot);
@@ -4821,11 +4821,11 @@ namespace Elrevia.Vcl.Design
             string Result;
             if (d.ComponentList.Count == 1)
             {
-                Result = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sCantSaveModuleWithAFixup");
+                Result = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sCantSaveModuleWithAFixup");
             }
             else
             {
-                Result = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sCantSaveModuleWithFixups");
+                Result = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sCantSaveModuleWithFixups");
             }
             return Result;
         }
@@ -4849,7 +4849,7 @@ namespace Elrevia.Vcl.Design
             try
             {
                 int Pos;
-                TargetStream.WriteResourceHeader(TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Component)), out Pos);
+                TargetStream.WriteResourceHeader(TObjectHelper.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(Component)), out Pos);
                 TWriter W = new TWriter(TargetStream, 4096);
                 try
                 {
@@ -5069,15 +5069,15 @@ namespace Elrevia.Vcl.Design
         {
             if (Elrevia.Delphi.Units.System.CompareStr(NewName, "") == 0)
             {
-                throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sRootMustHaveName"));
+                throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sRootMustHaveName"));
             }
             string NewClassName = "T" + NewName;
-            ClassReference AncestorClass = TObjectHelper.ClassParent(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Self.FRoot));
+            ClassReference AncestorClass = TObjectHelper.ClassParent(Elrevia.Delphi.Units.System.ClassOfObject(Self.FRoot));
             while ((object)AncestorClass != null)
             {
                 if (SysUtils.CompareText(NewClassName, TObjectHelper.ClassName(AncestorClass)) == 0)
                 {
-                    throw new Exception(SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sAncestorClassName"),
+                    throw new Exception(SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sAncestorClassName"),
                         new object[] { NewClassName }));
                 }
                 AncestorClass = TObjectHelper.ClassParent(AncestorClass);

@@ -53,7 +53,7 @@ string APropertyName)
                         // Any character other than ASCII letters, digits, '_', '?' and '*' throws.
                         // So no regex metacharacter from the pattern ever reaches the built
                         // expression.
-                        throw ExceptionHelper.CreateFmt(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(
+                        throw ExceptionHelper.CreateFmt(Elrevia.Delphi.Units.System.GetClassReference(typeof(System.Exception).TypeHandle), Elrevia.Delphi.Units.System.LoadResString(
                             typeof(Elrevia.Vcl.Design.Units.Interop), "Elrevia.Vcl.Design.Interop:sInvalidCategoryWildcard"), new System.Object[] {APropertyName});
                     }
                 }

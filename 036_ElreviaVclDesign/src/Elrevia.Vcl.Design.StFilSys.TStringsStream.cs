@@ -27,17 +27,17 @@ namespace Elrevia.Vcl.Design
             yh = AComponent;
             yj = ActiveTStringsProperty;
             SetModifyTime(yj.DiskAge);
-            MemberInfo b = Elrevia.Vcl.Units.TypInfo.GetPropInfo(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(AComponent)), APropName);
+            MemberInfo b = Elrevia.Vcl.Units.TypInfo.GetPropInfo(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassOfObject(AComponent)), APropName);
             if ((b == null))
             {
-                throw Elrevia.Delphi.ExceptionHelper.CreateFmt(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.StFilSys), "Elrevia.Vcl.Design.StFilSys:SCantFindProperty"), new object[] {
+                throw Elrevia.Delphi.ExceptionHelper.CreateFmt(Elrevia.Delphi.Units.System.GetClassReference(typeof(System.Exception).TypeHandle), Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.StFilSys), "Elrevia.Vcl.Design.StFilSys:SCantFindProperty"), new object[] {
                                 APropName,
                                 TComponentHelper.get_Name(AComponent)});
             }
             yi = ((object)Elrevia.Vcl.Units.TypInfo.GetOrdProp(AComponent, b)) as TStrings;
             if ((yi == null))
             {
-                throw Elrevia.Delphi.ExceptionHelper.CreateFmt(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.StFilSys), "Elrevia.Vcl.Design.StFilSys:SStringsPropertyInvalid"), new object[] {
+                throw Elrevia.Delphi.ExceptionHelper.CreateFmt(Elrevia.Delphi.Units.System.GetClassReference(typeof(System.Exception).TypeHandle), Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.StFilSys), "Elrevia.Vcl.Design.StFilSys:SStringsPropertyInvalid"), new object[] {
                                 APropName,
                                 TComponentHelper.get_Name(AComponent)});
             }

@@ -625,16 +625,16 @@ namespace Elrevia.Vcl.Design
 		    switch(Index)
 			{
 			case 0:
-				result = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(TreeIntf), "Elrevia.Vcl.Design.TreeIntf:sAdd");
+				result = Elrevia.Delphi.Units.System.LoadResString(typeof(TreeIntf), "Elrevia.Vcl.Design.TreeIntf:sAdd");
 				break;
 			case 1:
-				result = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(TreeIntf), "Elrevia.Vcl.Design.TreeIntf:sDelete");
+				result = Elrevia.Delphi.Units.System.LoadResString(typeof(TreeIntf), "Elrevia.Vcl.Design.TreeIntf:sDelete");
 				break;
 			case 3:
-				result = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(TreeIntf), "Elrevia.Vcl.Design.TreeIntf:sUp");
+				result = Elrevia.Delphi.Units.System.LoadResString(typeof(TreeIntf), "Elrevia.Vcl.Design.TreeIntf:sUp");
 				break;
 			case 4:
-				result = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(TreeIntf), "Elrevia.Vcl.Design.TreeIntf:sDown");
+				result = Elrevia.Delphi.Units.System.LoadResString(typeof(TreeIntf), "Elrevia.Vcl.Design.TreeIntf:sDown");
 				break;
 			default:
 				result = "";
@@ -730,16 +730,16 @@ namespace Elrevia.Vcl.Design
 		    switch(Index)
 			{
 			case 0:
-				result = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(TreeIntf), "Elrevia.Vcl.Design.TreeIntf:sHintAdd");
+				result = Elrevia.Delphi.Units.System.LoadResString(typeof(TreeIntf), "Elrevia.Vcl.Design.TreeIntf:sHintAdd");
 				break;
 			case 1:
-				result = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(TreeIntf), "Elrevia.Vcl.Design.TreeIntf:sHintDelete");
+				result = Elrevia.Delphi.Units.System.LoadResString(typeof(TreeIntf), "Elrevia.Vcl.Design.TreeIntf:sHintDelete");
 				break;
 			case 3:
-				result = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(TreeIntf), "Elrevia.Vcl.Design.TreeIntf:sHintMoveUp");
+				result = Elrevia.Delphi.Units.System.LoadResString(typeof(TreeIntf), "Elrevia.Vcl.Design.TreeIntf:sHintMoveUp");
 				break;
 			case 4:
-				result = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(TreeIntf), "Elrevia.Vcl.Design.TreeIntf:sHintMoveDown");
+				result = Elrevia.Delphi.Units.System.LoadResString(typeof(TreeIntf), "Elrevia.Vcl.Design.TreeIntf:sHintMoveDown");
 				break;
 			default:
 				result = "";

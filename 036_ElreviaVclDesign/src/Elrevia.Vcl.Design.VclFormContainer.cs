@@ -317,7 +317,7 @@ namespace Elrevia.Vcl.Design
 			{
 				if (AControl != null && !object.Equals( AControl.Parent, Parent ))
 				{
-					throw new System.Exception( Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d( typeof( Units.VclFormContainer ), "Elrevia.Vcl.Design.VclFormContainer:sControlParentWrong" ) );
+					throw new System.Exception( Elrevia.Delphi.Units.System.LoadResString( typeof( Units.VclFormContainer ), "Elrevia.Vcl.Design.VclFormContainer:sControlParentWrong" ) );
 				}
 				if (AttachedControl != null && OriginalWindowProc != null)
 				{
@@ -932,7 +932,7 @@ namespace Elrevia.Vcl.Design
 			ButtonSize.cx = 100;
 			ButtonSize.cy = Windows.a( 100, Forms.Screen.PrimaryMonitor.Height, Forms.Screen.PrimaryMonitor.Width );
 			Color = unchecked( (TColor)(-16777201) );
-			Hint = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d( typeof( Units.VclFormContainer ), "Elrevia.Vcl.Design.VclFormContainer:sFormScreenPosition" );
+			Hint = Elrevia.Delphi.Units.System.LoadResString( typeof( Units.VclFormContainer ), "Elrevia.Vcl.Design.VclFormContainer:sFormScreenPosition" );
 		}
 		
 		public void AddForm( TCustomForm AForm, [DefaultParameterValue(true)] bool ADesignedForm )

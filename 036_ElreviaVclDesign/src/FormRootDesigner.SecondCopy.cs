@@ -1584,7 +1584,7 @@ namespace Elrevia.Vcl.Design
 
         private static bool ShowControlHelp(System.ComponentModel.Component Component)
         {
-            throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.VclFormDesigner), "Elrevia.Vcl.Design.VclFormDesigner:sNoHelpFile"));
+            throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.VclFormDesigner), "Elrevia.Vcl.Design.VclFormDesigner:sNoHelpFile"));
         }
 
         /// <summary>

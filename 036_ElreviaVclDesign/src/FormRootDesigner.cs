@@ -382,7 +382,7 @@ namespace Elrevia.Vcl.Design
 				{
 					result = true;
 					Name = AComponent.Name;
-					ClassName = TControl.ClassName((TControl.__n4ca8c4fc9c8d6b046098b255)(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(AComponent) as TWinControl.WinControlFactoryBase));
+					ClassName = TControl.ClassName((TControl.__n4ca8c4fc9c8d6b046098b255)(Elrevia.Delphi.Units.System.ClassOfObject(AComponent) as TWinControl.WinControlFactoryBase));
 					Comp = AComponent;
 				}
 			}
@@ -682,7 +682,7 @@ namespace Elrevia.Vcl.Design
                     ClassList.Add((object)(Obj as TPicture).Graphic.ClassType());
                 }
             }
-            if (Obj != null && !(Obj is MarshalByRefObject) && (object)Elrevia.Delphi.TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Obj)) != null)
+            if (Obj != null && !(Obj is MarshalByRefObject) && (object)Elrevia.Delphi.TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassOfObject(Obj)) != null)
             {
                 if (ClassList.IndexOf((object)Elrevia.Delphi.TObjectHelper.ClassType(Obj)) < 0)
                 {
@@ -820,7 +820,7 @@ namespace Elrevia.Vcl.Design
         /// </summary>
         protected internal override TQueryRedirectLinksResult QueryRedirectLinks([System.Runtime.InteropServices.In] System.String RootName, [System.Runtime.InteropServices.In] System.String ComponentName)
         {
-            String MessageFormat = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.VclFormDesigner), "Elrevia.Vcl.Design.VclFormDesigner:sRedirectLinks");
+            String MessageFormat = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.VclFormDesigner), "Elrevia.Vcl.Design.VclFormDesigner:sRedirectLinks");
             Object[] ARguments = new Object[] { RootName, ComponentName };
             TQueryRedirectLinksResult result;
             switch (Elrevia.Vcl.Units.Dialogs.MessageDlg(Elrevia.Vcl.Units.SysUtils.Format(MessageFormat, ARguments), TMsgDlgType.mtError, YesNoCancelButtons, RedirectLinksHelpContext))
@@ -1004,7 +1004,7 @@ namespace Elrevia.Vcl.Design
             System.ComponentModel.Component result = null;
             if (Instance != null)
             {
-                IDesignerNotify Notify = (Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(Instance, typeof(TPersistentHelper)) as Elrevia.Vcl.IPersistentPath).GetRootDesigner();
+                IDesignerNotify Notify = (Elrevia.Delphi.Units.System.GetClassHelper(Instance, typeof(TPersistentHelper)) as Elrevia.Vcl.IPersistentPath).GetRootDesigner();
                 object Intf;
                 if (Elrevia.Vcl.Units.SysUtils.Supports(Notify, typeof(IDesignerHook).TypeHandle, out Intf))
                 {
@@ -1020,7 +1020,7 @@ namespace Elrevia.Vcl.Design
         protected internal override TDeleteWarnResult NonAncestorDeleteWarning([System.Runtime.InteropServices.In] System.String Name, [System.Runtime.InteropServices.In] System.String NonAncestors)
         {
             TDeleteWarnResult result = TDeleteWarnResult.dwCancel;
-            String MessageFormat = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sAncestorDeleteWarning");
+            String MessageFormat = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sAncestorDeleteWarning");
             Object[] ARguments = new Object[] { Name, NonAncestors };
             switch (Elrevia.Vcl.Units.Dialogs.MessageDlg(Elrevia.Vcl.Units.SysUtils.Format(MessageFormat, ARguments), TMsgDlgType.mtWarning, YesNoCancelButtons, 0))
             {

@@ -48,14 +48,14 @@ namespace Elrevia.Vcl.Design
 			}
 			else
 			{
-				throw new EPropertyError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SInvalidPropertyValue"));
+				throw new EPropertyError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SInvalidPropertyValue"));
 			}
 			// The code must lie within the property type's bounds. The error message reports the
 			// minimum and maximum.
 			TTypeData data1 = TypInfo.GetTypeData(this.GetPropType());
 			if ((num1 < data1.MinValue()) || (num1 > data1.MaxValue()))
 			{
-				throw EPropertyError.CreateFmt(EPropertyError.__n063de4274ec83fd204eb4737.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.DesignEditors), "Elrevia.Vcl.Design.DesignEditors:SOutOfRange"), new object[] { data1.MinValue(), data1.MaxValue() });
+				throw EPropertyError.CreateFmt(EPropertyError.__n063de4274ec83fd204eb4737.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.DesignEditors), "Elrevia.Vcl.Design.DesignEditors:SOutOfRange"), new object[] { data1.MinValue(), data1.MaxValue() });
 			}
 			this.SetOrdValue(num1);
 		}

@@ -244,7 +244,7 @@ namespace Elrevia.Vcl.Design
                         // root.
                         if (((int)TComponentHelper.get_ComponentStyle(component) & 1) == 0 && RootUpdateManager.HasDescendents)
                         {
-                            string message = RtlSystem.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sCannotInherit");
+                            string message = RtlSystem.LoadResString(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sCannotInherit");
                             object[] args = new object[1];
                             args[0] = TObjectHelper.ClassName(TObjectHelper.ClassType(component));
                             throw new Exception(SysUtils.Format(message, args));
@@ -312,7 +312,7 @@ namespace Elrevia.Vcl.Design
                             }
                         }
 
-                        (RtlSystem.__n9fc26ddb90bb0e00129ae1f8(component, typeof(TComponentHelper)) as IComponentLifecycle).Name = UniqueName(TObjectHelper.ClassName(TObjectHelper.ClassType(component)));
+                        (RtlSystem.GetClassHelper(component, typeof(TComponentHelper)) as IComponentLifecycle).Name = UniqueName(TObjectHelper.ClassName(TObjectHelper.ClassType(component)));
                         // A click-sized rectangle (at most 9x9, as CreateComponentPos passes 1x1)
                         // is widened to the item's own default size, or to 100x40 when that
                         // default is also tiny.
@@ -670,7 +670,7 @@ namespace Elrevia.Vcl.Design
                 if (result == null)
                 {
                     EClassNotFound.ClassNotFoundKind kind = EClassNotFound.ClassNotFoundKind.__nb235c1e93c71e7796b98d39c;
-                    string message = RtlSystem.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SAncestorNotFound");
+                    string message = RtlSystem.LoadResString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SAncestorNotFound");
                     object[] args = new object[1];
                     args[0] = ancestorName;
                     throw EStreamError.CreateFmt((EStreamError.__nf2834962a92efce3e8256a4d)kind, message, args);
@@ -794,12 +794,12 @@ namespace Elrevia.Vcl.Design
                 {
                     if (holder.InvalidComponents.Count == 1)
                     {
-                        ThrowInvalidInheritance(ref holder, RtlSystem.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner),
+                        ThrowInvalidInheritance(ref holder, RtlSystem.LoadResString(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner),
                             "Elrevia.Vcl.Design.ComponentDesigner:sCannotInheritFrom"));
                     }
                     else
                     {
-                        ThrowInvalidInheritance(ref holder, RtlSystem.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner),
+                        ThrowInvalidInheritance(ref holder, RtlSystem.LoadResString(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner),
                             "Elrevia.Vcl.Design.ComponentDesigner:sCannotInheritFroms"));
                     }
                 }
@@ -810,7 +810,7 @@ namespace Elrevia.Vcl.Design
                     Component child = TComponentHelper.get_Components(holder.Root, i);
                     if (string.IsNullOrEmpty(TComponentHelper.get_Name(child)) && !IsBlankNameInheritenceException(child))
                     {
-                        string message = RtlSystem.__n1ed976cf218efd4876055e6d(
+                        string message = RtlSystem.LoadResString(
                             typeof(Elrevia.Vcl.Design.Units.ComponentDesigner),
                             "Elrevia.Vcl.Design.ComponentDesigner:sBlankName");
                         object[] args = new object[1];
@@ -914,8 +914,8 @@ namespace Elrevia.Vcl.Design
                         break;
                     case TRecoveryResult.rrCreate:
                         component = Classes.CreateDesignComponent(componentClass, lookupRoot, false, false, false);
-                        (RtlSystem.__n9fc26ddb90bb0e00129ae1f8(component, typeof(TComponentHelper)) as IComponentLifecycle).SetParentComponent(reader.Parent);
-                        (RtlSystem.__n9fc26ddb90bb0e00129ae1f8(component, typeof(TComponentHelper)) as IComponentLifecycle).Name = newName;
+                        (RtlSystem.GetClassHelper(component, typeof(TComponentHelper)) as IComponentLifecycle).SetParentComponent(reader.Parent);
+                        (RtlSystem.GetClassHelper(component, typeof(TComponentHelper)) as IComponentLifecycle).Name = newName;
                         break;
                 }
             }
@@ -1031,7 +1031,7 @@ namespace Elrevia.Vcl.Design
                     }
                     else
                     {
-                        throw new Exception(RtlSystem.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sCannotPasteForm"));
+                        throw new Exception(RtlSystem.LoadResString(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sCannotPasteForm"));
                     }
                 }
             }
@@ -1238,7 +1238,7 @@ namespace Elrevia.Vcl.Design
                 // Components without an icon cannot be pasted, except when restoring a deletion.
                 if (!UndeleteInProgress && ComponentDesigner.IsNoIconComponent(component))
                 {
-                    string message = RtlSystem.__n1ed976cf218efd4876055e6d(
+                    string message = RtlSystem.LoadResString(
                         typeof(Elrevia.Vcl.Design.Units.ComponentDesigner),
                         "Elrevia.Vcl.Design.ComponentDesigner:sPasteError");
                     object[] args = new object[1];
@@ -1248,7 +1248,7 @@ namespace Elrevia.Vcl.Design
 
                 if (RootUpdateManager.HasDescendents && ((int)TComponentHelper.get_ComponentStyle(component) & 1) == 0)
                 {
-                    string message = RtlSystem.__n1ed976cf218efd4876055e6d(
+                    string message = RtlSystem.LoadResString(
                         typeof(Elrevia.Vcl.Design.Units.ComponentDesigner),
                         "Elrevia.Vcl.Design.ComponentDesigner:sCannotInheritControl");
                     object[] args = new object[1];
@@ -2380,7 +2380,7 @@ namespace Elrevia.Vcl.Design
             bool result;
             if (component != null)
             {
-                (RtlSystem.__n9fc26ddb90bb0e00129ae1f8(component, typeof(TComponentHelper)) as IComponentLifecycle).Name = NewName;
+                (RtlSystem.GetClassHelper(component, typeof(TComponentHelper)) as IComponentLifecycle).Name = NewName;
                 result = true;
             }
             else
@@ -2413,7 +2413,7 @@ namespace Elrevia.Vcl.Design
 
         protected internal void SetRootName([In] string AName)
         {
-            (RtlSystem.__n9fc26ddb90bb0e00129ae1f8(RootComponent, typeof(TComponentHelper)) as IComponentLifecycle).Name = AName;
+            (RtlSystem.GetClassHelper(RootComponent, typeof(TComponentHelper)) as IComponentLifecycle).Name = AName;
             Modified();
         }
 
@@ -3122,10 +3122,10 @@ namespace Elrevia.Vcl.Design
                 owner = TComponentHelper.get_Owner(Component);
                 if (!Object.Equals(Component, RootComponent) && owner != null && !Object.Equals(owner, Root))
                 {
-                    string ownerPath = (RtlSystem.__n9fc26ddb90bb0e00129ae1f8(owner, typeof(TComponentHelper)) as IPersistentObject).GetNamePath();
+                    string ownerPath = (RtlSystem.GetClassHelper(owner, typeof(TComponentHelper)) as IPersistentObject).GetNamePath();
                     if ((ownerPath?.Length ?? 0) > 0)
                     {
-                        result = (RtlSystem.__n9fc26ddb90bb0e00129ae1f8(owner, typeof(TComponentHelper)) as IPersistentObject).GetNamePath() +
+                        result = (RtlSystem.GetClassHelper(owner, typeof(TComponentHelper)) as IPersistentObject).GetNamePath() +
                             TypInfo.DotSep + result;
                     }
                 }
@@ -3142,7 +3142,7 @@ namespace Elrevia.Vcl.Design
 
         protected internal string GetObjectName(MarshalByRefObject Instance)
         {
-            string result = (RtlSystem.__n9fc26ddb90bb0e00129ae1f8(Instance, typeof(TPersistentHelper)) as IPersistentObject).GetNamePath();
+            string result = (RtlSystem.GetClassHelper(Instance, typeof(TPersistentHelper)) as IPersistentObject).GetNamePath();
             if (RtlSystem.Pos(".", result) != 0)
             {
                 Instance = GetComponent(CopyString(result, 1, RtlSystem.Pos(".", result) - 1));
@@ -3314,7 +3314,7 @@ namespace Elrevia.Vcl.Design
             {
                 if (IsSourceReadOnly())
                 {
-                    throw new Exception(RtlSystem.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sCantDeleteComponent"));
+                    throw new Exception(RtlSystem.LoadResString(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sCantDeleteComponent"));
                 }
 
                 MarshalByRefObject persistent;
@@ -3596,7 +3596,7 @@ namespace Elrevia.Vcl.Design
                 // State bits 40 masked equal to 32 means inherited (bit 32) but without bit 8.
                 if (((int)TComponentHelper.get_ComponentState(AComponent) & 40) == 32 && !string.IsNullOrEmpty(CurName) && !UpdatingFlag && !BatchUpdating && ModifiableFrame(TComponentHelper.get_Owner(AComponent)))
                 {
-                    string message = RtlSystem.__n1ed976cf218efd4876055e6d(
+                    string message = RtlSystem.LoadResString(
                         typeof(Elrevia.Vcl.Design.Units.ComponentDesigner),
                         "Elrevia.Vcl.Design.ComponentDesigner:sRenamingAncestor");
                     object[] args = new object[1];
@@ -3611,7 +3611,7 @@ namespace Elrevia.Vcl.Design
                 {
                     if (RootUpdates != null && SysUtils.CompareText(CurName, NewName) != 0 && RootUpdates.NameExists(NewName))
                     {
-                        string message = RtlSystem.__n1ed976cf218efd4876055e6d(
+                        string message = RtlSystem.LoadResString(
                             typeof(Elrevia.Vcl.Design.Units.ComponentDesigner),
                             "Elrevia.Vcl.Design.ComponentDesigner:sComponentAlreadyExists");
                         object[] args = new object[1];
@@ -3621,7 +3621,7 @@ namespace Elrevia.Vcl.Design
 
                     if (((int)TComponentHelper.get_ComponentState(AComponent) & 32) != 0 && !string.IsNullOrEmpty(CurName) && !UpdatingFlag && !BatchUpdating)
                     {
-                        string message = RtlSystem.__n1ed976cf218efd4876055e6d(
+                        string message = RtlSystem.LoadResString(
                             typeof(Elrevia.Vcl.Design.Units.ComponentDesigner),
                             "Elrevia.Vcl.Design.ComponentDesigner:sRenamingAncestor");
                         object[] args = new object[1];
@@ -3632,7 +3632,7 @@ namespace Elrevia.Vcl.Design
                     // OWNER is reserved and reported as an existing name.
                     if (SysUtils.CompareText(NewName, "OWNER") == 0)
                     {
-                        string message = RtlSystem.__n1ed976cf218efd4876055e6d(
+                        string message = RtlSystem.LoadResString(
                             typeof(Elrevia.Vcl.Design.Units.ComponentDesigner),
                             "Elrevia.Vcl.Design.ComponentDesigner:sComponentAlreadyExists");
                         object[] args = new object[1];
@@ -3824,7 +3824,7 @@ namespace Elrevia.Vcl.Design
         {
             if (Module.ReadOnly)
             {
-                throw new Exception(RtlSystem.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sReadOnlySource"));
+                throw new Exception(RtlSystem.LoadResString(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sReadOnlySource"));
             }
 
             Module.ValidateEdit();
@@ -4709,7 +4709,7 @@ namespace Elrevia.Vcl.Design
                 }
             }
 
-            string message = RtlSystem.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sRootClassNotFound");
+            string message = RtlSystem.LoadResString(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sRootClassNotFound");
             object[] args = new object[1];
             args[0] = root.RootBaseClassName;
             throw new Exception(SysUtils.Format(message, args));
@@ -5127,11 +5127,11 @@ namespace Elrevia.Vcl.Design
             string result;
             if (holder.ComponentList.Count == 1)
             {
-                result = RtlSystem.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sCantSaveModuleWithAFixup");
+                result = RtlSystem.LoadResString(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sCantSaveModuleWithAFixup");
             }
             else
             {
-                result = RtlSystem.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sCantSaveModuleWithFixups");
+                result = RtlSystem.LoadResString(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sCantSaveModuleWithFixups");
             }
 
             return result;
@@ -5394,7 +5394,7 @@ namespace Elrevia.Vcl.Design
         {
             if (string.IsNullOrEmpty(newName))
             {
-                throw new Exception(RtlSystem.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sRootMustHaveName"));
+                throw new Exception(RtlSystem.LoadResString(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sRootMustHaveName"));
             }
 
             string className = "T" + newName;
@@ -5404,7 +5404,7 @@ namespace Elrevia.Vcl.Design
             {
                 if (SysUtils.CompareText(className, TObjectHelper.ClassName(ancestor)) == 0)
                 {
-                    string message = RtlSystem.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sAncestorClassName");
+                    string message = RtlSystem.LoadResString(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sAncestorClassName");
                     object[] args = new object[1];
                     args[0] = className;
                     throw new Exception(SysUtils.Format(message, args));

@@ -78,7 +78,7 @@ namespace Elrevia.Vcl.Design
 			// out-of-range one.
 			if ((num1 < data1.MinValue()) || (num1 > data1.MaxValue()))
 			{
-				throw new EPropertyError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SInvalidPropertyValue"));
+				throw new EPropertyError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SInvalidPropertyValue"));
 			}
 			this.SetOrdValue(num1);
 		}

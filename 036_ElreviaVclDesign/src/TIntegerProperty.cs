@@ -66,7 +66,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
 
 		private static void RaiseOutOfRangeException([In] params object[] Args)
 		{
-			throw Elrevia.Vcl.TypInfo.EPropertyError.CreateFmt(Elrevia.Delphi.Units.System.GetClassReference(typeof(Elrevia.Vcl.TypInfo.EPropertyError).TypeHandle), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignEditors.Unit), "Elrevia.Vcl.Design.DesignEditors:SOutOfRange"), Args);
+			throw Elrevia.Vcl.TypInfo.EPropertyError.CreateFmt(Elrevia.Delphi.Units.System.GetClassReference(typeof(Elrevia.Vcl.TypInfo.EPropertyError).TypeHandle), Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignEditors.Unit), "Elrevia.Vcl.Design.DesignEditors:SOutOfRange"), Args);
 		}
 	}
 }

@@ -66,7 +66,7 @@ namespace Elrevia.Vcl.Design
                 // A form with an empty caption gets the SNoCaption text formatted with its class
                 // name, so the host never shows a blank title.
                 if (Elrevia.Delphi.Units.System.CompareStr(Result, "") == 0)
-                    Result = SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.Interop), "Elrevia.Vcl.Design.Interop:SNoCaption"), new object[] {TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Component))});
+                    Result = SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.Interop), "Elrevia.Vcl.Design.Interop:SNoCaption"), new object[] {TObjectHelper.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(Component))});
             }
             else
                 Result = "";

@@ -387,7 +387,7 @@ namespace Elrevia.Vcl.Design
 			System.ComponentModel.Component loc3;
 			IOTAComponent loc4 = null;
 			loc1 = Elrevia.Vcl.Units.Classes.GetClass(TypeName);
-			if((object) loc1 != null && TObjectHelper.InheritsFrom(loc1,Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.ComponentModel.Component).TypeHandle))) {
+			if((object) loc1 != null && TObjectHelper.InheritsFrom(loc1,Elrevia.Delphi.Units.System.GetClassReference(typeof(System.ComponentModel.Component).TypeHandle))) {
 				loc2 = null;
 				if(Container != null) {
 					// The cast throws if Container does not also implement INTAComponent.

@@ -154,10 +154,10 @@ namespace Elrevia.Vcl.Design
 		{
 			MemberInfo info;
 			bool flag = true;
-			int num1 = TypInfo.GetTypeData(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(AnObject))).PropCount();
+			int num1 = TypInfo.GetTypeData(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassOfObject(AnObject))).PropCount();
 			if (num1 > 0)
 			{
-				MemberInfo[] infoArray1 = TypInfo.GetPropInfos(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(AnObject)));
+				MemberInfo[] infoArray1 = TypInfo.GetPropInfos(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassOfObject(AnObject)));
 				for (int num2 = 0; num2 < num1; num2++)
 				{
 					info = infoArray1[num2];
@@ -318,17 +318,17 @@ namespace Elrevia.Vcl.Design
 			catch (EPropWriteOnly exception)
 			{
 				// The shared exception slot holds the exception only while the handler runs.
-				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = exception;
-				Value = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.DesignEditors), "Elrevia.Vcl.Design.DesignEditors:sNotAvailable");
-				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+				Elrevia.Delphi.Units.System.CurrentException = exception;
+				Value = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.DesignEditors), "Elrevia.Vcl.Design.DesignEditors:sNotAvailable");
+				Elrevia.Delphi.Units.System.CurrentException = null;
 			}
 			catch (Exception exception2)
 			{
-				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = exception2;
+				Elrevia.Delphi.Units.System.CurrentException = exception2;
 				string text1 = "(%s)";
 				object[] objArray1 = new object[] { exception2.Message };
 				Value = SysUtils.Format(text1, objArray1);
-				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+				Elrevia.Delphi.Units.System.CurrentException = null;
 			}
 			return flag;
 		}
@@ -391,7 +391,7 @@ namespace Elrevia.Vcl.Design
 					if (!this.AllEqual())
 					{
 						flag = false;
-						Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+						Elrevia.Delphi.Units.System.CurrentException = null;
 						return flag;
 					}
 					obj2 = this.FPropList[0].Instance;
@@ -487,9 +487,9 @@ namespace Elrevia.Vcl.Design
 			}
 			catch (Exception exception)
 			{
-				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = exception;
+				Elrevia.Delphi.Units.System.CurrentException = exception;
 				flag = false;
-				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+				Elrevia.Delphi.Units.System.CurrentException = null;
 			}
 			return flag;
 		}
@@ -693,9 +693,9 @@ namespace Elrevia.Vcl.Design
 						}
 						catch (Exception exception)
 						{
-							Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = exception;
+							Elrevia.Delphi.Units.System.CurrentException = exception;
 							flag = false;
-							Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+							Elrevia.Delphi.Units.System.CurrentException = null;
 						}
 						break;
 					}
@@ -737,7 +737,7 @@ namespace Elrevia.Vcl.Design
                         // ancestor for its class name.
                         if ((this.FAncestor == null) && !object.Equals(Component, this.Designer.Root) && Elrevia.Vcl.Design.Units.Proxies.IsProxyClass(TObjectHelper.ClassType(Component)))
                         {
-                            MarshalByRefObject obj2 = this.Designer.FindRootAncestor(TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Component)));
+                            MarshalByRefObject obj2 = this.Designer.FindRootAncestor(TObjectHelper.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(Component)));
                             if (obj2 != null)
                             {
                                 this.FAncestor = obj2;

@@ -160,11 +160,11 @@ namespace Elrevia.Vcl.Design {
 			switch (Index)
 			{
 			case 0:
-				result = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.DesignEditors), "Elrevia.Vcl.Design.DesignEditors:sEditSubmenu");
+				result = Elrevia.Delphi.Units.System.LoadResString(typeof(Units.DesignEditors), "Elrevia.Vcl.Design.DesignEditors:sEditSubmenu");
 				break;
 
 			case 1:
-				result = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.DesignEditors), "Elrevia.Vcl.Design.DesignEditors:sControlSubmenu");
+				result = Elrevia.Delphi.Units.System.LoadResString(typeof(Units.DesignEditors), "Elrevia.Vcl.Design.DesignEditors:sControlSubmenu");
 				break;
 			}
 			return result;

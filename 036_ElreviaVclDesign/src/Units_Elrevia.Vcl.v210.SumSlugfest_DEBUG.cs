@@ -361,7 +361,7 @@ namespace Elrevia.Vcl.Design
 
 		protected internal string GetClassName()
 		{
-			return TObjectHelper.ClassName(global::Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Persistent2));
+			return TObjectHelper.ClassName(global::Elrevia.Delphi.Units.System.ClassOfObject(Persistent2));
 		}
 
 		string IDesignObject.GetClassName()
@@ -426,7 +426,7 @@ namespace Elrevia.Vcl.Design
 
 		protected internal string GetNamePath()
 		{
-			return (global::Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(Persistent2, typeof(TPersistentHelper)) as global::Elrevia.Vcl.IPersistentObject).GetNamePath();
+			return (global::Elrevia.Delphi.Units.System.GetClassHelper(Persistent2, typeof(TPersistentHelper)) as global::Elrevia.Vcl.IPersistentObject).GetNamePath();
 		}
 
 		string IDesignObject.GetNamePath()

@@ -191,7 +191,7 @@ namespace Elrevia.Vcl.Design
             {
                 if (!(selected is TControl) || !ShowControlContextHelp(this, selected))
                 {
-                    Environment.ShowClassHelp(Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(selected)));
+                    Environment.ShowClassHelp(Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(selected)));
                 }
             }
             else
@@ -203,7 +203,7 @@ namespace Elrevia.Vcl.Design
                 }
                 else
                 {
-                    Environment.ShowClassHelp(Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Root)));
+                    Environment.ShowClassHelp(Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(Root)));
                 }
             }
         }
@@ -356,7 +356,7 @@ namespace Elrevia.Vcl.Design
                 {
                     found = true;
                     Name = ((TControl)child).Name;
-                    ClassName = TControl.ClassName((TControl.ControlClassRef)((object)Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(child) as TWinControl.WinControlClassRef));
+                    ClassName = TControl.ClassName((TControl.ControlClassRef)((object)Elrevia.Delphi.Units.System.ClassOfObject(child) as TWinControl.WinControlClassRef));
                     Comp = child;
                 }
             }
@@ -631,7 +631,7 @@ namespace Elrevia.Vcl.Design
             {
                 ClassList.Add((object)(Obj as TPicture).Graphic.ClassType());
             }
-            if (Obj != null && !(Obj is MarshalByRefObject) && (object)Elrevia.Delphi.TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Obj)) != null && ClassList.IndexOf((object)Elrevia.Delphi.TObjectHelper.ClassType(Obj)) < 0)
+            if (Obj != null && !(Obj is MarshalByRefObject) && (object)Elrevia.Delphi.TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassOfObject(Obj)) != null && ClassList.IndexOf((object)Elrevia.Delphi.TObjectHelper.ClassType(Obj)) < 0)
             {
                 ClassList.Add((object)Elrevia.Delphi.TObjectHelper.ClassType(Obj));
             }
@@ -769,7 +769,7 @@ namespace Elrevia.Vcl.Design
         /// </summary>
         protected internal override TQueryRedirectLinksResult QueryRedirectLinks([In]string RootName, [In]string ComponentName)
         {
-            string messageFormat = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.VclFormDesigner), "Elrevia.Vcl.Design.VclFormDesigner:sRedirectLinks");
+            string messageFormat = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.VclFormDesigner), "Elrevia.Vcl.Design.VclFormDesigner:sRedirectLinks");
             TQueryRedirectLinksResult result;
             object[] args = new object[2]
             {
@@ -957,7 +957,7 @@ namespace Elrevia.Vcl.Design
             Component root = null;
             if (Instance != null)
             {
-                IDesignerNotify rootDesigner = (Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8((object)Instance, typeof(TPersistentHelper)) as Elrevia.Vcl.IPersistentHost).GetRootDesigner();
+                IDesignerNotify rootDesigner = (Elrevia.Delphi.Units.System.GetClassHelper((object)Instance, typeof(TPersistentHelper)) as Elrevia.Vcl.IPersistentHost).GetRootDesigner();
                 IDesignerHook designerHook;
                 object supportedObject;
                 supported = Elrevia.Vcl.Units.SysUtils.Supports(rootDesigner, typeof(IDesignerHook).TypeHandle, out supportedObject);
@@ -977,7 +977,7 @@ namespace Elrevia.Vcl.Design
         protected internal override TDeleteWarnResult NonAncestorDeleteWarning([In]string Name, [In]string NonAncestors)
         {
             TDeleteWarnResult result = TDeleteWarnResult.dwCancel;
-            string messageFormat = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sAncestorDeleteWarning");
+            string messageFormat = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.ComponentDesigner), "Elrevia.Vcl.Design.ComponentDesigner:sAncestorDeleteWarning");
             object[] args = new object[2]
             {
                 Name,
@@ -2748,7 +2748,7 @@ namespace Elrevia.Vcl.Design
             string helpFile = "";
             if (!helpFound || Elrevia.Delphi.Units.System.CompareStr(helpFile, "") == 0)
             {
-                throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.VclFormDesigner), "Elrevia.Vcl.Design.VclFormDesigner:sNoHelpFile"));
+                throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.VclFormDesigner), "Elrevia.Vcl.Design.VclFormDesigner:sNoHelpFile"));
             }
             helpCommand = 1;
             if (helpContext == 0)

@@ -46,7 +46,7 @@ namespace Elrevia.Vcl.Design
 			MarshalByRefObject persistent = Elrevia.Vcl.Design.Units.Designer.ExtractPersistent(Item);
 			if (persistent is System.ComponentModel.Component)
 			{
-				IComponentLifecycle lifecycle = Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(persistent as System.ComponentModel.Component, typeof(TComponentHelper)) as IComponentLifecycle;
+				IComponentLifecycle lifecycle = Elrevia.Delphi.Units.System.GetClassHelper(persistent as System.ComponentModel.Component, typeof(TComponentHelper)) as IComponentLifecycle;
 				// A component without a parent counts only if this instance owns it directly,
 				// found in its Components list.
 				if (!lifecycle.HasParent())

@@ -26,7 +26,7 @@ namespace Elrevia.Vcl.Design
                 // A component without a parent is linked only by ownership, so scan the owned
                 // components. A miss falls through to the parent walk, which only applies to
                 // TControl.
-                if (!(Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(persistent as Component, typeof(TComponentHelper)) as INamedComponent).HasParent())
+                if (!(Elrevia.Delphi.Units.System.GetClassHelper(persistent as Component, typeof(TComponentHelper)) as INamedComponent).HasParent())
                 {
                     int count = TComponentHelper.get_ComponentCount(Instance as Component);
                     for (int index = 0; index < count; index++)

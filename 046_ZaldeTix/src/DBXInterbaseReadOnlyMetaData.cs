@@ -52,7 +52,7 @@ namespace ZaldeTix.Units
             RuntimeHelpers.RunClassConstructor(typeof(DBXInterbaseMetaDataReader).TypeHandle);
             // Registers Finalization to run at unit shutdown, so the factory registered below gets
             // unregistered.
-            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
+            Elrevia.Delphi.Units.System.AddFinalization(new _FinalizeHandler(Finalization));
             DBXInterbaseReadOnlyMetaData.Initialization();
         }
         // end of static field init

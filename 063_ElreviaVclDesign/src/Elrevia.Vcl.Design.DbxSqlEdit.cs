@@ -112,7 +112,7 @@ namespace Elrevia.Vcl.Design
             // A fresh object is made on each show and added last, so the sentinel is always the
             // final combobox item and never equals a connection.
             ConnectionNewEntry = new object();
-            ConnectionComboBox.AddItem(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DsnDBCst), "Elrevia.Vcl.Design.DsnDBCst:SNewConnection"), ConnectionNewEntry);
+            ConnectionComboBox.AddItem(Elrevia.Delphi.Units.System.LoadResString(typeof(DsnDBCst), "Elrevia.Vcl.Design.DsnDBCst:SNewConnection"), ConnectionNewEntry);
         }
         
         public void ConnectionComboBoxSelect(object Sender)
@@ -554,7 +554,7 @@ namespace Elrevia.Vcl.Design
             Component TheObj = ((Component) (object) (this.GetComponent(0)));
             // CommandType is read through RTTI because the edited component may not have that
             // property. In that case it is treated as a query.
-            PropInfo = TypInfo.GetPropInfo(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(TheObj)), "CommandType");
+            PropInfo = TypInfo.GetPropInfo(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassOfObject(TheObj)), "CommandType");
             if (PropInfo != null)
             {
                 this.FCommandType = ((TSQLCommandType) ((byte) (TypInfo.GetOrdProp(TheObj, PropInfo))));
@@ -806,8 +806,8 @@ namespace Elrevia.Vcl.Design
         {
             TOpenDialog OpenDlg = new TOpenDialog(Elrevia.Vcl.Units.Forms.Application);
             OpenDlg.FileName = this.GetValue();
-            OpenDlg.Title = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DbxCtrlsReg), "Elrevia.Vcl.Design.DbxCtrlsReg:TSQLMonitorFileNameProperty.Edit:SDlgOpenCaption");
-            OpenDlg.Filter = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SqlConst), "Elrevia.Vcl.SqlConst:SDlgFilterTxt");
+            OpenDlg.Title = Elrevia.Delphi.Units.System.LoadResString(typeof(DbxCtrlsReg), "Elrevia.Vcl.Design.DbxCtrlsReg:TSQLMonitorFileNameProperty.Edit:SDlgOpenCaption");
+            OpenDlg.Filter = Elrevia.Delphi.Units.System.LoadResString(typeof(SqlConst), "Elrevia.Vcl.SqlConst:SDlgFilterTxt");
             // The chosen folder must exist. The file itself may be new, since it is a log file to
             // be written.
             OpenDlg.Options |= TOpenOptions.ofPathMustExist;

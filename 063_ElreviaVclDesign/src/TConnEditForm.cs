@@ -134,7 +134,7 @@ namespace Elrevia.Vcl.Design
                 // be filtered by driver.
                 if (this.ConnectionList.Items.IndexOf(ConnectName) >= 0)
                 {
-                    throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.DBConnEd), "Elrevia.Vcl.Design.DBConnEd:SConnectionExists"));
+                    throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.DBConnEd), "Elrevia.Vcl.Design.DBConnEd:SConnectionExists"));
                 }
                 this.FConnectionAdmin.AddConnection(ConnectName, DriverName);
                 // Switches the driver filter to the new connection's driver so it appears in the
@@ -149,11 +149,11 @@ namespace Elrevia.Vcl.Design
             // Deleting the last listed connection is refused.
             if (this.ConnectionList.Items.Count == 1)
             {
-                throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.DBConnEd), "Elrevia.Vcl.Design.DBConnEd:SOneConnectionRequired"));
+                throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.DBConnEd), "Elrevia.Vcl.Design.DBConnEd:SOneConnectionRequired"));
             }
             // 6 is the Yes result of the dialog; the dialog is offset from the form's top-left
             // corner.
-            if (Dialogs.MessageDlgPos(SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.DBConnEd), "Elrevia.Vcl.Design.DBConnEd:SConfirmDelete"), new object[] { this.SelectedConnection }), TMsgDlgType.mtConfirmation, (TMsgDlgButtons) ((1 << (int) TMsgDlgBtn.mbYes) | (1 << (int) TMsgDlgBtn.mbNo)), 0, this.Left + 100, this.Top + 50) == 6)
+            if (Dialogs.MessageDlgPos(SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.DBConnEd), "Elrevia.Vcl.Design.DBConnEd:SConfirmDelete"), new object[] { this.SelectedConnection }), TMsgDlgType.mtConfirmation, (TMsgDlgButtons) ((1 << (int) TMsgDlgBtn.mbYes) | (1 << (int) TMsgDlgBtn.mbNo)), 0, this.Left + 100, this.Top + 50) == 6)
             {
                 this.FConnectionAdmin.DeleteConnection(this.SelectedConnection);
                 // Refreshes at the old index so the selection stays near the deleted entry.
@@ -177,17 +177,17 @@ namespace Elrevia.Vcl.Design
                     Values = this.SQLConnection.Params.get_Values("User_Name");
                     this.SQLConnection.Params.set_Values("User_Name", this.ConnectionValues.Strings.get_Values("User_Name"));
                     this.FSQLConnection.Connected = true;
-                    Dialogs.MessageDlg(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.DBConnEd), "Elrevia.Vcl.Design.DBConnEd:SConnectSuccess"), TMsgDlgType.mtInformation, (TMsgDlgButtons) (1 << (int) TMsgDlgBtn.mbOK), 0);
+                    Dialogs.MessageDlg(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.DBConnEd), "Elrevia.Vcl.Design.DBConnEd:SConnectSuccess"), TMsgDlgType.mtInformation, (TMsgDlgButtons) (1 << (int) TMsgDlgBtn.mbOK), 0);
                 }
                 catch (Exception exception)
                 {
-                    Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = exception;
+                    Elrevia.Delphi.Units.System.CurrentException = exception;
                     E = exception;
-                    Dialogs.MessageDlg(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.DBConnEd), "Elrevia.Vcl.Design.DBConnEd:SConnectFail") + E.Message, TMsgDlgType.mtWarning, (TMsgDlgButtons) (1 << (int) TMsgDlgBtn.mbOK), 0);
+                    Dialogs.MessageDlg(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.DBConnEd), "Elrevia.Vcl.Design.DBConnEd:SConnectFail") + E.Message, TMsgDlgType.mtWarning, (TMsgDlgButtons) (1 << (int) TMsgDlgBtn.mbOK), 0);
                     // On failure the connection name is cleared so the component is not left
                     // pointing at the connection that failed.
                     this.SQLConnection.ConnectionName = "";
-                    Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                    Elrevia.Delphi.Units.System.CurrentException = null;
                 }
                 this.SQLConnection.Params.set_Values("User_Name", Values);
             }
@@ -197,7 +197,7 @@ namespace Elrevia.Vcl.Design
         {
             string NewConnectionName = this.SelectedConnection;
             // Cancelling or entering an empty name leaves the connection unchanged.
-            if (Dialogs.InputQuery(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.DBConnEd), "Elrevia.Vcl.Design.DBConnEd:SRenameConnection"), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.DBConnEd), "Elrevia.Vcl.Design.DBConnEd:SNewName"), ref NewConnectionName) && (Elrevia.Delphi.Units.System.CompareStr(NewConnectionName, "") != 0))
+            if (Dialogs.InputQuery(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.DBConnEd), "Elrevia.Vcl.Design.DBConnEd:SRenameConnection"), Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.DBConnEd), "Elrevia.Vcl.Design.DBConnEd:SNewName"), ref NewConnectionName) && (Elrevia.Delphi.Units.System.CompareStr(NewConnectionName, "") != 0))
             {
                 this.FConnectionAdmin.RenameConnection(this.SelectedConnection, NewConnectionName);
                 this.RefreshConnectionList(NewConnectionName);
@@ -293,11 +293,11 @@ namespace Elrevia.Vcl.Design
             this.FConnectionAdmin.GetDriverNames(this.Driver.Items);
             // Item 0 is the "All" filter; AddConnectionExecute relies on real drivers starting at
             // index 1.
-            this.Driver.Items.Insert(0, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.DBConnEd), "Elrevia.Vcl.Design.DBConnEd:SAll"));
+            this.Driver.Items.Insert(0, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.DBConnEd), "Elrevia.Vcl.Design.DBConnEd:SAll"));
             this.Driver.ItemIndex = 0;
             this.RefreshConnectionList(0);
             this.HelpBtn.HelpContext = this.HelpContext;
-            this.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.DBConnEd), "Elrevia.Vcl.Design.DBConnEd:SConnectionFormCaption") + Elrevia.Vcl.Units.SqlExpr.GetConnectionRegistryFile(true);
+            this.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.DBConnEd), "Elrevia.Vcl.Design.DBConnEd:SConnectionFormCaption") + Elrevia.Vcl.Units.SqlExpr.GetConnectionRegistryFile(true);
             // When owned by the application it runs standalone, so the main menu replaces the
             // OK/Cancel buttons.
             if (TComponentHelper.get_Owner(this) is TApplication)

@@ -42,7 +42,7 @@ namespace Elrevia.Vcl.Design
             IConnectionAdmin connectionAdmin = Elrevia.Vcl.Units.DBConnAdmin.GetConnectionAdmin();
             // The caption carries the driver registry file path, so the user can see which file is
             // listed.
-            this.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.DBDrvEd), "Elrevia.Vcl.Design.DBDrvEd:SDriverFormCaption") + Elrevia.Vcl.Units.SqlExpr.GetDriverRegistryFile(true);
+            this.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.DBDrvEd), "Elrevia.Vcl.Design.DBDrvEd:SDriverFormCaption") + Elrevia.Vcl.Units.SqlExpr.GetDriverRegistryFile(true);
             this.FDriverList = new TStringList();
             connectionAdmin.GetDriverNames(this.FDriverList);
             this.DriverList.Items.BeginUpdate();

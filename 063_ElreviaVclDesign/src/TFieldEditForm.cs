@@ -144,8 +144,8 @@ namespace Elrevia.Vcl.Design
                     // Errors while listing fields are swallowed so the dialog still opens, just
                     // with an incomplete list.
                     object RaisedObject = (ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex;
-                    Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = RaisedObject;
-                    Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                    Elrevia.Delphi.Units.System.CurrentException = RaisedObject;
+                    Elrevia.Delphi.Units.System.CurrentException = null;
                 }
             }
         }

@@ -334,7 +334,7 @@ namespace ZaldeTix
         {
             Char Result = '\0';
             this.FDbxReader.OnErrorEvent.Invoke(new TDBXError(3,
-                 Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(AdoDbxClientResStrs),
+                 Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(AdoDbxClientResStrs),
                 "ZaldeTix.AdoDbxClientResStrs:SInvalidFieldType"), new Object[] { Result.GetType().Name })));
             return Result;
         }
@@ -350,7 +350,7 @@ namespace ZaldeTix
 
             Int64 Result = 0;
             this.FDbxReader.OnErrorEvent.Invoke(new TDBXError(3, Elrevia.Vcl.Units.SysUtils.Format(
-                Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(AdoDbxClientResStrs),
+                Elrevia.Delphi.Units.System.LoadResString(typeof(AdoDbxClientResStrs),
                 "ZaldeTix.AdoDbxClientResStrs:SInvalidFieldType"), new Object[] { Result.GetType().Name })));
             return Result;
         }
@@ -421,7 +421,7 @@ namespace ZaldeTix
         public override Guid GetGuid(Int32 Ordinal)
         {
             this.FDbxReader.OnErrorEvent.Invoke(new TDBXError(3, Elrevia.Vcl.Units.SysUtils.Format(
-                Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(AdoDbxClientResStrs),
+                Elrevia.Delphi.Units.System.LoadResString(typeof(AdoDbxClientResStrs),
                 "ZaldeTix.AdoDbxClientResStrs:SInvalidFieldType"), new Object[] { Guid.Empty.GetType().Name })));
             Guid Result = Guid.Empty;
             return Result;

@@ -18,7 +18,7 @@ namespace ZaldeTix
     /// The description text is looked up from a resource key at attribute construction, so it
     /// follows the resource table, not a literal.
     /// </summary>
-    public DbxDataSourceDescriptionAttribute() : base(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.AdoDbxClientResStrs), "ZaldeTix.AdoDbxClientResStrs:resDbxDataSourceDescription"))
+    public DbxDataSourceDescriptionAttribute() : base(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.AdoDbxClientResStrs), "ZaldeTix.AdoDbxClientResStrs:resDbxDataSourceDescription"))
     {
     }
     
@@ -44,7 +44,7 @@ namespace ZaldeTix
   [TUnitName("ZaldeTix.AdoDbxClientProvider")]
   public partial class DbxDataSourceDisplayNameAttribute : DisplayNameAttribute
   {
-    public DbxDataSourceDisplayNameAttribute() : base(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.AdoDbxClientResStrs), "ZaldeTix.AdoDbxClientResStrs:resDbxDataSourceDisplayName"))
+    public DbxDataSourceDisplayNameAttribute() : base(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.AdoDbxClientResStrs), "ZaldeTix.AdoDbxClientResStrs:resDbxDataSourceDisplayName"))
     {
     }
     

@@ -314,7 +314,7 @@ namespace ZaldeTix
                   }
                   else
                   {
-                    error = new TDBXError(7, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.AdoDbxClientResStrs), "ZaldeTix.AdoDbxClientResStrs:SInvalidFieldType"), new object[] { newValue.GetType().ToString() }));
+                    error = new TDBXError(7, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.AdoDbxClientResStrs), "ZaldeTix.AdoDbxClientResStrs:SInvalidFieldType"), new object[] { newValue.GetType().ToString() }));
                     HandleError(this, error);
                   }
 
@@ -457,7 +457,7 @@ namespace ZaldeTix
                   }
                   else
                   {
-                    error = new TDBXError(7, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.AdoDbxClientResStrs), "ZaldeTix.AdoDbxClientResStrs:SInvalidFieldType"), new object[] { newValue.GetType().ToString() }));
+                    error = new TDBXError(7, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.AdoDbxClientResStrs), "ZaldeTix.AdoDbxClientResStrs:SInvalidFieldType"), new object[] { newValue.GetType().ToString() }));
                     HandleError(this, error);
                   }
 
@@ -471,7 +471,7 @@ namespace ZaldeTix
                   }
                   else
                   {
-                    error = new TDBXError(7, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.AdoDbxClientResStrs), "ZaldeTix.AdoDbxClientResStrs:SInvalidFieldType"), new object[] { newValue.GetType().ToString() }));
+                    error = new TDBXError(7, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.AdoDbxClientResStrs), "ZaldeTix.AdoDbxClientResStrs:SInvalidFieldType"), new object[] { newValue.GetType().ToString() }));
                     HandleError(this, error);
                   }
 
@@ -491,7 +491,7 @@ namespace ZaldeTix
                     }
                     else
                     {
-                      error = new TDBXError(29, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.AdoDbxClientResStrs), "ZaldeTix.AdoDbxClientResStrs:sStringNotJSON"), new object[] { newValue as string }));
+                      error = new TDBXError(29, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.AdoDbxClientResStrs), "ZaldeTix.AdoDbxClientResStrs:sStringNotJSON"), new object[] { newValue as string }));
                       HandleError(this, error);
                     }
                   }
@@ -501,7 +501,7 @@ namespace ZaldeTix
                   }
                   else
                   {
-                    error = new TDBXError(7, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.AdoDbxClientResStrs), "ZaldeTix.AdoDbxClientResStrs:SInvalidFieldType"), new object[] { newValue.GetType().ToString() }));
+                    error = new TDBXError(7, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.AdoDbxClientResStrs), "ZaldeTix.AdoDbxClientResStrs:SInvalidFieldType"), new object[] { newValue.GetType().ToString() }));
                     HandleError(this, error);
                   }
 
@@ -514,7 +514,7 @@ namespace ZaldeTix
                 }
               default:
                 {
-                  error = new TDBXError(3, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.AdoDbxClientResStrs), "ZaldeTix.AdoDbxClientResStrs:SInvalidFieldType"), new object[] { newValue.GetType().Name }));
+                  error = new TDBXError(3, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(ZaldeTix.Units.AdoDbxClientResStrs), "ZaldeTix.AdoDbxClientResStrs:SInvalidFieldType"), new object[] { newValue.GetType().Name }));
                   HandleError(this, error);
                   break;
                 }

@@ -43,7 +43,7 @@ namespace ZaldeTix.Units
     {
         static DBXFirebirdReadOnlyMetaData()
         {
-            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(Finalization));
+            Elrevia.Delphi.Units.System.AddFinalization(new Elrevia.Delphi._FinalizeHandler(Finalization));
             Initialization();
         }
 

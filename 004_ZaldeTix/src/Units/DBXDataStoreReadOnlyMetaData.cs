@@ -16,7 +16,7 @@ namespace ZaldeTix.Units
 			RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataCommandFactory).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(DBXDataStoreMetaDataReader).TypeHandle);
 			// Finalization is handed over as a _FinalizeHandler before Initialization runs.
-			Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
+			Elrevia.Delphi.Units.System.AddFinalization(new _FinalizeHandler(Finalization));
 			Initialization();
 		}
 

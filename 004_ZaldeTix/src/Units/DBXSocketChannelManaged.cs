@@ -24,7 +24,7 @@ namespace ZaldeTix.Units
             RuntimeHelpers.RunClassConstructor(typeof(DBXPlatform).TypeHandle);
             // The finalization handler is handed over before registration, so every registration
             // made by gu has a matching unregister.
-            System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
+            System.AddFinalization(new _FinalizeHandler(Finalization));
             gu();
         }
 

@@ -27,7 +27,7 @@ namespace ZaldeTix.Units {
       RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXTransport).TypeHandle);
       // Passes Finalization in as a _FinalizeHandler before registration, so the layer added below
       // has a matching removal.
-      Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
+      Elrevia.Delphi.Units.System.AddFinalization(new _FinalizeHandler(Finalization));
       InitInternalUnit();
       return;
     }

@@ -28,7 +28,7 @@ namespace ZaldeTix.Units
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ClassRegistry).TypeHandle);
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DBXCommonResStrs).TypeHandle);
             // Finalization is handed on as a _FinalizeHandler before the registry is created.
-            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
+            Elrevia.Delphi.Units.System.AddFinalization(new _FinalizeHandler(Finalization));
             InitializeProviderRegistry();
         }
 

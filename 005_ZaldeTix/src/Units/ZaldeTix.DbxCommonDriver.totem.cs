@@ -130,7 +130,7 @@ namespace ZaldeTix.Units
 			// Hands Finalization to the System unit as a _FinalizeHandler before the loader is
 			// registered, so the removal step is already in place once registration happens.
 			// Finalization copes with being called when registration never took place.
-			Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
+			Elrevia.Delphi.Units.System.AddFinalization(new _FinalizeHandler(Finalization));
 			RegisterLoaderClass();
 		}
 		public static void Finalization()

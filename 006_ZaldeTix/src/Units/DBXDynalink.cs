@@ -116,7 +116,7 @@ namespace ZaldeTix.Units {
             // Finalization is passed as a _FinalizeHandler before Initialization runs.
             // Finalization checks the loader class field first, so it does nothing if
             // Initialization never assigned that field.
-            global::Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new global::Elrevia.Delphi._FinalizeHandler(global::ZaldeTix.Units.DBXDynalink.Finalization));
+            global::Elrevia.Delphi.Units.System.AddFinalization(new global::Elrevia.Delphi._FinalizeHandler(global::ZaldeTix.Units.DBXDynalink.Finalization));
             global::ZaldeTix.Units.DBXDynalink.Initialization();
         }
         /// <summary>

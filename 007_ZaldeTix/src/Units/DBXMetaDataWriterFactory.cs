@@ -19,7 +19,7 @@ namespace ZaldeTix.Units
         /// </summary>
         static DBXMetaDataWriterFactory()
         {
-            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
+            Elrevia.Delphi.Units.System.AddFinalization(new _FinalizeHandler(Finalization));
             Initialization();
         }
 

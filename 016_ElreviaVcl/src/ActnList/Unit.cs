@@ -36,7 +36,7 @@ namespace Elrevia.Vcl.ActnList {
 			if (RegisterActionsProc != null) {
 				RegisterActionsProc(CategoryName, AClasses, Resource);
 			} else {
-				throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidActionRegistration"));
+				throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidActionRegistration"));
 			}
 		}
 
@@ -49,7 +49,7 @@ namespace Elrevia.Vcl.ActnList {
 			if (UnRegisterActionsProc != null) {
 				UnRegisterActionsProc(AClasses);
 			} else {
-				throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidActionUnregistration"));
+				throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidActionUnregistration"));
 			}
 		}
 
@@ -62,7 +62,7 @@ namespace Elrevia.Vcl.ActnList {
 			if (EnumRegisteredActionsProc != null) {
 				EnumRegisteredActionsProc(Proc, Info);
 			} else {
-				throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidActionEnumeration"));
+				throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidActionEnumeration"));
 			}
 		}
 
@@ -75,7 +75,7 @@ namespace Elrevia.Vcl.ActnList {
 			if (CreateActionProc != null) {
 				return CreateActionProc(AOwner, ActionClass);
 			} else {
-				throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidActionCreation"));
+				throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidActionCreation"));
 			}
 		}
 

@@ -147,7 +147,7 @@ namespace Elrevia.Vcl.CaptionedDockTree
 			return FDockCaptionDrawer.DockCaptionHitTest(R, MousePos);}
 		
 		protected internal override void PaintDockFrame(TCanvas Canvas, TControl Control, TRect ARect) {
-      FDockCaptionDrawer.DrawDockCaption(Canvas, GetCaptionRect(ARect), GetParentFormState((object)Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TCaptionedDockTree.uh, Control));
+      FDockCaptionDrawer.DrawDockCaption(Canvas, GetCaptionRect(ARect), GetParentFormState((object)Elrevia.Delphi.Units.System.ClassOfObject(this) as TCaptionedDockTree.uh, Control));
    }
 		
 		protected internal override bool ZoneCaptionHitTest(TDockZone Zone, TPoint MousePos, ref int HTFlag) {

@@ -819,7 +819,7 @@ namespace Elrevia.Vcl.CategoryButtons
 				if (across < 0 || across > acrossSize || along > alongSize || along < alongSize - margin)
 					result = false;
 				else
-					delay = (int)(Elrevia.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(400d * ((double)(alongSize - along) / (double)margin)) + 20L);
+					delay = (int)(Elrevia.Delphi.Units.System.Round(400d * ((double)(alongSize - along) / (double)margin)) + 20L);
 			}
 			return result;
 		}
@@ -851,7 +851,7 @@ namespace Elrevia.Vcl.CategoryButtons
 				if (across < 0 || across > acrossSize || along < 0 || along > margin)
 					result = false;
 				else
-					delay = (int)(Elrevia.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(400d * ((double)along / (double)margin)) + 20L);
+					delay = (int)(Elrevia.Delphi.Units.System.Round(400d * ((double)along / (double)margin)) + 20L);
 			}
 			return result;
 		}
@@ -1183,7 +1183,7 @@ namespace Elrevia.Vcl.CategoryButtons
 				else
 				{
 					if (Object.Equals(cdp, null))
-						Elrevia.Delphi.Units.System.__na9e2653a6652c9751c5e0669("Assertion failure", "C:\\Builds\\TP\\clr\\vcl\\Elrevia.Vcl.CategoryButtons.pas", 1693);
+						Elrevia.Delphi.Units.System.Assert("Assertion failure", "C:\\Builds\\TP\\clr\\vcl\\Elrevia.Vcl.CategoryButtons.pas", 1693);
 					if (Object.Equals(cdp, null) == false)
 					{
 						bounds = GetCategoryRect(cdp);

@@ -151,7 +151,7 @@ namespace Elrevia.Vcl.Clipbrd
                             // Clears the runtime's record of the current exception before the
                             // early return, so the try blocks around it do not see a stale
                             // exception.
-                            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                            Elrevia.Delphi.Units.System.CurrentException = null;
                             return;
                         }
 
@@ -160,7 +160,7 @@ namespace Elrevia.Vcl.Clipbrd
                     while (format != 0);
                 }
 
-                throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SInvalidClipFmt"));
+                throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SInvalidClipFmt"));
             }
             finally
             {
@@ -331,7 +331,7 @@ namespace Elrevia.Vcl.Clipbrd
                     // take it over. After SetClipboardData succeeds, the clipboard owns the
                     // handle, and this method does not free it.
                     object wrapped = exception is RuntimeWrappedException ? ((RuntimeWrappedException)exception).WrappedException : exception;
-                    Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = wrapped;
+                    Elrevia.Delphi.Units.System.CurrentException = wrapped;
                     Windows.Unit.GlobalFree(handle);
                     throw;
                 }
@@ -358,7 +358,7 @@ namespace Elrevia.Vcl.Clipbrd
             catch (Exception exception)
             {
                 object wrapped = exception is RuntimeWrappedException ? ((RuntimeWrappedException)exception).WrappedException : exception;
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = wrapped;
+                Elrevia.Delphi.Units.System.CurrentException = wrapped;
 
                 // An exception inside the window procedure goes to the application handler when
                 // one is set. Only without a handler is it rethrown.
@@ -366,7 +366,7 @@ namespace Elrevia.Vcl.Clipbrd
                     Classes.Unit.ApplicationHandleException(this);
                 else
                     throw;
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
         }
 
@@ -456,7 +456,7 @@ namespace Elrevia.Vcl.Clipbrd
 
                 if (handle == 0)
                 {
-                    Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                    Elrevia.Delphi.Units.System.CurrentException = null;
                     return result;
                 }
 
@@ -464,7 +464,7 @@ namespace Elrevia.Vcl.Clipbrd
 
                 if (pointer == IntPtr.Zero)
                 {
-                    Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                    Elrevia.Delphi.Units.System.CurrentException = null;
                     return result;
                 }
 
@@ -500,7 +500,7 @@ namespace Elrevia.Vcl.Clipbrd
                             catch (Exception exception)
                             {
                                 object wrapped = exception is RuntimeWrappedException ? ((RuntimeWrappedException)exception).WrappedException : exception;
-                                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = wrapped;
+                                Elrevia.Delphi.Units.System.CurrentException = wrapped;
                                 TObjectHelper.Free(result);
                                 throw;
                             }
@@ -583,7 +583,7 @@ namespace Elrevia.Vcl.Clipbrd
                 // If OpenClipboard fails, the exception is thrown before the count is raised, so a
                 // failed Open needs no matching Close.
                 if (Windows.Unit.OpenClipboard(btt) == false)
-                    throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SCannotOpenClipboard"));
+                    throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SCannotOpenClipboard"));
 
                 // A fresh outermost Open resets the flag that Adding uses, so the first write in
                 // this session empties the clipboard again.
@@ -823,7 +823,7 @@ namespace Elrevia.Vcl.Clipbrd
             catch (Exception exception)
             {
                 object wrapped = exception is RuntimeWrappedException ? ((RuntimeWrappedException)exception).WrappedException : exception;
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = wrapped;
+                Elrevia.Delphi.Units.System.CurrentException = wrapped;
                 Windows.Unit.GlobalFree(handle);
                 throw;
             }

@@ -116,11 +116,11 @@ namespace Elrevia.Vcl.ComCtrls
 		/// </summary>
 		public virtual void Assign(MarshalByRefObject Source)
 		{
-			String Str = Source != null?TObjectHelper.ClassName(Delphi.Units.System.__nef0726f7190bd53527b35cfc(Source)):"nil";
+			String Str = Source != null?TObjectHelper.ClassName(Delphi.Units.System.ClassOfObject(Source)):"nil";
 			if (Source == null || !(Source is TMonthCalColors))
 				throw ExceptionHelper.CreateFmt(Delphi.EConvertError.MetaEConvertError.Instance,
-				Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SAssignError"),
-				new object[]{Str, ClassName(Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as oz)});
+				Delphi.Units.System.LoadResString(typeof(RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SAssignError"),
+				new object[]{Str, ClassName(Delphi.Units.System.ClassOfObject(this) as oz)});
 			brh = (Source as TMonthCalColors).BackColor;
 			b = (Source as TMonthCalColors).TextColor;
 			c = (Source as TMonthCalColors).TitleBackColor;
@@ -311,7 +311,7 @@ namespace Elrevia.Vcl.ComCtrls
 				CheckValidDate((TDateTime)TDateTime.op_Trunc(v));
 				SetDateTime(v);
 			} catch (System.Exception Excep_) {
-				Delphi.Units.System.__n27183e02080b4dd4d85181a9 = (Excep_ is RuntimeWrappedException) ?((RuntimeWrappedException)Excep_).WrappedException:Excep_;
+				Delphi.Units.System.CurrentException = (Excep_ is RuntimeWrappedException) ?((RuntimeWrappedException)Excep_).WrappedException:Excep_;
 				SetDateTime(brk);
 				throw;
 			}
@@ -330,7 +330,7 @@ namespace Elrevia.Vcl.ComCtrls
 			if (brr) SetSelectedRange(u, brl);
 			else {
 				if (HandleAllocated() && !MsgSetDateTime(v))
-					throw new ECommonCalendarError(Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sFailSetCalDateTime"));
+					throw new ECommonCalendarError(Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sFailSetCalDateTime"));
 				brk = u;
 			}
 		}
@@ -379,7 +379,7 @@ namespace Elrevia.Vcl.ComCtrls
 		internal void SetMaxDate([Elrevia.Vcl.Controls.TDate] TDateTime u)
 		{
 			if (brp != 0.0 && u < brp)
-				throw ExceptionHelper.CreateFmt(CalExceptionClass, Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sDateTimeMin"), new object[]{Elrevia.Vcl.Units.SysUtils.DateToStr(brp)});
+				throw ExceptionHelper.CreateFmt(CalExceptionClass, Delphi.Units.System.LoadResString(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sDateTimeMin"), new object[]{Elrevia.Vcl.Units.SysUtils.DateToStr(brp)});
 			if (brn != u) {
 				SetRange(brp, u);
 				brn = u;
@@ -394,7 +394,7 @@ namespace Elrevia.Vcl.ComCtrls
 		internal void SetMaxSelectRange(int u)
 		{
 			if (brr && HandleAllocated() && CommCtrl.Unit.MonthCal_SetMaxSelCount(CalendarHandle, unchecked((uint)(u))) == (LongBool)0)
-				throw new ECommonCalendarError(Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sFailSetCalMaxSelRange"));
+				throw new ECommonCalendarError(Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sFailSetCalMaxSelRange"));
 			bro = u;
 		}
 
@@ -406,7 +406,7 @@ namespace Elrevia.Vcl.ComCtrls
 		internal void SetMinDate([Elrevia.Vcl.Controls.TDate] TDateTime u)
 		{
 			if (brn != 0.0 && u > brn)
-				throw ExceptionHelper.CreateFmt(CalExceptionClass, Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sDateTimeMax"), new object[]{Elrevia.Vcl.Units.SysUtils.DateToStr(brn)});
+				throw ExceptionHelper.CreateFmt(CalExceptionClass, Delphi.Units.System.LoadResString(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sDateTimeMax"), new object[]{Elrevia.Vcl.Units.SysUtils.DateToStr(brn)});
 			if (brp != u) {
 				SetRange(u, brn);
 				brp = u;
@@ -468,7 +468,7 @@ namespace Elrevia.Vcl.ComCtrls
 
 
 			if (HandleAllocated() && !MsgSetRange((int)(y), aa))
-				throw new ECommonCalendarError(Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sFailSetCalMinMaxRange"));
+				throw new ECommonCalendarError(Delphi.Units.System.LoadResString(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sFailSetCalMinMaxRange"));
 		}
 
 
@@ -484,7 +484,7 @@ namespace Elrevia.Vcl.ComCtrls
 				Elrevia.Vcl.Units.SysUtils.DateTimeToSystemTime(u, ref w[0]);
 				Elrevia.Vcl.Units.SysUtils.DateTimeToSystemTime(v, ref w[1]);
 				if (HandleAllocated() && CommCtrl.Unit.MonthCal_SetSelRange(Handle, w) == (LongBool)0)
-					throw new ECommonCalendarError(Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sFailsetCalSelRange"));
+					throw new ECommonCalendarError(Delphi.Units.System.LoadResString(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sFailsetCalSelRange"));
 				brk = u;
 				brl = v;
 			}
@@ -537,9 +537,9 @@ namespace Elrevia.Vcl.ComCtrls
 		protected internal virtual void CheckValidDate([Elrevia.Vcl.Controls.TDate] TDateTime Value)
 		{
 			if (brn != 0.0 && Value > brn)
-				throw ExceptionHelper.CreateFmt(CalExceptionClass, Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sDateTimeMax"), new object[]{Elrevia.Vcl.Units.SysUtils.DateToStr(brn)});
+				throw ExceptionHelper.CreateFmt(CalExceptionClass, Delphi.Units.System.LoadResString(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sDateTimeMax"), new object[]{Elrevia.Vcl.Units.SysUtils.DateToStr(brn)});
 			if (brp != 0.0 && Value < brp)
-				throw ExceptionHelper.CreateFmt(CalExceptionClass, Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sDateTimeMin"), new object[]{Elrevia.Vcl.Units.SysUtils.DateToStr(brp)});
+				throw ExceptionHelper.CreateFmt(CalExceptionClass, Delphi.Units.System.LoadResString(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sDateTimeMin"), new object[]{Elrevia.Vcl.Units.SysUtils.DateToStr(brp)});
 		}
 
 

@@ -57,7 +57,7 @@ namespace Elrevia.Vcl.ComCtrls {
             if (v) {
                 // Left and right tabs cannot be single-line; switching off multi-line in those
                 // positions goes through the sTabMustBeMultiLine error path.
-                if (!u) if (TabPosition == TTabPosition.tpLeft || TabPosition == TTabPosition.tpRight) Unit.a(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sTabMustBeMultiLine"));
+                if (!u) if (TabPosition == TTabPosition.tpLeft || TabPosition == TTabPosition.tpRight) Unit.a(DelphiUnit.LoadResString(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sTabMustBeMultiLine"));
                 bgk = u;
                 // Scroll-opposite depends on multi-line, so turning multi-line off also clears it.
                 if (!u) bgq = false;
@@ -129,7 +129,7 @@ namespace Elrevia.Vcl.ComCtrls {
             if (bgr != u) {
                 // Only the plain tab style may sit at a position other than top; button styles
                 // throw.
-                if (u != TTabStyle.tsTabs && TabPosition != TTabPosition.tpTop) throw new EInvalidOperation(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SInvalidTabStyle"));
+                if (u != TTabStyle.tsTabs && TabPosition != TTabPosition.tpTop) throw new EInvalidOperation(DelphiUnit.LoadResString(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SInvalidTabStyle"));
                 // Only the plain tab style uses the parent background.
                 ParentBackground = u == TTabStyle.tsTabs;
                 bgr = u;
@@ -142,7 +142,7 @@ namespace Elrevia.Vcl.ComCtrls {
         /// </summary>
         internal void SetTabHeight(short u) {
             if (bgu.Y != u) {
-                if (u < 0) throw EInvalidOperation.CreateFmt(new EInvalidOperationClass(), DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SPropertyOutOfRange"), new object[] { TObjectHelper.ClassName(DelphiUnit.__nef0726f7190bd53527b35cfc((object)this)) });
+                if (u < 0) throw EInvalidOperation.CreateFmt(new EInvalidOperationClass(), DelphiUnit.LoadResString(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SPropertyOutOfRange"), new object[] { TObjectHelper.ClassName(DelphiUnit.ClassOfObject((object)this)) });
                 bgu.Y = u;
                 UpdateTabSize();
             }
@@ -150,7 +150,7 @@ namespace Elrevia.Vcl.ComCtrls {
 
         internal void SetTabPosition(TTabPosition u) {
             if (bgs != u) {
-                if (Style != TTabStyle.tsTabs && u != TTabPosition.tpTop) throw new EInvalidOperation(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SInvalidTabPosition"));
+                if (Style != TTabStyle.tsTabs && u != TTabPosition.tpTop) throw new EInvalidOperation(DelphiUnit.LoadResString(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SInvalidTabPosition"));
                 bgs = u;
                 if (MultiLine == false) if (u == TTabPosition.tpLeft || u == TTabPosition.tpRight) InternalSetMultiLine(true);
                 RecreateWnd();
@@ -164,7 +164,7 @@ namespace Elrevia.Vcl.ComCtrls {
         internal void SetTabWidth(short u) {
             if (bgu.X != u) {
                 short v;
-                if (u < 0) throw EInvalidOperation.CreateFmt(new EInvalidOperationClass(), DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SPropertyOutOfRange"), new object[] { TObjectHelper.ClassName(DelphiUnit.__nef0726f7190bd53527b35cfc((object)this)) });
+                if (u < 0) throw EInvalidOperation.CreateFmt(new EInvalidOperationClass(), DelphiUnit.LoadResString(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SPropertyOutOfRange"), new object[] { TObjectHelper.ClassName(DelphiUnit.ClassOfObject((object)this)) });
                 v = bgu.X;
                 bgu.X = u;
                 // A fixed width is a window style (bit 1024 in CreateParams), so moving between
@@ -438,7 +438,7 @@ namespace Elrevia.Vcl.ComCtrls {
                     // A zero reply means the item update failed, and it reports the caption and
                     // the index.
                     if (Messages.Unit.SendStructMessage(Handle, (uint)Unit.dbu, u, (object)w) == 0)
-                        Unit.a(Elrevia.Vcl.Units.SysUtils.Format(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sTabFailSet"), new object[] { bgt[u], u }));
+                        Unit.a(Elrevia.Vcl.Units.SysUtils.Format(DelphiUnit.LoadResString(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sTabFailSet"), new object[] { bgt[u], u }));
 
                     u++;
                 } while (u != v);

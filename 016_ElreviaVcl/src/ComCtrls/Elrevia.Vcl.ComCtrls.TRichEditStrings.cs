@@ -147,7 +147,7 @@ namespace Elrevia.Vcl.ComCtrls {
                 Elrevia.Vcl.Messages.Unit.SendTextMessage(bob.Handle, 194, 0, S2);
                 // If the caret is not right after the inserted text, the insert is taken to have
                 // failed and an error is raised.
-                if (bob.SelStart != LRange.cpMax + (S2 == null? 0 : S2.Length)) throw new EOutOfResources(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sRichEditInsertError"));
+                if (bob.SelStart != LRange.cpMax + (S2 == null? 0 : S2.Length)) throw new EOutOfResources(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sRichEditInsertError"));
             }
         }
         public override void LoadFromFile(String FileName, Encoding Encoding) {
@@ -237,7 +237,7 @@ namespace Elrevia.Vcl.ComCtrls {
                         object TempArg3_0 = LStream;
                         int TempArg4 = Elrevia.Vcl.Messages.Unit.SendGetStructMessage(TempArg0_0, (uint)TempArg1_0, TempArg2_0, ref TempArg3_0, true);
                         LStream = (_editstream)TempArg3_0;
-                        if (LStream.dwError != 0) throw new EOutOfResources(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sRichEditLoadFail"));
+                        if (LStream.dwError != 0) throw new EOutOfResources(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sRichEditLoadFail"));
                     }
                 } finally {
                     StreamHandle.Free();
@@ -302,7 +302,7 @@ namespace Elrevia.Vcl.ComCtrls {
                     Result = Elrevia.Vcl.Messages.Unit.SendGetStructMessage(TempArg0, (uint)TempArg1, TempArg2, ref TempArg3, true);
                     LStream = (_editstream)TempArg3;
                     // Any stream error reported by the control raises the save failure error.
-                    if (LStream.dwError != 0) throw new EOutOfResources(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sRichEditSaveFail"));
+                    if (LStream.dwError != 0) throw new EOutOfResources(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sRichEditSaveFail"));
                 } finally {
                     StreamHandle.Free();
                 }

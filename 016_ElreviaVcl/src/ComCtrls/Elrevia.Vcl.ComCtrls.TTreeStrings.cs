@@ -79,13 +79,13 @@ namespace Elrevia.Vcl.ComCtrls {
                 // A new line may go at most one level deeper than the last node; a deeper jump
                 // raises the invalid level error.
                 if (Level > LLevel || LParent == null) {
-                    if (Level - LLevel > 1) Unit.b(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sInvalidLevel"));
+                    if (Level - LLevel > 1) Unit.b(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sInvalidLevel"));
                 } else {
                     // Walks up from the last node until the parent sits one level above the new
                     // line.
                     for (LIndex = LLevel, LNext = Level, LCount = LIndex; LNext <= LCount; LNext++) {
                         LParent = LParent.Parent;
-                        if (LParent == null && LIndex - Level > 0) Unit.b(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sInvalidLevel"));
+                        if (LParent == null && LIndex - Level > 0) Unit.b(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sInvalidLevel"));
                         LIndex--;
                     }
                 }
@@ -132,7 +132,7 @@ namespace Elrevia.Vcl.ComCtrls {
                         } else {
                             // Any line more than one level deeper than the node before it raises
                             // the invalid level error with that level and text.
-                            String TempS = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sInvalidLevelEx");
+                            String TempS = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sInvalidLevelEx");
                             Object[] TempArgs = new Object[2];
                             TempArgs[0] = LLevel;
                             TempArgs[1] = S;

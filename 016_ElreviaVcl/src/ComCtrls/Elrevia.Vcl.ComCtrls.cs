@@ -392,9 +392,9 @@ namespace Elrevia.Vcl.ComCtrls {
 			}
 			catch (System.Exception E) {
 				object LException = (E is System.Runtime.CompilerServices.RuntimeWrappedException) ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E).WrappedException : E;
-				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = LException;
+				Elrevia.Delphi.Units.System.CurrentException = LException;
 				Elrevia.Vcl.Forms.Unit.Application.HandleException(this);
-				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+				Elrevia.Delphi.Units.System.CurrentException = null;
 			}
 		}
 		internal Types.TRect GetBoundingRect() {
@@ -567,9 +567,9 @@ namespace Elrevia.Vcl.ComCtrls {
 			}
 			catch (System.Exception E) {
 				object LException = (E is System.Runtime.CompilerServices.RuntimeWrappedException) ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E).WrappedException : E;
-				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = LException;
+				Elrevia.Delphi.Units.System.CurrentException = LException;
 				Elrevia.Vcl.Forms.Unit.Application.HandleException(this);
-				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+				Elrevia.Delphi.Units.System.CurrentException = null;
 			}
 		}
 		internal void ImageListChange(object Sender) {
@@ -1116,7 +1116,7 @@ namespace Elrevia.Vcl.ComCtrls {
 			if (bcr != null) {
 				Vcl.Windows.tagDRAWITEMSTRUCT DrawItemStruct = Message.DrawItemStruct;
 				// This converts the native itemState bits into the owner-draw state set.
-				Vcl.Windows.TOwnerDrawState LState = (Vcl.Windows.TOwnerDrawState) (ushort) Elrevia.Delphi.Units.System.__n6ffda8d2dab056e496fa4ef9((ulong) (ushort) DrawItemStruct.itemState, 2, 0, 2, 0);
+				Vcl.Windows.TOwnerDrawState LState = (Vcl.Windows.TOwnerDrawState) (ushort) Elrevia.Delphi.Units.System.ConvertSet((ulong) (ushort) DrawItemStruct.itemState, 2, 0, 2, 0);
 				I = Windows.Unit.SaveDC(DrawItemStruct.hDC);
 				bcr.Lock();
 				try {

@@ -62,7 +62,7 @@ namespace Elrevia.Vcl.ComCtrls
             // A null owner is rejected because every setter calls into FOwner.
             if (AOwner == null)
             {
-                throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sInvalidOwner"));
+                throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sInvalidOwner"));
             }
 
             FOwner = AOwner;

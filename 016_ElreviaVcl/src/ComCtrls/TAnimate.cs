@@ -72,7 +72,7 @@ namespace Elrevia.Vcl.ComCtrls
         {
             this.SetOpen(true);
             if (!this.Open)
-                throw (new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d  (typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SCannotOpenAVI")));
+                throw (new System.Exception(Elrevia.Delphi.Units.System.LoadResString  (typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SCannotOpenAVI")));
         }
         
         internal bool InternalClose(
@@ -268,7 +268,7 @@ namespace Elrevia.Vcl.ComCtrls
                 catch (System.Exception caught)
                 {
                     object exceptionObject = caught is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)caught).WrappedException : caught;
-                    Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = exceptionObject;
+                    Elrevia.Delphi.Units.System.CurrentException = exceptionObject;
     
                     this.SetAnimateParams((object)savedParams);
                     throw;
@@ -624,7 +624,7 @@ namespace Elrevia.Vcl.ComCtrls
             {
                 string fmt = "%s.%.8X:%.8X";
                 object[] argValues = new object[3];
-                argValues[0] = Elrevia.Vcl.Controls.TControl.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)this) as TAnimate.TAnimateMetaclass);
+                argValues[0] = Elrevia.Vcl.Controls.TControl.ClassName(Elrevia.Delphi.Units.System.ClassOfObject((object)this) as TAnimate.TAnimateMetaclass);
                 argValues[1] = (object)Elrevia.Vcl.WinUtils.Unit.HInstance();
                 argValues[2] = (object)Elrevia.Vcl.Windows.Unit.GetCurrentThreadId();
                 Params.WinClassName = Elrevia.Vcl.Units.SysUtils.Format(fmt, argValues);

@@ -124,7 +124,7 @@ namespace Elrevia.Vcl.ComCtrls
 		{
             // The high byte of the window value holds the modifier flags and the low byte holds
             // the key code.
-            bos = (THKModifiers)((byte)Elrevia.Delphi.Units.System.__n6ffda8d2dab056e496fa4ef9((ulong)Elrevia.Vcl.Windows.Unit.HiByte((ushort)(hotKeyValue)), 1, 0, 2, 0));
+            bos = (THKModifiers)((byte)Elrevia.Delphi.Units.System.ConvertSet((ulong)Elrevia.Vcl.Windows.Unit.HiByte((ushort)(hotKeyValue)), 1, 0, 2, 0));
 			bou = (byte)(hotKeyValue);
             TShortCut shortCut = ((TShortCut)(bou));
 			if ((int)(bos & THKModifiers.hkShift) != 0)

@@ -53,7 +53,7 @@ namespace Elrevia.Vcl.ComCtrls
 
         static void Fail(string Res, params object[] Args)
         {
-            Unit.a(Elrevia.Vcl.Units.SysUtils.Format(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), Res), Args));
+            Unit.a(Elrevia.Vcl.Units.SysUtils.Format(DelphiUnit.LoadResString(typeof(Elrevia.Vcl.ComStrs.Unit), Res), Args));
         }
 
         public override int Count

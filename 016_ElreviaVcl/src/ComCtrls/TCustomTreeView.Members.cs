@@ -178,7 +178,7 @@ namespace Elrevia.Vcl.ComCtrls
 		internal TTreeNode GetNodeFromIndex(int Index)
 		{
 			if (Index < 0)
-				Unit.b(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sInvalidIndex"));
+				Unit.b(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sInvalidIndex"));
 			TTreeNode result;
 			int i;
 			if (FNodeCache.CacheNode != null && FNodeCache.CacheIndex <= Index)
@@ -194,7 +194,7 @@ namespace Elrevia.Vcl.ComCtrls
 			for (; i > 0 && result != null; i--)
 				result = result.GetNext();
 			if (result == null)
-				Unit.b(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sInvalidIndex"));
+				Unit.b(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sInvalidIndex"));
 			FNodeCache.CacheNode = result;
 			FNodeCache.CacheIndex = Index;
 			return result;

@@ -3155,7 +3155,7 @@ namespace Elrevia.Vcl.ComCtrls
 		{
 			if (!this.MultiSelect)
 			{
-				throw new ETreeViewError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SMultiSelectRequired"));
+				throw new ETreeViewError(Elrevia.Delphi.Units.System.LoadResString(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SMultiSelectRequired"));
 			}
 			if (Node != null && !Node.Deleting)
 			{

@@ -160,7 +160,7 @@ namespace Elrevia.Vcl.ComCtrls
 			  // Only the upper bound is checked; the error message reports the highest valid
 			  // index, Count - 1. Without an owner the call is ignored.
 			  if( Value >= FPageControl.bhj.Count )
-				  throw EListError.CreateFmt(EListError.MetaEListError.Instance,Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sPageIndexError"),new object[]{(int)(Value),(int)(FPageControl.bhj.Count - 1)});
+				  throw EListError.CreateFmt(EListError.MetaEListError.Instance,Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sPageIndexError"),new object[]{(int)(Value),(int)(FPageControl.bhj.Count - 1)});
               // The tab index is read before the move because moving the page changes how many
               // visible tabs come before it. The owner is told about the change only when the page
               // had a visible tab, as Old is -1 otherwise.
@@ -297,11 +297,11 @@ namespace Elrevia.Vcl.ComCtrls
 				// exception handler and does not propagate, so the showing change itself still
 				// completes. A wrapped non-CLS exception is unwrapped first.
 				object s = (e is System.Runtime.CompilerServices.RuntimeWrappedException ? (object)((System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : (object)(e));
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = s;
+                Elrevia.Delphi.Units.System.CurrentException = s;
 				Elrevia.Vcl.Forms.Unit.Application.HandleException(this);
                 // The shared exception slot is cleared again after handling so it does not hold on
                 // to the object.
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
 			}
 			else
 			if( !Showing )
@@ -312,9 +312,9 @@ namespace Elrevia.Vcl.ComCtrls
 				catch( Exception e )
 				{
 					object s = (e is System.Runtime.CompilerServices.RuntimeWrappedException ? (object)((System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : (object)(e));
-					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = s;
+					Elrevia.Delphi.Units.System.CurrentException = s;
 					Elrevia.Vcl.Forms.Unit.Application.HandleException(this);
-					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+					Elrevia.Delphi.Units.System.CurrentException = null;
 				}
 		}
 

@@ -963,7 +963,7 @@ namespace Elrevia.Vcl.ComCtrls
             }
             if (result == null)
             {
-                var Temp = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError");
+                var Temp = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError");
                 var Args = new object[1];
                 Args[0] = Index;
                 Unit.TreeViewError(Elrevia.Vcl.Units.SysUtils.Format(Temp, Args));
@@ -1040,7 +1040,7 @@ namespace Elrevia.Vcl.ComCtrls
             Owner.FNodeHashTable.Add(HItem, this);
             if (HItem == IntPtr.Zero)
             {
-                throw new Elrevia.Vcl.Classes.EOutOfResources(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sInsertError"));
+                throw new Elrevia.Vcl.Classes.EOutOfResources(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sInsertError"));
             }
             // Children are moved from last to first, each added as first child, so they keep their
             // original order under the new item.
@@ -1101,7 +1101,7 @@ namespace Elrevia.Vcl.ComCtrls
         {
             if (!Valid)
             {
-                throw new Elrevia.Vcl.Classes.EReadError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SReadError"));
+                throw new Elrevia.Vcl.Classes.EReadError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SReadError"));
             }
         }
 

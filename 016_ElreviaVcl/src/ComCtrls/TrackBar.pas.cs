@@ -102,8 +102,8 @@ namespace Elrevia.Vcl.ComCtrls
 			{
 				throw EInvalidOperation.CreateFmt(
 					EInvalidOperation.__n2638342b4b50bc1af2eb73ee.__nb235c1e93c71e7796b98d39c,
-					Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SPropertyOutOfRange"),
-					new object[] { TControl.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TTrackBar.od) });
+					Elrevia.Delphi.Units.System.LoadResString(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SPropertyOutOfRange"),
+					new object[] { TControl.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(this) as TTrackBar.od) });
 			}
 			// Position is clamped into the new range. With Min 0 and Max 10, a requested 15
 			// becomes 10 and -3 becomes 0.

@@ -125,10 +125,10 @@ namespace Elrevia.Vcl.ComCtrls
             catch (System.Exception error)
             {
                 object obj = error is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)error).WrappedException : error;
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = obj;
+                Elrevia.Delphi.Units.System.CurrentException = obj;
                 // Error code 2 signals a failed save to the control.
                 result = 2;
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
 
             return result;
@@ -215,11 +215,11 @@ namespace Elrevia.Vcl.ComCtrls
             catch (System.Exception error)
             {
                 object obj = error is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)error).WrappedException : error;
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = obj;
+                Elrevia.Delphi.Units.System.CurrentException = obj;
                 // Error code 1 tells the control that loading failed. The exception is stored and
                 // then cleared, and it never propagates into native code.
                 result = 1;
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
 
             return result;

@@ -93,9 +93,9 @@ namespace Elrevia.Vcl.ComCtrls
 			if (v < u)
 			{
 				Elrevia.Vcl.Classes.EInvalidOperation.__n2638342b4b50bc1af2eb73ee x = Elrevia.Vcl.Classes.EInvalidOperation.__n2638342b4b50bc1af2eb73ee.__nb235c1e93c71e7796b98d39c;
-				string y = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SPropertyOutOfRange");
+				string y = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SPropertyOutOfRange");
 				object[] args = new object[] { 
-					Elrevia.Vcl.Controls.TControl.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TProgressBar.TProgressBarMeta)
+					Elrevia.Vcl.Controls.TControl.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(this) as TProgressBar.TProgressBarMeta)
 				};
 				throw Elrevia.Vcl.Classes.EInvalidOperation.CreateFmt(x, y, args);
 			}

@@ -16,7 +16,7 @@ namespace Elrevia.Vcl.Controls
 		/// Reads the low word of WParam through the helper and narrows the result to a byte before
 		/// the cast.
 		/// </summary>
-		protected internal TShiftState GetShiftState() => (TShiftState)(byte)Delphi.Units.System.__n6ffda8d2dab056e496fa4ef9(GetWParamLo(), 1, 0, 2, 0);
+		protected internal TShiftState GetShiftState() => (TShiftState)(byte)Delphi.Units.System.ConvertSet(GetWParamLo(), 1, 0, 2, 0);
 		/// <summary>
 		/// Writes the set value back into the low word of WParam.
 		/// </summary>

@@ -46,7 +46,7 @@ namespace Elrevia.Vcl.Controls
             if (FParent == AParent)
                 return;
             if (AParent == this)
-                throw new EInvalidOperation(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SControlParentSetToSelf"));
+                throw new EInvalidOperation(Elrevia.Delphi.Units.System.LoadResString(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SControlParentSetToSelf"));
             if (FParent != null)
                 FParent.RemoveControl(this);
             if (AParent != null)

@@ -153,7 +153,7 @@ namespace Elrevia.Vcl.Controls
 				{
 					// A docked control must have a name so the layout can be stored and reloaded
 					// by name; an unnamed control raises instead of yielding an empty entry.
-					throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SDockedCtlNeedsName"));
+					throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SDockedCtlNeedsName"));
 				}
 				name = this.asb.Name;
 			}

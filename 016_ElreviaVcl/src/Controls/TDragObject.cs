@@ -217,9 +217,9 @@ namespace Elrevia.Vcl.Controls
                 // A non-Exception throw is unwrapped so the handler sees the object that was
                 // actually thrown.
                 object ExceptObject = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ExceptObject;
+                Elrevia.Delphi.Units.System.CurrentException = ExceptObject;
                 Elrevia.Vcl.Forms.Unit.Application.HandleException(this);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
         }
 
@@ -279,13 +279,13 @@ namespace Elrevia.Vcl.Controls
             catch ( Exception E )
             {
                 object ExceptObject = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ExceptObject;
+                Elrevia.Delphi.Units.System.CurrentException = ExceptObject;
                 // The drag is cancelled only while one is active, so a failure never leaves a drag
                 // open.
                 if (null != Unit.dew)
                     Unit.DragDone(false);
                 Elrevia.Vcl.Forms.Unit.Application.HandleException(this);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
         }
 

@@ -239,7 +239,7 @@ namespace Elrevia.Vcl.Controls
             TCreateParams Params = new TCreateParams();
             CreateParams(ref Params);
             if (Params.WndParent == 0 && (Params.Style & 0x40000000u) != 0)
-                throw EInvalidOperation.CreateFmt(new EInvalidOperationClass(), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SParentRequired"), TComponentHelper.get_Name(this));
+                throw EInvalidOperation.CreateFmt(new EInvalidOperationClass(), Elrevia.Delphi.Units.System.LoadResString(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SParentRequired"), TComponentHelper.get_Name(this));
             // The window's class is registered the first time a window of it is made.
             Elrevia.Vcl.Windows.TWndClassInfo TempClass;
             if ((int)Elrevia.Vcl.Windows.Unit.GetClassInfo(0, Params.WinClassName, out TempClass) == 0)

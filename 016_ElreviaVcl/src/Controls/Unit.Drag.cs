@@ -560,7 +560,7 @@ namespace Elrevia.Vcl.Controls
                     Control.DoStartDrag(ref  LDragObject);
                     if (dew == null)
                     {
-                        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                        Elrevia.Delphi.Units.System.CurrentException = null;
                         return;
                     }
                     if (LDragObject == null)
@@ -574,7 +574,7 @@ namespace Elrevia.Vcl.Controls
                     Control.DoStartDock(ref  LDragObject);
                     if (dew == null)
                     {
-                        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                        Elrevia.Delphi.Units.System.CurrentException = null;
                         return;
                     }
                     if (LDragObject == null)
@@ -613,7 +613,7 @@ namespace Elrevia.Vcl.Controls
                 // Non-CLS exceptions are unwrapped so the stored exception object is the original
                 // one. The drag state is reset and the exception is rethrown.
                 object LE = E is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E).WrappedException : E;
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = LE;
+                Elrevia.Delphi.Units.System.CurrentException = LE;
                 dew = null;
                 throw;
             }

@@ -255,7 +255,7 @@ namespace Elrevia.Vcl.Controls
                             try
                             {
                                 LControlCanvas.FreeHandle();
-                                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                                Elrevia.Delphi.Units.System.CurrentException = null;
                                 return;
                             }
                             finally

@@ -101,9 +101,9 @@ namespace Elrevia.Vcl.Dialogs
 				object obj = exception is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)exception).WrappedException : exception;
 				// The exception object is stored in a shared field only while HandleException
 				// runs, and is cleared again afterwards.
-				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = obj;
+				Elrevia.Delphi.Units.System.CurrentException = obj;
 				Elrevia.Vcl.Forms.Unit.Application.HandleException(this);
-				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+				Elrevia.Delphi.Units.System.CurrentException = null;
 			}
 		}
 		/// <summary>

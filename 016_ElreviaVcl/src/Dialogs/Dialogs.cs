@@ -77,9 +77,9 @@ namespace Elrevia.Vcl.Dialogs
                 object wrapped =
                     ex is System.Runtime.CompilerServices.RuntimeWrappedException ?
                     ((System.Runtime.CompilerServices.RuntimeWrappedException)ex).WrappedException : ex;
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = wrapped;
+                Elrevia.Delphi.Units.System.CurrentException = wrapped;
                 Elrevia.Vcl.Forms.Unit.Application.HandleException(this);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
         }
         

@@ -39,7 +39,7 @@ namespace Elrevia.Vcl.Dialogs
 		
 		private static string LoadConst(string name)
 		{
-			return global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:" + name);
+			return global::Elrevia.Delphi.Units.System.LoadResString(typeof(Consts.Unit), "Elrevia.Vcl.Consts:" + name);
 		}
 		
 		/// <summary>

@@ -302,7 +302,7 @@ namespace Elrevia.Vcl.ExtActns
       // client, and is reported with one generic error dialog.
       if (sendResult != 0u)
       {
-        Elrevia.Vcl.Dialogs.Unit.MessageDlg(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SSendError"), TMsgDlgType.mtError, TMsgDlgButtons.mbOK, 0);
+        Elrevia.Vcl.Dialogs.Unit.MessageDlg(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SSendError"), TMsgDlgType.mtError, TMsgDlgButtons.mbOK, 0);
       }
     }
 

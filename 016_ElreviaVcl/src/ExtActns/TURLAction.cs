@@ -241,16 +241,16 @@ protected internal int OnStopBinding([Elrevia.Vcl.Windows.HRESULT] int hresult, 
 				this as Elrevia.Vcl.UrlMon.IBindStatusCallback) != Elrevia.Vcl.Windows.Unit.S_OK) {
 				// Any result other than S_OK, including a cancel requested from the progress
 				// handler, raises an error naming URL, and AfterDownload is skipped.
-				throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle),
-					Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SErrorDownloadingURL"), new object[] { URL });
+				throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.Units.System.GetClassReference(typeof(System.Exception).TypeHandle),
+					Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SErrorDownloadingURL"), new object[] { URL });
 			}
 			if (FAfterDownload != null) {
 				FAfterDownload(this);
 			}
 		} else {
 			// Without the export, no download is attempted and no Before or After event fires.
-			throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle),
-				Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SUrlMonDllMissing"),
+			throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.Units.System.GetClassReference(typeof(System.Exception).TypeHandle),
+				Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SUrlMonDllMissing"),
 				new object[] { "urlmon.dll" });
 		}
 	}

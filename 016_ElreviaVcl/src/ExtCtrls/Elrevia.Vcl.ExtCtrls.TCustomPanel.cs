@@ -233,7 +233,7 @@ namespace Elrevia.Vcl.ExtCtrls
                             break;
                     }
                     Result = base.DockClient(DockSource, MousePos);
-                    Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                    Elrevia.Delphi.Units.System.CurrentException = null;
                 }
                 finally
                 {

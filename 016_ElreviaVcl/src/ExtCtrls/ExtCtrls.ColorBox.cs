@@ -301,7 +301,7 @@ namespace Elrevia.Vcl.ExtCtrls
 			if (AStyle != Style)
 			{
 				ayw = AStyle;
-				Enabled = !((167 & (byte)Elrevia.Delphi.Units.System.__n6ffda8d2dab056e496fa4ef9((ulong)(byte)ayw, 1, 0, 1, 0)) == 0);
+				Enabled = !((167 & (byte)Elrevia.Delphi.Units.System.ConvertSet((ulong)(byte)ayw, 1, 0, 1, 0)) == 0);
 				PopulateList();
 				// After repopulating, the first item is selected when the list has items but
 				// nothing is selected.

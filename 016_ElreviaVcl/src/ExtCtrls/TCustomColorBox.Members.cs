@@ -62,7 +62,7 @@ namespace Elrevia.Vcl.ExtCtrls
             {
                 Items.Clear();
                 if ((ayw & TColorBoxStyle.cbCustomColor) != 0)
-                    Items.AddObject(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), Elrevia.Vcl.Consts.Unit.SColorBoxCustomCaption), TColor.clBlack);
+                    Items.AddObject(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), Elrevia.Vcl.Consts.Unit.SColorBoxCustomCaption), TColor.clBlack);
                 Elrevia.Vcl.Graphics.Unit.GetColorValues(delegate(string S)
                 {
                     if ((ayw & Group(Elrevia.Vcl.Graphics.Unit.StringToColor(S))) != 0)

@@ -31,7 +31,7 @@ namespace Elrevia.Vcl.ExtCtrls
             {
                 Items.Clear();
                 if ((fStyle & TColorBoxStyle.cbCustomColor) != 0)
-                    Items.AddObject(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), Elrevia.Vcl.Consts.Unit.SColorBoxCustomCaption), Elrevia.Vcl.Graphics.TColor.clBlack);
+                    Items.AddObject(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), Elrevia.Vcl.Consts.Unit.SColorBoxCustomCaption), Elrevia.Vcl.Graphics.TColor.clBlack);
                 Elrevia.Vcl.Graphics.Unit.GetColorValues(delegate(string S)
                 {
                     if ((fStyle & TCustomColorBox.Group(Elrevia.Vcl.Graphics.Unit.StringToColor(S))) != 0)

@@ -132,7 +132,7 @@ namespace Elrevia.Vcl.ExtCtrls {
         protected internal void SetStyle(TColorBoxStyle AStyle) {
             if (AStyle != Style) {
                 this.fStyle = AStyle;
-                Enabled = (167 & (byte)Elrevia.Delphi.Units.System.__n6ffda8d2dab056e496fa4ef9((ulong)(byte)this.fStyle, 1, 0, 1, 0)) != 0;
+                Enabled = (167 & (byte)Elrevia.Delphi.Units.System.ConvertSet((ulong)(byte)this.fStyle, 1, 0, 1, 0)) != 0;
                 PopulateList();
                 // Rebuilding the list can leave nothing selected, so the first entry is selected
                 // whenever items exist.

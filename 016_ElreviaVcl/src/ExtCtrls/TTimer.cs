@@ -68,7 +68,7 @@ namespace Elrevia.Vcl.ExtCtrls
                 if (FWindowHandle == 0)
                     FWindowHandle = Elrevia.Vcl.WinUtils.Unit.AllocateHWnd(new Elrevia.Vcl.WinUtils.TWndMethod(WndProc));
                 if (Elrevia.Vcl.Windows.Unit.SetTimer(FWindowHandle, 1, FInterval, null) == 0)
-                    throw new EOutOfResources(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), Elrevia.Vcl.Consts.Unit.SNoTimers));
+                    throw new EOutOfResources(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), Elrevia.Vcl.Consts.Unit.SNoTimers));
             }
         }
 

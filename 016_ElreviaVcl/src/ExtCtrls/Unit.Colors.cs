@@ -175,7 +175,7 @@ public partial class Unit
 		{
 			TIdentMapEntry entry = new TIdentMapEntry();
 			entry.Value = value;
-			entry.Name = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), key);
+			entry.Name = Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), key);
 			return entry;
 		}
 

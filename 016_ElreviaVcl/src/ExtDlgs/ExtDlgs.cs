@@ -94,7 +94,7 @@ namespace Elrevia.Vcl.ExtDlgs
 			// The button stays disabled until a selection loads as a picture.
 			button.Enabled = false;
 			button.Glyph.LoadFromResourceName("PREVIEWGLYPH","Elrevia.Vcl.ExtDlgs",System.Reflection.Assembly.GetExecutingAssembly(),(System.Globalization.CultureInfo)null);
-			button.Hint = Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit),"Elrevia.Vcl.Consts:SPreviewLabel");
+			button.Hint = Delphi.Units.System.LoadResString(typeof(Consts.Unit),"Elrevia.Vcl.Consts:SPreviewLabel");
 			button.ParentShowHint = false;
 			button.ShowHint = true;
 			button.set_OnClick(new Elrevia.Vcl.Classes.TNotifyEvent(PreviewClick));
@@ -150,7 +150,7 @@ namespace Elrevia.Vcl.ExtDlgs
 					Vcl.Forms.TForm form = PreviewForm;
 					form.Name = "PreviewForm";
 					form.Visible = false;
-					form.Caption = Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit),"Elrevia.Vcl.Consts:SPreviewLabel");
+					form.Caption = Delphi.Units.System.LoadResString(typeof(Consts.Unit),"Elrevia.Vcl.Consts:SPreviewLabel");
 					form.BorderStyle = Elrevia.Vcl.Forms.TFormBorderStyle.bsSizeToolWin;
 					form.KeyPreview = true;
 					form.Position = Elrevia.Vcl.Forms.TPosition.poScreenCenter;
@@ -227,7 +227,7 @@ namespace Elrevia.Vcl.ExtDlgs
 					try
 					{
 						imageCtrl.Picture.LoadFromFile(s);
-						pictureLabel.Caption = Elrevia.Vcl.Units.SysUtils.Format(Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit),"Elrevia.Vcl.Consts:SPictureDesc"),new object[]{imageCtrl.Picture.Width, imageCtrl.Picture.Height});
+						pictureLabel.Caption = Elrevia.Vcl.Units.SysUtils.Format(Delphi.Units.System.LoadResString(typeof(Consts.Unit),"Elrevia.Vcl.Consts:SPictureDesc"),new object[]{imageCtrl.Picture.Width, imageCtrl.Picture.Height});
 						previewButton.Enabled = true;
 						paintPanel.Caption = "";
 					}
@@ -235,19 +235,19 @@ namespace Elrevia.Vcl.ExtDlgs
 					{
 						// Any load failure, including non-CLS exceptions that are unwrapped here,
 						// only marks the file as invalid. The exception is not re-raised.
-						Delphi.Units.System.__n27183e02080b4dd4d85181a9 = (e is System.Runtime.CompilerServices.RuntimeWrappedException)?(((System.Runtime.CompilerServices.RuntimeWrappedException) (e)).WrappedException):(e);
+						Delphi.Units.System.CurrentException = (e is System.Runtime.CompilerServices.RuntimeWrappedException)?(((System.Runtime.CompilerServices.RuntimeWrappedException) (e)).WrappedException):(e);
 						valid = false;
-						Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+						Delphi.Units.System.CurrentException = null;
 					}
 				}
 				if (!valid)
 				{
-					pictureLabel.Caption = Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit),"Elrevia.Vcl.Consts:SPictureLabel");
+					pictureLabel.Caption = Delphi.Units.System.LoadResString(typeof(Consts.Unit),"Elrevia.Vcl.Consts:SPictureLabel");
 					previewButton.Enabled = false;
 					// This clears the old image so a stale picture is never shown next to the
 					// "none" caption.
 					imageCtrl.Picture = null;
-					paintPanel.Caption = Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit),"Elrevia.Vcl.Consts:srNone");
+					paintPanel.Caption = Delphi.Units.System.LoadResString(typeof(Consts.Unit),"Elrevia.Vcl.Consts:srNone");
 				}
 			}
 			base.DoSelectionChange();
@@ -271,7 +271,7 @@ namespace Elrevia.Vcl.ExtDlgs
 			// Resetting this forces the first selection after showing to reload, even if it is the
 			// same file as last time.
 			savedFilename = "";
-			paintPanel.Caption = Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit),"Elrevia.Vcl.Consts:srNone");
+			paintPanel.Caption = Delphi.Units.System.LoadResString(typeof(Consts.Unit),"Elrevia.Vcl.Consts:srNone");
 			// The panel is parented to the native dialog window, which has no VCL parent control.
 			picturePanel.ParentWindow = Handle;
 			base.DoShow();
@@ -308,9 +308,9 @@ namespace Elrevia.Vcl.ExtDlgs
 			}
 			catch (Exception e)
 			{
-				Delphi.Units.System.__n27183e02080b4dd4d85181a9 = (e is System.Runtime.CompilerServices.RuntimeWrappedException)?(((System.Runtime.CompilerServices.RuntimeWrappedException) (e)).WrappedException):(e);
-				Caption = Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit),"Elrevia.Vcl.Consts:SInvalidImage");
-				Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+				Delphi.Units.System.CurrentException = (e is System.Runtime.CompilerServices.RuntimeWrappedException)?(((System.Runtime.CompilerServices.RuntimeWrappedException) (e)).WrappedException):(e);
+				Caption = Delphi.Units.System.LoadResString(typeof(Consts.Unit),"Elrevia.Vcl.Consts:SInvalidImage");
+				Delphi.Units.System.CurrentException = null;
 			}
 		}
 		

@@ -67,7 +67,7 @@ namespace Elrevia.Vcl.Forms {
 					// If enumeration fails part way, the windows disabled so far are re-enabled
 					// before rethrowing. This keeps the UI from being left locked.
 					object raised = e is RuntimeWrappedException ? ((RuntimeWrappedException)e).WrappedException : e;
-					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = raised;
+					Elrevia.Delphi.Units.System.CurrentException = raised;
 					EnableTaskWindows(dgt);
 					throw;
 				}

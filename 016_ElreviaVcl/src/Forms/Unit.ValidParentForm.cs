@@ -10,7 +10,7 @@ namespace Elrevia.Vcl.Forms {
 		public static Vcl.Forms.TCustomForm ValidParentForm(TControl Control, [DefaultParameterValue(true)]bool TopForm) {
 			Vcl.Forms.TCustomForm __result = default(Vcl.Forms.TCustomForm);
 			__result = GetParentForm(Control, TopForm);
-			if (__result == null) throw Elrevia.Vcl.Classes.EInvalidOperation.CreateFmt(new Elrevia.Vcl.Classes.EInvalidOperationClass(), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SParentRequired"), new object[]{Control.Name});
+			if (__result == null) throw Elrevia.Vcl.Classes.EInvalidOperation.CreateFmt(new Elrevia.Vcl.Classes.EInvalidOperationClass(), Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SParentRequired"), new object[]{Control.Name});
 			return __result;
 		}
 	}

@@ -267,9 +267,9 @@ namespace Elrevia.Vcl.Forms {
 				}
 				catch (Exception e) {
 					object raised = e is RuntimeWrappedException ? ((RuntimeWrappedException)e).WrappedException : e;
-					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = raised;
+					Elrevia.Delphi.Units.System.CurrentException = raised;
 					Application.HandleException(Application);
-					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+					Elrevia.Delphi.Units.System.CurrentException = null;
 				}
 			}
 		}
@@ -365,9 +365,9 @@ namespace Elrevia.Vcl.Forms {
 				}
 				catch (Exception e) {
 					object raised = e is RuntimeWrappedException ? ((RuntimeWrappedException)e).WrappedException : e;
-					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = raised;
+					Elrevia.Delphi.Units.System.CurrentException = raised;
 					Application.HandleException(Application);
-					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+					Elrevia.Delphi.Units.System.CurrentException = null;
 				}
 			}
 		}

@@ -933,7 +933,7 @@ namespace Elrevia.Vcl.GraphUtil
 				num++;
 			}
 			while (num != 138);
-			throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidColorString"));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidColorString"));
 		}
 
 		public static TColor WebColorStrToColor(string WebColor)
@@ -943,7 +943,7 @@ namespace Elrevia.Vcl.GraphUtil
 			int length = (WebColor != null) ? WebColor.Length : 0;
 			if (length < 6 || length > 7)
 			{
-				throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidColorString"));
+				throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidColorString"));
 			}
 			for (int index = 0; index < length; index++)
 			{
@@ -952,7 +952,7 @@ namespace Elrevia.Vcl.GraphUtil
 				// it comes first.
 				if (character != '#' && (character < '0' || (character > '9' && (character < 'A' || (character > 'F' && (character < 'a' || character > 'f'))))))
 				{
-					throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidColorString"));
+					throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidColorString"));
 				}
 			}
 			// Skips one character when the string starts with '#'. Pos and the substring helper

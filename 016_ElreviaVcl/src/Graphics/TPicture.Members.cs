@@ -27,7 +27,7 @@ namespace Elrevia.Vcl.Graphics
 	{
 		internal static class fh
 		{
-			internal static readonly ClassReference ckh = Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(EInvalidGraphic).TypeHandle);
+			internal static readonly ClassReference ckh = Elrevia.Delphi.Units.System.GetClassReference(typeof(EInvalidGraphic).TypeHandle);
 		}
 	}
 }

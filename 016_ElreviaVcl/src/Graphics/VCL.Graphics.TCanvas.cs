@@ -644,7 +644,7 @@ public partial class TCanvas : System.MarshalByRefObject, System.IDisposable, El
             if ((i & TCanvasState.csHandleValid) != 0) {
                 CreateHandle();
                 if (wb == (uint)0)
-                    throw new EInvalidOperation(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SNoCanvasHandle"));
+                    throw new EInvalidOperation(Elrevia.Delphi.Units.System.LoadResString(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SNoCanvasHandle"));
             }
             if ((i & TCanvasState.csFontValid) != 0)
                 CreateFont();

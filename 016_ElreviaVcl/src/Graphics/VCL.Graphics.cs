@@ -108,7 +108,7 @@ namespace Elrevia.Vcl.Graphics
                 }
                 catch (System.Exception E)
                 {
-                    Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
+                    Elrevia.Delphi.Units.System.CurrentException = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
                     LGraphic.Free();
                     throw;
                 }
@@ -149,7 +149,7 @@ namespace Elrevia.Vcl.Graphics
             }
             catch (System.Exception E)
             {
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
+                Elrevia.Delphi.Units.System.CurrentException = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
                 NewGraphic.Free();
                 throw;
             }
@@ -172,7 +172,7 @@ namespace Elrevia.Vcl.Graphics
             // The name is written with its length in a single byte, so a class name of over 255
             // bytes would not read back whole. ReadData expects this same layout.
             if (Graphic != null)
-                buf = TGraphic.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Graphic) as TGraphic.MetaTGraphic);
+                buf = TGraphic.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(Graphic) as TGraphic.MetaTGraphic);
             else
                 buf = "";
             byte[] bytes = Elrevia.Delphi.Units.System.BytesOf((buf));
@@ -193,7 +193,7 @@ namespace Elrevia.Vcl.Graphics
             // When Dest is the same class as the graphic or a base class of it, the graphic is
             // assigned straight into Dest. Any other Dest goes to the general persistent fallback.
             if (Elrevia.Delphi.TObjectHelper.ClassType((Dest)).InstanceType().IsInstanceOfType(this.Graphic))
-                (((Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8((Dest), typeof(TPersistentHelper)) as IPersistentHelper))).Assign((Graphic));
+                (((Elrevia.Delphi.Units.System.GetClassHelper((Dest), typeof(TPersistentHelper)) as IPersistentHelper))).Assign((Graphic));
             else
                 TPersistentHelper.AssignTo((this), Dest);
         }
@@ -294,7 +294,7 @@ namespace Elrevia.Vcl.Graphics
             Elrevia.Delphi.Units.System.Delete(ref Ext, (int)1, (int)1);
             GraphicClass = Unit.FileFormats.FindExt(Ext);
             if (GraphicClass == null)
-                throw EInvalidGraphic.CreateFmt(EInvalidGraphic.fh.ckh, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SUnknownExtension"), new Object[]{(Ext)});
+                throw EInvalidGraphic.CreateFmt(EInvalidGraphic.fh.ckh, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SUnknownExtension"), new Object[]{(Ext)});
             GraphicObj = (GraphicClass.Create() as TGraphic);
             // The new graphic is loaded before the current one is freed, so a failed load leaves
             // the picture unchanged. Only OnChange is hooked again after the swap; OnProgress was
@@ -306,7 +306,7 @@ namespace Elrevia.Vcl.Graphics
             }
             catch (System.Exception E)
             {
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
+                Elrevia.Delphi.Units.System.CurrentException = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
                 GraphicObj.Free();
                 throw;
             }
@@ -332,7 +332,7 @@ namespace Elrevia.Vcl.Graphics
             GraphicClass = Unit.ClipboardFormats.FindFormat(AFormat);
             // Unit.b reports the unknown format before any graphic is made.
             if (GraphicClass == null)
-                Unit.GraphicError((Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SUnknownClipboardFormat")));
+                Unit.GraphicError((Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SUnknownClipboardFormat")));
             GraphicObj = (GraphicClass.Create() as TGraphic);
             // As with files, a failed clipboard load frees only the new object, and the current
             // graphic is kept.
@@ -343,7 +343,7 @@ namespace Elrevia.Vcl.Graphics
             }
             catch (System.Exception E)
             {
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
+                Elrevia.Delphi.Units.System.CurrentException = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
                 GraphicObj.Free();
                 throw;
             }

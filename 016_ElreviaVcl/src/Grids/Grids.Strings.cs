@@ -177,12 +177,12 @@ namespace Elrevia.Vcl.Grids
 
 		public override void Delete(int Index)
 		{
-			Unit.InvalidOp(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidStringGridOp"));
+			Unit.InvalidOp(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidStringGridOp"));
 		}
 
 		public override void Insert(int Index, string S)
 		{
-			Unit.InvalidOp(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidStringGridOp"));
+			Unit.InvalidOp(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidStringGridOp"));
 		}
 	}
 

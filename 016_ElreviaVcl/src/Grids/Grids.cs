@@ -226,14 +226,14 @@ namespace Elrevia.Vcl.Grids
 		protected internal object Get(int Index)
 		{
 			if (Index < 0)
-				TList.Error(TList.MetaTList.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError"), Index);
+				TList.Error(TList.MetaTList.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError"), Index);
 			return FList[Index];
 		}
 
 		protected internal void Put(int Index, object Item)
 		{
 			if (Index < 0)
-				TList.Error(TList.MetaTList.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError"), Index);
+				TList.Error(TList.MetaTList.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError"), Index);
 			FList[Index] = Item;
 			// The count follows the highest non-null index, so storing null at the end shrinks the
 			// list. Storing past the end grows it with null gaps between.
@@ -294,7 +294,7 @@ namespace Elrevia.Vcl.Grids
 		public void Insert(int Index, object Item)
 		{
 			if (Index < 0)
-				TList.Error(TList.MetaTList.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError"), Index);
+				TList.Error(TList.MetaTList.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError"), Index);
 			// Items at and after Index are shifted up by one, starting from the top so none is
 			// overwritten before it moves.
 			for (int index_0 = FCount; index_0 > Index; index_0--)

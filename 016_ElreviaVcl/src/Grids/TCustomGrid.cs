@@ -549,7 +549,7 @@ namespace Elrevia.Vcl.Grids {
 		/// </summary>
 		internal void MoveCurrent(int ACol, int ARow, bool MoveAnchor, bool Show)
 		{
-			if (ACol < 0 || ARow < 0 || ACol >= ColCount || ARow >= RowCount) Unit.InvalidOp(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SIndexOutOfRange"));
+			if (ACol < 0 || ARow < 0 || ACol >= ColCount || ARow >= RowCount) Unit.InvalidOp(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SIndexOutOfRange"));
 			if (SelectCell(ACol, ARow))
 			{
 				TRect OldSel = Selection;
@@ -866,7 +866,7 @@ namespace Elrevia.Vcl.Grids {
 		internal void SetColWidths(int Index, int Value)
 		{
 			if ((FColWidths != null ? FColWidths.Length : 0) == 0) Unit.UpdateExtents(ref FColWidths, ColCount, DefaultColWidth);
-			if (Index >= ColCount) Unit.InvalidOp(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SIndexOutOfRange"));
+			if (Index >= ColCount) Unit.InvalidOp(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SIndexOutOfRange"));
 			if (Value != FColWidths[Index + 1])
 			{
 				ResizeCol(Index, FColWidths[Index + 1], Value);
@@ -921,8 +921,8 @@ namespace Elrevia.Vcl.Grids {
 		{
 			if (FFixedCols != Value)
 			{
-				if (Value < 0) Unit.InvalidOp(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SIndexOutOfRange"));
-				if (Value >= ColCount) Unit.InvalidOp(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SFixedColTooBig"));
+				if (Value < 0) Unit.InvalidOp(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SIndexOutOfRange"));
+				if (Value >= ColCount) Unit.InvalidOp(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SFixedColTooBig"));
 				FFixedCols = Value;
 				ResetSelection();
 				InvalidateGrid();
@@ -933,8 +933,8 @@ namespace Elrevia.Vcl.Grids {
 		{
 			if (FFixedRows != Value)
 			{
-				if (Value < 0) Unit.InvalidOp(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SIndexOutOfRange"));
-				if (Value >= RowCount) Unit.InvalidOp(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SFixedRowTooBig"));
+				if (Value < 0) Unit.InvalidOp(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SIndexOutOfRange"));
+				if (Value >= RowCount) Unit.InvalidOp(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SFixedRowTooBig"));
 				FFixedRows = Value;
 				ResetSelection();
 				InvalidateGrid();
@@ -992,7 +992,7 @@ namespace Elrevia.Vcl.Grids {
 		internal void SetRowHeights(int Index, int Value)
 		{
 			if ((FRowHeights != null ? FRowHeights.Length : 0) == 0) Unit.UpdateExtents(ref FRowHeights, RowCount, DefaultRowHeight);
-			if (Index >= RowCount) Unit.InvalidOp(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SIndexOutOfRange"));
+			if (Index >= RowCount) Unit.InvalidOp(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SIndexOutOfRange"));
 			if (Value != FRowHeights[Index + 1])
 			{
 				ResizeRow(Index, FRowHeights[Index + 1], Value);
@@ -1030,7 +1030,7 @@ namespace Elrevia.Vcl.Grids {
 		internal void SetTabStops(int Index, bool Value)
 		{
 			if ((FTabStops != null ? FTabStops.Length : 0) == 0) Unit.UpdateExtents(ref FTabStops, ColCount, 1);
-			if (Index >= ColCount) Unit.InvalidOp(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SIndexOutOfRange"));
+			if (Index >= ColCount) Unit.InvalidOp(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SIndexOutOfRange"));
 			FTabStops[Index + 1] = Value ? 1 : 0;
 		}
 		
@@ -2666,7 +2666,7 @@ namespace Elrevia.Vcl.Grids {
 		{
 			int I, Amount;
 			int NewCount = Count + Frame.Amount;
-			if (NewCount < Frame.Index) Unit.InvalidOp(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:STooManyDeleted"));
+			if (NewCount < Frame.Index) Unit.InvalidOp(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:STooManyDeleted"));
 			if (Frame.Amount < 0 && Extents != null)
 			{
 				Amount = 0;

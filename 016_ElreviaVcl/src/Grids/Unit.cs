@@ -174,16 +174,16 @@ namespace Elrevia.Vcl.Grids
 			// The index may equal the current count, which appends at the end.
 			if (index < 0 || oldSize < index)
 			{
-				InvalidOp(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SIndexOutOfRange"));
+				InvalidOp(Elrevia.Delphi.Units.System.LoadResString(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SIndexOutOfRange"));
 			}
 			int newSize = oldSize + amount;
 			if (newSize < 0)
 			{
-				InvalidOp(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:STooManyDeleted"));
+				InvalidOp(Elrevia.Delphi.Units.System.LoadResString(typeof(Consts.Unit), "Elrevia.Vcl.Consts:STooManyDeleted"));
 			}
 			else if (newSize >= 134217726)
 			{
-				InvalidOp(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SGridTooLarge"));
+				InvalidOp(Elrevia.Delphi.Units.System.LoadResString(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SGridTooLarge"));
 			}
 			int length = newSize;
 			if (length > 0)

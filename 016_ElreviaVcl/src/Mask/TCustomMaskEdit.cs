@@ -465,7 +465,7 @@ public partial class TCustomMaskEdit : TCustomEdit
 		TComponentState componentState = TComponentHelper.get_ComponentState(this);
 		if ((maskState & TMaskedState.msDBSetText) == 0 && (componentState & TComponentState.csDesigning) != 0 && (componentState & TComponentState.csLoading) == 0 && !Validate(text, ref pos))
 		{
-			throw new EDBEditError(SystemUnit.__n1ed976cf218efd4876055e6d(typeof(global::Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMaskErr"));
+			throw new EDBEditError(SystemUnit.LoadResString(typeof(global::Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMaskErr"));
 		}
 		EditText = text;
 	}
@@ -1007,7 +1007,7 @@ public partial class TCustomMaskEdit : TCustomEdit
 	protected internal virtual void ValidateError()
 	{
 		Windows.Unit.MessageBeep(0u);
-		string text = SystemUnit.__n1ed976cf218efd4876055e6d(typeof(global::Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMaskEditErr");
+		string text = SystemUnit.LoadResString(typeof(global::Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMaskEditErr");
 		object[] obj = new object[1] { EditMask };
 		throw new EDBEditError(Elrevia.Vcl.Units.SysUtils.Format(text, obj));
 	}

@@ -1368,9 +1368,9 @@ namespace Elrevia.Vcl.Menus
 				catch ( System.Exception E )
 				{
 					object ExceptObj = E is System.Runtime.CompilerServices.RuntimeWrappedException ? ( (System.Runtime.CompilerServices.RuntimeWrappedException)E ).WrappedException : E;
-					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ExceptObj;
+					Elrevia.Delphi.Units.System.CurrentException = ExceptObj;
 					Elrevia.Vcl.Forms.Unit.Application.HandleException( Menu );
-					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+					Elrevia.Delphi.Units.System.CurrentException = null;
 				}
 			}
 			else

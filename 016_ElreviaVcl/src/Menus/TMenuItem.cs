@@ -249,7 +249,7 @@ namespace Elrevia.Vcl.Menus
 					if (index < position)
 					{
 						if (this[index].GroupIndex > value)
-							Unit.MenuError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SGroupIndexTooLow"));
+							Unit.MenuError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SGroupIndexTooLow"));
 					}
 					else if (this[index].GroupIndex < value)
 						this[index].adh = value;
@@ -869,7 +869,7 @@ namespace Elrevia.Vcl.Menus
 				else
 					acy.Value = Elrevia.Vcl.Windows.Unit.CreateMenu();
 				if (acy.Value == 0u)
-					Unit.MenuError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SOutOfResources"));
+					Unit.MenuError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SOutOfResources"));
 				this.PopulateMenu();
 			}
 
@@ -890,7 +890,7 @@ namespace Elrevia.Vcl.Menus
 		protected internal TMenuItem GetItem(int Index)
 		{
 			if (adp == null)
-				Unit.MenuError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMenuIndexError"));
+				Unit.MenuError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMenuIndexError"));
 			return adp[Index] as TMenuItem;
 		}
 
@@ -930,7 +930,7 @@ namespace Elrevia.Vcl.Menus
 		protected internal int InsertNewLine(bool ABefore, TMenuItem AItem)
 		{
 			if (!Equals(AItem.Parent, this))
-				Unit.MenuError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMenuNotFound"));
+				Unit.MenuError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMenuNotFound"));
 			int result;
 			if (ABefore)
 				if (AItem.MenuIndex > 0 && this[AItem.MenuIndex - 1].IsLine())
@@ -1331,7 +1331,7 @@ namespace Elrevia.Vcl.Menus
 			// An item can belong to only one parent. Detach it with Remove before inserting it
 			// elsewhere.
 			if (Item.adr != null)
-				Unit.MenuError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMenuReinserted"));
+				Unit.MenuError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMenuReinserted"));
 			if (adp == null)
 				adp = new TList();
 			// A new item takes at least the GroupIndex of the item before it, so the ordering
@@ -1354,7 +1354,7 @@ namespace Elrevia.Vcl.Menus
 			// Valid indexes are 0 to Count-1. Any other index, or an item with no children, raises
 			// SMenuIndexError.
 			if (Index < 0 || adp == null || Index >= GetCount())
-				Unit.MenuError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMenuIndexError"));
+				Unit.MenuError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMenuIndexError"));
 			TMenuItem item = adp[Index] as TMenuItem;
 			adp.Delete(Index);
 			item.adr = null;
@@ -1566,7 +1566,7 @@ namespace Elrevia.Vcl.Menus
 		{
 			int index = IndexOf(Item);
 			if (index == -1)
-				Unit.MenuError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMenuNotFound"));
+				Unit.MenuError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMenuNotFound"));
 			Delete(index);
 		}
 

@@ -346,7 +346,7 @@ namespace Elrevia.Vcl.Printers
                 typeof(Elrevia.Vcl.Consts.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(
                 typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
-            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(Finalization));
+            Elrevia.Delphi.Units.System.AddFinalization(new Elrevia.Delphi._FinalizeHandler(Finalization));
             das();
         }
     }

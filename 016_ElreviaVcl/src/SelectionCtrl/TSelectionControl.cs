@@ -413,7 +413,7 @@ public partial class TSelectionControl : TCustomControl
                             }
                             else
                             {
-                                delta = (int)Elrevia.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(speedLeft / speedDone);
+                                delta = (int)Elrevia.Delphi.Units.System.Round(speedLeft / speedDone);
                             }
 
                             if (goingDown)

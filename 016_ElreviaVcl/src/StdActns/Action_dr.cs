@@ -599,7 +599,7 @@ namespace Elrevia.Vcl.StdActns
 			// captured control the find event does nothing, so searching after the edit was freed
 			// never shows a message.
 			if ((FControl != null) && !Unit.SearchFind(FControl, (FDialog as TFindDialog).FindText, (FDialog as TFindDialog).Options, FFindFirst))
-				Elrevia.Vcl.Dialogs.Unit.ShowMessage(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:STextNotFound"), new object[] { (FDialog as TFindDialog).FindText }));
+				Elrevia.Vcl.Dialogs.Unit.ShowMessage(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:STextNotFound"), new object[] { (FDialog as TFindDialog).FindText }));
 		}
 		/// <summary>
 		/// Read by Search on every find; subclasses may set it to change how the next search runs.

@@ -753,9 +753,9 @@ namespace Elrevia.Vcl.StdCtrls
 			catch (System.Exception E)
 			{
 				object tmp3 = E is System.Runtime.CompilerServices.RuntimeWrappedException? ((System.Runtime.CompilerServices.RuntimeWrappedException) E).WrappedException : E;
-				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = tmp3;
+				Elrevia.Delphi.Units.System.CurrentException = tmp3;
 				Elrevia.Vcl.Forms.Unit.Application.HandleException(this);
-				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+				Elrevia.Delphi.Units.System.CurrentException = null;
 			}
 		}
 		

@@ -55,7 +55,7 @@ namespace Elrevia.Vcl.StdCtrls {
             if ((Value_0 == null? 0: Value_0.Length) != a.GetTextLen() || Elrevia.Delphi.Units.System.CompareStr(Value_0, a.Text) != 0) {
                 // A zero result from the set-text message is treated as the text being too large
                 // for the control.
-                if (Elrevia.Vcl.Messages.Unit.SendTextMessage(a.Handle, 12, 0, Value_0) == 0) throw new EInvalidOperation(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidMemoSize"));
+                if (Elrevia.Vcl.Messages.Unit.SendTextMessage(a.Handle, 12, 0, Value_0) == 0) throw new EInvalidOperation(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidMemoSize"));
                 a.Perform(45074, 0, 0);
             }
         }

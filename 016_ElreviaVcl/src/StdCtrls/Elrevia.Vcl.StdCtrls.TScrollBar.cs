@@ -300,7 +300,7 @@ namespace Elrevia.Vcl.StdCtrls
         public void SetParams(int APosition, int AMin, int AMax)
         {
             if (AMax < AMin || AMax < bsy)
-                throw new EInvalidOperation(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SScrollBarRange"));
+                throw new EInvalidOperation(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SScrollBarRange"));
             // The position is clamped into the new range, not the old one.
             if (APosition < AMin)
                 APosition = AMin;

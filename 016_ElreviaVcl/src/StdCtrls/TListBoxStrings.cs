@@ -14,7 +14,7 @@ internal partial class TListBoxStrings : Elrevia.Vcl.Classes.TStrings {
         // window message.
         int length; string text = default; TListBoxStyle style = a.Style; if ((byte)style >= 3 && (byte)style < 5) text = a.DoGetData(Index); else {
             // A length of -1 means the index is out of range, which raises the list index error.
-            length = Unit.a(a.Handle, 394, Index, 0); if (length == -1) base.Error(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError"), Index);
+            length = Unit.a(a.Handle, 394, Index, 0); if (length == -1) base.Error(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError"), Index);
             // The text message is sent only for a non-zero length; an empty item returns an empty
             // string without a second call.
             if (length != 0) Elrevia.Vcl.Messages.Unit.SendGetTextMessage(a.Handle, 393, Index, ref text, length, false); else text = "";
@@ -25,7 +25,7 @@ internal partial class TListBoxStrings : Elrevia.Vcl.Classes.TStrings {
         // For styles 3 and 4 objects come from DoGetDataObject; otherwise the index is
         // range-checked against Count before item data is read.
         TListBoxStyle style = a.Style; if ((byte)style >= 3 && (byte)style < 5) return a.DoGetDataObject(Index); else {
-            if (Index < 0 || Index >= Count) base.Error(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError"), Index); return a.GetItemData(Index);
+            if (Index < 0 || Index >= Count) base.Error(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError"), Index); return a.GetItemData(Index);
         }
     }
     public override void PutObject(int Index, object AObject) {
@@ -44,7 +44,7 @@ internal partial class TListBoxStrings : Elrevia.Vcl.Classes.TStrings {
         // In styles 3 and 4 Add sends nothing and returns -1, because the items are not held by
         // the control.
         int index = -1; TListBoxStyle style = a.Style; if ((byte)style < 3 || (byte)style >= 5) {
-            if ((object)S != null) index = Elrevia.Vcl.Messages.Unit.SendTextMessage(a.Handle, 384, 0, S); else index = Elrevia.Vcl.Messages.Unit.SendTextMessage(a.Handle, 384, 0, ""); if (index < 0) throw new Elrevia.Vcl.Classes.EOutOfResources(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInsertLineError"));
+            if ((object)S != null) index = Elrevia.Vcl.Messages.Unit.SendTextMessage(a.Handle, 384, 0, S); else index = Elrevia.Vcl.Messages.Unit.SendTextMessage(a.Handle, 384, 0, ""); if (index < 0) throw new Elrevia.Vcl.Classes.EOutOfResources(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInsertLineError"));
         } return index;
     }
     public override void Clear() => a.ResetContent();
@@ -74,7 +74,7 @@ internal partial class TListBoxStrings : Elrevia.Vcl.Classes.TStrings {
         int index; TListBoxStyle style = a.Style; if ((byte)style < 3 || (byte)style >= 5) {
             // A negative index from the control raises EOutOfResources; styles 3 and 4 insert
             // nothing.
-            if ((object)S != null) index = Elrevia.Vcl.Messages.Unit.SendTextMessage(a.Handle, 385, Index, S); else index = Elrevia.Vcl.Messages.Unit.SendTextMessage(a.Handle, 385, Index, ""); if (index < 0) throw new Elrevia.Vcl.Classes.EOutOfResources(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInsertLineError"));
+            if ((object)S != null) index = Elrevia.Vcl.Messages.Unit.SendTextMessage(a.Handle, 385, Index, S); else index = Elrevia.Vcl.Messages.Unit.SendTextMessage(a.Handle, 385, Index, ""); if (index < 0) throw new Elrevia.Vcl.Classes.EOutOfResources(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInsertLineError"));
         }
     }
     /// <summary>

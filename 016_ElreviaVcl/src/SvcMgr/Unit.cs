@@ -50,7 +50,7 @@ namespace Elrevia.Vcl.SvcMgr
 			RunClassConstructor(typeof(Elrevia.Vcl.Consts.Unit).TypeHandle);
 			// Registers Finalization with the runtime so DoneApplication runs at shutdown; it is
 			// hooked up before Initialization creates the application.
-			Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
+			Elrevia.Delphi.Units.System.AddFinalization(new _FinalizeHandler(Finalization));
 			Initialization();
 		}
 

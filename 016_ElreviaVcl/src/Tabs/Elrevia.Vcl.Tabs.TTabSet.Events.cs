@@ -222,7 +222,7 @@ namespace Elrevia.Vcl.Tabs
 			if (Value != FTabIndex)
 			{
 				if (Value < -1 || Value >= Tabs.Count)
-					throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidTabIndex"));
+					throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidTabIndex"));
 				if (CanChange(Value))
 				{
 					if (Visible)

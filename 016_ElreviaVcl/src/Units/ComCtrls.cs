@@ -127,7 +127,7 @@ namespace Elrevia.Vcl.Units
             RuntimeHelpers.RunClassConstructor(typeof(StrUtils).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(CommDlg).TypeHandle);
             // Finalization is registered before InitializeUnit runs.
-            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(Finalization));
+            Elrevia.Delphi.Units.System.AddFinalization(new Elrevia.Delphi._FinalizeHandler(Finalization));
             InitializeUnit();
         }
 
@@ -158,7 +158,7 @@ namespace Elrevia.Vcl.Units
         {
             if (!InitCommonControl(CC))
             {
-                throw Elrevia.Vcl.EComponentError.CreateRes(Elrevia.Vcl.EComponentError.__nad7c342990b453ff9ccbb103.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ComStrs), "Elrevia.Vcl.ComStrs:sInvalidComCtl32"));
+                throw Elrevia.Vcl.EComponentError.CreateRes(Elrevia.Vcl.EComponentError.__nad7c342990b453ff9ccbb103.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.Units.System.LoadResString(typeof(ComStrs), "Elrevia.Vcl.ComStrs:sInvalidComCtl32"));
             }
         }
 
@@ -249,8 +249,8 @@ namespace Elrevia.Vcl.Units
         /// </summary>
         internal static void ProgressLimitError()
         {
-            Elrevia.Delphi.ClassReference E = Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle);
-            string Msg = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts), "Elrevia.Vcl.Consts:SOutOfRange");
+            Elrevia.Delphi.ClassReference E = Elrevia.Delphi.Units.System.GetClassReference(typeof(System.Exception).TypeHandle);
+            string Msg = Elrevia.Delphi.Units.System.LoadResString(typeof(Consts), "Elrevia.Vcl.Consts:SOutOfRange");
             object[] Args = new object[2];
             Args[0] = (byte) 0;
             Args[1] = (ushort) 65535;
@@ -362,10 +362,10 @@ namespace Elrevia.Vcl.Units
             catch (System.Exception error)
             {
                 object obj = error is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)error).WrappedException : error;
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = obj;
+                Elrevia.Delphi.Units.System.CurrentException = obj;
                 // Error code 2 signals a failed save to the control.
                 result = 2;
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
 
             return result;
@@ -452,11 +452,11 @@ namespace Elrevia.Vcl.Units
             catch (System.Exception error)
             {
                 object obj = error is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)error).WrappedException : error;
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = obj;
+                Elrevia.Delphi.Units.System.CurrentException = obj;
                 // Error code 1 tells the control that loading failed. The exception is stored and
                 // then cleared, and it never propagates into native code.
                 result = 1;
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
 
             return result;

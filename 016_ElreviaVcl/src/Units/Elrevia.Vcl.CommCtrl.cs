@@ -192,7 +192,7 @@ namespace Elrevia.Vcl.Units
                 {
                     // The thrown object is stored in this shared field only while the handler body
                     // runs, and it is cleared again before the method returns.
-                    Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+                    Elrevia.Delphi.Units.System.CurrentException = E;
 
                     // Any failure of the native call, including a missing entry point, is turned
                     // into a false result. This is why the method never throws to its caller.
@@ -200,7 +200,7 @@ namespace Elrevia.Vcl.Units
 
                     // The field has to be cleared after every handled failure. Otherwise it would
                     // keep a reference to the last exception after the handler has finished.
-                    Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                    Elrevia.Delphi.Units.System.CurrentException = null;
                 }
 
             }

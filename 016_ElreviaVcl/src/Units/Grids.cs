@@ -227,16 +227,16 @@ namespace Elrevia.Vcl.Units
 				}
 				if (Index < 0 || num < Index)
 				{
-					Grids.InvalidOp(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts), "Elrevia.Vcl.Consts:SIndexOutOfRange"));
+					Grids.InvalidOp(Elrevia.Delphi.Units.System.LoadResString(typeof(Consts), "Elrevia.Vcl.Consts:SIndexOutOfRange"));
 				}
 				int num1 = num + Amount;
 				if (num1 < 0)
 				{
-					Grids.InvalidOp(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts), "Elrevia.Vcl.Consts:STooManyDeleted"));
+					Grids.InvalidOp(Elrevia.Delphi.Units.System.LoadResString(typeof(Consts), "Elrevia.Vcl.Consts:STooManyDeleted"));
 				}
 				else if (num1 >= 134217726)
 				{
-					Grids.InvalidOp(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts), "Elrevia.Vcl.Consts:SGridTooLarge"));
+					Grids.InvalidOp(Elrevia.Delphi.Units.System.LoadResString(typeof(Consts), "Elrevia.Vcl.Consts:SGridTooLarge"));
 				}
 				// Allocation length is count plus one for the header slot, so a count of 3 gives 4
 				// slots; a count of 0 leaves an empty array with no header.
@@ -674,7 +674,7 @@ namespace Elrevia.Vcl.Units
 		static ExtDlgs()
 		{
 			RuntimeHelpers.RunClassConstructor(typeof(ExtDlgs).TypeHandle);
-			ExtDlgs.DefaultEncodingNames = new string[] { Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts), "Elrevia.Vcl.Consts:SANSIEncoding"), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts), "Elrevia.Vcl.Consts:SASCIIEncoding"), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts), "Elrevia.Vcl.Consts:SUnicodeEncoding"), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts), "Elrevia.Vcl.Consts:SBigEndianEncoding"), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts), "Elrevia.Vcl.Consts:SUTF8Encoding"), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts), "Elrevia.Vcl.Consts:SUTF7Encoding") };
+			ExtDlgs.DefaultEncodingNames = new string[] { Elrevia.Delphi.Units.System.LoadResString(typeof(Consts), "Elrevia.Vcl.Consts:SANSIEncoding"), Elrevia.Delphi.Units.System.LoadResString(typeof(Consts), "Elrevia.Vcl.Consts:SASCIIEncoding"), Elrevia.Delphi.Units.System.LoadResString(typeof(Consts), "Elrevia.Vcl.Consts:SUnicodeEncoding"), Elrevia.Delphi.Units.System.LoadResString(typeof(Consts), "Elrevia.Vcl.Consts:SBigEndianEncoding"), Elrevia.Delphi.Units.System.LoadResString(typeof(Consts), "Elrevia.Vcl.Consts:SUTF8Encoding"), Elrevia.Delphi.Units.System.LoadResString(typeof(Consts), "Elrevia.Vcl.Consts:SUTF7Encoding") };
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Messages).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Windows).TypeHandle);
@@ -707,27 +707,27 @@ namespace Elrevia.Vcl.Units
 		public static Encoding StandardEncodingFromName(string Name)
 		{
 			Encoding encoding = null;
-			if (Elrevia.Delphi.Units.System.CompareStr(Name, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts), "Elrevia.Vcl.Consts:SANSIEncoding")) == 0)
+			if (Elrevia.Delphi.Units.System.CompareStr(Name, Elrevia.Delphi.Units.System.LoadResString(typeof(Consts), "Elrevia.Vcl.Consts:SANSIEncoding")) == 0)
 			{
 				encoding = Encoding.Default;
 			}
-			else if (Elrevia.Delphi.Units.System.CompareStr(Name, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts), "Elrevia.Vcl.Consts:SASCIIEncoding")) == 0)
+			else if (Elrevia.Delphi.Units.System.CompareStr(Name, Elrevia.Delphi.Units.System.LoadResString(typeof(Consts), "Elrevia.Vcl.Consts:SASCIIEncoding")) == 0)
 			{
 				encoding = Encoding.ASCII;
 			}
-			else if (Elrevia.Delphi.Units.System.CompareStr(Name, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts), "Elrevia.Vcl.Consts:SUnicodeEncoding")) == 0)
+			else if (Elrevia.Delphi.Units.System.CompareStr(Name, Elrevia.Delphi.Units.System.LoadResString(typeof(Consts), "Elrevia.Vcl.Consts:SUnicodeEncoding")) == 0)
 			{
 				encoding = Encoding.Unicode;
 			}
-			else if (Elrevia.Delphi.Units.System.CompareStr(Name, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts), "Elrevia.Vcl.Consts:SBigEndianEncoding")) == 0)
+			else if (Elrevia.Delphi.Units.System.CompareStr(Name, Elrevia.Delphi.Units.System.LoadResString(typeof(Consts), "Elrevia.Vcl.Consts:SBigEndianEncoding")) == 0)
 			{
 				encoding = Encoding.BigEndianUnicode;
 			}
-			else if (Elrevia.Delphi.Units.System.CompareStr(Name, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts), "Elrevia.Vcl.Consts:SUTF7Encoding")) == 0)
+			else if (Elrevia.Delphi.Units.System.CompareStr(Name, Elrevia.Delphi.Units.System.LoadResString(typeof(Consts), "Elrevia.Vcl.Consts:SUTF7Encoding")) == 0)
 			{
 				encoding = Encoding.UTF7;
 			}
-			else if (Elrevia.Delphi.Units.System.CompareStr(Name, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts), "Elrevia.Vcl.Consts:SUTF8Encoding")) == 0)
+			else if (Elrevia.Delphi.Units.System.CompareStr(Name, Elrevia.Delphi.Units.System.LoadResString(typeof(Consts), "Elrevia.Vcl.Consts:SUTF8Encoding")) == 0)
 			{
 				encoding = Encoding.UTF8;
 			}

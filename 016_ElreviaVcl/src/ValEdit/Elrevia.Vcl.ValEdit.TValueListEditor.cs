@@ -184,7 +184,7 @@ namespace Elrevia.Vcl.ValEdit
 		internal void SetOptions(Elrevia.Vcl.Grids.TGridOptions Value)
 		{
 			if ((Value & TGridOptions.goColMoving) != 0)
-				throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SNoColumnMoving"));
+				throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SNoColumnMoving"));
 			base.Options = Value;
 		}
 		/// <summary>
@@ -736,8 +736,8 @@ namespace Elrevia.Vcl.ValEdit
 		{
 			bool result;
 			result = !string.Equals(get_TitleCaptions().Text ?? "", string.Concat(
-				Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SKeyCaption"), "\r\n",
-				Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SValueCaption"), "\r\n"));
+				Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SKeyCaption"), "\r\n",
+				Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SValueCaption"), "\r\n"));
 			return result;
 		}
 
@@ -752,8 +752,8 @@ namespace Elrevia.Vcl.ValEdit
 		{
 			FStrings = new TValueListStrings(this);
 			FTitleCaptions = new Elrevia.Vcl.Classes.TStringList();
-			FTitleCaptions.Add(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SKeyCaption"));
-			FTitleCaptions.Add(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SValueCaption"));
+			FTitleCaptions.Add(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SKeyCaption"));
+			FTitleCaptions.Add(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SValueCaption"));
 			ColCount = 2;
 			base.RowCount = 2;
 			FixedCols = 0;

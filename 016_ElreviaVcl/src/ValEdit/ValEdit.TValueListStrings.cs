@@ -60,8 +60,8 @@ namespace Elrevia.Vcl.ValEdit
 					// fails with an out-of-range error rather than returning null.
 					if (Create && index == -1)
 					{
-						Elrevia.Delphi.ClassReference exceptionClass = Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle);
-						string message = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SKeyNotFound");
+						Elrevia.Delphi.ClassReference exceptionClass = Elrevia.Delphi.Units.System.GetClassReference(typeof(System.Exception).TypeHandle);
+						string message = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SKeyNotFound");
 						object[] args = new object[1];
 						args[0] = KeyOrIndex;
 						throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(exceptionClass, message, args);
@@ -197,7 +197,7 @@ namespace Elrevia.Vcl.ValEdit
 			bool valid = true;
 			// An equals sign would split the row's name from its value, so it is always rejected,
 			// whatever the uniqueness option.
-			if (Elrevia.Delphi.Units.System.Pos("=", Key) != 0) throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SNoEqualsInKey"));
+			if (Elrevia.Delphi.Units.System.Pos("=", Key) != 0) throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SNoEqualsInKey"));
 			// Uniqueness is only checked when the editor asks for keyUnique, and empty keys are
 			// exempt, so many rows may have no key.
 			if (this.bxl != null && (this.bxl.KeyOptions & TKeyOptions.keyUnique) != 0 && Elrevia.Delphi.Units.System.CompareStr(Key, "") != 0)
@@ -206,8 +206,8 @@ namespace Elrevia.Vcl.ValEdit
 				valid = (index == -1);
 				if (!valid & RaiseError)
 				{
-					Elrevia.Delphi.ClassReference exceptionClass = Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle);
-					string message = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SKeyConflict");
+					Elrevia.Delphi.ClassReference exceptionClass = Elrevia.Delphi.Units.System.GetClassReference(typeof(System.Exception).TypeHandle);
+					string message = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SKeyConflict");
 					object[] args = new object[1];
 					args[0] = Key;
 					throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(exceptionClass, message, args);

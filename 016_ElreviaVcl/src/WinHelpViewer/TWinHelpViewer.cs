@@ -206,7 +206,7 @@ namespace Elrevia.Vcl.WinHelpViewer
 		{
 			if (string.IsNullOrEmpty(HelpString))
 			{
-				throw new EHelpSystemException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), "Elrevia.Vcl.WinHelpViewer:hNoKeyword"));
+				throw new EHelpSystemException(Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.WinHelpViewer:hNoKeyword"));
 			}
 			// Builds a WinHelp macro: keyword string first, help file second, both placed through
 			// the %0:s and %1:s indexes.

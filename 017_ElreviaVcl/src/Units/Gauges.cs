@@ -7,7 +7,7 @@ namespace Elrevia.Vcl.Units {
 		/// give 200 * 0.25 = 50.
 		/// </summary>
 		internal static int SolveForX(int Y, int Z) { 
-            return (int)Elrevia.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(Z * (Y * 0.01));
+            return (int)Elrevia.Delphi.Units.System.Round(Z * (Y * 0.01));
 		}
 		/// <summary>
 		/// Returns what percentage X is of Z, rounded by the System helper. For example, X = 50 and
@@ -18,7 +18,7 @@ namespace Elrevia.Vcl.Units {
 			if (Z == 0) {
 				result = 0;
 			} else {
-                result = (int)Elrevia.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(X * (double)100 / Z);
+                result = (int)Elrevia.Delphi.Units.System.Round(X * (double)100 / Z);
 			}
 			return result;
 		}

@@ -34,7 +34,7 @@ namespace Elrevia.Vcl.Units {
 		/// the array is the order they appear on the page.
 		/// </summary>
 		public static void Register() { 
-			string pageName = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof (RegSamples), sSamplesPalettePage);
+			string pageName = Elrevia.Delphi.Units.System.LoadResString(typeof (RegSamples), sSamplesPalettePage);
 			DelphiClassRef[] componentClasses = {  Elrevia.Vcl.TSpinButton.SpinButtonFactory.Instance,
 												Elrevia.Vcl.TSpinEdit.SpinEditFactory.Instance,
 												Elrevia.Vcl.TCalendar.CalendarFactory.Instance,

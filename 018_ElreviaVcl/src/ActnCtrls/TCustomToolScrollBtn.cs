@@ -50,7 +50,7 @@ namespace Elrevia.Vcl.ActnCtrls
 
 		public TCustomToolScrollBtn(Component AOwner) : base(AOwner)
 		{
-			Hint = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMoreButtons");
+			Hint = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMoreButtons");
 		}
 
 		public override void CalcBounds()

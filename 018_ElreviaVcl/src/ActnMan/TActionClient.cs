@@ -77,7 +77,7 @@ namespace Elrevia.Vcl.ActnMan
                     {
                         if (j.fz != null)
                         {
-                            if (j.fz.ActionBar != null) throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SAssignSubItemError"));
+                            if (j.fz.ActionBar != null) throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SAssignSubItemError"));
                             j = j.fz.OwningCollection;
                         }
                         else j = ((TActionClientsCollection)null);

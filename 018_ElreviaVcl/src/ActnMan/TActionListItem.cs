@@ -23,7 +23,7 @@ namespace Elrevia.Vcl.ActnMan
 			// TActionListCollection, since Owner() is dereferenced here.
 			if (object.Equals(b, this.Owner().ActionManager))
 			{
-				throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SCircularReferencesNotAllowed"));
+				throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SCircularReferencesNotAllowed"));
 			}
 			if (!object.Equals(FActionList, b))
 			{
@@ -50,7 +50,7 @@ namespace Elrevia.Vcl.ActnMan
 				}
 				else
 				{
-					b = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SNoName");
+					b = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SNoName");
 				}
 			}
 			return b;

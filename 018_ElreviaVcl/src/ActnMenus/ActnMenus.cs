@@ -190,7 +190,7 @@ public partial class TCustomActionPopupMenu : TCustomActionMenuBar {
       this.expandBtn.AutoScroll = true;
       ((Controls.TControl)this.expandBtn).Parent = this;
       this.expandBtn.ArrowSize = 2;
-      ((Controls.TControl)this.expandBtn).Hint = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SExpand");
+      ((Controls.TControl)this.expandBtn).Hint = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SExpand");
       this.expandBtn.ArrowType = GraphUtil.TArrowType.atArrows;
       this.expandBtn.Direction = GraphUtil.TScrollDirection.sdDown;
       bool transparent = false;
@@ -523,7 +523,7 @@ public partial class TCustomMenuExpandBtn : ActnCtrls.TCustomUtilityButton {
     base.Align = Controls.TAlign.alCustom;
     this.AutoScroll = true;
     this.ArrowSize = 2;
-    base.Hint = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SExpand");
+    base.Hint = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SExpand");
     this.ArrowType = GraphUtil.TArrowType.atArrows;
     this.Direction = GraphUtil.TScrollDirection.sdDown;
     base.ControlStyle |= TControlStyle.csNoDesignVisible;

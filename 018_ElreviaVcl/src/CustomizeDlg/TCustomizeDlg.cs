@@ -162,7 +162,7 @@ namespace Elrevia.Vcl.CustomizeDlg
             // Showing without an action manager is refused with the localized resource message,
             // before any form is created.
             if (this.jo == null)
-                throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d((typeof(Elrevia.Vcl.Consts.Unit)), "Elrevia.Vcl.Consts:SErrorActionManagerNotAssigned"));
+                throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString((typeof(Elrevia.Vcl.Consts.Unit)), "Elrevia.Vcl.Consts:SErrorActionManagerNotAssigned"));
 
             // Creates the form only on first use, or after the previous one was removed. This
             // dialog is passed as its owner.

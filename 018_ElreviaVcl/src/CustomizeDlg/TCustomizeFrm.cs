@@ -92,17 +92,17 @@ namespace Elrevia.Vcl.CustomizeDlg
 
         private static string SNoCategory
         {
-            get { return Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SNoCategory"); }
+            get { return Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SNoCategory"); }
         }
 
         private static string SAllActions
         {
-            get { return Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SAllActions"); }
+            get { return Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SAllActions"); }
         }
 
         private static string SResetUsageData
         {
-            get { return Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SResetUsageData"); }
+            get { return Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SResetUsageData"); }
         }
 
         public void CatListClick(object Sender)

@@ -59,12 +59,12 @@ namespace Elrevia.Vcl.BandActn
 		/// </summary>
 		public TCustomizeActionBars(System.ComponentModel.Component AOwner) : base(AOwner)
 		{
-			base.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SCustomize");
+			base.Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SCustomize");
 			a = new TCustomizeDlg(this);
 			TCustomizeDlg dialog = a;
-			string className = TCustomizeDlg.ClassName((object)Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)a) as TCustomizeDlg.df);
+			string className = TCustomizeDlg.ClassName((object)Elrevia.Delphi.Units.System.ClassOfObject((object)a) as TCustomizeDlg.df);
 			int startIndex = 2;
-			string lengthSource = TCustomizeDlg.ClassName((object)Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)a) as TCustomizeDlg.df);
+			string lengthSource = TCustomizeDlg.ClassName((object)Elrevia.Delphi.Units.System.ClassOfObject((object)a) as TCustomizeDlg.df);
 			Elrevia.Vcl.Classes.TComponentHelper.set_Name(dialog, Elrevia.Delphi.Units.System.Copy(className, startIndex, lengthSource?.Length ?? 0));
 			a.SetSubComponent(true);
 		}

@@ -36,7 +36,7 @@ namespace Elrevia.Vcl.StdStyleActnCtrls
             RuntimeHelpers.RunClassConstructor(typeof(ActnColorMaps.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(StdActnMenus.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Consts.Unit).TypeHandle);
-            Delphi.Units.System.__na72c6c8fc57917a5275fac75(Finalization);
+            Delphi.Units.System.AddFinalization(Finalization);
             Initialization();
         }
         public static void Finalization()

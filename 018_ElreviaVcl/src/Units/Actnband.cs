@@ -44,7 +44,7 @@ namespace Elrevia.Vcl.Units
 		{
 			// Finalization is registered before Create runs, so shutdown unregisters and frees the
 			// same XPStyle this constructor builds.
-			Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(XPStyleActnCtrls.Finalization));
+			Elrevia.Delphi.Units.System.AddFinalization(new Elrevia.Delphi._FinalizeHandler(XPStyleActnCtrls.Finalization));
 			XPStyleActnCtrls.Create();
 		}
 		

@@ -30,7 +30,7 @@ namespace Elrevia.Vcl.XPStyleActnCtrls
             RuntimeHelpers.RunClassConstructor(typeof(ListActns.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(ActnColorMaps.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(XPActnCtrls.Unit).TypeHandle);
-            Delphi.Units.System.__na72c6c8fc57917a5275fac75(Finalization);
+            Delphi.Units.System.AddFinalization(Finalization);
             Initialization();
         }
         public static void Finalization()

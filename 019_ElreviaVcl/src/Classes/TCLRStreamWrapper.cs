@@ -47,9 +47,9 @@ namespace Elrevia.Vcl.Classes {
 			catch (System.Exception e) {
 				// Write failures are caught and reported as 0 bytes written rather than thrown, so
 				// callers must check the count.
-				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = (e is RuntimeWrappedException) ? ((RuntimeWrappedException) e).WrappedException : e;
+				Elrevia.Delphi.Units.System.CurrentException = (e is RuntimeWrappedException) ? ((RuntimeWrappedException) e).WrappedException : e;
 				Result = 0;
-				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+				Elrevia.Delphi.Units.System.CurrentException = null;
 			}
 			return Result;
 		}

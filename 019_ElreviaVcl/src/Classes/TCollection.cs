@@ -36,7 +36,7 @@ namespace Elrevia.Vcl.Classes {
 			Result = FPropName;
 			Owner_ = GetOwner();
 			if (string.IsNullOrEmpty(Result) && Owner_ != null) {
-				PropList = TypInfo.Unit.GetPropInfos(Elrevia.Delphi.TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Owner_)));
+				PropList = TypInfo.Unit.GetPropInfos(Elrevia.Delphi.TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassOfObject(Owner_)));
 				i = 0;
 				Final = ((PropList == null) ? 0 : PropList.Length) - 1;
 				if (Final >= i) {
@@ -61,7 +61,7 @@ namespace Elrevia.Vcl.Classes {
 {
 			// Only instances of the configured item class may join, so mixed item types are
 			// rejected before any state changes.
-			if (!FItemClass.InstanceType().IsInstanceOfType(c)) TList.Error(TList.MetaTList.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidProperty"), 0);
+			if (!FItemClass.InstanceType().IsInstanceOfType(c)) TList.Error(TList.MetaTList.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidProperty"), 0);
 			FItems.Add(c);
 			c.FCollection = this;
 			// The ID is taken before SetItemName and Notify run, so overrides of either already
@@ -299,10 +299,10 @@ namespace Elrevia.Vcl.Classes {
 		public virtual string GetNamePath()  //GetNamePath
 {
 			string Result;
-			Result = TCollection.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TCollection.MetaTCollection);
+			Result = TCollection.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(this) as TCollection.MetaTCollection);
 			if (GetOwner() != null) {
 				string S;
-				S = (Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(GetOwner(), typeof(TPersistentHelper)) as bs).GetNamePath();
+				S = (Elrevia.Delphi.Units.System.GetClassHelper(GetOwner(), typeof(TPersistentHelper)) as bs).GetNamePath();
 				if (!string.IsNullOrEmpty(S)) {
 					string PropName_;
 					PropName_ = PropName;

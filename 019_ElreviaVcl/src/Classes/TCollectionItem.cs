@@ -48,7 +48,7 @@ namespace Elrevia.Vcl.Classes {
 
 		protected internal virtual string GetDisplayName()  //GetDisplayName
 {
-			return (TCollectionItem.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TCollectionItem.MetaTCollectionItem));
+			return (TCollectionItem.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(this) as TCollectionItem.MetaTCollectionItem));
 		}
 
 		protected internal virtual void SetCollection(TCollection Value)  //SetCollection
@@ -97,7 +97,7 @@ namespace Elrevia.Vcl.Classes {
 {
 			// For example the third item of "Form1.Columns" gives "Form1.Columns[2]".
 			if (FCollection != null) return (Elrevia.Vcl.Units.SysUtils.Format("%s[%d]", new object[] {FCollection.GetNamePath(), Index}));
-			 else return (TCollectionItem.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TCollectionItem.MetaTCollectionItem));
+			 else return (TCollectionItem.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(this) as TCollectionItem.MetaTCollectionItem));
 		}
 
 		[Browsable(false)] public TCollection Collection {

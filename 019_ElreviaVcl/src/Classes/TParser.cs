@@ -42,7 +42,7 @@ internal void NextChar() {
     FTokenStrPtr = Unit.LineStart(FBuffer, FTokenStrPtr - 2);
     // A zero line start means one line fills the whole buffer and can never be split, so parsing
     // stops here.
-    if (FTokenStrPtr == 0) Error(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SLineTooLong"));
+    if (FTokenStrPtr == 0) Error(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SLineTooLong"));
   }
   // The byte at FTokenStrPtr is saved and replaced by zero, which marks the end of valid data for
   // the scanners.
@@ -109,20 +109,20 @@ public virtual void Dispose() {
 public void CheckToken(System.Char T) {
   if (Token != T) {
     switch (T) {
-      case '\x0001': Error(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SIdentifierExpected")); break;
+      case '\x0001': Error(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SIdentifierExpected")); break;
       case '\x0002':
-      case '\x0005': Error(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SStringExpected")); break;
+      case '\x0005': Error(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SStringExpected")); break;
       case '\x0003':
-      case '\x0004': Error(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SNumberExpected")); break;
+      case '\x0004': Error(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SNumberExpected")); break;
 
-      default: ErrorFmt(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SCharExpected"), new System.Object[] { T }); break;
+      default: ErrorFmt(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SCharExpected"), new System.Object[] { T }); break;
 
     } /* switch */;
   };
 }
 
 public void CheckTokenSymbol(System.String S) {
-  if (!TokenSymbolIs(S)) ErrorFmt(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SSymbolExpected"), new System.Object[] { S });
+  if (!TokenSymbolIs(S)) ErrorFmt(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SSymbolExpected"), new System.Object[] { S });
 }
 
 public void Error(System.String Ident) {
@@ -136,7 +136,7 @@ public void ErrorFmt(System.String Ident,  params System.Object[] Args) {
 public void ErrorStr(System.String Message) {
   EParserError.MetaEParserError ErrorClass = EParserError.MetaEParserError.Instance;
   // Every parse error carries the current source line number.
-  throw EParserError.CreateFmt(ErrorClass, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SParseError"), new System.Object[] { Message, FSourceLine });
+  throw EParserError.CreateFmt(ErrorClass, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SParseError"), new System.Object[] { Message, FSourceLine });
 }
 
 public unsafe void HexToBinary(Elrevia.Vcl.Classes.TStream Stream) {
@@ -150,7 +150,7 @@ public unsafe void HexToBinary(Elrevia.Vcl.Classes.TStream Stream) {
     // Converts at most sizeof(IntPtr) bytes per call, taking two hex digits per byte, e.g. 8 bytes
     // from 16 digits on a 64-bit process.
     Count = Unit.HexToBin(FBuffer, FTokenPtr, Buf, 0, sizeof(System.IntPtr));
-    if (Count == 0) Error(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidBinary"));
+    if (Count == 0) Error(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidBinary"));
     Stream.Write(Buf, Count);
     // Each output byte consumed two characters.
     FTokenPtr += Count << 1;
@@ -174,7 +174,7 @@ public System.String TokenComponentIdent() {
   P = FTokenPtr;
   while (FBuffer[P] == 0x2E) {
     ++P;
-    if (!(FBuffer[P] >= 'A' && FBuffer[P] <= 'Z' || FBuffer[P] >= 'a' && FBuffer[P] <= 'z' || FBuffer[P] == '_')) Error(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SIdentifierExpected"));
+    if (!(FBuffer[P] >= 'A' && FBuffer[P] <= 'Z' || FBuffer[P] >= 'a' && FBuffer[P] <= 'z' || FBuffer[P] == '_')) Error(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SIdentifierExpected"));
     do   {
       ++P;
     } while (FBuffer[P] >= '0' && FBuffer[P] <= '9' || FBuffer[P] >= 'A' && FBuffer[P] <= 'Z' || FBuffer[P] >= 'a' && FBuffer[P] <= 'z' || FBuffer[P] == '_');

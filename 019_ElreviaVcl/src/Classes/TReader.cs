@@ -291,7 +291,7 @@ namespace Elrevia.Vcl.Classes {
             TComponentHelper.InsertComponent(owner, result);
           }
         } else {
-          Error(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SNoConstructorFound"));
+          Error(DelphiUnit.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SNoConstructorFound"));
           result = null;
         }
       }
@@ -358,7 +358,7 @@ namespace Elrevia.Vcl.Classes {
         }
         // Reached when the data ends before count bytes arrive.
         if (base.FBufEnd - FBufPos < count) {
-          throw new EReadError(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SReadError"));
+          throw new EReadError(DelphiUnit.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SReadError"));
         }
       }
     }
@@ -366,7 +366,7 @@ namespace Elrevia.Vcl.Classes {
       // count must lie between 0 and (base.FStream.Size - base.FStream.Position) + (base.FBufEnd - FBufPos). Example:
       // Size 1000, Position 600, base.FBufEnd 512 and FBufPos 500 allow at most 412.
       if (count < 0 || count > base.FStream.Size - base.FStream.Position + (base.FBufEnd - FBufPos)) {
-        throw new EReadError(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SReadError"));
+        throw new EReadError(DelphiUnit.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SReadError"));
       }
     }
     internal void FreeFixups() {
@@ -383,14 +383,14 @@ namespace Elrevia.Vcl.Classes {
     {
       FieldInfo field;
       FieldInfo[] fields;
-      fields = TObjectHelper.ClassInfo(DelphiUnit.__nef0726f7190bd53527b35cfc(instance)).GetFields();
+      fields = TObjectHelper.ClassInfo(DelphiUnit.ClassOfObject(instance)).GetFields();
       for (int i = 0; i <= ((fields != null) ? fields.Length : 0) - 1; i++) {
         field = fields[i];
         // The first field whose type name matches decides the answer. If that type is not a
         // MarshalByRefObject, null comes back without asking FClassFinder.
         if (ClassNameMatches(className, field.FieldType.Name)) {
           if (typeof(MarshalByRefObject).IsAssignableFrom(field.FieldType)) {
-            return DelphiUnit.__nd4cd7ea24a2e75b168225417(field.FieldType.TypeHandle);
+            return DelphiUnit.GetClassReference(field.FieldType.TypeHandle);
           } else {
             return null;
           }
@@ -419,7 +419,7 @@ namespace Elrevia.Vcl.Classes {
       // Throws when the read itself returns nothing, even if keep bytes are still held. This also
       // stops the Read loop at the end of the data.
       if (base.FBufEnd == 0) {
-        throw new EReadError(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SReadError"));
+        throw new EReadError(DelphiUnit.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SReadError"));
       }
       // After this, base.FBufEnd counts the kept bytes plus the new ones, and FBufPos starts over at 0.
       base.FBufEnd += keep;
@@ -436,9 +436,9 @@ namespace Elrevia.Vcl.Classes {
       System.ComponentModel.Component oldOwner = Owner;
       // Child components are read with the Parent and Owner that the instance reports. If there is
       // no child owner, Root is used. Both are restored afterwards.
-      Parent = (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)instance, typeof(TComponentHelper)) as bn).GetChildParent();
+      Parent = (DelphiUnit.GetClassHelper((object)instance, typeof(TComponentHelper)) as bn).GetChildParent();
       try {
-        Owner = (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)instance, typeof(TComponentHelper)) as bn).GetChildOwner();
+        Owner = (DelphiUnit.GetClassHelper((object)instance, typeof(TComponentHelper)) as bn).GetChildOwner();
         if ((object)Owner == null) {
           Owner = Root;
         }
@@ -494,7 +494,7 @@ namespace Elrevia.Vcl.Classes {
         }
         if ((object)result == null) {
           throw EStreamError.CreateFmt(
-            EReadError.MetaEReadError.Instance, DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SAncestorNotFound"), new Object[] { name });
+            EReadError.MetaEReadError.Instance, DelphiUnit.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SAncestorNotFound"), new Object[] { name });
         }
       }
       return result;
@@ -513,7 +513,7 @@ namespace Elrevia.Vcl.Classes {
         FOnFindComponentClass(this, className, ref result);
       }
       // A null class, or one that does not inherit from Component, is passed by name to Unit.a.
-      if ((object)result == null || !TObjectHelper.InheritsFrom(result, DelphiUnit.__nd4cd7ea24a2e75b168225417(typeof(System.ComponentModel.Component).TypeHandle))) {
+      if ((object)result == null || !TObjectHelper.InheritsFrom(result, DelphiUnit.GetClassReference(typeof(System.ComponentModel.Component).TypeHandle))) {
         Unit.ClassNotFound(className);
       }
       return result;
@@ -527,7 +527,7 @@ namespace Elrevia.Vcl.Classes {
       // accept it or swap it. Without a handler, FindMethod does the lookup, and its OnFindMethod
       // can still supply the method.
       if (FOnFindMethodInstance != null) {
-        method.Code = TObjectHelper.MethodAddress(DelphiUnit.__nef0726f7190bd53527b35cfc(Root), MethodName);
+        method.Code = TObjectHelper.MethodAddress(DelphiUnit.ClassOfObject(Root), MethodName);
         method.Data = Root;
         notFound = object.ReferenceEquals(method.Code, null);
         FOnFindMethodInstance(this, MethodName, ref method, ref notFound);
@@ -543,7 +543,7 @@ namespace Elrevia.Vcl.Classes {
     protected internal virtual System.Reflection.MemberInfo FindMethod(System.ComponentModel.Component Root,
       [In]string MethodName)
     {
-      System.Reflection.MemberInfo method = TObjectHelper.MethodAddress(DelphiUnit.__nef0726f7190bd53527b35cfc(Root), MethodName);
+      System.Reflection.MemberInfo method = TObjectHelper.MethodAddress(DelphiUnit.ClassOfObject(Root), MethodName);
       bool notFound = (object)method == null;
       if (FOnFindMethod != null) {
         FOnFindMethod(this, MethodName, ref method, ref notFound);
@@ -558,7 +558,7 @@ namespace Elrevia.Vcl.Classes {
       if (FOnSetName != null) {
         FOnSetName(this, Component, ref Name);
       }
-      (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)Component, typeof(TComponentHelper)) as bn).set_Name(Name);
+      (DelphiUnit.GetClassHelper((object)Component, typeof(TComponentHelper)) as bn).set_Name(Name);
     }
     protected internal void ReadProperty(System.MarshalByRefObject AInstance)
     {
@@ -614,7 +614,7 @@ namespace Elrevia.Vcl.Classes {
             // passed to OnError. DefineBinaryProperty turns it back on before reading its own
             // value.
             FCanHandleExceptions = false;
-            (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)instance, typeof(TPersistentHelper)) as bs).DefineProperties(this);
+            (DelphiUnit.GetClassHelper((object)instance, typeof(TPersistentHelper)) as bs).DefineProperties(this);
             FCanHandleExceptions = true;
             // DefineProperty and DefineBinaryProperty clear FPropName when they read the value. A
             // name that is still set means no defined property claimed it.
@@ -623,20 +623,20 @@ namespace Elrevia.Vcl.Classes {
             }
           }
         } catch (Exception propertyError) {
-          DelphiUnit.__n27183e02080b4dd4d85181a9 = propertyError;
+          DelphiUnit.CurrentException = propertyError;
           // Any failure inside is raised again with the instance name and property path added. The
           // outer handler then decides whether OnError may swallow it.
           RaisePropertyException(ref context, propertyError);
-          DelphiUnit.__n27183e02080b4dd4d85181a9 = null;
+          DelphiUnit.CurrentException = null;
         }
       } catch (Exception readError) {
-        DelphiUnit.__n27183e02080b4dd4d85181a9 = readError;
+        DelphiUnit.CurrentException = readError;
         // The handler sees FCanHandleExceptions as it stands now. ReadStr runs before the flag is
         // set, so a failure reading the path uses whatever value the previous property left.
         if (!FCanHandleExceptions || !Error(readError.Message)) {
           throw;
         }
-        DelphiUnit.__n27183e02080b4dd4d85181a9 = null;
+        DelphiUnit.CurrentException = null;
       }
     }
     protected internal void ReadPropValue(System.MarshalByRefObject Instance,
@@ -651,7 +651,7 @@ namespace Elrevia.Vcl.Classes {
         if (TypInfo.TTypeInfoHelper.Kind(TypInfo.TPropInfoHelper.PropType(context.PropInfo)) != TypInfo.TTypeKind.tkClass
           || !(TypInfo.Unit.GetObjectProp((object)context.Instance, context.PropInfo, (TClassReference)null) is System.ComponentModel.Component)
           || (TComponentHelper.get_ComponentStyle(TypInfo.Unit.GetObjectProp((object)context.Instance, context.PropInfo, (TClassReference)null) as System.ComponentModel.Component) & TComponentStyle.csSubComponent) == 0) {
-          Unit.ReadError(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SReadOnlyProperty"));
+          Unit.ReadError(DelphiUnit.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SReadOnlyProperty"));
         }
       }
       System.Type propType = TypInfo.TPropInfoHelper.PropType(context.PropInfo);
@@ -788,7 +788,7 @@ namespace Elrevia.Vcl.Classes {
           if (DelphiUnit.CompareStr(name, "") != 0) result = result + " " + name;
         } while (DelphiUnit.CompareStr(name, "") != 0);
       } catch (Exception error) {
-        DelphiUnit.__n27183e02080b4dd4d85181a9 = (error is RuntimeWrappedException) ? ((RuntimeWrappedException)error).WrappedException : error;
+        DelphiUnit.CurrentException = (error is RuntimeWrappedException) ? ((RuntimeWrappedException)error).WrappedException : error;
         // Reads the names up to the empty terminator before rethrowing, so the next value starts
         // in the right place.
         SkipSetBody();
@@ -941,7 +941,7 @@ namespace Elrevia.Vcl.Classes {
       // Requires BeginReferences first. Local fixups are resolved, then global ones, then Loaded
       // runs for each FLoaded entry in the order it was added.
       for (int i = 0; i <= this.FLoaded.Count - 1; i++) {
-        (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)(this.FLoaded[i] as System.ComponentModel.Component), typeof(TComponentHelper)) as bn).Loaded();
+        (DelphiUnit.GetClassHelper((object)(this.FLoaded[i] as System.ComponentModel.Component), typeof(TComponentHelper)) as bn).Loaded();
       }
     }
     public override void FlushBuffer()
@@ -1272,7 +1272,7 @@ namespace Elrevia.Vcl.Classes {
             // SetCompName's recovery may have freed the component and skipped its body after
             // OnError handled the failure. In that case nothing more is read for it.
             if ((object)context.Result == null) {
-              DelphiUnit.__n27183e02080b4dd4d85181a9 = null;
+              DelphiUnit.CurrentException = null;
               return context.Result;
             }
             if ((TComponentHelper.get_ComponentState(context.Result) & TComponentState.csInline) != 0) {
@@ -1282,11 +1282,11 @@ namespace Elrevia.Vcl.Classes {
             }
             TComponentHelper.SetComponentState(context.Result, TComponentHelper.get_ComponentState(context.Result) | TComponentState.csReading);
             SetSubComponentState(ref context, TComponentState.csReading, true);
-            ((context.Result as bn) ?? DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)context.Result, typeof(TComponentHelper)) as bn).ReadState(this);
+            ((context.Result as bn) ?? DelphiUnit.GetClassHelper((object)context.Result, typeof(TComponentHelper)) as bn).ReadState(this);
             TComponentHelper.SetComponentState(context.Result, TComponentHelper.get_ComponentState(context.Result) & ~TComponentState.csReading);
             SetSubComponentState(ref context, TComponentState.csReading, false);
             if ((context.Flags & TFilerFlags.ffChildPos) != 0) {
-              (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)Parent, typeof(TComponentHelper)) as bn).SetChildOrder(context.Result, childPos);
+              (DelphiUnit.GetClassHelper((object)Parent, typeof(TComponentHelper)) as bn).SetChildOrder(context.Result, childPos);
             }
             if ((context.Flags & TFilerFlags.ffInherited) != 0 || ((TComponentHelper.get_ComponentState(context.Result) & TComponentState.csInline) != 0)) {
               // Inherited or inline components may already be in FLoaded. The check keeps them,
@@ -1302,7 +1302,7 @@ namespace Elrevia.Vcl.Classes {
               FLoaded.Add(context.Result);
             }
           } catch (Exception error) {
-            DelphiUnit.__n27183e02080b4dd4d85181a9 = (error is RuntimeWrappedException) ? ((RuntimeWrappedException)error).WrappedException : error;
+            DelphiUnit.CurrentException = (error is RuntimeWrappedException) ? ((RuntimeWrappedException)error).WrappedException : error;
             // Frees the component only if this call created it. A component that was passed in or
             // found in the ancestor belongs to someone else.
             if (ComponentCreated(ref context)) TObjectHelper.Free((object)context.Result);
@@ -1494,7 +1494,7 @@ namespace Elrevia.Vcl.Classes {
       // A prefix byte has all four high bits set. The low four bits carry the flags. A value
       // without that pattern is left unread and Flags stays empty.
       if (((byte)NextValue() & 0xF0) == 0xF0) {
-        Flags = (TFilerFlags)(byte)DelphiUnit.__n6ffda8d2dab056e496fa4ef9((ulong)(uint)((byte)ReadValue() & 0x0F), 1, 0, 1, 0);
+        Flags = (TFilerFlags)(byte)DelphiUnit.ConvertSet((ulong)(uint)((byte)ReadValue() & 0x0F), 1, 0, 1, 0);
         // AChildPos is written only when ffChildPos is present. Otherwise the caller's value
         // stays.
         if ((Flags & TFilerFlags.ffChildPos) != 0) {
@@ -1518,7 +1518,7 @@ namespace Elrevia.Vcl.Classes {
           ReadPrefix(ref flags, ref childPos);
           if ((object)Root == null) {
             result = CreateInstance(Unit.FindClass(ReadStr()), null);
-            (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)result, typeof(TComponentHelper)) as bn).set_Name(ReadStr());
+            (DelphiUnit.GetClassHelper((object)result, typeof(TComponentHelper)) as bn).set_Name(ReadStr());
           } else {
             result = Root;
             // The class name in the stream is ignored when Root is given.
@@ -1532,7 +1532,7 @@ namespace Elrevia.Vcl.Classes {
               state |= TComponentState.csLoading;
               state |= TComponentState.csReading;
               TComponentHelper.SetComponentState(result, state);
-              (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)result, typeof(TComponentHelper)) as bn).set_Name(FindUniqueName(this.ReadStr()));
+              (DelphiUnit.GetClassHelper((object)result, typeof(TComponentHelper)) as bn).set_Name(FindUniqueName(this.ReadStr()));
             }
           }
           this.FRoot = result;
@@ -1551,13 +1551,13 @@ namespace Elrevia.Vcl.Classes {
               state |= TComponentState.csLoading;
               state |= TComponentState.csReading;
               TComponentHelper.SetComponentState(this.FRoot, state);
-              ((this.FRoot as bn) ?? DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)this.FRoot, typeof(TComponentHelper)) as bn).ReadState(this);
+              ((this.FRoot as bn) ?? DelphiUnit.GetClassHelper((object)this.FRoot, typeof(TComponentHelper)) as bn).ReadState(this);
               state = TComponentHelper.get_ComponentState(this.FRoot);
               state = state & ~TComponentState.csReading;
               TComponentHelper.SetComponentState(this.FRoot, state);
               if (globalLoaded == null) {
                 for (int i = 0; i <= this.FLoaded.Count - 1; i++) {
-                  (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)(this.FLoaded[i] as System.ComponentModel.Component), typeof(TComponentHelper)) as bn).Loaded();
+                  (DelphiUnit.GetClassHelper((object)(this.FLoaded[i] as System.ComponentModel.Component), typeof(TComponentHelper)) as bn).Loaded();
                 }
               }
             }
@@ -1578,18 +1578,18 @@ namespace Elrevia.Vcl.Classes {
           while (true) {
             try {
               Unit.GlobalFixupReferences();
-              DelphiUnit.__n27183e02080b4dd4d85181a9 = null;
+              DelphiUnit.CurrentException = null;
               break;
             }
             catch (Exception fixupError) {
-              DelphiUnit.__n27183e02080b4dd4d85181a9 = fixupError;
+              DelphiUnit.CurrentException = fixupError;
               if (!Error(fixupError.Message)) throw;
-              DelphiUnit.__n27183e02080b4dd4d85181a9 = null;
+              DelphiUnit.CurrentException = null;
             }
           }
         }
         catch (Exception loadError) {
-          DelphiUnit.__n27183e02080b4dd4d85181a9 = (loadError is RuntimeWrappedException) ? ((RuntimeWrappedException)loadError).WrappedException : loadError;
+          DelphiUnit.CurrentException = (loadError is RuntimeWrappedException) ? ((RuntimeWrappedException)loadError).WrappedException : loadError;
           // On failure, pending fixups for Root are removed, and result is freed only if it was
           // created here (Root null).
           Unit.RemoveFixupReferences(Root, "");
@@ -1607,7 +1607,7 @@ namespace Elrevia.Vcl.Classes {
       int signature = default;
       this.Read(ref signature, 4);
       // The first four bytes are read as a little-endian int and must equal this constant.
-      if (signature != 0x30465054) Unit.ReadError(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidImage"));
+      if (signature != 0x30465054) Unit.ReadError(DelphiUnit.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidImage"));
     }
     public string ReadStr()
     {
@@ -1745,7 +1745,7 @@ namespace Elrevia.Vcl.Classes {
           result = Variants.VariantHelper.op_Implicit(ReadDouble());
           break;
         default:
-          throw new EReadError(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SReadError"));
+          throw new EReadError(DelphiUnit.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SReadError"));
       }
       return result;
     }
@@ -1925,22 +1925,22 @@ namespace Elrevia.Vcl.Classes {
               TComponentHelper.SetComponentState(context.Result, TComponentHelper.get_ComponentState(context.Result) | (TComponentState.csLoading | TComponentState.csInline));
             }
           } catch (Exception createError) {
-            DelphiUnit.__n27183e02080b4dd4d85181a9 = (createError is RuntimeWrappedException) ? ((RuntimeWrappedException)createError).WrappedException : createError;
+            DelphiUnit.CurrentException = (createError is RuntimeWrappedException) ? ((RuntimeWrappedException)createError).WrappedException : createError;
             context.Result = null;
             throw;
           }
         }
         TComponentHelper.SetComponentState(context.Result, TComponentHelper.get_ComponentState(context.Result) | TComponentState.csLoading);
       } catch (Exception error) {
-        DelphiUnit.__n27183e02080b4dd4d85181a9 = error;
+        DelphiUnit.CurrentException = error;
         if (!Recover(reader, ref context, ref context.Result, error)) throw;
-        DelphiUnit.__n27183e02080b4dd4d85181a9 = null;
+        DelphiUnit.CurrentException = null;
       }
     }
     private static void SetCompName([In]TReader reader, [In]ref ReadComponentContext context)
     {
       try {
-        ((context.Result as bn) ?? DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)context.Result, typeof(TComponentHelper)) as bn).SetParentComponent(reader.Parent);
+        ((context.Result as bn) ?? DelphiUnit.GetClassHelper((object)context.Result, typeof(TComponentHelper)) as bn).SetParentComponent(reader.Parent);
         reader.SetName(context.Result, ref context.CompName);
         // In design mode, a component whose name is already the global component of that name is
         // marked csInline.
@@ -1948,23 +1948,23 @@ namespace Elrevia.Vcl.Classes {
           TComponentHelper.SetComponentState(context.Result, TComponentHelper.get_ComponentState(context.Result) | TComponentState.csInline);
         }
       } catch (Exception error) {
-        DelphiUnit.__n27183e02080b4dd4d85181a9 = error;
+        DelphiUnit.CurrentException = error;
         if (!Recover(reader, ref context, ref context.Result, error)) throw;
-        DelphiUnit.__n27183e02080b4dd4d85181a9 = null;
+        DelphiUnit.CurrentException = null;
       }
     }
     private static void FindExistingComponent([In]TReader reader, [In]ref ReadComponentContext context)
     {
       try {
         context.Result = reader.FindAncestorComponent(context.CompName, reader.FindComponentClass(context.CompClass));
-        reader.Parent = (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)context.Result, typeof(TComponentHelper)) as bn).GetParentComponent();
+        reader.Parent = (DelphiUnit.GetClassHelper((object)context.Result, typeof(TComponentHelper)) as bn).GetParentComponent();
         // Children of an inherited component go to the ancestor's parent, or to Root if it has
         // none.
         if ((object)reader.Parent == null) reader.Parent = reader.Root;
       } catch (Exception error) {
-        DelphiUnit.__n27183e02080b4dd4d85181a9 = error;
+        DelphiUnit.CurrentException = error;
         if (!Recover(reader, ref context, ref context.Result, error)) throw;
-        DelphiUnit.__n27183e02080b4dd4d85181a9 = null;
+        DelphiUnit.CurrentException = null;
       }
     }
     private static void RaisePropertyException([In]ref ReadPropertyContext context, Exception error)
@@ -1976,17 +1976,17 @@ namespace Elrevia.Vcl.Classes {
         name = TComponentHelper.get_Name((object)context.AInstance as System.ComponentModel.Component);
       }
       if (DelphiUnit.CompareStr(name, "") == 0) {
-        name = TObjectHelper.ClassName(DelphiUnit.__nef0726f7190bd53527b35cfc((object)context.AInstance));
+        name = TObjectHelper.ClassName(DelphiUnit.ClassOfObject((object)context.AInstance));
       }
       throw EStreamError.CreateFmt(EReadError.MetaEReadError.Instance,
-        DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SPropertyException"),
+        DelphiUnit.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SPropertyException"),
         new object[] { name, TypInfo.Unit.DotSep, context.PropPath, error.Message });
     }
     private static void PropPathError([In]TReader reader)
     {
       // The value is skipped first so the stream stays aligned before the error is raised.
       reader.SkipValue();
-      Unit.ReadError(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidPropertyPath"));
+      Unit.ReadError(DelphiUnit.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidPropertyPath"));
     }
     private static void SetIntIdent(System.MarshalByRefObject instance, System.Reflection.MemberInfo propInfo, [In]string ident)
     {

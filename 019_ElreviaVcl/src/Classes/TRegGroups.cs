@@ -18,7 +18,7 @@ namespace Elrevia.Vcl.Classes {
             FGroups = new TList();
             // The first group is rooted at MarshalByRefObject and starts active, so a fresh
             // registry always has one active group to search.
-            TRegGroup LGroup = new TRegGroup(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.MarshalByRefObject).TypeHandle));
+            TRegGroup LGroup = new TRegGroup(Elrevia.Delphi.Units.System.GetClassReference(typeof(System.MarshalByRefObject).TypeHandle));
             FGroups.Add(LGroup);
             LGroup.Active = true;
         }
@@ -58,7 +58,7 @@ namespace Elrevia.Vcl.Classes {
             LGroup = FindGroup(AClass);
             // The first class in a group's list is the one the group was started with, so this
             // returns the group's root class.
-            if (LGroup != null) LResult = Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(LGroup.FGroupClasses[0]);
+            if (LGroup != null) LResult = Elrevia.Delphi.Units.System.ClassOfObject(LGroup.FGroupClasses[0]);
             return LResult;
         }
         public void GroupWith([Elrevia.Delphi.TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.ClassReference AClass, [Elrevia.Delphi.TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.ClassReference AGroupClass) {
@@ -159,7 +159,7 @@ namespace Elrevia.Vcl.Classes {
         static TRegGroups() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
         private static void RaiseUnknownGroup([System.Runtime.InteropServices.In] ref GroupWithContext AInfo) {
             // The format takes one argument, the group class name.
-            string LFormat = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SUnknownGroup");
+            string LFormat = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SUnknownGroup");
             object[] LArgs = new object[1];
             LArgs[0] = Elrevia.Delphi.TObjectHelper.ClassName(AInfo.AGroupClass);
             throw EStreamError.CreateFmt(EFilerError.MetaEFilerError.Instance, LFormat, LArgs);

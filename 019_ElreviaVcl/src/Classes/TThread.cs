@@ -62,7 +62,7 @@ internal void InternalError(System.Object E) {
 
   if (E != null) {
     if (E is System.Exception) S = ((System.Exception) E).Message; else S = ((System.Object) E).ToString();
-    throw EThread.CreateFmt(EThread.lj.adw, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SThreadError"), new System.Object[] { S });
+    throw EThread.CreateFmt(EThread.lj.adw, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SThreadError"), new System.Object[] { S });
   };
 }
 
@@ -172,14 +172,14 @@ protected internal void Queue(Elrevia.Vcl.Classes.TThreadMethod AMethod) {
   SyncRec.FMethod = AMethod;
   // Queue does not wait, so it builds its own record instead of sharing FSyncRec with a
   // Synchronize call that may still be pending.
-  Synchronize((System.Object) Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as Elrevia.Vcl.Classes.TThread.lk, SyncRec, true);
+  Synchronize((System.Object) Elrevia.Delphi.Units.System.ClassOfObject(this) as Elrevia.Vcl.Classes.TThread.lk, SyncRec, true);
 }
 
 protected internal void Synchronize(Elrevia.Vcl.Classes.TThreadMethod Method) {
   FSyncRec.FThread = this;
   FSyncRec.FSynchronizeException = null;
   FSyncRec.FMethod = Method;
-  Synchronize((System.Object) Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as Elrevia.Vcl.Classes.TThread.lk, FSyncRec, false);
+  Synchronize((System.Object) Elrevia.Delphi.Units.System.ClassOfObject(this) as Elrevia.Vcl.Classes.TThread.lk, FSyncRec, false);
 }
 
 protected internal System.Int32 ReturnValue {
@@ -219,7 +219,7 @@ public virtual void Dispose() {
       WaitFor();
     };
     // Queued calls for this thread are dropped so none run after disposal.
-    RemoveQueuedEvents((System.Object) Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as Elrevia.Vcl.Classes.TThread.lk, this, null);
+    RemoveQueuedEvents((System.Object) Elrevia.Delphi.Units.System.ClassOfObject(this) as Elrevia.Vcl.Classes.TThread.lk, this, null);
     FHandle = null;
     TObjectHelper.Free(FFatalException);
     Disposed_ = true;

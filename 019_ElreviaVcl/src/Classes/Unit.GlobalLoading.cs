@@ -20,7 +20,7 @@ namespace Elrevia.Vcl.Classes {
 		public static void NotifyGlobalLoading() {
 			TList G = GlobalLoaded;
 			for (int I = 0; I < G.Count; I++)
-				(DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)(G[I] as System.ComponentModel.Component), typeof(TComponentHelper)) as IVclComponent).Loaded();
+				(DelphiUnit.GetClassHelper((object)(G[I] as System.ComponentModel.Component), typeof(TComponentHelper)) as IVclComponent).Loaded();
 		}
 
 		public static void EndGlobalLoading() {

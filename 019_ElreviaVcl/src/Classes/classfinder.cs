@@ -82,7 +82,7 @@ namespace Elrevia.Vcl.Classes
           tPersistentClass = tRegGroup.GetClass(AClassName);
           if ((object) tPersistentClass != null)
           {
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
             break;
           }
         }

@@ -41,9 +41,9 @@ namespace Elrevia.Vcl.CommCtrl
 				// The slot is set only for the length of the handler and cleared afterwards, so
 				// code that reads it sees the exception only while it is being handled. Any
 				// failure becomes a false result.
-				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+				Elrevia.Delphi.Units.System.CurrentException = E;
 				result = (LongBool)0;
-				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+				Elrevia.Delphi.Units.System.CurrentException = null;
 			}
 			return result;
 		}

@@ -70,9 +70,9 @@ namespace Elrevia.Vcl.Complex {
           object exceptObject = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
           // The caught exception is published in a runtime-wide slot only while the fallback
           // conversion runs, and is cleared right after it.
-          Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = exceptObject;
+          Elrevia.Delphi.Units.System.CurrentException = exceptObject;
           result = From((double)VariantHelper.CopyAsSystemType(AObject, typeof(double), true));
-          Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+          Elrevia.Delphi.Units.System.CurrentException = null;
         }
       }
       return result;
@@ -155,7 +155,7 @@ namespace Elrevia.Vcl.Complex {
     /// conversion error showing the value's text.
     /// </summary>
     public static void AssertImaginaryIsZero([In] TComplex AValue) {
-      if (!Elrevia.Vcl.Math.Unit.IsZero(AValue.Imaginary, 0)) throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.MetaEConvertError.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SImaginaryNotZero"), new object[] {
+      if (!Elrevia.Vcl.Math.Unit.IsZero(AValue.Imaginary, 0)) throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.MetaEConvertError.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SImaginaryNotZero"), new object[] {
           AValue.ToString()
         });
     }
@@ -328,7 +328,7 @@ namespace Elrevia.Vcl.Complex {
       double realPart, imaginaryPart;
       string text = AText;
       if (!ParseNumber(text, out rest, out realPart)) {
-        RaiseParseError(AText, text, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SCouldNotParseReal"));
+        RaiseParseError(AText, text, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SCouldNotParseReal"));
       }
       // If nothing but spaces follows the real part, the value is purely real.
       if (!SkipSpaces(rest, out text)) {
@@ -338,14 +338,14 @@ namespace Elrevia.Vcl.Complex {
         if (text[0] == '-') {
           sign = -1;
         } else if (text[0] != '+') {
-          RaiseParseError(AText, text, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SCouldNotParsePlus"));
+          RaiseParseError(AText, text, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SCouldNotParsePlus"));
         }
         // Drops the single sign character that was just checked.
         rest = Elrevia.Delphi.Units.System.Copy(text, 2, int.MaxValue);
         SkipSpaces(rest, out text);
         if (SymbolBeforeImaginary) {
           if (!Elrevia.Vcl.Units.SysUtils.WideSameText(Elrevia.Delphi.Units.System.Copy(text, 1, (Symbol == null) ? 0 : Symbol.Length), Symbol)) {
-            RaiseParseError(AText, text, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SCouldNotParseSymbol"), new object[] {
+            RaiseParseError(AText, text, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SCouldNotParseSymbol"), new object[] {
                 Symbol
               }));
           }
@@ -353,7 +353,7 @@ namespace Elrevia.Vcl.Complex {
           SkipSpaces(rest, out text);
         }
         if (!ParseNumber(text, out rest, out imaginaryPart)) {
-          RaiseParseError(AText, text, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SCouldNotParseImaginary"));
+          RaiseParseError(AText, text, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SCouldNotParseImaginary"));
         }
         // The sign is applied after parsing so that "1 - 2i" yields an imaginary part of -2. The
         // product is checked for finiteness.
@@ -361,7 +361,7 @@ namespace Elrevia.Vcl.Complex {
         if (!SymbolBeforeImaginary) {
           SkipSpaces(rest, out text);
           if (!Elrevia.Vcl.Units.SysUtils.WideSameText(Elrevia.Delphi.Units.System.Copy(text, 1, (Symbol == null) ? 0 : Symbol.Length), Symbol)) {
-            RaiseParseError(AText, text, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SCouldNotParseSymbol"), new object[] {
+            RaiseParseError(AText, text, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SCouldNotParseSymbol"), new object[] {
                 Symbol
               }));
           }
@@ -370,7 +370,7 @@ namespace Elrevia.Vcl.Complex {
         SkipSpaces(rest, out text);
         // Anything left after the symbol and trailing spaces is rejected rather than ignored.
         if (Elrevia.Delphi.Units.System.CompareStr(text, "") != 0) {
-          RaiseParseError(AText, text, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SUnexpectedChars"));
+          RaiseParseError(AText, text, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SUnexpectedChars"));
         }
         result = From(realPart, imaginaryPart);
       }
@@ -389,7 +389,7 @@ namespace Elrevia.Vcl.Complex {
     public static long op_Round([In] TComplex AValue) => checked((long)System.Math.Round((double)AValue));
 
     [SpecialName]
-    public static long op_Trunc([In] TComplex AValue) => Elrevia.Delphi.Units.System.__nc995c433d07adee8dfab3c3e((double)AValue);
+    public static long op_Trunc([In] TComplex AValue) => Elrevia.Delphi.Units.System.Round((double)AValue);
 
     public static bool operator ==([In] TComplex Left, [In] TComplex Right) => Elrevia.Vcl.Math.Unit.SameValue(Left.Real, Right.Real, 0) && Elrevia.Vcl.Math.Unit.SameValue(Left.Imaginary, Right.Imaginary, 0);
 
@@ -472,7 +472,7 @@ namespace Elrevia.Vcl.Complex {
       // Shifting by 2^31 moves the int range onto 0..UInt32.MaxValue, so a single unsigned compare
       // rejects both ends. For example, -2147483648 maps to 0 and 2147483648 maps to 4294967296,
       // which is rejected.
-      if ((ulong)(rounded + 2147483648L) > UInt32.MaxValue) throw (System.Exception)(object)Elrevia.Delphi.Units.System.__na1153d6ed83f190856326b55();
+      if ((ulong)(rounded + 2147483648L) > UInt32.MaxValue) throw (System.Exception)(object)Elrevia.Delphi.Units.System.CreateRangeError();
       return (int)rounded;
     }
 
@@ -495,7 +495,7 @@ namespace Elrevia.Vcl.Complex {
       int value = (int)this;
       // The uint cast turns negative values into huge ones, so one compare rejects both below 0
       // and above 255.
-      if ((uint)value > byte.MaxValue) throw (System.Exception)(object)Elrevia.Delphi.Units.System.__na1153d6ed83f190856326b55();
+      if ((uint)value > byte.MaxValue) throw (System.Exception)(object)Elrevia.Delphi.Units.System.CreateRangeError();
       return (byte)value;
     }
 
@@ -511,7 +511,7 @@ namespace Elrevia.Vcl.Complex {
       int value = (int)this;
       // The offset by short.MinValue maps -32768..32767 onto 0..65535 before the unsigned range
       // check.
-      if ((uint)(value - short.MinValue) > ushort.MaxValue) throw (System.Exception)(object)Elrevia.Delphi.Units.System.__na1153d6ed83f190856326b55();
+      if ((uint)(value - short.MinValue) > ushort.MaxValue) throw (System.Exception)(object)Elrevia.Delphi.Units.System.CreateRangeError();
       return (short)value;
     }
 
@@ -522,7 +522,7 @@ namespace Elrevia.Vcl.Complex {
     public sbyte ToSByte(System.IFormatProvider AProvider) {
       int value = (int)this;
       // The same offset trick applies to the sbyte range -128..127.
-      if ((uint)(value - SByte.MinValue) > byte.MaxValue) throw (System.Exception)(object)Elrevia.Delphi.Units.System.__na1153d6ed83f190856326b55();
+      if ((uint)(value - SByte.MinValue) > byte.MaxValue) throw (System.Exception)(object)Elrevia.Delphi.Units.System.CreateRangeError();
       return (sbyte)value;
     }
 
@@ -595,13 +595,13 @@ namespace Elrevia.Vcl.Complex {
 
     public ushort ToUInt16(System.IFormatProvider AProvider) {
       int value = (int)this;
-      if ((uint)value > ushort.MaxValue) throw (System.Exception)(object)Elrevia.Delphi.Units.System.__na1153d6ed83f190856326b55();
+      if ((uint)value > ushort.MaxValue) throw (System.Exception)(object)Elrevia.Delphi.Units.System.CreateRangeError();
       return (ushort)value;
     }
 
     public uint ToUInt32(System.IFormatProvider AProvider) {
       long value = (long)this;
-      if ((ulong)value > UInt32.MaxValue) throw (System.Exception)(object)Elrevia.Delphi.Units.System.__na1153d6ed83f190856326b55();
+      if ((ulong)value > UInt32.MaxValue) throw (System.Exception)(object)Elrevia.Delphi.Units.System.CreateRangeError();
       return (uint)value;
     }
 
@@ -653,7 +653,7 @@ namespace Elrevia.Vcl.Complex {
     /// length 0.
     /// </summary>
     private static void RaiseParseError([In] string AText, [In] string ARest, [In] string AMessage) {
-      throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.MetaEConvertError.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SErrorSuffix"), new object[] {
+      throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.MetaEConvertError.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SErrorSuffix"), new object[] {
           AMessage,
           Elrevia.Delphi.Units.System.Copy(AText, 1, ((AText == null) ? 0 : AText.Length) - ((ARest == null) ? 0 : ARest.Length)),
           Elrevia.Delphi.Units.System.Copy(AText, ((AText == null) ? 0 : AText.Length) - ((ARest == null) ? 0 : ARest.Length) + 1, int.MaxValue)

@@ -39,14 +39,14 @@ namespace Elrevia.Vcl.Contnrs
         {
             int ABucket, AIndex;
             if (!this.FindItem(AItem, out ABucket, out AIndex))
-                throw EListError.CreateFmt(EListError.MetaEListError.Instance, __n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SItemNotFoundWithPrefix"), new object[] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, AItem.GetHashCode() });
+                throw EListError.CreateFmt(EListError.MetaEListError.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SItemNotFoundWithPrefix"), new object[] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, AItem.GetHashCode() });
             return this.Buckets![ABucket].Items![AIndex].Data;
         }
         internal void SetData(object AItem, [In] object? AData)
         {
             int ABucket, AIndex;
             if (!this.FindItem(AItem, out ABucket, out AIndex))
-                throw EListError.CreateFmt(EListError.MetaEListError.Instance, __n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SItemNotFoundWithPrefix"), new object[] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, AItem.GetHashCode() });
+                throw EListError.CreateFmt(EListError.MetaEListError.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SItemNotFoundWithPrefix"), new object[] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, AItem.GetHashCode() });
             this.Buckets![ABucket].Items![AIndex].Data = AData;
         }
         /// <summary>
@@ -162,7 +162,7 @@ namespace Elrevia.Vcl.Contnrs
             int ABucket;
             int i;
             if (this.Lock_)
-                throw new EListError(__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SBucketListLocked"));
+                throw new EListError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SBucketListLocked"));
             // Direct mode stops each DeleteItem from shifting items, since the whole bucket is
             // reset below.
             this.Direct_ = true;
@@ -187,13 +187,13 @@ namespace Elrevia.Vcl.Contnrs
         public object Add(object AItem, object AData)
         {
             if (this.Lock_)
-                throw new EListError(__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SBucketListLocked"));
+                throw new EListError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SBucketListLocked"));
             int ABucket;
             int AIndex;
             // A duplicate is rejected with EListError; on a miss FindItem has already chosen the
             // bucket.
             if (this.FindItem(AItem, out ABucket, out AIndex))
-                throw EListError.CreateFmt(EListError.MetaEListError.Instance, __n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SDuplicateItem"), new object[] { AItem.GetHashCode() });
+                throw EListError.CreateFmt(EListError.MetaEListError.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SDuplicateItem"), new object[] { AItem.GetHashCode() });
             return this.AddItem(ABucket, AItem, AData);
         }
         /// <summary>
@@ -203,7 +203,7 @@ namespace Elrevia.Vcl.Contnrs
         public object? Remove(object AItem)
         {
             if (this.Lock_)
-                throw new EListError(__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SBucketListLocked"));
+                throw new EListError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SBucketListLocked"));
             object? Result = null;
             int ABucket, AIndex;
             if (this.FindItem(AItem, out ABucket, out AIndex))

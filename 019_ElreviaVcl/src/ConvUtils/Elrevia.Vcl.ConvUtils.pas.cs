@@ -25,7 +25,7 @@ public class Unit
 
 	public static void RaiseConversionRegError([TConvFamily] ushort AFamily, [In] string ADescription)
 	{
-		RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvDuplicateType"), ADescription, ConvFamilyToDescription(AFamily));
+		RaiseConversionError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvDuplicateType"), ADescription, ConvFamilyToDescription(AFamily));
 	} // RaiseConversionRegError
 
 	internal static TConvFamilyInfo [] ConvFamilyList;
@@ -121,7 +121,7 @@ public class Unit
 		ushort family;
 		if (!TryConvTypeToFamily(AType, out family))
 		{
-			RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownType"), Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, AType }));
+			RaiseConversionError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownType"), Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, AType }));
 		} // if
 		return family;
 	} // ConvTypeToFamily
@@ -132,7 +132,7 @@ public class Unit
 		ushort family;
 		if (!TryConvTypeToFamily(AFrom, ATo, out family))
 		{
-			RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes2"), ConvTypeToDescription(AFrom), ConvTypeToDescription(ATo));
+			RaiseConversionError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes2"), ConvTypeToDescription(AFrom), ConvTypeToDescription(ATo));
 		} // if
 		return family;
 	} // ConvTypeToFamily
@@ -177,7 +177,7 @@ public class Unit
 		TConvTypeInfo info;
 		if (!GetConvTypeInfo(AType, out info))
 		{
-			RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownType"), Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, AType }));
+			RaiseConversionError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownType"), Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, AType }));
 		} // if
 		return info.ConvFamily == AFamily;
 	} // CompatibleConversionType
@@ -192,7 +192,7 @@ public class Unit
 		TConvTypeInfo fromInfo, toInfo;
 		if (!GetConvTypeInfo(AFrom, ATo, out fromInfo, out toInfo))
 		{
-			RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes2"), ConvTypeToDescription(AFrom), ConvTypeToDescription(ATo));
+			RaiseConversionError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes2"), ConvTypeToDescription(AFrom), ConvTypeToDescription(ATo));
 		} // if
 		return toInfo.FromCommon(fromInfo.ToCommon(AValue));
 	} // Convert
@@ -213,7 +213,7 @@ public class Unit
 		TConvTypeInfo info;
 		if (!GetConvTypeInfo(AFrom, out info))
 		{
-			RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownType"), Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, AFrom }));
+			RaiseConversionError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownType"), Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, AFrom }));
 		} // if
 		return info.ToCommon(AValue);
 	} // ConvertFrom
@@ -226,7 +226,7 @@ public class Unit
 		TConvTypeInfo info;
 		if (!GetConvTypeInfo(ATo, out info))
 		{
-			RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownType"), Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, ATo }));
+			RaiseConversionError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownType"), Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, ATo }));
 		} // if
 		return info.FromCommon(AValue);
 	} // ConvertTo
@@ -240,7 +240,7 @@ public class Unit
 		TConvTypeInfo info1, info2, resultInfo;
 		if (!GetConvTypeInfo(AType1, AType2, AResultType, out info1, out info2, out resultInfo))
 		{
-			RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes3"), ConvTypeToDescription(AType1), ConvTypeToDescription(AType2), ConvTypeToDescription(AResultType));
+			RaiseConversionError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes3"), ConvTypeToDescription(AType1), ConvTypeToDescription(AType2), ConvTypeToDescription(AResultType));
 		} // if
 		return resultInfo.FromCommon(CheckFinite(info1.ToCommon(AValue1) + info2.ToCommon(AValue2)));
 	} // ConvUnitAdd
@@ -267,7 +267,7 @@ public class Unit
 		TConvTypeInfo typeInfo, amountInfo;
 		if (!GetConvTypeInfo(AType, AAmountType, out typeInfo, out amountInfo))
 		{
-			RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes2"), ConvTypeToDescription(AType), ConvTypeToDescription(AAmountType));
+			RaiseConversionError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes2"), ConvTypeToDescription(AType), ConvTypeToDescription(AAmountType));
 		} // if
 		return CheckFinite(AValue + typeInfo.FromCommon(amountInfo.ToCommon(AAmount)));
 	} // ConvUnitInc
@@ -307,7 +307,7 @@ public class Unit
 		TConvTypeInfo info1, info2;
 		if (!GetConvTypeInfo(AType1, AType2, out info1, out info2))
 		{
-			RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes2"), ConvTypeToDescription(AType1), ConvTypeToDescription(AType2));
+			RaiseConversionError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes2"), ConvTypeToDescription(AType1), ConvTypeToDescription(AType2));
 		} // if
 		return Elrevia.Vcl.Math.Unit.CompareValue(info1.ToCommon(AValue1), info2.ToCommon(AValue2), 0.0);
 	} // ConvUnitCompareValue
@@ -317,7 +317,7 @@ public class Unit
 		TConvTypeInfo info1, info2;
 		if (!GetConvTypeInfo(AType1, AType2, out info1, out info2))
 		{
-			RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes2"), ConvTypeToDescription(AType1), ConvTypeToDescription(AType2));
+			RaiseConversionError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes2"), ConvTypeToDescription(AType1), ConvTypeToDescription(AType2));
 		} // if
 		return Elrevia.Vcl.Math.Unit.SameValue(info1.ToCommon(AValue1), info2.ToCommon(AValue2), 0.0);
 	} // ConvUnitSameValue
@@ -432,7 +432,7 @@ public class Unit
 			ushort existing;
 			if (DescriptionToConvFamily(ADescription, out existing))
 			{
-				RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvDuplicateFamily"), ADescription);
+				RaiseConversionError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvDuplicateFamily"), ADescription);
 			} // if
 			LastConvFamily++;
 			if (LastConvFamily > (ConvFamilyList != null ? ConvFamilyList.Length : 0) - 1)
@@ -546,7 +546,7 @@ public class Unit
 		double value;
 		if (!TryStrToConvUnit(AText, out value, out AType))
 		{
-			RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvStrParseError"), AText);
+			RaiseConversionError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvStrParseError"), AText);
 		} // if
 		return value;
 	} // StrToConvUnit
@@ -668,7 +668,7 @@ public class Unit
 	{
 		if (AType == CIllegalConvType)
 		{
-			return Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvIllegalType");
+			return Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvIllegalType");
 		} // if
 		TConvTypeInfo info;
 		if (GetConvTypeInfo(AType, out info))
@@ -677,7 +677,7 @@ public class Unit
 		}
 		else
 		{
-			return Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, AType });
+			return Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, AType });
 		} // if
 	} // ConvTypeToDescription
 
@@ -688,7 +688,7 @@ public class Unit
 	{
 		if (AFamily == CIllegalConvFamily)
 		{
-			return Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvIllegalFamily");
+			return Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvIllegalFamily");
 		} // if
 		TConvFamilyInfo info;
 		if (GetConvFamilyInfo(AFamily, out info))
@@ -697,7 +697,7 @@ public class Unit
 		}
 		else
 		{
-			return Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, AFamily });
+			return Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, AFamily });
 		} // if
 	} // ConvFamilyToDescription
 
@@ -722,7 +722,7 @@ public class Unit
 					{
 						// The description is ambiguous across families
 						found = false;
-						Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+						Elrevia.Delphi.Units.System.CurrentException = null;
 						break;
 					} // if
 					AType = (System.UInt16) i;
@@ -803,7 +803,7 @@ public class Unit
 		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Math.Unit).TypeHandle);
 		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
 		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.RTLConsts.Unit).TypeHandle);
-		Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
+		Elrevia.Delphi.Units.System.AddFinalization(new _FinalizeHandler(Finalization));
 		InitializeUnit();
 	}
 

@@ -22,7 +22,7 @@ namespace Elrevia.Vcl.ConvUtils
         {
             // Zero is rejected here because FromCommon divides by the factor.
             if (AFactor == 0)
-                throw ExceptionHelper.CreateFmt(__nd4cd7ea24a2e75b168225417(typeof(DivideByZeroException).TypeHandle), __n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvFactorZero"), new object[] { ADescription });
+                throw ExceptionHelper.CreateFmt(Elrevia.Delphi.Units.System.GetClassReference(typeof(DivideByZeroException).TypeHandle), Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvFactorZero"), new object[] { ADescription });
             this.Factor_ = AFactor;
         }
         public override double ToCommon([In] double AValue)

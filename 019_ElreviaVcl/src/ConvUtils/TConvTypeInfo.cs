@@ -33,7 +33,7 @@ namespace Elrevia.Vcl.ConvUtils
             // is called before any field is set, with the family number shown in hex in the
             // message.
             if (!Unit.GetConvFamilyInfo(AConvFamily, out Info))
-                Unit.RaiseConversionError(__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownFamily"), new object[] { Format(__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object[] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, AConvFamily }) });
+                Unit.RaiseConversionError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownFamily"), new object[] { Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object[] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, AConvFamily }) });
             this.ConvFamily_ = AConvFamily;
             this.Description_ = ADescription;
         }

@@ -1665,7 +1665,7 @@ double Result = default;
 public static TDateTime JulianDateToDateTime([In] double AValue) {
 TDateTime Result = default;
   if (!TryJulianDateToDateTime(AValue, out Result)) 
-  throw SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.MetaEConvertError.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidJulianDate"), new object[]{AValue});
+  throw SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.MetaEConvertError.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidJulianDate"), new object[]{AValue});
   return Result;
 }
 
@@ -1752,7 +1752,7 @@ string Result = default;
   // (0), the missing-field text is shown.
   if (Supplied == (65535)) {
     if (Frame.ABaseDate == (TDateTime)(0)) {
-      Result = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SMissingDateTimeField");
+      Result = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SMissingDateTimeField");
     }
     else {
       Result = IntToStr(Decoded);
@@ -1772,23 +1772,23 @@ BaseDateFrame Frame;
   // message.
   DecodeDate(Frame.ABaseDate, ref Year, ref Month, ref Day);
   DecodeTime(Frame.ABaseDate, ref Hour, ref Minute, ref Second, ref MilliSecond);
-  throw SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.MetaEConvertError.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SInvalidDateTime"), new object[]{DateTimeFieldToStr(ref Frame, Year, AYear) + DateSeparator + DateTimeFieldToStr(ref Frame, Month, AMonth) + DateSeparator + DateTimeFieldToStr(ref Frame, Day, ADay) + " " + DateTimeFieldToStr(ref Frame, Hour, AHour) + TimeSeparator + DateTimeFieldToStr(ref Frame, Minute, AMinute) + TimeSeparator + DateTimeFieldToStr(ref Frame, Second, ASecond) + DecimalSeparator + DateTimeFieldToStr(ref Frame, MilliSecond, AMilliSecond)});
+  throw SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.MetaEConvertError.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SInvalidDateTime"), new object[]{DateTimeFieldToStr(ref Frame, Year, AYear) + DateSeparator + DateTimeFieldToStr(ref Frame, Month, AMonth) + DateSeparator + DateTimeFieldToStr(ref Frame, Day, ADay) + " " + DateTimeFieldToStr(ref Frame, Hour, AHour) + TimeSeparator + DateTimeFieldToStr(ref Frame, Minute, AMinute) + TimeSeparator + DateTimeFieldToStr(ref Frame, Second, ASecond) + DecimalSeparator + DateTimeFieldToStr(ref Frame, MilliSecond, AMilliSecond)});
 }
 
 public static void InvalidDateWeekError([In] ushort AYear, [In] ushort AWeekOfYear, [In] ushort ADayOfWeek) {
-  throw SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.MetaEConvertError.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidDateWeek"), new object[]{AYear, AWeekOfYear, ADayOfWeek});
+  throw SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.MetaEConvertError.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidDateWeek"), new object[]{AYear, AWeekOfYear, ADayOfWeek});
 }
 
 public static void InvalidDateDayError([In] ushort AYear, [In] ushort ADayOfYear) {
-  throw SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.MetaEConvertError.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidDateDay"), new object[]{AYear, ADayOfYear});
+  throw SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.MetaEConvertError.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidDateDay"), new object[]{AYear, ADayOfYear});
 }
 
 public static void InvalidDateMonthWeekError([In] ushort AYear, [In] ushort AMonth, [In] ushort AWeekOfMonth, [In] ushort ADayOfWeek) {
-  throw SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.MetaEConvertError.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidDateMonthWeek"), new object[]{AYear, AMonth, AWeekOfMonth, ADayOfWeek});
+  throw SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.MetaEConvertError.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidDateMonthWeek"), new object[]{AYear, AMonth, AWeekOfMonth, ADayOfWeek});
 }
 
 public static void InvalidDayOfWeekInMonthError([In] ushort AYear, [In] ushort AMonth, [In] ushort ANthDayOfWeek, [In] ushort ADayOfWeek) {
-  throw SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.MetaEConvertError.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidDayOfWeekInMonth"), new object[]{AYear, AMonth, ANthDayOfWeek, ADayOfWeek});
+  throw SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.MetaEConvertError.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidDayOfWeekInMonth"), new object[]{AYear, AMonth, ANthDayOfWeek, ADayOfWeek});
 }
 
 public static void InitializeUnit() {

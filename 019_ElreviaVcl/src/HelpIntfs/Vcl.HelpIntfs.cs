@@ -116,7 +116,7 @@ namespace Elrevia.Vcl.HelpIntfs {
 						else if (Strings.Count == 1)
 							((THelpViewerNode)Strings.get_Objects(0)).Viewer.ShowTableOfContents();
 						else
-							throw new EHelpSystemException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:hNoTableOfContents"));
+							throw new EHelpSystemException(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:hNoTableOfContents"));
 					}
 					finally
 					{
@@ -127,7 +127,7 @@ namespace Elrevia.Vcl.HelpIntfs {
 					if ((FViewerList.Count > 0) && ((THelpViewerNode)FViewerList[0]).Viewer.CanShowTableOfContents())
 					((THelpViewerNode)FViewerList[0]).Viewer.ShowTableOfContents();
 				else
-					throw new EHelpSystemException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:hNoTableOfContents"));
+					throw new EHelpSystemException(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:hNoTableOfContents"));
 			}
 		}
 
@@ -231,7 +231,7 @@ namespace Elrevia.Vcl.HelpIntfs {
 					object[] args;
 
 					args = new object[]{HelpKeyword};
-					throw EHelpSystemException.CreateFmt(EHelpSystemException.MetaClass.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:hNothingFound"), args);
+					throw EHelpSystemException.CreateFmt(EHelpSystemException.MetaClass.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:hNothingFound"), args);
 				}
 				if (m == 1)
 					((THelpViewerNode)FViewerList[j]).Viewer.ShowHelp(HelpKeyword);
@@ -290,7 +290,7 @@ namespace Elrevia.Vcl.HelpIntfs {
 			// Context help depends entirely on viewers that implement the extended interface; when
 			// none are registered, the call fails straight away.
 			if (FExtendedViewerList.Count == 0)
-				throw new EHelpSystemException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:hNoContext"));
+				throw new EHelpSystemException(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:hNoContext"));
 			last = FExtendedViewerList.Count - 1;
 			for (i = 0; i <= last; i++)
 			{
@@ -302,7 +302,7 @@ namespace Elrevia.Vcl.HelpIntfs {
 				}
 			}
 			if (helpCount == 0)
-				throw new EHelpSystemException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:hNoContextFound"));
+				throw new EHelpSystemException(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:hNoContextFound"));
 			else
 				if (helpCount == 1)
 				((IExtendedHelpViewer)((THelpViewerNode)FExtendedViewerList[matched]).Viewer).DisplayHelpByContext(ContextID, HelpFileName);
@@ -361,7 +361,7 @@ namespace Elrevia.Vcl.HelpIntfs {
 			if (!string.IsNullOrEmpty(HelpFileName))
 				HelpFile = HelpFileName;
 			if (FExtendedViewerList.Count == 0)
-				throw new EHelpSystemException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:hNoTopics"));
+				throw new EHelpSystemException(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:hNoTopics"));
 			int last = FExtendedViewerList.Count - 1;
 			for (int i = 0; i <= last; i++)
 			{

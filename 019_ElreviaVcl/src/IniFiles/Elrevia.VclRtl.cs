@@ -43,7 +43,7 @@ namespace Elrevia.Vcl.Masks
 		/// </summary>
 		static internal void RaiseInvalidMask([System.Runtime.InteropServices.In] string mask)
 		{
-			string str = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidMask");
+			string str = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidMask");
 			object[] arr = new object[] { mask };
 			throw new EMaskException(Elrevia.Vcl.Units.SysUtils.Format(str, arr));
 		}
@@ -182,7 +182,7 @@ namespace Elrevia.Vcl.Registry
 		static internal void RaiseInvalidRegType([System.Runtime.InteropServices.In] string typeName)
 		{
 			ERegistryException.na ena = ERegistryException.na.Instance;
-			string str = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidRegType");
+			string str = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidRegType");
 			object[] arr = new object[] { typeName };
 			throw ERegistryException.CreateFmt(ena, str, arr);
 		}

@@ -68,10 +68,10 @@ namespace Elrevia.Vcl.Math {
 			double d = Elrevia.Vcl.Math.Unit.IntPower(10.0, (sbyte) ADigit);
 			if (AValue < 0.0) {
 				double d3;
-				return IsFinite(d3 = (double) Elrevia.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(AValue / d - 0.5) * d) ? d3 : throw new System.OverflowException();
+				return IsFinite(d3 = (double) Elrevia.Delphi.Units.System.Round(AValue / d - 0.5) * d) ? d3 : throw new System.OverflowException();
 			}
 			double d5;
-			return IsFinite(d5 = (double) Elrevia.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(AValue / d + 0.5) * d) ? d5 : throw new System.OverflowException();
+			return IsFinite(d5 = (double) Elrevia.Delphi.Units.System.Round(AValue / d + 0.5) * d) ? d5 : throw new System.OverflowException();
 		}
 
 		internal static void ArgError([In] string functionName) {
@@ -843,7 +843,7 @@ namespace Elrevia.Vcl.Math {
 		public static int EnsureRange([In] int AValue, [In] int AMin, [In] int AMax) {
 			int result = AValue;
 			if (AMin > AMax) {
-				Elrevia.Delphi.Units.System.__na9e2653a6652c9751c5e0669("Assertion failure", "C:\\Builds\\TP\\clr\\rtl\\Elrevia.Vcl.Math.pas", 1143);
+				Elrevia.Delphi.Units.System.Assert("Assertion failure", "C:\\Builds\\TP\\clr\\rtl\\Elrevia.Vcl.Math.pas", 1143);
 			}
 			if (result < AMin) {
 				result = AMin;
@@ -857,7 +857,7 @@ namespace Elrevia.Vcl.Math {
 		public static long EnsureRange([In] long AValue, [In] long AMin, [In] long AMax) {
 			long result = AValue;
 			if (AMin > AMax) {
-				Elrevia.Delphi.Units.System.__na9e2653a6652c9751c5e0669("Assertion failure", "C:\\Builds\\TP\\clr\\rtl\\Elrevia.Vcl.Math.pas", 1153);
+				Elrevia.Delphi.Units.System.Assert("Assertion failure", "C:\\Builds\\TP\\clr\\rtl\\Elrevia.Vcl.Math.pas", 1153);
 			}
 			if (result < AMin) {
 				result = AMin;
@@ -871,7 +871,7 @@ namespace Elrevia.Vcl.Math {
 		public static double EnsureRange([In] double AValue, [In] double AMin, [In] double AMax) {
 			double result = AValue;
 			if (!(AMin <= AMax)) {
-				Elrevia.Delphi.Units.System.__na9e2653a6652c9751c5e0669("Assertion failure", "C:\\Builds\\TP\\clr\\rtl\\Elrevia.Vcl.Math.pas", 1163);
+				Elrevia.Delphi.Units.System.Assert("Assertion failure", "C:\\Builds\\TP\\clr\\rtl\\Elrevia.Vcl.Math.pas", 1163);
 			}
 			if (result < AMin) {
 				result = AMin;

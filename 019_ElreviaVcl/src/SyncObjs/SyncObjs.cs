@@ -324,7 +324,7 @@ namespace Elrevia.Vcl.ComObj
 
             if (osResultCode != 0)
             {
-                throw new EOleRegistrationError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComConst.Unit), Elrevia.Vcl.ComConst.Unit.SCreateRegKeyError));
+                throw new EOleRegistrationError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.ComConst.Unit), Elrevia.Vcl.ComConst.Unit.SCreateRegKeyError));
             }
         }
 
@@ -389,7 +389,7 @@ namespace Elrevia.Vcl.ComObj
             // error instead of a failed call.
             if (Elrevia.Vcl.Windows.Unit.GetProcAddress(lib, "CoCreateInstanceEx") == ((System.IntPtr)System.IntPtr.Zero))
             {
-                throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComConst.Unit), Elrevia.Vcl.ComConst.Unit.SDCOMNotInstalled));
+                throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.ComConst.Unit), Elrevia.Vcl.ComConst.Unit.SDCOMNotInstalled));
             }
             {
                 Elrevia.Vcl.ActiveX.tagMULTI_QI[] QIA;

@@ -38,7 +38,7 @@ internal System.String GetNameFromLocaleID(System.UInt32 localeID)
   // An unlisted ID leaves name at its default. When the comparison against "" returns 0, the
   // SUnknown resource text is returned instead of an empty result.
   if (Elrevia.Delphi.Units.System.CompareStr(name, "") == 0)
-    name = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SUnknown");
+    name = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SUnknown");
   return name;
 }
 

@@ -36,7 +36,7 @@ namespace Elrevia.Vcl.Units {
 			RuntimeHelpers.RunClassConstructor(typeof(Types).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(RTLConsts).TypeHandle);
 			// Registers Finalization to run when the unit shuts down.
-			Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
+			Elrevia.Delphi.Units.System.AddFinalization(new _FinalizeHandler(Finalization));
 // The synchronizers must exist before any register, lookup or unregister call.
 Initialization();
 		}
@@ -49,7 +49,7 @@ throw EConversionError.CreateFmt(EConversionError.lv.aor, AText, AArgs);
 		public static void RaiseConversionRegError([TConvFamily] ushort AFamily, [In] string ADescription) {
 			string LResFmt;
 			// The duplicate message gets the type description and the family description.
-			LResFmt = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvDuplicateType");
+			LResFmt = Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvDuplicateType");
 RaiseConversionError(LResFmt, new object [] {ADescription, ConvFamilyToDescription(AFamily)});
 		}
 		internal static bool GetConvFamilyInfo([In] [TConvFamily] ushort AFamily, out bi AConvFamilyInfo) {
@@ -94,7 +94,7 @@ return LResult;
 		public static ushort ConvTypeToFamily([In] [TConvType] ushort AType) {
 			ushort Result = default;
 			// An unknown type is reported as a prefixed hexadecimal number.
-			if (!TryConvTypeToFamily(AType, out Result)) RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvUnknownType"), new object [] {SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] {SysUtils.HexDisplayPrefix, AType})});
+			if (!TryConvTypeToFamily(AType, out Result)) RaiseConversionError(Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvUnknownType"), new object [] {SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] {SysUtils.HexDisplayPrefix, AType})});
 			return Result;
 		}
 		public static bool TryConvTypeToFamily([In] [TConvType] ushort AType, [TConvFamily] out ushort AFamily) {
@@ -108,7 +108,7 @@ return LResult;
 		[return: TConvFamily]
 		public static ushort ConvTypeToFamily([In] [TConvType] ushort AFrom, [In] [TConvType] ushort ATo) {
 			ushort Result = default;
-			if (!TryConvTypeToFamily(AFrom, ATo, out Result)) RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes2"), new object [] {ConvTypeToDescription(AFrom), ConvTypeToDescription(ATo)});
+			if (!TryConvTypeToFamily(AFrom, ATo, out Result)) RaiseConversionError(Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes2"), new object [] {ConvTypeToDescription(AFrom), ConvTypeToDescription(ATo)});
 			return Result;
 		}
 		public static bool TryConvTypeToFamily([In] [TConvType] ushort AFrom, [In] [TConvType] ushort ATo, [TConvFamily] out ushort AFamily) {
@@ -133,7 +133,7 @@ return LResult;
 		public static bool CompatibleConversionType([In] [TConvType] ushort AType, [In] [TConvFamily] ushort AFamily) {
 			bool Result = default;
 			TConvTypeInfo LConvTypeInfo;
-			if (!GetConvInfo(AType, out LConvTypeInfo)) RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvUnknownType"), new object [] {SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] {SysUtils.HexDisplayPrefix, AType})});
+			if (!GetConvInfo(AType, out LConvTypeInfo)) RaiseConversionError(Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvUnknownType"), new object [] {SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] {SysUtils.HexDisplayPrefix, AType})});
 			Result = LConvTypeInfo.ConvFamily == AFamily;
 			return Result;
 		}
@@ -147,7 +147,7 @@ return LResult;
 			double Result = default;
 			TConvTypeInfo LConvTypeFromInfo;
 			TConvTypeInfo LConvTypeToInfo;
-			if (!GetConvInfo(AFrom, ATo, out LConvTypeFromInfo, out LConvTypeToInfo)) RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes2"), new object [] {ConvTypeToDescription(AFrom), ConvTypeToDescription(ATo)});
+			if (!GetConvInfo(AFrom, ATo, out LConvTypeFromInfo, out LConvTypeToInfo)) RaiseConversionError(Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes2"), new object [] {ConvTypeToDescription(AFrom), ConvTypeToDescription(ATo)});
 			// Both types belong to one family here, so passing through the family's common base is
 			// meaningful.
 			Result = LConvTypeToInfo.FromCommon(LConvTypeFromInfo.ToCommon(AValue));
@@ -165,14 +165,14 @@ return LResult;
 		public static double ConvertFrom([In] [TConvType] ushort AFrom, [In] double AValue) {
 			double Result = default;
 			TConvTypeInfo LConvTypeInfo;
-			if (!GetConvInfo(AFrom, out LConvTypeInfo)) RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvUnknownType"), new object [] {SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] {SysUtils.HexDisplayPrefix, AFrom})});
+			if (!GetConvInfo(AFrom, out LConvTypeInfo)) RaiseConversionError(Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvUnknownType"), new object [] {SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] {SysUtils.HexDisplayPrefix, AFrom})});
 			Result = LConvTypeInfo.ToCommon(AValue);
 			return Result;
 		}
 		public static double ConvertTo([In] double AValue, [In] [TConvType] ushort ATo) {
 			double Result = default;
 			TConvTypeInfo LConvTypeInfo;
-			if (!GetConvInfo(ATo, out LConvTypeInfo)) RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvUnknownType"), new object [] {SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] {SysUtils.HexDisplayPrefix, ATo})});
+			if (!GetConvInfo(ATo, out LConvTypeInfo)) RaiseConversionError(Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvUnknownType"), new object [] {SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] {SysUtils.HexDisplayPrefix, ATo})});
 			Result = LConvTypeInfo.FromCommon(AValue);
 			return Result;
 		}
@@ -181,7 +181,7 @@ return LResult;
 			TConvTypeInfo LConvType1Info;
 			TConvTypeInfo LConvType2Info;
 			TConvTypeInfo LResultTypeInfo;
-			if (!GetConvInfo(AType1, AType2, AResultType, out LConvType1Info, out LConvType2Info, out LResultTypeInfo)) RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes3"), new object [] {ConvTypeToDescription(AType1), ConvTypeToDescription(AType2), ConvTypeToDescription(AResultType)});
+			if (!GetConvInfo(AType1, AType2, AResultType, out LConvType1Info, out LConvType2Info, out LResultTypeInfo)) RaiseConversionError(Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes3"), new object [] {ConvTypeToDescription(AType1), ConvTypeToDescription(AType2), ConvTypeToDescription(AResultType)});
 			// Only the sum is checked. An infinite or NaN result raises OverflowException before
 			// it is converted to the result unit.
 			Result = LResultTypeInfo.FromCommon(CheckFloat(LConvType1Info.ToCommon(AValue1) + LConvType2Info.ToCommon(AValue2)));
@@ -203,7 +203,7 @@ return LResult;
 			double Result = default;
 			TConvTypeInfo LConvTypeInfo;
 			TConvTypeInfo LConvAmountTypeInfo;
-			if (!GetConvInfo(AType, AAmountType, out LConvTypeInfo, out LConvAmountTypeInfo)) RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes2"), new object [] {ConvTypeToDescription(AType), ConvTypeToDescription(AAmountType)});
+			if (!GetConvInfo(AType, AAmountType, out LConvTypeInfo, out LConvAmountTypeInfo)) RaiseConversionError(Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes2"), new object [] {ConvTypeToDescription(AType), ConvTypeToDescription(AAmountType)});
 			// The amount is converted into AType's unit before adding, so the result stays in
 			// AType.
 			Result = CheckFloat(AValue + LConvTypeInfo.FromCommon(LConvAmountTypeInfo.ToCommon(AAmount)));
@@ -238,7 +238,7 @@ return LResult;
 			TValueRelationship Result = default;
 			TConvTypeInfo LConvType1Info;
 			TConvTypeInfo LConvType2Info;
-			if (!GetConvInfo(AType1, AType2, out LConvType1Info, out LConvType2Info)) RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes2"), new object [] {ConvTypeToDescription(AType1), ConvTypeToDescription(AType2)});
+			if (!GetConvInfo(AType1, AType2, out LConvType1Info, out LConvType2Info)) RaiseConversionError(Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes2"), new object [] {ConvTypeToDescription(AType1), ConvTypeToDescription(AType2)});
 			// Both values are compared in the family's common base, not in either caller unit.
 			Result = Math.CompareValue(LConvType1Info.ToCommon(AValue1), LConvType2Info.ToCommon(AValue2), 0d);
 			return Result;
@@ -247,7 +247,7 @@ return LResult;
 			bool Result = default;
 			TConvTypeInfo LConvType1Info;
 			TConvTypeInfo LConvType2Info;
-			if (!GetConvInfo(AType1, AType2, out LConvType1Info, out LConvType2Info)) RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes2"), new object [] {ConvTypeToDescription(AType1), ConvTypeToDescription(AType2)});
+			if (!GetConvInfo(AType1, AType2, out LConvType1Info, out LConvType2Info)) RaiseConversionError(Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes2"), new object [] {ConvTypeToDescription(AType1), ConvTypeToDescription(AType2)});
 			Result = Math.SameValue(LConvType1Info.ToCommon(AValue1), LConvType2Info.ToCommon(AValue2), 0d);
 			return Result;
 		}
@@ -325,7 +325,7 @@ FreeConversionType(AType);
 GConvFamilySync.BeginWrite();
 try {
 // Raising inside the try still releases the write lock through the finally block.
-if (DescriptionToConvFamily(ADescription, out LFamily)) RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvDuplicateFamily"), new object [] {ADescription});
+if (DescriptionToConvFamily(ADescription, out LFamily)) RaiseConversionError(Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvDuplicateFamily"), new object [] {ADescription});
 GLastConvFamily++;
 // As with types, index 0 is never assigned, so family 0 keeps meaning CIllegalConvFamily.
 if (GLastConvFamily > ((GConvFamilyList != null ? GConvFamilyList.Length : 0)) - 1) global::System.Array.Resize(ref GConvFamilyList, GLastConvFamily + 16);
@@ -389,7 +389,7 @@ GConvFamilyList = new bi [0];
 		}
 		public static double StrToConvUnit(string AText, [TConvType] out ushort AType) {
 			double Result = default;
-			if (!TryStrToConvUnit(AText, out Result, out AType)) RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvStrParseError"), new object [] {AText});
+			if (!TryStrToConvUnit(AText, out Result, out AType)) RaiseConversionError(Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvStrParseError"), new object [] {AText});
 			return Result;
 		}
 		public static bool TryStrToConvUnit(string AText, out double AValue, [TConvType] out ushort AType) {
@@ -465,11 +465,11 @@ LCounter++;
 			string Result = default;
 			TConvTypeInfo LConvTypeInfo;
 			if (AType == CIllegalConvType) {
-				Result = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvIllegalType");
+				Result = Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvIllegalType");
 			} else if (GetConvInfo(AType, out LConvTypeInfo)) {
 				Result = LConvTypeInfo.Description;
 			} else {
-				Result = SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] {SysUtils.HexDisplayPrefix, AType});
+				Result = SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] {SysUtils.HexDisplayPrefix, AType});
 			}
 			return Result;
 		}
@@ -477,11 +477,11 @@ LCounter++;
 			string Result = default;
 			bi LConvFamilyInfo;
 			if (AFamily == CIllegalConvFamily) {
-				Result = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvIllegalFamily");
+				Result = Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvIllegalFamily");
 			} else if (GetConvFamilyInfo(AFamily, out LConvFamilyInfo)) {
 				Result = LConvFamilyInfo.Description;
 			} else {
-				Result = SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] {SysUtils.HexDisplayPrefix, AFamily});
+				Result = SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] {SysUtils.HexDisplayPrefix, AFamily});
 			}
 			return Result;
 		}

@@ -41,11 +41,11 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
                 error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
                 // The caught error stays in this shared Unit field only while the fallback runs,
                 // and is set back to null once the fallback returns.
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+                Elrevia.Delphi.Units.System.CurrentException = error;
                 // The original value is passed on here, so a sees the input exactly as the caller
                 // gave it.
                 result = Elrevia.Vcl.Variants.@VariantHelper.a(value, targetType);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
         }
         return result;
@@ -68,23 +68,23 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             try
             {
                 result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit((byte) checked(-Elrevia.Vcl.Variants.@VariantHelper.BoolToInt(Elrevia.Vcl.Variants.@VariantHelper.AsBoolean(value))));
             }
             catch (Exception innerEx)
             {
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = innerEx;
+                Elrevia.Delphi.Units.System.CurrentException = innerEx;
                 System.Exception innerError;
                 innerError = innerEx;
                 // Only the inner exception is passed on to be reported. The first failure is
                 // dropped once the second attempt has also thrown.
                 Elrevia.Vcl.Variants.@VariantHelper.@UnhandledOperationException(innerError, "Negative", value);
                 result = Elrevia.Vcl.Variants.@VariantHelper.@Unassigned();
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -129,10 +129,10 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             Exception error;
             error = ex;
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             Elrevia.Vcl.Variants.@VariantHelper.@UnhandledOperationException(error, "Add", left, right);
             result = Elrevia.Vcl.Variants.@VariantHelper.@Unassigned();
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -151,7 +151,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         }
         catch (Exception ex)
         {
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ex;
+            Elrevia.Delphi.Units.System.CurrentException = ex;
             System.Exception error;
             error = ex;
             bool isString;
@@ -177,7 +177,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
                 Elrevia.Vcl.Variants.@VariantHelper.@UnhandledOperationException(error, "Add", left, right);
                 result = Elrevia.Vcl.Variants.@VariantHelper.@Unassigned();
             }
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -198,9 +198,9 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.AddDouble(left, right);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -221,9 +221,9 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.AddDecimal(left, right);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -244,9 +244,9 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.AddDecimal(left, right);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -267,9 +267,9 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.AddInt64(left, right);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -290,9 +290,9 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.AddUInt64(left, right);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -313,10 +313,10 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             Exception error;
             error = ex;
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             Elrevia.Vcl.Variants.@VariantHelper.@UnhandledOperationException(error, "Subtract", left, right);
             result = Elrevia.Vcl.Variants.@VariantHelper.@Unassigned();
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -336,9 +336,9 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.SubtractDouble(left, right);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -358,9 +358,9 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.SubtractDecimal(left, right);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -381,9 +381,9 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.SubtractDecimal(left, right);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -400,9 +400,9 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.SubtractInt64(left, right);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -423,9 +423,9 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.SubtractUInt64(left, right);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -446,10 +446,10 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             Exception error;
             error = ex;
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             Elrevia.Vcl.Variants.@VariantHelper.@UnhandledOperationException(error, "Multiply", left, right);
             result = Elrevia.Vcl.Variants.@VariantHelper.@Unassigned();
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -469,9 +469,9 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.MultiplyDouble(left, right);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -492,9 +492,9 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.MultiplyDecimal(left, right);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -511,9 +511,9 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.MultiplyDecimal(left, right);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -533,9 +533,9 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.MultiplyInt64(left, right);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -552,9 +552,9 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.MultiplyUInt64(left, right);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -582,12 +582,12 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         }
         catch (Exception ex)
         {
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ex;
+            Elrevia.Delphi.Units.System.CurrentException = ex;
             System.Exception error;
             error = ex;
             Elrevia.Vcl.Variants.@VariantHelper.@UnhandledOperationException(error, "Divide", left, right);
             result = Elrevia.Vcl.Variants.@VariantHelper.@Unassigned();
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -608,9 +608,9 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.DivideDouble(left, right);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -631,9 +631,9 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.DivideDecimal(left, right);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -650,9 +650,9 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.DivideDecimal(left, right);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -674,9 +674,9 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.DivideInt64(left, right);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -697,9 +697,9 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.DivideUInt64(left, right);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -720,16 +720,16 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
             {
                 Elrevia.Vcl.Variants.@VariantHelper.@VarDivideByZeroError();
             }
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(Elrevia.Vcl.Variants.@VariantHelper.AsDouble(left) / divisor));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Delphi.Units.System.Round(Elrevia.Vcl.Variants.@VariantHelper.AsDouble(left) / divisor));
         }
         catch (Exception ex)
         {
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ex;
+            Elrevia.Delphi.Units.System.CurrentException = ex;
             Exception error;
             error = ex;
             Elrevia.Vcl.Variants.@VariantHelper.@UnhandledOperationException(error, "IntDivide", left, right);
             result = Elrevia.Vcl.Variants.@VariantHelper.@Unassigned();
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -750,9 +750,9 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.IntDivideDouble(left, right);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -773,9 +773,9 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.IntDivideDecimal(left, right);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -792,9 +792,9 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.IntDivideDecimal(left, right);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -815,9 +815,9 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.IntDivideInt64(left, right);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -838,9 +838,9 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.IntDivideUInt64(left, right);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -867,12 +867,12 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         }
         catch (Exception ex)
         {
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ex;
+            Elrevia.Delphi.Units.System.CurrentException = ex;
             Exception error;
             error = ex;
             Elrevia.Vcl.Variants.@VariantHelper.@UnhandledOperationException(error, "IntDivide", left, right);
             result = Elrevia.Vcl.Variants.@VariantHelper.@Unassigned();
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -893,9 +893,9 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.ModulusDouble(left, right);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -912,9 +912,9 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.ModulusDecimal(left, right);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -931,9 +931,9 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.ModulusDecimal(left, right);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -954,9 +954,9 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.ModulusInt64(left, right);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -976,9 +976,9 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.ModulusUInt64(left, right);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -998,10 +998,10 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             Exception error;
             error = ex;
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             Elrevia.Vcl.Variants.@VariantHelper.@UnhandledOperationException(error, "LogicalNot", value);
             result = Elrevia.Vcl.Variants.@VariantHelper.@Unassigned();
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -1022,9 +1022,9 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.LogicalNot(value);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }
@@ -1072,9 +1072,9 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.CurrentException = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.BitwiseNotInt64(value);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
         }
         return result;
     }

@@ -30,9 +30,9 @@ namespace Elrevia.Vcl.Variants {
                 }
                 // The caught object is placed in the shared unit field while the fallback runs,
                 // and the field is reset to null after the fallback returns.
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue1;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue1;
                 result = LogicalNot(value);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -71,10 +71,10 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue2 is RuntimeWrappedException)) {
                     errorValue2 = ((RuntimeWrappedException)(errorValue2)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue2;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue2;
                 // Every failing case retries with NotUInt64, whatever varType was.
                 result = NotUInt64(value);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -94,13 +94,13 @@ namespace Elrevia.Vcl.Variants {
             catch (System.Exception unhandledErrorException3) {
                 // Unlike the numeric stages, the terminal stages store the exception as caught,
                 // without unwrapping.
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = unhandledErrorException3;
+                Elrevia.Delphi.Units.System.CurrentException = unhandledErrorException3;
                 System.Exception operationError = unhandledErrorException3;
                 // If UnhandledOperationException returns instead of throwing, the result is
                 // Unassigned().
                 UnhandledOperationException(operationError, "LogicalAnd", left, right);
                 result = Unassigned();
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -120,9 +120,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue4 is RuntimeWrappedException)) {
                     errorValue4 = ((RuntimeWrappedException)(errorValue4)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue4;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue4;
                 result = AndLogical(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -141,9 +141,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue5 is RuntimeWrappedException)) {
                     errorValue5 = ((RuntimeWrappedException)(errorValue5)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue5;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue5;
                 result = AndInt64(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -162,9 +162,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue6 is RuntimeWrappedException)) {
                     errorValue6 = ((RuntimeWrappedException)(errorValue6)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue6;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue6;
                 result = AndInt32(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -185,9 +185,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue7 is RuntimeWrappedException)) {
                     errorValue7 = ((RuntimeWrappedException)(errorValue7)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue7;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue7;
                 result = AndUInt64(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -204,11 +204,11 @@ namespace Elrevia.Vcl.Variants {
                 result = op_Implicit(AsBoolean(left) || AsBoolean(right));
             }
             catch (System.Exception unhandledErrorException8) {
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = unhandledErrorException8;
+                Elrevia.Delphi.Units.System.CurrentException = unhandledErrorException8;
                 System.Exception operationError = unhandledErrorException8;
                 UnhandledOperationException(operationError, "LogicalOr", left, right);
                 result = Unassigned();
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -227,9 +227,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue9 is RuntimeWrappedException)) {
                     errorValue9 = ((RuntimeWrappedException)(errorValue9)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue9;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue9;
                 result = OrLogical(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -248,9 +248,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue10 is RuntimeWrappedException)) {
                     errorValue10 = ((RuntimeWrappedException)(errorValue10)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue10;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue10;
                 result = OrInt64(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -269,9 +269,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue11 is RuntimeWrappedException)) {
                     errorValue11 = ((RuntimeWrappedException)(errorValue11)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue11;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue11;
                 result = OrInt32(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -291,9 +291,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue12 is RuntimeWrappedException)) {
                     errorValue12 = ((RuntimeWrappedException)(errorValue12)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue12;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue12;
                 result = OrUInt64(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -310,11 +310,11 @@ namespace Elrevia.Vcl.Variants {
                 result = op_Implicit(AsBoolean(left) ^ AsBoolean(right));
             }
             catch (System.Exception unhandledErrorException13) {
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = unhandledErrorException13;
+                Elrevia.Delphi.Units.System.CurrentException = unhandledErrorException13;
                 System.Exception operationError = unhandledErrorException13;
                 UnhandledOperationException(operationError, "LogicalXor", left, right);
                 result = Unassigned();
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -333,9 +333,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue14 is RuntimeWrappedException)) {
                     errorValue14 = ((RuntimeWrappedException)(errorValue14)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue14;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue14;
                 result = XorLogical(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -354,9 +354,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue15 is RuntimeWrappedException)) {
                     errorValue15 = ((RuntimeWrappedException)(errorValue15)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue15;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue15;
                 result = XorInt64(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -375,9 +375,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue16 is RuntimeWrappedException)) {
                     errorValue16 = ((RuntimeWrappedException)(errorValue16)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue16;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue16;
                 result = XorInt32(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -397,9 +397,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue17 is RuntimeWrappedException)) {
                     errorValue17 = ((RuntimeWrappedException)(errorValue17)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue17;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue17;
                 result = XorUInt64(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -415,11 +415,11 @@ namespace Elrevia.Vcl.Variants {
                 result = op_Implicit(AsInt64(left) << AsInt32(right));
             }
             catch (System.Exception unhandledErrorException18) {
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = unhandledErrorException18;
+                Elrevia.Delphi.Units.System.CurrentException = unhandledErrorException18;
                 System.Exception operationError = unhandledErrorException18;
                 UnhandledOperationException(operationError, "LeftShift", left, right);
                 result = Unassigned();
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -438,9 +438,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue19 is RuntimeWrappedException)) {
                     errorValue19 = ((RuntimeWrappedException)(errorValue19)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue19;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue19;
                 result = ShiftLeftInt64(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -461,9 +461,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue20 is RuntimeWrappedException)) {
                     errorValue20 = ((RuntimeWrappedException)(errorValue20)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue20;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue20;
                 result = ShiftLeftInt32(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -483,9 +483,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue21 is RuntimeWrappedException)) {
                     errorValue21 = ((RuntimeWrappedException)(errorValue21)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue21;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue21;
                 result = ShiftLeftUInt64(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -505,11 +505,11 @@ namespace Elrevia.Vcl.Variants {
                 result = op_Implicit((long)((ulong)AsInt64(left) >> AsInt32(right)));
             }
             catch (System.Exception unhandledErrorException22) {
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = unhandledErrorException22;
+                Elrevia.Delphi.Units.System.CurrentException = unhandledErrorException22;
                 System.Exception operationError = unhandledErrorException22;
                 UnhandledOperationException(operationError, "RightShift", left, right);
                 result = Unassigned();
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -528,9 +528,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue23 is RuntimeWrappedException)) {
                     errorValue23 = ((RuntimeWrappedException)(errorValue23)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue23;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue23;
                 result = ShiftRightInt64(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -549,9 +549,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue24 is RuntimeWrappedException)) {
                     errorValue24 = ((RuntimeWrappedException)(errorValue24)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue24;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue24;
                 result = ShiftRightInt32(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -571,9 +571,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue25 is RuntimeWrappedException)) {
                     errorValue25 = ((RuntimeWrappedException)(errorValue25)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue25;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue25;
                 result = ShiftRightUInt64(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -589,13 +589,13 @@ namespace Elrevia.Vcl.Variants {
                 result = ((bool)(Elrevia.Delphi.Units.System.CompareStr(AsString(left), AsString(right)) == 0));
             }
             catch (System.Exception unhandledErrorException26) {
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = unhandledErrorException26;
+                Elrevia.Delphi.Units.System.CurrentException = unhandledErrorException26;
                 System.Exception operationError = unhandledErrorException26;
                 UnhandledOperationException(operationError, "Equal", left, right);
                 // If UnhandledOperationException returns instead of throwing, the comparison
                 // reports false.
                 result = false;
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -613,9 +613,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue27 is RuntimeWrappedException)) {
                     errorValue27 = ((RuntimeWrappedException)(errorValue27)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue27;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue27;
                 result = EqualVariant(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -633,9 +633,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue28 is RuntimeWrappedException)) {
                     errorValue28 = ((RuntimeWrappedException)(errorValue28)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue28;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue28;
                 result = EqualDouble(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -654,9 +654,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue29 is RuntimeWrappedException)) {
                     errorValue29 = ((RuntimeWrappedException)(errorValue29)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue29;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue29;
                 result = EqualDecimal(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -675,9 +675,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue30 is RuntimeWrappedException)) {
                     errorValue30 = ((RuntimeWrappedException)(errorValue30)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue30;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue30;
                 result = EqualDecimal(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -696,9 +696,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue31 is RuntimeWrappedException)) {
                     errorValue31 = ((RuntimeWrappedException)(errorValue31)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue31;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue31;
                 result = EqualInt64(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -717,9 +717,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue32 is RuntimeWrappedException)) {
                     errorValue32 = ((RuntimeWrappedException)(errorValue32)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue32;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue32;
                 result = EqualUInt64(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -733,13 +733,13 @@ namespace Elrevia.Vcl.Variants {
                 result = ((bool)(Elrevia.Delphi.Units.System.CompareStr(AsString(left), AsString(right)) != 0));
             }
             catch (System.Exception unhandledErrorException33) {
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = unhandledErrorException33;
+                Elrevia.Delphi.Units.System.CurrentException = unhandledErrorException33;
                 System.Exception operationError = unhandledErrorException33;
                 UnhandledOperationException(operationError, "NotEqual", left, right);
                 // False is returned here as in EqualVariant, so once the error report returns, the
                 // pair counts as neither equal nor unequal.
                 result = false;
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -757,9 +757,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue34 is RuntimeWrappedException)) {
                     errorValue34 = ((RuntimeWrappedException)(errorValue34)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue34;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue34;
                 result = NotEqualVariant(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -777,9 +777,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue35 is RuntimeWrappedException)) {
                     errorValue35 = ((RuntimeWrappedException)(errorValue35)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue35;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue35;
                 result = NotEqualDouble(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -794,9 +794,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue36 is RuntimeWrappedException)) {
                     errorValue36 = ((RuntimeWrappedException)(errorValue36)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue36;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue36;
                 result = NotEqualDecimal(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -814,9 +814,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue37 is RuntimeWrappedException)) {
                     errorValue37 = ((RuntimeWrappedException)(errorValue37)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue37;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue37;
                 result = NotEqualDecimal(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -835,9 +835,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue38 is RuntimeWrappedException)) {
                     errorValue38 = ((RuntimeWrappedException)(errorValue38)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue38;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue38;
                 result = NotEqualInt64(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -856,9 +856,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue39 is RuntimeWrappedException)) {
                     errorValue39 = ((RuntimeWrappedException)(errorValue39)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue39;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue39;
                 result = NotEqualUInt64(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -872,13 +872,13 @@ namespace Elrevia.Vcl.Variants {
                 result = ((bool)(Elrevia.Delphi.Units.System.CompareStr(AsString(left), AsString(right)) < 0));
             }
             catch (System.Exception unhandledErrorException40) {
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = unhandledErrorException40;
+                Elrevia.Delphi.Units.System.CurrentException = unhandledErrorException40;
                 System.Exception operationError = unhandledErrorException40;
                 // If UnhandledOperationException returns instead of throwing, less than reports
                 // false.
                 UnhandledOperationException(operationError, "LessThan", left, right);
                 result = false;
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -893,9 +893,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue41 is RuntimeWrappedException)) {
                     errorValue41 = ((RuntimeWrappedException)(errorValue41)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue41;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue41;
                 result = LessThanVariant(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -910,11 +910,11 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue42 is RuntimeWrappedException)) {
                     errorValue42 = ((RuntimeWrappedException)(errorValue42)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue42;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue42;
                 // The Decimal stage is reached from both 64-bit stages, and a failure goes to
                 // Double.
                 result = LessThanDouble(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -929,9 +929,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue43 is RuntimeWrappedException)) {
                     errorValue43 = ((RuntimeWrappedException)(errorValue43)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue43;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue43;
                 result = LessThanDecimal(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -949,9 +949,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue44 is RuntimeWrappedException)) {
                     errorValue44 = ((RuntimeWrappedException)(errorValue44)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue44;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue44;
                 result = LessThanDecimal(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -970,9 +970,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue45 is RuntimeWrappedException)) {
                     errorValue45 = ((RuntimeWrappedException)(errorValue45)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue45;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue45;
                 result = LessThanInt64(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }
@@ -991,9 +991,9 @@ namespace Elrevia.Vcl.Variants {
                 if ((errorValue46 is RuntimeWrappedException)) {
                     errorValue46 = ((RuntimeWrappedException)(errorValue46)).WrappedException;
                 }
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue46;
+                Elrevia.Delphi.Units.System.CurrentException = errorValue46;
                 result = LessThanUInt64(left, right);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
         }

@@ -48,7 +48,7 @@ namespace Elrevia.Vcl.Variants
 
         private static string VarText(string AName)
         {
-            return Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:" + AName);
+            return Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:" + AName);
         }
 
         /// <summary>

@@ -20,10 +20,10 @@ namespace Elrevia.Vcl.Variants {
       } catch (System.Exception E) {
         // The caught exception is held in this unit field only while the handler runs and is
         // cleared afterwards. Every fallback in this file follows the same set-then-clear pattern.
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.CurrentException = E;
         UnhandledOperationException(E, "LessThanOrEqual", L, R);
         __Result = default(bool);
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.CurrentException = null;
       }
       return __Result;
       ;
@@ -43,11 +43,11 @@ namespace Elrevia.Vcl.Variants {
         // The raised object may not derive from Exception; in that case the runtime wraps it. This
         // unwraps it, so the stored object is the one actually raised.
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.CurrentException = E;
         // Double is the last numeric reading tried, so falling back here ends the numeric
         // attempts.
         __Result = CompareLessEq(L, R);
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.CurrentException = null;
       }
       return __Result;
       ;
@@ -59,9 +59,9 @@ namespace Elrevia.Vcl.Variants {
         __Result = AsInt64(L) <= AsInt64(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.CurrentException = E;
         __Result = _CmpLessEq1(L, R);
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.CurrentException = null;
       }
       return __Result;
       ;
@@ -73,9 +73,9 @@ namespace Elrevia.Vcl.Variants {
         __Result = AsUInt64(L) <= AsUInt64(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.CurrentException = E;
         __Result = _CmpLessEq2(L, R);
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.CurrentException = null;
       }
       return __Result;
       ;
@@ -87,11 +87,11 @@ namespace Elrevia.Vcl.Variants {
         __Result = AsDecimal(L) <= AsDecimal(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.CurrentException = E;
         // The Decimal step falls back to Int64, so UInt64 is tried only by chains that start with
         // Currency.
         __Result = _CmpLessEq2(L, R);
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.CurrentException = null;
       }
       return __Result;
       ;
@@ -103,11 +103,11 @@ namespace Elrevia.Vcl.Variants {
         __Result = AsCurrency(L) <= AsCurrency(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.CurrentException = E;
         // If a Currency read fails, the next reading tried is UInt64. If that fails too, Int64 and
         // then Double follow.
         __Result = _CmpLessEq3(L, R);
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.CurrentException = null;
       }
       return __Result;
       ;
@@ -119,10 +119,10 @@ namespace Elrevia.Vcl.Variants {
         __Result = AsInt32(L) <= AsInt32(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.CurrentException = E;
         // If an Int32 read fails, the next reading tried is Decimal.
         __Result = _CmpLessEq4(L, R);
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.CurrentException = null;
       }
       return __Result;
       ;
@@ -137,10 +137,10 @@ namespace Elrevia.Vcl.Variants {
       try {
         __Result = Elrevia.Delphi.Units.System.CompareStr(AsString(L), AsString(R)) > 0;
       } catch (System.Exception E) {
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.CurrentException = E;
         UnhandledOperationException(E, "GreaterThan", L, R);
         __Result = default(bool);
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.CurrentException = null;
       }
       return __Result;
       ;
@@ -155,9 +155,9 @@ namespace Elrevia.Vcl.Variants {
         __Result = AsDouble(L) > AsDouble(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.CurrentException = E;
         __Result = CompareGreater(L, R);
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.CurrentException = null;
       }
       return __Result;
       ;
@@ -169,9 +169,9 @@ namespace Elrevia.Vcl.Variants {
         __Result = AsInt64(L) > AsInt64(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.CurrentException = E;
         __Result = _CmpGreater1(L, R);
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.CurrentException = null;
       }
       return __Result;
       ;
@@ -183,9 +183,9 @@ namespace Elrevia.Vcl.Variants {
         __Result = AsUInt64(L) > AsUInt64(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.CurrentException = E;
         __Result = _CmpGreater2(L, R);
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.CurrentException = null;
       }
       return __Result;
       ;
@@ -197,9 +197,9 @@ namespace Elrevia.Vcl.Variants {
         __Result = AsDecimal(L) > AsDecimal(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.CurrentException = E;
         __Result = _CmpGreater2(L, R);
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.CurrentException = null;
       }
       return __Result;
       ;
@@ -211,9 +211,9 @@ namespace Elrevia.Vcl.Variants {
         __Result = AsCurrency(L) > AsCurrency(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.CurrentException = E;
         __Result = _CmpGreater3(L, R);
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.CurrentException = null;
       }
       return __Result;
       ;
@@ -225,9 +225,9 @@ namespace Elrevia.Vcl.Variants {
         __Result = AsInt32(L) > AsInt32(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.CurrentException = E;
         __Result = _CmpGreater4(L, R);
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.CurrentException = null;
       }
       return __Result;
       ;
@@ -242,10 +242,10 @@ namespace Elrevia.Vcl.Variants {
       try {
         __Result = Elrevia.Delphi.Units.System.CompareStr(AsString(L), AsString(R)) >= 0;
       } catch (System.Exception E) {
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.CurrentException = E;
         UnhandledOperationException(E, "GreaterThanOrEqual", L, R);
         __Result = default(bool);
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.CurrentException = null;
       }
       return __Result;
       ;
@@ -260,9 +260,9 @@ namespace Elrevia.Vcl.Variants {
         __Result = AsDouble(L) >= AsDouble(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.CurrentException = E;
         __Result = CompareGreaterEq(L, R);
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.CurrentException = null;
       }
       return __Result;
       ;
@@ -274,9 +274,9 @@ namespace Elrevia.Vcl.Variants {
         __Result = AsInt64(L) >= AsInt64(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.CurrentException = E;
         __Result = _CmpGreaterEq1(L, R);
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.CurrentException = null;
       }
       return __Result;
       ;
@@ -288,9 +288,9 @@ namespace Elrevia.Vcl.Variants {
         __Result = AsUInt64(L) >= AsUInt64(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.CurrentException = E;
         __Result = _CmpGreaterEq2(L, R);
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.CurrentException = null;
       }
       return __Result;
       ;
@@ -302,9 +302,9 @@ namespace Elrevia.Vcl.Variants {
         __Result = AsDecimal(L) >= AsDecimal(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.CurrentException = E;
         __Result = _CmpGreaterEq2(L, R);
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.CurrentException = null;
       }
       return __Result;
       ;
@@ -316,9 +316,9 @@ namespace Elrevia.Vcl.Variants {
         __Result = AsCurrency(L) >= AsCurrency(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.CurrentException = E;
         __Result = _CmpGreaterEq3(L, R);
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.CurrentException = null;
       }
       return __Result;
       ;
@@ -330,9 +330,9 @@ namespace Elrevia.Vcl.Variants {
         __Result = AsInt32(L) >= AsInt32(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.CurrentException = E;
         __Result = _CmpGreaterEq4(L, R);
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.CurrentException = null;
       }
       return __Result;
       ;
@@ -354,11 +354,11 @@ namespace Elrevia.Vcl.Variants {
             __Result = (double) TDateTime.Parse(S);
           } catch (System.Exception W) {
             object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+            Elrevia.Delphi.Units.System.CurrentException = E;
             // The boolean is mapped through BoolToInt, so the result is whatever number that gives
             // for true or false.
             __Result = BoolToInt(Elrevia.Vcl.Units.SysUtils.StrToBool(S, true));
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
           }
 
         }
@@ -399,7 +399,7 @@ namespace Elrevia.Vcl.Variants {
         __Result = Decimal.Parse(S);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.CurrentException = E;
         double F;
         if (Elrevia.Vcl.Units.SysUtils.TryStrToFloat(S, out F)) {
           // new decimal(double) throws OverflowException for values beyond the decimal range, for
@@ -416,9 +416,9 @@ namespace Elrevia.Vcl.Variants {
               __Result = new decimal((double) TDateTime.Parse(S));
             } catch (System.Exception W1) {
               object E1 = (W1 is RuntimeWrappedException) ? ((RuntimeWrappedException) W1).WrappedException : W1;
-              Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E1;
+              Elrevia.Delphi.Units.System.CurrentException = E1;
               __Result = ((decimal) BoolToInt(Elrevia.Vcl.Units.SysUtils.StrToBool(S, true)));
-              Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+              Elrevia.Delphi.Units.System.CurrentException = null;
             }
 
           }
@@ -427,7 +427,7 @@ namespace Elrevia.Vcl.Variants {
 
         // Cleared again here because the nested handler above has already reset the field to null
         // before this point.
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.CurrentException = null;
       }
       return __Result;
       ;
@@ -449,20 +449,20 @@ namespace Elrevia.Vcl.Variants {
           // becomes 0 and 2147483647 becomes 4294967295, but 2147483648 becomes 4294967296 and is
           // rejected. A value below the range, such as -2147483649, wraps to a huge unsigned
           // number and is also rejected.
-          if (((ulong) (I + 2147483648)) > 0xffffffff) throw (System.Exception) Elrevia.Delphi.Units.System.__na1153d6ed83f190856326b55();
+          if (((ulong) (I + 2147483648)) > 0xffffffff) throw (System.Exception) Elrevia.Delphi.Units.System.CreateRangeError();
           __Result = ((int) I);
         }
         else {
           try {
             // The date is rounded to a whole count by TDateTime.op_Round.
             long J = TDateTime.op_Round(TDateTime.Parse(S));
-            if (((ulong) (J + 2147483648)) > 0xffffffff) throw (System.Exception) Elrevia.Delphi.Units.System.__na1153d6ed83f190856326b55();
+            if (((ulong) (J + 2147483648)) > 0xffffffff) throw (System.Exception) Elrevia.Delphi.Units.System.CreateRangeError();
             __Result = ((int) J);
           } catch (System.Exception W) {
             object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+            Elrevia.Delphi.Units.System.CurrentException = E;
             __Result = BoolToInt(Elrevia.Vcl.Units.SysUtils.StrToBool(S, true));
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
           }
 
         }
@@ -485,22 +485,22 @@ namespace Elrevia.Vcl.Variants {
           // The unsigned cast makes negatives huge, so one comparison rejects both sides of the
           // range. For example, -1 becomes 0xFFFFFFFFFFFFFFFF and is rejected, while 4294967295
           // passes.
-          if (((ulong) I) > 0xffffffff) throw (System.Exception) Elrevia.Delphi.Units.System.__na1153d6ed83f190856326b55();
+          if (((ulong) I) > 0xffffffff) throw (System.Exception) Elrevia.Delphi.Units.System.CreateRangeError();
           __Result = ((uint) I);
         }
         else {
           try {
             long J = TDateTime.op_Round(TDateTime.Parse(S));
-            if (((ulong) J) > 0xffffffff) throw (System.Exception) Elrevia.Delphi.Units.System.__na1153d6ed83f190856326b55();
+            if (((ulong) J) > 0xffffffff) throw (System.Exception) Elrevia.Delphi.Units.System.CreateRangeError();
             __Result = ((uint) J);
           } catch (System.Exception W) {
             object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+            Elrevia.Delphi.Units.System.CurrentException = E;
             // Math.Abs keeps a negative BoolToInt result from becoming a negative unsigned value.
             int K = System.Math.Abs(BoolToInt(Elrevia.Vcl.Units.SysUtils.StrToBool(S, true)));
-            if (K < 0) throw (System.Exception) Elrevia.Delphi.Units.System.__na1153d6ed83f190856326b55();
+            if (K < 0) throw (System.Exception) Elrevia.Delphi.Units.System.CreateRangeError();
             __Result = ((uint) K);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
           }
 
         }
@@ -525,9 +525,9 @@ namespace Elrevia.Vcl.Variants {
             __Result = TDateTime.op_Round(TDateTime.Parse(S));
           } catch (System.Exception W) {
             object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+            Elrevia.Delphi.Units.System.CurrentException = E;
             __Result = BoolToInt(Elrevia.Vcl.Units.SysUtils.StrToBool(S, true));
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
           }
 
         }
@@ -562,11 +562,11 @@ namespace Elrevia.Vcl.Variants {
             __Result = Round((double) TDateTime.Parse(S));
           } catch (System.Exception W) {
             object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+            Elrevia.Delphi.Units.System.CurrentException = E;
             long I = System.Math.Abs(BoolToInt(Elrevia.Vcl.Units.SysUtils.StrToBool(S, true)));
-            if (((ulong) I) > 0x7fffffffffffffff) throw (System.Exception) Elrevia.Delphi.Units.System.__na1153d6ed83f190856326b55();
+            if (((ulong) I) > 0x7fffffffffffffff) throw (System.Exception) Elrevia.Delphi.Units.System.CreateRangeError();
             __Result = ((ulong) I);
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
           }
 
         }
@@ -593,9 +593,9 @@ namespace Elrevia.Vcl.Variants {
             __Result = ((Currency) TDateTime.Parse(S).ToOADate());
           } catch (System.Exception W) {
             object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+            Elrevia.Delphi.Units.System.CurrentException = E;
             __Result = ((Currency) (decimal) BoolToInt(Elrevia.Vcl.Units.SysUtils.StrToBool(S, true)));
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
           }
 
         }
@@ -621,9 +621,9 @@ namespace Elrevia.Vcl.Variants {
             __Result = (double) TDateTime.Parse(S);
           } catch (System.Exception W) {
             object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+            Elrevia.Delphi.Units.System.CurrentException = E;
             __Result = BoolToInt(Elrevia.Vcl.Units.SysUtils.StrToBool(S, true));
-            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.CurrentException = null;
           }
 
         }

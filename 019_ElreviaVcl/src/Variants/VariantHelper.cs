@@ -18,7 +18,7 @@ namespace Elrevia.Vcl.Variants
         /// </summary>
         public static void VarTypeCastError([In] int ASourceType)
         {
-            throw EVariantError.CreateFmt(EVariantTypeCastError.MetaEVariantTypeCastError.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVariantTypeCastOn"), new object[] {
+            throw EVariantError.CreateFmt(EVariantTypeCastError.MetaEVariantTypeCastError.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVariantTypeCastOn"), new object[] {
                     VarTypeAsText(ASourceType)
                 });
         }
@@ -29,7 +29,7 @@ namespace Elrevia.Vcl.Variants
         /// </summary>
         public static void VarTypeCastError([In] int ASourceType, [In] int ADestType)
         {
-            throw EVariantError.CreateFmt(EVariantTypeCastError.MetaEVariantTypeCastError.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVariantTypeCastTo"), new object[] {
+            throw EVariantError.CreateFmt(EVariantTypeCastError.MetaEVariantTypeCastError.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVariantTypeCastTo"), new object[] {
                     VarTypeAsText(ASourceType),
                     VarTypeAsText(ADestType)
                 });
@@ -41,7 +41,7 @@ namespace Elrevia.Vcl.Variants
         /// </summary>
         public static void VarTypeNullCastError([In] int ASourceType)
         {
-            throw EVariantError.CreateFmt(EVariantTypeNullCastError.MetaEVariantTypeNullCastError.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVariantTypeCastTo"), new object[] {
+            throw EVariantError.CreateFmt(EVariantTypeNullCastError.MetaEVariantTypeNullCastError.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVariantTypeCastTo"), new object[] {
                     VarTypeAsText(ASourceType),
                     VarTypeAsText(1)
                 });
@@ -49,14 +49,14 @@ namespace Elrevia.Vcl.Variants
         
         public static void VarTypeCastOverflowError([In] int ASourceType)
         {
-            throw EVariantError.CreateFmt(EVariantTypeCastOverflowError.MetaEVariantTypeCastOverflowError.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVarTypeConvertOverflow1"), new object[] {
+            throw EVariantError.CreateFmt(EVariantTypeCastOverflowError.MetaEVariantTypeCastOverflowError.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVarTypeConvertOverflow1"), new object[] {
                     VarTypeAsText(ASourceType)
                 });
         }
         
         public static void VarTypeCastOverflowError([In] int ASourceType, [In] int ADestType)
         {
-            throw EVariantError.CreateFmt(EVariantTypeCastOverflowError.MetaEVariantTypeCastOverflowError.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVarTypeConvertOverflow2"), new object[] {
+            throw EVariantError.CreateFmt(EVariantTypeCastOverflowError.MetaEVariantTypeCastOverflowError.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVarTypeConvertOverflow2"), new object[] {
                     VarTypeAsText(ASourceType),
                     VarTypeAsText(ADestType)
                 });
@@ -64,22 +64,22 @@ namespace Elrevia.Vcl.Variants
         
         public static void VarIsEmptyError()
         {
-            throw new EVariantIsEmptyError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVarIsEmpty"));
+            throw new EVariantIsEmptyError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVarIsEmpty"));
         }
         
         public static void VarNotAnArrayError()
         {
-            throw new EVariantNotAnArrayError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVarInvalid"));
+            throw new EVariantNotAnArrayError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVarInvalid"));
         }
         
         public static void VarIsAnArrayError()
         {
-            throw new EVariantIsAnArrayError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVarInvalid"));
+            throw new EVariantIsAnArrayError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVarInvalid"));
         }
         
         public static void VarArrayCreateIllegalBoundsError()
         {
-            throw new EVariantArrayCreateError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVariantArrayCreateErrorIllegalBounds"));
+            throw new EVariantArrayCreateError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVariantArrayCreateErrorIllegalBounds"));
         }
         
         /// <summary>
@@ -87,19 +87,19 @@ namespace Elrevia.Vcl.Variants
         /// </summary>
         public static void VarArrayInvalidDimError(int Dim)
         {
-            throw EVariantError.CreateFmt(EVariantArrayInvalidDim.MetaEVariantArrayInvalidDim.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVariantArrayInvalidDim"), new object[] {
+            throw EVariantError.CreateFmt(EVariantArrayInvalidDim.MetaEVariantArrayInvalidDim.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVariantArrayInvalidDim"), new object[] {
                     Dim
                 });
         }
         
         public static void VarTooManyCustomTypesError()
         {
-            throw new EVariantTooManyCustomTypes(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVarTypeTooManyCustomTypes"));
+            throw new EVariantTooManyCustomTypes(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVarTypeTooManyCustomTypes"));
         }
         
         public static void VarDivideByZeroError()
         {
-            throw new DivideByZeroException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SDivByZero"));
+            throw new DivideByZeroException(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SDivByZero"));
         }
         
         /// <summary>
@@ -226,7 +226,7 @@ namespace Elrevia.Vcl.Variants
                 for (int I = 0; I <= qu; I++)
                 {
                     // The loop accepts a type only when the name comparison returns 0.
-                    if (Elrevia.Delphi.Units.System.CompareStr(Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(qv[I].TypeHandle)), AClassName) == 0)
+                    if (Elrevia.Delphi.Units.System.CompareStr(Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.GetClassReference(qv[I].TypeHandle)), AClassName) == 0)
                     {
                         ConstructorInfo Constructor = qv[I].GetConstructor(new Type[0]);
                         if (Constructor != null)
@@ -328,7 +328,7 @@ namespace Elrevia.Vcl.Variants
             else
                 if (VType == 12)
             {
-                return Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(AValue));
+                return Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(AValue));
             }
             else
                 return VarTypeAsText(VType);
@@ -355,7 +355,7 @@ namespace Elrevia.Vcl.Variants
             {
                 SystemType = VarTypeToSystemType(AVarType);
                 if ((object)SystemType != null)
-                Result = Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(SystemType.TypeHandle));
+                Result = Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.GetClassReference(SystemType.TypeHandle));
                 else
                 VarInvalidVarTypeError(AVarType);
             }

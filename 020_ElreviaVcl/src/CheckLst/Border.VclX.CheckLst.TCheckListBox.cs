@@ -217,7 +217,7 @@ public partial class TCheckListBox : TCustomListBox
     {
         if (index < 0 || index >= base.Count)
         {
-            string listIndexError = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError");
+            string listIndexError = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError");
             object[] args = new object[1] { index };
             throw new EListError(Elrevia.Vcl.Units.SysUtils.Format(listIndexError, args));
         }

@@ -33,7 +33,7 @@ namespace Elrevia.Vcl.DdeMan
 			
 			// Finalization is registered before Initialization runs, so the shared ddeMgr is freed
 			// when the runtime shuts down.
-			Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
+			Elrevia.Delphi.Units.System.AddFinalization(new _FinalizeHandler(Finalization));
 			
 			Initialization();
 		}
@@ -52,19 +52,19 @@ namespace Elrevia.Vcl.DdeMan
 					string Msg;
 					if((Error >= 16391) && (Error <= 16392))
 					{
-						Msg = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SDdeMemErr")
+						Msg = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SDdeMemErr")
 								, new Object[]{Error});
 					}
 					else
 					{
 						if(Error == 16394)
 						{
-							Msg = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SDdeConvErr")
+							Msg = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SDdeConvErr")
 									, new Object[]{Error});
 						}
 						else
 						{
-							Msg = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SDdeErr")
+							Msg = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SDdeErr")
 									, new Object[]{Error});
 						}
 					}
@@ -216,7 +216,7 @@ namespace Elrevia.Vcl.DdeMan
 					Object E = (Wrapped != null) ? Wrapped.WrappedException : __exception;
 					// The caught exception is recorded in the runtime's current-exception slot
 					// before rethrow, so the outer handlers see it.
-					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+					Elrevia.Delphi.Units.System.CurrentException = E;
 					// Freed here because a block that never reached the clipboard still belongs to
 					// this code.
 					Elrevia.Vcl.Windows.Unit.GlobalFree(Mem);

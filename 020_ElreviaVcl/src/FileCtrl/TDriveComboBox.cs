@@ -282,7 +282,7 @@ public partial class TDriveComboBox : TCustomComboBox
 		LoadBitmaps();
 		string currentDir;
 		currentDir = System.String.Empty;
-		Elrevia.Delphi.Units.System.__ne2d5f235f60b4e710c6a8c22(( byte ) 0 , ref currentDir);
+		Elrevia.Delphi.Units.System.GetDir(( byte ) 0 , ref currentDir);
 		FDrive = currentDir[0];
 		// A current directory starting with '\' is a network path with no drive letter, so no
 		// drive is selected.

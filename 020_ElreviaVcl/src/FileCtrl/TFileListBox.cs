@@ -109,7 +109,7 @@ namespace Elrevia.Vcl.FileCtrl
 				}
 				Elrevia.Delphi.Units.System.ChDir(value);
 				Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
-				Elrevia.Delphi.Units.System.__ne2d5f235f60b4e710c6a8c22((byte)0, ref FDirectory);
+				Elrevia.Delphi.Units.System.GetDir((byte)0, ref FDirectory);
 				// The list is always reread after the directory changes.
 				ReadFileNames();
 			}
@@ -182,7 +182,7 @@ namespace Elrevia.Vcl.FileCtrl
 		{
 			Width = 145;
 			FFileType = TFileType.ftNormal;
-			Elrevia.Delphi.Units.System.__ne2d5f235f60b4e710c6a8c22((byte)0, ref FDirectory);
+			Elrevia.Delphi.Units.System.GetDir((byte)0, ref FDirectory);
 			FMask = "*.*";
 			MultiSelect = false;
 			FLastSel = -1;
@@ -274,7 +274,7 @@ namespace Elrevia.Vcl.FileCtrl
 							{
 								// A plain name that does not exist raises an error that quotes the
 								// full text the user entered.
-								message = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidFileName");
+								message = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidFileName");
 								object[] args = new object[] {EditText};
 								throw EInvalidOperation.CreateFmt(EInvalidOperation.__n2638342b4b50bc1af2eb73ee.__nb235c1e93c71e7796b98d39c, message, args);
 							}

@@ -494,7 +494,7 @@ namespace Elrevia.Vcl.MPlayer
         {
             if (!this.deviceOpen)
             {
-                throw new EMCIDeviceError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SNotOpenErr"));
+                throw new EMCIDeviceError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SNotOpenErr"));
             }
         }
         
@@ -737,7 +737,7 @@ namespace Elrevia.Vcl.MPlayer
             // holds up to 4096 characters.
             if (bmm::Unit.mciGetErrorString((uint)this.error, TemporaryBuffer, (uint)TemporaryBuffer.Capacity) == 0)
             {
-                return Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMCIUnknownError");
+                return Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMCIUnknownError");
             }
             else
             {
@@ -1249,7 +1249,7 @@ namespace Elrevia.Vcl.MPlayer
         {
             if (!this.deviceOpen)
             {
-                throw new EMCIDeviceError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SNotOpenErr"));
+                throw new EMCIDeviceError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SNotOpenErr"));
             }
             // Pause toggles: a playing device is paused and a paused device is resumed. In other
             // modes nothing is sent.

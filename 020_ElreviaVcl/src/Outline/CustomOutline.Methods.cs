@@ -21,7 +21,7 @@ namespace Elrevia.Vcl.Outline
 		/// </summary>
 		private static string ResourceString(string key)
 		{
-			return Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), key);
+			return Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), key);
 		}
 
 		int GetItemCount()
@@ -50,9 +50,9 @@ namespace Elrevia.Vcl.Outline
 					}
 					catch (OutlineError error)
 					{
-						Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+						Elrevia.Delphi.Units.System.CurrentException = error;
 						this.RaiseError(ResourceString("Elrevia.Vcl.Consts:SOutlineIndexError"));
-						Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+						Elrevia.Delphi.Units.System.CurrentException = null;
 					}
 				}
 				if (attachMode == TAttachMode.oaAdd)
@@ -79,12 +79,12 @@ namespace Elrevia.Vcl.Outline
 			catch (System.Exception exception)
 			{
 				object exceptObject = exception is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)exception).WrappedException : exception;
-				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = exceptObject;
+				Elrevia.Delphi.Units.System.CurrentException = exceptObject;
 				// A node that failed to attach is disposed, and the error goes to the
 				// application's handler instead of the caller, so the method then returns 0.
 				node.Dispose();
 				Elrevia.Vcl.Forms.Unit.Application.HandleException(this);
-				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+				Elrevia.Delphi.Units.System.CurrentException = null;
 			}
 			return result;
 		}
@@ -100,9 +100,9 @@ namespace Elrevia.Vcl.Outline
 				}
 				catch (OutlineError error)
 				{
-					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+					Elrevia.Delphi.Units.System.CurrentException = error;
 					this.RaiseError(ResourceString("Elrevia.Vcl.Consts:SOutlineIndexError"));
-					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+					Elrevia.Delphi.Units.System.CurrentException = null;
 				}
 			}
 			// The root is internal and never returned as an item.
@@ -144,9 +144,9 @@ namespace Elrevia.Vcl.Outline
 						}
 						catch (OutlineError error)
 						{
-							Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+							Elrevia.Delphi.Units.System.CurrentException = error;
 							this.RaiseError(ResourceString("Elrevia.Vcl.Consts:SOutlineIndexError"));
-							Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+							Elrevia.Delphi.Units.System.CurrentException = null;
 						}
 					}
 					// A hidden node cannot be shown as a row, so the nearest visible node is
@@ -270,9 +270,9 @@ namespace Elrevia.Vcl.Outline
 					}
 					catch (OutlineError error)
 					{
-						Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+						Elrevia.Delphi.Units.System.CurrentException = error;
 						this.RaiseError(ResourceString("Elrevia.Vcl.Consts:SOutlineIndexError"));
-						Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+						Elrevia.Delphi.Units.System.CurrentException = null;
 					}
 				}
 				sourceNode = this.gq;
@@ -284,9 +284,9 @@ namespace Elrevia.Vcl.Outline
 					}
 					catch (OutlineError error)
 					{
-						Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+						Elrevia.Delphi.Units.System.CurrentException = error;
 						this.RaiseError(ResourceString("Elrevia.Vcl.Consts:SOutlineIndexError"));
-						Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+						Elrevia.Delphi.Units.System.CurrentException = null;
 					}
 				}
 				// A node cannot be moved under itself or one of its own descendants; such a move
@@ -414,9 +414,9 @@ namespace Elrevia.Vcl.Outline
 				}
 				catch (OutlineError error)
 				{
-					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+					Elrevia.Delphi.Units.System.CurrentException = error;
 					this.RaiseError(ResourceString("Elrevia.Vcl.Consts:SOutlineIndexError"));
-					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+					Elrevia.Delphi.Units.System.CurrentException = null;
 				}
 			}
 		}
@@ -642,7 +642,7 @@ namespace Elrevia.Vcl.Outline
 			byte[] buffer = new byte[1];
 			stream.ReadBuffer(buffer, 1);
 			// Only the low byte of the stored mask is kept.
-			this.storedBitmaps = (TOutlineBitmaps)(byte)Elrevia.Delphi.Units.System.__n6ffda8d2dab056e496fa4ef9((ulong)buffer[0], 1, 0, 1, 0);
+			this.storedBitmaps = (TOutlineBitmaps)(byte)Elrevia.Delphi.Units.System.ConvertSet((ulong)buffer[0], 1, 0, 1, 0);
 		}
 
 		internal void UpdateDisplayWidth()
@@ -1050,10 +1050,10 @@ namespace Elrevia.Vcl.Outline
             }
             catch (OutlineError error)
             {
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+                Elrevia.Delphi.Units.System.CurrentException = error;
                 // If CurIndex no longer exists, the current node cache falls back to the root.
                 this.gq = this.gn;
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             // Re-establishes a selection when it was cleared by the deletion.
             if (object.Equals(this.he, this.gn) &&  ! object.Equals(Node, this.gn))

@@ -209,7 +209,7 @@ namespace Elrevia.Vcl.Outline
                 // message.
                 if (newLevel - nodeLevel > 1)
                 {
-                    this.FOutline.RaiseError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SOutlineFileLoad"));
+                    this.FOutline.RaiseError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SOutlineFileLoad"));
                 }
             }
             else
@@ -225,7 +225,7 @@ namespace Elrevia.Vcl.Outline
                     // called with the SOutlineFileLoad message.
                     if (node == null)
                     {
-                        this.FOutline.RaiseError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SOutlineFileLoad"));
+                        this.FOutline.RaiseError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SOutlineFileLoad"));
                     }
                 }
             }

@@ -273,11 +273,11 @@ namespace Elrevia.Vcl.Outline
 				}
 				catch (OutlineError error)
 				{
-					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+					Elrevia.Delphi.Units.System.CurrentException = error;
 					// The lookup failure is reported as an index error rather than the node's own
 					// exception.
 					this.RaiseError(ResourceString("Elrevia.Vcl.Consts:SOutlineIndexError"));
-					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+					Elrevia.Delphi.Units.System.CurrentException = null;
 				}
 			}
 			else
@@ -508,7 +508,7 @@ namespace Elrevia.Vcl.Outline
 						catch (System.Exception exception)
 						{
 							object exceptObject = exception is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)exception).WrappedException : exception;
-							Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = exceptObject;
+							Elrevia.Delphi.Units.System.CurrentException = exceptObject;
 							// A node that failed to attach is freed here so it is not left half
 							// linked.
 							node.Free();

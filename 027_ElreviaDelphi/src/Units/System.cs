@@ -70,7 +70,6 @@ public static partial class System
 
     // ----- Exceptions being handled (the names different compilers gave the same slot) -----
 
-    public static object __n27183e02080b4dd4d85181a9 { get => CurrentException; set => CurrentException = value; }
     public static object RaisedException { get => CurrentException; set => CurrentException = value; }
     public static object LastException { get => CurrentException; set => CurrentException = value; }
     public static object ExceptObject { get => CurrentException; set => CurrentException = value; }
@@ -152,7 +151,6 @@ public static partial class System
     public static ClassReference GetClassRef(RuntimeTypeHandle ATypeHandle) => GetClassReference(ATypeHandle);
     public static ClassReference GetClassFromTypeHandle(RuntimeTypeHandle ATypeHandle) => GetClassReference(ATypeHandle);
     public static ClassReference GetClass(RuntimeTypeHandle ATypeHandle) => GetClassReference(ATypeHandle);
-    public static ClassReference __nd4cd7ea24a2e75b168225417(RuntimeTypeHandle ATypeHandle) => GetClassReference(ATypeHandle);
     public static ClassReference _A_TYPE_TO_CLASS(Type AType) => GetClassReference(AType.TypeHandle);
 
     public static ClassReference ClassOf(object AObject) => ClassOfObject(AObject);
@@ -165,7 +163,6 @@ public static partial class System
     public static ClassReference AsClassRef(object AObject) => ClassOfObject(AObject);
     public static ClassReference ToClassReference(object AObject) => ClassOfObject(AObject);
     public static ClassReference _A_OBJECT_TO_CLASS(object AObject) => ClassOfObject(AObject);
-    public static ClassReference __nef0726f7190bd53527b35cfc(object AObject) => ClassOfObject(AObject);
 
     /// <summary>
     /// Makes ADelegator (a TypeDelegator over a real type) the type that the real type's class
@@ -235,7 +232,6 @@ public static partial class System
     public static object HelperOf(object AInstance, Type AHelperType) => GetClassHelper(AInstance, AHelperType);
     public static object As(object AInstance, Type AHelperType) => GetClassHelper(AInstance, AHelperType);
     public static object ExplicitCast(object AInstance, Type AHelperType) => GetClassHelper(AInstance, AHelperType);
-    public static object __n9fc26ddb90bb0e00129ae1f8(object AInstance, Type AHelperType) => GetClassHelper(AInstance, AHelperType);
 
     // ----- Messages -----
 
@@ -584,7 +580,6 @@ public static partial class System
     /// </summary>
     public static long Round(double X) => (long)Math.Round(X);
 
-    public static long __nc995c433d07adee8dfab3c3e(double X) => Round(X);
 
     /// <summary>
     /// A random integer from 0 to ARange - 1.
@@ -706,8 +701,6 @@ public static partial class System
         return Result;
     }
 
-    public static ulong __n6ffda8d2dab056e496fa4ef9(ulong ASet, int SourceSize, int SourceLow, int DestSize, int DestLow)
-        => ConvertSet(ASet, SourceSize, SourceLow, DestSize, DestLow);
 
     // ----- Dynamic arrays -----
 
@@ -770,7 +763,6 @@ public static partial class System
     public static string ResourceString(Type AUnitType, string AKey) => LoadResString(AUnitType, AKey);
     public static string StringTableGetString(Type AUnitType, string AKey) => LoadResString(AUnitType, AKey);
     public static string Format(Type AUnitType, string AKey) => LoadResString(AUnitType, AKey);
-    public static string __n1ed976cf218efd4876055e6d(Type AUnitType, string AKey) => LoadResString(AUnitType, AKey);
     public static object ConstantAsObject(Type AUnitType, string AKey) => LoadResString(AUnitType, AKey);
 
     // ----- Runtime errors -----
@@ -786,7 +778,6 @@ public static partial class System
     public static void _Assert(string AMessage, string AFileName, int ALineNumber) => Assert(AMessage, AFileName, ALineNumber);
     public static void AssertFailed(string AMessage, string AFileName, int ALineNumber) => Assert(AMessage, AFileName, ALineNumber);
     public static void AssertError(string AMessage, string AFileName, int ALineNumber) => Assert(AMessage, AFileName, ALineNumber);
-    public static void __na9e2653a6652c9751c5e0669(string AMessage, string AFileName, int ALineNumber) => Assert(AMessage, AFileName, ALineNumber);
 
     /// <summary>
     /// The exception of a failed range check, for the caller to raise.
@@ -797,7 +788,6 @@ public static partial class System
         return Result;
     }
 
-    public static object __na1153d6ed83f190856326b55() => CreateRangeError();
     public static long Trunc(double X) => checked((long)Math.Truncate(X));
     public static Exception CastingOverflowError() => new OverflowException();
     public static void InvalidCastError(string AMessage) => throw new InvalidCastException(AMessage);
@@ -936,7 +926,6 @@ public static partial class System
         ADirectory = Directory.GetCurrentDirectory();
     }
 
-    public static void __ne2d5f235f60b4e710c6a8c22(byte Drive, ref string ADirectory) => GetDir(Drive, ref ADirectory);
 
     /// <summary>
     /// Command-line parameter Index; 0 is the program's path, past the last one is empty.
@@ -987,7 +976,6 @@ public static partial class System
     public static void AddFinalizer(_FinalizeHandler AHandler) => AddFinalization(AHandler);
     public static void FinalizationBroker(_FinalizeHandler AHandler) => AddFinalization(AHandler);
     public static void AddExitProc(_FinalizeHandler AHandler) => AddFinalization(AHandler);
-    public static void __na72c6c8fc57917a5275fac75(_FinalizeHandler AHandler) => AddFinalization(AHandler);
 
     /// <summary>
     /// Runs the finalization sections once, the last added first.

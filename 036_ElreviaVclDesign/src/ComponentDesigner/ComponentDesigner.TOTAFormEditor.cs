@@ -233,7 +233,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
       // The type name must resolve to a registered class that descends from Component; an unknown
       // name or a non-component class makes the method return null without creating anything.
       if ((LComponentClass != null) &&
-        TObjectHelper.InheritsFrom(LComponentClass, Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(Component).TypeHandle))) {
+        TObjectHelper.InheritsFrom(LComponentClass, Elrevia.Delphi.Units.System.GetClassReference(typeof(Component).TypeHandle))) {
         LParentComponent = null;
         if (Container != null) {
           // This cast assumes every container passed in also implements INTAComponent; a container

@@ -33,7 +33,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
     System.MarshalByRefObject Value = null; 
     System.Collections.ArrayList ItemList = new System.Collections.ArrayList();
     try {
-         System.Reflection.MemberInfo[] Props = Elrevia.Vcl.TypInfo.Unit.GetPropList(Elrevia.Delphi.TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(FInstance)), ClassKinds, true);
+         System.Reflection.MemberInfo[] Props = Elrevia.Vcl.TypInfo.Unit.GetPropList(Elrevia.Delphi.TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassOfObject(FInstance)), ClassKinds, true);
          // FSubInfoCount starts as the total property count and is decremented once for every
          // property the filter drops, so after the loop it equals ItemList.Count.
          FSubInfoCount = Props != null ? Props.Length : 0;
@@ -50,12 +50,12 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
          if (Index >= 0)
           do 
            {PropClass = Elrevia.Vcl.TypInfo.Unit.GetTypeData(Elrevia.Vcl.TypInfo.TPropInfoHelper.PropType(Props[Index])).ClassType();
-            Value = Elrevia.Vcl.TypInfo.Unit.GetObjectProp(FInstance, Props[Index], Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.MarshalByRefObject).TypeHandle)) as System.MarshalByRefObject;
+            Value = Elrevia.Vcl.TypInfo.Unit.GetObjectProp(FInstance, Props[Index], Elrevia.Delphi.Units.System.GetClassReference(typeof(System.MarshalByRefObject).TypeHandle)) as System.MarshalByRefObject;
             // Skip a property when its declared class derives from Component and its value is null
             // or lacks the sub-component style bit, or when its declared class does not derive
             // from MarshalByRefObject at all. Only sub-component components and other persistent
             // objects stay in the sub-info list.
-            if (Elrevia.Delphi.TObjectHelper.InheritsFrom(PropClass, Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.ComponentModel.Component).TypeHandle)) && (Value == null || ((int)Elrevia.Vcl.Classes.TComponentHelper.get_ComponentStyle(Value as System.ComponentModel.Component) & SubComponentStyle) == 0) || !Elrevia.Delphi.TObjectHelper.InheritsFrom(PropClass, Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.MarshalByRefObject).TypeHandle))) {
+            if (Elrevia.Delphi.TObjectHelper.InheritsFrom(PropClass, Elrevia.Delphi.Units.System.GetClassReference(typeof(System.ComponentModel.Component).TypeHandle)) && (Value == null || ((int)Elrevia.Vcl.Classes.TComponentHelper.get_ComponentStyle(Value as System.ComponentModel.Component) & SubComponentStyle) == 0) || !Elrevia.Delphi.TObjectHelper.InheritsFrom(PropClass, Elrevia.Delphi.Units.System.GetClassReference(typeof(System.MarshalByRefObject).TypeHandle))) {
                 FSubInfoCount--;
             }
             else  {
@@ -84,7 +84,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
       FInstance = Instance;
       // Events are the method-typed properties of the instance's class. They are captured once
       // here, so any later change to the class is not reflected.
-      FEvents = Elrevia.Vcl.TypInfo.Unit.GetPropList(Elrevia.Delphi.TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Instance)), MethodKinds, true);
+      FEvents = Elrevia.Vcl.TypInfo.Unit.GetPropList(Elrevia.Delphi.TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassOfObject(Instance)), MethodKinds, true);
       FEventCount = (FEvents != null ? FEvents.Length : 0);
       // A value of -1 means the sub-info list has not been built yet. GetSubInfoCount and
       // GetSubInfo trigger the build on first use.
@@ -106,7 +106,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
    
 // public string GetClassName();
    public string GetClassName()
-    { return Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(FInstance)); }
+    { return Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(FInstance)); }
   
 // public int GetEventCount();
    public int GetEventCount()
@@ -124,7 +124,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
       Proc = Elrevia.Vcl.TypInfo.Unit.GetMethodProp(FInstance, FEvents[Index]);
       // A name is returned only when a handler is assigned and its target object is the designer
       // root. Handlers on any other object show up as an empty string.
-      if (Proc.Code != null && object.Equals(Proc.Data, FRoot.Root)) { Result = Elrevia.Delphi.TObjectHelper.MethodName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(FRoot.Root), Proc.Code); } else  { Result = ""; } 
+      if (Proc.Code != null && object.Equals(Proc.Data, FRoot.Root)) { Result = Elrevia.Delphi.TObjectHelper.MethodName(Elrevia.Delphi.Units.System.ClassOfObject(FRoot.Root), Proc.Code); } else  { Result = ""; } 
       return Result;
     }  
    
@@ -138,7 +138,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
   
 // public string GetNamePath();
    public string GetNamePath()
-    { return (Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(FInstance, typeof(Elrevia.Vcl.Classes.TPersistentHelper)) as Elrevia.Vcl.Classes.IPersistentHelper).GetNamePath(); }
+    { return (Elrevia.Delphi.Units.System.GetClassHelper(FInstance, typeof(Elrevia.Vcl.Classes.TPersistentHelper)) as Elrevia.Vcl.Classes.IPersistentHelper).GetNamePath(); }
   
 // public int GetSubInfoCount();
    public int GetSubInfoCount()
@@ -653,7 +653,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
    public TInternalItem(System.MarshalByRefObject AInstance, Elrevia.Vcl.Design.DesignIntf.IDesigner ADesigner) : base(AInstance)
     { FEditor = null;
       if (ADesigner == null) 
-       Elrevia.Delphi.Units.System.__na9e2653a6652c9751c5e0669("ADesigner should never be nil", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.ComponentDesigner.pas", 6525);
+       Elrevia.Delphi.Units.System.Assert("ADesigner should never be nil", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.ComponentDesigner.pas", 6525);
       // FInternalRoot is null when the designer does not implement IInternalRoot, and members that
       // use InternalRoot depend on it being set.
       FInternalRoot = ADesigner as IInternalRoot;
@@ -697,7 +697,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
 // protected virtual void ValidateDeletable();
    protected internal void ValidateDeletable()
     { if (((int)Elrevia.Vcl.Classes.TComponentHelper.get_ComponentState(Component) & AncestorState) != 0) 
-       { throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), "Elrevia.Vcl.Design.ComponentDesigner:sCantDeleteAncestor"), new object[]{Elrevia.Vcl.Classes.TComponentHelper.get_Name(Component)});
+       { throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.Units.System.GetClassReference(typeof(System.Exception).TypeHandle), Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.ComponentDesigner:sCantDeleteAncestor"), new object[]{Elrevia.Vcl.Classes.TComponentHelper.get_Name(Component)});
        }
     }  
    
@@ -771,7 +771,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
     { if (Instance is System.ComponentModel.Component) 
           base.ValidateDeletable();
       else
-          throw new ECannotDeleteNonComponentException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), "Elrevia.Vcl.Design.ComponentDesigner:sCannotDeleteNonComponent")); }
+          throw new ECannotDeleteNonComponentException(Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.ComponentDesigner:sCannotDeleteNonComponent")); }
     
     void Elrevia.Vcl.Design.Designer.IItem.ValidateDeletable() { this.ValidateDeletable(); } 
 

@@ -43,7 +43,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 		internal MemberInfo[]   GetPropInfos()
 		{
 			if (FPropInfos == null)
-			  FPropInfos = Elrevia.Vcl.TypInfo.Unit.GetPropInfos(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)FPersistent)));
+			  FPropInfos = Elrevia.Vcl.TypInfo.Unit.GetPropInfos(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassOfObject((object)FPersistent)));
 			return FPropInfos;
 		}
 
@@ -73,7 +73,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 
 		protected internal string   GetComponentType()
 		{
-			 return  TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)FPersistent));
+			 return  TObjectHelper.ClassName(Elrevia.Delphi.Units.System.ClassOfObject((object)FPersistent));
 		}
 
 		string IOTAComponent.GetComponentType()
@@ -120,7 +120,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 		}
 		protected internal int   GetPropCount()
 		{
-			 return  Elrevia.Vcl.TypInfo.Unit.GetTypeData(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)FPersistent))).PropCount();
+			 return  Elrevia.Vcl.TypInfo.Unit.GetTypeData(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassOfObject((object)FPersistent))).PropCount();
 		}
 
 		int IOTAComponent.GetPropCount()
@@ -159,7 +159,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 		{
 			 MemberInfo propInfo;
 
-			propInfo = Elrevia.Vcl.TypInfo.Unit.GetPropInfo(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)FPersistent)), Name);
+			propInfo = Elrevia.Vcl.TypInfo.Unit.GetPropInfo(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassOfObject((object)FPersistent)), Name);
 			// An unknown property name is not an error; it gives the same default kind as a bad
 			// index.
 			if (propInfo != null)
@@ -198,7 +198,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 			Value = null;
 			 MemberInfo propInfo;
 
-			propInfo = Elrevia.Vcl.TypInfo.Unit.GetPropInfo(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)FPersistent)), Name);
+			propInfo = Elrevia.Vcl.TypInfo.Unit.GetPropInfo(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassOfObject((object)FPersistent)), Name);
 			if (propInfo != null)
 			{
 			  object propValue = Value;
@@ -235,7 +235,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 		{
 			 MemberInfo propInfo;
 
-			propInfo = Elrevia.Vcl.TypInfo.Unit.GetPropInfo(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)FPersistent)), Name);
+			propInfo = Elrevia.Vcl.TypInfo.Unit.GetPropInfo(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassOfObject((object)FPersistent)), Name);
 			if (propInfo != null)
 			  return Unit.SetPropertyValue((object)FPersistent, FComponentRoot, propInfo, Value);
 			else

@@ -229,7 +229,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
       RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.StFilSys.Unit).TypeHandle);
       // Registers Finalization to run at shutdown before Initialization runs. The class
       // constructors above force dependent units to set up first.
-      Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(Finalization));
+      Elrevia.Delphi.Units.System.AddFinalization(new Elrevia.Delphi._FinalizeHandler(Finalization));
       Initialization();
     }
 
@@ -265,13 +265,13 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
     public static bool IsNoIconComponent(Component Component)
     {
       int e;
-      if (Component == null || noIconClasses[TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Component)).FullName] == null) e = 0;
+      if (Component == null || noIconClasses[TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassOfObject(Component)).FullName] == null) e = 0;
       else e = 1;
       Type c;
       bool d = e != 0;
       if (!d && Component != null)
       {
-        c = TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Component)).BaseType;
+        c = TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassOfObject(Component)).BaseType;
         if (c != null)
           do
           {
@@ -380,7 +380,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
     /// </summary>
     internal static void CheckNotNestedInSelf(Component c, Component d)
     {
-      if (ContainsClass(c, TObjectHelper.ClassType(d))) throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), sNestedInsertedInSelf));
+      if (ContainsClass(c, TObjectHelper.ClassType(d))) throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), sNestedInsertedInSelf));
     }
 
     /// <summary>
@@ -391,8 +391,8 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
     {
       if (c.Designer.FileSystemFileExists(c.AFileSystem, d) && !c.Designer.FileSystemRenameFile(c.AFileSystem, d, e))
       {
-        ClassReference g = Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(Exception).TypeHandle);
-        string h = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), sCantRename);
+        ClassReference g = Elrevia.Delphi.Units.System.GetClassReference(typeof(Exception).TypeHandle);
+        string h = Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), sCantRename);
         object[] f = new object[] {d, e};
         throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(g, h, f);
       }
@@ -415,16 +415,16 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
       // fails early and leaves no temporary file behind.
       if (h.Designer.FileSystemIsReadOnly(h.AFileSystem, f))
       {
-        ClassReference x = Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(Exception).TypeHandle);
-        string y = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), sReadOnlyError);
+        ClassReference x = Elrevia.Delphi.Units.System.GetClassReference(typeof(Exception).TypeHandle);
+        string y = Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), sReadOnlyError);
         object[] m = new object[] {f};
         throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(x, y, m);
       }
 
       if (h.Designer.FileSystemIsReadOnly(h.AFileSystem, l))
       {
-        ClassReference @as = Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(Exception).TypeHandle);
-        string by = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), sReadOnlyError);
+        ClassReference @as = Elrevia.Delphi.Units.System.GetClassReference(typeof(Exception).TypeHandle);
+        string by = Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), sReadOnlyError);
         object[] n = new object[] {l};
         throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(@as, by, n);
       }
@@ -450,7 +450,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
         // exception object before the temporary file is removed and the original exception
         // rethrown.
         object cb = cx is RuntimeWrappedException ? ((RuntimeWrappedException)cx).WrappedException : cx;
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = cb;
+        Elrevia.Delphi.Units.System.CurrentException = cb;
         h.Designer.FileSystemDeleteFile(h.AFileSystem, k);
         throw;
       }
@@ -658,9 +658,9 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
     internal static void RegisterPropertyEditors()
     {
       Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Component), null, "", Elrevia.Vcl.Design.DesignEditors.TComponentProperty.ClassRef.__nb235c1e93c71e7796b98d39c);
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Classes.TComponentName), Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(Component).TypeHandle), "Name", Elrevia.Vcl.Design.DesignEditors.TComponentNameProperty.dl.aas);
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Classes.TComponentName), Elrevia.Delphi.Units.System.GetClassReference(typeof(Component).TypeHandle), "Name", Elrevia.Vcl.Design.DesignEditors.TComponentNameProperty.dl.aas);
       Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(TDateTime), null, "", Elrevia.Vcl.Design.DesignEditors.TDateTimeProperty.dp.aav);
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterSelectionEditor(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(MarshalByRefObject).TypeHandle), Elrevia.Vcl.Design.DesignEditors.TEditActionSelectionEditor.dt.aaz);
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterSelectionEditor(Elrevia.Delphi.Units.System.GetClassReference(typeof(MarshalByRefObject).TypeHandle), Elrevia.Vcl.Design.DesignEditors.TEditActionSelectionEditor.dt.aaz);
     }
 
     public static void AddReferencesToProject([In] Elrevia.Studio.ToolsAPI.IOTAProject Project, [In] System.Reflection.AssemblyName Assembly)

@@ -102,7 +102,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
                         // a root ancestor of its own.
                         if ((FAncestor == null) && !global::System.Object.Equals(Child, Designer.Root) && Elrevia.Vcl.Design.Proxies.Unit.IsProxyClass(TObjectHelper.ClassType(Child)))
                         {
-                            MarshalByRefObject RootAncestor = Designer.FindRootAncestor(TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Child)));
+                            MarshalByRefObject RootAncestor = Designer.FindRootAncestor(TObjectHelper.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(Child)));
                             if (RootAncestor != null)
                             {
                                 FAncestor = RootAncestor;
@@ -335,15 +335,15 @@ namespace Elrevia.Vcl.Design.DesignEditors
             }
             catch (EPropWriteOnly LocExceptObj)
             {
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = LocExceptObj;
-                Value = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), "Elrevia.Vcl.Design.DesignEditors:sNotAvailable");
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = LocExceptObj;
+                Value = Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.DesignEditors:sNotAvailable");
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             catch (Exception LocExceptObj)
             {
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = LocExceptObj;
+                Elrevia.Delphi.Units.System.CurrentException = LocExceptObj;
                 Value = Elrevia.Vcl.Units.SysUtils.Format("(%s)", new object[] { LocExceptObj.Message });
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             
             return Result_;
@@ -388,7 +388,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
                 {
                     if (!AllEqual())
                     {
-                        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                        Elrevia.Delphi.Units.System.CurrentException = null;
                         return false;
                     }
 
@@ -465,9 +465,9 @@ namespace Elrevia.Vcl.Design.DesignEditors
             }
             catch (Exception LocExceptObj)
             {
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = LocExceptObj;
+                Elrevia.Delphi.Units.System.CurrentException = LocExceptObj;
                 Result_ = false;
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             
             return Result_;
@@ -624,9 +624,9 @@ namespace Elrevia.Vcl.Design.DesignEditors
                     }
                     catch (Exception LocExceptObj)
                     {
-                        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = LocExceptObj;
+                        Elrevia.Delphi.Units.System.CurrentException = LocExceptObj;
                         Result_ = false;
-                        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                        Elrevia.Delphi.Units.System.CurrentException = null;
                     }
                     break;
                 }
@@ -680,11 +680,11 @@ namespace Elrevia.Vcl.Design.DesignEditors
         private static bool IsDefaultObject([In] TPropertyEditor AEditor, object AObject)
         {
             bool Result_ = true;
-            int Count = Elrevia.Vcl.TypInfo.Unit.GetTypeData(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(AObject))).PropCount();
+            int Count = Elrevia.Vcl.TypInfo.Unit.GetTypeData(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassOfObject(AObject))).PropCount();
             MemberInfo[] PropList = new MemberInfo[((Count < 0) ? (0) : (Count))];
             if (Count > 0)
             {
-                PropList = Elrevia.Vcl.TypInfo.Unit.GetPropInfos(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(AObject)));
+                PropList = Elrevia.Vcl.TypInfo.Unit.GetPropInfos(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassOfObject(AObject)));
                 for (int _ = Count - 1, Prop = 0; Prop <= _; Prop ++)
                 {
                     MemberInfo propInfo = PropList[Prop];

@@ -43,10 +43,10 @@ namespace Elrevia.Vcl.Design.DesignEditors
             else if (((char)(Value[0] & 0xFFFF) == '#'))
                 n = Elrevia.Vcl.Units.SysUtils.StrToInt(Elrevia.Delphi.Units.System.Copy(Value, 2, int.MaxValue));
             else
-                throw new EPropertyError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidPropertyValue"));
+                throw new EPropertyError(Elrevia.Delphi.Units.System.LoadResString(typeof(global::Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidPropertyValue"));
             TTypeData typeData = Elrevia.Vcl.TypInfo.Unit.GetTypeData(GetPropType());
             if ((n < typeData.MinValue()) || (n > typeData.MaxValue()))
-                throw EPropertyError.CreateFmt(Elrevia.Delphi.Units.System.GetClassReference(typeof(EPropertyError).TypeHandle), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::Elrevia.Vcl.Design.DesignEditors.Unit), "Elrevia.Vcl.Design.DesignEditors:SOutOfRange"), new object[] { (object)(typeData.MinValue()), (object)(typeData.MaxValue()) });
+                throw EPropertyError.CreateFmt(Elrevia.Delphi.Units.System.GetClassReference(typeof(EPropertyError).TypeHandle), Elrevia.Delphi.Units.System.LoadResString(typeof(global::Elrevia.Vcl.Design.DesignEditors.Unit), "Elrevia.Vcl.Design.DesignEditors:SOutOfRange"), new object[] { (object)(typeData.MinValue()), (object)(typeData.MaxValue()) });
             SetOrdValue(n);
         }
 

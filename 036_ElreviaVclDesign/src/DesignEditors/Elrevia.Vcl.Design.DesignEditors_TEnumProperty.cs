@@ -62,7 +62,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
             int intval = Elrevia.Vcl.TypInfo.Unit.GetEnumValue(GetPropType(), Value);
             TTypeData typeData = Elrevia.Vcl.TypInfo.Unit.GetTypeData(GetPropType());
             if ((intval < typeData.MinValue()) || (intval > typeData.MaxValue()))
-                throw new EPropertyError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidPropertyValue"));
+                throw new EPropertyError(Elrevia.Delphi.Units.System.LoadResString(typeof(global::Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidPropertyValue"));
             SetOrdValue(intval);
         }
 

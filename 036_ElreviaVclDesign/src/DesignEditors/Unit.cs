@@ -119,7 +119,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
         // A record must match on type, component class, class group and property name before it
         // can be ranked.
         if (!TypeMatches) continue;
-        if (Rec.ComponentClass != null && !TObjectHelper.InheritsFrom(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Obj), Rec.ComponentClass)) continue;
+        if (Rec.ComponentClass != null && !TObjectHelper.InheritsFrom(Elrevia.Delphi.Units.System.ClassOfObject(Obj), Rec.ComponentClass)) continue;
         if (Rec.ClassGroup != null && !object.Equals(Rec.ClassGroup, Elrevia.Vcl.Classes.Unit.ClassGroupOf(Obj))) continue;
         if (Elrevia.Vcl.Units.SysUtils.CompareText(Rec.PropertyName, "") != 0 && Elrevia.Vcl.Units.SysUtils.CompareText(PropInfo.Name, Rec.PropertyName) != 0) continue;
         // Rec replaces Best only when it is strictly more specific. It may name a component class
@@ -151,7 +151,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
     /// </summary>
     internal static TPropInfoList GetPropertyCandidates(MarshalByRefObject Instance, TTypeKinds Filter, [DefaultParameterValue(false)] bool InitEditors) {
       TPropInfoList List;
-      TPropertyCandidateKey Key = new TPropertyCandidateKey(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Instance)), Filter);
+      TPropertyCandidateKey Key = new TPropertyCandidateKey(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassOfObject(Instance)), Filter);
       if (PropertyCandidates != null) List = PropertyCandidates[Key] as TPropInfoList; else List = null;
       if (List == null) {
         List = new TPropInfoList(Instance, Filter);
@@ -262,7 +262,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
     /// so far. Equal classes keep the earlier record, which is the newest registration.
     /// </summary>
     public static IComponentEditor GetComponentEditor(Component Component, [In] IDesigner Designer) {
-      ClassReference BestClass = Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(MarshalByRefObject).TypeHandle);
+      ClassReference BestClass = Elrevia.Delphi.Units.System.GetClassReference(typeof(MarshalByRefObject).TypeHandle);
       TBaseComponentEditor.bu EditorClass = TDefaultEditor.DefaultEditorClassRef.__nb235c1e93c71e7796b98d39c;
       if (EditorList != null) {
         int Count = EditorList.Count;
@@ -296,7 +296,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
           ClassReference ItemClass = TObjectHelper.ClassType(Selections[I]);
           // Walks CommonClass up toward object until the current item inherits from it. After the
           // loop it is the nearest class shared by all selected items.
-          for (; !object.Equals(CommonClass, Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(object).TypeHandle)); CommonClass = TObjectHelper.ClassParent(CommonClass))
+          for (; !object.Equals(CommonClass, Elrevia.Delphi.Units.System.GetClassReference(typeof(object).TypeHandle)); CommonClass = TObjectHelper.ClassParent(CommonClass))
             if (TObjectHelper.InheritsFrom(ItemClass, CommonClass)) break;
         }
         int DefinitionCount = SelectionEditorDefinitions == null ? 0 : SelectionEditorDefinitions.Count;
@@ -477,7 +477,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.RTLConsts.Unit).TypeHandle);
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.Proxies.Unit).TypeHandle);
       // Finalization runs at shutdown and unhooks the register procedures.
-      Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
+      Elrevia.Delphi.Units.System.AddFinalization(new _FinalizeHandler(Finalization));
       Initialization();
     }
   }

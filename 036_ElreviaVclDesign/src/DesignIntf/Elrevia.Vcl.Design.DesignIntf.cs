@@ -99,7 +99,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
                     else if (Filters[i] != null)
 						RegisterPropertyInCategoryProc(CategoryName, (Filters[i] as Elrevia.Delphi.ClassReference), ((null)), "");
 					else
-                        throw new Exception(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), sInvalidFilter), new System.Object[]{i, Convert.ToString(Filters[i])}));
+                        throw new Exception(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), sInvalidFilter), new System.Object[]{i, Convert.ToString(Filters[i])}));
 				}
 			}
 		}

@@ -76,9 +76,9 @@ namespace Elrevia.Vcl.Design.DesignWindows
             catch (global::System.Exception exception)
             {
                 object raisedObject = exception is global::System.Runtime.CompilerServices.RuntimeWrappedException ? ((global::System.Runtime.CompilerServices.RuntimeWrappedException)exception).WrappedException : exception;
-                global::Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = raisedObject;
+                global::Elrevia.Delphi.Units.System.CurrentException = raisedObject;
                 result = false;
-                global::Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                global::Elrevia.Delphi.Units.System.CurrentException = null;
             }
             return result;
 		}
@@ -152,7 +152,7 @@ namespace Elrevia.Vcl.Design.DesignWindows
 		/// </summary>
 		protected internal virtual string UniqueName(Component Component)
 		{
-			return Designer.UniqueName(global::Elrevia.Delphi.TObjectHelper.ClassName(global::Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)Component)));
+			return Designer.UniqueName(global::Elrevia.Delphi.TObjectHelper.ClassName(global::Elrevia.Delphi.Units.System.ClassOfObject((object)Component)));
 		}
 		public TDesignWindow(Component AOwner) : base(AOwner)
 		{

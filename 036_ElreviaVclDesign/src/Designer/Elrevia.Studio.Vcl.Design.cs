@@ -148,7 +148,7 @@ namespace Elrevia.Vcl.Design.Designer
 		/// </summary>
 		protected internal void ValidateDeletable()
 		{
-			throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), "Elrevia.Vcl.Design.Designer:sCannotDeletePersistent"));
+			throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.Designer:sCannotDeletePersistent"));
 		}
 	
 		protected internal MarshalByRefObject Instance { get { return FItem; } }

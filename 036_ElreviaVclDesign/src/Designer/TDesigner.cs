@@ -346,7 +346,7 @@ namespace Elrevia.Vcl.Design.Designer {
                     fDragAction = TDragAction.daCreate;
                     // Creation replaces the current selection.
                     ClearSelection();
-                } else if (DoubleClick && (5 & (byte)Elrevia.Delphi.Units.System.__n6ffda8d2dab056e496fa4ef9((ulong)(uint)(int)Shift, 1, 0, 1, 0)) == 0) {
+                } else if (DoubleClick && (5 & (byte)Elrevia.Delphi.Units.System.ConvertSet((ulong)(uint)(int)Shift, 1, 0, 1, 0)) == 0) {
                     fDragAction = TDragAction.daNone;
                     if (Unit.SameItem(Sender, DesignSurface.Root) || Selections.Count != 1 && !Selections.Selected(Sender)) {
                         Select(Sender, false);
@@ -784,7 +784,7 @@ namespace Elrevia.Vcl.Design.Designer {
         /// </summary>
         private static void HandleArrowKey([In()] TDesigner Designer, TDesignKeyCode KeyCode, Elrevia.Vcl.Classes.TShiftState Shift) {
             if (!Designer.IsDesignerSelected()) {
-                if ((5 & (byte)Elrevia.Delphi.Units.System.__n6ffda8d2dab056e496fa4ef9((ulong)(uint)(int)Shift, 1, 0, 1, 0)) == 0) {
+                if ((5 & (byte)Elrevia.Delphi.Units.System.ConvertSet((ulong)(uint)(int)Shift, 1, 0, 1, 0)) == 0) {
                     IItem Item = Designer.SelectedItem();
                     if (Item != null) {
                         Item = Designer.FindNearestItem(Item, KeyCode);

@@ -70,7 +70,7 @@ namespace Elrevia.Vcl.Design.Interop {
             #endregion Requires Unit Initializations
             // The finalizer is registered before Initialization, so the category hook set there is
             // always paired with its reset.
-            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(Finalization);
+            Elrevia.Delphi.Units.System.AddFinalization(Finalization);
             Initialization();
         }
         [DllImport("user32.dll", EntryPoint = "SendMessage", CharSet = CharSet.Auto), SuppressUnmanagedCodeSecurity]

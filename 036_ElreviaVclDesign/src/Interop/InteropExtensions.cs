@@ -128,7 +128,7 @@ namespace Elrevia.Vcl.Design.Interop
         }
 
         protected internal string GetClassName()
-        { return Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(FPersistent)); }
+        { return Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(FPersistent)); }
 
         string IInteropDesignObject.ClassName
         {
@@ -308,7 +308,7 @@ namespace Elrevia.Vcl.Design.Interop
                 // When the caption compares equal to the empty string, a text built from a format
                 // resource and the form's class name is returned instead, so the host always has a
                 // title to show.
-                if (Elrevia.Delphi.Units.System.CompareStr(caption, "") == 0) caption = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), "Elrevia.Vcl.Design.Interop:SNoCaption"), new object[] { Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Component as object)) });
+                if (Elrevia.Delphi.Units.System.CompareStr(caption, "") == 0) caption = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.Interop:SNoCaption"), new object[] { Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(Component as object)) });
                 return caption;
             }
             else return "";

@@ -42,7 +42,7 @@ namespace Elrevia.Vcl.Design.Interop {
 							if ((tmpCase0 >= '0') && (tmpCase0 <= '9') || (tmpCase0 >= 'A') && (tmpCase0 < '[') || ((tmpCase0 == '_') || (tmpCase0 >= 'a') && (tmpCase0 < '{'))) {
 								LRegEx.Append(APropertyName[(tmpLcv0 - 1)]);
 							} else {
-								throw ExceptionHelper.CreateFmt(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof (Unit), "Elrevia.Vcl.Design.Interop:sInvalidCategoryWildcard"), new object[]{APropertyName});
+								throw ExceptionHelper.CreateFmt(Elrevia.Delphi.Units.System.GetClassReference(typeof(System.Exception).TypeHandle), Elrevia.Delphi.Units.System.LoadResString(typeof (Unit), "Elrevia.Vcl.Design.Interop:sInvalidCategoryWildcard"), new object[]{APropertyName});
 							}
 						}
 						tmpLcv0 += 1;

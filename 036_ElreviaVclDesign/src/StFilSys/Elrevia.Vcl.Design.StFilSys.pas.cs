@@ -52,11 +52,11 @@ namespace Elrevia.Vcl.Design.StFilSys
           // the form open in the IDE.
           SourceModule = ModuleServices.FindModule(TComponentHelper.get_Name(TComponentHelper.get_Owner(this.og)));
           if (SourceModule == null)
-            Elrevia.Delphi.Units.System.__na9e2653a6652c9751c5e0669("Cannot Locate Form Module!", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.StFilSys.pas", 328);
+            Elrevia.Delphi.Units.System.Assert("Cannot Locate Form Module!", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.StFilSys.pas", 328);
           // A form module holds the source at index 0 and the form at index 1; fewer than two
           // files means there is no form editor.
           if (SourceModule.ModuleFileCount <= 1)
-            Elrevia.Delphi.Units.System.__na9e2653a6652c9751c5e0669("Not a Form Module", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.StFilSys.pas", 329);
+            Elrevia.Delphi.Units.System.Assert("Not a Form Module", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.StFilSys.pas", 329);
           oj = SourceModule.ModuleFileEditors(1) as IOTAFormEditor;
         }
       }
@@ -646,14 +646,14 @@ namespace Elrevia.Vcl.Design.StFilSys
       // modification time rather than the time it was opened.
       SetModifyTime(this.oo.DiskAge);
       MemberInfo PropInfo;
-      PropInfo = Elrevia.Vcl.TypInfo.Unit.GetPropInfo(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(AComponent)), APropName);
+      PropInfo = Elrevia.Vcl.TypInfo.Unit.GetPropInfo(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassOfObject(AComponent)), APropName);
       // The property must exist on the component's class and hold a TStrings object, or opening
       // fails with a formatted error naming the property and component.
       if (PropInfo == null)
-        throw ExceptionHelper.CreateFmt(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), "Elrevia.Vcl.Design.StFilSys:SCantFindProperty"), new object[]{APropName, TComponentHelper.get_Name(AComponent)});
+        throw ExceptionHelper.CreateFmt(Elrevia.Delphi.Units.System.GetClassReference(typeof(System.Exception).TypeHandle), Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.StFilSys:SCantFindProperty"), new object[]{APropName, TComponentHelper.get_Name(AComponent)});
       this.om = Elrevia.Vcl.TypInfo.Unit.GetObjectProp(AComponent, PropInfo) as TStrings;
       if (this.om == null)
-        throw ExceptionHelper.CreateFmt(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), "Elrevia.Vcl.Design.StFilSys:SStringsPropertyInvalid"), new object[]{APropName, TComponentHelper.get_Name(AComponent)});
+        throw ExceptionHelper.CreateFmt(Elrevia.Delphi.Units.System.GetClassReference(typeof(System.Exception).TypeHandle), Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.StFilSys:SStringsPropertyInvalid"), new object[]{APropName, TComponentHelper.get_Name(AComponent)});
       // Mode 65535 opens the file without loading the current strings, so the stream starts empty;
       // any other mode copies the property's contents into the stream.
       if (Mode != 65535)

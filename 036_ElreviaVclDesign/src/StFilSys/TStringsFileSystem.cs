@@ -217,7 +217,7 @@ namespace Elrevia.Vcl.Design.StFilSys
     private static void DoExceptionCantFindComponent([In] ref TRedirectedRecord Redir)
     {
       throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(
-        Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle),
+        Elrevia.Delphi.Units.System.GetClassReference(typeof(System.Exception).TypeHandle),
         Unit.SUnableToFindComponent, new object[]{Redir.FileName});
     }
   }

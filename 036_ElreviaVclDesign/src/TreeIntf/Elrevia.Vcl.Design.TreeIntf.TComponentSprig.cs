@@ -20,7 +20,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
 				string s = Elrevia.Vcl.Classes.TComponentHelper.get_Name((object)Item as System.ComponentModel.Component);
 				if (string.IsNullOrEmpty(s))
 				{
-					s = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof (Unit), "Elrevia.Vcl.Design.TreeIntf:SUnnamedItemCaption"), new object[]{
+					s = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof (Unit), "Elrevia.Vcl.Design.TreeIntf:SUnnamedItemCaption"), new object[]{
 						Elrevia.Vcl.Classes.TComponentHelper.get_ComponentIndex((object)Item as System.ComponentModel.Component)
 					});
 				}

@@ -21,7 +21,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
 			string result = default;
             if ((int)Index == 0)
             {
-                result = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::Elrevia.Vcl.Design.TreeIntf.Unit), "Elrevia.Vcl.Design.TreeIntf:sAddCaption");
+                result = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::Elrevia.Vcl.Design.TreeIntf.Unit), "Elrevia.Vcl.Design.TreeIntf:sAddCaption");
             }
 			return result;
 		}

@@ -79,7 +79,7 @@ namespace Elrevia.Vcl.Design.TreeIntf {
             #endregion Requires Unit Initializations
             // The finalizer is registered before Initialization subscribes GroupChanged, so the
             // unsubscribe in Finalization always runs.
-            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(Finalization);
+            Elrevia.Delphi.Units.System.AddFinalization(Finalization);
             Initialization();
         }
         public static TCopySprigGlyphFunc CopySprigGlyphFunc;

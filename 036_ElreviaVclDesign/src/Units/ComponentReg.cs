@@ -90,7 +90,7 @@ namespace Elrevia.Vcl.Design.Units
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(VCLEditors).TypeHandle);
             // Queues Finalization with the unit shutdown machinery so the component-registration
             // hook is cleared again when the unit unloads.
-            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(Finalization));
+            Elrevia.Delphi.Units.System.AddFinalization(new Elrevia.Delphi._FinalizeHandler(Finalization));
             // Must come last, after every used unit is initialized, because it overwrites hook
             // fields those units own.
             RegisterProcs();

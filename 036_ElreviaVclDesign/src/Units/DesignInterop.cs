@@ -203,7 +203,7 @@ namespace Elrevia.Vcl.Design.Units {
     System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Variants).TypeHandle);
     // Finalization is registered with the runtime's finalize handlers, so the category hook below
     // is cleared when the unit shuts down.
-    Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(Elrevia.Vcl.Design.Units.Interop.Finalization));
+    Elrevia.Delphi.Units.System.AddFinalization(new Elrevia.Delphi._FinalizeHandler(Elrevia.Vcl.Design.Units.Interop.Finalization));
     // This installs the category hook only after the finalizer is registered, so the hook is
     // always undone.
     Elrevia.Vcl.Design.Units.Interop.RegisterCategoryHandler();

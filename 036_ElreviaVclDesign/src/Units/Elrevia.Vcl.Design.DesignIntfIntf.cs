@@ -153,14 +153,14 @@ namespace Elrevia.Vcl.Design.Units
 				{
 					// Any other non-null filter goes into the component-class slot, with no type
 					// and an empty name.
-					RegisterPropertyInCategoryProc.Invoke(CategoryName, Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(filter), null, "");
+					RegisterPropertyInCategoryProc.Invoke(CategoryName, Elrevia.Delphi.Units.System.ClassOfObject(filter), null, "");
 				}
 				else
 				{
 					// A null filter stops the loop with an error that carries its index. Filters
 					// before it stay registered, and nothing is undone.
-					ClassReference exceptionClass = Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(Exception).TypeHandle);
-					string message = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DesignIntf), sInvalidFilter);
+					ClassReference exceptionClass = Elrevia.Delphi.Units.System.GetClassReference(typeof(Exception).TypeHandle);
+					string message = Elrevia.Delphi.Units.System.LoadResString(typeof(DesignIntf), sInvalidFilter);
 					throw ExceptionHelper.CreateFmt(exceptionClass, message, new object[] { index, Convert.ToString(filter) });
 				}
 			}
@@ -384,7 +384,7 @@ namespace Elrevia.Vcl.Design.Units
 			// Sub-types are created under the shared Root2 registry, and the type handle comes
 			// back as a class reference.
 			Type subType = SubTypeRegistry.CreateSubType(SubTypeRegistry.Registry2.Root2, TObjectHelper.ClassInfo(AAncestor), AClassName, AUnitName);
-			return Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(subType.TypeHandle);
+			return Elrevia.Delphi.Units.System.GetClassReference(subType.TypeHandle);
 		}
 
 		public static object ConstructSubClass(ClassReference AClass, params object[] AParams)
@@ -407,7 +407,7 @@ namespace Elrevia.Vcl.Design.Units
 				}
 				else
 				{
-					parameterTypes[index] = TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(AParams[index]));
+					parameterTypes[index] = TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassOfObject(AParams[index]));
 				}
 			}
 			// The constructor is chosen from the runtime types of the arguments. If none fits, an
@@ -415,7 +415,7 @@ namespace Elrevia.Vcl.Design.Units
 			ConstructorInfo constructor = TObjectHelper.ClassInfo(AClass).GetConstructor(parameterTypes);
 			if (constructor == null)
 			{
-				string message = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Proxies), SNoValidConstructor);
+				string message = Elrevia.Delphi.Units.System.LoadResString(typeof(Proxies), SNoValidConstructor);
 				throw EProxyError.CreateFmt(EProxyError.ProxyErrorClass.InvalidConstructor, message, new object[] { TObjectHelper.ClassName(AClass) });
 			}
 			return constructor.Invoke(AParams);
@@ -438,7 +438,7 @@ namespace Elrevia.Vcl.Design.Units
 				constructor = TObjectHelper.ClassInfo(AClass).GetConstructor(new Type[0]);
 				if (constructor == null)
 				{
-					string message = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Proxies), SNoValidConstructor);
+					string message = Elrevia.Delphi.Units.System.LoadResString(typeof(Proxies), SNoValidConstructor);
 					throw EProxyError.CreateFmt(EProxyError.ProxyErrorClass.InvalidConstructor, message, new object[] { TObjectHelper.ClassName(AClass) });
 				}
 				component = constructor.Invoke(new object[0]) as Component;

@@ -51,7 +51,7 @@ namespace Elrevia.Vcl.Design.Units
             TypeKindNames = new string[] { "Unassigned", "Null", "Smallint", "Integer", "Single", "Double", "Currency", "Date", "OleStr", "", "", "Boolean", "", "", "", "", "Shortint", "Byte", "Word", "LongWord", "Int64" };
             // Registers Finalization to run when the unit shuts down, which detaches the hooks
             // again.
-            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
+            Elrevia.Delphi.Units.System.AddFinalization(new _FinalizeHandler(Finalization));
             RegisterEditorHooks();
         }
     }

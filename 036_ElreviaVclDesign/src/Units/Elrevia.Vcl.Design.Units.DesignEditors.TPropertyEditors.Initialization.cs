@@ -105,7 +105,7 @@ namespace Elrevia.Vcl.Design.Units
                 // a class that descends from the entry's class.
                 if (object.Equals(entry.PropertyType, propType) || entryKind == propKind && Elrevia.Delphi.Units.System.CompareStr(entry.PropertyType.Name, propType.Name) == 0 || propKind == TTypeKind.tkClass && entryKind == TTypeKind.tkClass && TObjectHelper.InheritsFrom(TypInfo.GetTypeData(propType).ClassType(), TypInfo.GetTypeData(entry.PropertyType).ClassType()) || (propKind == TTypeKind.tkInterface && entryKind == TTypeKind.tkInterface && RecordTypeMatches(TypInfo.GetTypeData(propType), TypInfo.GetTypeData(entry.PropertyType))))
                 {
-                    if (entry.ComponentClass == null || TObjectHelper.InheritsFrom(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(instance), entry.ComponentClass))
+                    if (entry.ComponentClass == null || TObjectHelper.InheritsFrom(Elrevia.Delphi.Units.System.ClassOfObject(instance), entry.ComponentClass))
                     {
                         if (entry.ClassGroup == null || object.Equals(entry.ClassGroup, Classes.ClassGroupOf(instance)))
                         {
@@ -144,7 +144,7 @@ namespace Elrevia.Vcl.Design.Units
         internal static PropInfoList GetPropertyCandidates(MarshalByRefObject instance, TTypeKinds filter, [DefaultParameterValue(false)] bool initEditors)
         {
             PropInfoList candidates;
-            TypeKindFilter key = new TypeKindFilter(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(instance)), filter);
+            TypeKindFilter key = new TypeKindFilter(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassOfObject(instance)), filter);
 
             if (CandidateCache != null) {
                 candidates = CandidateCache[key] as PropInfoList;
@@ -382,7 +382,7 @@ namespace Elrevia.Vcl.Design.Units
             DefaultDesignHelper entry;
             // Starts at MarshalByRefObject, so an entry only wins if its class is strictly more
             // derived than the current best. When nothing matches, the default editor is used.
-            ClassReference bestClass = Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(MarshalByRefObject).TypeHandle);
+            ClassReference bestClass = Elrevia.Delphi.Units.System.GetClassReference(typeof(MarshalByRefObject).TypeHandle);
             int i, _1, _2;
             IComponentEditor Result;
             TBaseComponentEditor.BaseComponentEditorFactory cu = TDefaultEditor.DefaultEditorFactory.Instance;
@@ -433,7 +433,7 @@ namespace Elrevia.Vcl.Design.Units
                     // Walks common up the parent chain until every selected class inherits from
                     // it, which yields the nearest shared ancestor. For example, a button and an
                     // edit box end at their common control base.
-                    while (!object.Equals(common, Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(object).TypeHandle)))
+                    while (!object.Equals(common, Elrevia.Delphi.Units.System.GetClassReference(typeof(object).TypeHandle)))
                     {
                         if (!TObjectHelper.InheritsFrom(current, common))
                         {
@@ -630,7 +630,7 @@ namespace Elrevia.Vcl.Design.Units
                         Found = null;
                     }
                     classType = TObjectHelper.ClassParent(classType);
-                } while (Found == null && !object.Equals(classType, Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(MarshalByRefObject).TypeHandle)));
+                } while (Found == null && !object.Equals(classType, Elrevia.Delphi.Units.System.GetClassReference(typeof(MarshalByRefObject).TypeHandle)));
                 if (Found != null)
                 {
                     cq = Found.ComponentGuidelinesClass;

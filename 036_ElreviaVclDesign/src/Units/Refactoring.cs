@@ -27,7 +27,7 @@ namespace Elrevia.Vcl.Design.Units
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
 			// The finalize handler is registered before the instance exists, so Finalization may
 			// run with a null Instance if creation throws.
-			Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
+			Elrevia.Delphi.Units.System.AddFinalization(new _FinalizeHandler(Finalization));
 			// Instance lives for the whole session and is freed only in Finalization.
 			CreateInstance();
 		}

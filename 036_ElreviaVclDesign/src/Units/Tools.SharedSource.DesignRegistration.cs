@@ -199,7 +199,7 @@ return false;
 /// </summary>
 internal static void EnsureFrameNotInsertedInSelf(System.ComponentModel.Component Root, System.ComponentModel.Component Frame) {
 // The constant is a resource key, and the message text is looked up from it at run time.
-if (ContainsComponentOfClass(Root, Elrevia.Delphi.TObjectHelper.ClassType(Frame))) throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(VclFormContainer), SFrameInsertedInSelf));
+if (ContainsComponentOfClass(Root, Elrevia.Delphi.TObjectHelper.ClassType(Frame))) throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(VclFormContainer), SFrameInsertedInSelf));
 }
 
 public static void WinControlCreateDesignerForm(TCustomModule CustomModule, [In] IDesigner Designer, System.ComponentModel.Component Root, out IHostForm DesignForm, out TWinControl ComponentContainer) {

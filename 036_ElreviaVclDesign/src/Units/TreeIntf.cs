@@ -377,7 +377,7 @@ namespace Elrevia.Vcl.Design.Units
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Math).TypeHandle);
 			// Finalization is passed as a _FinalizeHandler. It undoes what this constructor and
 			// the registration calls set up.
-			Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(TreeIntf.Finalization));
+			Elrevia.Delphi.Units.System.AddFinalization(new _FinalizeHandler(TreeIntf.Finalization));
 			// FlushSprigTypes is subscribed last, after all dependent units are initialized.
 			// Finalization removes the same method.
 			RegisterGroupNotifications();

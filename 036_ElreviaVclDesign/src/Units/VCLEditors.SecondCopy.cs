@@ -39,7 +39,7 @@ namespace Elrevia.Vcl.Design.Units
             VCLEditors.ActionCategories = null;
             VCLEditors.ModalResultNames = new string[] { "mrNone", "mrOk", "mrCancel", "mrAbort", "mrRetry", "mrIgnore", "mrYes", "mrNo", "mrAll", "mrNoToAll", "mrYesToAll" };
             VCLEditors.ShortCutTable = new TShortCut[] { (TShortCut)0, (TShortCut)0x4041, (TShortCut)0x4042, (TShortCut)0x4043, (TShortCut)0x4044, (TShortCut)0x4045, (TShortCut)0x4046, (TShortCut)0x4047, (TShortCut)0x4048, (TShortCut)0x4049, (TShortCut)0x404a, (TShortCut)0x404b, (TShortCut)0x404c, (TShortCut)0x404d, (TShortCut)0x404e, (TShortCut)0x404f, (TShortCut)0x4050, (TShortCut)0x4051, (TShortCut)0x4052, (TShortCut)0x4053, (TShortCut)0x4054, (TShortCut)0x4055, (TShortCut)0x4056, (TShortCut)0x4057, (TShortCut)0x4058, (TShortCut)0x4059, (TShortCut)0x405a, (TShortCut)0xc041, (TShortCut)0xc042, (TShortCut)0xc043, (TShortCut)0xc044, (TShortCut)0xc045, (TShortCut)0xc046, (TShortCut)0xc047, (TShortCut)0xc048, (TShortCut)0xc049, (TShortCut)0xc04a, (TShortCut)0xc04b, (TShortCut)0xc04c, (TShortCut)0xc04d, (TShortCut)0xc04e, (TShortCut)0xc04f, (TShortCut)0xc050, (TShortCut)0xc051, (TShortCut)0xc052, (TShortCut)0xc053, (TShortCut)0xc054, (TShortCut)0xc055, (TShortCut)0xc056, (TShortCut)0xc057, (TShortCut)0xc058, (TShortCut)0xc059, (TShortCut)0xc05a, (TShortCut)0x70, (TShortCut)0x71, (TShortCut)0x72, (TShortCut)0x73, (TShortCut)0x74, (TShortCut)0x75, (TShortCut)0x76, (TShortCut)0x77, (TShortCut)0x78, (TShortCut)0x79, (TShortCut)0x7a, (TShortCut)0x7b, (TShortCut)0x4070, (TShortCut)0x4071, (TShortCut)0x4072, (TShortCut)0x4073, (TShortCut)0x4074, (TShortCut)0x4075, (TShortCut)0x4076, (TShortCut)0x4077, (TShortCut)0x4078, (TShortCut)0x4079, (TShortCut)0x407a, (TShortCut)0x407b, (TShortCut)0x2070, (TShortCut)0x2071, (TShortCut)0x2072, (TShortCut)0x2073, (TShortCut)0x2074, (TShortCut)0x2075, (TShortCut)0x2076, (TShortCut)0x2077, (TShortCut)0x2078, (TShortCut)0x2079, (TShortCut)0x207a, (TShortCut)0x207b, (TShortCut)0x6070, (TShortCut)0x6071, (TShortCut)0x6072, (TShortCut)0x6073, (TShortCut)0x6074, (TShortCut)0x6075, (TShortCut)0x6076, (TShortCut)0x6077, (TShortCut)0x6078, (TShortCut)0x6079, (TShortCut)0x607a, (TShortCut)0x607b, (TShortCut)0x2d, (TShortCut)0x202d, (TShortCut)0x402d, (TShortCut)0x2e, (TShortCut)0x202e, (TShortCut)0x402e, (TShortCut)0x8008, (TShortCut)0xa008 };
-            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(Finalization));
+            Elrevia.Delphi.Units.System.AddFinalization(new Elrevia.Delphi._FinalizeHandler(Finalization));
             // Clipboard formats are registered before anything can copy or paste, so CF_COMPONENTS
             // and CF_COMPONENT are set by the time the type is usable.
             InitializeClipboardFormats();
@@ -90,7 +90,7 @@ namespace Elrevia.Vcl.Design.Units
                     System.ComponentModel.Component component = TComponentHelper.get_Components(owner, index);
                     // The match ignores case and returns the first component whose class name
                     // fits.
-                    if (SysUtils.CompareText(Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)component)), className) == 0)
+                    if (SysUtils.CompareText(Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.ClassOfObject((object)component)), className) == 0)
                     {
                         return component;
                     }
@@ -122,7 +122,7 @@ namespace Elrevia.Vcl.Design.Units
             catch (System.Exception exception)
             {
                 object exceptionObject = (exception is System.Runtime.CompilerServices.RuntimeWrappedException) ? (exception as System.Runtime.CompilerServices.RuntimeWrappedException).WrappedException : exception;
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = exceptionObject;
+                Elrevia.Delphi.Units.System.CurrentException = exceptionObject;
                 image.Free();
                 mask.Free();
                 image = null;
@@ -317,7 +317,7 @@ namespace Elrevia.Vcl.Design.Units
                     catch (System.Exception exception)
                     {
                         object exceptionObject = (exception is System.Runtime.CompilerServices.RuntimeWrappedException) ? (exception as System.Runtime.CompilerServices.RuntimeWrappedException).WrappedException : exception;
-                        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = exceptionObject;
+                        Elrevia.Delphi.Units.System.CurrentException = exceptionObject;
                         binaryStream.Free();
                         throw;
                     }
@@ -328,7 +328,7 @@ namespace Elrevia.Vcl.Design.Units
             catch (System.Exception exception)
             {
                 object exceptionObject = (exception is System.Runtime.CompilerServices.RuntimeWrappedException) ? (exception as System.Runtime.CompilerServices.RuntimeWrappedException).WrappedException : exception;
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = exceptionObject;
+                Elrevia.Delphi.Units.System.CurrentException = exceptionObject;
                 stream.Free();
                 throw;
             }

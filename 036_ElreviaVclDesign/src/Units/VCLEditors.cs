@@ -177,7 +177,7 @@ namespace Elrevia.Vcl.Design.Units
 			// Finalization is handed over as a finalize handler. It removes the
 			// UnregisterActionGroup notification that RegisterClipboardFormats adds on the next
 			// line.
-			Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(Finalization));
+			Elrevia.Delphi.Units.System.AddFinalization(new Elrevia.Delphi._FinalizeHandler(Finalization));
 			RegisterClipboardFormats();
 		}
 

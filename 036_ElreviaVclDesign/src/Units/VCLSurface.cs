@@ -71,7 +71,7 @@ namespace Elrevia.Vcl.Design.Units
 			ContainerWindowClass.style = 8;
 			GrabHandleWndProcDelegate = new TFNWndProc(GrabHandleWndProc);
 			GrabHandleWindowClass = new TWndClassInfo();
-			Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
+			Elrevia.Delphi.Units.System.AddFinalization(new _FinalizeHandler(Finalization));
 			InitializeDesigner();
 		}
 
@@ -152,8 +152,8 @@ namespace Elrevia.Vcl.Design.Units
 				}
 			} catch (System.Exception E) {
 				object LE = (E is System.Runtime.CompilerServices.RuntimeWrappedException) ? (((System.Runtime.CompilerServices.RuntimeWrappedException)E).WrappedException) : (E);
-				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = LE;
-				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+				Elrevia.Delphi.Units.System.CurrentException = LE;
+				Elrevia.Delphi.Units.System.CurrentException = null;
 			}
 			if (Action != null) {
 				Result = new TMenuItem(null);
@@ -186,9 +186,9 @@ namespace Elrevia.Vcl.Design.Units
 						}
 					} catch (System.Exception E) {
 						object LE = (E is System.Runtime.CompilerServices.RuntimeWrappedException) ? (((System.Runtime.CompilerServices.RuntimeWrappedException)E).WrappedException) : (E);
-						Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = LE;
+						Elrevia.Delphi.Units.System.CurrentException = LE;
 						Elrevia.Vcl.Units.Windows.DeleteObject(PrintBitmap);
-						Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+						Elrevia.Delphi.Units.System.CurrentException = null;
 					}
 				} finally {
 					Elrevia.Vcl.Units.Windows.DeleteDC(MemDC);
@@ -258,7 +258,7 @@ namespace Elrevia.Vcl.Design.Units
 			Result = false;
 			for (i = 0; i < DragClassRegistry.Count; i++) {
 				Registry = DragClassRegistry.get_Items(i) as DragObjectGroup;
-				if (TDragObject.InheritsFrom(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(DragObject) as TDragObject.DragObjectClass2, Registry.DesignDragClass)) {
+				if (TDragObject.InheritsFrom(Elrevia.Delphi.Units.System.ClassOfObject(DragObject) as TDragObject.DragObjectClass2, Registry.DesignDragClass)) {
 					Result = true;
 					break;
 				}

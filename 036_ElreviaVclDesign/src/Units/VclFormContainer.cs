@@ -185,7 +185,7 @@ namespace Elrevia.Vcl.Design.Units {
 			// class. A frame would otherwise end up inside a copy of itself. Callers must expect
 			// the exception.
 			if (ContainsComponentOfClass(Component, TObjectHelper.ClassType(Root))) {
-				throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(VclFormContainer), 
+				throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(VclFormContainer), 
 					SFrameInsertedInSelf));
 			}
 		}

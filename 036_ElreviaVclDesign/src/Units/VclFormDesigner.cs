@@ -76,7 +76,7 @@ namespace Elrevia.Vcl.Design.Units {
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.Units.Update).TypeHandle);
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Variants).TypeHandle);
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.StdCtrls).TypeHandle);
-        Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Elrevia.Vcl.Design.Units.VclFormDesigner.Finalization)); NoOp(); }
+        Elrevia.Delphi.Units.System.AddFinalization(new _FinalizeHandler(Elrevia.Vcl.Design.Units.VclFormDesigner.Finalization)); NoOp(); }
 		#region Fields
 		internal static TFont FormDesignerFont;
 		internal static IInternalComponentDesigner InternalDesigner;
@@ -167,8 +167,8 @@ namespace Elrevia.Vcl.Design.Units {
 					object ExceptionObject = E is System.Runtime.CompilerServices.RuntimeWrappedException
 						? ((System.Runtime.CompilerServices.RuntimeWrappedException)E).WrappedException
 						: E;
-					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ExceptionObject;
-					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+					Elrevia.Delphi.Units.System.CurrentException = ExceptionObject;
+					Elrevia.Delphi.Units.System.CurrentException = null;
 				}
 			}
 			// The cached font is copied into the caller's font. The cache stays owned by this

@@ -298,7 +298,7 @@ namespace Elrevia.Vcl.Design.Update
 				DoUpdating();
 				try
 				{
-					(Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(component, typeof(TComponentHelper)) as IVclComponent).set_Name(NewName);
+					(Elrevia.Delphi.Units.System.GetClassHelper(component, typeof(TComponentHelper)) as IVclComponent).set_Name(NewName);
 				}
 				finally
 				{
@@ -603,7 +603,7 @@ namespace Elrevia.Vcl.Design.Update
 			// 512 becomes the owner. If there is none, the root is the owner.
 			if (childOwner == null)
 			{
-				for (childOwner = parent; childOwner != null; childOwner = (Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(childOwner, typeof(TComponentHelper))
+				for (childOwner = parent; childOwner != null; childOwner = (Elrevia.Delphi.Units.System.GetClassHelper(childOwner, typeof(TComponentHelper))
 				as IVclComponent).GetParentComponent())
 				{
 					if (((int)TComponentHelper.get_ComponentState(childOwner) & 512) != 0)

@@ -250,14 +250,14 @@ namespace Elrevia.Vcl.Design.VCLEditors
 				try
 				{
 					{
-						LVars.IniFile.ReadSectionValues(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::Elrevia.Vcl.Design.VCLEditors.Unit), "Elrevia.Vcl.Design.VCLEditors:SCustomColors"), LVars.ColorDialog.CustomColors);
+						LVars.IniFile.ReadSectionValues(Elrevia.Delphi.Units.System.LoadResString(typeof(global::Elrevia.Vcl.Design.VCLEditors.Unit), "Elrevia.Vcl.Design.VCLEditors:SCustomColors"), LVars.ColorDialog.CustomColors);
 					}
 				}
 				catch (Exception LException)
 				{
 					Exception ExceptionObject = (LException is RuntimeWrappedException) ? (Exception) (((RuntimeWrappedException) LException).WrappedException) : LException;
-					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = (Object) ExceptionObject;
-					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+					Elrevia.Delphi.Units.System.CurrentException = (Object) ExceptionObject;
+					Elrevia.Delphi.Units.System.CurrentException = null;
 				}
 			}
 		}
@@ -284,7 +284,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
 							if (!(LIdent6 == 0))
 							{
 								LColorName8 = Elrevia.Delphi.Units.System.Copy(LColorName8, 1, (LIdent6 - 1));
-								LVars.IniFile.WriteString(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::Elrevia.Vcl.Design.VCLEditors.Unit), "Elrevia.Vcl.Design.VCLEditors:SCustomColors"), LColorName8, LVars.ColorDialog.CustomColors.get_Values(LColorName8));
+								LVars.IniFile.WriteString(Elrevia.Delphi.Units.System.LoadResString(typeof(global::Elrevia.Vcl.Design.VCLEditors.Unit), "Elrevia.Vcl.Design.VCLEditors:SCustomColors"), LColorName8, LVars.ColorDialog.CustomColors.get_Values(LColorName8));
 							} 
 							i7++;
 						} while (!(i7 == stop7));

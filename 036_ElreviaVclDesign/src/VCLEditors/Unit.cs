@@ -184,7 +184,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
         /* initialization section */
         static Unit()
         {
-            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
+            Elrevia.Delphi.Units.System.AddFinalization(new _FinalizeHandler(Finalization));
             Initialization();
         }
 
@@ -263,7 +263,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
                 for (int I = 0, Last = TComponentHelper.get_ComponentCount(AComponent) - 1; I <= Last; I++)
                 {
                     System.ComponentModel.Component result = TComponentHelper.get_Components(AComponent, I);
-                    if (Elrevia.Vcl.Units.SysUtils.CompareText(TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(result)), AClassName) == 0)
+                    if (Elrevia.Vcl.Units.SysUtils.CompareText(TObjectHelper.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(result)), AClassName) == 0)
                         return result;
                 }
             }

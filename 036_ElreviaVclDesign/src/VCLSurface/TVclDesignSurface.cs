@@ -546,13 +546,13 @@ namespace Elrevia.Vcl.Design.VCLSurface
             switch (Action)
             {
                 case TDragAction.daMove:
-                    LText = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), Unit.SOriginHint), new object[] { DragRect.Left, DragRect.Top });
+                    LText = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), Unit.SOriginHint), new object[] { DragRect.Left, DragRect.Top });
                     break;
                 case TDragAction.daSize:
-                    LText = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), Unit.SSizeHint), new object[] { LWidth, LHeight });
+                    LText = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), Unit.SSizeHint), new object[] { LWidth, LHeight });
                     break;
                 case TDragAction.daCreate:
-                    LText = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), Unit.SPosHint), new object[] { DragRect.Left, DragRect.Top, LWidth, LHeight });
+                    LText = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), Unit.SPosHint), new object[] { DragRect.Left, DragRect.Top, LWidth, LHeight });
                     break;
                 default:
                     return;

@@ -275,7 +275,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer {
     /// </summary>
     protected internal void SetControl(TControl AControl) {
       if (!object.Equals((object) AControl, (object) FControl)) {
-        if ((object)AControl != null && !object.Equals((object) AControl.Parent, (object) base.Parent)) throw new System.Exception(global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), "Elrevia.Vcl.Design.VclFormContainer:sControlParentWrong"));
+        if ((object)AControl != null && !object.Equals((object) AControl.Parent, (object) base.Parent)) throw new System.Exception(global::Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.VclFormContainer:sControlParentWrong"));
         // The previous control's window procedure is restored before switching, so a detached
         // control no longer routes messages through this sizer.
         if ((object)FControl != null && (object)FOldWindowProc is System.Delegate) FControl.WindowProc = FOldWindowProc;

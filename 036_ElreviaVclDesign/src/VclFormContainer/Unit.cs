@@ -114,7 +114,7 @@ public class Unit
   /// </summary>
   internal static void a(System.ComponentModel.Component container, System.ComponentModel.Component frame)
   {
-    if (a(container, Elrevia.Delphi.TObjectHelper.ClassType(frame))) throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), SFrameInsertedInSelf));
+    if (a(container, Elrevia.Delphi.TObjectHelper.ClassType(frame))) throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), SFrameInsertedInSelf));
   }
   /// <summary>
   /// Same steps as DataModuleCreateDesignerForm, but Root itself is the component container and is

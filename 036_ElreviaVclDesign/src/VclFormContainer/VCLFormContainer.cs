@@ -33,7 +33,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer
                     FInCreateHandle = true;
 
                     if (FInteropControl == null)
-                        Elrevia.Delphi.Units.System.__na9e2653a6652c9751c5e0669(@"Must construct the TNativeVCLForm with an InteropVCLWinControl", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VclFormContainer.pas", 1312);
+                        Elrevia.Delphi.Units.System.Assert(@"Must construct the TNativeVCLForm with an InteropVCLWinControl", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VclFormContainer.pas", 1312);
 
                     if (FInteropControl != null)
                     {

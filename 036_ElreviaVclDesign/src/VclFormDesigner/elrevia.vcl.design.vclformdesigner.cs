@@ -49,7 +49,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.Update.Unit).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Variants.Unit).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.StdCtrls.Unit).TypeHandle);
-            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(Finalization));
+            Elrevia.Delphi.Units.System.AddFinalization(new Elrevia.Delphi._FinalizeHandler(Finalization));
         }
 
         /// <summary>
@@ -134,8 +134,8 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
                     {
                         // The caught object is stored and then at once cleared, so any failure in
                         // reading or parsing is swallowed and never reaches the caller.
-                        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = exceptionObject;
-                        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                        Elrevia.Delphi.Units.System.CurrentException = exceptionObject;
+                        Elrevia.Delphi.Units.System.CurrentException = null;
                     };
                 }
             }

@@ -15,7 +15,7 @@ namespace ZaldeTix.Units
             RuntimeHelpers.RunClassConstructor(typeof(DBXInterbaseMetaDataWriter).TypeHandle);
             // Registers a shutdown handler so the writer registered under "Interbase" is removed
             // again.
-            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
+            Elrevia.Delphi.Units.System.AddFinalization(new _FinalizeHandler(Finalization));
             DBXInterbaseMetaData.Initialization();
         }
         // end of static field init

@@ -95,7 +95,7 @@ namespace Elrevia.Vcl.Design.DbxCtrlsReg {
     /// procedure alike.
     /// </summary>
     public static void Register() {
-      Elrevia.Vcl.Classes.Unit.RegisterComponents(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnDBCst.Unit), "Elrevia.Vcl.Design.DsnDBCst:srSQL"), new ClassReference[] {
+      Elrevia.Vcl.Classes.Unit.RegisterComponents(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnDBCst.Unit), "Elrevia.Vcl.Design.DsnDBCst:srSQL"), new ClassReference[] {
           Elrevia.Vcl.SqlExpr.TSQLConnection.__n283b035ca0895abfb752d3f5.__nb235c1e93c71e7796b98d39c,
           Elrevia.Vcl.SqlExpr.TSQLDataSet.__n20b866a4f85beecc5425c29e.__nb235c1e93c71e7796b98d39c,
           Elrevia.Vcl.SqlExpr.TSQLQuery.__n6d4b95db4ec34bcc5e46074e.__nb235c1e93c71e7796b98d39c,
@@ -103,7 +103,7 @@ namespace Elrevia.Vcl.Design.DbxCtrlsReg {
           Elrevia.Vcl.SqlExpr.TSQLTable.__n108613982a265c6755804a29.__nb235c1e93c71e7796b98d39c});
       // The monitor is registered on the same palette page in its own call; the page name comes
       // from the same resource key as above.
-      Elrevia.Vcl.Classes.Unit.RegisterComponents(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnDBCst.Unit), "Elrevia.Vcl.Design.DsnDBCst:srSQL"), new ClassReference[] {
+      Elrevia.Vcl.Classes.Unit.RegisterComponents(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnDBCst.Unit), "Elrevia.Vcl.Design.DsnDBCst:srSQL"), new ClassReference[] {
           Elrevia.Vcl.SqlExpr.TSQLMonitor.__n8a459164903e4f79d60f7179.__nb235c1e93c71e7796b98d39c});
       Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.SqlExpr.TSQLMonitor.__n8a459164903e4f79d60f7179.__nb235c1e93c71e7796b98d39c, "FileName", TSQLMonitorFileNameProperty.r.bf);
       Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.SqlExpr.TSQLConnection.__n283b035ca0895abfb752d3f5.__nb235c1e93c71e7796b98d39c, "DriverName", TSQLDriversProperty.n.bb);
@@ -128,14 +128,14 @@ namespace Elrevia.Vcl.Design.DbxCtrlsReg {
       // Wildcard patterns such as "Connect*" and "Param*" put every property whose name starts
       // with that prefix into the database category. A property added later under one of these
       // prefixes joins the category without any change here.
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sDatabaseCategoryName"), Elrevia.Vcl.SqlExpr.TSQLConnection.__n283b035ca0895abfb752d3f5.__nb235c1e93c71e7796b98d39c, new string[] {
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sDatabaseCategoryName"), Elrevia.Vcl.SqlExpr.TSQLConnection.__n283b035ca0895abfb752d3f5.__nb235c1e93c71e7796b98d39c, new string[] {
           "Connect*",
           "ServerName",
           "DriverName",
           "TransIsolation",
           "LoginPrompt",
           "Param*"});
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sDatabaseCategoryName"), Elrevia.Vcl.SqlExpr.TSQLDataSet.__n20b866a4f85beecc5425c29e.__nb235c1e93c71e7796b98d39c, new string[] {
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sDatabaseCategoryName"), Elrevia.Vcl.SqlExpr.TSQLDataSet.__n20b866a4f85beecc5425c29e.__nb235c1e93c71e7796b98d39c, new string[] {
           "Command*",
           "DataSource",
           "Max*",
@@ -144,7 +144,7 @@ namespace Elrevia.Vcl.Design.DbxCtrlsReg {
           "SQL*"});
       // The query lists no "Command*" or "SortFieldNames" entries, so those properties are left
       // out of the database category for TSQLQuery.
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sDatabaseCategoryName"), Elrevia.Vcl.SqlExpr.TSQLQuery.__n6d4b95db4ec34bcc5e46074e.__nb235c1e93c71e7796b98d39c, new string[] {
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sDatabaseCategoryName"), Elrevia.Vcl.SqlExpr.TSQLQuery.__n6d4b95db4ec34bcc5e46074e.__nb235c1e93c71e7796b98d39c, new string[] {
           "DataSource",
           "Max*",
           "Param*",

@@ -45,9 +45,9 @@ namespace Elrevia.Vcl.Design.DbxCtrlsReg
                 {
                     // The exception object is stored in the shared field only for the length of
                     // this block and is cleared straight after.
-                    Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+                    Elrevia.Delphi.Units.System.CurrentException = E;
                     
-                    Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                    Elrevia.Delphi.Units.System.CurrentException = null;
                 }
             }
             // The collection editor opens whether or not the lookup above threw, because any

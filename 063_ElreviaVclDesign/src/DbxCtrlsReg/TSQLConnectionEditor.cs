@@ -78,7 +78,7 @@ namespace Elrevia.Vcl.Design.DbxCtrlsReg
                 {
                     // The caption is loaded from a resource string key rather than written
                     // literally here.
-                    Result = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SqlConst.Unit), "Elrevia.Vcl.SqlConst:SConnectionEditor");
+                    Result = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.SqlConst.Unit), "Elrevia.Vcl.SqlConst:SConnectionEditor");
                 }
             }
             // An index past the last verb returns the default string.

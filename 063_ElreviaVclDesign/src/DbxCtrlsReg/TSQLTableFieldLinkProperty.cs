@@ -151,7 +151,7 @@ namespace Elrevia.Vcl.Design.DbxCtrlsReg
             {
                 // Raises a database error before anything is opened if the table has no
                 // connection.
-                Elrevia.Vcl.Db.Unit.DatabaseError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SqlConst.Unit), "Elrevia.Vcl.SqlConst:SMissingConnection"), null);
+                Elrevia.Vcl.Db.Unit.DatabaseError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.SqlConst.Unit), "Elrevia.Vcl.SqlConst:SMissingConnection"), null);
             }
             try
             {

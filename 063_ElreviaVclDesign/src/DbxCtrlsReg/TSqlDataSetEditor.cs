@@ -62,7 +62,7 @@ namespace Elrevia.Vcl.Design.DbxCtrlsReg
                 Index -= base.GetVerbCount();
                 if (Index == 0)
                 {
-                    Result = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnDBCst.Unit), "Elrevia.Vcl.Design.DsnDBCst:SCommandExecute");
+                    Result = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnDBCst.Unit), "Elrevia.Vcl.Design.DsnDBCst:SCommandExecute");
                 }
             }
             return Result;

@@ -299,7 +299,7 @@ namespace Elrevia.Vcl.ClrXmlDom
         {
             // Every member reads CLRNode, so a null node is rejected before the field is set.
             if (ANode == null)
-                Elrevia.Delphi.Units.System.__na9e2653a6652c9751c5e0669("Assertion failure", @"C:\Builds\TP\clr\xml\Elrevia.Vcl.ClrXmlDom.pas", 456);
+                Elrevia.Delphi.Units.System.Assert("Assertion failure", @"C:\Builds\TP\clr\xml\Elrevia.Vcl.ClrXmlDom.pas", 456);
             this.FNode = ANode;
         }
 
@@ -403,7 +403,7 @@ namespace Elrevia.Vcl.XmlDom
             // description raises an exception whose message carries that description, and nothing
             // is added.
             if (Find(Vendor.Description()) != null)
-                throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.XmlConst.Unit), @"Elrevia.Vcl.XmlConst:SDuplicateRegistration"), s = new object[] {Vendor.Description()});
+                throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.Units.System.GetClassReference(typeof(System.Exception).TypeHandle), Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.XmlConst.Unit), @"Elrevia.Vcl.XmlConst:SDuplicateRegistration"), s = new object[] {Vendor.Description()});
             n = Count();
             // Each Add allocates a new array one slot longer and copies the old entries. Example:
             // with 2 vendors, a 3-slot array is built and the new vendor lands at index 2.

@@ -25,7 +25,7 @@ public class Unit {
   /// <summary>
   /// Every caption, message and verb name is looked up here by key instead of written inline.
   /// </summary>
-  internal static string LoadResourceString(string Key) => Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), Key);
+  internal static string LoadResourceString(string Key) => Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), Key);
   
   static Unit() => Initialize();
   public static void Initialize() {

@@ -24,7 +24,7 @@ namespace Elrevia.Vcl.Design.Win31Reg {
         /// page. Both are looked up as resource strings from the Win31Cst unit when this class is
         /// first initialized, so a change of UI language after that point is not reflected here.
         /// </summary>
-        internal static String[] PageVerbs = new String[] { Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Win31Cst.Unit), "Elrevia.Vcl.Design.Win31Cst:SNextPage"), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Win31Cst.Unit), "Elrevia.Vcl.Design.Win31Cst:SPrevPage") };
+        internal static String[] PageVerbs = new String[] { Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Win31Cst.Unit), "Elrevia.Vcl.Design.Win31Cst:SNextPage"), Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Win31Cst.Unit), "Elrevia.Vcl.Design.Win31Cst:SPrevPage") };
 
         /// <summary>
         /// Runs the static constructors of every unit this one depends on before Initialization, so
@@ -68,7 +68,7 @@ namespace Elrevia.Vcl.Design.Win31Reg {
                 // the list.
                 Elrevia.Delphi.ClassReference[] tempArray1 = new Elrevia.Delphi.ClassReference[8]{TOutline.__nb1b93425f11fde8595522411.__nb235c1e93c71e7796b98d39c, TTabbedNotebook.__n99d4afa96ca2fb978749a0db.__nb235c1e93c71e7796b98d39c, TNotebook.__nf59cde7e8da6c51cae5e2e4d.__nb235c1e93c71e7796b98d39c, THeader.MetaClass.Instance, TFileListBox.MetaInstance, TDirectoryListBox.MetaInstance, TDriveComboBox.MetaInstance, TFilterComboBox.__n56f6dbe1a4cff3fa8629726c.__nb235c1e93c71e7796b98d39c};
                 // All eight go on one palette page whose caption is the srWin31 resource string.
-                Elrevia.Vcl.Classes.Unit.RegisterComponents(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Win31Cst.Unit), "Elrevia.Vcl.Design.Win31Cst:srWin31"), tempArray1);
+                Elrevia.Vcl.Classes.Unit.RegisterComponents(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Win31Cst.Unit), "Elrevia.Vcl.Design.Win31Cst:srWin31"), tempArray1);
             }
             // Component editors supply the design-time verbs and double-click action; each is
             // keyed to the exact component class and created through the nested metaclass
@@ -90,12 +90,12 @@ namespace Elrevia.Vcl.Design.Win31Reg {
             // Files text-bearing properties under the localizable category so translation tools
             // pick them up. Each call names one property on one class; every call looks the
             // category name up from DesignIntf again.
-            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), TOutline.__nb1b93425f11fde8595522411.__nb235c1e93c71e7796b98d39c, new String[]{"Lines"});
-            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), TTabbedNotebook.__n99d4afa96ca2fb978749a0db.__nb235c1e93c71e7796b98d39c, new String[]{"Pages"});
-            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), TNotebook.__nf59cde7e8da6c51cae5e2e4d.__nb235c1e93c71e7796b98d39c, new String[]{"Pages"});
-            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), THeader.MetaClass.Instance, new String[]{"Sections"});
-            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), TFileListBox.MetaInstance, new String[]{"Mask"});
-            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), TFilterComboBox.__n56f6dbe1a4cff3fa8629726c.__nb235c1e93c71e7796b98d39c, new String[]{"Filter"});
+            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), TOutline.__nb1b93425f11fde8595522411.__nb235c1e93c71e7796b98d39c, new String[]{"Lines"});
+            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), TTabbedNotebook.__n99d4afa96ca2fb978749a0db.__nb235c1e93c71e7796b98d39c, new String[]{"Pages"});
+            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), TNotebook.__nf59cde7e8da6c51cae5e2e4d.__nb235c1e93c71e7796b98d39c, new String[]{"Pages"});
+            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), THeader.MetaClass.Instance, new String[]{"Sections"});
+            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), TFileListBox.MetaInstance, new String[]{"Mask"});
+            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), TFilterComboBox.__n56f6dbe1a4cff3fa8629726c.__nb235c1e93c71e7796b98d39c, new String[]{"Filter"});
         }
 
         /// <summary>

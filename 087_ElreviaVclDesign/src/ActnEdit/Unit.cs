@@ -78,7 +78,7 @@ namespace Elrevia.Vcl.Design.ActnEdit
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.DesignEditors.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.VCLEditors.Unit).TypeHandle);
             // Registers Finalization to run when the runtime shuts the unit down.
-            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(Unit.Finalization));
+            Elrevia.Delphi.Units.System.AddFinalization(new Elrevia.Delphi._FinalizeHandler(Unit.Finalization));
             Unit.hl();
         }
         
@@ -122,7 +122,7 @@ namespace Elrevia.Vcl.Design.ActnEdit
                 designer.FImageListListener = new TActionImageListListener(designer);
                 // Stores the class name of the action list's runtime class, not of
                 // TCustomActionList itself.
-                designer.FIniSection = Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(AActions));
+                designer.FIniSection = Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(AActions));
                 designer.UpdateView();
                 // Runs after the list and actions are set, so it sees a fully configured designer
                 // before the form is shown.
@@ -137,9 +137,9 @@ namespace Elrevia.Vcl.Design.ActnEdit
                 object raised = exception is RuntimeWrappedException ? ((RuntimeWrappedException)exception).WrappedException : exception;
                 // The raised object is held in this runtime slot only for the duration of Free and
                 // cleared right after.
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = raised;
+                Elrevia.Delphi.Units.System.CurrentException = raised;
                 Elrevia.Delphi.TObjectHelper.Free(designer);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             // After a failure the freed designer is still returned, not null, and the exception is
             // not rethrown, so callers cannot tell success from failure by the return value.
@@ -428,7 +428,7 @@ namespace Elrevia.Vcl.Design.ColnEdit
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.TypInfo.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.DesignConst.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.ComponentDesigner.Unit).TypeHandle);
-            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(Unit.Finalization));
+            Elrevia.Delphi.Units.System.AddFinalization(new Elrevia.Delphi._FinalizeHandler(Unit.Finalization));
             Unit.ho();
         }
         
@@ -463,7 +463,7 @@ namespace Elrevia.Vcl.Design.ColnEdit
                 editor.Designer = ADesigner;
                 editor.Collection = ACollection;
                 // Holds the class name of the collection's runtime class.
-                editor.mRegSection = TCollection.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(ACollection) as TCollection.MetaTCollection);
+                editor.mRegSection = TCollection.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(ACollection) as TCollection.MetaTCollection);
                 editor.Component = AComponent;
                 editor.CollectionPropertyName = PropertyName;
                 editor.UpdateListbox();
@@ -472,9 +472,9 @@ namespace Elrevia.Vcl.Design.ColnEdit
             catch (System.Exception exception)
             {
                 object raised = exception is RuntimeWrappedException ? ((RuntimeWrappedException)exception).WrappedException : exception;
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = raised;
+                Elrevia.Delphi.Units.System.CurrentException = raised;
                 Elrevia.Delphi.TObjectHelper.Free(editor);
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.CurrentException = null;
             }
             // As with the action list designer, a failed setup still returns the freed editor and
             // swallows the exception.

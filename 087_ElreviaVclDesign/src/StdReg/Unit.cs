@@ -84,8 +84,8 @@ namespace Elrevia.Vcl.Design.StdReg
 			// contract: entry 0 is the tool button caption and entry 1 is the separator caption,
 			// so code that indexes into it depends on this order.
 			NewToolItemCaptions = new string[] {
-				Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.StdReg.Unit), SNewToolButton),
-				Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.StdReg.Unit), SNewToolSeparator)
+				Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.StdReg.Unit), SNewToolButton),
+				Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.StdReg.Unit), SNewToolSeparator)
 			};
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
@@ -173,14 +173,14 @@ namespace Elrevia.Vcl.Design.StdReg
 			Elrevia.Vcl.Classes.Unit.RegisterNoIcon(noIconClasses);
 			// Palette page captions come from resource keys, so the page names follow the
 			// localised strings and are not written in this code.
-			string standardPage = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:srStandard");
+			string standardPage = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:srStandard");
 			// Classes appear on a palette page in the order they are listed in its array.
 			Elrevia.Delphi.ClassReference[] standardComponents = new Elrevia.Delphi.ClassReference[] {Elrevia.Vcl.Menus.TMainMenu.hy.MainMenuClass, Elrevia.Vcl.Menus.TPopupMenu.hu.PopupMenuClass, Elrevia.Vcl.StdCtrls.TLabel.__n29524f62e61f484d5a4c28e4.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdCtrls.TEdit.__nf879fcaef5ed11a2535ec8ac.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdCtrls.TMemo.__n89bab51e7b029a15624f0e55.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdCtrls.TButton.kn.cpk, Elrevia.Vcl.StdCtrls.TCheckBox.pl.cuf, Elrevia.Vcl.StdCtrls.TRadioButton.TRadioButtonMeta.Instance, Elrevia.Vcl.StdCtrls.TListBox.pm.cug, Elrevia.Vcl.StdCtrls.TComboBox.pj.cud, Elrevia.Vcl.StdCtrls.TScrollBar.pn.cuh, Elrevia.Vcl.StdCtrls.TGroupBox.__n65a02d5c92cfb8255811b249.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtCtrls.TRadioGroup.__nb1e9f1d7a87c2891c22d3646.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtCtrls.TPanel.__n861fcff202ffccfb11eab08b.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ActnList.TActionList.MetaClass.bgv};
 			Elrevia.Vcl.Classes.Unit.RegisterComponents(standardPage, standardComponents);
-			string additionalPage = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:srAdditional");
+			string additionalPage = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:srAdditional");
 			Elrevia.Delphi.ClassReference[] additionalComponents = new Elrevia.Delphi.ClassReference[] {Elrevia.Vcl.Buttons.TBitBtn.TBitBtnClass.cpk, Elrevia.Vcl.Buttons.TSpeedButton.sf.cwx, Elrevia.Vcl.Mask.TMaskEdit.__ne96ab9710f6c84ba8dc1bd51.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Grids.TStringGrid.ClassInfo.Instance, Elrevia.Vcl.Grids.TDrawGrid.rq.cwi, Elrevia.Vcl.ExtCtrls.TImage.__n6286b23cf01703ff235a3721.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtCtrls.TShape.kt.cpq, Elrevia.Vcl.ExtCtrls.TBevel.__n3b1e84a1d84fafa019be5920.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Forms.TScrollBox.__n94a25b5193f8c31ce6b2fe1f.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.CheckLst.TCheckListBox.__nf7a4727297a872cf977386bc.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtCtrls.TSplitter.TSplitterClass.Instance, Elrevia.Vcl.StdCtrls.TStaticText.StaticTextClass.StaticTextInstance, Elrevia.Vcl.ExtCtrls.TControlBar.lm.cqj, Elrevia.Vcl.AppEvnts.TApplicationEvents.__na5716ac807d79c28ff94bc22.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ValEdit.TValueListEditor.TValueListEditorMeta.cwr, Elrevia.Vcl.ExtCtrls.TLabeledEdit.__nf619146c81d12b60f389d4de.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtCtrls.TColorBox.ly.cqv, Elrevia.Vcl.ExtCtrls.TColorListBox.md.cra, Elrevia.Vcl.Tabs.TTabSet.ul.czd};
 			Elrevia.Vcl.Classes.Unit.RegisterComponents(additionalPage, additionalComponents);
-			string win32Page = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:srWin95");
+			string win32Page = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:srWin95");
 			Elrevia.Delphi.ClassReference[] win32Components = new Elrevia.Delphi.ClassReference[] {Elrevia.Vcl.ComCtrls.TTabControl.nk.csg, Elrevia.Vcl.ComCtrls.TPageControl.__ne75938d8f0337acbf550edc5.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Controls.TImageList.__n6a3de0c6b26c381257b02469.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TRichEdit.__ne31051555fe33a8dd31d8904.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TTrackBar.__ne86008852ff9c630d9e76906.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TProgressBar.TProgressBarMeta.cta, Elrevia.Vcl.ComCtrls.TUpDown.ClassInfoClass.UpDownClassInfo, Elrevia.Vcl.ComCtrls.THotKey.oq.ctl, Elrevia.Vcl.ComCtrls.TAnimate.TAnimateMetaclass.Instance, Elrevia.Vcl.ComCtrls.TDateTimePicker.MetaTDateTimePicker.Instance, Elrevia.Vcl.ComCtrls.TMonthCalendar.MetaTMonthCalendar.Instance, Elrevia.Vcl.ComCtrls.TTreeView.oc.csy, Elrevia.Vcl.ComCtrls.TListView.os.ctm, Elrevia.Vcl.ComCtrls.THeaderControl.nu.csq, Elrevia.Vcl.ComCtrls.TStatusBar.nq.csm, Elrevia.Vcl.ComCtrls.TToolBar.__nd8e3cdae275639cbc3d2abce.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TCoolBar.ow.ctq, Elrevia.Vcl.ComCtrls.TPageScroller.pf.ctz, Elrevia.Vcl.ComCtrls.TComboBoxEx.MetaTComboBoxEx.cua};
 			Elrevia.Vcl.Classes.Unit.RegisterComponents(win32Page, win32Components);
 			// The same three classes are also registered for streaming, even though they are kept
@@ -240,8 +240,8 @@ namespace Elrevia.Vcl.Design.StdReg
 			// Four registrations cover TImageIndex, each narrower by owner class: any persistent
 			// object, then any component, then TMenuItem, then TListColumn. The more specific
 			// registrations are meant to pick the image list that matches the owner.
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.ImgList.TImageIndex), Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.MarshalByRefObject).TypeHandle), "", Elrevia.Vcl.Design.StdReg.TPersistentImageIndexPropertyEditor.bp.gv);
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.ImgList.TImageIndex), Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.ComponentModel.Component).TypeHandle), "", Elrevia.Vcl.Design.StdReg.TComponentImageIndexPropertyEditor.bq.gw);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.ImgList.TImageIndex), Elrevia.Delphi.Units.System.GetClassReference(typeof(System.MarshalByRefObject).TypeHandle), "", Elrevia.Vcl.Design.StdReg.TPersistentImageIndexPropertyEditor.bp.gv);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.ImgList.TImageIndex), Elrevia.Delphi.Units.System.GetClassReference(typeof(System.ComponentModel.Component).TypeHandle), "", Elrevia.Vcl.Design.StdReg.TComponentImageIndexPropertyEditor.bq.gw);
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.ImgList.TImageIndex), Elrevia.Vcl.Menus.TMenuItem.MetaTMenuItem.cle, "", Elrevia.Vcl.Design.StdReg.TMenuItemImageIndexPropertyEditor.br.gx);
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.ImgList.TImageIndex), Elrevia.Vcl.ComCtrls.TListColumn.mz.crv, "", Elrevia.Vcl.Design.StdReg.TListViewColumnImageIndexPropertyEditor.bs.gy);
 			// This is the general editor for every TStrings property. The next line gives
@@ -263,32 +263,32 @@ namespace Elrevia.Vcl.Design.StdReg
 			// they are listed without a category and with no default resource.
 			string noCategory = "";
 			Elrevia.Vcl.ActnList.Unit.RegisterActions(noCategory, new Elrevia.Vcl.Classes.TBasicAction.MetaTBasicAction[] {Elrevia.Vcl.ActnList.TAction.__n82ba03e90d3380dceda7a69c.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Controls.TControlAction.__n450a9ecc58b082621223c2cf.__nb235c1e93c71e7796b98d39c}, null);
-			string editCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SEditCategory");
+			string editCategory = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SEditCategory");
 			// Every standard action category after this point passes the same resource argument.
 			// Only the category name and the action classes differ between them.
 			Elrevia.Vcl.ActnList.Unit.RegisterActions(editCategory, new Elrevia.Vcl.Classes.TBasicAction.MetaTBasicAction[] {Elrevia.Vcl.StdActns.TEditCut.__n3b74a6ad83e7b73bc622e4a7.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TEditCopy.__n4455309047d5518b8bbc67b2.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TEditPaste.__nd9664d5b9edc88eb2260bbaa.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TEditSelectAll.__n0e04de88a081163fc5ea44eb.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TEditUndo.__na9bf081ecc302e44ff73d721.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TEditDelete.__nd2c78440a74925b80edc3657.__nb235c1e93c71e7796b98d39c}, Elrevia.Vcl.Design.ActnRes.TStandardActions.t.fa);
-			string formatCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SFormat");
+			string formatCategory = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SFormat");
 			Elrevia.Vcl.ActnList.Unit.RegisterActions(formatCategory, new Elrevia.Vcl.Classes.TBasicAction.MetaTBasicAction[] {Elrevia.Vcl.ExtActns.TRichEditBold.__nc6a26f4f2f89520f11cd5240.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtActns.TRichEditItalic.__ndabd6ba72fc2a6140677bdb8.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtActns.TRichEditUnderline.__n9d4d2c14dc2d44ebe24fa815.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtActns.TRichEditStrikeOut.__n42dae85b3dc00c0c793f904e.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtActns.TRichEditBullets.__n6f4ac6c1602b3f1ee67f2bf4.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtActns.TRichEditAlignLeft.__na41a54b3d5b13043a1998f04.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtActns.TRichEditAlignRight.__n2a410d14aee8198c15b960b5.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtActns.TRichEditAlignCenter.__n693125476e878369d76c83da.__nb235c1e93c71e7796b98d39c}, Elrevia.Vcl.Design.ActnRes.TStandardActions.t.fa);
-			string helpCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SHelpCategory");
+			string helpCategory = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SHelpCategory");
 			Elrevia.Vcl.ActnList.Unit.RegisterActions(helpCategory, new Elrevia.Vcl.Classes.TBasicAction.MetaTBasicAction[] {Elrevia.Vcl.StdActns.THelpContents.__n4af1c7bc62dd3508a9a486ce.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.THelpTopicSearch.__ne434779e6612cdf37d67a8e9.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.THelpOnHelp.__ne7c57c666cf74164fc35029e.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.THelpContextAction.__n7255291cadcb6b82aee93a98.__nb235c1e93c71e7796b98d39c}, Elrevia.Vcl.Design.ActnRes.TStandardActions.t.fa);
-			string windowCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SWindowCategory");
+			string windowCategory = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SWindowCategory");
 			Elrevia.Vcl.ActnList.Unit.RegisterActions(windowCategory, new Elrevia.Vcl.Classes.TBasicAction.MetaTBasicAction[] {Elrevia.Vcl.StdActns.TWindowClose.__n0c32039cccac786ce616bf9b.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TWindowCascade.__n471a0d8d53568309e9e60761.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TWindowTileHorizontal.__ne3d6c47fc208754f9fee4759.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TWindowTileVertical.__n26f7346126dbed567a5240eb.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TWindowMinimizeAll.__n0841797bbe5bd045bab29c5a.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TWindowArrange.__n2cd14190d19008dd85322deb.__nb235c1e93c71e7796b98d39c}, Elrevia.Vcl.Design.ActnRes.TStandardActions.t.fa);
-			string fileCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SFileCategory");
+			string fileCategory = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SFileCategory");
 			Elrevia.Vcl.ActnList.Unit.RegisterActions(fileCategory, new Elrevia.Vcl.Classes.TBasicAction.MetaTBasicAction[] {Elrevia.Vcl.StdActns.TFileOpen.__n41eb68c643845c0125ab3387.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TFileOpenWith.__nd80497fdc2e3c916f07b2335.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TFileSaveAs.__n46064b46801bca52d73068e4.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TFilePrintSetup.__n223f639a36a970c49a75ef82.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TFilePageSetup.__n3a5a69a451bd862672784148.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtActns.TFileRun.__n7474135c5155d920881ba32a.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TFileExit.__n4234c290fd28388f64c89e55.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TBrowseForFolder.__nf0c4150b680fa14882a82571.__nb235c1e93c71e7796b98d39c}, Elrevia.Vcl.Design.ActnRes.TStandardActions.t.fa);
-			string searchCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SSearchCategory");
+			string searchCategory = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SSearchCategory");
 			Elrevia.Vcl.ActnList.Unit.RegisterActions(searchCategory, new Elrevia.Vcl.Classes.TBasicAction.MetaTBasicAction[] {Elrevia.Vcl.StdActns.TSearchFind.__nffb861439a1bc417e0e06880.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TSearchFindNext.__n0a7af5ac0fa0a4ea04da82fd.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TSearchReplace.__ne963d8ee7cc486dc7892be96.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TSearchFindFirst.__nf80b94219d2345ad9a9bf0b3.__nb235c1e93c71e7796b98d39c}, Elrevia.Vcl.Design.ActnRes.TStandardActions.t.fa);
-			string tabCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:STabCategory");
+			string tabCategory = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:STabCategory");
 			Elrevia.Vcl.ActnList.Unit.RegisterActions(tabCategory, new Elrevia.Vcl.Classes.TBasicAction.MetaTBasicAction[] {Elrevia.Vcl.ExtActns.TPreviousTab.__n04cbd0b491fbcdb879d366b5.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtActns.TNextTab.__n34c8f5d1bd9d53afb9a135ef.__nb235c1e93c71e7796b98d39c}, Elrevia.Vcl.Design.ActnRes.TStandardActions.t.fa);
-			string listCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SListCategory");
+			string listCategory = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SListCategory");
 			Elrevia.Vcl.ActnList.Unit.RegisterActions(listCategory, new Elrevia.Vcl.Classes.TBasicAction.MetaTBasicAction[] {Elrevia.Vcl.ExtActns.TListControlCopySelection.__na902b00cdf92e9b331596fd9.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtActns.TListControlDeleteSelection.__n634fa933309919ee50234858.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtActns.TListControlSelectAll.__n6f738ee4271ff6863eea7d5f.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtActns.TListControlClearSelection.__n5822da5ad57c697064f76fe8.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtActns.TListControlMoveSelection.__n35c8f3b5fb5adffff4cb2377.__nb235c1e93c71e7796b98d39c}, Elrevia.Vcl.Design.ActnRes.TStandardActions.t.fa);
-			string dialogCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SDialogCategory");
+			string dialogCategory = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SDialogCategory");
 			Elrevia.Vcl.ActnList.Unit.RegisterActions(dialogCategory, new Elrevia.Vcl.Classes.TBasicAction.MetaTBasicAction[] {Elrevia.Vcl.ExtActns.TOpenPicture.__n620749af790258212562f38b.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtActns.TSavePicture.__n8167a623d88a32dcbc836230.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TColorSelect.__nc7573b740537576e2d4470ce.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TFontEdit.__n2ec08409e87727bca6f3f39a.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TPrintDlg.__na00e1288dbf70405a21581c7.__nb235c1e93c71e7796b98d39c}, Elrevia.Vcl.Design.ActnRes.TStandardActions.t.fa);
-			string internetCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SInternetCategory");
+			string internetCategory = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SInternetCategory");
 			Elrevia.Vcl.ActnList.Unit.RegisterActions(internetCategory, new Elrevia.Vcl.Classes.TBasicAction.MetaTBasicAction[] {Elrevia.Vcl.ExtActns.TBrowseURL.__n1c66a1abf1ff682c86235661.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtActns.TDownLoadURL.__n4c54f0c4542f19a23b683fa4.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtActns.TSendMail.__ne1baf911287af101576fb975.__nb235c1e93c71e7796b98d39c}, Elrevia.Vcl.Design.ActnRes.TStandardActions.t.fa);
 			// SecondaryShortCuts is edited as a plain string list, one entry per line, using the
 			// same editor as TStrings.
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.ActnList.TShortCutList), Elrevia.Vcl.ActnList.TCustomAction.__n116eabe314e4ae2769b91b61.__nb235c1e93c71e7796b98d39c, "SecondaryShortCuts", Elrevia.Vcl.Design.StrEdit.TStringListProperty.ai.fp);
-			string actionCategoryName = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sActionCategoryName");
+			string actionCategoryName = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sActionCategoryName");
 			// Entries in a property category list are property names. A name can appear in several
 			// categories; for example, Left and Top are in both layout and visual, and Caption is
 			// in action, visual and localizable. A property therefore shows under each category
@@ -305,7 +305,7 @@ namespace Elrevia.Vcl.Design.StdReg
 				"Visible"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(actionCategoryName, actionProperties);
-			string dragDropCategoryName = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sDragNDropCategoryName");
+			string dragDropCategoryName = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sDragNDropCategoryName");
 			// An asterisk is a wildcard. "Drag*" matches names that start with Drag, and "On*Drop"
 			// matches names that start with On and end with Drop, such as OnDragDrop. A literal
 			// name like OnDragOver is also listed even where a pattern might already cover it.
@@ -321,7 +321,7 @@ namespace Elrevia.Vcl.Design.StdReg
 				"On*Dock"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(dragDropCategoryName, dragDropProperties);
-			string helpCategoryName = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sHelpCategoryName");
+			string helpCategoryName = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sHelpCategoryName");
 			// With leading and trailing wildcards, HelpContext, HelpFile and HelpKeyword match
 			// "Help*", and names that end with Hint, like ShowHint, match "*Hint".
 			object[] helpProperties = new object[] {
@@ -331,7 +331,7 @@ namespace Elrevia.Vcl.Design.StdReg
 				"*Hint"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(helpCategoryName, helpProperties);
-			string layoutCategoryName = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLayoutCategoryName");
+			string layoutCategoryName = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLayoutCategoryName");
 			object[] layoutProperties = new object[] {
 				"Left",
 				"Top",
@@ -350,14 +350,14 @@ namespace Elrevia.Vcl.Design.StdReg
 				"OnCanResize"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(layoutCategoryName, layoutProperties);
-			string legacyCategoryName = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLegacyCategoryName");
+			string legacyCategoryName = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLegacyCategoryName");
 			object[] legacyProperties = new object[] {
 				"Ctl3d",
 				"ParentCtl3d",
 				"OldCreateOrder"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(legacyCategoryName, legacyProperties);
-			string linkageCategoryName = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLinkageCategoryName");
+			string linkageCategoryName = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLinkageCategoryName");
 			// Here the list holds types, not names. Any property whose type is a Component or an
 			// IInterface is grouped under linkage, whatever its name is.
 			object[] linkageTypes = new object[] {
@@ -365,14 +365,14 @@ namespace Elrevia.Vcl.Design.StdReg
 				typeof(Elrevia.Delphi.System.IInterface)
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(linkageCategoryName, linkageTypes);
-			string localeCategoryName = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocaleCategoryName");
+			string localeCategoryName = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocaleCategoryName");
 			object[] localeProperties = new object[] {
 				"Ime*",
 				"BiDi*",
 				"ParentBiDi*"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(localeCategoryName, localeProperties);
-			string visualCategoryName = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sVisualCategoryName");
+			string visualCategoryName = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sVisualCategoryName");
 			// A category list can mix names and types. The trailing type entries place every font,
 			// colour, brush, pen, cursor and graphic property in the visual category.
 			object[] visualProperties = new object[] {
@@ -412,7 +412,7 @@ namespace Elrevia.Vcl.Design.StdReg
 				typeof(Elrevia.Vcl.Graphics.TGraphic)
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(visualCategoryName, visualProperties);
-			string inputCategoryName = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sInputCategoryName");
+			string inputCategoryName = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sInputCategoryName");
 			// Enabled appears in both input and visual, and AutoScroll in both input and layout,
 			// so each shows under both categories.
 			object[] inputProperties = new object[] {
@@ -427,7 +427,7 @@ namespace Elrevia.Vcl.Design.StdReg
 				"OnMouse*"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(inputCategoryName, inputProperties);
-			string localizableCategoryName = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			string localizableCategoryName = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
 			// These names are matched on every class. Per-class additions to the same category
 			// follow below.
 			object[] localizableProperties = new object[] {
@@ -454,7 +454,7 @@ namespace Elrevia.Vcl.Design.StdReg
 			// with one class. A name matched this way only counts for that class and its
 			// descendants; for example, Items is localizable on menus, combo boxes, radio groups
 			// and list boxes, but not everywhere.
-			string formCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			string formCategory = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
 			Elrevia.Vcl.Forms.TCustomForm.go formClass = Elrevia.Vcl.Forms.TCustomForm.go.clo;
 			// ClientHeight, ClientWidth and HelpFile are added only for forms.
 			string[] formProperties = new string[] {
@@ -463,7 +463,7 @@ namespace Elrevia.Vcl.Design.StdReg
 				"HelpFile"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(formCategory, formClass, formProperties);
-			string hotKeyCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			string hotKeyCategory = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
 			Elrevia.Vcl.ComCtrls.THotKey.oq hotKeyClass = Elrevia.Vcl.ComCtrls.THotKey.oq.ctl;
 			// The name is spelled "Hotkey" here. Matching relies on how the category code compares
 			// names, so keep the spelling if that comparison is not case-insensitive.
@@ -471,25 +471,25 @@ namespace Elrevia.Vcl.Design.StdReg
 				"Hotkey"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(hotKeyCategory, hotKeyClass, hotKeyProperties);
-			string mainMenuCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			string mainMenuCategory = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
 			Elrevia.Vcl.Menus.TMainMenu.hy mainMenuClass = Elrevia.Vcl.Menus.TMainMenu.hy.MainMenuClass;
 			string[] mainMenuProperties = new string[] {
 				"Items"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(mainMenuCategory, mainMenuClass, mainMenuProperties);
-			string popupMenuCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			string popupMenuCategory = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
 			Elrevia.Vcl.Menus.TPopupMenu.hu popupMenuClass = Elrevia.Vcl.Menus.TPopupMenu.hu.PopupMenuClass;
 			string[] popupMenuProperties = new string[] {
 				"Items"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(popupMenuCategory, popupMenuClass, popupMenuProperties);
-			string splitterCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			string splitterCategory = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
 			Elrevia.Vcl.ExtCtrls.TSplitter.TSplitterClass splitterClass = Elrevia.Vcl.ExtCtrls.TSplitter.TSplitterClass.Instance;
 			string[] splitterProperties = new string[] {
 				"MinSize"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(splitterCategory, splitterClass, splitterProperties);
-			string customEditCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			string customEditCategory = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
 			Elrevia.Vcl.StdCtrls.TCustomEdit.ks customEditClass = Elrevia.Vcl.StdCtrls.TCustomEdit.ks.cpp;
 			// PasswordChar belongs to TCustomEdit, so every edit descendant inherits this
 			// grouping.
@@ -497,26 +497,26 @@ namespace Elrevia.Vcl.Design.StdReg
 				"PasswordChar"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(customEditCategory, customEditClass, customEditProperties);
-			string statusBarCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			string statusBarCategory = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
 			Elrevia.Vcl.ComCtrls.TStatusBar.nq statusBarClass = Elrevia.Vcl.ComCtrls.TStatusBar.nq.csm;
 			string[] statusBarProperties = new string[] {
 				"SimpleText"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(statusBarCategory, statusBarClass, statusBarProperties);
-			string menuItemCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			string menuItemCategory = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
 			Elrevia.Vcl.Menus.TMenuItem.MetaTMenuItem menuItemClass = Elrevia.Vcl.Menus.TMenuItem.MetaTMenuItem.cle;
 			string[] menuItemProperties = new string[] {
 				"ShortCut"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(menuItemCategory, menuItemClass, menuItemProperties);
-			string speedButtonCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			string speedButtonCategory = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
 			Elrevia.Vcl.Buttons.TSpeedButton.sf speedButtonClass = Elrevia.Vcl.Buttons.TSpeedButton.sf.cwx;
 			string[] speedButtonProperties = new string[] {
 				"Margin",
 				"Spacing"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(speedButtonCategory, speedButtonClass, speedButtonProperties);
-			string actionLocalizableCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			string actionLocalizableCategory = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
 			Elrevia.Vcl.ActnList.TAction.__n82ba03e90d3380dceda7a69c actionClass = Elrevia.Vcl.ActnList.TAction.__n82ba03e90d3380dceda7a69c.__nb235c1e93c71e7796b98d39c;
 			// Category and ShortCut are localizable only on TAction; on other classes they keep
 			// their other categories.
@@ -525,56 +525,56 @@ namespace Elrevia.Vcl.Design.StdReg
 				"ShortCut"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(actionLocalizableCategory, actionClass, actionLocalizableProperties);
-			string radioGroupCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			string radioGroupCategory = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
 			Elrevia.Vcl.ExtCtrls.TRadioGroup.__nb1e9f1d7a87c2891c22d3646 radioGroupClass = Elrevia.Vcl.ExtCtrls.TRadioGroup.__nb1e9f1d7a87c2891c22d3646.__nb235c1e93c71e7796b98d39c;
 			string[] radioGroupProperties = new string[] {
 				"Columns"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(radioGroupCategory, radioGroupClass, radioGroupProperties);
-			string toolBarCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			string toolBarCategory = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
 			Elrevia.Vcl.ComCtrls.TToolBar.__nd8e3cdae275639cbc3d2abce toolBarClass = Elrevia.Vcl.ComCtrls.TToolBar.__nd8e3cdae275639cbc3d2abce.__nb235c1e93c71e7796b98d39c;
 			string[] toolBarProperties = new string[] {
 				"ButtonHeight",
 				"ButtonWidth"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(toolBarCategory, toolBarClass, toolBarProperties);
-			string memoCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			string memoCategory = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
 			Elrevia.Vcl.StdCtrls.TCustomMemo.oh memoClass = Elrevia.Vcl.StdCtrls.TCustomMemo.oh.ctd;
 			string[] memoProperties = new string[] {
 				"Lines"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(memoCategory, memoClass, memoProperties);
-			string comboBoxCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			string comboBoxCategory = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
 			Elrevia.Vcl.StdCtrls.TCustomComboBox.lr comboBoxClass = Elrevia.Vcl.StdCtrls.TCustomComboBox.lr.cqo;
 			string[] comboBoxProperties = new string[] {
 				"Items"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(comboBoxCategory, comboBoxClass, comboBoxProperties);
-			string customRadioGroupCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			string customRadioGroupCategory = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
 			Elrevia.Vcl.ExtCtrls.TCustomRadioGroup.MetaClass customRadioGroupClass = Elrevia.Vcl.ExtCtrls.TCustomRadioGroup.MetaClass.Instance;
 			string[] customRadioGroupProperties = new string[] {
 				"Items"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(customRadioGroupCategory, customRadioGroupClass, customRadioGroupProperties);
-			string tabControlCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			string tabControlCategory = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
 			Elrevia.Vcl.ComCtrls.TCustomTabControl.ni tabControlClass = Elrevia.Vcl.ComCtrls.TCustomTabControl.cse;
 			string[] tabControlProperties = new string[] {
 				"Tabs"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(tabControlCategory, tabControlClass, tabControlProperties);
-			string tabSetCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			string tabSetCategory = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
 			Elrevia.Vcl.Tabs.TTabSet.ul tabSetClass = Elrevia.Vcl.Tabs.TTabSet.ul.czd;
 			string[] tabSetProperties = new string[] {
 				"Tabs"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(tabSetCategory, tabSetClass, tabSetProperties);
-			string listBoxCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			string listBoxCategory = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
 			Elrevia.Vcl.StdCtrls.TCustomListBox.ma listBoxClass = Elrevia.Vcl.StdCtrls.TCustomListBox.ma.cqx;
 			string[] listBoxProperties = new string[] {
 				"Items"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(listBoxCategory, listBoxClass, listBoxProperties);
-			string localizableTypesCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			string localizableTypesCategory = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
 			// These are type entries. Every list column, list item, status panel, tree node,
 			// header section, image list, size constraint and font property is localizable on any
 			// owner class.

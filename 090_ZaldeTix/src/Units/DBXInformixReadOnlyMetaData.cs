@@ -17,7 +17,7 @@ namespace ZaldeTix.Units
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::ZaldeTix.Units.DBXMetaDataReader).TypeHandle);
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::ZaldeTix.Units.DBXMetaDataCommandFactory).TypeHandle);
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DBXInformixMetaDataReader).TypeHandle);
-            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(Finalization));
+            Elrevia.Delphi.Units.System.AddFinalization(new Elrevia.Delphi._FinalizeHandler(Finalization));
             Initialization();
         }
 

@@ -46,7 +46,7 @@ namespace ZaldeTix.Units
 			RuntimeHelpers.RunClassConstructor(typeof(DBXMySqlMetaDataReader).TypeHandle);
 			// Finalization is registered before Initialization runs, so the factory is
 			// unregistered at shutdown.
-			Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
+			Elrevia.Delphi.Units.System.AddFinalization(new _FinalizeHandler(Finalization));
 			Initialization();
 		}
 

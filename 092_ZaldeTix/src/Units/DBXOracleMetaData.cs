@@ -12,7 +12,7 @@ public sealed class DBXOracleMetaData {
     RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataWriterFactory).TypeHandle);
     RuntimeHelpers.RunClassConstructor(typeof(DBXOracleMetaDataWriter).TypeHandle);
     // Shutdown hook pairs the UnRegisterWriter call with RegisterWriter.
-    Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(Finalization));
+    Elrevia.Delphi.Units.System.AddFinalization(new Elrevia.Delphi._FinalizeHandler(Finalization));
     Initialization();
   }
 

@@ -13,7 +13,7 @@ public sealed class DBXOracleReadOnlyMetaData {
     RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataCommandFactory).TypeHandle);
     RuntimeHelpers.RunClassConstructor(typeof(DBXOracleMetaDataReader).TypeHandle);
     // Hooks Finalization into unit shutdown so the factory registration is removed.
-    Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(Finalization));
+    Elrevia.Delphi.Units.System.AddFinalization(new Elrevia.Delphi._FinalizeHandler(Finalization));
     Initialization();
   }
 

@@ -17,7 +17,7 @@ namespace ZaldeTix.Units {
       RuntimeHelpers.RunClassConstructor(typeof(DBXSybaseASAMetaDataWriter).TypeHandle);
       // Registers Finalization so that the writer is unregistered when the runtime finalizes
       // units.
-      Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(Finalization));
+      Elrevia.Delphi.Units.System.AddFinalization(new Elrevia.Delphi._FinalizeHandler(Finalization));
       init();
     }
 

@@ -20,7 +20,7 @@ namespace ZaldeTix.Units {
       RuntimeHelpers.RunClassConstructor(typeof(DBXSybaseASAMetaDataReader).TypeHandle);
       // A finalization handler is registered before init, so Finalization can unregister the
       // factory when the runtime finalizes units.
-      Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(Finalization));
+      Elrevia.Delphi.Units.System.AddFinalization(new Elrevia.Delphi._FinalizeHandler(Finalization));
       init();
     }
 

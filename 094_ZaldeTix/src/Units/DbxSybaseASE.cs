@@ -45,7 +45,7 @@ namespace ZaldeTix.Units
   System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXSybaseASEMetaDataReader).TypeHandle);
   // The Finalization handler is registered before Initialization, so the unregister step is queued
   // even when this unit's setup is the last thing to run.
-  Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(Finalization));
+  Elrevia.Delphi.Units.System.AddFinalization(new Elrevia.Delphi._FinalizeHandler(Finalization));
   Initialization();
 
  }
@@ -96,7 +96,7 @@ namespace ZaldeTix.Units
   System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXSybaseASEMetaDataWriter).TypeHandle);
   // The shutdown handler is queued before Initialization registers the writer. The Finalization
   // call must mirror the RegisterWriter arguments exactly.
-  Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(Finalization));
+  Elrevia.Delphi.Units.System.AddFinalization(new Elrevia.Delphi._FinalizeHandler(Finalization));
   Initialization();
 
  }

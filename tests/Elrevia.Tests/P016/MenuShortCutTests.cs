@@ -11,7 +11,7 @@ namespace Elrevia.Tests.P016
     {
         internal static string Cap(string Name)
         {
-            return Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:" + Name);
+            return Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:" + Name);
         }
 
         [Fact]
