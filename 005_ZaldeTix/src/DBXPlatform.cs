@@ -258,7 +258,7 @@ namespace ZaldeTix
     public static void WriteAsciiBytes(TDBXPlatform.PlatformMetaclass Self, [In]string Message, byte[] ByteBuffer, int Offset, int Count)
     {
       TextOutput.Output.WriteWideString((Message + " offset: ") + SysUtils.IntToStr(Offset) + " count: " + SysUtils.IntToStr(Count), default(int)).Flush();
-      Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+      Elrevia.Delphi.Units.System.IOCheck();
       char C;
       int TempVar_10 = Count - 1;
       int I = Offset;
@@ -272,21 +272,21 @@ namespace ZaldeTix
           if (C < 32 || C > 126)
           {
             TextOutput.Output.WriteWideChar('#', default(int)).Flush();
-            Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+            Elrevia.Delphi.Units.System.IOCheck();
             TextOutput.Output.WriteWideString(SysUtils.IntToStr((int)C), default(int)).Flush();
-            Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+            Elrevia.Delphi.Units.System.IOCheck();
           }
           else
           {
             TextOutput.Output.WriteWideChar(C, default(int)).Flush();
-            Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+            Elrevia.Delphi.Units.System.IOCheck();
           }
           ++I;
         }
         while (I != TempVar_10);
       }
       TextOutput.Output.WriteLn();
-      Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+      Elrevia.Delphi.Units.System.IOCheck();
     }
 
     /// <summary>

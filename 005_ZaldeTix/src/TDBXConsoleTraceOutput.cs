@@ -24,7 +24,7 @@ using ZaldeTix.Units;
 		/// </summary>
 		internal override void WriteTraceln(string Line) {
 			TextOutput.Output.WriteWideString(Line, 0).WriteLn();
-			Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+			Elrevia.Delphi.Units.System.IOCheck();
 		}
 		
 		[TIdentifier("Destroy")]

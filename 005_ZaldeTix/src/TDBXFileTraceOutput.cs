@@ -19,14 +19,14 @@ using ZaldeTix.Units;
 		// open
 		internal override void Open() {
 			// The file variable is bound to Name before either branch opens it.
-			Elrevia.Delphi.Units.System.__na044272106ae1f054dd32890(ref FTraceFile, Name);
+			Elrevia.Delphi.Units.System.Assign(ref FTraceFile, Name);
 			// Existing files and new files are opened by different calls, so both paths are kept.
 			if(Elrevia.Vcl.Units.SysUtils.FileExists(Name)) {
-				Elrevia.Delphi.Units.System.__ncc5d4a011bd1f27e1864c81e(FTraceFile);
-				Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+				Elrevia.Delphi.Units.System.Append(FTraceFile);
+				Elrevia.Delphi.Units.System.IOCheck();
 			} else {
-				Elrevia.Delphi.Units.System.__n7dd30df0ee08fa2fa5829c2f(FTraceFile);
-				Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+				Elrevia.Delphi.Units.System.Rewrite(FTraceFile);
+				Elrevia.Delphi.Units.System.IOCheck();
 			}
 			// A marker line is written on every open so separate sessions are distinguishable in
 			// one file.
@@ -35,7 +35,7 @@ using ZaldeTix.Units;
 		
 		internal override void WriteTraceln(string Line) {
 			FTraceFile.WriteWideString(Line, 0).WriteLn();
-			Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+			Elrevia.Delphi.Units.System.IOCheck();
 		}
 		
 		// Destroy
@@ -44,8 +44,8 @@ using ZaldeTix.Units;
 			if(!Disposed_) {
 				// The file is closed before base disposal; Disposed_ keeps a second Dispose from
 				// closing it again.
-				Elrevia.Delphi.Units.System.__nd73bff9837e11f3bfecdee3e(FTraceFile);
-				Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+				Elrevia.Delphi.Units.System.Close(FTraceFile);
+				Elrevia.Delphi.Units.System.IOCheck();
 				base.Dispose();
 				 Disposed_ = true;
 			}

@@ -98,7 +98,7 @@ using ZaldeTix.Units;
 			CBRType Result = default(CBRType);
 			// Only the message text is written; other parts of the record are not printed.
 			TextOutput.Output.WriteWideString(TraceInfo.Message, 0).WriteLn();
-			Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+			Elrevia.Delphi.Units.System.IOCheck();
 			// Always returns cbrUSEDEF after writing.
 			Result = CBRType.cbrUSEDEF;
 			return Result;

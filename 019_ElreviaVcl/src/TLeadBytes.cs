@@ -33,7 +33,7 @@ namespace Elrevia.Vcl
                         byte v_ = p_.LeadByte[n_]; i_ = p_.LeadByte[n_ + 1];
                         for (l_ = v_; l_ <= i_; l_++)
                         {
-                            Elrevia.Delphi.Units.System.__n8968b55e3c456a1f49c77876(ref FLeadBytes, l_, 32);
+                            Elrevia.Delphi.Units.System.Include(ref FLeadBytes, l_, 32);
                             // Stops at the range end before l_++ runs. With an end of 255 the byte
                             // would wrap to 0, l_ <= i_ would stay true and the loop would never
                             // finish. Example: a pair 0x81, 0x9F puts 31 values into the set.
@@ -60,13 +60,13 @@ namespace Elrevia.Vcl
         [SpecialName]
         public static TLeadBytes op_Include([In] TLeadBytes Left, AnsiChar Right)
         {
-            Elrevia.Delphi.Units.System.__n8968b55e3c456a1f49c77876(ref FLeadBytes, (byte)Right, 32);
+            Elrevia.Delphi.Units.System.Include(ref FLeadBytes, (byte)Right, 32);
             return default;
         }
         [SpecialName]
         public static TLeadBytes op_Exclude([In] TLeadBytes Left, AnsiChar Right)
         {
-            Elrevia.Delphi.Units.System.__n90b7933a1fdb9c372dc50a4c(ref FLeadBytes, (byte)Right, 32);
+            Elrevia.Delphi.Units.System.Exclude(ref FLeadBytes, (byte)Right, 32);
             return default;
         }
         /// <summary>
@@ -75,7 +75,7 @@ namespace Elrevia.Vcl
         /// </summary>
         public static TLeadBytes operator +([In] TLeadBytes Left, AnsiChar Right)
         {
-            Elrevia.Delphi.Units.System.__n8968b55e3c456a1f49c77876(ref FLeadBytes, (byte)Right, 32);
+            Elrevia.Delphi.Units.System.Include(ref FLeadBytes, (byte)Right, 32);
             return default;
         }
         public static TLeadBytes operator +([In] TLeadBytes Left, byte[] Right)
@@ -85,7 +85,7 @@ namespace Elrevia.Vcl
         }
         public static TLeadBytes operator -([In] TLeadBytes Left, AnsiChar Right)
         {
-            Elrevia.Delphi.Units.System.__n90b7933a1fdb9c372dc50a4c(ref FLeadBytes, (byte)Right, 32);
+            Elrevia.Delphi.Units.System.Exclude(ref FLeadBytes, (byte)Right, 32);
             return default;
         }
         public static TLeadBytes operator -([In] TLeadBytes Left, byte[] Right)

@@ -115,7 +115,7 @@ namespace Elrevia.Vcl.FileCtrl
                 if (NewDrive != '\0')
                 {
                     Elrevia.Delphi.Units.System.ChDir(Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b(NewDrive) + ":");
-                    Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+                    Elrevia.Delphi.Units.System.IOCheck();
                     Elrevia.Delphi.Units.System.GetDir(0, ref this.FDirectory);
                 }
                 if (!this.FInSetDir)
@@ -136,10 +136,10 @@ namespace Elrevia.Vcl.FileCtrl
             if (Unit.DirectoryExists(this.FDirectory))
             {
                 Elrevia.Delphi.Units.System.ChDir(this.FDirectory);
-                Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+                Elrevia.Delphi.Units.System.IOCheck();
             }
             Elrevia.Delphi.Units.System.ChDir(NewDirectory);
-            Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+            Elrevia.Delphi.Units.System.IOCheck();
             Elrevia.Delphi.Units.System.GetDir(0, ref this.FDirectory);
             // The list is rebuilt before Change, so that linked controls and handlers see the
             // finished list.

@@ -115,11 +115,11 @@ namespace Elrevia.Vcl
 				if (Elrevia.Vcl.Units.FileCtrl.DirectoryExists(this.FDirectory)) 
 				{
 					Elrevia.Delphi.Units.System.ChDir(this.FDirectory);
-					Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+					Elrevia.Delphi.Units.System.IOCheck();
 				}
 
 				Elrevia.Delphi.Units.System.ChDir(NewDirectory);
-				Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+				Elrevia.Delphi.Units.System.IOCheck();
 				Elrevia.Delphi.Units.System.GetDir(0, ref this.FDirectory);
 				this.ReadFileNames();
 			}
@@ -281,7 +281,7 @@ namespace Elrevia.Vcl
 				// Searches run relative to the current directory, so it must be switched to
 				// FDirectory before FindFirst.
 				Elrevia.Delphi.Units.System.ChDir(this.FDirectory);
-				Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+				Elrevia.Delphi.Units.System.IOCheck();
 				// The list is cleared before searching, so each call rebuilds it completely.
 				// Change then runs to update the linked edit box and raise OnChange.
 				this.Clear();

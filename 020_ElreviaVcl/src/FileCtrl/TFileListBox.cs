@@ -105,10 +105,10 @@ namespace Elrevia.Vcl.FileCtrl
 				if (Unit.DirectoryExists(FDirectory))
 				{
 					Elrevia.Delphi.Units.System.ChDir(FDirectory);
-					Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+					Elrevia.Delphi.Units.System.IOCheck();
 				}
 				Elrevia.Delphi.Units.System.ChDir(value);
-				Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+				Elrevia.Delphi.Units.System.IOCheck();
 				Elrevia.Delphi.Units.System.GetDir((byte)0, ref FDirectory);
 				// The list is always reread after the directory changes.
 				ReadFileNames();
@@ -794,7 +794,7 @@ namespace Elrevia.Vcl.FileCtrl
 				// FindFirst is given bare mask parts, so relative patterns resolve against the
 				// current directory. That directory must be FDirectory before the search.
 				Elrevia.Delphi.Units.System.ChDir(FDirectory);
-				Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+				Elrevia.Delphi.Units.System.IOCheck();
 				// The list is emptied before the search starts, so if FindFirst fails for every
 				// part, the list stays empty.
 				Clear();

@@ -612,7 +612,7 @@ public static partial class System
     /// <summary>
     /// Include: adds Element to the set.
     /// </summary>
-    public static void __n8968b55e3c456a1f49c77876(ref byte[] ASet, byte Element, int Size)
+    public static void Include(ref byte[] ASet, byte Element, int Size)
     {
         if (ASet == null || ASet.Length < Size)
             Array.Resize(ref ASet, Size);
@@ -622,7 +622,7 @@ public static partial class System
     /// <summary>
     /// Exclude: removes Element from the set.
     /// </summary>
-    public static void __n90b7933a1fdb9c372dc50a4c(ref byte[] ASet, byte Element, int Size)
+    public static void Exclude(ref byte[] ASet, byte Element, int Size)
     {
         if (ASet == null || ASet.Length < Size)
             Array.Resize(ref ASet, Size);
@@ -811,7 +811,7 @@ public static partial class System
     /// The I/O check after a text-file call: a pending InOutRes is cleared and raised as its
     /// runtime error.
     /// </summary>
-    public static void __n59b97438b7f5db8dad1b3afd()
+    public static void IOCheck()
     {
         int LCode = InOutRes;
         if (LCode == 0)
@@ -840,7 +840,7 @@ public static partial class System
     /// <summary>
     /// Assign: binds the text file to a file name; it stays closed until Rewrite or Append.
     /// </summary>
-    public static void __na044272106ae1f054dd32890(ref Text T, string AFileName)
+    public static void Assign(ref Text T, string AFileName)
     {
         if (T == null)
             T = new Text();
@@ -853,17 +853,17 @@ public static partial class System
     /// <summary>
     /// Rewrite: creates or truncates the file and opens it for writing.
     /// </summary>
-    public static void __n7dd30df0ee08fa2fa5829c2f(Text T) => OpenText(T, fmOutput);
+    public static void Rewrite(Text T) => OpenText(T, fmOutput);
 
     /// <summary>
     /// Append: opens the file for writing at its end.
     /// </summary>
-    public static void __ncc5d4a011bd1f27e1864c81e(Text T) => OpenText(T, fmInOut);
+    public static void Append(Text T) => OpenText(T, fmInOut);
 
     /// <summary>
     /// Close: flushes and closes the file.
     /// </summary>
-    public static void __nd73bff9837e11f3bfecdee3e(Text T)
+    public static void Close(Text T)
     {
         if (T.Mode != fmInput && T.Mode != fmOutput && T.Mode != fmInOut)
         {
@@ -881,7 +881,7 @@ public static partial class System
     private static void OpenText(Text T, ushort AMode)
     {
         if (T.Mode == fmInput || T.Mode == fmOutput || T.Mode == fmInOut)
-            __nd73bff9837e11f3bfecdee3e(T);
+            Close(T);
         try
         {
             SetInOutRes(T.Factory.Open(T, AMode));

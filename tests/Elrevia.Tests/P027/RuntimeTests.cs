@@ -75,7 +75,7 @@ namespace Elrevia.Tests.P027
         Text Assigned()
         {
             Text LFile = null;
-            SystemUnit.__na044272106ae1f054dd32890(ref LFile, FFileName);
+            SystemUnit.Assign(ref LFile, FFileName);
             return LFile;
         }
 
@@ -83,14 +83,14 @@ namespace Elrevia.Tests.P027
         public void WritesThenAppendsThenReadsLinesAndValues()
         {
             Text LFile = Assigned();
-            SystemUnit.__n7dd30df0ee08fa2fa5829c2f(LFile);
+            SystemUnit.Rewrite(LFile);
             LFile.WriteInteger(42, 5).WriteWideString(" -7", 0).WriteLn();
             LFile.WriteFloat(3.14159, 6, 2).WriteLn();
-            SystemUnit.__nd73bff9837e11f3bfecdee3e(LFile);
-            SystemUnit.__n59b97438b7f5db8dad1b3afd();
-            SystemUnit.__ncc5d4a011bd1f27e1864c81e(LFile);
+            SystemUnit.Close(LFile);
+            SystemUnit.IOCheck();
+            SystemUnit.Append(LFile);
             LFile.WriteWideString("last line", 0).WriteLn();
-            SystemUnit.__nd73bff9837e11f3bfecdee3e(LFile);
+            SystemUnit.Close(LFile);
             Assert.Equal(new[] { "   42 -7", "  3.14", "last line" }, File.ReadAllLines(FFileName));
 
             LFile.Factory.Open(LFile, fmInput);
@@ -103,8 +103,8 @@ namespace Elrevia.Tests.P027
             Assert.Equal("last line", LFile.ReadWideString());
             LFile.ReadLn();
             Assert.True(LFile.Eof());
-            SystemUnit.__nd73bff9837e11f3bfecdee3e(LFile);
-            SystemUnit.__n59b97438b7f5db8dad1b3afd();
+            SystemUnit.Close(LFile);
+            SystemUnit.IOCheck();
         }
 
         [Fact]
@@ -113,36 +113,36 @@ namespace Elrevia.Tests.P027
             Text LFile = Assigned();
             // Writing to a file that is not open for output sets the result; the check raises it once.
             LFile.WriteWideString("x", 0);
-            Assert.Throws<EFileNotOpenForOutput>(() => SystemUnit.__n59b97438b7f5db8dad1b3afd());
-            SystemUnit.__n59b97438b7f5db8dad1b3afd();
+            Assert.Throws<EFileNotOpenForOutput>(() => SystemUnit.IOCheck());
+            SystemUnit.IOCheck();
 
-            SystemUnit.__n7dd30df0ee08fa2fa5829c2f(LFile);
+            SystemUnit.Rewrite(LFile);
             LFile.WriteWideString("12x", 0).WriteLn();
-            SystemUnit.__nd73bff9837e11f3bfecdee3e(LFile);
+            SystemUnit.Close(LFile);
             LFile.Factory.Open(LFile, fmInput);
             LFile.ReadInteger();
-            Assert.Throws<EInvalidInput>(() => SystemUnit.__n59b97438b7f5db8dad1b3afd());
-            SystemUnit.__nd73bff9837e11f3bfecdee3e(LFile);
+            Assert.Throws<EInvalidInput>(() => SystemUnit.IOCheck());
+            SystemUnit.Close(LFile);
 
             Text LMissing = null;
-            SystemUnit.__na044272106ae1f054dd32890(ref LMissing, Path.Combine(FFileName + ".dir", "none.txt"));
-            SystemUnit.__ncc5d4a011bd1f27e1864c81e(LMissing);
-            Assert.Throws<EInvalidFilename>(() => SystemUnit.__n59b97438b7f5db8dad1b3afd());
+            SystemUnit.Assign(ref LMissing, Path.Combine(FFileName + ".dir", "none.txt"));
+            SystemUnit.Append(LMissing);
+            Assert.Throws<EInvalidFilename>(() => SystemUnit.IOCheck());
         }
 
         [Fact]
         public void ReadingAFileOpenForOutputOrWritingOneOpenForInputSetsTheResult()
         {
             Text LFile = Assigned();
-            SystemUnit.__n7dd30df0ee08fa2fa5829c2f(LFile);
+            SystemUnit.Rewrite(LFile);
             LFile.ReadInteger();
-            Assert.Throws<EFileNotOpenForInput>(() => SystemUnit.__n59b97438b7f5db8dad1b3afd());
-            SystemUnit.__nd73bff9837e11f3bfecdee3e(LFile);
+            Assert.Throws<EFileNotOpenForInput>(() => SystemUnit.IOCheck());
+            SystemUnit.Close(LFile);
 
             LFile.Factory.Open(LFile, fmInput);
             LFile.WriteWideString("x", 0).WriteLn();
-            Assert.Throws<EFileNotOpenForOutput>(() => SystemUnit.__n59b97438b7f5db8dad1b3afd());
-            SystemUnit.__nd73bff9837e11f3bfecdee3e(LFile);
+            Assert.Throws<EFileNotOpenForOutput>(() => SystemUnit.IOCheck());
+            SystemUnit.Close(LFile);
         }
     }
 
@@ -184,10 +184,10 @@ namespace Elrevia.Tests.P027
         public void SetsOfBytesIncludeExcludeAndConvert()
         {
             byte[] LSet = null;
-            SystemUnit.__n8968b55e3c456a1f49c77876(ref LSet, 65, 32);
-            SystemUnit.__n8968b55e3c456a1f49c77876(ref LSet, 200, 32);
+            SystemUnit.Include(ref LSet, 65, 32);
+            SystemUnit.Include(ref LSet, 200, 32);
             Assert.True(SystemUnit.__n46ad78fe9814556cf167f535(LSet, 65, 32));
-            SystemUnit.__n90b7933a1fdb9c372dc50a4c(ref LSet, 65, 32);
+            SystemUnit.Exclude(ref LSet, 65, 32);
             Assert.False(SystemUnit.__n46ad78fe9814556cf167f535(LSet, 65, 32));
             Assert.True(SystemUnit.__n46ad78fe9814556cf167f535(LSet, 200, 32));
             // Element 3 of a set starting at 0 becomes element 1 of a set starting at 2.
