@@ -12,7 +12,7 @@ namespace ZaldeTix {
                 // Ties this instance to TAdoDbxDatasnapConnection and links it to the base class's
                 // shared instance through FClassParent.
                 FInstanceTypeHandle = typeof(ZaldeTix.TAdoDbxDatasnapConnection).TypeHandle;
-                FClassParent = ZaldeTix.TAdoDbxConnection.__n0646faa930c12ac3d3858289.__nb235c1e93c71e7796b98d39c;
+                FClassParent = ZaldeTix.TAdoDbxConnection.__n0646faa930c12ac3d3858289.Instance;
             }
             /// <summary>
             /// Assigns fl first, then forces the static constructor of TAdoDbxDatasnapConnection to

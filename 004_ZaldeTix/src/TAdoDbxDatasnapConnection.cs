@@ -16,7 +16,7 @@ namespace ZaldeTix
             public ch()
             {
                 FInstanceTypeHandle = typeof(TAdoDbxDatasnapConnection).TypeHandle;
-                FClassParent = TAdoDbxConnection.__n0646faa930c12ac3d3858289.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TAdoDbxConnection.__n0646faa930c12ac3d3858289.Instance;
             }
 
             static ch()

@@ -14,7 +14,7 @@ namespace ZaldeTix
                 // Ties this object to the reader type it creates. The parent link comes from the
                 // base reader's nested type.
                 FInstanceTypeHandle = typeof(TDBXDataSnapMetaDataReader).TypeHandle;
-                FClassParent = TDBXBaseMetaDataReader.__nfd31df9c84546dfbb7c3a902.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TDBXBaseMetaDataReader.__nfd31df9c84546dfbb7c3a902.Instance;
             }
 
             static ci()

@@ -14,7 +14,7 @@ namespace ZaldeTix
                 // Ties this object to the writer type it creates. The parent link comes from the
                 // base writer's nested type.
                 FInstanceTypeHandle = typeof(TDBXDataSnapMetaDataWriter).TypeHandle;
-                FClassParent = TDBXBaseMetaDataWriter.__ncb560c9b855287f06801db58.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TDBXBaseMetaDataWriter.__ncb560c9b855287f06801db58.Instance;
             }
 
             static cj()

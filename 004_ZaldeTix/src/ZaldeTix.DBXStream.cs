@@ -211,7 +211,7 @@ namespace ZaldeTix
                 FInstanceTypeHandle = typeof(TDBXJSonError).TypeHandle;
                 // The parent is the TDBXError reference, so this error type is treated as derived
                 // from it.
-                FClassParent = TDBXError.__naf6ea51b89a986d40786ab4b.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TDBXError.__naf6ea51b89a986d40786ab4b.Instance;
             }
 
             /// <summary>y.initialization</summary>

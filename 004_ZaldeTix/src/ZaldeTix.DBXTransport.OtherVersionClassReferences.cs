@@ -194,7 +194,7 @@ namespace ZaldeTix
             {
                 FInstanceTypeHandle = typeof(TFilterProperties).TypeHandle;
                 // The parent reference is taken from the base filter properties class.
-                FClassParent = TBaseFilterProperties.__n695912bfc15dad4f20dfbae7.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TBaseFilterProperties.__n695912bfc15dad4f20dfbae7.Instance;
             }
 
             /// <summary>h.initialization</summary>
@@ -236,7 +236,7 @@ namespace ZaldeTix
             public i()
             {
                 FInstanceTypeHandle = typeof(TTransportFilter).TypeHandle;
-                FClassParent = TFactoryObject.__n69841b63b1f439970fdaa342.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TFactoryObject.__n69841b63b1f439970fdaa342.Instance;
             }
 
             /// <summary>i.initialization</summary>
@@ -271,7 +271,7 @@ namespace ZaldeTix
             public j()
             {
                 FInstanceTypeHandle = typeof(TTransportFilterCollection).TypeHandle;
-                FClassParent = TBaseTransportFilterCollection.__n6ff5cd8ab1c1379fc7fba893.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TBaseTransportFilterCollection.__n6ff5cd8ab1c1379fc7fba893.Instance;
             }
 
             /// <summary>j.initialization</summary>
@@ -303,7 +303,7 @@ namespace ZaldeTix
             public k()
             {
                 FInstanceTypeHandle = typeof(TTransportFilterItem).TypeHandle;
-                FClassParent = TBaseTransportFilterItem.__n63776d6f272a36044d2705d2.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TBaseTransportFilterItem.__n63776d6f272a36044d2705d2.Instance;
             }
 
             /// <summary>k.initialization</summary>

@@ -18,7 +18,7 @@ namespace ZaldeTix
                 FInstanceTypeHandle = typeof(TDBXHTTPLayer).TypeHandle;
                 // The parent is the communication layer class reference, matching the inheritance
                 // of TDBXHTTPLayer.
-                FClassParent = TDBXCommunicationLayer.__n5483870c2763eb3f07737be5.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TDBXCommunicationLayer.__n5483870c2763eb3f07737be5.Instance;
             }
 
             /// <summary>n.initialization</summary>

@@ -17,7 +17,7 @@ namespace ZaldeTix
             {
                 // The handle must name the reader type, since the factory below creates readers.
                 this.FInstanceTypeHandle = typeof(TDBXDataSnapMetaDataReader).TypeHandle;
-                this.FClassParent = __nb235c1e93c71e7796b98d39c;
+                this.FClassParent = Instance;
             }
 
             static bv()
@@ -46,7 +46,7 @@ namespace ZaldeTix
             public bw()
             {
                 this.FInstanceTypeHandle = typeof(TDBXDataSnapMetaDataWriter).TypeHandle;
-                this.FClassParent = __nb235c1e93c71e7796b98d39c;
+                this.FClassParent = Instance;
             }
 
             static bw()

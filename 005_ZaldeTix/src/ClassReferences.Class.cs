@@ -184,7 +184,7 @@ namespace ZaldeTix
     {
         public class __n02f988cf236b1859800e965c : ClassReference
         {
-            public static readonly __n02f988cf236b1859800e965c __nb235c1e93c71e7796b98d39c = new __n02f988cf236b1859800e965c();
+            public static readonly __n02f988cf236b1859800e965c Instance = new __n02f988cf236b1859800e965c();
             public __n02f988cf236b1859800e965c() { FInstanceTypeHandle = typeof(TDBXReader).TypeHandle; }
         }
     }

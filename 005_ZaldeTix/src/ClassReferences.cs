@@ -548,7 +548,7 @@ namespace ZaldeTix
     {
         public class __ncb560c9b855287f06801db58 : ClassReference
         {
-            public static readonly __ncb560c9b855287f06801db58 __nb235c1e93c71e7796b98d39c = new __ncb560c9b855287f06801db58();
+            public static readonly __ncb560c9b855287f06801db58 Instance = new __ncb560c9b855287f06801db58();
 
             public __ncb560c9b855287f06801db58()
             {
@@ -564,7 +564,7 @@ namespace ZaldeTix
     {
         public class __nfd31df9c84546dfbb7c3a902 : ClassReference
         {
-            public static readonly __nfd31df9c84546dfbb7c3a902 __nb235c1e93c71e7796b98d39c = new __nfd31df9c84546dfbb7c3a902();
+            public static readonly __nfd31df9c84546dfbb7c3a902 Instance = new __nfd31df9c84546dfbb7c3a902();
 
             public __nfd31df9c84546dfbb7c3a902()
             {
@@ -577,7 +577,7 @@ namespace ZaldeTix
     {
         public class __na750c1efe03b85ff7697a758 : ClassReference
         {
-            public static readonly __na750c1efe03b85ff7697a758 __nb235c1e93c71e7796b98d39c = new __na750c1efe03b85ff7697a758();
+            public static readonly __na750c1efe03b85ff7697a758 Instance = new __na750c1efe03b85ff7697a758();
 
             public __na750c1efe03b85ff7697a758()
             {

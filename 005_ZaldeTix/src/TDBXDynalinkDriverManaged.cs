@@ -49,7 +49,7 @@ namespace ZaldeTix
 		/// theirs from; its static instance is their parent link.</summary>
 		public class __n5ddf285f53d9ab9639183e8a : TDBXDriver.__n0f6cf03f8611a672d5555a24
 		{
-			public static readonly __n5ddf285f53d9ab9639183e8a __nb235c1e93c71e7796b98d39c = new __n5ddf285f53d9ab9639183e8a();
+			public static readonly __n5ddf285f53d9ab9639183e8a Instance = new __n5ddf285f53d9ab9639183e8a();
 
 			public __n5ddf285f53d9ab9639183e8a()
 			{

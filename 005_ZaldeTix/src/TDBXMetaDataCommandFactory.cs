@@ -89,7 +89,7 @@ namespace ZaldeTix
         /// Written from them: no file held it.</summary>
         public class __ne6b4cd234c79bb6c0c4e4ce5 : Elrevia.Delphi.ClassReference
         {
-            public static readonly __ne6b4cd234c79bb6c0c4e4ce5 __nb235c1e93c71e7796b98d39c = new __ne6b4cd234c79bb6c0c4e4ce5();
+            public static readonly __ne6b4cd234c79bb6c0c4e4ce5 Instance = new __ne6b4cd234c79bb6c0c4e4ce5();
 
             public __ne6b4cd234c79bb6c0c4e4ce5()
             {

@@ -28,7 +28,7 @@ namespace ZaldeTix
 			FInstanceTypeHandle = typeof(TDBXDynalinkReader).TypeHandle;
 			// Links this class reference to the reader's parent class reference so class-level
 			// lookups can walk up the hierarchy.
-			FClassParent = TDBXReader.__n02f988cf236b1859800e965c.__nb235c1e93c71e7796b98d39c;
+			FClassParent = TDBXReader.__n02f988cf236b1859800e965c.Instance;
 		}
 	internal virtual object __n44d8890f883820620ec58307(TDBXContext DBXContext, nint ReaderHandle, TDBXMethodTable MethodTable, TDBXByteReader ByteReader)
 		{

@@ -26,7 +26,7 @@ namespace ZaldeTix
             public Meta()
             {
                 FInstanceTypeHandle = typeof(TAbstractTableStorage).TypeHandle;
-                FClassParent = TDBXDefaultTableStorage.__nceb30c13c234c4736f61e365.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TDBXDefaultTableStorage.__nceb30c13c234c4736f61e365.Instance;
             }
 
             public virtual object CreateTableStorage()

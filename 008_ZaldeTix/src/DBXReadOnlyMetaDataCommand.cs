@@ -133,7 +133,7 @@ namespace ZaldeTix
                 }
 
                 ValueType.ValueTypeFlags = 3;
-                Values[I] = TDBXValue.CreateValue(TDBXValue.__n18bfc1a1196a9ce47a188eeb.__nb235c1e93c71e7796b98d39c, FDBXContext, ValueType, FDbxRow, true);
+                Values[I] = TDBXValue.CreateValue(TDBXValue.__n18bfc1a1196a9ce47a188eeb.Instance, FDBXContext, ValueType, FDbxRow, true);
             }
 
             SetValues(Values);

@@ -195,7 +195,7 @@ namespace Elrevia.Vcl
                 // accepted.
                 if (Value < 0)
                     throw EInvalidOperation.CreateFmt(
-                        EInvalidOperation.__n2638342b4b50bc1af2eb73ee.__nb235c1e93c71e7796b98d39c,
+                        EInvalidOperation.__n2638342b4b50bc1af2eb73ee.Instance,
                         Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SPropertyOutOfRange"),
                         new object[] { TControl.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(this) as TCustomTabControl.vi) });
                 FTabSize.Y = Value;
@@ -232,7 +232,7 @@ namespace Elrevia.Vcl
                 // changes the window style.
                 if (Value < 0)
                     throw EInvalidOperation.CreateFmt(
-                        EInvalidOperation.__n2638342b4b50bc1af2eb73ee.__nb235c1e93c71e7796b98d39c,
+                        EInvalidOperation.__n2638342b4b50bc1af2eb73ee.Instance,
                         Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SPropertyOutOfRange"),
                         new object[] { TControl.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(this) as TCustomTabControl.vi) });
                 // A change to or from zero width flips a creation style in CreateParams, so the

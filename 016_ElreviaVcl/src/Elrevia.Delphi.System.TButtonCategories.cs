@@ -150,7 +150,7 @@ namespace Elrevia.Vcl {
             public aas()
             {
                 FInstanceTypeHandle = typeof(TButtonCategories).TypeHandle;
-                FClassParent = TCollection.__n9b6f30f05d18bef4c68d63d9.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TCollection.__n9b6f30f05d18bef4c68d63d9.Instance;
             }
             public override object __n44d8890f883820620ec58307(TCategoryButtons  ButtonGroup)
             {

@@ -191,7 +191,7 @@ namespace Elrevia.Vcl.ExtCtrls
             public MetaClass()
             {
                 FInstanceTypeHandle = (typeof(TCellCollection)).TypeHandle;
-                FClassParent = TOwnedCollection.__n8a68af197ef94bce945cea73.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TOwnedCollection.__n8a68af197ef94bce945cea73.Instance;
             }
             /// <summary>
             /// Creates the single metaclass instance and then makes sure TCellCollection's own

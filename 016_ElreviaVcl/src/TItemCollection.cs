@@ -12,7 +12,7 @@ namespace Elrevia.Vcl.CategoryButtons
 			public ItemCollectionFactory()
 			{
 				FInstanceTypeHandle = typeof(TItemCollection).TypeHandle;
-				FClassParent = TCollection.__n9b6f30f05d18bef4c68d63d9.__nb235c1e93c71e7796b98d39c;
+				FClassParent = TCollection.__n9b6f30f05d18bef4c68d63d9.Instance;
 			}
 			static ItemCollectionFactory()
 			{

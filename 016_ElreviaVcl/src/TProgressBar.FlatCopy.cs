@@ -104,7 +104,7 @@ namespace Elrevia.Vcl
             // changes, so a failed call leaves Min and Max as they were.
             if (AMax < AMin)
             {
-                EInvalidOperation.__n2638342b4b50bc1af2eb73ee kind = EInvalidOperation.__n2638342b4b50bc1af2eb73ee.__nb235c1e93c71e7796b98d39c;
+                EInvalidOperation.__n2638342b4b50bc1af2eb73ee kind = EInvalidOperation.__n2638342b4b50bc1af2eb73ee.Instance;
                 string format = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SPropertyOutOfRange");
                 object[] args = new object[1];
                 // The error message names the runtime class of this instance, so a subclass

@@ -171,7 +171,7 @@ namespace Elrevia.Vcl
             // FMin and FMax always satisfy FMin <= FMax.
             if (AMax < AMin)
             {
-                EInvalidOperation.__n2638342b4b50bc1af2eb73ee expressionInfo1 = EInvalidOperation.__n2638342b4b50bc1af2eb73ee.__nb235c1e93c71e7796b98d39c;
+                EInvalidOperation.__n2638342b4b50bc1af2eb73ee expressionInfo1 = EInvalidOperation.__n2638342b4b50bc1af2eb73ee.Instance;
                 string msg = Elrevia.Delphi.Units.System.LoadResString(typeof(Units.Consts), "Elrevia.Vcl.Consts:SPropertyOutOfRange");
                 object[] args = new object[] { TControl.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(this) as TProgressBar.wf) };
                 throw EInvalidOperation.CreateFmt(expressionInfo1, msg, args);

@@ -11,7 +11,7 @@ namespace Elrevia.Vcl.Tabs
         [System.Runtime.InteropServices.ComVisible(false)]
         public partial class MetaTTabList : __nc06299aa81f37dc9f40982cd
         {
-            public MetaTTabList() { FInstanceTypeHandle = typeof(TTabList).TypeHandle; FClassParent = __nb235c1e93c71e7796b98d39c; }
+            public MetaTTabList() { FInstanceTypeHandle = typeof(TTabList).TypeHandle; FClassParent = Instance; }
             /// <summary>
             /// Holds the single shared class reference in bek and runs TTabList's static
             /// constructor before the reference is handed out.

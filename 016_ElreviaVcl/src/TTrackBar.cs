@@ -54,7 +54,7 @@ namespace Elrevia.Vcl
 		{
 			if (AMax < AMin)
 			{
-				EInvalidOperation.__n2638342b4b50bc1af2eb73ee exceptionClass = EInvalidOperation.__n2638342b4b50bc1af2eb73ee.__nb235c1e93c71e7796b98d39c;
+				EInvalidOperation.__n2638342b4b50bc1af2eb73ee exceptionClass = EInvalidOperation.__n2638342b4b50bc1af2eb73ee.Instance;
 				string format = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SPropertyOutOfRange");
 				object[] args = new object[1];
 				args[0] = TControl.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(this) as TTrackBar.ws);

@@ -20,7 +20,7 @@ namespace Elrevia.Vcl {
             
             public u() {
                 FInstanceTypeHandle = typeof(TCustomActionBar).TypeHandle;
-                FClassParent = TToolWindow.__n70d31665fb210b6bad352d65.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TToolWindow.__n70d31665fb210b6bad352d65.Instance;
             }
             
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner) {
@@ -44,7 +44,7 @@ namespace Elrevia.Vcl {
             
             public ah() {
                 FInstanceTypeHandle = typeof(TCustomActionControl).TypeHandle;
-                FClassParent = TGraphicControl.__n1c5ec5da141d933a6ea26611.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TGraphicControl.__n1c5ec5da141d933a6ea26611.Instance;
             }
             
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner) {
@@ -71,7 +71,7 @@ namespace Elrevia.Vcl {
             
             public aa() {
                 FInstanceTypeHandle = typeof(TCustomActionManager).TypeHandle;
-                FClassParent = TCustomActionList.__nf11e8601238c5c66102e5d74.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TCustomActionList.__nf11e8601238c5c66102e5d74.Instance;
             }
             
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner) {
@@ -177,7 +177,7 @@ namespace Elrevia.Vcl {
             
             public aj() {
                 FInstanceTypeHandle = typeof(TActionClientLink).TypeHandle;
-                FClassParent = TActionLink.__n7cbce80409862501e2743d12.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TActionLink.__n7cbce80409862501e2743d12.Instance;
             }
             
             /// <summary>
@@ -205,7 +205,7 @@ namespace Elrevia.Vcl {
             
             public af() {
                 FInstanceTypeHandle = typeof(TActionListItem).TypeHandle;
-                FClassParent = TCollectionItem.__n60825413b35711fca7359582.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TCollectionItem.__n60825413b35711fca7359582.Instance;
             }
             
             public override object __n44d8890f883820620ec58307(TCollection Collection) {

@@ -16,7 +16,7 @@ namespace Elrevia.Vcl {
             
             public am() {
                 FInstanceTypeHandle = typeof(TShadowWindow).TypeHandle;
-                FClassParent = TCustomControl.__ne1bc425ae503256f31391d25.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TCustomControl.__ne1bc425ae503256f31391d25.Instance;
             }
             
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner) {

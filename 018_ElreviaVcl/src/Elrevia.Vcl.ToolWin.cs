@@ -16,7 +16,7 @@ namespace Elrevia.Vcl {
             
             public ak() {
                 FInstanceTypeHandle = typeof(TXToolDockForm).TypeHandle;
-                FClassParent = TToolDockForm.__n5b9ad1005382f98885b67eff.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TToolDockForm.__n5b9ad1005382f98885b67eff.Instance;
             }
             
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner) {

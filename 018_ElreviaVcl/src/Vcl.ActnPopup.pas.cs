@@ -74,7 +74,7 @@ namespace Elrevia.Vcl
 			public co() : base()
 			{
 				FInstanceTypeHandle = typeof(TPopupActionBar).TypeHandle;
-				FClassParent = TPopupMenu.__ne245b52842d0394e2aab1438.__nb235c1e93c71e7796b98d39c;
+				FClassParent = TPopupMenu.__ne245b52842d0394e2aab1438.Instance;
 			}
 
 			static co()
@@ -105,7 +105,7 @@ namespace Elrevia.Vcl
 			public cp() : base()
 			{
 				FInstanceTypeHandle = typeof(TMenuItemAction).TypeHandle;
-				FClassParent = TCustomAction.__n116eabe314e4ae2769b91b61.__nb235c1e93c71e7796b98d39c;
+				FClassParent = TCustomAction.__n116eabe314e4ae2769b91b61.Instance;
 			}
 
 			static cp()

@@ -42,7 +42,7 @@ namespace Elrevia.Vcl
 			public ct() : base()
 			{
 				FInstanceTypeHandle = typeof(TCustomizeActionBars).TypeHandle;
-				FClassParent = TAction.__n82ba03e90d3380dceda7a69c.__nb235c1e93c71e7796b98d39c;
+				FClassParent = TAction.__n82ba03e90d3380dceda7a69c.Instance;
 			}
 
 			static ct()

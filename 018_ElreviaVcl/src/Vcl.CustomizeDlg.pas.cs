@@ -38,7 +38,7 @@ namespace Elrevia.Vcl
 			public cr() : base()
 			{
 				FInstanceTypeHandle = typeof(TCustomizeFrm).TypeHandle;
-				FClassParent = TForm.__n5b1e0a34e8ae09a62a0eb5a3.__nb235c1e93c71e7796b98d39c;
+				FClassParent = TForm.__n5b1e0a34e8ae09a62a0eb5a3.Instance;
 			}
 
 			static cr()

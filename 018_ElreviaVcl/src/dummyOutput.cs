@@ -612,7 +612,7 @@ namespace Elrevia.Vcl {
 				// follow the real class hierarchy. For example, TCustomActionMainMenuBar links to
 				// TCustomActionMenuBar, then TCustomActionDockBar, then TCustomActionBar, then the
 				// TToolWindow level.
-				FClassParent = TCustomControl.__ne1bc425ae503256f31391d25.__nb235c1e93c71e7796b98d39c;
+				FClassParent = TCustomControl.__ne1bc425ae503256f31391d25.Instance;
 			}
 
 			static q() {
@@ -646,7 +646,7 @@ namespace Elrevia.Vcl {
 		public partial class r : TToolWindow.__n70d31665fb210b6bad352d65 {
 			public r() {
 				FInstanceTypeHandle = typeof(Elrevia.Vcl.TCustomActionBar).TypeHandle;
-				FClassParent = TToolWindow.__n70d31665fb210b6bad352d65.__nb235c1e93c71e7796b98d39c;
+				FClassParent = TToolWindow.__n70d31665fb210b6bad352d65.Instance;
 			}
 
 			static r() {
@@ -734,7 +734,7 @@ namespace Elrevia.Vcl {
 		public partial class w : TToolDockForm.__n5b9ad1005382f98885b67eff {
 			public w() {
 				FInstanceTypeHandle = typeof(Elrevia.Vcl.TXToolDockForm).TypeHandle;
-				FClassParent = TToolDockForm.__n5b9ad1005382f98885b67eff.__nb235c1e93c71e7796b98d39c;
+				FClassParent = TToolDockForm.__n5b9ad1005382f98885b67eff.Instance;
 			}
 
 			static w() {
@@ -764,7 +764,7 @@ namespace Elrevia.Vcl {
 		public partial class z : TGraphicControl.__n1c5ec5da141d933a6ea26611 {
 			public z() {
 				FInstanceTypeHandle = typeof(Elrevia.Vcl.TCustomActionControl).TypeHandle;
-				FClassParent = TGraphicControl.__n1c5ec5da141d933a6ea26611.__nb235c1e93c71e7796b98d39c;
+				FClassParent = TGraphicControl.__n1c5ec5da141d933a6ea26611.Instance;
 			}
 
 			static z() {
@@ -808,7 +808,7 @@ namespace Elrevia.Vcl {
 		public partial class ae : TCustomActionList.__nf11e8601238c5c66102e5d74 {
 			public ae() {
 				FInstanceTypeHandle = typeof(Elrevia.Vcl.TCustomActionManager).TypeHandle;
-				FClassParent = TCustomActionList.__nf11e8601238c5c66102e5d74.__nb235c1e93c71e7796b98d39c;
+				FClassParent = TCustomActionList.__nf11e8601238c5c66102e5d74.Instance;
 			}
 
 			static ae() {

@@ -64,7 +64,7 @@ namespace Elrevia.Vcl {
     internal void OnAdvise() {
       // At design time, tells the owning form's designer that data changed so the form counts as
       // modified; this runs only when the owner is a form that has a designer.
-      if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0 && TObjectHelper.InheritsFrom(Delphi.Units.System.ClassOfObject(TComponentHelper.get_Owner(this)), TForm.__n5b1e0a34e8ae09a62a0eb5a3.__nb235c1e93c71e7796b98d39c) && (TComponentHelper.get_Owner(this) as TForm).Designer != null) {
+      if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0 && TObjectHelper.InheritsFrom(Delphi.Units.System.ClassOfObject(TComponentHelper.get_Owner(this)), TForm.__n5b1e0a34e8ae09a62a0eb5a3.Instance) && (TComponentHelper.get_Owner(this) as TForm).Designer != null) {
         (TComponentHelper.get_Owner(this) as TForm).Designer.Modified();
       }
 

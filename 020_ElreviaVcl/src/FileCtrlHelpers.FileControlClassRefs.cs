@@ -15,7 +15,7 @@ public partial class TFileListBoxClassRef : Elrevia.Vcl.TCustomListBox.TCustomLi
     /// <summary>
     /// FClassParent links to the TCustomListBox reference, and instances are created with an owner.
     /// </summary>
-    public TFileListBoxClassRef() : base() { this.FInstanceTypeHandle = typeof(TFileListBox).TypeHandle; this.FClassParent = TCustomListBox.TCustomListBoxClassRef.__nb235c1e93c71e7796b98d39c; }
+    public TFileListBoxClassRef() : base() { this.FInstanceTypeHandle = typeof(TFileListBox).TypeHandle; this.FClassParent = TCustomListBox.TCustomListBoxClassRef.Instance; }
     static TFileListBoxClassRef() { Instance = new TFileListBoxClassRef(); System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TFileListBox).TypeHandle); }
     public override object CreateInstance(System.ComponentModel.Component AOwner) { return new TFileListBox(AOwner); }
 }
@@ -29,7 +29,7 @@ public partial class TDirectoryListBoxClassRef : Elrevia.Vcl.TCustomListBox.TCus
     /// Set up the same way as the file list box reference: FClassParent links to TCustomListBox and
     /// creation takes an owner.
     /// </summary>
-    public TDirectoryListBoxClassRef() : base() { this.FInstanceTypeHandle = typeof(TDirectoryListBox).TypeHandle; this.FClassParent = TCustomListBox.TCustomListBoxClassRef.__nb235c1e93c71e7796b98d39c; }
+    public TDirectoryListBoxClassRef() : base() { this.FInstanceTypeHandle = typeof(TDirectoryListBox).TypeHandle; this.FClassParent = TCustomListBox.TCustomListBoxClassRef.Instance; }
     static TDirectoryListBoxClassRef() { Instance = new TDirectoryListBoxClassRef(); System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDirectoryListBox).TypeHandle); }
     public override object CreateInstance(System.ComponentModel.Component AOwner) { return new TDirectoryListBox(AOwner); }
 }
@@ -43,7 +43,7 @@ public partial class TDriveComboBoxClassRef : Elrevia.Vcl.TCustomComboBox.TCusto
     /// FClassParent links to the TCustomComboBox reference, and creation requires an owning
     /// component.
     /// </summary>
-    public TDriveComboBoxClassRef() : base() { this.FInstanceTypeHandle = typeof(TDriveComboBox).TypeHandle; this.FClassParent = TCustomComboBox.TCustomComboBoxClassRef.__nb235c1e93c71e7796b98d39c; }
+    public TDriveComboBoxClassRef() : base() { this.FInstanceTypeHandle = typeof(TDriveComboBox).TypeHandle; this.FClassParent = TCustomComboBox.TCustomComboBoxClassRef.Instance; }
     static TDriveComboBoxClassRef() { Instance = new TDriveComboBoxClassRef(); System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDriveComboBox).TypeHandle); }
     public override object CreateInstance(System.ComponentModel.Component AOwner) { return new TDriveComboBox(AOwner); }
 }

@@ -46,7 +46,7 @@ public partial class TMediaPlayerClassRef : Elrevia.Vcl.TCustomControl.TCustomCo
     /// FClassParent points to the TCustomControl reference so that ClassParent follows the
     /// inheritance chain. Creation requires an owning component.
     /// </summary>
-    public TMediaPlayerClassRef() : base() { this.FInstanceTypeHandle = typeof(TMediaPlayer).TypeHandle; this.FClassParent = TCustomControl.TCustomControlClassRef.__nb235c1e93c71e7796b98d39c; }
+    public TMediaPlayerClassRef() : base() { this.FInstanceTypeHandle = typeof(TMediaPlayer).TypeHandle; this.FClassParent = TCustomControl.TCustomControlClassRef.Instance; }
     static TMediaPlayerClassRef() { Instance = new TMediaPlayerClassRef(); System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TMediaPlayer).TypeHandle); }
     public override object CreateInstance(System.ComponentModel.Component AOwner) { return new TMediaPlayer(AOwner); }
 }

@@ -561,7 +561,7 @@ namespace Elrevia.Vcl
 							// A name without wildcards that does not exist raises
 							// EInvalidOperation. The FileExists check is relative to the current
 							// directory, which SetDirectory has just changed.
-							throw EInvalidOperation.CreateFmt(EInvalidOperation.__n2638342b4b50bc1af2eb73ee.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SInvalidFileName"), new object[] {EditText});
+							throw EInvalidOperation.CreateFmt(EInvalidOperation.__n2638342b4b50bc1af2eb73ee.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SInvalidFileName"), new object[] {EditText});
 						}
 
 					}

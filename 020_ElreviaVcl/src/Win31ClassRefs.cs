@@ -11,7 +11,7 @@ namespace Elrevia.Vcl.Outline
         [CLSCompliant(false), ComVisible(false)]
         public class __nb1b93425f11fde8595522411 : Elrevia.Vcl.Grids.TCustomGrid.ro
         {
-            public static readonly __nb1b93425f11fde8595522411 __nb235c1e93c71e7796b98d39c = new __nb1b93425f11fde8595522411();
+            public static readonly __nb1b93425f11fde8595522411 Instance = new __nb1b93425f11fde8595522411();
 
             public __nb1b93425f11fde8595522411()
             {
@@ -34,7 +34,7 @@ namespace Elrevia.Vcl.TabNotBk
         [CLSCompliant(false), ComVisible(false)]
         public class __n99d4afa96ca2fb978749a0db : Elrevia.Vcl.ComCtrls.TCustomTabControl.ni
         {
-            public static readonly __n99d4afa96ca2fb978749a0db __nb235c1e93c71e7796b98d39c = new __n99d4afa96ca2fb978749a0db();
+            public static readonly __n99d4afa96ca2fb978749a0db Instance = new __n99d4afa96ca2fb978749a0db();
 
             public __n99d4afa96ca2fb978749a0db()
             {
@@ -58,7 +58,7 @@ namespace Elrevia.Vcl
         [CLSCompliant(false), ComVisible(false)]
         public class __n56f6dbe1a4cff3fa8629726c : Elrevia.Vcl.StdCtrls.TCustomComboBox.lr
         {
-            public static readonly __n56f6dbe1a4cff3fa8629726c __nb235c1e93c71e7796b98d39c = new __n56f6dbe1a4cff3fa8629726c();
+            public static readonly __n56f6dbe1a4cff3fa8629726c Instance = new __n56f6dbe1a4cff3fa8629726c();
 
             public __n56f6dbe1a4cff3fa8629726c()
             {

@@ -239,7 +239,7 @@ namespace Elrevia.Vcl.Design
 						IOTAComponentPaletteItem PaletteItem = (IOTAComponentPaletteItem)PaletteServices.BaseGroup.FindItemByName(Elrevia.Delphi.TObjectHelper.ClassName(acm), true);
 						if (PaletteItem != null && 0 != global::Elrevia.Delphi.Units.System.CompareStr(PaletteItem.PackageName, ""))
 						{
-							EFilerError.FilerErrorCode CreateFmtCode = EFilerError.FilerErrorCode.__nb235c1e93c71e7796b98d39c;
+							EFilerError.FilerErrorCode CreateFmtCode = EFilerError.FilerErrorCode.Instance;
 							string fmt = global::Elrevia.Delphi.Units.System.LoadResString(typeof(ComponentReg), "Elrevia.Vcl.Design.ComponentReg:sDuplicateComponentClass");
 							object[] args = new object[]{Elrevia.Delphi.TObjectHelper.ClassName(acm), this.PackageName, PaletteItem.PackageName};
 							throw EStreamError.CreateFmt((EStreamError.__nf2834962a92efce3e8256a4d)CreateFmtCode, fmt, args);

@@ -689,7 +689,7 @@ namespace Elrevia.Vcl.Design {
 				FInstanceTypeHandle=typeof(OwnedObjectList).TypeHandle;
 				// The parent is given through the TObjectList factory's members as they are named,
 				// not through an Instance field.
-				FClassParent=TObjectList.__nbc038c68219c841419d8eb42.__nb235c1e93c71e7796b98d39c;
+				FClassParent=TObjectList.__nbc038c68219c841419d8eb42.Instance;
 			}
 			
 			static OwnedObjectListFactory() {

@@ -599,7 +599,7 @@ namespace Elrevia.Vcl.Design
                 Result = FDesigner.OpenRootClass(AncestorClassName);
                 if (Result == null)
                 {
-                    throw EStreamError.CreateFmt((EStreamError.__nf2834962a92efce3e8256a4d)EClassNotFound.ClassNotFoundRef.__nb235c1e93c71e7796b98d39c,
+                    throw EStreamError.CreateFmt((EStreamError.__nf2834962a92efce3e8256a4d)EClassNotFound.ClassNotFoundRef.Instance,
                                                  Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SAncestorNotFound"),
                                                  new object[] { AncestorClassName });
                 }

@@ -33,7 +33,7 @@ namespace Elrevia.Vcl.Design
 				base()
 			{
 				FInstanceTypeHandle = typeof(FontDialogAdapter).TypeHandle;
-				FClassParent = TFontDialog.__nee1ae10f260220411bd5abbe.__nb235c1e93c71e7796b98d39c;
+				FClassParent = TFontDialog.__nee1ae10f260220411bd5abbe.Instance;
 			}
 			
 			/// <summary>

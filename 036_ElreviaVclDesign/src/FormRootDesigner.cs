@@ -718,7 +718,7 @@ namespace Elrevia.Vcl.Design
         /// </summary>
         protected internal override bool CanClassBeFrame([Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))] Elrevia.Delphi.ClassReference Cls)
         {
-            bool result = Elrevia.Delphi.TObjectHelper.InheritsFrom(Cls, (Elrevia.Delphi.ClassReference)TWinControl.WinControlFactoryBase.__nb235c1e93c71e7796b98d39c);
+            bool result = Elrevia.Delphi.TObjectHelper.InheritsFrom(Cls, (Elrevia.Delphi.ClassReference)TWinControl.WinControlFactoryBase.Instance);
             return result;
         }
 
@@ -1132,7 +1132,7 @@ namespace Elrevia.Vcl.Design
         [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
         protected internal override Elrevia.Delphi.ClassReference GetActiveClassGroup()
         {
-            Elrevia.Delphi.ClassReference result = TForm.FormFactoryBase.__nb235c1e93c71e7796b98d39c;
+            Elrevia.Delphi.ClassReference result = TForm.FormFactoryBase.Instance;
             return result;
         }
 

@@ -898,7 +898,7 @@ namespace Elrevia.Vcl.Design
 				FInstanceTypeHandle = typeof(DesignStringList).TypeHandle;
 				// The parent comes from the string-list class reference, so this design list
 				// reports the string list as its class parent.
-				FClassParent = TStringList.__nc06299aa81f37dc9f40982cd.__nb235c1e93c71e7796b98d39c;
+				FClassParent = TStringList.__nc06299aa81f37dc9f40982cd.Instance;
 			}
 			
 			static DesignStringListFactory()

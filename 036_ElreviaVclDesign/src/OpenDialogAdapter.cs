@@ -32,7 +32,7 @@ namespace Elrevia.Vcl.Design
 				base()
 			{
 				FInstanceTypeHandle = typeof(OpenDialogAdapter).TypeHandle;
-				FClassParent = TOpenDialog.__nac3beaadc9793ab5a4ad2a45.__nb235c1e93c71e7796b98d39c;
+				FClassParent = TOpenDialog.__nac3beaadc9793ab5a4ad2a45.Instance;
 			}
 			
 			/// <summary>

@@ -18,7 +18,7 @@ namespace Elrevia.Vcl.Design
 			public OpenDialogHostFactory()
 			{
 				this.FInstanceTypeHandle = typeof(OpenDialogHost).TypeHandle;
-				this.FClassParent = TOpenDialog.__nac3beaadc9793ab5a4ad2a45.__nb235c1e93c71e7796b98d39c;
+				this.FClassParent = TOpenDialog.__nac3beaadc9793ab5a4ad2a45.Instance;
 			}
 			
 			static OpenDialogHostFactory()

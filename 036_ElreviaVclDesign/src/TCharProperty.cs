@@ -55,7 +55,7 @@ namespace Elrevia.Vcl.Design
 			TTypeData data1 = TypInfo.GetTypeData(this.GetPropType());
 			if ((num1 < data1.MinValue()) || (num1 > data1.MaxValue()))
 			{
-				throw EPropertyError.CreateFmt(EPropertyError.__n063de4274ec83fd204eb4737.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.DesignEditors), "Elrevia.Vcl.Design.DesignEditors:SOutOfRange"), new object[] { data1.MinValue(), data1.MaxValue() });
+				throw EPropertyError.CreateFmt(EPropertyError.__n063de4274ec83fd204eb4737.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.DesignEditors), "Elrevia.Vcl.Design.DesignEditors:SOutOfRange"), new object[] { data1.MinValue(), data1.MaxValue() });
 			}
 			this.SetOrdValue(num1);
 		}

@@ -22,7 +22,7 @@ namespace Elrevia.Vcl.Design
 				base()
 			{
 				FInstanceTypeHandle = typeof(TComIStreamAdapter).TypeHandle;
-				FClassParent = TStream.StreamFactoryBase.__nb235c1e93c71e7796b98d39c;
+				FClassParent = TStream.StreamFactoryBase.Instance;
 			}
 			
 			/// <summary>

@@ -669,7 +669,7 @@ namespace Elrevia.Vcl.Design
                 result = DesignerHost.OpenRootClass(ancestorName);
                 if (result == null)
                 {
-                    EClassNotFound.ClassNotFoundKind kind = EClassNotFound.ClassNotFoundKind.__nb235c1e93c71e7796b98d39c;
+                    EClassNotFound.ClassNotFoundKind kind = EClassNotFound.ClassNotFoundKind.Instance;
                     string message = RtlSystem.LoadResString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SAncestorNotFound");
                     object[] args = new object[1];
                     args[0] = ancestorName;

@@ -21,7 +21,7 @@ namespace Elrevia.Vcl.Design
 			public DragSprigsFactory()
 			{
 				this.FInstanceTypeHandle = typeof(TDragSprigs).TypeHandle;
-				this.FClassParent = TDragControlObject.__n73db837562f393c6dbeb8a59.__nb235c1e93c71e7796b98d39c;
+				this.FClassParent = TDragControlObject.__n73db837562f393c6dbeb8a59.Instance;
 			}
 			
 			/// <summary>

@@ -38,7 +38,7 @@ namespace Elrevia.Vcl.Design
 			public override Elrevia.Delphi.ClassReference DesignClass()
 			{
 Elrevia.Delphi.ClassReference b;
-b = TForm.FormClassRef.__nb235c1e93c71e7796b98d39c;
+b = TForm.FormClassRef.Instance;
 return b;
 
 			}

@@ -31,7 +31,7 @@ namespace Elrevia.Vcl.Design
 				base()
 			{
 				FInstanceTypeHandle = typeof(TIDEStreamWrapper).TypeHandle;
-				FClassParent = TCLRStreamWrapper.__n015ec885473f77cec2b2624f.__nb235c1e93c71e7796b98d39c;
+				FClassParent = TCLRStreamWrapper.__n015ec885473f77cec2b2624f.Instance;
 			}
 			
 			/// <summary>

@@ -28,7 +28,7 @@ namespace Elrevia.Vcl.Design
 				base()
 			{
 				FInstanceTypeHandle = typeof(TTStreamAdapter).TypeHandle;
-				FClassParent = TStreamAdapter.StreamAdapterFactoryBase.__nb235c1e93c71e7796b98d39c;
+				FClassParent = TStreamAdapter.StreamAdapterFactoryBase.Instance;
 			}
 			
 			/// <summary>

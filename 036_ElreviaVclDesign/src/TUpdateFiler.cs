@@ -28,7 +28,7 @@ namespace Elrevia.Vcl.Design
 				base()
 			{
 				FInstanceTypeHandle = typeof(TUpdateFiler).TypeHandle;
-				FClassParent = TFiler.__n89c6fda6d29161ae518a6235.__nb235c1e93c71e7796b98d39c;
+				FClassParent = TFiler.__n89c6fda6d29161ae518a6235.Instance;
 			}
 			
 			/// <summary>

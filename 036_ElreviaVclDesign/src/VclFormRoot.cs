@@ -665,7 +665,7 @@ namespace Elrevia.Vcl.Design
         /// </summary>
         protected internal override bool CanClassBeFrame([Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]Elrevia.Delphi.ClassReference Cls)
         {
-            bool canBeFrame = Elrevia.Delphi.TObjectHelper.InheritsFrom(Cls, (Elrevia.Delphi.ClassReference)TWinControl.WinControlClassRef.__nb235c1e93c71e7796b98d39c);
+            bool canBeFrame = Elrevia.Delphi.TObjectHelper.InheritsFrom(Cls, (Elrevia.Delphi.ClassReference)TWinControl.WinControlClassRef.Instance);
             return canBeFrame;
         }
 
@@ -1083,7 +1083,7 @@ namespace Elrevia.Vcl.Design
         [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
         protected internal override Elrevia.Delphi.ClassReference GetActiveClassGroup()
         {
-            Elrevia.Delphi.ClassReference classGroup = TForm.FormClassRef.__nb235c1e93c71e7796b98d39c;
+            Elrevia.Delphi.ClassReference classGroup = TForm.FormClassRef.Instance;
             return classGroup;
         }
 

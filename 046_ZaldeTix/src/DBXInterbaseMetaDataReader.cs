@@ -23,7 +23,7 @@ namespace ZaldeTix
                 FInstanceTypeHandle = typeof(TDBXInterbaseCustomMetaDataReader).TypeHandle;
                 // The parent link must point at the base reader's metaclass singleton, or
                 // inheritance checks through metaclasses stop at the wrong level.
-                FClassParent = TDBXBaseMetaDataReader.__nfd31df9c84546dfbb7c3a902.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TDBXBaseMetaDataReader.__nfd31df9c84546dfbb7c3a902.Instance;
             }
 
             /// <summary>
@@ -63,7 +63,7 @@ namespace ZaldeTix
             public MetaTDBXInterbaseTypeFilterCursor()
             {
                 FInstanceTypeHandle = typeof(TDBXInterbaseTypeFilterCursor).TypeHandle;
-                FClassParent = TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758.Instance;
             }
 
             /// <summary>

@@ -114,7 +114,7 @@ namespace ZaldeTix
         /// <summary>The provider factory's class reference under the name the driver parts' factories derive theirs from (092).</summary>
         public class __n06c5d0642635dd93ce277e1f : MetaTAdoDbxProviderFactory
         {
-            public static readonly __n06c5d0642635dd93ce277e1f __nb235c1e93c71e7796b98d39c = new __n06c5d0642635dd93ce277e1f();
+            public static readonly __n06c5d0642635dd93ce277e1f Instance = new __n06c5d0642635dd93ce277e1f();
         }
     }
 
@@ -123,7 +123,7 @@ namespace ZaldeTix
         /// <summary>The connection's class reference, which the driver parts' connections derive theirs from (092).</summary>
         public class __n0646faa930c12ac3d3858289 : ClassReference
         {
-            public static readonly __n0646faa930c12ac3d3858289 __nb235c1e93c71e7796b98d39c = new __n0646faa930c12ac3d3858289();
+            public static readonly __n0646faa930c12ac3d3858289 Instance = new __n0646faa930c12ac3d3858289();
 
             public __n0646faa930c12ac3d3858289()
             {

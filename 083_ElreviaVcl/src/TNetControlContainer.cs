@@ -18,7 +18,7 @@ namespace Elrevia.Vcl
             {
                 this.FInstanceTypeHandle = typeof(TNetControlContainer).TypeHandle;
                 // Records the parent metaclass so class-parent queries walk the inheritance chain.
-                this.FClassParent = TWinControl.__n5ba6374a88a2a02f3be7817a.__nb235c1e93c71e7796b98d39c;
+                this.FClassParent = TWinControl.__n5ba6374a88a2a02f3be7817a.Instance;
             }
 
             static MetaTNetControlContainer()

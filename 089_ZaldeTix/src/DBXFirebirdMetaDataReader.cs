@@ -20,7 +20,7 @@ namespace ZaldeTix
             public MetaTDBXFirebirdCustomMetaDataReader()
             {
                 FInstanceTypeHandle = typeof(TDBXFirebirdCustomMetaDataReader).TypeHandle;
-                FClassParent = TDBXBaseMetaDataReader.__nfd31df9c84546dfbb7c3a902.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TDBXBaseMetaDataReader.__nfd31df9c84546dfbb7c3a902.Instance;
             }
 
             /// <summary>
@@ -61,7 +61,7 @@ namespace ZaldeTix
             public MetaTDBXFirebirdTypeFilterCursor()
             {
                 FInstanceTypeHandle = typeof(TDBXFirebirdTypeFilterCursor).TypeHandle;
-                FClassParent = TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758.Instance;
             }
 
             static MetaTDBXFirebirdTypeFilterCursor()

@@ -108,7 +108,7 @@ namespace ZaldeTix
             public MetaTDBXFirebirdCustomMetaDataWriter()
             {
                 FInstanceTypeHandle = typeof(TDBXFirebirdCustomMetaDataWriter).TypeHandle;
-                FClassParent = TDBXBaseMetaDataWriter.__ncb560c9b855287f06801db58.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TDBXBaseMetaDataWriter.__ncb560c9b855287f06801db58.Instance;
             }
 
             static MetaTDBXFirebirdCustomMetaDataWriter()

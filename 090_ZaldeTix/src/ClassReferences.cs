@@ -25,7 +25,7 @@ namespace ZaldeTix
             public f()
             {
                 FInstanceTypeHandle = typeof(TDBXInformixDriver).TypeHandle;
-                FClassParent = TDBXDynalinkDriverManaged.__n5ddf285f53d9ab9639183e8a.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TDBXDynalinkDriverManaged.__n5ddf285f53d9ab9639183e8a.Instance;
             }
 
             public override object __n44d8890f883820620ec58307(TDBXDriverDef DriverDef)
@@ -45,7 +45,7 @@ namespace ZaldeTix
             public c()
             {
                 FInstanceTypeHandle = typeof(TDBXInformixMetaDataCommandFactory).TypeHandle;
-                FClassParent = TDBXMetaDataCommandFactory.__ne6b4cd234c79bb6c0c4e4ce5.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TDBXMetaDataCommandFactory.__ne6b4cd234c79bb6c0c4e4ce5.Instance;
             }
         }
     }
@@ -60,7 +60,7 @@ namespace ZaldeTix
             public e()
             {
                 FInstanceTypeHandle = typeof(TDBXInformixMetaDataWriter).TypeHandle;
-                FClassParent = TDBXBaseMetaDataWriter.__ncb560c9b855287f06801db58.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TDBXBaseMetaDataWriter.__ncb560c9b855287f06801db58.Instance;
             }
         }
     }

@@ -20,7 +20,7 @@ namespace ZaldeTix
             public ReaderClass()
             { // TClassType.Create
                 FInstanceTypeHandle = typeof(TDBXInformixCustomMetaDataReader).TypeHandle;
-                FClassParent = TDBXBaseMetaDataReader.__nfd31df9c84546dfbb7c3a902.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TDBXBaseMetaDataReader.__nfd31df9c84546dfbb7c3a902.Instance;
             }
 
             /// <summary>
@@ -60,7 +60,7 @@ namespace ZaldeTix
                 public ColumnsCursorClass()
                 { // TClassType.Create
                     FInstanceTypeHandle = typeof(TDBXInformixCustomMetaDataReader.TDBXInformixColumnsCursor).TypeHandle;
-                    FClassParent = TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758.__nb235c1e93c71e7796b98d39c;
+                    FClassParent = TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758.Instance;
                 }
 
                 /// <summary>
@@ -98,7 +98,7 @@ namespace ZaldeTix
                 public IndexColumnsCursorClass()
                 { // TClassType.Create
                     FInstanceTypeHandle = typeof(TDBXInformixCustomMetaDataReader.TDBXInformixIndexColumnsCursor).TypeHandle;
-                    FClassParent = TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758.__nb235c1e93c71e7796b98d39c;
+                    FClassParent = TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758.Instance;
                 }
 
                 /// <summary>
@@ -135,7 +135,7 @@ namespace ZaldeTix
                 public ForeignKeyColumnsCursorClass()
                 { // TClassType.Create
                     FInstanceTypeHandle = typeof(TDBXInformixCustomMetaDataReader.TDBXInformixForeignKeyColumnsCursor).TypeHandle;
-                    FClassParent = TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758.__nb235c1e93c71e7796b98d39c;
+                    FClassParent = TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758.Instance;
                 }
 
                 /// <summary>
@@ -206,7 +206,7 @@ namespace ZaldeTix
                 public ProcedureParametersCursorClass()
                 { // TClassType.Create
                     FInstanceTypeHandle = typeof(TDBXInformixCustomMetaDataReader.TDBXInformixProcedureParametersCursor).TypeHandle;
-                    FClassParent = TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758.__nb235c1e93c71e7796b98d39c;
+                    FClassParent = TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758.Instance;
                 }
 
                 /// <summary>

@@ -49,7 +49,7 @@ public partial class TAdoDbxOracleConnection : TAdoDbxConnection {
 
     public TAdoDbxOracleConnectionClass() : base() {
       FInstanceTypeHandle = typeof(TAdoDbxOracleConnection).TypeHandle;
-      FClassParent = TAdoDbxConnection.__n0646faa930c12ac3d3858289.__nb235c1e93c71e7796b98d39c;
+      FClassParent = TAdoDbxConnection.__n0646faa930c12ac3d3858289.Instance;
     }
 
     static TAdoDbxOracleConnectionClass() {

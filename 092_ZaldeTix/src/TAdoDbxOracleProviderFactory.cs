@@ -56,7 +56,7 @@ public partial class TAdoDbxOracleProviderFactory : TAdoDbxProviderFactory {
       // Class metadata object: records which type it creates and which metadata object is its
       // parent.
       FInstanceTypeHandle = typeof(TAdoDbxOracleProviderFactory).TypeHandle;
-      FClassParent = TAdoDbxProviderFactory.__n06c5d0642635dd93ce277e1f.__nb235c1e93c71e7796b98d39c;
+      FClassParent = TAdoDbxProviderFactory.__n06c5d0642635dd93ce277e1f.Instance;
     }
 
     static TAdoDbxOracleProviderFactoryClass() {

@@ -24,7 +24,7 @@ public partial class TDBXOracleCustomMetaDataReader : TDBXBaseMetaDataReader {
     /// </summary>
     public TDBXOracleCustomMetaDataReaderClass() : base() {
       FInstanceTypeHandle = typeof(TDBXOracleCustomMetaDataReader).TypeHandle;
-      FClassParent = TDBXBaseMetaDataReader.__nfd31df9c84546dfbb7c3a902.__nb235c1e93c71e7796b98d39c;
+      FClassParent = TDBXBaseMetaDataReader.__nfd31df9c84546dfbb7c3a902.Instance;
     }
 
     static TDBXOracleCustomMetaDataReaderClass() {
@@ -57,7 +57,7 @@ public partial class TDBXOracleCustomMetaDataReader : TDBXBaseMetaDataReader {
       /// </summary>
       public TDBXOracleColumnsCursorClass() : base() {
         FInstanceTypeHandle = typeof(TDBXOracleCustomMetaDataReader.TDBXOracleColumnsCursor).TypeHandle;
-        FClassParent = TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758.__nb235c1e93c71e7796b98d39c;
+        FClassParent = TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758.Instance;
       }
 
       static TDBXOracleColumnsCursorClass() {
@@ -89,7 +89,7 @@ public partial class TDBXOracleCustomMetaDataReader : TDBXBaseMetaDataReader {
       /// </summary>
       public TDBXOracleIndexColumnsCursorClass() : base() {
         FInstanceTypeHandle = typeof(TDBXOracleCustomMetaDataReader.TDBXOracleIndexColumnsCursor).TypeHandle;
-        FClassParent = TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758.__nb235c1e93c71e7796b98d39c;
+        FClassParent = TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758.Instance;
       }
 
       static TDBXOracleIndexColumnsCursorClass() {

@@ -23,7 +23,7 @@ public partial class TDBXOracleDriver : TDBXDynalinkDriverManaged {
     /// </summary>
     public TDBXOracleDriverClass() : base() {
       FInstanceTypeHandle = typeof(TDBXOracleDriver).TypeHandle;
-      FClassParent = TDBXDynalinkDriverManaged.__n5ddf285f53d9ab9639183e8a.__nb235c1e93c71e7796b98d39c;
+      FClassParent = TDBXDynalinkDriverManaged.__n5ddf285f53d9ab9639183e8a.Instance;
     }
 
     static TDBXOracleDriverClass() {

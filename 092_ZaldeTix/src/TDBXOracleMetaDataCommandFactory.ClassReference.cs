@@ -23,7 +23,7 @@ public partial class TDBXOracleMetaDataCommandFactory : TDBXMetaDataCommandFacto
     /// </summary>
     public TDBXOracleMetaDataCommandFactoryClass() : base() {
       FInstanceTypeHandle = typeof(TDBXOracleMetaDataCommandFactory).TypeHandle;
-      FClassParent = TDBXMetaDataCommandFactory.__ne6b4cd234c79bb6c0c4e4ce5.__nb235c1e93c71e7796b98d39c;
+      FClassParent = TDBXMetaDataCommandFactory.__ne6b4cd234c79bb6c0c4e4ce5.Instance;
     }
 
     static TDBXOracleMetaDataCommandFactoryClass() {

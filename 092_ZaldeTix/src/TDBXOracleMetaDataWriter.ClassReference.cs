@@ -23,7 +23,7 @@ public partial class TDBXOracleMetaDataWriter : TDBXBaseMetaDataWriter {
     /// </summary>
     public TDBXOracleMetaDataWriterClass() : base() {
       FInstanceTypeHandle = typeof(TDBXOracleMetaDataWriter).TypeHandle;
-      FClassParent = TDBXBaseMetaDataWriter.__ncb560c9b855287f06801db58.__nb235c1e93c71e7796b98d39c;
+      FClassParent = TDBXBaseMetaDataWriter.__ncb560c9b855287f06801db58.Instance;
     }
 
     static TDBXOracleMetaDataWriterClass() {

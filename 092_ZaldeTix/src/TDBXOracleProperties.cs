@@ -23,7 +23,7 @@ public partial class TDBXOracleProperties : TDBXProperties {
     /// </summary>
     public TDBXOraclePropertiesClass() : base() {
       FInstanceTypeHandle = typeof(TDBXOracleProperties).TypeHandle;
-      FClassParent = TDBXProperties.__n588e1e90054acabb9c742d7d.__nb235c1e93c71e7796b98d39c;
+      FClassParent = TDBXProperties.__n588e1e90054acabb9c742d7d.Instance;
     }
 
     static TDBXOraclePropertiesClass() {

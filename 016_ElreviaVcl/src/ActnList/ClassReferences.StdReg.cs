@@ -7,7 +7,7 @@ namespace Elrevia.Vcl.ActnList
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __n116eabe314e4ae2769b91b61 : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n116eabe314e4ae2769b91b61 __nb235c1e93c71e7796b98d39c = new __n116eabe314e4ae2769b91b61();
+            public static readonly __n116eabe314e4ae2769b91b61 Instance = new __n116eabe314e4ae2769b91b61();
             public __n116eabe314e4ae2769b91b61() { FInstanceTypeHandle = typeof(TCustomAction).TypeHandle; }
         }
     }

@@ -11,7 +11,7 @@ namespace Elrevia.Vcl.ActnList
         [CLSCompliant(false), ComVisible(false)]
         public class __n82ba03e90d3380dceda7a69c : TContainedAction.gi
         {
-            public static readonly __n82ba03e90d3380dceda7a69c __nb235c1e93c71e7796b98d39c = new __n82ba03e90d3380dceda7a69c();
+            public static readonly __n82ba03e90d3380dceda7a69c Instance = new __n82ba03e90d3380dceda7a69c();
             public __n82ba03e90d3380dceda7a69c()
             {
                 FInstanceTypeHandle = typeof(TAction).TypeHandle;

@@ -7,7 +7,7 @@ namespace Elrevia.Vcl.AppEvnts
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __na5716ac807d79c28ff94bc22 : Elrevia.Delphi.ClassReference
         {
-            public static readonly __na5716ac807d79c28ff94bc22 __nb235c1e93c71e7796b98d39c = new __na5716ac807d79c28ff94bc22();
+            public static readonly __na5716ac807d79c28ff94bc22 Instance = new __na5716ac807d79c28ff94bc22();
             public __na5716ac807d79c28ff94bc22() { FInstanceTypeHandle = typeof(TApplicationEvents).TypeHandle; }
         }
     }

@@ -64,7 +64,7 @@ namespace Elrevia.Vcl.Buttons
 			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(TGlyphList).TypeHandle;
-				FClassParent = Elrevia.Vcl.Controls.TImageList.__n6a3de0c6b26c381257b02469.__nb235c1e93c71e7796b98d39c;
+				FClassParent = Elrevia.Vcl.Controls.TImageList.__n6a3de0c6b26c381257b02469.Instance;
 			}
 			static MetaClass()
 			{

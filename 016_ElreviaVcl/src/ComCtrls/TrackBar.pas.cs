@@ -101,7 +101,7 @@ namespace Elrevia.Vcl.ComCtrls
 			if (AMax < AMin)
 			{
 				throw EInvalidOperation.CreateFmt(
-					EInvalidOperation.__n2638342b4b50bc1af2eb73ee.__nb235c1e93c71e7796b98d39c,
+					EInvalidOperation.__n2638342b4b50bc1af2eb73ee.Instance,
 					Elrevia.Delphi.Units.System.LoadResString(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SPropertyOutOfRange"),
 					new object[] { TControl.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(this) as TTrackBar.od) });
 			}

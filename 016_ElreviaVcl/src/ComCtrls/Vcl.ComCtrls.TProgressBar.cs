@@ -92,7 +92,7 @@ namespace Elrevia.Vcl.ComCtrls
 		{
 			if (v < u)
 			{
-				Elrevia.Vcl.Classes.EInvalidOperation.__n2638342b4b50bc1af2eb73ee x = Elrevia.Vcl.Classes.EInvalidOperation.__n2638342b4b50bc1af2eb73ee.__nb235c1e93c71e7796b98d39c;
+				Elrevia.Vcl.Classes.EInvalidOperation.__n2638342b4b50bc1af2eb73ee x = Elrevia.Vcl.Classes.EInvalidOperation.__n2638342b4b50bc1af2eb73ee.Instance;
 				string y = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SPropertyOutOfRange");
 				object[] args = new object[] { 
 					Elrevia.Vcl.Controls.TControl.ClassName(Elrevia.Delphi.Units.System.ClassOfObject(this) as TProgressBar.TProgressBarMeta)

@@ -7,7 +7,7 @@ namespace Elrevia.Vcl.Controls
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __n450a9ecc58b082621223c2cf : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n450a9ecc58b082621223c2cf __nb235c1e93c71e7796b98d39c = new __n450a9ecc58b082621223c2cf();
+            public static readonly __n450a9ecc58b082621223c2cf Instance = new __n450a9ecc58b082621223c2cf();
             public __n450a9ecc58b082621223c2cf() { FInstanceTypeHandle = typeof(TControlAction).TypeHandle; }
         }
     }

@@ -48,7 +48,7 @@ namespace Elrevia.Vcl.Controls
             for (TWinControl P = FParent; P != AParent; P = P.FParent)
             {
                 if (P == null)
-                    throw EInvalidOperation.CreateFmt(EInvalidOperation.__n2638342b4b50bc1af2eb73ee.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SParentRequired"), new object[] { Name });
+                    throw EInvalidOperation.CreateFmt(EInvalidOperation.__n2638342b4b50bc1af2eb73ee.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SParentRequired"), new object[] { Name });
                 Result.X += P.FLeft;
                 Result.Y += P.FTop;
             }

@@ -16,7 +16,7 @@ namespace Elrevia.Vcl.Controls
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __n73db837562f393c6dbeb8a59 : TBaseDragControlObject.TBaseDragControlObjectClass
         {
-            public static readonly __n73db837562f393c6dbeb8a59 __nb235c1e93c71e7796b98d39c = new __n73db837562f393c6dbeb8a59();
+            public static readonly __n73db837562f393c6dbeb8a59 Instance = new __n73db837562f393c6dbeb8a59();
 
             public __n73db837562f393c6dbeb8a59()
             {

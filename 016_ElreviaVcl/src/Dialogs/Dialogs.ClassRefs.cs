@@ -12,7 +12,7 @@ namespace Elrevia.Vcl.Dialogs
         [CLSCompliant(false), ComVisible(false)]
         public class __nee1ae10f260220411bd5abbe : TCommonDialog.iw
         {
-            public static readonly __nee1ae10f260220411bd5abbe __nb235c1e93c71e7796b98d39c = new __nee1ae10f260220411bd5abbe();
+            public static readonly __nee1ae10f260220411bd5abbe Instance = new __nee1ae10f260220411bd5abbe();
 
             public __nee1ae10f260220411bd5abbe()
             {
@@ -32,7 +32,7 @@ namespace Elrevia.Vcl.Dialogs
         [CLSCompliant(false), ComVisible(false)]
         public class __na58a57fa1d197019201bfd7d : TCommonDialog.iw
         {
-            public static readonly __na58a57fa1d197019201bfd7d __nb235c1e93c71e7796b98d39c = new __na58a57fa1d197019201bfd7d();
+            public static readonly __na58a57fa1d197019201bfd7d Instance = new __na58a57fa1d197019201bfd7d();
 
             public __na58a57fa1d197019201bfd7d()
             {
@@ -52,7 +52,7 @@ namespace Elrevia.Vcl.Dialogs
         [CLSCompliant(false), ComVisible(false)]
         public class __n6ab94bd491033d1f75160775 : TCommonDialog.iw
         {
-            public static readonly __n6ab94bd491033d1f75160775 __nb235c1e93c71e7796b98d39c = new __n6ab94bd491033d1f75160775();
+            public static readonly __n6ab94bd491033d1f75160775 Instance = new __n6ab94bd491033d1f75160775();
 
             public __n6ab94bd491033d1f75160775()
             {

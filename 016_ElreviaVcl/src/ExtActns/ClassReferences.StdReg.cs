@@ -7,7 +7,7 @@ namespace Elrevia.Vcl.ExtActns
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __n1c66a1abf1ff682c86235661 : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n1c66a1abf1ff682c86235661 __nb235c1e93c71e7796b98d39c = new __n1c66a1abf1ff682c86235661();
+            public static readonly __n1c66a1abf1ff682c86235661 Instance = new __n1c66a1abf1ff682c86235661();
             public __n1c66a1abf1ff682c86235661() { FInstanceTypeHandle = typeof(TBrowseURL).TypeHandle; }
         }
     }
@@ -16,7 +16,7 @@ namespace Elrevia.Vcl.ExtActns
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __n4c54f0c4542f19a23b683fa4 : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n4c54f0c4542f19a23b683fa4 __nb235c1e93c71e7796b98d39c = new __n4c54f0c4542f19a23b683fa4();
+            public static readonly __n4c54f0c4542f19a23b683fa4 Instance = new __n4c54f0c4542f19a23b683fa4();
             public __n4c54f0c4542f19a23b683fa4() { FInstanceTypeHandle = typeof(TDownLoadURL).TypeHandle; }
         }
     }
@@ -25,7 +25,7 @@ namespace Elrevia.Vcl.ExtActns
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __n7474135c5155d920881ba32a : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n7474135c5155d920881ba32a __nb235c1e93c71e7796b98d39c = new __n7474135c5155d920881ba32a();
+            public static readonly __n7474135c5155d920881ba32a Instance = new __n7474135c5155d920881ba32a();
             public __n7474135c5155d920881ba32a() { FInstanceTypeHandle = typeof(TFileRun).TypeHandle; }
         }
     }
@@ -34,7 +34,7 @@ namespace Elrevia.Vcl.ExtActns
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __n5822da5ad57c697064f76fe8 : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n5822da5ad57c697064f76fe8 __nb235c1e93c71e7796b98d39c = new __n5822da5ad57c697064f76fe8();
+            public static readonly __n5822da5ad57c697064f76fe8 Instance = new __n5822da5ad57c697064f76fe8();
             public __n5822da5ad57c697064f76fe8() { FInstanceTypeHandle = typeof(TListControlClearSelection).TypeHandle; }
         }
     }
@@ -43,7 +43,7 @@ namespace Elrevia.Vcl.ExtActns
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __na902b00cdf92e9b331596fd9 : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __na902b00cdf92e9b331596fd9 __nb235c1e93c71e7796b98d39c = new __na902b00cdf92e9b331596fd9();
+            public static readonly __na902b00cdf92e9b331596fd9 Instance = new __na902b00cdf92e9b331596fd9();
             public __na902b00cdf92e9b331596fd9() { FInstanceTypeHandle = typeof(TListControlCopySelection).TypeHandle; }
         }
     }
@@ -52,7 +52,7 @@ namespace Elrevia.Vcl.ExtActns
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __n634fa933309919ee50234858 : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n634fa933309919ee50234858 __nb235c1e93c71e7796b98d39c = new __n634fa933309919ee50234858();
+            public static readonly __n634fa933309919ee50234858 Instance = new __n634fa933309919ee50234858();
             public __n634fa933309919ee50234858() { FInstanceTypeHandle = typeof(TListControlDeleteSelection).TypeHandle; }
         }
     }
@@ -61,7 +61,7 @@ namespace Elrevia.Vcl.ExtActns
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __n35c8f3b5fb5adffff4cb2377 : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n35c8f3b5fb5adffff4cb2377 __nb235c1e93c71e7796b98d39c = new __n35c8f3b5fb5adffff4cb2377();
+            public static readonly __n35c8f3b5fb5adffff4cb2377 Instance = new __n35c8f3b5fb5adffff4cb2377();
             public __n35c8f3b5fb5adffff4cb2377() { FInstanceTypeHandle = typeof(TListControlMoveSelection).TypeHandle; }
         }
     }
@@ -70,7 +70,7 @@ namespace Elrevia.Vcl.ExtActns
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __n6f738ee4271ff6863eea7d5f : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n6f738ee4271ff6863eea7d5f __nb235c1e93c71e7796b98d39c = new __n6f738ee4271ff6863eea7d5f();
+            public static readonly __n6f738ee4271ff6863eea7d5f Instance = new __n6f738ee4271ff6863eea7d5f();
             public __n6f738ee4271ff6863eea7d5f() { FInstanceTypeHandle = typeof(TListControlSelectAll).TypeHandle; }
         }
     }
@@ -79,7 +79,7 @@ namespace Elrevia.Vcl.ExtActns
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __n34c8f5d1bd9d53afb9a135ef : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n34c8f5d1bd9d53afb9a135ef __nb235c1e93c71e7796b98d39c = new __n34c8f5d1bd9d53afb9a135ef();
+            public static readonly __n34c8f5d1bd9d53afb9a135ef Instance = new __n34c8f5d1bd9d53afb9a135ef();
             public __n34c8f5d1bd9d53afb9a135ef() { FInstanceTypeHandle = typeof(TNextTab).TypeHandle; }
         }
     }
@@ -88,7 +88,7 @@ namespace Elrevia.Vcl.ExtActns
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __n620749af790258212562f38b : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n620749af790258212562f38b __nb235c1e93c71e7796b98d39c = new __n620749af790258212562f38b();
+            public static readonly __n620749af790258212562f38b Instance = new __n620749af790258212562f38b();
             public __n620749af790258212562f38b() { FInstanceTypeHandle = typeof(TOpenPicture).TypeHandle; }
         }
     }
@@ -97,7 +97,7 @@ namespace Elrevia.Vcl.ExtActns
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __n04cbd0b491fbcdb879d366b5 : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n04cbd0b491fbcdb879d366b5 __nb235c1e93c71e7796b98d39c = new __n04cbd0b491fbcdb879d366b5();
+            public static readonly __n04cbd0b491fbcdb879d366b5 Instance = new __n04cbd0b491fbcdb879d366b5();
             public __n04cbd0b491fbcdb879d366b5() { FInstanceTypeHandle = typeof(TPreviousTab).TypeHandle; }
         }
     }
@@ -106,7 +106,7 @@ namespace Elrevia.Vcl.ExtActns
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __n693125476e878369d76c83da : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n693125476e878369d76c83da __nb235c1e93c71e7796b98d39c = new __n693125476e878369d76c83da();
+            public static readonly __n693125476e878369d76c83da Instance = new __n693125476e878369d76c83da();
             public __n693125476e878369d76c83da() { FInstanceTypeHandle = typeof(TRichEditAlignCenter).TypeHandle; }
         }
     }
@@ -115,7 +115,7 @@ namespace Elrevia.Vcl.ExtActns
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __na41a54b3d5b13043a1998f04 : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __na41a54b3d5b13043a1998f04 __nb235c1e93c71e7796b98d39c = new __na41a54b3d5b13043a1998f04();
+            public static readonly __na41a54b3d5b13043a1998f04 Instance = new __na41a54b3d5b13043a1998f04();
             public __na41a54b3d5b13043a1998f04() { FInstanceTypeHandle = typeof(TRichEditAlignLeft).TypeHandle; }
         }
     }
@@ -124,7 +124,7 @@ namespace Elrevia.Vcl.ExtActns
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __n2a410d14aee8198c15b960b5 : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n2a410d14aee8198c15b960b5 __nb235c1e93c71e7796b98d39c = new __n2a410d14aee8198c15b960b5();
+            public static readonly __n2a410d14aee8198c15b960b5 Instance = new __n2a410d14aee8198c15b960b5();
             public __n2a410d14aee8198c15b960b5() { FInstanceTypeHandle = typeof(TRichEditAlignRight).TypeHandle; }
         }
     }
@@ -133,7 +133,7 @@ namespace Elrevia.Vcl.ExtActns
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __nc6a26f4f2f89520f11cd5240 : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __nc6a26f4f2f89520f11cd5240 __nb235c1e93c71e7796b98d39c = new __nc6a26f4f2f89520f11cd5240();
+            public static readonly __nc6a26f4f2f89520f11cd5240 Instance = new __nc6a26f4f2f89520f11cd5240();
             public __nc6a26f4f2f89520f11cd5240() { FInstanceTypeHandle = typeof(TRichEditBold).TypeHandle; }
         }
     }
@@ -142,7 +142,7 @@ namespace Elrevia.Vcl.ExtActns
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __n6f4ac6c1602b3f1ee67f2bf4 : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n6f4ac6c1602b3f1ee67f2bf4 __nb235c1e93c71e7796b98d39c = new __n6f4ac6c1602b3f1ee67f2bf4();
+            public static readonly __n6f4ac6c1602b3f1ee67f2bf4 Instance = new __n6f4ac6c1602b3f1ee67f2bf4();
             public __n6f4ac6c1602b3f1ee67f2bf4() { FInstanceTypeHandle = typeof(TRichEditBullets).TypeHandle; }
         }
     }
@@ -151,7 +151,7 @@ namespace Elrevia.Vcl.ExtActns
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __ndabd6ba72fc2a6140677bdb8 : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __ndabd6ba72fc2a6140677bdb8 __nb235c1e93c71e7796b98d39c = new __ndabd6ba72fc2a6140677bdb8();
+            public static readonly __ndabd6ba72fc2a6140677bdb8 Instance = new __ndabd6ba72fc2a6140677bdb8();
             public __ndabd6ba72fc2a6140677bdb8() { FInstanceTypeHandle = typeof(TRichEditItalic).TypeHandle; }
         }
     }
@@ -160,7 +160,7 @@ namespace Elrevia.Vcl.ExtActns
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __n42dae85b3dc00c0c793f904e : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n42dae85b3dc00c0c793f904e __nb235c1e93c71e7796b98d39c = new __n42dae85b3dc00c0c793f904e();
+            public static readonly __n42dae85b3dc00c0c793f904e Instance = new __n42dae85b3dc00c0c793f904e();
             public __n42dae85b3dc00c0c793f904e() { FInstanceTypeHandle = typeof(TRichEditStrikeOut).TypeHandle; }
         }
     }
@@ -169,7 +169,7 @@ namespace Elrevia.Vcl.ExtActns
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __n9d4d2c14dc2d44ebe24fa815 : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n9d4d2c14dc2d44ebe24fa815 __nb235c1e93c71e7796b98d39c = new __n9d4d2c14dc2d44ebe24fa815();
+            public static readonly __n9d4d2c14dc2d44ebe24fa815 Instance = new __n9d4d2c14dc2d44ebe24fa815();
             public __n9d4d2c14dc2d44ebe24fa815() { FInstanceTypeHandle = typeof(TRichEditUnderline).TypeHandle; }
         }
     }
@@ -178,7 +178,7 @@ namespace Elrevia.Vcl.ExtActns
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __n8167a623d88a32dcbc836230 : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n8167a623d88a32dcbc836230 __nb235c1e93c71e7796b98d39c = new __n8167a623d88a32dcbc836230();
+            public static readonly __n8167a623d88a32dcbc836230 Instance = new __n8167a623d88a32dcbc836230();
             public __n8167a623d88a32dcbc836230() { FInstanceTypeHandle = typeof(TSavePicture).TypeHandle; }
         }
     }
@@ -187,7 +187,7 @@ namespace Elrevia.Vcl.ExtActns
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __ne1baf911287af101576fb975 : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __ne1baf911287af101576fb975 __nb235c1e93c71e7796b98d39c = new __ne1baf911287af101576fb975();
+            public static readonly __ne1baf911287af101576fb975 Instance = new __ne1baf911287af101576fb975();
             public __ne1baf911287af101576fb975() { FInstanceTypeHandle = typeof(TSendMail).TypeHandle; }
         }
     }

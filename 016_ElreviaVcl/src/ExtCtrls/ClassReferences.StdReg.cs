@@ -7,7 +7,7 @@ namespace Elrevia.Vcl.ExtCtrls
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __n3b1e84a1d84fafa019be5920 : Elrevia.Delphi.ClassReference
         {
-            public static readonly __n3b1e84a1d84fafa019be5920 __nb235c1e93c71e7796b98d39c = new __n3b1e84a1d84fafa019be5920();
+            public static readonly __n3b1e84a1d84fafa019be5920 Instance = new __n3b1e84a1d84fafa019be5920();
             public __n3b1e84a1d84fafa019be5920() { FInstanceTypeHandle = typeof(TBevel).TypeHandle; }
         }
     }

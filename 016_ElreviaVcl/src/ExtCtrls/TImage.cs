@@ -81,7 +81,7 @@ namespace Elrevia.Vcl.ExtCtrls
         [ComVisible(false), CLSCompliant(false)]
         public class __n6286b23cf01703ff235a3721 : TGraphicControl.ie
         {
-            public static readonly __n6286b23cf01703ff235a3721 __nb235c1e93c71e7796b98d39c = new __n6286b23cf01703ff235a3721();
+            public static readonly __n6286b23cf01703ff235a3721 Instance = new __n6286b23cf01703ff235a3721();
 
             public __n6286b23cf01703ff235a3721()
             {

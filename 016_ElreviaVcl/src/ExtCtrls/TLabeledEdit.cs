@@ -19,7 +19,7 @@ namespace Elrevia.Vcl.ExtCtrls
         [CLSCompliant(false), ComVisible(false)]
         public class __nf619146c81d12b60f389d4de : ClassReference
         {
-            public static readonly __nf619146c81d12b60f389d4de __nb235c1e93c71e7796b98d39c = new __nf619146c81d12b60f389d4de();
+            public static readonly __nf619146c81d12b60f389d4de Instance = new __nf619146c81d12b60f389d4de();
             public __nf619146c81d12b60f389d4de() { FInstanceTypeHandle = typeof(TLabeledEdit).TypeHandle; }
             public virtual object __n44d8890f883820620ec58307(Component AOwner)
             {

@@ -11,7 +11,7 @@ namespace Elrevia.Vcl.ExtCtrls
         [CLSCompliant(false), ComVisible(false)]
         public class __nf59cde7e8da6c51cae5e2e4d : TCustomControl.hd
         {
-            public static readonly __nf59cde7e8da6c51cae5e2e4d __nb235c1e93c71e7796b98d39c = new __nf59cde7e8da6c51cae5e2e4d();
+            public static readonly __nf59cde7e8da6c51cae5e2e4d Instance = new __nf59cde7e8da6c51cae5e2e4d();
 
             public __nf59cde7e8da6c51cae5e2e4d()
             {

@@ -37,7 +37,7 @@ namespace Elrevia.Vcl.ExtCtrls
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __n30da007be47f6bd8132ff0e5 : TGraphicControl.ie
         {
-            public static readonly __n30da007be47f6bd8132ff0e5 __nb235c1e93c71e7796b98d39c = new __n30da007be47f6bd8132ff0e5();
+            public static readonly __n30da007be47f6bd8132ff0e5 Instance = new __n30da007be47f6bd8132ff0e5();
 
             public __n30da007be47f6bd8132ff0e5()
             {

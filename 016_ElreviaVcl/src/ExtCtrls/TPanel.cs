@@ -32,7 +32,7 @@ namespace Elrevia.Vcl.ExtCtrls
         [CLSCompliant(false)]
         public class __n861fcff202ffccfb11eab08b : TCustomPanelClass
         {
-            public static readonly __n861fcff202ffccfb11eab08b __nb235c1e93c71e7796b98d39c = new __n861fcff202ffccfb11eab08b();
+            public static readonly __n861fcff202ffccfb11eab08b Instance = new __n861fcff202ffccfb11eab08b();
 
             public __n861fcff202ffccfb11eab08b()
             {

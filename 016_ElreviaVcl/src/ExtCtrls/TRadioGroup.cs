@@ -23,7 +23,7 @@ namespace Elrevia.Vcl.ExtCtrls
         [CLSCompliant(false)]
         public class __nb1e9f1d7a87c2891c22d3646 : TCustomRadioGroup.MetaClass
         {
-            public static readonly __nb1e9f1d7a87c2891c22d3646 __nb235c1e93c71e7796b98d39c = new __nb1e9f1d7a87c2891c22d3646();
+            public static readonly __nb1e9f1d7a87c2891c22d3646 Instance = new __nb1e9f1d7a87c2891c22d3646();
 
             public __nb1e9f1d7a87c2891c22d3646()
             {

@@ -7,7 +7,7 @@ namespace Elrevia.Vcl.Forms
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __n94a25b5193f8c31ce6b2fe1f : Elrevia.Delphi.ClassReference
         {
-            public static readonly __n94a25b5193f8c31ce6b2fe1f __nb235c1e93c71e7796b98d39c = new __n94a25b5193f8c31ce6b2fe1f();
+            public static readonly __n94a25b5193f8c31ce6b2fe1f Instance = new __n94a25b5193f8c31ce6b2fe1f();
             public __n94a25b5193f8c31ce6b2fe1f() { FInstanceTypeHandle = typeof(TScrollBox).TypeHandle; }
         }
     }

@@ -22,11 +22,11 @@ namespace Elrevia.Vcl.Forms
         [CLSCompliant(false), ComVisible(false)]
         public partial class __nfdc455896f880c51fe8dffc6 : TCustomFrame.__nff18e4c0f1c56ea513fc06a7
         {
-            public static new __nfdc455896f880c51fe8dffc6 __nb235c1e93c71e7796b98d39c = new __nfdc455896f880c51fe8dffc6();
+            public static new __nfdc455896f880c51fe8dffc6 Instance = new __nfdc455896f880c51fe8dffc6();
             public __nfdc455896f880c51fe8dffc6()
             {
                 FInstanceTypeHandle = typeof(TFrame).TypeHandle;
-                FClassParent = TCustomFrame.__nff18e4c0f1c56ea513fc06a7.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TCustomFrame.__nff18e4c0f1c56ea513fc06a7.Instance;
             }
             public override object __n44d8890f883820620ec58307(Component AOwner)
             {

@@ -33,7 +33,7 @@ namespace Elrevia.Vcl.ImgList
         [CLSCompliant(false), ComVisible(false)]
         public class __n24f6fc0763c4452fd904639e : ClassReference
         {
-            public static readonly __n24f6fc0763c4452fd904639e __nb235c1e93c71e7796b98d39c = new __n24f6fc0763c4452fd904639e();
+            public static readonly __n24f6fc0763c4452fd904639e Instance = new __n24f6fc0763c4452fd904639e();
             public __n24f6fc0763c4452fd904639e() { FInstanceTypeHandle = typeof(TChangeLink).TypeHandle; }
         }
 

@@ -24,7 +24,7 @@ namespace Elrevia.Vcl.Controls
         [System.Runtime.InteropServices.ComVisible(false)]
         public class __n6a3de0c6b26c381257b02469 : DragImageListMeta
         {
-            public static readonly __n6a3de0c6b26c381257b02469 __nb235c1e93c71e7796b98d39c = new __n6a3de0c6b26c381257b02469();
+            public static readonly __n6a3de0c6b26c381257b02469 Instance = new __n6a3de0c6b26c381257b02469();
 
             public __n6a3de0c6b26c381257b02469()
             {

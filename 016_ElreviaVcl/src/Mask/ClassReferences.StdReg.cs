@@ -7,7 +7,7 @@ namespace Elrevia.Vcl.Mask
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __ne96ab9710f6c84ba8dc1bd51 : Elrevia.Delphi.ClassReference
         {
-            public static readonly __ne96ab9710f6c84ba8dc1bd51 __nb235c1e93c71e7796b98d39c = new __ne96ab9710f6c84ba8dc1bd51();
+            public static readonly __ne96ab9710f6c84ba8dc1bd51 Instance = new __ne96ab9710f6c84ba8dc1bd51();
             public __ne96ab9710f6c84ba8dc1bd51() { FInstanceTypeHandle = typeof(TMaskEdit).TypeHandle; }
         }
     }

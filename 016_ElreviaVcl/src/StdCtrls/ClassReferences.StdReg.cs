@@ -7,7 +7,7 @@ namespace Elrevia.Vcl.StdCtrls
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __nf879fcaef5ed11a2535ec8ac : Elrevia.Delphi.ClassReference
         {
-            public static readonly __nf879fcaef5ed11a2535ec8ac __nb235c1e93c71e7796b98d39c = new __nf879fcaef5ed11a2535ec8ac();
+            public static readonly __nf879fcaef5ed11a2535ec8ac Instance = new __nf879fcaef5ed11a2535ec8ac();
             public __nf879fcaef5ed11a2535ec8ac() { FInstanceTypeHandle = typeof(TEdit).TypeHandle; }
         }
     }
@@ -16,7 +16,7 @@ namespace Elrevia.Vcl.StdCtrls
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __n65a02d5c92cfb8255811b249 : Elrevia.Delphi.ClassReference
         {
-            public static readonly __n65a02d5c92cfb8255811b249 __nb235c1e93c71e7796b98d39c = new __n65a02d5c92cfb8255811b249();
+            public static readonly __n65a02d5c92cfb8255811b249 Instance = new __n65a02d5c92cfb8255811b249();
             public __n65a02d5c92cfb8255811b249() { FInstanceTypeHandle = typeof(TGroupBox).TypeHandle; }
         }
     }
@@ -25,7 +25,7 @@ namespace Elrevia.Vcl.StdCtrls
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __n29524f62e61f484d5a4c28e4 : Elrevia.Delphi.ClassReference
         {
-            public static readonly __n29524f62e61f484d5a4c28e4 __nb235c1e93c71e7796b98d39c = new __n29524f62e61f484d5a4c28e4();
+            public static readonly __n29524f62e61f484d5a4c28e4 Instance = new __n29524f62e61f484d5a4c28e4();
             public __n29524f62e61f484d5a4c28e4() { FInstanceTypeHandle = typeof(TLabel).TypeHandle; }
         }
     }

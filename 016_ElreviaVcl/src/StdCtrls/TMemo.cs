@@ -19,7 +19,7 @@ namespace Elrevia.Vcl.StdCtrls
         [CLSCompliant(false), ComVisible(false)]
         public class __n89bab51e7b029a15624f0e55 : ClassReference
         {
-            public static readonly __n89bab51e7b029a15624f0e55 __nb235c1e93c71e7796b98d39c = new __n89bab51e7b029a15624f0e55();
+            public static readonly __n89bab51e7b029a15624f0e55 Instance = new __n89bab51e7b029a15624f0e55();
             public __n89bab51e7b029a15624f0e55() { FInstanceTypeHandle = typeof(TMemo).TypeHandle; }
             public virtual object __n44d8890f883820620ec58307(Component AOwner)
             {

@@ -5,7 +5,7 @@ namespace Elrevia.Vcl.ToolWin
 		public partial class __n5b9ad1005382f98885b67eff
 		{
 			/// <summary>The class reference's one instance, as the tool dock forms of 018 name it.</summary>
-			public static __n5b9ad1005382f98885b67eff __nb235c1e93c71e7796b98d39c;
+			public static __n5b9ad1005382f98885b67eff Instance;
 		}
 	}
 }

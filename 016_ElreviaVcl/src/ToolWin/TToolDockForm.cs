@@ -305,7 +305,7 @@ namespace Elrevia.Vcl.ToolWin
 			{
 				unchecked
 				{
-					__nb235c1e93c71e7796b98d39c = new TToolDockForm.__n5b9ad1005382f98885b67eff();
+					Instance = new TToolDockForm.__n5b9ad1005382f98885b67eff();
 					System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TToolDockForm).TypeHandle);
 				}
 			}

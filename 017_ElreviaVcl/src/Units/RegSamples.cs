@@ -38,7 +38,7 @@ namespace Elrevia.Vcl.Units {
 			DelphiClassRef[] componentClasses = {  Elrevia.Vcl.TSpinButton.SpinButtonFactory.Instance,
 												Elrevia.Vcl.TSpinEdit.SpinEditFactory.Instance,
 												Elrevia.Vcl.TCalendar.CalendarFactory.Instance,
-												Elrevia.Vcl.ColorGrd.TColorGrid.ColorGridClassRef.__nb235c1e93c71e7796b98d39c,
+												Elrevia.Vcl.ColorGrd.TColorGrid.ColorGridClassRef.Instance,
 												Elrevia.Vcl.TGauge.GaugeFactory.Instance,
 												Elrevia.Vcl.TDirectoryOutline.DirectoryOutlineFactory.Instance,
 												Elrevia.Vcl.TCollapsePanel.CollapsePanelClass.Instance2 };

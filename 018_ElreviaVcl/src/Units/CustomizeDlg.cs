@@ -16,7 +16,7 @@ namespace Elrevia.Vcl.Units
         /// </summary>
         public static void GroupCustomizeDescendants()
         {
-            Classes.GroupDescendentsWith(TCustomizeDlg.cq.hs, TControl.__n4ca8c4fc9c8d6b046098b255.__nb235c1e93c71e7796b98d39c);
+            Classes.GroupDescendentsWith(TCustomizeDlg.cq.hs, TControl.__n4ca8c4fc9c8d6b046098b255.Instance);
         }
         /// <summary>
         /// TextColor is filled before any other unit is initialized, so code those units run during

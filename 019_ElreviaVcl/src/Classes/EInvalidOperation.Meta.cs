@@ -12,7 +12,7 @@ namespace Elrevia.Vcl.Classes
         [CLSCompliant(false), ComVisible(false)]
         public class __n2638342b4b50bc1af2eb73ee : EInvalidOperationClass
         {
-            public static readonly __n2638342b4b50bc1af2eb73ee __nb235c1e93c71e7796b98d39c = new __n2638342b4b50bc1af2eb73ee();
+            public static readonly __n2638342b4b50bc1af2eb73ee Instance = new __n2638342b4b50bc1af2eb73ee();
         }
     }
 }

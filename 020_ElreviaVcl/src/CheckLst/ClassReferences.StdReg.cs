@@ -7,7 +7,7 @@ namespace Elrevia.Vcl.CheckLst
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class __nf7a4727297a872cf977386bc : Elrevia.Delphi.ClassReference
         {
-            public static readonly __nf7a4727297a872cf977386bc __nb235c1e93c71e7796b98d39c = new __nf7a4727297a872cf977386bc();
+            public static readonly __nf7a4727297a872cf977386bc Instance = new __nf7a4727297a872cf977386bc();
             public __nf7a4727297a872cf977386bc() { FInstanceTypeHandle = typeof(TCheckListBox).TypeHandle; }
         }
     }

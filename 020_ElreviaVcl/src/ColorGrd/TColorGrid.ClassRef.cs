@@ -12,11 +12,11 @@ namespace Elrevia.Vcl.ColorGrd
 		[CLSCompliant(false), ComVisible(false)]
 		public class ColorGridClassRef : Elrevia.Vcl.Controls.TCustomControl.hd
 		{
-			public static ColorGridClassRef __nb235c1e93c71e7796b98d39c;
+			public static ColorGridClassRef Instance;
 
 			static ColorGridClassRef()
 			{
-				__nb235c1e93c71e7796b98d39c = new ColorGridClassRef();
+				Instance = new ColorGridClassRef();
 				RuntimeHelpers.RunClassConstructor(typeof(TColorGrid).TypeHandle);
 			}
 

@@ -276,7 +276,7 @@ namespace Elrevia.Vcl.FileCtrl
 								// full text the user entered.
 								message = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidFileName");
 								object[] args = new object[] {EditText};
-								throw EInvalidOperation.CreateFmt(EInvalidOperation.__n2638342b4b50bc1af2eb73ee.__nb235c1e93c71e7796b98d39c, message, args);
+								throw EInvalidOperation.CreateFmt(EInvalidOperation.__n2638342b4b50bc1af2eb73ee.Instance, message, args);
 							}
 						}
 					}

@@ -284,7 +284,7 @@ namespace Elrevia.Vcl.SqlExpr
         [CLSCompliant(false), ComVisible(false)]
         public class __n283b035ca0895abfb752d3f5 : Elrevia.Delphi.ClassReference
         {
-            public static readonly __n283b035ca0895abfb752d3f5 __nb235c1e93c71e7796b98d39c = new __n283b035ca0895abfb752d3f5();
+            public static readonly __n283b035ca0895abfb752d3f5 Instance = new __n283b035ca0895abfb752d3f5();
             public __n283b035ca0895abfb752d3f5() { FInstanceTypeHandle = typeof(TSQLConnection).TypeHandle; }
         }
     }
@@ -294,7 +294,7 @@ namespace Elrevia.Vcl.SqlExpr
         [CLSCompliant(false), ComVisible(false)]
         public class __n70b6c64b609ac33ea7bd4ec3 : Elrevia.Delphi.ClassReference
         {
-            public static readonly __n70b6c64b609ac33ea7bd4ec3 __nb235c1e93c71e7796b98d39c = new __n70b6c64b609ac33ea7bd4ec3();
+            public static readonly __n70b6c64b609ac33ea7bd4ec3 Instance = new __n70b6c64b609ac33ea7bd4ec3();
             public __n70b6c64b609ac33ea7bd4ec3() { FInstanceTypeHandle = typeof(TCustomSQLDataSet).TypeHandle; }
         }
     }
@@ -304,7 +304,7 @@ namespace Elrevia.Vcl.SqlExpr
         [CLSCompliant(false), ComVisible(false)]
         public class __n20b866a4f85beecc5425c29e : Elrevia.Delphi.ClassReference
         {
-            public static readonly __n20b866a4f85beecc5425c29e __nb235c1e93c71e7796b98d39c = new __n20b866a4f85beecc5425c29e();
+            public static readonly __n20b866a4f85beecc5425c29e Instance = new __n20b866a4f85beecc5425c29e();
             public __n20b866a4f85beecc5425c29e() { FInstanceTypeHandle = typeof(TSQLDataSet).TypeHandle; }
         }
     }
@@ -314,7 +314,7 @@ namespace Elrevia.Vcl.SqlExpr
         [CLSCompliant(false), ComVisible(false)]
         public class __n6d4b95db4ec34bcc5e46074e : Elrevia.Delphi.ClassReference
         {
-            public static readonly __n6d4b95db4ec34bcc5e46074e __nb235c1e93c71e7796b98d39c = new __n6d4b95db4ec34bcc5e46074e();
+            public static readonly __n6d4b95db4ec34bcc5e46074e Instance = new __n6d4b95db4ec34bcc5e46074e();
             public __n6d4b95db4ec34bcc5e46074e() { FInstanceTypeHandle = typeof(TSQLQuery).TypeHandle; }
         }
     }
@@ -324,7 +324,7 @@ namespace Elrevia.Vcl.SqlExpr
         [CLSCompliant(false), ComVisible(false)]
         public class __nf6a0b99c1dbcc7831691a575 : Elrevia.Delphi.ClassReference
         {
-            public static readonly __nf6a0b99c1dbcc7831691a575 __nb235c1e93c71e7796b98d39c = new __nf6a0b99c1dbcc7831691a575();
+            public static readonly __nf6a0b99c1dbcc7831691a575 Instance = new __nf6a0b99c1dbcc7831691a575();
             public __nf6a0b99c1dbcc7831691a575() { FInstanceTypeHandle = typeof(TSQLStoredProc).TypeHandle; }
         }
     }
@@ -334,7 +334,7 @@ namespace Elrevia.Vcl.SqlExpr
         [CLSCompliant(false), ComVisible(false)]
         public class __n108613982a265c6755804a29 : Elrevia.Delphi.ClassReference
         {
-            public static readonly __n108613982a265c6755804a29 __nb235c1e93c71e7796b98d39c = new __n108613982a265c6755804a29();
+            public static readonly __n108613982a265c6755804a29 Instance = new __n108613982a265c6755804a29();
             public __n108613982a265c6755804a29() { FInstanceTypeHandle = typeof(TSQLTable).TypeHandle; }
         }
     }
@@ -344,7 +344,7 @@ namespace Elrevia.Vcl.SqlExpr
         [CLSCompliant(false), ComVisible(false)]
         public class __n8a459164903e4f79d60f7179 : Elrevia.Delphi.ClassReference
         {
-            public static readonly __n8a459164903e4f79d60f7179 __nb235c1e93c71e7796b98d39c = new __n8a459164903e4f79d60f7179();
+            public static readonly __n8a459164903e4f79d60f7179 Instance = new __n8a459164903e4f79d60f7179();
             public __n8a459164903e4f79d60f7179() { FInstanceTypeHandle = typeof(TSQLMonitor).TypeHandle; }
         }
     }

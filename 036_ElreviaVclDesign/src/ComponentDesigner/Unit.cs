@@ -657,7 +657,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 
     internal static void RegisterPropertyEditors()
     {
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Component), null, "", Elrevia.Vcl.Design.DesignEditors.TComponentProperty.ClassRef.__nb235c1e93c71e7796b98d39c);
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Component), null, "", Elrevia.Vcl.Design.DesignEditors.TComponentProperty.ClassRef.Instance);
       Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Classes.TComponentName), Elrevia.Delphi.Units.System.GetClassReference(typeof(Component).TypeHandle), "Name", Elrevia.Vcl.Design.DesignEditors.TComponentNameProperty.dl.aas);
       Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(TDateTime), null, "", Elrevia.Vcl.Design.DesignEditors.TDateTimeProperty.dp.aav);
       Elrevia.Vcl.Design.DesignIntf.Unit.RegisterSelectionEditor(Elrevia.Delphi.Units.System.GetClassReference(typeof(MarshalByRefObject).TypeHandle), Elrevia.Vcl.Design.DesignEditors.TEditActionSelectionEditor.dt.aaz);

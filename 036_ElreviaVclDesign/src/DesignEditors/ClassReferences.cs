@@ -13,11 +13,11 @@ namespace Elrevia.Vcl.Design.DesignEditors
         [CLSCompliant(false), ComVisible(false)]
         public new class PropertyEditorClassRef : TBasePropertyEditor.bt
         {
-            public static new PropertyEditorClassRef __nb235c1e93c71e7796b98d39c = new PropertyEditorClassRef();
+            public static new PropertyEditorClassRef Instance = new PropertyEditorClassRef();
             public PropertyEditorClassRef()
             {
                 FInstanceTypeHandle = typeof(TPropertyEditor).TypeHandle;
-                FClassParent = TBasePropertyEditor.bt.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TBasePropertyEditor.bt.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -31,11 +31,11 @@ namespace Elrevia.Vcl.Design.DesignEditors
         [CLSCompliant(false), ComVisible(false)]
         public new class ClassRef : TPropertyEditor.PropertyEditorClassRef
         {
-            public static new ClassRef __nb235c1e93c71e7796b98d39c = new ClassRef();
+            public static new ClassRef Instance = new ClassRef();
             public ClassRef()
             {
                 FInstanceTypeHandle = typeof(TOrdinalProperty).TypeHandle;
-                FClassParent = TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TPropertyEditor.PropertyEditorClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -53,7 +53,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
             public ci()
             {
                 FInstanceTypeHandle = typeof(TIntegerProperty).TypeHandle;
-                FClassParent = TOrdinalProperty.ClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TOrdinalProperty.ClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -71,7 +71,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
             public cm()
             {
                 FInstanceTypeHandle = typeof(TCharProperty).TypeHandle;
-                FClassParent = TOrdinalProperty.ClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TOrdinalProperty.ClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -89,7 +89,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
             public cn()
             {
                 FInstanceTypeHandle = typeof(TEnumProperty).TypeHandle;
-                FClassParent = TOrdinalProperty.ClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TOrdinalProperty.ClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -107,7 +107,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
             public co()
             {
                 FInstanceTypeHandle = typeof(TFloatProperty).TypeHandle;
-                FClassParent = TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TPropertyEditor.PropertyEditorClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -125,7 +125,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
             public cp()
             {
                 FInstanceTypeHandle = typeof(TStringProperty).TypeHandle;
-                FClassParent = TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TPropertyEditor.PropertyEditorClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -143,7 +143,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
             public cq()
             {
                 FInstanceTypeHandle = typeof(TSetProperty).TypeHandle;
-                FClassParent = TOrdinalProperty.ClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TOrdinalProperty.ClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -161,7 +161,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
             public ct()
             {
                 FInstanceTypeHandle = typeof(TClassProperty).TypeHandle;
-                FClassParent = TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TPropertyEditor.PropertyEditorClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -179,7 +179,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
             public db()
             {
                 FInstanceTypeHandle = typeof(TMethodProperty).TypeHandle;
-                FClassParent = TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TPropertyEditor.PropertyEditorClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -197,7 +197,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
             public dc()
             {
                 FInstanceTypeHandle = typeof(TVariantProperty).TypeHandle;
-                FClassParent = TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TPropertyEditor.PropertyEditorClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -215,7 +215,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
             public de()
             {
                 FInstanceTypeHandle = typeof(TInterfaceProperty).TypeHandle;
-                FClassParent = TComponentProperty.ClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TComponentProperty.ClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -229,11 +229,11 @@ namespace Elrevia.Vcl.Design.DesignEditors
         [CLSCompliant(false), ComVisible(false)]
         public new class ClassRef : TPropertyEditor.PropertyEditorClassRef
         {
-            public static new ClassRef __nb235c1e93c71e7796b98d39c = new ClassRef();
+            public static new ClassRef Instance = new ClassRef();
             public ClassRef()
             {
                 FInstanceTypeHandle = typeof(TComponentProperty).TypeHandle;
-                FClassParent = TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TPropertyEditor.PropertyEditorClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -251,7 +251,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
             public dg()
             {
                 FInstanceTypeHandle = typeof(TInt64Property).TypeHandle;
-                FClassParent = TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TPropertyEditor.PropertyEditorClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -265,11 +265,11 @@ namespace Elrevia.Vcl.Design.DesignEditors
         [CLSCompliant(false), ComVisible(false)]
         public new class ClassRef : TBaseComponentEditor.bu
         {
-            public static new ClassRef __nb235c1e93c71e7796b98d39c = new ClassRef();
+            public static new ClassRef Instance = new ClassRef();
             public ClassRef()
             {
                 FInstanceTypeHandle = typeof(TComponentEditor).TypeHandle;
-                FClassParent = TBaseComponentEditor.bu.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TBaseComponentEditor.bu.Instance;
             }
             public override object __n44d8890f883820620ec58307(Component AComponent, IDesigner ADesigner)
             {
@@ -283,11 +283,11 @@ namespace Elrevia.Vcl.Design.DesignEditors
         [CLSCompliant(false), ComVisible(false)]
         public new class DefaultEditorClassRef : TComponentEditor.ClassRef
         {
-            public static new DefaultEditorClassRef __nb235c1e93c71e7796b98d39c = new DefaultEditorClassRef();
+            public static new DefaultEditorClassRef Instance = new DefaultEditorClassRef();
             public DefaultEditorClassRef()
             {
                 FInstanceTypeHandle = typeof(TDefaultEditor).TypeHandle;
-                FClassParent = TComponentEditor.ClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TComponentEditor.ClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307(Component AComponent, IDesigner ADesigner)
             {
@@ -301,11 +301,11 @@ namespace Elrevia.Vcl.Design.DesignEditors
         [CLSCompliant(false), ComVisible(false)]
         public new class ClassRef : TBaseSelectionEditor.bv
         {
-            public static new ClassRef __nb235c1e93c71e7796b98d39c = new ClassRef();
+            public static new ClassRef Instance = new ClassRef();
             public ClassRef()
             {
                 FInstanceTypeHandle = typeof(TSelectionEditor).TypeHandle;
-                FClassParent = TBaseSelectionEditor.bv.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TBaseSelectionEditor.bv.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner)
             {
@@ -319,11 +319,11 @@ namespace Elrevia.Vcl.Design.DesignEditors
         [CLSCompliant(false), ComVisible(false)]
         public new class ClassRef : TBaseCustomModule.bw
         {
-            public static new ClassRef __nb235c1e93c71e7796b98d39c = new ClassRef();
+            public static new ClassRef Instance = new ClassRef();
             public ClassRef()
             {
                 FInstanceTypeHandle = typeof(TCustomModule).TypeHandle;
-                FClassParent = TBaseCustomModule.bw.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TBaseCustomModule.bw.Instance;
             }
             public override object __n44d8890f883820620ec58307(Component ARoot, [In] IDesigner Designer)
             {
@@ -359,7 +359,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
             public dp()
             {
                 FInstanceTypeHandle = typeof(TDateTimeProperty).TypeHandle;
-                FClassParent = TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TPropertyEditor.PropertyEditorClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -377,7 +377,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
             public dt()
             {
                 FInstanceTypeHandle = typeof(TEditActionSelectionEditor).TypeHandle;
-                FClassParent = TSelectionEditor.ClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TSelectionEditor.ClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner)
             {
@@ -392,11 +392,11 @@ namespace Elrevia.Vcl.Design.DesignEditors
         [CLSCompliant(false), ComVisible(false)]
         public new class DatePropertyClassRef : TPropertyEditor.PropertyEditorClassRef
         {
-            public static DatePropertyClassRef __nb235c1e93c71e7796b98d39c = new DatePropertyClassRef();
+            public static DatePropertyClassRef Instance = new DatePropertyClassRef();
             public DatePropertyClassRef()
             {
                 FInstanceTypeHandle = typeof(TDateProperty).TypeHandle;
-                FClassParent = TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TPropertyEditor.PropertyEditorClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -411,11 +411,11 @@ namespace Elrevia.Vcl.Design.DesignEditors
         [CLSCompliant(false), ComVisible(false)]
         public new class TimePropertyClassRef : TPropertyEditor.PropertyEditorClassRef
         {
-            public static TimePropertyClassRef __nb235c1e93c71e7796b98d39c = new TimePropertyClassRef();
+            public static TimePropertyClassRef Instance = new TimePropertyClassRef();
             public TimePropertyClassRef()
             {
                 FInstanceTypeHandle = typeof(TTimeProperty).TypeHandle;
-                FClassParent = TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TPropertyEditor.PropertyEditorClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {

@@ -263,7 +263,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
     /// </summary>
     public static IComponentEditor GetComponentEditor(Component Component, [In] IDesigner Designer) {
       ClassReference BestClass = Elrevia.Delphi.Units.System.GetClassReference(typeof(MarshalByRefObject).TypeHandle);
-      TBaseComponentEditor.bu EditorClass = TDefaultEditor.DefaultEditorClassRef.__nb235c1e93c71e7796b98d39c;
+      TBaseComponentEditor.bu EditorClass = TDefaultEditor.DefaultEditorClassRef.Instance;
       if (EditorList != null) {
         int Count = EditorList.Count;
         for (int I = 0; I < Count; I++) {

@@ -13,7 +13,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
         [CLSCompliant(false), ComVisible(false)]
         public class bt : ClassReference
         {
-            public static bt __nb235c1e93c71e7796b98d39c = new bt();
+            public static bt Instance = new bt();
             public bt()
             {
                 FInstanceTypeHandle = typeof(TBasePropertyEditor).TypeHandle;
@@ -30,7 +30,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
         [CLSCompliant(false), ComVisible(false)]
         public class bu : ClassReference
         {
-            public static bu __nb235c1e93c71e7796b98d39c = new bu();
+            public static bu Instance = new bu();
             public bu()
             {
                 FInstanceTypeHandle = typeof(TBaseComponentEditor).TypeHandle;
@@ -47,7 +47,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
         [CLSCompliant(false), ComVisible(false)]
         public class bv : ClassReference
         {
-            public static bv __nb235c1e93c71e7796b98d39c = new bv();
+            public static bv Instance = new bv();
             public bv()
             {
                 FInstanceTypeHandle = typeof(TBaseSelectionEditor).TypeHandle;
@@ -64,7 +64,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
         [CLSCompliant(false), ComVisible(false)]
         public class bw : ClassReference
         {
-            public static bw __nb235c1e93c71e7796b98d39c = new bw();
+            public static bw Instance = new bw();
             public bw()
             {
                 FInstanceTypeHandle = typeof(TBaseCustomModule).TypeHandle;
@@ -81,7 +81,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
         [CLSCompliant(false), ComVisible(false)]
         public class Meta : ClassReference
         {
-            public static Meta __nb235c1e93c71e7796b98d39c = new Meta();
+            public static Meta Instance = new Meta();
             public Meta()
             {
                 FInstanceTypeHandle = typeof(TDesignerSelections).TypeHandle;
@@ -98,7 +98,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
         [CLSCompliant(false), ComVisible(false)]
         public class Meta : ClassReference
         {
-            public static Meta __nb235c1e93c71e7796b98d39c = new Meta();
+            public static Meta Instance = new Meta();
             public Meta()
             {
                 FInstanceTypeHandle = typeof(TDesignObject).TypeHandle;
@@ -115,7 +115,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
         [CLSCompliant(false), ComVisible(false)]
         public class Meta : ClassReference
         {
-            public static Meta __nb235c1e93c71e7796b98d39c = new Meta();
+            public static Meta Instance = new Meta();
             public Meta()
             {
                 FInstanceTypeHandle = typeof(TClassWrapper).TypeHandle;
@@ -132,7 +132,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
         [CLSCompliant(false), ComVisible(false)]
         public class cc : ClassReference
         {
-            public static cc __nb235c1e93c71e7796b98d39c = new cc();
+            public static cc Instance = new cc();
             public cc()
             {
                 FInstanceTypeHandle = typeof(TDragTarget).TypeHandle;
@@ -147,7 +147,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
         [CLSCompliant(false), ComVisible(false)]
         public class bs : ClassReference
         {
-            public static bs __nb235c1e93c71e7796b98d39c = new bs();
+            public static bs Instance = new bs();
             public bs()
             {
                 FInstanceTypeHandle = typeof(TEventInfo).TypeHandle;

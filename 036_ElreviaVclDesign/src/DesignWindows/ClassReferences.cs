@@ -12,7 +12,7 @@ namespace Elrevia.Vcl.Design.DesignWindows
         [CLSCompliant(false), ComVisible(false)]
         public class DesignWindowClassRef : TForm.gn
         {
-            public static readonly DesignWindowClassRef __nb235c1e93c71e7796b98d39c = new DesignWindowClassRef();
+            public static readonly DesignWindowClassRef Instance = new DesignWindowClassRef();
             public DesignWindowClassRef()
             {
                 FInstanceTypeHandle = typeof(TDesignWindow).TypeHandle;

@@ -14,7 +14,7 @@ namespace Elrevia.Vcl.Design.Designer
         [CLSCompliant(false), ComVisible(false)]
         public class bo : ClassReference
         {
-            public static bo __nb235c1e93c71e7796b98d39c = new bo();
+            public static bo Instance = new bo();
             public bo()
             {
                 FInstanceTypeHandle = typeof(TPersistentItem).TypeHandle;
@@ -31,7 +31,7 @@ namespace Elrevia.Vcl.Design.Designer
         [CLSCompliant(false), ComVisible(false)]
         public class bp : ClassReference
         {
-            public static bp __nb235c1e93c71e7796b98d39c = new bp();
+            public static bp Instance = new bp();
             public bp()
             {
                 FInstanceTypeHandle = typeof(TXorDragBoxes).TypeHandle;
@@ -44,7 +44,7 @@ namespace Elrevia.Vcl.Design.Designer
         [CLSCompliant(false), ComVisible(false)]
         public class bq : ClassReference
         {
-            public static bq __nb235c1e93c71e7796b98d39c = new bq();
+            public static bq Instance = new bq();
             public bq()
             {
                 FInstanceTypeHandle = typeof(TNullTools).TypeHandle;
@@ -61,7 +61,7 @@ namespace Elrevia.Vcl.Design.Designer
         [CLSCompliant(false), ComVisible(false)]
         public class br : ClassReference
         {
-            public static br __nb235c1e93c71e7796b98d39c = new br();
+            public static br Instance = new br();
             public br()
             {
                 FInstanceTypeHandle = typeof(TSimpleSelections).TypeHandle;
@@ -78,7 +78,7 @@ namespace Elrevia.Vcl.Design.Designer
         [CLSCompliant(false), ComVisible(false)]
         public class bn : ClassReference
         {
-            public static bn __nb235c1e93c71e7796b98d39c = new bn();
+            public static bn Instance = new bn();
             public bn()
             {
                 FInstanceTypeHandle = typeof(TDesigner).TypeHandle;

@@ -20,7 +20,7 @@ namespace Elrevia.Vcl.Design.Interop
 				: base()
 			{
 				this.FInstanceTypeHandle = typeof(TRootStream).TypeHandle;
-				this.FClassParent = TStreamAdapter.__n5b38d09f552d3a984790b0f2.__nb235c1e93c71e7796b98d39c;
+				this.FClassParent = TStreamAdapter.__n5b38d09f552d3a984790b0f2.Instance;
 			}
 
 			/// <summary>

@@ -135,11 +135,11 @@ static VclFormContainer() {
 /// controls.
 /// </summary>
 public static void IDERegister() {
-  Classes.ActivateClassGroup((ClassReference) TControl.ControlTypeToken.__nb235c1e93c71e7796b98d39c);
-  DesignIntf.RegisterCustomModule(TForm.FormClass.__nb235c1e93c71e7796b98d39c, TCustomFormCustomModule.CustomFormModuleFactory.ark);
-  DesignIntf.RegisterCustomModule(TDataModule.__ncd3e8ee23cdc877b289c611b.__nb235c1e93c71e7796b98d39c, TEmbeddedDataModuleCustomModule.EmbeddedDataModuleFactory.arn);
-  DesignIntf.RegisterCustomModule(TWinControl.WinControlClass.__nb235c1e93c71e7796b98d39c, TEmbeddedWinControlCustomModule.EmbeddedWinControlModuleFactory.arp);
-  DesignIntf.RegisterCustomModule(TFrame.__nfdc455896f880c51fe8dffc6.__nb235c1e93c71e7796b98d39c, TFrameModule.FrameModuleFactory.arq);
+  Classes.ActivateClassGroup((ClassReference) TControl.ControlTypeToken.Instance);
+  DesignIntf.RegisterCustomModule(TForm.FormClass.Instance, TCustomFormCustomModule.CustomFormModuleFactory.ark);
+  DesignIntf.RegisterCustomModule(TDataModule.__ncd3e8ee23cdc877b289c611b.Instance, TEmbeddedDataModuleCustomModule.EmbeddedDataModuleFactory.arn);
+  DesignIntf.RegisterCustomModule(TWinControl.WinControlClass.Instance, TEmbeddedWinControlCustomModule.EmbeddedWinControlModuleFactory.arp);
+  DesignIntf.RegisterCustomModule(TFrame.__nfdc455896f880c51fe8dffc6.Instance, TFrameModule.FrameModuleFactory.arq);
   WCtlForm.CreateDesignerFormProc = new DesignFormFactory(WinControlCreateDesignerForm);
   DMForm.CreateDesignerFormProc = new DesignFormCreator(DataModuleCreateDesignerForm);
 }

@@ -86,13 +86,13 @@ namespace Elrevia.Vcl.Design.Units {
 		public static void IDERegister() {
 			// The class group is activated before the module registrations below, so that group is
 			// in effect when they run.
-			Elrevia.Vcl.Units.Classes.ActivateClassGroup(TControl.__n4ca8c4fc9c8d6b046098b255.__nb235c1e93c71e7796b98d39c);
+			Elrevia.Vcl.Units.Classes.ActivateClassGroup(TControl.__n4ca8c4fc9c8d6b046098b255.Instance);
 			// Each call pairs a root base class with the custom module the designer uses for roots
 			// of that class: forms, data modules, other windowed controls and frames.
-			DesignIntf.RegisterCustomModule(TForm.FormFactoryBase.__nb235c1e93c71e7796b98d39c, TCustomFormCustomModule.CustomFormModuleFactory.agc);
-			DesignIntf.RegisterCustomModule(TDataModule.__ncd3e8ee23cdc877b289c611b.__nb235c1e93c71e7796b98d39c, TEmbeddedDataModuleCustomModule.EmbeddedDataModuleFactory.agf);
-			DesignIntf.RegisterCustomModule(TWinControl.WinControlFactoryBase.__nb235c1e93c71e7796b98d39c, TEmbeddedWinControlCustomModule.EmbeddedWinControlModuleFactory.agh);
-			DesignIntf.RegisterCustomModule(TFrame.__nfdc455896f880c51fe8dffc6.__nb235c1e93c71e7796b98d39c, TFrameModule.FrameModuleFactory.agi);
+			DesignIntf.RegisterCustomModule(TForm.FormFactoryBase.Instance, TCustomFormCustomModule.CustomFormModuleFactory.agc);
+			DesignIntf.RegisterCustomModule(TDataModule.__ncd3e8ee23cdc877b289c611b.Instance, TEmbeddedDataModuleCustomModule.EmbeddedDataModuleFactory.agf);
+			DesignIntf.RegisterCustomModule(TWinControl.WinControlFactoryBase.Instance, TEmbeddedWinControlCustomModule.EmbeddedWinControlModuleFactory.agh);
+			DesignIntf.RegisterCustomModule(TFrame.__nfdc455896f880c51fe8dffc6.Instance, TFrameModule.FrameModuleFactory.agi);
 			// Overwrites any creator set before. Calling IDERegister again installs the same two
 			// handlers.
 			WCtlForm.CreateDesignerFormProc = new DesignFormInitializer(WinControlCreateDesignerForm);

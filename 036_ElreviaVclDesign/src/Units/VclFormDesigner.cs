@@ -233,29 +233,29 @@ namespace Elrevia.Vcl.Design.Units {
 			DesignIntf.RegisterPropertyEditor(typeof(TFont), null, "", TFontProperty.FontPropertyClass.Instance);
 			DesignIntf.RegisterPropertyEditor(typeof(TModalResult), null, "", TModalResultProperty.ModalResultPropertyClass.Instance);
 			DesignIntf.RegisterPropertyEditor(typeof(TShortCut), null, "", TShortCutProperty.ShortCutPropertyClass.Instance);
-			DesignIntf.SetPropertyEditorGroup(TShortCutProperty.ShortCutPropertyClass.Instance, TControl.__n4ca8c4fc9c8d6b046098b255.__nb235c1e93c71e7796b98d39c);
+			DesignIntf.SetPropertyEditorGroup(TShortCutProperty.ShortCutPropertyClass.Instance, TControl.__n4ca8c4fc9c8d6b046098b255.Instance);
 			DesignIntf.RegisterPropertyEditor(typeof(TTabOrder), null, "", TTabOrderProperty.TabOrderPropertyClass.Instance);
 			DesignIntf.RegisterPropertyEditor(typeof(TCaption), null, "", TCaptionProperty.CaptionPropertyClass.Instance);
 			// Guidelines are registered separately for TControl, TWinControl and TCustomForm, so
 			// each level gets its own alignment rules.
-			DesignIntf.RegisterComponentGuidelines(TControl.__n4ca8c4fc9c8d6b046098b255.__nb235c1e93c71e7796b98d39c, TControlGuidelines.ControlGuidelinesClass.Instance);
-			DesignIntf.RegisterComponentGuidelines(TWinControl.WinControlFactoryBase.__nb235c1e93c71e7796b98d39c, TWinControlGuidelines.WinControlGuidelinesClass.Instance);
-			DesignIntf.RegisterComponentGuidelines(TCustomForm.CustomFormFactoryBase.__nb235c1e93c71e7796b98d39c, TCustomFormGuidelines.CustomFormGuidelinesClass.Instance);
+			DesignIntf.RegisterComponentGuidelines(TControl.__n4ca8c4fc9c8d6b046098b255.Instance, TControlGuidelines.ControlGuidelinesClass.Instance);
+			DesignIntf.RegisterComponentGuidelines(TWinControl.WinControlFactoryBase.Instance, TWinControlGuidelines.WinControlGuidelinesClass.Instance);
+			DesignIntf.RegisterComponentGuidelines(TCustomForm.CustomFormFactoryBase.Instance, TCustomFormGuidelines.CustomFormGuidelinesClass.Instance);
 			// Tree nodes are registered per control class. Frames get their own node type, and
 			// root nodes are registered separately for windowed controls, forms and data modules.
-			TreeIntf.RegisterSprigType((ClassReference)TControl.__n4ca8c4fc9c8d6b046098b255.__nb235c1e93c71e7796b98d39c, (TSprig.SprigClassRef)TControlSprig.ControlSprigFactory.Instance);
-			TreeIntf.RegisterSprigType((ClassReference)TWinControl.WinControlFactoryBase.__nb235c1e93c71e7796b98d39c, (TSprig.SprigClassRef)TWinControlSprig.WinControlSprigFactory.Instance);
-			TreeIntf.RegisterSprigType((ClassReference)TCustomFrame.__nff18e4c0f1c56ea513fc06a7.__nb235c1e93c71e7796b98d39c, (TSprig.SprigClassRef)TFrameSprig.FrameSprigFactory.Instance);
-			TreeIntf.RegisterRootSprigType((ClassReference)TWinControl.WinControlFactoryBase.__nb235c1e93c71e7796b98d39c, (TRootSprig.RootSprigClass)TWinControlRootSprig.WinControlRootSprigFactory.Instance);
-			TreeIntf.RegisterRootSprigType((ClassReference)TCustomForm.CustomFormFactoryBase.__nb235c1e93c71e7796b98d39c, (TRootSprig.RootSprigClass)TCustomFormRootSprig.CustomFormRootSprigFactory.Instance);
-			TreeIntf.RegisterRootSprigType((ClassReference)TDataModule.__ncd3e8ee23cdc877b289c611b.__nb235c1e93c71e7796b98d39c, (TRootSprig.RootSprigClass)TDataModuleRootSprig.DataModuleRootSprigFactory.Instance);
+			TreeIntf.RegisterSprigType((ClassReference)TControl.__n4ca8c4fc9c8d6b046098b255.Instance, (TSprig.SprigClassRef)TControlSprig.ControlSprigFactory.Instance);
+			TreeIntf.RegisterSprigType((ClassReference)TWinControl.WinControlFactoryBase.Instance, (TSprig.SprigClassRef)TWinControlSprig.WinControlSprigFactory.Instance);
+			TreeIntf.RegisterSprigType((ClassReference)TCustomFrame.__nff18e4c0f1c56ea513fc06a7.Instance, (TSprig.SprigClassRef)TFrameSprig.FrameSprigFactory.Instance);
+			TreeIntf.RegisterRootSprigType((ClassReference)TWinControl.WinControlFactoryBase.Instance, (TRootSprig.RootSprigClass)TWinControlRootSprig.WinControlRootSprigFactory.Instance);
+			TreeIntf.RegisterRootSprigType((ClassReference)TCustomForm.CustomFormFactoryBase.Instance, (TRootSprig.RootSprigClass)TCustomFormRootSprig.CustomFormRootSprigFactory.Instance);
+			TreeIntf.RegisterRootSprigType((ClassReference)TDataModule.__ncd3e8ee23cdc877b289c611b.Instance, (TRootSprig.RootSprigClass)TDataModuleRootSprig.DataModuleRootSprigFactory.Instance);
 		}
 
 		public static void IDERegister()
 		{
 			// TForm is registered for streaming before the editors, so form files that name it can
 			// be resolved by class name.
-			ClassReference[] TFormType = new ClassReference[]{TForm.FormFactoryBase.__nb235c1e93c71e7796b98d39c};
+			ClassReference[] TFormType = new ClassReference[]{TForm.FormFactoryBase.Instance};
 			Elrevia.Vcl.Units.Classes.RegisterClasses(TFormType);
 			Elrevia.Vcl.Design.Units.VclFormDesigner.Register();
 		}

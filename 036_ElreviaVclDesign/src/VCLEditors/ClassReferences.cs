@@ -89,7 +89,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
             public ga()
             {
                 FInstanceTypeHandle = typeof(TShortCutProperty).TypeHandle;
-                FClassParent = TOrdinalProperty.ClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TOrdinalProperty.ClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -193,7 +193,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
         [CLSCompliant(false), ComVisible(false)]
         public new class MPFilenamePropertyClassRef : TStringProperty.cp
         {
-            public static MPFilenamePropertyClassRef __nb235c1e93c71e7796b98d39c = new MPFilenamePropertyClassRef();
+            public static MPFilenamePropertyClassRef Instance = new MPFilenamePropertyClassRef();
             public MPFilenamePropertyClassRef()
             {
                 FInstanceTypeHandle = typeof(TMPFilenameProperty).TypeHandle;
@@ -212,7 +212,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
         [CLSCompliant(false), ComVisible(false)]
         public new class BrushStylePropertyClassRef : TEnumProperty.cn
         {
-            public static BrushStylePropertyClassRef __nb235c1e93c71e7796b98d39c = new BrushStylePropertyClassRef();
+            public static BrushStylePropertyClassRef Instance = new BrushStylePropertyClassRef();
             public BrushStylePropertyClassRef()
             {
                 FInstanceTypeHandle = typeof(TBrushStyleProperty).TypeHandle;
@@ -231,7 +231,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
         [CLSCompliant(false), ComVisible(false)]
         public new class PenStylePropertyClassRef : TEnumProperty.cn
         {
-            public static PenStylePropertyClassRef __nb235c1e93c71e7796b98d39c = new PenStylePropertyClassRef();
+            public static PenStylePropertyClassRef Instance = new PenStylePropertyClassRef();
             public PenStylePropertyClassRef()
             {
                 FInstanceTypeHandle = typeof(TPenStyleProperty).TypeHandle;

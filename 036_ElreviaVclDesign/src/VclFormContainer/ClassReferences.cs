@@ -71,7 +71,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer
         public class ie : TCustomModule.ClassRef
         {
             public static ie afl = new ie();
-            public ie() { FInstanceTypeHandle = typeof(TCustomFormCustomModule).TypeHandle; FClassParent = TCustomModule.ClassRef.__nb235c1e93c71e7796b98d39c; }
+            public ie() { FInstanceTypeHandle = typeof(TCustomFormCustomModule).TypeHandle; FClassParent = TCustomModule.ClassRef.Instance; }
             public override object __n44d8890f883820620ec58307(Component ARoot, [In] IDesigner Designer) { return new TCustomFormCustomModule(ARoot, Designer); }
         }
     }
@@ -82,7 +82,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer
         public class ii : TCustomModule.ClassRef
         {
             public static ii afo = new ii();
-            public ii() { FInstanceTypeHandle = typeof(TDataModuleCustomModule).TypeHandle; FClassParent = TCustomModule.ClassRef.__nb235c1e93c71e7796b98d39c; }
+            public ii() { FInstanceTypeHandle = typeof(TDataModuleCustomModule).TypeHandle; FClassParent = TCustomModule.ClassRef.Instance; }
             public override object __n44d8890f883820620ec58307(Component ARoot, [In] IDesigner Designer) { return new TDataModuleCustomModule(ARoot, Designer); }
         }
     }
@@ -93,7 +93,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer
         public class ik : TCustomModule.ClassRef
         {
             public static ik afq = new ik();
-            public ik() { FInstanceTypeHandle = typeof(TWinControlCustomModule).TypeHandle; FClassParent = TCustomModule.ClassRef.__nb235c1e93c71e7796b98d39c; }
+            public ik() { FInstanceTypeHandle = typeof(TWinControlCustomModule).TypeHandle; FClassParent = TCustomModule.ClassRef.Instance; }
             public override object __n44d8890f883820620ec58307(Component ARoot, [In] IDesigner Designer) { return new TWinControlCustomModule(ARoot, Designer); }
         }
     }
@@ -104,7 +104,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer
         public class il : TCustomModule.ClassRef
         {
             public static il afr = new il();
-            public il() { FInstanceTypeHandle = typeof(TFrameModule).TypeHandle; FClassParent = TCustomModule.ClassRef.__nb235c1e93c71e7796b98d39c; }
+            public il() { FInstanceTypeHandle = typeof(TFrameModule).TypeHandle; FClassParent = TCustomModule.ClassRef.Instance; }
             public override object __n44d8890f883820620ec58307(Component ARoot, [In] IDesigner Designer) { return new TFrameModule(ARoot, Designer); }
         }
     }

@@ -232,7 +232,7 @@ namespace Elrevia.Vcl.Design.DbxCtrlsReg
             public u()
             {
                 FInstanceTypeHandle = typeof(TSQLConnectionEditor).TypeHandle;
-                FClassParent = TComponentEditor.ClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TComponentEditor.ClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307(Component AComponent, IDesigner ADesigner)
             {
@@ -250,7 +250,7 @@ namespace Elrevia.Vcl.Design.DbxCtrlsReg
             public v()
             {
                 FInstanceTypeHandle = typeof(TSqlDataSetEditor).TypeHandle;
-                FClassParent = TComponentEditor.ClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TComponentEditor.ClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307(Component AComponent, IDesigner ADesigner)
             {
@@ -268,7 +268,7 @@ namespace Elrevia.Vcl.Design.DbxCtrlsReg
             public w()
             {
                 FInstanceTypeHandle = typeof(TSqlStoredProcEditor).TypeHandle;
-                FClassParent = TComponentEditor.ClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TComponentEditor.ClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307(Component AComponent, IDesigner ADesigner)
             {
@@ -286,7 +286,7 @@ namespace Elrevia.Vcl.Design.DbxCtrlsReg
             public x()
             {
                 FInstanceTypeHandle = typeof(TSqlQueryEditor).TypeHandle;
-                FClassParent = TComponentEditor.ClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TComponentEditor.ClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307(Component AComponent, IDesigner ADesigner)
             {
@@ -304,7 +304,7 @@ namespace Elrevia.Vcl.Design.DbxCtrlsReg
             public z()
             {
                 FInstanceTypeHandle = typeof(TCustomSQLDataSetSelectionEditor).TypeHandle;
-                FClassParent = TSelectionEditor.ClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TSelectionEditor.ClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner)
             {
@@ -322,7 +322,7 @@ namespace Elrevia.Vcl.Design.DbxCtrlsReg
             public aa()
             {
                 FInstanceTypeHandle = typeof(TSQLConnectionSelectionEditor).TypeHandle;
-                FClassParent = TSelectionEditor.ClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TSelectionEditor.ClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner)
             {

@@ -23,7 +23,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
       public MenuEditorFactory()
       {
         FInstanceTypeHandle = typeof(TMenuEditor).TypeHandle;
-        FClassParent = TComponentEditor.ClassRef.__nb235c1e93c71e7796b98d39c;
+        FClassParent = TComponentEditor.ClassRef.Instance;
       }
       public override object __n44d8890f883820620ec58307(Component AComponent, IDesigner ADesigner)
       {

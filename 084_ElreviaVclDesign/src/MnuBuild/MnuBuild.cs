@@ -36,7 +36,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
       public MenuBuilderClass()
       {
         FInstanceTypeHandle = typeof(TMenuBuilder).TypeHandle;
-        FClassParent = Elrevia.Vcl.Design.DesignWindows.TDesignWindow.DesignWindowClassRef.__nb235c1e93c71e7796b98d39c;
+        FClassParent = Elrevia.Vcl.Design.DesignWindows.TDesignWindow.DesignWindowClassRef.Instance;
       }
 
       /// <summary>
@@ -143,7 +143,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
       public MenuItemPropertyEditorClass()
       {
         FInstanceTypeHandle = typeof(TMenuItemProperty).TypeHandle;
-        FClassParent = Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
+        FClassParent = Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.PropertyEditorClassRef.Instance;
       }
 
       /// <summary>

@@ -18,7 +18,7 @@ namespace Elrevia.Vcl.Design.VCLMenuEditor
       public Win32MenuItemPropertyFactory()
       {
         FInstanceTypeHandle = typeof(TVCLWin32MenuItemProperty).TypeHandle;
-        FClassParent = TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
+        FClassParent = TPropertyEditor.PropertyEditorClassRef.Instance;
       }
       public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
       {
@@ -36,7 +36,7 @@ namespace Elrevia.Vcl.Design.VCLMenuEditor
       public Win32MenuEditorFactory()
       {
         FInstanceTypeHandle = typeof(TVCLWin32MenuEditor).TypeHandle;
-        FClassParent = TComponentEditor.ClassRef.__nb235c1e93c71e7796b98d39c;
+        FClassParent = TComponentEditor.ClassRef.Instance;
       }
       public override object __n44d8890f883820620ec58307(Component AComponent, IDesigner ADesigner)
       {
@@ -54,7 +54,7 @@ namespace Elrevia.Vcl.Design.VCLMenuEditor
       public Win32SelectionEditorFactory()
       {
         FInstanceTypeHandle = typeof(TVCLWin32SelectionEditor).TypeHandle;
-        FClassParent = TSelectionEditor.ClassRef.__nb235c1e93c71e7796b98d39c;
+        FClassParent = TSelectionEditor.ClassRef.Instance;
       }
       public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner)
       {

@@ -12,7 +12,7 @@ namespace Elrevia.Vcl.Design.ActnDrag {
             /// </summary>
             public o() {
                 FInstanceTypeHandle = typeof(TActionDragObject).TypeHandle;
-                FClassParent = Elrevia.Vcl.Controls.TDragControlObject.__n73db837562f393c6dbeb8a59.__nb235c1e93c71e7796b98d39c;
+                FClassParent = Elrevia.Vcl.Controls.TDragControlObject.__n73db837562f393c6dbeb8a59.Instance;
             }
 
             /// <summary>

@@ -48,7 +48,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
             /// </summary>
             public s() {
                 FInstanceTypeHandle = typeof(TActionImageListListener).TypeHandle;
-                FClassParent = Elrevia.Vcl.ImgList.TChangeLink.__n24f6fc0763c4452fd904639e.__nb235c1e93c71e7796b98d39c;
+                FClassParent = Elrevia.Vcl.ImgList.TChangeLink.__n24f6fc0763c4452fd904639e.Instance;
             }
 
             static s() {

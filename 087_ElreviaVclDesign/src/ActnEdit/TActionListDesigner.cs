@@ -200,7 +200,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
             Unit.hk.Add(this);
             BuildNewActions();
             ToolBar1.HandleNeeded();
-            CommonActionClass = TAction.__n82ba03e90d3380dceda7a69c.__nb235c1e93c71e7796b98d39c;
+            CommonActionClass = TAction.__n82ba03e90d3380dceda7a69c.Instance;
         }
 
         public void FormDestroy(object Sender) {
@@ -519,7 +519,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
         /// TAction because NewAction already creates those.
         /// </summary>
         internal void SetCommonActionClass(TContainedAction.gi Value) {
-            if (Value == null) Value = TAction.__n82ba03e90d3380dceda7a69c.__nb235c1e93c71e7796b98d39c;
+            if (Value == null) Value = TAction.__n82ba03e90d3380dceda7a69c.Instance;
             if (!object.Equals(FCommonActionClass, Value)) {
                 FCommonActionClass = Value;
                 string className = TBasicAction.ClassName(Value);
@@ -531,7 +531,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
                     Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SNewActionHint"),
                     new object[] { className, className });
             }
-            NewCommonAction.Visible = !object.Equals(FCommonActionClass, TAction.__n82ba03e90d3380dceda7a69c.__nb235c1e93c71e7796b98d39c);
+            NewCommonAction.Visible = !object.Equals(FCommonActionClass, TAction.__n82ba03e90d3380dceda7a69c.Instance);
         }
 
         internal void UpdateCaption() {

@@ -11,7 +11,7 @@ namespace Elrevia.Vcl.Design.ActnRes {
             /// </summary>
             public t() {
                 FInstanceTypeHandle = typeof(TStandardActions).TypeHandle;
-                FClassParent = Elrevia.Vcl.Classes.TDataModule.__ncd3e8ee23cdc877b289c611b.__nb235c1e93c71e7796b98d39c;
+                FClassParent = Elrevia.Vcl.Classes.TDataModule.__ncd3e8ee23cdc877b289c611b.Instance;
             }
 
             static t() {

@@ -16,7 +16,7 @@ namespace Elrevia.Vcl.Design.PicEdit
             public av()
             {
                 FInstanceTypeHandle = typeof(TGraphicEditor).TypeHandle;
-                FClassParent = TDefaultEditor.DefaultEditorClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TDefaultEditor.DefaultEditorClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AComponent, IDesigner ADesigner)
             {
@@ -50,7 +50,7 @@ namespace Elrevia.Vcl.Design.PicEdit
             public at()
             {
                 FInstanceTypeHandle = typeof(TPictureProperty).TypeHandle;
-                FClassParent = TPropertyEditor.PropertyEditorClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TPropertyEditor.PropertyEditorClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {

@@ -16,7 +16,7 @@ namespace Elrevia.Vcl.Design.StdReg
             public aw()
             {
                 FInstanceTypeHandle = typeof(TPageControlEditor).TypeHandle;
-                FClassParent = TDefaultEditor.DefaultEditorClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TDefaultEditor.DefaultEditorClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AComponent, IDesigner ADesigner)
             {
@@ -33,7 +33,7 @@ namespace Elrevia.Vcl.Design.StdReg
             public ax()
             {
                 FInstanceTypeHandle = typeof(TImageListEditor).TypeHandle;
-                FClassParent = TComponentEditor.ClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TComponentEditor.ClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AComponent, IDesigner ADesigner)
             {
@@ -50,7 +50,7 @@ namespace Elrevia.Vcl.Design.StdReg
             public ay()
             {
                 FInstanceTypeHandle = typeof(TAnimateEditor).TypeHandle;
-                FClassParent = TDefaultEditor.DefaultEditorClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TDefaultEditor.DefaultEditorClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AComponent, IDesigner ADesigner)
             {
@@ -67,7 +67,7 @@ namespace Elrevia.Vcl.Design.StdReg
             public az()
             {
                 FInstanceTypeHandle = typeof(TToolBarEditor).TypeHandle;
-                FClassParent = TDefaultEditor.DefaultEditorClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TDefaultEditor.DefaultEditorClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AComponent, IDesigner ADesigner)
             {
@@ -84,7 +84,7 @@ namespace Elrevia.Vcl.Design.StdReg
             public ba()
             {
                 FInstanceTypeHandle = typeof(TStatusBarCompEditor).TypeHandle;
-                FClassParent = TComponentEditor.ClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TComponentEditor.ClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AComponent, IDesigner ADesigner)
             {
@@ -101,7 +101,7 @@ namespace Elrevia.Vcl.Design.StdReg
             public bb()
             {
                 FInstanceTypeHandle = typeof(THeaderControlCompEditor).TypeHandle;
-                FClassParent = TComponentEditor.ClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TComponentEditor.ClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AComponent, IDesigner ADesigner)
             {
@@ -118,7 +118,7 @@ namespace Elrevia.Vcl.Design.StdReg
             public bc()
             {
                 FInstanceTypeHandle = typeof(TListViewEditor).TypeHandle;
-                FClassParent = TComponentEditor.ClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TComponentEditor.ClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AComponent, IDesigner ADesigner)
             {
@@ -135,7 +135,7 @@ namespace Elrevia.Vcl.Design.StdReg
             public bd()
             {
                 FInstanceTypeHandle = typeof(TTreeViewEditor).TypeHandle;
-                FClassParent = TComponentEditor.ClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TComponentEditor.ClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AComponent, IDesigner ADesigner)
             {
@@ -152,7 +152,7 @@ namespace Elrevia.Vcl.Design.StdReg
             public be()
             {
                 FInstanceTypeHandle = typeof(TCoolBarEditor).TypeHandle;
-                FClassParent = TComponentEditor.ClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TComponentEditor.ClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AComponent, IDesigner ADesigner)
             {
@@ -169,7 +169,7 @@ namespace Elrevia.Vcl.Design.StdReg
             public bf()
             {
                 FInstanceTypeHandle = typeof(TMaskCompEditor).TypeHandle;
-                FClassParent = TDefaultEditor.DefaultEditorClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TDefaultEditor.DefaultEditorClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AComponent, IDesigner ADesigner)
             {
@@ -186,7 +186,7 @@ namespace Elrevia.Vcl.Design.StdReg
             public bg()
             {
                 FInstanceTypeHandle = typeof(TActionListEditor).TypeHandle;
-                FClassParent = TComponentEditor.ClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TComponentEditor.ClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AComponent, IDesigner ADesigner)
             {
@@ -203,7 +203,7 @@ namespace Elrevia.Vcl.Design.StdReg
             public bh()
             {
                 FInstanceTypeHandle = typeof(TCommonDialogEditor).TypeHandle;
-                FClassParent = TComponentEditor.ClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TComponentEditor.ClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AComponent, IDesigner ADesigner)
             {
@@ -220,7 +220,7 @@ namespace Elrevia.Vcl.Design.StdReg
             public bi()
             {
                 FInstanceTypeHandle = typeof(TActivePageProperty).TypeHandle;
-                FClassParent = TComponentProperty.ClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TComponentProperty.ClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -288,7 +288,7 @@ namespace Elrevia.Vcl.Design.StdReg
             public bm()
             {
                 FInstanceTypeHandle = typeof(TBandControlProperty).TypeHandle;
-                FClassParent = TComponentProperty.ClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TComponentProperty.ClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -305,7 +305,7 @@ namespace Elrevia.Vcl.Design.StdReg
             public bn()
             {
                 FInstanceTypeHandle = typeof(TPageScrollerControlProperty).TypeHandle;
-                FClassParent = TComponentProperty.ClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TComponentProperty.ClassRef.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {

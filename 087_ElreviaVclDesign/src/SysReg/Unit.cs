@@ -63,17 +63,17 @@ namespace Elrevia.Vcl.Design.SysReg
 			// The palette page name is a resource string looked up by its qualified name, so a
 			// translated page name follows the resource, not this code. The order of the array is
 			// the order the dialogs appear on that page.
-			Elrevia.Vcl.Classes.Unit.RegisterComponents(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:srDialogs"), new Elrevia.Delphi.ClassReference[]{Elrevia.Vcl.Dialogs.TOpenDialog.ka.cox, Elrevia.Vcl.Dialogs.TSaveDialog.kb.coy, Elrevia.Vcl.ExtDlgs.TOpenPictureDialog.si.cxa, Elrevia.Vcl.ExtDlgs.TSavePictureDialog.sk.cxc, Elrevia.Vcl.Dialogs.TFontDialog.__nee1ae10f260220411bd5abbe.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Dialogs.TColorDialog.kc.coz, Elrevia.Vcl.Dialogs.TPrintDialog.__na58a57fa1d197019201bfd7d.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Dialogs.TPrinterSetupDialog.__n6ab94bd491033d1f75160775.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Dialogs.TFindDialog.FindDialogMeta.cpf, Elrevia.Vcl.Dialogs.TReplaceDialog.ReplaceDialogMeta.cpg, Elrevia.Vcl.Dialogs.TPageSetupDialog.kg.cpd});
+			Elrevia.Vcl.Classes.Unit.RegisterComponents(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:srDialogs"), new Elrevia.Delphi.ClassReference[]{Elrevia.Vcl.Dialogs.TOpenDialog.ka.cox, Elrevia.Vcl.Dialogs.TSaveDialog.kb.coy, Elrevia.Vcl.ExtDlgs.TOpenPictureDialog.si.cxa, Elrevia.Vcl.ExtDlgs.TSavePictureDialog.sk.cxc, Elrevia.Vcl.Dialogs.TFontDialog.__nee1ae10f260220411bd5abbe.Instance, Elrevia.Vcl.Dialogs.TColorDialog.kc.coz, Elrevia.Vcl.Dialogs.TPrintDialog.__na58a57fa1d197019201bfd7d.Instance, Elrevia.Vcl.Dialogs.TPrinterSetupDialog.__n6ab94bd491033d1f75160775.Instance, Elrevia.Vcl.Dialogs.TFindDialog.FindDialogMeta.cpf, Elrevia.Vcl.Dialogs.TReplaceDialog.ReplaceDialogMeta.cpg, Elrevia.Vcl.Dialogs.TPageSetupDialog.kg.cpd});
 			// The timer, paint box and media player go on a second page, named by another resource
 			// string.
-			Elrevia.Vcl.Classes.Unit.RegisterComponents(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:srSystem"), new Elrevia.Delphi.ClassReference[]{Elrevia.Vcl.ExtCtrls.TTimer.iy.cnv, Elrevia.Vcl.ExtCtrls.TPaintBox.__n30da007be47f6bd8132ff0e5.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.MPlayer.TMediaPlayer.MetaInstance});
+			Elrevia.Vcl.Classes.Unit.RegisterComponents(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:srSystem"), new Elrevia.Delphi.ClassReference[]{Elrevia.Vcl.ExtCtrls.TTimer.iy.cnv, Elrevia.Vcl.ExtCtrls.TPaintBox.__n30da007be47f6bd8132ff0e5.Instance, Elrevia.Vcl.MPlayer.TMediaPlayer.MetaInstance});
 			// The filter editor is bound only to string properties named "Filter" on the open
 			// dialog class. The save dialog and both picture dialogs have no binding of their own
 			// here, so whether they get this editor depends on the designer matching subclasses.
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.Dialogs.TOpenDialog.ka.cox, "Filter", Elrevia.Vcl.Design.FiltEdit.TFilterProperty.ap.fw);
 			// The media file name editor applies to the "Filename" string property of the media
 			// player and no other class.
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.MPlayer.TMediaPlayer.MetaInstance, "Filename", Elrevia.Vcl.Design.VCLEditors.TMPFilenameProperty.MPFilenamePropertyClassRef.__nb235c1e93c71e7796b98d39c);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.MPlayer.TMediaPlayer.MetaInstance, "Filename", Elrevia.Vcl.Design.VCLEditors.TMPFilenameProperty.MPFilenamePropertyClassRef.Instance);
 			// All six category calls use the same localizable category name, so these texts are
 			// offered for translation together. A misspelt property name in these arrays does not
 			// fail to compile.

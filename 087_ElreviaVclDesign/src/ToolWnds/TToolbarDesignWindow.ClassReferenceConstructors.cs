@@ -11,7 +11,7 @@ namespace Elrevia.Vcl.Design.ToolWnds {
             /// </summary>
             public p() {
                 FInstanceTypeHandle = typeof(TToolbarDesignWindow).TypeHandle;
-                FClassParent = Elrevia.Vcl.Design.DesignWindows.TDesignWindow.DesignWindowClassRef.__nb235c1e93c71e7796b98d39c;
+                FClassParent = Elrevia.Vcl.Design.DesignWindows.TDesignWindow.DesignWindowClassRef.Instance;
             }
 
             static p() {

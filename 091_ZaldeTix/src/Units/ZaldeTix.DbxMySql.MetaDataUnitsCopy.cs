@@ -42,14 +42,14 @@ namespace ZaldeTix.Units
 
 		public static void Finalization()
 		{
-			TDBXMetaDataWriterFactory.UnRegisterWriter(TDBXMetaDataWriterFactory.__nf0e355f5214d7141ebd28ac1.__nb235c1e93c71e7796b98d39c, "MySQL", TDBXMySqlMetaDataWriter.e.af);
+			TDBXMetaDataWriterFactory.UnRegisterWriter(TDBXMetaDataWriterFactory.__nf0e355f5214d7141ebd28ac1.Instance, "MySQL", TDBXMySqlMetaDataWriter.e.af);
 		}
 
 		public static void Initialization()
 		{
 			// Links the MySQL writer to the "MySQL" driver name; Finalization uses the same
 			// arguments to undo it.
-			TDBXMetaDataWriterFactory.RegisterWriter(TDBXMetaDataWriterFactory.__nf0e355f5214d7141ebd28ac1.__nb235c1e93c71e7796b98d39c, "MySQL", TDBXMySqlMetaDataWriter.e.af);
+			TDBXMetaDataWriterFactory.RegisterWriter(TDBXMetaDataWriterFactory.__nf0e355f5214d7141ebd28ac1.Instance, "MySQL", TDBXMySqlMetaDataWriter.e.af);
 		}
 	}
 

@@ -57,7 +57,7 @@ namespace ZaldeTix {
         FInstanceTypeHandle = typeof(@TDBXSybaseASACustomMetaDataWriter).TypeHandle;
         // The parent is the base writer's meta object, so lookups fall back to base writer
         // behaviour.
-        FClassParent = TDBXBaseMetaDataWriter.__ncb560c9b855287f06801db58.__nb235c1e93c71e7796b98d39c;
+        FClassParent = TDBXBaseMetaDataWriter.__ncb560c9b855287f06801db58.Instance;
       }
 
       /** <summary>Metadata class static module initialization</summary> */

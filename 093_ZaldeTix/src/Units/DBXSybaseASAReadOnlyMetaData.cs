@@ -62,7 +62,7 @@ namespace ZaldeTix {
         FInstanceTypeHandle = typeof(@TDBXSybaseASAMetaDataCommandFactory).TypeHandle;
         // The parent is the base command factory's meta object, so lookups fall back to the base
         // factory.
-        FClassParent = TDBXMetaDataCommandFactory.__ne6b4cd234c79bb6c0c4e4ce5.__nb235c1e93c71e7796b98d39c;
+        FClassParent = TDBXMetaDataCommandFactory.__ne6b4cd234c79bb6c0c4e4ce5.Instance;
       }
 
       /** <summary>Metadata class static module initialization</summary> */

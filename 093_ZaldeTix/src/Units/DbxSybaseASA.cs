@@ -87,7 +87,7 @@ namespace ZaldeTix {
 
       public DriverMeta() {
         FInstanceTypeHandle = typeof(TDBXSybaseASADriver).TypeHandle;
-        FClassParent = TDBXDynalinkDriverManaged.__n5ddf285f53d9ab9639183e8a.__nb235c1e93c71e7796b98d39c;
+        FClassParent = TDBXDynalinkDriverManaged.__n5ddf285f53d9ab9639183e8a.Instance;
       }
 
       public override object __n44d8890f883820620ec58307(TDBXDriverDef DriverDef) {

@@ -61,7 +61,7 @@ namespace ZaldeTix {
         FInstanceTypeHandle = typeof(@TDBXSybaseASACustomMetaDataReader).TypeHandle;
         // The base reader's meta instance is taken as the parent, which starts the base type's
         // static setup before this meta object is linked to it.
-        FClassParent = TDBXBaseMetaDataReader.__nfd31df9c84546dfbb7c3a902.__nb235c1e93c71e7796b98d39c;
+        FClassParent = TDBXBaseMetaDataReader.__nfd31df9c84546dfbb7c3a902.Instance;
       }
 
       /** <summary>Metadata class static module initialization</summary> */
@@ -95,7 +95,7 @@ namespace ZaldeTix {
           FInstanceTypeHandle = typeof(@TDBXSybaseASAForeignKeyColumnsCursor).TypeHandle;
           // The parent link points at the generic metadata table's meta object, so lookups that
           // miss here fall back to the base cursor's metadata.
-          FClassParent = TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758.__nb235c1e93c71e7796b98d39c;
+          FClassParent = TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758.Instance;
         }
 
         /** <summary>Metadata class static module initialization</summary> */

@@ -70,7 +70,7 @@ namespace ZaldeTix
             public f()
             {
                 FInstanceTypeHandle = typeof(TDBXSybaseASEDriver).TypeHandle;
-                FClassParent = TDBXDynalinkDriverManaged.__n5ddf285f53d9ab9639183e8a.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TDBXDynalinkDriverManaged.__n5ddf285f53d9ab9639183e8a.Instance;
             }
 
             public override object __n44d8890f883820620ec58307(TDBXDriverDef DriverDef)

@@ -175,7 +175,7 @@ namespace ZaldeTix
 			public c ()
 			{
 				base.FInstanceTypeHandle = typeof(ZaldeTix.TDBXSybaseASEMetaDataCommandFactory).TypeHandle;
-				base.FClassParent = (TDBXMetaDataCommandFactory.__ne6b4cd234c79bb6c0c4e4ce5.__nb235c1e93c71e7796b98d39c);
+				base.FClassParent = (TDBXMetaDataCommandFactory.__ne6b4cd234c79bb6c0c4e4ce5.Instance);
 			}
   static c ()
  {
@@ -229,7 +229,7 @@ namespace ZaldeTix
 			public d ()
 			{
 				base.FInstanceTypeHandle = typeof(ZaldeTix.TDBXSybaseASECustomMetaDataWriter).TypeHandle;
-				base.FClassParent = (TDBXBaseMetaDataWriter.__ncb560c9b855287f06801db58.__nb235c1e93c71e7796b98d39c);
+				base.FClassParent = (TDBXBaseMetaDataWriter.__ncb560c9b855287f06801db58.Instance);
 			}
   static d ()
  {
@@ -453,7 +453,7 @@ namespace ZaldeTix
 			public a ()
 			{
 				base.FInstanceTypeHandle = typeof(ZaldeTix.TDBXSybaseASECustomMetaDataReader).TypeHandle;
-				base.FClassParent = (TDBXBaseMetaDataReader.__nfd31df9c84546dfbb7c3a902.__nb235c1e93c71e7796b98d39c);
+				base.FClassParent = (TDBXBaseMetaDataReader.__nfd31df9c84546dfbb7c3a902.Instance);
 			}
   static a ()
  {
@@ -483,7 +483,7 @@ namespace ZaldeTix
 				public j ()
 				{
 					base.FInstanceTypeHandle = typeof(ZaldeTix.TDBXSybaseASECustomMetaDataReader.TDBXSybaseASEForeignKeyColumnsCursor).TypeHandle;
-					base.FClassParent = (TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758.__nb235c1e93c71e7796b98d39c);
+					base.FClassParent = (TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758.Instance);
 				}
   static j ()
  {
