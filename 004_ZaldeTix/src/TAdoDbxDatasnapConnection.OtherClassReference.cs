@@ -7,12 +7,12 @@ namespace ZaldeTix {
     public partial class TAdoDbxDatasnapConnection : TAdoDbxConnection {
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public class bu : ZaldeTix.TAdoDbxConnection.__n0646faa930c12ac3d3858289 {
+        public class bu : ZaldeTix.TAdoDbxConnection.MetaTAdoDbxConnection {
             public bu() {
                 // Ties this instance to TAdoDbxDatasnapConnection and links it to the base class's
                 // shared instance through FClassParent.
                 FInstanceTypeHandle = typeof(ZaldeTix.TAdoDbxDatasnapConnection).TypeHandle;
-                FClassParent = ZaldeTix.TAdoDbxConnection.__n0646faa930c12ac3d3858289.Instance;
+                FClassParent = ZaldeTix.TAdoDbxConnection.MetaTAdoDbxConnection.Instance;
             }
             /// <summary>
             /// Assigns fl first, then forces the static constructor of TAdoDbxDatasnapConnection to

@@ -7,7 +7,7 @@ namespace ZaldeTix
     {
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public partial class ch : TAdoDbxConnection.__n0646faa930c12ac3d3858289
+        public partial class ch : TAdoDbxConnection.MetaTAdoDbxConnection
         {
             /// <summary>
             /// Ties this object to the connection type it creates. The parent link comes from the
@@ -16,7 +16,7 @@ namespace ZaldeTix
             public ch()
             {
                 FInstanceTypeHandle = typeof(TAdoDbxDatasnapConnection).TypeHandle;
-                FClassParent = TAdoDbxConnection.__n0646faa930c12ac3d3858289.Instance;
+                FClassParent = TAdoDbxConnection.MetaTAdoDbxConnection.Instance;
             }
 
             static ch()

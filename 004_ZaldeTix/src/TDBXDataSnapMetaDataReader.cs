@@ -7,14 +7,14 @@ namespace ZaldeTix
     {
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public partial class ci : TDBXBaseMetaDataReader.__nfd31df9c84546dfbb7c3a902
+        public partial class ci : TDBXBaseMetaDataReader.MetaTDBXBaseMetaDataReader
         {
             public ci()
             {
                 // Ties this object to the reader type it creates. The parent link comes from the
                 // base reader's nested type.
                 FInstanceTypeHandle = typeof(TDBXDataSnapMetaDataReader).TypeHandle;
-                FClassParent = TDBXBaseMetaDataReader.__nfd31df9c84546dfbb7c3a902.Instance;
+                FClassParent = TDBXBaseMetaDataReader.MetaTDBXBaseMetaDataReader.Instance;
             }
 
             static ci()

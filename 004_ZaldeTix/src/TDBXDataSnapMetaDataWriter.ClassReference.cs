@@ -7,14 +7,14 @@ namespace ZaldeTix
     {
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public partial class cj : TDBXBaseMetaDataWriter.__ncb560c9b855287f06801db58
+        public partial class cj : TDBXBaseMetaDataWriter.MetaTDBXBaseMetaDataWriter
         {
             public cj()
             {
                 // Ties this object to the writer type it creates. The parent link comes from the
                 // base writer's nested type.
                 FInstanceTypeHandle = typeof(TDBXDataSnapMetaDataWriter).TypeHandle;
-                FClassParent = TDBXBaseMetaDataWriter.__ncb560c9b855287f06801db58.Instance;
+                FClassParent = TDBXBaseMetaDataWriter.MetaTDBXBaseMetaDataWriter.Instance;
             }
 
             static cj()

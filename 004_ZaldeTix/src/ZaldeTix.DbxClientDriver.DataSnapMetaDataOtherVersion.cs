@@ -11,7 +11,7 @@ namespace ZaldeTix
     public class TDBXDataSnapMetaDataReader : TDBXBaseMetaDataReader
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class bv : __nfd31df9c84546dfbb7c3a902
+        public class bv : MetaTDBXBaseMetaDataReader
         {
             public bv()
             {
@@ -41,7 +41,7 @@ namespace ZaldeTix
     public class TDBXDataSnapMetaDataWriter : TDBXBaseMetaDataWriter
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class bw : __ncb560c9b855287f06801db58
+        public class bw : MetaTDBXBaseMetaDataWriter
         {
             public bw()
             {

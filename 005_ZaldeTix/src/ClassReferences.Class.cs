@@ -182,10 +182,10 @@ namespace ZaldeTix
     // (ZaldeTix.DBXDynalinkReader.pas.cs, ZaldeTix.DBXDynalinkManaged.pas.cs), under their names.
     partial class TDBXReader
     {
-        public class __n02f988cf236b1859800e965c : ClassReference
+        public class MetaTDBXReader : ClassReference
         {
-            public static readonly __n02f988cf236b1859800e965c Instance = new __n02f988cf236b1859800e965c();
-            public __n02f988cf236b1859800e965c() { FInstanceTypeHandle = typeof(TDBXReader).TypeHandle; }
+            public static readonly MetaTDBXReader Instance = new MetaTDBXReader();
+            public MetaTDBXReader() { FInstanceTypeHandle = typeof(TDBXReader).TypeHandle; }
         }
     }
 

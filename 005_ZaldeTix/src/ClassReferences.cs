@@ -546,11 +546,11 @@ namespace ZaldeTix
     // from; each static instance is their parent link.
     partial class TDBXBaseMetaDataWriter
     {
-        public class __ncb560c9b855287f06801db58 : ClassReference
+        public class MetaTDBXBaseMetaDataWriter : ClassReference
         {
-            public static readonly __ncb560c9b855287f06801db58 Instance = new __ncb560c9b855287f06801db58();
+            public static readonly MetaTDBXBaseMetaDataWriter Instance = new MetaTDBXBaseMetaDataWriter();
 
-            public __ncb560c9b855287f06801db58()
+            public MetaTDBXBaseMetaDataWriter()
             {
                 FInstanceTypeHandle = typeof(TDBXBaseMetaDataWriter).TypeHandle;
             }
@@ -562,11 +562,11 @@ namespace ZaldeTix
 {
     partial class TDBXBaseMetaDataReader
     {
-        public class __nfd31df9c84546dfbb7c3a902 : ClassReference
+        public class MetaTDBXBaseMetaDataReader : ClassReference
         {
-            public static readonly __nfd31df9c84546dfbb7c3a902 Instance = new __nfd31df9c84546dfbb7c3a902();
+            public static readonly MetaTDBXBaseMetaDataReader Instance = new MetaTDBXBaseMetaDataReader();
 
-            public __nfd31df9c84546dfbb7c3a902()
+            public MetaTDBXBaseMetaDataReader()
             {
                 FInstanceTypeHandle = typeof(TDBXBaseMetaDataReader).TypeHandle;
             }
@@ -575,11 +575,11 @@ namespace ZaldeTix
 
     partial class TDBXCustomMetaDataTable
     {
-        public class __na750c1efe03b85ff7697a758 : ClassReference
+        public class MetaTDBXCustomMetaDataTable : ClassReference
         {
-            public static readonly __na750c1efe03b85ff7697a758 Instance = new __na750c1efe03b85ff7697a758();
+            public static readonly MetaTDBXCustomMetaDataTable Instance = new MetaTDBXCustomMetaDataTable();
 
-            public __na750c1efe03b85ff7697a758()
+            public MetaTDBXCustomMetaDataTable()
             {
                 FInstanceTypeHandle = typeof(TDBXCustomMetaDataTable).TypeHandle;
             }

@@ -47,11 +47,11 @@ namespace ZaldeTix
 
 		/// <summary>The class reference the native drivers' classes (Oracle, InterBase, ...) derive
 		/// theirs from; its static instance is their parent link.</summary>
-		public class __n5ddf285f53d9ab9639183e8a : TDBXDriver.__n0f6cf03f8611a672d5555a24
+		public class MetaTDBXDynalinkDriverManaged : TDBXDriver.__n0f6cf03f8611a672d5555a24
 		{
-			public static readonly __n5ddf285f53d9ab9639183e8a Instance = new __n5ddf285f53d9ab9639183e8a();
+			public static readonly MetaTDBXDynalinkDriverManaged Instance = new MetaTDBXDynalinkDriverManaged();
 
-			public __n5ddf285f53d9ab9639183e8a()
+			public MetaTDBXDynalinkDriverManaged()
 			{
 				FInstanceTypeHandle = typeof(TDBXDynalinkDriverManaged).TypeHandle;
 			}

@@ -87,11 +87,11 @@ namespace ZaldeTix
         /// <summary>The class reference the dialects' metadata command factories' class references
         /// (Oracle, Firebird, ASA ...) derive theirs from; its static instance is their parent link.
         /// Written from them: no file held it.</summary>
-        public class __ne6b4cd234c79bb6c0c4e4ce5 : Elrevia.Delphi.ClassReference
+        public class MetaTDBXMetaDataCommandFactory : Elrevia.Delphi.ClassReference
         {
-            public static readonly __ne6b4cd234c79bb6c0c4e4ce5 Instance = new __ne6b4cd234c79bb6c0c4e4ce5();
+            public static readonly MetaTDBXMetaDataCommandFactory Instance = new MetaTDBXMetaDataCommandFactory();
 
-            public __ne6b4cd234c79bb6c0c4e4ce5()
+            public MetaTDBXMetaDataCommandFactory()
             {
                 FInstanceTypeHandle = typeof(TDBXMetaDataCommandFactory).TypeHandle;
             }

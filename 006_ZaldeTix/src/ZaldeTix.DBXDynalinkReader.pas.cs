@@ -23,12 +23,12 @@ namespace ZaldeTix
 		}static TDBXMethodTableClass() { z = new TDBXMethodTableClass(); System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDBXMethodTable).TypeHandle); }}
 	}
 	[Elrevia.Delphi.TUnitName("ZaldeTix.DBXDynalink")]
-	public partial class TDBXDynalinkReader : TDBXReader {[System.Runtime.InteropServices.ComVisible(false)] [System.CLSCompliant(false)] public partial class TDBXDynalinkReaderClass : TDBXReader.__n02f988cf236b1859800e965c { public TDBXDynalinkReaderClass()
+	public partial class TDBXDynalinkReader : TDBXReader {[System.Runtime.InteropServices.ComVisible(false)] [System.CLSCompliant(false)] public partial class TDBXDynalinkReaderClass : TDBXReader.MetaTDBXReader { public TDBXDynalinkReaderClass()
 	{
 			FInstanceTypeHandle = typeof(TDBXDynalinkReader).TypeHandle;
 			// Links this class reference to the reader's parent class reference so class-level
 			// lookups can walk up the hierarchy.
-			FClassParent = TDBXReader.__n02f988cf236b1859800e965c.Instance;
+			FClassParent = TDBXReader.MetaTDBXReader.Instance;
 		}
 	internal virtual object __n44d8890f883820620ec58307(TDBXContext DBXContext, nint ReaderHandle, TDBXMethodTable MethodTable, TDBXByteReader ByteReader)
 		{

@@ -49,7 +49,7 @@ namespace Elrevia.Vcl {
                 return Result;
             }
         }
-        public TButtonCategories(TCategoryButtons  ButtonGroup) : base((TCollectionItem.__n60825413b35711fca7359582) ButtonGroup.GetButtonCategoryClass())
+        public TButtonCategories(TCategoryButtons  ButtonGroup) : base((TCollectionItem.MetaTCollectionItem) ButtonGroup.GetButtonCategoryClass())
         {
             FButtonGroup = ButtonGroup;
             FOriginalID = -1;
@@ -140,7 +140,7 @@ namespace Elrevia.Vcl {
         }
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class aas : TCollection.__n9b6f30f05d18bef4c68d63d9
+        public class aas : TCollection.MetaTCollection
         {
             static aas()
             {
@@ -150,7 +150,7 @@ namespace Elrevia.Vcl {
             public aas()
             {
                 FInstanceTypeHandle = typeof(TButtonCategories).TypeHandle;
-                FClassParent = TCollection.__n9b6f30f05d18bef4c68d63d9.Instance;
+                FClassParent = TCollection.MetaTCollection.Instance;
             }
             public override object __n44d8890f883820620ec58307(TCategoryButtons  ButtonGroup)
             {

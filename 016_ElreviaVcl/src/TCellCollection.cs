@@ -18,7 +18,7 @@ namespace Elrevia.Vcl.ExtCtrls
         {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.ExtCtrls).TypeHandle);
         }
-        public TCellCollection(System.MarshalByRefObject AOwner, [Elrevia.Delphi.TAliasTypeAttribute(typeof(TCollectionItem.__n60825413b35711fca7359582))]TCollectionItem.__n60825413b35711fca7359582 ItemClass) : base(AOwner, ItemClass) { }
+        public TCellCollection(System.MarshalByRefObject AOwner, [Elrevia.Delphi.TAliasTypeAttribute(typeof(TCollectionItem.MetaTCollectionItem))]TCollectionItem.MetaTCollectionItem ItemClass) : base(AOwner, ItemClass) { }
         /// <summary>
         /// The attribute count of 3 must match the cases 0..2 handled in GetAttr; a higher count
         /// would show columns with empty captions.
@@ -186,12 +186,12 @@ namespace Elrevia.Vcl.ExtCtrls
         }
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public class MetaClass : TOwnedCollection.__n8a68af197ef94bce945cea73
+        public class MetaClass : TOwnedCollection.MetaTOwnedCollection
         {
             public MetaClass()
             {
                 FInstanceTypeHandle = (typeof(TCellCollection)).TypeHandle;
-                FClassParent = TOwnedCollection.__n8a68af197ef94bce945cea73.Instance;
+                FClassParent = TOwnedCollection.MetaTOwnedCollection.Instance;
             }
             /// <summary>
             /// Creates the single metaclass instance and then makes sure TCellCollection's own
@@ -206,7 +206,7 @@ namespace Elrevia.Vcl.ExtCtrls
             /// Creates a collection for the given owner and item class through the metaclass, so
             /// callers need not know the concrete type.
             /// </summary>
-            public virtual object __n44d8890f883820620ec58307(System.MarshalByRefObject AOwner, [Elrevia.Delphi.TAliasTypeAttribute(typeof(TCollectionItem.__n60825413b35711fca7359582))]TCollectionItem.__n60825413b35711fca7359582 ItemClass)
+            public virtual object __n44d8890f883820620ec58307(System.MarshalByRefObject AOwner, [Elrevia.Delphi.TAliasTypeAttribute(typeof(TCollectionItem.MetaTCollectionItem))]TCollectionItem.MetaTCollectionItem ItemClass)
             {
                 object __result;
                 __result = (new TCellCollection(AOwner, ItemClass));

@@ -65,7 +65,7 @@ namespace Elrevia.Vcl.Forms {
             // A derived frame that is not a design instance must load its inherited layout; if
             // that fails, a resource-not-found error naming the class is raised.
             if (TObjectHelper.ClassType(this).InstanceType() != typeof(TFrame) && (TComponentHelper.get_ComponentState(this) & TComponentState.csDesignInstance) == 0) {
-                if (!Elrevia.Vcl.Classes.Unit.InitInheritedComponent(this, TFrame.__nfdc455896f880c51fe8dffc6.Instance)) {
+                if (!Elrevia.Vcl.Classes.Unit.InitInheritedComponent(this, TFrame.MetaTFrame.Instance)) {
                     throw EResNotFound.CreateFmt(EResNotFound.MetaEResNotFound.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SResNotFound"), new object[] {TObjectHelper.ClassName(TObjectHelper.ClassType(this))});
                 }
             }
@@ -105,14 +105,14 @@ namespace Elrevia.Vcl.Forms {
         }
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public partial class __nff18e4c0f1c56ea513fc06a7 : TScrollingWinControl.gp {
-            public static __nff18e4c0f1c56ea513fc06a7 Instance;
-            public __nff18e4c0f1c56ea513fc06a7() {
+        public partial class MetaTCustomFrame : TScrollingWinControl.gp {
+            public static MetaTCustomFrame Instance;
+            public MetaTCustomFrame() {
                 FInstanceTypeHandle = typeof(TCustomFrame).TypeHandle;
                 FClassParent = TScrollingWinControl.gp.clp;
             }
-            static __nff18e4c0f1c56ea513fc06a7() {
-                Instance = new TCustomFrame.__nff18e4c0f1c56ea513fc06a7();
+            static MetaTCustomFrame() {
+                Instance = new TCustomFrame.MetaTCustomFrame();
                 RuntimeHelpers.RunClassConstructor(typeof(TCustomFrame).TypeHandle);
             }
             public override object __n44d8890f883820620ec58307(Component AOwner) {

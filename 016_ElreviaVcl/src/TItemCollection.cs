@@ -7,12 +7,12 @@ namespace Elrevia.Vcl.CategoryButtons
 	{
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public partial class ItemCollectionFactory : TCollection.__n9b6f30f05d18bef4c68d63d9
+		public partial class ItemCollectionFactory : TCollection.MetaTCollection
 		{
 			public ItemCollectionFactory()
 			{
 				FInstanceTypeHandle = typeof(TItemCollection).TypeHandle;
-				FClassParent = TCollection.__n9b6f30f05d18bef4c68d63d9.Instance;
+				FClassParent = TCollection.MetaTCollection.Instance;
 			}
 			static ItemCollectionFactory()
 			{

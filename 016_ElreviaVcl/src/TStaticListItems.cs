@@ -25,7 +25,7 @@ namespace Elrevia.Vcl
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TStaticListItems).TypeHandle);
 			}
 			
-			public override object __n44d8890f883820620ec58307(System.MarshalByRefObject AOwner, [TAliasType(typeof(TCollectionItem.__n60825413b35711fca7359582))] TCollectionItem.__n60825413b35711fca7359582 ItemClass)
+			public override object __n44d8890f883820620ec58307(System.MarshalByRefObject AOwner, [TAliasType(typeof(TCollectionItem.MetaTCollectionItem))] TCollectionItem.MetaTCollectionItem ItemClass)
 			{
 				object Result = new TStaticListItems(AOwner, ItemClass);
 				return Result;
@@ -173,7 +173,7 @@ namespace Elrevia.Vcl
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.ListActns).TypeHandle);
 		}
 		
-		public TStaticListItems(System.MarshalByRefObject AOwner, [TAliasType(typeof(TCollectionItem.__n60825413b35711fca7359582))] TCollectionItem.__n60825413b35711fca7359582 ItemClass) : base(AOwner, ItemClass)
+		public TStaticListItems(System.MarshalByRefObject AOwner, [TAliasType(typeof(TCollectionItem.MetaTCollectionItem))] TCollectionItem.MetaTCollectionItem ItemClass) : base(AOwner, ItemClass)
 		{
 		}
 	} // class TStaticListItems

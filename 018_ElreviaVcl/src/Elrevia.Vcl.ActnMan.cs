@@ -196,7 +196,7 @@ namespace Elrevia.Vcl {
         
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public partial class af : TCollectionItem.__n60825413b35711fca7359582 {
+        public partial class af : TCollectionItem.MetaTCollectionItem {
             
             static af() {
                 fk = new TActionListItem.af();
@@ -205,7 +205,7 @@ namespace Elrevia.Vcl {
             
             public af() {
                 FInstanceTypeHandle = typeof(TActionListItem).TypeHandle;
-                FClassParent = TCollectionItem.__n60825413b35711fca7359582.Instance;
+                FClassParent = TCollectionItem.MetaTCollectionItem.Instance;
             }
             
             public override object __n44d8890f883820620ec58307(TCollection Collection) {

@@ -7,7 +7,7 @@ namespace Elrevia.Vcl {
         
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public partial class ak : TToolDockForm.__n5b9ad1005382f98885b67eff {
+        public partial class ak : TToolDockForm.MetaTToolDockForm {
             
             static ak() {
                 fp = new TXToolDockForm.ak();
@@ -16,7 +16,7 @@ namespace Elrevia.Vcl {
             
             public ak() {
                 FInstanceTypeHandle = typeof(TXToolDockForm).TypeHandle;
-                FClassParent = TToolDockForm.__n5b9ad1005382f98885b67eff.Instance;
+                FClassParent = TToolDockForm.MetaTToolDockForm.Instance;
             }
             
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner) {

@@ -100,12 +100,12 @@ namespace Elrevia.Vcl
 		/// </summary>
 		[System.CLSCompliant(false)]
 		[ComVisible(false)]
-		public class cp : TCustomAction.__n116eabe314e4ae2769b91b61
+		public class cp : TCustomAction.MetaTCustomAction
 		{
 			public cp() : base()
 			{
 				FInstanceTypeHandle = typeof(TMenuItemAction).TypeHandle;
-				FClassParent = TCustomAction.__n116eabe314e4ae2769b91b61.Instance;
+				FClassParent = TCustomAction.MetaTCustomAction.Instance;
 			}
 
 			static cp()

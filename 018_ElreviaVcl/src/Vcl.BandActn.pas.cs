@@ -37,12 +37,12 @@ namespace Elrevia.Vcl
 		/// </summary>
 		[System.CLSCompliant(false)]
 		[ComVisible(false)]
-		public class ct : TAction.__n82ba03e90d3380dceda7a69c
+		public class ct : TAction.MetaTAction
 		{
 			public ct() : base()
 			{
 				FInstanceTypeHandle = typeof(TCustomizeActionBars).TypeHandle;
-				FClassParent = TAction.__n82ba03e90d3380dceda7a69c.Instance;
+				FClassParent = TAction.MetaTAction.Instance;
 			}
 
 			static ct()

@@ -731,10 +731,10 @@ namespace Elrevia.Vcl {
 	[Elrevia.Delphi.TUnitName("Elrevia.Vcl.ActnMan")]
     public partial class TXToolDockForm : TToolDockForm {
 		[System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-		public partial class w : TToolDockForm.__n5b9ad1005382f98885b67eff {
+		public partial class w : TToolDockForm.MetaTToolDockForm {
 			public w() {
 				FInstanceTypeHandle = typeof(Elrevia.Vcl.TXToolDockForm).TypeHandle;
-				FClassParent = TToolDockForm.__n5b9ad1005382f98885b67eff.Instance;
+				FClassParent = TToolDockForm.MetaTToolDockForm.Instance;
 			}
 
 			static w() {

@@ -9,11 +9,11 @@ namespace Elrevia.Vcl.Outline
     public partial class TOutline
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __nb1b93425f11fde8595522411 : Elrevia.Vcl.Grids.TCustomGrid.ro
+        public class MetaTOutline : Elrevia.Vcl.Grids.TCustomGrid.ro
         {
-            public static readonly __nb1b93425f11fde8595522411 Instance = new __nb1b93425f11fde8595522411();
+            public static readonly MetaTOutline Instance = new MetaTOutline();
 
-            public __nb1b93425f11fde8595522411()
+            public MetaTOutline()
             {
                 FInstanceTypeHandle = typeof(TOutline).TypeHandle;
                 FClassParent = Elrevia.Vcl.Grids.TCustomGrid.ro.cwg;
@@ -32,11 +32,11 @@ namespace Elrevia.Vcl.TabNotBk
     public partial class TTabbedNotebook
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __n99d4afa96ca2fb978749a0db : Elrevia.Vcl.ComCtrls.TCustomTabControl.ni
+        public class MetaTTabbedNotebook : Elrevia.Vcl.ComCtrls.TCustomTabControl.ni
         {
-            public static readonly __n99d4afa96ca2fb978749a0db Instance = new __n99d4afa96ca2fb978749a0db();
+            public static readonly MetaTTabbedNotebook Instance = new MetaTTabbedNotebook();
 
-            public __n99d4afa96ca2fb978749a0db()
+            public MetaTTabbedNotebook()
             {
                 FInstanceTypeHandle = typeof(TTabbedNotebook).TypeHandle;
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ComCtrls.TCustomTabControl.ni).TypeHandle);
@@ -56,11 +56,11 @@ namespace Elrevia.Vcl
     public partial class TFilterComboBox
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __n56f6dbe1a4cff3fa8629726c : Elrevia.Vcl.StdCtrls.TCustomComboBox.lr
+        public class MetaTFilterComboBox : Elrevia.Vcl.StdCtrls.TCustomComboBox.lr
         {
-            public static readonly __n56f6dbe1a4cff3fa8629726c Instance = new __n56f6dbe1a4cff3fa8629726c();
+            public static readonly MetaTFilterComboBox Instance = new MetaTFilterComboBox();
 
-            public __n56f6dbe1a4cff3fa8629726c()
+            public MetaTFilterComboBox()
             {
                 FInstanceTypeHandle = typeof(TFilterComboBox).TypeHandle;
                 FClassParent = Elrevia.Vcl.StdCtrls.TCustomComboBox.lr.cqo;

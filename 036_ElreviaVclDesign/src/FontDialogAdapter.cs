@@ -23,7 +23,7 @@ namespace Elrevia.Vcl.Design
 	internal partial class FontDialogAdapter : TFontDialog
 	{
 		[System.Runtime.InteropServices.ComVisible(false), CLSCompliant(false)]
-		public partial class FontDialogFactory : TFontDialog.__nee1ae10f260220411bd5abbe
+		public partial class FontDialogFactory : TFontDialog.MetaTFontDialog
 		{
 			/// <summary>
 			/// Marks FontDialogAdapter as the instance type and chains to the parent reference
@@ -33,7 +33,7 @@ namespace Elrevia.Vcl.Design
 				base()
 			{
 				FInstanceTypeHandle = typeof(FontDialogAdapter).TypeHandle;
-				FClassParent = TFontDialog.__nee1ae10f260220411bd5abbe.Instance;
+				FClassParent = TFontDialog.MetaTFontDialog.Instance;
 			}
 			
 			/// <summary>

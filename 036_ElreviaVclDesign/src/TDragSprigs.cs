@@ -12,7 +12,7 @@ namespace Elrevia.Vcl.Design
 	public partial class TDragSprigs : TDragControlObject, System.IDisposable
 	{
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-		public partial class DragSprigsFactory : TDragControlObject.__n73db837562f393c6dbeb8a59
+		public partial class DragSprigsFactory : TDragControlObject.MetaTDragControlObject
 		{
 			/// <summary>
 			/// Factory for the drag object that carries sprigs, chained to the TDragControlObject
@@ -21,7 +21,7 @@ namespace Elrevia.Vcl.Design
 			public DragSprigsFactory()
 			{
 				this.FInstanceTypeHandle = typeof(TDragSprigs).TypeHandle;
-				this.FClassParent = TDragControlObject.__n73db837562f393c6dbeb8a59.Instance;
+				this.FClassParent = TDragControlObject.MetaTDragControlObject.Instance;
 			}
 			
 			/// <summary>

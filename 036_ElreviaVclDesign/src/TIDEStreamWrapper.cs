@@ -21,7 +21,7 @@ namespace Elrevia.Vcl.Design
 	public partial class TIDEStreamWrapper : TCLRStreamWrapper
 	{
 		[CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-		public partial class StreamWrapperFactory : TCLRStreamWrapper.__n015ec885473f77cec2b2624f
+		public partial class StreamWrapperFactory : TCLRStreamWrapper.MetaTCLRStreamWrapper
 		{
 			/// <summary>
 			/// Chains to the parent reference taken from the CLR stream wrapper factory; the
@@ -31,7 +31,7 @@ namespace Elrevia.Vcl.Design
 				base()
 			{
 				FInstanceTypeHandle = typeof(TIDEStreamWrapper).TypeHandle;
-				FClassParent = TCLRStreamWrapper.__n015ec885473f77cec2b2624f.Instance;
+				FClassParent = TCLRStreamWrapper.MetaTCLRStreamWrapper.Instance;
 			}
 			
 			/// <summary>

@@ -47,14 +47,14 @@ namespace ZaldeTix
         /// <summary>The driver's class reference, which the DbxInterbase unit registers under
         /// "InterBase"; a driver made by name gets no loader class, so it loads through the
         /// registered dynalink loader.</summary>
-        public class g : TDBXDynalinkDriverManaged.__n5ddf285f53d9ab9639183e8a
+        public class g : TDBXDynalinkDriverManaged.MetaTDBXDynalinkDriverManaged
         {
             public static readonly g x = new g();
 
             public g()
             {
                 FInstanceTypeHandle = typeof(TDBXInterBaseDriver).TypeHandle;
-                FClassParent = TDBXDynalinkDriverManaged.__n5ddf285f53d9ab9639183e8a.Instance;
+                FClassParent = TDBXDynalinkDriverManaged.MetaTDBXDynalinkDriverManaged.Instance;
             }
 
             public override object __n44d8890f883820620ec58307(TDBXDriverDef DriverDef)

@@ -11,7 +11,7 @@ namespace ZaldeTix
     {
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public partial class MetaTDBXInterbaseCustomMetaDataReader : TDBXBaseMetaDataReader.__nfd31df9c84546dfbb7c3a902
+        public partial class MetaTDBXInterbaseCustomMetaDataReader : TDBXBaseMetaDataReader.MetaTDBXBaseMetaDataReader
         {
             /// <summary>
             /// Metaclass object for TDBXInterbaseCustomMetaDataReader: it records the instance type
@@ -23,7 +23,7 @@ namespace ZaldeTix
                 FInstanceTypeHandle = typeof(TDBXInterbaseCustomMetaDataReader).TypeHandle;
                 // The parent link must point at the base reader's metaclass singleton, or
                 // inheritance checks through metaclasses stop at the wrong level.
-                FClassParent = TDBXBaseMetaDataReader.__nfd31df9c84546dfbb7c3a902.Instance;
+                FClassParent = TDBXBaseMetaDataReader.MetaTDBXBaseMetaDataReader.Instance;
             }
 
             /// <summary>
@@ -54,7 +54,7 @@ namespace ZaldeTix
     {
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public partial class MetaTDBXInterbaseTypeFilterCursor : TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758
+        public partial class MetaTDBXInterbaseTypeFilterCursor : TDBXCustomMetaDataTable.MetaTDBXCustomMetaDataTable
         {
             /// <summary>
             /// Metaclass for the type filter cursor; its parent link makes it descend from the
@@ -63,7 +63,7 @@ namespace ZaldeTix
             public MetaTDBXInterbaseTypeFilterCursor()
             {
                 FInstanceTypeHandle = typeof(TDBXInterbaseTypeFilterCursor).TypeHandle;
-                FClassParent = TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758.Instance;
+                FClassParent = TDBXCustomMetaDataTable.MetaTDBXCustomMetaDataTable.Instance;
             }
 
             /// <summary>

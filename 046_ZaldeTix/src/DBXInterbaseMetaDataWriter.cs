@@ -110,12 +110,12 @@ namespace ZaldeTix
 
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public partial class MetaTDBXInterbaseCustomMetaDataWriter : TDBXBaseMetaDataWriter.__ncb560c9b855287f06801db58
+        public partial class MetaTDBXInterbaseCustomMetaDataWriter : TDBXBaseMetaDataWriter.MetaTDBXBaseMetaDataWriter
         {
             public MetaTDBXInterbaseCustomMetaDataWriter()
             {
                 FInstanceTypeHandle = typeof(TDBXInterbaseCustomMetaDataWriter).TypeHandle;
-                FClassParent = TDBXBaseMetaDataWriter.__ncb560c9b855287f06801db58.Instance;
+                FClassParent = TDBXBaseMetaDataWriter.MetaTDBXBaseMetaDataWriter.Instance;
             }
 
             static MetaTDBXInterbaseCustomMetaDataWriter()

@@ -10,12 +10,12 @@ namespace ZaldeTix
     {
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public partial class MetaTDBXInterbaseMetaDataCommandFactory : TDBXMetaDataCommandFactory.__ne6b4cd234c79bb6c0c4e4ce5
+        public partial class MetaTDBXInterbaseMetaDataCommandFactory : TDBXMetaDataCommandFactory.MetaTDBXMetaDataCommandFactory
         {
             public MetaTDBXInterbaseMetaDataCommandFactory()
             {
                 FInstanceTypeHandle = typeof(TDBXInterbaseMetaDataCommandFactory).TypeHandle;
-                FClassParent = TDBXMetaDataCommandFactory.__ne6b4cd234c79bb6c0c4e4ce5.Instance;
+                FClassParent = TDBXMetaDataCommandFactory.MetaTDBXMetaDataCommandFactory.Instance;
             }
 
             static MetaTDBXInterbaseMetaDataCommandFactory()

@@ -121,11 +121,11 @@ namespace ZaldeTix
     partial class TAdoDbxConnection
     {
         /// <summary>The connection's class reference, which the driver parts' connections derive theirs from (092).</summary>
-        public class __n0646faa930c12ac3d3858289 : ClassReference
+        public class MetaTAdoDbxConnection : ClassReference
         {
-            public static readonly __n0646faa930c12ac3d3858289 Instance = new __n0646faa930c12ac3d3858289();
+            public static readonly MetaTAdoDbxConnection Instance = new MetaTAdoDbxConnection();
 
-            public __n0646faa930c12ac3d3858289()
+            public MetaTAdoDbxConnection()
             {
                 FInstanceTypeHandle = typeof(TAdoDbxConnection).TypeHandle;
             }

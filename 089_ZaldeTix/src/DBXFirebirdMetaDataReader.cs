@@ -13,14 +13,14 @@ namespace ZaldeTix
         /// </summary>
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class MetaTDBXFirebirdCustomMetaDataReader : TDBXBaseMetaDataReader.__nfd31df9c84546dfbb7c3a902
+        public class MetaTDBXFirebirdCustomMetaDataReader : TDBXBaseMetaDataReader.MetaTDBXBaseMetaDataReader
         {
             public static MetaTDBXFirebirdCustomMetaDataReader Instance;
 
             public MetaTDBXFirebirdCustomMetaDataReader()
             {
                 FInstanceTypeHandle = typeof(TDBXFirebirdCustomMetaDataReader).TypeHandle;
-                FClassParent = TDBXBaseMetaDataReader.__nfd31df9c84546dfbb7c3a902.Instance;
+                FClassParent = TDBXBaseMetaDataReader.MetaTDBXBaseMetaDataReader.Instance;
             }
 
             /// <summary>
@@ -54,14 +54,14 @@ namespace ZaldeTix
         /// </summary>
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class MetaTDBXFirebirdTypeFilterCursor : TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758
+        public class MetaTDBXFirebirdTypeFilterCursor : TDBXCustomMetaDataTable.MetaTDBXCustomMetaDataTable
         {
             public static MetaTDBXFirebirdTypeFilterCursor Instance;
 
             public MetaTDBXFirebirdTypeFilterCursor()
             {
                 FInstanceTypeHandle = typeof(TDBXFirebirdTypeFilterCursor).TypeHandle;
-                FClassParent = TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758.Instance;
+                FClassParent = TDBXCustomMetaDataTable.MetaTDBXCustomMetaDataTable.Instance;
             }
 
             static MetaTDBXFirebirdTypeFilterCursor()

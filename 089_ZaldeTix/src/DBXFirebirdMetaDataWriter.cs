@@ -101,14 +101,14 @@ namespace ZaldeTix
 
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class MetaTDBXFirebirdCustomMetaDataWriter : TDBXBaseMetaDataWriter.__ncb560c9b855287f06801db58
+        public class MetaTDBXFirebirdCustomMetaDataWriter : TDBXBaseMetaDataWriter.MetaTDBXBaseMetaDataWriter
         {
             public static MetaTDBXFirebirdCustomMetaDataWriter Instance;
 
             public MetaTDBXFirebirdCustomMetaDataWriter()
             {
                 FInstanceTypeHandle = typeof(TDBXFirebirdCustomMetaDataWriter).TypeHandle;
-                FClassParent = TDBXBaseMetaDataWriter.__ncb560c9b855287f06801db58.Instance;
+                FClassParent = TDBXBaseMetaDataWriter.MetaTDBXBaseMetaDataWriter.Instance;
             }
 
             static MetaTDBXFirebirdCustomMetaDataWriter()

@@ -8,14 +8,14 @@ namespace ZaldeTix
     {
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class MetaTDBXFirebirdMetaDataCommandFactory : TDBXMetaDataCommandFactory.__ne6b4cd234c79bb6c0c4e4ce5
+        public class MetaTDBXFirebirdMetaDataCommandFactory : TDBXMetaDataCommandFactory.MetaTDBXMetaDataCommandFactory
         {
             public static MetaTDBXFirebirdMetaDataCommandFactory Instance;
 
             public MetaTDBXFirebirdMetaDataCommandFactory()
             {
                 FInstanceTypeHandle = typeof(TDBXFirebirdMetaDataCommandFactory).TypeHandle;
-                FClassParent = TDBXMetaDataCommandFactory.__ne6b4cd234c79bb6c0c4e4ce5.Instance;
+                FClassParent = TDBXMetaDataCommandFactory.MetaTDBXMetaDataCommandFactory.Instance;
             }
 
             static MetaTDBXFirebirdMetaDataCommandFactory()

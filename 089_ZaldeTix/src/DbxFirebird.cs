@@ -26,14 +26,14 @@ namespace ZaldeTix
         /// <summary>The driver's class reference, which the DbxFirebird unit registers under
         /// "Firebird"; a driver made by name gets no loader class, so it loads through the
         /// registered dynalink loader.</summary>
-        public class MetaTDBXFirebirdDriver : TDBXDynalinkDriverManaged.__n5ddf285f53d9ab9639183e8a
+        public class MetaTDBXFirebirdDriver : TDBXDynalinkDriverManaged.MetaTDBXDynalinkDriverManaged
         {
             public static readonly MetaTDBXFirebirdDriver Instance = new MetaTDBXFirebirdDriver();
 
             public MetaTDBXFirebirdDriver()
             {
                 FInstanceTypeHandle = typeof(TDBXFirebirdDriver).TypeHandle;
-                FClassParent = TDBXDynalinkDriverManaged.__n5ddf285f53d9ab9639183e8a.Instance;
+                FClassParent = TDBXDynalinkDriverManaged.MetaTDBXDynalinkDriverManaged.Instance;
             }
 
             public override object __n44d8890f883820620ec58307(TDBXDriverDef DriverDef)

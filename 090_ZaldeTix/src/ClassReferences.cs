@@ -18,14 +18,14 @@ namespace ZaldeTix
     partial class TDBXInformixDriver
     {
         /// <summary>The driver's class reference, registered under "Informix": a driver on the definition with no loader class.</summary>
-        public class f : TDBXDynalinkDriverManaged.__n5ddf285f53d9ab9639183e8a
+        public class f : TDBXDynalinkDriverManaged.MetaTDBXDynalinkDriverManaged
         {
             public static readonly f z = new f();
 
             public f()
             {
                 FInstanceTypeHandle = typeof(TDBXInformixDriver).TypeHandle;
-                FClassParent = TDBXDynalinkDriverManaged.__n5ddf285f53d9ab9639183e8a.Instance;
+                FClassParent = TDBXDynalinkDriverManaged.MetaTDBXDynalinkDriverManaged.Instance;
             }
 
             public override object __n44d8890f883820620ec58307(TDBXDriverDef DriverDef)
@@ -38,14 +38,14 @@ namespace ZaldeTix
     partial class TDBXInformixMetaDataCommandFactory
     {
         /// <summary>The factory's class reference, which the read-only metadata unit registers.</summary>
-        public class c : TDBXMetaDataCommandFactory.__ne6b4cd234c79bb6c0c4e4ce5
+        public class c : TDBXMetaDataCommandFactory.MetaTDBXMetaDataCommandFactory
         {
             public static readonly c w = new c();
 
             public c()
             {
                 FInstanceTypeHandle = typeof(TDBXInformixMetaDataCommandFactory).TypeHandle;
-                FClassParent = TDBXMetaDataCommandFactory.__ne6b4cd234c79bb6c0c4e4ce5.Instance;
+                FClassParent = TDBXMetaDataCommandFactory.MetaTDBXMetaDataCommandFactory.Instance;
             }
         }
     }
@@ -53,14 +53,14 @@ namespace ZaldeTix
     partial class TDBXInformixMetaDataWriter
     {
         /// <summary>The writer's class reference, which the metadata unit registers with the writer factory.</summary>
-        public class e : TDBXBaseMetaDataWriter.__ncb560c9b855287f06801db58
+        public class e : TDBXBaseMetaDataWriter.MetaTDBXBaseMetaDataWriter
         {
             public static readonly e y = new e();
 
             public e()
             {
                 FInstanceTypeHandle = typeof(TDBXInformixMetaDataWriter).TypeHandle;
-                FClassParent = TDBXBaseMetaDataWriter.__ncb560c9b855287f06801db58.Instance;
+                FClassParent = TDBXBaseMetaDataWriter.MetaTDBXBaseMetaDataWriter.Instance;
             }
         }
     }

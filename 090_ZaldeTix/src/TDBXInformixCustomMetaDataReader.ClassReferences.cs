@@ -11,7 +11,7 @@ namespace ZaldeTix
         /// compile-time type.
         /// </summary>
         [global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
-        public class ReaderClass : TDBXBaseMetaDataReader.__nfd31df9c84546dfbb7c3a902
+        public class ReaderClass : TDBXBaseMetaDataReader.MetaTDBXBaseMetaDataReader
         { // TClassType
             /// <summary>
             /// FClassParent must point at the base reader's class-reference, or inheritance checks
@@ -20,7 +20,7 @@ namespace ZaldeTix
             public ReaderClass()
             { // TClassType.Create
                 FInstanceTypeHandle = typeof(TDBXInformixCustomMetaDataReader).TypeHandle;
-                FClassParent = TDBXBaseMetaDataReader.__nfd31df9c84546dfbb7c3a902.Instance;
+                FClassParent = TDBXBaseMetaDataReader.MetaTDBXBaseMetaDataReader.Instance;
             }
 
             /// <summary>
@@ -55,12 +55,12 @@ namespace ZaldeTix
             /// constructor.
             /// </summary>
             [global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
-            public class ColumnsCursorClass : TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758
+            public class ColumnsCursorClass : TDBXCustomMetaDataTable.MetaTDBXCustomMetaDataTable
             { // TClassType
                 public ColumnsCursorClass()
                 { // TClassType.Create
                     FInstanceTypeHandle = typeof(TDBXInformixCustomMetaDataReader.TDBXInformixColumnsCursor).TypeHandle;
-                    FClassParent = TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758.Instance;
+                    FClassParent = TDBXCustomMetaDataTable.MetaTDBXCustomMetaDataTable.Instance;
                 }
 
                 /// <summary>
@@ -93,12 +93,12 @@ namespace ZaldeTix
             /// it is the same reader type passed to the other cursors.
             /// </summary>
             [global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
-            public class IndexColumnsCursorClass : TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758
+            public class IndexColumnsCursorClass : TDBXCustomMetaDataTable.MetaTDBXCustomMetaDataTable
             { // TClassType
                 public IndexColumnsCursorClass()
                 { // TClassType.Create
                     FInstanceTypeHandle = typeof(TDBXInformixCustomMetaDataReader.TDBXInformixIndexColumnsCursor).TypeHandle;
-                    FClassParent = TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758.Instance;
+                    FClassParent = TDBXCustomMetaDataTable.MetaTDBXCustomMetaDataTable.Instance;
                 }
 
                 /// <summary>
@@ -130,12 +130,12 @@ namespace ZaldeTix
             /// columns cursor factory.
             /// </summary>
             [global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
-            public class ForeignKeyColumnsCursorClass : TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758
+            public class ForeignKeyColumnsCursorClass : TDBXCustomMetaDataTable.MetaTDBXCustomMetaDataTable
             { // TClassType
                 public ForeignKeyColumnsCursorClass()
                 { // TClassType.Create
                     FInstanceTypeHandle = typeof(TDBXInformixCustomMetaDataReader.TDBXInformixForeignKeyColumnsCursor).TypeHandle;
-                    FClassParent = TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758.Instance;
+                    FClassParent = TDBXCustomMetaDataTable.MetaTDBXCustomMetaDataTable.Instance;
                 }
 
                 /// <summary>
@@ -201,12 +201,12 @@ namespace ZaldeTix
             /// public rather than protected internal.
             /// </summary>
             [global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
-            public class ProcedureParametersCursorClass : TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758
+            public class ProcedureParametersCursorClass : TDBXCustomMetaDataTable.MetaTDBXCustomMetaDataTable
             { // TClassType
                 public ProcedureParametersCursorClass()
                 { // TClassType.Create
                     FInstanceTypeHandle = typeof(TDBXInformixCustomMetaDataReader.TDBXInformixProcedureParametersCursor).TypeHandle;
-                    FClassParent = TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758.Instance;
+                    FClassParent = TDBXCustomMetaDataTable.MetaTDBXCustomMetaDataTable.Instance;
                 }
 
                 /// <summary>

@@ -45,11 +45,11 @@ public partial class TAdoDbxOracleConnection : TAdoDbxConnection {
   /// </summary>
   [CLSCompliant(false)]
   [ComVisible(false)]
-  public partial class TAdoDbxOracleConnectionClass : TAdoDbxConnection.__n0646faa930c12ac3d3858289 {
+  public partial class TAdoDbxOracleConnectionClass : TAdoDbxConnection.MetaTAdoDbxConnection {
 
     public TAdoDbxOracleConnectionClass() : base() {
       FInstanceTypeHandle = typeof(TAdoDbxOracleConnection).TypeHandle;
-      FClassParent = TAdoDbxConnection.__n0646faa930c12ac3d3858289.Instance;
+      FClassParent = TAdoDbxConnection.MetaTAdoDbxConnection.Instance;
     }
 
     static TAdoDbxOracleConnectionClass() {

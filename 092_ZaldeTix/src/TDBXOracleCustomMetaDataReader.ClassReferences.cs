@@ -16,7 +16,7 @@ public partial class TDBXOracleCustomMetaDataReader : TDBXBaseMetaDataReader {
   /// </summary>
   [CLSCompliant(false)]
   [ComVisible(false)]
-  public partial class TDBXOracleCustomMetaDataReaderClass : TDBXBaseMetaDataReader.__nfd31df9c84546dfbb7c3a902 {
+  public partial class TDBXOracleCustomMetaDataReaderClass : TDBXBaseMetaDataReader.MetaTDBXBaseMetaDataReader {
 
     /// <summary>
     /// Parent link points at the base reader's metadata, so class lookups walk up to
@@ -24,7 +24,7 @@ public partial class TDBXOracleCustomMetaDataReader : TDBXBaseMetaDataReader {
     /// </summary>
     public TDBXOracleCustomMetaDataReaderClass() : base() {
       FInstanceTypeHandle = typeof(TDBXOracleCustomMetaDataReader).TypeHandle;
-      FClassParent = TDBXBaseMetaDataReader.__nfd31df9c84546dfbb7c3a902.Instance;
+      FClassParent = TDBXBaseMetaDataReader.MetaTDBXBaseMetaDataReader.Instance;
     }
 
     static TDBXOracleCustomMetaDataReaderClass() {
@@ -50,14 +50,14 @@ public partial class TDBXOracleCustomMetaDataReader : TDBXBaseMetaDataReader {
     /// </summary>
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public partial class TDBXOracleColumnsCursorClass : TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758 {
+    public partial class TDBXOracleColumnsCursorClass : TDBXCustomMetaDataTable.MetaTDBXCustomMetaDataTable {
 
       /// <summary>
       /// Metadata for the column cursor, a nested type of the reader.
       /// </summary>
       public TDBXOracleColumnsCursorClass() : base() {
         FInstanceTypeHandle = typeof(TDBXOracleCustomMetaDataReader.TDBXOracleColumnsCursor).TypeHandle;
-        FClassParent = TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758.Instance;
+        FClassParent = TDBXCustomMetaDataTable.MetaTDBXCustomMetaDataTable.Instance;
       }
 
       static TDBXOracleColumnsCursorClass() {
@@ -82,14 +82,14 @@ public partial class TDBXOracleCustomMetaDataReader : TDBXBaseMetaDataReader {
     /// </summary>
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public partial class TDBXOracleIndexColumnsCursorClass : TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758 {
+    public partial class TDBXOracleIndexColumnsCursorClass : TDBXCustomMetaDataTable.MetaTDBXCustomMetaDataTable {
 
       /// <summary>
       /// Metadata for the index column cursor; same layout as the column cursor's metadata.
       /// </summary>
       public TDBXOracleIndexColumnsCursorClass() : base() {
         FInstanceTypeHandle = typeof(TDBXOracleCustomMetaDataReader.TDBXOracleIndexColumnsCursor).TypeHandle;
-        FClassParent = TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758.Instance;
+        FClassParent = TDBXCustomMetaDataTable.MetaTDBXCustomMetaDataTable.Instance;
       }
 
       static TDBXOracleIndexColumnsCursorClass() {

@@ -16,14 +16,14 @@ public partial class TDBXOracleDriver : TDBXDynalinkDriverManaged {
   /// </summary>
   [CLSCompliant(false)]
   [ComVisible(false)]
-  public partial class TDBXOracleDriverClass : TDBXDynalinkDriverManaged.__n5ddf285f53d9ab9639183e8a {
+  public partial class TDBXOracleDriverClass : TDBXDynalinkDriverManaged.MetaTDBXDynalinkDriverManaged {
 
     /// <summary>
     /// Metadata for the driver class registered under "Oracle".
     /// </summary>
     public TDBXOracleDriverClass() : base() {
       FInstanceTypeHandle = typeof(TDBXOracleDriver).TypeHandle;
-      FClassParent = TDBXDynalinkDriverManaged.__n5ddf285f53d9ab9639183e8a.Instance;
+      FClassParent = TDBXDynalinkDriverManaged.MetaTDBXDynalinkDriverManaged.Instance;
     }
 
     static TDBXOracleDriverClass() {

@@ -16,14 +16,14 @@ public partial class TDBXOracleMetaDataCommandFactory : TDBXMetaDataCommandFacto
   /// </summary>
   [CLSCompliant(false)]
   [ComVisible(false)]
-  public partial class TDBXOracleMetaDataCommandFactoryClass : TDBXMetaDataCommandFactory.__ne6b4cd234c79bb6c0c4e4ce5 {
+  public partial class TDBXOracleMetaDataCommandFactoryClass : TDBXMetaDataCommandFactory.MetaTDBXMetaDataCommandFactory {
 
     /// <summary>
     /// Metadata for the command factory that the read-only metadata unit registers and unregisters.
     /// </summary>
     public TDBXOracleMetaDataCommandFactoryClass() : base() {
       FInstanceTypeHandle = typeof(TDBXOracleMetaDataCommandFactory).TypeHandle;
-      FClassParent = TDBXMetaDataCommandFactory.__ne6b4cd234c79bb6c0c4e4ce5.Instance;
+      FClassParent = TDBXMetaDataCommandFactory.MetaTDBXMetaDataCommandFactory.Instance;
     }
 
     static TDBXOracleMetaDataCommandFactoryClass() {

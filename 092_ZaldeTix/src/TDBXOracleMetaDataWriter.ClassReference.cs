@@ -16,14 +16,14 @@ public partial class TDBXOracleMetaDataWriter : TDBXBaseMetaDataWriter {
   /// </summary>
   [CLSCompliant(false)]
   [ComVisible(false)]
-  public partial class TDBXOracleMetaDataWriterClass : TDBXBaseMetaDataWriter.__ncb560c9b855287f06801db58 {
+  public partial class TDBXOracleMetaDataWriterClass : TDBXBaseMetaDataWriter.MetaTDBXBaseMetaDataWriter {
 
     /// <summary>
     /// Metadata for the writer registered under "Oracle" by the metadata unit.
     /// </summary>
     public TDBXOracleMetaDataWriterClass() : base() {
       FInstanceTypeHandle = typeof(TDBXOracleMetaDataWriter).TypeHandle;
-      FClassParent = TDBXBaseMetaDataWriter.__ncb560c9b855287f06801db58.Instance;
+      FClassParent = TDBXBaseMetaDataWriter.MetaTDBXBaseMetaDataWriter.Instance;
     }
 
     static TDBXOracleMetaDataWriterClass() {

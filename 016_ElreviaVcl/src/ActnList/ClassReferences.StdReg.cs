@@ -5,10 +5,10 @@ namespace Elrevia.Vcl.ActnList
     partial class TCustomAction
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __n116eabe314e4ae2769b91b61 : Elrevia.Vcl.ActnList.TContainedAction.gi
+        public class MetaTCustomAction : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n116eabe314e4ae2769b91b61 Instance = new __n116eabe314e4ae2769b91b61();
-            public __n116eabe314e4ae2769b91b61() { FInstanceTypeHandle = typeof(TCustomAction).TypeHandle; }
+            public static readonly MetaTCustomAction Instance = new MetaTCustomAction();
+            public MetaTCustomAction() { FInstanceTypeHandle = typeof(TCustomAction).TypeHandle; }
         }
     }
 }

@@ -9,10 +9,10 @@ namespace Elrevia.Vcl.ActnList
     public partial class TAction
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __n82ba03e90d3380dceda7a69c : TContainedAction.gi
+        public class MetaTAction : TContainedAction.gi
         {
-            public static readonly __n82ba03e90d3380dceda7a69c Instance = new __n82ba03e90d3380dceda7a69c();
-            public __n82ba03e90d3380dceda7a69c()
+            public static readonly MetaTAction Instance = new MetaTAction();
+            public MetaTAction()
             {
                 FInstanceTypeHandle = typeof(TAction).TypeHandle;
                 FClassParent = TContainedAction.gi.cli;

@@ -5,10 +5,10 @@ namespace Elrevia.Vcl.AppEvnts
     partial class TApplicationEvents
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __na5716ac807d79c28ff94bc22 : Elrevia.Delphi.ClassReference
+        public class MetaTApplicationEvents : Elrevia.Delphi.ClassReference
         {
-            public static readonly __na5716ac807d79c28ff94bc22 Instance = new __na5716ac807d79c28ff94bc22();
-            public __na5716ac807d79c28ff94bc22() { FInstanceTypeHandle = typeof(TApplicationEvents).TypeHandle; }
+            public static readonly MetaTApplicationEvents Instance = new MetaTApplicationEvents();
+            public MetaTApplicationEvents() { FInstanceTypeHandle = typeof(TApplicationEvents).TypeHandle; }
         }
     }
 }

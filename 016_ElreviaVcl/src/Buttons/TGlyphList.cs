@@ -57,14 +57,14 @@ namespace Elrevia.Vcl.Buttons
 		
 		[ComVisible(false)]
         [CLSCompliantAttribute(false)]
-		protected internal class MetaClass : Elrevia.Vcl.Controls.TImageList.__n6a3de0c6b26c381257b02469
+		protected internal class MetaClass : Elrevia.Vcl.Controls.TImageList.MetaTImageList
 		{
 			public static MetaClass Instance;
 			
 			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(TGlyphList).TypeHandle;
-				FClassParent = Elrevia.Vcl.Controls.TImageList.__n6a3de0c6b26c381257b02469.Instance;
+				FClassParent = Elrevia.Vcl.Controls.TImageList.MetaTImageList.Instance;
 			}
 			static MetaClass()
 			{

@@ -50,7 +50,7 @@ namespace Elrevia.Vcl.ComCtrls
                 Temp_APP__.Canvas.Brush.Color = Elrevia.Vcl.Graphics.Unit.clBtnFace;
                 Temp_APP__.Canvas.FillRect(Elrevia.Vcl.Types.Unit.Rect(0, 0, 1, 1));
             }
-            this.FloatingDockSiteClass = Elrevia.Vcl.ToolWin.TToolDockForm.__n5b9ad1005382f98885b67eff.Instance;
+            this.FloatingDockSiteClass = Elrevia.Vcl.ToolWin.TToolDockForm.MetaTToolDockForm.Instance;
             // Transparency defaults to the theme state; stored_Transparent keeps this default from
             // being streamed.
             this.FTransparent = Elrevia.Vcl.Themes.Unit.ThemeServices().ThemesEnabled;

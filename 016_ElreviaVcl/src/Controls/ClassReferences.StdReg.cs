@@ -5,10 +5,10 @@ namespace Elrevia.Vcl.Controls
     partial class TControlAction
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __n450a9ecc58b082621223c2cf : Elrevia.Vcl.ActnList.TContainedAction.gi
+        public class MetaTControlAction : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n450a9ecc58b082621223c2cf Instance = new __n450a9ecc58b082621223c2cf();
-            public __n450a9ecc58b082621223c2cf() { FInstanceTypeHandle = typeof(TControlAction).TypeHandle; }
+            public static readonly MetaTControlAction Instance = new MetaTControlAction();
+            public MetaTControlAction() { FInstanceTypeHandle = typeof(TControlAction).TypeHandle; }
         }
     }
 }

@@ -14,11 +14,11 @@ namespace Elrevia.Vcl.Controls
         /// <summary>The class of the control drag objects, under the name the design packages
         /// derive their drag objects' classes from.</summary>
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __n73db837562f393c6dbeb8a59 : TBaseDragControlObject.TBaseDragControlObjectClass
+        public class MetaTDragControlObject : TBaseDragControlObject.TBaseDragControlObjectClass
         {
-            public static readonly __n73db837562f393c6dbeb8a59 Instance = new __n73db837562f393c6dbeb8a59();
+            public static readonly MetaTDragControlObject Instance = new MetaTDragControlObject();
 
-            public __n73db837562f393c6dbeb8a59()
+            public MetaTDragControlObject()
             {
                 FInstanceTypeHandle = typeof(TDragControlObject).TypeHandle;
                 FClassParent = TBaseDragControlObject.TBaseDragControlObjectClass.InitSDI;

@@ -10,11 +10,11 @@ namespace Elrevia.Vcl.Dialogs
     public partial class TFontDialog
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __nee1ae10f260220411bd5abbe : TCommonDialog.iw
+        public class MetaTFontDialog : TCommonDialog.iw
         {
-            public static readonly __nee1ae10f260220411bd5abbe Instance = new __nee1ae10f260220411bd5abbe();
+            public static readonly MetaTFontDialog Instance = new MetaTFontDialog();
 
-            public __nee1ae10f260220411bd5abbe()
+            public MetaTFontDialog()
             {
                 FInstanceTypeHandle = typeof(TFontDialog).TypeHandle;
                 FClassParent = TCommonDialog.iw.cnt;
@@ -30,11 +30,11 @@ namespace Elrevia.Vcl.Dialogs
     public partial class TPrintDialog
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __na58a57fa1d197019201bfd7d : TCommonDialog.iw
+        public class MetaTPrintDialog : TCommonDialog.iw
         {
-            public static readonly __na58a57fa1d197019201bfd7d Instance = new __na58a57fa1d197019201bfd7d();
+            public static readonly MetaTPrintDialog Instance = new MetaTPrintDialog();
 
-            public __na58a57fa1d197019201bfd7d()
+            public MetaTPrintDialog()
             {
                 FInstanceTypeHandle = typeof(TPrintDialog).TypeHandle;
                 FClassParent = TCommonDialog.iw.cnt;
@@ -50,11 +50,11 @@ namespace Elrevia.Vcl.Dialogs
     public partial class TPrinterSetupDialog
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __n6ab94bd491033d1f75160775 : TCommonDialog.iw
+        public class MetaTPrinterSetupDialog : TCommonDialog.iw
         {
-            public static readonly __n6ab94bd491033d1f75160775 Instance = new __n6ab94bd491033d1f75160775();
+            public static readonly MetaTPrinterSetupDialog Instance = new MetaTPrinterSetupDialog();
 
-            public __n6ab94bd491033d1f75160775()
+            public MetaTPrinterSetupDialog()
             {
                 FInstanceTypeHandle = typeof(TPrinterSetupDialog).TypeHandle;
                 FClassParent = TCommonDialog.iw.cnt;

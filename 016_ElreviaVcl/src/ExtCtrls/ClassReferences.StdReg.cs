@@ -5,10 +5,10 @@ namespace Elrevia.Vcl.ExtCtrls
     partial class TBevel
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __n3b1e84a1d84fafa019be5920 : Elrevia.Delphi.ClassReference
+        public class MetaTBevel : Elrevia.Delphi.ClassReference
         {
-            public static readonly __n3b1e84a1d84fafa019be5920 Instance = new __n3b1e84a1d84fafa019be5920();
-            public __n3b1e84a1d84fafa019be5920() { FInstanceTypeHandle = typeof(TBevel).TypeHandle; }
+            public static readonly MetaTBevel Instance = new MetaTBevel();
+            public MetaTBevel() { FInstanceTypeHandle = typeof(TBevel).TypeHandle; }
         }
     }
 }

@@ -79,11 +79,11 @@ namespace Elrevia.Vcl.ExtCtrls
         }
 
         [ComVisible(false), CLSCompliant(false)]
-        public class __n6286b23cf01703ff235a3721 : TGraphicControl.ie
+        public class MetaTImage : TGraphicControl.ie
         {
-            public static readonly __n6286b23cf01703ff235a3721 Instance = new __n6286b23cf01703ff235a3721();
+            public static readonly MetaTImage Instance = new MetaTImage();
 
-            public __n6286b23cf01703ff235a3721()
+            public MetaTImage()
             {
                 FInstanceTypeHandle = typeof(TImage).TypeHandle;
                 FClassParent = TGraphicControl.ie.cne;

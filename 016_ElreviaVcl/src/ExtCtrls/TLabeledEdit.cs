@@ -17,10 +17,10 @@ namespace Elrevia.Vcl.ExtCtrls
 
         /// <summary>The class reference under the hashed name the standard page registers it by.</summary>
         [CLSCompliant(false), ComVisible(false)]
-        public class __nf619146c81d12b60f389d4de : ClassReference
+        public class MetaTLabeledEdit : ClassReference
         {
-            public static readonly __nf619146c81d12b60f389d4de Instance = new __nf619146c81d12b60f389d4de();
-            public __nf619146c81d12b60f389d4de() { FInstanceTypeHandle = typeof(TLabeledEdit).TypeHandle; }
+            public static readonly MetaTLabeledEdit Instance = new MetaTLabeledEdit();
+            public MetaTLabeledEdit() { FInstanceTypeHandle = typeof(TLabeledEdit).TypeHandle; }
             public virtual object __n44d8890f883820620ec58307(Component AOwner)
             {
                 return new TLabeledEdit(AOwner);

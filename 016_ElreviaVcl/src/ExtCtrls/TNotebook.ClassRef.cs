@@ -9,11 +9,11 @@ namespace Elrevia.Vcl.ExtCtrls
     {
         /// <summary>The notebook's class reference (no file held it), as 072's Win31 page registers it.</summary>
         [CLSCompliant(false), ComVisible(false)]
-        public class __nf59cde7e8da6c51cae5e2e4d : TCustomControl.hd
+        public class MetaTNotebook : TCustomControl.hd
         {
-            public static readonly __nf59cde7e8da6c51cae5e2e4d Instance = new __nf59cde7e8da6c51cae5e2e4d();
+            public static readonly MetaTNotebook Instance = new MetaTNotebook();
 
-            public __nf59cde7e8da6c51cae5e2e4d()
+            public MetaTNotebook()
             {
                 FInstanceTypeHandle = typeof(TNotebook).TypeHandle;
                 FClassParent = TCustomControl.hd.cme;

@@ -35,11 +35,11 @@ namespace Elrevia.Vcl.ExtCtrls
 
         /// <summary>The paint box's class reference, as 087's system page registers it.</summary>
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __n30da007be47f6bd8132ff0e5 : TGraphicControl.ie
+        public class MetaTPaintBox : TGraphicControl.ie
         {
-            public static readonly __n30da007be47f6bd8132ff0e5 Instance = new __n30da007be47f6bd8132ff0e5();
+            public static readonly MetaTPaintBox Instance = new MetaTPaintBox();
 
-            public __n30da007be47f6bd8132ff0e5()
+            public MetaTPaintBox()
             {
                 FInstanceTypeHandle = typeof(TPaintBox).TypeHandle;
                 FClassParent = TGraphicControl.ie.cne;

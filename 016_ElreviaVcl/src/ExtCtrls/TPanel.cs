@@ -30,11 +30,11 @@ namespace Elrevia.Vcl.ExtCtrls
 
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class __n861fcff202ffccfb11eab08b : TCustomPanelClass
+        public class MetaTPanel : TCustomPanelClass
         {
-            public static readonly __n861fcff202ffccfb11eab08b Instance = new __n861fcff202ffccfb11eab08b();
+            public static readonly MetaTPanel Instance = new MetaTPanel();
 
-            public __n861fcff202ffccfb11eab08b()
+            public MetaTPanel()
             {
                 FInstanceTypeHandle = typeof(TPanel).TypeHandle;
                 FClassParent = TCustomPanelClass.cpt;

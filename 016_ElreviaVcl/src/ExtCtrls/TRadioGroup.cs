@@ -21,11 +21,11 @@ namespace Elrevia.Vcl.ExtCtrls
 
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class __nb1e9f1d7a87c2891c22d3646 : TCustomRadioGroup.MetaClass
+        public class MetaTRadioGroup : TCustomRadioGroup.MetaClass
         {
-            public static readonly __nb1e9f1d7a87c2891c22d3646 Instance = new __nb1e9f1d7a87c2891c22d3646();
+            public static readonly MetaTRadioGroup Instance = new MetaTRadioGroup();
 
-            public __nb1e9f1d7a87c2891c22d3646()
+            public MetaTRadioGroup()
             {
                 FInstanceTypeHandle = typeof(TRadioGroup).TypeHandle;
                 FClassParent = TCustomRadioGroup.MetaClass.Instance;

@@ -13,7 +13,7 @@ namespace Elrevia.Vcl.Forms {
         /// </summary>
         public Type GetOriginalType() {
             // Maps this alias to the class reference type of TCustomFrame.
-            return typeof(Elrevia.Vcl.Forms.TCustomFrame.__nff18e4c0f1c56ea513fc06a7);
+            return typeof(Elrevia.Vcl.Forms.TCustomFrame.MetaTCustomFrame);
         }
     }
 }

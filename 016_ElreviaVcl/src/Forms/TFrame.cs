@@ -20,13 +20,13 @@ namespace Elrevia.Vcl.Forms
         }
 
         [CLSCompliant(false), ComVisible(false)]
-        public partial class __nfdc455896f880c51fe8dffc6 : TCustomFrame.__nff18e4c0f1c56ea513fc06a7
+        public partial class MetaTFrame : TCustomFrame.MetaTCustomFrame
         {
-            public static new __nfdc455896f880c51fe8dffc6 Instance = new __nfdc455896f880c51fe8dffc6();
-            public __nfdc455896f880c51fe8dffc6()
+            public static new MetaTFrame Instance = new MetaTFrame();
+            public MetaTFrame()
             {
                 FInstanceTypeHandle = typeof(TFrame).TypeHandle;
-                FClassParent = TCustomFrame.__nff18e4c0f1c56ea513fc06a7.Instance;
+                FClassParent = TCustomFrame.MetaTCustomFrame.Instance;
             }
             public override object __n44d8890f883820620ec58307(Component AOwner)
             {

@@ -31,10 +31,10 @@ namespace Elrevia.Vcl.ImgList
 
         /// <summary>The class reference under the hashed name 087's image list listener derives from.</summary>
         [CLSCompliant(false), ComVisible(false)]
-        public class __n24f6fc0763c4452fd904639e : ClassReference
+        public class MetaTChangeLink : ClassReference
         {
-            public static readonly __n24f6fc0763c4452fd904639e Instance = new __n24f6fc0763c4452fd904639e();
-            public __n24f6fc0763c4452fd904639e() { FInstanceTypeHandle = typeof(TChangeLink).TypeHandle; }
+            public static readonly MetaTChangeLink Instance = new MetaTChangeLink();
+            public MetaTChangeLink() { FInstanceTypeHandle = typeof(TChangeLink).TypeHandle; }
         }
 
         /// <summary>Calls the handler with the list that changed.</summary>

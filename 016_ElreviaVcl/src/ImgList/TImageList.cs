@@ -22,11 +22,11 @@ namespace Elrevia.Vcl.Controls
 
         [CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public class __n6a3de0c6b26c381257b02469 : DragImageListMeta
+        public class MetaTImageList : DragImageListMeta
         {
-            public static readonly __n6a3de0c6b26c381257b02469 Instance = new __n6a3de0c6b26c381257b02469();
+            public static readonly MetaTImageList Instance = new MetaTImageList();
 
-            public __n6a3de0c6b26c381257b02469()
+            public MetaTImageList()
             {
                 FInstanceTypeHandle = typeof(TImageList).TypeHandle;
                 FClassParent = TDragImageList.coa;

@@ -5,10 +5,10 @@ namespace Elrevia.Vcl.Mask
     partial class TMaskEdit
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __ne96ab9710f6c84ba8dc1bd51 : Elrevia.Delphi.ClassReference
+        public class MetaTMaskEdit : Elrevia.Delphi.ClassReference
         {
-            public static readonly __ne96ab9710f6c84ba8dc1bd51 Instance = new __ne96ab9710f6c84ba8dc1bd51();
-            public __ne96ab9710f6c84ba8dc1bd51() { FInstanceTypeHandle = typeof(TMaskEdit).TypeHandle; }
+            public static readonly MetaTMaskEdit Instance = new MetaTMaskEdit();
+            public MetaTMaskEdit() { FInstanceTypeHandle = typeof(TMaskEdit).TypeHandle; }
         }
     }
 }

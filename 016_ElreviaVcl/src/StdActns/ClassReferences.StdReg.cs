@@ -5,172 +5,172 @@ namespace Elrevia.Vcl.StdActns
     partial class TBrowseForFolder
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __nf0c4150b680fa14882a82571 : Elrevia.Vcl.ActnList.TContainedAction.gi
+        public class MetaTBrowseForFolder : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __nf0c4150b680fa14882a82571 Instance = new __nf0c4150b680fa14882a82571();
-            public __nf0c4150b680fa14882a82571() { FInstanceTypeHandle = typeof(TBrowseForFolder).TypeHandle; }
+            public static readonly MetaTBrowseForFolder Instance = new MetaTBrowseForFolder();
+            public MetaTBrowseForFolder() { FInstanceTypeHandle = typeof(TBrowseForFolder).TypeHandle; }
         }
     }
     partial class TColorSelect
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __nc7573b740537576e2d4470ce : Elrevia.Vcl.ActnList.TContainedAction.gi
+        public class MetaTColorSelect : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __nc7573b740537576e2d4470ce Instance = new __nc7573b740537576e2d4470ce();
-            public __nc7573b740537576e2d4470ce() { FInstanceTypeHandle = typeof(TColorSelect).TypeHandle; }
+            public static readonly MetaTColorSelect Instance = new MetaTColorSelect();
+            public MetaTColorSelect() { FInstanceTypeHandle = typeof(TColorSelect).TypeHandle; }
         }
     }
     partial class TFileExit
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __n4234c290fd28388f64c89e55 : Elrevia.Vcl.ActnList.TContainedAction.gi
+        public class MetaTFileExit : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n4234c290fd28388f64c89e55 Instance = new __n4234c290fd28388f64c89e55();
-            public __n4234c290fd28388f64c89e55() { FInstanceTypeHandle = typeof(TFileExit).TypeHandle; }
+            public static readonly MetaTFileExit Instance = new MetaTFileExit();
+            public MetaTFileExit() { FInstanceTypeHandle = typeof(TFileExit).TypeHandle; }
         }
     }
     partial class TFileOpen
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __n41eb68c643845c0125ab3387 : Elrevia.Vcl.ActnList.TContainedAction.gi
+        public class MetaTFileOpen : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n41eb68c643845c0125ab3387 Instance = new __n41eb68c643845c0125ab3387();
-            public __n41eb68c643845c0125ab3387() { FInstanceTypeHandle = typeof(TFileOpen).TypeHandle; }
+            public static readonly MetaTFileOpen Instance = new MetaTFileOpen();
+            public MetaTFileOpen() { FInstanceTypeHandle = typeof(TFileOpen).TypeHandle; }
         }
     }
     partial class TFileOpenWith
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __nd80497fdc2e3c916f07b2335 : Elrevia.Vcl.ActnList.TContainedAction.gi
+        public class MetaTFileOpenWith : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __nd80497fdc2e3c916f07b2335 Instance = new __nd80497fdc2e3c916f07b2335();
-            public __nd80497fdc2e3c916f07b2335() { FInstanceTypeHandle = typeof(TFileOpenWith).TypeHandle; }
+            public static readonly MetaTFileOpenWith Instance = new MetaTFileOpenWith();
+            public MetaTFileOpenWith() { FInstanceTypeHandle = typeof(TFileOpenWith).TypeHandle; }
         }
     }
     partial class TFilePageSetup
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __n3a5a69a451bd862672784148 : Elrevia.Vcl.ActnList.TContainedAction.gi
+        public class MetaTFilePageSetup : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n3a5a69a451bd862672784148 Instance = new __n3a5a69a451bd862672784148();
-            public __n3a5a69a451bd862672784148() { FInstanceTypeHandle = typeof(TFilePageSetup).TypeHandle; }
+            public static readonly MetaTFilePageSetup Instance = new MetaTFilePageSetup();
+            public MetaTFilePageSetup() { FInstanceTypeHandle = typeof(TFilePageSetup).TypeHandle; }
         }
     }
     partial class TFilePrintSetup
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __n223f639a36a970c49a75ef82 : Elrevia.Vcl.ActnList.TContainedAction.gi
+        public class MetaTFilePrintSetup : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n223f639a36a970c49a75ef82 Instance = new __n223f639a36a970c49a75ef82();
-            public __n223f639a36a970c49a75ef82() { FInstanceTypeHandle = typeof(TFilePrintSetup).TypeHandle; }
+            public static readonly MetaTFilePrintSetup Instance = new MetaTFilePrintSetup();
+            public MetaTFilePrintSetup() { FInstanceTypeHandle = typeof(TFilePrintSetup).TypeHandle; }
         }
     }
     partial class TFileSaveAs
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __n46064b46801bca52d73068e4 : Elrevia.Vcl.ActnList.TContainedAction.gi
+        public class MetaTFileSaveAs : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n46064b46801bca52d73068e4 Instance = new __n46064b46801bca52d73068e4();
-            public __n46064b46801bca52d73068e4() { FInstanceTypeHandle = typeof(TFileSaveAs).TypeHandle; }
+            public static readonly MetaTFileSaveAs Instance = new MetaTFileSaveAs();
+            public MetaTFileSaveAs() { FInstanceTypeHandle = typeof(TFileSaveAs).TypeHandle; }
         }
     }
     partial class TFontEdit
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __n2ec08409e87727bca6f3f39a : Elrevia.Vcl.ActnList.TContainedAction.gi
+        public class MetaTFontEdit : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n2ec08409e87727bca6f3f39a Instance = new __n2ec08409e87727bca6f3f39a();
-            public __n2ec08409e87727bca6f3f39a() { FInstanceTypeHandle = typeof(TFontEdit).TypeHandle; }
+            public static readonly MetaTFontEdit Instance = new MetaTFontEdit();
+            public MetaTFontEdit() { FInstanceTypeHandle = typeof(TFontEdit).TypeHandle; }
         }
     }
     partial class THelpContents
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __n4af1c7bc62dd3508a9a486ce : Elrevia.Vcl.ActnList.TContainedAction.gi
+        public class MetaTHelpContents : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n4af1c7bc62dd3508a9a486ce Instance = new __n4af1c7bc62dd3508a9a486ce();
-            public __n4af1c7bc62dd3508a9a486ce() { FInstanceTypeHandle = typeof(THelpContents).TypeHandle; }
+            public static readonly MetaTHelpContents Instance = new MetaTHelpContents();
+            public MetaTHelpContents() { FInstanceTypeHandle = typeof(THelpContents).TypeHandle; }
         }
     }
     partial class THelpContextAction
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __n7255291cadcb6b82aee93a98 : Elrevia.Vcl.ActnList.TContainedAction.gi
+        public class MetaTHelpContextAction : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n7255291cadcb6b82aee93a98 Instance = new __n7255291cadcb6b82aee93a98();
-            public __n7255291cadcb6b82aee93a98() { FInstanceTypeHandle = typeof(THelpContextAction).TypeHandle; }
+            public static readonly MetaTHelpContextAction Instance = new MetaTHelpContextAction();
+            public MetaTHelpContextAction() { FInstanceTypeHandle = typeof(THelpContextAction).TypeHandle; }
         }
     }
     partial class THelpOnHelp
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __ne7c57c666cf74164fc35029e : Elrevia.Vcl.ActnList.TContainedAction.gi
+        public class MetaTHelpOnHelp : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __ne7c57c666cf74164fc35029e Instance = new __ne7c57c666cf74164fc35029e();
-            public __ne7c57c666cf74164fc35029e() { FInstanceTypeHandle = typeof(THelpOnHelp).TypeHandle; }
+            public static readonly MetaTHelpOnHelp Instance = new MetaTHelpOnHelp();
+            public MetaTHelpOnHelp() { FInstanceTypeHandle = typeof(THelpOnHelp).TypeHandle; }
         }
     }
     partial class THelpTopicSearch
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __ne434779e6612cdf37d67a8e9 : Elrevia.Vcl.ActnList.TContainedAction.gi
+        public class MetaTHelpTopicSearch : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __ne434779e6612cdf37d67a8e9 Instance = new __ne434779e6612cdf37d67a8e9();
-            public __ne434779e6612cdf37d67a8e9() { FInstanceTypeHandle = typeof(THelpTopicSearch).TypeHandle; }
+            public static readonly MetaTHelpTopicSearch Instance = new MetaTHelpTopicSearch();
+            public MetaTHelpTopicSearch() { FInstanceTypeHandle = typeof(THelpTopicSearch).TypeHandle; }
         }
     }
     partial class TPrintDlg
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __na00e1288dbf70405a21581c7 : Elrevia.Vcl.ActnList.TContainedAction.gi
+        public class MetaTPrintDlg : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __na00e1288dbf70405a21581c7 Instance = new __na00e1288dbf70405a21581c7();
-            public __na00e1288dbf70405a21581c7() { FInstanceTypeHandle = typeof(TPrintDlg).TypeHandle; }
+            public static readonly MetaTPrintDlg Instance = new MetaTPrintDlg();
+            public MetaTPrintDlg() { FInstanceTypeHandle = typeof(TPrintDlg).TypeHandle; }
         }
     }
     partial class TSearchFind
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __nffb861439a1bc417e0e06880 : Elrevia.Vcl.ActnList.TContainedAction.gi
+        public class MetaTSearchFind : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __nffb861439a1bc417e0e06880 Instance = new __nffb861439a1bc417e0e06880();
-            public __nffb861439a1bc417e0e06880() { FInstanceTypeHandle = typeof(TSearchFind).TypeHandle; }
+            public static readonly MetaTSearchFind Instance = new MetaTSearchFind();
+            public MetaTSearchFind() { FInstanceTypeHandle = typeof(TSearchFind).TypeHandle; }
         }
     }
     partial class TSearchFindFirst
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __nf80b94219d2345ad9a9bf0b3 : Elrevia.Vcl.ActnList.TContainedAction.gi
+        public class MetaTSearchFindFirst : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __nf80b94219d2345ad9a9bf0b3 Instance = new __nf80b94219d2345ad9a9bf0b3();
-            public __nf80b94219d2345ad9a9bf0b3() { FInstanceTypeHandle = typeof(TSearchFindFirst).TypeHandle; }
+            public static readonly MetaTSearchFindFirst Instance = new MetaTSearchFindFirst();
+            public MetaTSearchFindFirst() { FInstanceTypeHandle = typeof(TSearchFindFirst).TypeHandle; }
         }
     }
     partial class TSearchFindNext
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __n0a7af5ac0fa0a4ea04da82fd : Elrevia.Vcl.ActnList.TContainedAction.gi
+        public class MetaTSearchFindNext : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n0a7af5ac0fa0a4ea04da82fd Instance = new __n0a7af5ac0fa0a4ea04da82fd();
-            public __n0a7af5ac0fa0a4ea04da82fd() { FInstanceTypeHandle = typeof(TSearchFindNext).TypeHandle; }
+            public static readonly MetaTSearchFindNext Instance = new MetaTSearchFindNext();
+            public MetaTSearchFindNext() { FInstanceTypeHandle = typeof(TSearchFindNext).TypeHandle; }
         }
     }
     partial class TSearchReplace
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __ne963d8ee7cc486dc7892be96 : Elrevia.Vcl.ActnList.TContainedAction.gi
+        public class MetaTSearchReplace : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __ne963d8ee7cc486dc7892be96 Instance = new __ne963d8ee7cc486dc7892be96();
-            public __ne963d8ee7cc486dc7892be96() { FInstanceTypeHandle = typeof(TSearchReplace).TypeHandle; }
+            public static readonly MetaTSearchReplace Instance = new MetaTSearchReplace();
+            public MetaTSearchReplace() { FInstanceTypeHandle = typeof(TSearchReplace).TypeHandle; }
         }
     }
     partial class TWindowArrange
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __n2cd14190d19008dd85322deb : Elrevia.Vcl.ActnList.TContainedAction.gi
+        public class MetaTWindowArrange : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n2cd14190d19008dd85322deb Instance = new __n2cd14190d19008dd85322deb();
-            public __n2cd14190d19008dd85322deb() { FInstanceTypeHandle = typeof(TWindowArrange).TypeHandle; }
+            public static readonly MetaTWindowArrange Instance = new MetaTWindowArrange();
+            public MetaTWindowArrange() { FInstanceTypeHandle = typeof(TWindowArrange).TypeHandle; }
         }
     }
 }
@@ -179,100 +179,100 @@ namespace Elrevia.Vcl.StdActns
     partial class TEditCopy
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __n4455309047d5518b8bbc67b2 : Elrevia.Vcl.ActnList.TContainedAction.gi
+        public class MetaTEditCopy : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n4455309047d5518b8bbc67b2 Instance = new __n4455309047d5518b8bbc67b2();
-            public __n4455309047d5518b8bbc67b2() { FInstanceTypeHandle = typeof(TEditCopy).TypeHandle; }
+            public static readonly MetaTEditCopy Instance = new MetaTEditCopy();
+            public MetaTEditCopy() { FInstanceTypeHandle = typeof(TEditCopy).TypeHandle; }
         }
     }
     partial class TEditCut
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __n3b74a6ad83e7b73bc622e4a7 : Elrevia.Vcl.ActnList.TContainedAction.gi
+        public class MetaTEditCut : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n3b74a6ad83e7b73bc622e4a7 Instance = new __n3b74a6ad83e7b73bc622e4a7();
-            public __n3b74a6ad83e7b73bc622e4a7() { FInstanceTypeHandle = typeof(TEditCut).TypeHandle; }
+            public static readonly MetaTEditCut Instance = new MetaTEditCut();
+            public MetaTEditCut() { FInstanceTypeHandle = typeof(TEditCut).TypeHandle; }
         }
     }
     partial class TEditDelete
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __nd2c78440a74925b80edc3657 : Elrevia.Vcl.ActnList.TContainedAction.gi
+        public class MetaTEditDelete : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __nd2c78440a74925b80edc3657 Instance = new __nd2c78440a74925b80edc3657();
-            public __nd2c78440a74925b80edc3657() { FInstanceTypeHandle = typeof(TEditDelete).TypeHandle; }
+            public static readonly MetaTEditDelete Instance = new MetaTEditDelete();
+            public MetaTEditDelete() { FInstanceTypeHandle = typeof(TEditDelete).TypeHandle; }
         }
     }
     partial class TEditPaste
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __nd9664d5b9edc88eb2260bbaa : Elrevia.Vcl.ActnList.TContainedAction.gi
+        public class MetaTEditPaste : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __nd9664d5b9edc88eb2260bbaa Instance = new __nd9664d5b9edc88eb2260bbaa();
-            public __nd9664d5b9edc88eb2260bbaa() { FInstanceTypeHandle = typeof(TEditPaste).TypeHandle; }
+            public static readonly MetaTEditPaste Instance = new MetaTEditPaste();
+            public MetaTEditPaste() { FInstanceTypeHandle = typeof(TEditPaste).TypeHandle; }
         }
     }
     partial class TEditSelectAll
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __n0e04de88a081163fc5ea44eb : Elrevia.Vcl.ActnList.TContainedAction.gi
+        public class MetaTEditSelectAll : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n0e04de88a081163fc5ea44eb Instance = new __n0e04de88a081163fc5ea44eb();
-            public __n0e04de88a081163fc5ea44eb() { FInstanceTypeHandle = typeof(TEditSelectAll).TypeHandle; }
+            public static readonly MetaTEditSelectAll Instance = new MetaTEditSelectAll();
+            public MetaTEditSelectAll() { FInstanceTypeHandle = typeof(TEditSelectAll).TypeHandle; }
         }
     }
     partial class TEditUndo
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __na9bf081ecc302e44ff73d721 : Elrevia.Vcl.ActnList.TContainedAction.gi
+        public class MetaTEditUndo : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __na9bf081ecc302e44ff73d721 Instance = new __na9bf081ecc302e44ff73d721();
-            public __na9bf081ecc302e44ff73d721() { FInstanceTypeHandle = typeof(TEditUndo).TypeHandle; }
+            public static readonly MetaTEditUndo Instance = new MetaTEditUndo();
+            public MetaTEditUndo() { FInstanceTypeHandle = typeof(TEditUndo).TypeHandle; }
         }
     }
     partial class TWindowCascade
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __n471a0d8d53568309e9e60761 : Elrevia.Vcl.ActnList.TContainedAction.gi
+        public class MetaTWindowCascade : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n471a0d8d53568309e9e60761 Instance = new __n471a0d8d53568309e9e60761();
-            public __n471a0d8d53568309e9e60761() { FInstanceTypeHandle = typeof(TWindowCascade).TypeHandle; }
+            public static readonly MetaTWindowCascade Instance = new MetaTWindowCascade();
+            public MetaTWindowCascade() { FInstanceTypeHandle = typeof(TWindowCascade).TypeHandle; }
         }
     }
     partial class TWindowClose
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __n0c32039cccac786ce616bf9b : Elrevia.Vcl.ActnList.TContainedAction.gi
+        public class MetaTWindowClose : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n0c32039cccac786ce616bf9b Instance = new __n0c32039cccac786ce616bf9b();
-            public __n0c32039cccac786ce616bf9b() { FInstanceTypeHandle = typeof(TWindowClose).TypeHandle; }
+            public static readonly MetaTWindowClose Instance = new MetaTWindowClose();
+            public MetaTWindowClose() { FInstanceTypeHandle = typeof(TWindowClose).TypeHandle; }
         }
     }
     partial class TWindowMinimizeAll
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __n0841797bbe5bd045bab29c5a : Elrevia.Vcl.ActnList.TContainedAction.gi
+        public class MetaTWindowMinimizeAll : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n0841797bbe5bd045bab29c5a Instance = new __n0841797bbe5bd045bab29c5a();
-            public __n0841797bbe5bd045bab29c5a() { FInstanceTypeHandle = typeof(TWindowMinimizeAll).TypeHandle; }
+            public static readonly MetaTWindowMinimizeAll Instance = new MetaTWindowMinimizeAll();
+            public MetaTWindowMinimizeAll() { FInstanceTypeHandle = typeof(TWindowMinimizeAll).TypeHandle; }
         }
     }
     partial class TWindowTileHorizontal
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __ne3d6c47fc208754f9fee4759 : Elrevia.Vcl.ActnList.TContainedAction.gi
+        public class MetaTWindowTileHorizontal : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __ne3d6c47fc208754f9fee4759 Instance = new __ne3d6c47fc208754f9fee4759();
-            public __ne3d6c47fc208754f9fee4759() { FInstanceTypeHandle = typeof(TWindowTileHorizontal).TypeHandle; }
+            public static readonly MetaTWindowTileHorizontal Instance = new MetaTWindowTileHorizontal();
+            public MetaTWindowTileHorizontal() { FInstanceTypeHandle = typeof(TWindowTileHorizontal).TypeHandle; }
         }
     }
     partial class TWindowTileVertical
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __n26f7346126dbed567a5240eb : Elrevia.Vcl.ActnList.TContainedAction.gi
+        public class MetaTWindowTileVertical : Elrevia.Vcl.ActnList.TContainedAction.gi
         {
-            public static readonly __n26f7346126dbed567a5240eb Instance = new __n26f7346126dbed567a5240eb();
-            public __n26f7346126dbed567a5240eb() { FInstanceTypeHandle = typeof(TWindowTileVertical).TypeHandle; }
+            public static readonly MetaTWindowTileVertical Instance = new MetaTWindowTileVertical();
+            public MetaTWindowTileVertical() { FInstanceTypeHandle = typeof(TWindowTileVertical).TypeHandle; }
         }
     }
 }

@@ -17,10 +17,10 @@ namespace Elrevia.Vcl.StdCtrls
 
         /// <summary>The class reference under the hashed name the standard page registers it by.</summary>
         [CLSCompliant(false), ComVisible(false)]
-        public class __n89bab51e7b029a15624f0e55 : ClassReference
+        public class MetaTMemo : ClassReference
         {
-            public static readonly __n89bab51e7b029a15624f0e55 Instance = new __n89bab51e7b029a15624f0e55();
-            public __n89bab51e7b029a15624f0e55() { FInstanceTypeHandle = typeof(TMemo).TypeHandle; }
+            public static readonly MetaTMemo Instance = new MetaTMemo();
+            public MetaTMemo() { FInstanceTypeHandle = typeof(TMemo).TypeHandle; }
             public virtual object __n44d8890f883820620ec58307(Component AOwner)
             {
                 return new TMemo(AOwner);

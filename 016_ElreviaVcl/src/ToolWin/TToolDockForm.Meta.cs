@@ -2,10 +2,10 @@ namespace Elrevia.Vcl.ToolWin
 {
 	public partial class TToolDockForm
 	{
-		public partial class __n5b9ad1005382f98885b67eff
+		public partial class MetaTToolDockForm
 		{
 			/// <summary>The class reference's one instance, as the tool dock forms of 018 name it.</summary>
-			public static __n5b9ad1005382f98885b67eff Instance;
+			public static MetaTToolDockForm Instance;
 		}
 	}
 }

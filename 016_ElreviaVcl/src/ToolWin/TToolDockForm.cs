@@ -294,18 +294,18 @@ namespace Elrevia.Vcl.ToolWin
 			}
 		}
 		[System.CLSCompliantAttribute(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
-		public new partial class __n5b9ad1005382f98885b67eff: Elrevia.Vcl.Forms.TCustomDockForm.gu
+		public new partial class MetaTToolDockForm: Elrevia.Vcl.Forms.TCustomDockForm.gu
 		{
-			public __n5b9ad1005382f98885b67eff()
+			public MetaTToolDockForm()
 			{
 				FInstanceTypeHandle = typeof(TToolDockForm).TypeHandle;
 				FClassParent = Elrevia.Vcl.Forms.TCustomDockForm.gu.clu;
 			}
-			static __n5b9ad1005382f98885b67eff()
+			static MetaTToolDockForm()
 			{
 				unchecked
 				{
-					Instance = new TToolDockForm.__n5b9ad1005382f98885b67eff();
+					Instance = new TToolDockForm.MetaTToolDockForm();
 					System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TToolDockForm).TypeHandle);
 				}
 			}

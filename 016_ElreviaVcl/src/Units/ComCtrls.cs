@@ -158,7 +158,7 @@ namespace Elrevia.Vcl.Units
         {
             if (!InitCommonControl(CC))
             {
-                throw Elrevia.Vcl.EComponentError.CreateRes(Elrevia.Vcl.EComponentError.__nad7c342990b453ff9ccbb103.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(ComStrs), "Elrevia.Vcl.ComStrs:sInvalidComCtl32"));
+                throw Elrevia.Vcl.EComponentError.CreateRes(Elrevia.Vcl.EComponentError.MetaEComponentError.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(ComStrs), "Elrevia.Vcl.ComStrs:sInvalidComCtl32"));
             }
         }
 

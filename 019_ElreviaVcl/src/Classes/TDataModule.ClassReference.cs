@@ -11,9 +11,9 @@ namespace Elrevia.Vcl.Classes {
     }
 
     [System.CLSCompliant(false), ComVisible(false)]
-    public class __ncd3e8ee23cdc877b289c611b : ClassReference {
-      public static readonly __ncd3e8ee23cdc877b289c611b Instance = new __ncd3e8ee23cdc877b289c611b();
-      public __ncd3e8ee23cdc877b289c611b() { FInstanceTypeHandle = typeof(TDataModule).TypeHandle; }
+    public class MetaTDataModule : ClassReference {
+      public static readonly MetaTDataModule Instance = new MetaTDataModule();
+      public MetaTDataModule() { FInstanceTypeHandle = typeof(TDataModule).TypeHandle; }
       public virtual object __n44d8890f883820620ec58307(Component AOwner) => new TDataModule(AOwner);
       public virtual object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(TCreateNewMarker))] TCreateNewMarker Reserved) => new TDataModule(AOwner, Dummy, Reserved);
     }

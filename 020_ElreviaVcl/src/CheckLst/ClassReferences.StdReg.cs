@@ -5,10 +5,10 @@ namespace Elrevia.Vcl.CheckLst
     partial class TCheckListBox
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class __nf7a4727297a872cf977386bc : Elrevia.Delphi.ClassReference
+        public class MetaTCheckListBox : Elrevia.Delphi.ClassReference
         {
-            public static readonly __nf7a4727297a872cf977386bc Instance = new __nf7a4727297a872cf977386bc();
-            public __nf7a4727297a872cf977386bc() { FInstanceTypeHandle = typeof(TCheckListBox).TypeHandle; }
+            public static readonly MetaTCheckListBox Instance = new MetaTCheckListBox();
+            public MetaTCheckListBox() { FInstanceTypeHandle = typeof(TCheckListBox).TypeHandle; }
         }
     }
 }

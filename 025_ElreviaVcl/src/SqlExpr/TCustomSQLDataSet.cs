@@ -282,70 +282,70 @@ namespace Elrevia.Vcl.SqlExpr
     partial class TSQLConnection
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __n283b035ca0895abfb752d3f5 : Elrevia.Delphi.ClassReference
+        public class MetaTSQLConnection : Elrevia.Delphi.ClassReference
         {
-            public static readonly __n283b035ca0895abfb752d3f5 Instance = new __n283b035ca0895abfb752d3f5();
-            public __n283b035ca0895abfb752d3f5() { FInstanceTypeHandle = typeof(TSQLConnection).TypeHandle; }
+            public static readonly MetaTSQLConnection Instance = new MetaTSQLConnection();
+            public MetaTSQLConnection() { FInstanceTypeHandle = typeof(TSQLConnection).TypeHandle; }
         }
     }
 
     partial class TCustomSQLDataSet
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __n70b6c64b609ac33ea7bd4ec3 : Elrevia.Delphi.ClassReference
+        public class MetaTCustomSQLDataSet : Elrevia.Delphi.ClassReference
         {
-            public static readonly __n70b6c64b609ac33ea7bd4ec3 Instance = new __n70b6c64b609ac33ea7bd4ec3();
-            public __n70b6c64b609ac33ea7bd4ec3() { FInstanceTypeHandle = typeof(TCustomSQLDataSet).TypeHandle; }
+            public static readonly MetaTCustomSQLDataSet Instance = new MetaTCustomSQLDataSet();
+            public MetaTCustomSQLDataSet() { FInstanceTypeHandle = typeof(TCustomSQLDataSet).TypeHandle; }
         }
     }
 
     partial class TSQLDataSet
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __n20b866a4f85beecc5425c29e : Elrevia.Delphi.ClassReference
+        public class MetaTSQLDataSet : Elrevia.Delphi.ClassReference
         {
-            public static readonly __n20b866a4f85beecc5425c29e Instance = new __n20b866a4f85beecc5425c29e();
-            public __n20b866a4f85beecc5425c29e() { FInstanceTypeHandle = typeof(TSQLDataSet).TypeHandle; }
+            public static readonly MetaTSQLDataSet Instance = new MetaTSQLDataSet();
+            public MetaTSQLDataSet() { FInstanceTypeHandle = typeof(TSQLDataSet).TypeHandle; }
         }
     }
 
     partial class TSQLQuery
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __n6d4b95db4ec34bcc5e46074e : Elrevia.Delphi.ClassReference
+        public class MetaTSQLQuery : Elrevia.Delphi.ClassReference
         {
-            public static readonly __n6d4b95db4ec34bcc5e46074e Instance = new __n6d4b95db4ec34bcc5e46074e();
-            public __n6d4b95db4ec34bcc5e46074e() { FInstanceTypeHandle = typeof(TSQLQuery).TypeHandle; }
+            public static readonly MetaTSQLQuery Instance = new MetaTSQLQuery();
+            public MetaTSQLQuery() { FInstanceTypeHandle = typeof(TSQLQuery).TypeHandle; }
         }
     }
 
     partial class TSQLStoredProc
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __nf6a0b99c1dbcc7831691a575 : Elrevia.Delphi.ClassReference
+        public class MetaTSQLStoredProc : Elrevia.Delphi.ClassReference
         {
-            public static readonly __nf6a0b99c1dbcc7831691a575 Instance = new __nf6a0b99c1dbcc7831691a575();
-            public __nf6a0b99c1dbcc7831691a575() { FInstanceTypeHandle = typeof(TSQLStoredProc).TypeHandle; }
+            public static readonly MetaTSQLStoredProc Instance = new MetaTSQLStoredProc();
+            public MetaTSQLStoredProc() { FInstanceTypeHandle = typeof(TSQLStoredProc).TypeHandle; }
         }
     }
 
     partial class TSQLTable
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __n108613982a265c6755804a29 : Elrevia.Delphi.ClassReference
+        public class MetaTSQLTable : Elrevia.Delphi.ClassReference
         {
-            public static readonly __n108613982a265c6755804a29 Instance = new __n108613982a265c6755804a29();
-            public __n108613982a265c6755804a29() { FInstanceTypeHandle = typeof(TSQLTable).TypeHandle; }
+            public static readonly MetaTSQLTable Instance = new MetaTSQLTable();
+            public MetaTSQLTable() { FInstanceTypeHandle = typeof(TSQLTable).TypeHandle; }
         }
     }
 
     partial class TSQLMonitor
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class __n8a459164903e4f79d60f7179 : Elrevia.Delphi.ClassReference
+        public class MetaTSQLMonitor : Elrevia.Delphi.ClassReference
         {
-            public static readonly __n8a459164903e4f79d60f7179 Instance = new __n8a459164903e4f79d60f7179();
-            public __n8a459164903e4f79d60f7179() { FInstanceTypeHandle = typeof(TSQLMonitor).TypeHandle; }
+            public static readonly MetaTSQLMonitor Instance = new MetaTSQLMonitor();
+            public MetaTSQLMonitor() { FInstanceTypeHandle = typeof(TSQLMonitor).TypeHandle; }
         }
     }
 }

@@ -10,7 +10,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
 	{
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public partial class MetaClass : TDragControlObject.__n73db837562f393c6dbeb8a59
+		public partial class MetaClass : TDragControlObject.MetaTDragControlObject
 		{
 			/// <summary>
 			/// The class parent is the drag control object's descriptor, matching TDragSprigs :
@@ -20,7 +20,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
 				: base()
 			{
 				this.FInstanceTypeHandle = typeof(TDragSprigs).TypeHandle;
-				this.FClassParent = TDragControlObject.__n73db837562f393c6dbeb8a59.Instance;
+				this.FClassParent = TDragControlObject.MetaTDragControlObject.Instance;
 			}
 			/// <summary>
 			/// Sets Instance, then runs TDragSprigs' static constructor explicitly.

@@ -137,9 +137,9 @@ static VclFormContainer() {
 public static void IDERegister() {
   Classes.ActivateClassGroup((ClassReference) TControl.ControlTypeToken.Instance);
   DesignIntf.RegisterCustomModule(TForm.FormClass.Instance, TCustomFormCustomModule.CustomFormModuleFactory.ark);
-  DesignIntf.RegisterCustomModule(TDataModule.__ncd3e8ee23cdc877b289c611b.Instance, TEmbeddedDataModuleCustomModule.EmbeddedDataModuleFactory.arn);
+  DesignIntf.RegisterCustomModule(TDataModule.MetaTDataModule.Instance, TEmbeddedDataModuleCustomModule.EmbeddedDataModuleFactory.arn);
   DesignIntf.RegisterCustomModule(TWinControl.WinControlClass.Instance, TEmbeddedWinControlCustomModule.EmbeddedWinControlModuleFactory.arp);
-  DesignIntf.RegisterCustomModule(TFrame.__nfdc455896f880c51fe8dffc6.Instance, TFrameModule.FrameModuleFactory.arq);
+  DesignIntf.RegisterCustomModule(TFrame.MetaTFrame.Instance, TFrameModule.FrameModuleFactory.arq);
   WCtlForm.CreateDesignerFormProc = new DesignFormFactory(WinControlCreateDesignerForm);
   DMForm.CreateDesignerFormProc = new DesignFormCreator(DataModuleCreateDesignerForm);
 }

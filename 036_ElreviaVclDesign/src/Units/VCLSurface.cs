@@ -242,7 +242,7 @@ namespace Elrevia.Vcl.Design.Units
 
 		internal static void RegisterDesignDragObject([TAliasType(typeof(TDragObject.DragObjectClass2))] TDragObject.DragObjectClass2 DragObjectClass)
 		{
-			if (object.Equals(DragObjectClass, TDragObject.DragObjectClass2.Instance) || object.Equals(DragObjectClass, TBaseDragControlObject.__n119f0ad6848a1a06bf3aeb10.Instance) || object.Equals(DragObjectClass, TDragControlObject.__n73db837562f393c6dbeb8a59.Instance)) {
+			if (object.Equals(DragObjectClass, TDragObject.DragObjectClass2.Instance) || object.Equals(DragObjectClass, TBaseDragControlObject.__n119f0ad6848a1a06bf3aeb10.Instance) || object.Equals(DragObjectClass, TDragControlObject.MetaTDragControlObject.Instance)) {
 				return;
 			}
 			var X = new DragObjectGroup(DragObjectClass, Elrevia.Vcl.Units.Classes.CurrentGroup);

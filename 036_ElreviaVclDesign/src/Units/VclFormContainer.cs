@@ -90,9 +90,9 @@ namespace Elrevia.Vcl.Design.Units {
 			// Each call pairs a root base class with the custom module the designer uses for roots
 			// of that class: forms, data modules, other windowed controls and frames.
 			DesignIntf.RegisterCustomModule(TForm.FormFactoryBase.Instance, TCustomFormCustomModule.CustomFormModuleFactory.agc);
-			DesignIntf.RegisterCustomModule(TDataModule.__ncd3e8ee23cdc877b289c611b.Instance, TEmbeddedDataModuleCustomModule.EmbeddedDataModuleFactory.agf);
+			DesignIntf.RegisterCustomModule(TDataModule.MetaTDataModule.Instance, TEmbeddedDataModuleCustomModule.EmbeddedDataModuleFactory.agf);
 			DesignIntf.RegisterCustomModule(TWinControl.WinControlFactoryBase.Instance, TEmbeddedWinControlCustomModule.EmbeddedWinControlModuleFactory.agh);
-			DesignIntf.RegisterCustomModule(TFrame.__nfdc455896f880c51fe8dffc6.Instance, TFrameModule.FrameModuleFactory.agi);
+			DesignIntf.RegisterCustomModule(TFrame.MetaTFrame.Instance, TFrameModule.FrameModuleFactory.agi);
 			// Overwrites any creator set before. Calling IDERegister again installs the same two
 			// handlers.
 			WCtlForm.CreateDesignerFormProc = new DesignFormInitializer(WinControlCreateDesignerForm);

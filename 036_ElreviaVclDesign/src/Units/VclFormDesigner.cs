@@ -245,10 +245,10 @@ namespace Elrevia.Vcl.Design.Units {
 			// root nodes are registered separately for windowed controls, forms and data modules.
 			TreeIntf.RegisterSprigType((ClassReference)TControl.__n4ca8c4fc9c8d6b046098b255.Instance, (TSprig.SprigClassRef)TControlSprig.ControlSprigFactory.Instance);
 			TreeIntf.RegisterSprigType((ClassReference)TWinControl.WinControlFactoryBase.Instance, (TSprig.SprigClassRef)TWinControlSprig.WinControlSprigFactory.Instance);
-			TreeIntf.RegisterSprigType((ClassReference)TCustomFrame.__nff18e4c0f1c56ea513fc06a7.Instance, (TSprig.SprigClassRef)TFrameSprig.FrameSprigFactory.Instance);
+			TreeIntf.RegisterSprigType((ClassReference)TCustomFrame.MetaTCustomFrame.Instance, (TSprig.SprigClassRef)TFrameSprig.FrameSprigFactory.Instance);
 			TreeIntf.RegisterRootSprigType((ClassReference)TWinControl.WinControlFactoryBase.Instance, (TRootSprig.RootSprigClass)TWinControlRootSprig.WinControlRootSprigFactory.Instance);
 			TreeIntf.RegisterRootSprigType((ClassReference)TCustomForm.CustomFormFactoryBase.Instance, (TRootSprig.RootSprigClass)TCustomFormRootSprig.CustomFormRootSprigFactory.Instance);
-			TreeIntf.RegisterRootSprigType((ClassReference)TDataModule.__ncd3e8ee23cdc877b289c611b.Instance, (TRootSprig.RootSprigClass)TDataModuleRootSprig.DataModuleRootSprigFactory.Instance);
+			TreeIntf.RegisterRootSprigType((ClassReference)TDataModule.MetaTDataModule.Instance, (TRootSprig.RootSprigClass)TDataModuleRootSprig.DataModuleRootSprigFactory.Instance);
 		}
 
 		public static void IDERegister()

@@ -253,7 +253,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
 		/// </summary>
 		internal static void RegisterDragControlClass([TAliasType(typeof(TDragObjectClass))] Elrevia.Vcl.Controls.TDragObject.gw ADragObjectClass)
 		{
-			if (!object.Equals(ADragObjectClass, Elrevia.Vcl.Controls.TDragObject.gw.clw) && !object.Equals(ADragObjectClass, Elrevia.Vcl.Controls.TBaseDragControlObject.TBaseDragControlObjectClass.InitSDI) && !object.Equals(ADragObjectClass, Elrevia.Vcl.Controls.TDragControlObject.__n73db837562f393c6dbeb8a59.Instance))
+			if (!object.Equals(ADragObjectClass, Elrevia.Vcl.Controls.TDragObject.gw.clw) && !object.Equals(ADragObjectClass, Elrevia.Vcl.Controls.TBaseDragControlObject.TBaseDragControlObjectClass.InitSDI) && !object.Equals(ADragObjectClass, Elrevia.Vcl.Controls.TDragControlObject.MetaTDragControlObject.Instance))
 			{
 				TDesignDragClassEntry E = new TDesignDragClassEntry(ADragObjectClass, Elrevia.Vcl.Classes.Unit.CurrentGroup);
 				DesignDragClassList.Add(E);

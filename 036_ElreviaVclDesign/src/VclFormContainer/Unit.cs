@@ -51,9 +51,9 @@ public class Unit
     // The control class group must be active before the modules below are registered.
     Elrevia.Vcl.Classes.Unit.ActivateClassGroup(Elrevia.Vcl.Controls.TControl.gb.clb);
     Elrevia.Vcl.Design.DesignIntf.Unit.RegisterCustomModule(Elrevia.Vcl.Forms.TForm.gn.cln, TCustomFormCustomModule.ie.afl);
-    Elrevia.Vcl.Design.DesignIntf.Unit.RegisterCustomModule(Elrevia.Vcl.Classes.TDataModule.__ncd3e8ee23cdc877b289c611b.Instance, TDataModuleCustomModule.ii.afo);
+    Elrevia.Vcl.Design.DesignIntf.Unit.RegisterCustomModule(Elrevia.Vcl.Classes.TDataModule.MetaTDataModule.Instance, TDataModuleCustomModule.ii.afo);
     Elrevia.Vcl.Design.DesignIntf.Unit.RegisterCustomModule(Elrevia.Vcl.Controls.TWinControl.ga.cla, TWinControlCustomModule.ik.afq);
-    Elrevia.Vcl.Design.DesignIntf.Unit.RegisterCustomModule(Elrevia.Vcl.Forms.TFrame.__nfdc455896f880c51fe8dffc6.Instance, TFrameModule.il.afr);
+    Elrevia.Vcl.Design.DesignIntf.Unit.RegisterCustomModule(Elrevia.Vcl.Forms.TFrame.MetaTFrame.Instance, TFrameModule.il.afr);
     // These two assignments take effect only when IDERegister runs.
     WCtlForm.Unit.CreateDesignerFormProc = new(WinControlCreateDesignerForm);
     DMForm.Unit.CreateDesignerFormProc = new(DataModuleCreateDesignerForm);

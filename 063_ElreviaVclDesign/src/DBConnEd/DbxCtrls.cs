@@ -96,46 +96,46 @@ namespace Elrevia.Vcl.Design.DbxCtrlsReg {
     /// </summary>
     public static void Register() {
       Elrevia.Vcl.Classes.Unit.RegisterComponents(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnDBCst.Unit), "Elrevia.Vcl.Design.DsnDBCst:srSQL"), new ClassReference[] {
-          Elrevia.Vcl.SqlExpr.TSQLConnection.__n283b035ca0895abfb752d3f5.Instance,
-          Elrevia.Vcl.SqlExpr.TSQLDataSet.__n20b866a4f85beecc5425c29e.Instance,
-          Elrevia.Vcl.SqlExpr.TSQLQuery.__n6d4b95db4ec34bcc5e46074e.Instance,
-          Elrevia.Vcl.SqlExpr.TSQLStoredProc.__nf6a0b99c1dbcc7831691a575.Instance,
-          Elrevia.Vcl.SqlExpr.TSQLTable.__n108613982a265c6755804a29.Instance});
+          Elrevia.Vcl.SqlExpr.TSQLConnection.MetaTSQLConnection.Instance,
+          Elrevia.Vcl.SqlExpr.TSQLDataSet.MetaTSQLDataSet.Instance,
+          Elrevia.Vcl.SqlExpr.TSQLQuery.MetaTSQLQuery.Instance,
+          Elrevia.Vcl.SqlExpr.TSQLStoredProc.MetaTSQLStoredProc.Instance,
+          Elrevia.Vcl.SqlExpr.TSQLTable.MetaTSQLTable.Instance});
       // The monitor is registered on the same palette page in its own call; the page name comes
       // from the same resource key as above.
       Elrevia.Vcl.Classes.Unit.RegisterComponents(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnDBCst.Unit), "Elrevia.Vcl.Design.DsnDBCst:srSQL"), new ClassReference[] {
-          Elrevia.Vcl.SqlExpr.TSQLMonitor.__n8a459164903e4f79d60f7179.Instance});
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.SqlExpr.TSQLMonitor.__n8a459164903e4f79d60f7179.Instance, "FileName", TSQLMonitorFileNameProperty.r.bf);
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.SqlExpr.TSQLConnection.__n283b035ca0895abfb752d3f5.Instance, "DriverName", TSQLDriversProperty.n.bb);
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.SqlExpr.TSQLConnection.__n283b035ca0895abfb752d3f5.Instance, "ConnectionName", TSQLConnectionsProperty.o.bc);
+          Elrevia.Vcl.SqlExpr.TSQLMonitor.MetaTSQLMonitor.Instance});
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.SqlExpr.TSQLMonitor.MetaTSQLMonitor.Instance, "FileName", TSQLMonitorFileNameProperty.r.bf);
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.SqlExpr.TSQLConnection.MetaTSQLConnection.Instance, "DriverName", TSQLDriversProperty.n.bb);
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.SqlExpr.TSQLConnection.MetaTSQLConnection.Instance, "ConnectionName", TSQLConnectionsProperty.o.bc);
       // Params is a string list, so it is edited as name and value pairs rather than as free text.
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Classes.TStrings), Elrevia.Vcl.SqlExpr.TSQLConnection.__n283b035ca0895abfb752d3f5.Instance, "Params", Elrevia.Vcl.Design.StrEdit.TValueListProperty.al.fs);
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Classes.TStrings), Elrevia.Vcl.SqlExpr.TSQLConnection.MetaTSQLConnection.Instance, "Params", Elrevia.Vcl.Design.StrEdit.TValueListProperty.al.fs);
       // A null class and an empty property name bind this editor to every TParams property on any
       // component, not just the SQL datasets.
       Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Db.TParams), null, "", TQueryParamsProperty.ab.bp);
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.SqlExpr.TCustomSQLDataSet.__n70b6c64b609ac33ea7bd4ec3.Instance, "CommandText", TSQLEditProperty.j.ax);
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.SqlExpr.TSQLTable.__n108613982a265c6755804a29.Instance, "TableName", TSQLTableNameProperty.k.ay);
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.SqlExpr.TSQLStoredProc.__nf6a0b99c1dbcc7831691a575.Instance, "StoredProcName", TSQLStoredProcNameProperty.p.bd);
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.SqlExpr.TSQLStoredProc.__nf6a0b99c1dbcc7831691a575.Instance, "PackageName", TSQLPackageNameProperty.q.be);
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.SqlExpr.TCustomSQLDataSet.__n70b6c64b609ac33ea7bd4ec3.Instance, "SortFieldNames", TSQLSortFieldsNameProperty.s.bg);
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.SqlExpr.TSQLTable.__n108613982a265c6755804a29.Instance, "IndexName", TSQLIndexNameProperty.l.az);
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.SqlExpr.TSQLTable.__n108613982a265c6755804a29.Instance, "IndexFieldNames", TIdxColNamesProperty.m.ba);
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.SqlExpr.TSQLTable.__n108613982a265c6755804a29.Instance, "MasterFields", TSQLTableFieldLinkProperty.y.bm);
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.SqlExpr.TSQLConnection.__n283b035ca0895abfb752d3f5.Instance, TSQLConnectionEditor.u.bi);
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.SqlExpr.TSQLDataSet.__n20b866a4f85beecc5425c29e.Instance, TSqlDataSetEditor.v.bj);
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.SqlExpr.TSQLStoredProc.__nf6a0b99c1dbcc7831691a575.Instance, TSqlStoredProcEditor.w.bk);
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.SqlExpr.TSQLQuery.__n6d4b95db4ec34bcc5e46074e.Instance, TSqlQueryEditor.x.bl);
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.SqlExpr.TCustomSQLDataSet.MetaTCustomSQLDataSet.Instance, "CommandText", TSQLEditProperty.j.ax);
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.SqlExpr.TSQLTable.MetaTSQLTable.Instance, "TableName", TSQLTableNameProperty.k.ay);
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.SqlExpr.TSQLStoredProc.MetaTSQLStoredProc.Instance, "StoredProcName", TSQLStoredProcNameProperty.p.bd);
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.SqlExpr.TSQLStoredProc.MetaTSQLStoredProc.Instance, "PackageName", TSQLPackageNameProperty.q.be);
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.SqlExpr.TCustomSQLDataSet.MetaTCustomSQLDataSet.Instance, "SortFieldNames", TSQLSortFieldsNameProperty.s.bg);
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.SqlExpr.TSQLTable.MetaTSQLTable.Instance, "IndexName", TSQLIndexNameProperty.l.az);
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.SqlExpr.TSQLTable.MetaTSQLTable.Instance, "IndexFieldNames", TIdxColNamesProperty.m.ba);
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.SqlExpr.TSQLTable.MetaTSQLTable.Instance, "MasterFields", TSQLTableFieldLinkProperty.y.bm);
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.SqlExpr.TSQLConnection.MetaTSQLConnection.Instance, TSQLConnectionEditor.u.bi);
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.SqlExpr.TSQLDataSet.MetaTSQLDataSet.Instance, TSqlDataSetEditor.v.bj);
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.SqlExpr.TSQLStoredProc.MetaTSQLStoredProc.Instance, TSqlStoredProcEditor.w.bk);
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.SqlExpr.TSQLQuery.MetaTSQLQuery.Instance, TSqlQueryEditor.x.bl);
       // Wildcard patterns such as "Connect*" and "Param*" put every property whose name starts
       // with that prefix into the database category. A property added later under one of these
       // prefixes joins the category without any change here.
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sDatabaseCategoryName"), Elrevia.Vcl.SqlExpr.TSQLConnection.__n283b035ca0895abfb752d3f5.Instance, new string[] {
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sDatabaseCategoryName"), Elrevia.Vcl.SqlExpr.TSQLConnection.MetaTSQLConnection.Instance, new string[] {
           "Connect*",
           "ServerName",
           "DriverName",
           "TransIsolation",
           "LoginPrompt",
           "Param*"});
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sDatabaseCategoryName"), Elrevia.Vcl.SqlExpr.TSQLDataSet.__n20b866a4f85beecc5425c29e.Instance, new string[] {
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sDatabaseCategoryName"), Elrevia.Vcl.SqlExpr.TSQLDataSet.MetaTSQLDataSet.Instance, new string[] {
           "Command*",
           "DataSource",
           "Max*",
@@ -144,15 +144,15 @@ namespace Elrevia.Vcl.Design.DbxCtrlsReg {
           "SQL*"});
       // The query lists no "Command*" or "SortFieldNames" entries, so those properties are left
       // out of the database category for TSQLQuery.
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sDatabaseCategoryName"), Elrevia.Vcl.SqlExpr.TSQLQuery.__n6d4b95db4ec34bcc5e46074e.Instance, new string[] {
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sDatabaseCategoryName"), Elrevia.Vcl.SqlExpr.TSQLQuery.MetaTSQLQuery.Instance, new string[] {
           "DataSource",
           "Max*",
           "Param*",
           "SQL*"});
       // The selection editor is bound at the base dataset class, so it applies to every SQL
       // dataset selected in the designer.
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterSelectionEditor(Elrevia.Vcl.SqlExpr.TCustomSQLDataSet.__n70b6c64b609ac33ea7bd4ec3.Instance, TCustomSQLDataSetSelectionEditor.z.bn);
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterSelectionEditor(Elrevia.Vcl.SqlExpr.TSQLConnection.__n283b035ca0895abfb752d3f5.Instance, TSQLConnectionSelectionEditor.aa.bo);
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterSelectionEditor(Elrevia.Vcl.SqlExpr.TCustomSQLDataSet.MetaTCustomSQLDataSet.Instance, TCustomSQLDataSetSelectionEditor.z.bn);
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterSelectionEditor(Elrevia.Vcl.SqlExpr.TSQLConnection.MetaTSQLConnection.Instance, TSQLConnectionSelectionEditor.aa.bo);
     }
 
     public static void Initialize() {

@@ -66,36 +66,36 @@ namespace Elrevia.Vcl.Design.Win31Reg {
                 // Class references for the eight palette components, in the order they appear on
                 // the palette page. Adding a component means growing the array length as well as
                 // the list.
-                Elrevia.Delphi.ClassReference[] tempArray1 = new Elrevia.Delphi.ClassReference[8]{TOutline.__nb1b93425f11fde8595522411.Instance, TTabbedNotebook.__n99d4afa96ca2fb978749a0db.Instance, TNotebook.__nf59cde7e8da6c51cae5e2e4d.Instance, THeader.MetaClass.Instance, TFileListBox.MetaInstance, TDirectoryListBox.MetaInstance, TDriveComboBox.MetaInstance, TFilterComboBox.__n56f6dbe1a4cff3fa8629726c.Instance};
+                Elrevia.Delphi.ClassReference[] tempArray1 = new Elrevia.Delphi.ClassReference[8]{TOutline.MetaTOutline.Instance, TTabbedNotebook.MetaTTabbedNotebook.Instance, TNotebook.MetaTNotebook.Instance, THeader.MetaClass.Instance, TFileListBox.MetaInstance, TDirectoryListBox.MetaInstance, TDriveComboBox.MetaInstance, TFilterComboBox.MetaTFilterComboBox.Instance};
                 // All eight go on one palette page whose caption is the srWin31 resource string.
                 Elrevia.Vcl.Classes.Unit.RegisterComponents(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Win31Cst.Unit), "Elrevia.Vcl.Design.Win31Cst:srWin31"), tempArray1);
             }
             // Component editors supply the design-time verbs and double-click action; each is
             // keyed to the exact component class and created through the nested metaclass
             // instance.
-            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TNotebook.__nf59cde7e8da6c51cae5e2e4d.Instance, TNotebookEditor.g.o);
-            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TTabbedNotebook.__n99d4afa96ca2fb978749a0db.Instance, TTabbedNotebookEditor.j.r);
+            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TNotebook.MetaTNotebook.Instance, TNotebookEditor.g.o);
+            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TTabbedNotebook.MetaTTabbedNotebook.Instance, TTabbedNotebookEditor.j.r);
             // Property editors are matched on property type, component class and property name
             // together; a renamed property or a changed type silently falls back to the default
             // editor.
-            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(System.String), TFilterComboBox.__n56f6dbe1a4cff3fa8629726c.Instance, "Filter", TFilterProperty.ap.fw);
+            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(System.String), TFilterComboBox.MetaTFilterComboBox.Instance, "Filter", TFilterProperty.ap.fw);
             // ActivePage is a string on both notebooks, but plain and tabbed notebooks get
             // separate editors so each can list its own page names.
-            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(System.String), TNotebook.__nf59cde7e8da6c51cae5e2e4d.Instance, "ActivePage", TPageNameProperty.e.m);
+            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(System.String), TNotebook.MetaTNotebook.Instance, "ActivePage", TPageNameProperty.e.m);
             // Pages is a TStrings list; this editor replaces the generic string-list editor for
             // it.
-            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Classes.TStrings), TNotebook.__nf59cde7e8da6c51cae5e2e4d.Instance, "Pages", TPageListProperty.f.n);
-            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(System.String), TTabbedNotebook.__n99d4afa96ca2fb978749a0db.Instance, "ActivePage", TTabPageNameProperty.h.p);
-            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Classes.TStrings), TTabbedNotebook.__n99d4afa96ca2fb978749a0db.Instance, "Pages", TTabPageListProperty.i.q);
+            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Classes.TStrings), TNotebook.MetaTNotebook.Instance, "Pages", TPageListProperty.f.n);
+            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(System.String), TTabbedNotebook.MetaTTabbedNotebook.Instance, "ActivePage", TTabPageNameProperty.h.p);
+            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Classes.TStrings), TTabbedNotebook.MetaTTabbedNotebook.Instance, "Pages", TTabPageListProperty.i.q);
             // Files text-bearing properties under the localizable category so translation tools
             // pick them up. Each call names one property on one class; every call looks the
             // category name up from DesignIntf again.
-            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), TOutline.__nb1b93425f11fde8595522411.Instance, new String[]{"Lines"});
-            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), TTabbedNotebook.__n99d4afa96ca2fb978749a0db.Instance, new String[]{"Pages"});
-            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), TNotebook.__nf59cde7e8da6c51cae5e2e4d.Instance, new String[]{"Pages"});
+            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), TOutline.MetaTOutline.Instance, new String[]{"Lines"});
+            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), TTabbedNotebook.MetaTTabbedNotebook.Instance, new String[]{"Pages"});
+            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), TNotebook.MetaTNotebook.Instance, new String[]{"Pages"});
             Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), THeader.MetaClass.Instance, new String[]{"Sections"});
             Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), TFileListBox.MetaInstance, new String[]{"Mask"});
-            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), TFilterComboBox.__n56f6dbe1a4cff3fa8629726c.Instance, new String[]{"Filter"});
+            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), TFilterComboBox.MetaTFilterComboBox.Instance, new String[]{"Filter"});
         }
 
         /// <summary>

@@ -4,7 +4,7 @@ namespace Elrevia.Vcl.Design.ActnDrag {
 
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public partial class o : Elrevia.Vcl.Controls.TDragControlObject.__n73db837562f393c6dbeb8a59 {
+        public partial class o : Elrevia.Vcl.Controls.TDragControlObject.MetaTDragControlObject {
 
             /// <summary>
             /// Class reference for TActionDragObject, whose parent reference is the drag-control
@@ -12,7 +12,7 @@ namespace Elrevia.Vcl.Design.ActnDrag {
             /// </summary>
             public o() {
                 FInstanceTypeHandle = typeof(TActionDragObject).TypeHandle;
-                FClassParent = Elrevia.Vcl.Controls.TDragControlObject.__n73db837562f393c6dbeb8a59.Instance;
+                FClassParent = Elrevia.Vcl.Controls.TDragControlObject.MetaTDragControlObject.Instance;
             }
 
             /// <summary>

@@ -41,14 +41,14 @@ namespace Elrevia.Vcl.Design.ActnEdit {
 
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public partial class s : Elrevia.Vcl.ImgList.TChangeLink.__n24f6fc0763c4452fd904639e {
+        public partial class s : Elrevia.Vcl.ImgList.TChangeLink.MetaTChangeLink {
 
             /// <summary>
             /// Class reference for the image list change link that listens for a designer.
             /// </summary>
             public s() {
                 FInstanceTypeHandle = typeof(TActionImageListListener).TypeHandle;
-                FClassParent = Elrevia.Vcl.ImgList.TChangeLink.__n24f6fc0763c4452fd904639e.Instance;
+                FClassParent = Elrevia.Vcl.ImgList.TChangeLink.MetaTChangeLink.Instance;
             }
 
             static s() {

@@ -200,7 +200,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
             Unit.hk.Add(this);
             BuildNewActions();
             ToolBar1.HandleNeeded();
-            CommonActionClass = TAction.__n82ba03e90d3380dceda7a69c.Instance;
+            CommonActionClass = TAction.MetaTAction.Instance;
         }
 
         public void FormDestroy(object Sender) {
@@ -519,7 +519,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
         /// TAction because NewAction already creates those.
         /// </summary>
         internal void SetCommonActionClass(TContainedAction.gi Value) {
-            if (Value == null) Value = TAction.__n82ba03e90d3380dceda7a69c.Instance;
+            if (Value == null) Value = TAction.MetaTAction.Instance;
             if (!object.Equals(FCommonActionClass, Value)) {
                 FCommonActionClass = Value;
                 string className = TBasicAction.ClassName(Value);
@@ -531,7 +531,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
                     Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SNewActionHint"),
                     new object[] { className, className });
             }
-            NewCommonAction.Visible = !object.Equals(FCommonActionClass, TAction.__n82ba03e90d3380dceda7a69c.Instance);
+            NewCommonAction.Visible = !object.Equals(FCommonActionClass, TAction.MetaTAction.Instance);
         }
 
         internal void UpdateCaption() {

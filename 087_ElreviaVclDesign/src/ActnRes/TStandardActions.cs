@@ -3,7 +3,7 @@ namespace Elrevia.Vcl.Design.ActnRes {
 
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public partial class t : Elrevia.Vcl.Classes.TDataModule.__ncd3e8ee23cdc877b289c611b {
+        public partial class t : Elrevia.Vcl.Classes.TDataModule.MetaTDataModule {
 
             /// <summary>
             /// Class reference for TStandardActions, whose parent reference is the data module
@@ -11,7 +11,7 @@ namespace Elrevia.Vcl.Design.ActnRes {
             /// </summary>
             public t() {
                 FInstanceTypeHandle = typeof(TStandardActions).TypeHandle;
-                FClassParent = Elrevia.Vcl.Classes.TDataModule.__ncd3e8ee23cdc877b289c611b.Instance;
+                FClassParent = Elrevia.Vcl.Classes.TDataModule.MetaTDataModule.Instance;
             }
 
             static t() {

@@ -50,14 +50,14 @@ namespace ZaldeTix {
   public partial class TDBXSybaseASACustomMetaDataWriter : TDBXBaseMetaDataWriter {
     /** <summary>Type metadata class declaration, linking to its ancestor</summary> */
     [System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-    public partial class CustomWriterMeta : TDBXBaseMetaDataWriter.__ncb560c9b855287f06801db58 {
+    public partial class CustomWriterMeta : TDBXBaseMetaDataWriter.MetaTDBXBaseMetaDataWriter {
       /** <summary>Metadata class constructor</summary> */
       public CustomWriterMeta() {
         /** <summary>Store my instance actual type handle </summary> */
         FInstanceTypeHandle = typeof(@TDBXSybaseASACustomMetaDataWriter).TypeHandle;
         // The parent is the base writer's meta object, so lookups fall back to base writer
         // behaviour.
-        FClassParent = TDBXBaseMetaDataWriter.__ncb560c9b855287f06801db58.Instance;
+        FClassParent = TDBXBaseMetaDataWriter.MetaTDBXBaseMetaDataWriter.Instance;
       }
 
       /** <summary>Metadata class static module initialization</summary> */

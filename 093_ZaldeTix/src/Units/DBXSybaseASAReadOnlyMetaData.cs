@@ -55,14 +55,14 @@ namespace ZaldeTix {
   public partial class TDBXSybaseASAMetaDataCommandFactory : TDBXMetaDataCommandFactory {
     /** <summary>Type metadata class declaration, linking to its ancestor</summary> */
     [System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-    public partial class FactoryMeta : TDBXMetaDataCommandFactory.__ne6b4cd234c79bb6c0c4e4ce5 {
+    public partial class FactoryMeta : TDBXMetaDataCommandFactory.MetaTDBXMetaDataCommandFactory {
       /** <summary>Metadata class constructor</summary> */
       public FactoryMeta() {
         /** <summary>Store my instance actual type handle </summary> */
         FInstanceTypeHandle = typeof(@TDBXSybaseASAMetaDataCommandFactory).TypeHandle;
         // The parent is the base command factory's meta object, so lookups fall back to the base
         // factory.
-        FClassParent = TDBXMetaDataCommandFactory.__ne6b4cd234c79bb6c0c4e4ce5.Instance;
+        FClassParent = TDBXMetaDataCommandFactory.MetaTDBXMetaDataCommandFactory.Instance;
       }
 
       /** <summary>Metadata class static module initialization</summary> */

@@ -82,12 +82,12 @@ namespace ZaldeTix {
 
     /// <summary>The driver's class reference, which the DbxSybaseASA unit registers under "ASA"; a
     /// driver made by name gets no loader class, so it loads through the registered dynalink loader.</summary>
-    public class DriverMeta : TDBXDynalinkDriverManaged.__n5ddf285f53d9ab9639183e8a {
+    public class DriverMeta : TDBXDynalinkDriverManaged.MetaTDBXDynalinkDriverManaged {
       public static readonly DriverMeta DriverInstance = new DriverMeta();
 
       public DriverMeta() {
         FInstanceTypeHandle = typeof(TDBXSybaseASADriver).TypeHandle;
-        FClassParent = TDBXDynalinkDriverManaged.__n5ddf285f53d9ab9639183e8a.Instance;
+        FClassParent = TDBXDynalinkDriverManaged.MetaTDBXDynalinkDriverManaged.Instance;
       }
 
       public override object __n44d8890f883820620ec58307(TDBXDriverDef DriverDef) {

@@ -54,14 +54,14 @@ namespace ZaldeTix {
   public partial class TDBXSybaseASACustomMetaDataReader : TDBXBaseMetaDataReader {
     /** <summary>Type metadata class declaration, linking to its ancestor</summary> */
     [System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-    public partial class CustomReaderMeta : TDBXBaseMetaDataReader.__nfd31df9c84546dfbb7c3a902 {
+    public partial class CustomReaderMeta : TDBXBaseMetaDataReader.MetaTDBXBaseMetaDataReader {
       /** <summary>Metadata class constructor</summary> */
       public CustomReaderMeta() {
         /** <summary>Store my instance actual type handle </summary> */
         FInstanceTypeHandle = typeof(@TDBXSybaseASACustomMetaDataReader).TypeHandle;
         // The base reader's meta instance is taken as the parent, which starts the base type's
         // static setup before this meta object is linked to it.
-        FClassParent = TDBXBaseMetaDataReader.__nfd31df9c84546dfbb7c3a902.Instance;
+        FClassParent = TDBXBaseMetaDataReader.MetaTDBXBaseMetaDataReader.Instance;
       }
 
       /** <summary>Metadata class static module initialization</summary> */
@@ -88,14 +88,14 @@ namespace ZaldeTix {
     public partial class @TDBXSybaseASAForeignKeyColumnsCursor : TDBXCustomMetaDataTable {
       /** <summary>Type metadata class declaration, linking to its ancestor</summary> */
       [System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-      public partial class CursorMeta : TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758 {
+      public partial class CursorMeta : TDBXCustomMetaDataTable.MetaTDBXCustomMetaDataTable {
         /** <summary>Metadata class constructor</summary> */
         public CursorMeta() {
           /** <summary>Store my instance actual type handle </summary> */
           FInstanceTypeHandle = typeof(@TDBXSybaseASAForeignKeyColumnsCursor).TypeHandle;
           // The parent link points at the generic metadata table's meta object, so lookups that
           // miss here fall back to the base cursor's metadata.
-          FClassParent = TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758.Instance;
+          FClassParent = TDBXCustomMetaDataTable.MetaTDBXCustomMetaDataTable.Instance;
         }
 
         /** <summary>Metadata class static module initialization</summary> */

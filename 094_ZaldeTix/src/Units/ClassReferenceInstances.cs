@@ -63,14 +63,14 @@ namespace ZaldeTix
     partial class TDBXSybaseASEDriver
     {
         /// <summary>The driver's class reference, registered under "ASE": a driver on the definition with no loader class.</summary>
-        public class f : TDBXDynalinkDriverManaged.__n5ddf285f53d9ab9639183e8a
+        public class f : TDBXDynalinkDriverManaged.MetaTDBXDynalinkDriverManaged
         {
             public static readonly f v = new f();
 
             public f()
             {
                 FInstanceTypeHandle = typeof(TDBXSybaseASEDriver).TypeHandle;
-                FClassParent = TDBXDynalinkDriverManaged.__n5ddf285f53d9ab9639183e8a.Instance;
+                FClassParent = TDBXDynalinkDriverManaged.MetaTDBXDynalinkDriverManaged.Instance;
             }
 
             public override object __n44d8890f883820620ec58307(TDBXDriverDef DriverDef)

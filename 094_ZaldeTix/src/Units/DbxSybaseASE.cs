@@ -170,12 +170,12 @@ namespace ZaldeTix
 		#region c
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public partial class c : TDBXMetaDataCommandFactory.__ne6b4cd234c79bb6c0c4e4ce5
+		public partial class c : TDBXMetaDataCommandFactory.MetaTDBXMetaDataCommandFactory
 		{
 			public c ()
 			{
 				base.FInstanceTypeHandle = typeof(ZaldeTix.TDBXSybaseASEMetaDataCommandFactory).TypeHandle;
-				base.FClassParent = (TDBXMetaDataCommandFactory.__ne6b4cd234c79bb6c0c4e4ce5.Instance);
+				base.FClassParent = (TDBXMetaDataCommandFactory.MetaTDBXMetaDataCommandFactory.Instance);
 			}
   static c ()
  {
@@ -224,12 +224,12 @@ namespace ZaldeTix
 		#region d
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public partial class d : TDBXBaseMetaDataWriter.__ncb560c9b855287f06801db58
+		public partial class d : TDBXBaseMetaDataWriter.MetaTDBXBaseMetaDataWriter
 		{
 			public d ()
 			{
 				base.FInstanceTypeHandle = typeof(ZaldeTix.TDBXSybaseASECustomMetaDataWriter).TypeHandle;
-				base.FClassParent = (TDBXBaseMetaDataWriter.__ncb560c9b855287f06801db58.Instance);
+				base.FClassParent = (TDBXBaseMetaDataWriter.MetaTDBXBaseMetaDataWriter.Instance);
 			}
   static d ()
  {
@@ -448,12 +448,12 @@ namespace ZaldeTix
 		#region a
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public partial class a : TDBXBaseMetaDataReader.__nfd31df9c84546dfbb7c3a902
+		public partial class a : TDBXBaseMetaDataReader.MetaTDBXBaseMetaDataReader
 		{
 			public a ()
 			{
 				base.FInstanceTypeHandle = typeof(ZaldeTix.TDBXSybaseASECustomMetaDataReader).TypeHandle;
-				base.FClassParent = (TDBXBaseMetaDataReader.__nfd31df9c84546dfbb7c3a902.Instance);
+				base.FClassParent = (TDBXBaseMetaDataReader.MetaTDBXBaseMetaDataReader.Instance);
 			}
   static a ()
  {
@@ -478,12 +478,12 @@ namespace ZaldeTix
 			#region j
 			[CLSCompliant(false)]
 			[ComVisible(false)]
-			public partial class j : TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758
+			public partial class j : TDBXCustomMetaDataTable.MetaTDBXCustomMetaDataTable
 			{
 				public j ()
 				{
 					base.FInstanceTypeHandle = typeof(ZaldeTix.TDBXSybaseASECustomMetaDataReader.TDBXSybaseASEForeignKeyColumnsCursor).TypeHandle;
-					base.FClassParent = (TDBXCustomMetaDataTable.__na750c1efe03b85ff7697a758.Instance);
+					base.FClassParent = (TDBXCustomMetaDataTable.MetaTDBXCustomMetaDataTable.Instance);
 				}
   static j ()
  {
