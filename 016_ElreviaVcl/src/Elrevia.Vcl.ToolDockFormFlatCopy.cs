@@ -223,7 +223,7 @@ namespace Elrevia.Vcl {
                 Result = new TToolDockForm(AOwner);
                 return Result;
             }
-            public override object __n031d950c2947446590b0e203(Component AOwner, [Optional, DefaultParameterValue(0)] int Dummy, [In, Optional, DefaultParameterValue(TCustomForm.aeh.CreateNew)] TCustomForm.aeh Marker)
+            public override object CreateNew(Component AOwner, [Optional, DefaultParameterValue(0)] int Dummy, [In, Optional, DefaultParameterValue(TCustomForm.aeh.CreateNew)] TCustomForm.aeh Marker)
             {
                 object Result = null;
                 Result = new TToolDockForm(AOwner, Dummy, Marker);

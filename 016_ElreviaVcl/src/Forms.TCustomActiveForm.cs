@@ -1278,7 +1278,7 @@ public partial class TCustomActiveForm : TCustomForm
 		/// This creates a form through the CreateNew-style constructor, so those defaults are not
 		/// applied.
 		/// </summary>
-		public override object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In][DefaultParameterValue((TCustomForm.aeh)0)] TCustomForm.aeh Marker)
+		public override object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In][DefaultParameterValue((TCustomForm.aeh)0)] TCustomForm.aeh Marker)
 		{
 			object instance = new TCustomActiveForm(AOwner, Dummy, Marker);
 			

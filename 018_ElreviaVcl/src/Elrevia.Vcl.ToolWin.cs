@@ -28,7 +28,7 @@ namespace Elrevia.Vcl {
             /// This overload passes Dummy and x through to the matching TXToolDockForm constructor;
             /// both default to zero.
             /// </summary>
-            public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(((int)(0)))] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(((Elrevia.Vcl.__n42ae3995bb5a27f8201ec102)(0)))] Elrevia.Vcl.__n42ae3995bb5a27f8201ec102 x) {
+            public override object CreateNew(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(((int)(0)))] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(((Elrevia.Vcl.__n42ae3995bb5a27f8201ec102)(0)))] Elrevia.Vcl.__n42ae3995bb5a27f8201ec102 x) {
                 object Result = new TXToolDockForm(AOwner, Dummy, x);
                 return Result;
             }

@@ -57,7 +57,7 @@ namespace Elrevia.Vcl
 			/// The second factory takes a dummy integer and a form-kind value whose default is
 			/// Normal, and forwards all three unchanged to the matching form constructor.
 			/// </summary>
-			public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.__n0be0df517a220723ab663310.Normal)] TCustomForm.__n0be0df517a220723ab663310 x)
+			public override object CreateNew(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.__n0be0df517a220723ab663310.Normal)] TCustomForm.__n0be0df517a220723ab663310 x)
 			{
 				object y = new TCustomizeFrm(AOwner, Dummy, x);
 				return y;

@@ -751,7 +751,7 @@ namespace Elrevia.Vcl {
 			/// Dummy defaults to 0 and the last argument to its type's default. Both are passed
 			/// through unchanged to the matching constructor.
 			/// </summary>
-			public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(TCustomForm.__n0be0df517a220723ab663310))] TCustomForm.__n0be0df517a220723ab663310 x) {
+			public override object CreateNew(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(TCustomForm.__n0be0df517a220723ab663310))] TCustomForm.__n0be0df517a220723ab663310 x) {
 				object y = new TXToolDockForm(AOwner, Dummy, x);
 				return y;
 			}

@@ -1036,7 +1036,7 @@ namespace Elrevia.Vcl.Forms
             /// <param name="Dummy">Delphi specific argument.</param>
             /// <param name="Reserved">Delphi specific argument.</param>
             /// <returns>A new instance of TCustomActiveForm.</returns>
-            public override object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue((va)0)] va Reserved) => new TCustomActiveForm(AOwner, Dummy, Reserved);
+            public override object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue((va)0)] va Reserved) => new TCustomActiveForm(AOwner, Dummy, Reserved);
         }
     }
 }

@@ -305,7 +305,7 @@ namespace Elrevia.Vcl.Forms
                 return new TCustomDockForm(AOwner);
             }
 
-            public override Object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] Int32 Dummy, [In] [DefaultParameterValue(default(va))] va AParams)
+            public override Object CreateNew(Component AOwner, [DefaultParameterValue(0)] Int32 Dummy, [In] [DefaultParameterValue(default(va))] va AParams)
             {
                 return new TCustomDockForm(AOwner, Dummy, AParams);
             }

@@ -26,7 +26,7 @@ namespace Elrevia.Vcl.Forms
         public partial class go
         {
             /// <summary>Makes a form of this class by CreateNew.</summary>
-            public virtual object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue((va)0)] va Reserved)
+            public virtual object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue((va)0)] va Reserved)
             {
                 return new TCustomForm(AOwner, Dummy, Reserved);
             }

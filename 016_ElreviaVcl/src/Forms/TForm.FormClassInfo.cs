@@ -31,7 +31,7 @@ namespace Elrevia.Vcl.Forms
                 return CreateInstance(AOwner);
             }
 
-            public override object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue((va)0)] va Reserved)
+            public override object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue((va)0)] va Reserved)
             {
                 return CreateInstanceWithOptions(AOwner, Dummy, Reserved);
             }

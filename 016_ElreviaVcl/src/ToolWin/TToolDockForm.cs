@@ -313,7 +313,7 @@ namespace Elrevia.Vcl.ToolWin
 			{
 				return new TToolDockForm(AOwner);
 			}
-			public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue((System.Int32)(0))] System.Int32 Dummy, [System.Runtime.InteropServices.DefaultParameterValue((Elrevia.Vcl.Forms.va)(0)), System.Runtime.InteropServices.InAttribute] Elrevia.Vcl.Forms.va AParams)
+			public override object CreateNew(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue((System.Int32)(0))] System.Int32 Dummy, [System.Runtime.InteropServices.DefaultParameterValue((Elrevia.Vcl.Forms.va)(0)), System.Runtime.InteropServices.InAttribute] Elrevia.Vcl.Forms.va AParams)
 			{
 				return new TToolDockForm(AOwner, Dummy, AParams);
 			}

@@ -15,7 +15,7 @@ namespace Elrevia.Vcl.Classes {
       public static readonly MetaTDataModule Instance = new MetaTDataModule();
       public MetaTDataModule() { FInstanceTypeHandle = typeof(TDataModule).TypeHandle; }
       public virtual object __n44d8890f883820620ec58307(Component AOwner) => new TDataModule(AOwner);
-      public virtual object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(TCreateNewMarker))] TCreateNewMarker Reserved) => new TDataModule(AOwner, Dummy, Reserved);
+      public virtual object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(TCreateNewMarker))] TCreateNewMarker Reserved) => new TDataModule(AOwner, Dummy, Reserved);
     }
   }
 }

@@ -22,7 +22,7 @@ namespace Elrevia.Vcl.Design.DesignWindows
             {
                 return new TDesignWindow(AOwner);
             }
-            public override object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue((va)0)] va Reserved)
+            public override object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue((va)0)] va Reserved)
             {
                 return new TDesignWindow(AOwner, Dummy, Reserved);
             }

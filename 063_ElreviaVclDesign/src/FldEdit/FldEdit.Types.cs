@@ -44,7 +44,7 @@ namespace Elrevia.Vcl.Design.FldEdit {
         return new TFieldEditForm(AOwner);
       }
       
-      public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In()] [DefaultParameterValue(default(Elrevia.Vcl.Forms.va))] Elrevia.Vcl.Forms.va AStyle) {
+      public override object CreateNew(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In()] [DefaultParameterValue(default(Elrevia.Vcl.Forms.va))] Elrevia.Vcl.Forms.va AStyle) {
         return new TFieldEditForm(AOwner, Dummy, AStyle);
       }
     }

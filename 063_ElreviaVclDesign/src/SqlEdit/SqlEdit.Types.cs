@@ -55,7 +55,7 @@ namespace Elrevia.Vcl.Design.SqlEdit {
         return new TSQLEditForm(AOwner);
       }
       
-      public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In()] [DefaultParameterValue(default(Elrevia.Vcl.Forms.va))] Elrevia.Vcl.Forms.va AStyle) {
+      public override object CreateNew(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In()] [DefaultParameterValue(default(Elrevia.Vcl.Forms.va))] Elrevia.Vcl.Forms.va AStyle) {
         // Dummy and AStyle are passed through unchanged to the matching form constructor.
         return new TSQLEditForm(AOwner, Dummy, AStyle);
       }

@@ -41,7 +41,7 @@ namespace Elrevia.Vcl.Design.PageEdit {
             /// Overload with the extra Dummy and form arguments; both are forwarded unchanged to
             /// the matching dialog constructor.
             /// </summary>
-            public override Object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] Int32 Dummy, [DefaultParameterValue(default(Elrevia.Vcl.Forms.va)), In()] Elrevia.Vcl.Forms.va b) {
+            public override Object CreateNew(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] Int32 Dummy, [DefaultParameterValue(default(Elrevia.Vcl.Forms.va)), In()] Elrevia.Vcl.Forms.va b) {
                 return new Elrevia.Vcl.Design.PageEdit.TNotebookEditDlg(AOwner, Dummy, b);
             }
         }

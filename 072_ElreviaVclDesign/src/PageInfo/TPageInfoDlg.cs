@@ -37,7 +37,7 @@ namespace Elrevia.Vcl.Design.PageInfo {
             /// unchanged. Dummy defaults to zero and only gives this overload a different signature
             /// from the owner-only one.
             /// </summary>
-            public override Object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] Int32 Dummy, [DefaultParameterValue(default(Elrevia.Vcl.Forms.va)), In()] Elrevia.Vcl.Forms.va x) {
+            public override Object CreateNew(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] Int32 Dummy, [DefaultParameterValue(default(Elrevia.Vcl.Forms.va)), In()] Elrevia.Vcl.Forms.va x) {
                 return new Elrevia.Vcl.Design.PageInfo.TPageInfoDlg(AOwner, Dummy, x);
             }
         }

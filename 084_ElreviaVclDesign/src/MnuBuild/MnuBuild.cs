@@ -57,7 +57,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
       /// <summary>
       /// Forwards the form creation options unchanged to the builder's matching constructor.
       /// </summary>
-      public override object __n031d950c2947446590b0e203(Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(Elrevia.Vcl.Forms.va))] Elrevia.Vcl.Forms.va Flags)
+      public override object CreateNew(Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(Elrevia.Vcl.Forms.va))] Elrevia.Vcl.Forms.va Flags)
       {
         return new TMenuBuilder(AOwner, Dummy, Flags);
       }

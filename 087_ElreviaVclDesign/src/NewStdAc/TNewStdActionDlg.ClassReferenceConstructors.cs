@@ -27,7 +27,7 @@ namespace Elrevia.Vcl.Design.NewStdAc {
                 return new Elrevia.Vcl.Design.NewStdAc.TNewStdActionDlg(AOwner);
             }
 
-            public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner,
+            public override object CreateNew(System.ComponentModel.Component AOwner,
             [System.Runtime.InteropServices.DefaultParameterValue(0)]
             int Dummy, [System.Runtime.InteropServices.In]
             [System.Runtime.InteropServices.DefaultParameterValue(Elrevia.Vcl.Forms.va.None)]
