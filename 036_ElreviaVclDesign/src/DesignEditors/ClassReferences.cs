@@ -11,10 +11,10 @@ namespace Elrevia.Vcl.Design.DesignEditors
     public partial class TPropertyEditor
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new class PropertyEditorClassRef : TBasePropertyEditor.bt
+        public new class MetaTPropertyEditor : TBasePropertyEditor.bt
         {
-            public static new PropertyEditorClassRef Instance = new PropertyEditorClassRef();
-            public PropertyEditorClassRef()
+            public static new MetaTPropertyEditor Instance = new MetaTPropertyEditor();
+            public MetaTPropertyEditor()
             {
                 FInstanceTypeHandle = typeof(TPropertyEditor).TypeHandle;
                 FClassParent = TBasePropertyEditor.bt.Instance;
@@ -29,13 +29,13 @@ namespace Elrevia.Vcl.Design.DesignEditors
     public partial class TOrdinalProperty
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new class ClassRef : TPropertyEditor.PropertyEditorClassRef
+        public new class ClassRef : TPropertyEditor.MetaTPropertyEditor
         {
             public static new ClassRef Instance = new ClassRef();
             public ClassRef()
             {
                 FInstanceTypeHandle = typeof(TOrdinalProperty).TypeHandle;
-                FClassParent = TPropertyEditor.PropertyEditorClassRef.Instance;
+                FClassParent = TPropertyEditor.MetaTPropertyEditor.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -101,13 +101,13 @@ namespace Elrevia.Vcl.Design.DesignEditors
     public partial class TFloatProperty
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new class co : TPropertyEditor.PropertyEditorClassRef
+        public new class co : TPropertyEditor.MetaTPropertyEditor
         {
             public static co zx = new co();
             public co()
             {
                 FInstanceTypeHandle = typeof(TFloatProperty).TypeHandle;
-                FClassParent = TPropertyEditor.PropertyEditorClassRef.Instance;
+                FClassParent = TPropertyEditor.MetaTPropertyEditor.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -119,13 +119,13 @@ namespace Elrevia.Vcl.Design.DesignEditors
     public partial class TStringProperty
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new class cp : TPropertyEditor.PropertyEditorClassRef
+        public new class cp : TPropertyEditor.MetaTPropertyEditor
         {
             public static cp zy = new cp();
             public cp()
             {
                 FInstanceTypeHandle = typeof(TStringProperty).TypeHandle;
-                FClassParent = TPropertyEditor.PropertyEditorClassRef.Instance;
+                FClassParent = TPropertyEditor.MetaTPropertyEditor.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -155,13 +155,13 @@ namespace Elrevia.Vcl.Design.DesignEditors
     public partial class TClassProperty
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new class ct : TPropertyEditor.PropertyEditorClassRef
+        public new class ct : TPropertyEditor.MetaTPropertyEditor
         {
             public static ct aac = new ct();
             public ct()
             {
                 FInstanceTypeHandle = typeof(TClassProperty).TypeHandle;
-                FClassParent = TPropertyEditor.PropertyEditorClassRef.Instance;
+                FClassParent = TPropertyEditor.MetaTPropertyEditor.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -173,13 +173,13 @@ namespace Elrevia.Vcl.Design.DesignEditors
     public partial class TMethodProperty
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new class db : TPropertyEditor.PropertyEditorClassRef
+        public new class db : TPropertyEditor.MetaTPropertyEditor
         {
             public static db aai = new db();
             public db()
             {
                 FInstanceTypeHandle = typeof(TMethodProperty).TypeHandle;
-                FClassParent = TPropertyEditor.PropertyEditorClassRef.Instance;
+                FClassParent = TPropertyEditor.MetaTPropertyEditor.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -191,13 +191,13 @@ namespace Elrevia.Vcl.Design.DesignEditors
     public partial class TVariantProperty
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new class dc : TPropertyEditor.PropertyEditorClassRef
+        public new class dc : TPropertyEditor.MetaTPropertyEditor
         {
             public static dc aaj = new dc();
             public dc()
             {
                 FInstanceTypeHandle = typeof(TVariantProperty).TypeHandle;
-                FClassParent = TPropertyEditor.PropertyEditorClassRef.Instance;
+                FClassParent = TPropertyEditor.MetaTPropertyEditor.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -227,13 +227,13 @@ namespace Elrevia.Vcl.Design.DesignEditors
     public partial class TComponentProperty
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new class ClassRef : TPropertyEditor.PropertyEditorClassRef
+        public new class ClassRef : TPropertyEditor.MetaTPropertyEditor
         {
             public static new ClassRef Instance = new ClassRef();
             public ClassRef()
             {
                 FInstanceTypeHandle = typeof(TComponentProperty).TypeHandle;
-                FClassParent = TPropertyEditor.PropertyEditorClassRef.Instance;
+                FClassParent = TPropertyEditor.MetaTPropertyEditor.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -245,13 +245,13 @@ namespace Elrevia.Vcl.Design.DesignEditors
     public partial class TInt64Property
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new class dg : TPropertyEditor.PropertyEditorClassRef
+        public new class dg : TPropertyEditor.MetaTPropertyEditor
         {
             public static dg aan = new dg();
             public dg()
             {
                 FInstanceTypeHandle = typeof(TInt64Property).TypeHandle;
-                FClassParent = TPropertyEditor.PropertyEditorClassRef.Instance;
+                FClassParent = TPropertyEditor.MetaTPropertyEditor.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -281,10 +281,10 @@ namespace Elrevia.Vcl.Design.DesignEditors
     public partial class TDefaultEditor
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new class DefaultEditorClassRef : TComponentEditor.ClassRef
+        public new class MetaTDefaultEditor : TComponentEditor.ClassRef
         {
-            public static new DefaultEditorClassRef Instance = new DefaultEditorClassRef();
-            public DefaultEditorClassRef()
+            public static new MetaTDefaultEditor Instance = new MetaTDefaultEditor();
+            public MetaTDefaultEditor()
             {
                 FInstanceTypeHandle = typeof(TDefaultEditor).TypeHandle;
                 FClassParent = TComponentEditor.ClassRef.Instance;
@@ -353,13 +353,13 @@ namespace Elrevia.Vcl.Design.DesignEditors
     public partial class TDateTimeProperty
     {
         [CLSCompliant(false), ComVisible(false)]
-        public new class dp : TPropertyEditor.PropertyEditorClassRef
+        public new class dp : TPropertyEditor.MetaTPropertyEditor
         {
             public static dp aav = new dp();
             public dp()
             {
                 FInstanceTypeHandle = typeof(TDateTimeProperty).TypeHandle;
-                FClassParent = TPropertyEditor.PropertyEditorClassRef.Instance;
+                FClassParent = TPropertyEditor.MetaTPropertyEditor.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -390,13 +390,13 @@ namespace Elrevia.Vcl.Design.DesignEditors
     {
         /// <summary>The date editor's class reference, as 087's standard page registers it.</summary>
         [CLSCompliant(false), ComVisible(false)]
-        public new class DatePropertyClassRef : TPropertyEditor.PropertyEditorClassRef
+        public new class MetaTDateProperty : TPropertyEditor.MetaTPropertyEditor
         {
-            public static DatePropertyClassRef Instance = new DatePropertyClassRef();
-            public DatePropertyClassRef()
+            public static MetaTDateProperty Instance = new MetaTDateProperty();
+            public MetaTDateProperty()
             {
                 FInstanceTypeHandle = typeof(TDateProperty).TypeHandle;
-                FClassParent = TPropertyEditor.PropertyEditorClassRef.Instance;
+                FClassParent = TPropertyEditor.MetaTPropertyEditor.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {
@@ -409,13 +409,13 @@ namespace Elrevia.Vcl.Design.DesignEditors
     {
         /// <summary>The time editor's class reference, as 087's standard page registers it.</summary>
         [CLSCompliant(false), ComVisible(false)]
-        public new class TimePropertyClassRef : TPropertyEditor.PropertyEditorClassRef
+        public new class MetaTTimeProperty : TPropertyEditor.MetaTPropertyEditor
         {
-            public static TimePropertyClassRef Instance = new TimePropertyClassRef();
-            public TimePropertyClassRef()
+            public static MetaTTimeProperty Instance = new MetaTTimeProperty();
+            public MetaTTimeProperty()
             {
                 FInstanceTypeHandle = typeof(TTimeProperty).TypeHandle;
-                FClassParent = TPropertyEditor.PropertyEditorClassRef.Instance;
+                FClassParent = TPropertyEditor.MetaTPropertyEditor.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {

@@ -263,7 +263,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
     /// </summary>
     public static IComponentEditor GetComponentEditor(Component Component, [In] IDesigner Designer) {
       ClassReference BestClass = Elrevia.Delphi.Units.System.GetClassReference(typeof(MarshalByRefObject).TypeHandle);
-      TBaseComponentEditor.bu EditorClass = TDefaultEditor.DefaultEditorClassRef.Instance;
+      TBaseComponentEditor.bu EditorClass = TDefaultEditor.MetaTDefaultEditor.Instance;
       if (EditorList != null) {
         int Count = EditorList.Count;
         for (int I = 0; I < Count; I++) {

@@ -10,10 +10,10 @@ namespace Elrevia.Vcl.Design.DesignWindows
     public partial class TDesignWindow
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class DesignWindowClassRef : TForm.gn
+        public class MetaTDesignWindow : TForm.gn
         {
-            public static readonly DesignWindowClassRef Instance = new DesignWindowClassRef();
-            public DesignWindowClassRef()
+            public static readonly MetaTDesignWindow Instance = new MetaTDesignWindow();
+            public MetaTDesignWindow()
             {
                 FInstanceTypeHandle = typeof(TDesignWindow).TypeHandle;
                 FClassParent = TForm.gn.cln;

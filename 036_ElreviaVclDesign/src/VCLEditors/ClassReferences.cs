@@ -191,10 +191,10 @@ namespace Elrevia.Vcl.Design.VCLEditors
     {
         /// <summary>The media player's file name editor's class reference, as 087's system page registers it.</summary>
         [CLSCompliant(false), ComVisible(false)]
-        public new class MPFilenamePropertyClassRef : TStringProperty.cp
+        public new class MetaTMPFilenameProperty : TStringProperty.cp
         {
-            public static MPFilenamePropertyClassRef Instance = new MPFilenamePropertyClassRef();
-            public MPFilenamePropertyClassRef()
+            public static MetaTMPFilenameProperty Instance = new MetaTMPFilenameProperty();
+            public MetaTMPFilenameProperty()
             {
                 FInstanceTypeHandle = typeof(TMPFilenameProperty).TypeHandle;
                 FClassParent = TStringProperty.cp.zy;
@@ -210,10 +210,10 @@ namespace Elrevia.Vcl.Design.VCLEditors
     {
         /// <summary>The brush style editor's class reference, as 087's standard page registers it.</summary>
         [CLSCompliant(false), ComVisible(false)]
-        public new class BrushStylePropertyClassRef : TEnumProperty.cn
+        public new class MetaTBrushStyleProperty : TEnumProperty.cn
         {
-            public static BrushStylePropertyClassRef Instance = new BrushStylePropertyClassRef();
-            public BrushStylePropertyClassRef()
+            public static MetaTBrushStyleProperty Instance = new MetaTBrushStyleProperty();
+            public MetaTBrushStyleProperty()
             {
                 FInstanceTypeHandle = typeof(TBrushStyleProperty).TypeHandle;
                 FClassParent = TEnumProperty.cn.zw;
@@ -229,10 +229,10 @@ namespace Elrevia.Vcl.Design.VCLEditors
     {
         /// <summary>The pen style editor's class reference, as 087's standard page registers it.</summary>
         [CLSCompliant(false), ComVisible(false)]
-        public new class PenStylePropertyClassRef : TEnumProperty.cn
+        public new class MetaTPenStyleProperty : TEnumProperty.cn
         {
-            public static PenStylePropertyClassRef Instance = new PenStylePropertyClassRef();
-            public PenStylePropertyClassRef()
+            public static MetaTPenStyleProperty Instance = new MetaTPenStyleProperty();
+            public MetaTPenStyleProperty()
             {
                 FInstanceTypeHandle = typeof(TPenStyleProperty).TypeHandle;
                 FClassParent = TEnumProperty.cn.zw;

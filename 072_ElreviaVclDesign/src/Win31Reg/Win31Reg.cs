@@ -107,11 +107,11 @@ namespace Elrevia.Vcl.Design.Win31Reg {
 
     public partial class TTabPageNameProperty : TPropertyEditor {
         [CLSCompliant(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public class h : Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.PropertyEditorClassRef {
+        public class h : Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.MetaTPropertyEditor {
             public static h p;
             public h() {
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.Design.Win31Reg.TTabPageNameProperty).TypeHandle;
-                this.FClassParent = Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.PropertyEditorClassRef.Instance;
+                this.FClassParent = Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.MetaTPropertyEditor.Instance;
             }
             /// <summary>
             /// Publishes the single metaclass instance in p before the outer class is initialized;
@@ -133,11 +133,11 @@ namespace Elrevia.Vcl.Design.Win31Reg {
 
     public partial class TTabPageListProperty : TPropertyEditor {
         [CLSCompliant(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public class i : Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.PropertyEditorClassRef {
+        public class i : Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.MetaTPropertyEditor {
             public static i q;
             public i() {
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.Design.Win31Reg.TTabPageListProperty).TypeHandle;
-                this.FClassParent = Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.PropertyEditorClassRef.Instance;
+                this.FClassParent = Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.MetaTPropertyEditor.Instance;
             }
             static i() {
                 Elrevia.Vcl.Design.Win31Reg.TTabPageListProperty.i.q = new i();
@@ -151,11 +151,11 @@ namespace Elrevia.Vcl.Design.Win31Reg {
 
     public partial class TTabbedNotebookEditor : TDefaultEditor {
         [CLSCompliant(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public class j : Elrevia.Vcl.Design.DesignEditors.TDefaultEditor.DefaultEditorClassRef {
+        public class j : Elrevia.Vcl.Design.DesignEditors.TDefaultEditor.MetaTDefaultEditor {
             public static j r;
             public j() {
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.Design.Win31Reg.TTabbedNotebookEditor).TypeHandle;
-                this.FClassParent = Elrevia.Vcl.Design.DesignEditors.TDefaultEditor.DefaultEditorClassRef.Instance;
+                this.FClassParent = Elrevia.Vcl.Design.DesignEditors.TDefaultEditor.MetaTDefaultEditor.Instance;
             }
             static j() {
                 Elrevia.Vcl.Design.Win31Reg.TTabbedNotebookEditor.j.r = new j();
@@ -174,11 +174,11 @@ namespace Elrevia.Vcl.Design.Win31Reg {
 namespace Elrevia.Vcl.Design.NoteBReg {
     public partial class TPageNameProperty : TPropertyEditor {
         [CLSCompliant(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public class e : Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.PropertyEditorClassRef {
+        public class e : Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.MetaTPropertyEditor {
             public static e m;
             public e() {
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.Design.NoteBReg.TPageNameProperty).TypeHandle;
-                this.FClassParent = Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.PropertyEditorClassRef.Instance;
+                this.FClassParent = Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.MetaTPropertyEditor.Instance;
             }
             static e() {
                 Elrevia.Vcl.Design.NoteBReg.TPageNameProperty.e.m = new e();
@@ -192,11 +192,11 @@ namespace Elrevia.Vcl.Design.NoteBReg {
 
     public partial class TPageListProperty : TPropertyEditor {
         [CLSCompliant(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public class f : Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.PropertyEditorClassRef {
+        public class f : Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.MetaTPropertyEditor {
             public static f n;
             public f() {
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.Design.NoteBReg.TPageListProperty).TypeHandle;
-                this.FClassParent = Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.PropertyEditorClassRef.Instance;
+                this.FClassParent = Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.MetaTPropertyEditor.Instance;
             }
             static f() {
                 Elrevia.Vcl.Design.NoteBReg.TPageListProperty.f.n = new f();
@@ -210,11 +210,11 @@ namespace Elrevia.Vcl.Design.NoteBReg {
 
     public partial class TNotebookEditor : TDefaultEditor {
         [CLSCompliant(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public class g : Elrevia.Vcl.Design.DesignEditors.TDefaultEditor.DefaultEditorClassRef {
+        public class g : Elrevia.Vcl.Design.DesignEditors.TDefaultEditor.MetaTDefaultEditor {
             public static g o;
             public g() {
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.Design.NoteBReg.TNotebookEditor).TypeHandle;
-                this.FClassParent = Elrevia.Vcl.Design.DesignEditors.TDefaultEditor.DefaultEditorClassRef.Instance;
+                this.FClassParent = Elrevia.Vcl.Design.DesignEditors.TDefaultEditor.MetaTDefaultEditor.Instance;
             }
             static g() {
                 Elrevia.Vcl.Design.NoteBReg.TNotebookEditor.g.o = new g();

@@ -27,7 +27,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
   {
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public partial class MenuBuilderClass : Elrevia.Vcl.Design.DesignWindows.TDesignWindow.DesignWindowClassRef
+    public partial class MenuBuilderClass : Elrevia.Vcl.Design.DesignWindows.TDesignWindow.MetaTDesignWindow
     {
       /// <summary>
       /// Class metadata for the menu builder window. Its parent is the design window's class info,
@@ -36,7 +36,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
       public MenuBuilderClass()
       {
         FInstanceTypeHandle = typeof(TMenuBuilder).TypeHandle;
-        FClassParent = Elrevia.Vcl.Design.DesignWindows.TDesignWindow.DesignWindowClassRef.Instance;
+        FClassParent = Elrevia.Vcl.Design.DesignWindows.TDesignWindow.MetaTDesignWindow.Instance;
       }
 
       /// <summary>
@@ -134,7 +134,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
   {
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public partial class MenuItemPropertyEditorClass : Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.PropertyEditorClassRef
+    public partial class MenuItemPropertyEditorClass : Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.MetaTPropertyEditor
     {
       /// <summary>
       /// Class metadata for the menu item property editor, parented to TPropertyEditor's class
@@ -143,7 +143,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
       public MenuItemPropertyEditorClass()
       {
         FInstanceTypeHandle = typeof(TMenuItemProperty).TypeHandle;
-        FClassParent = Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.PropertyEditorClassRef.Instance;
+        FClassParent = Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.MetaTPropertyEditor.Instance;
       }
 
       /// <summary>

@@ -12,13 +12,13 @@ namespace Elrevia.Vcl.Design.VCLMenuEditor
   public partial class TVCLWin32MenuItemProperty
   {
     [CLSCompliant(false), ComVisible(false)]
-    public class Win32MenuItemPropertyFactory : TPropertyEditor.PropertyEditorClassRef
+    public class Win32MenuItemPropertyFactory : TPropertyEditor.MetaTPropertyEditor
     {
       public static Win32MenuItemPropertyFactory Instance = new Win32MenuItemPropertyFactory();
       public Win32MenuItemPropertyFactory()
       {
         FInstanceTypeHandle = typeof(TVCLWin32MenuItemProperty).TypeHandle;
-        FClassParent = TPropertyEditor.PropertyEditorClassRef.Instance;
+        FClassParent = TPropertyEditor.MetaTPropertyEditor.Instance;
       }
       public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
       {

@@ -10,13 +10,13 @@ namespace Elrevia.Vcl.Design.PicEdit
     partial class TGraphicEditor
     {
         [System.CLSCompliant(false), ComVisible(false)]
-        public new class av : TDefaultEditor.DefaultEditorClassRef
+        public new class av : TDefaultEditor.MetaTDefaultEditor
         {
             public static av gb = new av();
             public av()
             {
                 FInstanceTypeHandle = typeof(TGraphicEditor).TypeHandle;
-                FClassParent = TDefaultEditor.DefaultEditorClassRef.Instance;
+                FClassParent = TDefaultEditor.MetaTDefaultEditor.Instance;
             }
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AComponent, IDesigner ADesigner)
             {
@@ -44,13 +44,13 @@ namespace Elrevia.Vcl.Design.PicEdit
     partial class TPictureProperty
     {
         [System.CLSCompliant(false), ComVisible(false)]
-        public new class at : TPropertyEditor.PropertyEditorClassRef
+        public new class at : TPropertyEditor.MetaTPropertyEditor
         {
             public static at fz = new at();
             public at()
             {
                 FInstanceTypeHandle = typeof(TPictureProperty).TypeHandle;
-                FClassParent = TPropertyEditor.PropertyEditorClassRef.Instance;
+                FClassParent = TPropertyEditor.MetaTPropertyEditor.Instance;
             }
             public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
             {

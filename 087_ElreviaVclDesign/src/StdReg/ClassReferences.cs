@@ -10,13 +10,13 @@ namespace Elrevia.Vcl.Design.StdReg
     partial class TPageControlEditor
     {
         [System.CLSCompliant(false), ComVisible(false)]
-        public new class aw : TDefaultEditor.DefaultEditorClassRef
+        public new class aw : TDefaultEditor.MetaTDefaultEditor
         {
             public static aw gc = new aw();
             public aw()
             {
                 FInstanceTypeHandle = typeof(TPageControlEditor).TypeHandle;
-                FClassParent = TDefaultEditor.DefaultEditorClassRef.Instance;
+                FClassParent = TDefaultEditor.MetaTDefaultEditor.Instance;
             }
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AComponent, IDesigner ADesigner)
             {
@@ -44,13 +44,13 @@ namespace Elrevia.Vcl.Design.StdReg
     partial class TAnimateEditor
     {
         [System.CLSCompliant(false), ComVisible(false)]
-        public new class ay : TDefaultEditor.DefaultEditorClassRef
+        public new class ay : TDefaultEditor.MetaTDefaultEditor
         {
             public static ay ge = new ay();
             public ay()
             {
                 FInstanceTypeHandle = typeof(TAnimateEditor).TypeHandle;
-                FClassParent = TDefaultEditor.DefaultEditorClassRef.Instance;
+                FClassParent = TDefaultEditor.MetaTDefaultEditor.Instance;
             }
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AComponent, IDesigner ADesigner)
             {
@@ -61,13 +61,13 @@ namespace Elrevia.Vcl.Design.StdReg
     partial class TToolBarEditor
     {
         [System.CLSCompliant(false), ComVisible(false)]
-        public new class az : TDefaultEditor.DefaultEditorClassRef
+        public new class az : TDefaultEditor.MetaTDefaultEditor
         {
             public static az gf = new az();
             public az()
             {
                 FInstanceTypeHandle = typeof(TToolBarEditor).TypeHandle;
-                FClassParent = TDefaultEditor.DefaultEditorClassRef.Instance;
+                FClassParent = TDefaultEditor.MetaTDefaultEditor.Instance;
             }
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AComponent, IDesigner ADesigner)
             {
@@ -163,13 +163,13 @@ namespace Elrevia.Vcl.Design.StdReg
     partial class TMaskCompEditor
     {
         [System.CLSCompliant(false), ComVisible(false)]
-        public new class bf : TDefaultEditor.DefaultEditorClassRef
+        public new class bf : TDefaultEditor.MetaTDefaultEditor
         {
             public static bf gl = new bf();
             public bf()
             {
                 FInstanceTypeHandle = typeof(TMaskCompEditor).TypeHandle;
-                FClassParent = TDefaultEditor.DefaultEditorClassRef.Instance;
+                FClassParent = TDefaultEditor.MetaTDefaultEditor.Instance;
             }
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AComponent, IDesigner ADesigner)
             {

@@ -214,8 +214,8 @@ namespace Elrevia.Vcl.Design.StdReg
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Classes.TCollection), null, "", Elrevia.Vcl.Design.ColnEdit.TCollectionProperty.x.fe);
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Graphics.TPicture), null, "", Elrevia.Vcl.Design.PicEdit.TPictureProperty.at.fz);
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Graphics.TGraphic), null, "", Elrevia.Vcl.Design.PicEdit.TGraphicProperty.au.ga);
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Graphics.TBrushStyle), null, "", Elrevia.Vcl.Design.VCLEditors.TBrushStyleProperty.BrushStylePropertyClassRef.Instance);
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Graphics.TPenStyle), null, "", Elrevia.Vcl.Design.VCLEditors.TPenStyleProperty.PenStylePropertyClassRef.Instance);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Graphics.TBrushStyle), null, "", Elrevia.Vcl.Design.VCLEditors.TBrushStyleProperty.MetaTBrushStyleProperty.Instance);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Graphics.TPenStyle), null, "", Elrevia.Vcl.Design.VCLEditors.TPenStyleProperty.MetaTPenStyleProperty.Instance);
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.MaskUtils.TEditMask), null, "", Elrevia.Vcl.Design.MaskProp.TMaskProperty.aa.fh);
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.MaskUtils.TMaskedText), null, "", Elrevia.Vcl.Design.MaskText.TMaskTextProperty.ac.fj);
 			// A non-null owner class and a property name narrow the registration to that one
@@ -231,8 +231,8 @@ namespace Elrevia.Vcl.Design.StdReg
 			// typed TWinControl. Each is limited to its own owner class so that other TWinControl
 			// properties keep their default editor.
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Controls.TWinControl), Elrevia.Vcl.ComCtrls.TCoolBand.ov.ctp, "Control", Elrevia.Vcl.Design.StdReg.TBandControlProperty.bm.gs);
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Controls.TDate), null, "", Elrevia.Vcl.Design.DesignEditors.TDateProperty.DatePropertyClassRef.Instance);
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Controls.TTime), null, "", Elrevia.Vcl.Design.DesignEditors.TTimeProperty.TimePropertyClassRef.Instance);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Controls.TDate), null, "", Elrevia.Vcl.Design.DesignEditors.TDateProperty.MetaTDateProperty.Instance);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Controls.TTime), null, "", Elrevia.Vcl.Design.DesignEditors.TTimeProperty.MetaTTimeProperty.Instance);
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Controls.TWinControl), Elrevia.Vcl.ComCtrls.TPageScroller.pf.ctz, "Control", Elrevia.Vcl.Design.StdReg.TPageScrollerControlProperty.bn.gt);
 			// Category on contained actions gets its own editor. Category names that the action
 			// list code builds are keyed through ActionCategoryKey.

@@ -73,7 +73,7 @@ namespace Elrevia.Vcl.Design.SysReg
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.Dialogs.TOpenDialog.ka.cox, "Filter", Elrevia.Vcl.Design.FiltEdit.TFilterProperty.ap.fw);
 			// The media file name editor applies to the "Filename" string property of the media
 			// player and no other class.
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.MPlayer.TMediaPlayer.MetaInstance, "Filename", Elrevia.Vcl.Design.VCLEditors.TMPFilenameProperty.MPFilenamePropertyClassRef.Instance);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.MPlayer.TMediaPlayer.MetaInstance, "Filename", Elrevia.Vcl.Design.VCLEditors.TMPFilenameProperty.MetaTMPFilenameProperty.Instance);
 			// All six category calls use the same localizable category name, so these texts are
 			// offered for translation together. A misspelt property name in these arrays does not
 			// fail to compile.

@@ -3,7 +3,7 @@ namespace Elrevia.Vcl.Design.ToolWnds {
 
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public partial class p : Elrevia.Vcl.Design.DesignWindows.TDesignWindow.DesignWindowClassRef {
+        public partial class p : Elrevia.Vcl.Design.DesignWindows.TDesignWindow.MetaTDesignWindow {
 
             /// <summary>
             /// Class reference for TToolbarDesignWindow; TActionListDesigner and TCollectionEditor
@@ -11,7 +11,7 @@ namespace Elrevia.Vcl.Design.ToolWnds {
             /// </summary>
             public p() {
                 FInstanceTypeHandle = typeof(TToolbarDesignWindow).TypeHandle;
-                FClassParent = Elrevia.Vcl.Design.DesignWindows.TDesignWindow.DesignWindowClassRef.Instance;
+                FClassParent = Elrevia.Vcl.Design.DesignWindows.TDesignWindow.MetaTDesignWindow.Instance;
             }
 
             static p() {
