@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 namespace Elrevia.Vcl.ActnList
 {
-    // TAction's class reference under the hashed name its callers take (087's StdReg and action
+    // TAction's class reference, which its callers take (087's StdReg and action
     // list designer, 018's band actions); no file held it.
     public partial class TAction
     {

@@ -15,7 +15,7 @@ namespace Elrevia.Vcl.ExtCtrls
         {
         }
 
-        /// <summary>The class reference under the hashed name the standard page registers it by.</summary>
+        /// <summary>The class reference the standard page registers it by.</summary>
         [CLSCompliant(false), ComVisible(false)]
         public class MetaTLabeledEdit : ClassReference
         {

@@ -29,7 +29,7 @@ namespace Elrevia.Vcl.ImgList
                 FSender.UnRegisterChanges(this);
         }
 
-        /// <summary>The class reference under the hashed name 087's image list listener derives from.</summary>
+        /// <summary>The class reference 087's image list listener derives from.</summary>
         [CLSCompliant(false), ComVisible(false)]
         public class MetaTChangeLink : ClassReference
         {
