@@ -1,4 +1,4 @@
-// Class references under the hashed names that 087's standard page registration
+// Class references that 087's standard page registration
 // (StdReg.Unit.Register) takes, of classes whose files hold none (no file declared them).
 namespace Elrevia.Vcl.CheckLst
 {
