@@ -3,8 +3,8 @@ using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 
 namespace Elrevia.Vcl.Classes {
-  // The data module's owner constructor and its class reference under the hashed name that 087's
-  // standard actions module (ActnRes' TStandardActions) derives its own from; no file held them.
+  // The data module's owner constructor and its class reference, which 087's standard actions
+  // module (ActnRes' TStandardActions) derives its own from; no file held them.
   public partial class TDataModule {
     /// <summary>A data module owned by AOwner, added to the data module list (no resource holds its contents).</summary>
     public TDataModule(Component AOwner) : this(AOwner, 0, default(TCreateNewMarker)) {
