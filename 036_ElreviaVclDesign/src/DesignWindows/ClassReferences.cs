@@ -1,5 +1,5 @@
-// The design window's class reference, under the hashed name that the design windows of 087
-// (ToolWnds' TToolbarDesignWindow) derive theirs from; no file held it.
+// The design window's class reference, which the design windows of 087 (ToolWnds'
+// TToolbarDesignWindow) derive theirs from; no file held it.
 using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;

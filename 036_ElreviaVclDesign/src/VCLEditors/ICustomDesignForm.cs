@@ -1,8 +1,7 @@
 // The custom modules' design-form hooks, which no file declared: the form designer asks a custom
 // module for them (ICustomDesignForm80 first, then ICustomDesignForm) to make the window its root
 // is designed in; the container (VclFormContainer's IDERegister) sets the hook the data module and
-// windowed-control modules hand on to (DMForm's TCreateDesignerFormProc, WCtlForm's under its
-// hashed name).
+// windowed-control modules hand on to (DMForm's and WCtlForm's TCreateDesignerFormProc).
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using Elrevia.Vcl.Controls;
