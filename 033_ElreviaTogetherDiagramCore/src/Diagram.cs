@@ -329,7 +329,7 @@ namespace Elrevia.Together.Diagram.Core
             {
                 // A count of 0 would give an infinite step. This only matters if a callback
                 // arrives with that count.
-                step = ((double)(getEndPercentage() - getStartPercentage())) / ((double)count);
+                step = ((double)(getEndPercentage() - getStartPercentage())) / count;
                 current = getStartPercentage();
             }
 
@@ -1583,7 +1583,7 @@ namespace Elrevia.Together.Diagram.Core
         private void executeUpdateVisibility(params object[] parameters)
         {            
             // do full update of all diagram elements
-            foreach (IDiagramElement diagel in ((IDiagramElement)this.RootDiagramNode).ElementContainer.getDiagramElements())
+            foreach (IDiagramElement diagel in this.RootDiagramNode.ElementContainer.getDiagramElements())
             {
                 updateVisibility(diagel,true);             
             }               

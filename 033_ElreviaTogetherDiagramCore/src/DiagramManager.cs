@@ -627,7 +627,7 @@ namespace Elrevia.Together.Diagram.Core {
                             foreach (DiagramDocument doc in _refCollDocuments.Values)
                             {
                                 showDescriptor(doc.MyDrawingSurface, cfgEvent.Names);
-                                ((DrawingView)doc.DiagramView).repaintAll();
+                                doc.DiagramView.repaintAll();
                             }
                             break;
                         case CONFIG_EVENTS.CONFIG_AllPropertiesChanged:
@@ -635,7 +635,7 @@ namespace Elrevia.Together.Diagram.Core {
                             {
                                 applyLayout(doc.MyDrawingSurface);
                                 if (doc.DiagramView != null)
-                                    ((DrawingView)doc.DiagramView).repaintAll();
+                                    doc.DiagramView.repaintAll();
                             }
                             break;
                     }
@@ -815,7 +815,7 @@ namespace Elrevia.Together.Diagram.Core {
         private IList getDiagrams(ReferenceCollection[] refs) {
             ArrayList diagrams = new System.Collections.ArrayList();
             for (int i = 0; i < refs.Length; i++) {
-                ReferenceCollection refColl = (ReferenceCollection) refs[i];
+                ReferenceCollection refColl = refs[i];
                 IDiagramDrawing diag = createDiagram(refColl);
                 diagrams.Add(diag);
             }
@@ -893,7 +893,7 @@ namespace Elrevia.Together.Diagram.Core {
                 enumerator.Reset();
                 while (enumerator.hasMoreElements())
                 {
-                    ReferenceCollection refColl = (ReferenceCollection)enumerator.next();
+                    ReferenceCollection refColl = enumerator.next();
                     // The return value is discarded; the call appears to load the references
                     // before FindReferenceForOrigin runs.
                     refColl.references();

@@ -330,7 +330,7 @@ namespace Elrevia.Together.Diagram.Core
                     registerItem(AddPostUpdater, diagramExtensionProvider.PostDiagramUpdaters);
                     registerItem(AddOptionSetter, diagramExtensionProvider.ConfigOptionSetters);
                     registerItem(AddInplace, diagramExtensionProvider.InplaceEditors);
-                    registerItem((Register) AddFilter, diagramExtensionProvider.Filters);
+                    registerItem(AddFilter, diagramExtensionProvider.Filters);
 				}
 			}
 		}

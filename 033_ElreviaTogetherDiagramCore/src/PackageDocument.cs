@@ -61,8 +61,8 @@ namespace Elrevia.Together.Diagram.Core
 				{
 					// The file name is cached so that FileName still answers after Close has
 					// cleared _dsPackage.
-					_fileName = ((IDSStorage)_dsPackage).GetDataFile();
-					return ((IDSStorage)_dsPackage).GetDataFile();
+					_fileName = _dsPackage.GetDataFile();
+					return _dsPackage.GetDataFile();
 				}
 				return _fileName;
 			}
@@ -72,7 +72,7 @@ namespace Elrevia.Together.Diagram.Core
 		{
 			get 
 			{
-                return (string)((IDSElement)_dsPackage).getProperty("$name");
+                return _dsPackage.getProperty("$name");
             }
 		}
 
@@ -80,7 +80,7 @@ namespace Elrevia.Together.Diagram.Core
 		{
 			get 
 			{
-				return ((IDSElement)_dsPackage).Uid;
+				return _dsPackage.Uid;
 			}
 		}
 
@@ -128,7 +128,7 @@ namespace Elrevia.Together.Diagram.Core
 			}
 			if (_dsPackage != null) 
 			{
-				_fileName = ((IDSStorage)_dsPackage).GetDataFile();
+				_fileName = _dsPackage.GetDataFile();
 				_dsPackage = null;
 			}
 			_label = null;
@@ -138,7 +138,7 @@ namespace Elrevia.Together.Diagram.Core
 		/// Save, Reload and IsDirty all use _dsPackage, which is null after Close.
 		/// </summary>
 		public void Save() {
-			DesignModelAccess.Model.SaveStorageFile((IDSStorage)_dsPackage);				        	
+			DesignModelAccess.Model.SaveStorageFile(_dsPackage);				        	
 		}
 
 		public void Reload() {
@@ -243,7 +243,7 @@ namespace Elrevia.Together.Diagram.Core
 		}
 
 		public bool IsDirty() {
-			bool dirty = DesignModelAccess.Model.IsDirty((IDSStorage)_dsPackage);
+			bool dirty = DesignModelAccess.Model.IsDirty(_dsPackage);
 			return dirty;
 
 		}

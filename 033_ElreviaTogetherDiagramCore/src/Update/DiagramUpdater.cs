@@ -132,7 +132,7 @@ namespace Elrevia.Together.Diagram.Core.Update
 		private void updateIncrementally(Diagram d)
 		{
 			ModelDelta modelDelta = ModelAccess.getInstance().getModelDelta();
-			ElementDelta referenceCollectionDelta = modelDelta.getReferenceCollectionDelta(((Element)d.DiagramReference).getUniqueName().getID());
+			ElementDelta referenceCollectionDelta = modelDelta.getReferenceCollectionDelta(d.DiagramReference.getUniqueName().getID());
 			Hashset elementsToRefresh = new Hashset();
 			IDiagramElement diagramElement = null;
 			IIdEnumerator deletedElements = referenceCollectionDelta.getDeletedElements();
@@ -277,11 +277,11 @@ namespace Elrevia.Together.Diagram.Core.Update
 				bool isReferencedProperty = reference.hasProperty("referenced_property");
 				// A referenced-property element is skipped while its parent reference is not on
 				// the diagram.
-				if (reference.isDeleted() || (isReferencedProperty && diagram.getDiagramElement(((Element)reference.getParentReference()).getUniqueName().getID()) == null) || reference.getObjectPropertyValue("$autohidden") != null)
+				if (reference.isDeleted() || (isReferencedProperty && diagram.getDiagramElement(reference.getParentReference().getUniqueName().getID()) == null) || reference.getObjectPropertyValue("$autohidden") != null)
 				{
 					return null;
 				}
-				if (diagram.getDiagramElement(((Element)reference).getUniqueName().getID()) != null)
+				if (diagram.getDiagramElement(reference.getUniqueName().getID()) != null)
 				{
 					return null;
 				}
@@ -384,7 +384,7 @@ namespace Elrevia.Together.Diagram.Core.Update
 					try
 					{
 						Elrevia.Together.OpenAPI3.Model.Elements.Reference reference = enumerator.Current as Elrevia.Together.OpenAPI3.Model.Elements.Reference;
-						IDiagramElement diagramElement = diagram.getDiagramElement(((Element)reference).getUniqueName().getID());
+						IDiagramElement diagramElement = diagram.getDiagramElement(reference.getUniqueName().getID());
 						if (diagramElement == null)
 						{
 							diagramElement = ElementUpdater.addNewElement(reference);

@@ -39,7 +39,7 @@ namespace Elrevia.Together.Diagram.Core.Update
 					{
 						// The diagram's own reference maps to the root node; any other container
 						// must already be on the diagram, or nothing is created.
-						IDiagramElement parent = container == diagram.DiagramReference ? diagram.RootDiagramNode : diagram.getDiagramElement(((Element)container).getUniqueName().getID());
+						IDiagramElement parent = container == diagram.DiagramReference ? diagram.RootDiagramNode : diagram.getDiagramElement(container.getUniqueName().getID());
 						if (parent != null)
 						{
 							// "Nothing" means the parent's viewmap refuses this child; children of
@@ -83,7 +83,7 @@ namespace Elrevia.Together.Diagram.Core.Update
 					// touching this element are queued only for incremental updates.
 					if (!DiagramUpdater.Instance.Delta.IsTotalUpdate)
 					{
-						IIdEnumerator linkReferencesByParticipant = diagram.DiagramReference.getLinkReferencesByParticipant(((Element)reference).getUniqueName().getID());
+						IIdEnumerator linkReferencesByParticipant = diagram.DiagramReference.getLinkReferencesByParticipant(reference.getUniqueName().getID());
 						while (linkReferencesByParticipant.MoveNext())
 						{
 							Elrevia.Together.OpenAPI3.Model.Elements.Reference linkReference = ModelAccess.getInstance().findElement(linkReferencesByParticipant.CurrentId) as Elrevia.Together.OpenAPI3.Model.Elements.Reference;
@@ -159,7 +159,7 @@ namespace Elrevia.Together.Diagram.Core.Update
 
 		private void removeReferencedElement(Elrevia.Together.OpenAPI3.Model.Elements.Reference reference)
 		{
-			int id = ((Element)reference).getUniqueName().getID();
+			int id = reference.getUniqueName().getID();
 			IDiagramElement diagramElement = DiagramUpdater.Instance.Delta.internalGetDiagram().getDiagramElement(id);
 			if (diagramElement != null)
 			{
@@ -197,7 +197,7 @@ namespace Elrevia.Together.Diagram.Core.Update
 				ideProgress = PIHelper.getInstance().ProgressIndicator;
 				// Spreads the progress range over the references, e.g. a range of 20 to 80 over 30
 				// references gives steps of 2.
-				progressStep = (double)(diagram.getEndPercentage() - diagram.getStartPercentage()) / (double)refEnum.getCount();
+				progressStep = (double)(diagram.getEndPercentage() - diagram.getStartPercentage()) / refEnum.getCount();
 			}
 			// Elements whose entity is deleted are collected and removed after the loop, so the
 			// enumeration is not changed while it runs.
@@ -205,18 +205,18 @@ namespace Elrevia.Together.Diagram.Core.Update
 			while (refEnum.hasMoreElements())
 			{
 				Elrevia.Together.OpenAPI3.Model.Elements.Reference reference = refEnum.next();
-				if (reference.getEntity() == null || ((Element)reference).isDeleted() || ((Element)reference).getObjectPropertyValue("$autohidden") != null)
+				if (reference.getEntity() == null || reference.isDeleted() || reference.getObjectPropertyValue("$autohidden") != null)
 				{
 					continue;
 				}
-				if (LinkHelper.IsLink(reference) && !((PropertyMap)reference).hasProperty("referenced_property"))
+				if (LinkHelper.IsLink(reference) && !reference.hasProperty("referenced_property"))
 				{
 					DiagramUpdater.Instance.PendingLinks.Add(reference);
 					continue;
 				}
-				int id = ((Element)reference).getUniqueName().getID();
+				int id = reference.getUniqueName().getID();
 				IDiagramElement diagramElement = diagram.getDiagramElement(id);
-				if (((Element)reference.getEntity()).isDeleted())
+				if (reference.getEntity().isDeleted())
 				{
 					if (diagramElement != null)
 					{

@@ -46,7 +46,7 @@ namespace Elrevia.Together.Diagram.Core.Update
 			bool otherProblem     = false;
 			
 			// check the role: source
-			Reference srcRef = ((Link)lel).Source as Reference;
+			Reference srcRef = lel.Source as Reference;
 			// A source that is not a Reference cannot be looked up, so the connector is treated
 			// like one whose end is missing.
 			if (srcRef == null)
@@ -61,7 +61,7 @@ namespace Elrevia.Together.Diagram.Core.Update
 				else
 				{
 					// check the role: destination
-					Reference destRef = ((Link)lel).Destination as Reference;
+					Reference destRef = lel.Destination as Reference;
 					if (destRef == null)
 						otherProblem = true;
 					else

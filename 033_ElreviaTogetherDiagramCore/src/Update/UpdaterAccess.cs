@@ -32,7 +32,7 @@ namespace Elrevia.Together.Diagram.Core.Update
 			ElementUpdater elementUpdater = null;
 			if (diagel is IDiagramLink)
 			{
-				if (((PropertyMap)diagel.ElementReference).hasProperty("referenced_property"))
+				if (diagel.ElementReference.hasProperty("referenced_property"))
 				{
 					elementUpdater = NodeUpdater.Instance;
 				}
