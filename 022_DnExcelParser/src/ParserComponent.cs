@@ -250,7 +250,7 @@ namespace DnExcelParser
                                     string[] s = sIdCol.Split(';');
                                     for (int nId = 0; nId <= s.GetUpperBound(0); nId++)
                                     {
-                                        Microsoft.Office.Interop.Excel.Range rng = (Microsoft.Office.Interop.Excel.Range)currSheet.get_Range(s[nId] + sRow, s[nId] + sRow);
+                                        Microsoft.Office.Interop.Excel.Range rng = currSheet.get_Range(s[nId] + sRow, s[nId] + sRow);
                                         if (rng.Value2 != null)
                                         {
                                             if (sId.Length > 0)
@@ -285,7 +285,7 @@ namespace DnExcelParser
                                 }
                                 else
                                 {
-                                    Microsoft.Office.Interop.Excel.Range rng = (Microsoft.Office.Interop.Excel.Range)currSheet.get_Range(sIdCol + sRow, sIdCol + sRow);
+                                    Microsoft.Office.Interop.Excel.Range rng = currSheet.get_Range(sIdCol + sRow, sIdCol + sRow);
                                     if (rng.Value2 == null)
                                     {
                                         nNullRow++;
@@ -302,7 +302,7 @@ namespace DnExcelParser
                             }
 
                             sSourceCol = ((string)customFile.GetProperty("SrcCol", PropSelectionType.PST_WITHOUT_WORD_SEG)).ToString();
-                            Microsoft.Office.Interop.Excel.Range rngSource = (Microsoft.Office.Interop.Excel.Range)currSheet.get_Range(sSourceCol + sRow, sSourceCol + sRow);
+                            Microsoft.Office.Interop.Excel.Range rngSource = currSheet.get_Range(sSourceCol + sRow, sSourceCol + sRow);
 
                             // With an id column, a row is processed even when its source cell is
                             // empty; empty rows are then detected by the id alone.
@@ -332,7 +332,7 @@ namespace DnExcelParser
                                     string sGroup = "";
                                     for (int nG = 0; nG <= s.GetUpperBound(0); nG++)
                                     {
-                                        Microsoft.Office.Interop.Excel.Range rngG = (Microsoft.Office.Interop.Excel.Range)currSheet.get_Range(s[nG] + sRow, s[nG] + sRow);
+                                        Microsoft.Office.Interop.Excel.Range rngG = currSheet.get_Range(s[nG] + sRow, s[nG] + sRow);
                                         if (sGroup.Length > 0)
                                         {
                                             sGroup += @"\";
@@ -353,14 +353,14 @@ namespace DnExcelParser
                                         lastGroup = customFile.HandleResource("Excel Sheet", sGroup, 0, 1);
                                         if (lastGroup != null)
                                         {
-                                            lastGroup.SetProperty(enmResourceProperties.RS_SORT_INDEX, (int)1);
+                                            lastGroup.SetProperty(enmResourceProperties.RS_SORT_INDEX, 1);
                                             lastGroup.SetProperty(enmResourceProperties.RS_ICON_ID, "Excel Parser:sheet");
                                         }
                                     }
                                 }
                                 else
                                 {
-                                    Microsoft.Office.Interop.Excel.Range rngGroup = (Microsoft.Office.Interop.Excel.Range)currSheet.get_Range(sGroupCol + sRow, sGroupCol + sRow);
+                                    Microsoft.Office.Interop.Excel.Range rngGroup = currSheet.get_Range(sGroupCol + sRow, sGroupCol + sRow);
                                     if (((string)rngGroup.Text).ToString().Length > 0)
                                     {
                                         lastGroup = customFile.HandleResource("Excel Sheet", rngGroup.Value2.ToString(), 0, 1);
@@ -383,7 +383,7 @@ namespace DnExcelParser
                             if (action == enmParsingTypes.PT_PREVIEWCF)
                             {
                                 sSourceCol = ((string)customFile.GetProperty("TransCol", PropSelectionType.PST_WITH_WORD_SEG)).ToString();
-                                rngSource = (Microsoft.Office.Interop.Excel.Range)currSheet.get_Range(sSourceCol + sRow, sSourceCol + sRow);
+                                rngSource = currSheet.get_Range(sSourceCol + sRow, sSourceCol + sRow);
                                 if (rngSource.Value2 != null)
                                 {
                                     sSource = ((string)rngSource.Text).ToString();
@@ -416,7 +416,7 @@ namespace DnExcelParser
                                 sSourceCol = ((string)customFile.GetProperty("CommentCol", PropSelectionType.PST_WITHOUT_WORD_SEG)).ToString();
                                 if (sSourceCol.Length > 0)
                                 {
-                                    rngSource = (Microsoft.Office.Interop.Excel.Range)currSheet.get_Range(sSourceCol + sRow, sSourceCol + sRow);
+                                    rngSource = currSheet.get_Range(sSourceCol + sRow, sSourceCol + sRow);
                                     if (rngSource.Value2 != null)
                                     {
                                         currToken.SetProperty(enmTokenProperties.TK_COMMENT, rngSource.Value2.ToString());
@@ -426,7 +426,7 @@ namespace DnExcelParser
                                 sSourceCol = ((string)customFile.GetProperty("MaxLenCol", PropSelectionType.PST_WITHOUT_WORD_SEG)).ToString();
                                 if (sSourceCol.Length > 0)
                                 {
-                                    rngSource = (Microsoft.Office.Interop.Excel.Range)currSheet.get_Range(sSourceCol + sRow, sSourceCol + sRow);
+                                    rngSource = currSheet.get_Range(sSourceCol + sRow, sSourceCol + sRow);
                                     if (rngSource.Value2 != null)
                                     {
                                         // Limit cells are parsed from their displayed text, and
@@ -449,7 +449,7 @@ namespace DnExcelParser
                                 }
                                 if (sSourceColumn.Length > 0)
                                 {
-                                    rngSource = (Microsoft.Office.Interop.Excel.Range)currSheet.get_Range(sSourceColumn + sRow, sSourceColumn + sRow);
+                                    rngSource = currSheet.get_Range(sSourceColumn + sRow, sSourceColumn + sRow);
                                     if (rngSource.Value2 != null)
                                     {
                                         nNumvalue = Tools.ConvertToInt((string)rngSource.Text, sSourceColumn + sRow);
@@ -460,7 +460,7 @@ namespace DnExcelParser
                                 sSourceCol = ((string)customFile.GetProperty("MaxWidthCol", PropSelectionType.PST_WITHOUT_WORD_SEG)).ToString();
                                 if (sSourceCol.Length > 0)
                                 {
-                                    rngSource = (Microsoft.Office.Interop.Excel.Range)currSheet.get_Range(sSourceCol + sRow, sSourceCol + sRow);
+                                    rngSource = currSheet.get_Range(sSourceCol + sRow, sSourceCol + sRow);
                                     if (rngSource.Value2 != null)
                                     {
                                         nNumvalue = Tools.ConvertToInt((string)rngSource.Text, sSourceCol + sRow);
@@ -471,7 +471,7 @@ namespace DnExcelParser
                                 sSourceCol = ((string)customFile.GetProperty("MaxHeightCol", PropSelectionType.PST_WITHOUT_WORD_SEG)).ToString();
                                 if (sSourceCol.Length > 0)
                                 {
-                                    rngSource = (Microsoft.Office.Interop.Excel.Range)currSheet.get_Range(sSourceCol + sRow, sSourceCol + sRow);
+                                    rngSource = currSheet.get_Range(sSourceCol + sRow, sSourceCol + sRow);
                                     if (rngSource.Value2 != null)
                                     {
                                         nNumvalue = Tools.ConvertToInt((string)rngSource.Text, sSourceCol + sRow);
@@ -483,7 +483,7 @@ namespace DnExcelParser
                                 sSourceCol = ((string)customFile.GetProperty("FontAliasCol", PropSelectionType.PST_WITHOUT_WORD_SEG)).ToString();
                                 if (sSourceCol.Length > 0)
                                 {
-                                    rngSource = (Microsoft.Office.Interop.Excel.Range)currSheet.get_Range(sSourceCol + sRow, sSourceCol + sRow);
+                                    rngSource = currSheet.get_Range(sSourceCol + sRow, sSourceCol + sRow);
                                     if (rngSource.Value2 != null)
                                     {
                                         sFontAlias = rngSource.Value2.ToString();
@@ -506,7 +506,7 @@ namespace DnExcelParser
                                             sSourceCol = p[0].ToString();
                                             if (sSourceCol.Length > 0 && (Tools.ConvertExcelColumnToInt(sSourceCol) > 0))
                                             {
-                                                rngSource = (Microsoft.Office.Interop.Excel.Range)currSheet.get_Range(sSourceCol + sRow, sSourceCol + sRow);
+                                                rngSource = currSheet.get_Range(sSourceCol + sRow, sSourceCol + sRow);
                                                 if (rngSource.Value2 != null)
                                                 {
                                                     currToken.SetProperty(p[1], rngSource.Value2.ToString());
