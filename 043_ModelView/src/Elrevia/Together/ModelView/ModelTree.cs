@@ -275,7 +275,7 @@ namespace Elrevia.Together.ModelView
 
 								// else show on class diagram or if artifact - source 
 								string isSourceCode =
-									((Entity)ModelSearchHelper.GetEntity(elem)).getPropertyValue("$isSourceCode");
+									ModelSearchHelper.GetEntity(elem).getPropertyValue("$isSourceCode");
 
 								// The property holds a string, so it is compared against
 								// bool.TrueString rather than parsed.
@@ -717,7 +717,7 @@ namespace Elrevia.Together.ModelView
 					// a move.
 					for (int i=0; i<selection.Length; i++)
 					{
-						Entity parent = ((Element)ModelSearchHelper.GetEntity(selection[i])).getParent();
+						Entity parent = ModelSearchHelper.GetEntity(selection[i]).getParent();
 						if (parent == this.currentNodeEntity) 
 						{
 							canMove = false;
@@ -914,7 +914,7 @@ namespace Elrevia.Together.ModelView
 			// add business context
 			Hashtable requestParameters = new Hashtable();
 			requestParameters["$subjects"] =
-				new ElementCollection((ICollection)selectedItems);
+				new ElementCollection(selectedItems);
 
 			// Parameters are added only when a live diagram was found, so without one the subjects
 			// collection is not attached to the context.
@@ -986,7 +986,7 @@ namespace Elrevia.Together.ModelView
 					selectedItems.Add(element);
         
 					requestParameters["$subjects"] =
-						new ElementCollection((ICollection)selectedItems);
+						new ElementCollection(selectedItems);
 
 					ActionsAccess.ContextCreator.AddContextParameters(context, requestParameters);
 				}
