@@ -97,7 +97,7 @@ namespace Elrevia.Together.Actions.Cache
         {
             // A name already in the table returns the existing node, so a parent chain is built
             // only once per group name.
-            object key = action.Name != null ? (object)action.Name : action;
+            object key = action.Name != null ? action.Name : action;
             GroupNode groupNode = groups[key] as GroupNode;
 
             if( groupNode == null ) 

@@ -37,7 +37,7 @@ namespace Elrevia.Together.Actions.Toolbar
                 }
             }
 
-            return ( IActionToolbar ) objActionToolbar;
+            return objActionToolbar;
         }
 
         public IActionToolbar BuildToolbar( IActionContext context )

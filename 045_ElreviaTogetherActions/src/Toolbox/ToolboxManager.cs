@@ -92,8 +92,8 @@ namespace Elrevia.Together.Actions.Toolbox
         {
             // The registration class and language together form the cache key, so diagrams of the
             // same registration class but different languages get separate pane sets.
-            string diagram_id = ((PropertyMap)context.Diagram).getPropertyValue("$registrationClass");
-            string language = ((PropertyMap)context.Diagram).getPropertyValue("$language");
+            string diagram_id = context.Diagram.getPropertyValue("$registrationClass");
+            string language = context.Diagram.getPropertyValue("$language");
             List<IToolboxPane> panes = ToolboxPaneCache.GetInstance().Find(diagram_id, language);
             // On a cache miss the panes are built from scratch, each is stored in the cache and
             // then handed to the implementation-specific populating step; on a hit neither runs
@@ -152,7 +152,7 @@ namespace Elrevia.Together.Actions.Toolbox
         private List<IToolboxPane> GetActionsForPanes(IActionContext context)
         {
             Dictionary<string, List<IAction>> group_list = new Dictionary<string, List<IAction>>();
-            string contextLanguage = ((PropertyMap)context.Diagram).getPropertyValue("$language");
+            string contextLanguage = context.Diagram.getPropertyValue("$language");
 
             IActionSet diagram_actions = ActionRegistry.GetActions(context);
             foreach (IAction action in diagram_actions)
@@ -342,7 +342,7 @@ namespace Elrevia.Together.Actions.Toolbox
                             IActionContext context = ContextCreator.CreateContext(ActionUseArea.InDiagramToolBar);
                             // The diagram reference is cast to Element to read its registration
                             // class; both parameters are added before IsEnabled is asked.
-                            ContextCreator.AddContextParameter(context, "$diagramRegistrationClass", ((Element)diagram.DiagramReference).getMetaInfo().TheRegistrationClass);
+                            ContextCreator.AddContextParameter(context, "$diagramRegistrationClass", diagram.DiagramReference.getMetaInfo().TheRegistrationClass);
                             ContextCreator.AddContextParameter(context, "$diagram", diagram.DiagramReference);
                             isEnabled = ((IToolboxAction)m_Action).IsEnabled(context);
                         }

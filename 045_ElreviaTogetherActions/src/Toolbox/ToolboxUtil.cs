@@ -31,7 +31,7 @@ namespace Elrevia.Together.Actions.Toolbox
                 return null;
             }
 
-            string strRegistrationClass = ((PropertyMap)context.Diagram).getPropertyValue( "$registrationClass" );
+            string strRegistrationClass = context.Diagram.getPropertyValue( "$registrationClass" );
             // Unknown commands or registration classes leave the id empty, and that empty id is
             // still passed to the resource lookup.
             string strCaptionId = "";
