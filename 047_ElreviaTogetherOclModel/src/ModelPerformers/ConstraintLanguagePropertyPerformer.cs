@@ -36,9 +36,9 @@ namespace Elrevia.Together.Ocl.Model.ModelPerformers
 					Entity link = childEnum.next();
 					if (link.getUniqueName().getMetaclass() == "ConstraintLink")
 					{
-						if ( ((Link)link).Destination != null )
+						if ( link.Destination != null )
 						{
-							((Elrevia.Together.OpenAPI3.Model.Extension.Cache.PropertyCache)((Link)link).Destination).ClearPropertyCache(null, true);
+							((Elrevia.Together.OpenAPI3.Model.Extension.Cache.PropertyCache)link.Destination).ClearPropertyCache(null, true);
 						}
 					}
                 }

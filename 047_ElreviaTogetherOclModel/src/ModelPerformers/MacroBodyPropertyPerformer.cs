@@ -82,9 +82,9 @@ namespace Elrevia.Together.Ocl.Model.ModelPerformers
 				Entity childEntity = childEnum.next();
 				if (childEntity.getUniqueName().getMetaclass() == "ConstraintLink")
 				{
-					if ( ((Link)childEntity).Destination != null )
+					if ( childEntity.Destination != null )
 					{
-						((Elrevia.Together.OpenAPI3.Model.Extension.Cache.PropertyCache)((Link)childEntity).Destination).ClearPropertyCache(null, true);
+						((Elrevia.Together.OpenAPI3.Model.Extension.Cache.PropertyCache)childEntity.Destination).ClearPropertyCache(null, true);
 					}
 				}
             }
@@ -292,7 +292,7 @@ namespace Elrevia.Together.Ocl.Model.ModelPerformers
 					Entity existingLink = constraintChildEnum.next();
 					if (!existingLink.isDeleted() && 
 						existingLink.getUniqueName().getMetaclass() == "SemanticLink" &&
-						equivalentDestination.Equals(((Link)existingLink).Destination))
+						equivalentDestination.Equals(existingLink.Destination))
 					{
 						result = existingLink;
 						break;

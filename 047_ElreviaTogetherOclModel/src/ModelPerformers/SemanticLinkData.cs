@@ -22,8 +22,8 @@ namespace Elrevia.Together.Ocl.Model.ModelPerformers
 		{
 			base.BeforeCommit(newEntity, template);
 			// Keyed by destination ID, so each destination keeps only one source entry.
-			DependencyCache.Instance.Put( ((Link)newEntity).Destination.getUniqueName().getID(),
-				                          ((Link)newEntity).Source.getUniqueName().getID() );
+			DependencyCache.Instance.Put( newEntity.Destination.getUniqueName().getID(),
+				                          newEntity.Source.getUniqueName().getID() );
 		}
 	}
 }
@@ -40,7 +40,7 @@ namespace Elrevia.Together.Ocl.Model.ModelPerformers
         protected override bool Delete(Entity entity)
         {
 			// Removes the dependency entry by destination ID before the link is deleted.
-			DependencyCache.Instance.Remove( ((Link)entity).Destination.getUniqueName().getID() );
+			DependencyCache.Instance.Remove( entity.Destination.getUniqueName().getID() );
 			return base.Delete(entity);
         }
 	}

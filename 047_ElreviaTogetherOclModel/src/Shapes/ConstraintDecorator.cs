@@ -31,7 +31,7 @@ namespace Elrevia.Together.Ocl.Model.Shapes
             bool foundIncorrectBody = false;
             try
             {
-				PropertyEnumeration props = ((PropertyMap) diagel.ElementEntity).properties("@mod__constraintReferencedElement");
+				PropertyEnumeration props = diagel.ElementEntity.properties("@mod__constraintReferencedElement");
 				while (props.hasMoreElements())
 				{
 					Property prop = props.next();

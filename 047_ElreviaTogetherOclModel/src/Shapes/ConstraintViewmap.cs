@@ -80,7 +80,7 @@ namespace Elrevia.Together.Ocl.Model.Shapes
 
 		protected override void doSpecificUpdate()
 		{
-			string val = ((PropertyMap)ElementEntity).getPropertyValue("$body");
+			string val = ElementEntity.getPropertyValue("$body");
 			// An empty body still shows as "{}", which keeps an empty note visible.
 			multiTextShape.Text = "{" + val + "}";
 
