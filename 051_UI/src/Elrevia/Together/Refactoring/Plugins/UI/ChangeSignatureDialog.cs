@@ -232,7 +232,7 @@ public class ChangeSignatureDialog :
         }
       }//end try
     catch (Exception ex) {
-      com.elrevia.refactoring.api.Logger.getLogger().severe((java.lang.Throwable)new
+      com.elrevia.refactoring.api.Logger.getLogger().severe(new
                  Elrevia.Together.Refactoring.Platform.Diagnostic.JavaThrowable(ex));
     }
   }//end table_ColumnChanged()
@@ -305,7 +305,7 @@ public class ChangeSignatureDialog :
 
       }//end try
     catch (Exception ex) {
-      com.elrevia.refactoring.api.Logger.getLogger().severe((java.lang.Throwable)new
+      com.elrevia.refactoring.api.Logger.getLogger().severe(new
                  Elrevia.Together.Refactoring.Platform.Diagnostic.JavaThrowable(ex));
     }
   } //end   btnDelete_Click()
@@ -335,7 +335,7 @@ public class ChangeSignatureDialog :
         }
       }//end try
     catch (Exception ex) {
-      com.elrevia.refactoring.api.Logger.getLogger().severe((java.lang.Throwable)new
+      com.elrevia.refactoring.api.Logger.getLogger().severe(new
                  Elrevia.Together.Refactoring.Platform.Diagnostic.JavaThrowable(ex));
     }
 
@@ -365,7 +365,7 @@ public class ChangeSignatureDialog :
         }
       }//end try
     catch (Exception ex) {
-      com.elrevia.refactoring.api.Logger.getLogger().severe((java.lang.Throwable)new
+      com.elrevia.refactoring.api.Logger.getLogger().severe(new
                  Elrevia.Together.Refactoring.Platform.Diagnostic.JavaThrowable(ex));
     }
   } //end   btnDown_Click()
@@ -389,7 +389,7 @@ public class ChangeSignatureDialog :
         dgParameters.BeginEdit(m_column_name,row);
       }//end try
     catch (Exception ex) {
-      com.elrevia.refactoring.api.Logger.getLogger().severe((java.lang.Throwable)new
+      com.elrevia.refactoring.api.Logger.getLogger().severe(new
                  Elrevia.Together.Refactoring.Platform.Diagnostic.JavaThrowable(ex));
     }
   } //end   btnAdd_Click()
@@ -422,7 +422,7 @@ public class ChangeSignatureDialog :
       CheckState();
     }
     catch (Exception ex) {
-      com.elrevia.refactoring.api.Logger.getLogger().severe((java.lang.Throwable)new
+      com.elrevia.refactoring.api.Logger.getLogger().severe(new
                    Elrevia.Together.Refactoring.Platform.Diagnostic.JavaThrowable(ex));
     }
   }

@@ -68,7 +68,7 @@ internal class NamespaceNode: SciNode {
         if (kinds.Length > 0) {
             SciClassEnumeration classes = nsp.classes();
             while (classes.hasMoreElements()) {
-                SciClass sciClass = (SciClass) classes.nextSciClass();
+                SciClass sciClass = classes.nextSciClass();
                 if (System.Array.IndexOf(kinds, sciClass.getKind()) >= 0) {
                     Nodes.Add(new SciNode(sciClass));
                 }
@@ -94,7 +94,7 @@ internal class NamespaceNode: SciNode {
         if (classes) {
             SciClassEnumeration sciClasses = nsp.classes();
             while (sciClasses.hasMoreElements()) {
-                SciClass sciClass = (SciClass) sciClasses.nextSciClass();
+                SciClass sciClass = sciClasses.nextSciClass();
                 if (sciClass.getKind() == 1) {
                     Nodes.Add(new SciNode(sciClass));
                 }
