@@ -66,7 +66,7 @@ namespace Elrevia.Together.DiagramClass.Actions
                         var e = childs.next();
                         // Only a connector aspect with a destination is used; the first one found
                         // gets a reference and the loop stops.
-                        if ("AssociationClassConnectorAspect" == e.getUniqueName().getMetaclass() && ((Link) e).Destination != null)
+                        if ("AssociationClassConnectorAspect" == e.getUniqueName().getMetaclass() && e.Destination != null)
                         {
                             Rectangle tr = Rectangle.Empty;
                             object r = context.GetParameter("$bounds");
@@ -78,7 +78,7 @@ namespace Elrevia.Together.DiagramClass.Actions
                             // without a "$bounds" parameter it starts from an empty rectangle, so
                             // it lands at (200, 0).
                             tr.Offset(200, 0);
-                            var reference = CreateReference(((Link) e).Destination as Entity, context.Subject as Reference);
+                            var reference = CreateReference(e.Destination as Entity, context.Subject as Reference);
                             SetBoundsForCreatedReference(reference, tr);
                             break;
                         }

@@ -112,7 +112,7 @@ namespace Elrevia.Together.DiagramClass.Properties
               {
                 try
                 {
-                  ((PropertyMap)attribute).setPropertyValue("@directed", true.ToString());
+                  attribute.setPropertyValue("@directed", true.ToString());
                 }
                 catch (VetoException)
                 {}
@@ -125,7 +125,7 @@ namespace Elrevia.Together.DiagramClass.Properties
                 {
                   try
                   {
-                    ((PropertyMap)attribute).setPropertyValue("@directed", false.ToString());
+                    attribute.setPropertyValue("@directed", false.ToString());
                   }
                   catch (VetoException)
                   {}
@@ -145,17 +145,17 @@ namespace Elrevia.Together.DiagramClass.Properties
                 // destination ids.
                 Entity template = ModelAccess.getInstance().createEntityTemplate();
                 template.setObjectPropertyValue("SciElement", codeElement);
-                ((PropertyMap)template).setPropertyValue("Source", ModelElement.getUniqueName().getID().ToString());
-                ((PropertyMap)template).setPropertyValue("Destination", classTo.getUniqueName().getID().ToString());
+                template.setPropertyValue("Source", ModelElement.getUniqueName().getID().ToString());
+                template.setPropertyValue("Destination", classTo.getUniqueName().getID().ToString());
 
                 try
                 {
                   // The link is created under the attribute's owner and marked directed; a veto
                   // leaves no link.
-                  attribute = ((Container)attributeOwner).createChildEntity("rc:sc:AssociationLink", template);
+                  attribute = attributeOwner.createChildEntity("rc:sc:AssociationLink", template);
                   if (attribute != null)
                   {
-                    ((PropertyMap)attribute).setPropertyValue("@directed", true.ToString());
+                    attribute.setPropertyValue("@directed", true.ToString());
                   }
                 }
                 catch (VetoException)

@@ -48,7 +48,7 @@ namespace Elrevia.Together.DiagramClass.Properties
 			string editorId,
 			string categoryId, string displayName, string description,
 			IResProvider resProvider )
-			: base( id, propertyName, editorId, (PropertyAttributes) 0,
+			: base( id, propertyName, editorId, 0,
 			categoryId, displayName, description, resProvider,
 			null, null )
 		{
@@ -57,7 +57,7 @@ namespace Elrevia.Together.DiagramClass.Properties
 		public ClassPropertyFactory( string id, string propertyName,
 			string categoryId, string displayName, string description,
 			IResProvider resProvider )
-			: base( id, propertyName, null, (PropertyAttributes) 0,
+			: base( id, propertyName, null, 0,
 			categoryId, displayName, description, resProvider,
 			null, null )
 		{
@@ -77,7 +77,7 @@ namespace Elrevia.Together.DiagramClass.Properties
 		public ClassDotNetPropertyFactory( string id, string propertyName,
 			string categoryId, string displayName, string description,
 			IResProvider resProvider )
-			: base( id, propertyName, null, (PropertyAttributes) 0,
+			: base( id, propertyName, null, 0,
 			categoryId, displayName, description, resProvider,
 			null, null )
 		{
@@ -97,7 +97,7 @@ namespace Elrevia.Together.DiagramClass.Properties
 		public GenericPropertyFactory( string id, string propertyName,
 			string categoryId, string displayName, string description,
 			IResProvider resProvider )
-			: base( id, propertyName, null, (PropertyAttributes) 0,
+			: base( id, propertyName, null, 0,
 			categoryId, displayName, description, resProvider,
 			null, null )
 		{
@@ -191,7 +191,7 @@ namespace Elrevia.Together.DiagramClass.Properties
 			Entity entity = ModelElement is Entity ? (Entity)ModelElement : ( (Reference)ModelElement ).getEntity();
 			if( entity.getMetaInfo().TheMetaCategory == "Category_Link" )
 			{
-				Link link = (Link)entity;
+				Link link = entity;
 				if( link.Destination == null 
 					|| !link.Destination.properties("$generic_parameters").hasMoreElements() )
 				{

@@ -55,9 +55,9 @@ namespace Elrevia.Together.DiagramClass.Properties
         if (ParentEntity != null)
         {
           MetaInfo parentEntityMetaInfo = ModelAccess.getInstance().getMetaInfo(
-            ((PropertyMap)ParentEntity).getPropertyValue("$registrationClass"));
+            ParentEntity.getPropertyValue("$registrationClass"));
           MetaInfo methodEntityMetaInfo = ModelAccess.getInstance().getMetaInfo(
-            ((PropertyMap)ModelElement).getPropertyValue("$registrationClass"));
+            ModelElement.getPropertyValue("$registrationClass"));
 
           // A nested class always shows it; otherwise hidden inside an interface, and inside a
           // struct for everything but operations. So an operation in a struct shows it, an

@@ -64,11 +64,11 @@ namespace Elrevia.Together.DiagramClass.Properties
         if (ParentEntity != null)
         {
           MetaInfo parentEntityMetaInfo = ModelAccess.getInstance().getMetaInfo(
-            ((PropertyMap)ParentEntity).getPropertyValue("$registrationClass"));
+            ParentEntity.getPropertyValue("$registrationClass"));
           // The element's own meta type is needed so nested classes can be treated apart from
           // members.
           MetaInfo methodEntityMetaInfo = ModelAccess.getInstance().getMetaInfo(
-            ((PropertyMap)ModelElement).getPropertyValue("$registrationClass"));
+            ModelElement.getPropertyValue("$registrationClass"));
 
           // A nested class always shows the property; other members hide it inside an interface,
           // struct or module. For example an operation in an mt:Struct is hidden, a class in one

@@ -79,7 +79,7 @@ namespace Elrevia.Together.DiagramClass.Properties
         if (ParentEntity != null)
         {
           MetaInfo metaInfo = ModelAccess.getInstance().getMetaInfo(
-            ((PropertyMap)ParentEntity).getPropertyValue("$registrationClass"));
+            ParentEntity.getPropertyValue("$registrationClass"));
           // Shown for any owner except an interface or module, for example an attribute inside an
           // mt:Class owner.
           hidden = ("mt:Interface".Equals(metaInfo.TheMetaType) ||

@@ -57,7 +57,7 @@ namespace Elrevia.Together.DiagramClass.Properties
         if (ParentEntity != null)
         {
           MetaInfo metaInfo = ModelAccess.getInstance().getMetaInfo(
-            ((PropertyMap)ParentEntity).getPropertyValue("$registrationClass"));
+            ParentEntity.getPropertyValue("$registrationClass"));
           // Shown only when the owner is none of interface, struct or module.
           hidden = ("mt:Interface".Equals(metaInfo.TheMetaType) ||
             "mt:Struct".Equals(metaInfo.TheMetaType) || "mt:Module".Equals(metaInfo.TheMetaType));

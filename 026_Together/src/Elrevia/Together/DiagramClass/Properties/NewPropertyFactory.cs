@@ -54,7 +54,7 @@ namespace Elrevia.Together.DiagramClass.Properties
         if (!base.IsHidden() && ParentEntity != null)
         {
           MetaInfo ownerMetaInfo = ModelAccess.getInstance().getMetaInfo(
-            ((PropertyMap)ParentEntity).getPropertyValue("$registrationClass"));
+            ParentEntity.getPropertyValue("$registrationClass"));
 
           // Only members of a class, struct or interface show the property; any other owner keeps
           // it hidden.

@@ -75,8 +75,8 @@ namespace Elrevia.Together.DiagramClass.Properties
       protected override bool IsHidden()
       {
         // The element is assumed to be a Link; any other element makes the cast throw.
-        Entity dest = ((Link)(Element)ModelElement).Destination as Entity;
-        Entity source = ((Link)(Element)ModelElement).Source as Entity;
+        Entity dest = ((Link)ModelElement).Destination as Entity;
+        Entity source = ((Link)ModelElement).Source as Entity;
         // Hidden once both ends are entities and the source is not an attribute; missing ends
         // leave it shown.
         return dest != null && source != null && source.getMetaInfo().TheMetaType != "mt:Attribute";

@@ -19,7 +19,7 @@ namespace Elrevia.Together.DiagramClass.Properties
 		public VisibilityPropertyFactory( string propertyId,
 			string propertyEditor, bool readOnly)
 			: base( propertyId, "@visibility", propertyEditor,
-			readOnly ? PropertyAttributes.ReadOnly : (PropertyAttributes) 0,
+			readOnly ? PropertyAttributes.ReadOnly : 0,
 			"$property.category.general", "Property.Class.Visibility.DisplayName",
 			"Property.Class.Visibility.Description", ResourcesAccess.ResManager.CallerResourceProvider())
 		{
@@ -29,7 +29,7 @@ namespace Elrevia.Together.DiagramClass.Properties
 			string displayName, string description,
 			IResProvider resProvider )
 			: base( propertyId, "@visibility", propertyEditor, 
-			(PropertyAttributes) 0,
+			0,
 			"$property.category.general", displayName,
 			description, resProvider)
 		{

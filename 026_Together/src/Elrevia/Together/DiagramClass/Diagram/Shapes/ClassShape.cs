@@ -185,7 +185,7 @@ namespace Elrevia.Together.DiagramClass.Diagram.Shapes {
         base.doSpecificUpdate();
         // A null property is treated as an empty string, so the spacer collapses when there are no
         // generic parameters.
-        String sGeneric = ((PropertyMap)this.ElementEntity).getPropertyValue( "$generic_parameters_text" );
+        String sGeneric = this.ElementEntity.getPropertyValue( "$generic_parameters_text" );
         this.tParameters.Text = sGeneric != null ? sGeneric : "";
         // This is a reference comparison between strings. It holds only when Text is the interned
         // "" literal set just above.

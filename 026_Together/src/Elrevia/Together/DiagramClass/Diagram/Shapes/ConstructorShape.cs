@@ -22,7 +22,7 @@ namespace Elrevia.Together.DiagramClass.Diagram.Shapes {
 	}
 
 	protected override void doSpecificUpdate() {
-	  bool bStatic = ViewmapUtil.convertFromString( ((PropertyMap)this.ElementEntity).getPropertyValue("@Static") );
+	  bool bStatic = ViewmapUtil.convertFromString( this.ElementEntity.getPropertyValue("@Static") );
 		this.Style.FontStyleUnderline = bStatic;
 		if( bStatic )
 			this.Style.fixState( StyleStates.STATIC );

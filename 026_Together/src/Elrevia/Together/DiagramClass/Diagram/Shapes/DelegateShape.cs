@@ -98,7 +98,7 @@ public class DelegateShape : Elrevia.Together.Diagram.Basics.Diagram.Shapes.Comp
     /// </summary>
     protected override String resolveNameLabelText()
     {
-        return ((PropertyMap) ElementReference).getPropertyValue("$inplace_string");
+        return ElementReference.getPropertyValue("$inplace_string");
     }
 
     public override IShapeInplace getShapeInplace(Point p) 
@@ -115,7 +115,7 @@ public class DelegateShape : Elrevia.Together.Diagram.Basics.Diagram.Shapes.Comp
 	protected override void doSpecificUpdate() {
     //GENERICS
         base.doSpecificUpdate();
-        String sGeneric = ((PropertyMap)this.ElementEntity).getPropertyValue( "$generic_parameters_text" );
+        String sGeneric = this.ElementEntity.getPropertyValue( "$generic_parameters_text" );
         this.tParameters.Text = sGeneric != null ? sGeneric : "";
         // This is a reference comparison with "", which works only because Text was just set from
         // the "" literal.

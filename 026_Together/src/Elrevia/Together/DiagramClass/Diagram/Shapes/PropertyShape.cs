@@ -27,7 +27,7 @@ namespace Elrevia.Together.DiagramClass.Diagram.Shapes {
     protected override void doSpecificUpdate () {
       // Every property of an interface counts as abstract whatever its own "$abstract" value says;
       // otherwise the stored flag decides.
-      bool abstr = ("Interface" == Parent.getMetaclass ()) || ViewmapUtil.convertFromString (((PropertyMap)ElementEntity).getPropertyValue ("$abstract"));
+      bool abstr = ("Interface" == Parent.getMetaclass ()) || ViewmapUtil.convertFromString (ElementEntity.getPropertyValue ("$abstract"));
       this.Style.FontStyleItalic = abstr;
       // Both branches are needed so that clearing a flag on a later update also drops the state
       // fixed earlier.
@@ -38,7 +38,7 @@ namespace Elrevia.Together.DiagramClass.Diagram.Shapes {
       }
       // Static is read only from the element's own "@Static" value; the parent's kind plays no
       // part here.
-      bool static_ = ViewmapUtil.convertFromString (((PropertyMap)ElementEntity).getPropertyValue ("@Static"));
+      bool static_ = ViewmapUtil.convertFromString (ElementEntity.getPropertyValue ("@Static"));
       this.Style.FontStyleUnderline = static_;
       if (static_) {
         this.Style.fixState (StyleStates.STATIC);

@@ -18,7 +18,7 @@ namespace Elrevia.Together.DiagramClass.ModelPerformers.Delete {
   public class DependencyLinkDeletePerformer : DMDeletePerformer {
 
     override protected bool CanDelete (Entity entity) {
-      return !SciUtils.IsAutoDependencyLink ((Element)entity);
+      return !SciUtils.IsAutoDependencyLink (entity);
     }
   }
 }

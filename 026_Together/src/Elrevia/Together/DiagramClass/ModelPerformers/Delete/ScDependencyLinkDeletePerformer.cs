@@ -13,7 +13,7 @@ namespace Elrevia.Together.DiagramClass.ModelPerformers.Delete {
   /// </summary>
   internal class ScDependencyLinkDeletePerformer : SciDeletePerformer {
     override protected bool Delete (Entity entity) {
-      SciElement codeElement = SciUtils.FindCodeElement ((Element)entity);
+      SciElement codeElement = SciUtils.FindCodeElement (entity);
       if (codeElement != null)
         codeElement.Delete ();
       // Reports success even when no code element was found, so deletion of the model link still

@@ -34,7 +34,7 @@ namespace Elrevia.Together.DiagramClass.ModelPerformers.Registration
 				{
 					realClass = "eco:AssociationLink";
 				}
-				else if (((Entity)element.getParent()).hasProperty("$isSourceCode"))
+				else if (element.getParent().hasProperty("$isSourceCode"))
 				{
 					realClass = "rc:sc:AssociationLink";
 				}

@@ -31,7 +31,7 @@ namespace Elrevia.Together.DiagramClass.ModelPerformers.Registration
 					realClass = "rc:design:association_end_20";
 				}
 			}
-			else if (ProjectUtils.IsDesignProject((Element) template))
+			else if (ProjectUtils.IsDesignProject(template))
 			{
 				realClass = "rc:design:association_end";
 			}
@@ -63,12 +63,12 @@ namespace Elrevia.Together.DiagramClass.ModelPerformers.Registration
 			string language = project.getPropertyValue("$profile");
 			if ("uml20" == language)
 			{
-				if (ProjectUtils.IsDesignProject((Element) parent))
+				if (ProjectUtils.IsDesignProject(parent))
 				{
 					realClass = "rc:design:association_end_20";
 				}
 			}
-			else if (ProjectUtils.IsDesignProject((Element)parent)) 
+			else if (ProjectUtils.IsDesignProject(parent)) 
 			{
 				realClass = "rc:design:association_end";
 			}

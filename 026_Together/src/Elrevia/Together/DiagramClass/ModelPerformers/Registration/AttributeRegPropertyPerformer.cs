@@ -97,7 +97,7 @@ namespace Elrevia.Together.DiagramClass.ModelPerformers.Registration
 			string language = project.getPropertyValue("$profile");
 			if ("uml15" == language)
 			{
-				if (ProjectUtils.IsDesignProject((Element) parent))
+				if (ProjectUtils.IsDesignProject(parent))
 				{
 					realClass = "rc:design:Attribute";
 				}
@@ -105,7 +105,7 @@ namespace Elrevia.Together.DiagramClass.ModelPerformers.Registration
 				{
 					// Attributes added to an ECO class register as ECO attributes before
 					// stereotypes are consulted.
-					if (((Entity)parent).getMetaInfo().TheRegistrationClass == "eco:Class")
+					if (parent.getMetaInfo().TheRegistrationClass == "eco:Class")
 						return "eco:Attribute";
 					realClass = "rc:Attribute";	      
 					// Stereotypes are tested in the order event, property, indexer, enum_value,

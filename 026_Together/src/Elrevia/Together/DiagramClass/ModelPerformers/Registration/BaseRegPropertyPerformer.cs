@@ -47,7 +47,7 @@ namespace Elrevia.Together.DiagramClass.ModelPerformers.Registration
 			if ("uml15" == language)  
 			{
 				// Only the presence of $isSourceCode is tested, not its value.
-				if (((Entity)element.getParent()).hasProperty("$isSourceCode"))
+				if (element.getParent().hasProperty("$isSourceCode"))
 				{
 					realClass = mySourceCodeRegistrationClass;
 				}
@@ -70,7 +70,7 @@ namespace Elrevia.Together.DiagramClass.ModelPerformers.Registration
 			string language = project.getPropertyValue("$profile");
 			if ("uml15" == language)
 			{
-				if (((Entity)parent).hasProperty("$isSourceCode"))
+				if (parent.hasProperty("$isSourceCode"))
 				{
 					realClass = mySourceCodeRegistrationClass;
 				}

@@ -101,7 +101,7 @@ namespace Elrevia.Together.DiagramClass.ModelPerformers.Registration
 		protected override string GetRegistrationClassForMetaclass(string metaClass, Element template, Entity parent)
 		{
 			string realClass = null;
-			if (ProjectUtils.IsDesignProject((Element) parent))
+			if (ProjectUtils.IsDesignProject(parent))
 			{
 				// Any value other than bool.TrueString, including null, yields a design class.
 				if (GetTemplateProperty(template, "mod__interface") == bool.TrueString)
@@ -117,7 +117,7 @@ namespace Elrevia.Together.DiagramClass.ModelPerformers.Registration
 			{
 				// Classes created in an ECO package register as ECO classes, and the template is
 				// ignored.
-				if (((Entity)parent).getMetaInfo().TheRegistrationClass == "eco:Package")
+				if (parent.getMetaInfo().TheRegistrationClass == "eco:Package")
 					return "eco:Class";
 				realClass = "rc:Class";
 				// Without a template or stereotypes, the plain class is used.
