@@ -18,7 +18,7 @@ using System.Windows.Forms;
       // Reference collections and references have their own parent links; other elements use
       // getParent.
       if (element is ReferenceCollection) {
-        parent = ((Element) (ReferenceCollection) element).getParent();
+        parent = ((ReferenceCollection) element).getParent();
 	    } else if (element is Reference) {
         parent = ((Reference) element).getParentReference();
       } else {

@@ -46,7 +46,7 @@ namespace Elrevia.Together.InternalAPI.Inspector
          protected override string GetValue()
          {
             StringBuilder buffer = new StringBuilder();
-            OTEnums.PropertyEnumeration iter = ((OTElements.PropertyMap)base.ModelElement).properties(base.PropertyName);
+            OTEnums.PropertyEnumeration iter = base.ModelElement.properties(base.PropertyName);
             while (iter.hasMoreElements())
             {
                string val = iter.next().getValue();
@@ -76,7 +76,7 @@ namespace Elrevia.Together.InternalAPI.Inspector
             Hashset toAdd = new Hashset();
             if (Control.ModifierKeys == Keys.Control)
             {
-               OTEnums.PropertyEnumeration iter = ((OTElements.PropertyMap)base.ModelElement).properties(base.PropertyName);
+               OTEnums.PropertyEnumeration iter = base.ModelElement.properties(base.PropertyName);
                while (iter.hasMoreElements())
                {
                   OTElements.Property each = iter.next();
@@ -132,7 +132,7 @@ namespace Elrevia.Together.InternalAPI.Inspector
                this.toAdd = toAdd;
                string setPropertyText1 = provider.GetString("Command.SetProperty.Text1");
                string setPropertyText2 = provider.GetString("Command.SetProperty.Text2");
-               string elemName = ((OTElements.PropertyMap)this.property.ModelElement).getPropertyValue("$name");
+               string elemName = this.property.ModelElement.getPropertyValue("$name");
                this.description = setPropertyText1 + " \"" + this.property.DisplayName + "\" " + setPropertyText2 + " " + elemName;
             }
 

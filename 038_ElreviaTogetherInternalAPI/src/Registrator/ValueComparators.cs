@@ -115,7 +115,7 @@ namespace Elrevia.Together.InternalAPI.Registrator
           if (propertyValues == null)
           {
 
-            propertyValues = ((Enumeration)((PropertyMap)el).properties(propValues.Name)).Collection; // this is not returning only one element... so it should return a collection
+            propertyValues = el.properties(propValues.Name).Collection; // this is not returning only one element... so it should return a collection
             tableInfo[propValues.Name] = propertyValues;
           }
 
@@ -128,7 +128,7 @@ namespace Elrevia.Together.InternalAPI.Registrator
           // leave the maximum of 3.
           result = max;
 
-          foreach (String val in (Object[])propValues.Values)
+          foreach (String val in propValues.Values)
           {
             bool found = false;
             foreach (Property property in propertyValues)

@@ -93,7 +93,7 @@ namespace Elrevia.Together.InternalAPI.Util {
 		private static String GetElementName(string propertyName, Element element) {
 			// The resource is formatted with the property name, the registration class and the
 			// element's language.
-			return ResManager.GetStringResource("PropertyName",  new Object[] { propertyName, element.getMetaInfo().TheRegistrationClass, ((PropertyMap)element).getPropertyValue("$language") });		
+			return ResManager.GetStringResource("PropertyName",  new Object[] { propertyName, element.getMetaInfo().TheRegistrationClass, element.getPropertyValue("$language") });		
 		}
 		
 		/// <summary>
@@ -168,8 +168,8 @@ namespace Elrevia.Together.InternalAPI.Util {
 		/// <code>false</code>, otherwise.</returns>
 		public static bool SetNameOrAlias(Entity entity, string name, Element template) {
 			bool result = true;
-			string alias = ((PropertyMap) entity).getPropertyValue("Alias");
-			string entityName= ((PropertyMap) entity).getPropertyValue("$name");
+			string alias = entity.getPropertyValue("Alias");
+			string entityName= entity.getPropertyValue("$name");
 			// A blank alias means the name is edited; otherwise the alias is. An unchanged value
 			// is not written and counts as success.
 			if (alias == null || alias.Trim().Length == 0) {
@@ -194,7 +194,7 @@ namespace Elrevia.Together.InternalAPI.Util {
 		/// <code>false</code>, otherwise.</returns>
 		public static bool CanSetNameOrAlias(Entity entity, string name, Element template) {
 			bool result = false;
-			string alias = ((PropertyMap) entity).getPropertyValue("Alias");
+			string alias = entity.getPropertyValue("Alias");
 			if (alias == null || alias.Trim().Length == 0) {
 				// set $name
 				result = entity.canSetPropertyValue("$name", name, template) ;
@@ -215,7 +215,7 @@ namespace Elrevia.Together.InternalAPI.Util {
 			// Empty values, or values the converter turns into empty or null, are skipped, so no
 			// ", ," gaps appear.
 			System.Text.StringBuilder builder = new System.Text.StringBuilder("");
-			Elrevia.Together.OpenAPI3.Model.Enums.PropertyEnumeration pe = ((PropertyMap)element).properties(propertyName);
+			Elrevia.Together.OpenAPI3.Model.Enums.PropertyEnumeration pe = element.properties(propertyName);
 			while (pe.hasMoreElements()) {
 				string val;
 				val = pe.next().getValue();
@@ -240,7 +240,7 @@ namespace Elrevia.Together.InternalAPI.Util {
 		/// <returns>The array of property values.</returns>
 		public static string[] GetMultiPropertyValues(Element element, string propertyName) {
 			System.Collections.ArrayList list = new System.Collections.ArrayList();	
-			Elrevia.Together.OpenAPI3.Model.Enums.PropertyEnumeration pe = ((PropertyMap)element).properties(propertyName);
+			Elrevia.Together.OpenAPI3.Model.Enums.PropertyEnumeration pe = element.properties(propertyName);
 			while (pe.hasMoreElements()) {
 				list.Add(pe.next().getValue());
 			}
@@ -261,7 +261,7 @@ namespace Elrevia.Together.InternalAPI.Util {
 			// model form, not display form.
 			string[] vals = SplitMultiValue(element, propertyValue, converter);
 			PropertyUtils.ChangeMultiProperty(element, propertyName, vals);
-			return ((PropertyMap)element).getProperty(propertyName);
+			return element.getProperty(propertyName);
 		}
 		
 		/// <summary>
@@ -277,7 +277,7 @@ namespace Elrevia.Together.InternalAPI.Util {
 			// text splits to nothing and returns true.
 			System.Collections.ICollection svals = SplitMultiValue(element, propertyValue, converter);
 			foreach (string val in svals) {
-				if (!((PropertyMap) element).canSetPropertyValue(propertyName, val)) {
+				if (!element.canSetPropertyValue(propertyName, val)) {
 					return false;
 				}
 			}

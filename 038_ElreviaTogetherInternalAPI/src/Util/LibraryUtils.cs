@@ -36,7 +36,7 @@ namespace Elrevia.Together.InternalAPI.Util {
 				}
 				if (parent != null) {
 					// Only the presence of "$libraryImport" counts, whatever its value.
-					result = ((PropertyMap) parent).getPropertyValue("$libraryImport") != null;
+					result = parent.getPropertyValue("$libraryImport") != null;
 				}
 			}
 			return result;

@@ -253,7 +253,7 @@ namespace Elrevia.Together.InternalAPI.Util
 			EntityEnumeration children = parent.children();
 			while (children.hasMoreElements()) 
 			{
-				Entity child = (Entity)children.next();					
+				Entity child = children.next();					
 				string childName = null;
 				// if operation has parameters, names should be equaled with qualified_name
 				if (child.getMetaInfo().TheMetaType == "mt:design:Operation" && name.IndexOf("(") > -1) 
@@ -296,7 +296,7 @@ namespace Elrevia.Together.InternalAPI.Util
 			EntityEnumeration children = parent.children();
 			while ((foundElement == null) && children.hasMoreElements()) 
 			{
-				Entity child = (Entity)children.next();					
+				Entity child = children.next();					
 				if (name == child.getPropertyValue("$name")) 
 				{
 					// Packages are accepted regardless of the type set so they can serve as path
@@ -322,7 +322,7 @@ namespace Elrevia.Together.InternalAPI.Util
 			EntityEnumeration children = parent.children();
 			while ((foundElement == null) && children.hasMoreElements()) 
 			{
-				Entity child = (Entity)children.next();					
+				Entity child = children.next();					
 				if (name == child.getPropertyValue("$name")) 
 				{
 					foundElement = child;
@@ -424,10 +424,10 @@ namespace Elrevia.Together.InternalAPI.Util
 
 		public static string GetRelativeDiagramName(ReferenceCollection rc)
 		{
-			string relative = ((PropertyMap)rc).getPropertyValue("$file");
+			string relative = rc.getPropertyValue("$file");
 			string longFileName = relative;
 			string projectPath = null;
-			Entity project = ModelSearchHelper.FindParentByMetaclass((Entity)rc, "Project");
+			Entity project = ModelSearchHelper.FindParentByMetaclass(rc, "Project");
 			if (project != null)
 			{
 				IIdeProject ideProject = IdeCoreAccess.ProjectManager.SupportedGroup.GetProject(project.getPropertyValue("$name"));

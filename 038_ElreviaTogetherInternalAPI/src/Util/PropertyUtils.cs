@@ -58,7 +58,7 @@ namespace Elrevia.Together.InternalAPI.Util
 		public static ICollection GetReservedProperties()
 		{
 			// A clone is returned so callers cannot change the reserved set.
-			return (ICollection)reservedProperties.Clone();
+			return reservedProperties.Clone();
 		}
 
 		//adds all properties defined in the given reflective class.

@@ -143,7 +143,7 @@ namespace Elrevia.Together.InternalAPI.UI.Choosers
 
          // Preselected elements are added before the tree is rebuilt and the buttons are updated.
          addInitiallySelectedElements(selectedElements);
-         ((IModelTree)ModelTree).Rebuild();
+         ModelTree.Rebuild();
          SetButtonStates();
          // OK always starts disabled, even if SetButtonStates enabled it.
          myButtonOK.Enabled = false;
@@ -171,7 +171,7 @@ namespace Elrevia.Together.InternalAPI.UI.Choosers
          HelpKeyword = helpKeyword;
 
          addInitiallySelectedElements(selectedElements);
-         ((IModelTree)ModelTree).Rebuild();
+         ModelTree.Rebuild();
          SetButtonStates();
          myButtonOK.Enabled = false;
       }

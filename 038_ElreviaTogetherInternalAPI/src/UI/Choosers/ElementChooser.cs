@@ -68,7 +68,7 @@ namespace Elrevia.Together.InternalAPI.UI.Choosers
          myModelTree.ElementDoubleClicked +=
             new ElementDoubleClickHandler(onElementDoubleClicked);
 
-         ((IModelTree)ModelTree).Rebuild();
+         ModelTree.Rebuild();
       }
 
       public ElementChooser(String sTitle, String helpKeyword, Element anchor)
@@ -115,7 +115,7 @@ namespace Elrevia.Together.InternalAPI.UI.Choosers
       /// <param name="elementId">Element's unique identity to be selected.</param>
       public void SetSelection(int elementId)
       {
-         ((IModelTree)ModelTree).Selection.SetSelection(elementId);
+         ModelTree.Selection.SetSelection(elementId);
       }
 
       /// <summary>
@@ -124,8 +124,8 @@ namespace Elrevia.Together.InternalAPI.UI.Choosers
       /// <param name="toSelect">Unique identities of selected elements.</param>
       public void SetSelection(IIdCollection toSelect)
       {
-         ((IModelTree)ModelTree).Selection.ClearSelection();
-         ((IModelTree)ModelTree).Selection.AddSelection(toSelect);
+         ModelTree.Selection.ClearSelection();
+         ModelTree.Selection.AddSelection(toSelect);
       }
 
       protected String HelpKeyword
@@ -309,7 +309,7 @@ namespace Elrevia.Together.InternalAPI.UI.Choosers
       {
          bool result = false;
          IIdEnumerator idEnum = 
-            ((IModelTree)ModelTree).Selection.SelectedElementIds.IdEnumerator;
+            ModelTree.Selection.SelectedElementIds.IdEnumerator;
 
          while (idEnum.MoveNext())
          {
@@ -359,7 +359,7 @@ namespace Elrevia.Together.InternalAPI.UI.Choosers
       {
          // This runs before the form closes with the OK button's DialogResult. Elements that
          // CanSelectElement rejects are dropped.
-         IIdEnumerator idEnum = ((IModelTree)ModelTree).Selection.SelectedElementIds.IdEnumerator;
+         IIdEnumerator idEnum = ModelTree.Selection.SelectedElementIds.IdEnumerator;
          while (idEnum.MoveNext())
          {
             Element toAdd = 

@@ -9,7 +9,7 @@ namespace Elrevia.Together.InternalAPI.UI.PropertySheet
 	{
 		public static PropertyDescriptor CreatePropertySheetDescriptor(object objComponent, IPropertySheetItem objPropSheetItem)
 		{
-			return (PropertyDescriptor)new PropertySheetDescriptor(objComponent,objPropSheetItem);
+			return new PropertySheetDescriptor(objComponent,objPropSheetItem);
 		}
 
 		protected class PropertySheetDescriptor : System.ComponentModel.TypeConverter.SimplePropertyDescriptor

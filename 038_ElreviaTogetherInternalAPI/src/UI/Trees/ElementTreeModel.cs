@@ -209,7 +209,7 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
         public virtual IIdCollection GetRootElementIds()
         {
             // Wraps the current root set; callers get a collection built from the live set.
-            return (IIdCollection)new IdCollection(this.roots);
+            return new IdCollection(this.roots);
         }
 
         internal virtual ICollection GetRootElementNodes()
@@ -480,7 +480,7 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
                 {
                     // State diagrams directly under a package are hidden there and shown under
                     // their target class instead.
-                    if ((((Element)parentEntity).getMetaInfo().TheRegistrationClass == "eco:Package"
+                    if ((parentEntity.getMetaInfo().TheRegistrationClass == "eco:Package"
                         && currentChild.getMetaInfo().TheMetaclass == "Eco State Diagram"))
                     {
                         // ignore
@@ -500,13 +500,13 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
             // see if there are state diagrams referencing classes of this diagram
             // these state diagrams are stored in a special way in the model, so we
             // have to find them here explicitly
-            if (((Element)parentEntity).getMetaInfo().TheRegistrationClass == "eco:Class")
+            if (parentEntity.getMetaInfo().TheRegistrationClass == "eco:Class")
             {
                 // retrieve the name of the class
                 string className = parentEntity.getPropertyValue("$name");
 
                 // find all children of the parent
-                Entity parentsParent = ((Element)parentEntity).getParent();
+                Entity parentsParent = parentEntity.getParent();
                 // Assumes a class entity always has a parent; a null parent would throw here.
                 EntityEnumeration siblings = parentsParent.children();
 
@@ -582,7 +582,7 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
                 // The step is computed once per load from the first count; for example (1000 - 50)
                 // / 10 roots = 95 per root. A count of 0 gives infinity, and Convert.ToInt32 then
                 // throws, which the catch below traces.
-                this.progressStep = (double)(ElementTreeModel.rootLoadEnd - ElementTreeModel.rootLoadStart) / (double)referenceCount;
+                this.progressStep = (double)(ElementTreeModel.rootLoadEnd - ElementTreeModel.rootLoadStart) / referenceCount;
                 actualProgress = ElementTreeModel.rootLoadStart;
             }
             // Progress rises by one step per call; calls beyond the first count push it past
@@ -687,7 +687,7 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
             // exclude default diagrams only if the "toplevel element" is a project
             if (Tree.ViewType == ModelViewType.DiagramCentric
                 && entity is ReferenceCollection
-                && ((PropertyMap)entity).hasProperty("$defaultDiagram"))
+                && entity.hasProperty("$defaultDiagram"))
             {
                 return false;
             }
@@ -775,7 +775,7 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
                 if (icon != null
                     && currentModelElement is Reference
                     && (currentModelElement as Reference).getParentReference() is ReferenceCollection
-                    && ((PropertyMap)currentModelElement).hasProperty("$imported"))
+                    && currentModelElement.hasProperty("$imported"))
                 {
                     icon = ShortcutImageUtil.createShortcut(icon);
                 }

@@ -263,7 +263,7 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
 
 				if ( node != null )
 				{
-					m_treeSelection.AddSelection((System.Collections.ICollection) SelectedNodes );
+					m_treeSelection.AddSelection(SelectedNodes );
 				}
 			}
 			catch ( Exception ex )
@@ -282,7 +282,7 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
 
 				if (node != null)
 				{
-					m_treeSelection.AddSelection((System.Collections.ICollection) SelectedNodes );
+					m_treeSelection.AddSelection(SelectedNodes );
 					// A double-click is detected here on the second press, because OnDoubleClick
 					// is overridden as empty.
 					if (node.Kind == NodeKind.RegularNode && e.Button == MouseButtons.Left && e.Clicks == 2)
@@ -317,7 +317,7 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
                 // element ids are resynced.
                 if ( e.Handled )
                 {
-                    m_treeSelection.AddSelection((System.Collections.ICollection) SelectedNodes );
+                    m_treeSelection.AddSelection(SelectedNodes );
                 }
             }
             catch (Exception ex)

@@ -197,7 +197,7 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
 			// collection, not from the reference itself.
 			if( element is Reference )
 			{
-				Entity parentExternalEntity = ((Element)((Reference)element).getReferenceCollection()).getParent();
+				Entity parentExternalEntity = (((Reference)element).getReferenceCollection()).getParent();
 				isLibrary = LibraryUtils.IsLibraryElement( parentExternalEntity );
 			}
 			else

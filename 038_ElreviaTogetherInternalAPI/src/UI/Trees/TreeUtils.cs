@@ -21,7 +21,7 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
 			{
 				if( child.getMetaInfo().TheMetaclass == "Eco State Diagram" )
 				{
-					string targetClass = ( ( PropertyMap )child ).getPropertyValue( "$target_class" );
+					string targetClass = ( child ).getPropertyValue( "$target_class" );
 					// The search runs over the entities that share the diagram's parent.
 					Entity dgrm = child.getParent();
 					EntityEnumeration e = dgrm.children();
@@ -30,7 +30,7 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
 						Entity entity = e.next();
 						if( entity.getMetaInfo().TheRegistrationClass == "eco:Class" )
 						{
-							string className = ( ( PropertyMap )entity ).getPropertyValue( "$name" );
+							string className = ( entity ).getPropertyValue( "$name" );
 							if( className == targetClass )
 							{
 								parent = entity;
@@ -47,7 +47,7 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
 			{
 				if( child.getMetaInfo().TheMetaclass == "Eco State Diagram" )
 				{
-					string targetClass = ( ( PropertyMap )( ( Reference )child ).getEntity() ).getPropertyValue( "$target_class" );
+					string targetClass = ( ( ( Reference )child ).getEntity() ).getPropertyValue( "$target_class" );
 					// For a Reference, the search runs over the parent reference's references, so
 					// the parent found is itself a Reference.
 					Reference dgrm = ( ( Reference )child ).getParentReference();
@@ -57,7 +57,7 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
 						Reference reference = e.next();
 						if( reference.getMetaInfo().TheRegistrationClass == "eco:Class" )
 						{
-							string className = ( ( PropertyMap )reference.getEntity() ).getPropertyValue( "$name" );
+							string className = ( reference.getEntity() ).getPropertyValue( "$name" );
 							if( className == targetClass )
 							{
 								parent = reference;

@@ -357,7 +357,7 @@ namespace Elrevia.Together.InternalAPI.Util.Persistence {
 			// A namespace with an empty qualified name is the project root, so it gets a project
 			// PUIN instead of a node PUIN.
 			if (sciElement is SciNamespace && sciElement.QualifiedName.Length == 0) {
-				return buildProjectPUIN(((SciObject)sciElement).Project);
+				return buildProjectPUIN(sciElement.Project);
 			}
 
 			string domain       = null;
@@ -742,7 +742,7 @@ namespace Elrevia.Together.InternalAPI.Util.Persistence {
 			if (sciElement.Kind == SciElementKind.Namespace) {
 				retVal = PUIN_DOMAIN_UML;
 			} else {
-				retVal = getPUINDomain(((SciObject)sciElement).Language);
+				retVal = getPUINDomain(sciElement.Language);
 			}
 
 			return retVal;
@@ -923,7 +923,7 @@ namespace Elrevia.Together.InternalAPI.Util.Persistence {
 		private static void getUINBuildingInfo(SciElement 	element,
 											   out string 	project,
 											   out string 	location) {
-			SciProject sciProject = ((SciObject)element).Project;
+			SciProject sciProject = element.Project;
 
 			// Every project kind other than LIBRARY is reported as "src".
 			if (sciProject.Kind == SciProjectKind.Library) {

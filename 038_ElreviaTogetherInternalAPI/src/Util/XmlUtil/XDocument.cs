@@ -118,10 +118,10 @@ namespace Elrevia.Together.InternalAPI.Util.XmlUtil
 
 				//get xml as string.
 				StringBuilder xmlBuilder = new StringBuilder();
-				_Doc.Save((TextWriter)new StringWriter(xmlBuilder));
+				_Doc.Save(new StringWriter(xmlBuilder));
 
 				//prepare XML as string for transformation.
-				XPathDocument xPathDocument = new XPathDocument((TextReader)new StringReader((xmlBuilder.ToString())));
+				XPathDocument xPathDocument = new XPathDocument(new StringReader((xmlBuilder.ToString())));
 
 				XmlWriter outWriter = new XmlTextWriter(_strFileName, encoding);
 				xsl.Transform(xPathDocument, null, outWriter, null);
