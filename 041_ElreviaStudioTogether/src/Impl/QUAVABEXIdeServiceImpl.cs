@@ -112,7 +112,7 @@ namespace Elrevia.Studio.Together.Impl {
             // Strictly spoken we know the offset of the selected part of text only, but we know at least its start position!
             string qName = containingFile.QualifiedName;
             // Substring throws if the start offset is past the end of the file text.
-            int offset = Encoding.UTF8.GetByteCount(((SciObject)containingFile).GetText().Substring(0, Offset));
+            int offset = Encoding.UTF8.GetByteCount(containingFile.GetText().Substring(0, Offset));
             Open(qName, offset);
         }
 

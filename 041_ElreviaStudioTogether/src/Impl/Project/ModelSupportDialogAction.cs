@@ -52,7 +52,7 @@ namespace Elrevia.Studio.Together.Impl.Project
 			projects.CheckOnClick = true;
 			foreach (IIdeProject project in manager.IdeGroup.Projects)
 			{
-				string name = ((VFS.PlatformEntity)project).Name;
+				string name = project.Name;
 				projects.Items.Add(name, manager.IsSupported(name));
 			}
 			Button ok = new Button();

@@ -52,17 +52,17 @@ namespace Elrevia.Studio.Together.Impl.Project
 
 		internal bool IsSupportRequired(IIdeProject project)
 		{
-			return required.ContainsKey(((VFS.PlatformEntity)project).FullName);
+			return required.ContainsKey(project.FullName);
 		}
 
 		internal void SetSupport(IIdeProject project)
 		{
-			required[((VFS.PlatformEntity)project).FullName] = null;
+			required[project.FullName] = null;
 		}
 
 		internal void RemoveSupportRequire(IIdeProject project)
 		{
-			required.Remove(((VFS.PlatformEntity)project).FullName);
+			required.Remove(project.FullName);
 		}
 
 		/// <summary>
@@ -72,7 +72,7 @@ namespace Elrevia.Studio.Together.Impl.Project
 		/// </summary>
 		internal bool TryAddModelSupport(IIdeProject project, string message, string caption, bool askAgain)
 		{
-			string name = ((VFS.PlatformEntity)project).Name;
+			string name = project.Name;
 			if (ProjectManagerAccess.Instance.IsSupported(name))
 				return true;
 			if (!askAgain && refused.ContainsKey(name))

@@ -164,17 +164,17 @@ namespace Elrevia.Studio.Together.Impl.Project
 		{
 			// Captures the designer licence for "design" projects and the developer licence for
 			// all others, before the save check, so it is captured even when this returns false.
-			if (((VFS.PlatformProject)project).Language.Equals("design"))
+			if (project.Language.Equals("design"))
 				LicenseManager.CaptureLicense("designer");
 			else
 				LicenseManager.CaptureLicense("developer");
 			//first the project must be saved to the disk, after this there are two scenario:
 			//1. the project is not under version control so the project will be add to the version control and saved to the disk
 			//2. in the case with version control it is not problem if the project would be saved. the version control checks the projct for changes and based on that it will choice what to do.
-			if( !project.IsSaved && !ht.ContainsKey(((VFS.PlatformEntity)project).FullName) )
+			if( !project.IsSaved && !ht.ContainsKey(project.FullName) )
 			{
 				ModelSupportHelper.Instance.SetSupport( project );
-				htRequired[ ((VFS.PlatformEntity)project).FullName ] = null;
+				htRequired[ project.FullName ] = null;
 				ElreviaIDE.ModuleServices.SaveAll();
 				if( !project.IsSaved )
 					return false;
