@@ -167,7 +167,7 @@ namespace Elrevia.Together.Diagram.Basics.Actions
                 // content and a reference exists; otherwise the entity is edited.
                 if (context.UseArea == ActionUseArea.InModelViewContextMenu)
                 {
-                    int nodeToEdit = ((IModelElementTree)ModelViewAccess.GetInstance().ModelViewTree).ShowDiagramContent && CreatedReference != null ? CreatedReference.getUniqueName().getID() : CreatedEntity.getUniqueName().getID();
+                    int nodeToEdit = ModelViewAccess.GetInstance().ModelViewTree.ShowDiagramContent && CreatedReference != null ? CreatedReference.getUniqueName().getID() : CreatedEntity.getUniqueName().getID();
                     ModelViewAccess.GetInstance().ModelViewTree.EditNode(nodeToEdit, getEditNodeHandler()); 
                 }
             } 

@@ -90,7 +90,7 @@ namespace Elrevia.Together.Diagram.Basics.Actions
         {
           // A subject carrying referenced_property blocks the whole action, whatever the other
           // subjects allow.
-          if (false != ((PropertyMap)selected.CurrentElement).hasProperty("referenced_property"))
+          if (false != selected.CurrentElement.hasProperty("referenced_property"))
           {
             canApply = false;
 
@@ -146,7 +146,7 @@ namespace Elrevia.Together.Diagram.Basics.Actions
           // delete dialog covers the whole group.
           if (deletingElem.getMetaInfo().TheMetaclass == "AssociationClassLinkAspect")
           {
-            Entity delElem = ModelAccess.getInstance().findElement(((PropertyMap)deletingElem).getPropertyValue("@associationAsClass")) as Entity;
+            Entity delElem = ModelAccess.getInstance().findElement(deletingElem.getPropertyValue("@associationAsClass")) as Entity;
             if (delElem != null)
             {
               deletionSet.Add(delElem);
@@ -163,15 +163,15 @@ namespace Elrevia.Together.Diagram.Basics.Actions
             {
               // The connector's destination and the connector itself are marked with the
               // association class, so a link aspect in the same selection is not counted again.
-              deletionSet.Add(((Link)connector).Destination as Entity);
+              deletionSet.Add(connector.Destination as Entity);
               deletionSet.Add(connector);
             }
           }
           else if (deletingElem.getMetaInfo().TheMetaclass == METACLASS_ASSOCIATION_CLASS_CONNECTOR)
           {
             deletionSet.Add(deletingElem);
-            deletionSet.Add(((Link)deletingElem).Source);
-            deletionSet.Add(((Link)deletingElem).Destination);
+            deletionSet.Add(deletingElem.Source);
+            deletionSet.Add(deletingElem.Destination);
           }
 
           // Only subjects not covered by an earlier association class group reach selectedSet, and
@@ -499,11 +499,11 @@ namespace Elrevia.Together.Diagram.Basics.Actions
       }
 
       Elrevia.Together.OpenAPI3.Resources.IResProvider rp = Elrevia.Together.OpenAPI3.Resources.ResourcesAccess.ResManager.CallerResourceProvider();
-      infoImage.Image = (System.Drawing.Image)rp.GetBitmap("icon_exclamation");
+      infoImage.Image = rp.GetBitmap("icon_exclamation");
       this.Text = rp.GetString("delete_dlg_confirmation");
       this.skipNextDlg.Text = rp.GetString("delete_skip_dialog");
 
-      string name = ((PropertyMap)element).getPropertyValue("$name");
+      string name = element.getPropertyValue("$name");
       string labelText = 
         rp.GetString("delete_dlg_text1") +
         name +

@@ -42,7 +42,7 @@ namespace Elrevia.Together.Diagram.Basics.Actions
           else
           {
             Reference reference = selected.CurrentElement as Reference;
-            if (((PropertyMap)reference).hasProperty("referenced_property"))
+            if (reference.hasProperty("referenced_property"))
             {
               applicable = false;
               break;
@@ -63,7 +63,7 @@ namespace Elrevia.Together.Diagram.Basics.Actions
                 // node.
                 if (parentCollection.getMetaInfo().TheMetaFamily == "mf:defaultDiagram")
                 {
-                  if (((PropertyMap)reference).hasProperty("$imported"))
+                  if (reference.hasProperty("$imported"))
                   {
                     continue;
                   }
@@ -162,10 +162,10 @@ namespace Elrevia.Together.Diagram.Basics.Actions
       if (REF_CLASS_SEQUENCE_DIAGRAM.Equals(referenceClass) ||
         REF_CLASS_COLLABORATION_DIAGRAM.Equals(referenceClass))
       {
-        Entity child = ModelSearchHelper.FindFirstChildEntityByMetaclass((Entity)collection, MC_INTERACTION_CONTAINER);
+        Entity child = ModelSearchHelper.FindFirstChildEntityByMetaclass(collection, MC_INTERACTION_CONTAINER);
         if (child != null)
         {
-          Entity destination = ((Link)child).Destination as Entity;
+          Entity destination = child.Destination as Entity;
           if ((object)destination == (object)subject.getEntity().getParent())
           {
             result = true;
@@ -219,16 +219,16 @@ namespace Elrevia.Together.Diagram.Basics.Actions
           {
             Reference reference = enumeration.next();
             if(reference.getUniqueName().getMetaclass()==METACLASS_ASSOCIATION_CLASS_CONNECTOR 
-              && ((Link)reference).Destination!=null)
+              && reference.Destination!=null)
             {
-              ((Link)reference).Destination.delete();
+              reference.Destination.delete();
             }
           }
         }
         else if(subject.getUniqueName().getMetaclass()==METACLASS_ASSOCIATION_CLASS_LINK)
         {
           // or the association class if the aspect reference is deleted
-          Entity associationAsClass =  ModelAccess.getInstance().findElement(((PropertyMap)subject.getEntity()).getPropertyValue("@associationAsClass")) as Entity;
+          Entity associationAsClass =  ModelAccess.getInstance().findElement(subject.getEntity().getPropertyValue("@associationAsClass")) as Entity;
 
           if(associationAsClass!=null)
           {
@@ -240,14 +240,14 @@ namespace Elrevia.Together.Diagram.Basics.Actions
               Reference reference = enumeration.next();
               if(associationAsClass.Equals(reference.getEntity()))
               {
-                ((Element)reference).delete(); 
+                reference.delete(); 
 
               }
             }
           }
         }
 
-        ((Elrevia.Together.OpenAPI3.Model.Elements.Element)subject).delete();
+        subject.delete();
       }
       catch (Elrevia.Together.OpenAPI3.Model.Elements.VetoException)
       {

@@ -24,7 +24,7 @@ namespace Elrevia.Together.Diagram.Basics.Actions
            bool applicable = false;
            if (base.IsApplicable(context))
            {
-             applicable = ((PropertyMap) context.Subject).hasProperty("$imported");
+             applicable = context.Subject.hasProperty("$imported");
            }
            return applicable;
         }
@@ -36,7 +36,7 @@ namespace Elrevia.Together.Diagram.Basics.Actions
             MetaInfo metaInfo = context.Subject.getMetaInfo();         
 
             ModelViewType modelViewType =
-              ((IModelElementTree)ModelViewAccess.GetInstance().ModelViewTree).ViewType;
+              ModelViewAccess.GetInstance().ModelViewTree.ViewType;
 
             // Summary views and diagram subjects always enable navigation; otherwise only the
             // class, interface, association class and package metaclasses listed below qualify.
@@ -72,7 +72,7 @@ namespace Elrevia.Together.Diagram.Basics.Actions
             Entity entity = ModelSearchHelper.GetEntity(context.Subject);
             if (entity != null)
             {
-              ((IModelTree)ModelViewAccess.GetInstance().ModelViewTree).Selection.SetSelection(
+              ModelViewAccess.GetInstance().ModelViewTree.Selection.SetSelection(
                 entity.getUniqueName().getID());
               IIdeService idService = ServiceProvider.Instance.GetService(typeof(IIdeService)) as IIdeService;
               idService.ShowModelExplorer(true);

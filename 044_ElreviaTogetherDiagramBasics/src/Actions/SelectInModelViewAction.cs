@@ -30,7 +30,7 @@ namespace Elrevia.Together.Diagram.Basics.Actions
                     // or it is marked as source code. The last check compares strings with ==,
                     // which is a value comparison in C#.
                     applicable = 
-                        ((IModelElementTree) ModelViewAccess.GetInstance().ModelViewTree).ShowDiagramContent
+                        ModelViewAccess.GetInstance().ModelViewTree.ShowDiagramContent
                         || targetSubject is ReferenceCollection
                         || targetSubject.getPropertyValue("$isSourceCode") == Boolean.TrueString;
                 }
@@ -46,7 +46,7 @@ namespace Elrevia.Together.Diagram.Basics.Actions
                 int id;
                 // When the tree hides diagram content, a plain reference is resolved to its entity
                 // so that the model element is selected; diagrams keep their own ID.
-                if (((IModelElementTree)ModelViewAccess.GetInstance().ModelViewTree).ShowDiagramContent == false
+                if (ModelViewAccess.GetInstance().ModelViewTree.ShowDiagramContent == false
                     && subject is Reference 
                     && !(subject is ReferenceCollection))
                 {
@@ -56,7 +56,7 @@ namespace Elrevia.Together.Diagram.Basics.Actions
                 {
                     id = subject.getUniqueName().getID();
                 }
-                ((IModelTree)ModelViewAccess.GetInstance().ModelViewTree).Selection.SetSelection(id);
+                ModelViewAccess.GetInstance().ModelViewTree.Selection.SetSelection(id);
                 // The result of the cast is used without a null check.
                 IIdeService idService = ServiceProvider.Instance.GetService(typeof(IIdeService)) as IIdeService;
                 idService.ShowModelExplorer(true);

@@ -113,7 +113,7 @@ namespace Elrevia.Together.Diagram.Basics.Actions {
 				}
 				ModelTree.TreeModel.AddRoot(reference.getUniqueName().getID());
 			}
-			((IModelTree) ModelTree).Rebuild();
+			ModelTree.Rebuild();
 		}
 
 		/**

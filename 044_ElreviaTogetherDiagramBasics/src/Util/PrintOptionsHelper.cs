@@ -208,7 +208,7 @@ namespace Elrevia.Together.Diagram.Basics.Util
       if (project != null)
       {
         config = TogetherConfigManagerAccess.Instance.GetConfigForProject(
-                   ((PropertyMap)project).getPropertyValue("$name"));
+                   project.getPropertyValue("$name"));
       }
       else
       {
@@ -238,17 +238,17 @@ namespace Elrevia.Together.Diagram.Basics.Util
         {
           // individual diagram preferences
           diagramConfig = TogetherConfigManagerAccess.Instance.GetConfigForDiagram(
-                            ((Element)dd.DiagramReference).getUniqueName().getUin());
+                            dd.DiagramReference.getUniqueName().getUin());
         }
         else
         {
           // custom project settings
           Element projectEl = ModelSearchHelper.FindParentByMetaclass(
-                                (Entity)dd.DiagramReference, "Project");
+                                dd.DiagramReference, "Project");
           if (projectEl != null)
           {
             diagramConfig = TogetherConfigManagerAccess.Instance.GetConfigForProject(
-                              ((PropertyMap)projectEl).getPropertyValue("$name"));
+                              projectEl.getPropertyValue("$name"));
           }
           else
           {
@@ -569,7 +569,7 @@ namespace Elrevia.Together.Diagram.Basics.Util
             Element project = ModelSearchHelper.FindParentByMetaclass(entity, "Project");
             // Nothing is appended if the entity has no parent project.
             if (project != null)
-              builder.Append(((PropertyMap)project).getPropertyValue("$name"));
+              builder.Append(project.getPropertyValue("$name"));
           }
             break;
           case "NAME":
@@ -578,7 +578,7 @@ namespace Elrevia.Together.Diagram.Basics.Util
             {
               continue;
             }
-            builder.Append(((PropertyMap)entity).getPropertyValue("$name"));
+            builder.Append(entity.getPropertyValue("$name"));
           }
             break;
           case "USER":
@@ -625,13 +625,13 @@ namespace Elrevia.Together.Diagram.Basics.Util
           {
             // DIAGRAM is handled only in this overload; the Entity overload copies "DIAGRAM"
             // through as plain text.
-            Element project = ModelSearchHelper.FindParentByMetaclass((Entity)dd.DiagramReference, "Project");
+            Element project = ModelSearchHelper.FindParentByMetaclass(dd.DiagramReference, "Project");
             if (project != null)
-              builder.Append(((PropertyMap)project).getPropertyValue("$name"));
+              builder.Append(project.getPropertyValue("$name"));
           }
             break;
           case "DIAGRAM":
-            builder.Append(((PropertyMap)dd.DiagramReference).getPropertyValue("$name"));
+            builder.Append(dd.DiagramReference.getPropertyValue("$name"));
             break;
           case "USER":
             builder.Append(SystemInformation.UserName);

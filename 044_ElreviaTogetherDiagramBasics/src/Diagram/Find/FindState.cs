@@ -127,7 +127,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Find {
 
                 // Only the root node's children are sorted by position. Nested elements follow
                 // their container in the order the container returns them.
-                IDiagramElement vSProjectElement = (IDiagramElement)DiagramDrawingManagerAccess.Manager.getDiagram(this.drawing.DiagramReference).RootDiagramNode;
+                IDiagramElement vSProjectElement = DiagramDrawingManagerAccess.Manager.getDiagram(this.drawing.DiagramReference).RootDiagramNode;
                 ArrayList diagramElements = new ArrayList(vSProjectElement.ElementContainer.getDiagramElements());
                 diagramElements.Sort(ShapeYXPositionComparer.Instance);
 

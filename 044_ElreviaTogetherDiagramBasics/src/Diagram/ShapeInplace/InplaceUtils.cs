@@ -236,7 +236,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.ShapeInplace
 		{
 			try
 			{
-				CommandProcessorAccess.CommandProcessor.ExecuteUndoableCommand(new SetTransitionParametersCommand(((Reference)reference).getEntity(), reference, display));
+				CommandProcessorAccess.CommandProcessor.ExecuteUndoableCommand(new SetTransitionParametersCommand(reference.getEntity(), reference, display));
 			}
 			catch (VetoException x)
 			{
@@ -273,7 +273,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.ShapeInplace
 					Property prop = pEnum.next();
 					try
 					{
-						prop.setValue((string)null);
+						prop.setValue(null);
 					}
 					catch (VetoException)
 					{
@@ -297,12 +297,12 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.ShapeInplace
 		
 		public static Property setPropertyValue(Reference reference, string propName, string propValue)
 		{
-			return setPropertyValue(((Reference)reference).getEntity(), reference, propName, propValue, null);
+			return setPropertyValue(reference.getEntity(), reference, propName, propValue, null);
 		}
 
 		public static Property setPropertyValue(Reference reference, string propName, string propValue, IPropertyValueConverter converter)
 		{
-			return setPropertyValue(((Reference)reference).getEntity(), reference, propName, propValue, converter);
+			return setPropertyValue(reference.getEntity(), reference, propName, propValue, converter);
 		}
 		
 		/* use this method if Reference is of type different that Entity's type */
@@ -460,7 +460,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.ShapeInplace
 					return false;
 			}
 			
-			string propertyAlias = ((Entity)reference.getEntity()).getPropertyValue("Alias");
+			string propertyAlias = reference.getEntity().getPropertyValue("Alias");
 			// When an alias is set, the inplace name edits the alias and not $name, matching
 			// getNameInplaceString.
 			if(propertyAlias != null && propertyAlias.Length > 0)
@@ -477,10 +477,10 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.ShapeInplace
 		public static string getNameInplaceString(Reference reference)
 		{
 			if (reference == null) return null;
-			string readerAlias = ((Entity)reference.getEntity()).getPropertyValue("Alias");
+			string readerAlias = reference.getEntity().getPropertyValue("Alias");
 			if (readerAlias != null && readerAlias.Trim().Length > 0)
 				return readerAlias;
-			return ((Entity)reference.getEntity()).getPropertyValue("$name");
+			return reference.getEntity().getPropertyValue("$name");
 		}
 		
 		public static Property setNameInplaceString(Reference reference, string newValue)
@@ -496,7 +496,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.ShapeInplace
 			}
 			
 			Property retProp = null;
-			string propertyAlias = ((Entity)reference.getEntity()).getPropertyValue("Alias");
+			string propertyAlias = reference.getEntity().getPropertyValue("Alias");
 			if(propertyAlias != null && propertyAlias.Length > 0)
 			{
 				retProp = setPropertyValue(reference, "Alias", st_n_ap[1]);
@@ -514,24 +514,24 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.ShapeInplace
 		
 		public static string getAliasOrFQNameText(IDiagramElement diagel)
 		{
-			string alias = ((Entity)diagel.ElementEntity).getPropertyValue("Alias");
+			string alias = diagel.ElementEntity.getPropertyValue("Alias");
 			if (alias == null || alias.Trim().Length == 0)
 			{
-				bool isImported = ((Reference)diagel.ElementReference).hasProperty("$imported");
+				bool isImported = diagel.ElementReference.hasProperty("$imported");
 				bool showFQN = ViewmapUtil.getPropertyAsBool(diagel.Diagram.getOption("UML.ShowImportedClassesWithFQN"));
 				// The qualified name is used only for imported elements when the diagram option is
 				// on and no alias is set.
 				if (isImported && showFQN != false)
 					alias = getQualifiedTypeNameBase(diagel.ElementEntity);
 				else
-					alias = ((Entity)diagel.ElementEntity).getPropertyValue("$name");
+					alias = diagel.ElementEntity.getPropertyValue("$name");
 			}
 			return alias;
 		}
 		
 		private static string getQualifiedTypeNameBase(Entity entity)
 		{
-			string retStr = ((Entity)entity).getPropertyValue("$qualified_name");
+			string retStr = entity.getPropertyValue("$qualified_name");
 			int i;
 			// Generic arguments are cut from the qualified name. Example: "p.Map<K,V>" gives
 			// "p.Map".

@@ -131,7 +131,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
 		/// <summary>Updates compartment visibility according to model state</summary>
 		public void ReloadState() {
 			//update hidden
-			string propValue = ((PropertyMap)mElement.ElementReference).getPropertyValue(this.mProperty);
+			string propValue = mElement.ElementReference.getPropertyValue(this.mProperty);
 			// A missing property means shown; any other value must parse as a boolean.
 			this.mStateChanged = propValue != null && Convert.ToBoolean(propValue);
 			AutoExpand = !mStateChanged;
@@ -142,7 +142,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
 					base.collapse();
 				}
 			}
-			else if (AutoExpand && !((IShapeCollection)ContentContainer).IsEmpty) {
+			else if (AutoExpand && !ContentContainer.IsEmpty) {
 				base.expand();
 			}
 			this.mStateLoaded = true;
@@ -200,7 +200,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
 
 			#region ICommand Members
 			public void Execute() {
-				((PropertyMap)mReference).setPropertyValue(mPropName, mPropValue);
+				mReference.setPropertyValue(mPropName, mPropValue);
 			}
 
 			#endregion

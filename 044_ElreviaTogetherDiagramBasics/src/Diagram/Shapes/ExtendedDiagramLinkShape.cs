@@ -119,13 +119,13 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
 
 		protected void setSourceQualifier(String propertyName)
 		{
-			setSourceQualifier(((PropertyMap)this.ElementEntity).getPropertyValue(propertyName), 
+			setSourceQualifier(this.ElementEntity.getPropertyValue(propertyName), 
 					new PropertyShapeInplace(this, null, propertyName));
 		}
 
 		protected void setDestQualifier(String propertyName)
 		{
-			setDestQualifier(((PropertyMap)this.ElementEntity).getPropertyValue(propertyName), 
+			setDestQualifier(this.ElementEntity.getPropertyValue(propertyName), 
 					new PropertyShapeInplace(this, null, propertyName));
 		}
 

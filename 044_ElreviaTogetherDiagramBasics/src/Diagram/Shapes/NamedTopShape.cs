@@ -110,7 +110,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
         /// </summary>
         protected override void setHyperlinkStyle() 
         {                      
-            if ((object)Diagram.getOption("NoHyperlinksToShow") != null) 
+            if (Diagram.getOption("NoHyperlinksToShow") != null) 
                 return;
 
             String hyperlink = ElementEntity.getPropertyValue("@url");

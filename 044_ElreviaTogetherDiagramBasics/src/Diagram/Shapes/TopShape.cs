@@ -353,7 +353,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
         {
             // When the diagram option is present at all, whatever its value, hyperlink styling is
             // skipped and any existing HYPERLINK state is left untouched.
-            if ((object)Diagram.getOption("NoHyperlinksToShow") != null)
+            if (Diagram.getOption("NoHyperlinksToShow") != null)
                 return;
 
             String hyperlink = ElementEntity.getPropertyValue("@url");

@@ -19,10 +19,10 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
 		/// </summary>
 		public static String getName( IDiagramElement diagel ) 
 		{
-			String aliasName = ((PropertyMap)diagel.ElementEntity).getPropertyValue("Alias");
+			String aliasName = diagel.ElementEntity.getPropertyValue("Alias");
 			if(aliasName == null)
 			{
-				aliasName = ((PropertyMap)diagel.ElementEntity).getPropertyValue("$name");
+				aliasName = diagel.ElementEntity.getPropertyValue("$name");
 			}
 			return aliasName;
 
@@ -122,7 +122,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
 		/// </summary>
 		public static bool checkStereotype( Element element, String val )
 		{
-			PropertyEnumeration enum1 = ((PropertyMap)element).properties("@stereotype");
+			PropertyEnumeration enum1 = element.properties("@stereotype");
 			while( enum1.hasMoreElements() )
 			{
 				if( String.Compare( val, enum1.next().getValue() )==0)

@@ -54,7 +54,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Tools
 			// A single-segment link accepts no bend points. Clicks in empty space during creation
 			// are then ignored.
 			this.isSingleSegment = isSingleSgmnt;
-			this.autoScroller = new AutoScroller((IAutoScrollClient) this);
+			this.autoScroller = new AutoScroller(this);
 		}
 
 		public BaseCreateLinkTool()
@@ -252,7 +252,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Tools
 			if (subject != null)
 			{
 				string registrationClass =
-					((PropertyMap) Diagram.DiagramReference).getPropertyValue("$registrationClass");
+					Diagram.DiagramReference.getPropertyValue("$registrationClass");
 				Hashtable sites = new Hashtable();
 				sites["$diagram"] = Diagram.DiagramReference;
 				sites["$diagramRegistrationClass"] = registrationClass;
@@ -409,7 +409,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Tools
 				Hashtable sites = new Hashtable();
 				sites["$diagram"] = Diagram.DiagramReference;
 				sites["$diagramRegistrationClass"] =
-					((PropertyMap) Diagram.DiagramReference).getPropertyValue("$registrationClass");
+					Diagram.DiagramReference.getPropertyValue("$registrationClass");
 				sites["$subject"] = element;
 				sites["Source"] = element;
 				ActionsAccess.ContextCreator.AddContextParameters(this.actionContext, sites);

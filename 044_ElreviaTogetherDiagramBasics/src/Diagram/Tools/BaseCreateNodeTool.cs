@@ -115,7 +115,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Tools
 			if (subject != null)
 			{
 				string registrationClass =
-					((PropertyMap) Diagram.DiagramReference).getPropertyValue("$registrationClass");
+					Diagram.DiagramReference.getPropertyValue("$registrationClass");
 				Hashtable sites = new Hashtable();
 				sites["$diagram"] = Diagram.DiagramReference;
 				sites["$diagramRegistrationClass"] = registrationClass;

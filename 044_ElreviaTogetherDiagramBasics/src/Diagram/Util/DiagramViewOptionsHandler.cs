@@ -78,8 +78,8 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Util
 					try
 					{	
 						//get project config
-						Elrevia.Together.OpenAPI3.Model.Elements.Entity projectEntity = Elrevia.Together.OpenAPI3.Model.Utils.ModelSearchHelper.FindParentByMetaclass((Elrevia.Together.OpenAPI3.Model.Elements.Entity) diagramView.Diagram.DiagramReference, "Project");
-						Elrevia.Together.OpenAPI3.Config.IDesignerConfig projectConfig = Elrevia.Together.OpenAPI3.Config.TogetherConfigManagerAccess.Instance.GetConfigForProject(((Elrevia.Together.OpenAPI3.Model.Elements.PropertyMap) projectEntity).getPropertyValue("$name"));
+						Elrevia.Together.OpenAPI3.Model.Elements.Entity projectEntity = Elrevia.Together.OpenAPI3.Model.Utils.ModelSearchHelper.FindParentByMetaclass(diagramView.Diagram.DiagramReference, "Project");
+						Elrevia.Together.OpenAPI3.Config.IDesignerConfig projectConfig = Elrevia.Together.OpenAPI3.Config.TogetherConfigManagerAccess.Instance.GetConfigForProject(projectEntity.getPropertyValue("$name"));
 						if(projectConfig != null)
 						{
                             Elrevia.Together.OpenAPI3.Config.IDesignerConfigItem itemIncludeDiagramConfigs = diagramConfig.Items["General.IncludeDiagramConfigs"];

@@ -37,7 +37,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Util
 		{
 			// Hides only top-level elements whose reference carries "$imported"; nested elements
 			// are never hidden by this filter.
-			return DEUtil.IsTopLevelElement(diagramElement) && ((PropertyMap) diagramElement.ElementReference).hasProperty("$imported");
+			return DEUtil.IsTopLevelElement(diagramElement) && diagramElement.ElementReference.hasProperty("$imported");
 		}
 	}
 }

@@ -43,9 +43,9 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Viewmap
 		public override IDiagramElement createDiagramElement(Reference reference, IDiagramElement parent, System.String view)
 		{
 			// resolve source diagram element
-			IDiagramElement source = findElement(((Link) reference).Source, parent.Diagram);
+			IDiagramElement source = findElement(reference.Source, parent.Diagram);
 			// resolve destination diagram element
-			IDiagramElement destination = findElement(((Link) reference).Destination, parent.Diagram);
+			IDiagramElement destination = findElement(reference.Destination, parent.Diagram);
 			// if either source or destination shape are not found => return nothing
 			if (source == null || destination == null)
 				return null;
@@ -85,8 +85,8 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Viewmap
 			IDiagramElement resolved_container = null;
 			
 			// resolve source and destination elements
-			IDiagramElement source = findElement(((Link) link).Source, diagram);
-			IDiagramElement destination = findElement(((Link) link).Destination, diagram);
+			IDiagramElement source = findElement(link.Source, diagram);
+			IDiagramElement destination = findElement(link.Destination, diagram);
 			// if no source or no destination exists, then no "nesting reference" can
 			// exist => return null
 			if (source == null || destination == null)

@@ -32,12 +32,12 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Viewmap.Decorator
 
 			// Only top-level nodes that are not member references can carry the lock mark.
 			if ((diagel is IDiagramNode) && Util.DEUtil.IsTopLevelElement(diagel)
-				&& !((PropertyMap) diagel.ElementReference).hasProperty("referenced_property"))
+				&& !diagel.ElementReference.hasProperty("referenced_property"))
 			{
 				// "$ReadOnly" on the element's entity or on the diagram gives Yes; the string must
 				// equal bool.TrueString ("True").
-				if (bool.TrueString.Equals(((PropertyMap) diagel.ElementEntity).getPropertyValue("$ReadOnly"))
-					|| bool.TrueString.Equals(((PropertyMap) diagel.Diagram.DiagramReference).getPropertyValue("$ReadOnly")))
+				if (bool.TrueString.Equals(diagel.ElementEntity.getPropertyValue("$ReadOnly"))
+					|| bool.TrueString.Equals(diagel.Diagram.DiagramReference.getPropertyValue("$ReadOnly")))
 				{
 					appl = DecoratorApplicability.Yes;
 				}

@@ -35,9 +35,9 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Viewmap.Decorator
 
 			// Only top-level nodes that are not member references can carry the shortcut mark.
 			if ((diagel is IDiagramNode) && Util.DEUtil.IsTopLevelElement(diagel)
-				&& !((PropertyMap) diagel.ElementReference).hasProperty("referenced_property"))
+				&& !diagel.ElementReference.hasProperty("referenced_property"))
 			{
-				if (((PropertyMap) diagel.ElementReference).hasProperty("$imported"))
+				if (diagel.ElementReference.hasProperty("$imported"))
 				{
 					appl = DecoratorApplicability.Yes;
 				}
