@@ -124,7 +124,7 @@ namespace Elrevia.Together.OpenAPI3.Inspector.Basics
 			{
 				// The flags are built from editor and descriptor queries each time they are read,
 				// so subclasses that override those checks change the result.
-				PropertyAttributes attributes = (PropertyAttributes) 0; // default
+				PropertyAttributes attributes = 0; // default
 				if ( IsValueList() ) 
 				{
 					attributes |= PropertyAttributes.ValueList;
@@ -319,7 +319,7 @@ namespace Elrevia.Together.OpenAPI3.Inspector.Basics
 				}
 				try 
 				{
-					PropertyMap elt = (PropertyMap) element;
+					PropertyMap elt = element;
 					// Setting goes through the command processor so that the change can be undone.
 					// A veto from the model is reported in a message box and is not thrown to the
 					// caller.
@@ -391,7 +391,7 @@ namespace Elrevia.Together.OpenAPI3.Inspector.Basics
 			public void Execute()
 			{
 				// The element is looked up again when the command runs, using the stored id.
-				PropertyMap propMap = (PropertyMap)_property.ModelElement;
+				PropertyMap propMap = _property.ModelElement;
 				propMap.setPropertyValue( _property._propertyName, _propertyValue );
 			}
         

@@ -107,7 +107,7 @@ namespace Elrevia.Together.OpenAPI3.Model.Utils {
 			// Reference.
 			if (element is ReferenceCollection) {
 
-				childEntitiesEnumeration = ((ReferenceCollection)(element as ReferenceCollection)).childEntities();
+				childEntitiesEnumeration = (element as ReferenceCollection).childEntities();
 
 				while (childEntitiesEnumeration.hasMoreElements()) {
 
@@ -135,7 +135,7 @@ namespace Elrevia.Together.OpenAPI3.Model.Utils {
 
 
 
-				childEntitiesEnumeration = ((Entity)(element as Entity)).childEntities();
+				childEntitiesEnumeration = (element as Entity).childEntities();
 
 				while (childEntitiesEnumeration.hasMoreElements()) {
 

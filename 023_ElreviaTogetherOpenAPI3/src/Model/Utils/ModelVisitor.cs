@@ -34,7 +34,7 @@ namespace Elrevia.Together.OpenAPI3.Model.Utils {
 
 
 
-				ReferenceEnumeration refe = ((Reference)rc).references();
+				ReferenceEnumeration refe = rc.references();
 
 				while (refe.hasMoreElements()) {
 

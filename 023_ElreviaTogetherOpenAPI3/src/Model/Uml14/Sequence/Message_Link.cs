@@ -31,7 +31,7 @@ namespace Elrevia.Together.OpenAPI3.Model.Uml14.Sequence
                 /// Built the same way as the activation block associations: the name is passed
                 /// twice, followed by false and null.
                 /// </summary>
-                internal DEPENDENCIESAssociationData() : base(elementType, name, name, false, (Elrevia.Together.OpenAPI3.Model.Metainfo.Extensions.ProviderBinaryAssociationData)null)
+                internal DEPENDENCIESAssociationData() : base(elementType, name, name, false, null)
 
                 {
                 }

@@ -32,7 +32,7 @@ namespace Elrevia.Together.OpenAPI3.Model.Uml14.Sequence
                 /// The base call matches the one Message_Link uses: the name twice, then false,
                 /// then null.
                 /// </summary>
-                internal DEPENDENCIESAssociationData() : base(elementType, name, name, false, (Elrevia.Together.OpenAPI3.Model.Metainfo.Extensions.ProviderBinaryAssociationData)null)
+                internal DEPENDENCIESAssociationData() : base(elementType, name, name, false, null)
 
                 {
                 }

@@ -75,7 +75,7 @@ namespace Elrevia.Together.OpenAPI3.Model.Uml20.Kernel
       /// passing null means it refines no link from a parent kind.
       /// </summary>
       internal @TYPELINKAssociationData()
-        : base(@CONTAINERTYPE, @ROLETYPE, @ROLETYPE, false, (ProviderBinaryAssociationData)null)
+        : base(@CONTAINERTYPE, @ROLETYPE, @ROLETYPE, false, null)
       {
       }
     }

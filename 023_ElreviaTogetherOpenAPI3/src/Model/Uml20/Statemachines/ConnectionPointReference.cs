@@ -27,7 +27,7 @@ namespace Elrevia.Together.OpenAPI3.Model.Uml20.Statemachines
       private static readonly System.Type @CONTAINERTYPE = typeof(Elrevia.Together.OpenAPI3.Model.Uml20.Statemachines.@PseudoState);
 
       internal @ENTRYAssociationData()
-        : base(@CONTAINERTYPE, @ROLETYPE, @ROLETYPE, false, (ProviderBinaryAssociationData)null)
+        : base(@CONTAINERTYPE, @ROLETYPE, @ROLETYPE, false, null)
       {
       }
     }
@@ -42,7 +42,7 @@ namespace Elrevia.Together.OpenAPI3.Model.Uml20.Statemachines
       /// target of TransitionLink.
       /// </summary>
       internal @EXITAssociationData()
-        : base(@CONTAINERTYPE, @ROLETYPE, @ROLETYPE, false, (ProviderBinaryAssociationData)null)
+        : base(@CONTAINERTYPE, @ROLETYPE, @ROLETYPE, false, null)
       {
       }
     }
