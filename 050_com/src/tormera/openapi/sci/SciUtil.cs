@@ -51,7 +51,7 @@ namespace com.tormera.openapi.sci {
                 // Only direct parents are compared here. The deep search runs only when they all
                 // fail and it was asked for.
                 while (inheritances != null && inheritances.hasMoreElements()) {
-                    if (@base.Equals((object)inheritances.nextSciInheritance().getReferencedElement()
+                    if (@base.Equals(inheritances.nextSciInheritance().getReferencedElement()
                             )) {
                         return true;
                     }
@@ -78,12 +78,12 @@ namespace com.tormera.openapi.sci {
             while (staticHelper.hasMoreElements()) {
                 SciClass sciClass1 = (SciClass)(object)staticHelper.nextSciInheritance().getReferencedElement();
                 // Unresolved references give null and are skipped.
-                if (sciClass1 != null && !visited.contains((object)sciClass1)) {
+                if (sciClass1 != null && !visited.contains(sciClass1)) {
                     if (isInheritor(sciClass1, @base, false)) {
                         return true;
                     }
 
-                    visited.addElement((object)sciClass1);
+                    visited.addElement(sciClass1);
                     if (isDeepInheritor(sciClass1, @base, visited)) {
                         return true;
                     }
@@ -99,12 +99,12 @@ namespace com.tormera.openapi.sci {
 
                     while (staticHelper1.hasMoreElements()) {
                         SciClass sciClass2 = (SciClass)(object)staticHelper1.nextSciInheritance().getReferencedElement();
-                        if (sciClass2 != null && !visited.contains((object)sciClass2)) {
+                        if (sciClass2 != null && !visited.contains(sciClass2)) {
                             if (isInheritor(sciClass2, @base, false)) {
                                 return true;
                             }
 
-                            visited.addElement((object)sciClass2);
+                            visited.addElement(sciClass2);
                             if (isDeepInheritor(sciClass2, @base, visited)) {
                                 return true;
                             }
@@ -125,7 +125,7 @@ namespace com.tormera.openapi.sci {
 
             while (enumeration.hasMoreElements()) {
                 object candidate = enumeration.nextElement();
-                if (candidate is SciClass && ((SciElement)(SciClass)candidate).getName ().Equals(name)) {
+                if (candidate is SciClass && ((SciClass)candidate).getName ().Equals(name)) {
                     return (SciClass)candidate;
                 }
             }
@@ -169,7 +169,7 @@ namespace com.tormera.openapi.sci {
 
                 while (staticHelper.hasMoreElements()) {
                     SciMember sciMember1 = staticHelper.nextSciMember();
-                    if (((SciElement)sciMember1).getName().Equals(((SciElement)patternMember).getName ())) {
+                    if (sciMember1.getName().Equals(patternMember.getName ())) {
                         if (sciMember1.getSignature().Equals(patternMember.getSignature())) {
                             return sciMember1;
                         }
@@ -192,14 +192,14 @@ namespace com.tormera.openapi.sci {
         /// earlier returns null.
         /// </summary>
         private static SciMember findMemberInHierarchy(SciClass sciClass, string signature, java.util.Vector visited) {
-            if (visited.contains((object)sciClass)) {
+            if (visited.contains(sciClass)) {
                 return null;
             } else {
                 SciMember sciMember1 = findMemberBySignature(sciClass, signature);
                 if (sciMember1 != null) {
                     return sciMember1;
                 } else {
-                    visited.addElement((object)sciClass);
+                    visited.addElement(sciClass);
                     
                     com.tormera.openapi.sci.@enum.SciInheritanceEnumeration sciInheritanceEnumeration = sciClass.getExtendsList().inheritances();
                     while (sciInheritanceEnumeration.hasMoreElements()) {
@@ -239,14 +239,14 @@ namespace com.tormera.openapi.sci {
         /// member's rules.
         /// </summary>
         private static SciMember findMemberInHierarchy(SciClass sciClass, SciMember patternMember, java.util.Vector visited) {
-            if (visited.contains((object)sciClass)) {
+            if (visited.contains(sciClass)) {
                 return null;
             } else {
                 SciMember sciMember1 = findMemberBySignature(sciClass, patternMember);
                 if (sciMember1 != null) {
                     return sciMember1;
                 } else {
-                    visited.addElement((object)sciClass);
+                    visited.addElement(sciClass);
                     
                     com.tormera.openapi.sci.@enum.SciInheritanceEnumeration sciInheritanceEnumeration = sciClass.getExtendsList().inheritances();
                     while (sciInheritanceEnumeration.hasMoreElements()) {
@@ -284,7 +284,7 @@ namespace com.tormera.openapi.sci {
             com.tormera.openapi.sci.@enum.SciAttributeEnumeration sciAttributeEnumeration = sciClass.attributes();
             while (sciAttributeEnumeration.hasMoreElements()) {
                 SciAttribute sciAttribute = sciAttributeEnumeration.nextSciAttribute();
-                if (((SciElement)sciAttribute).getName().Equals(name)) {
+                if (sciAttribute.getName().Equals(name)) {
                     return sciAttribute;
                 }
             }
@@ -298,7 +298,7 @@ namespace com.tormera.openapi.sci {
         /// shared pool.
         /// </summary>
         public static java.util.Enumeration allMembers(SciClass sciClass, bool filterOverriden) {
-            collectMembers(sharedCollector, sciClass, filterOverriden, (java.util.Collection)null);
+            collectMembers(sharedCollector, sciClass, filterOverriden, null);
             return sharedCollector.createEnumeration();
         }
 
@@ -360,12 +360,12 @@ namespace com.tormera.openapi.sci {
                 return null;
             } else {
                 SciExpression sciExpression = referenceExpression.getParent();
-                if (sciExpression is SciFunctionCallExpression && ((SciFunctionCallExpression)(object)sciExpression).getFunction().Equals((object)referenceExpression)) {
+                if (sciExpression is SciFunctionCallExpression && ((SciFunctionCallExpression)(object)sciExpression).getFunction().Equals(referenceExpression)) {
                     return (SciFunctionCallExpression)(object)sciExpression;
                 } else {
                     if (sciExpression is SciMemberAccessExpression) {
                         SciExpression sciExpression1 = sciExpression.getParent();
-                        if (sciExpression1 is SciFunctionCallExpression && ((SciFunctionCallExpression)(object)sciExpression1).getFunction().Equals((object)sciExpression)) {
+                        if (sciExpression1 is SciFunctionCallExpression && ((SciFunctionCallExpression)(object)sciExpression1).getFunction().Equals(sciExpression)) {
                             return (SciFunctionCallExpression)(object)sciExpression1;
                         }
                     }
@@ -469,12 +469,12 @@ namespace com.tormera.openapi.sci {
         }
 
         public virtual object MemberwiseClone() {
-            com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             return base.MemberwiseClone();
         }
 
         public override string ToString() {
-            return com.ms.vjsharp.lang.ObjectImpl.jloToString((object)this);
+            return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
         }
 
         /// <summary>
@@ -485,12 +485,12 @@ namespace com.tormera.openapi.sci {
             private readonly java.util.Set entries;
 
             public virtual bool contains(SciMember member) {
-                return this.entries.contains((object)member);
+                return this.entries.contains(member);
             }
 
             public virtual void add(SciMember member) {
                 SciUtil.MemberEntry entry = SciUtil.MemberEntry.obtain(member);
-                this.entries.add((object)entry);
+                this.entries.add(entry);
             }
 
             /// <summary>
@@ -521,7 +521,7 @@ namespace com.tormera.openapi.sci {
                     entry.setOrdinal(firstSlot);
                 }
 
-                this.entries.add((object)entry);
+                this.entries.add(entry);
             }
 
             /// <summary>
@@ -529,7 +529,7 @@ namespace com.tormera.openapi.sci {
             /// reused. The returned list keeps the only references to the entries.
             /// </summary>
             public virtual java.util.Enumeration createEnumeration() {
-                java.util.List list = new java.util.ArrayList((java.util.Collection)this.entries);
+                java.util.List list = new java.util.ArrayList(this.entries);
                 java.util.Collections.sort(list);
                 this.entries.clear();
                 this.scannedClasses.clear();
@@ -537,25 +537,25 @@ namespace com.tormera.openapi.sci {
             }
 
             public virtual bool isScanned(SciClass sciClass) {
-                return this.scannedClasses.contains((object)sciClass);
+                return this.scannedClasses.contains(sciClass);
             }
 
             public virtual void addScanned(SciClass sciClass) {
-                this.scannedClasses.add((object)sciClass);
+                this.scannedClasses.add(sciClass);
             }
 
             public MemberCollector() {
-                this.scannedClasses = (java.util.Set)new java.util.HashSet();
-                this.entries = (java.util.Set)new java.util.HashSet();
+                this.scannedClasses = new java.util.HashSet();
+                this.entries = new java.util.HashSet();
             }
 
             public virtual object MemberwiseClone() {
-                com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+                com.ms.vjsharp.lang.ObjectImpl.clone(this);
                 return base.MemberwiseClone();
             }
 
             public override string ToString() {
-                return com.ms.vjsharp.lang.ObjectImpl.jloToString((object)this);
+                return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
             }
 
             public class MemberEnumeration : java.util.Enumeration {
@@ -585,12 +585,12 @@ namespace com.tormera.openapi.sci {
                 }
 
                 public virtual object MemberwiseClone() {
-                    com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+                    com.ms.vjsharp.lang.ObjectImpl.clone(this);
                     return base.MemberwiseClone();
                 }
 
                 public override string ToString() {
-                    return com.ms.vjsharp.lang.ObjectImpl.jloToString((object)this);
+                    return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
                 }
             }
         }
@@ -671,9 +671,9 @@ namespace com.tormera.openapi.sci {
             /// </summary>
             public override bool Equals(object obj) {
                 if (obj is SciMember) {
-                    return obj.Equals((object)this.member);
+                    return obj.Equals(this.member);
                 } else if (obj is SciUtil.MemberEntry) {
-                    return ((SciUtil.MemberEntry)obj).member.Equals((object)this.member);
+                    return ((SciUtil.MemberEntry)obj).member.Equals(this.member);
                 } else {
                     throw new java.lang.RuntimeException(new java.lang.StringBuffer().append("What's this? o=").append(obj).ToString());
                 }
@@ -699,12 +699,12 @@ namespace com.tormera.openapi.sci {
             }
 
             private void reset() {
-                this.constructorFlag = (java.lang.Boolean)null;
-                this.destructorFlag = (java.lang.Boolean)null;
-                this.name = (string)null;
-                this.signature = (string)null;
-                this.member = (SciMember)null;
-                this.abstractFlag = (java.lang.Boolean)null;
+                this.constructorFlag = null;
+                this.destructorFlag = null;
+                this.name = null;
+                this.signature = null;
+                this.member = null;
+                this.abstractFlag = null;
                 this.ordinal = -1;
             }
 
@@ -714,7 +714,7 @@ namespace com.tormera.openapi.sci {
             /// </summary>
             public static SciUtil.MemberEntry obtain(SciMember member) {
                 SciUtil.MemberEntry entry = null;
-                if (!((java.util.AbstractCollection)SciUtil.MemberEntry.pool).isEmpty()) {
+                if (!SciUtil.MemberEntry.pool.isEmpty()) {
                     entry = (SciUtil.MemberEntry)SciUtil.MemberEntry.pool.remove(0);
                     entry.member = member;
                     entry.ordinal = SciUtil.MemberEntry.nextOrdinal++;
@@ -730,17 +730,17 @@ namespace com.tormera.openapi.sci {
             /// next use.
             /// </summary>
             public static void release(SciUtil.MemberEntry entry) {
-                SciUtil.MemberEntry.pool.add((object)entry);
+                SciUtil.MemberEntry.pool.add(entry);
                 entry.reset();
             }
 
             public override string ToString() {
                 return new java.lang.StringBuffer().append("member=").append(com.ms.vjsharp.lang.StringImpl.valueOf
-                        ((object)this.member)).ToString();
+                        this.member).ToString();
             }
 
             public virtual object MemberwiseClone() {
-                com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+                com.ms.vjsharp.lang.ObjectImpl.clone(this);
                 return base.MemberwiseClone();
             }
         }

@@ -891,7 +891,7 @@ namespace com.elrevia.tg.sci
             public java.util.Enumeration createEnumeration()
             {
                 java.util.List list = new java.util.ArrayList(myKeys);
-                java.util.Collections.sort((java.util.List) list);
+                java.util.Collections.sort(list);
                 myKeys.clear();
                 myClasses.clear();
 

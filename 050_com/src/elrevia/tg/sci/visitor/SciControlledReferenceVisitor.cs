@@ -8,7 +8,7 @@ namespace com.elrevia.tg.sci.visitor {
         /// <summary>
         /// Marked obsolete; use shouldEnterMemberDefinition.
         /// </summary>
-        [System.Obsolete((string)null, false)] bool shouldEnter(SciObject @object);
+        [System.Obsolete(null, false)] bool shouldEnter(SciObject @object);
         /// <summary>
         /// Returning false skips the definition's body.
         /// </summary>

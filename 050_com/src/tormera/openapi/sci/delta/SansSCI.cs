@@ -133,50 +133,50 @@ namespace com.tormera.openapi.sci.visitor
     {
       // Each specific visit falls back to its more general one, so overriding visitElement alone
       // covers every element kind.
-      return visitElement((SciElement)sciClass);
+      return visitElement(sciClass);
     }
 
     public virtual object visitAttribute(SciAttribute sciAttribute)
     {
       // Attributes route through visitVariable, so an override there also sees attributes and
       // parameters.
-      return visitVariable((SciVariable)sciAttribute);
+      return visitVariable(sciAttribute);
     }
 
     public virtual object visitOperation(SciOperation sciOperation)
     {
       // Operations route through visitFunction before reaching visitElement.
-      return visitFunction((SciFunction)sciOperation);
+      return visitFunction(sciOperation);
     }
 
     public virtual object visitVariable(SciVariable sciVariable)
     {
-      return visitElement((SciElement)sciVariable);
+      return visitElement(sciVariable);
     }
 
     public virtual object visitFunction(SciFunction sciFunction)
     {
-      return visitElement((SciElement)sciFunction);
+      return visitElement(sciFunction);
     }
 
     public virtual object visitParameter(SciParameter sciParameter)
     {
-      return visitVariable((SciVariable)sciParameter);
+      return visitVariable(sciParameter);
     }
 
     public virtual object visitInheritance(SciInheritance sciInheritance)
     {
-      return visitElement((SciElement)sciInheritance);
+      return visitElement(sciInheritance);
     }
 
     public virtual object visitThrowSpecifier(SciThrowSpecifier sciThrowSpecifier)
     {
-      return visitElement((SciElement)sciThrowSpecifier);
+      return visitElement(sciThrowSpecifier);
     }
 
     public virtual object visitInitializer(SciInitializer sciInitializer)
     {
-      return visitElement((SciElement)sciInitializer);
+      return visitElement(sciInitializer);
     }
   }
 
@@ -190,49 +190,49 @@ namespace com.tormera.openapi.sci.visitor
 
     public virtual object visitAssignmentExpression(SciAssignmentExpression sciExpression)
     {
-      return visitExpression((SciExpression)sciExpression);
+      return visitExpression(sciExpression);
     }
 
     public virtual object visitTypeCastExpression(SciTypeCastExpression sciExpression)
     {
-      return visitExpression((SciExpression)sciExpression);
+      return visitExpression(sciExpression);
     }
 
     public virtual object visitMemberAccessExpression(SciMemberAccessExpression sciExpression)
     {
-      return visitExpression((SciExpression)sciExpression);
+      return visitExpression(sciExpression);
     }
 
     public virtual object visitFunctionCallExpression(SciFunctionCallExpression sciExpression)
     {
-      return visitExpression((SciExpression)sciExpression);
+      return visitExpression(sciExpression);
     }
 
     public virtual object visitConstantExpression(SciConstantExpression sciExpression)
     {
-      return visitExpression((SciExpression)sciExpression);
+      return visitExpression(sciExpression);
     }
 
     public virtual object visitNewExpression(SciNewExpression sciExpression)
     {
-      return visitExpression((SciExpression)sciExpression);
+      return visitExpression(sciExpression);
     }
 
     public virtual object visitReferenceExpression(SciReferenceExpression sciExpression)
     {
-      return visitExpression((SciExpression)sciExpression);
+      return visitExpression(sciExpression);
     }
 
     public virtual object visitTypeExpression(SciTypeExpression sciExpression)
     {
       // Type expressions reach visitReferenceExpression first, so overriding it also catches type
       // expressions.
-      return visitReferenceExpression((SciReferenceExpression)sciExpression);
+      return visitReferenceExpression(sciExpression);
     }
 
     public virtual object visitDirectInitExpression(SciDirectInitExpression sciExpression)
     {
-      return visitExpression((SciExpression)sciExpression);
+      return visitExpression(sciExpression);
     }
   }
 
@@ -246,72 +246,72 @@ namespace com.tormera.openapi.sci.visitor
 
     public virtual object visitDeclarationStatement(SciDeclarationStatement sciStatement)
     {
-      return visitStatement((SciStatement)sciStatement);
+      return visitStatement(sciStatement);
     }
 
     public virtual object visitCompoundStatement(SciCompoundStatement sciStatement)
     {
-      return visitStatement((SciStatement)sciStatement);
+      return visitStatement(sciStatement);
     }
 
     public virtual object visitTryStatement(SciTryStatement sciStatement)
     {
-      return visitStatement((SciStatement)sciStatement);
+      return visitStatement(sciStatement);
     }
 
     public virtual object visitSwitchStatement(SciSwitchStatement sciStatement)
     {
-      return visitStatement((SciStatement)sciStatement);
+      return visitStatement(sciStatement);
     }
 
     public virtual object visitCatchBlockStatement(SciCatchBlockStatement sciStatement)
     {
-      return visitStatement((SciStatement)sciStatement);
+      return visitStatement(sciStatement);
     }
 
     public virtual object visitExpressionStatement(SciExpressionStatement sciStatement)
     {
-      return visitStatement((SciStatement)sciStatement);
+      return visitStatement(sciStatement);
     }
 
     public virtual object visitReturnStatement(SciReturnStatement sciStatement)
     {
-      return visitStatement((SciStatement)sciStatement);
+      return visitStatement(sciStatement);
     }
 
     public virtual object visitThrowStatement(SciThrowStatement sciStatement)
     {
-      return visitStatement((SciStatement)sciStatement);
+      return visitStatement(sciStatement);
     }
 
     public virtual object visitCaseStatement(SciCaseStatement sciStatement)
     {
-      return visitStatement((SciStatement)sciStatement);
+      return visitStatement(sciStatement);
     }
 
     public virtual object visitIfStatement(SciIfStatement sciStatement)
     {
-      return visitStatement((SciStatement)sciStatement);
+      return visitStatement(sciStatement);
     }
 
     public virtual object visitLoopStatement(SciLoopStatement sciStatement)
     {
-      return visitStatement((SciStatement)sciStatement);
+      return visitStatement(sciStatement);
     }
 
     public virtual object visitAssertStatement(SciAssertStatement sciStatement)
     {
-      return visitStatement((SciStatement)sciStatement);
+      return visitStatement(sciStatement);
     }
 
     public virtual object visitExpressionListStatement(SciExpressionListStatement sciStatement)
     {
-      return visitStatement((SciStatement)sciStatement);
+      return visitStatement(sciStatement);
     }
 
     public virtual object visitEventHandlingStatement(SciEventHandlingStatement sciStatement)
     {
-      return visitStatement((SciStatement)sciStatement);
+      return visitStatement(sciStatement);
     }
   }
 
