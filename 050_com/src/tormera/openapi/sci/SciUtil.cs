@@ -736,7 +736,7 @@ namespace com.tormera.openapi.sci {
 
             public override string ToString() {
                 return new java.lang.StringBuffer().append("member=").append(com.ms.vjsharp.lang.StringImpl.valueOf
-                        this.member).ToString();
+                        (this.member)).ToString();
             }
 
             public virtual object MemberwiseClone() {
