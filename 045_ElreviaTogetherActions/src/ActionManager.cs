@@ -22,7 +22,7 @@ namespace Elrevia.Together.Actions
 		/// Holds providers only until the next plug-in load completes; the set is cleared
 		/// after each push.
 		/// </summary>
-		private Hashset __actionGroups = new Hashset();
+		private Hashset _actionProviders = new Hashset();
 
 		#endregion
 		
@@ -63,7 +63,7 @@ namespace Elrevia.Together.Actions
 						{
 							// A loaded extension that is not an IActionExtensionProvider is added
 							// as null here.
-							this.__actionGroups.Add(extensions.Current as IActionExtensionProvider);
+							this._actionProviders.Add(extensions.Current as IActionExtensionProvider);
 						}
 					}
 					break;
@@ -81,7 +81,7 @@ namespace Elrevia.Together.Actions
 							// Clearing stops the next load event from re-adding the same
 							// providers; actions already registered would be rejected by id
 							// anyway.
-							__actionGroups.Clear();
+							_actionProviders.Clear();
 							break;
 					}
 					break;
@@ -99,7 +99,7 @@ namespace Elrevia.Together.Actions
 		/// </summary>
 		void __AddActionGroupsFromExtensions()
 		{	
-			foreach (IActionExtensionProvider provider in this.__actionGroups)
+			foreach (IActionExtensionProvider provider in this._actionProviders)
 			{
 				// add the action groups
 				IActionGroup[] actionGroups = provider.ActionGroups;
@@ -118,7 +118,7 @@ namespace Elrevia.Together.Actions
 		/// </summary>
 		void __AddActionsFromExtensions()
 		{	
-			foreach (IActionExtensionProvider provider in this.__actionGroups)
+			foreach (IActionExtensionProvider provider in this._actionProviders)
 			{
 				// add the actions
 				IAction[] actions = provider.Actions;
@@ -145,7 +145,7 @@ namespace Elrevia.Together.Actions
 		/// </summary>
 		void __AddActionInfosFromExtensions()
 		{
-			foreach (IActionExtensionProvider provider in this.__actionGroups)
+			foreach (IActionExtensionProvider provider in this._actionProviders)
 			{
 				// add the action infos
 				IActionInfo[] actionInfos = provider.ActionInfos;
