@@ -87,8 +87,7 @@ namespace Elrevia.Together.Actions.Toolbar
         {
             get
             {
-                ToolBarButtonClickEventHandler result = new ToolBarButtonClickEventHandler( handleButtonClick );
-                return result;
+                return new ToolBarButtonClickEventHandler( handleButtonClick );
             }
         }
 
@@ -100,8 +99,7 @@ namespace Elrevia.Together.Actions.Toolbar
         {
             get
             {
-                ToolStripItemClickedEventHandler result = new ToolStripItemClickedEventHandler(handleButtonClick);
-                return result;
+                return new ToolStripItemClickedEventHandler(handleButtonClick);
             }
         }
 

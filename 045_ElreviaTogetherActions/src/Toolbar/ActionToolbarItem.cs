@@ -25,8 +25,7 @@ namespace Elrevia.Together.Actions.Toolbar
             {
                 // The descriptor is asked for on every read, so the texts and icons follow the
                 // context stored at build time.
-                string result = m_action.GetUIDescriptor( m_context ).GetUIResourceText( ActionUIResource.Hint );
-                return result;
+                return m_action.GetUIDescriptor( m_context ).GetUIResourceText( ActionUIResource.Hint );
             }
         }
 
@@ -34,8 +33,7 @@ namespace Elrevia.Together.Actions.Toolbar
         {
             get
             {
-                string result = m_action.GetUIDescriptor( m_context ).GetUIResourceText( ActionUIResource.ButtonText );
-                return result;
+                return m_action.GetUIDescriptor( m_context ).GetUIResourceText( ActionUIResource.ButtonText );
             }
         }
 
@@ -43,8 +41,7 @@ namespace Elrevia.Together.Actions.Toolbar
         {
             get
             {
-                System.Drawing.Image result = m_action.GetUIDescriptor( m_context ).GetUIResourceImage( ActionUIResource.SmallImage );
-                return result;
+                return m_action.GetUIDescriptor( m_context ).GetUIResourceImage( ActionUIResource.SmallImage );
             }
         }
 

@@ -78,8 +78,7 @@ namespace Elrevia.Together.Actions.Toolbox
             get
             {
                 string lastAction = GetLastSelectedToolboxAction();
-                IAction resultAction = ActionRegistry.GetAction(lastAction);
-                return resultAction;
+                return ActionRegistry.GetAction(lastAction);
             }
         }
 
@@ -302,8 +301,7 @@ namespace Elrevia.Together.Actions.Toolbox
                 get
                 {
                     // The image is requested from the descriptor on every read rather than stored.
-                    Image image = m_Descriptor.GetUIResourceImage(ActionUIResource.SmallImage);
-                    return image;
+                    return m_Descriptor.GetUIResourceImage(ActionUIResource.SmallImage);
                 }
             }
 
@@ -315,8 +313,7 @@ namespace Elrevia.Together.Actions.Toolbox
             {
                 get
                 {
-                    string text = m_Descriptor.GetUIResourceText(ActionUIResource.ButtonText);
-                    return text;
+                    return m_Descriptor.GetUIResourceText(ActionUIResource.ButtonText);
                 }
             }
 
