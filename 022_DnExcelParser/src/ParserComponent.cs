@@ -71,7 +71,7 @@ namespace DnExcelParser
                 }
             }
 
-            return 0;
+            return (int)AddInErrorCodes.PAI_S_OK;
         }
 
         /// <summary>
