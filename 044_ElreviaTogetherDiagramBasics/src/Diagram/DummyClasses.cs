@@ -92,8 +92,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram
 		{
 			double x = src.X;
 			double y = src.Y;
-			Point result = new Point( ( int )( x + m02 ), ( int )( y + m12 ) ) ;
-			return result;
+			return new Point( ( int )( x + m02 ), ( int )( y + m12 ) );
 		}
 
 		/// <summary>
@@ -104,8 +103,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram
 		{
 			double x = src.Width;
 			double y = src.Height;
-			Size result = new Size( ( int )( x * m00 ), ( int )( y * m11 ) );
-			return result;
+			return new Size( ( int )( x * m00 ), ( int )( y * m11 ) );
 		}
 
 		/// <summary>
@@ -129,8 +127,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram
 		/// </summary>
 		public Rectangle transform( Rectangle r )
 		{
-			Rectangle result = new Rectangle( transform( r.Location ), transform( r.Size ) );
-			return result;
+			return new Rectangle( transform( r.Location ), transform( r.Size ) );
 		}
 		#endregion
 	}
