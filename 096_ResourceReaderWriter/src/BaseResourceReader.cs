@@ -9,7 +9,7 @@ namespace ResourceReaderWriter
     //     reading issues by resource name.
     public abstract class BaseResourceReader
     {
-        protected IDictionaryEnumerator EN;
+        protected IDictionaryEnumerator _Enumerator;
         protected Dictionary<string, ReadingIssue> _ReadingIssues;
 
         // Summary:
@@ -31,8 +31,8 @@ namespace ResourceReaderWriter
         //     Enumerates the resources read, from the start.
         public IDictionaryEnumerator GetResourceEnumerator()
         {
-            if (EN != null) EN.Reset();
-            return EN;
+            if (_Enumerator != null) _Enumerator.Reset();
+            return _Enumerator;
         }
     }
 }

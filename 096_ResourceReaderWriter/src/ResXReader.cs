@@ -147,7 +147,7 @@ namespace ResourceReaderWriter
         //     data.
         protected override void InitSource(Stream source, bool dummy)
         {
-            EN = null;
+            _Enumerator = null;
             if (source == null) return;
 
             this._ResourceData = new Dictionary<string, object>();
@@ -195,13 +195,13 @@ namespace ResourceReaderWriter
                                 _BaseResourceData.Add(kvp.Key, kvp.Value);
                             }
                         }
-                        EN = _BaseResourceData.GetEnumerator();
+                        _Enumerator = _BaseResourceData.GetEnumerator();
                         return;
                     }
                 }
             }
 
-            EN = this._ResourceData.GetEnumerator();
+            _Enumerator = this._ResourceData.GetEnumerator();
         }
 
         private void AddReadingIssue(string key, ReadingIssue issue)

@@ -27,7 +27,7 @@ namespace ResourceReaderWriter
         {
             _BlobData = new Hashtable();
             Dictionary<string, object> resourceData = new Dictionary<string, object>();
-            EN = null;
+            _Enumerator = null;
             if (source == null) return;
             ResourceReader reader = new ResourceReader(source);
             try
@@ -55,7 +55,7 @@ namespace ResourceReaderWriter
             {
                 reader.Close();
             }
-            EN = resourceData.GetEnumerator();
+            _Enumerator = resourceData.GetEnumerator();
         }
     }
 }
