@@ -12,54 +12,54 @@ namespace Elrevia.Together.InternalAPI.Diagnostics.UI
 	public class TgDebugView : System.Windows.Forms.Form
 	{
 		#region Designer stuff.
-		private System.Windows.Forms.TabControl cu;
-		private System.Windows.Forms.TabPage cv;
-		private System.Windows.Forms.TabPage cw;
-		private System.Windows.Forms.TreeView cx;
-		private System.Windows.Forms.Splitter cy;
-		private System.Windows.Forms.Panel cz;
-		private System.Windows.Forms.ListView da;
-		private System.Windows.Forms.ColumnHeader db;
-		private System.Windows.Forms.ColumnHeader dc;
-		private System.Windows.Forms.ColumnHeader dd;
-		private System.Windows.Forms.ColumnHeader de;
-		private System.Windows.Forms.Button df;
-		private System.Windows.Forms.ListView dg;
-		private System.Windows.Forms.Splitter dh;
-		private System.Windows.Forms.Panel di;
-		private System.Windows.Forms.ColumnHeader dj;
-		private System.Windows.Forms.ColumnHeader dk;
-		private System.Windows.Forms.ColumnHeader dl;
-		private System.Windows.Forms.ColumnHeader dm;
-		private System.Windows.Forms.TextBox dn;
-		private System.Windows.Forms.Button dp;
-		private System.Windows.Forms.Button dq;
-		private System.Windows.Forms.ColumnHeader dr;
-		private System.Windows.Forms.ColumnHeader ds;
-		private System.Windows.Forms.TabPage dt;
-		private System.Windows.Forms.GroupBox du;
-		private System.Windows.Forms.CheckedListBox dv;
-		private System.Windows.Forms.TabPage dw;
-		private System.Windows.Forms.Panel dx;
-		private System.Windows.Forms.Splitter dy;
-		private System.Windows.Forms.Panel dz;
-		private System.Windows.Forms.ListView ea;
-		private System.Windows.Forms.ColumnHeader eb;
-		private System.Windows.Forms.ColumnHeader ec;
-		private System.Windows.Forms.ColumnHeader m;
-		private System.Windows.Forms.ColumnHeader n;
-		private System.Windows.Forms.TextBox ed;
-		private System.Windows.Forms.Button ee;
-		private System.Windows.Forms.Button ef;
-		private System.Windows.Forms.Button eg;
-		private System.Windows.Forms.CheckBox eh;
-		private System.Windows.Forms.Splitter ei;
-		private System.Windows.Forms.TreeView ej;
-		private System.Windows.Forms.CheckBox ek;
-		private System.Windows.Forms.Button el;
-		private System.Windows.Forms.Button em;
+		private System.Windows.Forms.TabControl tabctrlMain;
+		private System.Windows.Forms.TabPage tabPageModel;
+		private System.Windows.Forms.TabPage tabPageTrace;
+		private System.Windows.Forms.TreeView tvwModel;
+		private System.Windows.Forms.Splitter splitter1;
+		private System.Windows.Forms.Panel pnlModelTrace;
+		private System.Windows.Forms.ListView lvwModelTrace;
+		private System.Windows.Forms.ColumnHeader columnHeader1;
+		private System.Windows.Forms.ColumnHeader columnHeader2;
+		private System.Windows.Forms.ColumnHeader columnHeader3;
+		private System.Windows.Forms.ColumnHeader columnHeader4;
+		private System.Windows.Forms.Button btnClearModel;
+		private System.Windows.Forms.ListView lvwTrace;
+		private System.Windows.Forms.Splitter splitter2;
+		private System.Windows.Forms.Panel pnlTrace;
+		private System.Windows.Forms.ColumnHeader columnHeader0;
+		private System.Windows.Forms.ColumnHeader columnHeader6;
+		private System.Windows.Forms.ColumnHeader columnHeader7;
+		private System.Windows.Forms.ColumnHeader columnHeader8;
+		private System.Windows.Forms.TextBox tbxDetail;
+		private System.Windows.Forms.Button btnCopy;
+		private System.Windows.Forms.Button btnClearTrace;
+		private System.Windows.Forms.ColumnHeader columnHeader5;
+		private System.Windows.Forms.ColumnHeader columnHeader9;
+		private System.Windows.Forms.TabPage tabpgOptions;
+		private System.Windows.Forms.GroupBox groupBox1;
+		private System.Windows.Forms.CheckedListBox chklbxTraceOptions;
+		private System.Windows.Forms.TabPage tbpgProfile;
+		private System.Windows.Forms.Panel panel1;
+		private System.Windows.Forms.Splitter splitter3;
+		private System.Windows.Forms.Panel panel2;
+		private System.Windows.Forms.ListView lvwProfile;
+		private System.Windows.Forms.ColumnHeader columnHeader10;
+		private System.Windows.Forms.ColumnHeader columnHeader11;
+		private System.Windows.Forms.ColumnHeader columnHeader12;
+		private System.Windows.Forms.ColumnHeader columnHeader13;
+		private System.Windows.Forms.TextBox txtProfileReport;
+		private System.Windows.Forms.Button btnProfileCopy;
+		private System.Windows.Forms.Button btnProfileReport;
+		private System.Windows.Forms.Button btnProfileReset;
+		private System.Windows.Forms.CheckBox chxProfilerEnabled;
+		private System.Windows.Forms.Splitter splitter4;
+		private System.Windows.Forms.TreeView tvwProfileTree;
+		private System.Windows.Forms.CheckBox chxTraceEnabled;
+		private System.Windows.Forms.Button ClearAllTrace;
+		private System.Windows.Forms.Button selectAllTrace;
 
-		private System.ComponentModel.Container en = null;
+		private System.ComponentModel.Container components = null;
 
 		/// <summary>
 		/// Only the components container is disposed here; child controls are disposed by the base
@@ -69,400 +69,400 @@ namespace Elrevia.Together.InternalAPI.Diagnostics.UI
 		{
 			if( disposing )
 			{
-				if(en != null)
-					en.Dispose();
+				if(components != null)
+					components.Dispose();
 			}
 			base.Dispose( disposing );
 		}
 
 		private void InitializeComponent()
 		{
-			this.cu = new System.Windows.Forms.TabControl();
-			this.cv = new System.Windows.Forms.TabPage();
-			this.cz = new System.Windows.Forms.Panel();
-			this.df = new System.Windows.Forms.Button();
-			this.da = new System.Windows.Forms.ListView();
-			this.db = new System.Windows.Forms.ColumnHeader();
-			this.dc = new System.Windows.Forms.ColumnHeader();
-			this.dd = new System.Windows.Forms.ColumnHeader();
-			this.de = new System.Windows.Forms.ColumnHeader();
-			this.dr = new System.Windows.Forms.ColumnHeader();
-			this.cy = new System.Windows.Forms.Splitter();
-			this.cx = new System.Windows.Forms.TreeView();
-			this.cw = new System.Windows.Forms.TabPage();
-			this.di = new System.Windows.Forms.Panel();
-			this.dq = new System.Windows.Forms.Button();
-			this.dp = new System.Windows.Forms.Button();
-			this.dn = new System.Windows.Forms.TextBox();
-			this.dh = new System.Windows.Forms.Splitter();
-			this.dg = new System.Windows.Forms.ListView();
-			this.dj = new System.Windows.Forms.ColumnHeader();
-			this.dk = new System.Windows.Forms.ColumnHeader();
-			this.dl = new System.Windows.Forms.ColumnHeader();
-			this.ds = new System.Windows.Forms.ColumnHeader();
-			this.dm = new System.Windows.Forms.ColumnHeader();
-			this.dt = new System.Windows.Forms.TabPage();
-			this.em = new System.Windows.Forms.Button();
-			this.el = new System.Windows.Forms.Button();
-			this.ek = new System.Windows.Forms.CheckBox();
-			this.eh = new System.Windows.Forms.CheckBox();
-			this.du = new System.Windows.Forms.GroupBox();
-			this.dv = new System.Windows.Forms.CheckedListBox();
-			this.dw = new System.Windows.Forms.TabPage();
-			this.dz = new System.Windows.Forms.Panel();
-			this.eg = new System.Windows.Forms.Button();
-			this.ef = new System.Windows.Forms.Button();
-			this.ee = new System.Windows.Forms.Button();
-			this.ed = new System.Windows.Forms.TextBox();
-			this.dy = new System.Windows.Forms.Splitter();
-			this.dx = new System.Windows.Forms.Panel();
-			this.ej = new System.Windows.Forms.TreeView();
-			this.ei = new System.Windows.Forms.Splitter();
-			this.ea = new System.Windows.Forms.ListView();
-			this.eb = new System.Windows.Forms.ColumnHeader();
-			this.ec = new System.Windows.Forms.ColumnHeader();
-			this.m = new System.Windows.Forms.ColumnHeader();
-			this.n = new System.Windows.Forms.ColumnHeader();
+			this.tabctrlMain = new System.Windows.Forms.TabControl();
+			this.tabPageModel = new System.Windows.Forms.TabPage();
+			this.pnlModelTrace = new System.Windows.Forms.Panel();
+			this.btnClearModel = new System.Windows.Forms.Button();
+			this.lvwModelTrace = new System.Windows.Forms.ListView();
+			this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader2 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader3 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader4 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader5 = new System.Windows.Forms.ColumnHeader();
+			this.splitter1 = new System.Windows.Forms.Splitter();
+			this.tvwModel = new System.Windows.Forms.TreeView();
+			this.tabPageTrace = new System.Windows.Forms.TabPage();
+			this.pnlTrace = new System.Windows.Forms.Panel();
+			this.btnClearTrace = new System.Windows.Forms.Button();
+			this.btnCopy = new System.Windows.Forms.Button();
+			this.tbxDetail = new System.Windows.Forms.TextBox();
+			this.splitter2 = new System.Windows.Forms.Splitter();
+			this.lvwTrace = new System.Windows.Forms.ListView();
+			this.columnHeader0 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader6 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader7 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader9 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader8 = new System.Windows.Forms.ColumnHeader();
+			this.tabpgOptions = new System.Windows.Forms.TabPage();
+			this.selectAllTrace = new System.Windows.Forms.Button();
+			this.ClearAllTrace = new System.Windows.Forms.Button();
+			this.chxTraceEnabled = new System.Windows.Forms.CheckBox();
+			this.chxProfilerEnabled = new System.Windows.Forms.CheckBox();
+			this.groupBox1 = new System.Windows.Forms.GroupBox();
+			this.chklbxTraceOptions = new System.Windows.Forms.CheckedListBox();
+			this.tbpgProfile = new System.Windows.Forms.TabPage();
+			this.panel2 = new System.Windows.Forms.Panel();
+			this.btnProfileReset = new System.Windows.Forms.Button();
+			this.btnProfileReport = new System.Windows.Forms.Button();
+			this.btnProfileCopy = new System.Windows.Forms.Button();
+			this.txtProfileReport = new System.Windows.Forms.TextBox();
+			this.splitter3 = new System.Windows.Forms.Splitter();
+			this.panel1 = new System.Windows.Forms.Panel();
+			this.tvwProfileTree = new System.Windows.Forms.TreeView();
+			this.splitter4 = new System.Windows.Forms.Splitter();
+			this.lvwProfile = new System.Windows.Forms.ListView();
+			this.columnHeader10 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader11 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader12 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader13 = new System.Windows.Forms.ColumnHeader();
 
-			this.cu.SuspendLayout();
-			this.cv.SuspendLayout();
-			this.cz.SuspendLayout();
-			this.cw.SuspendLayout();
-			this.di.SuspendLayout();
-			this.dt.SuspendLayout();
-			this.du.SuspendLayout();
-			this.dw.SuspendLayout();
-			this.dz.SuspendLayout();
-			this.dx.SuspendLayout();
+			this.tabctrlMain.SuspendLayout();
+			this.tabPageModel.SuspendLayout();
+			this.pnlModelTrace.SuspendLayout();
+			this.tabPageTrace.SuspendLayout();
+			this.pnlTrace.SuspendLayout();
+			this.tabpgOptions.SuspendLayout();
+			this.groupBox1.SuspendLayout();
+			this.tbpgProfile.SuspendLayout();
+			this.panel2.SuspendLayout();
+			this.panel1.SuspendLayout();
 			this.SuspendLayout();
 
-			this.cu.Controls.AddRange(new System.Windows.Forms.Control[]{
-				this.cv,this.cw,this.dt,this.dw});
-			this.cu.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.cu.Name = "tabctrlMain";
-			this.cu.SelectedIndex = 0;
-			this.cu.Size = new System.Drawing.Size(448, 365);
-			this.cu.TabIndex = 0;
+			this.tabctrlMain.Controls.AddRange(new System.Windows.Forms.Control[]{
+				this.tabPageModel,this.tabPageTrace,this.tabpgOptions,this.tbpgProfile});
+			this.tabctrlMain.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.tabctrlMain.Name = "tabctrlMain";
+			this.tabctrlMain.SelectedIndex = 0;
+			this.tabctrlMain.Size = new System.Drawing.Size(448, 365);
+			this.tabctrlMain.TabIndex = 0;
 
-			this.cv.Controls.AddRange(new System.Windows.Forms.Control[]{
-				this.cz,this.cy,this.cx});
-			this.cv.Location = new System.Drawing.Point(4, 22);
-			this.cv.Name = "tabPageModel";
-			this.cv.Size = new System.Drawing.Size(440, 339);
-			this.cv.TabIndex = 0;
-			this.cv.Text = "Model";
+			this.tabPageModel.Controls.AddRange(new System.Windows.Forms.Control[]{
+				this.pnlModelTrace,this.splitter1,this.tvwModel});
+			this.tabPageModel.Location = new System.Drawing.Point(4, 22);
+			this.tabPageModel.Name = "tabPageModel";
+			this.tabPageModel.Size = new System.Drawing.Size(440, 339);
+			this.tabPageModel.TabIndex = 0;
+			this.tabPageModel.Text = "Model";
 
-			this.cz.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.cz.Controls.AddRange(new System.Windows.Forms.Control[]{
-				this.df,this.da});
-			this.cz.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.cz.Location = new System.Drawing.Point(0, 163);
-			this.cz.Name = "pnlModelTrace";
-			this.cz.Size = new System.Drawing.Size(440, 176);
-			this.cz.TabIndex = 2;
+			this.pnlModelTrace.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+			this.pnlModelTrace.Controls.AddRange(new System.Windows.Forms.Control[]{
+				this.btnClearModel,this.lvwModelTrace});
+			this.pnlModelTrace.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.pnlModelTrace.Location = new System.Drawing.Point(0, 163);
+			this.pnlModelTrace.Name = "pnlModelTrace";
+			this.pnlModelTrace.Size = new System.Drawing.Size(440, 176);
+			this.pnlModelTrace.TabIndex = 2;
 
-			this.df.Anchor = ((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
-			this.df.Location = new System.Drawing.Point(352, 144);
-			this.df.Name = "btnClearModel";
-			this.df.TabIndex = 1;
-			this.df.Text = "Clear";
-			this.df.Click += new System.EventHandler(this.btnClearModel_Click);
+			this.btnClearModel.Anchor = ((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
+			this.btnClearModel.Location = new System.Drawing.Point(352, 144);
+			this.btnClearModel.Name = "btnClearModel";
+			this.btnClearModel.TabIndex = 1;
+			this.btnClearModel.Text = "Clear";
+			this.btnClearModel.Click += new System.EventHandler(this.btnClearModel_Click);
 
-			this.da.AllowColumnReorder = true;
-			this.da.Anchor = ((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			this.lvwModelTrace.AllowColumnReorder = true;
+			this.lvwModelTrace.Anchor = ((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
 				| System.Windows.Forms.AnchorStyles.Left) 
 				| System.Windows.Forms.AnchorStyles.Right));
-			this.da.Columns.AddRange(new System.Windows.Forms.ColumnHeader[]{
-				this.db,this.dc,this.dd,this.de,this.dr});
-			this.da.GridLines = true;
-			this.da.Location = new System.Drawing.Point(8, 8);
-			this.da.Name = "lvwModelTrace";
-			this.da.Size = new System.Drawing.Size(424, 128);
-			this.da.TabIndex = 0;
-			this.da.View = System.Windows.Forms.View.Details;
+			this.lvwModelTrace.Columns.AddRange(new System.Windows.Forms.ColumnHeader[]{
+				this.columnHeader1,this.columnHeader2,this.columnHeader3,this.columnHeader4,this.columnHeader5});
+			this.lvwModelTrace.GridLines = true;
+			this.lvwModelTrace.Location = new System.Drawing.Point(8, 8);
+			this.lvwModelTrace.Name = "lvwModelTrace";
+			this.lvwModelTrace.Size = new System.Drawing.Size(424, 128);
+			this.lvwModelTrace.TabIndex = 0;
+			this.lvwModelTrace.View = System.Windows.Forms.View.Details;
 
-			this.db.Text = "Time";
+			this.columnHeader1.Text = "Time";
 
-			this.dc.Text = "Category";
+			this.columnHeader2.Text = "Category";
 
-			this.dd.Text = "Event";
-			this.dd.Width = 100;
+			this.columnHeader3.Text = "Event";
+			this.columnHeader3.Width = 100;
 
-			this.de.Text = "Detail";
-			this.de.Width = 100;
+			this.columnHeader4.Text = "Detail";
+			this.columnHeader4.Width = 100;
 
-			this.dr.Text = "Sender";
-			this.dr.Width = 100;
+			this.columnHeader5.Text = "Sender";
+			this.columnHeader5.Width = 100;
 
-			this.cy.Dock = System.Windows.Forms.DockStyle.Top;
-			this.cy.Location = new System.Drawing.Point(0, 160);
-			this.cy.Name = "splitter1";
-			this.cy.Size = new System.Drawing.Size(440, 3);
-			this.cy.TabIndex = 1;
-			this.cy.TabStop = false;
+			this.splitter1.Dock = System.Windows.Forms.DockStyle.Top;
+			this.splitter1.Location = new System.Drawing.Point(0, 160);
+			this.splitter1.Name = "splitter1";
+			this.splitter1.Size = new System.Drawing.Size(440, 3);
+			this.splitter1.TabIndex = 1;
+			this.splitter1.TabStop = false;
 
-			this.cx.Dock = System.Windows.Forms.DockStyle.Top;
-			this.cx.ImageIndex = -1;
-			this.cx.Name = "tvwModel";
-			this.cx.SelectedImageIndex = -1;
-			this.cx.Size = new System.Drawing.Size(440, 160);
-			this.cx.TabIndex = 0;
+			this.tvwModel.Dock = System.Windows.Forms.DockStyle.Top;
+			this.tvwModel.ImageIndex = -1;
+			this.tvwModel.Name = "tvwModel";
+			this.tvwModel.SelectedImageIndex = -1;
+			this.tvwModel.Size = new System.Drawing.Size(440, 160);
+			this.tvwModel.TabIndex = 0;
 
-			this.cw.Controls.AddRange(new System.Windows.Forms.Control[]{
-				this.di,this.dh,this.dg});
-			this.cw.Location = new System.Drawing.Point(4, 22);
-			this.cw.Name = "tabPageTrace";
-			this.cw.Size = new System.Drawing.Size(440, 339);
-			this.cw.TabIndex = 1;
-			this.cw.Text = "Trace";
+			this.tabPageTrace.Controls.AddRange(new System.Windows.Forms.Control[]{
+				this.pnlTrace,this.splitter2,this.lvwTrace});
+			this.tabPageTrace.Location = new System.Drawing.Point(4, 22);
+			this.tabPageTrace.Name = "tabPageTrace";
+			this.tabPageTrace.Size = new System.Drawing.Size(440, 339);
+			this.tabPageTrace.TabIndex = 1;
+			this.tabPageTrace.Text = "Trace";
 
-			this.di.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.di.Controls.AddRange(new System.Windows.Forms.Control[]{
-				this.dq,this.dp,this.dn});
-			this.di.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.di.Location = new System.Drawing.Point(0, 163);
-			this.di.Name = "pnlTrace";
-			this.di.Size = new System.Drawing.Size(440, 176);
-			this.di.TabIndex = 2;
+			this.pnlTrace.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+			this.pnlTrace.Controls.AddRange(new System.Windows.Forms.Control[]{
+				this.btnClearTrace,this.btnCopy,this.tbxDetail});
+			this.pnlTrace.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.pnlTrace.Location = new System.Drawing.Point(0, 163);
+			this.pnlTrace.Name = "pnlTrace";
+			this.pnlTrace.Size = new System.Drawing.Size(440, 176);
+			this.pnlTrace.TabIndex = 2;
 
-			this.dq.Anchor = ((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
-			this.dq.Location = new System.Drawing.Point(264, 144);
-			this.dq.Name = "btnClearTrace";
-			this.dq.TabIndex = 2;
-			this.dq.Text = "Clear";
-			this.dq.Click += new System.EventHandler(this.btnClearTrace_Click);
+			this.btnClearTrace.Anchor = ((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
+			this.btnClearTrace.Location = new System.Drawing.Point(264, 144);
+			this.btnClearTrace.Name = "btnClearTrace";
+			this.btnClearTrace.TabIndex = 2;
+			this.btnClearTrace.Text = "Clear";
+			this.btnClearTrace.Click += new System.EventHandler(this.btnClearTrace_Click);
 
-			this.dp.Anchor = ((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
-			this.dp.Location = new System.Drawing.Point(352, 144);
-			this.dp.Name = "btnCopy";
-			this.dp.TabIndex = 1;
-			this.dp.Text = "Copy";
-			this.dp.Click += new System.EventHandler(this.btnCopy_Click);
+			this.btnCopy.Anchor = ((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
+			this.btnCopy.Location = new System.Drawing.Point(352, 144);
+			this.btnCopy.Name = "btnCopy";
+			this.btnCopy.TabIndex = 1;
+			this.btnCopy.Text = "Copy";
+			this.btnCopy.Click += new System.EventHandler(this.btnCopy_Click);
 
-			this.dn.Anchor = ((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			this.tbxDetail.Anchor = ((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
 				| System.Windows.Forms.AnchorStyles.Left) 
 				| System.Windows.Forms.AnchorStyles.Right));
-			this.dn.Location = new System.Drawing.Point(8, 8);
-			this.dn.Multiline = true;
-			this.dn.Name = "tbxDetail";
-			this.dn.ScrollBars = System.Windows.Forms.ScrollBars.Both;
-			this.dn.Size = new System.Drawing.Size(424, 128);
-			this.dn.TabIndex = 0;
-			this.dn.Text = "";
+			this.tbxDetail.Location = new System.Drawing.Point(8, 8);
+			this.tbxDetail.Multiline = true;
+			this.tbxDetail.Name = "tbxDetail";
+			this.tbxDetail.ScrollBars = System.Windows.Forms.ScrollBars.Both;
+			this.tbxDetail.Size = new System.Drawing.Size(424, 128);
+			this.tbxDetail.TabIndex = 0;
+			this.tbxDetail.Text = "";
 
-			this.dh.Dock = System.Windows.Forms.DockStyle.Top;
-			this.dh.Location = new System.Drawing.Point(0, 160);
-			this.dh.Name = "splitter2";
-			this.dh.Size = new System.Drawing.Size(440, 3);
-			this.dh.TabIndex = 1;
-			this.dh.TabStop = false;
+			this.splitter2.Dock = System.Windows.Forms.DockStyle.Top;
+			this.splitter2.Location = new System.Drawing.Point(0, 160);
+			this.splitter2.Name = "splitter2";
+			this.splitter2.Size = new System.Drawing.Size(440, 3);
+			this.splitter2.TabIndex = 1;
+			this.splitter2.TabStop = false;
 
-			this.dg.AllowColumnReorder = true;
-			this.dg.Columns.AddRange(new System.Windows.Forms.ColumnHeader[]{
-				this.dj,this.dk,this.dl,this.ds,this.dm});
-			this.dg.Dock = System.Windows.Forms.DockStyle.Top;
-			this.dg.GridLines = true;
-			this.dg.Name = "lvwTrace";
-			this.dg.Size = new System.Drawing.Size(440, 160);
-			this.dg.TabIndex = 0;
-			this.dg.View = System.Windows.Forms.View.Details;
-			this.dg.ItemActivate += new System.EventHandler(this.lvwTrace_ItemActivate);
-			this.dg.SelectedIndexChanged += new System.EventHandler(this.lvwTrace_SelectedIndexChanged);
+			this.lvwTrace.AllowColumnReorder = true;
+			this.lvwTrace.Columns.AddRange(new System.Windows.Forms.ColumnHeader[]{
+				this.columnHeader0,this.columnHeader6,this.columnHeader7,this.columnHeader9,this.columnHeader8});
+			this.lvwTrace.Dock = System.Windows.Forms.DockStyle.Top;
+			this.lvwTrace.GridLines = true;
+			this.lvwTrace.Name = "lvwTrace";
+			this.lvwTrace.Size = new System.Drawing.Size(440, 160);
+			this.lvwTrace.TabIndex = 0;
+			this.lvwTrace.View = System.Windows.Forms.View.Details;
+			this.lvwTrace.ItemActivate += new System.EventHandler(this.lvwTrace_ItemActivate);
+			this.lvwTrace.SelectedIndexChanged += new System.EventHandler(this.lvwTrace_SelectedIndexChanged);
 
-			this.dj.Text = "Time";
+			this.columnHeader0.Text = "Time";
 
-			this.dk.Text = "Sender";
-			this.dk.Width = 100;
+			this.columnHeader6.Text = "Sender";
+			this.columnHeader6.Width = 100;
 
-			this.dl.Text = "Category";
+			this.columnHeader7.Text = "Category";
 
-			this.ds.Text = "Title";
+			this.columnHeader9.Text = "Title";
 
-			this.dm.Text = "Text";
-			this.dm.Width = 100;
+			this.columnHeader8.Text = "Text";
+			this.columnHeader8.Width = 100;
 
-			this.dt.Controls.AddRange(new System.Windows.Forms.Control[]{
-				this.em,this.el,this.ek,this.eh,this.du});
-			this.dt.Location = new System.Drawing.Point(4, 22);
-			this.dt.Name = "tabpgOptions";
-			this.dt.Size = new System.Drawing.Size(440, 339);
-			this.dt.TabIndex = 2;
-			this.dt.Text = "Options";
+			this.tabpgOptions.Controls.AddRange(new System.Windows.Forms.Control[]{
+				this.selectAllTrace,this.ClearAllTrace,this.chxTraceEnabled,this.chxProfilerEnabled,this.groupBox1});
+			this.tabpgOptions.Location = new System.Drawing.Point(4, 22);
+			this.tabpgOptions.Name = "tabpgOptions";
+			this.tabpgOptions.Size = new System.Drawing.Size(440, 339);
+			this.tabpgOptions.TabIndex = 2;
+			this.tabpgOptions.Text = "Options";
 
-			this.em.Location = new System.Drawing.Point(280, 176);
-			this.em.Name = "selectAllTrace";
-			this.em.Size = new System.Drawing.Size(136, 23);
-			this.em.TabIndex = 4;
-			this.em.Text = "Select all trace options";
-			this.em.Click += new System.EventHandler(this.otherButton_Click);
+			this.selectAllTrace.Location = new System.Drawing.Point(280, 176);
+			this.selectAllTrace.Name = "selectAllTrace";
+			this.selectAllTrace.Size = new System.Drawing.Size(136, 23);
+			this.selectAllTrace.TabIndex = 4;
+			this.selectAllTrace.Text = "Select all trace options";
+			this.selectAllTrace.Click += new System.EventHandler(this.otherButton_Click);
 
-			this.el.Location = new System.Drawing.Point(280, 136);
-			this.el.Name = "ClearAllTrace";
-			this.el.Size = new System.Drawing.Size(136, 23);
-			this.el.TabIndex = 3;
-			this.el.Text = "Clear all trace options";
-			this.el.Click += new System.EventHandler(this.unsetAllButton_Click);
+			this.ClearAllTrace.Location = new System.Drawing.Point(280, 136);
+			this.ClearAllTrace.Name = "ClearAllTrace";
+			this.ClearAllTrace.Size = new System.Drawing.Size(136, 23);
+			this.ClearAllTrace.TabIndex = 3;
+			this.ClearAllTrace.Text = "Clear all trace options";
+			this.ClearAllTrace.Click += new System.EventHandler(this.unsetAllButton_Click);
 
-			this.ek.Checked = true;
-			this.ek.CheckState = System.Windows.Forms.CheckState.Checked;
-			this.ek.Location = new System.Drawing.Point(280, 80);
-			this.ek.Name = "chxTraceEnabled";
-			this.ek.TabIndex = 2;
-			this.ek.Text = "Trace Enabled";
-			this.ek.CheckedChanged += new System.EventHandler(this.chxTraceEnabled_CheckedChanged);
+			this.chxTraceEnabled.Checked = true;
+			this.chxTraceEnabled.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.chxTraceEnabled.Location = new System.Drawing.Point(280, 80);
+			this.chxTraceEnabled.Name = "chxTraceEnabled";
+			this.chxTraceEnabled.TabIndex = 2;
+			this.chxTraceEnabled.Text = "Trace Enabled";
+			this.chxTraceEnabled.CheckedChanged += new System.EventHandler(this.chxTraceEnabled_CheckedChanged);
 
-			this.eh.Checked = true;
-			this.eh.CheckState = System.Windows.Forms.CheckState.Checked;
-			this.eh.Location = new System.Drawing.Point(280, 40);
-			this.eh.Name = "chxProfilerEnabled";
-			this.eh.TabIndex = 1;
-			this.eh.Text = "Profiler Enabled";
-			this.eh.CheckedChanged += new System.EventHandler(this.chxProfilerEnabled_CheckedChanged);
+			this.chxProfilerEnabled.Checked = true;
+			this.chxProfilerEnabled.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.chxProfilerEnabled.Location = new System.Drawing.Point(280, 40);
+			this.chxProfilerEnabled.Name = "chxProfilerEnabled";
+			this.chxProfilerEnabled.TabIndex = 1;
+			this.chxProfilerEnabled.Text = "Profiler Enabled";
+			this.chxProfilerEnabled.CheckedChanged += new System.EventHandler(this.chxProfilerEnabled_CheckedChanged);
 
-			this.du.Anchor = ((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			this.groupBox1.Anchor = ((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
 				| System.Windows.Forms.AnchorStyles.Left);
-			this.du.Controls.AddRange(new System.Windows.Forms.Control[]{
-				this.dv});
-			this.du.Location = new System.Drawing.Point(16, 16);
-			this.du.Name = "groupBox1";
-			this.du.Size = new System.Drawing.Size(248, 304);
-			this.du.TabIndex = 0;
-			this.du.TabStop = false;
-			this.du.Text = "Trace Options";
+			this.groupBox1.Controls.AddRange(new System.Windows.Forms.Control[]{
+				this.chklbxTraceOptions});
+			this.groupBox1.Location = new System.Drawing.Point(16, 16);
+			this.groupBox1.Name = "groupBox1";
+			this.groupBox1.Size = new System.Drawing.Size(248, 304);
+			this.groupBox1.TabIndex = 0;
+			this.groupBox1.TabStop = false;
+			this.groupBox1.Text = "Trace Options";
 
-			this.dv.Anchor = ((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			this.chklbxTraceOptions.Anchor = ((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
 				| System.Windows.Forms.AnchorStyles.Left);
-			this.dv.Location = new System.Drawing.Point(16, 24);
-			this.dv.Name = "chklbxTraceOptions";
-			this.dv.Size = new System.Drawing.Size(216, 259);
-			this.dv.TabIndex = 0;
-			this.dv.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.chklbxTraceOptions_ItemCheck);
+			this.chklbxTraceOptions.Location = new System.Drawing.Point(16, 24);
+			this.chklbxTraceOptions.Name = "chklbxTraceOptions";
+			this.chklbxTraceOptions.Size = new System.Drawing.Size(216, 259);
+			this.chklbxTraceOptions.TabIndex = 0;
+			this.chklbxTraceOptions.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.chklbxTraceOptions_ItemCheck);
 
-			this.dw.Controls.AddRange(new System.Windows.Forms.Control[]{
-				this.dz,this.dy,this.dx});
-			this.dw.Location = new System.Drawing.Point(4, 22);
-			this.dw.Name = "tbpgProfile";
-			this.dw.Size = new System.Drawing.Size(440, 339);
-			this.dw.TabIndex = 3;
-			this.dw.Text = "Profiler";
+			this.tbpgProfile.Controls.AddRange(new System.Windows.Forms.Control[]{
+				this.panel2,this.splitter3,this.panel1});
+			this.tbpgProfile.Location = new System.Drawing.Point(4, 22);
+			this.tbpgProfile.Name = "tbpgProfile";
+			this.tbpgProfile.Size = new System.Drawing.Size(440, 339);
+			this.tbpgProfile.TabIndex = 3;
+			this.tbpgProfile.Text = "Profiler";
 
-			this.dz.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.dz.Controls.AddRange(new System.Windows.Forms.Control[]{
-				this.eg,this.ef,this.ee,this.ed});
-			this.dz.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.dz.Location = new System.Drawing.Point(0, 163);
-			this.dz.Name = "panel2";
-			this.dz.Size = new System.Drawing.Size(440, 176);
-			this.dz.TabIndex = 2;
+			this.panel2.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+			this.panel2.Controls.AddRange(new System.Windows.Forms.Control[]{
+				this.btnProfileReset,this.btnProfileReport,this.btnProfileCopy,this.txtProfileReport});
+			this.panel2.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.panel2.Location = new System.Drawing.Point(0, 163);
+			this.panel2.Name = "panel2";
+			this.panel2.Size = new System.Drawing.Size(440, 176);
+			this.panel2.TabIndex = 2;
 
-			this.eg.Anchor = ((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
-			this.eg.Location = new System.Drawing.Point(192, 144);
-			this.eg.Name = "btnProfileReset";
-			this.eg.TabIndex = 3;
-			this.eg.Text = "Reset";
-			this.eg.Click += new System.EventHandler(this.btnReset_Click);
+			this.btnProfileReset.Anchor = ((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
+			this.btnProfileReset.Location = new System.Drawing.Point(192, 144);
+			this.btnProfileReset.Name = "btnProfileReset";
+			this.btnProfileReset.TabIndex = 3;
+			this.btnProfileReset.Text = "Reset";
+			this.btnProfileReset.Click += new System.EventHandler(this.btnReset_Click);
 
-			this.ef.Anchor = ((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
-			this.ef.Location = new System.Drawing.Point(352, 144);
-			this.ef.Name = "btnProfileReport";
-			this.ef.TabIndex = 2;
-			this.ef.Text = "Report";
-			this.ef.Click += new System.EventHandler(this.btnReport_Click);
+			this.btnProfileReport.Anchor = ((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
+			this.btnProfileReport.Location = new System.Drawing.Point(352, 144);
+			this.btnProfileReport.Name = "btnProfileReport";
+			this.btnProfileReport.TabIndex = 2;
+			this.btnProfileReport.Text = "Report";
+			this.btnProfileReport.Click += new System.EventHandler(this.btnReport_Click);
 
-			this.ee.Anchor = ((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
-			this.ee.Location = new System.Drawing.Point(272, 144);
-			this.ee.Name = "btnProfileCopy";
-			this.ee.TabIndex = 1;
-			this.ee.Text = "Copy";
-			this.ee.Click += new System.EventHandler(this.btnProfileCopy_Click);
+			this.btnProfileCopy.Anchor = ((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
+			this.btnProfileCopy.Location = new System.Drawing.Point(272, 144);
+			this.btnProfileCopy.Name = "btnProfileCopy";
+			this.btnProfileCopy.TabIndex = 1;
+			this.btnProfileCopy.Text = "Copy";
+			this.btnProfileCopy.Click += new System.EventHandler(this.btnProfileCopy_Click);
 
-			this.ed.Anchor = ((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			this.txtProfileReport.Anchor = ((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
 				| System.Windows.Forms.AnchorStyles.Left) 
 				| System.Windows.Forms.AnchorStyles.Right));
-			this.ed.Location = new System.Drawing.Point(8, 8);
-			this.ed.Multiline = true;
-			this.ed.Name = "txtProfileReport";
-			this.ed.Size = new System.Drawing.Size(424, 128);
-			this.ed.TabIndex = 0;
-			this.ed.Text = "";
+			this.txtProfileReport.Location = new System.Drawing.Point(8, 8);
+			this.txtProfileReport.Multiline = true;
+			this.txtProfileReport.Name = "txtProfileReport";
+			this.txtProfileReport.Size = new System.Drawing.Size(424, 128);
+			this.txtProfileReport.TabIndex = 0;
+			this.txtProfileReport.Text = "";
 
-			this.dy.Dock = System.Windows.Forms.DockStyle.Top;
-			this.dy.Location = new System.Drawing.Point(0, 160);
-			this.dy.Name = "splitter3";
-			this.dy.Size = new System.Drawing.Size(440, 3);
-			this.dy.TabIndex = 1;
-			this.dy.TabStop = false;
+			this.splitter3.Dock = System.Windows.Forms.DockStyle.Top;
+			this.splitter3.Location = new System.Drawing.Point(0, 160);
+			this.splitter3.Name = "splitter3";
+			this.splitter3.Size = new System.Drawing.Size(440, 3);
+			this.splitter3.TabIndex = 1;
+			this.splitter3.TabStop = false;
 
-			this.dx.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.dx.Controls.AddRange(new System.Windows.Forms.Control[]{
-				this.ej,this.ei,this.ea});
-			this.dx.Dock = System.Windows.Forms.DockStyle.Top;
-			this.dx.Name = "panel1";
-			this.dx.Size = new System.Drawing.Size(440, 160);
-			this.dx.TabIndex = 0;
+			this.panel1.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+			this.panel1.Controls.AddRange(new System.Windows.Forms.Control[]{
+				this.tvwProfileTree,this.splitter4,this.lvwProfile});
+			this.panel1.Dock = System.Windows.Forms.DockStyle.Top;
+			this.panel1.Name = "panel1";
+			this.panel1.Size = new System.Drawing.Size(440, 160);
+			this.panel1.TabIndex = 0;
 
-			this.ej.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.ej.ImageIndex = -1;
-			this.ej.Location = new System.Drawing.Point(219, 0);
-			this.ej.Name = "tvwProfileTree";
-			this.ej.SelectedImageIndex = -1;
-			this.ej.Size = new System.Drawing.Size(217, 156);
-			this.ej.TabIndex = 2;
+			this.tvwProfileTree.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.tvwProfileTree.ImageIndex = -1;
+			this.tvwProfileTree.Location = new System.Drawing.Point(219, 0);
+			this.tvwProfileTree.Name = "tvwProfileTree";
+			this.tvwProfileTree.SelectedImageIndex = -1;
+			this.tvwProfileTree.Size = new System.Drawing.Size(217, 156);
+			this.tvwProfileTree.TabIndex = 2;
 
-			this.ei.Location = new System.Drawing.Point(216, 0);
-			this.ei.Name = "splitter4";
-			this.ei.Size = new System.Drawing.Size(3, 156);
-			this.ei.TabIndex = 1;
-			this.ei.TabStop = false;
+			this.splitter4.Location = new System.Drawing.Point(216, 0);
+			this.splitter4.Name = "splitter4";
+			this.splitter4.Size = new System.Drawing.Size(3, 156);
+			this.splitter4.TabIndex = 1;
+			this.splitter4.TabStop = false;
 
-			this.ea.Columns.AddRange(new System.Windows.Forms.ColumnHeader[]{
-				this.eb,this.ec,
-				this.m,
-				this.n});
-			this.ea.Dock = System.Windows.Forms.DockStyle.Left;
-			this.ea.GridLines = true;
-			this.ea.Name = "lvwProfile";
-			this.ea.Size = new System.Drawing.Size(216, 156);
-			this.ea.Sorting = System.Windows.Forms.SortOrder.Ascending;
-			this.ea.TabIndex = 0;
-			this.ea.View = System.Windows.Forms.View.Details;
-			this.ea.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.lvwProfile_ColumnClick);
+			this.lvwProfile.Columns.AddRange(new System.Windows.Forms.ColumnHeader[]{
+				this.columnHeader10,this.columnHeader11,
+				this.columnHeader12,
+				this.columnHeader13});
+			this.lvwProfile.Dock = System.Windows.Forms.DockStyle.Left;
+			this.lvwProfile.GridLines = true;
+			this.lvwProfile.Name = "lvwProfile";
+			this.lvwProfile.Size = new System.Drawing.Size(216, 156);
+			this.lvwProfile.Sorting = System.Windows.Forms.SortOrder.Ascending;
+			this.lvwProfile.TabIndex = 0;
+			this.lvwProfile.View = System.Windows.Forms.View.Details;
+			this.lvwProfile.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.lvwProfile_ColumnClick);
 
-			this.eb.Text = "Name";
+			this.columnHeader10.Text = "Name";
 
-			this.ec.Text = "Calls";
-			this.ec.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.columnHeader11.Text = "Calls";
+			this.columnHeader11.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 
-			this.m.Text = "Time [sec]";
-			this.m.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.columnHeader12.Text = "Time [sec]";
+			this.columnHeader12.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 
-			this.n.Text = "Per One Call [sec]";
-			this.n.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.columnHeader13.Text = "Per One Call [sec]";
+			this.columnHeader13.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 
 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(448, 365);
 			this.Controls.AddRange(new System.Windows.Forms.Control[]{
-				this.cu});
+				this.tabctrlMain});
 			this.Name = "TgDebugView";
 			this.Text = "Tg Debug View";
-			this.cu.ResumeLayout(false);
-			this.cv.ResumeLayout(false);
-			this.cz.ResumeLayout(false);
-			this.cw.ResumeLayout(false);
-			this.di.ResumeLayout(false);
-			this.dt.ResumeLayout(false);
-			this.du.ResumeLayout(false);
-			this.dw.ResumeLayout(false);
-			this.dz.ResumeLayout(false);
-			this.dx.ResumeLayout(false);
+			this.tabctrlMain.ResumeLayout(false);
+			this.tabPageModel.ResumeLayout(false);
+			this.pnlModelTrace.ResumeLayout(false);
+			this.tabPageTrace.ResumeLayout(false);
+			this.pnlTrace.ResumeLayout(false);
+			this.tabpgOptions.ResumeLayout(false);
+			this.groupBox1.ResumeLayout(false);
+			this.tbpgProfile.ResumeLayout(false);
+			this.panel2.ResumeLayout(false);
+			this.panel1.ResumeLayout(false);
 			this.ResumeLayout(false);
 		
 		}
 		#endregion
 
 
-		ProfileListviewComparer eo = new ProfileListviewComparer();
+		ProfileListviewComparer m_listviewComparer = new ProfileListviewComparer();
 
 		public TgDebugView()
 		{
@@ -474,24 +474,24 @@ namespace Elrevia.Together.InternalAPI.Diagnostics.UI
 		private void btnClearModel_Click(object sender, System.EventArgs e)
 		{
 			// Clear the model trace grid
-			da.BeginUpdate();
-			da.Items.Clear();
-			da.EndUpdate();
+			lvwModelTrace.BeginUpdate();
+			lvwModelTrace.Items.Clear();
+			lvwModelTrace.EndUpdate();
 		}
 
 		private void btnClearTrace_Click(object sender, System.EventArgs e)
 		{
 			// Clear the trace grid
-			dg.BeginUpdate();
-			dg.Items.Clear();
-			dg.EndUpdate();
+			lvwTrace.BeginUpdate();
+			lvwTrace.Items.Clear();
+			lvwTrace.EndUpdate();
 		}
 
 		private void btnCopy_Click(object sender, System.EventArgs e)
 		{
 			// Copy the trace detail to the clipboard
-			dn.SelectAll();
-			dn.Copy();
+			tbxDetail.SelectAll();
+			tbxDetail.Copy();
 		}
 
 		/// <summary>
@@ -501,20 +501,20 @@ namespace Elrevia.Together.InternalAPI.Diagnostics.UI
 		private void lvwTrace_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			// Show the detail of the selected trace
-			if (dg.SelectedItems.Count>0)
+			if (lvwTrace.SelectedItems.Count>0)
 			{
-				ListViewItem objItem = dg.SelectedItems[0];
+				ListViewItem objItem = lvwTrace.SelectedItems[0];
 				TraceItemInfo objTraceItem = objItem.Tag as TraceItemInfo;
 				if (objTraceItem!=null)
 				{
-					dn.Text = objTraceItem.AsText;
+					tbxDetail.Text = objTraceItem.AsText;
 				}
 				else
 				{
 					ExceptionItemInfo objExItem = objItem.Tag as ExceptionItemInfo;
 					if (objExItem!=null)
 					{
-						dn.Text = objExItem.AsText;
+						tbxDetail.Text = objExItem.AsText;
 					}
 				}
 			}
@@ -543,9 +543,9 @@ namespace Elrevia.Together.InternalAPI.Diagnostics.UI
 			item.SubItems.Add(objItem.m_sText);
 			item.Tag = objItem;
 
-			dg.BeginUpdate();
-			dg.Items.Add(item);
-			dg.EndUpdate();
+			lvwTrace.BeginUpdate();
+			lvwTrace.Items.Add(item);
+			lvwTrace.EndUpdate();
 		}
 
 
@@ -563,9 +563,9 @@ namespace Elrevia.Together.InternalAPI.Diagnostics.UI
 			item.SubItems.Add(objItem.m_sSource);
 			item.Tag = objItem;
 
-			dg.BeginUpdate();
-			dg.Items.Add(item);
-			dg.EndUpdate();
+			lvwTrace.BeginUpdate();
+			lvwTrace.Items.Add(item);
+			lvwTrace.EndUpdate();
 		}
 
 
@@ -581,9 +581,9 @@ namespace Elrevia.Together.InternalAPI.Diagnostics.UI
 			item.SubItems.Add(sText);
 			item.SubItems.Add(objSender.GetType().FullName);
 
-			da.BeginUpdate();
-			da.Items.Add(item);
-			da.EndUpdate();
+			lvwModelTrace.BeginUpdate();
+			lvwModelTrace.Items.Add(item);
+			lvwModelTrace.EndUpdate();
 		}
 		#endregion Add trace interface
 
@@ -595,13 +595,13 @@ namespace Elrevia.Together.InternalAPI.Diagnostics.UI
 		public void FillFromModel(Elrevia.Together.OpenAPI3.Model.Elements.Model objModel)
 		{
 			// clear
-			cx.BeginUpdate();
-			cx.Nodes.Clear();
+			tvwModel.BeginUpdate();
+			tvwModel.Nodes.Clear();
 
 			// fill from this model
 			FillTreeElement(objModel, null);
 
-			cx.EndUpdate();
+			tvwModel.EndUpdate();
 		}
 
 
@@ -616,11 +616,11 @@ namespace Elrevia.Together.InternalAPI.Diagnostics.UI
 			try
 			{
 				// clear
-				cx.BeginUpdate();
-				cx.Nodes.Clear();
+				tvwModel.BeginUpdate();
+				tvwModel.Nodes.Clear();
 
 				// fill from the debug model tree
-				System.Windows.Forms.TreeNode node = cx.Nodes.Add("Model");
+				System.Windows.Forms.TreeNode node = tvwModel.Nodes.Add("Model");
 				// The root "Model" node is added before children are read, so an empty child list
 				// still shows a single root.
 				nodes = mtree.getChildren();
@@ -633,7 +633,7 @@ namespace Elrevia.Together.InternalAPI.Diagnostics.UI
 			}
 			finally
 			{
-				cx.EndUpdate();
+				tvwModel.EndUpdate();
 			}
 		}
 
@@ -683,7 +683,7 @@ namespace Elrevia.Together.InternalAPI.Diagnostics.UI
 			for (int i=0;i<alCategories.Count;i++)
 			{
 				DebugMonitor.TraceCategory sCategory = (DebugMonitor.TraceCategory)alCategories[i];
-				dv.Items.Add(DebugMonitor.TraceCategoryToString(sCategory), DebugMonitor.GetTraceCategoryDisplayed(sCategory));
+				chklbxTraceOptions.Items.Add(DebugMonitor.TraceCategoryToString(sCategory), DebugMonitor.GetTraceCategoryDisplayed(sCategory));
 			}
 		}
 		/// <summary>
@@ -724,7 +724,7 @@ namespace Elrevia.Together.InternalAPI.Diagnostics.UI
 		{
 		    // Assigning the sorter here, after InitializeComponent set Sorting to Ascending, makes
 		    // rows added by the report follow the comparer, which starts by Name.
-		    ea.ListViewItemSorter = eo;
+		    lvwProfile.ListViewItemSorter = m_listviewComparer;
 		}
 		/// <summary>
 		/// Clears the collected profiler data as well as the list and the report text, so a later
@@ -734,22 +734,22 @@ namespace Elrevia.Together.InternalAPI.Diagnostics.UI
 		{
 			// Reset the profile data
 			DebugMonitor.GetProfiler().Reset();
-			ea.BeginUpdate();
-			ea.Items.Clear();
-			ea.EndUpdate();
-			ed.Clear();
+			lvwProfile.BeginUpdate();
+			lvwProfile.Items.Clear();
+			lvwProfile.EndUpdate();
+			txtProfileReport.Clear();
 		}
 		private void btnProfileCopy_Click(object sender, System.EventArgs e)
 		{
 			// Copy the profile data to the clipboard
-			ed.SelectAll();
-			ed.Copy();
+			txtProfileReport.SelectAll();
+			txtProfileReport.Copy();
 		}
 		private void btnReport_Click(object sender, System.EventArgs e)
 		{
 			// Make a profiling report
-			ea.BeginUpdate();
-			ea.Items.Clear();
+			lvwProfile.BeginUpdate();
+			lvwProfile.Items.Clear();
 		    System.Collections.ArrayList results = DebugMonitor.GetProfiler().GetClockings();
 		    for (int i =0; i < results.Count; i++)
 			{
@@ -763,24 +763,24 @@ namespace Elrevia.Together.InternalAPI.Diagnostics.UI
 				line.Tag = clocking;
 
 				// add to grid
-				ea.Items.Add(line);
+				lvwProfile.Items.Add(line);
 			}
-			ea.EndUpdate();
-			// The report text fills the profile tree ej as well as returning text, so the tree and
+			lvwProfile.EndUpdate();
+			// The report text fills the profile tree tvwProfileTree as well as returning text, so the tree and
 			// the list show the same clocking data.
-			ed.Text = DebugMonitor.GetProfiler().Report(ej);
+			txtProfileReport.Text = DebugMonitor.GetProfiler().Report(tvwProfileTree);
 		}
 		private void chxProfilerEnabled_CheckedChanged(object sender, System.EventArgs e)
 		{
-			DebugMonitor.SetProfiling(eh.Checked);
+			DebugMonitor.SetProfiling(chxProfilerEnabled.Checked);
 
 		}
 		private void chxTraceEnabled_CheckedChanged(object sender, System.EventArgs e)
 		{
-			DebugMonitor.SetTracing(ek.Checked);
+			DebugMonitor.SetTracing(chxTraceEnabled.Checked);
 			// With tracing off the category list is greyed out, but each category keeps its own
 			// enabled state for when tracing is turned back on.
-			dv.Enabled = ek.Checked;
+			chklbxTraceOptions.Enabled = chxTraceEnabled.Checked;
 		}
 		#endregion
 
@@ -790,16 +790,16 @@ namespace Elrevia.Together.InternalAPI.Diagnostics.UI
 			switch (e.Column)
 			{
 				case 0:
-					eo.SortBy = ProfileListviewComparer.SortKind.Name;
+					m_listviewComparer.SortBy = ProfileListviewComparer.SortKind.Name;
 					break;
 				case 1:
-					eo.SortBy = ProfileListviewComparer.SortKind.Calls;
+					m_listviewComparer.SortBy = ProfileListviewComparer.SortKind.Calls;
 					break;
 				case 2:
-					eo.SortBy = ProfileListviewComparer.SortKind.Time;
+					m_listviewComparer.SortBy = ProfileListviewComparer.SortKind.Time;
 					break;
 				case 3:
-					eo.SortBy = ProfileListviewComparer.SortKind.PerOneCall;
+					m_listviewComparer.SortBy = ProfileListviewComparer.SortKind.PerOneCall;
 					break;
 				default:
 					break;
@@ -808,7 +808,7 @@ namespace Elrevia.Together.InternalAPI.Diagnostics.UI
 			// The sorter is shared and only its key changes here, so Sort must be called again to
 			// reorder rows already in the list. Sorting is always ascending; clicking the same
 			// column twice does not reverse it.
-			ea.Sort();
+			lvwProfile.Sort();
 	
 		}
 
@@ -833,9 +833,9 @@ namespace Elrevia.Together.InternalAPI.Diagnostics.UI
 			}
 			// SetItemChecked raises ItemCheck for each row, which sets each category again through
 			// the handler above. The result is the same, only done twice.
-			for (int j=0;j<dv.Items.Count;j++)
+			for (int j=0;j<chklbxTraceOptions.Items.Count;j++)
 			{
-				dv.SetItemChecked(j,b);
+				chklbxTraceOptions.SetItemChecked(j,b);
 			}
 		}
 	}
