@@ -55,7 +55,7 @@ namespace Elrevia.Together.OpenAPI3.Model.Uml14.Sequence
                 /// is an explicitly typed null. The cast picks the base overload whose last
                 /// parameter is of the association type.
                 /// </summary>
-                internal CATCH_BLOCKSAssociationData() : base(elementType, name, name, false, null)
+                internal CATCH_BLOCKSAssociationData() : base(elementType, name, name, false, (Elrevia.Together.OpenAPI3.Model.Metainfo.Extensions.ProviderBinaryAssociationData)null)
 
                 {
                 }
@@ -69,7 +69,7 @@ namespace Elrevia.Together.OpenAPI3.Model.Uml14.Sequence
                 /// <summary>
                 /// Same base call as the catch blocks, with the conditional block type and name.
                 /// </summary>
-                internal CONDITIONAL_BLOCKSAssociationData() : base(elementType, name, name, false, null)
+                internal CONDITIONAL_BLOCKSAssociationData() : base(elementType, name, name, false, (Elrevia.Together.OpenAPI3.Model.Metainfo.Extensions.ProviderBinaryAssociationData)null)
 
                 {
                 }
@@ -83,7 +83,7 @@ namespace Elrevia.Together.OpenAPI3.Model.Uml14.Sequence
                 /// <summary>
                 /// Same base call as the catch blocks, with the finally block type and name.
                 /// </summary>
-                internal FINALLY_BLOCKSAssociationData() : base(elementType, name, name, false, null)
+                internal FINALLY_BLOCKSAssociationData() : base(elementType, name, name, false, (Elrevia.Together.OpenAPI3.Model.Metainfo.Extensions.ProviderBinaryAssociationData)null)
 
                 {
                 }
@@ -97,7 +97,7 @@ namespace Elrevia.Together.OpenAPI3.Model.Uml14.Sequence
                 /// <summary>
                 /// Same base call as the catch blocks, with the iteration block type and name.
                 /// </summary>
-                internal ITERATION_BLOCKSAssociationData() : base(elementType, name, name, false, null)
+                internal ITERATION_BLOCKSAssociationData() : base(elementType, name, name, false, (Elrevia.Together.OpenAPI3.Model.Metainfo.Extensions.ProviderBinaryAssociationData)null)
 
                 {
                 }
@@ -111,7 +111,7 @@ namespace Elrevia.Together.OpenAPI3.Model.Uml14.Sequence
                 /// <summary>
                 /// Same base call as the catch blocks, with the try block type and name.
                 /// </summary>
-                internal TRY_BLOCKSAssociationData() : base(elementType, name, name, false, null)
+                internal TRY_BLOCKSAssociationData() : base(elementType, name, name, false, (Elrevia.Together.OpenAPI3.Model.Metainfo.Extensions.ProviderBinaryAssociationData)null)
 
                 {
                 }
@@ -125,7 +125,7 @@ namespace Elrevia.Together.OpenAPI3.Model.Uml14.Sequence
                 /// <summary>
                 /// Same base call as the catch blocks, with the statement block type and name.
                 /// </summary>
-                internal STATEMENT_BLOCKSAssociationData() : base(elementType, name, name, false, null)
+                internal STATEMENT_BLOCKSAssociationData() : base(elementType, name, name, false, (Elrevia.Together.OpenAPI3.Model.Metainfo.Extensions.ProviderBinaryAssociationData)null)
 
                 {
                 }
@@ -139,7 +139,7 @@ namespace Elrevia.Together.OpenAPI3.Model.Uml14.Sequence
                 /// <summary>
                 /// Same base call as the catch blocks, with the switch block type and name.
                 /// </summary>
-                internal SWITCH_BLOCKSAssociationData() : base(elementType, name, name, false, null)
+                internal SWITCH_BLOCKSAssociationData() : base(elementType, name, name, false, (Elrevia.Together.OpenAPI3.Model.Metainfo.Extensions.ProviderBinaryAssociationData)null)
 
                 {
                 }

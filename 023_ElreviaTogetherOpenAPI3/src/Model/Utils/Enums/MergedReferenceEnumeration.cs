@@ -31,7 +31,7 @@ namespace Elrevia.Together.OpenAPI3.Model.Utils.Enums {
         public override Elrevia.Together.OpenAPI3.Model.Elements.Reference next() {
             // The base already casts to Reference; this cast only narrows the declared type of the
             // return value.
-            return base.next();
+            return (Elrevia.Together.OpenAPI3.Model.Elements.Reference) base.next();
         }
     }
 }
