@@ -58,13 +58,13 @@ namespace Elrevia.Together.DiagramClass.Properties
 		  {
         bool isReadOnly = base.IsReadOnly();
         // Assumes a parent entity; it is cast without a null check.
-        MetaInfo parentMetaInfo = ModelAccess.getInstance().getMetaInfo(ParentEntity.getPropertyValue("$registrationClass"));
+        MetaInfo parentMetaInfo = ModelAccess.getInstance().getMetaInfo(((PropertyMap)ParentEntity).getPropertyValue("$registrationClass"));
 
 		    // In a struct, a field that is neither const nor static cannot be edited here; a const
 		    // or static field keeps the base state.
 		    if (!isReadOnly && parentMetaInfo.TheMetaType == "mt:Struct"
-          && ModelElement.getPropertyValue("$Const") != true.ToString()
-          && ModelElement.getPropertyValue("@Static") != true.ToString())
+          && ((PropertyMap)ModelElement).getPropertyValue("$Const") != true.ToString()
+          && ((PropertyMap)ModelElement).getPropertyValue("@Static") != true.ToString())
 		    {
 		      isReadOnly = true;
         }
@@ -76,10 +76,10 @@ namespace Elrevia.Together.DiagramClass.Properties
 		  {
 		    bool hidden = base.IsHidden();
         // This value is fetched but the hiding decision below does not use it.
-        MetaInfo parentMetaInfo = ModelAccess.getInstance().getMetaInfo(ParentEntity.getPropertyValue("$registrationClass"));
+        MetaInfo parentMetaInfo = ModelAccess.getInstance().getMetaInfo(((PropertyMap)ParentEntity).getPropertyValue("$registrationClass"));
 
         // A threadvar entity never shows its initial value.
-        if (!hidden && ModelSearchHelper.GetEntity(ModelElement).getPropertyValue("threadvar") == true.ToString())
+        if (!hidden && ((PropertyMap)ModelSearchHelper.GetEntity(ModelElement)).getPropertyValue("threadvar") == true.ToString())
         {
           hidden = true;
         }

@@ -47,13 +47,13 @@ namespace Elrevia.Together.DiagramClass.Properties
 		  protected override bool IsHidden()
 		  {
 		    // Assumes a parent entity exists; ParentEntity is cast without a null check.
-		    MetaInfo parentEntityMetaInfo = ModelAccess.getInstance().getMetaInfo(ParentEntity.getPropertyValue("$registrationClass"));
-        MetaInfo entityMetaInfo = ModelAccess.getInstance().getMetaInfo(ModelElement.getPropertyValue("$registrationClass"));
+		    MetaInfo parentEntityMetaInfo = ModelAccess.getInstance().getMetaInfo(((PropertyMap)ParentEntity).getPropertyValue("$registrationClass"));
+        MetaInfo entityMetaInfo = ModelAccess.getInstance().getMetaInfo(((PropertyMap)ModelElement).getPropertyValue("$registrationClass"));
 
         // Hidden only for constructors, and then only in a module or when marked static; "@Static"
         // is compared with the text of true.ToString().
         return entityMetaInfo.TheMetaType == "mt:Constructor" && (parentEntityMetaInfo.TheMetaType == "mt:Module" ||
-          ModelElement.getPropertyValue("@Static") == true.ToString());
+          ((PropertyMap)ModelElement).getPropertyValue("@Static") == true.ToString());
 		  }
 		}
 	}

@@ -53,7 +53,7 @@ namespace Elrevia.Together.DiagramClass.Properties
       {
         // The meta type comes from the entity's "$registrationClass" value; that entity must be a
         // PropertyMap or the cast throws.
-        MetaInfo metaInfo = ModelAccess.getInstance().getMetaInfo(ModelElement.getPropertyValue("$registrationClass"));
+        MetaInfo metaInfo = ModelAccess.getInstance().getMetaInfo(((PropertyMap)ModelElement).getPropertyValue("$registrationClass"));
 
         // Hidden by default, so any meta type not listed below keeps the property out of the
         // sheet.

@@ -20,7 +20,7 @@ namespace Elrevia.Together.DiagramClass.Diagram.Shapes {
 
 	protected override void doSpecificUpdate() {
 	  // The cast assumes the element entity is a PropertyMap. Any other entity type throws here.
-	  bool bStatic = ViewmapUtil.convertFromString( this.ElementEntity.getPropertyValue("@Static") );
+	  bool bStatic = ViewmapUtil.convertFromString( ((PropertyMap)this.ElementEntity).getPropertyValue("@Static") );
 		this.Style.FontStyleUnderline = bStatic;
 		if( bStatic )
 			this.Style.fixState( StyleStates.STATIC );
