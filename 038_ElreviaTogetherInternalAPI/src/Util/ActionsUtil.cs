@@ -28,7 +28,7 @@ namespace Elrevia.Together.InternalAPI.Util {
 			if (elem != null) {
 				// The element's parent is cast to Element and read without a null check, so an
 				// element with no parent throws here.
-				Element owner = elem.getParent();
+				Element owner = (Element) elem.getParent();
 				if (owner.getMetaInfo().TheRegistrationClass == "eco:Package") {
 					String metaclass = elem.getUniqueName().getMetaclass();
 					switch (metaclass) {
@@ -36,13 +36,13 @@ namespace Elrevia.Together.InternalAPI.Util {
 						case "Package Diagram":
 							break;
 						default:
-							String regClass = elem.getPropertyValue("$registrationClass");
+							String regClass = ((PropertyMap) elem).getPropertyValue("$registrationClass");
 							break;
 					}
 				} else {
-					String regClass = elem.getPropertyValue("$registrationClass");
+					String regClass = ((PropertyMap) elem).getPropertyValue("$registrationClass");
 				}
-				String lang = elem.getParent().getPropertyValue("$language");
+				String lang = ((PropertyMap) elem.getParent()).getPropertyValue("$language");
 				// The element is cast to ReferenceCollection, so the id must resolve to a
 				// diagram-like element or this cast throws.
 				IActionContext toolboxContext = ContextCreator.CreateDiagramContextForToolbox((ReferenceCollection) elem);
@@ -79,7 +79,7 @@ namespace Elrevia.Together.InternalAPI.Util {
 					VsStyleMenuItem submenu;
 					submenu = new VsStyleMenuItem(actionMenu[i].Caption);
 					menu.MenuItems.Add(submenu);
-					CreateSWTMenuItems(actionMenu[i].Submenu, submenu, context);
+					CreateSWTMenuItems((IActionMenu) actionMenu[i].Submenu, submenu, context);
 				} else if (actionMenu[i].IsSeparator) {
 					// A caption of "-" is the Windows Forms convention for a separator item.
 					menu.MenuItems.Add(new VsStyleMenuItem("-"));
