@@ -35,7 +35,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
 			public String GetValue(IDiagramElement diagel, String propertyName)
 			{
 				// The element reference must be a PropertyMap, or the cast throws.
-				return InplaceUtils.addBrackets(diagel.ElementReference.getPropertyValue("@stereotype"), "<<>>");
+				return InplaceUtils.addBrackets(((PropertyMap)diagel.ElementReference).getPropertyValue("@stereotype"), "<<>>");
 			}
 			#endregion
 
@@ -136,7 +136,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
 
 		/// <returns>metaclass of the underlying element reference: <code>ElementReference.getEntity().getUniqueName().getMetaclass()</code></returns>
 		public String getMetaclass()
-		{ return _reference.getEntity().getUniqueName().getMetaclass(); }
+		{ return ((Element)_reference.getEntity()).getUniqueName().getMetaclass(); }
 
 		public String getRegistrationClass()
         {
@@ -146,13 +146,13 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
             {
                 // Only read when the entity exists. With no entity the result is null, not an
                 // exception.
-                result = entity.getPropertyValue("$registrationClass");
+                result = ((PropertyMap)entity).getPropertyValue("$registrationClass");
             }
             return result;
         }
 
 		public int Id
-		{ get { return _reference.getUniqueName().getID(); } }
+		{ get { return ((Element)_reference).getUniqueName().getID(); } }
 
 		public IDiagramElement Parent
 		{ get { return _parent; } }
@@ -588,7 +588,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
 			ITextShape label = findLabelByPropName("@label");
 			if (label != null)
 			{
-				String url = ElementEntity.getPropertyValue("@url");
+				String url = ((PropertyMap) ElementEntity).getPropertyValue("@url");
 				// A URL that is only whitespace does not count as a hyperlink.
 				bool hyperlink = url != null && url.Trim().Length > 0;
 				setHyperlinkStyle(label, hyperlink);
@@ -611,7 +611,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
             ITextShape label = findLabelByPropName("@label");
             if (label != null)
             {
-                String reqProp = ElementEntity.getPropertyValue("@__req");
+                String reqProp = ((PropertyMap)ElementEntity).getPropertyValue("@__req");
                 bool hasReq = reqProp != null && reqProp.Trim().Length > 0;
                 setRequirementStyle(label, hasReq);
             }
@@ -655,7 +655,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
             {
                 // Every property reference is assumed to be an Element. References that have no
                 // diagram element on this diagram are skipped.
-                IDiagramElement dElem = Diagram.getDiagramElement(references.next().getUniqueName().getID());
+                IDiagramElement dElem = Diagram.getDiagramElement(((Element)references.next()).getUniqueName().getID());
 
                 if (dElem != null)
                 {
@@ -671,7 +671,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
 
         protected void attachLabel(String propertyName)
         {
-            attachLabel(propertyName, ElementEntity.getPropertyValue(propertyName));
+            attachLabel(propertyName, ((PropertyMap)ElementEntity).getPropertyValue(propertyName));
         }
 
         protected static OAPI.Inspector.IPropertyValueConverter StereotypeConverter

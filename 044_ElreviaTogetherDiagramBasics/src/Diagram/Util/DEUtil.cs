@@ -29,7 +29,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Util
 			Reference propertyChildReference = diagelReferencedProperty.ElementReference;
 			// The deleted check comes first so that a deleted reference is never cast and queried
 			// for its properties.
-			if (!propertyChildReference.isDeleted() && diagelReferencedProperty.ElementReference.hasProperty("referenced_property"))
+			if (!propertyChildReference.isDeleted() && ((PropertyMap) diagelReferencedProperty.ElementReference).hasProperty("referenced_property"))
 			{
 				Reference propertyParentReference = diagelReferencedProperty.
 					ElementReference.getParentReference();
@@ -56,7 +56,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Util
 			ReferenceEnumeration enuAllOutRefs = diagel.ElementReference.propertyReferences();
 			while (enuAllOutRefs.hasMoreElements())
 			{
-				int elemId = enuAllOutRefs.next().getUniqueName().getID();
+				int elemId = ((Element) enuAllOutRefs.next()).getUniqueName().getID();
 				IDiagramElement refDE = diagel.Diagram.getDiagramElement(elemId);
 
 				if (refDE != null)
@@ -80,7 +80,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Util
 			while (enuAllOutRefs.hasMoreElements())
 			{
 				Reference refRef = enuAllOutRefs.next() as Reference;
-				string reffedPropertyName = refRef.getPropertyValue("referenced_property");
+				string reffedPropertyName = ((PropertyMap) refRef).getPropertyValue("referenced_property");
 
 				if ((reffedPropertyName != null) && (propertyName == reffedPropertyName))
 				{
@@ -214,7 +214,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Util
 		/// </summary>
 		public static void ExtractDiagramElements(IDiagramEventGroup diagEventGroup, int category, LinkedHashtable elements, bool parentalSort)
 		{
-			IDiagramEventItem[]  items = diagEventGroup.getEventItems(category, parentalSort);
+			IDiagramEventItem[]  items = (IDiagramEventItem[]) diagEventGroup.getEventItems(category, parentalSort);
 			if (items == null)
 			{
 				return ;
@@ -225,7 +225,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Util
 				// Hashtable.Add throws on a duplicate key, so the key is checked first.
 				if (!elements.ContainsKey(item.ElementId))
 				{
-					elements.Add(item.ElementId, item.DiagramElement);
+					((System.Collections.Hashtable) elements).Add(item.ElementId, item.DiagramElement);
 				}
 			}
 		}
