@@ -153,7 +153,7 @@ namespace Elrevia.Together.Actions.Context
             if(diagram != null) {
                 // The diagram is assumed to be a PropertyMap; any other ReferenceCollection makes
                 // this cast throw.
-                string registrationClass = diagram.getPropertyValue("$registrationClass" );
+                string registrationClass = ((PropertyMap)diagram).getPropertyValue("$registrationClass" );
                 context.SetParameter( "$diagramRegistrationClass" , registrationClass );
                 context.SetParameter("$diagram" , diagram );
             }
@@ -189,7 +189,7 @@ namespace Elrevia.Together.Actions.Context
             IIdEnumerator selectedElementIds = objSelection.SelectedElementIds.IdEnumerator;
             while ( selectedElementIds.MoveNext() )
             {
-                int nModelElementId = selectedElementIds.CurrentId;
+                int nModelElementId = ((IIdEnumerator)selectedElementIds).CurrentId;
 
                 // Ids that no longer resolve, and elements marked deleted, are skipped.
                 Element objModelElement = ModelAccess.getInstance().findElement( nModelElementId );

@@ -339,7 +339,7 @@ namespace Elrevia.Together.Actions.Toolbox
                             IActionContext context = ContextCreator.CreateContext(ActionUseArea.InDiagramToolBar);
                             // The diagram reference is cast to Element to read its registration
                             // class; both parameters are added before IsEnabled is asked.
-                            ContextCreator.AddContextParameter(context, "$diagramRegistrationClass", diagram.DiagramReference.getMetaInfo().TheRegistrationClass);
+                            ContextCreator.AddContextParameter(context, "$diagramRegistrationClass", ((Element)diagram.DiagramReference).getMetaInfo().TheRegistrationClass);
                             ContextCreator.AddContextParameter(context, "$diagram", diagram.DiagramReference);
                             isEnabled = ((IToolboxAction)m_Action).IsEnabled(context);
                         }
