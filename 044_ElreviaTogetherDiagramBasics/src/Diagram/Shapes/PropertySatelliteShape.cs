@@ -69,7 +69,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
 				{
 					// Assumes Reference is a PropertyMap; any other reference type throws an
 					// InvalidCastException here.
-					String result = Reference.getPropertyValue(PropertyName);
+					String result = ((PropertyMap)Reference).getPropertyValue(PropertyName);
 					String converted = PropertyConverter==null?result:PropertyConverter.ConvertToDisplayValue(result);
 					return converted;
 				}
