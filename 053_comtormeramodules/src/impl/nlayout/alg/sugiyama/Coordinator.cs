@@ -245,7 +245,7 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama
 
 			Point bend = dataOwner.getPoint();
 			// pos is written to the primary axis (the one crossing the layers) and auxPos to the
-			// axis along the layer; XOR with true picks the opposite axis of v.
+			// axis along the layer; !v picks the opposite axis of v.
 			BoxInfo.setPointCoordinate(bend, b.getPos(), !v);
 			BoxInfo.setPointCoordinate(bend, b.getAuxPos(), v);
 			dest.add(bend);
