@@ -162,7 +162,7 @@ namespace ZaldeTix
 						break;
 				}
 			}
-			while (FDbxStreamReader.StringCode != 2);
+			while (FDbxStreamReader.StringCode != TDBXStringCodes.Result);
 			FDbxStreamReader.Next(TDBXTokens.NameSeparatorToken);
 			FDbxStreamReader.Next(TDBXTokens.ArrayStartToken);
 			TDBXReader tdbxReader = default(TDBXReader);

@@ -696,7 +696,7 @@ namespace ZaldeTix
 						}
 						valueType.ValueTypeFlags = NewFlags;
 					}
-					if (Reader.Next() != 5)
+					if (Reader.Next() != TDBXTokens.ArrayEndToken)
 					{
 						valueType.ParameterDirection = Reader.ReadInt();
 						Reader.SkipToEndOfArray();
