@@ -338,7 +338,6 @@ public static partial class System
         S = S.Remove(Index - 1, Count);
     }
 
-
     /// <summary>
     /// Inserts Source before the 1-based Index of S; past the end it is appended.
     /// </summary>
@@ -361,7 +360,6 @@ public static partial class System
         LBuilder[Index] = Ch;
         S = LBuilder.ToString();
     }
-
 
     /// <summary>
     /// Upper case of a-z only; other characters come back unchanged.
@@ -580,7 +578,6 @@ public static partial class System
     /// </summary>
     public static long Round(double X) => (long)Math.Round(X);
 
-
     /// <summary>
     /// A random integer from 0 to ARange - 1.
     /// </summary>
@@ -700,7 +697,6 @@ public static partial class System
         ulong Result = DestSize < 8 ? LValue & ((1UL << (DestSize * 8)) - 1) : LValue;
         return Result;
     }
-
 
     // ----- Dynamic arrays -----
 
@@ -925,7 +921,6 @@ public static partial class System
     {
         ADirectory = Directory.GetCurrentDirectory();
     }
-
 
     /// <summary>
     /// Command-line parameter Index; 0 is the program's path, past the last one is empty.
