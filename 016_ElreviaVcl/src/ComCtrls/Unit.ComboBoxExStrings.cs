@@ -46,20 +46,14 @@ namespace Elrevia.Vcl.ComCtrls
             return (TComboExItem.mq.crm);
         }
 
-        /// <summary>
-        /// Put inserts at Index rather than replacing, so the count grows by one.
-        /// </summary>
         public override void Put(Int32 Index, [In] String S)
         {
-            Insert(Index, S);
+            bcb[Index].Caption = S;
         }
 
         public override void PutObject(Int32 Index, Object AObject)
         {
-            // PutObject also inserts a new item carrying only the data rather than changing the
-            // existing item.
-            TComboExItem cbb = bcb.Insert(Index);
-            cbb.Data = AObject;
+            bcb[Index].Data = AObject;
         }
 
         protected override void SetUpdateState(Boolean Updating)
