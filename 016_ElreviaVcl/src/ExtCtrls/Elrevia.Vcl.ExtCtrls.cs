@@ -148,9 +148,9 @@ internal partial class THeaderStrings : TStrings, IDisposable
 	
 	/// <summary>
 	/// Sections are reused only when their titles match the source in order; for those, the width
-	/// and object are kept and new ones are measured. Sections missing from the source are deleted
-	/// first, and if an error occurs the partly built list is freed before the exception is
-	/// rethrown.
+	/// and object are kept and new ones are measured, or 75 wide without a header. Sections missing
+	/// from the source are deleted first, and if an error occurs the partly built list is freed
+	/// before the exception is rethrown.
 	/// </summary>
 	public override void Assign(TStrings Source)
 	{
@@ -189,13 +189,14 @@ internal partial class THeaderStrings : TStrings, IDisposable
 							I++;
 						}
 						else
-							hs = Unit.CreateSection(s[i], FHeader.Canvas.TextWidth(s[i]) + 8, s.GetObject(i));
+							hs = Unit.CreateSection(s[i], FHeader != null ? FHeader.Canvas.TextWidth(s[i]) + 8 : 75, s.GetObject(i));
 						LList.Add(hs);
 					}
 					Clear();
 					FSections.Free();
 					FSections = LList;
-					FHeader.Invalidate();
+					if (FHeader != null)
+						FHeader.Invalidate();
 				}
 				catch (Exception)
 				{

@@ -37,5 +37,19 @@ namespace Elrevia.Tests.P016
             Assert.Equal("two", Items[1]);
             Assert.Same(Items, Items.GetObject(1));
         }
+
+        [Fact]
+        public void HeaderStringsWithoutAHeaderTakeAnAssignedListWithANewTitle()
+        {
+            TStrings Sections = (TStrings)System.Activator.CreateInstance(typeof(Elrevia.Vcl.ExtCtrls.THeader).Assembly.GetType("Elrevia.Vcl.ExtCtrls.THeaderStrings"));
+            Sections.Add("Name");
+            TStringList Source = new TStringList();
+            Source.Add("Name");
+            Source.Add("Size");
+            Sections.Assign(Source);
+            Assert.Equal(2, Sections.Count);
+            Assert.Equal("Name", Sections[0]);
+            Assert.Equal("Size", Sections[1]);
+        }
     }
 }
