@@ -239,6 +239,10 @@ namespace Elrevia.Vcl.ComCtrls
 		{
 			CHARFORMAT2 Format = new CHARFORMAT2();
 			InitFormat(ref Format);
+			// The control takes the pitch only along with the face, so the current face name is
+			// sent with it.
+			Format.dwMask = Elrevia.Vcl.RichEdit.Unit.CFM_FACE;
+			Format.szFaceName = Name;
 			switch (Value)
 			{
 				
