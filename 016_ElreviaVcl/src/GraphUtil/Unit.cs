@@ -675,17 +675,16 @@ namespace Elrevia.Vcl.GraphUtil
 			_TRIVERTEX[] vertices = new _TRIVERTEX[2];
 			vertices[0].x = ARect.Left;
 			vertices[0].y = ARect.Top;
-			// GradientFill expects 16-bit channel values, so each byte is shifted into the high
-			// byte. The cast to sbyte then keeps only the low 8 bits of that shifted value.
-			vertices[0].Red = (sbyte)(Elrevia.Vcl.Windows.Unit.GetRValue(startRGB) << 8);
-			vertices[0].Blue = (sbyte)(Elrevia.Vcl.Windows.Unit.GetBValue(startRGB) << 8);
-			vertices[0].Green = (sbyte)(Elrevia.Vcl.Windows.Unit.GetGValue(startRGB) << 8);
+			// GradientFill expects 16-bit channel values, so each byte is shifted into the high byte.
+			vertices[0].Red = (ushort)(Elrevia.Vcl.Windows.Unit.GetRValue(startRGB) << 8);
+			vertices[0].Blue = (ushort)(Elrevia.Vcl.Windows.Unit.GetBValue(startRGB) << 8);
+			vertices[0].Green = (ushort)(Elrevia.Vcl.Windows.Unit.GetGValue(startRGB) << 8);
 			vertices[0].Alpha = 0;
 			vertices[1].x = ARect.Right;
 			vertices[1].y = ARect.Bottom;
-			vertices[1].Red = (sbyte)(Elrevia.Vcl.Windows.Unit.GetRValue(endRGB) << 8);
-			vertices[1].Blue = (sbyte)(Elrevia.Vcl.Windows.Unit.GetBValue(endRGB) << 8);
-			vertices[1].Green = (sbyte)(Elrevia.Vcl.Windows.Unit.GetGValue(endRGB) << 8);
+			vertices[1].Red = (ushort)(Elrevia.Vcl.Windows.Unit.GetRValue(endRGB) << 8);
+			vertices[1].Blue = (ushort)(Elrevia.Vcl.Windows.Unit.GetBValue(endRGB) << 8);
+			vertices[1].Green = (ushort)(Elrevia.Vcl.Windows.Unit.GetGValue(endRGB) << 8);
 			vertices[1].Alpha = 0;
 			_GRADIENT_RECT gradientRect;
 			gradientRect.UpperLeft = 0u;

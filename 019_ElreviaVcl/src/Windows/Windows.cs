@@ -462,10 +462,10 @@ namespace Elrevia.Vcl.Windows
   {
     public int x;
     public int y;
-    public sbyte Red;
-    public sbyte Green;
-    public sbyte Blue;
-    public sbyte Alpha;
+    public ushort Red;
+    public ushort Green;
+    public ushort Blue;
+    public ushort Alpha;
   }
 
   /// <summary>
