@@ -21,7 +21,6 @@ namespace Elrevia.Vcl.ExtCtrls
 
     internal void InsertPanel(TCustomCategoryPanel Panel)
     {
-      this.FPanels.Add(Panel);
       Panel.FPanelGroup = this;
       if (this.FPanels.Count == 0)
       {
@@ -32,6 +31,7 @@ namespace Elrevia.Vcl.ExtCtrls
         TCustomCategoryPanel lastPanel = this.FPanels.get_Items(this.FPanels.Count - 1) as TCustomCategoryPanel;
         Panel.Top = lastPanel.Top + lastPanel.Height + 1;
       }
+      this.FPanels.Add(Panel);
       Panel.Left = 0;
       Panel.Align = TAlign.alTop;
       Panel.Alignment = this.FHeaderAlignment;
