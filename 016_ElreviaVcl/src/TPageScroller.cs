@@ -115,15 +115,9 @@ namespace Elrevia.Vcl
 				          {
 					            scrollInfo.iScroll += this.ButtonSize;
 				          }
-				          // The native side gets back a magnitude only. The sign was only for the
-				          // handler, so it is removed here whatever the direction.
-				          if (scrollInfo.iScroll < 0)
-				          {
-					            scrollInfo.iScroll = (System.Int32) -scrollInfo.iScroll;
-				          }
 				          // FPosition is derived from the current offset on the active axis plus
-				          // the step. For example, iXpos 40 and step 15 give 55. This is only the
-				          // value cached on the managed side.
+				          // the signed step. For example, iXpos 40 and step 15 give 55, step -15
+				          // gives 25. This is only the value cached on the managed side.
 				          if ((System.Byte) this.Orientation == (System.Byte) TPageScrollerOrientation.soHorizontal)
 				          {
 					            this.FPosition = scrollInfo.iXpos + scrollInfo.iScroll;
@@ -131,6 +125,13 @@ namespace Elrevia.Vcl
 				          else
 				          {
 					            this.FPosition = scrollInfo.iYpos + scrollInfo.iScroll;
+				          }
+				          // The native side gets back a magnitude only. The sign was only for the
+				          // handler and the cached position, so it is removed here whatever the
+				          // direction.
+				          if (scrollInfo.iScroll < 0)
+				          {
+					            scrollInfo.iScroll = (System.Int32) -scrollInfo.iScroll;
 				          }
 				          // Message fields are copied into locals, so the struct must be written
 				          // back or the changes to iScroll are lost.

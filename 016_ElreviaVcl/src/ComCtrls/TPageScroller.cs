@@ -82,15 +82,16 @@ public virtual void CNNotify(ref TWMNotifyPS Message)
         // step. Example: a step of 30 with ButtonSize 12 becomes 42.
         if (f.iScroll > 0 && GetButtonState(TPageScrollerButton.sbFirst) == 
           TPageScrollerButtonState.bsInvisible) f.iScroll = f.iScroll + ButtonSize;
-        // The sign given to the handler is removed again, so the value written back to the pager
-        // is never negative.
-        if (f.iScroll < 0) f.iScroll = - f.iScroll;
-        // FPosition is tracked here from the notification's position plus the final step, on the
-        // axis given by Orientation. Example: iXpos 100 with a step of 42 gives 142.
+        // FPosition is tracked here from the notification's position plus the final signed step,
+        // on the axis given by Orientation. Example: iXpos 100 with a step of 42 gives 142, with a
+        // step of -30 (left) 70.
         if (Orientation == 0)
         FPosition = f.iXpos + f.iScroll;
         else
         FPosition = f.iYpos + f.iScroll;
+        // The sign given to the handler is removed again, so the value written back to the pager
+        // is never negative.
+        if (f.iScroll < 0) f.iScroll = - f.iScroll;
         // The struct is written back so the pager uses the adjusted step.
         Message.NMPGScroll = f;
         break;
