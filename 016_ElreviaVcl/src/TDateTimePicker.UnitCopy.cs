@@ -239,13 +239,20 @@ namespace Elrevia.Vcl
 							FOnCloseUp(this);
 						break;
 					// Typed-text notification, handled the same way under both codes. The text is
-					// parsed with StrToDateTime, and a parse failure throws out of the handler
-					// before the struct is written back.
+					// parsed with StrToDateTime. Text that does not parse is left to FOnUserInput;
+					// with no FOnUserInput the parse failure throws before the struct is written
+					// back.
 					case -745:
 					case -758:
 						dateTimeString = Message.NMDateTimeString;
 						ADateStr = Marshal.PtrToStringAuto(dateTimeString.pszUserString);
-						ADate = Elrevia.Vcl.Units.SysUtils.StrToDateTime(ADateStr);
+						try
+						{
+							ADate = Elrevia.Vcl.Units.SysUtils.StrToDateTime(ADateStr);
+						}
+						catch (EConvertError) when (FOnUserInput != null)
+						{
+						}
 						if (FOnUserInput != null)
 						{
 							// AllowChange starts as true. The handler may change both the date and

@@ -219,8 +219,15 @@ public partial class TDateTimePicker : TCommonCalendar
                 DTString = Message.NMDateTimeString; 
                 dtString = Marshal.PtrToStringAuto(DTString.pszUserString); 
                 // The typed text is parsed with the application's date-time rules before the
-                // handler sees it, so text that does not parse raises before OnUserInput runs.
-                NewDate = SysUtils.StrToDateTime(dtString); 
+                // handler sees it. Text that does not parse is left to OnUserInput to read, and
+                // raises only when there is no handler.
+                try
+                {
+                    NewDate = SysUtils.StrToDateTime(dtString); 
+                }
+                catch (EConvertError) when (FOnUserInput != null)
+                {
+                }
                 // The handler may replace NewDate and may veto the change through AllowChange;
                 // with no handler the parsed value is accepted as it is.
                 if (FOnUserInput != null)
