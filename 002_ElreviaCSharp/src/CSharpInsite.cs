@@ -543,7 +543,7 @@ namespace Elrevia.CSharp
 							result = String.Format("event {0} {1}", typeName(symbol.type), symbol.fullName);
 							break;
 						case Symbol.Kind.Indexer:
-							result = String.Format("{0} {1][...]", typeName(symbol.type), symbol.fullName);
+							result = String.Format("{0} {1}[...]", typeName(symbol.type), symbol.fullName);
 							break;
 						case Symbol.Kind.Constructor:
 							result = String.Format("{0}(...)", symbol.container.fullName);

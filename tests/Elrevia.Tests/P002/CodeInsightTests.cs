@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
+using Elrevia.Studio.Languages;
+using Elrevia.Studio.ToolsAPI;
 using Xunit;
 
 namespace Elrevia.Tests.P002
@@ -77,6 +80,21 @@ namespace Elrevia.Tests.P002
             string output = Run(IdeHost.Jobs002.CsInsite, out result, file, "3", "49");
             Assert.Equal(0, result);
             Assert.Contains("Field int Size\n", output);
+        }
+
+        [Fact]
+        public void TheHintOfAnIndexerInTheCompletionListNamesItAndItsPlace()
+        {
+            string file = Write("P002InsiteHint", "Bag.cs", "namespace Store {\n  class Bag { int[] items; public int this[int i] { get { return items[i]; } }\n" +
+                "    int Use(Bag b) { return b. } }\n}");
+            int result;
+            Run(IdeHost.Jobs002.CsInsite, out result, file, "3", "31");
+            IInsite insite = ((IFileSymbols)ElreviaIDE.ModuleServices.OpenModule(file).GetService(typeof(IFileSymbols))).GetInsite();
+            SourceLocation location = new SourceLocation { fileIndex = insite.GetIndex(file), line = 3, column = 31 };
+            int count, best;
+            SymbolInfo[] items;
+            insite.GetSymbolsInfo(insite.ScopeAt(location), insite.GetSourceContext(location), QueryFlags.None, null, out count, out best).GetItems(0, count, out items);
+            Assert.EndsWith(" Store.Bag.Items[...] - Bag.cs(2)", insite.SymbolHint(items.First(i => i.Kind == SymbolKind.Indexer).Symbol));
         }
 
         [Fact]
