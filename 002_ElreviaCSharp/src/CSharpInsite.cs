@@ -563,7 +563,7 @@ namespace Elrevia.CSharp
 								op = "implicit operator {0}";
 								break;
 							default:
-								op = String.Format("{0} operator {{0}}}.{1}", 
+								op = String.Format("{0} operator {{0}}.{1}", 
 									opsym.style == OperatorSymbol.Style.Unary ? "unary" : "binary",
 									Tokens.TokenToStr(opsym.token));
 								break;

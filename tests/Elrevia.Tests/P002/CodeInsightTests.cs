@@ -83,18 +83,20 @@ namespace Elrevia.Tests.P002
         }
 
         [Fact]
-        public void TheHintOfAnIndexerInTheCompletionListNamesItAndItsPlace()
+        public void TheHintOfAnIndexerOrOperatorInTheCompletionListNamesItAndItsPlace()
         {
             string file = Write("P002InsiteHint", "Bag.cs", "namespace Store {\n  class Bag { int[] items; public int this[int i] { get { return items[i]; } }\n" +
+                "    public static Bag operator +(Bag a, Bag b) { return a; }\n" +
                 "    int Use(Bag b) { return b. } }\n}");
             int result;
-            Run(IdeHost.Jobs002.CsInsite, out result, file, "3", "31");
+            Run(IdeHost.Jobs002.CsInsite, out result, file, "4", "31");
             IInsite insite = ((IFileSymbols)ElreviaIDE.ModuleServices.OpenModule(file).GetService(typeof(IFileSymbols))).GetInsite();
-            SourceLocation location = new SourceLocation { fileIndex = insite.GetIndex(file), line = 3, column = 31 };
+            SourceLocation location = new SourceLocation { fileIndex = insite.GetIndex(file), line = 4, column = 31 };
             int count, best;
             SymbolInfo[] items;
             insite.GetSymbolsInfo(insite.ScopeAt(location), insite.GetSourceContext(location), QueryFlags.None, null, out count, out best).GetItems(0, count, out items);
             Assert.EndsWith(" Store.Bag.Items[...] - Bag.cs(2)", insite.SymbolHint(items.First(i => i.Kind == SymbolKind.Indexer).Symbol));
+            Assert.EndsWith(" binary operator Store.Bag.+(...) - Bag.cs(3)", insite.SymbolHint(items.First(i => i.Kind == SymbolKind.Operator).Symbol));
         }
 
         [Fact]
