@@ -579,12 +579,12 @@ namespace ZaldeTix
 		}
 		
 		/// <summary>
-		/// The row is set first, but AssignType then sets FDbxRow back to null.
+		/// The row is set after AssignType, which clears FDbxRow, so the copy stays bound to it.
 		/// </summary>
 		public TDBXParameter(TDBXContext DbxContext, TDBXRow Row, TDBXParameter Source) : base(DbxContext)
 		{
-			FDbxRow = Row;
 			AssignType(Source);
+			FDbxRow = Row;
 		}
 
 		/// <summary>

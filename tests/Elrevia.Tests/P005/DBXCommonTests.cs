@@ -1,0 +1,20 @@
+using System.Reflection;
+using ZaldeTix;
+using Xunit;
+
+namespace Elrevia.Tests.P005
+{
+    public class DBXCommonTests
+    {
+        [Fact]
+        public void AParameterCopiedForARowHasItsValueBoundToThatRow()
+        {
+            TDBXContext Context = new TDBXContext();
+            TDBXParameter Source = new TDBXParameter(Context);
+            Source.DataType = TDBXDataTypes.Int32Type;
+            TDBXRow Row = new TDBXNoOpRow(Context);
+            TDBXParameter Copy = new TDBXParameter(Context, Row, Source);
+            Assert.Same(Row, typeof(TDBXValue).GetField("FDbxRow", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Copy.Value));
+        }
+    }
+}
