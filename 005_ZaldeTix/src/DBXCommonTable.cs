@@ -497,9 +497,6 @@ namespace ZaldeTix
 
 		protected internal virtual TDBXStreamerRow GetStreamerRow()
 		{
-			// Reading the streamer row clears the reader's end-of-stream flag, so fetching the row
-			// marks it active again.
-			ReaderEos = false;
 			TDBXStreamerRow Result;
 			Result = FStreamerRow;
 			return Result;

@@ -16,5 +16,17 @@ namespace Elrevia.Tests.P005
             TDBXParameter Copy = new TDBXParameter(Context, Row, Source);
             Assert.Same(Row, typeof(TDBXValue).GetField("FDbxRow", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Copy.Value));
         }
+
+        [Fact]
+        public void AnEndedReadersItemStaysEndedWhenItsRowIsRead()
+        {
+            TDBXActiveTableReaderList List = new TDBXActiveTableReaderList();
+            TDBXStreamerRow Row = new TDBXNoOpRow(new TDBXContext());
+            TDBXActiveTableReaderItem Item = List.AddDBXStreamerRow(Row, List.AllocateRowHandle(), false, false);
+            Item.ReaderEos = true;
+            Assert.Same(Row, Item.StreamerRow);
+            Assert.True(Item.ReaderEos);
+            Assert.True(List.Eos);
+        }
     }
 }
