@@ -35,9 +35,9 @@ namespace ZaldeTix
 
 		protected internal override System.String GetSqlRenameTable()
 		{
-			// Placeholders are replaced by name. There is no dot between :NEW_SCHEMA_NAME and
-			// :NEW_TABLE_NAME, so the new schema value must carry its own separator.
-			System.String result = (System.String)"RENAME TABLE :SCHEMA_NAME.:TABLE_NAME TO :NEW_SCHEMA_NAME:NEW_TABLE_NAME";
+			// Placeholders are replaced by name. The new name takes no owner, as a rename keeps
+			// the table's owner.
+			System.String result = (System.String)"RENAME TABLE :SCHEMA_NAME.:TABLE_NAME TO :NEW_TABLE_NAME";
 			return result;
 		}
 

@@ -110,9 +110,9 @@ namespace ZaldeTix
 
         protected internal override string GetSqlRenameTable()
         {
-            // The ":NAME" tokens are placeholders that get substituted. No "." separates
-            // NEW_SCHEMA_NAME from NEW_TABLE_NAME in the template.
-            string ao = ("RENAME TABLE :SCHEMA_NAME.:TABLE_NAME TO :NEW_SCHEMA_NAME:NEW_TABLE_NAME");
+            // The ":NAME" tokens are placeholders that get substituted. The new name takes no
+            // owner, as a rename keeps the table's owner.
+            string ao = ("RENAME TABLE :SCHEMA_NAME.:TABLE_NAME TO :NEW_TABLE_NAME");
             return ao;
         }
 

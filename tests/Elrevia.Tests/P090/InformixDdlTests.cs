@@ -35,6 +35,17 @@ namespace Elrevia.Tests.P090
         }
 
         [Fact]
+        public void ARenameOfATableInASchemaNamesTheNewTableAlone()
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXInformixMetaData).TypeHandle);
+            TDBXMetaDataWriter Writer = TDBXMetaDataWriterFactory.CreateWriter(null, "Informix Dynamic Server");
+            StringBuilder Sql = new StringBuilder();
+            typeof(TDBXBaseMetaDataWriter).GetMethod("MakeSqlTableRename", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, new[] { typeof(StringBuilder), typeof(string), typeof(string), typeof(string), typeof(string) }, null)
+                .Invoke(Writer, new object[] { Sql, null, "informix", "TEMP_CUSTOMER", "CUSTOMER" });
+            Assert.Equal("RENAME TABLE informix.TEMP_CUSTOMER TO CUSTOMER;\n", Sql.ToString());
+        }
+
+        [Fact]
         public void AProcedureWithAnEmptyParameterListHasNoParameter()
         {
             var Params = new System.Collections.ArrayList();
