@@ -182,13 +182,13 @@ namespace ZaldeTix {
                     while ((Token == TokenId));
                 }
                 // Parts missing from the target name come from the synonym's own schema (column 1)
-                // and catalog (column 0); these ordinals fall to the base reader, so this does not
-                // recurse.
+                // and catalog (column 0), read from the base reader, so a name that gives no table
+                // does not parse again.
                 if (DBXPlatform.StringIsNil(FSchema)) {
-                    FSchema = GetString(1);
+                    FSchema = base.GetWritableValue(1).AsString;
                 }
                 if (DBXPlatform.StringIsNil(FCatalog)) {
-                    FCatalog = GetString(0);
+                    FCatalog = base.GetWritableValue(0).AsString;
                 }
             }
         }

@@ -62,5 +62,30 @@ namespace Elrevia.Tests.P008
             Assert.Equal("sales", Cursor[4].AsString);
             Assert.Equal("ORDERS", Cursor[5].AsString);
         }
+
+        [Fact]
+        public void ASynonymWhoseBaseObjectGivesNoTableHasTheSynonymsOwnSchemaAndCatalog()
+        {
+            TDBXSynonymsTableStorage Query = new TDBXSynonymsTableStorage();
+            Query.Insert();
+            Query.CatalogName = "shop";
+            Query.SchemaName = "sales";
+            Query.SynonymName = "NONE";
+            Query.TableCatalogName = "";
+            Query.Post();
+            TDBXTable Cursor = new TDBXMsSqlCustomMetaDataReader.TDBXMsSqlSynonymTableCursor(new TADOProviderContext(), new TDBXSqlScanner("\"", "[", "]"), TDBXMetaDataCollectionColumns.CreateSynonymsColumns(), Query);
+
+            Assert.True(Cursor.First());
+            // read on a thread of its own, so a parse that never ends fails this test, not the run
+            string Catalog = null;
+            System.Exception Error = null;
+            System.Threading.Thread Reader = new System.Threading.Thread(() => { try { Catalog = Cursor[3].AsString; } catch (System.Exception E) { Error = E; } }, 256 * 1024);
+            Reader.Start();
+            Reader.Join();
+            Assert.Null(Error);
+            Assert.Equal("shop", Catalog);
+            Assert.Equal("sales", Cursor[4].AsString);
+            Assert.True(Cursor[5].IsNull());
+        }
     }
 }
