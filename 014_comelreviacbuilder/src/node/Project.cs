@@ -446,7 +446,7 @@ namespace com.elrevia.cbuilder.node
 					// message.
 					throw new java.io.IOException(e.getMessage());
 				}
-				catch (java.io.IOException)
+				catch (java.lang.Exception)
 				{
 					setUrl(oldUrl);
 					throw;

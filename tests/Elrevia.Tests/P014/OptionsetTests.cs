@@ -39,6 +39,15 @@ namespace Elrevia.Tests.P014
         }
 
         [Fact]
+        public void ASaveAsThatFailsLeavesTheProjectOnItsFile()
+        {
+            string path = Path.Combine(NewFolder(), "p.cbx");
+            IProjectNode project = Project.getProject("<project/>", path);
+            Assert.ThrowsAny<System.Exception>(() => project.saveAs(Path.Combine(NewFolder(), "missing", "p.cbx")));
+            Assert.Equal(path, project.getFilename());
+        }
+
+        [Fact]
         public void AFileNodesPropertiesAreWrittenUnderItsFileApartFromTheProjects()
         {
             string dir = NewFolder();
