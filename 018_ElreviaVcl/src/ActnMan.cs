@@ -663,7 +663,6 @@ namespace Elrevia.Vcl
 
         public override void Assign(System.MarshalByRefObject Source)
         {
-            base.Assign(Source);
             if (Source is Elrevia.Vcl.TActionListItem)
             {
                 if (this.Collection != null)
@@ -688,6 +687,7 @@ namespace Elrevia.Vcl
                     }
                 }
             }
+            else base.Assign(Source);
         }
 
         protected override string GetDisplayName()

@@ -72,7 +72,6 @@ namespace Elrevia.Vcl.ActnMan
 
 		public override void Assign(MarshalByRefObject Source)
 		{
-			base.Assign(Source);
 			if (Source is TActionListItem)
 			{
 				if (this.Collection != null)
@@ -94,6 +93,7 @@ namespace Elrevia.Vcl.ActnMan
 					}
 				}
 			}
+			else base.Assign(Source);
 		}
 
 		[Browsable(true)]

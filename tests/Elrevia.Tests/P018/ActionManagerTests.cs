@@ -47,5 +47,20 @@ namespace Elrevia.Tests.P018
             Assert.Equal(2, Item.Items.Count);
             Assert.Same(Manager[1], Item.Items[1].Action);
         }
+
+        [Fact]
+        public void ALinkedListItemTakesTheListAndCaptionOfTheItemAssignedToIt()
+        {
+            var Form = new Elrevia.Vcl.Forms.TForm(null, 0, 0);
+            TActionManager Manager = IdeHost.Jobs018.MakeManager(Form);
+            var List = new Elrevia.Vcl.ActnList.TActionList(Form);
+            var Source = (TActionListItem)Manager.LinkedActionLists.Add();
+            Source.ActionList = List;
+            Source.Caption = "Tools";
+            var Item = (TActionListItem)Manager.LinkedActionLists.Add();
+            Item.Assign(Source);
+            Assert.Same(List, Item.ActionList);
+            Assert.Equal("Tools", Item.Caption);
+        }
     }
 }
