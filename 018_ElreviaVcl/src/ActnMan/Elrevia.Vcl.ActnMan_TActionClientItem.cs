@@ -294,8 +294,8 @@ namespace Elrevia.Vcl.ActnMan
 
 		/// <summary>
 		/// With CheckDefaults true, a value is copied only where the item still holds its default
-		/// (empty, zero, or true), so values set by hand survive; with false, every value is
-		/// copied.
+		/// (empty, zero, -1 for the image index, or true), so values set by hand survive; with
+		/// false, every value is copied.
 		/// </summary>
 		protected internal virtual void ActionChange(object Sender, bool CheckDefaults)
 		{
@@ -319,7 +319,7 @@ namespace Elrevia.Vcl.ActnMan
 				if(!CheckDefaults || string.IsNullOrEmpty(Caption) )
 					Caption = Action.Caption;
 				
-				if(!CheckDefaults || ImageIndex == 0 )
+				if(!CheckDefaults || ImageIndex == -1 )
 					ImageIndex = Action.ImageIndex;
 				
 				if(!CheckDefaults || ShortCut == 0 )

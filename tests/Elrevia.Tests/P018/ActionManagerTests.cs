@@ -49,6 +49,24 @@ namespace Elrevia.Tests.P018
         }
 
         [Fact]
+        public void AnItemLoadedWithoutAnImageTakesItsActionsImage()
+        {
+            var Form = new Elrevia.Vcl.Forms.TForm(null, 0, 0);
+            TComponentHelper.set_Name(Form, "P018ImageForm");
+            TActionManager Manager = IdeHost.Jobs018.MakeManager(Form);
+            var Stream = new TMemoryStream();
+            Manager.SaveToStream(Stream);
+            TComponentHelper.set_Name(Manager, "P018Saved");
+            // The action gets an image after the bars were saved without one.
+            ((Elrevia.Vcl.ActnList.TCustomAction)Manager[2]).ImageIndex = 3;
+
+            var Loaded = new TActionManager(Form);
+            Stream.Position = 0;
+            Loaded.LoadFromStream(Stream);
+            Assert.Equal(3, Loaded.ActionBars[1].Items[1].ImageIndex);
+        }
+
+        [Fact]
         public void ALinkedListItemTakesTheListAndCaptionOfTheItemAssignedToIt()
         {
             var Form = new Elrevia.Vcl.Forms.TForm(null, 0, 0);
