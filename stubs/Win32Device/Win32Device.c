@@ -1,5 +1,6 @@
 /* Stands in for the Win32 screen device, its GDI objects and the keyboard (user32, gdi32 and
-   kernel32 entries that the component library's unit starts, canvases and short-cut names call).
+   kernel32 entries that the component library's unit starts, canvases, short-cut names and
+   threads call).
    This machine has no Win32 display: the screen is a 96 dpi true-colour device that draws
    nothing; GDI objects are handles from a counter; rectangle arithmetic is done here; the
    keyboard is a US layout; the mouse pointer rests at 0,0 until moved. Critical sections (the
@@ -14,6 +15,8 @@
 #include <stdio.h>
 #include <strings.h>
 #include <dlfcn.h>
+#include <unistd.h>
+#include <sys/syscall.h>
 
 typedef int32_t BOOL;
 typedef uint32_t HANDLE;
@@ -630,3 +633,6 @@ void DeleteCriticalSection(pthread_mutex_t **section)
   free(*section);
   *section = 0;
 }
+
+/* Threads: a thread's id is the kernel's id of the thread. */
+uint32_t GetCurrentThreadId(void) { return (uint32_t)syscall(SYS_gettid); }

@@ -29,9 +29,12 @@ namespace Elrevia.Vcl.Classes
 			// which happens before Execute.
 			ThreadSync.FStartedEvent.WaitOne();
 			// Suspension is applied only after the started signal, so the worker has already
-			// recorded its id.
+			// recorded its id; the worker waits for it before Execute.
 			if (FCreateSuspended)
+			{
 				Suspend();
+				ThreadSync.FSuspendedEvent.Set();
+			}
 			// The event is closed only after WaitOne returns, because the worker sets it and the
 			// creator alone waits on it.
 			ThreadSync.FStartedEvent.Close();
@@ -44,10 +47,12 @@ namespace Elrevia.Vcl.Classes
 	internal class TWin32ThreadRunner : TThreadRunner
 	{
 		internal ManualResetEvent FStartedEvent;
+		internal ManualResetEvent FSuspendedEvent;
 
 		public TWin32ThreadRunner(TThread AThread) : base(AThread)
 		{
 			FStartedEvent = new ManualResetEvent(false);
+			FSuspendedEvent = new ManualResetEvent(false);
 		}
 
 		/// <summary>
@@ -61,9 +66,13 @@ namespace Elrevia.Vcl.Classes
 				TWin32Thread WinThread = (TWin32Thread)FThread;
 				WinThread.FThreadID = (int)Elrevia.Vcl.Windows.Unit.GetCurrentThreadId();
 			}
-			// This must be the last step. Setting the event earlier would let the creator read
-			// ThreadID before it is stored.
+			// Setting the event earlier would let the creator read ThreadID before it is stored.
 			FStartedEvent.Set();
+			// A thread created suspended goes on to Execute only once the creator has suspended
+			// it, so Execute runs after Resume.
+			if (FThread.FCreateSuspended)
+				FSuspendedEvent.WaitOne();
+			FSuspendedEvent.Close();
 		}
 	}
 }

@@ -28,6 +28,24 @@ namespace Elrevia.Tests.P019
             Assert.Null(Thread.FatalException);
         }
 
+        class TRunThread : TWin32Thread
+        {
+            public volatile bool Ran;
+            public TRunThread() : base(true) { }
+            protected override void Execute() { Ran = true; }
+        }
+
+        [Fact]
+        public void AWin32ThreadCreatedSuspendedRunsExecuteOnlyOnceResumed()
+        {
+            TRunThread Thread = new TRunThread();
+            System.Threading.Thread.Sleep(100);
+            Assert.False(Thread.Ran);
+            Thread.Resume();
+            Thread.WaitFor();
+            Assert.True(Thread.Ran);
+        }
+
         [Fact]
         public void RegistryWritesAKeyAndReadsItBack()
         {
