@@ -687,7 +687,10 @@ namespace Elrevia.Vcl
                     }
                 }
             }
-            else base.Assign(Source);
+            else
+            {
+                base.Assign(Source);
+            }
         }
 
         protected override string GetDisplayName()

@@ -93,7 +93,10 @@ namespace Elrevia.Vcl.ActnMan
 					}
 				}
 			}
-			else base.Assign(Source);
+			else
+			{
+				base.Assign(Source);
+			}
 		}
 
 		[Browsable(true)]
