@@ -23,7 +23,7 @@ namespace Elrevia.Vcl.CommCtrl
 			return (LongBool)(-((DLL.SendMessage(hwnd, TVM_ENDEDITLABELNOW, (int)fCancel, 0) != 0) ? 1 : 0));
 		}
 
-		public static LongBool TreeView_GetISearchString([HWND] uint hwndTV, string lpsz)
+		public static LongBool TreeView_GetISearchString([HWND] uint hwndTV, ref string lpsz)
 		{
 			// A single-byte default character size picks the ANSI message, otherwise the wide one;
 			// the buffer is capped at 1024 characters.
@@ -33,12 +33,12 @@ namespace Elrevia.Vcl.CommCtrl
 				return (LongBool)(-((Msgs.SendGetTextMessage(hwndTV, TVM_GETISEARCHSTRINGW, 0, ref lpsz, 1024, false) != 0) ? 1 : 0));
 		}
 
-		public static LongBool TreeView_GetISearchStringA([HWND] uint hwndTV, string lpsz)
+		public static LongBool TreeView_GetISearchStringA([HWND] uint hwndTV, ref string lpsz)
 		{
 			return (LongBool)(-((Msgs.SendGetTextMessage(hwndTV, TVM_GETISEARCHSTRINGA, 0, ref lpsz, 1024, false) != 0) ? 1 : 0));
 		}
 
-		public static LongBool TreeView_GetISearchStringW([HWND] uint hwndTV, string lpsz)
+		public static LongBool TreeView_GetISearchStringW([HWND] uint hwndTV, ref string lpsz)
 		{
 			return (LongBool)(-((Msgs.SendGetTextMessage(hwndTV, TVM_GETISEARCHSTRINGW, 0, ref lpsz, 1024, false) != 0) ? 1 : 0));
 		}
