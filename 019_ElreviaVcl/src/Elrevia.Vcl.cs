@@ -296,12 +296,11 @@ namespace Elrevia.Vcl {
     [return: HRESULT]
     int EnumFormatEtc(int dwDirection, out IEnumFORMATETC enumFormatEtc);
     /// <summary>
-    /// advSink is passed by ref as an [In] parameter, so the sink is handed to the callee through a
-    /// pointer.
+    /// advSink is passed as the sink's own interface pointer, as the native method expects.
     /// </summary>
     [PreserveSig]
     [return: HRESULT]
-    int DAdvise([In] ref tagFORMATETC formatetc, int advf, [In] ref IAdviseSink advSink, out int dwConnection);
+    int DAdvise([In] ref tagFORMATETC formatetc, int advf, [In] IAdviseSink advSink, out int dwConnection);
     [PreserveSig]
     [return: HRESULT]
     int DUnadvise(int dwConnection);
