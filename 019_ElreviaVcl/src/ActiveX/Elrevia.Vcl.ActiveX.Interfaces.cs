@@ -121,7 +121,7 @@ namespace Elrevia.Vcl.ActiveX
 		/// </summary>
 		[PreserveSig]
 		[return: HRESULT]
-		int DAdvise([In] ref tagFORMATETC formatetc, int advf, [In] ref IAdviseSink advSink, out int dwConnection);
+		int DAdvise([In] ref tagFORMATETC formatetc, int advf, [In] IAdviseSink advSink, out int dwConnection);
 
 		[PreserveSig]
 		[return: HRESULT]
