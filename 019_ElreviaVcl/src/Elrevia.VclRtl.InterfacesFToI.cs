@@ -373,7 +373,7 @@ namespace Elrevia.Vcl
   
   [ComImport]
   [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-  [Guid("F1DB8392-7331-11D0-8C99-00A0C92DBFE8")]
+  [Guid("68284FAA-6A48-11D0-8C78-00C04FD918B4")]
   [TUnitNameAttribute("Elrevia.Vcl.ShlObj")]
   public interface IInputObject
   {
