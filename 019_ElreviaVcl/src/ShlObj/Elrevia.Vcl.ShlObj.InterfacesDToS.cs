@@ -216,7 +216,7 @@ namespace Elrevia.Vcl.ShlObj
     /// <summary>
     /// Focus and accelerator routing between a band and its host.
     /// </summary>
-    [ComImport, Guid("f1db8392-7331-11d0-8c99-00a0c92dbfe8"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    [ComImport, Guid("68284faa-6a48-11d0-8c78-00c04fd918b4"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IInputObject
     {
         [MethodImpl(MethodImplOptions.PreserveSig)]
@@ -229,10 +229,6 @@ namespace Elrevia.Vcl.ShlObj
         [return: HRESULT]
         int TranslateAcceleratorIO(ref Elrevia.Vcl.Windows.tagMSG lpMsg);
     }
-    /// <summary>
-    /// This attribute carries the same GUID as IInputObject. A QueryInterface for either one
-    /// therefore asks for the same IID.
-    /// </summary>
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("f1db8392-7331-11d0-8c99-00a0c92dbfe8"), ComImport]
     public interface IInputObjectSite
     {

@@ -104,5 +104,21 @@ namespace Elrevia.Tests.P019
             Assert.Equal(28, System.Runtime.InteropServices.Marshal.SizeOf(typeof(Elrevia.Vcl.Windows.tagEXTLOGPEN)));
             Assert.Equal(6, System.Runtime.InteropServices.Marshal.SizeOf(typeof(Elrevia.Vcl.Windows.MENUITEMTEMPLATE)));
         }
+
+        class Band : Elrevia.Vcl.ShlObj.IInputObject
+        {
+            public int UIActivateIO(Elrevia.Delphi.LongBool fActivate, ref Elrevia.Vcl.Windows.tagMSG lpMsg) { return 0; }
+            public int HasFocusIO() { return 0; }
+            public int TranslateAcceleratorIO(ref Elrevia.Vcl.Windows.tagMSG lpMsg) { return 1; }
+        }
+
+        [Fact]
+        public void ABandAnswersTheHostsQueryForItsInputObject()
+        {
+            System.IntPtr Unknown = System.Runtime.InteropServices.Marshal.GetIUnknownForObject(new Band());
+            System.Guid Id = new System.Guid(Elrevia.Vcl.ShlObj.Unit.SID_IInputObject);
+            System.IntPtr InputObject;
+            Assert.Equal(0, System.Runtime.InteropServices.Marshal.QueryInterface(Unknown, ref Id, out InputObject));
+        }
     }
 }
