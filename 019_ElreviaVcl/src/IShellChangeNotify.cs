@@ -10,7 +10,7 @@ namespace Elrevia.Vcl
     /// </summary>
     [ComImport]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    [Guid("00000000-0000-0000-0000-000000000000")]
+    [Guid("D82BE2B1-5764-11D0-A96E-00C04FD705A2")]
     [TUnitNameAttribute("Elrevia.Vcl.ShlObj")]
     public interface IShellChangeNotify
     {
