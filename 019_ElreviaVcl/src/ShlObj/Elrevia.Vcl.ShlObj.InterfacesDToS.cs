@@ -391,11 +391,7 @@ namespace Elrevia.Vcl.ShlObj
         [return: HRESULT]
         int SetToolbarItems(IntPtr TBButton, uint nButtons, uint uFlags);
     }
-    /// <summary>
-    /// This attribute carries an all-zero GUID, so no QueryInterface can identify this interface by
-    /// IID.
-    /// </summary>
-    [Guid("00000000-0000-0000-0000-000000000000"), ComImport, InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    [Guid("D82BE2B1-5764-11D0-A96E-00C04FD705A2"), ComImport, InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IShellChangeNotify
     {
         /// <summary>

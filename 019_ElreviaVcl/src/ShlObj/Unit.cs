@@ -66,7 +66,7 @@ namespace Elrevia.Vcl.ShlObj
     public const string SID_IDockingWindow = "{012dd920-7b26-11d0-8ca9-00a0c92dbfe8}";
     public const string SID_IDeskBand = "{EB0FE172-1A3A-11D0-89B3-00A0C90A90AC}";
     public const string SID_IActiveDesktop = "{F490EB00-1240-11D1-9888-006097DEACF9}";
-    public const string SID_IShellChangeNotify = "{00000000-0000-0000-0000-000000000000}";
+    public const string SID_IShellChangeNotify = "{D82BE2B1-5764-11D0-A96E-00C04FD705A2}";
     public const string SID_IQueryInfo = "{00021500-0000-0000-C000-000000000046}";
     public const string SID_IShellDetails = "{000214EC-0000-0000-C000-000000000046}";
     public const string SID_IShellFolder2 = "{93F2F68C-1D1B-11D3-A30E-00C04F79ABD1}";

@@ -120,5 +120,19 @@ namespace Elrevia.Tests.P019
             System.IntPtr InputObject;
             Assert.Equal(0, System.Runtime.InteropServices.Marshal.QueryInterface(Unknown, ref Id, out InputObject));
         }
+
+        class ChangeSink : Elrevia.Vcl.ShlObj.IShellChangeNotify
+        {
+            public int OnChange(int lEvent, ref Elrevia.Vcl.ShlObj._ITEMIDLIST pidl1, ref Elrevia.Vcl.ShlObj._ITEMIDLIST pidl2) { return 0; }
+        }
+
+        [Fact]
+        public void AChangeSinkAnswersTheShellsQueryForIt()
+        {
+            System.IntPtr Unknown = System.Runtime.InteropServices.Marshal.GetIUnknownForObject(new ChangeSink());
+            System.Guid Id = new System.Guid("D82BE2B1-5764-11D0-A96E-00C04FD705A2");
+            System.IntPtr Sink;
+            Assert.Equal(0, System.Runtime.InteropServices.Marshal.QueryInterface(Unknown, ref Id, out Sink));
+        }
     }
 }
