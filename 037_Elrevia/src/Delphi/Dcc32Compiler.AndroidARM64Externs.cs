@@ -67,12 +67,10 @@ namespace Elrevia.Delphi
 			public static extern CodePos BrowserFindDeclaration(IntPtr symbol, FD_Flags flags);
 
 			/// <summary>
-			/// The return is marshaled to a managed string by the default string marshaler, so the
-			/// returned native pointer is read and handled by that marshaler rather than by this
-			/// code.
+			/// The pointer stays the library's own: GetFileName reads the text and frees nothing.
 			/// </summary>
 			[DllImport("dccaarm64280.dll", CallingConvention = CallingConvention.StdCall)]
-			public static extern string GetFileName(int index);
+			public static extern IntPtr GetFileName(int index);
 
 			[DllImport("dccaarm64280.dll", CallingConvention = CallingConvention.StdCall)]
 			public static extern IntPtr BrowserFindSymNamespace(byte[] namespaceName, byte[] symbolName);
@@ -297,9 +295,9 @@ namespace Elrevia.Delphi
 		private delegate void delClearCompState(int compState);
 		private delegate IntPtr delCompilerGetUnitCmdLine(byte[] options, byte[] fileName, byte[] unitName, bool performCompile, bool debugging);
 		/// <summary>
-		/// The return marshals to a managed string the same way as the import's GetFileName.
+		/// The return is the import's GetFileName pointer, read by GetFileName.
 		/// </summary>
-		private delegate string delGetFileName(int index);
+		private delegate IntPtr delGetFileName(int index);
 		/// <summary>
 		/// char here follows the delegate's default Ansi marshaling, a single byte, which matches
 		/// the import. The two ref parameters pass pointers just as they do there.

@@ -96,12 +96,10 @@ namespace Elrevia.Delphi
             public static extern CodePos BrowserFindDeclaration(IntPtr symbol, FD_Flags flags);
 
             /// <summary>
-            /// A string return value is copied into a managed string by the marshaler. The
-            /// marshaler then releases the native buffer with CoTaskMemFree, so the library must
-            /// allocate that buffer in a way this release accepts.
+            /// The pointer stays the library's own: GetFileName reads the text and frees nothing.
             /// </summary>
             [DllImport("dcclinux280.dll", CallingConvention = CallingConvention.StdCall)]
-            public static extern string GetFileName(Int32 index);
+            public static extern IntPtr GetFileName(Int32 index);
 
             [DllImport("dcclinux280.dll", CallingConvention = CallingConvention.StdCall)]
             public static extern IntPtr BrowserFindSymNamespace(Byte[] namespaceName, Byte[] symbolName);
@@ -340,11 +338,10 @@ namespace Elrevia.Delphi
             public static extern CodePos BrowserFindDeclaration(IntPtr symbol, FD_Flags flags);
 
             /// <summary>
-            /// The returned native buffer is released by the marshaler with CoTaskMemFree after it
-            /// has been copied into a managed string.
+            /// The pointer stays the library's own: GetFileName reads the text and frees nothing.
             /// </summary>
             [DllImport("dcclinux64280.dll", CallingConvention = CallingConvention.StdCall)]
-            public static extern string GetFileName(Int32 index);
+            public static extern IntPtr GetFileName(Int32 index);
 
             [DllImport("dcclinux64280.dll", CallingConvention = CallingConvention.StdCall)]
             public static extern IntPtr BrowserFindSymNamespace(Byte[] namespaceName, Byte[] symbolName);

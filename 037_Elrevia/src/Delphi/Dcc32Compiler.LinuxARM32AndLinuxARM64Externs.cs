@@ -65,13 +65,10 @@ namespace Elrevia.Delphi
 			public static extern CodePos BrowserFindDeclaration(IntPtr symbol, FD_Flags flags);
 
 			/// <summary>
-			/// With no CharSet given, .NET Framework marshals this return as ANSI. The runtime
-			/// copies the text into a managed string and then frees the returned pointer with
-			/// CoTaskMemFree. The library must therefore allocate it in a way that call can
-			/// release.
+			/// The pointer stays the library's own: GetFileName reads the text and frees nothing.
 			/// </summary>
 			[DllImport("dcclinuxarm280.dll", CallingConvention = CallingConvention.StdCall)]
-			public static extern string GetFileName(int index);
+			public static extern IntPtr GetFileName(int index);
 
 			[DllImport("dcclinuxarm280.dll", CallingConvention = CallingConvention.StdCall)]
 			public static extern IntPtr BrowserFindSymNamespace(byte[] namespaceName, byte[] symbolName);
@@ -251,10 +248,10 @@ namespace Elrevia.Delphi
 			public static extern CodePos BrowserFindDeclaration(IntPtr symbol, FD_Flags flags);
 
 			/// <summary>
-			/// Returned as ANSI, then freed by the runtime with CoTaskMemFree after the copy.
+			/// The pointer stays the library's own: GetFileName reads the text and frees nothing.
 			/// </summary>
 			[DllImport("dcclinuxarm64280.dll", CallingConvention = CallingConvention.StdCall)]
-			public static extern string GetFileName(int index);
+			public static extern IntPtr GetFileName(int index);
 
 			[DllImport("dcclinuxarm64280.dll", CallingConvention = CallingConvention.StdCall)]
 			public static extern IntPtr BrowserFindSymNamespace(byte[] namespaceName, byte[] symbolName);

@@ -79,12 +79,10 @@ namespace Elrevia.Delphi
             public static extern CodePos BrowserFindDeclaration( IntPtr symbol, FD_Flags flags );
 
             /// <summary>
-            /// For a string return type, the marshaller copies the native text and then frees the
-            /// returned pointer with CoTaskMemFree. The native allocation must therefore be
-            /// compatible with that release.
+            /// The pointer stays the library's own: GetFileName reads the text and frees nothing.
             /// </summary>
             [DllImport( "dccnx32280.dll", CallingConvention = CallingConvention.StdCall )]
-            public static extern string GetFileName( int index );
+            public static extern IntPtr GetFileName( int index );
 
             [DllImport( "dccnx32280.dll", CallingConvention = CallingConvention.StdCall )]
             public static extern IntPtr BrowserFindSymNamespace( byte[] namespaceName, byte[] symbolName );
@@ -267,11 +265,10 @@ namespace Elrevia.Delphi
             public static extern CodePos BrowserFindDeclaration( IntPtr symbol, FD_Flags flags );
 
             /// <summary>
-            /// As in the Windows binding, the marshaller frees the returned string pointer with
-            /// CoTaskMemFree after copying it.
+            /// The pointer stays the library's own: GetFileName reads the text and frees nothing.
             /// </summary>
             [DllImport( "dccosx280.dll", CallingConvention = CallingConvention.StdCall )]
-            public static extern string GetFileName( int index );
+            public static extern IntPtr GetFileName( int index );
 
             [DllImport( "dccosx280.dll", CallingConvention = CallingConvention.StdCall )]
             public static extern IntPtr BrowserFindSymNamespace( byte[] namespaceName, byte[] symbolName );

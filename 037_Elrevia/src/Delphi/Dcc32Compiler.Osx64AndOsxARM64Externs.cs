@@ -77,11 +77,10 @@ namespace Elrevia.Delphi
       public static extern CodePos BrowserFindDeclaration(IntPtr symbol, FD_Flags flags);
 
       /// <summary>
-      /// This is the only binding that returns a managed string. The marshaller converts the native
-      /// return value itself instead of the caller reading it from a buffer.
+      /// The pointer stays the library's own: GetFileName reads the text and frees nothing.
       /// </summary>
       [DllImport("dccosx64280.dll", EntryPoint = "GetFileName")]
-      public static extern string GetFileName(Int32 index);
+      public static extern IntPtr GetFileName(Int32 index);
 
       [DllImport("dccosx64280.dll", EntryPoint = "BrowserFindSymNamespace")]
       public static extern IntPtr BrowserFindSymNamespace(byte[] namespaceName, byte[] symbolName);
@@ -229,7 +228,7 @@ namespace Elrevia.Delphi
       public static extern CodePos BrowserFindDeclaration(IntPtr symbol, FD_Flags flags);
 
       [DllImport("dccosxarm64280.dll", EntryPoint = "GetFileName")]
-      public static extern string GetFileName(Int32 index);
+      public static extern IntPtr GetFileName(Int32 index);
 
       [DllImport("dccosxarm64280.dll", EntryPoint = "BrowserFindSymNamespace")]
       public static extern IntPtr BrowserFindSymNamespace(byte[] namespaceName, byte[] symbolName);

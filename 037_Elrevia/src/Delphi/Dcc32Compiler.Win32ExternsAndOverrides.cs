@@ -78,11 +78,10 @@ namespace Elrevia.Delphi {
 																FD_Flags flags);
 
 			/// <summary>
-			/// The string return is marshalled by the runtime, not decoded from UTF-8 like the
-			/// buffer-based getters.
+			/// The pointer stays the library's own: GetFileName reads the text and frees nothing.
 			/// </summary>
 			[DllImport("dcc32280.dll", EntryPoint="GetFileName", CallingConvention=CallingConvention.StdCall)]
-			public static extern string GetFileName(int index);
+			public static extern IntPtr GetFileName(int index);
 
 			[DllImport("dcc32280.dll", EntryPoint="BrowserFindSymNamespace", CallingConvention=CallingConvention.StdCall)]
 			public static extern IntPtr BrowserFindSymNamespace(byte[] namespaceName, byte[] symbolName);
@@ -345,7 +344,7 @@ namespace Elrevia.Delphi {
 		}
 
 		public override string GetFileName(int index) {
-			return CompilerDelegates.GetFileName(index);
+			return Marshal.PtrToStringAnsi(CompilerDelegates.GetFileName(index));
 		}
 
 		public override IntPtr BrowserFindSymNamespace(string namespaceName, string symbolName) {

@@ -70,12 +70,10 @@ namespace Elrevia.Delphi
             public static extern CodePos BrowserFindDeclaration(IntPtr symbol, FD_Flags flags);
 
             /// <summary>
-            /// The return type string makes the marshaler read and then release the native return
-            /// value. That only works if the native side allocated it in a form the marshaler can
-            /// free.
+            /// The pointer stays the library's own: GetFileName reads the text and frees nothing.
             /// </summary>
             [DllImport("dcc64280.dll", CallingConvention = CallingConvention.StdCall)]
-            public static extern string GetFileName(int index);
+            public static extern IntPtr GetFileName(int index);
 
             [DllImport("dcc64280.dll", CallingConvention = CallingConvention.StdCall)]
             public static extern IntPtr BrowserFindSymNamespace([In] byte[] namespaceName, [In] byte[] symbolName);
@@ -270,11 +268,10 @@ namespace Elrevia.Delphi
             public static extern CodePos BrowserFindDeclaration(IntPtr symbol, FD_Flags flags);
 
             /// <summary>
-            /// The return type string has the marshaler convert the native return value and then
-            /// release it.
+            /// The pointer stays the library's own: GetFileName reads the text and frees nothing.
             /// </summary>
             [DllImport("dcciosarm280.dll", CallingConvention = CallingConvention.StdCall)]
-            public static extern string GetFileName(int index);
+            public static extern IntPtr GetFileName(int index);
 
             [DllImport("dcciosarm280.dll", CallingConvention = CallingConvention.StdCall)]
             public static extern IntPtr BrowserFindSymNamespace([In] byte[] namespaceName, [In] byte[] symbolName);

@@ -62,12 +62,10 @@ namespace Elrevia.Delphi
 			[DllImport("dcciosarm64280.dll", CallingConvention = CallingConvention.StdCall)]
 			public static extern CodePos BrowserFindDeclaration(IntPtr symbol, FD_Flags flags);
 			/// <summary>
-			/// With a string return type, the marshaller copies the native text and then releases
-			/// the returned pointer with CoTaskMemFree. The native side must therefore allocate
-			/// that memory in a form CoTaskMemFree can release.
+			/// The pointer stays the library's own: GetFileName reads the text and frees nothing.
 			/// </summary>
 			[DllImport("dcciosarm64280.dll", CallingConvention = CallingConvention.StdCall)]
-			public static extern string GetFileName(int index);
+			public static extern IntPtr GetFileName(int index);
 			[DllImport("dcciosarm64280.dll", CallingConvention = CallingConvention.StdCall)]
 			public static extern IntPtr BrowserFindSymNamespace(byte[] namespaceName, byte[] symbolName);
 			/// <summary>
@@ -195,7 +193,7 @@ namespace Elrevia.Delphi
 			[DllImport("dccios32280.dll", CallingConvention = CallingConvention.StdCall)]
 			public static extern CodePos BrowserFindDeclaration(IntPtr symbol, FD_Flags flags);
 			[DllImport("dccios32280.dll", CallingConvention = CallingConvention.StdCall)]
-			public static extern string GetFileName(int index);
+			public static extern IntPtr GetFileName(int index);
 			[DllImport("dccios32280.dll", CallingConvention = CallingConvention.StdCall)]
 			public static extern IntPtr BrowserFindSymNamespace(byte[] namespaceName, byte[] symbolName);
 			[DllImport("dccios32280.dll", CharSet=CharSet.Ansi, CallingConvention = CallingConvention.StdCall)]

@@ -59,11 +59,10 @@ namespace Elrevia.Delphi
 			public static extern CodePos BrowserFindDeclaration( IntPtr symbol, FD_Flags flags);
 
 			/// <summary>
-			/// The marshaler turns the returned native string into a managed String and frees the
-			/// pointer with the COM allocator.
+			/// The pointer stays the library's own: GetFileName reads the text and frees nothing.
 			/// </summary>
 			[ DllImport("dccaarm280.dll", CallingConvention = CallingConvention.StdCall)]
-			public static extern String GetFileName( Int32 index);
+			public static extern IntPtr GetFileName( Int32 index);
 
 			[ DllImport("dccaarm280.dll", CallingConvention = CallingConvention.StdCall)]
 			public static extern IntPtr BrowserFindSymNamespace( Byte[] namespaceName, Byte[] symbolName);

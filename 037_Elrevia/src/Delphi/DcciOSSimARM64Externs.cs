@@ -62,12 +62,10 @@ namespace Elrevia.Delphi
 			public static extern CodePos BrowserFindDeclaration( IntPtr symbol, FD_Flags flags);
 
 			/// <summary>
-			/// A String return makes the marshaler copy the native text and then free the returned
-			/// pointer with the COM allocator, so this is only sound if the native side allocates
-			/// it that way.
+			/// The pointer stays the library's own: GetFileName reads the text and frees nothing.
 			/// </summary>
 			[ DllImport("dcciossimarm64280.dll", CallingConvention = CallingConvention.StdCall)]
-			public static extern String GetFileName( Int32 index);
+			public static extern IntPtr GetFileName( Int32 index);
 
 			[ DllImport("dcciossimarm64280.dll", CallingConvention = CallingConvention.StdCall)]
 			public static extern IntPtr BrowserFindSymNamespace( Byte[] namespaceName, Byte[] symbolName);
