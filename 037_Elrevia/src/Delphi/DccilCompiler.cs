@@ -54,7 +54,7 @@ namespace Elrevia.Delphi {
 			public static extern Compiler.CodePos	BrowserFindDeclaration(IntPtr symbol, Compiler.FD_Flags flags);
 
 			[DllImport("dccil280.dll", CallingConvention = CallingConvention.StdCall)]
-			public static extern String				GetFileName(int index);
+			public static extern IntPtr				GetFileName(int index);
 
 			[DllImport("dccil280.dll", CallingConvention = CallingConvention.StdCall)]
 			public static extern IntPtr 			BrowserFindSymNamespace(byte[] namespaceName, byte[] symbolName);
@@ -324,7 +324,7 @@ namespace Elrevia.Delphi {
 		}
 
 		public override String GetFileName(int index) {
-			return Externs.GetFileName(index);
+			return Marshal.PtrToStringAnsi(Externs.GetFileName(index));
 		}
 
 		public override IntPtr BrowserFindSymNamespace(String namespaceName, String symbolName) {
