@@ -297,7 +297,7 @@ namespace Elrevia.Vcl.ExtActns
       mapiMessage.lpFiles = IntPtr.Zero;
       // Session handle 0 asks MAPI to log on for this call only; the application window handle
       // parents the client's dialogs, and the flags value 11 is passed through unchanged.
-      sendResult = Elrevia.Vcl.Mapi.Unit.MapiSendMail(0u, Elrevia.Vcl.Forms.Unit.Application.Handle, mapiMessage, 11u, 0u);
+      sendResult = Elrevia.Vcl.Mapi.Unit.MapiSendMail(UIntPtr.Zero, Elrevia.Vcl.Forms.Unit.Application.Handle, mapiMessage, 11u, 0u);
       // Any nonzero MAPI result counts as a failure, including the user cancelling in the mail
       // client, and is reported with one generic error dialog.
       if (sendResult != 0u)

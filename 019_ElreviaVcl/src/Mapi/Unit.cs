@@ -255,20 +255,20 @@ namespace Elrevia.Vcl.Mapi
     /// </summary>
     [DllImport("MAPI32.DLL", EntryPoint = "MapiLogOn",
            CharSet = CharSet.Ansi, SetLastError=true)]
-    internal static extern UInt32 NativeMapiLogOn(UInt32 p0, string p1, string p2, UInt32 p3, UInt32 p4, out UInt32 p5);
+    internal static extern UInt32 NativeMapiLogOn(UInt32 p0, string p1, string p2, UInt32 p3, UInt32 p4, out UIntPtr p5);
     /// <summary>
     /// When MAPI is not available, the session handle comes back as 0 (lhSessionNull) and the
     /// result is 1. That is the same number as MAPI_USER_ABORT, so a caller cannot tell a missing
     /// mail system from a cancelled logon by the code alone.
     /// </summary>
-    public static uint MapiLogOn(uint ulUIParam, string lpszProfileName, string lpszPassword, uint flFlags, uint ulReserved, out uint lplhSession)
+    public static uint MapiLogOn(uint ulUIParam, string lpszProfileName, string lpszPassword, uint flFlags, uint ulReserved, out UIntPtr lplhSession)
     {
         InitUnit();
         if (Unit.mapiAvailable)
             return NativeMapiLogOn(ulUIParam, lpszProfileName, lpszPassword, flFlags, ulReserved, out lplhSession);
         else
         {
-            lplhSession = 0;
+            lplhSession = UIntPtr.Zero;
             return 1;
         }
     }
@@ -278,12 +278,12 @@ namespace Elrevia.Vcl.Mapi
     /// </summary>
     [DllImport("MAPI32.DLL", EntryPoint = "MapiLogOff",
            CharSet = CharSet.Ansi, SetLastError=true)]
-    internal static extern UInt32 NativeMapiLogOff(UInt32 p0, UInt32 p1, UInt32 p2, UInt32 p3);
+    internal static extern UInt32 NativeMapiLogOff(UIntPtr p0, UInt32 p1, UInt32 p2, UInt32 p3);
     /// <summary>
     /// Like every wrapper below, this returns 1 when MAPI is not available and never calls into
     /// MAPI32.DLL.
     /// </summary>
-    public static uint MapiLogOff(uint lhSession, uint ulUIParam, uint flFlags, uint ulReserved)
+    public static uint MapiLogOff(UIntPtr lhSession, uint ulUIParam, uint flFlags, uint ulReserved)
     {
         InitUnit();
         if (Unit.mapiAvailable)
@@ -297,12 +297,12 @@ namespace Elrevia.Vcl.Mapi
     /// </summary>
     [DllImport("MAPI32.DLL", EntryPoint = "MapiSendMail",
            CharSet = CharSet.Ansi, SetLastError=true)]
-    internal static extern UInt32 NativeMapiSendMail(UInt32 p0, UInt32 p1, [In] ref MapiMessage p2, UInt32 p3, UInt32 p4);
+    internal static extern UInt32 NativeMapiSendMail(UIntPtr p0, UInt32 p1, [In] ref MapiMessage p2, UInt32 p3, UInt32 p4);
     /// <summary>
     /// The message is passed to native code by reference to the local parameter, so the layout of
     /// MapiMessage has to match what MAPI32.DLL expects.
     /// </summary>
-    public static uint MapiSendMail(uint lhSession, uint ulUIParam, [In] MapiMessage lpMessage, uint flFlags, uint ulReserved)
+    public static uint MapiSendMail(UIntPtr lhSession, uint ulUIParam, [In] MapiMessage lpMessage, uint flFlags, uint ulReserved)
     {
         InitUnit();
         if (Unit.mapiAvailable)
@@ -335,12 +335,12 @@ namespace Elrevia.Vcl.Mapi
     /// </summary>
     [DllImport("MAPI32.DLL", EntryPoint = "MapiFindNext",
            CharSet = CharSet.Ansi, SetLastError=true)]
-    internal static extern UInt32 NativeMapiFindNext(UInt32 p0, UInt32 p1, string p2, string p3, UInt32 p4, UInt32 p5, StringBuilder p6);
+    internal static extern UInt32 NativeMapiFindNext(UIntPtr p0, UInt32 p1, string p2, string p3, UInt32 p4, UInt32 p5, StringBuilder p6);
     /// <summary>
     /// lpszMessageID is filled in by native code, so the caller must give it enough capacity for
     /// the ID. MAPI_LONG_MSGID asks for longer IDs.
     /// </summary>
-    public static uint MapiFindNext(uint lhSession, uint ulUIParam, string lpszMessageType, string lpszSeedMessageID, uint flFlags, uint ulReserved, StringBuilder lpszMessageID)
+    public static uint MapiFindNext(UIntPtr lhSession, uint ulUIParam, string lpszMessageType, string lpszSeedMessageID, uint flFlags, uint ulReserved, StringBuilder lpszMessageID)
     {
         InitUnit();
         if (Unit.mapiAvailable)
@@ -354,12 +354,12 @@ namespace Elrevia.Vcl.Mapi
     /// </summary>
     [DllImport("MAPI32.DLL", EntryPoint = "MapiReadMail",
            CharSet = CharSet.Ansi, SetLastError=true)]
-    internal static extern UInt32 NativeMapiReadMail(UInt32 p0, UInt32 p1, string p2, UInt32 p3, UInt32 p4, out IntPtr p5);
+    internal static extern UInt32 NativeMapiReadMail(UIntPtr p0, UInt32 p1, string p2, UInt32 p3, UInt32 p4, out IntPtr p5);
     /// <summary>
     /// On success lppMessage points to memory owned by MAPI, and it must be released with
     /// MapiFreeBuffer. When MAPI is not available it is IntPtr.Zero, and the result is 1.
     /// </summary>
-    public static uint MapiReadMail(uint lhSession, uint ulUIParam, string lpszMessageID, uint flFlags, uint ulReserved, out IntPtr lppMessage)
+    public static uint MapiReadMail(UIntPtr lhSession, uint ulUIParam, string lpszMessageID, uint flFlags, uint ulReserved, out IntPtr lppMessage)
     {
         InitUnit();
         if (Unit.mapiAvailable)
@@ -377,12 +377,12 @@ namespace Elrevia.Vcl.Mapi
     /// </summary>
     [DllImport("MAPI32.DLL", EntryPoint = "MapiSaveMail",
            CharSet = CharSet.Ansi, SetLastError=true)]
-    internal static extern UInt32 NativeMapiSaveMail(UInt32 p0, UInt32 p1, [In] ref MapiMessage p2, UInt32 p3, UInt32 p4, StringBuilder p5);
+    internal static extern UInt32 NativeMapiSaveMail(UIntPtr p0, UInt32 p1, [In] ref MapiMessage p2, UInt32 p3, UInt32 p4, StringBuilder p5);
     /// <summary>
     /// lpszMessageID is both input and output. It must hold enough capacity for the ID that MAPI
     /// writes back.
     /// </summary>
-    public static uint MapiSaveMail(uint lhSession, uint ulUIParam, [In] MapiMessage lpMessage, uint flFlags, uint ulReserved, StringBuilder lpszMessageID)
+    public static uint MapiSaveMail(UIntPtr lhSession, uint ulUIParam, [In] MapiMessage lpMessage, uint flFlags, uint ulReserved, StringBuilder lpszMessageID)
     {
         InitUnit();
         if (Unit.mapiAvailable)
@@ -396,8 +396,8 @@ namespace Elrevia.Vcl.Mapi
     /// </summary>
     [DllImport("MAPI32.DLL", EntryPoint = "MapiDeleteMail",
            CharSet = CharSet.Ansi, SetLastError=true)]
-    internal static extern UInt32 NativeMapiDeleteMail(UInt32 p0, UInt32 p1, string p2, UInt32 p3, UInt32 p4);
-    public static uint MapiDeleteMail(uint lhSession, uint ulUIParam, string lpszMessageID, uint flFlags, uint ulReserved)
+    internal static extern UInt32 NativeMapiDeleteMail(UIntPtr p0, UInt32 p1, string p2, UInt32 p3, UInt32 p4);
+    public static uint MapiDeleteMail(UIntPtr lhSession, uint ulUIParam, string lpszMessageID, uint flFlags, uint ulReserved)
     {
         InitUnit();
         if (Unit.mapiAvailable)
@@ -430,12 +430,12 @@ namespace Elrevia.Vcl.Mapi
     /// </summary>
     [DllImport("MAPI32.DLL", EntryPoint = "MapiAddress",
            CharSet = CharSet.Ansi, SetLastError=true)]
-    internal static extern UInt32 NativeMapiAddress(UInt32 p0, UInt32 p1, string p2, UInt32 p3, string p4, UInt32 p5, IntPtr p6, UInt32 p7, UInt32 p8, ref UInt32 p9, ref IntPtr p10);
+    internal static extern UInt32 NativeMapiAddress(UIntPtr p0, UInt32 p1, string p2, UInt32 p3, string p4, UInt32 p5, IntPtr p6, UInt32 p7, UInt32 p8, ref UInt32 p9, ref IntPtr p10);
     /// <summary>
     /// On success lppNewRecips points to lpnNewRecips recipient entries allocated by MAPI. They
     /// must be freed with MapiFreeBuffer.
     /// </summary>
-    public static uint MapiAddress(uint lhSession, uint ulUIParam, string lpszCaption, uint nEditFields, string lpszLabels, uint nRecips, IntPtr lpRecips, uint flFlags, uint ulReserved, ref uint lpnNewRecips, ref IntPtr lppNewRecips)
+    public static uint MapiAddress(UIntPtr lhSession, uint ulUIParam, string lpszCaption, uint nEditFields, string lpszLabels, uint nRecips, IntPtr lpRecips, uint flFlags, uint ulReserved, ref uint lpnNewRecips, ref IntPtr lppNewRecips)
     {
         InitUnit();
         if (Unit.mapiAvailable)
@@ -449,12 +449,12 @@ namespace Elrevia.Vcl.Mapi
     /// </summary>
     [DllImport("MAPI32.DLL", EntryPoint = "MapiDetails",
            CharSet = CharSet.Ansi, SetLastError=true)]
-    internal static extern UInt32 NativeMapiDetails(UInt32 p0, UInt32 p1, [In] ref MapiRecipDesc p2, UInt32 p3, UInt32 p4);
+    internal static extern UInt32 NativeMapiDetails(UIntPtr p0, UInt32 p1, [In] ref MapiRecipDesc p2, UInt32 p3, UInt32 p4);
     /// <summary>
     /// The recipient is passed by reference to the local parameter, so MapiRecipDesc has to match
     /// the native layout.
     /// </summary>
-    public static uint MapiDetails(uint lhSession, uint ulUIParam, [In] MapiRecipDesc lpRecip, uint flFlags, uint ulReserved)
+    public static uint MapiDetails(UIntPtr lhSession, uint ulUIParam, [In] MapiRecipDesc lpRecip, uint flFlags, uint ulReserved)
     {
         InitUnit();
         if (Unit.mapiAvailable)
@@ -468,12 +468,12 @@ namespace Elrevia.Vcl.Mapi
     /// </summary>
     [DllImport("MAPI32.DLL", EntryPoint = "MapiResolveName",
            CharSet = CharSet.Ansi, SetLastError=true)]
-    internal static extern UInt32 NativeMapiResolveName(UInt32 p0, UInt32 p1, string p2, UInt32 p3, UInt32 p4, ref IntPtr p5);
+    internal static extern UInt32 NativeMapiResolveName(UIntPtr p0, UInt32 p1, string p2, UInt32 p3, UInt32 p4, ref IntPtr p5);
     /// <summary>
     /// On success lppRecip points to a single recipient allocated by MAPI, which must be freed with
     /// MapiFreeBuffer. An ambiguous name gives MAPI_E_AMBIGUOUS_RECIPIENT instead.
     /// </summary>
-    public static uint MapiResolveName(uint lhSession, uint ulUIParam, string lpszName, uint flFlags, uint ulReserved, ref IntPtr lppRecip)
+    public static uint MapiResolveName(UIntPtr lhSession, uint ulUIParam, string lpszName, uint flFlags, uint ulReserved, ref IntPtr lppRecip)
     {
         InitUnit();
         if (Unit.mapiAvailable)
