@@ -403,7 +403,7 @@ namespace Elrevia.Vcl.MaskUtils
 	          }
 	        }
 	        if (literalPos>(result?.Length ?? 0))
-	          result+=Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b(EditMask[maskOffset-1]);
+	          result+=Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b(MaskIntlLiteralToChar(EditMask[maskOffset-1]));
 	        result=PadSubField(EditMask,result,prevOffset+1,literalPos,offset-(prevOffset+1),Blank);
 	        prevOffset=offset;
 	      }

@@ -67,5 +67,16 @@ namespace Elrevia.Tests.P019
             Assert.Equal(@"C:\src\", SysUtils.ExtractFilePath(@"C:\src\Unit1.pas"));
             Assert.Equal(@"C:\src\Unit1.dfm", SysUtils.ChangeFileExt(@"C:\src\Unit1.pas", ".dfm"));
         }
+
+        // Here rather than in MaskUtilsTests: it sets the date separator that this class's date
+        // test reads, and a class runs one test at a time.
+        [Fact]
+        public void MaskTextSavingLiteralsAddsTheLocaleDateSeparator()
+        {
+            char LSeparator = SysUtils.DateSeparator;
+            SysUtils.DateSeparator = '.';
+            try { Assert.Equal("12.  ", Elrevia.Vcl.MaskUtils.Unit.FormatMaskText("00/00;1;_", "12")); }
+            finally { SysUtils.DateSeparator = LSeparator; }
+        }
     }
 }
