@@ -15,7 +15,12 @@ namespace Elrevia.Vcl.StrUtils
             
             internal static byte[] CharTable;
             
-            internal static readonly sbyte[] SoundexTable;
+            // 'A' to 'z': vowels and Y score 0, H and W -1, the six characters between Z and a 0,
+            // and a lower-case letter as its capital.
+            internal static readonly sbyte[] SoundexTable = {
+                0, 1, 2, 3, 0, 1, 2, -1, 0, 2, 2, 4, 5, 5, 0, 1, 2, 6, 2, 3, 0, 1, -1, 2, 0, 2,
+                0, 0, 0, 0, 0, 0,
+                0, 1, 2, 3, 0, 1, 2, -1, 0, 2, 2, 4, 5, 5, 0, 1, 2, 6, 2, 3, 0, 1, -1, 2, 0, 2 };
             
             /// <summary>Provides the function ResemblesText</summary>
             

@@ -78,5 +78,11 @@ namespace Elrevia.Tests.P019
             try { Assert.Equal("12.  ", Elrevia.Vcl.MaskUtils.Unit.FormatMaskText("00/00;1;_", "12")); }
             finally { SysUtils.DateSeparator = LSeparator; }
         }
+
+        [Fact]
+        public void SoundexCodesTheLettersAfterTheFirst()
+        {
+            Assert.Equal("A261", Elrevia.Vcl.StrUtils.Unit.Soundex("Ashcraft", Elrevia.Vcl.StrUtils.TSoundexLength.slFour));
+        }
     }
 }
