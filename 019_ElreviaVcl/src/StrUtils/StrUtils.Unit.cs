@@ -917,8 +917,11 @@ namespace Elrevia.Vcl.StrUtils
                         }
                         while (i != 2);
                     }
-                    if (Size > 2) Result = Elrevia.Vcl.Units.SysUtils.IntToStr(AValue % 26) + Result;
-                    AValue /= 26;
+                    if (Size > 1)
+                    {
+                        Result = Elrevia.Vcl.Units.SysUtils.IntToStr(AValue % 26) + Result;
+                        AValue /= 26;
+                    }
                     Result = char.ToString((char)(AValue + 65)) + Result;
                 }
                 return Result;
