@@ -312,13 +312,15 @@ namespace Elrevia.Vcl.ComObj
             System.Int32 osResultCode;
             uint resHkey;
             uint dwDisposition;
+            byte[] valueBytes;
 
             // Any failure while creating the key or setting the value raises the same registration
             // error. The key handle is closed before that check.
             osResultCode = Elrevia.Vcl.Windows.Unit.RegCreateKeyEx(RootKey, Key, ((uint)0), "", ((uint)0), ((uint)131103), System.IntPtr.Zero, out resHkey, out dwDisposition);
             if (osResultCode == 0)
             {
-                osResultCode = Elrevia.Vcl.Windows.Unit.RegSetValueEx(resHkey, ValueName, ((uint)0), ((uint)1), Elrevia.Delphi.Units.System.BytesOf(Value), ((uint)((Value == null ? 0 : Value.Length) + 1)));
+                valueBytes = Elrevia.Delphi.Units.System.BytesOf(Value + "\0");
+                osResultCode = Elrevia.Vcl.Windows.Unit.RegSetValueEx(resHkey, ValueName, ((uint)0), ((uint)1), valueBytes, ((uint)valueBytes.Length));
                 Elrevia.Vcl.Windows.Unit.RegCloseKey(resHkey);
             }
 

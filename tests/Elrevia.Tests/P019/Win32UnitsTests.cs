@@ -70,6 +70,15 @@ namespace Elrevia.Tests.P019
         }
 
         [Fact]
+        public void CreateRegKeyStoresTheWholeValue()
+        {
+            const string Key = "Software\\Elrevia.Tests\\P019ComObj";
+            Elrevia.Vcl.ComObj.Unit.CreateRegKey(Key, "Name", "Grüße", 0x80000001);
+            Assert.Equal("Grüße", Elrevia.Vcl.ComObj.Unit.GetRegStringValue(Key, "Name", 0x80000001));
+            Elrevia.Vcl.ComObj.Unit.DeleteRegKey(Key, 0x80000001);
+        }
+
+        [Fact]
         public void StackPopsTheNewestAndQueueTheOldest()
         {
             TStack Stack = new TObjectStack();
