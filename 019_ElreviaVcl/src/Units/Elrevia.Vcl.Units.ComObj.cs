@@ -80,8 +80,9 @@ namespace Elrevia.Vcl.Units
             var R = Windows.RegCreateKeyEx(new IntPtr(unchecked((Int32)RootKey)), Key, 0, "", 0, 0x2001F, IntPtr.Zero, out var T, out var Disposition);
             if (R == 0)
             {
-                // The size passed is Value's length plus one: "abc" gives 4.
-                R = Windows.RegSetValueEx(T, ValueName, 0, Windows.REG_SZ, Elrevia.Delphi.Units.System.BytesOf(Value), (UInt32)((Value == null ? 0 : Value.Length) + 1));
+                // The bytes passed end in the terminating zero, and the size counts them all.
+                var Bytes = Elrevia.Delphi.Units.System.BytesOf(Value + "\0");
+                R = Windows.RegSetValueEx(T, ValueName, 0, Windows.REG_SZ, Bytes, (UInt32)Bytes.Length);
                 Windows.RegCloseKey(T);
             }
             // A failure either creating or setting the key ends up here. The key has already been
