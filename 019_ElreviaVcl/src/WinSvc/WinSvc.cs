@@ -16,8 +16,7 @@ namespace Elrevia.Vcl.WinSvc
 		[MarshalAs(UnmanagedType.LPTStr)]
 		public string lpLoadOrderGroup;
 		public uint dwTagId;
-		[MarshalAs(UnmanagedType.LPTStr)]
-		public string lpDependencies;
+		public System.IntPtr lpDependencies;
 		[MarshalAs(UnmanagedType.LPTStr)]
 		public string lpServiceStartName;
 		[MarshalAs(UnmanagedType.LPTStr)]
@@ -38,11 +37,10 @@ namespace Elrevia.Vcl.WinSvc
 		public string lpLoadOrderGroup;
 		public uint dwTagId;
 		/// <summary>
-		/// lpDependencies is marshalled as a single string, so the marshaller decides how much of
-		/// the native value it reads.
+		/// lpDependencies points to a list of names, each ending in a '\0', with an extra '\0' at
+		/// the end; it is kept as a pointer, as a string would hold only the first name.
 		/// </summary>
-		[MarshalAs(UnmanagedType.LPTStr)]
-		public string lpDependencies;
+		public System.IntPtr lpDependencies;
 		[MarshalAs(UnmanagedType.LPTStr)]
 		public string lpServiceStartName;
 		[MarshalAs(UnmanagedType.LPTStr)]

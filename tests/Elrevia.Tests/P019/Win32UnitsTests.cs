@@ -143,5 +143,19 @@ namespace Elrevia.Tests.P019
             System.IntPtr Sink;
             Assert.Equal(0, System.Runtime.InteropServices.Marshal.QueryInterface(Unknown, ref Id, out Sink));
         }
+
+        [Fact]
+        public void AServiceConfigRecordKeepsEveryDependency()
+        {
+            System.Type Record = typeof(Elrevia.Vcl.WinSvc._QUERY_SERVICE_CONFIGW);
+            System.IntPtr Native = System.Runtime.InteropServices.Marshal.AllocHGlobal(System.Runtime.InteropServices.Marshal.SizeOf(Record));
+            System.IntPtr Deps = System.Runtime.InteropServices.Marshal.StringToHGlobalUni("Dep1\0+Group\0");
+            for (int I = 0; I < System.Runtime.InteropServices.Marshal.SizeOf(Record); I++) System.Runtime.InteropServices.Marshal.WriteByte(Native, I, 0);
+            System.Runtime.InteropServices.Marshal.WriteIntPtr(Native, (int)System.Runtime.InteropServices.Marshal.OffsetOf(Record, "lpDependencies"), Deps);
+            var Config = (Elrevia.Vcl.WinSvc._QUERY_SERVICE_CONFIGW)System.Runtime.InteropServices.Marshal.PtrToStructure(Native, Record);
+            Assert.Equal("Dep1\0+Group\0", System.Runtime.InteropServices.Marshal.PtrToStringUni(Config.lpDependencies, 12));
+            System.Runtime.InteropServices.Marshal.FreeHGlobal(Deps);
+            System.Runtime.InteropServices.Marshal.FreeHGlobal(Native);
+        }
     }
 }
