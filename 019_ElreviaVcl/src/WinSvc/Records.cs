@@ -69,8 +69,7 @@ namespace Elrevia.Vcl.WinSvc
 		[MarshalAs(UnmanagedType.LPTStr)]
 		public string lpLoadOrderGroup;
 		public uint dwTagId;
-		[MarshalAs(UnmanagedType.LPTStr)]
-		public string lpDependencies;
+		public System.IntPtr lpDependencies;
 		[MarshalAs(UnmanagedType.LPTStr)]
 		public string lpServiceStartName;
 		[MarshalAs(UnmanagedType.LPTStr)]
