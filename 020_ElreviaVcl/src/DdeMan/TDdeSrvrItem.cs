@@ -109,8 +109,8 @@ namespace Elrevia.Vcl.DdeMan {
                 System.IntPtr Ptr;
                 byte[] Buffer;
                 // The text is sent with a trailing '\0' because DDEML text data is
-                // null-terminated; with no linked server item there is no text to send.
-                Buffer = Elrevia.Delphi.Units.System.BytesOf((("" + Srvr.Lines.Text) + '\0'));
+                // null-terminated; with no linked server item the text sent is empty.
+                Buffer = Elrevia.Delphi.Units.System.BytesOf((("" + Srvr?.Lines.Text) + '\0'));
                 int bufferLength = ((Buffer == null) ? 0 : Buffer.Length);
                 Ptr = System.Runtime.InteropServices.Marshal.AllocHGlobal(((int)(bufferLength)));
                 try
