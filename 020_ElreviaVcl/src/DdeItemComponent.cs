@@ -66,9 +66,8 @@ namespace Elrevia.Vcl
             // returns a zero handle, and DDEML reports that to the client as no data.
             if (Fmt == 1)
             {
-				// Srvr must be set before a client requests data, because its Lines text is the
-				// payload. If it is null, this line throws.
-				byte[] arr = Elrevia.Delphi.Units.System.BytesOf(Srvr.Lines.Text);
+				// Srvr's Lines text is the payload. If Srvr is null, the text sent is empty.
+				byte[] arr = Elrevia.Delphi.Units.System.BytesOf(Srvr?.Lines.Text);
                 // Grows the array by one byte so it ends in a zero, giving the client a
                 // null-terminated ANSI string. An empty or null text still yields a one-byte
                 // buffer holding only the terminator.
