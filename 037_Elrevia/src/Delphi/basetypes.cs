@@ -301,13 +301,13 @@ namespace Elrevia.Delphi
 		{
 			base.VisitChildren(visitor);
 
-			if (arrayType != null)
-			{
-				visitor(arrayType);
-			}
 			if (arrayIndex != null)
 			{
 				visitor(arrayIndex);
+			}
+			if (arrayType != null)
+			{
+				visitor(arrayType);
 			}
 		}
 	}

@@ -132,5 +132,18 @@ namespace Elrevia.Tests.P037
                 Assert.True(method.implNode.startLoc > method.startLoc);
             }
         }
+
+        [Fact]
+        public void AnArrayRangeIsWalkedInSourceOrderIndexBeforeElementType()
+        {
+            string file = Unit("Grids.pas", "unit Grids;\n\ninterface\n\ntype\n  TGrid = array[0..9] of Integer;\n\nimplementation\n\nend.\n");
+
+            System.Collections.Generic.List<Elrevia.Delphi.Node> walked = new System.Collections.Generic.List<Elrevia.Delphi.Node>();
+            IdeHost.Jobs037.Open(file).CompiledNode.ForEach(walked.Add);
+            Elrevia.Delphi.ArrayRangeNode range = walked.Find(n => n is Elrevia.Delphi.ArrayRangeNode) as Elrevia.Delphi.ArrayRangeNode;
+
+            Assert.NotNull(range);
+            Assert.True(walked.IndexOf(range.arrayIndex) < walked.IndexOf(range.arrayType));
+        }
     }
 }
