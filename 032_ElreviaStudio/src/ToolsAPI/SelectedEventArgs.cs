@@ -24,7 +24,7 @@ namespace Elrevia.Studio.ToolsAPI
       }
     }
 
-    private IOTABasePaletteItem Item
+    public IOTABasePaletteItem Item
     {
       get { return item;}
     }  
