@@ -30,11 +30,10 @@ namespace Elrevia.Together.OpenAPI3.Model.Uml20.Interaction
         class LINKTOINTERACTIONAggregationData : ProviderAggregationData
         {
             /// <summary>
-            /// Unlike the other aggregation entries, the first argument here is this element's own
-            /// meta-class name rather than a separate child kind; "linkToInteraction" is the only
-            /// other value given.
+            /// The child kind here is the link meta-class defined by
+            /// SD20_InteractionUse_LinkToInteraction.
             /// </summary>
-            internal LINKTOINTERACTIONAggregationData() : base(SD20_InteractionUse.METACLASS, "linkToInteraction")
+            internal LINKTOINTERACTIONAggregationData() : base(SD20_InteractionUse_LinkToInteraction.METACLASS, "linkToInteraction")
             {
             }
         }
