@@ -68,12 +68,12 @@ namespace Elrevia.Together.DiagramClass.Properties
 		/// <summary>
 		/// A constant for Method Handles-property.
 		/// </summary>
-		public const string METHOD_HANDLES = "$property.method_implements";
+		public const string METHOD_HANDLES = "$property.method_handles";
 
 		/// <summary>
 		/// A constant for Method Implements-property.
 		/// </summary>
-		public const string METHOD_IMPLEMENTS = "$property.method_handles";
+		public const string METHOD_IMPLEMENTS = "$property.method_implements";
 
 		/// <summary>
 		/// A constant for Must Inherit-property.
