@@ -22,12 +22,8 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramClass.Properties {
 		/// The value contains a double dot and must be used exactly as written.
 		/// </summary>
 		public const string GETTER = "$property..getter";
-		/// <summary>
-		/// METHOD_HANDLES holds "method_implements" and METHOD_IMPLEMENTS holds "method_handles".
-		/// Use each constant as it stands; its name and its value do not match.
-		/// </summary>
-		public const string METHOD_HANDLES = "$property.method_implements";
-		public const string METHOD_IMPLEMENTS = "$property.method_handles";
+		public const string METHOD_HANDLES = "$property.method_handles";
+		public const string METHOD_IMPLEMENTS = "$property.method_implements";
 		public const string MUST_INHERIT = "$property.mustinherit";
 		public const string MUST_OVERRIDE = "$property.mustoverride";
 		public const string INITIAL = "$property.initial";
