@@ -117,7 +117,7 @@ namespace com.elrevia.refactoring.plugins.changes
         public virtual SciFile[] getAffectedFiles()
         {
             ArrayList files = new ArrayList();
-            // A single-part class adds no source file here; only the destination file is listed.
+            // A single-part class has no parts: its own file is listed, then the destination file.
             if (!toMove.isSingleParted())
             {
                 SciClassPartEnumeration partEnumeration = toMove.getParts();
@@ -126,6 +126,8 @@ namespace com.elrevia.refactoring.plugins.changes
                     files.Add(partEnumeration.nextSciClassPart().getContainingFile());
                 }
             }
+            else
+                files.Add(toMove.getContainingFile());
             if (null != this.destFile)
             {
                 files.Add(this.destFile);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using com.elrevia.tg.sci;
 using Xunit;
 
 namespace Elrevia.Tests.P034
@@ -107,6 +108,24 @@ namespace Elrevia.Tests.P034
             Assert.Equal(2, files.Length);
             Assert.Contains(type, File.ReadAllText(files[0].EndsWith("Code.cs") ? files[1] : files[0]));
             Assert.Contains("(new)", output);
+        }
+
+        [Fact]
+        public void MovingASinglePartClassListsItsOwnFileAsAffected()
+        {
+            IdeHost.IdeCore.Start();
+            Elrevia.SCI.Initializer.IDERegister();
+            string folder = Path.Combine(Path.GetTempPath(), "P034-" + Guid.NewGuid().ToString("N"), "P034MoveClass");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "Code.cs"), "namespace Demo { public class Circle { } }");
+            Elrevia.Studio.ToolsAPI.IOTAProject project = IdeHost.Jobs030.OpenProject(folder, Elrevia.Studio.ToolsAPI.OTAIDEPersonalities.sCSharpPersonality);
+            ((IdeHost.OTAService)Elrevia.Studio.ToolsAPI.ElreviaIDE.OTAService).Notify(project.FileName, Elrevia.Studio.ToolsAPI.OTAFileNotification.ofnFileOpened);
+            SciClass circle = null;
+            foreach (Elrevia.SCI.SciProject p in Elrevia.SCI.SciModelAccess.Model.Projects())
+                if (p.Name == "P034MoveClass")
+                    circle = (SciClass)p.FindClass("Demo.Circle");
+            SciFile[] files = new com.elrevia.refactoring.plugins.changes.MoveClassChange(circle, "Demo.Other").getAffectedFiles();
+            Assert.Equal(new[] { "Code.cs" }, Array.ConvertAll(files, f => Path.GetFileName(f.getName())));
         }
 
         /// <summary>The job's output; its result is 1 but where a file changed.</summary>
