@@ -194,15 +194,15 @@ namespace com.elrevia.refactoring.plugins.move {
         }
 
         /// <summary>
-        /// Imports are added to the destination before commit so they are written together with the
-        /// moved code; imports are collected from the moved members only after commit.
+        /// Imports are collected from the moved members and added to the destination before commit,
+        /// so they are written together with the moved code.
         /// </summary>
         public override void _refactor() {
             this.checkTimestamps();
             this.getChangesList().perform();
+            this.collectImports();
             this.importManager.addImports(this.destinationClass);
             this.getChanger().commit();
-            this.collectImports();
             // The members themselves go once the references are rewritten (the changer's text
             // edits are committed by their positions in the files as the search found them): each
             // is cut from the source and pasted into the destination through the changer, which
