@@ -179,12 +179,14 @@ namespace Elrevia.Studio.Interop
                                                     designerChanges = new Hashtable();
                                                 designerChanges[args.Refactoring] = changes; 
                                                 updatesNode = new RefactoringNode(RefactoringIcon.MainRefactoring, GlobalResources.GetString("strDesignerUpdates"), null);
-                                                args.UserInterface.AddChild(args.RootNode, updatesNode);
+                                                if(args.UserInterface != null)
+                                                    args.UserInterface.AddChild(args.RootNode, updatesNode);
                                             }
                                             changes.Add(new DesignerRenameChange(designerModule, oldName, newName));
 
                                             IRefactoringNode designerNode = new FileRefactoringNode(RefactoringIcon.FileLineItem, string.Format(GlobalResources.GetString("strRenameDesignerComponent"), oldName), null, filename, 1, 1);
-                                            args.UserInterface.AddChild(updatesNode, designerNode);
+                                            if(args.UserInterface != null)
+                                                args.UserInterface.AddChild(updatesNode, designerNode);
                                             
                                             // Get the resource file, this must be committed to disk.
                                             string resxFilePath = designerModule.MainSourceFileName;

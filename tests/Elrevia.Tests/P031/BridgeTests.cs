@@ -1,5 +1,11 @@
 using System;
+using System.ComponentModel;
+using System.ComponentModel.Design;
 using System.IO;
+using System.Xml;
+using Elrevia.Studio.Host;
+using Elrevia.Studio.Refactoring;
+using Elrevia.Studio.ToolsAPI;
 using IdeHost;
 using Xunit;
 
@@ -76,6 +82,58 @@ namespace Elrevia.Tests.P031
             Assert.Contains("Elrevia.Studio.Interop.ElreviaUIService", output);
             Assert.Contains("Elrevia.Studio.Interop.ElreviaComponentTools", output);
             Assert.Contains("GridSize {Width=8, Height=12}", output);
+        }
+
+        [Fact]
+        public void ARenameWithoutARefactoringViewRenamesTheComponentOfAnOpenDesigner()
+        {
+            IdeCore.Start();
+            string file = Path.GetTempFileName();
+            ServiceContainer services = new ServiceContainer();
+            services.AddService(typeof(IRefactorRenameService), new RenameService());
+            DesignSurface surface = new DesignSurface(services);
+            surface.BeginLoad(typeof(System.Windows.Forms.Form));
+            IDesignerHost host = (IDesignerHost)surface.GetService(typeof(IDesignerHost));
+            IComponent button = host.CreateComponent(typeof(Component), "button1");
+            ((FileModule)ElreviaIDE.ModuleServices.OpenModule(file)).AddService(typeof(IOTADotNetModule), new DesignedModule(file, host));
+            XmlDocument node = new XmlDocument();
+            node.LoadXml("<Refactoring Kind=\"RenameRefactoringKind\"><Symbol Kind=\"SY_FIELD\" OldName=\"button1\" Namespace=\"Forms\" NewName=\"okButton\"/></Refactoring>");
+            RefactoringEngine engine = (RefactoringEngine)ElreviaIDE.GetService(typeof(IRefactoringEngine));
+            IRefactoring refactoring = new Rename();
+            object[] positions = { new BufferPositions(file, "rename") };
+
+            engine.OnAfterRefactoringSetup(refactoring, node.DocumentElement, null, null, positions);
+            engine.OnAfterRefactoring(refactoring, node.DocumentElement, null, null, positions);
+
+            Assert.Equal("okButton", button.Site.Name);
+            GC.SuppressFinalize(host);
+            File.Delete(file);
+        }
+
+        /// <summary>The core's module of a file whose designer is open.</summary>
+        class DesignedModule : FormModule, IOTADotNetModule
+        {
+            private readonly IDesignerHost host;
+            public DesignedModule(string file, IDesignerHost host) : base(file) { this.host = host; }
+            IDesignerHost IOTADotNetModule.DesignerHost { get { return host; } }
+            string IOTADotNetModule.MainSourceFileName { get { return FileName; } }
+            void IOTADotNetModule.ReloadDesigner(bool synchronous) { }
+            void IOTADotNetModule.FlushDesigner() { }
+        }
+
+        class RenameService : IRefactorRenameService
+        {
+            public event ComponentRenameEventHandler RefactorRename;
+            public void FireRefactorRename(object component, string oldName, string newName) { }
+        }
+
+        class Rename : IRefactoring
+        {
+            public void DoRefactoring() { }
+            public bool CanRefactor { get { return true; } }
+            public void Undo() { }
+            public bool CanUndo { get { return false; } }
+            public void Closed() { }
         }
     }
 }
