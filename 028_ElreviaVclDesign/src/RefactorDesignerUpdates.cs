@@ -328,13 +328,15 @@ namespace Elrevia.Vcl.Design
          if (Data.DesignerNode == null)
          {
             Data.DesignerNode = new RefactoringNode(RefactoringIcon.Folder, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.Refactoring), Elrevia.Vcl.Design.Units.Refactoring.StrVCLDesignerUpdates), "");
-            ((IBaseRefactoringUserInterface)Data.Args.UserInterface).AddChild(Data.Args.RootNode, Data.DesignerNode);
+            if (Data.Args.UserInterface != null)
+               ((IBaseRefactoringUserInterface)Data.Args.UserInterface).AddChild(Data.Args.RootNode, Data.DesignerNode);
          }
          string Caption = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.Units.Refactoring), Elrevia.Vcl.Design.Units.Refactoring.StrRenamePropertyOnComp), new object[] { PropName, CompName });
          // The preview entry points at the current file at position 1,1 and gives no specific
          // source location.
          IRefactoringNode Node = new FileRefactoringNode(RefactoringIcon.Rename, Caption, "", Data.FileName, 1, 1);
-         ((IBaseRefactoringUserInterface)Data.Args.UserInterface).AddChild(Data.DesignerNode, Node);
+         if (Data.Args.UserInterface != null)
+            ((IBaseRefactoringUserInterface)Data.Args.UserInterface).AddChild(Data.DesignerNode, Node);
       }
 
       // Remembers a designer property change for the current refactoring.

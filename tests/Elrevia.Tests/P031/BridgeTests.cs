@@ -127,7 +127,7 @@ namespace Elrevia.Tests.P031
             public void FireRefactorRename(object component, string oldName, string newName) { }
         }
 
-        class Rename : IRefactoring
+        internal class Rename : IRefactoring
         {
             public void DoRefactoring() { }
             public bool CanRefactor { get { return true; } }
