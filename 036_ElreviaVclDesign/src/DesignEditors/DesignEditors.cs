@@ -94,7 +94,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
                         FAncestor = FindChild(this, TComponentHelper.get_Name(Child));
                     if (global::System.Object.Equals(FLookingFor, Child))
                         FDone = true;
-                    else if (Elrevia.Vcl.Units.SysUtils.SameText(TComponentHelper.get_Name(FLookingFor), TComponentHelper.get_Name(Child)))
+                    else if (Elrevia.Vcl.Units.SysUtils.SameText(TComponentHelper.get_Name(FLookingFor), TComponentHelper.get_Name(Child)) && global::System.Object.Equals(TComponentHelper.get_Owner(FLookingFor), TComponentHelper.get_Owner(Child)))
                         FDone = true;
                     else
                     {

@@ -67,6 +67,60 @@ namespace Elrevia.Tests.P036
             Assert.IsType<Elrevia.Vcl.Design.VCLEditors.TColorProperty>(Jobs036.Properties(Button)["Color"]);
         }
 
+        /// <summary>A designer that answers only its root and its ancestor designer.</summary>
+        class TRootDesigner : System.Runtime.Remoting.Proxies.RealProxy
+        {
+            readonly System.ComponentModel.Component Root; readonly IDesigner Ancestor;
+            public TRootDesigner(System.ComponentModel.Component Root, IDesigner Ancestor) : base(typeof(IDesigner)) { this.Root = Root; this.Ancestor = Ancestor; }
+            public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage Msg)
+            {
+                var Call = (System.Runtime.Remoting.Messaging.IMethodCallMessage)Msg;
+                object Result = Call.MethodName == "get_Root" ? Root : Call.MethodName == "get_AncestorDesigner" ? (object)Ancestor : null;
+                return new System.Runtime.Remoting.Messaging.ReturnMessage(Result, null, 0, Call.LogicalCallContext, Call);
+            }
+        }
+
+        static Elrevia.Vcl.ActnList.TAction Action(System.ComponentModel.Component Owner, string Caption, bool Inherited)
+        {
+            var Result = new Elrevia.Vcl.ActnList.TAction(Owner);
+            Elrevia.Vcl.Classes.TComponentHelper.set_Name(Result, "ActSave");
+            Result.Caption = Caption;
+            Elrevia.Vcl.Classes.TComponentHelper.SetAncestor(Result, Inherited);
+            return Result;
+        }
+
+        static Elrevia.Vcl.Classes.TDataModule Module(System.ComponentModel.Component Owner, string Name)
+        {
+            var Result = new Elrevia.Vcl.Classes.TDataModule(Owner, 0, default(Elrevia.Vcl.Classes.TCreateNewMarker));
+            Elrevia.Vcl.Classes.TComponentHelper.set_Name(Result, Name);
+            return Result;
+        }
+
+        // An inline module walked first holds an action of the same name; the inherited action is
+        // still compared with its own ancestor's.
+        [Fact]
+        public void AnInheritedComponentIsComparedWithItsOwnAncestorNotASameNamedOneInAnInlineModule()
+        {
+            Jobs036.RegisterVclEditors();
+            var Base = Module(null, "BaseModule");
+            var BaseInner = Module(Base, "Inner");
+            Elrevia.Vcl.Classes.TComponentHelper.SetInline(BaseInner, true);
+            Action(BaseInner, "Open", false);
+            Action(Base, "Save", false);
+            var Child = Module(null, "ChildModule");
+            var Inner = Module(Child, "Inner");
+            Elrevia.Vcl.Classes.TComponentHelper.SetInline(Inner, true);
+            Elrevia.Vcl.Classes.TComponentHelper.SetAncestor(Inner, true);
+            Action(Inner, "Open", true);
+            var Saved = Action(Child, "Save", true);
+            var Designer = (IDesigner)new TRootDesigner(Child, (IDesigner)new TRootDesigner(Base, null).GetTransparentProxy()).GetTransparentProxy();
+            IDesignerSelections Selections = Elrevia.Vcl.Design.DesignIntf.Unit.CreateSelectionList();
+            Selections.Add(Saved);
+            IProperty Caption = null;
+            Elrevia.Vcl.Design.DesignEditors.Unit.GetComponentProperties(Selections, Elrevia.Vcl.TypInfo.Unit.tkAny, Designer, Prop => { if (Prop.GetName() == "Caption") Caption = Prop; }, null);
+            Assert.True(((IProperty70)Caption).IsDefault);
+        }
+
         [Fact]
         public void TheColourEditorsDialogIsExecutedWithNoRegistryFileOpened()
         {
