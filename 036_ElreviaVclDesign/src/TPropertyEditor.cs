@@ -708,8 +708,9 @@ namespace Elrevia.Vcl.Design
 
         /// <summary>
         /// Walks children in streaming order and pairs each with its same-named ancestor child. The
-        /// walk stops when FLookingFor is reached, by identity or by name ignoring case. Until
-        /// then, the finally blocks restore FAncestor, FRoot and FRootAncestor on the way back out.
+        /// walk stops when FLookingFor is reached, by identity or by name ignoring case within its
+        /// owner. Until then, the finally blocks restore FAncestor, FRoot and FRootAncestor on the
+        /// way back out.
         /// </summary>
         internal void WriteComponentSimulation(Component Component)
         {
@@ -727,7 +728,7 @@ namespace Elrevia.Vcl.Design
                     {
                         this.FDoneLooking = true;
                     }
-                    else if (SysUtils.SameText(TComponentHelper.get_Name(this.FLookingFor), TComponentHelper.get_Name(Component)))
+                    else if (SysUtils.SameText(TComponentHelper.get_Name(this.FLookingFor), TComponentHelper.get_Name(Component)) && object.Equals(TComponentHelper.get_Owner(this.FLookingFor), TComponentHelper.get_Owner(Component)))
                     {
                         this.FDoneLooking = true;
                     }
