@@ -49,8 +49,10 @@ public sealed class TopLevels
         Search.Ignore = Ignoring;
         Search.Result = null;
         // Search carries the component to skip and receives the match from the FindTopComponent
-        // callback.
-        Windows.EnumWindows(new TFNWndEnumProc(FindTopComponent), (IntPtr)(object)Search);
+        // callback, which reaches it through a GCHandle held until EnumWindows returns.
+        GCHandle Handle = GCHandle.Alloc(Search);
+        Windows.EnumWindows(new TFNWndEnumProc(FindTopComponent), GCHandle.ToIntPtr(Handle));
+        Handle.Free();
         Component result = Search.Result;
         Search = null;
         return result;
