@@ -257,8 +257,8 @@ namespace com.elrevia.refactoring.plugins.searcher.references
                     }
                     else
                     {
-                        // Only the override relation is recorded in the results; the member goes
-                        // into the returned collection either way.
+                        // The override is recorded, and the member returned, only when an enabled
+                        // check (overriding or implementing) accepts it.
                         if ((checksOverriden && lh.canOverride(mem)) ||
                             (checksImplements && lh.canImplement(mem)))
                         {
