@@ -80,14 +80,9 @@ namespace Elrevia.Tests.P019
         }
 
         [Fact]
-        public void SoundexCodesTheLettersAfterTheFirst()
+        public void SoundexCodesTheLettersAfterTheFirstAndItsIntegerFormDecodesBack()
         {
             Assert.Equal("A261", Elrevia.Vcl.StrUtils.Unit.Soundex("Ashcraft", Elrevia.Vcl.StrUtils.TSoundexLength.slFour));
-        }
-
-        [Fact]
-        public void SoundexIntDecodesBackToItsCode()
-        {
             Assert.Equal("R1", Elrevia.Vcl.StrUtils.Unit.DecodeSoundexInt(Elrevia.Vcl.StrUtils.Unit.SoundexInt("Robert", (Elrevia.Vcl.StrUtils.TSoundexIntLength)2)));
             Assert.Equal("R", Elrevia.Vcl.StrUtils.Unit.DecodeSoundexInt(Elrevia.Vcl.StrUtils.Unit.SoundexInt("Robert", (Elrevia.Vcl.StrUtils.TSoundexIntLength)1)));
         }

@@ -121,27 +121,20 @@ namespace Elrevia.Tests.P019
             public int TranslateAcceleratorIO(ref Elrevia.Vcl.Windows.tagMSG lpMsg) { return 1; }
         }
 
-        [Fact]
-        public void ABandAnswersTheHostsQueryForItsInputObject()
-        {
-            System.IntPtr Unknown = System.Runtime.InteropServices.Marshal.GetIUnknownForObject(new Band());
-            System.Guid Id = new System.Guid(Elrevia.Vcl.ShlObj.Unit.SID_IInputObject);
-            System.IntPtr InputObject;
-            Assert.Equal(0, System.Runtime.InteropServices.Marshal.QueryInterface(Unknown, ref Id, out InputObject));
-        }
-
         class ChangeSink : Elrevia.Vcl.ShlObj.IShellChangeNotify
         {
             public int OnChange(int lEvent, ref Elrevia.Vcl.ShlObj._ITEMIDLIST pidl1, ref Elrevia.Vcl.ShlObj._ITEMIDLIST pidl2) { return 0; }
         }
 
+        // A band answers its host's query for the input object, and a change sink the shell's.
         [Fact]
-        public void AChangeSinkAnswersTheShellsQueryForIt()
+        public void AShellObjectAnswersTheQueryForItsInterfaceId()
         {
-            System.IntPtr Unknown = System.Runtime.InteropServices.Marshal.GetIUnknownForObject(new ChangeSink());
-            System.Guid Id = new System.Guid("D82BE2B1-5764-11D0-A96E-00C04FD705A2");
-            System.IntPtr Sink;
-            Assert.Equal(0, System.Runtime.InteropServices.Marshal.QueryInterface(Unknown, ref Id, out Sink));
+            System.Guid Id = new System.Guid(Elrevia.Vcl.ShlObj.Unit.SID_IInputObject);
+            System.IntPtr Found;
+            Assert.Equal(0, System.Runtime.InteropServices.Marshal.QueryInterface(System.Runtime.InteropServices.Marshal.GetIUnknownForObject(new Band()), ref Id, out Found));
+            Id = new System.Guid("D82BE2B1-5764-11D0-A96E-00C04FD705A2");
+            Assert.Equal(0, System.Runtime.InteropServices.Marshal.QueryInterface(System.Runtime.InteropServices.Marshal.GetIUnknownForObject(new ChangeSink()), ref Id, out Found));
         }
 
         [Fact]
