@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using Elrevia.Studio.Refactoring;
+using Elrevia.Studio.ToolsAPI;
 using Xunit;
 
 namespace Elrevia.Tests.P037
@@ -23,6 +25,25 @@ namespace Elrevia.Tests.P037
             Assert.Contains("TBox = class\n    function Area: Integer;", text);
             Assert.Contains("function TShape.Size: Integer;", text);
             Assert.Contains("function TBox.Area: Integer;", text);
+        }
+
+        [Fact]
+        public void ImportScopeAddsTheUnitByItsNameToTheUsesClause()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "p037-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string file = Path.Combine(folder, "Shapes.pas");
+            File.WriteAllText(file, "unit Shapes;\n\ninterface\n\nuses SysUtils;\n\nimplementation\n\nend.\n");
+            IdeHost.IdeCore.Start();
+            IOTAProject project = IdeHost.Jobs030.OpenProject(folder, OTAIDEPersonalities.sDelphiPersonality, false);
+            IdeHost.FileModuleServices modules = (IdeHost.FileModuleServices)ElreviaIDE.ModuleServices;
+            modules.Announce(project);
+            IOTAModule module = modules.OpenModule(file);
+            IImportScopeRefactoringItem item = (IImportScopeRefactoringItem)((IRefactorable)module.GetService(typeof(IRefactorable))).GetRefactoring(RefactoringKinds.ImportNamespaceKind);
+
+            item.ImportScope("Classes");
+
+            Assert.Contains("uses SysUtils, Classes;\n", File.ReadAllText(file));
         }
 
         [Fact]

@@ -93,8 +93,6 @@ namespace Elrevia.Studio.Delphi
 					return;
 				}
 			}
-			// A trailing dot is appended before the name is handed to DoImport.
-			AScope += ".";
 			DelphiImportStruct obj = new DelphiImportStruct(AScope, AScope, null);
 			try
 			{
