@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using Elrevia.Studio.Refactoring;
 using Elrevia.Studio.ToolsAPI;
 using Xunit;
@@ -25,6 +26,65 @@ namespace Elrevia.Tests.P037
             Assert.Contains("TBox = class\n    function Area: Integer;", text);
             Assert.Contains("function TShape.Size: Integer;", text);
             Assert.Contains("function TBox.Area: Integer;", text);
+        }
+
+        [Fact]
+        public void RenameCannotBeAppliedWhenAFileSearchedBeforeTheLastHoldsANameConflict()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "p037-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string file = Path.Combine(folder, "Boxes.pas");
+            File.WriteAllText(file, "unit Boxes;\n\ninterface\n\ntype\n  TBox = class\n  public\n    Width: Integer;\n    Height: Integer;\n  end;\n\nimplementation\n\nend.\n");
+            File.WriteAllText(Path.Combine(folder, "Run.pas"), "program Run;\nuses Boxes;\nvar B: TBox;\nbegin\n  WriteLn(B.Width);\nend.\n");
+            IdeHost.IdeCore.Start();
+            IOTAProject project = IdeHost.Jobs030.OpenProject(folder, OTAIDEPersonalities.sDelphiPersonality, false);
+            IdeHost.FileModuleServices modules = (IdeHost.FileModuleServices)ElreviaIDE.ModuleServices;
+            modules.Announce(project);
+            IOTAModule module = modules.OpenModule(file);
+            ((IOTASourceEditor)module.CurrentEditor).GetEditView(0).CursorPos = new OTAEditPos(5, 8);
+            IRefactoringItem item = ((IRefactorable)module.GetService(typeof(IRefactorable))).GetRefactoring(RefactoringKinds.RenameRefactoringKind);
+            item.Update();
+            IdeHost.RefactoringView view = (IdeHost.RefactoringView)ElreviaIDE.GetService(typeof(IRefactoringUserInterface));
+            int errors = view.Errors;
+            // The user names Height in the dialog and keeps the references shown before the rename.
+            EventHandler answer = null;
+            answer = delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (!form.Modal)
+                        continue;
+                    Application.Idle -= answer;
+                    form.Controls.Find("textBoxNewName", true)[0].Text = "Height";
+                    ((CheckBox)form.Controls.Find("checkBoxViewRefs", true)[0]).Checked = true;
+                    ((Button)form.Controls.Find("buttonOk", true)[0]).PerformClick();
+                    return;
+                }
+            };
+            Application.Idle += answer;
+            IRefactoringEngine engine = (IRefactoringEngine)ElreviaIDE.GetService(typeof(IRefactoringEngine));
+            bool searched = false;
+            RefactoringEvent setUp = delegate { searched = true; };
+            engine.AfterRefactoringSetup += setUp;
+            try
+            {
+                item.Invoke();
+                // Boxes.pas, searched first, holds the conflict; Run.pas, searched last, none.
+                for (DateTime end = DateTime.Now.AddSeconds(30); !searched && DateTime.Now < end; )
+                    Application.DoEvents();
+            }
+            finally
+            {
+                Application.Idle -= answer;
+                engine.AfterRefactoringSetup -= setUp;
+            }
+            IRefactoring refactoring = (IRefactoring)view.Refactorings[view.Refactorings.Count - 1];
+            // the view's Refactor, once the search has ended
+            for (DateTime end = DateTime.Now.AddSeconds(2); !refactoring.CanRefactor && DateTime.Now < end; )
+                Application.DoEvents();
+
+            Assert.Equal(errors + 1, view.Errors);
+            Assert.False(refactoring.CanRefactor);
         }
 
         [Fact]

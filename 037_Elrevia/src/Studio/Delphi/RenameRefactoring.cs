@@ -155,6 +155,9 @@ namespace Elrevia.Studio.Delphi
 
         private void FindRenameReferences(Symbol sym)
         {
+            // Reset once per search, so an error found in any file blocks the rename.
+            noErrors = true;
+
             // A public symbol may be used from other projects in the group, so every candidate
             // file of every project is searched, each file only once.
             if (BaseRefactoringItem.IsPublicSymbol(sym) && (symbolProject != null))
@@ -205,10 +208,6 @@ namespace Elrevia.Studio.Delphi
 
         private void DoFindRenames(DelphiProjectSymbolManager psm, string filename, Symbol sym)
         {
-            // Reset per file, so an error found in an earlier file is forgotten when the next file
-            // is searched.
-            noErrors = true;
-            
             string file = Path.GetFileName(filename);
             string status = String.Format(GlobalResources.GetString("strLookingIn"), file);
             base.StatusMessage(status);
