@@ -50,8 +50,8 @@ namespace Elrevia.Studio.Together
     }
 
     /// <summary>
-    /// Set once subscription has been attempted, so repeated view requests never register the
-    /// listeners twice.
+    /// Set once the listeners are subscribed, so repeated view requests never register them
+    /// twice.
     /// </summary>
     private bool notifReg = false;
     private void SubscribeNotifications()
@@ -60,9 +60,7 @@ namespace Elrevia.Studio.Together
       {
         if (NotificationControllerAccess.GetInstance() == null)
         {
-          // The flag is set even when no controller exists, so a later call will not retry the
-          // subscription.
-          notifReg = true;
+          // Without a controller the flag stays unset, so a later call subscribes.
           return;
         }
 
