@@ -1,5 +1,8 @@
 using System;
 using System.CodeDom;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.ComponentModel.Design.Serialization;
 using Elrevia.Studio.Host;
 using Elrevia.Studio.ToolsAPI;
 using Moq;
@@ -58,6 +61,78 @@ namespace Elrevia.Tests.P042
             Assert.Equal(2, target.Members.Count);
             Assert.Same(field, target.Members[0]);
             Assert.Same(handler, target.Members[1]);
+        }
+
+        /// <summary>A component whose text the designer changes; it counts the times it is set.</summary>
+        [DesignerSerializer(typeof(NoteSerializer), typeof(CodeDomSerializer))]
+        public class Note : Component
+        {
+            public static int Sets;
+            private string text = "";
+            public string Text { get { return text; } set { text = value; Sets++; } }
+        }
+
+        /// <summary>Writes a note's text as one assignment to its name and reads it back.</summary>
+        public class NoteSerializer : CodeDomSerializer
+        {
+            public override object Serialize(IDesignerSerializationManager manager, object value)
+            {
+                return new CodeAssignStatement(new CodePrimitiveExpression(manager.GetName(value)), new CodePrimitiveExpression(((Note)value).Text));
+            }
+
+            public override object Deserialize(IDesignerSerializationManager manager, object codeObject)
+            {
+                CodeAssignStatement statement = (CodeAssignStatement)codeObject;
+                Note note = (Note)manager.GetInstance((string)((CodePrimitiveExpression)statement.Left).Value);
+                note.Text = (string)((CodePrimitiveExpression)statement.Right).Value;
+                return note;
+            }
+        }
+
+        /// <summary>A loader that gives the surface a form and a serialization manager, as the
+        /// code DOM loader does.</summary>
+        private class FormLoader : DesignerLoader
+        {
+            public override void BeginLoad(IDesignerLoaderHost host)
+            {
+                DesignerSerializationManager serialization = new DesignerSerializationManager(host);
+                serialization.CreateSession();
+                host.AddService(typeof(IDesignerSerializationManager), serialization);
+                host.CreateComponent(typeof(System.Windows.Forms.Form), "Form1");
+                host.EndLoad("Form1", true, null);
+            }
+
+            public override void Dispose() { }
+        }
+
+        /// <summary>
+        /// A surface loaded without the new loader keeps its undo in DesignerUndoRedoManager: a text
+        /// set in a transaction is undone, and the redo sets it back once.
+        /// </summary>
+        [Fact]
+        public void ARedoAfterAnUndoSetsTheChangeOnce()
+        {
+            ServiceContainer services = new ServiceContainer();
+            ElreviaDesignSurfaceManager surfaces = new ElreviaDesignSurfaceManager(services);
+            services.AddService(typeof(DesignSurfaceManager), surfaces);
+            services.AddService(typeof(IDocumentWindowFactory), new DocumentWindowFactoryContainer());
+            ElreviaDesignSurface surface = (ElreviaDesignSurface)surfaces.CreateDesignSurface();
+            surface.DoInitialLoad(new FormLoader());
+            IDesignerHost host = (IDesignerHost)surface.GetService(typeof(IDesignerHost));
+            Note note = (Note)host.CreateComponent(typeof(Note), "note1");
+            DesignerTransaction transaction = host.CreateTransaction("Text");
+            TypeDescriptor.GetProperties(note)["Text"].SetValue(note, "Sent");
+            transaction.Commit();
+            IElreviaUndoRedo undoRedo = (IElreviaUndoRedo)surface.GetService(typeof(IElreviaUndoRedo));
+
+            undoRedo.Undo();
+            Assert.Equal("", note.Text);
+            Note.Sets = 0;
+            undoRedo.Redo();
+
+            Assert.Equal("Sent", note.Text);
+            Assert.Equal(1, Note.Sets);
+            Assert.True(undoRedo.CanUndo);
         }
     }
 }

@@ -1646,10 +1646,6 @@ namespace Elrevia.Studio.Host.Serialization
 								undoStack = new Stack();
 							}
 							undoStack.Push(item);
-							// Redo applies the popped item here and again after the branch, so a
-							// redo deserializes its redo state twice; undo applies it only once,
-							// after the branch.
-							item.ApplyState(redoType);
 						}
 
 						item.ApplyState(redoType);
