@@ -33,7 +33,7 @@ namespace Elrevia.Studio.MenuDesigner
 		}
 
 		/// <summary>
-		/// Returns the delegates' first item's designer's item collection.  The
+		/// Returns the delegates' first item's submenu designer's item collection.  The
 		/// reason we do this is, we have to add a base object into the designer list to indentify
 		/// ourselved, but we don't really want to use it.  The problem is the name of the menuref
 		/// item should be the name of the designer, and the headline (hStatText) is visually
@@ -46,7 +46,7 @@ namespace Elrevia.Studio.MenuDesigner
 				// we always have at least one item
 				if (menuItems.Count == 1)
 				{
-					return menuItems.Items(0).Designer.Items;
+					return menuItems.Items(0).SubMenuDesigner.Items;
 				}
 				return base.Items;
 			}
