@@ -98,13 +98,13 @@ namespace Elrevia.Together.ModelView
 
 			map["$subject"] = element;
 			map["$subjectmetaclass"] = element.getUniqueName ().getMetaclass ();
-			// The context parameters are added only when a diagram was found, so without one the
-			// subject and metaclass entries are not passed on either.
+			// The diagram entry is added only when a diagram was found; the subject and metaclass
+			// entries always are.
 			if (diagram != null) 
 			{
 				map["$diagram"] = diagram;
-				ActionsAccess.ContextCreator.AddContextParameters (context, map);
 			}
+			ActionsAccess.ContextCreator.AddContextParameters (context, map);
 
 			return context;
 		}
