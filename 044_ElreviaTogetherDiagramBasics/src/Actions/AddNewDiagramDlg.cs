@@ -247,8 +247,8 @@ namespace Elrevia.Together.Diagram.Basics.Actions
     #endregion
 
     /// <summary>
-    /// Image indexes follow list item indexes: count rises for every listed action, even one with
-    /// no icons.
+    /// Image indexes follow the image lists: count rises only for a listed action whose icons were
+    /// added.
     /// </summary>
     private void CreateImageList()
     {
@@ -282,11 +282,11 @@ namespace Elrevia.Together.Diagram.Basics.Actions
             imglSmallIcons.Images.Add(objBmpSmall);
             imglLargeIcons.Images.Add(objBmpLarge);
             objListItem.ImageIndex = count;
+            count++;
           }
 
           // add to ListView
           lvDiagrams.Items.Add(objListItem);
-          count++;
         }
       }
     }
