@@ -365,13 +365,12 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
 				if (value != _hidden)
 				{
 					_hidden = value;
-					// The categories look reversed but are kept as they are. Hiding records
-					// SHOW|VISIBILITY, and unhiding records HIDE|HIDDENNESS. Listeners depend on
-					// this mapping, so check them before swapping it.
+					// Hiding records HIDE|HIDDENNESS, and unhiding records SHOW|VISIBILITY, as a
+					// top shape does.
 					if (_hidden)
-						updateEventCategory(ShapeEventCategories.SHOW | ShapeEventCategories.VISIBILITY);
-					else
 						updateEventCategory(ShapeEventCategories.HIDE | ShapeEventCategories.HIDDENNESS);
+					else
+						updateEventCategory(ShapeEventCategories.SHOW | ShapeEventCategories.VISIBILITY);
 					changed();
 				}
 			}
