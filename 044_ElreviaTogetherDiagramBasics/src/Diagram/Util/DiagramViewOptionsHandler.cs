@@ -82,7 +82,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Util
 						Elrevia.Together.OpenAPI3.Config.IDesignerConfig projectConfig = Elrevia.Together.OpenAPI3.Config.TogetherConfigManagerAccess.Instance.GetConfigForProject(projectEntity.getPropertyValue("$name"));
 						if(projectConfig != null)
 						{
-                            Elrevia.Together.OpenAPI3.Config.IDesignerConfigItem itemIncludeDiagramConfigs = diagramConfig.Items["General.IncludeDiagramConfigs"];
+                            Elrevia.Together.OpenAPI3.Config.IDesignerConfigItem itemIncludeDiagramConfigs = projectConfig.Items["General.IncludeDiagramConfigs"];
 							if(itemIncludeDiagramConfigs != null)
 							{
 								// The zoom is saved only when the item is true.
