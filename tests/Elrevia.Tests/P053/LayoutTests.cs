@@ -198,6 +198,16 @@ namespace Elrevia.Tests.P053
             Assert.Equal(10, moved.x);
         }
 
+        // The spring embedder's options are described, each with the value the embedder starts from.
+        [Fact]
+        public void SpringEmbedderDescribesItsOptions()
+        {
+            var provider = new com.tormera.modules.impl.nlayout.alg.sugiyama.SpringEmbedderPropertyProvider();
+            var repulsion = (com.tormera.modules.nlayout.adjustment.DoublePropertyDescriptor)provider.getPropertyDescriptor("repulsion");
+            Assert.Equal(3.0, repulsion.getDefaultValue());
+            Assert.Equal("Simple", provider.getPropertyDescriptor("spring").getDefaultValueString());
+        }
+
         class End : Injection { }
 
         // Link ends along a side: ordered by barycenter, spread evenly, kept within their bounds.

@@ -18,10 +18,10 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama
 		/// </summary>
 		private static java.util.HashMap ourProperties;
 		
-		public static DoublePropertyDescriptor ourRepulsion;
-		public static DoublePropertyDescriptor ourMovement;
+		public static DoublePropertyDescriptor ourRepulsion = new com.tormera.modules.impl.nlayout.adjustment.property.DoublePropertyDescriptorImpl("repulsion");
+		public static DoublePropertyDescriptor ourMovement = new com.tormera.modules.impl.nlayout.adjustment.property.DoublePropertyDescriptorImpl("movement");
 
-        public static SelectPropertyDescriptor ourSpring;
+        public static SelectPropertyDescriptor ourSpring = new com.tormera.modules.impl.nlayout.adjustment.property.SelectPropertyDescriptorImpl("spring");
 		
 		//-----------------------------------------------------------------
 		// Implements ModuleProperties
