@@ -208,6 +208,17 @@ namespace Elrevia.Tests.P053
             Assert.Equal("Simple", provider.getPropertyDescriptor("spring").getDefaultValueString());
         }
 
+        // A side-affixed vertex goes to the side of its parent it lies nearest to.
+        [Fact]
+        public void NearestSideIsTheSideTheVertexLiesOn()
+        {
+            if (LayoutAccess.getServiceManager() == null) LayoutAccess.setServiceManager(new Elrevia.Together.Diagram.Layout.stub.LServiceManagerWW());
+            var util = com.tormera.modules.impl.nlayout.graph.VertexUtil.getVertexUtil();
+            var parent = new java.awt.Rectangle(0, 0, 100, 100);
+            Assert.Equal(com.tormera.modules.nlayout.geometry.BoxInfo.RIGHT_SIDE, util.getNearestSide(new java.awt.Rectangle(95, 40, 10, 20), parent, 0.5f));
+            Assert.Equal(com.tormera.modules.nlayout.geometry.BoxInfo.TOP_SIDE, util.getNearestSide(new java.awt.Rectangle(40, -5, 20, 10), parent, 0.5f));
+        }
+
         class End : Injection { }
 
         // Link ends along a side: ordered by barycenter, spread evenly, kept within their bounds.

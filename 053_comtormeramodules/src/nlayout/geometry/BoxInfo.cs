@@ -565,8 +565,8 @@ namespace com.tormera.modules.nlayout.geometry
 		public static sbyte getIndexBySide(sbyte side)
 		{
 			sbyte[] SIDE_MAP = BoxInfo.SIDE_MAP;
-			// SIDE_MAP holds pairs of index and side. The side's position plus 1 is looked up, so
-			// this only works for a value found at an odd position.
+			// SIDE_MAP holds pairs of side and index. The side's position plus 1 is looked up, so
+			// this only works for a value found at an even position.
 			return SIDE_MAP[LayoutAccess.getUtilManager().getSorter().linearSearch(SIDE_MAP, side) + 1];
 	    }
 
@@ -574,7 +574,7 @@ namespace com.tormera.modules.nlayout.geometry
 		{
 			sbyte[] SIDE_MAP = BoxInfo.SIDE_MAP;
 			// This steps back one position in SIDE_MAP, so it only works for a value found at an
-			// even position.
+			// odd position.
 			return SIDE_MAP[LayoutAccess.getUtilManager().getSorter().linearSearch(SIDE_MAP, index) - 1];
 		}
 		
@@ -604,7 +604,7 @@ namespace com.tormera.modules.nlayout.geometry
 		/// Order matters: each even position is followed by its partner at the next odd position.
 		/// Reordering the entries breaks getIndexBySide and getSideByIndex.
 		/// </summary>
-		public static readonly sbyte[] SIDE_MAP = new sbyte[]{(sbyte)17, (sbyte)11, (sbyte)13, (sbyte)15, (sbyte)12, (sbyte)18, (sbyte)16, (sbyte)14};
+		public static readonly sbyte[] SIDE_MAP = new sbyte[]{TOP_SIDE, 0, RIGHT_SIDE, 1, BOTTOM_SIDE, 2, LEFT_SIDE, 3};
 		
 		public static readonly sbyte[] SIDES = new sbyte[]{TOP_SIDE, RIGHT_SIDE, BOTTOM_SIDE, LEFT_SIDE};
 		public const bool X_COORDINATE = true;
