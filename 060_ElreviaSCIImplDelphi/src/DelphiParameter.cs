@@ -226,15 +226,13 @@ namespace Elrevia.SCI.Impl.Delphi
 							SciMember refMember = acc.GetReferencedMember();
 							if (refMember != null && refMember.Kind == SciElementKind.Method)
 							{
-								SciMethod m = (SciMethod)acc;
+								SciMethod m = (SciMethod)refMember;
 								ParametersHolder ph = (ParametersHolder)Owner;
 								int par_pos = ph.GetParameters().Find(this);
-								// For setter accessors the first parameter is skipped, so an index
-								// of 0 maps to accessor parameter 1; function accessors use the
-								// same index.
-								SciParameter par = acc.Kind == SciElementKind.Method ?
-									(SciParameter)AlgUtil.Nth(m.ParameterList.Parameters, par_pos) :
-									(SciParameter)AlgUtil.Nth(m.ParameterList.Parameters, par_pos + 1);
+								// The index parameters lead the accessor's parameters, the getter's
+								// and the setter's alike (the setter's value is last), so the
+								// property's parameter has the same position in both.
+								SciParameter par = (SciParameter)AlgUtil.Nth(m.ParameterList.Parameters, par_pos);
 
 								par.Type.SetText(newName);
 							}

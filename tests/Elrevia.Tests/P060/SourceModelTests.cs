@@ -85,6 +85,24 @@ namespace Elrevia.Tests.P060
             Assert.Contains("procedure TBoatYard.TPier.Tie;", text);
         }
 
+        // A class's rename retypes an indexed property's parameter and, through the property's
+        // accessors, the same parameter of its getter and of its setter, whose value keeps its type.
+        [Fact]
+        public void SciRenameOfAClassRetypesAnIndexedPropertysParameterInItsAccessors()
+        {
+            string folder = Folder();
+            string bags = Path.Combine(folder, "Bags.pas");
+            File.WriteAllText(bags, "unit Bags;\n\ninterface\n\ntype\n  TTag = class\n  end;\n\n  TBag = class\n  public\n    property Items[I: Bags.TTag]: string read GetItem write SetItem;\n  private\n    function GetItem(I: Bags.TTag): string;\n    procedure SetItem(I: Bags.TTag; V: string);\n  end;\n\nimplementation\n\nfunction TBag.GetItem(I: Bags.TTag): string;\nbegin\n  Result := '';\nend;\n\nprocedure TBag.SetItem(I: Bags.TTag; V: string);\nbegin\nend;\n\nend.\n");
+
+            Run(IdeHost.Jobs077.SciRename, "Bags.TTag", "TLabel", folder);
+
+            string text = File.ReadAllText(bags).Replace("\r", "");
+            Assert.Contains("property Items[I: TLabel]: string read GetItem write SetItem;", text);
+            Assert.Contains("function GetItem(I: TLabel): string;", text);
+            Assert.Contains("procedure SetItem(I: TLabel; V: string);", text);
+            Assert.DoesNotContain("TTag", text);
+        }
+
         // sci-move of a Pascal class: its text, to the ';' of its declaration, is copied through the
         // generic factory's scratch unit with its routines, and pasted into the target unit.
         [Fact]
