@@ -552,12 +552,14 @@ namespace Elrevia.SCI.Impl.Delphi
 		{
 			// A struct (record in Delphi) can't: 
 			//  protected, abstract, virtual, overriden, final, override
+			// A protected member becomes private, which a record, having no descendants, reads
+			// alike.
 			this.RemoveModifier(SciProperty.Strict_Protected);
 			if (((SciElement)this.transformableMember).
 				SciProperties[SciProperty.Protected])
 			{
 				((SciElement)this.transformableMember).
-					SciProperties[SciProperty.Strict_Protected] = true;
+					SciProperties[SciProperty.Private] = true;
 			}
 
 			this.RemoveModifier(SciProperty.Virtual);
