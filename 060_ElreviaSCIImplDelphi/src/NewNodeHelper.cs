@@ -863,7 +863,7 @@ namespace Elrevia.SCI.Impl.Delphi {
                 Node field = ((FakeFieldNode)member_node).field;
                 ClassSectionNode sect = AggregateNode_Helper.GetClassSection(member_node, cl);
                 if(sect[0] != field)
-                    fu.Replace(field.startLoc, field.endLoc, "var\n");
+                    fu.Replace(field.startLoc, field.startLoc, "var\n");
                 else{                
                     foreach(Node n in sect.keywords)
                         if(n.kind == Kind.KeywordClass){
