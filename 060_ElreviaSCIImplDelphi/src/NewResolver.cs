@@ -304,8 +304,7 @@ namespace Elrevia.SCI.Impl.Delphi
                                             });
                                     }
                                 case SymKind.SY_TYPE:
-                                    // No null check is made on c here, unlike the constructor and
-                                    // variable branches.
+                                    if (c == null) return null;
                                     return FindN((SciClass)c, sym.Name + getParametersSignature(sym, false, proj));
                                 default:
                                     return null;
@@ -326,6 +325,7 @@ namespace Elrevia.SCI.Impl.Delphi
                     case SymKind.SY_DESTRUCTOR:
                         {
                             SciElement c = ResolveRec(proj, sym.Container, t);
+                            if (c == null) return null;
 
                             return FindN((SciClass)c, sym.Name + getParametersSignature(sym, false, proj));
                         }
