@@ -426,9 +426,9 @@ namespace ZaldeTix.Explorer
         pData = GetOutValue(param, uType, subType, lMaxPrecision);
       }
 
-      ushort length = 0;
+      int length = 0;
       if (pData != null)
-        length = (ushort)param.ulLength;
+        length = param.ulLength;
 
       // String types get one extra byte for the terminator written below. Example: "abc" gets 4
       // bytes, the last set to 0.
