@@ -133,7 +133,7 @@ namespace Elrevia.SCI.Impl.Delphi {
                     case SciProperty.Internal: NewNodeHelper.SetMemberVisibility(this, p); break;
 #endif
                     // Virtual is written as a directive into the event's own declaration text.
-                    case SciProperty.Virtual: NewNodeHelper.InsertProperty((NamedNode)n, p, file.project.Helper, fu); break;
+                    case SciProperty.Virtual: NewNodeHelper.InsertProperty((NamedNode)NewParserHelper.Convert(n), p, file.project.Helper, fu); break;
                 }
             }
         }
@@ -149,7 +149,7 @@ namespace Elrevia.SCI.Impl.Delphi {
                     case SciProperty.Protected_Internal:
                     // Clearing any visibility falls back to public.
                     case SciProperty.Published: NewNodeHelper.SetMemberVisibility(this, SciProperty.Public); break;
-                    case SciProperty.Virtual: NewNodeHelper.ClearProperty((NamedNode)n, p, fu); break;
+                    case SciProperty.Virtual: NewNodeHelper.ClearProperty((NamedNode)NewParserHelper.Convert(n), p, fu); break;
                 }
             }
         }

@@ -36,6 +36,31 @@ namespace Elrevia.Tests.P060
             return output.ToString().Replace("\r", "");
         }
 
+        // A folder of one unit of a name of its own (the model holds the folders of the tests
+        // before, and a second Shapes.TShape would be found for the tests above).
+        internal static string UnitFolder(string file, string text)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "p060-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, file), text);
+            IdeHost.IdeCore.Start();
+            return folder;
+        }
+
+        // A member of a class that sci-list's opening put in the model.
+        static SciMember Member(string className, string name)
+        {
+            foreach (SciProject p in SciModelAccess.Model.Projects())
+            {
+                SciClass cls = p.FindClass(className);
+                if (cls != null)
+                    foreach (SciMember member in cls.Members)
+                        if (member.Name == name)
+                            return member;
+            }
+            return null;
+        }
+
         [Fact]
         public void SciListListsAPascalFoldersUnitsClassesAndMembers()
         {
@@ -133,6 +158,21 @@ namespace Elrevia.Tests.P060
             Assert.StartsWith("moved to Docks.TBarge\n", output);
             Assert.Contains("TBarge = class(THull)", File.ReadAllText(Path.Combine(folder, "Docks.pas")));
             Assert.DoesNotContain("TBarge", File.ReadAllText(Path.Combine(folder, "Barges.pas")));
+        }
+
+        // An event (a property with add and remove) made virtual through the model takes the
+        // directive in its declaration.
+        [Fact]
+        public void SettingAPascalEventsPropertiesRewritesItsDeclaration()
+        {
+            string folder = UnitFolder("Buttons.pas", "unit Buttons;\n\ninterface\n\ntype\n  TButton = class\n  private\n    FOnClick: TObject;\n  public\n    property OnClick: TObject read FOnClick write FOnClick add FOnClick remove FOnClick;\n  end;\n\nimplementation\n\nend.\n");
+            string buttons = Path.Combine(folder, "Buttons.pas");
+            Run(IdeHost.Jobs077.SciList, folder);
+
+            SciMember onClick = Member("Buttons.TButton", "OnClick");
+            Assert.Equal(SciElementKind.Event, onClick.Kind);
+            onClick.SciProperties[SciProperty.Virtual] = true;
+            Assert.Contains("    property OnClick: TObject read FOnClick write FOnClick add FOnClick remove FOnClick;virtual;\n", File.ReadAllText(buttons).Replace("\r", ""));
         }
     }
 }
