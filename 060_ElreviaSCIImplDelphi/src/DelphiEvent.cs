@@ -130,8 +130,9 @@ namespace Elrevia.SCI.Impl.Delphi {
                     case SciProperty.Protected_Internal:
                     case SciProperty.Published:
 #if SCI_OTHER_VERSION_NAMES
-                    case SciProperty.Internal: NewNodeHelper.SetMemberVisibility(this, p); break;
+                    case SciProperty.Internal:
 #endif
+                        NewNodeHelper.SetMemberVisibility(this, p); break;
                     // Virtual is written as a directive into the event's own declaration text.
                     case SciProperty.Virtual: NewNodeHelper.InsertProperty((NamedNode)NewParserHelper.Convert(n), p, file.project.Helper, fu); break;
                 }

@@ -160,18 +160,22 @@ namespace Elrevia.Tests.P060
             Assert.DoesNotContain("TBarge", File.ReadAllText(Path.Combine(folder, "Barges.pas")));
         }
 
-        // An event (a property with add and remove) made virtual through the model takes the
-        // directive in its declaration.
+        // An event (a property with add and remove) made private through the model moves to a
+        // private section, and made virtual takes the directive in its declaration.
         [Fact]
         public void SettingAPascalEventsPropertiesRewritesItsDeclaration()
         {
             string folder = UnitFolder("Buttons.pas", "unit Buttons;\n\ninterface\n\ntype\n  TButton = class\n  private\n    FOnClick: TObject;\n  public\n    property OnClick: TObject read FOnClick write FOnClick add FOnClick remove FOnClick;\n  end;\n\nimplementation\n\nend.\n");
             string buttons = Path.Combine(folder, "Buttons.pas");
             Run(IdeHost.Jobs077.SciList, folder);
+            Assert.Equal(SciElementKind.Event, Member("Buttons.TButton", "OnClick").Kind);
 
-            SciMember onClick = Member("Buttons.TButton", "OnClick");
-            Assert.Equal(SciElementKind.Event, onClick.Kind);
-            onClick.SciProperties[SciProperty.Virtual] = true;
+            Member("Buttons.TButton", "OnClick").SciProperties[SciProperty.Private] = true;
+            string text = File.ReadAllText(buttons).Replace("\r", "");
+            Assert.Matches("  private *\n    property OnClick: TObject read FOnClick write FOnClick add FOnClick remove FOnClick;\n  end;", text);
+            Assert.DoesNotContain("public", text);
+
+            Member("Buttons.TButton", "OnClick").SciProperties[SciProperty.Virtual] = true;
             Assert.Contains("    property OnClick: TObject read FOnClick write FOnClick add FOnClick remove FOnClick;virtual;\n", File.ReadAllText(buttons).Replace("\r", ""));
         }
     }
