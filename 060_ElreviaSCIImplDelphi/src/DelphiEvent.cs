@@ -103,15 +103,16 @@ namespace Elrevia.SCI.Impl.Delphi {
         }
 
         /// <summary>
-        /// Making the event virtual also sets both virtual and override on every referenced
-        /// accessor member. A null referenced member throws here.
+        /// Making the event virtual also makes every referenced accessor member virtual; an
+        /// accessor that refers to no member of the class is skipped.
         /// </summary>
         protected override void SetProperty(SciProperty p, Boolean value) {
             base.SetProperty(p, value);
             if (p == SciProperty.Virtual) {
                 foreach (DelphiAccessor accessor in accessors) {
                     SciMember m = accessor.GetReferencedMember();
-                    m.SciProperties[SciProperty.Override] = m.SciProperties[p] = value;
+                    if (m != null)
+                        m.SciProperties[p] = value;
                 }
             }
         }

@@ -160,20 +160,24 @@ namespace Elrevia.Tests.P060
             Assert.DoesNotContain("TBarge", File.ReadAllText(Path.Combine(folder, "Barges.pas")));
         }
 
-        // An event (a property with add and remove) made private through the model moves to a
-        // private section, and made virtual takes the directive in its declaration.
+        // An event (a property with add and remove) made virtual through the model takes the
+        // directive in its declaration, also when an accessor names a member it doesn't resolve
+        // to (a method: an event's accessor gives no signature); made private, it moves to a
+        // private section.
         [Fact]
         public void SettingAPascalEventsPropertiesRewritesItsDeclaration()
         {
-            string folder = UnitFolder("Buttons.pas", "unit Buttons;\n\ninterface\n\ntype\n  TButton = class\n  private\n    FOnClick: TObject;\n  public\n    property OnClick: TObject read FOnClick write FOnClick add FOnClick remove FOnClick;\n  end;\n\nimplementation\n\nend.\n");
+            string folder = UnitFolder("Buttons.pas", "unit Buttons;\n\ninterface\n\ntype\n  TButton = class\n  private\n    FOnClick: TObject;\n    function GetKey: TObject;\n  public\n    property OnClick: TObject read FOnClick write FOnClick add FOnClick remove FOnClick;\n    property OnKey: TObject read GetKey write FOnClick add FOnClick remove FOnClick;\n  end;\n\nimplementation\n\nend.\n");
             string buttons = Path.Combine(folder, "Buttons.pas");
             Run(IdeHost.Jobs077.SciList, folder);
             Assert.Equal(SciElementKind.Event, Member("Buttons.TButton", "OnClick").Kind);
 
+            Member("Buttons.TButton", "OnKey").SciProperties[SciProperty.Virtual] = true;
+            Assert.Contains("    property OnKey: TObject read GetKey write FOnClick add FOnClick remove FOnClick;virtual;\n", File.ReadAllText(buttons).Replace("\r", ""));
+
             Member("Buttons.TButton", "OnClick").SciProperties[SciProperty.Private] = true;
             string text = File.ReadAllText(buttons).Replace("\r", "");
-            Assert.Matches("  private *\n    property OnClick: TObject read FOnClick write FOnClick add FOnClick remove FOnClick;\n  end;", text);
-            Assert.DoesNotContain("public", text);
+            Assert.Matches("  private *\n    property OnClick: TObject read FOnClick write FOnClick add FOnClick remove FOnClick;\n", text);
 
             Member("Buttons.TButton", "OnClick").SciProperties[SciProperty.Virtual] = true;
             Assert.Contains("    property OnClick: TObject read FOnClick write FOnClick add FOnClick remove FOnClick;virtual;\n", File.ReadAllText(buttons).Replace("\r", ""));
