@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Elrevia.SCI;
 using Xunit;
@@ -181,6 +182,20 @@ namespace Elrevia.Tests.P060
 
             Member("Buttons.TButton", "OnClick").SciProperties[SciProperty.Virtual] = true;
             Assert.Contains("    property OnClick: TObject read FOnClick write FOnClick add FOnClick remove FOnClick;virtual;\n", File.ReadAllText(buttons).Replace("\r", ""));
+        }
+
+        // A method body's references, as a usage search of the model reads them: a while loop's
+        // condition is visited before its body.
+        [Fact]
+        public void APascalMethodBodysReferencesIncludeAWhileLoopsCondition()
+        {
+            string folder = UnitFolder("Pumps.pas", "unit Pumps;\n\ninterface\n\ntype\n  TPump = class\n  private\n    FLevel: Integer;\n  public\n    procedure Stop;\n    procedure Drain;\n  end;\n\nimplementation\n\nprocedure TPump.Stop;\nbegin\nend;\n\nprocedure TPump.Drain;\nbegin\n  while FLevel > 0 do\n    Stop;\nend;\n\nend.\n");
+            Run(IdeHost.Jobs077.SciList, folder);
+
+            List<string> references = new List<string>();
+            ((SciMethod)Member("Pumps.TPump", "Drain")).Body.VisitReferences(delegate(SciReference r) { references.Add(r.ReferenceText); });
+
+            Assert.Equal(new[] { "FLevel", "Stop" }, references);
         }
     }
 }

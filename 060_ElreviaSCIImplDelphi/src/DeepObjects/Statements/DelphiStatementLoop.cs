@@ -228,10 +228,12 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
         public override void VisitReferences(SciReferenceVisitor visitor)
         {
             VisitorWithCheck.VisitReferences(((SciLoopStatement)this).Initialization, visitor);
-            // While and repeat loops visit only the exit condition here, not the repeat condition.
-            // Their Initialization and Iteration are null, so those calls do nothing.
+            // While and repeat loops visit their condition here: a while loop's repeat condition or
+            // a repeat loop's exit condition, the other being null. Their Initialization and
+            // Iteration are null, so those calls do nothing.
             if (SciStatementKind.For != this.AsSciStatement.Kind)
                     {
+                        VisitorWithCheck.VisitReferences(AsSciLoopStatement.RepeatCondition, visitor);
                         VisitorWithCheck.VisitReferences(((SciLoopStatement)this).ExitCondition, visitor);
                         VisitorWithCheck.VisitReferences(AsSciLoopStatement.Iteration, visitor);                        
             }
