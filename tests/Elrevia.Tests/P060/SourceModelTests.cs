@@ -197,5 +197,20 @@ namespace Elrevia.Tests.P060
 
             Assert.Equal(new[] { "FLevel", "Stop" }, references);
         }
+
+        // The type of a method body's 'as' cast, as completion on its result reads it: the class
+        // it casts to.
+        [Fact]
+        public void APascalAsCastIsTypedAsItsTargetClass()
+        {
+            string folder = UnitFolder("Valves.pas", "unit Valves;\n\ninterface\n\ntype\n  TValve = class\n  private\n    FNext: TObject;\n  public\n    procedure Close;\n  end;\n\nimplementation\n\nprocedure TValve.Close;\nvar\n  V: TValve;\nbegin\n  V := FNext as TValve;\nend;\n\nend.\n");
+            Run(IdeHost.Jobs077.SciList, folder);
+
+            SciExpression cast = null;
+            ((SciMethod)Member("Valves.TValve", "Close")).Body.VisitExpressions(delegate(SciExpression e) { if (e.GetText() == "FNext as TValve") cast = e; });
+
+            Assert.NotNull(cast.Type);
+            Assert.Equal("Valves.TValve", cast.Type.CanonicalText);
+        }
     }
 }

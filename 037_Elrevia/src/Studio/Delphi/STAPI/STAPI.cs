@@ -25,11 +25,12 @@ namespace Elrevia.Studio.Delphi.STAPI
 	/// <summary>Visits an except handler: the "on" node, its variable's name and node, its type, its declaration and its statement.</summary>
 	public delegate void DelphiCatchClauseVisitor(IDelphiNode catchClauseNode, string localName, IDelphiNode parameterNameNode, IDelphiNode parameterTypeNode, IDelphiNode onDecl, IDelphiNode statements);
 
+	/// <summary>Numbered as 060's DeepSciHelper maps the values to expression kinds.</summary>
 	public enum DelphiNodeKind
 	{
-		Unknown, Assign, Goto, Cast, Index, Deref, AddressOf, PositiveOf, NegativeOf, Not,
-		Add, Subtract, Multiply, Divide, Div, Mod, And, Or, Xor, Shl, Shr,
-		EQ, NE, LT, LE, GT, GE, In, Is, As
+		Unknown, Assign, PositiveOf, NegativeOf, Not, Deref, Add, Subtract, Multiply, Divide, Div,
+		Mod, GT, LT, LE, GE, EQ, NE, And, Or, Xor, In, Shl, Shr, Is, As, Index, Cast, AddressOf,
+		Goto
 	}
 
 	public enum DelphiTypeForm
