@@ -370,9 +370,9 @@ namespace ZaldeTix
         FCommandText = value;
         if (FDbxCommand != null)
         {
-          // Keeps the proxy text in step with the ADO text; FPrepared is reset by
-          // RefreshCommandText, not here.
-          FDbxCommand.Text = value;
+          // Keeps the proxy text in step with the ADO text through RefreshCommandText, which
+          // strips a metadata prefix and resets FPrepared when the text changed.
+          RefreshCommandText();
         }
       }
     }

@@ -73,6 +73,18 @@ namespace Elrevia.Tests.P080
         }
 
         [Fact]
+        public void ACommandGivenANewTextAfterItRanIsNoLongerPrepared()
+        {
+            TAdoDbxConnection Connection = Open();
+            TAdoDbxCommand Select = (TAdoDbxCommand)Command(Connection, "SELECT name FROM customers WHERE id = @id", "id", 3);
+            Assert.Equal("Carla", Select.ExecuteScalar());
+            Assert.True(Select.IsPrepared);
+            Select.CommandText = "SELECT id FROM customers WHERE id = @id";
+            Assert.False(Select.IsPrepared);
+            Connection.Close();
+        }
+
+        [Fact]
         public void AReaderOpenedToCloseTheConnectionClosesItWhenClosed()
         {
             TAdoDbxConnection Connection = Open();
