@@ -36,7 +36,7 @@ namespace Elrevia.SCI.Impl.Delphi.ParserImpl {
 		/// Rewrites the UTF-8 buffer in place so every multibyte sequence becomes one byte and the
 		/// parser sees one byte per character; length shrinks and the buffer is zero-terminated.
 		/// </summary>
-		public static void KillMultibyteChars(SourcePiece p) {
+		public static void KillMultibyteChars(ref SourcePiece p) {
 			byte[] buf = p.text;
 			int inlen = p.length;
 			int outlen = 0;
@@ -99,7 +99,7 @@ namespace Elrevia.SCI.Impl.Delphi.ParserImpl {
 				// bytes for 2 chars); the extra byte holds the terminator.
 				result.text = new byte[text.Length * 3 + 1];
 				result.length = Encoding.UTF8.GetBytes(text, 0, text.Length, result.text, 0);
-				KillMultibyteChars(result);
+				KillMultibyteChars(ref result);
 				// Clearing text marks the source as consumed; original_text still backs the Text
 				// property.
 				text = null;
