@@ -58,11 +58,11 @@ namespace Elrevia.Together.Model3.Elements.Updaters
                         updater.Process();
                         updater = new EntityUpdater(m_objClient, m_blnTotalUpdate, UpdateStep.RefCollections, m_blnDetectChangedProperties);
                         updater.Process();
-                        // Shortcuts run before LinksResolve so that link resolution sees shortcut
-                        // updates.
-                        updater = new EntityUpdater(m_objClient, m_blnTotalUpdate, UpdateStep.Shortcuts, m_blnDetectChangedProperties);
-                        updater.Process();
+                        // LinksResolve runs before Shortcuts so that the shortcut updates see the
+                        // resolved links.
                         updater = new EntityUpdater(m_objClient, m_blnTotalUpdate, UpdateStep.LinksResolve, m_blnDetectChangedProperties);
+                        updater.Process();
+                        updater = new EntityUpdater(m_objClient, m_blnTotalUpdate, UpdateStep.Shortcuts, m_blnDetectChangedProperties);
                         updater.Process();
                         m_objClient.ModelRef.CommitTransaction();
                     }
