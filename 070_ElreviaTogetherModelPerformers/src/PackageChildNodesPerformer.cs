@@ -42,8 +42,8 @@ namespace Elrevia.Together.ModelPerformers
 				SciClass nestedCl = nestedItem as SciClass;
 				if (nestedCl != null)
 				{
-					// Only Type and Class kinds are listed; other kinds in Classes are left out.
-					if (nestedCl.Kind == SciElementKind.Type || nestedCl.Kind == SciElementKind.Class)
+					// Only Interface and Class kinds are listed; other kinds in Classes are left out.
+					if (nestedCl.Kind == SciElementKind.Interface || nestedCl.Kind == SciElementKind.Class)
 					{
 						AddDescriptor(CMUtil.CreateUNDescriptor(nestedCl));
 					}
