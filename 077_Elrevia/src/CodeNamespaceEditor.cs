@@ -2,7 +2,7 @@ using System;
 
 internal class CodeNamespaceEditor : ICodeNamespaceEditor {
 	/// <summary>
-	/// Pastes a type declaration at the end of the namespace body and returns the first code type
+	/// Pastes a type declaration at the end of the namespace body and returns the last code type
 	/// found among its members afterwards. Edits are bracketed by BeginEdit/Resume so the finally
 	/// block always resumes, even when the lookup throws.
 	/// </summary>
@@ -27,12 +27,11 @@ internal class CodeNamespaceEditor : ICodeNamespaceEditor {
 
 			// A short pause before reading Members, so the code model can reflect the paste.
 			System.Threading.Thread.Sleep(10);
-			// Returns the first code type member, which is the pasted one only when the namespace
-			// held no type before it; null if none is found.
+			// Returns the last code type member, the one pasted at the end of the body; null if
+			// none is found.
 			foreach (EnvDTE.CodeElement element in codeNamespace.Members) {
 				if (element.IsCodeType) {
 					result = element;
-					break;
 				}
 			}
 			return result;
