@@ -17,7 +17,7 @@ internal class ParameterTypeRef : CodeTypeRefHolder
         file = ( ClsFile )owner.AsObject().ContainingFile;
         // The factory must be set here, after parameter and file are captured, because the base
         // constructor received null.
-        setCodeSciTypeText = new SciTypeTextFactory( this.SetParameterTypeText );
+        this.setCodeSciTypeText = new SciTypeTextFactory( this.SetParameterTypeText );
     }
 
     private CodeTypeRef SetParameterTypeText( string a )
