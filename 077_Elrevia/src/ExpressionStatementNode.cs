@@ -42,7 +42,7 @@ internal class ExpressionStatementNode : StatementBase, com.tormera.openapi.sci.
 	{
 		get
 		{
-			return ExpressionFactory.CreateExpression(sciFile, ((Elrevia.SCI.SciObject)this).ContainingScope, (SyntaxNode)((NamedElementBase)this).GetSyntaxNode(), this, null, BodyBlock());
+			return ExpressionFactory.CreateExpression(sciFile, ((Elrevia.SCI.SciObject)this).ContainingScope, (node as ExpressionStatement).Expression, this, null, BodyBlock());
 		}
 	}
 
