@@ -3,10 +3,6 @@
 /// For expression nodes that are unary, Right will contain null.
 /// </summary>
 internal class BinaryNode : SyntaxNode {
-	/// <summary>
-	/// VisitChildren is not overridden, so Left and Right are never walked and are left out of
-	/// GetCode.
-	/// </summary>
 	internal SyntaxNode Left;
 	internal SyntaxNode Right;
 	internal BinaryNode(NodeKind kind) : this(kind, null, null) {
@@ -14,5 +10,14 @@ internal class BinaryNode : SyntaxNode {
 	internal BinaryNode(NodeKind kind, SyntaxNode left, SyntaxNode right) : base(kind) {
 		this.Left = left;
 		this.Right = right;
+	}
+	internal override void VisitChildren(NodeVisitor visitor) {
+		base.VisitChildren(visitor);
+		if (Left != null) {
+			visitor(Left);
+		}
+		if (Right != null) {
+			visitor(Right);
+		}
 	}
 }
