@@ -44,6 +44,8 @@ namespace Elrevia.Tests.P077
                 Assert.Equal("Demo.Shapes.Circle.radius", circle.Fields.Cast<SciField>().Single().QualifiedName);
                 Assert.Equal("Demo.Shapes.Circle.Scale(ref@int,double[])", circle.Methods.Cast<SciMethod>().Single().QualifiedName);
                 Assert.Equal("Demo.Shapes.Circle.R", circle.Members.OfType<SciCompoundMember>().Single().QualifiedName);
+                // a property is of the property kind, not a subroutine's
+                Assert.Equal(SciElementKind.Property, circle.Members.OfType<SciCompoundMember>().Single().Kind);
                 // a base list after CRLF line breaks in the header (an attribute line) is read whole
                 Assert.Equal(" Shape", p.FindClass("Demo.Disc").ExtendsList.Text);
                 // a base class and no interface: the base text is the whole list

@@ -24,15 +24,15 @@ namespace Elrevia.SCI.VS
 		}
 
 		/// <summary>
-		/// Property elements are tagged as subroutines, not properties; anything else, including
-		/// other code kinds, throws before the base association runs.
+		/// Property elements are tagged as properties and events as events; anything else throws
+		/// before the base association runs.
 		/// </summary>
 		internal override ClsObject AssociateWith (IDependencyProject clsElementSite, CodeElement codeElement)
 		{
 			switch (codeElement.Kind)
 			{
 				case vsCMElement.vsCMElementProperty:
-					this.kind = SciElementKind.Procedure;
+					this.kind = SciElementKind.Property;
 					break;
 				case vsCMElement.vsCMElementEvent:
 					this.kind = SciElementKind.Event;
