@@ -109,5 +109,30 @@ namespace Elrevia.Tests.P077
                 Restore.Put(before);
             }
         }
+
+        // A class of a kind that a class's paste adds no code for (the factory's enum item) is not
+        // pasted: the paste returns null, as it does for any other kind it has no place for
+        [Fact]
+        public void AClassOfAKindThePasteAddsNoCodeForIsNotPasted()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "P077Paste");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "A.cs"), "namespace Demo { class Shape { } }");
+            SciModel before = SciModelAccess.Model;
+            try
+            {
+                ClsModel.Init(new Elrevia.Automation.FolderDte());
+                SciProject p = ClsModel.Instance.AddProject(new Elrevia.Automation.FolderProject(folder));
+                SciContainer shape = (SciContainer)p.FindClass("Demo.Shape");
+                SciClass item = p.GetFactory().NewClass(SciElementKind.Field);
+
+                Assert.True(shape.CanPaste(item, null, false));
+                Assert.Null(shape.Paste(item, null, false));
+            }
+            finally
+            {
+                Restore.Put(before);
+            }
+        }
     }
 }

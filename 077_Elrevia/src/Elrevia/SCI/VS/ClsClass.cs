@@ -846,6 +846,9 @@ namespace Elrevia.SCI.VS
 				else
 					return null;
 
+				if (element == null)
+					return null;
+
 				((ClsFile)((ClsObject)element).AsObject ().ContainingFile).TrackElement (element);
 			}
 
