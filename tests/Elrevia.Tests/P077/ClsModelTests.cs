@@ -134,5 +134,27 @@ namespace Elrevia.Tests.P077
                 Restore.Put(before);
             }
         }
+
+        // A delegate whose code element gives no return type (the stand-in's gives none) is looked
+        // up again by its name under the model's language, and its return type is read, not failed
+        [Fact]
+        public void ADelegatesReturnTypeIsReadWhenItsCodeElementGivesNone()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "P077Delegate");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "A.cs"), "namespace Demo { delegate void Drawn(int s); }");
+            SciModel before = SciModelAccess.Model;
+            try
+            {
+                ClsModel.Init(new Elrevia.Automation.FolderDte());
+                SciProject p = ClsModel.Instance.AddProject(new Elrevia.Automation.FolderProject(folder));
+
+                Assert.NotNull(((SciDelegate)p.FindClass("Demo.Drawn")).ReturnType);
+            }
+            finally
+            {
+                Restore.Put(before);
+            }
+        }
     }
 }

@@ -140,11 +140,11 @@ public partial class ClsDelegate: ClsClass,
             catch
             {
                 // Reading Type can throw when the bound code element has gone stale. The element
-                // is looked up again by its saved qualified name in the file's code model, rebound
+                // is looked up again by its saved qualified name in the project's code model, rebound
                 // and read once more, and a second failure is swallowed.
                 string name = ((ClsElement)this).SavePreviousQualifiedName().QualifiedName;
-                string language = GetElementSite().Language;
-                CodeElements codeElements = GetElementSite().ProjectItem.FileCodeModel.CodeElements;
+                string language = ((ClsObject)this).AsObject().Language;
+                CodeElements codeElements = ((ClsObject)this).GetElementSite().CodeMembers as CodeElements;
                 CodeElement find = global::ElementLookup.FindCodeElement(name, codeElements, false, language);
                 if(find != null)
                 {
