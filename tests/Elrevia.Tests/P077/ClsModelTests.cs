@@ -156,5 +156,27 @@ namespace Elrevia.Tests.P077
                 Restore.Put(before);
             }
         }
+
+        // Overloads is a VB.NET keyword: a C# method's is not to be set or cleared, a VB.NET method's is
+        [Fact]
+        public void ACSharpMethodsOverloadsKeywordCanNotBeCleared()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "P077Overloads");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "A.cs"), "namespace Demo { class Shape { double Area() { return 0; } } }");
+            SciModel before = SciModelAccess.Model;
+            try
+            {
+                ClsModel.Init(new Elrevia.Automation.FolderDte());
+                SciProject p = ClsModel.Instance.AddProject(new Elrevia.Automation.FolderProject(folder));
+                SciMethod area = p.FindClass("Demo.Shape").Methods.Cast<SciMethod>().Single();
+
+                Assert.False(area.SciProperties.CanSet(SciProperty.Overloads, false));
+            }
+            finally
+            {
+                Restore.Put(before);
+            }
+        }
     }
 }

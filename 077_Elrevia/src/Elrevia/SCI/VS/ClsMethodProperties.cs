@@ -434,7 +434,7 @@ namespace Elrevia.SCI.VS
                     }
                 }
             }
-            if ("vbnet".Equals(((ClsObject) this.m).AsObject().Language) && (SciProperty.Overloads == property))
+            if (!"vbnet".Equals(((ClsObject) this.m).AsObject().Language) && (SciProperty.Overloads == property))
             {
                 return false;
             }
