@@ -632,9 +632,9 @@ class VbMethodEditor : IMethodEditor
 		VbMethodEditor.PropertyKeywords.Add(SciProperty.Final, "notoverridable");
 		// These property-to-keyword pairs are the contract for HasProperty, SetProperty and
 		// ClearProperty. Any property not listed is ignored by all three.
-		VbMethodEditor.PropertyKeywords.Add(SciProperty.Virtual, "overrides");
+		VbMethodEditor.PropertyKeywords.Add(SciProperty.Virtual, "overridable");
 		VbMethodEditor.PropertyKeywords.Add(SciProperty.Extern, "declare");
-		VbMethodEditor.PropertyKeywords.Add(SciProperty.Override, "overridable");
+		VbMethodEditor.PropertyKeywords.Add(SciProperty.Override, "overrides");
 		VbMethodEditor.PropertyKeywords.Add(SciProperty.Shared, "shared");
 		VbMethodEditor.PropertyKeywords.Add(SciProperty.Abstract, "mustoverride");
 		VbMethodEditor.PropertyKeywords.Add(SciProperty.Overloads, "overloads");

@@ -1,5 +1,7 @@
 using System.Reflection;
+using Elrevia.SCI;
 using Elrevia.SCI.Impl.Common.Instantiations;
+using Moq;
 using Xunit;
 
 namespace Elrevia.Tests.P077
@@ -13,6 +15,34 @@ namespace Elrevia.Tests.P077
             MethodInfo strip = typeof(TypeOnRE).Assembly.GetType("SourceCodeHelper")
                 .GetMethod("StripComments", BindingFlags.Static | BindingFlags.NonPublic);
             Assert.Equal("          int x;", (string)strip.Invoke(null, new object[] { "/** a **/ int x;" }));
+        }
+
+        // A VB.NET member of the given kind whose text, from start to end, is text.
+        static Mock<T> VbMember<T>(string text) where T : class
+        {
+            Mock<EnvDTE.EditPoint> edit = new Mock<EnvDTE.EditPoint>();
+            edit.Setup(p => p.GetText(It.IsAny<object>())).Returns(text);
+            Mock<EnvDTE.TextPoint> start = new Mock<EnvDTE.TextPoint>();
+            start.Setup(p => p.CreateEditPoint()).Returns(edit.Object);
+            Mock<T> member = new Mock<T>();
+            member.As<EnvDTE.CodeElement>().Setup(e => e.StartPoint).Returns(start.Object);
+            member.As<EnvDTE.CodeElement>().Setup(e => e.EndPoint).Returns(new Mock<EnvDTE.TextPoint>().Object);
+            return member;
+        }
+
+        static bool HasProperty<T>(string editor, T member, SciProperty property)
+        {
+            object e = System.Activator.CreateInstance(typeof(TypeOnRE).Assembly.GetType(editor), true);
+            return (bool)e.GetType().GetMethod("HasProperty").Invoke(e, new object[] { member, property });
+        }
+
+        // The VB.NET method editor reads Overridable as virtual and Overrides as override
+        [Fact]
+        public void AVbOverridableMethodIsVirtualAndNoOverride()
+        {
+            EnvDTE.CodeFunction f = VbMember<EnvDTE.CodeFunction>("Public Overridable Function F() As Integer\nEnd Function").Object;
+            Assert.True(HasProperty("VbMethodEditor", f, SciProperty.Virtual));
+            Assert.False(HasProperty("VbMethodEditor", f, SciProperty.Override));
         }
     }
 }
