@@ -26,7 +26,7 @@ class PropertyModifierEditor2 : IPropertyEditor
         m_properties.Add(SciProperty.MustOverride , "mustoverride");
         m_properties.Add(SciProperty.ReadOnly , "readonly");
         m_properties.Add(SciProperty.WriteOnly , "writeonly");
-        m_properties.Add(SciProperty.Overloads , "default");
+        m_properties.Add(SciProperty.Overloads , "overloads");
     }
 	
     #region IImplSciCompoundMember Members

@@ -44,5 +44,13 @@ namespace Elrevia.Tests.P077
             Assert.True(HasProperty("VbMethodEditor", f, SciProperty.Virtual));
             Assert.False(HasProperty("VbMethodEditor", f, SciProperty.Override));
         }
+
+        // The VB.NET property editor reads Overloads, not Default, as the Overloads property
+        [Fact]
+        public void AVbOverloadsPropertyHasOverloads()
+        {
+            EnvDTE.CodeProperty p = VbMember<EnvDTE.CodeProperty>("Public Overloads Property P() As Integer\nGet\nEnd Get\nEnd Property").Object;
+            Assert.True(HasProperty("PropertyModifierEditor2", p, SciProperty.Overloads));
+        }
     }
 }
