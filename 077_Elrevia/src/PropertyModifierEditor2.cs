@@ -27,6 +27,7 @@ class PropertyModifierEditor2 : IPropertyEditor
         m_properties.Add(SciProperty.ReadOnly , "readonly");
         m_properties.Add(SciProperty.WriteOnly , "writeonly");
         m_properties.Add(SciProperty.Overloads , "overloads");
+        m_properties.Add(SciProperty.Property_Default , "default");
     }
 	
     #region IImplSciCompoundMember Members

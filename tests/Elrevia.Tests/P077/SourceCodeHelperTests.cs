@@ -52,5 +52,13 @@ namespace Elrevia.Tests.P077
             EnvDTE.CodeProperty p = VbMember<EnvDTE.CodeProperty>("Public Overloads Property P() As Integer\nGet\nEnd Get\nEnd Property").Object;
             Assert.True(HasProperty("PropertyModifierEditor2", p, SciProperty.Overloads));
         }
+
+        // ... and Default as the default property
+        [Fact]
+        public void AVbDefaultPropertyIsTheDefault()
+        {
+            EnvDTE.CodeProperty p = VbMember<EnvDTE.CodeProperty>("Public Default Property Item(i As Integer) As Integer\nGet\nEnd Get\nEnd Property").Object;
+            Assert.True(HasProperty("PropertyModifierEditor2", p, SciProperty.Property_Default));
+        }
     }
 }
