@@ -23,10 +23,10 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
 			switch (nAction)
 			{
 			case PerformerInput.CAN_PERFORM:
-				PerformCreate();//DoPerform
+				PerformCanCreate();//CanPerform
 				break;
 			case PerformerInput.DO_PERFORM:
-				PerformCanCreate();//CanPerform
+				PerformCreate();//DoPerform
 				break;
 			}//switch
 		}//doPerform
