@@ -54,7 +54,7 @@ namespace ZaldeTix
         protected internal override void SetText([In] string Value)
         {
             base.SetText(Value);
-            if (FMorphedCommand != null) FMorphedCommand.FText = Value;
+            if (FMorphedCommand != null) FMorphedCommand.SetText(Value);
         }
 
         protected internal override long GetRowsAffected()
