@@ -743,12 +743,13 @@ namespace ZaldeTix
     /// <summary>
     /// Replaces the driver parameter with whatever the callback builds from this proxy. From then
     /// on all metadata reads and writes go through that new object; the earlier one is not freed
-    /// here.
+    /// here. The new one holds no value yet, so the pending value is no longer in use.
     /// </summary>
     internal TDBXParameter ResetParameter(TCreateParameterCallback
       Callback)
     {
       FDBXParameter = Callback(this);
+      FPendingValue.ValueInUse = false;
       TDBXParameter Result = FDBXParameter;
       return Result;
     }

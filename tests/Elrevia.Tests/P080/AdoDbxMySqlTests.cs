@@ -81,6 +81,11 @@ namespace Elrevia.Tests.P080
             Assert.True(Select.IsPrepared);
             Select.CommandText = "SELECT id FROM customers WHERE id = @id";
             Assert.False(Select.IsPrepared);
+            Assert.Equal(3, Convert.ToInt32(Select.ExecuteScalar()));
+            DbCommand Plain = Command(Connection, "SELECT name FROM customers WHERE id = 3");
+            Assert.Equal("Carla", Plain.ExecuteScalar());
+            Plain.CommandText = "SELECT id FROM customers WHERE id = 3";
+            Assert.Equal(3, Convert.ToInt32(Plain.ExecuteScalar()));
             Connection.Close();
         }
 
