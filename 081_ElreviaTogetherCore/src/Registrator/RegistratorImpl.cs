@@ -70,12 +70,13 @@ namespace Elrevia.Together.Core.Registrator
 
 		/// <summary>
 		/// Walks one hashtable level per value except the last; the last value keys the item list.
-		/// With values (a, b, c) the list sits at map[a][b][c]. An empty value array fails at the
+		/// The first level is keyed by the last index, so with values (a, b, c) the list sits at
+		/// map[2][a][b][c], apart from those of (a) or (a, b). An empty value array fails at the
 		/// final index.
 		/// </summary>
 		private IList getOrCreateExactConditionMap(IExactCondition condition)
 		{
-			Hashtable actHash = m_mapExactRegistry;
+			Hashtable actHash = getOrCreateHashtable(m_mapExactRegistry, condition.RegistryValues.Length - 1);
 			Object val;;
 			int n = condition.RegistryValues.Length - 1;
 			for ( int i = 0; i < n; i++  )
@@ -133,7 +134,7 @@ namespace Elrevia.Together.Core.Registrator
 
 		private IList findExactItems(IExactCondition cond)
 		{
-			Hashtable actHash = m_mapExactRegistry;
+			Hashtable actHash = m_mapExactRegistry[cond.RegistryValues.Length - 1] as Hashtable ?? new Hashtable();
 			Object val;;
 			int n = cond.RegistryValues.Length - 1;
 			for ( int i = 0; i < n; i++  )

@@ -45,6 +45,11 @@ namespace Elrevia.Tests.P081
         }
     }
 
+    class Exact : Elrevia.Together.Core.Registrator.IExactCondition
+    {
+        public object[] RegistryValues { get; set; }
+    }
+
     public class Listener : INotificationListener
     {
         public ArrayList Got = new ArrayList();
@@ -216,6 +221,17 @@ namespace Elrevia.Tests.P081
             Assert.Single(model.Got);
             Assert.Equal(2, all.Got.Count);
             Assert.Empty(config.Got);
+        }
+
+        [Fact]
+        public void ExactConditionsWhoseValuesArePrefixesOfOthersKeepTheirOwnItems()
+        {
+            var registry = new Elrevia.Together.Core.Registrator.RegistratorImpl();
+            Assert.True(registry.register(new Exact { RegistryValues = new object[] { "Class" } }, "short"));
+            Assert.True(registry.register(new Exact { RegistryValues = new object[] { "Class", "Rename" } }, "long"));
+            Assert.Equal("short", registry.findRegisteredItem(new Exact { RegistryValues = new object[] { "Class" } }));
+            Assert.Equal("long", registry.findRegisteredItem(new Exact { RegistryValues = new object[] { "Class", "Rename" } }));
+            Assert.Null(registry.findRegisteredItem(new Exact { RegistryValues = new object[] { "Package", "Rename" } }));
         }
 
         [Fact]
