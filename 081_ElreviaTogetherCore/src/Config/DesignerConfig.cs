@@ -716,6 +716,17 @@ namespace Elrevia.Together.Core.Config
 						disableSublevelAttributeValue.Value = opt.ConvertToInvariantString(disableSublevel);
 					}
 
+					// Save deleted first, so an option created again after its deletion is written anew
+					foreach (string sItem in this.deletedItems)
+					{
+						XmlNode node = FindOptionNode(config, sItem);
+						if (null != node)
+						{
+							rootNode.RemoveChild(node);
+						}
+					}
+					this.deletedItems.Clear();
+
 					StringCollection changed = new System.Collections.Specialized.StringCollection();
 
 					// Save modified items
@@ -737,17 +748,6 @@ namespace Elrevia.Together.Core.Config
 						// Remove from cache.
 						changedItems.Clear();
 					}
-
-					// Save deleted
-					foreach (string sItem in this.deletedItems)
-					{
-						XmlNode node = FindOptionNode(config, sItem);
-						if (null != node)
-						{
-							rootNode.RemoveChild(node);
-						}
-					}
-					this.deletedItems.Clear();
 
 					// Remove the file monitoring. This will stop unnecessary notification
 					IdeService.Instance.IdeFileChageMonitor.Unadvise(fileFullName, this.fileChangedWatcher);

@@ -40,6 +40,24 @@ namespace Elrevia.Tests.P081
         }
 
         [Fact]
+        public void AnOptionDeletedAndCreatedAgainBeforeTheSaveIsSavedAnew()
+        {
+            IDesignerConfigManager manager = DesignerConfigManagerAccess.Instance;
+            string file = NewFile();
+            IDesignerConfig config = manager.CreateConfig(file, null, "default");
+            config.CreateItem("Print.Copies", typeof(int), 2, "Print");
+            config.Save();
+            config.DeleteItem("Print.Copies");
+            config.CreateItem("Print.Copies", typeof(string), "two", "Print");
+            config.Save();
+            manager.Reset();
+
+            config = manager.CreateConfig(file, null, "default");
+            Assert.Equal("two", config.Items["Print.Copies"].Value);
+            manager.DeleteConfig(file);
+        }
+
+        [Fact]
         public void ALevelShowsItsParentsOptionsOfItsCategoriesUnlessTheParentBlocksIt()
         {
             IDesignerConfigManager manager = DesignerConfigManagerAccess.Instance;
