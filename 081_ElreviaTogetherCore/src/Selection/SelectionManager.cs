@@ -64,6 +64,7 @@ namespace Elrevia.Together.Core.Selection {
 		public SelectionManager() {
 			initializedDataStructures();
 			NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Support, this);
+			NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Model, this);
 
 			// subscribe to solution events  
 			NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Solution, this);

@@ -54,6 +54,13 @@ namespace Elrevia.Tests.P081
         }
 
         [Fact]
+        public void APackageAddedToTheSelectedProjectReportsTheSelectionModified()
+        {
+            // Id 2 is the model's project, which the new package changes.
+            Assert.Contains("OnSelectedModified", Host.Run("together-selection", "2", "Ledgers"));
+        }
+
+        [Fact]
         public void SelectionFollowsTheActiveViewAndFallsBackToAnEmptyOne()
         {
             ISelectionManager manager = SelectionManagerAccess.Manager;
