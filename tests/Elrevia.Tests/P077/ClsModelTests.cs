@@ -157,7 +157,7 @@ namespace Elrevia.Tests.P077
             }
         }
 
-        // Overloads is a VB.NET keyword: a C# method's is not to be set or cleared, a VB.NET method's is
+        // Overloads is a VB.NET keyword: a C# method's is not to be set or cleared
         [Fact]
         public void ACSharpMethodsOverloadsKeywordCanNotBeCleared()
         {

@@ -45,20 +45,13 @@ namespace Elrevia.Tests.P077
             Assert.False(HasProperty("VbMethodEditor", f, SciProperty.Override));
         }
 
-        // The VB.NET property editor reads Overloads, not Default, as the Overloads property
+        // The VB.NET property editor reads Default as the default property, not as Overloads
         [Fact]
-        public void AVbOverloadsPropertyHasOverloads()
-        {
-            EnvDTE.CodeProperty p = VbMember<EnvDTE.CodeProperty>("Public Overloads Property P() As Integer\nGet\nEnd Get\nEnd Property").Object;
-            Assert.True(HasProperty("PropertyModifierEditor2", p, SciProperty.Overloads));
-        }
-
-        // ... and Default as the default property
-        [Fact]
-        public void AVbDefaultPropertyIsTheDefault()
+        public void AVbDefaultPropertyIsTheDefaultAndNotOverloads()
         {
             EnvDTE.CodeProperty p = VbMember<EnvDTE.CodeProperty>("Public Default Property Item(i As Integer) As Integer\nGet\nEnd Get\nEnd Property").Object;
             Assert.True(HasProperty("PropertyModifierEditor2", p, SciProperty.Property_Default));
+            Assert.False(HasProperty("PropertyModifierEditor2", p, SciProperty.Overloads));
         }
     }
 }

@@ -73,7 +73,7 @@ namespace Elrevia.Tests.P080
         }
 
         [Fact]
-        public void ACommandGivenANewTextAfterItRanIsNoLongerPrepared()
+        public void ACommandGivenANewTextAfterItRanPreparesAndRunsTheNewText()
         {
             TAdoDbxConnection Connection = Open();
             TAdoDbxCommand Select = (TAdoDbxCommand)Command(Connection, "SELECT name FROM customers WHERE id = @id", "id", 3);
